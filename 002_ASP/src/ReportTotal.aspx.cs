@@ -1,0 +1,10 @@
+using System;
+
+public partial class Totalreport : GARTATRO.NoViewStatePage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Reports_CreateView);
+        GARTATRO.WS.TotalReport.Load(sender, e);
+    }
+}

@@ -1,0 +1,13 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="BrowserUpgrade.aspx.cs" Inherits="BrowserUpgrade" ResponseEncoding="utf-8" EnableEventValidation="false" EnableViewState="false" %>
+<%@ Import Namespace="LS" %>
+
+<%General.CheckWebsiteAccess();%><br />
+<script type="text/javascript">
+    
+    $("#ieversion").text($.browser.version);
+</script>
+<strong><img src="<% =General.PathPrefix() %>img/browserupgrade/changed.png"/> <% =Resources.GetUTF8ResourceString(31718)%> <%=Server.HtmlEncode(General.GetIEBrowserMode())%>
+<br />
+<br class="clear"/>
+
+<input type="checkbox" id="chkbrowserupgrade" /><label for="chkbrowserupgrade">Do not notify me again.</label>

@@ -1,0 +1,6 @@
+<%@ Import Namespace="System.Data"%>
+<%@ Import Namespace="System.Collections.Generic"%>
+<%@ Import Namespace="LS"%>
+<%@ Import Namespace="GARTATRO.Enums.Finders"%>
+
+<%Response.Clear();%>

@@ -1,0 +1,11 @@
+using System;
+using GARTATRO;
+
+public partial class Incfreeware : NoViewStatePage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        User.Current().CheckUserWebsiteAccess();
+        General.Include(Request["file"],Response);
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="assetuptime.aspx.cs" Inherits="AssetUptime" validateRequest="false" ResponseEncoding="utf-8" EnableEventValidation="false" EnableViewState="false" %>

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeFile="Thumbnail.aspx.cs" Inherits="Thumbnail" EnableSessionState="ReadOnly" ResponseEncoding="utf-8" EnableEventValidation="false" EnableViewState="false" %>

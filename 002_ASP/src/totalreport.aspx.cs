@@ -1,0 +1,16 @@
+using System;
+using GARTATRO;
+
+public partial class totalreport : NoViewStatePage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        if (User.Current() == null)
+        {
+            Response.Clear();
+            Response.End();
+            return;
+        }
+        GARTATRO.WS.Report.Totalreportaspx.Load(sender, e);
+    }
+}

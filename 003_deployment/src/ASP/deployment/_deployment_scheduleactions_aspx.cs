@@ -1,0 +1,460 @@
+#pragma warning disable 1591
+
+namespace ASP {
+    using System;
+    using System.Collections.Generic;
+    using System.Data;
+    
+    public partial class deployment_scheduleactions_aspx : global::deployment_ScheduleActions, global::System.Web.IHttpHandler {
+        
+        private void __Render__control1(global::System.Web.UI.HtmlTextWriter __w, global::System.Web.UI.Control parameterContainer) {
+            __PageInspector_BeginRenderTracing(new object[] { __w, "/deployment/ScheduleActions.aspx", 420, 48, false });
+
+            if (Request["action"] == "loadSchedules")
+            {
+                __w.Write("\r\n\r\n\r\n\r\n");
+                WriteUTF8ResourceString(__w,15292,436,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,15728,653,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,16381,509,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            " +
+                        "return true;\r\n        });\r\n        \r\n    });\r\n</script>\r\n    <div>" +
+                        "\r\n        <a rel=\"scheduleTbl\" class=\"AddForm btn\" title=\"Add Schedule\" href=" +
+                        "\"");
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                __w.Write("deployment/ScheduleActions.aspx?action=addSchedule\">\r\n            <img class=" +
+                        "\"icon\" src=\"");
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,16890,818,true);
+ 
+                foreach (DataRow row in Schedules.Rows) { 
+                    __w.Write("\r\n            <tr>\r\n                <td>\r\n                    <img src=\"");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                    __w.Write("images/clock_yellow.png\" />\r\n                </td>\r\n                <td axis" +
+                            "=\"Name\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["ScheduleName"]));
+                    __w.Write("</td>\r\n                <td class=\"dummy\" axis=\"ScheduleID\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["ScheduleID"]));
+                    __w.Write("</td>\r\n                <td axis=\"StartTime\" class=\"lock\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(((DateTime)row["StartTime"]).ToString(GARTATRO.User.Current().DateTimeFormat)));
+                    __w.Write("</td>\r\n                <td axis=\"ExecutionMode\" class=\"lock\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["ExecutionMode"]));
+                    __w.Write("</td>\r\n                <td axis=\"Execution\" class=\"lock\">\r\n                 " +
+                            "   ");
+
+                    if (row["ExecutionMode"].ToString() == "Weekly") {
+                        String days = WeekIntToString(int.Parse(row["WeekDays"].ToString()));
+                        if(days != "") {
+                            Response.Write("Every " + days);
+                        }
+                    }
+                    else if (row["ExecutionMode"].ToString() == "Daily") {
+                        Response.Write("Everyday");
+                    }
+                    else if (row["ExecutionMode"].ToString() == "Monthly") {
+                        String days = MonthIntToString(int.Parse(row["MonthDays"].ToString()));
+                        if(days != "") {
+                            Response.Write("Every " + days);
+                        }
+                    }
+                    else if(row["ExecutionMode"].ToString() == "Interval") {
+                        Response.Write("Starts on " + ((DateTime)row["StartTime"]).ToString(GARTATRO.User.Current().DateTimeFormat).Split(' ')[0]);
+                    }
+                    else if (row["ExecutionMode"].ToString() == "Once") {
+                        Response.Write("On " + ((DateTime)row["StartTime"]).ToString(GARTATRO.User.Current().DateTimeFormat).Split(' ')[0]);
+                    }
+
+                    __w.Write("\r\n                </td>\r\n                <td axis=\"Interval\" class=\"lock\">" +
+                            "\r\n                    ");
+
+                    if(row["ExecutionMode"].ToString() != "Once" && row["Interval"].ToString() != "0") {
+                        if(row["ExecutionMode"].ToString() != "Interval") {
+                            long ticks = long.Parse(row["Interval"].ToString());
+                            TimeSpan time = new TimeSpan(ticks);
+                            int timeInHour = time.Hours;
+                            if(timeInHour != 0) {
+                            Response.Write("Every " + timeInHour + " hours");
+                        } else {
+                            Response.Write("None");
+                        }
+                    } else  {
+                            String time = IntervalTicksToString(long.Parse(row["Interval"].ToString()));
+                            Response.Write("Every " + time);
+                        }
+                        
+                    } else {
+                        Response.Write("None");
+                    }
+
+                    __w.Write("\r\n                </td>\r\n                <td>\r\n                </td>\r\n      " +
+                            "          <td>\r\n                    <a href=\"#\" rel=\"delSchedule\" class=\"table" +
+                            "-action-deletelink\">\r\n                        <img src=\"");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                    __w.Write("images/delete16.png\" class=\"left icon2\" /></a>\r\n                </td>\r\n    " +
+                            "        </tr>\r\n            ");
+                }
+
+                __w.Write("\r\n            <tr class=\"dummy\">\r\n                <td>\r\n                    <img" +
+                        " src=\"");
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,17708,548,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                __w.Write("images/delete16.png\" class=\"left icon2\" /></a>\r\n                </td>\r\n    " +
+                        "        </tr>\r\n        </tbody>\r\n    </table>\r\n");
+            }
+            else if (Request["action"] == "addSchedule" || Request["action"] == "editSchedule")
+            {
+                if (!IsPostBack) {
+                    __w.Write("\r\n    <script type=\"text/javascript\" src=\"");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                    __w.Write("js/jquery-ui.multidatespicker.js\"></script>\r\n    <script type=\"text/javascript" +
+                            "\" src=\"");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                    __w.Write("js/jquery-ui-timepicker-addon.js.aspx?");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.General.GetWebversion(false)));
+                    __w.Write("\"></script>\r\n    <script type=\"text/javascript\">\r\n        \r\n        $(doc" +
+                            "ument).ready(function () {\r\n\r\n            initDatePicker();\r\n            in" +
+                            "itMonthDayPicker();\r\n         \r\n            ");
+                    if(Request["action"] == "editSchedule") {
+                        __w.Write("\r\n            setWeekdays();          //Set weekdayHdn values\r\n            s" +
+                                "etDailyIntervals();    //Set interval radiobuttons\r\n            setCalendarDay" +
+                                "s();      //Set days in calender\r\n            setStartTime();         //Set st" +
+                                "artDate\r\n            ");
+                    }
+                    else {
+                        __w.Write("\r\n            setLinkedRadioButtons($(\".onceRbtn\")); \r\n            $(\'input[name=" +
+                                "\"interval\"]\').prop(\'disabled\', true);\r\n            $(\'input[name=\"interval\"]" +
+                                "\').addClass(\"disabled\");\r\n            ");
+                    }
+                    WriteUTF8ResourceString(__w,18256,1020,true);
+            
+                    if(Request["action"] == "editSchedule") {
+                        __w.Write("\r\n        function setStartTime() {\r\n            $(\'#datepicker\').datepicker({ d" +
+                                "ateFormat: \'");
+                        __w.Write(GARTATRO.User.Current().JDateFormat);
+                        __w.Write("\', firstDay: \'");
+                        __w.Write(GARTATRO.User.Current().Firstdayofweek);
+                        __w.Write("\' });\r\n            var date = new moment(\"");
+                        __w.Write(((DateTime)CurrentSchedule["StartTime"]).ToString(GARTATRO.User.Current().DateTimeFormat));
+                        __w.Write("\", \"");
+                        __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LocalWithoutWeekdayWithSec, true, true, false).Replace("d", "D"));
+                        __w.Write("\");\r\n            $(\'#datepicker\').val(date.format(\"");
+                        __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LocalWithoutWeekdayWithSec, true, true, false).Replace("d", "D"));
+                        __w.Write("\"));\r\n            $(\"#ui-datepicker-div\").addClass(\"timepicker\");         //C" +
+                                "lass for styling \r\n        }\r\n\r\n        function setWeekdays() {\r\n            " +
+                                "");
+                        List<int> numbers = new List<int>();
+                        int weekDayBits = int.Parse(CurrentSchedule["WeekDays"].ToString());
+                        numbers = bitIntToNumbers(weekDayBits);
+
+                        __w.Write("\r\n            \r\n            $(\"#weekDaysHdn\").val(\"");
+                        __w.Write(System.Web.HttpUtility.HtmlEncode(string.Join(" ,", numbers.ToArray())));
+                        __w.Write("\");\r\n        }\r\n        \r\n        function setDailyIntervals() {\r\n            ");
+
+                        long intervalInTicks = long.Parse(CurrentSchedule["Interval"].ToString());
+                        TimeSpan ts = new TimeSpan(intervalInTicks);
+                        int time = ts.Hours;
+
+                        __w.Write("\r\n            switch (\"");
+                        __w.Write(System.Web.HttpUtility.HtmlEncode(CurrentSchedule["ExecutionMode"]));
+                        __w.Write("\") {\r\n            case \"Daily\":\r\n                ");
+                        if(time == 0) {
+                            __w.Write("\r\n                setLinkedRadioButtons($(\".onceRbtn\")); \r\n                ");
+                        } else {
+                            __w.Write("\r\n                setLinkedRadioButtons($(\".multiRbtn[ref=\'DayInterval\'], .onceR" +
+                                    "btn:not(.dayInterval)\"));\r\n                $(\"select[name=\'DayInterval\']\").val" +
+                                    "(");
+                            __w.Write(System.Web.HttpUtility.HtmlEncode(time));
+                            __w.Write(");\r\n                ");
+                        }
+                        __w.Write("\r\n                break;\r\n            case \"Weekly\":\r\n                ");
+                        if(time == 0) {
+                            __w.Write("\r\n                setLinkedRadioButtons($(\".onceRbtn\")); \r\n                ");
+                        } else {
+                            __w.Write("\r\n                setLinkedRadioButtons($(\".multiRbtn[ref=\'WeekInterval\'], .onc" +
+                                    "eRbtn:not(.weekInterval)\"));\r\n                $(\"select[name=\'WeekInterval\']" +
+                                    "\").val(");
+                            __w.Write(System.Web.HttpUtility.HtmlEncode(time));
+                            __w.Write(");\r\n                ");
+                        }
+                        __w.Write("\r\n                break;\r\n            case \"Monthly\":\r\n                ");
+                        if(time == 0) {
+                            __w.Write("\r\n                setLinkedRadioButtons($(\".onceRbtn\")); \r\n                ");
+                        } else {
+                            __w.Write("\r\n                setLinkedRadioButtons($(\".multiRbtn[ref=\'MonthInterval\'], .o" +
+                                    "nceRbtn:not(.monthInterval)\"));\r\n                $(\"select[name=\'MonthInterva" +
+                                    "l\']\").val(");
+                            __w.Write(System.Web.HttpUtility.HtmlEncode(time));
+                            __w.Write(");\r\n                ");
+                        }
+                        __w.Write("\r\n                break;\r\n            default:\r\n                setLinkedRa" +
+                                "dioButtons($(\".onceRbtn\"));  \r\n            }  \r\n        }\r\n        \r\n        f" +
+                                "unction setCalendarDays() {\r\n            var days = new Array();\r\n            " +
+                                "");
+                        List<int> days = bitIntToNumbers(int.Parse(CurrentSchedule["MonthDays"].ToString()));
+                        foreach(int day in days) { 
+                            __w.Write("\r\n            days.push(new Date(\'03/\'+");
+                            __w.Write(System.Web.HttpUtility.HtmlEncode(day));
+                            __w.Write("+\'/2015\'));\r\n            ");
+                        } 
+                        __w.Write("\r\n            \r\n            $(\"#daysHdn\").val(\"");
+                        __w.Write(System.Web.HttpUtility.HtmlEncode(string.Join(" ,", days.ToArray())));
+                        __w.Write("\");\r\n            \r\n            if(days.length != 0){\r\n                $(\'#" +
+                                "dayPicker\').multiDatesPicker(\'addDates\', days);\r\n            }\r\n        }\r\n    " +
+                                "    \r\n        ");
+                    } 
+                    __w.Write("\r\n    \r\n        function initDatePicker() {\r\n            var format = \"");
+                    __w.Write(GARTATRO.User.Current().DateTimeFormat);
+                    WriteUTF8ResourceString(__w,19276,413,true);
+                    __w.Write(GARTATRO.User.Current().Firstdayofweek);
+                    __w.Write("\'\r\n            });\r\n            var date = new moment(\"");
+                    __w.Write(DateTime.Now.AddDays(1).ToString(GARTATRO.User.Current().DateTimeFormat));
+                    __w.Write("\", \"");
+                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LocalWithoutWeekdayWithSec, false, true, false));
+                    __w.Write("\");\r\n            $(\'#datepicker\').val(date.format(\"");
+                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LocalWithoutWeekdayWithSec, false, true, false));
+                    WriteUTF8ResourceString(__w,19689,1228,true);
+                    parameterContainer.Controls[0].RenderControl(__w);
+                    __w.Write("\r\n</div>\r\n");
+                }
+            }
+            else if(Request["action"] == "loadConfigServers")
+            {
+                WriteUTF8ResourceString(__w,20917,284,true);
+                Server.Execute("ScheduleActions.aspx?action=loadConfigs"); 
+                __w.Write("</div>\r\n    ");
+            }
+            else if(Request["action"] == "loadConfigs") {
+                WriteUTF8ResourceString(__w,21201,1475,true);
+                __w.Write(GARTATRO.General.PathPrefix());
+                WriteUTF8ResourceString(__w,22676,749,true);
+                __w.Write(GARTATRO.General.PathPrefix());
+                WriteUTF8ResourceString(__w,23425,644,true);
+                __w.Write(GARTATRO.General.PathPrefix());
+                WriteUTF8ResourceString(__w,24069,375,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.CF.DeploymentActions.IsShareFilledIn()));
+                __w.Write("\".toLowerCase()\r\n                    },\"\",function() {\r\n                " +
+                        "        $(\"#configBox\").load(\"");
+                __w.Write(GARTATRO.General.PathPrefix());
+                WriteUTF8ResourceString(__w,24444,352,true);
+                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.CF || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.trial_expired || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.expired) {
+                    WriteUTF8ResourceString(__w,24796,305,true);
+                }
+                else {
+                    __w.Write("\r\n                            if (\"");
+                    __w.Write(GARTATRO.CF.DeploymentActions.IsShareFilledIn());
+                    WriteUTF8ResourceString(__w,25101,688,true);
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                    __w.Write("deployment/packageshares.aspx'>here</a> to enter the details.\", \"Warning\", \"warning\");\r\n" +
+                            "                            }\r\n                            ");
+                }
+                __w.Write("\r\n                        }\r\n                    });\r\n\r\n                  " +
+                        "  ");
+                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.CF || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.trial_expired || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.expired) {
+                    __w.Write("$(\".addConfig\").off();");
+                }
+                __w.Write("\r\n                    $(document).on(\"click\", \".addConfig\", function (event) {\r\n" +
+                        "                        event.preventDefault();\r\n                        ");
+                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.CF) {
+                    WriteUTF8ResourceString(__w,25789,377,true);
+                }
+                WriteUTF8ResourceString(__w,26166,277,true);
+                __w.Write(GARTATRO.General.PathPrefix());
+                WriteUTF8ResourceString(__w,26443,622,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,27065,811,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                __w.Write("images/stopwatch.png\");\r\n                            }else{\r\n" +
+                        "                                img.attr(\"src\", \"");
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,27876,331,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                __w.Write("images/stopwatch_disabled.png\");\r\n                            }else{\r\n" +
+                        "                                img.attr(\"src\", \"");
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,28207,369,true);
+                __w.Write(GARTATRO.General.PathPrefix());
+                WriteUTF8ResourceString(__w,28576,326,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.CF.DeploymentActions.IsShareFilledIn()));
+                __w.Write("\".toLowerCase() == \"true\"){\r\n                            StandardDialog(\"");
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,28902,1104,true);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                WriteUTF8ResourceString(__w,30006,315,true);
+                __w.Write(GARTATRO.General.PathPrefix());
+                __w.Write("deployment/ScheduleActions.aspx?action=addConfig\">\r\n                    <img " +
+                        "class=\"icon\" src=\"");
+                __w.Write(GARTATRO.General.PathPrefix());
+                WriteUTF8ResourceString(__w,30321,1216,true);
+            
+                foreach (DataRow row in Configs.Rows) { 
+                    __w.Write("\r\n                    <tr ");
+                    if(!bool.Parse(row["Enabled"].ToString())) { Response.Write("class=\"disabled" +
+                        "Row\""); } 
+                    __w.Write(">\r\n                        <td>");
+                    if((bool)row["Enabled"]) {
+                        if(!(bool)row["DeployAfterScan"]) {
+                            __w.Write("<img src=\"");
+                            __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                            __w.Write("images/stopwatch.png\" />");
+                        }
+                        else {
+                            __w.Write("<img src=\"");
+                            __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                            __w.Write("images/magnifier.png\" />");
+                        }
+                    }
+                    else if(!(bool)row["DeployAfterScan"]) {
+                        __w.Write("<img src=\"");
+                        __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                        __w.Write("images/stopwatch_disabled.png\" />");
+                    }
+                    else {
+                        __w.Write("<img src=\"");
+                        __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                        __w.Write("images/noMagnifier.png\" />");
+                    }
+                    __w.Write("</td>\r\n                        <td class=\"dummy\" axis=\"PackageID\" >");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["PackageID"]));
+                    __w.Write("</td>\r\n                        <td axis=\"Package\" class=\"lock\" style=\"max-wi" +
+                            "dth: 250px;text-overflow: ellipsis; overflow: hidden\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["PackageName"]));
+                    __w.Write("</td>\r\n                        <td axis=\"ID\" class=\"dummy\" >");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["ConfigID"]));
+                    __w.Write("</td>\r\n                        ");
+                    String lowerCaseDescription = "";
+                    if((int)row["LinkType"] == 0) {
+                        lowerCaseDescription = row["Reporttitle"].ToString();
+                    }
+                    else if ((int)row["LinkType"] == 1) {
+                        lowerCaseDescription = row["AssetGroup"].ToString();
+                    }
+                    else if ((int)row["LinkType"] == 2) {
+                        lowerCaseDescription = String.Join(", ", SelectedAssets[int.Parse(row["ConfigID"].ToString())]);
+                    }
+                    __w.Write("\r\n                        <td class=\"lock\" style=\"max-width: 200px; overflow" +
+                            ": hidden; text-overflow: ellipsis;\"><span title=\"");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(lowerCaseDescription));
+                    __w.Write("\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(lowerCaseDescription));
+                    __w.Write("</span></td>\r\n                        <td axis=\"AssetCollection\" class=\"lock" +
+                            "\">");
+                    if((int)row["LinkType"]==0) {  Response.Write("Report");  }  else if((int)row["LinkType"]==1) { Response.Write("Group"); } else if ((int)row["LinkType"] == 2) { Response.Write("Selection"); } 
+                    __w.Write("</td>\r\n                        <td axis=\"Schedule\" class=\"lock\">");
+                    if(!(bool)row["DeployAfterScan"]) { Response.Write(System.Web.HttpUtility.HtmlEncode(row["ScheduleName"])); } else { Response.Write("After Scanning"); } 
+                    __w.Write("</td>\r\n                        <td axis=\"WakeOnLan\" class=\"lock\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["WOL"].ToString().ToLower()=="true"? "Yes":"No"));
+                    __w.Write("</td>\r\n                        <td axis=\"WakeOnLanTime\" class=\"lock\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["WOLTime"]));
+                    __w.Write(" ");
+                    if(row["WOLTime"] != DBNull.Value) { Response.Write("min"); } 
+                    __w.Write("</td>\r\n                        <td class=\"lock\">");
+                         
+                    if(ScanningServers.Rows.Count == 1) {
+                        if(Execution[row["ConfigID"].ToString()] != DateTime.MinValue) {
+                            Response.Write(System.Web.HttpUtility.HtmlEncode(Execution[row["ConfigID"].ToString()].ToString(GARTATRO.User.Current().DateTimeFormat)));
+                        }else {
+                            Response.Write("Not Executed");
+                        }
+                    } else if (ScanningServers.Rows.Count > 1) { 
+                        Response.Write("<a style='color:#0084B4' class='showLastExecuted' href='#'><img src='" + ResolveUrl("~/") + "images/list.png' style='display: inline-block;margin:0px 3px;'/><span style='vertical-align: bottom;'>Show List</span></a>");
+                    } else {
+                        Response.Write("Error");
+                    }
+                    
+                    __w.Write("\r\n                        </td>\r\n                        <td axis=\"Creator\" c" +
+                            "lass=\"lock\" >");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["Creator"]));
+                    __w.Write("</td>\r\n                        <td axis=\"CreationDate\" class=\"lock\" >");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(((DateTime)row["CreationDate"]).ToString(GARTATRO.User.Current().DateTimeFormat)));
+                    __w.Write("</td>\r\n                        <td axis=\"Modifier\" class=\"lock\" >");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["Modifier"].ToString()));
+                    __w.Write("</td>\r\n                        <td axis=\"ModificationDate\" class=\"lock\" >");
+                    if(row["ModificationDate"].ToString() != "") { Response.Write(System.Web.HttpUtility.HtmlEncode(((DateTime)row["ModificationDate"]).ToString(GARTATRO.User.Current().DateTimeFormat))); } 
+                    __w.Write("</td>\r\n                        <td></td>\r\n                        <td class" +
+                            "=\"dummy\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["Enabled"]));
+                    __w.Write("</td>\r\n                        <td class=\"dummy\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(row["RunMode"]));
+                    __w.Write("</td>\r\n                        <td></td>\r\n                        <td></td>\r\n     " +
+                            "                   <td></td>\r\n                    </tr>\r\n                  " +
+                            "  ");
+                } 
+                WriteUTF8ResourceString(__w,31537,1287,true);
+                __w.Write("\r\n           ");
+            }
+            else if(Request["action"] == "addConfig" || Request["action"] == "editConfig")
+            {
+                if(!IsPostBack) {
+                    bool isEdit = Request["action"] == "editConfig";
+
+                    __w.Write("\r\n        <script type=\"text/javascript\">\r\n            $(document).ready(fu" +
+                            "nction() {\r\n                $(\".numeric\").numeric();\r\n                $" +
+                            "(\".numeric\").spinner();\r\n                \r\n                ");
+                    if(!isEdit || (isEdit && !bool.Parse(CurrentConfig["WOL"].ToString()))) {
+                        __w.Write("\r\n                $(\"#bootTimeSpn\").spinner(\"disable\");\r\n                ");
+                    }
+                    if(!isEdit) {
+                        __w.Write("\r\n                $(\"#assetGroupDrp\").show();\r\n                ");
+                    } else if (isEdit) {
+                        if(CurrentConfig["LinkType"].ToString() == "0") {
+                            __w.Write("\r\n                $(\"#reportDrp\").show();\r\n                ");
+                        }
+                        else if(CurrentConfig["LinkType"].ToString() == "1") {
+                            __w.Write("\r\n                $(\"#assetGroupDrp\").show();\r\n                ");
+                        }
+                        else if(CurrentConfig["LinkType"].ToString() == "2") {
+                            __w.Write("\r\n                $(\"#assetsbox\").show();\r\n                $(\"#selectedAssetsBox" +
+                                    "\").show();\r\n                ");
+                        }
+                    }
+                    if(Request["source"] == "package" || Request["source"] == "config") {
+                        if(int.Parse(Request["RunMod"]) != -1) {
+                            __w.Write("\r\n                $(\".runModeRow\").hide();\r\n                ");
+                        }
+                    } else if(Packages.Rows.Count != 0 && int.Parse(Packages.Rows[0]["RunMode"].ToString()) != -1) {
+                        __w.Write("\r\n                $(\".runModeRow\").hide();\r\n                ");
+                    }
+                    __w.Write("\r\n                $(\".info\").tooltip();\r\n            });\r\n            \r\n     " +
+                            "       var ready = true;\r\n            \r\n            $(\"#addAssetsBtn\").on(\'cl" +
+                            "ick\', function () {\r\n                StandardAppendDialog(\"");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                    WriteUTF8ResourceString(__w,32824,841,true);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    WriteUTF8ResourceString(__w,33665,1267,true);
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
+                    WriteUTF8ResourceString(__w,34932,1967,true);
+                    parameterContainer.Controls[1].RenderControl(__w);
+                    __w.Write("\r\n        </div>  \r\n    ");
+                }
+            }
+            else if(Request["action"].ToLower() == "showlastexecuted") {
+                __w.Write("\r\n    <form>\r\n        <table style=\"border-collapse: collapse; width:100%\">\r\n            ");
+                foreach(String config in Executions.Keys) { 
+                    __w.Write("\r\n                <tr><td style=\"border-bottom: 1px dashed rgb(214, 214, 214); padd" +
+                            "ing: 3px\">");
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(config));
+                    __w.Write("</td><td style=\"border-bottom: 1px dashed rgb(214, 214, 214); padding: 3px\">");
+                    if(Executions[config] == DateTime.MinValue) {
+                        Response.Write("Not Executed");
+                    } else {
+                        Response.Write(Executions[config].ToString(GARTATRO.User.Current().DateTimeFormat));
+                    } 
+                    __w.Write("</td></tr>    \r\n            ");
+                } 
+                __w.Write("\r\n        </table>\r\n    </form>\r\n    ");
+            } else if(Request["action"].ToLower() == "addassets") {
+                if(!IsPostBack) {
+                    WriteUTF8ResourceString(__w,36899,8675,true);
+                    parameterContainer.Controls[2].RenderControl(__w);
+                    WriteUTF8ResourceString(__w,45574,661,true);
+                }
+            }
+            __PageInspector_EndRenderTracing(new object[] { __w });
+        }
+    }
+}
+
+#pragma warning restore 1591

@@ -1,0 +1,19 @@
+using CF = GARTATRO.CF;
+using System.Data;
+
+
+public partial class deployment_PackageShareActions : GARTATRO.NoViewStatePage
+{
+    public DataRow PackageShare;
+    public bool PasswordEmpty = false;
+
+    protected void Page_Load(object sender, System.EventArgs e)
+    {
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.DeploymentAdministration);
+
+        CF.PackageShares.Load(
+            ref PackageShare,
+            ref PasswordEmpty
+        );
+    }
+}

@@ -1,0 +1,40 @@
+using System.Web;
+using System.Web.UI;
+
+public partial class Widgets_securityadvisory : System.Web.UI.Page
+{
+    protected override void FrameworkInitialize()
+    {
+        base.FrameworkInitialize();
+        ResponseEncoding = "utf-8";
+        EnableViewState = false;
+        EnableEventValidation = false;
+    }
+
+    protected override void Render(HtmlTextWriter writer)
+    {
+        Response.CacheControl = "no-cache";
+        Response.AddHeader("Pragma", "no-cache");
+        Response.Expires = -1;
+
+        writer.Write("\n<div class=\"dragbox-content\" style=\"padding:2px;\">\n\n    <div id=\"RSSfeed");
+        writer.Write(TabControlID);
+        writer.Write("\">\n    </div>\n    \n        ");
+        writer.Write(AutoRefresh(7200));
+        writer.Write(" \n</div>\n  <script type=\"text/javascript\">\n       $.ajaxSetup({ cache: false });\n      var gurl = \"https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20xml%20where%20url%3D'http://technet.microsoft.com/en-us/security/rss/advisory'%20limit%20");
+        writer.Write(HttpUtility.HtmlEncode(MyCount));
+        writer.Write("&format=json&env=store%3A%2F%2Fdatatables.org%2Falltableswithkeys\";\n      $.getJSON(gurl, function(data) {\n          if (!data.query || !data.query.results) {\n              $(\"#RSSfeed");
+        writer.Write(TabControlID);
+        writer.Write("\").append('<span style=\"color:Red;\">There was an error loading this feed.</span>');\n          } else {\n              var feeds = data.query.results.rss.channel;\n              if (!feeds) {\n                  $(\"#RSSfeed");
+        writer.Write(TabControlID);
+        writer.Write("\").html('There was an error loading this feed.');\n              } else {\n\n               \n\n                  var cnt = feeds.item.length;\n                  if (cnt > ");
+        writer.Write(MyCount);
+        writer.Write(") {\n                      cnt = ");
+        writer.Write(MyCount);
+        writer.Write(";\n                  }\n                  var widgettitle = feeds.title;\n                  $('#WTitle");
+        writer.Write(TabControlID);
+        WriteUTF8ResourceString(writer, 10333, 963, true);
+        writer.Write(TabControlID);
+        writer.Write("\", window.top.document).append(html);\n\n              }\n          }\n      });\n\n        \n  </script>    \n\n\n\n\n");
+    }
+}

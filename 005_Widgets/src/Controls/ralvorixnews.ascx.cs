@@ -1,0 +1,28 @@
+using System;
+using System.Web;
+
+public class Controls_ralvorixnews : GARTATRO.BaseControl, System.Web.SessionState.IRequiresSessionState
+{
+    protected System.Web.UI.HtmlControls.HtmlForm WidgetForm;
+    public string MyCount;
+    public string MyUrl;
+    public string llayout;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        GARTATRO.General.CheckWebsiteAccess();
+
+        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Login) && !GARTATRO.User.Current().IsAgent())
+            Response.Redirect(GARTATRO.General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + GARTATRO.WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.Login) + "%20or%20Agent%20Permissions");
+
+        WidgetForm.Action = FormAction;
+        ShowWidget();
+    }
+
+    private void ShowWidget()
+    {
+        MyUrl = HttpUtility.UrlEncode("http://www.newsvendor.example/blog-rss.aspx");
+        MyCount = "5";
+        llayout = "2";        
+    }
+}

@@ -1,0 +1,120 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Profile;
+using System.Web.Security;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+namespace ASP
+{
+    public class assetdocs : System.Web.UI.Page, IReadOnlySessionState
+    {
+        private static object stringResource;
+
+        public assetdocs()
+        {
+            AppRelativeVirtualPath = "~/AssetDocs.aspx";
+            if (stringResource == null)
+            {
+                stringResource = ReadStringResource();
+            }
+        }
+
+        protected override void FrameworkInitialize()
+        {
+            base.FrameworkInitialize();
+            SetStringResourcePointer(stringResource, 0);
+            MasterPageFile = "~/asset.master";
+            ResponseEncoding = "utf-8";
+            EnableViewState = false;
+            EnableEventValidation = false;
+            AddContentTemplate("assetdetail", new CompiledTemplateBuilder(BuildDocsContent));
+            Request.ValidateInput();
+        }
+
+        private void BuildDocsContent(Control container)
+        {
+            container.SetRenderMethodDelegate(RenderDocsContent);
+        }
+
+        private void RenderDocsContent(HtmlTextWriter writer, Control container)
+        {
+            writer.Write("\r\n");
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewAssets);
+            DataTable docs = GARTATRO.DB.ExecuteDataset("select * from tblAssetDocs where assetid=@assetid order by docname asc", true,
+                new IDbDataParameter[] { GARTATRO.DB.NewDBParameter("@assetid", Request["AssetID"]) });
+            int assetId = int.Parse(Request["AssetID"]);
+
+            writer.Write("\r\n    <script type=\"text/javascript\">\r\n        var docCount; \r\n        $(document).ready(function () {\r\n            docCount = ");
+            writer.Write(docs.Rows.Count);
+            writer.Write(";\r\n            ");
+            if (Request["error"] == "true")
+            {
+                writer.Write("\r\n            CustomAlert(\"The requested file was not found on the server.\",\"Error\", \"error\");\r\n\r\n            ");
+            }
+            WriteUTF8ResourceString(writer, 0, 481, true);
+            writer.Write(HttpUtility.HtmlEncode(assetId));
+            WriteUTF8ResourceString(writer, 481, 6572, true);
+
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAssets))
+            {
+                writer.Write("\r\n    <div style=\"margin:6px;\">\r\n        <a id=\"addDoc\" class=\"btn\" title=\"Add document\" href=\"AssetActions.aspx?action=addDoc&assetId=");
+                writer.Write(HttpUtility.HtmlEncode(assetId));
+                writer.Write("\"><img src=\"");
+                writer.Write(GARTATRO.General.PathPrefix());
+                writer.Write("images/page.png\" width=\"16\" height=\"16\" align=\"absbottom\" /> Add document</a>\r\n    </div>\r\n    <div id=\"frfileupload\"><iframe name=\"frmact\" src=\"#\" frameborder=\"0\" scrolling=\"no\" ></iframe></div>\r\n");
+            }
+
+            WriteUTF8ResourceString(writer, 7053, 347, true);
+
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAssets))
+            {
+                writer.Write("\r\n    <td valign=\"middle\" class=\"tblcell\" style=\"white-space: nowrap\">&nbsp;</td>\r\n");
+            }
+
+            writer.Write(" \r\n   <td align=\"right\" valign=\"middle\" class=\"tblcell\">&nbsp;</td>\r\n  </tr>\r\n  ");
+
+            int rowNumber = 1;
+            foreach (DataRow row in docs.Rows)
+            {
+                writer.Write("\r\n  <tr ");
+                if (rowNumber % 2 == 0)
+                {
+                    writer.Write("class=\"ne\"");
+                }
+                writer.Write(">\r\n    <td width=\"10\" align=\"center\" valign=\"middle\" class=\"stippel\"><img src=\"");
+                writer.Write(GARTATRO.General.PathPrefix());
+                writer.Write("images/page.png\" width=\"16\" height=\"16\" /></td>\r\n    <td class=\"lef\" style=\"white-space: nowrap\">");
+                writer.Write(((DateTime)row["Added"]).ToString(GARTATRO.User.Current().DateTimeFormat));
+                writer.Write("</td>\r\n    <td class=\"lef\" style=\"white-space: nowrap\"><a class=\"getdoc\" href=\"AssetActions.aspx?action=getDoc&assetId=");
+                writer.Write(HttpUtility.HtmlEncode(assetId));
+                writer.Write("&docId=");
+                writer.Write(HttpUtility.HtmlEncode(row["Docguid"]));
+                writer.Write("\">");
+                writer.Write(HttpUtility.HtmlEncode(row["Docname"]));
+                writer.Write("</a></td>\r\n    <td class=\"lef\" style=\"white-space: nowrap\">");
+                writer.Write(HttpUtility.HtmlEncode(row["AddedBy"]));
+                writer.Write("</td>\r\n  ");
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAssets))
+                {
+                    writer.Write("  <td class=\"lef\" style=\"white-space: nowrap\"><a class=\"deldoc\" href=\"AssetActions.aspx?action=delDoc&assetId=");
+                    writer.Write(HttpUtility.HtmlEncode(assetId));
+                    writer.Write("&docId=");
+                    writer.Write(HttpUtility.HtmlEncode(row["Docguid"]));
+                    writer.Write("\"><img src=\"");
+                    writer.Write(GARTATRO.General.PathPrefix());
+                    writer.Write("images/page_delete.png\" width=\"16\" height=\"16\" title=\"Delete document\" /></a></td>\r\n   ");
+                }
+                writer.Write(" <td class=\"lef\" width=\"100%\">&nbsp;</td>\r\n  </tr>\r\n  ");
+                rowNumber++;
+            }
+
+            writer.Write("\r\n</table>\r\n");
+        }
+    }
+}

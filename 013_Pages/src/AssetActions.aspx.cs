@@ -1,0 +1,535 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.IO;
+using System.Globalization;
+
+public partial class AssetActions : System.Web.UI.Page
+{
+    protected DataTable CustomFieldValues;
+
+    protected HtmlForm frmAddComment;
+    protected FileUpload fileup;
+    protected TextBox txtdocname;
+    protected Button btnOK;
+    protected HtmlForm adddocfrm;
+    protected HtmlForm addtogroupfrm;
+    protected HtmlForm Form1;
+    protected HtmlForm getqrcodes;
+    protected HtmlForm Form2;
+    protected HtmlForm getqrcodessingle;
+    protected HtmlForm frmAssetfieldschange;
+    protected HtmlForm Form3;
+    protected HtmlInputHidden addingassets;
+    protected HtmlForm selectuserfrm;
+    protected HtmlForm frmAddRelation;
+    protected FileUpload FileText;
+    protected Button btnOKimg;
+    protected HtmlForm frmUploadImg;
+    protected HtmlForm frmaddtolocation;
+    protected HtmlForm masseditinfoform;
+
+    protected override void FrameworkInitialize()
+    {
+        base.FrameworkInitialize();
+        SetStringResourcePointer(ReadStringResource(), 0);
+
+        ResponseEncoding = "utf-8";
+        EnableViewState = false;
+        EnableEventValidation = false;
+        InitializeCulture();
+
+        frmAddComment = new HtmlForm();
+        frmAddComment.ID = "frmAddComment";
+        frmAddComment.Attributes.Add("class", "frmConfigPopup");
+
+        LiteralControl myLiteral = new LiteralControl();
+        myLiteral.Text = "\r\n      <label>Comment:&nbsp;</label>\r\n      <textarea name=\"txtcomment\" cols=\"60\" rows=\"6\" id=\"txtComment\" class=\"required\"></textarea>\r\n  ";
+        frmAddComment.Controls.Add(myLiteral);
+
+        Controls.Add(frmAddComment);
+
+        fileup = new FileUpload();
+        fileup.ApplyStyleSheetSkin(this);
+        fileup.ID = "fileup";
+        fileup.Attributes.Add("style", "width:250px;");
+
+        txtdocname = new TextBox();
+        txtdocname.ApplyStyleSheetSkin(this);
+        txtdocname.ID = "txtdocname";
+        txtdocname.CssClass = "filename";
+        txtdocname.Attributes.Add("style", "width:250px;");
+
+        btnOK = new Button();
+        btnOK.ApplyStyleSheetSkin(this);
+        btnOK.ID = "btnOK";
+        btnOK.Text = "Upload";
+
+        adddocfrm = new HtmlForm();
+        adddocfrm.ID = "adddocfrm";
+        adddocfrm.Method = "post";
+        adddocfrm.Enctype = "multipart/form-data";
+        adddocfrm.Attributes.Add("class", "frmConfigPopup");
+
+        adddocfrm.Controls.Add(fileup);
+        adddocfrm.Controls.Add(txtdocname);
+        adddocfrm.Controls.Add(btnOK);
+
+        adddocfrm.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            w.Write(" \r\n    <table cellpadding=\"2\" style=\"font-family:Arial, Helvetica, sans-serif;font-size:12px\">\r\n        <tr>\r\n            <td>File location:</td>\r\n            <td>");
+            parameterContainer.Controls[0].RenderControl(w);
+            w.Write("</td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>Display name:</label></td>\r\n            <td>");
+            parameterContainer.Controls[1].RenderControl(w);
+            w.Write("</td>\r\n        </tr>\r\n        <tr class=\"ui-state-error\">      \r\n            <td colspan=\"2\">\r\n               ");
+            if (Request["error"] != "") { w.Write(" <span class=\"ui-state-error-text\" style=\"color: red;\">" + HttpUtility.HtmlEncode(Request["error"]) + "</span>  "); }
+            w.Write("  \r\n            </td>\r\n        </tr>\r\n    </table>\r\n    <div style=\"visibility: hidden\">\r\n    ");
+            parameterContainer.Controls[2].RenderControl(w);
+            w.Write("\r\n    </div>\r\n");
+        });
+
+        Controls.Add(adddocfrm);
+
+        addtogroupfrm = new HtmlForm();
+        addtogroupfrm.ID = "addtogroupfrm";
+        addtogroupfrm.Method = "post";
+        addtogroupfrm.Enctype = "multipart/form-data";
+        addtogroupfrm.Attributes.Add("class", "frmConfigPopup");
+        addtogroupfrm.Attributes.Add("style", "max-width: 570px;");
+
+        addtogroupfrm.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            w.Write("\r\n        ");
+
+            // Do not show dynamic built in assetgroups. These groups are built by the system.
+            DataTable dtb1 = GARTATRO.DB.ExecuteDataset(@"SELECT AssetGroupID, AssetGroup FROM tblAssetGroups WHERE Builtin=0 AND Dynamic = 0 OR Dynamic IS NULL ORDER BY AssetGroup");
+
+            WriteUTF8ResourceString(w, 9565, 263, true);
+
+            foreach (DataRow dtrow in dtb1.Rows)
+            {
+                w.Write("\r\n                <option value=\"" + dtrow["AssetGroupID"] + "\" title=\"" + Server.HtmlEncode(dtrow["AssetGroup"].ToString()) + "\">" + Server.HtmlEncode(dtrow["AssetGroup"].ToString()) + "</option>\r\n            ");
+            }
+            w.Write("\r\n        </select>\r\n        <input id=\"ToAppend\" type=\"hidden\"/>\r\n        <br class=\"clear\"/>\r\n        <a class=\"btn addnewgroup\" id=\"addAssetGroup\" href=\"" + GARTATRO.General.PathPrefix() + "configuration/Assetgroups/AssetgroupsActions.aspx?action=frmAddGroup\" style=\"float:left; margin-left: 10px; margin-top: 10px; margin-bottom: 10px;\">\r\n            <img width=\"10\" height=\"10\" style=\"padding-top:2px\" src=\"" + GARTATRO.General.PathPrefix() + "images/plus.png\">\r\n             Add new group\r\n        </a>\r\n    ");
+        });
+
+        Controls.Add(addtogroupfrm);
+
+        Form1 = new HtmlForm();
+        Form1.ID = "Form1";
+        Form1.Attributes.Add("class", "frmConfigPopup");
+
+        Form1.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            w.Write("\r\n      <label>Comment:&nbsp;</label>\r\n      <textarea name=\"txtcomment\" cols=\"60\" rows=\"6\" id=\"txtcomment\">" + comment + "</textarea>\r\n  ");
+        });
+
+        Controls.Add(Form1);
+
+        getqrcodes = new HtmlForm();
+        getqrcodes.ID = "getqrcodes";
+        getqrcodes.Method = "post";
+        getqrcodes.Enctype = "multipart/form-data";
+        getqrcodes.Attributes.Add("class", "frmConfigPopup");
+        getqrcodes.Attributes.Add("style", "max-width: 280px;");
+
+        getqrcodes.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            w.Write("\r\n        <table cellpadding=\"2\" style=\"font-family:Arial, Helvetica, sans-serif;font-size:12px\">\r\n            <tr>\r\n                <td><label>Hostname:</label></td>\r\n                <td>\r\n                    ");
+            string baseurl = System.Web.HttpContext.Current.Request.Url.Scheme + System.Uri.SchemeDelimiter + System.Web.HttpContext.Current.Request.Url.Host + ":" + System.Web.HttpContext.Current.Request.Url.Port + ResolveUrl("~/");
+            string hostname = GARTATRO.DB.ExecuteScalar(@"SELECT Qrcodehostname FROM TsysConfig WHERE Config='LSW' ").ToString();
+            if (hostname != "") { baseurl = hostname; }
+
+            w.Write("\r\n                    <input class=\"required\" id=\"hostname\" name=\"hostname\" type=\"text\" value=\"" + HttpUtility.HtmlEncode(baseurl));
+            WriteUTF8ResourceString(w, 9828, 2640, true);
+        });
+
+        Controls.Add(getqrcodes);
+
+        Form2 = new HtmlForm();
+        Form2.ID = "Form2";
+        Form2.Method = "post";
+        Form2.Enctype = "multipart/form-data";
+        Form2.Attributes.Add("class", "frmConfigPopup");
+        Form2.Attributes.Add("style", "max-width: 280px;");
+
+        Form2.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            w.Write("\r\n            ");
+            DataTable labeldocs = GARTATRO.DB.ExecuteDataset("SELECT type FROM tsysLabelDocs");
+            w.Write("\r\n            <select class=\"required\" name=\"LabelDocSelect\" id=\"LabelDocSelect\" size=\"10\" style=\"float: left; margin-right: 20px; max-height: 160px; margin-left: 10px;\">\r\n                ");
+            foreach (DataRow dtrow in labeldocs.Rows)
+            {
+                w.Write("\r\n                <option value=\"" + dtrow["type"].ToString().Replace(" ", "") + "\">" + dtrow["type"].ToString() + "</option>\r\n                ");
+            }
+            w.Write("\r\n            </select>\r\n        ");
+        });
+
+        Controls.Add(Form2);
+
+        getqrcodessingle = new HtmlForm();
+        getqrcodessingle.ID = "getqrcodessingle";
+        getqrcodessingle.Method = "post";
+        getqrcodessingle.Enctype = "multipart/form-data";
+        getqrcodessingle.Attributes.Add("class", "frmConfigPopup");
+        getqrcodessingle.Attributes.Add("style", "max-width: 280px;");
+
+        getqrcodessingle.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            w.Write("\r\n        <table cellpadding=\"2\" style=\"font-family:Arial, Helvetica, sans-serif;font-size:12px\">\r\n            <tr>\r\n                <td><label>Hostname:</label></td>\r\n                <td>\r\n                    ");
+            string baseurl = System.Web.HttpContext.Current.Request.Url.Scheme + System.Uri.SchemeDelimiter + System.Web.HttpContext.Current.Request.Url.Host + ":" + System.Web.HttpContext.Current.Request.Url.Port + ResolveUrl("~/");
+            string hostname = GARTATRO.DB.ExecuteScalar(@"SELECT Qrcodehostname FROM TsysConfig WHERE Config='LSW' ").ToString();
+            if (hostname != "") { baseurl = hostname; }
+
+            w.Write("\r\n                    <input class=\"required\" id=\"hostname\" name=\"hostname\" type=\"text\" value=\"" + HttpUtility.HtmlEncode(baseurl));
+            WriteUTF8ResourceString(w, 12468, 712, true);
+
+            for (int i = 1; i < 23; i++)
+            {
+                w.Write("\r\n                            <option value=\"" + HttpUtility.HtmlEncode(i + 2) + "\">" + HttpUtility.HtmlEncode((i * 37) + 75) + "</option>\r\n                        ");
+            }
+            WriteUTF8ResourceString(w, 13180, 631, true);
+        });
+
+        Controls.Add(getqrcodessingle);
+
+        // Change multiple assets
+        frmAssetfieldschange = new HtmlForm();
+        frmAssetfieldschange.ID = "frmAssetfieldschange";
+        frmAssetfieldschange.Method = "post";
+        frmAssetfieldschange.Enctype = "multipart/form-data";
+        frmAssetfieldschange.Attributes.Add("class", "frmConfigPopup");
+        frmAssetfieldschange.Attributes.Add("style", "width: 420px;");
+
+        frmAssetfieldschange.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            WriteUTF8ResourceString(w, 13811, 433, true);
+            foreach (DataRow dtrow in CustomFieldValues.Rows)
+            {
+                w.Write("\r\n                            <option data-custom=\"1\" data-type=\"" + HttpUtility.HtmlEncode(dtrow["Type"]) + "\" data-info=\"" + HttpUtility.HtmlEncode(dtrow["Info"]) + "\" value=\"" + HttpUtility.HtmlEncode(dtrow["Customname"]) + "\">" + HttpUtility.HtmlEncode(dtrow["Displayname"]) + "</option>\r\n                        ");
+            }
+            WriteUTF8ResourceString(w, 14244, 259, true);
+            w.Write(GARTATRO.General.PathPrefix() + "images/minus.png\" alt=\"remove field\"/></a>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n    ");
+        });
+
+        Controls.Add(frmAssetfieldschange);
+
+        Form3 = new HtmlForm();
+        Form3.ID = "Form3";
+
+        addingassets = new HtmlInputHidden();
+        addingassets.Attributes.Add("type", "hidden");
+        addingassets.ID = "addingassets";
+        addingassets.Name = "addingassets";
+
+        Form3.Controls.Add(new LiteralControl("\r\n        "));
+        Form3.Controls.Add(addingassets);
+        Form3.Controls.Add(new LiteralControl("\r\n    "));
+
+        Controls.Add(Form3);
+
+        // select user
+        selectuserfrm = new HtmlForm();
+        selectuserfrm.ID = "selectuserfrm";
+        selectuserfrm.Method = "post";
+        selectuserfrm.Enctype = "multipart/form-data";
+        selectuserfrm.Attributes.Add("class", "frmConfigPopup");
+        selectuserfrm.Attributes.Add("style", "max-width: 350px; position: relative;");
+
+        selectuserfrm.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            WriteUTF8ResourceString(w, 14503, 930, true);
+            DataTable domains = GARTATRO.DB.ExecuteDataset("SELECT DISTINCT Userdomain FROM tblADusers");
+            w.Write("\r\n            <select id=\"domselect\" class=\"stylish\" style=\"margin-left: 5px;width: 245px;float:none\">\r\n                ");
+            foreach (DataRow dtrow in domains.Rows)
+            {
+                w.Write("\r\n                       <option value=\"" + HttpUtility.HtmlEncode(dtrow["Userdomain"]) + "\">" + HttpUtility.HtmlEncode(dtrow["Userdomain"]) + "</option>\r\n                ");
+            }
+            WriteUTF8ResourceString(w, 15433, 265, true);
+            if (Request["multiple"] == "1") { w.Write("multiple = \"multiple\""); }
+            w.Write(">\r\n        </select>\r\n        <br/>\r\n        ");
+        });
+
+        Controls.Add(selectuserfrm);
+
+        // add asset relation
+        frmAddRelation = new HtmlForm();
+        frmAddRelation.ID = "frmAddRelation";
+        frmAddRelation.Method = "post";
+        frmAddRelation.Enctype = "multipart/form-data";
+        frmAddRelation.Attributes.Add("class", "frmConfigPopup");
+        frmAddRelation.Attributes.Add("style", "max-width: 350px; position: relative;");
+
+        frmAddRelation.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            WriteUTF8ResourceString(w, 15698, 260, true);
+            DataTable relationtypes = GARTATRO.DB.ExecuteDataset("SELECT RelationtypeID, Name FROM tsysAssetRelationTypes WHERE RelationtypeID <> 14 ORDER BY Name ASC");
+            w.Write("\r\n                        <select id=\"typeSelect\" name=\"typeSelect\">\r\n                        ");
+            foreach (DataRow dtrow in relationtypes.Rows)
+            {
+                w.Write("\r\n                            <option value=\"" + HttpUtility.HtmlEncode(dtrow["RelationTypeID"]) + "\">" + HttpUtility.HtmlEncode(dtrow["Name"]) + "</option>  \r\n                        ");
+            }
+            WriteUTF8ResourceString(w, 15958, 295, true);
+            w.Write(HttpUtility.HtmlEncode(DateTime.Now.ToString(GARTATRO.User.Current().DateFormat)));
+            WriteUTF8ResourceString(w, 16253, 370, true);
+            w.Write(GARTATRO.General.PathPrefix() + "images/block.png\" alt=\"\"/>&nbsp;Select Asset</a>\r\n                        &nbsp;\r\n                        <a href=\"#\" id=\"selectUserForRelation\" class=\"btn\"><img width=\"10\" height=\"10\"src=\"" + GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 16623, 285, true);
+            w.Write(GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 16908, 527, true);
+        });
+
+        Controls.Add(frmAddRelation);
+
+        frmUploadImg = new HtmlForm();
+        frmUploadImg.ID = "frmUploadImg";
+        frmUploadImg.Method = "post";
+        frmUploadImg.Name = "frmUploadImg";
+        frmUploadImg.Attributes.Add("class", "frmConfigPopup");
+        frmUploadImg.Enctype = "multipart/form-data";
+        frmUploadImg.Attributes.Add("style", "height: 100px;");
+
+        FileText = new FileUpload();
+        FileText.ApplyStyleSheetSkin(this);
+        FileText.ID = "FileText";
+        FileText.Attributes.Add("size", "35");
+        FileText.Attributes.Add("accept", ".jpg, .gif, .bmp, .png");
+
+        btnOKimg = new Button();
+        btnOKimg.ApplyStyleSheetSkin(this);
+        btnOKimg.ID = "btnOKimg";
+        btnOKimg.Text = "Upload";
+        btnOKimg.Attributes.Add("class", "btn");
+
+        frmUploadImg.Controls.Add(FileText);
+        frmUploadImg.Controls.Add(btnOKimg);
+
+        frmUploadImg.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            WriteUTF8ResourceString(w, 17435, 423, true);
+            parameterContainer.Controls[0].RenderControl(w);
+            w.Write("</td>\r\n           \r\n             </tr>\r\n        </table>\r\n        \r\n        <span style=\"color: red;\">" + Server.HtmlEncode(Request["error"]) + "</span>\r\n   \r\n        <div style=\"visibility: hidden\">\r\n            ");
+            parameterContainer.Controls[1].RenderControl(w);
+            w.Write("\r\n        </div>\r\n\r\n        <div style=\"visibility:hidden; text-align: center; vertical-align: central\" id=\"loading\" >\r\n            <img src=\"" + GARTATRO.General.PathPrefix() + "images/loading.gif\" />\r\n            <br class=\"clear\"/>\r\n            <span style=\"font-family:Arial, Helvetica, sans-serif;font-size: 12px;\">Processing File ...</span>\r\n        </div>\r\n    ");
+        });
+
+        Controls.Add(frmUploadImg);
+
+        frmaddtolocation = new HtmlForm();
+        frmaddtolocation.ID = "frmaddtolocation";
+        frmaddtolocation.Method = "post";
+        frmaddtolocation.Name = "frmaddtolocation";
+        frmaddtolocation.Attributes.Add("class", "frmConfigPopup");
+        frmaddtolocation.Enctype = "multipart/form-data";
+
+        frmaddtolocation.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            w.Write("\r\n        <table width=\"100%\" id=\"selectmap\">\r\n            <tr>\r\n                <td>\r\n                    <select id=\"locationSelect\" name=\"locationSelect\">\r\n                        ");
+
+            DataTable dt2 = GARTATRO.DB.ExecuteDataset(@"SELECT AssetID, Assetname FROM tblAssets WHERE Assettype=66 AND AssetID <> @thisid ORDER BY Assetname ASC", GARTATRO.DB.NewDBParameter("@thisid", Request["assetid"]));
+            foreach (DataRow dt2row in dt2.Rows)
+            {
+                w.Write("\r\n                                    <option value=\"" + HttpUtility.HtmlEncode(dt2row["AssetID"]) + "\">" + HttpUtility.HtmlEncode(dt2row["Assetname"]) + "</option>\r\n                            ");
+            }
+
+            w.Write("\r\n                    </select>\r\n                    &nbsp;\r\n                    <a id=\"newloc\" href=\"" + GARTATRO.General.PathPrefix() + "Map.aspx?new=1&aid=" + HttpUtility.HtmlEncode(Request["assetid"]) + "\" class=\"btn\" style=\"margin-top: -2px;\"><img alt=\"\" src=\"" + GARTATRO.General.PathPrefix() + "images/addloc.png\" align=\"absbottom\"/>&nbsp;Add to a new location</a>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n    ");
+        });
+
+        Controls.Add(frmaddtolocation);
+
+        masseditinfoform = new HtmlForm();
+        masseditinfoform.ID = "masseditinfoform";
+        masseditinfoform.Method = "post";
+        masseditinfoform.Name = "frmaddtolocation";
+        masseditinfoform.Attributes.Add("class", "frmConfigPopup");
+        masseditinfoform.Enctype = "multipart/form-data";
+
+        masseditinfoform.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
+        {
+            w.Write("\r\n        <p>\r\n            This page can be used to edit the data of all your assets quickly and easily, just like an excel document.\r\n        </p>\r\n        <p style=\"margin-bottom: 5px;\"><img width=\"298\" height=\"165\" alt=\"\" src=\"" + GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 17858, 259, true);
+            w.Write(GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 18117, 283, true);
+            w.Write(GARTATRO.General.PathPrefix() + "images/masseditinfo3.png\"/></p>\r\n        <br class=\"clear\"/>\r\n        <label style=\"margin-bottom: 5px;\"><input type=\"checkbox\" id=\"seenit\" name=\"seenit\"/>&nbsp;Do not show this in the future.</label>\r\n    ");
+        });
+
+        Controls.Add(masseditinfoform);
+
+        SetRenderMethodDelegate(RenderPage);
+    }
+
+    private void RenderPage(HtmlTextWriter w, Control parameterContainer)
+    {
+        GARTATRO.General.CheckWebsiteAccess();
+
+        if (!IsPostBack && Request["action"] == "addcomment")
+        {
+            parameterContainer.Controls[0].RenderControl(w);
+            w.Write("\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "addDoc")
+        {
+            parameterContainer.Controls[1].RenderControl(w);
+            w.Write("\r\n\r\n<div style=\"visibility:hidden; text-align: center; vertical-align: central\" id=\"loading\" >\r\n    <img src=\"" + GARTATRO.General.PathPrefix() + "images/loading.gif\" />\r\n    <br class=\"clear\"/>\r\n    <span>Uploading File to the webserver ...</span>\r\n</div>\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "addtogroup")
+        {
+            WriteUTF8ResourceString(w, 18400, 3274, true);
+            parameterContainer.Controls[2].RenderControl(w);
+            w.Write("\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "editcomment")
+        {
+            parameterContainer.Controls[3].RenderControl(w);
+            w.Write("\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "qrcodes")
+        {
+            w.Write("\r\n   \r\n   <link rel=\"stylesheet\" media=\"screen\" type=\"text/css\" href=\"" + GARTATRO.General.PathPrefix() + "css/colorpicker/colorpicker.css\" />\r\n   <script type=\"text/javascript\" src=\"" + GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 21674, 985, true);
+            w.Write(GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 22659, 7554, true);
+            parameterContainer.Controls[4].RenderControl(w);
+            w.Write("\r\n    \r\n    <div id=\"previewLabel\" class=\"lblSideways\" style=\"border: solid 1px grey; position: absolute; bottom: 50px; left: 180px;\">\r\n        <img id=\"miniCode\" src=\"" + GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 30213, 395, true);
+        }
+        else if (!IsPostBack && Request["action"] == "labeldocs")
+        {
+            w.Write("\r\n      \r\n      <style type=\"text/css\">\r\n          ");
+            if (Request["orientation"] == "1")
+            {
+                WriteUTF8ResourceString(w, 30608, 349, true);
+            }
+            w.Write("\r\n             </style>\r\n      \r\n      <script type=\"text/javascript\">\r\n          $(document).ready(function () {\r\n              $('#LabelDocSelect').find('option[value=\"" + HttpUtility.HtmlEncode(Request["current"]) + "\"]').attr('selected', 'selected');\r\n              $('#exampleIMG').attr('src', '" + GARTATRO.General.PathPrefix() + "' + 'images\\/labeldocs\\/' + $('#LabelDocSelect').find('option[value=\"" + HttpUtility.HtmlEncode(Request["current"]) + "\"]').val() + '.png');\r\n              $('#assetsPerSheet').html(");
+            w.Write(HttpUtility.HtmlEncode(int.Parse(Request["current"].ToString().Substring(0, 1)) * int.Parse(Request["current"].ToString().Substring(2, 1))));
+            w.Write(");\r\n              $('#LabelDocSelect').focus();\r\n              $(document).on('change', '#LabelDocSelect', function () {\r\n                  $('#exampleIMG').attr('src', '" + HttpUtility.HtmlEncode(ResolveUrl("~/")));
+            WriteUTF8ResourceString(w, 30957, 311, true);
+            parameterContainer.Controls[5].RenderControl(w);
+            w.Write("\r\n\r\n        <img id=\"exampleIMG\" alt=\"exampleIMG\" style=\"margin-left: 30px; margin-top: 15px; *position: absolute; *top: 0px; *left: 190px;\"/>\r\n        <p id=\"assetsPerSheet\" style=\"font-size: 24px; position: absolute; top: 110px; left: 335px;\"></p>\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "qrcodesingle")
+        {
+            w.Write("\r\n\r\n<style type=\"text/css\">\r\n    .colorpicker {\r\n        z-index: 10005;\r\n    }\r\n    #colorSelect:hover {\r\n        cursor: pointer;\r\n    }\r\n</style>\r\n\r\n<link rel=\"stylesheet\" media=\"screen\" type=\"text/css\" href=\"" + GARTATRO.General.PathPrefix() + "css/colorpicker/colorpicker.css\" />\r\n<script type=\"text/javascript\" src=\"" + GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 31268, 771, true);
+            parameterContainer.Controls[6].RenderControl(w);
+            w.Write("\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "assetfieldschange")
+        {
+            WriteUTF8ResourceString(w, 32039, 938, true);
+            w.Write(GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 32977, 1158, true);
+            foreach (DataRow dtrow in CustomFieldValues.Rows)
+            {
+                w.Write("\r\n        fieldValues['" + HttpUtility.HtmlEncode(dtrow["Customname"]) + "'] = '" + HttpUtility.HtmlEncode(dtrow["Values"]) + "' ;\r\n        ");
+            }
+            w.Write("\r\n\r\n        $('#addCustomField').click(function (e) {\r\n            e.preventDefault();\r\n            if(nrfields < '" + HttpUtility.HtmlEncode(CustomFieldValues.Rows.Count));
+            WriteUTF8ResourceString(w, 34135, 4383, true);
+            w.Write(HttpUtility.HtmlEncode(HttpContext.Current.Server.HtmlEncode(CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol)));
+            WriteUTF8ResourceString(w, 38518, 440, true);
+
+            DataTable states = GARTATRO.DB.ExecuteDataset("SELECT State, Statename FROM tblState ORDER BY Statename ASC");
+            foreach (DataRow staterow in states.Rows)
+            {
+                w.Write("\r\n                        typeHtml += '<option value=\"" + HttpUtility.HtmlEncode(staterow["State"]) + "\">" + HttpUtility.HtmlEncode(staterow["Statename"]) + "</option>';\r\n                        ");
+            }
+            WriteUTF8ResourceString(w, 38958, 583, true);
+            w.Write(GARTATRO.User.Current().JDateFormat);
+            w.Write("', firstDay: '");
+            w.Write(GARTATRO.User.Current().Firstdayofweek);
+            w.Write("' });\r\n                }\r\n            }\r\n        };\r\n    });\r\n</script>\r\n\r\n    ");
+            parameterContainer.Controls[7].RenderControl(w);
+            w.Write("\r\n\r\n    <div style=\"margin-top: 10px; margin-bottom: 5px;\">\r\n        <a style=\"margin-left: 3px; margin-top: -4px;\" href=\"#\" id=\"addCustomField\" class=\"btn\" title=\"add field\"><img src=\"" + GARTATRO.General.PathPrefix() + "images/plus.png\" alt=\"add field\"/></a>\r\n    </div>\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "selectasset")
+        {
+            WriteUTF8ResourceString(w, 39541, 5941, true);
+            w.Write(GARTATRO.General.PathPrefix() + "AssetActions.aspx?action=getassets&type=" + HttpUtility.HtmlEncode(Request["type"]));
+            WriteUTF8ResourceString(w, 45482, 1158, true);
+            w.Write(GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 46640, 7025, true);
+            if (Request["multiple"] != "1")
+            {
+                w.Write("\r\n                $('.chkadd').prop('checked', false);\r\n                $('.chkadd').parent().parent().removeClass('selectedrow');\r\n                ");
+            }
+            WriteUTF8ResourceString(w, 53665, 1210, true);
+            w.Write(GARTATRO.General.PathPrefix() + "images/table_header_gradient_1.png\") repeat scroll 0 0 transparent;\r\n        \r\n    }\r\n    \r\n    #assetsnotingrouptitle {\r\n         background-image: url(\"" + GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 54875, 2076, true);
+            w.Write(GARTATRO.General.PathPrefix() + "images/sort_desc.png\") no-repeat scroll right center transparent;\r\n    }\r\n    .sorting_desc {\r\n        background: url(\"" + GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 56951, 535, true);
+            parameterContainer.Controls[8].RenderControl(w);
+            WriteUTF8ResourceString(w, 57486, 2097, true);
+
+            if (Request["multiple"] == "1") { w.Write("<th><input type=\"checkbox\" class=\"headerCheckbox\" id=\"selectAllInGroup\"></th> "); }
+            else { w.Write("<th>&nbsp;</th>"); }
+
+            WriteUTF8ResourceString(w, 59583, 326, true);
+
+            DataTable dt = GARTATRO.DB.ExecuteDataset("SELECT AssetTypename FROM tsysAssetTypes ORDER BY AssetTypename ASC");
+
+            foreach (DataRow dtrow in dt.Rows)
+            {
+                w.Write("\r\n                                <option value=\"" + HttpUtility.HtmlEncode(dtrow["AssetTypename"]) + "\">" + HttpUtility.HtmlEncode(dtrow["AssetTypename"]) + "</option>\r\n                            ");
+            }
+            w.Write("\r\n                            </select>\r\n                        </th>\r\n                        <th><select class=\"filtercol\">\r\n                            ");
+
+            DataTable dt2 = GARTATRO.DB.ExecuteDataset("SELECT State, Statename FROM tblstate ORDER BY Statename ASC");
+
+            w.Write("\r\n                            <option value=\"\" >All</option>\r\n                            ");
+
+            foreach (DataRow dt2row in dt2.Rows)
+            {
+                w.Write("\r\n                                <option value=\"" + HttpUtility.HtmlEncode(dt2row["State"]) + "\" " + ((dt2row["State"].ToString() == "1") ? "selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(dt2row["Statename"]) + "</option>\r\n                            ");
+            }
+            WriteUTF8ResourceString(w, 59909, 584, true);
+        }
+        else if (!IsPostBack && Request["action"] == "selectuser")
+        {
+            WriteUTF8ResourceString(w, 60493, 2769, true);
+            w.Write(GARTATRO.General.PathPrefix() + "AssetActions.aspx?action=showusers&username=' + $(\"#usertxt\").val().toLowerCase() + '&page=' + page + '&display=' + $('#displayUsersSelect').val() + '&dom=' + $('#domselect').val() + '&type=" + HttpUtility.HtmlEncode(Request["type"]));
+            WriteUTF8ResourceString(w, 63262, 1520, true);
+            w.Write(GARTATRO.General.PathPrefix());
+            WriteUTF8ResourceString(w, 64782, 409, true);
+            w.Write(GARTATRO.General.PathPrefix() + "css/images/forward_enabled.png\"></a>'));\r\n\r\n                        enableAll();\r\n                        busy = false;\r\n                    });\r\n                }\r\n            }\r\n\r\n        </script>\r\n\r\n       ");
+            parameterContainer.Controls[9].RenderControl(w);
+            w.Write("\r\n  ");
+        }
+        else if (!IsPostBack && Request["action"] == "addrelation")
+        {
+            w.Write("\r\n\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $('#frmAddRelation').parent().parent().find('.ui-dialog-buttonset button:first-child').button('disable');\r\n    });\r\n\r\n    $(\".datepicker\").datepicker({ dateFormat: '");
+            w.Write(GARTATRO.User.Current().JDateFormat);
+            w.Write("', firstDay: '");
+            w.Write(GARTATRO.User.Current().Firstdayofweek);
+            w.Write("' });\r\n    $(\".datepicker\").datepicker('disable');\r\n    setTimeout(function() { $(\".datepicker\").datepicker('enable'); }, 100);\r\n</script>\r\n\r\n        ");
+            parameterContainer.Controls[10].RenderControl(w);
+            w.Write("\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "imgupload")
+        {
+            parameterContainer.Controls[11].RenderControl(w);
+            w.Write("\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "addtolocation")
+        {
+            w.Write("\r\n    <script type=\"text/javascript\">\r\n        ");
+            if (GARTATRO.DB.ExecuteDataset(@"SELECT RelationID FROM tblAssetRelations WHERE ChildAssetID = @p1 AND Type = 14", GARTATRO.DB.NewDBParameter("@p1", Request["assetid"])).Rows.Count > 0)
+            {
+                WriteUTF8ResourceString(w, 65191, 271, true);
+            }
+            w.Write("\r\n    </script>\r\n    ");
+            parameterContainer.Controls[12].RenderControl(w);
+            w.Write("\r\n");
+        }
+        else if (!IsPostBack && Request["action"] == "masseditinfo")
+        {
+            WriteUTF8ResourceString(w, 65462, 366, true);
+            parameterContainer.Controls[13].RenderControl(w);
+            w.Write("\r\n");
+        }
+    }
+}

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" ContentType="text/html" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" EnableSessionState="ReadOnly" AutoEventWireup="true" CodeFile="AssetInDashboard.aspx.cs" Inherits="AssetInDashboard" %>

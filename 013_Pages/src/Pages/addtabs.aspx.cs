@@ -1,0 +1,23 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using GARTATRO;
+using GARTATRO.WS;
+
+public partial class AddTabs : NoViewStatePage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Overview);
+        GARTATRO.WS.AddTabs.Load(sender,e,txtTabs, isGlobal);
+
+        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.System))
+        {
+            globalConfig.Visible = true;
+        }
+    }
+}

@@ -1,0 +1,497 @@
+using System.Collections.Generic;
+
+namespace ASP {
+    public partial class user_aspx : global::user, System.Web.IHttpHandler {
+            private void __RenderHeadContent1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
+                object[] __pi_parameters = new object[] {__w, "/user.aspx", 527, 72, true};
+                __PageInspector_BeginRenderTracing(__pi_parameters);
+                __w.Write("\r\n    <link href=\"images/user3.png\" rel=\"icon\" type=\"image/png\" />\r\n    ");
+                object[] __pi_return_parameters = new object[] {__w};
+                __PageInspector_EndRenderTracing(__pi_return_parameters);
+                
+                __pi_parameters = new object[] {__w, "/user.aspx", 599, 60, false};
+                __PageInspector_BeginRenderTracing(__pi_parameters);
+                
+
+                if (!string.IsNullOrEmpty(Request["username"]))
+                {
+
+
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 659, 25, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("\r\n    \r\n    <script src=\"");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 684, 61, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(ResolveUrl("~/js/sorttable.js?" + GARTATRO.General.GetWebversion(false)));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 745, 1187, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 60717, 1187, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 1932, 29, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    if (editing)
+                    {
+                    
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 1961, 204, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(" \r\n            #userPicture:hover \r\n            {\r\n                cursor: pointer;   \r\n            }\r\n            \r\n            .reldate, .changeComment \r\n            {\r\n                background: url(\"");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 2165, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 2190, 98, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("images/editArrow.png\") no-repeat scroll right bottom rgba(0, 0, 0, 0);   \r\n            }\r\n        ");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 2288, 7, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    }
+                    
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 2295, 986, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 61904, 986, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 3281, 62, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    if (Request["edit"] == null || Request["edit"] == "")
+                    {
+                    
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 3343, 72, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("try { sorttable.makeSortable($(\"#assetUserRelations\")[0]); } catch(e){} ");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 3415, 5, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    }
+                    
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 3420, 948, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 62890, 948, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 4368, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 4393, 1457, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 63838, 1457, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 5850, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 5875, 1038, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 65295, 1038, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 6913, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 6938, 239, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("images/\' + $(\'#addUserRelationHiddenAssetIcon\').val() + \'\"/><\\/td>\';\r\n                    tr += \'<td class=\"lef\"><a style=\"white-space: nowrap; padding-right: 30px;\" class=\"popup\" rel=\"\' + $(\'#addUserRelationAssetSelect\').val() + \'\" href=\"");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 7177, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 7202, 491, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 66333, 491, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 7693, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 7718, 819, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 66824, 819, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 8537, 24, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(this.Page.Form.ClientID);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 8561, 92, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("\");\r\n                $.ajax({\r\n                    type: \"POST\",\r\n                    url: \'");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 8653, 26, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 8679, 42, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("UserActions.aspx?action=saveuser&username=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 8721, 67, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["username"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 8788, 12, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("&userdomain=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 8800, 69, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["userdomain"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 8869, 271, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 67643, 271, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9140, 26, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9166, 19, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("user.aspx?username=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9185, 67, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["username"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9252, 12, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("&userdomain=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9264, 69, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["userdomain"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9333, 352, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 67914, 352, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9685, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9710, 44, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("UserActions.aspx?action=deleteuser&username=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9754, 67, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["username"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9821, 12, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("&userdomain=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9833, 69, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["userdomain"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 9902, 130, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("\', \'Deleting a user\', function(data) {\r\n                    window.onbeforeunload = null;\r\n                    window.location = \'");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 10032, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 10057, 3759, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 68266, 3759, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 13816, 36, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.User.Current().JDateFormat);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 13852, 14, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("\', firstDay: \'");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 13866, 39, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.User.Current().Firstdayofweek);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 13905, 1618, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 72025, 1618, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 15523, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 15548, 90, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("images/loading.gif\');\r\n                $(\'#userPicture\').attr(\'src\', \'Thumbnail.aspx?user=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 15638, 67, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["username"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 15705, 8, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("&domain=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 15713, 69, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["userdomain"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 15782, 60, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("&size=100&temp=1&ddd=\' + Math.round(Math.random()*10000) + \'");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 15842, 359, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    if (Application["UserThumbnailVersions"] != null && ((Dictionary<string, int>)Application["UserThumbnailVersions"]).ContainsKey(dsuser.Rows[0]["userdomain"] + @"\" + dsuser.Rows[0]["username"])) { Response.Write("&imageversion=" + ((Dictionary<string, int>)Application["UserThumbnailVersions"])[dsuser.Rows[0]["userdomain"] + @"\" + dsuser.Rows[0]["username"]]); }
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 16201, 482, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 73643, 482, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 16683, 25, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 16708, 94, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("images/loading.gif\');\r\n                    $(\'#userPicture\').attr(\'src\', \'Thumbnail.aspx?user=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 16802, 67, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["username"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 16869, 8, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("&domain=");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 16877, 69, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write(System.Web.HttpUtility.UrlEncode(dsuser.Rows[0]["userdomain"].ToString()));
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 16946, 60, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("&size=100&temp=0&ddd=\' + Math.round(Math.random()*10000) + \'");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 17006, 359, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    if (Application["UserThumbnailVersions"] != null && ((Dictionary<string, int>)Application["UserThumbnailVersions"]).ContainsKey(dsuser.Rows[0]["userdomain"] + @"\" + dsuser.Rows[0]["username"])) { Response.Write("&imageversion=" + ((Dictionary<string, int>)Application["UserThumbnailVersions"])[dsuser.Rows[0]["userdomain"] + @"\" + dsuser.Rows[0]["username"]]); }
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 17365, 25, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("\');\r\n                    ");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 17390, 94, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    if (existsInDatabase && dsuser.Rows[0]["Picture"].ToString() != "")
+                    {
+                    
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 17484, 78, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("\r\n                        $(\'.customdefaultimg\').hide();\r\n                    ");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 17562, 7, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    }
+                    
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 17569, 105, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    __w.Write("\r\n                }\r\n                else return false;\r\n            });\r\n        });\r\n        \r\n        ");
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 17674, 28, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    if (editing)
+                    {
+                    
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 17702, 534, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 74125, 534, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                        
+                        __pi_parameters = new object[] {__w, "/user.aspx", 18236, 36, false};
+                        __PageInspector_BeginRenderTracing(__pi_parameters);
+                        __w.Write(GARTATRO.User.Current().JDateFormat);
+                        __pi_return_parameters = new object[] {__w};
+                        __PageInspector_EndRenderTracing(__pi_return_parameters);
+                        
+                        __pi_parameters = new object[] {__w, "/user.aspx", 18272, 194, true};
+                        __PageInspector_BeginRenderTracing(__pi_parameters);
+                        __w.Write("\',\r\n                        onClose: function() {\r\n                            $(this).parent().find(\'input\').val($(this).val());\r\n                        },\r\n                        firstDay: \'");
+                        __pi_return_parameters = new object[] {__w};
+                        __PageInspector_EndRenderTracing(__pi_return_parameters);
+                        
+                        __pi_parameters = new object[] {__w, "/user.aspx", 18466, 39, false};
+                        __PageInspector_BeginRenderTracing(__pi_parameters);
+                        __w.Write(GARTATRO.User.Current().Firstdayofweek);
+                        __pi_return_parameters = new object[] {__w};
+                        __PageInspector_EndRenderTracing(__pi_return_parameters);
+                        
+                        __pi_parameters = new object[] {__w, "/user.aspx", 18505, 190, true};
+                        __PageInspector_BeginRenderTracing(__pi_parameters);
+                        __w.Write("\'\r\n                    });\r\n                }\r\n                $(this).find(\'.datepicker\').show();\r\n                $(this).find(\'.datepicker\').datepicker(\'show\');\r\n            });\r\n        ");
+                        __pi_return_parameters = new object[] {__w};
+                        __PageInspector_EndRenderTracing(__pi_return_parameters);
+                        
+                        __pi_parameters = new object[] {__w, "/user.aspx", 18695, 7, false};
+                        __PageInspector_BeginRenderTracing(__pi_parameters);
+                    }
+                    
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    __pi_parameters = new object[] {__w, "/user.aspx", 18702, 3281, true};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                    WriteUTF8ResourceString(__w, 74659, 3281, true);
+                    __pi_return_parameters = new object[] {__w};
+                    __PageInspector_EndRenderTracing(__pi_return_parameters);
+                    
+                    __pi_parameters = new object[] {__w, "/user.aspx", 21983, 7, false};
+                    __PageInspector_BeginRenderTracing(__pi_parameters);
+                }
+                
+                __pi_return_parameters = new object[] {__w};
+                __PageInspector_EndRenderTracing(__pi_return_parameters);
+            
+            }
+    }
+}

@@ -1,0 +1,273 @@
+namespace ASP {
+    using System;
+
+    [System.Runtime.CompilerServices.CompilerGlobalScope()]
+    public partial class configuration_helpdeskemail_default_aspx : global::configuration_HelpdeskSetup_Default, System.Web.IHttpHandler {
+        
+        private static bool @__initialized;
+        
+        private static object @__stringResource;
+        
+        private static object @__fileDependencies;
+        
+        [System.Diagnostics.DebuggerNonUserCode()]
+        public configuration_helpdeskemail_default_aspx() {
+            string[] dependencies;
+            this.AppRelativeVirtualPath = "~/configuration/HelpdeskEmail/Default.aspx";
+            if ((global::ASP.configuration_helpdeskemail_default_aspx.@__initialized == false)) {
+                global::ASP.configuration_helpdeskemail_default_aspx.@__stringResource = this.ReadStringResource();
+                dependencies = new string[5];
+                dependencies[0] = "~/configuration/HelpdeskEmail/Default.aspx";
+                dependencies[1] = "~/configuration/Config.master";
+                dependencies[2] = "~/main.master";
+                dependencies[3] = "~/main.master.cs";
+                dependencies[4] = "~/configuration/HelpdeskEmail/Default.aspx.cs";
+                global::ASP.configuration_helpdeskemail_default_aspx.@__fileDependencies = ((object)(this.GetWrappedFileDependencies(dependencies)));
+                global::ASP.configuration_helpdeskemail_default_aspx.@__initialized = true;
+            }
+            this.Server.ScriptTimeout = 30000000;
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCode()]
+        private void @__BuildControlContent1(System.Web.UI.Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.@__RenderContent1));
+        }
+
+        private void @__RenderContent1(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
+            string page = "/configuration/HelpdeskEmail/Default.aspx";
+
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 497, 103, true });
+            @__w.Write("\r\n    <title>Helpdesk E-mail Settings | Configuration</title>\r\n    <script type=\"text/javascript\" src=\"");
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 600, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 625, 87, true });
+            @__w.Write("js/jquery.multi-select.js\"></script>\r\n    <link rel=\"stylesheet\" type=\"text/css\" href=\"");
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 712, 41, false });
+            @__w.Write(this.ResolveUrl("~/css/multi-select.css"));
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 753, 1110, true });
+            this.WriteUTF8ResourceString(@__w, 186327, 1110, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 1863, 31, false });
+            if (!hasherror) {
+                @__PageInspector_EndRenderTracing(new object[] { @__w });
+                @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 1894, 119, true });
+                @__w.Write("\r\n            #emailaccounts .emailaccountsTablePasswordHash {\r\n                display: none;\r\n            }\r\n        ");
+                @__PageInspector_EndRenderTracing(new object[] { @__w });
+                @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 2013, 5, false });
+            }
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 2018, 173, true });
+            @__w.Write("\r\n        \r\n        #tbltemplates tr td span {\r\n            padding-bottom: 1px;\r\n        }\r\n    </style>\r\n\r\n    <script type=\"text/javascript\">\r\n        var emailprefix = '");
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 2191, 76, false });
+            @__w.Write(System.Web.HttpUtility.JavaScriptStringEncode(DsSetup["emailprefix"].ToString()));
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 2267, 2684, true });
+            this.WriteUTF8ResourceString(@__w, 187437, 2684, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 4951, 71, false });
+            @__w.Write(GARTATRO.Tr.Do("This field is required", GARTATRO.Tr.TranslationEncoding.JavaScript, new object[0]));
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 5022, 1640, true });
+            this.WriteUTF8ResourceString(@__w, 190121, 1640, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 6662, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 6687, 1161, true });
+            this.WriteUTF8ResourceString(@__w, 191761, 1161, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 7848, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 7873, 1003, true });
+            this.WriteUTF8ResourceString(@__w, 192922, 1003, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 8876, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 8901, 146, true });
+            @__w.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\" style=\"float: left;\"/>');\r\n                    element.parent().prev().prev().prev().html('<img src=\"");
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 9047, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 9072, 153, true });
+            @__w.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\" style=\"float: left;\"/>');\r\n                    element.parent().prev().prev().prev().prev().html('<img src=\"");
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 9225, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 9250, 239, true });
+            @__w.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\" style=\"float: left;\"/>');\r\n                    element.parent().parent().effect(\"highlight\", 2000);\r\n                    if (data.AddedRows[0][1] == '1') element.parent().prev().html('<img src=\"");
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 9489, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 9514, 2608, true });
+            this.WriteUTF8ResourceString(@__w, 193925, 2608, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 12122, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 12147, 383, true });
+            this.WriteUTF8ResourceString(@__w, 196533, 383, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 12530, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 12555, 420, true });
+            this.WriteUTF8ResourceString(@__w, 196916, 420, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 12975, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 13000, 668, true });
+            this.WriteUTF8ResourceString(@__w, 197336, 668, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 13668, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 13693, 479, true });
+            this.WriteUTF8ResourceString(@__w, 198004, 479, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 14172, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 14197, 4339, true });
+            this.WriteUTF8ResourceString(@__w, 198483, 4339, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 18536, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 18561, 1245, true });
+            this.WriteUTF8ResourceString(@__w, 202822, 1245, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 19806, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 19831, 1315, true });
+            this.WriteUTF8ResourceString(@__w, 204067, 1315, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 21146, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 21171, 705, true });
+            this.WriteUTF8ResourceString(@__w, 205382, 705, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 21876, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 21901, 668, true });
+            this.WriteUTF8ResourceString(@__w, 206087, 668, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 22569, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 22594, 288, true });
+            this.WriteUTF8ResourceString(@__w, 206755, 288, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 22882, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 22907, 505, true });
+            this.WriteUTF8ResourceString(@__w, 207043, 505, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 23412, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 23437, 277, true });
+            this.WriteUTF8ResourceString(@__w, 207548, 277, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 23714, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 23739, 554, true });
+            this.WriteUTF8ResourceString(@__w, 207825, 554, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 24293, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 24318, 263, true });
+            this.WriteUTF8ResourceString(@__w, 208379, 263, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 24581, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 24606, 212, true });
+            @__w.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\" style=\"float: left;\"/>&nbsp;</span>');\r\n                                        $(this).find('td:nth-child(6)').html('<span style=\"color: red; float: left;\"><img src=\"");
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 24818, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 24843, 3669, true });
+            this.WriteUTF8ResourceString(@__w, 208642, 3669, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 28512, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 28537, 2429, true });
+            this.WriteUTF8ResourceString(@__w, 212311, 2429, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 30966, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 30991, 313, true });
+            this.WriteUTF8ResourceString(@__w, 214740, 313, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 31304, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 31329, 787, true });
+            this.WriteUTF8ResourceString(@__w, 215053, 787, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 32116, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 32141, 737, true });
+            this.WriteUTF8ResourceString(@__w, 215840, 737, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 32878, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 32903, 715, true });
+            this.WriteUTF8ResourceString(@__w, 216577, 715, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 33618, 25, false });
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+            @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 33643, 338, true });
+            this.WriteUTF8ResourceString(@__w, 217292, 338, true);
+            @__PageInspector_EndRenderTracing(new object[] { @__w });
+        }
+
+        private static System.Reflection.MethodInfo @__PageInspector_LoadHelper(string helperName) {
+            var helperType = Type.GetType("Microsoft.VisualStudio.Web.PageInspector.Runtime.WebForms.TraceHelpers, Microsoft.VisualStudio.Web.PageInspector.Tracing, Version=14.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", throwOnError: false);
+            if (helperType != null) {
+                return helperType.GetMethod(helperName);
+            }
+            return null;
+        }
+
+        private void @__PageInspector_BeginRenderTracing(Object[] parameters) {
+            if (@__PageInspector_BeginRenderTracingMethod != null) {
+                @__PageInspector_BeginRenderTracingMethod.Invoke(null, parameters);
+            }
+        }
+
+        private void @__PageInspector_EndRenderTracing(Object[] parameters) {
+            if (@__PageInspector_EndRenderTracingMethod != null) {
+                @__PageInspector_EndRenderTracingMethod.Invoke(null, parameters);
+            }
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCode()]
+        private void @__BuildControlContent2(System.Web.UI.Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.@__RenderContent2));
+        }
+    }
+}

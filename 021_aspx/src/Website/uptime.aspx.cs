@@ -1,0 +1,17 @@
+using System;
+using System.Web.UI;
+using GARTATRO;
+
+public partial class uptime : NoViewStatePage {
+    public int minutesPerPixel = 2;
+    public int minutesPerPixelMonth = 2;
+    public int heightCalendarrows = 23;
+    public int heightCalendarrowsMonth = 23;
+    public System.Data.DataTable DsAsset = new System.Data.DataTable();
+
+    protected void Page_Load(object sender, EventArgs e) {
+        User.Current().CheckUserWebsiteAccess();
+        User.Current().CheckRoleRedirect(Enums.Permission.UptimeBar);
+        DsAsset = DB.ExecuteDataset("SELECT Lastseen FROM tblAssets WHERE AssetID = @p1", true, DB.NewDBParameter("@p1", Request["AssetID"]));
+    }
+}

@@ -1,0 +1,804 @@
+namespace ASP {
+    
+    /// <summary>
+    /// configuration_ticketcontent_default_aspx 的封裝類別
+    /// </summary>
+    [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    public partial class configuration_ticketcontent_default_aspx: global::configuration_TicketContent_Default, System.Web.IHttpHandler {
+        
+        private static bool @__initialized;
+        
+        private static object @__stringResource;
+        
+        private static object @__fileDependencies;
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public configuration_ticketcontent_default_aspx() {
+            string[] dependencies;
+            this.AppRelativeVirtualPath = "~/configuration/TicketContent/Default.aspx";
+            if ((global::ASP.configuration_ticketcontent_default_aspx.@__initialized == false)) {
+                global::ASP.configuration_ticketcontent_default_aspx.@__stringResource = this.ReadStringResource();
+                dependencies = new string[5];
+                dependencies[0] = "~/configuration/TicketContent/Default.aspx";
+                dependencies[1] = "~/configuration/Config.master";
+                dependencies[2] = "~/main.master";
+                dependencies[3] = "~/main.master.cs";
+                dependencies[4] = "~/configuration/TicketContent/Default.aspx.cs";
+                global::ASP.configuration_ticketcontent_default_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
+                global::ASP.configuration_ticketcontent_default_aspx.@__initialized = true;
+            }
+            this.Server.ScriptTimeout = 30000000;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlContent1(global::System.Web.UI.Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new global::System.Web.UI.RenderMethod(this.__RenderContent1));
+        }
+        
+        private void __RenderContent1(global::System.Web.UI.HtmlTextWriter @__w, global::System.Web.UI.Control parameterContainer) {
+            global::System.Object[] tracingParameters;
+            tracingParameters = new object[5];
+            tracingParameters[0] = @__w;
+            tracingParameters[1] = "/configuration/TicketContent/Default.aspx";
+            tracingParameters[2] = 551;
+            tracingParameters[3] = 117;
+            tracingParameters[4] = true;
+            this.__PageInspector_BeginRenderTracing(tracingParameters);
+            @__w.Write("\r\n    <title>Ticket Content | Configuration</title>\r\n    <link rel=\"stylesheet" +
+                    "\" media=\"screen\" type=\"text/css\" href=\"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        668,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        693,
+                        54,
+                        true});
+            @__w.Write("css/colorpicker/colorpicker.css\" />\r\n    <script src=\"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        747,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        772,
+                        28,
+                        true});
+            @__w.Write("js/jquery.MultiFile.js.aspx?");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        800,
+                        29,
+                        false});
+            @__w.Write(global::System.Web.HttpUtility.HtmlEncode(global::GARTATRO.General.GetWebversion(false)));
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        829,
+                        76,
+                        true});
+            @__w.Write("\" type=\"text/javascript\"></script>\r\n    <script type=\"text/javascript\" src=\"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        905,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        930,
+                        7341,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 0, 7341, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        8271,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        8296,
+                        5202,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 7341, 5202, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        13498,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        13523,
+                        963,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 12543, 963, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        14486,
+                        26,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        14512,
+                        590,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 13506, 590, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        15102,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        15127,
+                        267,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 14096, 267, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        15394,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        15419,
+                        1534,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 14363, 1534, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        16953,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        16978,
+                        311,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 15897, 311, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        17289,
+                        32,
+                        false});
+            @__w.Write(global::GARTATRO.Tr.Do("Edit template", global::GARTATRO.Tr.TranslationEncoding.HTMLAttribute));
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        17321,
+                        459,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 16208, 459, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        17780,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        17805,
+                        1281,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 16667, 1281, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        19086,
+                        26,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        19112,
+                        195,
+                        true});
+            @__w.Write("images/collapse.gif\" alt=\"\" width=\"9\" height=\"9\"/>&nbsp; Hide values');\r\n" +
+                    "                $(this).next().next().show();\r\n            }\r\n            else {\r\n" +
+                    "                $(this).html('<img src=\"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        19307,
+                        26,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        19333,
+                        310,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 17948, 310, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        19643,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        19668,
+                        675,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 18258, 675, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        20343,
+                        27,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        20370,
+                        193,
+                        true});
+            @__w.Write("images/dynamic/' + data.AddedRows[i][3].replace(\'#\', \'\') + \'.png\"/>" +
+                    "</div>\';\r\n                        div += \'<a href=\"#\" style=\"float: r" +
+                    "ight; margin-right: 10px;\" class=\"removevalue\"><img src=\"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        20563,
+                        26,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        20589,
+                        1340,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 18933, 1340, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        21929,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        21954,
+                        821,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 20273, 821, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        22775,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        22800,
+                        619,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 21094, 619, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        23419,
+                        26,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        23445,
+                        426,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 21713, 426, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        23871,
+                        26,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        23897,
+                        300,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 22139, 300, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        24197,
+                        26,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        24223,
+                        422,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 22439, 422, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        24645,
+                        26,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        24671,
+                        1479,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 22861, 1479, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        26150,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        26175,
+                        250,
+                        true});
+            @__w.Write("configuration/TicketContent/TicketContentActions.aspx?action=setcustomfieldcolor', " +
+                    "{ id: $('#metrocolorselect').attr('rel'), color: $(this).attr('data-color'), " +
+                    "color2: $(this).attr('data-color2') });\r\n                customcol.html('<img alt=\"\" src=\"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        26425,
+                        27,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        26452,
+                        761,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 24340, 761, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        27213,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        27238,
+                        518,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 25101, 518, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        27756,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        27781,
+                        763,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 25619, 763, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        28544,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        28569,
+                        1416,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 26382, 1416, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        29985,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        30010,
+                        1425,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 27798, 1425, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        31435,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        31460,
+                        1433,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 29223, 1433, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        32893,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        32918,
+                        2443,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 30656, 2443, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        35361,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        35386,
+                        644,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 33099, 644, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        36030,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        36055,
+                        1181,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 33743, 1181, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        37236,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        37261,
+                        946,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 34924, 946, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        38207,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        38232,
+                        1278,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 35870, 1278, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        39510,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        39535,
+                        994,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 37148, 994, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        40529,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        40554,
+                        983,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 38142, 983, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        41537,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        41562,
+                        770,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 39125, 770, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        42332,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        42357,
+                        2023,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 39895, 2023, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        44380,
+                        25,
+                        false});
+            @__w.Write(global::GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        @__w,
+                        "/configuration/TicketContent/Default.aspx",
+                        44405,
+                        278,
+                        true});
+            this.WriteUTF8ResourceString(@__w, 41918, 278, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        @__w});
+        }
+        
+        private static global::System.Reflection.MethodInfo @__PageInspector_LoadHelper(string helperName) {
+            global::System.Type helperType = global::System.Type.GetType("Microsoft.VisualStudio.Web.PageInspector.Runtime.WebForms.TraceHelpers, Microsoft.VisualStudio.Web.PageInspector.Tracing, Version=14.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", false, false);
+            if ((helperType != null)) {
+                return helperType.GetMethod(helperName);
+            }
+            return null;
+        }
+        
+        private void @__PageInspector_BeginRenderTracing(object[] parameters) {
+            if ((global::ASP.configuration_ticketcontent_default_aspx.@__PageInspector_BeginRenderTracingMethod != null)) {
+                global::ASP.configuration_ticketcontent_default_aspx.@__PageInspector_BeginRenderTracingMethod.Invoke(null, parameters);
+            }
+        }
+        
+        private void @__PageInspector_EndRenderTracing(object[] parameters) {
+            if ((global::ASP.configuration_ticketcontent_default_aspx.@__PageInspector_EndRenderTracingMethod != null)) {
+                global::ASP.configuration_ticketcontent_default_aspx.@__PageInspector_EndRenderTracingMethod.Invoke(null, parameters);
+            }
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlContent2(global::System.Web.UI.Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new global::System.Web.UI.RenderMethod(this.__RenderContent2));
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+
+using System.Web;
+
+public class Widgets_widgetactions : GARTATRO.NoViewStatePage
+{
+	
+	protected void Page_Load(object sender, EventArgs e)
+	{
+		GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewInventory);
+		GARTATRO.Widgets.WidgetActions.Load();
+	}
+}

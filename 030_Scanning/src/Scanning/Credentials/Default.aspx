@@ -1,0 +1,247 @@
+<%@ Page Title="" Language="C#" MasterPageFile="~/Scanning/Scanning.master" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="scanning_Credentials_Default" EnableEventValidation="false" EnableSessionState="False" ResponseEncoding="utf-8" EnableViewState="false" %>
+
+<asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" Runat="Server">
+<% Response.CacheControl = "no-cache"; Response.AddHeader("Pragma", "no-cache"); Response.Expires = -1; %>
+     <script type="text/javascript">
+        $(document).ready(function() {
+             $(document).on("click", ".listCred p:not(:nth-child(2), :nth-child(3))", function (e) {
+                urlJQ($(this).parent(".listCred").attr("href"), $(this).parent(".listCred").attr("rel"));
+                });
+
+                $(document).delegate("p.listCred:not(.first) input[type='checkbox']", "click", function(ev) {
+                    ev.stopPropagation();
+                });
+              
+            $("a#sortName,#sortUsername").click(function () {
+                var name=$(this).attr("id");
+
+                if(name.toLowerCase().indexOf("sortname") >- 1) {
+                   sortCredentialsJQ("name", 0);
+                       return false;
+                }
+
+                else if(name.toLowerCase().indexOf("sortusername") >- 1) {
+                   sortCredentialsJQ("user", 0);
+                       return false;
+                }
+           });
+           $("a#sortMapping,#sortCredential,#sortTags").click(function () {
+                var name=$(this).attr("id");
+               if(name.toLowerCase().indexOf("sortmapping") >- 1) {
+                   sortMappingsJQ("mapping", 0);
+                       return false;
+               }
+               else if(name.toLowerCase().indexOf("sortcredential") >- 1) {
+                    sortMappingsJQ("credential", 0);
+
+                    return false;
+               }
+               else if(name.toLowerCase().indexOf("sorttags") >- 1) {
+                   sortMappingsJQ("tag", 0);
+
+                    return false;
+               }
+           });
+
+           $("#importBtn").click(function(){
+                $.ajax({
+                   type: "POST",
+                   url: "<%=LS.General.PathPrefix()%>Scanning/Credentials/ImportCredentialsJSServer.aspx?action=getImportCredentials",
+                   datatype: "json",
+                    data: "",
+                   success: function(data)
+                   {
+                        if(data.indexOf("ERROR:") > -1 ){
+                            alert(data);
+                        } else{
+                            data=$.trim(data);
+                                try {
+                                    $.arcticmodal({
+                                        url: "<%=LS.General.PathPrefix()%>Scanning/Credentials/ImportCredentials.aspx",
+                                        type: 'ajax',
+                                        ajax: {
+                                            type: 'POST',
+                                            cache: false,
+                                            dataType: "html",
+                                            success: function(data, el) {
+                                                ArcticModalIsOpened = true;
+                                                $(el.body).find('div.box-modal_close').arcticmodal('close');
+
+                                                $("#arcticmodal .box-modal_close").bind("click", function(){
+                                                    urlJQ("<%=LS.General.PathPrefix()%>Scanning/Credentials/Default.aspx");
+                                                });
+
+                                                $("#arcticmodal .box-modal_close,#arcticmodal input[type='button']").live("click",function(){
+                                                    /* <![CDATA[ */
+                                                        urlJQ("<%=LS.General.PathPrefix()%>Scanning/Credentials/Default.aspx");
+                                                        /* ]]> */
+                                                });
+                                            }
+                                        }
+                                    });
+                                } catch (ex) {
+                                   
+                                }
+                        }
+                   }
+                 });
+                 return false;
+           });
+
+           $("#newcredential").click(function(){
+                urlJQ($(this).attr("href"));
+                return false;
+           });
+
+           $("#newmapping").click(function(){
+                urlJQ("<%=LS.General.PathPrefix()%>Scanning/Credentials/SelectCredential.aspx?action=view&type=credential&new=1",true);
+                return false;
+           });
+
+           $("a.addmapping").click(function(){
+                var cList=$(this).parent("div").parent("div").find("div.credentialsList");
+                if(cList.length > 0 && cList.is(":visible"))
+                {
+                    cList.width($(this).parent("div").width());
+                    cList.css("overflow","auto");
+
+                    cList.height();
+                    cList.css("height",(cList.parent("div").parent("div").parent("div").height()-cList.parent("div").prev("div.headerCell").outerHeight()-cList.parent("div").parent("div").prev("div.col2").outerHeight()-10) + "px");
+                      
+                    cList.parent("div").find("a").css("background","#9BC0DA");
+                    cList.parent("div").find("a").css("text-decoration","none");
+                    cList.parent("div").find("a").css("border","0px");
+                    
+                    cList.css("height","50px");
+                    
+                    $(this).css("background","#FFFFFF");
+                    $(this).css("text-decoration","none");
+                    $(this).css("border-top","1px solid #E0E0E0");
+                    $(this).css("border-left","1px solid #E0E0E0");
+                    $(this).css("border-right","1px solid #E0E0E0");
+                    
+                    cList.slideToggle();
+                    return false;
+                }
+           });
+           $("#wizard").submit(function(){
+                $("#aAssets").click();
+                return false;
+           });
+           $("#wizardscan").click(function(){
+                $("#aAssets").click();
+                return false;
+           });
+           
+        });
+     </script>
+
+    <style type="text/css">
+        .col3 {
+            background-color:#F0F0F0;
+        }
+        .col5 {
+            background-color:#F5F5F5;
+        }
+        .dataTable .sorting {
+            background: url("<%=LS.General.PathPrefix()%>images/sort_both.png") no-repeat scroll right center transparent;
+        }
+
+        .dataTable .sorting_asc {
+            background: url("<%=LS.General.PathPrefix()%>images/sort_asc.png") no-repeat scroll right center transparent !important;
+        }
+
+        .dataTable .sorting_desc {
+            background: url("<%=LS.General.PathPrefix()%>images/sort_desc.png") no-repeat scroll right center transparent !important;
+        }
+        
+        .sorting_desc {
+            background: url("<%=LS.General.PathPrefix()%>images/sort_desc.png") no-repeat scroll right center transparent !important;
+        }
+
+        select.notFirstChoose option:first-child{
+            color: black !important;
+        }
+
+        select.notFirstChoose option:first-child:hover{
+            color: black !important;
+        }
+
+        .disabledButton{
+            opacity: 0.5;
+        }
+
+        .disabledInput{
+            opacity: 0.5;
+        }
+
+    </style>
+    
+</asp:Content>
+
+<asp:Content ID="Content2" ContentPlaceHolderID="MainContent" Runat="Server">
+    <div class="scanblockheader">Credentials <span class="tooltiplink">&nbsp;</span><div style="float: right"><a href="http://help.docs.example/display/docs40/Credentials?utm_campaign=Credentials%2BHelp%2Blink&utm_source=Product&utm_medium=Help%2Blink&utm_term=credential" target="_blank" class="btn" style="height: 21px"><img src="<%=LS.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+
+    <div class="scanblockcontent">   
+        <a href="<%=LS.General.PathPrefix()%>Scanning/Credentials/credentialsactions.aspx?action=addcred" rel="CredentialsTable" title="Add new Credential" class="btn addcred" ><img src="<%=LS.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add new Credential</a>            
+        <a class="btn" title="Import Credentials" href="#" id="importBtn" style="margin-left: 5px"><img src="<%=LS.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import</span></a>
+        &nbsp;&nbsp;<a href="<%=LS.General.PathPrefix()%>templates/Credential Import.xlsx" target="_blank"><img alt="" src="<%=LS.General.PathPrefix()%>images/linkext.png" width="13" height="8"/>&nbsp;Download .xlsx template file</a>
+        
+        <div id="sortBtnsDiv" style="display: inline;">
+            &nbsp|&nbsp
+            <a title="Sort By Name" href="#" style="padding: 0;margin: 0;" id="sortName" class="withoutLeftSpacing"># <img id="sortNameImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+            </a>
+            <a title="Sort By Username" href="#" style="margin-left: 5px;"  id="sortUsername"> Username
+                <img id="sortUsernameImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+            </a>
+            <br/>
+        </div>
+        <br class="clear"/>
+               
+        <div id="credentialsholder">
+            <% Server.Execute(GARTATRO.General.PathPrefix() + "Scanning/Credentials/CurrentCredentials.aspx?page=0&credentialssort=3&credentialsorder=asc"); %>
+        </div>
+<div class="scanblockheader" style="padding-top: 10px;">Mappings <span class="tooltiplink">&nbsp;</span><div style="float: right"><a href="http://help.docs.example/display/docs40/Credentials?utm_campaign=Credentials%2BHelp%2Blink&utm_source=Product&utm_medium=Help%2Blink&utm_term=credential" target="_blank" class="btn" style="height: 21px"><img src="<%=LS.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+  
+    <div class="scanblockcontent">   
+        <a href="<%=LS.General.PathPrefix()%>Scanning/Credentials/SelectCredential.aspx?action=select&type=mapping&new=1" title="Map Credential" class="btn addmapping" rel="mapcredentials"><img src="<%=LS.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add new Credential Map</a>            
+        
+        <div style="display: inline">
+            &nbsp|&nbsp
+            <a
+                title="Sort by Network Location"
+                href="#"
+                style="margin-left: 5px;padding:0;margin-left: 0;"
+                id="sortMapping"
+                class="withoutLeftSpacing"
+                >Network Locations
+                <img id="sortMappingImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+            </a>
+           
+            <a
+                title="Saved Credentials"
+                href="#"
+                style="margin-left: 5px;"
+                id="sortCredential">Saved Credentials
+                <img id="sortCredentialImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+            </a>
+            <br/>
+        </div>
+        <br class="clear"/>
+               
+        <div id="mappingsholder">
+            <% Server.Execute(GARTATRO.General.PathPrefix() + "Scanning/Credentials/CredentialsMappings.aspx?page=0&mappingssort=2&mappingsorder=asc"); %>
+        </div>
+        <div style="display: inline">
+            <a
+                title="Tags"
+                href="#"
+                style="margin-left: 5px;"
+                id="sortTags">Network Location Tag(s)
+                <img id="sortTagsImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+            </a>
+        </div>
+    </div>
+    <br class="clear"/>          
+
+</asp:Content>

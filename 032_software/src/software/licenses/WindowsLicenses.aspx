@@ -1,0 +1,63 @@
+<%@ Page MasterPageFile="~/Software/Software.master" Language="C#" Inherits="Software_licenses_WindowsLicenses" AutoEventWireup="true" CodeFile="WindowsLicenses.aspx.cs"
+    Debug="true" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+   
+    <asp:Content ID="Content3" ContentPlaceHolderID="HeadContent" runat="server">
+    
+    <script type="text/javascript">          
+        $(document).ready(function () {           
+            $(".calendar-container").datepick({ dateFormat: '<%= GARTATRO.User.Current().JDateFormat %>', onSelect: function () { element.find('input').submit(); }, firstDay: '<%= GARTATRO.User.Current().Firstdayofweek %>' });
+
+            $('.table-action').live('change', function () {
+                if (contains(deleteArr, $(this).val()) == false) {
+                    deleteArr[deleteArr.length] = $(this).val().split("-")[0];
+                } else {
+                    var index = $.inArray($(this).val().split("-")[0], deleteArr);
+                    deleteArr.splice(index, 1);
+                }
+            });
+           
+        });
+    </script>
+  
+    </asp:Content>
+    <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="MainContent">
+    
+<div style="padding-left: 10px;">
+    <div class="configbar" style="height: 21px;">Windows Operating System Licenses <a href="http://www.docs-portal.example/kb/105/managing-operating-system-licenses.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>    
+    <div class="content">
+        <div style="position: absolute;margin: 0 0 0 10px;">
+           <a href="<%= LS.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=addos&id=-1" title="add License" class="btn AddForm addlicenses" rel="tbloslicenses"><img src="<%= LS.General.PathPrefix() %>images/plus.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;Add new License</a> &nbsp;  <a href="<%= LS.General.PathPrefix() %>software/licenses/licensecalcOS.aspx" title="License report" class="btn" ><img src="<%= LS.General.PathPrefix() %>images/license.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;License report</a>
+        </div>
+    <table cellpadding="6" cellspacing="0" class="tableList">
+	    <thead>
+		    <tr>
+			    <th axis="SoftwareName" style="width:325px;">License Name</th>
+			    <th style="width:15px;">&nbsp;</th> 
+			    <th class="dummy" axis="date:dmy" style="width:348px;">Purchase date</th>
+			    <th class="dummy" style="width:128px;">Price</th>		
+			    <th axis="string" style="width:342px;">Product key</th> 
+			    <th style="width:2px;"></th>
+		    </tr>
+	    </thead>
+	    <tbody>
+		    <% foreach (DataRow drs in Tbloslicenses.Rows)
+	   {    %>
+            <tr>
+                <td><img src="<%= LS.General.PathPrefix() %>images/license.png"/></td>
+                <td class="required" axis="softwareName"><%= HttpUtility.HtmlEncode(drs["OS"]) %></td>
+                <td class="dummy" axis="LicenseidID"><%= HttpUtility.HtmlEncode(drs["OSLicenseidID"]) %></td>
+                <td style="text-align: center;"><a href="#" rel="delosLicense" class="table-action-deletelink"><img src="<%= LS.General.PathPrefix() %>images/delete16.png" /></a></td>
+            </tr>
+        <%} %>
+
+            <tr class="dummy">
+                <td><img src="<%= LS.General.PathPrefix() %>images/license.png"/></td>
+                <td class="required" axis="softwareName"></td>
+                <td class="dummy" axis="LicenseidID"></td>
+                <td style="text-align: center;"><a href="#" rel="delosLicense" class="table-action-deletelink"><img src="<%= LS.General.PathPrefix() %>images/delete16.png" /></a></td>
+            </tr>
+    </tbody>
+    </table>
+    </div>
+</div>
+</asp:Content>

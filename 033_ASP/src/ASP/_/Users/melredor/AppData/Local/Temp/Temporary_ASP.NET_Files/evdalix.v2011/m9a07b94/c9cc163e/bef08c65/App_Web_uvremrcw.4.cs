@@ -1,0 +1,31 @@
+using System.Web;
+using System.Web.Caching;
+using System.Web.DynamicData;
+using System.Web.Profile;
+using System.Web.Security;
+using System.Web.SessionState;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+
+public class editreport : System.Web.UI.Page, System.Web.SessionState.IReadOnlySessionState, System.Web.SessionState.IRequiresSessionState {
+    
+    protected System.Web.UI.HtmlControls.HtmlHead Head1;
+    
+    protected ASP.querybuilderreport_ascx QueryBuilder1;
+    
+    protected System.Web.UI.HtmlControls.HtmlForm serverform;
+    
+    protected System.Web.UI.HtmlControls.HtmlGenericControl Body1;
+    
+    public string lastsaved = "";
+    
+    public string lastsavedby = "";
+    
+    public string prevlink = "";
+    
+    public string reporttitle = "";
+    
+    public bool showTitle = true;
+}

@@ -1,0 +1,486 @@
+namespace ASP {
+    using System;
+    using System.Web;
+    using System.Web.Caching;
+    using System.Web.DynamicData;
+    using System.Web.HtmlControls;
+    using System.Web.Profile;
+    using System.Web.Security;
+    using System.Web.SessionState;
+    using System.Web.UI;
+    using System.Web.UI.HtmlControls;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Xml.XPath;
+    
+    
+    [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    public class assets_aspx : Assets, System.Web.IHttpHandler {
+        
+        static bool @__initialized;
+        
+        static object @__stringResource;
+        
+        static object @__fileDependencies;
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public assets_aspx() {
+            this.AppRelativeVirtualPath = "~/Assets.aspx";
+            if ((@__initialized == false)) {
+                @__stringResource = this.ReadStringResource();
+                @__fileDependencies = this.GetWrappedFileDependencies(new string[] {
+                        "~/Assets.aspx",
+                        "~/main.master",
+                        "~/main.master.cs",
+                        "~/Assets.aspx.cs"});
+                @__initialized = true;
+            }
+            this.Server.ScriptTimeout = 30000000;
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlContent1(System.Web.UI.Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.@__RenderContent1));
+        }
+        
+        private void @__RenderContent1(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
+            int i;
+            @__w.Write("\r\n<title> Lansweeper | All Assets</title>\r\n<script src=\"");
+            @__w.Write(base.ResolveUrl("~/js/JSON2.js?" + GARTATRO.General.GetWebversion(false)));
+            @__w.Write("\" type=\"text/javascript\" language=\"javascript\"></script>\r\n<script src=\"js/jquery" +
+                    ".maskedinput-1.3.min.js?");
+            @__w.Write(HttpUtility.HtmlEncode(GARTATRO.General.GetWebversion(false)));
+            this.WriteUTF8ResourceString(@__w, 49694, 604, true);
+            if (GARTATRO.User.Current().License.AboveAssetLimit(licensedAssets))
+            {
+                @__w.Write("\r\n            window.proceed = 0;\r\n        ");
+            }
+            this.WriteUTF8ResourceString(@__w, 50298, 3823, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 54121, 1285, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 55406, 6167, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 61573, 2340, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 63913, 2101, true);
+            if (Request["edit"] != null && Request["edit"] == "1") 
+            { 
+                @__w.Write("\r\n                                    getReport(\"Mass change completed.\");\r\n                                ");
+            }
+            else
+            {
+                this.WriteUTF8ResourceString(@__w, 66014, 1680, true);
+                @__w.Write(GARTATRO.General.PathPrefix());
+                this.WriteUTF8ResourceString(@__w, 67694, 476, true);
+                @__w.Write(GARTATRO.General.PathPrefix());
+                this.WriteUTF8ResourceString(@__w, 68170, 487, true);
+                @__w.Write(GARTATRO.General.PathPrefix());
+                this.WriteUTF8ResourceString(@__w, 68657, 492, true);
+                @__w.Write(GARTATRO.General.PathPrefix());
+                this.WriteUTF8ResourceString(@__w, 69149, 1087, true);
+                @__w.Write(GARTATRO.General.PathPrefix());
+                this.WriteUTF8ResourceString(@__w, 70236, 859, true);
+            }
+            this.WriteUTF8ResourceString(@__w, 71095, 2080, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("AssetActions.aspx?action=selectasset&append=1&type=relation\', \"Select asset\", function (data) {\r\n" +
+                    "                var dat = JSON.parse(data);\r\n                $(\'#selectedForRelation\').html(\'<img width=\"10\" height=\"10\" src=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/\' + dat[2] + \'\" alt=\"\"/>\' + \'&nbsp;<a style=\"color: #003399;\" class=\"popup\" rel=\"\' + dat[0] + \'\" href=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 73175, 523, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("AssetActions.aspx?action=selectuser&append=1\', \"Select user\", function (data) {\r\n" +
+                    "                var dat = JSON.parse(data);\r\n                $(\'#selectedForRelation\').html(\'<img width=\"10\" height=\"10\" src=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/users.png\" alt=\"\"/>\' +\r\n                \'&nbsp;<a style=\"color: #0084B4;\" href=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 73698, 601, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 74299, 482, true);
+            if (Request["edit"] != null && Request["edit"] == "1" && showMassEditInfo)
+            {
+                @__w.Write("\r\n            StandardDialog(\'");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("AssetActions.aspx?action=masseditinfo\', \"Mass edit info\", function (data) {});\r\n        ");
+            }
+            this.WriteUTF8ResourceString(@__w, 74781, 1721, true);
+            @__w.Write(HttpUtility.HtmlEncode((object)(Request["edit"] != null && Request["edit"].ToString() == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))));
+            this.WriteUTF8ResourceString(@__w, 76502, 826, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 77328, 1061, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("Report/report.aspx?det=Web50getdevicebytype&title=All%20\" + val[3] + \"%20assets%20&@devicetype=\" + val[57] + \"\\\">\" + val[3] + \"</a></td>\";\r\n" +
+                    "                            row += \"<td><a href=\\\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 78389, 1020, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 79409, 309, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 79718, 372, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 80090, 1692, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 81782, 763, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 82545, 1516, true);
+            for (i = 0; i < 20; i++)
+            {
+                @__w.Write("\r\n                            row += \"<td id=\\\"editField\" + teller + \"ee\" + ");
+                @__w.Write(HttpUtility.HtmlEncode((object)i));
+                @__w.Write(" + \"\\\" class=\'editCustom fieldpositioning\'>\" + div1 + val[32 + ");
+                @__w.Write(HttpUtility.HtmlEncode((object)i));
+                @__w.Write(" ] + div2 + \"</td>\";  \r\n                        ");
+            }
+            @__w.Write("\r\n\r\n                        row += \"<td id=\\\"editField\" + teller + \"ea\" + j++ + \"\\\" class=\'editCustom fieldpositioning ");
+            @__w.Write(multipleScanservers ? "" : "lastCustom");
+            @__w.Write("\'>\" + val[65] + \"</td>\";\r\n                        ");
+            if (multipleScanservers)
+            {
+                @__w.Write("\r\n                            if (editing == \'False\') {\r\n                                row += \"<td><a href=\\\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                this.WriteUTF8ResourceString(@__w, 84061, 444, true);
+            }
+            this.WriteUTF8ResourceString(@__w, 84505, 559, true);
+            @__w.Write(HttpUtility.HtmlEncode(base.Request["edit"] == "1" ? "?edit=1" : ""));
+            @__w.Write("\">here</a> to remove filters.</td></tr>\');\r\n\r\n                ");
+            if (Request["edit"] != null && Request["edit"] == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            { 
+                @__w.Write("\r\n                    $(\'.editCustom\').click(editCustom);\r\n                    $(\'.editCustom\').attr(\'title\', \'Click to edit\');\r\n                ");
+            }
+            this.WriteUTF8ResourceString(@__w, 85064, 9816, true);
+            @__w.Write(GARTATRO.User.Current().JDateFormat);
+            @__w.Write("\', firstDay: \'");
+            @__w.Write(GARTATRO.User.Current().Firstdayofweek);
+            this.WriteUTF8ResourceString(@__w, 94880, 2255, true);
+            foreach (System.Data.DataRow f in states.Rows)
+            {
+                if (f["State"].ToString() == "") continue;
+                @__w.Write("\r\n                items += \'<option value=\"");
+                @__w.Write(HttpUtility.HtmlEncode(f["State"]));
+                @__w.Write("\" \' + (childElement.html() == \'");
+                @__w.Write(HttpUtility.HtmlEncode(f["Statename"].ToString().Replace("\r\n", "").Replace("\n", "").Replace("\r", "")));
+                @__w.Write("\' ? \'selected=\"selected\"\' : \'\') + \'>");
+                @__w.Write(HttpUtility.HtmlEncode(f["Statename"].ToString().Replace("\r\n", "").Replace("\n", "").Replace("\r", "")));
+                @__w.Write("</option>\';\r\n                ");
+            }
+            this.WriteUTF8ResourceString(@__w, 97135, 349, true);
+            foreach (System.Data.DataRow g in assettypes.Rows)
+            {
+                if (g["AssetTypename"].ToString() == "") continue;
+                @__w.Write("\r\n                items += \'<option value=\"");
+                @__w.Write(HttpUtility.HtmlEncode(g["AssetType"]));
+                @__w.Write("\" \' + (childElement.html() == \'");
+                @__w.Write(HttpUtility.HtmlEncode(g["AssetTypename"].ToString().Replace("\r\n", "").Replace("\n", "").Replace("\r", "")));
+                @__w.Write("\' ? \'selected=\"selected\"\' : \'\') + \'>");
+                @__w.Write(HttpUtility.HtmlEncode(g["Assettypename"].ToString().Replace("\r\n", "").Replace("\n", "").Replace("\r", "")));
+                @__w.Write("</option>\';\r\n                ");
+            }
+            this.WriteUTF8ResourceString(@__w, 97484, 350, true);
+            foreach (System.Data.DataRow h in scanservers.Rows)
+            {
+                @__w.Write("\r\n                items += \'<option value=\"");
+                @__w.Write(HttpUtility.HtmlEncode(h["Servername"]));
+                @__w.Write("\" \' + (childElement.html() == \'");
+                @__w.Write(HttpUtility.HtmlEncode(h["Servername"]));
+                @__w.Write("\' ? \'selected=\"selected\"\' : \'\') + \'>");
+                @__w.Write(HttpUtility.HtmlEncode(h["Servername"]));
+                @__w.Write("</option>\';\r\n                ");
+            }
+            this.WriteUTF8ResourceString(@__w, 97834, 5265, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 103099, 1452, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 104551, 2971, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 107522, 694, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/indicator.gif\' name=\'indi\'></td>\");\r\n                    }\r\n" +
+                    "                    else $(this).find(\'.colping\').html(\"<img width=\'10\' height=\'10\' align=\'absbottom\' class=\'pinger\' rel=\'\" + $(this).attr(\"id\") + \"\' src=\'");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 108216, 1136, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 109352, 263, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/ok.png\");\r\n                            break;\r\n                        case 2: //offline\r\n" +
+                    "                            $($asset).attr(\"src\", \"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/nok.png\");\r\n                            break;\r\n                        case 3: //vproAMT\r\n" +
+                    "                            $($asset).attr(\"src\", \"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/orange.png\");\r\n                            break;\r\n                        default: //neutral response\r\n" +
+                    "                        $($asset).attr(\"src\", \"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 109615, 2270, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 111885, 858, true);
+            if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Express || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Expired || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Disabled)
+            {
+                this.WriteUTF8ResourceString(@__w, 112743, 281, true);
+            }
+            else
+            {
+                @__w.Write("\r\n                if (\"");
+                @__w.Write(GARTATRO.CF.DeploymentActions.IsShareFilledIn());
+                this.WriteUTF8ResourceString(@__w, 113024, 391, true);
+                @__w.Write(GARTATRO.General.PathPrefix());
+                this.WriteUTF8ResourceString(@__w, 113415, 1222, true);
+                @__w.Write(HttpUtility.HtmlEncode(base.ResolveUrl("~/")));
+                @__w.Write("deployment/packageshares.aspx\'>here</a> to enter the details.\", \"Warning\", \"warning\");\r\n" +
+                        "                }\r\n                ");
+            }
+            this.WriteUTF8ResourceString(@__w, 114637, 879, true);
+            if (multipleScanservers)
+            { 
+                @__w.Write("\r\n        if ($(\"#newhead2\").length == 0) url += \"&s53=\" + encodeURIComponent($(\"#reptablehead2 input#s53\").val());\r\n" +
+                        "        else url += \"&s53=\" + encodeURIComponent($(\"#newhead2 input#s53\").val());\r\n        ");
+            }
+            else
+            {
+                @__w.Write("url += \"&s53=\";");
+            }
+            @__w.Write("\r\n\r\n        return url;\r\n    }\r\n</script>\r\n    \r\n \r\n\r\n<style type=\"text/css\">\r\n\r\n                \r\n" +
+                    "   .rred .popup {\r\n       color: red;\r\n   } \r\n   .rred a {\r\n       color: red;\r\n   }    \r\n" +
+                    "     .sorting_asc {\r\n       background: url(\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/sort_desc.png\") no-repeat scroll right center transparent;\r\n    }\r\n    .sorting_desc {\r\n        \r\n" +
+                    "         background: url(\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/sort_asc.png\") no-repeat scroll right center transparent;\r\n    }\r\n" +
+                    "        #newhead,#reptablehead, #newhead2 {\r\n            table-layout: fixed;\r\n            cursor: pointer;\r\n" +
+                    "            margin-left: 130px;           \r\n            background: url(");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/table_header_gradient_1.png);          \r\n            background: url(");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 115516, 630, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 116146, 2223, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/search.png\") no-repeat right;\r\n        }\r\n        #reptitle {\r\n            \r\n" +
+                    "            width: 900%;\r\n            position: fixed;\r\n             background-image: url(\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 118369, 2533, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 120902, 813, true);
+            if (Request["edit"] != null && Request["edit"].ToString() == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            { 
+                @__w.Write("\r\n        .editCustom \r\n        {\r\n            cursor: pointer;   \r\n            background: url(");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/editArrow.png) no-repeat bottom right;\r\n        }\r\n    ");
+            }
+            this.WriteUTF8ResourceString(@__w, 121715, 2543, true);
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlContent2(System.Web.UI.Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.@__RenderContent2));
+        }
+        
+        private void @__RenderContent2(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
+            int i, j;
+            this.WriteUTF8ResourceString(@__w, 124258, 660, true);
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            {
+                @__w.Write("\r\n            <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/addtab.png\" width=\"16\" height=\"16\" /></td>\r\n                <td width=\"100" +
+                        "%\" class=\"stippel\"><a class=\"clicklink\" href=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("editasset.aspx?new=1\">New Asset</a></td>\r\n                    </tr>\r\n            <tr" +
+                        ">\r\n                <td width=\"16\" align=\"left\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/addloc.png\" alt=\"\" width=\"16\" height=\"16\"/></td>\r\n            <td align=\"l" +
+                        "eft\" class=\"stippel\"><a href=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("Map.aspx?new=1\" class=\"clicklink\">New Location</a></td>\r\n                </tr>\r\n     " +
+                        "       ");
+            }
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ChangePermissions))
+            {
+                @__w.Write("\r\n                <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("actions/fullscan.png\" width=\"16\" height=\"16\" /></td>\r\n                <td width=\"" +
+                        "100%\" class=\"stippel\"><a class=\"assetaction clicklink\" href=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("AssetActions.aspx?action=rescans\" target=\"frmrescan\" data-action=\"rescan\">Rescan</a" +
+                        "></td>\r\n                </tr>\r\n            ");
+            }
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Wol))
+            {
+                @__w.Write("\r\n            <tr > \r\n                <td width=\"16\" align=\"left\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/action.png\" width=\"16\" height=\"16\" /></td>\r\n                <td class=\"" +
+                        "stippel\"><a class=\"assetaction clicklink\" href=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("AssetActions.aspx?action=wol\" target=\"frmrescan\" data-action=\"Wake On Lan\">Wake On L" +
+                        "an</a></td>\r\n            </tr>");
+            }
+            @__w.Write("\r\n            <tr id=\"pingassetrow\">\r\n                <td width=\"16\" align=\"left\"><img src" +
+                    "=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("actions/tester.png\" width=\"16\" height=\"16\" /></td>\r\n                <td class=\"st" +
+                    "ippel\"><a class=\"clicklink\" id=\"pinglink\" href=\"javascript:pingassets()\">Ping Asset" +
+                    "s </a></td>\r\n            </tr>\r\n            ");
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            {
+                @__w.Write("\r\n            <tr>\r\n                <td width=\"16\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/delete16.png\" width=\"16\" height=\"16\" alt=\"\" /></td>\r\n                <td " +
+                        "align=\"left\" class=\"stippel\"><a class=\"clicklink assetaction\" href=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("AssetActions.aspx?action=remove\" data-action=\"delete\">Delete</a></td>\r\n            " +
+                        "</tr>\r\n\r\n            <tr>\r\n                <td width=\"16\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/tag_green.png\" width=\"16\" height=\"16\" alt=\"\" /></td>\r\n                <td " +
+                        "align=\"left\" class=\"stippel\"><a class=\"clicklink assetaction\" href=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("AssetActions.aspx?action=addtogroup\" data-action=\"addtogroup\">Add To Group</a></td>\r" +
+                        "\n            </tr>\r\n\r\n            <tr>\r\n                <td width=\"16\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/relationalmapping.png\" width=\"16\" height=\"16\" alt=\"\" /></td>\r\n               " +
+                        " <td align=\"left\" class=\"stippel\"><a style=\"width: 130px; white-space: normal;\" cla" +
+                        "ss=\"clicklink assetaction\" href=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("AssetActions.aspx?action=addrelation\" data-action=\"addrelation\">Add Relations</a></td>" +
+                        "\r\n            </tr>\r\n\r\n            <tr>\r\n                <td width=\"16\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/table_multiple_block.png\" width=\"16\" height=\"16\" alt=\"\" /></td>\r\n         " +
+                        "       <td align=\"left\" class=\"stippel\"><a style=\"width: 130px; white-space: normal" +
+                        ";\" class=\"clicklink assetaction\" href=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write(@"AssetActions.aspx?action=assetfieldschange"" data-action=""assetfieldschange"">Mass Edit Assets</a></td>
+            </tr>
+
+            ");
+            }
+            @__w.Write("\r\n        <tr>\r\n            <td colspan=\"2\" class=\"tabheader\">Options</td" +
+                    ">\r\n        </tr>\r\n        \r\n\r\n        ");
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            {
+                if (Request["edit"] != null && Request["edit"] == "1") { 
+                    @__w.Write("\r\n                <tr>\r\n                    <td width=\"16\"><img src=\"");
+                    @__w.Write(GARTATRO.General.PathPrefix());
+                    @__w.Write("images/return.png\" width=\"16\" height=\"16\" alt=\"\" /></td>\r\n                    <td " +
+                            "align=\"left\" class=\"stippel\"><a style=\"width: 100px; white-space: normal;\" class=" +
+                            "\"clicklink\" href=\"");
+                    @__w.Write(GARTATRO.General.PathPrefix());
+                    @__w.Write("Assets.aspx\">Viewing Mode</a></td>\r\n                </tr> \r\n            ");
+                } else { 
+                    @__w.Write("\r\n                <tr>\r\n                    <td width=\"16\"><img src=\"");
+                    @__w.Write(GARTATRO.General.PathPrefix());
+                    @__w.Write("images/edit.png\" width=\"16\" height=\"16\" alt=\"\" /></td>\r\n                    <td " +
+                            "align=\"left\" class=\"stippel\"><a style=\"width: 100px; white-space: normal;\" class=" +
+                            "\"clicklink\" href=\"");
+                    @__w.Write(GARTATRO.General.PathPrefix());
+                    @__w.Write("Assets.aspx?edit=1\">Mass Edit Assets</a></td>\r\n                </tr> \r\n            ");
+                } 
+            }
+            @__w.Write("\r\n        \r\n\r\n            <tr>\r\n                <td width=\"16\" align=\"left\"><img sr" +
+                    "c=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/qrcode.png\" width=\"16\" height=\"16\" /></td>\r\n                <td width=" +
+                    "\"100%\" class=\"stippel\"><a id=\"qrcode\" class=\"clicklink qrprevent\" href=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("AssetActions.aspx?action=qrcodesingle\">QR Codes (JPG)</a></td>\r\n            </tr>\r\n  " +
+                    "          <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("images/qrcode.png\" width=\"16\" height=\"16\" /></td>\r\n                <td width=" +
+                    "\"100%\" class=\"stippel\"><a id=\"qrcodes\" class=\"clicklink qrprevent\" href=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            @__w.Write("AssetActions.aspx?action=qrcodes\">QR Codes (PDF)</a></td>\r\n            </tr>\r\n        " +
+                    "    <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 124918, 328, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 125246, 318, true);
+            @__w.Write(GARTATRO.General.PathPrefix());
+            this.WriteUTF8ResourceString(@__w, 125564, 258, true);
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Deployment))
+            {
+                @__w.Write("\r\n            <tr>\r\n                <td class=\"tabheader\" colspan=\"2\">\r\n                  " +
+                        "  Deployment\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n        " +
+                        "        <td width=\"16\"><img src=\"");
+                @__w.Write(GARTATRO.General.PathPrefix());
+                @__w.Write("images/package.png\" width=\"16\" height=\"16\"/></td>\r\n                <td class=\"st" +
+                        "ippel\"><a class=\"executeNow clicklink\" href=\"#\">Deploy Package</a></td>\r\n          " +
+                        "  </tr>\r\n           ");
+            }
+            @__w.Write("      \r\n    </table>\r\n            \r\n            \r\n\r\n            \r\n</div>\r\n \r\n" +
+                    " \r\n    \r\n    \r\n\r\n        <div id=\"reptitle\">All Assets <span id=\"totalassets\"></s" +
+                    "pan>\r\n        <a style=\"margin-left: 15px;\"href=\"Assets.aspx");
+            @__w.Write(HttpUtility.HtmlEncode(base.Request["edit"] == "1" ? "?edit=1" : ""));
+            this.WriteUTF8ResourceString(@__w, 125822, 5621, true);
+            for (i = 0; i < 20; i++)
+            {
+                @__w.Write("\r\n                        <th id=\"col");
+                @__w.Write(HttpUtility.HtmlEncode(CustomTypesTable.Rows[i]["Customname"]));
+                @__w.Write("\" data-type=\"");
+                @__w.Write(HttpUtility.HtmlEncode(CustomTypesTable.Rows[i]["Type"]));
+                @__w.Write("\" data-field=\"Custom");
+                @__w.Write(HttpUtility.HtmlEncode((object)(i + 1)));
+                @__w.Write("\" data-customname=\"");
+                @__w.Write(HttpUtility.HtmlEncode(CustomTypesTable.Rows[i]["Displayname"]));
+                @__w.Write("\" data-values=\"");
+                @__w.Write(HttpUtility.HtmlEncode(CustomTypesTable.Rows[i]["Values"]));
+                @__w.Write("\"><span style=\"white-space: nowrap;\">");
+                @__w.Write(HttpUtility.HtmlEncode(CustomTypesTable.Rows[i]["Displayname"].ToString() == "" ? CustomTypesTable.Rows[i]["Customname"] : CustomTypesTable.Rows[i]["Displayname"]));
+                @__w.Write("</span></th>\r\n                    ");
+            }
+            @__w.Write("\r\n                    <th id=\"colPreventCleanup\" data-field=\"PreventCleanup\" data-type=\"3\"><span style=\"white-space: nowrap;\">" +
+                    "Not affected by cleanup options</span></th>\r\n                    ");
+            if (multipleScanservers) { 
+                @__w.Write("<th id=\"ColScanserver\" data-field=\"Scanserver\" data-type=\"scanserver\"><span style=" +
+                        "\"white-space: nowrap;\">Scanserver</span></th>");
+            }
+            @__w.Write("\r\n                    <th style=\"width: 100%;\"></th>\r\n                </tr>\r\n        " +
+                    "        <tr>\r\n                    ");
+            for (j = 2; j < 52; j++) {
+                @__w.Write("\r\n                           <th><input class=\'filtercol reportsearchfield\' type=" +
+                        "\'text\' id=\"s");
+                @__w.Write(HttpUtility.HtmlEncode((object)j));
+                @__w.Write("\" /></th>\r\n                    ");
+            } 
+            this.WriteUTF8ResourceString(@__w, 131443, 392, true);
+            if (multipleScanservers) 
+            {
+                @__w.Write("<th><input class=\'filtercol reportsearchfield\' type=\'text\' id=\"s53\" /></th>");
+            }
+            this.WriteUTF8ResourceString(@__w, 131835, 442, true);
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlTree(assets_aspx @__ctrl) {
+            @__ctrl.Title = "";
+            @__ctrl.MasterPageFile = "~/main.master";
+            @__ctrl.ResponseEncoding = "utf-8";
+            @__ctrl.EnableViewState = false;
+            @__ctrl.EnableEventValidation = false;
+            this.InitializeCulture();
+            this.AddContentTemplate("HeadContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.@__BuildControlContent1)));
+            this.AddContentTemplate("MainContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.@__BuildControlContent2)));
+            System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n"));
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n\r\n"));
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void FrameworkInitialize() {
+            base.FrameworkInitialize();
+            this.SetStringResourcePointer(@__stringResource, 0);
+            this.@__BuildControlTree(this);
+            this.AddWrappedFileDependencies(@__fileDependencies);
+            this.Request.ValidateInput();
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public override int GetTypeHashCode() {
+            return 94011109;
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public override void ProcessRequest(System.Web.HttpContext context) {
+            base.ProcessRequest(context);
+        }
+    }
+}

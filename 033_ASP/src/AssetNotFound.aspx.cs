@@ -1,0 +1,10 @@
+using System;
+
+public class AssetNotFound : GARTATRO.NoViewStatePage
+{
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Client);
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using GARTATRO;
+
+public partial class hdconfig_HelpdeskLicenses_HelpdeskLicensesActions : GARTATRO.NoViewStatePage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        User.Current().CheckRoleRedirect(Enums.Permission.ModifyGlobalConfiguration);
+        
+        CF.HelpdeskLicensesActions.Load(sender, e);
+    }
+}

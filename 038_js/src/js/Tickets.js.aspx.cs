@@ -1,0 +1,3531 @@
+#pragma warning disable 1591
+
+namespace ASP
+{
+    
+    
+    /// <summary>
+    ///js_tickets_js_aspx 的类
+    ///</summary>
+    [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    public class js_tickets_js_aspx : global::System.Web.UI.Page, global::System.Web.SessionState.IReadOnlySessionState, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
+        /// <summary>
+        ///已初始化的不可变元素的静态标记
+        ///</summary>
+        private static bool __initialized;
+        
+        private static object __stringResource;
+        
+        /// <summary>
+        ///构建所有为此页面声明的远程文件的文件路径依存关系列表。
+        ///</summary>
+        private static object __fileDependencies;
+        
+        [global::System.Diagnostics.DebuggerNonUserCode()]
+        public js_tickets_js_aspx() {
+            this.AppRelativeVirtualPath = "~/js/Tickets.js.aspx";
+            if ((global::ASP.js_tickets_js_aspx.__initialized == false)) {
+                global::ASP.js_tickets_js_aspx.__stringResource = this.ReadStringResource();
+                string[] dependencies;
+                dependencies = new string[1];
+                dependencies[0] = "~/js/Tickets.js.aspx";
+                global::ASP.js_tickets_js_aspx.__fileDependencies = this.GetWrappedFileDependencies(dependencies);
+                global::ASP.js_tickets_js_aspx.__initialized = true;
+            }
+            this.Server.ScriptTimeout = 30000000;
+        }
+        
+        /// <summary>
+        ///返回类型化的用户配置文件。
+        ///</summary>
+        protected global::System.Web.Profile.DefaultProfile Profile {
+            get {
+                return ((global::System.Web.Profile.DefaultProfile)(this.Context.Profile));
+            }
+        }
+        
+        /// <summary>
+        ///返回类型化的页面应用程序对象。
+        ///</summary>
+        protected global::global_asax ApplicationInstance {
+            get {
+                return ((global::global_asax)(this.Context.ApplicationInstance));
+            }
+        }
+        
+        /// <summary>
+        ///返回一个值，该值指示是否自动调用页。
+        ///</summary>
+        protected override bool SupportAutoEvents {
+            get {
+                return false;
+            }
+        }
+        
+        /// <summary>
+        ///构建该类表示的控件树。
+        ///</summary>
+        [global::System.Diagnostics.DebuggerNonUserCode()]
+        private void __BuildControlTree(global::ASP.js_tickets_js_aspx __ctrl) {
+            __ctrl.ContentType = "text/javascript";
+            __ctrl.ResponseEncoding = "utf-8";
+            __ctrl.EnableViewState = false;
+            __ctrl.EnableEventValidation = false;
+            this.InitializeCulture();
+            __ctrl.SetRenderMethodDelegate(new global::System.Web.UI.RenderMethod(this.__Render__control1));
+        }
+
+        #pragma warning disable 169
+        private static global::System.Reflection.MethodInfo __PageInspector_BeginRenderTracingMethod = global::ASP.js_tickets_js_aspx.__PageInspector_LoadHelper("BeginRenderTracing");
+
+        private static global::System.Reflection.MethodInfo __PageInspector_EndRenderTracingMethod = global::ASP.js_tickets_js_aspx.__PageInspector_LoadHelper("EndRenderTracing");
+        #pragma warning restore 169
+
+        private static global::System.Reflection.MethodInfo __PageInspector_LoadHelper(string helperName) {
+            global::System.Type helperType = global::System.Type.GetType("Microsoft.VisualStudio.Web.PageInspector.Runtime.WebForms.TraceHelpers, Microsoft.VisualStudio.Web.PageInspector.Tracing, Version=14.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", false, false);
+            if ((helperType != null)) {
+                return helperType.GetMethod(helperName);
+            }
+            return null;
+        }
+
+        private void __PageInspector_BeginRenderTracing(object[] parameters) {
+            if ((global::ASP.js_tickets_js_aspx.__PageInspector_BeginRenderTracingMethod != null)) {
+                global::ASP.js_tickets_js_aspx.__PageInspector_BeginRenderTracingMethod.Invoke(null, parameters);
+            }
+        }
+
+        private void __PageInspector_EndRenderTracing(object[] parameters) {
+            if ((global::ASP.js_tickets_js_aspx.__PageInspector_EndRenderTracingMethod != null)) {
+                global::ASP.js_tickets_js_aspx.__PageInspector_EndRenderTracingMethod.Invoke(null, parameters);
+            }
+        }
+        
+        private void __Render__control1(global::System.Web.UI.HtmlTextWriter __w, global::System.Web.UI.Control parameterContainer) {
+            int otheragentstates;
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        166,
+                        30,
+                        false});
+            Response.Expires = 60 * 24 * 7;
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        226,
+                        1577,
+                        true});
+            this.WriteUTF8ResourceString(__w, 10042, 1577, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        1803,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        1828,
+                        2050,
+                        true});
+            this.WriteUTF8ResourceString(__w, 11619, 2050, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        3878,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        3903,
+                        270,
+                        true});
+            this.WriteUTF8ResourceString(__w, 13669, 270, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4173,
+                        27,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4200,
+                        91,
+                        true});
+            __w.Write("images/loading.gif\" height=\"24\" width=\"24\"/></center>');\r\n    element.hide();\r\n    $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4291,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4316,
+                        248,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=checkticketagent&id=' + element.attr('data-id'), function (data) {\r\n        data = JSON.parse(data);\r\n        var msg = '';\r\n        if (data.AddedRows.length > 0) msg = data.AddedRows[0][0] + ' ' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4564,
+                        84,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("is already assigned to this ticket", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4648,
+                        24,
+                        true});
+            __w.Write("') + '. ' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4672,
+                        73,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Assign yourself instead", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4745,
+                        106,
+                        true});
+            __w.Write("?');\r\n        CustomConfirmdialog(msg, function(data) {\r\n            if (data) {\r\n                $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4851,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        4876,
+                        269,
+                        true});
+            this.WriteUTF8ResourceString(__w, 13939, 269, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        5145,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Assigned to", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        5206,
+                        12,
+                        true});
+            __w.Write("<\\/b> <span>");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        5218,
+                        52,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("me", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        5270,
+                        470,
+                        true});
+            this.WriteUTF8ResourceString(__w, 14208, 470, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        5740,
+                        32,
+                        false});
+            if (Request["aa"] == "1") {
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            5772,
+                            542,
+                            true});
+                this.WriteUTF8ResourceString(__w, 14678, 542, true);
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            6314,
+                            30,
+                            false});
+            } else {
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            6344,
+                            105,
+                            true});
+                __w.Write("\r\n                    element.parent().prepend('<b>' + data.AddedRows[0][0] + '<\\/b>');\r\n                ");
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            6449,
+                            7,
+                            false});
+            }
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        6456,
+                        791,
+                        true});
+            this.WriteUTF8ResourceString(__w, 15220, 791, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        7247,
+                        40,
+                        false});
+            if (Request["agent"] == "1")
+            {
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            7287,
+                            928,
+                            true});
+                this.WriteUTF8ResourceString(__w, 16011, 928, true);
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            8215,
+                            6,
+                            false});
+            }
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        8221,
+                        4779,
+                        true});
+            this.WriteUTF8ResourceString(__w, 16939, 4779, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        13000,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        13025,
+                        54,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=assigntickets', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        13079,
+                        56,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        13135,
+                        16,
+                        true});
+            __w.Write(" ' + teller + ' ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        13151,
+                        59,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("ticket(s)", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        13210,
+                        605,
+                        true});
+            this.WriteUTF8ResourceString(__w, 21718, 605, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        13815,
+                        56,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        13871,
+                        136,
+                        true});
+            __w.Write("', tmprow);\r\n            }\r\n            else if ($(this).attr('id') == 'mergetickets') {\r\n                if (teller == 1) CustomAlert('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14007,
+                        74,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Only one ticket selected", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14081,
+                        5,
+                        true});
+            __w.Write(".', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14086,
+                        55,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14141,
+                        65,
+                        true});
+            __w.Write("', 'alert');\r\n                else if(teller > 100) CustomAlert('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14206,
+                        103,
+                        false});
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Please select 100 tickets or less", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14309,
+                        5,
+                        true});
+            __w.Write(".', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14314,
+                        55,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14369,
+                        314,
+                        true});
+            this.WriteUTF8ResourceString(__w, 22323, 314, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14683,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14708,
+                        67,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions2.aspx?action=mergetickets&ids=' + idstr, '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14775,
+                        55,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14830,
+                        16,
+                        true});
+            __w.Write(" ' + teller + ' ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14846,
+                        57,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        14903,
+                        1081,
+                        true});
+            this.WriteUTF8ResourceString(__w, 22637, 1081, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        15984,
+                        55,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        16039,
+                        123,
+                        true});
+            __w.Write("', tmprow);\r\n                }\r\n            }\r\n            else if ($(this).hasClass('closeticketsli')) {\r\n                ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        16162,
+                        62,
+                        false});
+            otheragentstates = int.Parse(Request["otheragentstates"]);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        16224,
+                        206,
+                        true});
+            __w.Write("\r\n                var state = $(this).attr('data-id');\r\n                if(state == 1){\r\n                        var openRequiredFields;\r\n                        $.ajax({\r\n                            url: \"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        16430,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        16455,
+                        629,
+                        true});
+            this.WriteUTF8ResourceString(__w, 23718, 629, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        17084,
+                        113,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("These tickets have required fields which must be filled in first", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        17197,
+                        105,
+                        true});
+            __w.Write(".\", \"Info\",\"Info\");\r\n                                }else{\r\n                                    $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        17302,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        17327,
+                        59,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions2.aspx?action=changestates&onlyown=");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        17386,
+                        17,
+                        false});
+            __w.Write(global::System.Web.HttpUtility.HtmlEncode(otheragentstates));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        17403,
+                        1948,
+                        true});
+            this.WriteUTF8ResourceString(__w, 24347, 1948, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        19351,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        19376,
+                        59,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions2.aspx?action=changestates&onlyown=");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        19435,
+                        17,
+                        false});
+            __w.Write(global::System.Web.HttpUtility.HtmlEncode(otheragentstates));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        19452,
+                        1607,
+                        true});
+            this.WriteUTF8ResourceString(__w, 26295, 1607, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        21059,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        21084,
+                        52,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=changetypes', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        21136,
+                        75,
+                        false});
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        21211,
+                        16,
+                        true});
+            __w.Write(" ' + teller + ' ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        21227,
+                        62,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("tickets type", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        21289,
+                        608,
+                        true});
+            this.WriteUTF8ResourceString(__w, 27902, 608, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        21897,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        21922,
+                        1775,
+                        true});
+            this.WriteUTF8ResourceString(__w, 28510, 1775, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        23697,
+                        75,
+                        false});
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        23772,
+                        126,
+                        true});
+            __w.Write("', tmprow);\r\n            }\r\n            else if ($(this).attr('id') == 'changepriorities') {\r\n                StandardDialog('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        23898,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        23923,
+                        57,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=changepriorities', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        23980,
+                        75,
+                        false});
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        24055,
+                        16,
+                        true});
+            __w.Write(" ' + teller + ' ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        24071,
+                        68,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("tickets priorities", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        24139,
+                        1169,
+                        true});
+            this.WriteUTF8ResourceString(__w, 30285, 1169, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        25308,
+                        75,
+                        false});
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        25383,
+                        461,
+                        true});
+            this.WriteUTF8ResourceString(__w, 31454, 461, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        25844,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        25869,
+                        209,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=exporttickets&tickets=' + ids;\r\n            }\r\n            else if ($(this).attr('id') == 'changeteams') {\r\n                var element = $(this);\r\n                $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        26078,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        26103,
+                        333,
+                        true});
+            this.WriteUTF8ResourceString(__w, 31915, 333, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        26436,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        26461,
+                        52,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=changeteams', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        26513,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Change team", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        26574,
+                        374,
+                        true});
+            this.WriteUTF8ResourceString(__w, 32248, 374, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        26948,
+                        52,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27000,
+                        171,
+                        true});
+            __w.Write("', tmprow);\r\n                    }\r\n                });\r\n            }\r\n            else if ($(this).attr('id') == 'spamtickets') {\r\n                var msg = htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27171,
+                        75,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("You are about to ignore ", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27246,
+                        56,
+                        true});
+            __w.Write("') + ' ' + strids.split('|').length + ' ' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27302,
+                        60,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("ticket(s)", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27362,
+                        24,
+                        true});
+            __w.Write("') + '. ' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27386,
+                        31,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Is this correct", GARTATRO.Tr.TranslationEncoding.Html));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27417,
+                        130,
+                        true});
+            __w.Write("?');\r\n                CustomConfirmdialog(msg, function(data) {\r\n                    if (data) {\r\n                        $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27547,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        27572,
+                        740,
+                        true});
+            this.WriteUTF8ResourceString(__w, 32622, 740, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        28312,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        28337,
+                        695,
+                        true});
+            this.WriteUTF8ResourceString(__w, 33362, 695, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29032,
+                        65,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29097,
+                        76,
+                        true});
+            __w.Write("';\r\n                    else if ($(this).attr('data-type') == '2') title = '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29173,
+                        75,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Limited to internal notes", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29248,
+                        38,
+                        true});
+            __w.Write("';\r\n                    else title = '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29286,
+                        71,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Can only view tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29357,
+                        40,
+                        true});
+            __w.Write("';\r\n                    StandardDialog('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29397,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29422,
+                        103,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=addmultiplesubscription&id=0&type=' + $(this).attr('data-type'), '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29525,
+                        76,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Subscribe agent to tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        29601,
+                        459,
+                        true});
+            this.WriteUTF8ResourceString(__w, 34057, 459, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        30060,
+                        52,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        30112,
+                        254,
+                        true});
+            __w.Write("', tmprow);\r\n                }\r\n            }\r\n            else if ($(this).hasClass('followupedit'))\r\n            {\r\n                var element = $(this);\r\n                if ($(this).attr('data-length') == '-2') {\r\n                    StandardDialog('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        30366,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        30391,
+                        63,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=addmulticustomfollowup', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        30454,
+                        70,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Add custom follow up", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        30524,
+                        1037,
+                        true});
+            this.WriteUTF8ResourceString(__w, 34516, 1037, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        31561,
+                        52,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        31613,
+                        84,
+                        true});
+            __w.Write("', tmprow);\r\n                }\r\n                else {\r\n                    $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        31697,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        31722,
+                        1338,
+                        true});
+            this.WriteUTF8ResourceString(__w, 35553, 1338, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        33060,
+                        79,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to open", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        33139,
+                        54,
+                        true});
+            __w.Write(" ') + $(\".checkticket:checked\").length + htmlEncode(' ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        33193,
+                        62,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("tabs at once", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        33255,
+                        212,
+                        true});
+            __w.Write("?');\r\n                CustomConfirmdialog(conf, function(data) {\r\n                    if (data) {\r\n                        $(\".checkticket:checked\").each(function(key) {\r\n                            window.open('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        33467,
+                        27,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        33494,
+                        278,
+                        true});
+            this.WriteUTF8ResourceString(__w, 36891, 278, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        33772,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        33797,
+                        651,
+                        true});
+            this.WriteUTF8ResourceString(__w, 37169, 651, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        34448,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        34473,
+                        59,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=assigntickets&me=1', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        34532,
+                        56,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        34588,
+                        16,
+                        true});
+            __w.Write(" ' + teller + ' ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        34604,
+                        25,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("ticket(s)", GARTATRO.Tr.TranslationEncoding.Html));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        34629,
+                        1,
+                        true});
+            __w.Write(" ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        34630,
+                        55,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("to me", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        34685,
+                        605,
+                        true});
+            this.WriteUTF8ResourceString(__w, 37820, 605, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        35290,
+                        56,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        35346,
+                        125,
+                        true});
+            __w.Write("', tmprow);\r\n            }\r\n            else if ($(this).attr('id') == 'increaseslatime') {\r\n                StandardDialog('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        35471,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        35496,
+                        50,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=changesla', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        35546,
+                        59,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Alter SLA", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        35605,
+                        306,
+                        true});
+            this.WriteUTF8ResourceString(__w, 38425, 306, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        35911,
+                        75,
+                        false});
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        35986,
+                        122,
+                        true});
+            __w.Write("', tmprow);\r\n            }\r\n            else if ($(this).attr('id') == 'addcustomsla') {\r\n                StandardDialog('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36108,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36133,
+                        50,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=customsla', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36183,
+                        60,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Custom SLA", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36243,
+                        257,
+                        true});
+            this.WriteUTF8ResourceString(__w, 38731, 257, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36500,
+                        52,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36552,
+                        135,
+                        true});
+            __w.Write("', tmprow);\r\n            }\r\n            else if ($(this).attr('id') == 'removesla') {\r\n                CustomConfirmdialog(htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36687,
+                        108,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove the SLA from these tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36795,
+                        88,
+                        true});
+            __w.Write("?'), function(data) {\r\n                    if (data) {\r\n                        $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36883,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        36908,
+                        559,
+                        true});
+            this.WriteUTF8ResourceString(__w, 38988, 559, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        37467,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        37492,
+                        56,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=addasset&tid=-1', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        37548,
+                        59,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Add asset", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        37607,
+                        257,
+                        true});
+            this.WriteUTF8ResourceString(__w, 39547, 257, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        37864,
+                        73,
+                        false});
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        37937,
+                        217,
+                        true});
+            __w.Write("', tmprow);\r\n            }\r\n            else if ($(this).attr('id') == 'setpersonalon' || $(this).attr('id') == 'setpersonaloff') {\r\n                var msg = $(this).attr('id') == 'setpersonaloff' ? '' : htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        38154,
+                        139,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Users will be able to see agent's names in E-mails. Are you sure you want to change this", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        38293,
+                        175,
+                        true});
+            __w.Write("') + '?';\r\n                var element = $(this);\r\n                CustomConfirmdialog(msg, function(data) {\r\n                    if (data) {\r\n                        $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        38468,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        38493,
+                        729,
+                        true});
+            this.WriteUTF8ResourceString(__w, 39804, 729, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        39222,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        39247,
+                        76,
+                        true});
+            __w.Write("images/imessage-16.png\" align=\"absbottom\"/>&nbsp;<b style=\"color: #aa0000;\">");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        39323,
+                        58,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("personal", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        39381,
+                        909,
+                        true});
+            this.WriteUTF8ResourceString(__w, 40533, 909, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        40290,
+                        95,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete these tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        40385,
+                        24,
+                        true});
+            __w.Write("') + '? ' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        40409,
+                        77,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("This action is irreversible", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        40486,
+                        175,
+                        true});
+            __w.Write("!'), function (data) {\r\n                    if (data) {\r\n                        ShowLoading();\r\n                        deletingtickets = 1;\r\n                        $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        40661,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        40686,
+                        897,
+                        true});
+            this.WriteUTF8ResourceString(__w, 41442, 897, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        41583,
+                        123,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove all your subscriptions from these tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        41706,
+                        89,
+                        true});
+            __w.Write("?'), function (data) {\r\n                    if (data) {\r\n                        $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        41795,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        41820,
+                        451,
+                        true});
+            this.WriteUTF8ResourceString(__w, 42339, 451, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        42271,
+                        69,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("No tickets selected", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        42340,
+                        6,
+                        true});
+            __w.Write(".'), '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        42346,
+                        55,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        42401,
+                        154,
+                        true});
+            __w.Write("', 'alert');\r\n});\r\n        \r\nfunction checkedAdjusted() {\r\n    $('.checkticket:checked').parent().parent().parent().effect('highlight', 500);\r\n    $.get('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        42555,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        42580,
+                        2849,
+                        true});
+            this.WriteUTF8ResourceString(__w, 42790, 2849, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        45429,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        45454,
+                        72,
+                        true});
+            __w.Write("images/sort_decrease.png\" width=\"16\" height=\"16\"/>&nbsp;' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        45526,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Sort Z to A", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        45587,
+                        130,
+                        true});
+            __w.Write("'));\r\n    }\r\n    else {\r\n        $(this).attr('data-sortorder', 'asc');\r\n        $(this).html('<img alt=\"\" align=\"absbottom\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        45717,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        45742,
+                        67,
+                        true});
+            __w.Write("images/sort_incr.png\"width=\"16\" height=\"16\"/>&nbsp;' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        45809,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Sort A to Z", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        45870,
+                        492,
+                        true});
+            this.WriteUTF8ResourceString(__w, 45639, 492, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        46362,
+                        54,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Sort", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        46416,
+                        373,
+                        true});
+            this.WriteUTF8ResourceString(__w, 46131, 373, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        46789,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        46814,
+                        38,
+                        true});
+            __w.Write("images/greyflag10.png');\r\n    $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        46852,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        46877,
+                        475,
+                        true});
+            this.WriteUTF8ResourceString(__w, 46504, 475, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        47352,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        47377,
+                        37,
+                        true});
+            __w.Write("images/redflag10.png');\r\n    $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        47414,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        47439,
+                        780,
+                        true});
+            this.WriteUTF8ResourceString(__w, 46979, 780, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        48219,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        48244,
+                        3086,
+                        true});
+            this.WriteUTF8ResourceString(__w, 47759, 3086, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        51330,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        51355,
+                        1064,
+                        true});
+            this.WriteUTF8ResourceString(__w, 50845, 1064, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        52419,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        52444,
+                        1173,
+                        true});
+            this.WriteUTF8ResourceString(__w, 51909, 1173, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        53617,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        53642,
+                        3120,
+                        true});
+            this.WriteUTF8ResourceString(__w, 53082, 3120, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        56762,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        56787,
+                        1068,
+                        true});
+            this.WriteUTF8ResourceString(__w, 56202, 1068, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        57855,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        57880,
+                        3009,
+                        true});
+            this.WriteUTF8ResourceString(__w, 57270, 3009, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        60889,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        60914,
+                        59,
+                        true});
+            __w.Write("images/tick.png\" width=\"14\" height=\"14\"/>').attr('title', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        60973,
+                        60,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61033,
+                        219,
+                        true});
+            __w.Write("').attr('data-sel', '0');\r\n        }\r\n        else if ($(this).closest('ul').find('input:not(:checked)').length == 0) {\r\n            $(this).closest('ul').parent().prev().find('.filterselectall').html('<img alt=\"\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61252,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61277,
+                        63,
+                        true});
+            __w.Write("images/tick_red.png\" width=\"14\" height=\"14\"/>').attr('title', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61340,
+                        62,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61402,
+                        228,
+                        true});
+            __w.Write("').attr('data-sel', '1');\r\n        }\r\n    } else {\r\n        if ($(this).closest('table').find('input:checked').length == 0) {\r\n            $(this).closest('table').parent().prev().find('.filterselectall').html('<img alt=\"\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61630,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61655,
+                        59,
+                        true});
+            __w.Write("images/tick.png\" width=\"14\" height=\"14\"/>').attr('title', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61714,
+                        60,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61774,
+                        225,
+                        true});
+            __w.Write("').attr('data-sel', '0');\r\n        }\r\n        else if ($(this).closest('table').find('input:not(:checked)').length == 0) {\r\n            $(this).closest('table').parent().prev().find('.filterselectall').html('<img alt=\"\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        61999,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        62024,
+                        63,
+                        true});
+            __w.Write("images/tick_red.png\" width=\"14\" height=\"14\"/>').attr('title', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        62087,
+                        62,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        62149,
+                        475,
+                        true});
+            this.WriteUTF8ResourceString(__w, 60279, 475, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        62624,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        62649,
+                        94,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=renamefiler&fid=' + $('#ticketstitle').attr('data-id'), '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        62743,
+                        66,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Rename filter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        62809,
+                        595,
+                        true});
+            this.WriteUTF8ResourceString(__w, 60754, 595, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        63404,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        63429,
+                        108,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions2.aspx?action=addcustomfilter&fid=' + $('.selectedtab').parent().attr('data-fid'), '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        63537,
+                        78,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Add custom tickets filter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        63615,
+                        532,
+                        true});
+            this.WriteUTF8ResourceString(__w, 61349, 532, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        64147,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        64172,
+                        83,
+                        true});
+            __w.Write("helpdesk/Tickets.aspx?ff=' + data.AddedRows[0][0] + '\"><img align=\"absbottom\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        64255,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        64280,
+                        702,
+                        true});
+            this.WriteUTF8ResourceString(__w, 61881, 702, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        64982,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        65007,
+                        185,
+                        true});
+            __w.Write("images/book-open-bookmark.png\"> ' + data.AddedRows[0][1] + '&nbsp;<span class=\"otherfilteramount\">(' + $('#ticketstable').attr('data-amount') + ')</span>');\r\n            }\r\n        }, '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        65192,
+                        54,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        65246,
+                        489,
+                        true});
+            this.WriteUTF8ResourceString(__w, 62583, 489, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        65735,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        65760,
+                        603,
+                        true});
+            this.WriteUTF8ResourceString(__w, 63072, 603, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        66363,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        66388,
+                        488,
+                        true});
+            this.WriteUTF8ResourceString(__w, 63675, 488, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        66876,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        66901,
+                        6040,
+                        true});
+            this.WriteUTF8ResourceString(__w, 64163, 6040, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        72941,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        72966,
+                        905,
+                        true});
+            this.WriteUTF8ResourceString(__w, 70203, 905, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        73871,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        73896,
+                        3438,
+                        true});
+            this.WriteUTF8ResourceString(__w, 71108, 3438, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        77334,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        77359,
+                        97,
+                        true});
+            __w.Write("helpdesk/Tickets.aspx?ff=' + $('#ticketstitle').attr('data-id') + '\"><img align=\"absbottom\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        77456,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        77481,
+                        825,
+                        true});
+            this.WriteUTF8ResourceString(__w, 74546, 825, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        78306,
+                        54,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Sort", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        78360,
+                        381,
+                        true});
+            this.WriteUTF8ResourceString(__w, 75371, 381, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        78741,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        78766,
+                        68,
+                        true});
+            __w.Write("images/sort_incr.png\" width=\"16\" height=\"16\"/>&nbsp;' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        78834,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Sort A to Z", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        78895,
+                        163,
+                        true});
+            __w.Write("'));\r\n        }\r\n        else {\r\n            $('#sortorder').attr('data-sortorder', 'desc');\r\n            $('#sortorder').html('<img align=\"absbottom\" alt=\"\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        79058,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        79083,
+                        72,
+                        true});
+            __w.Write("images/sort_decrease.png\" width=\"16\" height=\"16\"/>&nbsp;' + htmlEncode('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        79155,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Sort Z to A", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        79216,
+                        4898,
+                        true});
+            this.WriteUTF8ResourceString(__w, 75752, 4898, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        84114,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        84139,
+                        1572,
+                        true});
+            this.WriteUTF8ResourceString(__w, 80650, 1572, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        85711,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        85736,
+                        97,
+                        true});
+            __w.Write("helpdesk/Tickets.aspx?ff=' + $('#ticketstitle').attr('data-id') + '\"><img align=\"absbottom\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        85833,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        85858,
+                        636,
+                        true});
+            this.WriteUTF8ResourceString(__w, 82222, 636, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        86494,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("All tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        86555,
+                        2,
+                        true});
+            __w.Write(" (");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        86557,
+                        58,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("filtered", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        86615,
+                        48,
+                        true});
+            __w.Write(")');\r\n        $('#ticketstitle').attr('title', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        86663,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("All tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        86724,
+                        2,
+                        true});
+            __w.Write(" (");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        86726,
+                        58,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("filtered", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        86784,
+                        324,
+                        true});
+            this.WriteUTF8ResourceString(__w, 82858, 324, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87108,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87133,
+                        63,
+                        true});
+            __w.Write("images/tick_red.png\" width=\"14\" height=\"14\"/>').attr('title', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87196,
+                        61,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87257,
+                        174,
+                        true});
+            __w.Write("');\r\n    }\r\n    else {\r\n        $(this).parent().next().find('input').prop('checked', false);\r\n        $(this).attr('data-sel', '0');\r\n        $(this).html('<img alt=\"\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87431,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87456,
+                        59,
+                        true});
+            __w.Write("images/tick.png\" width=\"14\" height=\"14\"/>').attr('title', '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87515,
+                        59,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87574,
+                        133,
+                        true});
+            __w.Write("');\r\n    }\r\n    $(this).parent().next().find('input:checkbox').trigger('change');\r\n});\r\n    \r\nfunction setTicketsFavicon(img) {\r\n    ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        87707,
+                        40,
+                        false});
+            if (Request["agent"] == "1") {
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            87747,
+                            55,
+                            true});
+                __w.Write("\r\n        $('link[rel=\"shortcut icon\"]').attr('href', '");
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            87802,
+                            28,
+                            false});
+                __w.Write(this.ResolveUrl("~/images/"));
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            87830,
+                            201,
+                            true});
+                __w.Write("' + img);\r\n        var link = $('link[rel=\"shortcut icon\"]').clone();\r\n        $('link[rel=\"shortcut icon\"]').remove();\r\n        document.getElementsByTagName('head')[0].appendChild(link.get(0));\r\n    ");
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            88031,
+                            7,
+                            false});
+            }
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        88038,
+                        2473,
+                        true});
+            this.WriteUTF8ResourceString(__w, 83182, 2473, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        90511,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        90536,
+                        620,
+                        true});
+            this.WriteUTF8ResourceString(__w, 85655, 620, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        91156,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        91181,
+                        541,
+                        true});
+            this.WriteUTF8ResourceString(__w, 86275, 541, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        91722,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        91758,
+                        64,
+                        true});
+            __w.Write("', $('#datefromfilter').val())) || jQuery.datepicker.parseDate('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        91822,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        91858,
+                        71,
+                        true});
+            __w.Write("', $('#datefromfilter').val()).getTime() < 0)) {\r\n        CustomAlert('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        91929,
+                        68,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Invalid start date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        91997,
+                        242,
+                        true});
+            __w.Write(".', 'Info', 'info');\r\n    }\r\n    else if ($('#datetoon').prop('checked') && $('#datetofilter').val() != '' && (($('#datetofilter').val().indexOf('-') == -1 && $('#datetofilter').val().indexOf('/') == -1) || isNaN(jQuery.datepicker.parseDate('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92239,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92275,
+                        62,
+                        true});
+            __w.Write("', $('#datetofilter').val())) || jQuery.datepicker.parseDate('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92337,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92373,
+                        69,
+                        true});
+            __w.Write("', $('#datetofilter').val()).getTime() < 0)) {\r\n        CustomAlert('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92442,
+                        66,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Invalid end date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92508,
+                        258,
+                        true});
+            this.WriteUTF8ResourceString(__w, 86816, 258, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92766,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92802,
+                        62,
+                        true});
+            __w.Write("', $('#datefromfilter').val()) > jQuery.datepicker.parseDate('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92864,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92900,
+                        55,
+                        true});
+            __w.Write("', $('#datetofilter').val()))) {\r\n        CustomAlert('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        92955,
+                        90,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Start date should be lower than end date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        93045,
+                        196,
+                        true});
+            __w.Write(".', 'Info', 'info');\r\n    } else {\r\n        if ($('#ticketsearchleft').val().length != 0 && $('#ticketsearchleft').val().replace(/[%*]/g,'').length < 3) {\r\n            $('#ticketsearcherr').text('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        93241,
+                        71,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Not enough characters", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        93312,
+                        1226,
+                        true});
+            this.WriteUTF8ResourceString(__w, 87074, 1226, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        94538,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        94574,
+                        51,
+                        true});
+            __w.Write("', $(this).val())) || jQuery.datepicker.parseDate('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        94625,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        94661,
+                        62,
+                        true});
+            __w.Write("', $(this).val()).getTime() < 0)) {\r\n            CustomAlert('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        94723,
+                        62,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Invalid date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        94785,
+                        210,
+                        true});
+            __w.Write(".', 'Info', 'info');\r\n        }\r\n        else if ($('#datefromfilter').val() != '' && $('#datetofilter').val() != '' && $('#DialogLoader2').html() === undefined) {\r\n            if (jQuery.datepicker.parseDate('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        94995,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        95031,
+                        62,
+                        true});
+            __w.Write("', $('#datefromfilter').val()) > jQuery.datepicker.parseDate('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        95093,
+                        36,
+                        false});
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        95129,
+                        62,
+                        true});
+            __w.Write("', $('#datetofilter').val())) {\r\n                CustomAlert('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        95191,
+                        90,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Start date should be lower than end date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        95281,
+                        1431,
+                        true});
+            this.WriteUTF8ResourceString(__w, 88300, 1431, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        96712,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        96737,
+                        88,
+                        true});
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=selectcustomfields&current=' + customfieldsshown, '");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        96825,
+                        69,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Select columns shown", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        96894,
+                        2373,
+                        true});
+            this.WriteUTF8ResourceString(__w, 89731, 2373, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        99267,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        99292,
+                        987,
+                        true});
+            this.WriteUTF8ResourceString(__w, 92104, 987, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        100279,
+                        34,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Nothing to display.", GARTATRO.Tr.TranslationEncoding.Html));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        100313,
+                        2515,
+                        true});
+            this.WriteUTF8ResourceString(__w, 93091, 2515, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        102828,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        102853,
+                        712,
+                        true});
+            this.WriteUTF8ResourceString(__w, 95606, 712, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        103565,
+                        39,
+                        false});
+            if (!GARTATRO.User.Current().IsAgent()) {
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            103604,
+                            25,
+                            true});
+                __w.Write("img = \"layers-stack.png\";");
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            103629,
+                            6,
+                            false});
+            }
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        103635,
+                        122,
+                        true});
+            __w.Write("\r\n                        $('.selectedtab a:first-child').html('<img width=\"16\" height=\"16\" align=\"absbottom\" alt=\"\" src=\"");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        103757,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        103782,
+                        178,
+                        true});
+            __w.Write("images/' + img + '\">&nbsp;' + sfdata.AddedRows[0][1] + '&nbsp;<span class=\"otherfilteramount\">(' + $('#ticketstable').attr('data-amount') + ')</span>');\r\n                        ");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        103960,
+                        39,
+                        false});
+            if (!GARTATRO.User.Current().IsAgent()) {
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            103999,
+                            25,
+                            true});
+                __w.Write("$('#ticketstitle').html('");
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            104024,
+                            60,
+                            false});
+                __w.Write(GARTATRO.Tr.Do("My tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            104084,
+                            63,
+                            true});
+                __w.Write("');\r\n                        $('#ticketstitle').attr('title', '");
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            104147,
+                            60,
+                            false});
+                __w.Write(GARTATRO.Tr.Do("My tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            104207,
+                            3,
+                            true});
+                __w.Write("');");
+                __PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                __PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/js/Tickets.js.aspx",
+                            104210,
+                            6,
+                            false});
+            }
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        104216,
+                        321,
+                        true});
+            this.WriteUTF8ResourceString(__w, 96318, 321, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        104537,
+                        99,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Something went wrong while refreshing your filter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        104636,
+                        260,
+                        true});
+            this.WriteUTF8ResourceString(__w, 96639, 260, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        104896,
+                        108,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("An error occurred while getting the data from the database", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        105004,
+                        1459,
+                        true});
+            this.WriteUTF8ResourceString(__w, 96899, 1459, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        106463,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        106488,
+                        2236,
+                        true});
+            this.WriteUTF8ResourceString(__w, 98358, 2236, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        108724,
+                        34,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Nothing to display.", GARTATRO.Tr.TranslationEncoding.Html));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        108758,
+                        1591,
+                        true});
+            this.WriteUTF8ResourceString(__w, 100594, 1591, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        110349,
+                        93,
+                        false});
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete this filter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        110442,
+                        64,
+                        true});
+            __w.Write("?'), function(data) {\r\n        if (data) {\r\n            $.post('");
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        110506,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        110531,
+                        371,
+                        true});
+            this.WriteUTF8ResourceString(__w, 102185, 371, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        110902,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            __PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/js/Tickets.js.aspx",
+                        110927,
+                        1464,
+                        true});
+            this.WriteUTF8ResourceString(__w, 102556, 1464, true);
+            __PageInspector_EndRenderTracing(new object[] {
+                        __w});
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCode()]
+        protected override void FrameworkInitialize() {
+            base.FrameworkInitialize();
+            this.SetStringResourcePointer(global::ASP.js_tickets_js_aspx.__stringResource, 0);
+            this.__BuildControlTree(this);
+            this.AddWrappedFileDependencies(global::ASP.js_tickets_js_aspx.__fileDependencies);
+            this.Request.ValidateInput();
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCode()]
+        public override int GetTypeHashCode() {
+            return -1082790270;
+        }
+        
+        [global::System.Diagnostics.DebuggerNonUserCode()]
+        public override void ProcessRequest(global::System.Web.HttpContext context) {
+            base.ProcessRequest(context);
+        }
+    }
+}
+#pragma warning restore 1591

@@ -1,0 +1,241 @@
+<%@ Page Language="C#" ContentType="text/javascript" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" AutoEventWireup="false" %>
+<% Response.Expires = 60 * 24 * 7; %>
+
+var webaccess = '<%=HttpUtility.JavaScriptStringEncode(Request["aa"]) %>' == '1' ? true : false;
+var nrjump = '';
+var shorcutignore = false;
+var shuvtabs = 0;
+
+$(document).ready(function() {
+
+    if(window.askforemail) 
+    {
+        StandardDialog('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=submitemail','<%= GARTATRO.Tr.Do("Getting Started", GARTATRO.Tr.TranslationEncoding.both) %>',function(data){
+            data = JSON.parse(data);
+            if (data.AddedRows[0][0] == '-1') {
+                var test;
+                CustomConfirmdialog('<%=GARTATRO.Tr.Do("This email-address is already found in the database", GARTATRO.Tr.TranslationEncoding.text) %>. <%=GARTATRO.Tr.Do("Do you want to ask an administrator to assign it to you", GARTATRO.Tr.TranslationEncoding.both) %>?', function(conf2) {
+                    test = conf2;
+                    if (conf2) {
+                        $.post('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions2.aspx?action=asksubmitemail', { email: data.AddedRows[0][1] }, function() {
+                            CustomAlert('<%=GARTATRO.Tr.Do("A request has been sent", GARTATRO.Tr.TranslationEncoding.both) %>.', '<%=GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.both) %>');
+                        });
+                    }
+                });
+                <%=GARTATRO.Tr.Do("This email-address is already assigned to another user! Please enter another email-address", GARTATRO.Tr.TranslationEncoding.text) %>!', '<%= GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.both) %>', 'info');
+                return false;
+            }
+            else window.location.reload();
+        });
+    }
+
+    $('#hdMenuLeft').css('height', $(window).height() - '<%=Request["aa"] != "1" && Request["customheader"] == "1" ? "136" : "104" %>' + 'px');
+                
+    <% if (Request["agent"] == "1") { %>
+        $('#tickettabs > li:last').before($('.opentickettab').parent().parent());
+    <% } else { %>
+        $('#tickettabs > li:last').after($('.opentickettab').parent().parent());
+    <% } %>
+    $('.opentickettab').parent().parent().find('div').show();
+
+                
+    $(window).trigger('resize');
+                
+    if($.browser.chrome) $('#tickstonewtab').remove();
+            
+    <% if (Request["agent"] == "1") { %>
+        $(document).bind('keydown', function(e) {
+            var code = (e.keyCode ? e.keyCode : e.which);
+            if (e.altKey) {
+                nrjump += String.fromCharCode(e.keyCode);
+            }
+            else if (e.ctrlKey && e.keyCode === 13) {
+                $('#cboAction').change();
+                if(window.isActive == true) {
+                    $('#hdTicketsMenuDesc1, #hdTicketsMenuDesc2').click(function() {
+	                $('#hdTicketsMenuDesc1, #hdTicketsMenuDesc2').unbind();
+	                    $(this).parent().after('<tr id="upqloaddivsmall' + (uploadTeller++) + '"><td colspan="5"><\/td><\/tr>');
+	                    $.get('<%=GARTATRO.General.PathPrefix() %>helpdesk/TicketActions.aspx?id=-9&number=' + $(this).parent().attr('id').replace('tickettr','') + '&fid=' + fid, function(data) {
+	                    	$('#upqloaddivsmall' + (--uploadTeller)).find('td').html(data);
+	                    	$.get('<%=GARTATRO.General.PathPrefix() %>helpdesk/Tickets.aspx?fid=' + (teller++));
+	                    });
+	                }
+	            });
+                window.isActive = true;
+	        }
+        });
+    <% } %>
+
+    $('#cboAction').change(function() {
+        $('#ticketleavebtn').hide();
+        var cboAction = $(this);
+        if(cboAction.find('option:selected').text() == 'Save') {
+            if ($('#ticketupdatespinner').is(':visible')) {
+                return;
+            } else {
+                $('#ticketupdatespinner').show();
+            }
+        }
+        $(this).attr('checked',false).removeClass('tickmark');
+        if(shortcut.isActivated) return;
+        if($('#fid2').val() != undefined) var fid = $('#fid2').val();
+        $.post('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=duplicateticket', {number: $('#ticketnumber').val()}, function(data) {
+            if(data.length > 4) {
+                CustomConfirmdialog(data, function(answer) {
+                    if(answer) {
+                        preSelectedRowChanged();
+                        cboAction.attr('changed', '2');
+                        cboAction.find('option:selected').attr('changed', '2');
+                    }
+                });
+            }
+            else { 
+                if (cboAction.attr('changed') == '2') {
+                    $.hideLoading('body');
+                }
+                changeTicketAction(cboAction, fid);
+            }
+        });
+    });
+	
+    if('<%=HttpUtility.JavaScriptStringEncode(Request["customheader"]) %>' == '1') $('a.opentickettab img').attr('src', '<%=GARTATRO.General.PathPrefix() %>helpdesk/makeimage.aspx?what=custom%20logo');
+        
+    $('#hdMenuLeft').css('height', $(window).height() - '<%=Request["aa"] != "1" && Request["customheader"] == "1" ? "136" : "104" %>' + 'px');
+    $('#filtersdiv').css('height', $(window).height() - '<%=Request["aa"] != "1" && Request["customheader"] == "1" ? "135" : "102" %>');
+        
+    if (field.NameTranslations["<%=HttpUtility.HtmlEncode(LS.User.Current().Lang)%>"]) {
+        fieldName = field.NameTranslations["<%=HttpUtility.HtmlEncode(LS.User.Current().Lang)%>"];
+    } else {
+        fieldName = field.Name;
+    }
+
+    var labelText;
+
+    if (field.LabelTextTranslations["<%=HttpUtility.HtmlEncode(LS.User.Current().Lang)%>"]) {
+        labelText = field.LabelTextTranslations["<%=HttpUtility.HtmlEncode(LS.User.Current().Lang)%>"];
+    } else {
+        labelText = field.LabelText;
+    }
+
+    switch(data[i].TicketsGridFieldValues[j].CatGlobalInfoSID.toLowerCase()) {
+        case '@none':
+            data[i].TicketsGridFieldValues[j].SelValue = '<%=GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.both) %>';
+            data[i].TicketsGridFieldValues[j].DataType = 1;
+            data[i].TicketsGridFieldValues[j].bImageName = false;
+            result = false;
+            break;
+    }
+    <%=GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.both) %>
+    <%=GARTATRO.General.PathPrefix() %>
+    <%=GARTATRO.General.PathPrefix() %>
+    <%=GARTATRO.User.Current().JDateFormat %>
+    <%=HttpUtility.HtmlEncode(GARTATRO.User.Current().JDateFormat) %>
+    <%=GARTATRO.General.PathPrefix() %>
+    <%=GARTATRO.User.Current().IsAgent() %>
+    <%=GARTATRO.General.PathPrefix() %>
+    <%=GARTATRO.General.PathPrefix() %>
+
+        switch (field.DataType) {
+            case customFieldTypes.Text:
+            case customFieldTypes.Number:
+            case customFieldTypes.Regex:
+                if (!isNaN(field.RequireRegex) && parseInt(field.RequireRegex) != 0) {
+                    var regex = field.RequireEval || "/";
+                    try {
+                        if (DoElseIfAction(field.RequireIfConditionAction, field, $(this), field.RequireIfConditionValue, $(this))) {
+                            var matches = value.replace(/\s+/g, '');
+                            var test = regex.search(fieldNameValueRegex);
+                            var testSearchRegex = new RegExp(fieldNameValueRegex);
+                            while ((test = regex.search(fieldNameValueRegex)) != -1) {
+                                var currentRegex = regex.match(testSearchRegex);
+                                if (!currentRegex)
+                                    continue;
+                                regex = regex.replace(currentRegex[0], '');
+                            }
+                            matches = matches.match(regex);
+                            var regexMatched = parseInt(field.RequireRegex);
+                            if((   (regexMatched == 1 && matches == null)
+                                || (regexMatched == 2 && matches != null))) {
+                                saved = false;
+                                return false;
+                            }
+                        }
+                    }
+                    catch (e) {
+                        ;
+                    }
+                }
+                break;
+            case customFieldTypes.Date:
+                var date = new moment(value, "<%=HttpUtility.HtmlEncode(LS.User.Current().GetJMoment(LS.Enums.DateTimeFormats.DateOnly, false, false, false))%>", true);
+                if(!date.isValid()) valid = false;
+                break;
+            case customFieldTypes.DateTime:
+                var date = new moment(value, "<%=HttpUtility.HtmlEncode(LS.User.Current().GetJMoment(LS.Enums.DateTimeFormats.Date, false, false, false))%>", true);
+                if(!date.isValid()) valid = false;
+                break;
+            case customFieldTypes.Time:
+                var date = new moment(value, "<%=HttpUtility.HtmlEncode(LS.User.Current().GetJMoment(LS.Enums.DateTimeFormats.ShortTime, false, true, false))%>", true);
+                if(!date.isValid()) valid = false;
+                break;
+        }
+    <%=GARTATRO.General.PathPrefix() %>
+
+    // Fix for #46063 is > 0 (Unassigned category)
+
+    if(ticket.CASubCategoryID > 0) {
+        for (var i = 0; i < oJson.length; i++) {
+            if(oJson[i].TicketCategories != null)
+            for (var j = 0; j < oJson[i].TicketCategories.length; j++) {
+                if(oJson[i].TicketCategories[j].CASubCategoryID == ticket.CASubCategoryID)
+                    addMust(oJson[i], $('#cboAssigned'), true);
+                    if(oJson[i].ReplyRcpt != '')
+                        if($('#popcc').contents().find('table td').length == 0) { $('#cbcshow').click(); }
+            }
+        }
+    }
+
+    $('#btndel').attr('disabled',true);
+    disableUnassinged();
+});
+$(document).on('mouseout', '.closefiltertab, .closetab, .closingtab', function() {
+    $(this).find('img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/closesmall.png'); 
+});
+$(document).on('mouseout', '.closefiltertab, .closetab, .closingtab', function() {
+    $(this).find('img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/close.png'); 
+});
+            
+<% if (Request["agent"] == "1") { %>
+	function preSelectedRowChanged() {
+	    var number;
+	    if (typeof tabToNr !== 'undefined') number = tabToNr[$('#helpdeskaiotabs ul .selected').index()];
+	    else if (typeof ticket !== 'undefined' && typeof ticket.Ticket !== 'undefined') number = ticket.Ticket.Nr;
+	    else                                                                            number = $('#ticketnumber').val();
+
+		$('tbody tr').removeClass('preSelectedRow');
+       	$('tbody tr#tickettr' + number).addClass('preSelectedRow');
+
+		$('#unassignedticketsdiv').find(' tbody tr.preSelectedRow').removeClass('preSelectedRow');
+		
+		var tr = $('#unassignedticketsdiv').find('#tickettr'+number);
+		if(tr.length != 0 || $('#unassignedticketsdiv').find('#tickettr'+number+'.preSelectedRow').length == 0)
+		  tr.addClass('preSelectedRow');
+
+		if (typeof(Storage) !== 'undefined' && typeof($('tr#tickettr' + number + ' td.newTicketMessage').attr('event')) !== 'undefined') {
+            var localStorageParsed = JSON.parse(localStorage.getItem('clickedRows'));
+            var index = localStorageParsed.indexOf(number);
+            if (index == -1) localStorageParsed.push(number);
+            localStorage.setItem('clickedRows', JSON.stringify(localStorageParsed));
+			$('tr#tickettr' + number + ' td.newTicketMessage').removeClass('newTicketMessage');
+		}
+	}
+<% } %>
+<%=GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.both) %>.</div><\/td><\/tr>');
+    $('#notifications a img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/bell_grey.png');
+}
+        
+function disableUnassinged() {
+    $('#unassignedtickets span').hide();
+    $('#unassignedticketsdiv table tbody').append('<tr><td style="padding-left:5px"><%=HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("No Unassigned Tickets", GARTATRO.Tr.TranslationEncoding.text)) %>.<\/td><\/tr>');
+    $('#unassignedtickets a img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/ticketoverview_history.png');
+}

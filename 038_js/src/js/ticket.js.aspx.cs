@@ -1,0 +1,2110 @@
+using System;
+using System.Web;
+using System.Globalization;
+
+
+namespace ASP
+{
+    public partial class js_ticket_js_aspx : System.Web.UI.Page
+    {
+        private void __Render__control1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer)
+        {
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 166, 266, false });
+
+            Response.Expires = 10080;
+
+            if (Request["access"] == "1")
+            {
+                {
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 432, 702, true });
+                    this.WriteUTF8ResourceString(__w, 273879, 702, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1134, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1159, 5731, true });
+                    this.WriteUTF8ResourceString(__w, 274581, 5731, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 6890, 76, false });
+                __w.Write(GARTATRO.Tr.Do("Unexpected error occurred", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 6966, 1397, true });
+                    this.WriteUTF8ResourceString(__w, 280312, 1397, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 8363, 92, false });
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this event", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 8455, 988, true });
+                    this.WriteUTF8ResourceString(__w, 281709, 988, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 9443, 109, false });
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this asset from this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 9552, 1422, true });
+                    this.WriteUTF8ResourceString(__w, 282697, 1422, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 10974, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 10999, 434, true });
+                    this.WriteUTF8ResourceString(__w, 284119, 434, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 11433, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Add event", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 11492, 1135, true });
+                    this.WriteUTF8ResourceString(__w, 284553, 1135, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12627, 73, false });
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12700, 228, true });
+                    __w.Write("\', tmprow,undefined, {preSubmitCheck : function () {\r\n                    if($(\"#schedulestate\").val() == 1){\r\n                        var openRequiredFields;\r\n                        $.ajax({\r\n                            url: \"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12928, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12953, 1050, true });
+                    this.WriteUTF8ResourceString(__w, 285688, 1050, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14003, 64, false });
+                __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LONG, false, true, false));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14067, 112, true });
+                    __w.Write("\");\r\n                                    var end = new moment($(\"#enddate\").val()  + \" \" + $(\"#txtEnd\").val(), \"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14179, 64, false });
+                __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LONG, false, true, false));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14243, 187, true });
+                    __w.Write("\");\r\n                                    if (!form.find(\"#alllday\").is(\":checked\") && moment.duration(end.diff(start)).asDays() > 1) {\r\n                                        message = \"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14430, 86, false });
+                __w.Write(GARTATRO.Tr.Do("The event's duration is larger than a day. Are you sure this is correct?", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14516, 236, true });
+                    __w.Write("\";\r\n                                    }\r\n                                    return message;\r\n                                }\r\n            });\r\n\r\n\r\n        });\r\n\r\n        $(\".datepicker\").datetimepicker({ \r\n            dateFormat: \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14752, 36, false });
+                __w.Write(GARTATRO.User.Current().JDateFormat);
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14788, 29, true });
+                    __w.Write("\', \r\n            timeFormat:\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14817, 63, false });
+                __w.Write(HttpUtility.HtmlEncode(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortTimePattern));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14880, 2014, true });
+                    this.WriteUTF8ResourceString(__w, 286738, 2014, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 16894, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 16919, 90, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=selectclient&tid=\' + window.ticketid + \'&single=1\', \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 17009, 62, false });
+                __w.Write(GARTATRO.Tr.Do("Change user", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 17071, 1470, true });
+                    this.WriteUTF8ResourceString(__w, 288752, 1470, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18541, 61, false });
+                __w.Write(GARTATRO.Tr.Do("The file is too big to upload to the webserver", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18602, 2, true });
+                    __w.Write(". ");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18604, 36, false });
+                __w.Write(GARTATRO.Tr.Do("Maximum file size is", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18640, 1757, true });
+                    this.WriteUTF8ResourceString(__w, 290222, 1757, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20397, 86, false });
+                __w.Write(GARTATRO.Tr.Do("These files can no longer be found:", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20483, 427, true });
+                    this.WriteUTF8ResourceString(__w, 291979, 427, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20910, 104, false });
+                __w.Write(GARTATRO.Tr.Do("This message appears to contain no attachments or text", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 21014, 28, true });
+                    __w.Write("\') + \'.<br/>\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 21042, 82, false });
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to send it", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 21124, 1294, true });
+                    this.WriteUTF8ResourceString(__w, 292406, 1294, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22418, 58, false });
+                __w.Write(GARTATRO.Tr.Do("Template", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22476, 85, true });
+                    __w.Write("\');\r\n            if(window.interfacelinks) $(\'.cleditorToolbar #insertkblink\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22561, 57, false });
+                __w.Write(GARTATRO.Tr.Do("KB link", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22618, 816, true });
+                    this.WriteUTF8ResourceString(__w, 293700, 816, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 23434, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 23459, 1008, true });
+                    this.WriteUTF8ResourceString(__w, 294516, 1008, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 24467, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 24492, 5715, true });
+                    this.WriteUTF8ResourceString(__w, 295524, 5715, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30207, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30232, 77, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=addfromoutside&id=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30309, 61, false });
+                __w.Write(GARTATRO.Tr.Do("Add CC user", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30370, 1008, true });
+                    this.WriteUTF8ResourceString(__w, 301239, 1008, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31378, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31403, 424, true });
+                    this.WriteUTF8ResourceString(__w, 302247, 424, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31827, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31852, 110, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=\' + window.ticketid + \'&closing=1\' + \'&sendingNote=1\', \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31962, 62, false });
+                __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 32024, 1461, true });
+                    this.WriteUTF8ResourceString(__w, 302671, 1461, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33485, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33510, 76, true });
+                    __w.Write("images/arrowtop.png\" alt=\"\" width=\"16\" height=\"16\"\\/> \' + $(\'<div/>\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33586, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Go to top", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33645, 568, true });
+                    this.WriteUTF8ResourceString(__w, 304132, 568, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 34213, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 34238, 76, true });
+                    __w.Write("images/arrowtop.png\" alt=\"\" width=\"16\" height=\"16\"\\/> \' + $(\'<div/>\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 34314, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Go to top", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 34373, 731, true });
+                    this.WriteUTF8ResourceString(__w, 304700, 731, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35104, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35129, 281, true });
+                    this.WriteUTF8ResourceString(__w, 305431, 281, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35410, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35435, 390, true });
+                    this.WriteUTF8ResourceString(__w, 305712, 390, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35825, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35850, 2299, true });
+                    this.WriteUTF8ResourceString(__w, 306102, 2299, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 38149, 80, false });
+                __w.Write(GARTATRO.Tr.Do("This ticket is being edited by", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 38229, 3157, true });
+                    this.WriteUTF8ResourceString(__w, 308401, 3157, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41386, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41412, 123, true });
+                    __w.Write("images/\' + data.AgentImg + \'\" align=\"absbottom\" width=\"16\" height=\"16\"/> \' + data.TicketData[0]).attr(\'title\', htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41535, 55, false });
+                __w.Write(HttpUtility.HtmlEncode(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41590, 298, true });
+                    this.WriteUTF8ResourceString(__w, 311558, 298, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41888, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41914, 88, true });
+                    __w.Write("images/user--arrow.png\" align=\"absbottom\" width=\"16\" height=\"16\"/>&nbsp;\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42002, 57, false });
+                __w.Write(GARTATRO.Tr.Do("Pick up", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42059, 96, true });
+                    __w.Write("\') + \'</a>\');\r\n                        } else {\r\n                            $(\'.Cagent\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42155, 58, false });
+                __w.Write(GARTATRO.Tr.Do("Unassigned", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42213, 452, true });
+                    this.WriteUTF8ResourceString(__w, 311856, 452, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42665, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42691, 132, true });
+                    __w.Write("helpdesk/icons/\' + data.TicketData[7]);\r\n                        \r\n                    $(\'link[rel=\"shortcut icon\"]\').attr(\'href\', \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42823, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42849, 346, true });
+                    this.WriteUTF8ResourceString(__w, 312308, 346, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43195, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43221, 303, true });
+                    this.WriteUTF8ResourceString(__w, 312654, 303, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43524, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43583, 91, true });
+                    __w.Write(": \' + data.TicketData[11]);\r\n                    $(\'.Cpriority2\').html(\'<b>\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43674, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43733, 617, true });
+                    this.WriteUTF8ResourceString(__w, 312957, 617, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44350, 79, false });
+                __w.Write(GARTATRO.Tr.Do("other users are adding a note", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44429, 142, true });
+                    __w.Write("</td><td>(\' + data.NoteUsers + \')</td><td>......</td></tr></table>\');\r\n                        else $(\'#addingnotes\').html(\'<table><tr><td> 1 ");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44571, 79, false });
+                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("other user is adding a note", GARTATRO.Tr.TranslationEncoding.ASCII)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44650, 1002, true });
+                    this.WriteUTF8ResourceString(__w, 313574, 1002, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45652, 73, false });
+                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.ASCII)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45725, 19, true });
+                    __w.Write("\"><img alt=\"\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45744, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45770, 2227, true });
+                    this.WriteUTF8ResourceString(__w, 314576, 2227, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 47997, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48022, 247, true });
+                    __w.Write("images/agent.png\" width=\"16\" height=\"16\"/></td>\';\r\n                        tr += \'<td style=\"text-align: center; \' + (value[1] != \'2\' ? \'opacity: 0.25; filter: alpha(opacity=25);\' : \'\') + \'\" data-type=\"2\" class=\"subscriptionitem\"><img alt=\"\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48269, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48294, 246, true });
+                    __w.Write("images/note.gif\" width=\"16\" height=\"16\"/></td>\';\r\n                        tr += \'<td style=\"text-align: center; \' + (value[1] != \'3\' ? \'opacity: 0.25; filter: alpha(opacity=25);\' : \'\') + \'\" data-type=\"3\" class=\"subscriptionitem\"><img alt=\"\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48540, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48565, 273, true });
+                    this.WriteUTF8ResourceString(__w, 316803, 273, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48838, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48863, 954, true });
+                    this.WriteUTF8ResourceString(__w, 317076, 954, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 49817, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 49842, 102, true });
+                    __w.Write("images/flag_\' + data.Flag.split(\'|\')[1] + \'.png\" alt=\"\" width=\"16\" height=\"16\"/>&nbsp;\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 49944, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Follow up", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50003, 106, true });
+                    __w.Write("\') + \' \' + (data.Flag.split(\'|\')[1] == \'blue\' ? \'\' : \': \' + (data.Flag.split(\'|\')[0] == \'0\' ? htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50109, 55, false });
+                __w.Write(GARTATRO.Tr.Do("today", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50164, 50, true });
+                    __w.Write("\') : (data.Flag.split(\'|\')[0] + \' \' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50214, 54, false });
+                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50268, 1137, true });
+                    this.WriteUTF8ResourceString(__w, 318030, 1137, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51405, 68, false });
+                __w.Write(GARTATRO.Tr.Do("Try resending note", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51473, 7565, true });
+                    this.WriteUTF8ResourceString(__w, 319167, 7565, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59038, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59063, 166, true });
+                    __w.Write("user.aspx?username=\' + value[2] + \'&userdomain=\' + value[3] + \'\">\' + value[1] + \'</a>\';\r\n        } else if(window.assetmanagement){\r\n            userdata = \'<a href=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59229, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59254, 742, true });
+                    this.WriteUTF8ResourceString(__w, 326732, 742, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59996, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60021, 604, true });
+                    this.WriteUTF8ResourceString(__w, 327474, 604, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60625, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60650, 244, true });
+                    __w.Write("user.aspx?username=\' + encodeURI(value[2]) + \'&userdomain=\' + encodeURI(value[3]) + \'\" class=\"popup\" rel=\"u||\' + value[3] + \'||\' + value[2] + \'\">\' + value[1] + \'</a>\';\r\n            } else\r\n            {\r\n                clienthtml += \'<a href=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60894, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60919, 1141, true });
+                    this.WriteUTF8ResourceString(__w, 328078, 1141, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62060, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62085, 227, true });
+                    __w.Write("images/tel2.gif\" width=\"18\" height=\"15\" hspace=\"4\" /></td><td>\' + value[8] + \'</td></tr>\';\r\n        }\r\n        if (value[9] != \'\') \r\n        {\r\n            clienthtml += \'<tr><td width=\"16\" align=\"right\" valign=\"top\"><img src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62312, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62337, 255, true });
+                    __w.Write("images/mobile-phone.png\" width=\"16\" height=\"16\" hspace=\"4\" /></td><td>\' + value[9] + \'</td></tr>\';\r\n        }\r\n        if(parseInt(value[11]) > 1)\r\n        {\r\n            clienthtml += \'<tr><td align=\"right\" valign=\"top\" style=\"white-space: nowrap;\"><b># ");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62592, 23, false });
+                __w.Write(GARTATRO.Tr.Do("tickets", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62615, 116, true });
+                    __w.Write(":</b>&nbsp;</td><td>\' + value[11] + \'</td></tr>\';\r\n            clienthtml += \'<tr><td align=\"right\" valign=\"top\"><b>");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62731, 21, false });
+                __w.Write(GARTATRO.Tr.Do("First", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62752, 116, true });
+                    __w.Write(":</b>&nbsp;</td><td>\' + value[12] + \'</td></tr>\';\r\n            clienthtml += \'<tr><td align=\"right\" valign=\"top\"><b>");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62868, 20, false });
+                __w.Write(GARTATRO.Tr.Do("Last", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62888, 204, true });
+                    __w.Write(":</b>&nbsp;</td><td>\' + value[13] + \'</td></tr>\';\r\n        }\r\n        if (value[10] != \'\') \r\n        {\r\n            clienthtml += \'<tr><td width=\"16\" align=\"right\" valign=\"top\" style=\"color: #2222bb;\"><b>");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63092, 20, false });
+                __w.Write(GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63112, 526, true });
+                    this.WriteUTF8ResourceString(__w, 329219, 526, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63638, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63663, 128, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=deleteccuser&tid=\' + window.ticketid + \'&uid=\' + value[0] + \'\"><img align=\"absbottom\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63791, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63816, 183, true });
+                    __w.Write("images/user-delete.png\" alt=\"edit\" width=\"16\" height=\"16\"/></a>\';\r\n        }\r\n        if(value[2] != \'\' && value[3] != \'\')\r\n        {\r\n            cchtml += \'<img class=\"avatar\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63999, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64024, 268, true });
+                    this.WriteUTF8ResourceString(__w, 329745, 268, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64292, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64317, 597, true });
+                    this.WriteUTF8ResourceString(__w, 330013, 597, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64914, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64939, 218, true });
+                    __w.Write("user.aspx?username=\' + value[2] + \'&userdomain=\' + value[3] + \'\" class=\"popup\" rel=\"u||\' + value[3] + \'||\' + value[2] + \'\">\' + value[1] + \'</a>\';\r\n            } else\r\n            {\r\n                cchtml += \'<a href=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 65157, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 65182, 1091, true });
+                    this.WriteUTF8ResourceString(__w, 330610, 1091, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66273, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66298, 198, true });
+                    __w.Write("images/tel2.gif\" width=\"18\" height=\"15\" /></td><td>\' + value[7] + \'</td></tr>\';\r\n        }\r\n        if (value[9] != \'\') \r\n        {\r\n            cchtml += \'<tr><td width=\"16\" valign=\"top\"><img src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66496, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66521, 427, true });
+                    this.WriteUTF8ResourceString(__w, 331701, 427, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66948, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66973, 87, true });
+                    __w.Write("images/user_comment_del.png\');\r\n                $(\'#setpersonalon\').find(\'span\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67060, 64, false });
+                __w.Write(GARTATRO.Tr.Do("Unset personal", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67124, 131, true });
+                    __w.Write("\');\r\n                $(\'#setpersonalon\').attr(\'id\', \'setpersonaloff\');\r\n                if (!Isetpersonal) CustomAlert(htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67255, 79, false });
+                __w.Write(GARTATRO.Tr.Do("Ticket has been made personal", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67334, 128, true });
+                    __w.Write(".\'), \'Info\', \'info\');\r\n                Isetpersonal = false;\r\n            }\r\n            $(\'#notetype option[value=\"1\"]\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67462, 64, false });
+                __w.Write(GARTATRO.Tr.Do("Personal reply", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67526, 125, true });
+                    __w.Write("\');\r\n        } else {\r\n            $(\'.ticketispersonal\').hide();\r\n            $(\'#setpersonaloff\').find(\'img\').attr(\'src\', \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67651, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67676, 80, true });
+                    __w.Write("images/user_comment.png\');\r\n            $(\'#setpersonaloff\').find(\'span\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67756, 62, false });
+                __w.Write(GARTATRO.Tr.Do("Set personal", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67818, 119, true });
+                    __w.Write("\');\r\n            $(\'#setpersonaloff\').attr(\'id\', \'setpersonalon\');\r\n            $(\'#notetype option[value=\"1\"]\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67937, 62, false });
+                __w.Write(GARTATRO.Tr.Do("Public reply", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67999, 663, true });
+                    this.WriteUTF8ResourceString(__w, 332128, 663, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 68662, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 68688, 364, true });
+                    this.WriteUTF8ResourceString(__w, 332791, 364, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69052, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69078, 493, true });
+                    this.WriteUTF8ResourceString(__w, 333155, 493, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69571, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69597, 107, true });
+                    __w.Write("images/imessage-32.png\\\" width=\\\"32\\\" height=\\\"32\\\" style=\\\"display: none;\\\" title=\\\"\" + $(\'<div/>\').text(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69704, 68, false });
+                __w.Write(GARTATRO.Tr.Do("Ticket is personal", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69772, 425, true });
+                    this.WriteUTF8ResourceString(__w, 333648, 425, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70197, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70222, 236, true });
+                    __w.Write("user.aspx?username=\" + username + \"&userdomain=\" + userdomain + \"\\\" class=\\\"popup\\\" rel=\\\"u||\" + userdomain + \"||\" + username + \"\\\">\" + name + \"</a>\";\r\n                } else\r\n                {\r\n                    buffer += \"<a href=\\\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70458, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70483, 638, true });
+                    this.WriteUTF8ResourceString(__w, 334073, 638, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71121, 68, false });
+                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71189, 32, true });
+                    __w.Write("\').html() + \'\"><img alt=\"\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71221, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71246, 312, true });
+                    this.WriteUTF8ResourceString(__w, 334711, 312, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71558, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71584, 2198, true });
+                    this.WriteUTF8ResourceString(__w, 335023, 2198, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 73782, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 73808, 542, true });
+                    this.WriteUTF8ResourceString(__w, 337221, 542, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74350, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74376, 85, true });
+                    __w.Write("images/imessage-32.png\\\" width=\\\"32\\\" height=\\\"32\\\" style=\\\"display: none;\\\" title=\\\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74461, 70, false });
+                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Ticket is personal", GARTATRO.Tr.TranslationEncoding.ASCII)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74531, 403, true });
+                    this.WriteUTF8ResourceString(__w, 337763, 403, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74934, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74959, 236, true });
+                    __w.Write("user.aspx?username=\" + username + \"&userdomain=\" + userdomain + \"\\\" class=\\\"popup\\\" rel=\\\"u||\" + userdomain + \"||\" + username + \"\\\">\" + name + \"</a>\";\r\n                } else\r\n                {\r\n                    buffer += \"<a href=\\\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75195, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75220, 628, true });
+                    this.WriteUTF8ResourceString(__w, 338166, 628, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75848, 68, false });
+                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75916, 25, true });
+                    __w.Write("\') + \'\"><img alt=\"\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75941, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75966, 313, true });
+                    this.WriteUTF8ResourceString(__w, 338794, 313, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 76279, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 76305, 2295, true });
+                    this.WriteUTF8ResourceString(__w, 339107, 2295, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 78600, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 78625, 289, true });
+                    this.WriteUTF8ResourceString(__w, 341402, 289, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 78914, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 78939, 277, true });
+                    this.WriteUTF8ResourceString(__w, 341691, 277, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79216, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79242, 693, true });
+                    this.WriteUTF8ResourceString(__w, 341968, 693, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79935, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79960, 151, true });
+                    __w.Write("images/date\' + (repeat == \'True\' ? \'_repeat\' : \'\') + \'.png\"/></td>\';\r\n        buffer += \"<td><a class=\\\"popup\\\" rel=\\\"cal||\" + scheduleid + \"\\\" href=\\\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80111, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80136, 465, true });
+                    this.WriteUTF8ResourceString(__w, 342661, 465, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80601, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80626, 946, true });
+                    this.WriteUTF8ResourceString(__w, 343126, 946, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 81572, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 81597, 211, true });
+                    __w.Write("helpdesk/HelpdeskActions2.aspx?action=merge&id=\' + window.ticketid, \'Merge ticket\', function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (!ret.Error) {\r\n                window.location = \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 81808, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 81833, 653, true });
+                    this.WriteUTF8ResourceString(__w, 344072, 653, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 82486, 55, false });
+                __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 82541, 1186, true });
+                    this.WriteUTF8ResourceString(__w, 344725, 1186, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 83727, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 83752, 1567, true });
+                    this.WriteUTF8ResourceString(__w, 345911, 1567, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85319, 52, false });
+                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85371, 84, true });
+                    __w.Write("\') + \' <b>\' + dat[i][1] + \'<\\/b>\') + (dat[i][5] == \'\' ? \'\' : \'<br\\/>\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85455, 56, false });
+                __w.Write(GARTATRO.Tr.Do("Reason", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85511, 715, true });
+                    this.WriteUTF8ResourceString(__w, 347478, 715, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86226, 68, false });
+                __w.Write(GARTATRO.Tr.Do("Try resending note", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86294, 246, true });
+                    __w.Write("\') + \'</a><\\/td>\');\r\n                    }\r\n                    else tr.append(\'<td>&nbsp;<\\/td>\');\r\n                    tr.append(\'<td style=\"width: 30px; padding: 3px;\">\' + (dat[i][12] == 1 ? \'\' : \'<img alt=\"\' + (dat[i][6] == \'1\' ? htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86540, 58, false });
+                __w.Write(GARTATRO.Tr.Do("resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86598, 17, true });
+                    __w.Write("\') : htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86615, 62, false });
+                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86677, 52, true });
+                    __w.Write("\')) + \'\" title=\"\' + (dat[i][6] == \'1\' ? htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86729, 58, false });
+                __w.Write(GARTATRO.Tr.Do("resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86787, 17, true });
+                    __w.Write("\') : htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86804, 62, false });
+                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86866, 14, true });
+                    __w.Write("\')) + \'\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86880, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86905, 719, true });
+                    this.WriteUTF8ResourceString(__w, 348193, 719, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87624, 64, false });
+                __w.Write(GARTATRO.Tr.Do("Time worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87688, 29, true });
+                    __w.Write("\') + \'&nbsp;(\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87717, 56, false });
+                __w.Write(GARTATRO.Tr.Do("states", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87773, 51, true });
+                    __w.Write("\') + \'):</b>&nbsp\' + days + \'&nbsp;\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87824, 54, false });
+                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87878, 47, true });
+                    __w.Write("\') + \'&nbsp;\' + hours + \'&nbsp;\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87925, 55, false });
+                __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87980, 49, true });
+                    __w.Write("\') + \'&nbsp;\' + minutes + \'&nbsp;\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 88029, 57, false });
+                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 88086, 1357, true });
+                    this.WriteUTF8ResourceString(__w, 348912, 1357, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 89443, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 89469, 1857, true });
+                    this.WriteUTF8ResourceString(__w, 350269, 1857, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91326, 109, false });
+                __w.Write(GARTATRO.Tr.Do("The ticket is being edited, do you want to continue anyway", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91435, 136, true });
+                    __w.Write("?\');\r\n            break;\r\n        case 2:\r\n            msg = \'-1\';\r\n            break;\r\n        }\r\n        if(msg == \'-1\') CustomAlert(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91571, 92, false });
+                __w.Write(GARTATRO.Tr.Do("The ticket is being edited by someone else", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91663, 240, true });
+                    __w.Write(".\', \'Error\', \'error\');\r\n        else {\r\n            $(\'#innerticket table tbody tr td:nth-child(1)\').trigger(\'click\');\r\n            CustomConfirmdialog(msg, function(data) {\r\n                if (data) {\r\n                    StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91903, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91928, 76, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 92004, 60, false });
+                __w.Write(GARTATRO.Tr.Do("Edit Ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 92064, 1596, true });
+                    this.WriteUTF8ResourceString(__w, 352126, 1596, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 93660, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 93685, 404, true });
+                    this.WriteUTF8ResourceString(__w, 353722, 404, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94089, 98, false });
+                if (GARTATRO.Controllers.TicketController.HasEditRights(int.Parse(Request["tid"])))
+                {
+                    {
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                        __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94187, 109, true });
+                        __w.Write("\r\n                            if(window.editrestriction == 2){\r\n                                CustomAlert(\'");
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                    }
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94296, 171, false });
+                    __w.Write(GARTATRO.Tr.Do("Some required fields need to be filled in first and the ticket is being edited by someone else. Try closing again later.", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    {
+                        __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94467, 173, true });
+                        __w.Write("\', \'Error\', \'error\');\r\n                            } \r\n                            else {\r\n                                if(window.editrestriction == 1) msg = htmlEncode(\'");
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                    }
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94640, 162, false });
+                    __w.Write(GARTATRO.Tr.Do("The ticket is being edited and some required fields need to be filled in first, do you want to continue anyway?", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    {
+                        __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94802, 448, true });
+                        this.WriteUTF8ResourceString(__w, 354126, 448, true);
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                    }
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95250, 27, false });
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    {
+                        __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95277, 91, true });
+                        __w.Write("helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=\' + window.ticketid + \'&closing=1\', \'");
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                    }
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95368, 64, false });
+                    __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    {
+                        __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95432, 1912, true });
+                        this.WriteUTF8ResourceString(__w, 354574, 1912, true);
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                    }
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97344, 13, false });
+                }
+                else
+                {
+                    {
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                        __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97357, 162, true });
+                        __w.Write("\r\n                               CustomAlert(\"Additional agent actions are required before this ticket can be closed.\", \'Info\', \'info\');\r\n                        ");
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                    }
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97519, 5, false });
+                }
+                {
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97524, 62, true });
+                    __w.Write("\r\n                    }else{\r\n                        $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97586, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97611, 335, true });
+                    this.WriteUTF8ResourceString(__w, 356486, 335, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97946, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97971, 957, true });
+                    this.WriteUTF8ResourceString(__w, 356821, 957, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 98928, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 98953, 318, true });
+                    this.WriteUTF8ResourceString(__w, 357778, 318, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 99271, 161, false });
+                __w.Write(GARTATRO.Tr.Do("The ticket is being edited and some required fields need to be filled in first, do you want to continue anyway", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 99432, 228, true });
+                    __w.Write("?\');\r\n                    \r\n                    break;\r\n                case 2:\r\n                    msg = \'-1\';\r\n                    \r\n                    break;\r\n                }\r\n                if(msg == \'-1\') CustomAlert(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 99660, 171, false });
+                __w.Write(GARTATRO.Tr.Do("Some required fields need to be filled in first and the ticket is being edited by someone else. Try closing again later.", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 99831, 350, true });
+                    this.WriteUTF8ResourceString(__w, 358096, 350, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 100181, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 100206, 91, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=\' + window.ticketid + \'&closing=1\', \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 100297, 62, false });
+                __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 100359, 1694, true });
+                    this.WriteUTF8ResourceString(__w, 358446, 1694, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102053, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102078, 398, true });
+                    this.WriteUTF8ResourceString(__w, 360140, 398, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102476, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102501, 247, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=checkticketagent&id=\' + window.ticketid, function (data) {\r\n            data = JSON.parse(data);\r\n            var msg = \'\';\r\n            if (data.AddedRows.length > 0) msg = data.AddedRows[0][0] + htmlEncode(\' ");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102748, 87, false });
+                __w.Write(GARTATRO.Tr.Do("is already assigned to this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102835, 24, true });
+                    __w.Write("\') + \'. \' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102859, 76, false });
+                __w.Write(GARTATRO.Tr.Do("Assign yourself instead", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102935, 118, true });
+                    __w.Write("?\');\r\n            CustomConfirmdialog(msg, function(data) {\r\n                if (data) {\r\n                    $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 103053, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 103078, 1633, true });
+                    this.WriteUTF8ResourceString(__w, 360538, 1633, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104711, 62, false });
+                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104773, 13, true });
+                    __w.Write("\') + \'\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104786, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104811, 80, true });
+                    __w.Write("images/s\' + sendstatus + \'.png\" width=\"10\" height=\"10\"\\/>&nbsp;\') + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104891, 65, false });
+                __w.Write(GARTATRO.Tr.Do("last updated on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104956, 31, true });
+                    __w.Write(" \') + $.datepicker.formatDate(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104987, 36, false });
+                __w.Write(HttpUtility.HtmlEncode(GARTATRO.User.Current().JDateFormat));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105023, 83, true });
+                    __w.Write("\', date) + \' \' + (date).getHours() + \':\' + (date).getMinutes() + \' \' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105106, 52, false });
+                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105158, 155, true });
+                    __w.Write("\') + \' <b>\' + usr + \'</b>\');\r\n    }\r\n\r\n    $(document).on(\'click\', \'#inserttemplate\', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105313, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105338, 102, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=selecttemplate&new=1&clientid=\' + window.fromuserid, htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105440, 65, false });
+                __w.Write(GARTATRO.Tr.Do("Insert template", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105505, 959, true });
+                    this.WriteUTF8ResourceString(__w, 362171, 959, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 106464, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 106489, 718, true });
+                    this.WriteUTF8ResourceString(__w, 363130, 718, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107207, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107232, 73, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=selectknowledge&new=1\', htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107305, 64, false });
+                __w.Write(GARTATRO.Tr.Do("Insert KB link", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107369, 778, true });
+                    this.WriteUTF8ResourceString(__w, 363848, 778, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108147, 86, false });
+                __w.Write(GARTATRO.Tr.Do("You are about to ignore this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108233, 2, true });
+                    __w.Write(". ");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108235, 66, false });
+                __w.Write(GARTATRO.Tr.Do("Is this correct", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108301, 106, true });
+                    __w.Write("?\');\r\n        CustomConfirmdialog(msg, function(data) {\r\n            if (data) {\r\n                $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108407, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108432, 225, true });
+                    __w.Write("helpdesk/HelpdeskActions2.aspx?action=declarespam&tid=\' + window.ticketid, function (data) {\r\n                    var ret = $.parseJSON(data);\r\n                    if(!ret.Error) {\r\n                        window.location = \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108657, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108682, 369, true });
+                    this.WriteUTF8ResourceString(__w, 364626, 369, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109051, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109076, 220, true });
+                    __w.Write("Knowledgebase/Default.aspx?tickart=\' + window.ticketid, \'_blank\');\r\n    });\r\n\r\n    $(document).on(\'click\', \'.editnote\', function(e) {\r\n        e.preventDefault();\r\n        var element = $(this);\r\n        StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109296, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109321, 79, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=editnote&id=\' + element.attr(\'data-id\'), \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109400, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Edit note", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109459, 609, true });
+                    this.WriteUTF8ResourceString(__w, 364995, 609, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110068, 73, false });
+                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.ASCII)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110141, 19, true });
+                    __w.Write("\"><img alt=\"\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110160, 26, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110186, 614, true });
+                    this.WriteUTF8ResourceString(__w, 365604, 614, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110800, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110825, 1850, true });
+                    this.WriteUTF8ResourceString(__w, 366218, 1850, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112675, 75, false });
+                __w.Write(GARTATRO.Tr.Do("Image cannot be displayed", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112750, 103, true });
+                    __w.Write("\') + \'.</span>\');\r\n            });\r\n        }\r\n        else if(imgtxt == \"ics\") {\r\n            $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112853, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112878, 1117, true });
+                    this.WriteUTF8ResourceString(__w, 368068, 1117, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 113995, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 114020, 225, true });
+                    __w.Write("img/spinner.gif\" width=\"32\" height=\"32\"/>\');\r\n    });\r\n    \r\n    $(document).on(\'mouseover\', \'#attachmentdisplay\', function() {\r\n        $(\'#attachmentdisplay\').hide();\r\n        $(\'#attachmentdisplay\').html(\'<img alt=\"\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 114245, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 114270, 218, true });
+                    __w.Write("img/spinner.gif\" width=\"32\" height=\"32\"/>\');\r\n    });\r\n    $(document).on(\'mouseout\', \'#attachmentdisplay\', function() {\r\n        $(\'#attachmentdisplay\').hide();\r\n        $(\'#attachmentdisplay\').html(\'<img alt=\"\" src=\"");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 114488, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 114513, 3026, true });
+                    this.WriteUTF8ResourceString(__w, 369185, 3026, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117539, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117564, 161, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=addasset&tid=\' + window.ticketid + \'&cid=\' + window.fromuserid + (window.assetid == \'\' ? \'\' : (\'&aid=\' + window.assetid)), \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117725, 57, false });
+                __w.Write(GARTATRO.Tr.Do("Add asset", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117782, 233, true });
+                    __w.Write("\', function (data) {\r\n        var ret = $.parseJSON(data);\r\n\r\n        ret.AddedRows.forEach(function (key, val) {\r\n            Addasset(key[0], key[1], key[2]);\r\n        });\r\n        window.t = setTimeout(Getnewnotes, 150);\r\n    }, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118015, 74, false });
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118089, 178, true });
+                    __w.Write("\', tmprow);\r\n    });\r\n\r\n    if(window.assetid != \'\') \r\n    {\r\n        $(document).on(\'click\', \'#addtoassets\', function(e) {\r\n            e.preventDefault();\r\n            $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118267, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118292, 617, true });
+                    this.WriteUTF8ResourceString(__w, 372211, 617, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118909, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118934, 78, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=edittickclient&tid=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119012, 65, false });
+                __w.Write(GARTATRO.Tr.Do("Edit user data", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119077, 733, true });
+                    this.WriteUTF8ResourceString(__w, 372828, 733, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119810, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119835, 97, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=editnotehistory&id=\' + $(this).attr(\'data-id\'), htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119932, 71, false });
+                __w.Write(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 120003, 827, true });
+                    this.WriteUTF8ResourceString(__w, 373561, 827, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 120830, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 120855, 352, true });
+                    this.WriteUTF8ResourceString(__w, 374388, 352, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121207, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121232, 276, true });
+                    this.WriteUTF8ResourceString(__w, 374740, 276, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121508, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121533, 83, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=changesla&id=\' + window.ticketid + \'&one=1\', \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121616, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Alter SLA", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121675, 236, true });
+                    __w.Write("\', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.Error) {\r\n                CustomAlert(data.Emsg, \'Error\', \'error\');\r\n            }\r\n            else window.t = setTimeout(Getnewnotes, 150);\r\n        }, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121911, 75, false });
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121986, 186, true });
+                    __w.Write("\', tmprow);\r\n    });\r\n    \r\n    $(document).on(\'click\', \'#addcustomsla\', function() {\r\n        var tmprow = new Object();\r\n        tmprow[window.ticketid] = \'\';\r\n        StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122172, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122197, 83, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=customsla&id=\' + window.ticketid + \'&one=1\', \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122280, 60, false });
+                __w.Write(GARTATRO.Tr.Do("Custom SLA", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122340, 236, true });
+                    __w.Write("\', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.Error) {\r\n                CustomAlert(data.Emsg, \'Error\', \'error\');\r\n            }\r\n            else window.t = setTimeout(Getnewnotes, 150);\r\n        }, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122576, 52, false });
+                __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122628, 124, true });
+                    __w.Write("\', tmprow);\r\n    });\r\n    \r\n    $(document).on(\'click\', \'#removesla\', function() {\r\n        CustomConfirmdialog(htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122752, 106, false });
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this SLA from the ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122858, 254, true });
+                    __w.Write("?\'), function(data) {\r\n            if (data) {\r\n                var strids = window.ticketid;\r\n                $(\'#singleslastatus\').hide();\r\n                $(\'#increaseslatime\').hide();\r\n                $(\'#removesla\').hide();\r\n                $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123112, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123137, 651, true });
+                    this.WriteUTF8ResourceString(__w, 375016, 651, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123788, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123813, 376, true });
+                    this.WriteUTF8ResourceString(__w, 375667, 376, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124189, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124214, 75, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=changeteams&tid=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124289, 60, false });
+                __w.Write(GARTATRO.Tr.Do("Alter team", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124349, 505, true });
+                    this.WriteUTF8ResourceString(__w, 376043, 505, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124854, 52, false });
+                __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124906, 208, true });
+                    __w.Write("\', tmprow);\r\n            }\r\n        });\r\n    });\r\n\r\n    $(document).on(\'click\', \'#changetype\', function() {\r\n        var tmprow = new Object();\r\n        tmprow[window.ticketid] = \'\';\r\n        StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125114, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125139, 75, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=changetypes&tid=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125214, 67, false });
+                __w.Write(GARTATRO.Tr.Do("Alter ticket type", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125281, 274, true });
+                    this.WriteUTF8ResourceString(__w, 376548, 274, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125555, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125580, 1073, true });
+                    this.WriteUTF8ResourceString(__w, 376822, 1073, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 126653, 75, false });
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 126728, 188, true });
+                    __w.Write("\', tmprow);\r\n    });\r\n    \r\n    $(document).on(\'click\', \'#changepriority\', function() {\r\n        var tmprow = new Object();\r\n        tmprow[window.ticketid] = \'\';\r\n        StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 126916, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 126941, 80, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=changepriorities&tid=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127021, 71, false });
+                __w.Write(GARTATRO.Tr.Do("Alter ticket priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127092, 311, true });
+                    this.WriteUTF8ResourceString(__w, 377895, 311, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127403, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127462, 88, true });
+                    __w.Write(": \' + data.AddedRows[0][0]);\r\n                $(\'.Cpriority2\').html(\'<b>\' + htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127550, 59, false });
+                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127609, 161, true });
+                    __w.Write("\') + \':</b> \' + data.AddedRows[0][0]);\r\n                removeTicketNotification(window.ticketid);\r\n                updateHistory();\r\n            }\r\n        }, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127770, 75, false });
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127845, 193, true });
+                    __w.Write("\', tmprow);\r\n    });\r\n\r\n    $(document).on(\'click\', \'.addsubscriber\', function() {\r\n        var strids = window.ticketid;\r\n        if ($(this).attr(\'data-type\') == \'-1\') {\r\n            $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128038, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128063, 514, true });
+                    this.WriteUTF8ResourceString(__w, 378206, 514, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128577, 65, false });
+                __w.Write(GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128642, 67, true });
+                    __w.Write("\';\r\n            else if($(this).attr(\'data-type\') == \'2\') title = \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128709, 69, false });
+                __w.Write(GARTATRO.Tr.Do("Internal notes only", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128778, 30, true });
+                    __w.Write("\';\r\n            else title = \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128808, 60, false });
+                __w.Write(GARTATRO.Tr.Do("Watch Only", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128868, 32, true });
+                    __w.Write("\';\r\n            StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128900, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128925, 106, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=addsubscription&type=\' + $(this).attr(\'data-type\') + \'&id=\'+strids, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129031, 75, false });
+                __w.Write(GARTATRO.Tr.Do("Subscribe agent to ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129106, 398, true });
+                    this.WriteUTF8ResourceString(__w, 378720, 398, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129504, 162, false });
+                if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ManageSubscriptions) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.RemoveSubscriber))
+                {
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129666, 313, true });
+                    this.WriteUTF8ResourceString(__w, 379118, 313, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129979, 97, false });
+                    __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this subscriber", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    {
+                        __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 130076, 1125, true });
+                        this.WriteUTF8ResourceString(__w, 379431, 1125, true);
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                    }
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131201, 25, false });
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    {
+                        __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131226, 667, true });
+                        this.WriteUTF8ResourceString(__w, 380556, 667, true);
+                        __PageInspector_EndRenderTracing(new object[] { __w });
+                    }
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131893, 7, false });
+                }
+                {
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131900, 204, true });
+                    __w.Write("\r\n\r\n    $(document).on(\'click\', \'.followupedit\', function(e) {\r\n        e.preventDefault();\r\n        var element = $(this);\r\n        if($(this).attr(\'data-length\') == \'-2\') {\r\n            StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132104, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132129, 80, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=addcustomfollowup&id=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132209, 70, false });
+                __w.Write(GARTATRO.Tr.Do("Add custom follow up", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132279, 352, true });
+                    this.WriteUTF8ResourceString(__w, 381223, 352, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132631, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132656, 712, true });
+                    this.WriteUTF8ResourceString(__w, 381575, 712, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133368, 62, false });
+                __w.Write(GARTATRO.Tr.Do("Assign Ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133430, 134, true });
+                    __w.Write("\', function (data) {\r\n            var ret = $.parseJSON(data);\r\n            $(\"span.Cagent\").text(ret.AddedRows[0][1]).attr(\'title\', \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133564, 55, false });
+                __w.Write(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133619, 271, true });
+                    this.WriteUTF8ResourceString(__w, 382287, 271, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133890, 56, false });
+                __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133946, 597, true });
+                    this.WriteUTF8ResourceString(__w, 382558, 597, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 134543, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 134568, 576, true });
+                    this.WriteUTF8ResourceString(__w, 383155, 576, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 135144, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 135169, 1398, true });
+                    this.WriteUTF8ResourceString(__w, 383731, 1398, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136567, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136592, 78, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=duplicateticket&id=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136670, 66, false });
+                __w.Write(GARTATRO.Tr.Do("Duplicate ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136736, 246, true });
+                    __w.Write("\', function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if(ret.Error) {\r\n                CustomAlert(ret.Emsg, \"Error during saving to DB...\", \"error\");\r\n            }\r\n            else{      \r\n                win.location = \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136982, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137007, 723, true });
+                    this.WriteUTF8ResourceString(__w, 385129, 723, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137730, 94, false });
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this CC user", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137824, 1004, true });
+                    this.WriteUTF8ResourceString(__w, 385852, 1004, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 138828, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 138853, 602, true });
+                    this.WriteUTF8ResourceString(__w, 386856, 602, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139455, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139480, 75, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=addccclient&tid=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139555, 61, false });
+                __w.Write(GARTATRO.Tr.Do("Add CC user", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139616, 298, true });
+                    this.WriteUTF8ResourceString(__w, 387458, 298, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139914, 92, false });
+                __w.Write(GARTATRO.Tr.Do("You are not allowed to perform this action", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140006, 164, true });
+                    __w.Write(".\');\r\n            }\r\n        });\r\n    });\r\n    \r\n    $(document).on(\'click\', \'#removeccclient\', function(e) {\r\n        e.preventDefault();\r\n        StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140170, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140195, 78, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=removeccclient&tid=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140273, 68, false });
+                __w.Write(GARTATRO.Tr.Do("Remove CC user(s)", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140341, 1021, true });
+                    this.WriteUTF8ResourceString(__w, 387756, 1021, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141362, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141387, 370, true });
+                    this.WriteUTF8ResourceString(__w, 388777, 370, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141757, 137, false });
+                __w.Write(GARTATRO.Tr.Do("Users will be able to see agent\'s names in E-mails. Are you sure you want to change this", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141894, 143, true });
+                    __w.Write("\') + \'?\';\r\n        var element = $(this);\r\n        CustomConfirmdialog(msg, function(data) {\r\n            if (data) {\r\n                $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142037, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142062, 769, true });
+                    this.WriteUTF8ResourceString(__w, 389147, 769, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142831, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142856, 616, true });
+                    this.WriteUTF8ResourceString(__w, 389916, 616, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143472, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143497, 81, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=assigntickets&me=1&id=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143578, 62, false });
+                __w.Write(GARTATRO.Tr.Do("Assign to me", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143640, 466, true });
+                    this.WriteUTF8ResourceString(__w, 390532, 466, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144106, 56, false });
+                __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144162, 169, true });
+                    __w.Write("\', tmprow);\r\n        }\r\n    });\r\n    \r\n    $(document).on(\'click\', \'#deleteticket\', function (e) {\r\n        e.preventDefault();\r\n        CustomConfirmdialog(htmlEncode(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144331, 93, false });
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144424, 2, true });
+                    __w.Write("? ");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144426, 77, false });
+                __w.Write(GARTATRO.Tr.Do("This action is irreversible", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144503, 73, true });
+                    __w.Write("!\'), function (data) {\r\n            if (data) {\r\n                $.post(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144576, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144601, 573, true });
+                    this.WriteUTF8ResourceString(__w, 390998, 573, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145174, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145199, 78, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=editdescription&id=\' + window.ticketid, \'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145277, 82, false });
+                __w.Write(GARTATRO.Tr.Do("Edit ticket subject/description", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145359, 509, true });
+                    this.WriteUTF8ResourceString(__w, 391571, 509, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145868, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145893, 243, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=editdescriptionhistory&id=\' + window.ticketid);\r\n    });\r\n\r\n    $(document).on(\'click\', \'.settimeworked\', function(e) {\r\n        e.preventDefault();\r\n        var element = $(this);\r\n        StandardDialog(\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146136, 25, false });
+                __w.Write(GARTATRO.General.PathPrefix());
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146161, 114, true });
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=settimeworked&id=\' + window.ticketid + \'&nid=\' + $(this).attr(\'data-nid\'), (\'");
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146275, 68, false });
+                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                {
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146343, 415, true });
+                    this.WriteUTF8ResourceString(__w, 392080, 415, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146758, 15, false });
+            }
+            else
+            {
+                {
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                    __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146773, 262, true });
+                    this.WriteUTF8ResourceString(__w, 392495, 262, true);
+                    __PageInspector_EndRenderTracing(new object[] { __w });
+                }
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147035, 5, false });
+            }
+            {
+                __PageInspector_EndRenderTracing(new object[] { __w });
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147040, 262, true });
+                this.WriteUTF8ResourceString(__w, 392757, 262, true);
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147302, 71, false });
+            __w.Write(GARTATRO.Tr.Do("Not enough characters", GARTATRO.Tr.TranslationEncoding.HTML));
+            __PageInspector_EndRenderTracing(new object[] { __w });
+            {
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147373, 85, true });
+                __w.Write("!\');\r\n            return;\r\n        } else {\r\n            $(\'#ticketsearcherr\').text(\'");
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147458, 55, false });
+            __w.Write(GARTATRO.Tr.Do("Empty", GARTATRO.Tr.TranslationEncoding.HTML));
+            __PageInspector_EndRenderTracing(new object[] { __w });
+            {
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147513, 345, true });
+                this.WriteUTF8ResourceString(__w, 393019, 345, true);
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147858, 25, false });
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] { __w });
+            {
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147883, 232, true });
+                __w.Write("helpdesk/ticket.aspx?tid=\' + $(\'#ticketsearchleft\').val().substring(1, $(\'#ticketsearchleft\').val().length);\r\n            ShowLoading();\r\n            window.location = srchlnk;\r\n        }\r\n        else {\r\n            var srchlnk = \'");
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148115, 25, false });
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] { __w });
+            {
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148140, 409, true });
+                this.WriteUTF8ResourceString(__w, 393364, 409, true);
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148549, 25, false });
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] { __w });
+            {
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148574, 188, true });
+                __w.Write("helpdesk/HelpdeskActions.aspx?action=deleteattachment&attachmentid=\' + attachmentElement.data(\'id\') + \'&fileid=\' + attachmentElement.data(\'fileid\');\r\n\r\n    CustomConfirmdialog(htmlEncode(\'");
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148762, 127, false });
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this attachment from all notes of this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+            __PageInspector_EndRenderTracing(new object[] { __w });
+            {
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148889, 748, true });
+                this.WriteUTF8ResourceString(__w, 393773, 748, true);
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149637, 25, false });
+            __w.Write(GARTATRO.General.PathPrefix());
+            __PageInspector_EndRenderTracing(new object[] { __w });
+            {
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149662, 146, true });
+                __w.Write("helpdesk/HelpdeskActions.aspx?action=deletesingleattachment&attachmentid=\' + attachmentElement.data(\'id\');\r\n\r\n    CustomConfirmdialog(htmlEncode(\'");
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+            __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149808, 97, false });
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this attachment", GARTATRO.Tr.TranslationEncoding.HTML));
+            __PageInspector_EndRenderTracing(new object[] { __w });
+            {
+                __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149905, 1353, true });
+                this.WriteUTF8ResourceString(__w, 394521, 1353, true);
+                __PageInspector_EndRenderTracing(new object[] { __w });
+            }
+        }
+    }
+}

@@ -1,0 +1,132 @@
+namespace ASP {
+    using System.Web;
+    using System.Web.Security;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.WebControls.WebParts;
+    using System.Web.UI.HtmlControls;
+    using System.Data;
+    using System.Diagnostics;
+    
+    
+    public partial class scanning_scanningmethods_scanningserveractions_aspx : global::Scanning_ScanningMethods_ScanningServerActions, System.Web.IHttpHandler {
+        private void __Renderaddscanningtargetfrm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 33078, 1967, true});
+            this.WriteUTF8ResourceString(__w, 86285, 1967, true);
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[0].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 35141, 140, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"DomainAS\">\r\n                <td><label>Domain DNS name: </label></td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[1].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 35381, 135, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"AdsiPath\">\r\n                <td><label >Adsi Path: </label></td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[2].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 35616, 377, true});
+            this.WriteUTF8ResourceString(__w, 88252, 377, true);
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[3].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36101, 136, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"Workgroup\">\r\n                <td><label >Workgroup: </label></td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[4].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36339, 504, true});
+            this.WriteUTF8ResourceString(__w, 88629, 504, true);
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36843, 75, false});
+foreach (System.Data.DataRow groupRow in assetGroups.Rows) { 
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36918, 48, true});
+__w.Write("\r\n                               <option value=\"");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36966, 25, false});
+ __w.Write(HttpUtility.HtmlEncode(groupRow["AssetGroupID"]));
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36991, 2, true});
+__w.Write("\">");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36993, 23, false});
+ __w.Write(HttpUtility.HtmlEncode(groupRow["AssetGroup"]));
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37016, 38, true});
+__w.Write("</option>\r\n                           ");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37054, 7, false});
+ } 
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37061, 520, true});
+            this.WriteUTF8ResourceString(__w, 89133, 520, true);
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37581, 44, false});
+foreach (System.Data.DataRow typeRow in AssetTypes.Rows) {
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37625, 44, true});
+__w.Write("\r\n                           <option value=\"");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37669, 22, false});
+ __w.Write(HttpUtility.HtmlEncode(typeRow["AssetType"]));
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37691, 2, true});
+__w.Write("\">");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37693, 25, false});
+ __w.Write(HttpUtility.HtmlEncode(typeRow["AssetTypename"]));
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37718, 31, true});
+__w.Write("</option>\r\n                    ");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37749, 5, false});
+ }
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37754, 520, true});
+            this.WriteUTF8ResourceString(__w, 89653, 520, true);
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38274, 41, false});
+foreach (System.Data.DataRow reportRow in Reports.Rows) { 
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38315, 48, true});
+__w.Write("\r\n                               <option value=\"");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38363, 24, false});
+ __w.Write(HttpUtility.HtmlEncode(reportRow["Reportquery"]));
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38387, 2, true});
+__w.Write("\">");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38389, 22, false});
+ __w.Write(HttpUtility.HtmlEncode(reportRow["ReportName"]));
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38411, 35, true});
+__w.Write("</option>\r\n                        ");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38446, 5, false});
+ } 
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38451, 359, true});
+            this.WriteUTF8ResourceString(__w, 90173, 359, true);
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[5].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38924, 136, true});
+            __w.Write("</td>\r\n            </tr>    \r\n            <tr class=\"IPAddress\">\r\n                <td><label>IP End: </label></td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[6].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 39169, 139, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td><label>Ping Time-out: </label></td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[7].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 39440, 481, true});
+            this.WriteUTF8ResourceString(__w, 90532, 481, true);
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[8].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 39982, 126, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td width=\"90\">&nbsp;</td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[9].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 40193, 126, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td width=\"90\">&nbsp;</td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[10].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 40387, 126, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td width=\"90\">&nbsp;</td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[11].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 40595, 126, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td width=\"90\">&nbsp;</td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[12].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 40778, 239, true});
+            __w.Write("</td>\r\n            </tr>\r\n            \r\n            <tr class=\"IPAddress\"><td>&nbsp;</td><td>&nbsp;</td></tr>\r\n            <tr class=\"IPAddress\">\r\n                <td><label style=\"width:90px;\">SSH port: </label></td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[13].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 41129, 154, true});
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td><label style=\"width:90px;\">SIP port: </label></td>\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[14].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 41397, 1220, true});
+            this.WriteUTF8ResourceString(__w, 91013, 1220, true);
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[15].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 42687, 224, true});
+            __w.Write("</td>\r\n                <td> <input type=\"text\" id=\"txtMon\" name=\"txtMon\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[16].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 42983, 224, true});
+            __w.Write("</td>\r\n                <td> <input type=\"text\" id=\"txtTue\" name=\"txtTue\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[17].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 43280, 205, true});
+            __w.Write("</td>\r\n                <td><input type=\"text\" id=\"txtWed\" name=\"txtWed\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[18].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 43557, 205, true});
+            __w.Write("</td>\r\n                <td><input type=\"text\" id=\"txtThu\" name=\"txtThu\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[19].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 43832, 205, true});
+            __w.Write("</td>\r\n                <td><input type=\"text\" id=\"txtFri\" name=\"txtFri\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[20].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 44109, 205, true});
+            __w.Write("</td>\r\n                <td><input type=\"text\" id=\"txtSat\" name=\"txtSat\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[21].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 44384, 310, true});
+            this.WriteUTF8ResourceString(__w, 92233, 310, true);
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[22].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 44762, 22, true});
+            __w.Write("\r\n                    ");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[23].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 44923, 495, true});
+            this.WriteUTF8ResourceString(__w, 92543, 495, true);
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[24].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 45512, 113, true});
+            __w.Write("</td>\r\n                <td>&nbsp;</td>\r\n            </tr>\r\n            <tr class=\"enabled\">\r\n                <td>");
+__PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[25].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 45703, 81, true});
+            __w.Write("</td>\r\n                <td>&nbsp;</td>\r\n            </tr>\r\n        </table>\r\n    ");
+__PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 45784, 7, false});
+
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private System.Web.UI.HtmlControls.HtmlForm __BuildControlacteditscantargetFrm() {
+            System.Web.UI.HtmlControls.HtmlForm @__ctrl;
+            @__ctrl = new System.Web.UI.HtmlControls.HtmlForm();
+            this.acteditscantargetFrm = @__ctrl;
+            @__ctrl.ID = "acteditscantargetFrm";
+            @__ctrl.Attributes["class"] = "frmConfigPopup";
+            @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.__RenderacteditscantargetFrm));
+__PageInspector_SetTraceData(new object[] {@__ctrl, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 55766, 70, false});
+            return @__ctrl;
+        }
+    }
+}

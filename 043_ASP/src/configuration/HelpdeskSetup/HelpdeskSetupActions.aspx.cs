@@ -1,0 +1,18 @@
+using System;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using GARTATRO;
+
+public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewStatePage
+{
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.accessConfig);
+
+        GARTATRO.CF.HelpdeskSetupActions.Load(sender, e);
+    }
+}

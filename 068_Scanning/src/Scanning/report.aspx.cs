@@ -1,0 +1,1686 @@
+namespace ASP {
+    using System;
+    using System.Collections.Generic;
+    using System.Linq;
+    using System.Data.SqlClient;
+    using System.Data.OleDb;
+    using System.Web;
+    using System.Web.SessionState;
+    using System.Web.UI;
+    using System.Web.UI.WebControls;
+    using System.Web.UI.HtmlControls;
+    using GARTATRO;
+    using GARTATRO.Enums;
+    
+    [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
+    public class scanning_report_aspx : global::reporttest, System.Web.IHttpHandler {
+
+        private static bool @__initialized;
+
+        private static object @__stringResource;
+
+        private static object @__fileDependencies;
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public scanning_report_aspx() {
+            string[] dependencies;
+            this.AppRelativeVirtualPath = "~/Scanning/report.aspx";
+            if ((global::ASP.scanning_report_aspx.@__initialized == false)) {
+                global::ASP.scanning_report_aspx.@__stringResource = this.ReadStringResource();
+                dependencies = new string[6];
+                dependencies[0] = "~/Scanning/report.aspx";
+                dependencies[1] = "~/main.master";
+                dependencies[2] = "~/main.master.cs";
+                dependencies[3] = "~/Scanning/Scanning.master";
+                dependencies[4] = "~/Scanning/Scanning.master.cs";
+                dependencies[5] = "~/Scanning/report.aspx.cs";
+                global::ASP.scanning_report_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
+                global::ASP.scanning_report_aspx.@__initialized = true;
+            }
+            this.Server.ScriptTimeout = 30000000;
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlContent1(System.Web.UI.Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.@__RenderContent1));
+        }
+        
+        private void @__RenderContent1(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        462,
+                        13,
+                        true});
+            __w.Write("\r\n    <title>");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        475,
+                        11,
+                        false});
+            __w.Write(HttpUtility.HtmlEncode(title));
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        486,
+                        445,
+                        true});
+            this.WriteUTF8ResourceString(__w, 0, 445, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        931,
+                        27,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        958,
+                        2069,
+                        true});
+            this.WriteUTF8ResourceString(__w, 445, 2069, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        3027,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        3053,
+                        263,
+                        true});
+            this.WriteUTF8ResourceString(__w, 2514, 263, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        3316,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        3342,
+                        141,
+                        true});
+            __w.Write("images/sort_desc.png\") no-repeat scroll right center transparent;\r\n        }\r\n        .sorting_desc\r\n        {\r\n            background: url(\"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        3483,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        3509,
+                        2428,
+                        true});
+            this.WriteUTF8ResourceString(__w, 2777, 2428, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        5937,
+                        21,
+                        false});
+            __w.Write(HttpUtility.HtmlEncode(Request["det"]));
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        5958,
+                        1279,
+                        true});
+            this.WriteUTF8ResourceString(__w, 5205, 1279, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        7237,
+                        34,
+                        false});
+            if ((Request["det"] == "all")) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            7271,
+                            129,
+                            true});
+                __w.Write("\r\n            window.progressbar = $( \"#progressbar\" ).progressbar({\r\n                value: false\r\n            });\r\n            ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            7400,
+                            39,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        7439,
+                        2795,
+                        true});
+            this.WriteUTF8ResourceString(__w, 6484, 2795, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        10234,
+                        67,
+                        false});
+            if (GARTATRO.User.Current().License.AboveAssetLimit(licensedAssets)) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            10301,
+                            295,
+                            true});
+                this.WriteUTF8ResourceString(__w, 9279, 295, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            10596,
+                            25,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            10621,
+                            97,
+                            true});
+                __w.Write("configuration/Default.aspx\'> here </a></div>\" , \'Maximum asset count\', \'\');    \r\n                ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            10718,
+                            10,
+                            false});
+            }
+            else {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            10728,
+                            555,
+                            true});
+                this.WriteUTF8ResourceString(__w, 9574, 555, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            11283,
+                            6,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        11289,
+                        714,
+                        true});
+            this.WriteUTF8ResourceString(__w, 10129, 714, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        12003,
+                        47,
+                        false});
+            if ((Request["det"] == "all")) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            12050,
+                            365,
+                            true});
+                this.WriteUTF8ResourceString(__w, 10843, 365, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            12415,
+                            27,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            12442,
+                            1028,
+                            true});
+                this.WriteUTF8ResourceString(__w, 11208, 1028, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            13470,
+                            40,
+                            false});
+            }
+            else {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            13510,
+                            335,
+                            true});
+                this.WriteUTF8ResourceString(__w, 12236, 335, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            13845,
+                            26,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            13871,
+                            106,
+                            true});
+                __w.Write("totalreport.aspx?remove=\" + element.id, \'\', function () {\r\n                            window.location = \"");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            13977,
+                            25,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            14002,
+                            262,
+                            true});
+                this.WriteUTF8ResourceString(__w, 12571, 262, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            14264,
+                            7,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        14271,
+                        20,
+                        true});
+            __w.Write("\r\n\r\n\r\n//            ");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        14291,
+                        48,
+                        false});
+            if ((Request["det"] == "web50deploymentLogs")) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            14339,
+                            142,
+                            true});
+                __w.Write("\r\n//                setInterval(function () {\r\n//                    Getreport(false,false);\r\n//                },\"5000\");    \r\n//            ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            14481,
+                            5,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        14486,
+                        597,
+                        true});
+            this.WriteUTF8ResourceString(__w, 12833, 597, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        15083,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        15109,
+                        110,
+                        true});
+            __w.Write("images/nok.png\":\r\n                        a = 2;  \r\n                        break;\r\n                    case \"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        15219,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        15245,
+                        311,
+                        true});
+            this.WriteUTF8ResourceString(__w, 13430, 311, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        15556,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        15582,
+                        110,
+                        true});
+            __w.Write("images/nok.png\":\r\n                        b = 2;  \r\n                        break;\r\n                    case \"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        15692,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        15718,
+                        2591,
+                        true});
+            this.WriteUTF8ResourceString(__w, 13741, 2591, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        18309,
+                        27,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        18336,
+                        20,
+                        true});
+            __w.Write("ReportJson.aspx?det=");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        18356,
+                        34,
+                        false});
+            __w.Write(HttpUtility.HtmlEncode(Server.UrlEncode(reportname)));
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        18390,
+                        14,
+                        false});
+            __w.Write(HttpUtility.JavaScriptStringEncode(dbparams));
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        18404,
+                        2581,
+                        true});
+            this.WriteUTF8ResourceString(__w, 16332, 2581, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        20985,
+                        33,
+                        false});
+            if ((Request["det"] == "all")) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            21018,
+                            132,
+                            true});
+                __w.Write("\r\n                            head += (\"<th>\" + data.Columns[i] + \"</th>\");\r\n                         \r\n                            ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            21150,
+                            12,
+                            false});
+            }
+            else {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            21162,
+                            129,
+                            true});
+                __w.Write("\r\n                            head += (\"<th style=\'min-width: 0px;\'>\" + data.Columns[i] + \"</th>\");\r\n                            ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            21291,
+                            7,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        21298,
+                        1257,
+                        true});
+            this.WriteUTF8ResourceString(__w, 18913, 1257, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        22555,
+                        88,
+                        false});
+            if (((Request["det"] == "all") 
+                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAndAddReports))) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            22643,
+                            112,
+                            true});
+                __w.Write("\r\n                    head += \"<th></th><th style=\'width: 100%;\'></th></tr><tr><th></th>\";\r\n                    ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            22755,
+                            12,
+                            false});
+            }
+            else {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            22767,
+                            103,
+                            true});
+                __w.Write("\r\n                    head += \"<th style=\'width: 100%;\'></th></tr><tr><th></th>\";\r\n                    ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            22870,
+                            28,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        22898,
+                        1053,
+                        true});
+            this.WriteUTF8ResourceString(__w, 20170, 1053, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        23951,
+                        88,
+                        false});
+            if (((Request["det"] == "all") 
+                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAndAddReports))) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            24039,
+                            99,
+                            true});
+                __w.Write("\r\n                    head += \"<th></th><th style=\'width: 100%;\'></th></tr>\";\r\n                    ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            24138,
+                            12,
+                            false});
+            }
+            else {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            24150,
+                            90,
+                            true});
+                __w.Write("\r\n                    head += \"<th style=\'width: 100%;\'></th></tr>\";\r\n                    ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            24240,
+                            6,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        24246,
+                        546,
+                        true});
+            this.WriteUTF8ResourceString(__w, 21223, 546, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        24792,
+                        138,
+                        false});
+            __w.Write((((Request["det"] != "web50deploymentLogs") || GARTATRO.General.IsGroup(Request["det"]))
+                            && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CreateConfigSchedules)));
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        24930,
+                        756,
+                        true});
+            this.WriteUTF8ResourceString(__w, 21769, 756, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        25686,
+                        33,
+                        false});
+            if ((Request["det"] == "all")) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            25719,
+                            270,
+                            true});
+                this.WriteUTF8ResourceString(__w, 22525, 270, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            25989,
+                            7,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        25996,
+                        1119,
+                        true});
+            this.WriteUTF8ResourceString(__w, 22795, 1119, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        27115,
+                        88,
+                        false});
+            if (((Request["det"] == "all") 
+                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAndAddReports))) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27203,
+                            64,
+                            true});
+                __w.Write("\r\n                    body += \"<td><a title=\'edit report\' href=\'");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27267,
+                            26,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27293,
+                            56,
+                            true});
+                __w.Write("editreport.aspx?det=\"+data.AddedRows[j][1]+\"\'><img src=\'");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27349,
+                            26,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27375,
+                            94,
+                            true});
+                __w.Write("images/report_edit.png\'\' width=\'16\' height=\'16\' border=\'0\' /></a></td>\";\r\n                    ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27469,
+                            12,
+                            false});
+            }
+            else {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27481,
+                            90,
+                            true});
+                __w.Write(" \r\n                    if (!window.hasicon) body += \"<td><img width=\'10\' height=\'10\' src=\'");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27571,
+                            26,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27597,
+                            89,
+                            true});
+                __w.Write("images/repsm.gif\' style=\'margin-top:2px;margin-bottom:2px;\'></td>\";\r\n                    ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            27686,
+                            6,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        27692,
+                        1424,
+                        true});
+            this.WriteUTF8ResourceString(__w, 23914, 1424, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        29116,
+                        88,
+                        false});
+            if (((Request["det"] == "all") 
+                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAndAddReports))) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            29204,
+                            127,
+                            true});
+                __w.Write("\r\n                    body += \"<td><a href=\'#\' title=\'delete report\' class=\'delreport\' id=\'\"+data.AddedRows[j][1]+\"\'><img src=\'");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            29331,
+                            26,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            29357,
+                            53,
+                            true});
+                __w.Write("images/delete.png\'/></a></td>\";\r\n                    ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            29410,
+                            6,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        29416,
+                        1584,
+                        true});
+            this.WriteUTF8ResourceString(__w, 25338, 1584, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        31000,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        31026,
+                        547,
+                        true});
+            this.WriteUTF8ResourceString(__w, 26922, 547, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        31573,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        31599,
+                        1237,
+                        true});
+            this.WriteUTF8ResourceString(__w, 27469, 1237, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        32836,
+                        34,
+                        false});
+            if ((Request["det"] == "all")) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            32870,
+                            119,
+                            true});
+                __w.Write("\r\n            //start getting totals if det=all\r\n            if(window.totalss == undefined) gettotals();\r\n            ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            32989,
+                            7,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        32996,
+                        1062,
+                        true});
+            this.WriteUTF8ResourceString(__w, 28706, 1062, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        34058,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        34083,
+                        330,
+                        true});
+            this.WriteUTF8ResourceString(__w, 29768, 330, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        34413,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        34438,
+                        550,
+                        true});
+            this.WriteUTF8ResourceString(__w, 30098, 550, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        34988,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        35014,
+                        348,
+                        true});
+            this.WriteUTF8ResourceString(__w, 30648, 348, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        35362,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        35388,
+                        597,
+                        true});
+            this.WriteUTF8ResourceString(__w, 30996, 597, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        35985,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36011,
+                        257,
+                        true});
+            this.WriteUTF8ResourceString(__w, 31593, 257, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36268,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36294,
+                        147,
+                        true});
+            __w.Write("images/ok.png\");\r\n                            break;\r\n                        case 2: //offline\r\n                           $($asset).attr(\"src\", \"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36441,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36467,
+                        149,
+                        true});
+            __w.Write("images/nok.png\");\r\n                            break;\r\n                        case 3: //vproAMT\r\n                            $($asset).attr(\"src\", \"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36616,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36642,
+                        158,
+                        true});
+            __w.Write("images/orange.png\");\r\n                            break;\r\n                        default: //neutral response\r\n                        $($asset).attr(\"src\", \"");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36800,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        36826,
+                        2408,
+                        true});
+            this.WriteUTF8ResourceString(__w, 31850, 2408, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        39234,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        39260,
+                        3286,
+                        true});
+            this.WriteUTF8ResourceString(__w, 34258, 3286, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        42546,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        42572,
+                        2669,
+                        true});
+            this.WriteUTF8ResourceString(__w, 37544, 2669, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        45241,
+                        191,
+                        false});
+            if (((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.File) 
+                        || ((GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Locked) 
+                        || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Expired)))) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            45432,
+                            279,
+                            true});
+                this.WriteUTF8ResourceString(__w, 40213, 279, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            45711,
+                            10,
+                            false});
+            }
+            else {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            45721,
+                            22,
+                            true});
+                __w.Write("\r\n                if(\"");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            45743,
+                            40,
+                            false});
+                __w.Write(GARTATRO.CF.DeploymentActions.IsShareFilledIn());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            45783,
+                            400,
+                            true});
+                this.WriteUTF8ResourceString(__w, 40492, 400, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            46183,
+                            41,
+                            false});
+                if (GARTATRO.General.IsGroup(Request["det"])) {
+                    this.__PageInspector_EndRenderTracing(new object[] {
+                                __w});
+                    this.__PageInspector_BeginRenderTracing(new object[] {
+                                __w,
+                                "/Scanning/report.aspx",
+                                46224,
+                                34,
+                                true});
+                    __w.Write("\r\n                StandardDialog(\"");
+                    this.__PageInspector_EndRenderTracing(new object[] {
+                                __w});
+                    this.__PageInspector_BeginRenderTracing(new object[] {
+                                __w,
+                                "/Scanning/report.aspx",
+                                46258,
+                                25,
+                                false});
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    this.__PageInspector_EndRenderTracing(new object[] {
+                                __w});
+                    this.__PageInspector_BeginRenderTracing(new object[] {
+                                __w,
+                                "/Scanning/report.aspx",
+                                46283,
+                                70,
+                                true});
+                    __w.Write("deployment/ScheduleActions.aspx?action=addConfig&source=group&groupID=");
+                    this.__PageInspector_EndRenderTracing(new object[] {
+                                __w});
+                    this.__PageInspector_BeginRenderTracing(new object[] {
+                                __w,
+                                "/Scanning/report.aspx",
+                                46353,
+                                52,
+                                false});
+                    __w.Write(HttpUtility.UrlEncode(Request["@assetgroupid"]));
+                    this.__PageInspector_EndRenderTracing(new object[] {
+                                __w});
+                    this.__PageInspector_BeginRenderTracing(new object[] {
+                                __w,
+                                "/Scanning/report.aspx",
+                                46405,
+                                651,
+                                true});
+                    this.WriteUTF8ResourceString(__w, 40892, 651, true);
+                    this.__PageInspector_EndRenderTracing(new object[] {
+                                __w});
+                    this.__PageInspector_BeginRenderTracing(new object[] {
+                                __w,
+                                "/Scanning/report.aspx",
+                                47056,
+                                948,
+                                false});
+                }
+                else {
+                    if ((Request["det"] != "web50deploymentLogs")) {
+                        bool first = true;
+                        List<string> myparams = Request.Params.AllKeys.ToList();
+                        System.Text.StringBuilder sb = new System.Text.StringBuilder();
+                        foreach(string k in myparams) {
+                            if (((k != null) 
+                                        && (k.IndexOf('@') == 0))) {
+                                string p = Request[k];
+                                sb.Append((first ? (k + ("=" + p)) : (";-;" + (k + ("=" + p)))));
+                                first = false;
+                            }
+                        }
+                        String paramstring = HttpUtility.UrlEncode(sb.ToString());
+                        this.__PageInspector_EndRenderTracing(new object[] {
+                                    __w});
+                        this.__PageInspector_BeginRenderTracing(new object[] {
+                                    __w,
+                                    "/Scanning/report.aspx",
+                                    48004,
+                                    38,
+                                    true});
+                        __w.Write("\r\n                    StandardDialog(\"");
+                        this.__PageInspector_EndRenderTracing(new object[] {
+                                    __w});
+                        this.__PageInspector_BeginRenderTracing(new object[] {
+                                    __w,
+                                    "/Scanning/report.aspx",
+                                    48042,
+                                    25,
+                                    false});
+                        __w.Write(GARTATRO.General.PathPrefix());
+                        this.__PageInspector_EndRenderTracing(new object[] {
+                                    __w});
+                        this.__PageInspector_BeginRenderTracing(new object[] {
+                                    __w,
+                                    "/Scanning/report.aspx",
+                                    48067,
+                                    56,
+                                    true});
+                        __w.Write("deployment/ScheduleActions.aspx?action=addConfig&report=");
+                        this.__PageInspector_EndRenderTracing(new object[] {
+                                    __w});
+                        this.__PageInspector_BeginRenderTracing(new object[] {
+                                    __w,
+                                    "/Scanning/report.aspx",
+                                    48123,
+                                    42,
+                                    false});
+                        __w.Write(HttpUtility.UrlEncode(Request["det"]));
+                        this.__PageInspector_EndRenderTracing(new object[] {
+                                    __w});
+                        this.__PageInspector_BeginRenderTracing(new object[] {
+                                    __w,
+                                    "/Scanning/report.aspx",
+                                    48165,
+                                    22,
+                                    true});
+                        __w.Write("&source=report&params=");
+                        this.__PageInspector_EndRenderTracing(new object[] {
+                                    __w});
+                        this.__PageInspector_BeginRenderTracing(new object[] {
+                                    __w,
+                                    "/Scanning/report.aspx",
+                                    48187,
+                                    16,
+                                    false});
+                        __w.Write(paramstring);
+                        this.__PageInspector_EndRenderTracing(new object[] {
+                                    __w});
+                        this.__PageInspector_BeginRenderTracing(new object[] {
+                                    __w,
+                                    "/Scanning/report.aspx",
+                                    48203,
+                                    684,
+                                    true});
+                        this.WriteUTF8ResourceString(__w, 41543, 684, true);
+                        this.__PageInspector_EndRenderTracing(new object[] {
+                                    __w});
+                        this.__PageInspector_BeginRenderTracing(new object[] {
+                                    __w,
+                                    "/Scanning/report.aspx",
+                                    48887,
+                                    5,
+                                    false});
+                    }
+                }
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            48892,
+                            259,
+                            true});
+                this.WriteUTF8ResourceString(__w, 42227, 259, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            49151,
+                            25,
+                            false});
+                __w.Write(GARTATRO.General.PathPrefix());
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            49176,
+                            117,
+                            true});
+                __w.Write("deployment/packageshares.aspx\'>here</a> to enter the details.\",\"Warning\",\"warning\");\r\n                }\r\n            ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            49293,
+                            6,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        49299,
+                        30,
+                        true});
+            __w.Write("\r\n        });\r\n    </script>\r\n");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+        }
+        
+        private static System.Reflection.MethodInfo __PageInspector_LoadHelper(string helperName) {
+            Type scanningreport_aspx_IsAssignableFrom = Type.GetType("Microsoft.VisualStudio.Web.PageInspector.Runtime.WebForms.TraceHelpers, Microsoft.V" +
+                    "isualStudio.Web.PageInspector.Tracing, Version=14.0.0.0, Culture=neutral, Public" +
+                    "KeyToken=b03f5f7f11d50a3a", false, false);
+            if ((scanningreport_aspx_IsAssignableFrom != null)) {
+                return scanningreport_aspx_IsAssignableFrom.GetMethod(helperName);
+            }
+            return null;
+        }
+
+        private static System.Reflection.MethodInfo __PageInspector_BeginRenderTracingMethod = global::ASP.scanning_report_aspx.__PageInspector_LoadHelper("BeginRenderTracing");
+
+        private static System.Reflection.MethodInfo __PageInspector_EndRenderTracingMethod = global::ASP.scanning_report_aspx.__PageInspector_LoadHelper("EndRenderTracing");
+        
+        private void __PageInspector_BeginRenderTracing(object[] parameters) {
+			if(__PageInspector_BeginRenderTracingMethod != null) {
+				__PageInspector_BeginRenderTracingMethod.Invoke(null, parameters);
+			}
+}
+        
+        private void __PageInspector_EndRenderTracing(object[] parameters) {
+			if(__PageInspector_EndRenderTracingMethod != null) {
+				__PageInspector_EndRenderTracingMethod.Invoke(null, parameters);
+			}
+}
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlContent2(System.Web.UI.Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.@__RenderContent2));
+        }
+        
+        private void @__RenderContent2(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        49422,
+                        420,
+                        true});
+            this.WriteUTF8ResourceString(__w, 42486, 420, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        49842,
+                        26,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        49868,
+                        100,
+                        true});
+            __w.Write("images/loading.gif\' /><div style=\'float: left;\'>\r\n            Processing ...</div>\r\n    </div>\r\n    ");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        49968,
+                        42,
+                        false});
+            if ((Request["det"] == "all")) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            50010,
+                            378,
+                            true});
+                this.WriteUTF8ResourceString(__w, 42906, 378, true);
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            50388,
+                            6,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        50394,
+                        70,
+                        true});
+            __w.Write("\r\n    <div id=\"reptitle\">\r\n        <span id=\"titletext\">\r\n            ");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        50464,
+                        11,
+                        false});
+            __w.Write(HttpUtility.HtmlEncode(title));
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        50475,
+                        327,
+                        true});
+            this.WriteUTF8ResourceString(__w, 43284, 327, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        50802,
+                        33,
+                        false});
+            if ((Request["det"] == "all")) {
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            50835,
+                            21,
+                            true});
+                __w.Write(" selected=\"selected\" ");
+                this.__PageInspector_EndRenderTracing(new object[] {
+                            __w});
+                this.__PageInspector_BeginRenderTracing(new object[] {
+                            __w,
+                            "/Scanning/report.aspx",
+                            50856,
+                            7,
+                            false});
+            }
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        50863,
+                        254,
+                        true});
+            __w.Write(" value=\"500\">500</option>\r\n                <option value=\"1000\">1000</option>\r\n                <option value=\"1000000\">All</option>\r\n            </select>\r\n        </div>\r\n        <div style=\"position: fixed; left: 50%; top: 37px; background-image: url(\'");
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        51117,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        51142,
+                        338,
+                        true});
+            this.WriteUTF8ResourceString(__w, 43611, 338, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        51480,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        51505,
+                        370,
+                        true});
+            this.WriteUTF8ResourceString(__w, 43949, 370, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        51875,
+                        25,
+                        false});
+            __w.Write(GARTATRO.General.PathPrefix());
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+            this.__PageInspector_BeginRenderTracing(new object[] {
+                        __w,
+                        "/Scanning/report.aspx",
+                        51900,
+                        274,
+                        true});
+            this.WriteUTF8ResourceString(__w, 44319, 274, true);
+            this.__PageInspector_EndRenderTracing(new object[] {
+                        __w});
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlTree(global::ASP.scanning_report_aspx @__ctrl) {
+            @__ctrl.Title = "";
+            @__ctrl.MasterPageFile = "~/Scanning/Scanning.master";
+            @__ctrl.ResponseEncoding = "utf-8";
+            @__ctrl.EnableViewState = false;
+            @__ctrl.EnableEventValidation = false;
+            this.InitializeCulture();
+            this.AddContentTemplate("HeadContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.@__BuildControlContent1)));
+            this.AddContentTemplate("MainContent", new System.Web.UI.CompiledTemplateBuilder(new System.Web.UI.BuildTemplateMethod(this.@__BuildControlContent2)));
+            System.Web.UI.IParserAccessor @__parser = ((System.Web.UI.IParserAccessor)(@__ctrl));
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n"));
+            @__parser.AddParsedSubObject(new System.Web.UI.LiteralControl("\r\n"));
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void FrameworkInitialize() {
+            base.FrameworkInitialize();
+            this.SetStringResourcePointer(global::ASP.scanning_report_aspx.@__stringResource, 0);
+            this.@__BuildControlTree(this);
+            this.AddWrappedFileDependencies(global::ASP.scanning_report_aspx.@__fileDependencies);
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public override int GetTypeHashCode() {
+            return 1064018300;
+        }
+        
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        public override void ProcessRequest(System.Web.HttpContext context) {
+            base.ProcessRequest(context);
+        }
+    }
+}

@@ -1,0 +1,5 @@
+struct IntPair
+{
+    public int First;
+    public int Second;
+}

@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.Common;
+using System.Data.OleDb;
+using System.Linq;
+using System.Threading;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using GARTATRO.Controllers;
+using GARTATRO.Exceptions;
+using GARTATRO.WS.Exclude;
+using GARTATRO.Enums;
+using System.Globalization;
+using System.Text;
+using Lucene.Net.Search;
+using Lucene.Net.Documents;
+
+namespace GARTATRO.WS
+{
+    public class HelpdeskActions
+    {
+
+        internal static string crj(int b, DateTime d)
+        {
+            HttpContext cio = HttpContext.Current;
+            string e = "";
+            object ip = null; bool @in = false;
+            Dictionary<int, string[]> egs;
+            try { Monitor.Enter(ip = cio.Application["lock_ticketSLAfinals"], ref @in);
+                egs = (Dictionary<int, string[]>)cio.Application["ticketSLAfinals"];
+            } finally { if (@in) { Monitor.Exit(ip); } }
+            if (egs.ContainsKey(b) && egs[b][0] == d.ToString(CultureInfo.InvariantCulture)) { e = egs[b][1]; }
+            else {
+
+                DataTable akk = DB.ExecuteDataset("SELECT TOP 1 htblhistory.date, htblticket.slainitial, htblticket.slaresolved, htblticket.resolvecalc\r\n                        FROM htblticket INNER JOIN htblhistory ON htblticket.ticketid = htblhistory.ticketid INNER JOIN\r\n                        htblnotes ON htblticket.ticketid = htblnotes.ticketid AND htblhistory.noteid = htblnotes.noteid AND htblticket.fromuserid <> htblnotes.userid\r\n                        WHERE (htblhistory.ticketstateid <> 1) AND (htblhistory.typeid = 11 OR htblhistory.typeid = 30) AND (htblhistory.ticketid = @p1) AND\r\n                        (htblnotes.notetype = 1) AND (htblnotes.userid IN (SELECT userid FROM htblagents)) ORDER BY htblticket.date", DB.NewDBParameter("@p1", b));
+                DataTable dsa = DB.ExecuteDataset("SELECT TOP 1 htblhistory.date, htblticket.slainitial, htblticket.slaresolved, CASE WHEN htblticket.resolvecalc = 1 THEN 1 ELSE 0 END AS reso \r\n                        FROM htblticket INNER JOIN htblhistory ON htblticket.ticketid = htblhistory.ticketid\r\n                        WHERE (htblhistory.ticketstateid = 1) AND (htblhistory.typeid = 1 OR htblhistory.typeid = 30) AND \r\n                        htblhistory.ticketid = @p1 ORDER BY htblticket.date DESC", DB.NewDBParameter("@p1", b));
+                if ((akk.Rows.Count > 0)||(dsa.Rows.Count>0)) {
+                    try {
+                        e = "<dl style=\"margin: 0px;\"><dd title=\"" + Tr.Do("Initial response") + "\"><img align=\"absbottom\" alt=\"\" src=\"" + General.PathPrefix() + "images/clock-select.png\"/>&nbsp;";
+                        if (akk.Rows.Count > 0) {
+                            TimeSpan da = (DateTime)akk.Rows[0]["slainitial"] - (DateTime)akk.Rows[0]["date"];
+                            e += "<span style=\"color: #" + (da < new TimeSpan(0) ? "ff0000" : "55aa55") + "\">" + (da < new TimeSpan(0) ? "- " : " ");
+                            int z = (int)Math.Floor(da.Duration().TotalDays), jk = (int)Math.Floor(da.Duration().TotalHours) - z * 24, bm = (int)Math.Floor(da.Duration().TotalMinutes) - jk * 60 - z * 24 * 60;
+                            e += (z > 0 ? z + "d " : "") + (jk > 0 ? jk + "h " : "") + (bm > 0 ? bm + "m " : "") + "</span>";
+                        } else { e += "?"; }
+                        e += "</dd><dd title=\"" + Tr.Do("Resolved") + "\"><img align=\"absbottom\" alt=\"\" src=\"" + General.PathPrefix() + "images/clock-select-remain.png\"/>&nbsp;";
+            if (dsa.Rows.Count>0) {
+                TimeSpan df = (dsa.Rows[0]["reso"].ToString() == "1" ? (DateTime)dsa.Rows[0]["slaresolved"] : ((DateTime)dsa.Rows[0]["slainitial"]).Add((DateTime)dsa.Rows[0]["slaresolved"] - new DateTime(1900, 1, 1))) - (DateTime)dsa.Rows[0]["date"];
+                e += "<span style=\"color: #" + (df < new TimeSpan(0) ? "ff0000" : "55aa55") + "\">" + (df < new TimeSpan(0) ? "- " : " ");
+                int z = (int)Math.Floor(df.Duration().TotalDays), jk = (int)Math.Floor(df.Duration().TotalHours) - z * 24, bm = (int)Math.Floor(df.Duration().TotalMinutes) - jk * 60 - z * 24 * 60;
+                e += (z > 0 ? z + "d " : "") + (jk > 0 ? jk + "h " : "") + (bm > 0 ? bm + "m " : "") + "</span>";
+            } else { e += "?"; }
+                        e += "</dd></dl>";
+                    } catch { e = ""; }
+                }
+
+                bool ggs=false; object ou = null;
+                try { Monitor.Enter(ou = cio.Application["lock_ticketSLAfinals"], ref ggs);
+                    if (((Dictionary<int, string[]>)cio.Application["ticketSLAfinals"]).ContainsKey(b)) { ((Dictionary<int, string[]>)cio.Application["ticketSLAfinals"]).Remove(b); }
+                    ((Dictionary<int, string[]>)cio.Application["ticketSLAfinals"]).Add(b, new string[] { d.ToString(CultureInfo.InvariantCulture), e });
+                } finally { if (ggs) { Monitor.Exit(ou); } }
+            }
+            return e;
+        }
+
+        private static void cum()
+        {
+            Page dsd = (Page)HttpContext.Current.Handler;
+            HttpContext cio = HttpContext.Current;
+            JsReturnObject jso = new JsReturnObject();
+            try
+            {
+                string[] a = cio.Request["clientid"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                int b = int.Parse(cio.Request["id"]);
+                DataTable aes = DB.ExecuteDataset("SELECT htblusers.email uem FROM htblusers WHERE htblusers.userid = @p1", DB.NewDBParameter("@p1", a[0]));
+                string d = "";
+                string e = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", b)));
+                string f = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", a[0])));
+                if (aes.Rows[0][0].ToString() == "") { d = DB.ExecuteScalar("SELECT email FROM htblusers WHERE userid = @p1", DB.NewDBParameter("@p1", b)).ToString(); }
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid = @p1, luceneadded = 0 WHERE userid = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid2 = @p1, luceneadded = 0 WHERE userid2 = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid3 = @p1, luceneadded = 0 WHERE userid3 = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
+                DB.ExecuteNonQuery("UPDATE htblticket SET fromuserid = @p1 WHERE fromuserid = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
+                DB.ExecuteNonQuery("UPDATE htblnotes SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
+                DB.ExecuteNonQuery("UPDATE htblticket SET userid_lastnote = @p1 WHERE userid_lastnote= @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
+                DB.ExecuteNonQuery("UPDATE htblticketuserrelation SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
+                DB.ExecuteNonQuery("DELETE FROM htblusers WHERE userid = @p1", DB.NewDBParameter("@p1", b));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET luceneadded = 0 WHERE htblhistory.ticketid in (SELECT ticketid FROM htblticket WHERE fromuserid = @p1) OR \r\n                                    htblhistory.ticketid IN (SELECT ticketid FROM htblticketuserrelation WHERE userid = @p1) OR \r\n                                    htblhistory.ticketid IN (SELECT ticketid FROM htblnotes WHERE userid = @p1)", DB.NewDBParameter("@p1", a[0]));
+                if (d != "") { DB.ExecuteNonQuery("UPDATE htblusers SET email = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", d), DB.NewDBParameter("@p2", a[0])); }
+
+                ActionLog.LogEvent(ActionLog.ActionLogEvents.Users, "Merged user '" + e + "' with AD user '" + f + "'. (Users)", User.Current());
+
+            }
+            catch (Exception ex)
+            {
+                if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "");
+                jso.Error = true;
+                jso.Emsg = ex.Message;
+            }
+            dsd.Response.Write(jso.GetJson());
+        }
+
+        private static void cun()
+        {
+            Page dsd = (Page)HttpContext.Current.Handler;
+            HttpContext cio = HttpContext.Current;
+            JsReturnObject jso = new JsReturnObject();
+            try
+            {
+                int a = int.Parse(cio.Request["clientid"]);
+                string b = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", a)));
+                int c = int.Parse(cio.Request["id"]);
+                string d = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", c)));
+                DataTable r = DB.ExecuteDataset("SELECT ticketid FROM htblticket WHERE fromuserid = @p1", DB.NewDBParameter("@p1", a));
+                DB.ExecuteNonQuery("UPDATE htblticket SET fromuserid = @p1 WHERE fromuserid = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid2 = @p1 WHERE userid2 = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid3 = @p1 WHERE userid3 = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
+                DB.ExecuteNonQuery("UPDATE htblnotes SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
+                DB.ExecuteNonQuery("UPDATE htblticket SET userid_lastnote = @p1 WHERE userid_lastnote = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
+                DB.ExecuteNonQuery("UPDATE htblticketuserrelation SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
+
+                foreach (DataRow dr in r.Rows)
+                {
+                    Dictionary<HistoryItem, object> hist = new Dictionary<HistoryItem, object>();
+                    hist.Add(HistoryItem.UserID2, c);
+                    hist.Add(HistoryItem.UserID3, a);
+                    HistoryController.InsertHistory(HistoryType.UserTransfer, (int)(dr["ticketid"] ?? 0), hist, 0);
+                }
+                ActionLog.LogEvent(ActionLog.ActionLogEvents.Users, "Copied user information from user '" + b + "' to user '" + d + "'. (Users)", User.Current());
+
+            }
+            catch (Exception ex)
+            {
+                if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "");
+                jso.Error = true;
+                jso.Emsg = ex.Message;
+                jso.AddedRows.Add(new string[] { cio.Request["id"] });
+            }
+            dsd.Response.Clear();
+            dsd.Response.Write(jso.GetJson());
+        }
+
+        public static string GetTicketTypeIcon(int id)
+        {
+            string er;
+            try
+            {
+                if (User.Current().IsAgent())
+                {
+                    er = "helpdesk/icons/" +
+                                    DB.ExecuteDataset("SELECT icon FROM htbltickettypes INNER JOIN htblticket ON htblticket.tickettypeid = htbltickettypes.tickettypeid WHERE htblticket.ticketid = @p1", true, DB.NewDBParameter("@p1", id)).Rows[0][0];
+                }
+                else
+                {
+                    er = "helpdesk/icons/" + DB.ExecuteDataset("SELECT CASE WHEN replacement.tickettypeid IS NOT NULL THEN replacement.icon ELSE htbltickettypes.icon END as typeid \r\n                                                                    FROM htbltickettypes\r\n                                                                    INNER JOIN htblticket ON htblticket.tickettypeid = htbltickettypes.tickettypeid\r\n                                                                    LEFT JOIN htbltickettypes replacement ON replacement.tickettypeid = htbltickettypes.replacementid\r\n                                                                    WHERE htblticket.ticketid = @typeid", true, DB.NewDBParameter("@typeid", id)).Rows[0][0];
+                }
+            }
+            catch
+            {
+                er = "images/layout.png";
+            }
+            return er;
+        }
+
+        private static void cuo()
+        {
+            Page dsd = (Page)HttpContext.Current.Handler;
+            HttpContext cio = HttpContext.Current;
+
+            JsReturnObject jso = new JsReturnObject();
+            try
+            {
+                int i = User.Current().AgentID;
+                int a = 1;
+                List<int> tids = cio.Request["ticks"].Split(new char[] { '|' }).Select(int.Parse).ToList();
+                if (!User.Current().IsInRole(Enums.Permission.AlterSubscribers))
+                {
+                    throw new CustomException("You have no permission to alter subscribers.", "");
+                }
+
+                StringBuilder nonedits = new StringBuilder();
+                bool noneditsonly = true;
+                foreach (int j in tids)
+                {
+                    if (!TicketController.HasEditRights(j))
+                    {
+                        nonedits.Append("#" + j + ", ");
+                        noneditsonly = false;
+                    }
+                }
+                if (!noneditsonly)
+                {
+                    throw new CustomException("You have no edit rights to ticket: " + nonedits.ToString().TrimEnd(new char[] { ',', ' ' }), "");
+                }
+
+                foreach (int tid in tids)
+                {
+                    bool upd = false;
+                    DataTable dt = DB.ExecuteDataset("SELECT subscriberid, ticketid, [type] FROM htblticketsubscribers WHERE ticketid = @p1 AND agentid = @p2", DB.NewDBParameter("@p1", tid), DB.NewDBParameter("@p2", i));
+                    if (dt.Rows.Count == 0)
+                    {
+                        DB.ExecuteNonQuery("INSERT htblticketsubscribers (ticketid, agentid, [type]) VALUES (@p1, @p2, @p3)",
+                            DB.NewDBParameter("@p1", tid), DB.NewDBParameter("@p2", i), DB.NewDBParameter("@p3", a));
+                        Dictionary<HistoryItem, object> hist = new Dictionary<HistoryItem, object>();
+                        hist.Add(HistoryItem.AgentID2, i);
+                        hist.Add(HistoryItem.Type, a);
+                        HistoryController.InsertHistory(HistoryType.SubscriberAdded, tid, hist, 0);
+                        upd = true;
+                    }
+                    else
+                    {
+                        if (a != (int.Parse(dt.Rows[0]["type"].ToString())))
+                        {
+                            DB.ExecuteNonQuery("UPDATE htblticketsubscribers SET [type] = @p1 WHERE subscriberid = @p2",
+                                DB.NewDBParameter("@p1", a), DB.NewDBParameter("@p2", dt.Rows[0]["subscriberid"]));
+                            Dictionary<HistoryItem, object> hist = new Dictionary<HistoryItem, object>();
+                            hist.Add(HistoryItem.AgentID2, i);
+                            hist.Add(HistoryItem.Type, a);
+                            HistoryController.InsertHistory(HistoryType.SubscriberAdded, (int)(dt.Rows[0]["ticketid"] ?? 0), hist, 0);
+                            upd = true;
+                        }
+                    }
+                    if (upd)
+                    {
+                        JsHelpdeskCache icache = User.Current().Cache;
+                        icache.RemoveNotificationByTicketid(tid);
+                    }
+                }
+
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogToFile(ex, "");
+                jso.Error = true;
+                jso.Emsg = ex.Message;
+            }
+            dsd.Response.Write(jso.GetJson());
+        }
+
+        private static void cup()
+        {
+            Page dsd = (Page)HttpContext.Current.Handler;
+            HttpContext cio = HttpContext.Current;
+
+            JsReturnObject jso = new JsReturnObject();
+            try
+            {
+                List<int> tids = cio.Request["ids"].Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList();
+                foreach (int tid in tids)
+                {
+                    string t = DB.ExecuteScalar("SELECT subject FROM htblticket WHERE ticketid = @ticketid", DB.NewDBParameter("@ticketid", tid)).ToString();
+                    DB.ExecuteNonQuery("DELETE FROM htblticket WHERE ticketid = @p1", DB.NewDBParameter("@p1", tid));
+                    ActionLog.LogEvent(ActionLog.ActionLogEvents.Notification, "Deleted ticket #" + tid + ": " + t + ".", tid, User.Current());
+                    Dictionary<string, WebUser> b = (Dictionary<string, WebUser>)(CacheController.GetFromCache(CacheItem.WebUsers));
+                    JsHelpdeskCache icache = User.Current().Cache;
+                    icache.RemoveNotificationByTicketid(tid);
+                    foreach (WebUser wu in b.Values)
+                    {
+                        wu.Cache.RemoveNotificationByTicketid(tid);
+                        wu.Cache.RemoveUnassignedNotification(tid);
+                    }
+                }
+                HelpdeskController.DeleteTickets(tids.ToArray());
+            }
+            catch (Exception ex)
+            {
+                ErrorLogging.LogToFile(ex, "");
+                jso.Error = true;
+                jso.Emsg = ex.Message;
+            }
+            dsd.Response.Write(jso.GetJson());
+        }
+    }
+}

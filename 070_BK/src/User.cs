@@ -1,0 +1,47 @@
+using System;
+using System.Web;
+using System.Collections.Generic;
+
+namespace GARTATRO
+{
+    /// <summary>
+    ///  This class gives access to the currently logged in user, or the anonymous user.
+    /// </summary>
+    public class User
+    {
+        public static WebUser Current()
+        {
+            if (
+                HttpContext.Current.Session == null ||
+                !(((Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers)).ContainsKey(HttpContext.Current.Session.SessionID)) ||
+                HttpContext.Current.Session["Webuser"] == null
+                )
+            {
+                if (HttpContext.Current.User.Identity.IsAuthenticated)
+                {
+                    GARTATRO.WS.Global.LoginUserByUserName();
+                }
+                else
+                {
+                    //Save returnurl
+                    if (HttpContext.Current.Session != null)
+                    {
+                        GARTATRO.WS.HelpdeskActions.SetLoginReturn(HttpContext.Current.Request.Url.AbsoluteUri);
+                    }
+                    throw (new ILSException("You have been logged out."));
+                }
+            }
+            return (((Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers))[HttpContext.Current.Session.SessionID]);
+        }
+        
+        public static void Create()
+        {
+            if (HttpContext.Current.Session["Webuser"] == null)
+            {
+                WebUser wu = new WebUser();
+                HttpContext.Current.Session["Webuser"] = wu;
+                ((Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers))[HttpContext.Current.Session.SessionID] = wu;
+            }
+        }
+    }
+}

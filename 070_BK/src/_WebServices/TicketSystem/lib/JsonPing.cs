@@ -1,0 +1,7 @@
+namespace GARTATRO.WS.Exclude
+{
+    public class JsonPing
+    {
+        public int Status { get; set; }
+    }
+}

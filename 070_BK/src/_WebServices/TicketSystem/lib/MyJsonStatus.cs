@@ -1,0 +1,7 @@
+namespace GARTATRO.WS.Exclude
+{
+    public class MyJsonStatus
+    {
+        public int Status { get; set; }
+    }
+}
