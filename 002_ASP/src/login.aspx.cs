@@ -33,7 +33,7 @@ public class login : GARTATRO.NoViewStatePage, System.Web.SessionState.IRequires
         this.NameTextBox.Attributes.Add("placeholder", Tr.Do("Username"));
         this.RequiredFieldValidator1.Text = Tr.Do("Name not filled in") + "!";
         this.RequiredFieldValidator1.ErrorMessage = Tr.Do("Name not filled in", Tr.TranslationEncoding.HTMLAttribute) + "!";
-        this.LoginButton.Text = Tr.Do("Login").UCaseFirst();
+        this.LoginButton.Text = Strings.UCaseFirst(Tr.Do("Login"));
         this.defaultuser.Text = Tr.Do("Built-in Admin");
         this.CustomValidator1.ErrorMessage = "Invalid login credentials!";
         if (!IsPostBack)

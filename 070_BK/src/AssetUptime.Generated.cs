@@ -12,7 +12,7 @@ namespace GARTATRO.CF
         public static void Load(object sender, EventArgs e, ref int[,] dsUptimeData, ref int[] dsMinutesOn, ref List<KeyValuePair<string, DateTime>> dsDateList, int minuteInterval, string lastSeen, ref int[] averageDaysOn, ref int weekdays, ref int weekdaysontotal, ref bool daysbefore)
         {
             var context = HttpContext.Current;
-            GARTATRO.CF.General.CheckWebsiteAccess();
+            General.CheckWebsiteAccess();
 
             weekdays = 0;
             weekdaysontotal = 0;

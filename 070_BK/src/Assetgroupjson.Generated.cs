@@ -63,7 +63,7 @@ namespace GARTATRO.CF
                 }
             }
             string assetgrouphelper = (string)DB.ExecuteScalar("Select assetgroup from tblassetgroups where assetgroupid = @gid", DB.NewDBParameter("@gid", groupid));
-            GARTATRO.CF.General.Logthis(GARTATRO.Enums.LogLevel.Information, "Added assets to group \'" + assetgrouphelper + "\'. (Static asset groups)", GARTATRO.CF.User.Current());
+            AuditLog.Log(2, "Added assets to group \'" + assetgrouphelper + "\'. (Static asset groups)", User.Current());
         }
 
         private static void GetAssets()
@@ -166,7 +166,7 @@ namespace GARTATRO.CF
                     string nameassethelper = (string)DB.ExecuteScalar("Select assetname from tblAssets WHERE Assetid=@id", DB.NewDBParameter("@id", assetidhelper));
                     string groupnamehelper = (string)DB.ExecuteScalar("Select assetgroup from tblAssetgroups WHERE Assetgroupid=@id", DB.NewDBParameter("@id", groupidhelper));
                     DB.ExecuteNonQuery("DELETE FROM tblAssetGroupLink WHERE AssetGroupLinkID=@gid AND AssetGroupID<>0", DB.NewDBParameter("@gid", idhelper)); //Don't kill system groups because it will result in no items in dropdown
-                    GARTATRO.CF.General.Logthis(GARTATRO.Enums.LogLevel.Notification, "Deleted asset \'" + nameassethelper + "\' from group \'" + groupnamehelper + "\'. (Static asset groups)", GARTATRO.CF.User.Current());
+                    AuditLog.Log(3, "Deleted asset \'" + nameassethelper + "\' from group \'" + groupnamehelper + "\'. (Static asset groups)", User.Current());
                 }
                 catch (Exception ex)
                 {

@@ -106,7 +106,7 @@ internal static class KBLucene
                 doc.Add(new Field("name1", StripHTML(KBArticles.Value.Name), Field.Store.YES, Field.Index.ANALYZED));
                 doc.Add(new Field("message1", StripHTML(KBArticles.Value.Message), Field.Store.YES, Field.Index.ANALYZED, Field.TermVector.WITH_POSITIONS_OFFSETS)); //Term vector is used for highlights
 
-                foreach (Enums.Language lang in Enum.GetValues(typeof(Enums.Language)))
+                foreach (GARTATRO.Enums.Language lang in Enum.GetValues(typeof(GARTATRO.Enums.Language)))
                 {
                     doc.Add(new Field("name" + (int)lang,
                         StripHTML(KBArticles.Value.GetNameTranslation(lang)),

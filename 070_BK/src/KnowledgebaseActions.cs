@@ -202,7 +202,7 @@ namespace GARTATRO.CF
                         DB.NewDBParameter("@p5", User.Current().UserID)
                     );
 
-                    var dragg          = WS.GlobalActions.cqb(ref kbtext, TextType.Knowledgebase, kbid);
+                    var dragg          = WS.GlobalActions.ExtractDraggedImages(ref kbtext, TextType.Knowledgebase, kbid);
 
 
 
@@ -213,7 +213,7 @@ namespace GARTATRO.CF
                         { TextAttachments.Dragged, dragg }
                     };
 
-                    var cont     = WS.GlobalActions.cqa(TextType.Knowledgebase, attachmentData, kbid);
+                    var cont     = WS.GlobalActions.SaveTextAttachments(TextType.Knowledgebase, attachmentData, kbid);
 
                     foreach(var k in cont)
                     {
@@ -266,7 +266,7 @@ namespace GARTATRO.CF
                 var kbid        = int.Parse(context.Request["kbid"]);
                 var catid       = int.Parse(DB.ExecuteScalar("SELECT categoryid FROM htblknowledgebase WHERE kbid = @p1", DB.NewDBParameter("@p1", kbid)).ToString());
                 DB.ExecuteDataset("DELETE FROM htblknowledgebase WHERE kbid=@p1", DB.NewDBParameter("@p1", kbid));
-                Kb.deltem(kbid.ToString());
+                KBLucene.RemoveFromIndex(kbid.ToString());
 
                 json.AddedRows.Add(new[] { "ok" });
 
@@ -329,7 +329,7 @@ namespace GARTATRO.CF
                 if (newname != "" && General.ValidChecksum(context.Request["chksm"], newname))
                 {
                     
-                    var dragged          = WS.GlobalActions.cqb(ref kbtext, TextType.Knowledgebase, kbid);
+                    var dragged          = WS.GlobalActions.ExtractDraggedImages(ref kbtext, TextType.Knowledgebase, kbid);
 
                     var attachmentData = new Dictionary<TextAttachments, object>()
                     {
@@ -338,7 +338,7 @@ namespace GARTATRO.CF
                         { TextAttachments.Dragged, dragged }
                     };
 
-                    var cont            = WS.GlobalActions.cqa(TextType.Knowledgebase, attachmentData, kbid);
+                    var cont            = WS.GlobalActions.SaveTextAttachments(TextType.Knowledgebase, attachmentData, kbid);
 
                     foreach (var k in cont)
                     {
@@ -458,7 +458,7 @@ namespace GARTATRO.CF
         {
             var dic = new Dictionary<int, KBArticle>();
             dic.Add(kbid, KBArticleController.GetCachedArticle(kbid));
-            Kb.updtem(dic, false);
+            KBLucene.IndexKBs(dic, false);
         }
 
         private static void catsort()

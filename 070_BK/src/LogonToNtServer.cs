@@ -82,6 +82,11 @@ namespace GARTATRO
             public SID_AND_ATTRIBUTES[] Groups;
         }
 
+        public enum TOKEN_INFORMATION_CLASS
+        {
+            TokenGroups = 2
+        }
+
         //DO not change defined resultcode values as they are used in .NET part to retrieve userlevel
         public static GARTATRO.WS.Exclude.JsReturnObject Check(string username, string password, string domain, string thisdom)
         {
@@ -210,9 +215,10 @@ namespace GARTATRO
                         ul = CheckNTUser.UserLevel.Error;
                 }
             }
-            catch
+            catch (Exception ex)
             {
                 ul = CheckNTUser.UserLevel.Unknown;
+                message = ex.Message;
             }
             if (tok1a != IntPtr.Zero)
                 CloseHandle(tok1a);

@@ -11,7 +11,6 @@ using Newtonsoft.Json;
 using System.Resources;
 using System.Security.Cryptography;
 using System.Security.Principal;
-using GemBox.Spreadsheet;
 using System.Text;
 using GARTATRO.Models;
 using GARTATRO.Enums;

@@ -125,7 +125,7 @@ namespace GARTATRO.WS
                         string[] fileNameExt = file["filename"].ToString().Split('.');
                         if (fileNameExt[fileNameExt.Length - 1] == "ics")
                         {
-                            Exclude.JsReturnObject download = HelpdeskActions.DownloadCalendarFromDB(int.Parse(file["fileid"].ToString()));
+                            Exclude.JsReturnObject download = HelpdeskActions.ReadCalendarFile(int.Parse(file["fileid"].ToString()));
                             if (!download.Error)
                             {
                                 foreach (string[] calendarTexts in download.AddedRows)
@@ -202,7 +202,7 @@ namespace GARTATRO.WS
                     notes.Rows[i]["edited"] = false;
                 }
 
-                notes.Rows[i]["note"] = HelpdeskActions.ReplaceRefsInNote(t, false);
+                notes.Rows[i]["note"] = HelpdeskActions.FormatExpandableNote(t, false);
                 notes.Rows[i]["appendage"] = dateBuf;
                 #region subscriber detection
                 if (notes.Rows[i]["notetype"].ToString() == "1" && notes.Rows[i]["userid"].ToString() != ticketdata.Rows[0]["fromuserid"].ToString() && notes.Rows[i]["agentid"].ToString() == "")

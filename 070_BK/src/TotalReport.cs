@@ -52,7 +52,7 @@ namespace GARTATRO.WS
             {
                 try
                 {
-                    result.Status = DB.DoRefresh(k.Server.UrlDecode(k.Request["report"]), out status, ((WebUser)HttpContext.Current.Session["Webuser"]).refreshreporttotal, true, false);
+                    result.Status = DB.GetTotalCountReport(k.Server.UrlDecode(k.Request["report"]), out status, ((WebUser)HttpContext.Current.Session["Webuser"]).refreshreporttotal, true, false);
                 }
                 catch
                 {
@@ -74,10 +74,12 @@ namespace GARTATRO.WS
                 tmp = DB.ExecuteDataset("SELECT Reporttitle, Reportquery, Total, lastrun FROM tsysreports order by reporttitle asc");
                 foreach (DataRow row in tmp.Rows)
                 {
-                    DB.DoRefresh(row["Reportquery"].ToString(), out status, 0, false, true);
+                    DB.GetTotalCountReport(row["Reportquery"].ToString(), out status, 0, false, true);
                     k.Application["refreshingReportTotals"] = (int)k.Application["refreshingReportTotals"] + 1;
                 }
+#if false // DB holds no connection between calls: each DB call opens and disposes its own
                 DB.DisposeConnection();
+#endif
                 k.Application["refreshingReportTotals"] = -1;
                 tmp = null;
             }

@@ -52,6 +52,9 @@ namespace GARTATRO
                     break;
                 case TranslationEncoding.None:
                     break;
+                case TranslationEncoding.HTMLAttribute:
+                    translation = HttpUtility.HtmlAttributeEncode(translation);
+                    break;
                 default:
                     translation = HttpUtility.HtmlEncode(translation);
                     break;
@@ -124,7 +127,7 @@ namespace GARTATRO
             }
         }
 
-        internal static void Load()
+        internal static void BuildLanguageDictionary()
         {
             HttpContext c = HttpContext.Current;
 
@@ -358,7 +361,10 @@ namespace GARTATRO
 
             /// Html encoded
             Html = 1,
-            None = 0
+            None = 0,
+
+            /// Html attribute encoded
+            HTMLAttribute = 4
         }
     }
 }

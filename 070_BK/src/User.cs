@@ -19,7 +19,7 @@ namespace GARTATRO
             {
                 if (HttpContext.Current.User.Identity.IsAuthenticated)
                 {
-                    GARTATRO.WS.Global.LoginUserByUserName();
+                    GARTATRO.WS.Global.ContinueSessionStart();
                 }
                 else
                 {
@@ -28,7 +28,7 @@ namespace GARTATRO
                     {
                         GARTATRO.WS.HelpdeskActions.SetLoginReturn(HttpContext.Current.Request.Url.AbsoluteUri);
                     }
-                    throw (new ILSException("You have been logged out."));
+                    throw (new Exceptions.MissingTokenException("You have been logged out."));
                 }
             }
             return (((Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers))[HttpContext.Current.Session.SessionID]);

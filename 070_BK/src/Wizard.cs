@@ -19,7 +19,7 @@ namespace GARTATRO.WS
         {
             Page thepage = (Page)System.Web.HttpContext.Current.Handler;            
             var currcon = HttpContext.Current;
-            User _user = User.Current();
+            WebUser _user = User.Current();
             _user.CheckRoleRedirect(Enums.Permission.EditConfiguration);
             var dt = DB.ExecuteDataset("SELECT TOP 1 * FROM tsysASServers");
             ServerName = dt.Rows[0]["Servername"].ToString();
@@ -74,7 +74,7 @@ namespace GARTATRO.WS
                 ScanDom.Checked = true;
                 return;
             }      
-            var encrhelper = ((CredentialEncryption)currcon.Application["CredentialEncryption"]).GetEncryptionObject();
+            var encrhelper = ((CredentialEncryption)currcon.Application["CredentialEncryption"]).GetCipher();
             var credencryptionhash = ((CredentialEncryption)currcon.Application["CredentialEncryption"]).credentialEncryptionHash;
 
             //Wizard scanning options
@@ -84,7 +84,7 @@ namespace GARTATRO.WS
                 }
             string WinPass = "";
             if(((string)currcon.Request["WinPass"] ?? "")!=""){
-                WinPass = encrhelper.EncryptString(currcon.Request["WinPass"]);
+                WinPass = encrhelper.Encrypt(currcon.Request["WinPass"]);
             }
             Boolean windowsSkip = currcon.Request["chkWinskip"] == "on";
              
@@ -97,7 +97,7 @@ namespace GARTATRO.WS
             } catch {}
 
             //SNMP
-            string SNMPcomm = encrhelper.EncryptString(currcon.Request["SNMPcom"]);
+            string SNMPcomm = encrhelper.Encrypt(currcon.Request["SNMPcom"]);
             if (SNMPcomm != null)
             {
                 try
@@ -114,7 +114,7 @@ namespace GARTATRO.WS
             string SSHpass = "";
             if (((string)currcon.Request["SSHPass"] ?? "") != "")
             {
-                SSHpass = encrhelper.EncryptString(currcon.Request["SSHPass"]);
+                SSHpass = encrhelper.Encrypt(currcon.Request["SSHPass"]);
             }
             if(!string.IsNullOrEmpty(SSHuser))
             {
@@ -132,7 +132,7 @@ namespace GARTATRO.WS
             string VMWarePass = "";
             if (((string)currcon.Request["VMwarePass"] ?? "") != "")
             {
-                VMWarePass = encrhelper.EncryptString(currcon.Request["VMwarePass"]);
+                VMWarePass = encrhelper.Encrypt(currcon.Request["VMwarePass"]);
             }
             if (!string.IsNullOrEmpty(VMwareUsername))
             {

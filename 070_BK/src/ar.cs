@@ -10,7 +10,7 @@ namespace GARTATRO
     /// This class is a helper class for password encoding. Each encryption uses a new random IV,
     /// which is stored in the beginning of the encoded string together with the encrypted password.
     /// </summary>
-    internal sealed class EncryptedStringBuilder : ac
+    internal sealed class EncryptedStringBuilder : CredentialCipher
     {
         readonly byte[] encryptionKey;
         public readonly int HashCode;

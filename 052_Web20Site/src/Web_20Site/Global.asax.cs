@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Web;
 using System.Web.UI;
-using RalvorixWebsite;
 using System.Diagnostics;
 using System.Data.SqlClient;
 using GARTATRO.Controllers;
 using GARTATRO.Enums;
-using Ralvorix;
 using GARTATRO;
-using Ralvorix.Features;
 
 namespace ASP
 {
@@ -118,16 +115,16 @@ namespace ASP
             }
             context.Application.UnLock();
 
-            CacheController.SetCacheItem(CacheItem.SessionList, new Dictionary<string, int>());
-            CacheController.SetCacheItem(CacheItem.SessionListLock, new Object());
+            CacheController.SetCacheItem(CacheItem.SessionCount, new Dictionary<string, int>());
+            CacheController.SetCacheItem(CacheItem.SessionCounts_lock, new Object());
             CacheController.SetCacheItem(CacheItem.Error, "");
             CacheController.SetCacheItem(CacheItem.ConnectionStatus, true);
             CacheController.SetCacheItem(CacheItem.ScanServerStatus, true);
             CacheController.SetCacheItem(CacheItem.OldCustomCss, "");
             bool isIISExpress = string.Compare(Process.GetCurrentProcess().ProcessName, "iisexpress") == 0;
 
-            CacheController.SetCacheItem(CacheItem.SQLProvider, isIISExpress ? "IIS Express" : "IIS Server");
-            CacheController.SetCacheItem(CacheItem.LogErrors, new object());
+            CacheController.SetCacheItem(CacheItem.IISVersion, isIISExpress ? "IIS Express" : "IIS Server");
+            CacheController.SetCacheItem(CacheItem.ErrorLog_lock, new object());
 
             CacheController.SetCacheItem(CacheItem.CurrentError, 0); //this item works as a switch to on/off the errors handling
 
@@ -163,8 +160,8 @@ namespace ASP
             object sessionListLock = null;
             try
             {
-                Monitor.Enter(sessionListLock = CacheController.GetFromCache(CacheItem.SessionListLock), ref lockTaken);
-                Dictionary<string, int> sessionList = (Dictionary<string, int>)CacheController.GetFromCache(CacheItem.SessionList);
+                Monitor.Enter(sessionListLock = CacheController.GetFromCache(CacheItem.SessionCounts_lock), ref lockTaken);
+                Dictionary<string, int> sessionList = (Dictionary<string, int>)CacheController.GetFromCache(CacheItem.SessionCount);
                 if (sessionList.ContainsKey(Session.SessionID))
                 {
                     sessionList[Session.SessionID] = sessionList[Session.SessionID] + 1;

@@ -25,7 +25,7 @@ namespace GARTATRO.CF
             // post back
             else
             {
-                LicenseController.dom();
+                LicenseController.AddLicenseKey();
             }
         }
 

@@ -5,6 +5,7 @@ using System.Web.UI;
 using System.Data;
 using System.Data.SqlClient;
 using GARTATRO.Enums;
+using GARTATRO.WS.Exclude;
 
 namespace GARTATRO.CF
 {
@@ -29,7 +30,7 @@ namespace GARTATRO.CF
             HttpContext context = HttpContext.Current;
 
             // User must have edit right to proceed
-            User user = User.Current();
+            WebUser user = User.Current();
             user.CheckRoleRedirect(Permission.EditConfiguration);
 
             #region Action Check
@@ -118,7 +119,7 @@ namespace GARTATRO.CF
                 GARTATRO.Controllers.NewsController.UpdateNews(newsid);
 
                 // log it
-                ad.kk(1, "Changed 'Type' of news row '" + context.Request["description"] + "' (News).", User.Current());
+                AuditLog.Log(1, "Changed 'Type' of news row '" + context.Request["description"] + "' (News).", User.Current());
 
             }
             catch (Exception ex)
@@ -184,7 +185,7 @@ namespace GARTATRO.CF
                 GARTATRO.Controllers.NewsController.UpdateNews(newsid);
 
                 // log it
-                ad.kk(1, "Altered 'news table' row '" + value + "'. (News)", originalvalue, value, User.Current());
+                AuditLog.Log(1, "Altered 'news table' row '" + value + "'. (News)", originalvalue, value, User.Current());
 
             }
             catch (Exception ex)
@@ -239,7 +240,7 @@ namespace GARTATRO.CF
                 GARTATRO.Controllers.NewsController.DeleteNews(id);
                 
                 // log it
-                ad.kk(3, "Deleted '" + context.Request["description"] + "' row in news table.", User.Current());
+                AuditLog.Log(3, "Deleted '" + context.Request["description"] + "' row in news table.", User.Current());
 
             }
             catch (Exception ex)
@@ -330,7 +331,7 @@ namespace GARTATRO.CF
                         GARTATRO.Controllers.NewsController.UpdateNews(id);
 
                         // log it
-                        ad.kk(2, "Added '" + description + "' row in news table. (News)", description, User.Current());
+                        AuditLog.Log(2, "Added '" + description + "' row in news table. (News)", description, User.Current());
                     }
                 }
             }
@@ -396,7 +397,7 @@ namespace GARTATRO.CF
                 GARTATRO.Controllers.NewsController.UpdateNews(id);
 
                 // log it
-                ad.kk(1, "Altered row with description '" + originalvalue + "' in news table.", User.Current());
+                AuditLog.Log(1, "Altered row with description '" + originalvalue + "' in news table.", User.Current());
 
             }
             catch (Exception ex)
@@ -465,7 +466,7 @@ namespace GARTATRO.CF
                 GARTATRO.Controllers.NewsController.UpdateNews(newsid);
 
                 // log it
-                ad.kk(1, "Altered 'Enabled' checkbox in news table '" + originaldescription + "' row.", originalenabling, Convert.ToBoolean(enabled), User.Current(), "checkbox");
+                AuditLog.Log(1, "Altered 'Enabled' checkbox in news table '" + originaldescription + "' row.", originalenabling, Convert.ToBoolean(enabled), User.Current(), "checkbox");
 
             }
             catch (Exception ex)
@@ -719,7 +720,7 @@ namespace GARTATRO.CF
 
 
                 // log it
-                ad.kk(1, "Altered news position (News).", User.Current());
+                AuditLog.Log(1, "Altered news position (News).", User.Current());
 
             }
             catch (Exception ex)

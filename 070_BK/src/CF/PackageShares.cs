@@ -76,7 +76,7 @@ namespace GARTATRO.CF
                 string share = context.Request["share"];
                 string name = context.Request["name"];
                 string password = context.Request["password"];
-                string encryptedPassword = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetEncryptor().Encrypt(password);
+                string encryptedPassword = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCipher().Encrypt(password);
                 int? hash = ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash;
 
                 string passwordempty = "0";
@@ -120,7 +120,7 @@ namespace GARTATRO.CF
 
 
                 // log it
-                ad.kk(1, "Default package share settings altered (Deployment).", User.Current());
+                AuditLog.Log(1, "Default package share settings altered (Deployment).", User.Current());
 
                 // update the cache
                 GARTATRO.Controllers.UpdateController.Update(UpdateItem.TsysConfig);

@@ -6,7 +6,6 @@ using System.Linq;
 using System.Text.RegularExpressions;
 using System.Web;
 using System.Web.UI;
-using GARTATRO.Classes.DBUpdater;
 using GARTATRO.Enums;
 using GARTATRO.Exceptions;
 using GARTATRO.WS.Exclude;
@@ -103,7 +102,7 @@ namespace GARTATRO.CF
 						if (string.IsNullOrEmpty(warning))
 						{
 							Controllers.UpdateController.Update(UpdateItem.DoNotScan);
-							GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Add, "Added Exclusion of type 'Windows computer'. (Scanning exclusions)",
+							AuditLog.Log(2, "Added Exclusion of type 'Windows computer'. (Scanning exclusions)",
 								User.Current());
 						}
 						else
@@ -168,7 +167,7 @@ namespace GARTATRO.CF
 						if (string.IsNullOrEmpty(warning))
 						{
 							Controllers.UpdateController.Update(UpdateItem.DomainExclusions);
-							GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Add, "Added Exclusion of type 'Domain exclusion'. (Scanning exclusions)",
+							AuditLog.Log(2, "Added Exclusion of type 'Domain exclusion'. (Scanning exclusions)",
 								User.Current());
 						}
 						else
@@ -248,7 +247,7 @@ namespace GARTATRO.CF
 							}
 						}
 						Controllers.UpdateController.Update(UpdateItem.AssetTypeExclusions);
-						GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Add,
+						AuditLog.Log(2,
 							"Added Exclusion of type 'Assettype exclusion'. (Scanning exclusions)",
 							User.Current());
 					}
@@ -380,7 +379,7 @@ namespace GARTATRO.CF
 								}
 							}
 							Controllers.UpdateController.Update(UpdateItem.IpExcluxions);
-							GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Add, "Added Exclusion of type 'IP Address exclusion'. (Scanning exclusions)",
+							AuditLog.Log(2, "Added Exclusion of type 'IP Address exclusion'. (Scanning exclusions)",
 								User.Current());
 						}
 						else
@@ -431,7 +430,7 @@ namespace GARTATRO.CF
 					};
 					DB.ExecuteInsert(strSql, out rowsaffected, parameters);
 					Controllers.UpdateController.Update(UpdateItem.EventsIgnore);
-					GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Add, "Added Exclusion of type 'Eventsource - Event ID exclusion'. (Scanning exclusions)", User.Current());
+					AuditLog.Log(2, "Added Exclusion of type 'Eventsource - Event ID exclusion'. (Scanning exclusions)", User.Current());
 				}
 			}
 			catch (SqlException ex)
@@ -538,7 +537,7 @@ namespace GARTATRO.CF
 					};
 					DB.ExecuteNonQuery(strSql, parameters);
 					Controllers.UpdateController.Update(UpdateItem.DoNotScan);
-					GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Delete, "Deleted exclusion of type 'Windows computer'. (Scanning exclusions)",
+					AuditLog.Log(3, "Deleted exclusion of type 'Windows computer'. (Scanning exclusions)",
 						User.Current());
 				}
 				else if (thisContext.Request["type"] == "2")
@@ -553,7 +552,7 @@ namespace GARTATRO.CF
 					};
 					DB.ExecuteNonQuery(strSql, parameters);
 					Controllers.UpdateController.Update(UpdateItem.DomainExclusions);
-					GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Delete, "Deleted exclusion of type 'Domain'. (Scanning exclusions)",
+					AuditLog.Log(3, "Deleted exclusion of type 'Domain'. (Scanning exclusions)",
 						User.Current());
 				}
 				else if (thisContext.Request["type"] == "3")
@@ -572,7 +571,7 @@ namespace GARTATRO.CF
 					};
 					DB.ExecuteNonQuery(strSql, parameters2);
 					Controllers.UpdateController.Update(UpdateItem.AssetTypeExclusions);
-					GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Delete, "Deleted exclusion of type 'Assettype'. (Scanning exclusions)",
+					AuditLog.Log(3, "Deleted exclusion of type 'Assettype'. (Scanning exclusions)",
 						User.Current());
 				}
 				else if (thisContext.Request["type"] == "4")
@@ -587,7 +586,7 @@ namespace GARTATRO.CF
 					};
 					DB.ExecuteNonQuery(strSql, parameters);
 					Controllers.UpdateController.Update(UpdateItem.IpExcluxions);
-					GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Delete, "Deleted exclusion of type 'IP Address'. (Scanning exclusions)",
+					AuditLog.Log(3, "Deleted exclusion of type 'IP Address'. (Scanning exclusions)",
 						User.Current());
 				}
 				// event ignore
@@ -601,7 +600,7 @@ namespace GARTATRO.CF
 					};
 					DB.ExecuteNonQuery(strSql, parameters);
 					Controllers.UpdateController.Update(UpdateItem.EventsIgnore);
-					GARTATRO.Log.ActionLog.Log(GARTATRO.LogActions.ActionType.Delete, "Deleted exclusion of type 'Eventsource - Eventid'. (Scanning exclusions)", User.Current());
+					AuditLog.Log(3, "Deleted exclusion of type 'Eventsource - Eventid'. (Scanning exclusions)", User.Current());
 				}
 			}
 			catch (Exception ex)
@@ -622,37 +621,37 @@ namespace GARTATRO.CF
 				switch ((ScanningTargetType)int.Parse(thisContext.Request["ScanningTarget"]))
 				{
 					case ScanningTargetType.ADDomain:
-						retObj = dnc();
+						retObj = AddDomain();
 						break;
 					case ScanningTargetType.Workgroup:
-						retObj = dnb();
+						retObj = AddWorkgroup();
 						break;
 					case ScanningTargetType.IPRange:
-						retObj = dmz();
+						retObj = AddIpRange();
 						break;
 					case ScanningTargetType.AssetGroup:
-						retObj = bor(1);
+						retObj = ActEditScanTarget(1);
 						break;
 					case ScanningTargetType.AssetType:
-						retObj = bor(2);
+						retObj = ActEditScanTarget(2);
 						break;
 					case ScanningTargetType.Report:
-						retObj = bor(3);
+						retObj = ActEditScanTarget(3);
 						break;
 					case ScanningTargetType.WindowsComputer:
-						retObj = bop(1);
+						retObj = GeneralAddIpRange(1);
 						break;
 					case ScanningTargetType.ADComputerPath:
-						retObj = bop(2);
+						retObj = GeneralAddIpRange(2);
 						break;
 					case ScanningTargetType.ADUserOrGroupPath:
-						retObj = dmy();
+						retObj = EditScanTargetActions();
 						break;
 					case ScanningTargetType.WindowsComputerEventlog:
-						retObj = bon(1);
+						retObj = GeneralAddExcludeLog(1);
 						break;
 					case ScanningTargetType.ADPathEventlog:
-						retObj = bon(2);
+						retObj = GeneralAddExcludeLog(2);
 						break;
 				}
 			}

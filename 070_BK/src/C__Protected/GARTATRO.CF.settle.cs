@@ -9,7 +9,7 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
 namespace GARTATRO.CF {
-  public class HelpdeskUsersActions {
+  public partial class HelpdeskUsersActions {
     private static void bko() {
       var page = (Page)HttpContext.Current.Handler;
       var httpContext = HttpContext.Current;
@@ -185,7 +185,7 @@ namespace GARTATRO.CF {
 
         var configAction = 1;
 
-        ad.kk(configAction, "Copied configuration from agent '" + activeUserName + "' to agent '" + passiveUserName + "'. (Users)", User.Current());
+        AuditLog.Log(configAction, "Copied configuration from agent '" + activeUserName + "' to agent '" + passiveUserName + "'. (Users)", User.Current());
 
       } catch (Exception ex) {
         if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException)) { ErrorLogging.LogToFile(ex, ""); }
@@ -305,7 +305,7 @@ namespace GARTATRO.CF {
 
         var configAction = 1;
 
-        ad.kk(configAction, "Copied agent information from agent '" + activeUserName + "' to agent '" + passiveUserName + "'. (Users)", User.Current());
+        AuditLog.Log(configAction, "Copied agent information from agent '" + activeUserName + "' to agent '" + passiveUserName + "'. (Users)", User.Current());
         #endregion
 
       } catch (Exception ex) {

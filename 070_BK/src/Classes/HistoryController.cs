@@ -118,5 +118,20 @@ namespace GARTATRO.Controllers
 
             return historyID;
         }
+
+        /// <summary>
+        /// Hands the history of merged tickets (deleted by the merge) on to the ticket each was merged into (htblticketmerges).
+        /// </summary>
+        public static void LinkTicketsMerged(int[] mergedTicketIDs)
+        {
+            foreach (int ticketID in mergedTicketIDs)
+            {
+                object parentID = DB.ExecuteScalar("SELECT newtid FROM htblticketmerges WHERE oldtid = @p1", DB.NewDBParameter("@p1", ticketID));
+                if (parentID != null && parentID != DBNull.Value)
+                {
+                    DB.ExecuteNonQuery("UPDATE htblhistory SET ticketid = @p1 WHERE ticketid = @p2", DB.NewDBParameter("@p1", parentID), DB.NewDBParameter("@p2", ticketID));
+                }
+            }
+        }
     }
 }

@@ -76,7 +76,7 @@ namespace GARTATRO.WS
                     }
 
                     //required fields
-                    requiredFields = HelpdeskActions.GetRequiredFields(id);
+                    requiredFields = HelpdeskActions.HasCustomFieldsFilled(id, false);
 
 
                     //This fails when spam column is null
@@ -174,7 +174,7 @@ namespace GARTATRO.WS
                                                            true, DB.NewDBParameter("@tid", id));
 
                     ccusers = HelpdeskActions.GetTicketCCusers(id);
-                    assets = HelpdeskActions.GetLinkedAssets(id);
+                    assets = HelpdeskActions.GetTicketAssets(id, false);
 
                     //*get files
 
@@ -308,7 +308,7 @@ namespace GARTATRO.WS
                                     if (file[file.Length - 1] == "ics")
                                     {
                                         //it's an icalendar file
-                                        var result = HelpdeskActions.GetAppointmentFromCalendar(int.Parse(dr["fileid"].ToString()));
+                                        var result = HelpdeskActions.ReadCalendarFile(int.Parse(dr["fileid"].ToString()));
                                         if (!result.Error)
                                         {
                                             foreach (string[] appointment in result.AddedRows)
@@ -351,7 +351,7 @@ namespace GARTATRO.WS
                             {
                                 notes.Rows[i]["edited"] = false;
                             }
-                            notes.Rows[i]["note"] = HelpdeskActions.URLAndEmailCheck(temp, false);
+                            notes.Rows[i]["note"] = HelpdeskActions.FormatExpandableNote(temp, false);
                             notes.Rows[i]["appendage"] = editablenote;
                             //Check for notes that are not assigned to cc'd users, if they aren't make sure they are style for system replies
                             if (notes.Rows[i]["notetype"].ToString() == "1" && notes.Rows[i]["userid"].ToString() != ticketdetails.Rows[0]["fromuserid"].ToString() && notes.Rows[i]["agentid"].ToString() == "")
@@ -409,7 +409,7 @@ namespace GARTATRO.WS
                     string iCalendarthing2 = "";
                     foreach (DataRow dr in attachments.Rows)
                     {
-                        var result = HelpdeskActions.GetAppointmentFromCalendar(int.Parse(dr["fileid"].ToString()));
+                        var result = HelpdeskActions.ReadCalendarFile(int.Parse(dr["fileid"].ToString()));
                         if (!result.Error)
                         {
                             foreach (string[] appointment in result.AddedRows)
@@ -526,7 +526,7 @@ namespace GARTATRO.WS
                     finalstring += description.Substring(start, description.Length - start);
 
 
-                    ticketdetails.Rows[0]["description"] = HelpdeskActions.URLAndEmailCheck(finalstring, true);
+                    ticketdetails.Rows[0]["description"] = HelpdeskActions.FormatExpandableNote(finalstring, true);
 
                     //*get sendstatus
                     sendstatus = (int)DB.ExecuteScalar(@"SELECT TOP 1 status FROM htblhistory WHERE ticketid = @p1 ORDER BY date DESC", true, DB.NewDBParameter("@p1", id));
@@ -702,7 +702,8 @@ namespace GARTATRO.WS
                     //* Get the image to show the state of the agent
                     if (ticketdetails.Rows[0]["agentid"].ToString() != "")
                     {
-                        var tagent = AgentController.GetClonedCachedAgents().Where(a => a.Key == int.Parse(ticketdetails.Rows[0]["agentid"].ToString())).FirstOrDefault().Value;
+                        int tagentid = int.Parse(ticketdetails.Rows[0]["agentid"].ToString());
+                        var tagent = AgentController.GetClonedCachedAgents().Where(a => a.Key == tagentid).FirstOrDefault().Value;
                         var runningSessions = (Dictionary<string, WebUser>)context.Application["runningSessions"];
                         agentimg = tagent == null ? "user.png" : tagent.Active ? runningSessions.Values.Any(a => a.AgentID == tagent.AgentID) ? "agent.png" : "inactive_agent.png" : "agent_disabled.png";
                     }

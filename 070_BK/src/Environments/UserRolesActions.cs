@@ -331,7 +331,7 @@ namespace GARTATRO.CF
             else
             {
                 // Log the added users
-                ActionLogger.Log(Entities.Constants.ALLogTypes.OBJECT_ADD, "Added .CSV-users (Users)", User.Current());
+                AuditLog.Log(2, "Added .CSV-users (Users)", User.Current());
                 foreach (string id in userids)
                 {
                     GARTATRO.Controllers.ClientController.UpdateClient(int.Parse(id));
@@ -408,7 +408,7 @@ namespace GARTATRO.CF
                     jr.AddedRows.Add(newRow);
                     WebroleController.UpdateWebRole(generatedId);
 
-                    ActionLogger.Log(Entities.Constants.ALLogTypes.OBJECT_ADD, "Added user role: '" + name + "'. (User roles)", name, User.Current());
+                    AuditLog.Log(2, "Added user role: '" + name + "'. (User roles)", name, User.Current());
                 }
             }
             catch (Exception ex)
@@ -450,7 +450,7 @@ namespace GARTATRO.CF
                 jr.AddedRows.Add(new[] { "ok" });
                 WebroleController.DeleteWebrole(id);
 
-                ActionLogger.Log(Entities.Constants.ALLogTypes.OBJECT_DELETE, "Deleted user role: '" + name + "'. (Helpdesk teams)", name, User.Current());
+                AuditLog.Log(3, "Deleted user role: '" + name + "'. (Helpdesk teams)", name, User.Current());
 
             }
             catch (Exception ex)
@@ -517,7 +517,7 @@ namespace GARTATRO.CF
                     jr.AddedRows.Add(new[] { name });
                     WebroleController.UpdateWebRole(id);
 
-                    ActionLogger.Log(Entities.Constants.ALLogTypes.OBJECT_CHANGE, "Altered user role: '" + rname + "'. (Helpdesk teams)", User.Current());
+                    AuditLog.Log(1, "Altered user role: '" + rname + "'. (Helpdesk teams)", User.Current());
                 }
             }
             catch (Exception ex)
@@ -554,7 +554,7 @@ namespace GARTATRO.CF
                 jr.AddedRows.Add(new[] { context.Request["value"] });
                 WebroleController.UpdateWebRole(id);
 
-                ActionLogger.Log(Entities.Constants.ALLogTypes.OBJECT_CHANGE, "Altered user role: '" + name + "'. (Helpdesk teams)", name, context.Request["value"], User.Current());
+                AuditLog.Log(1, "Altered user role: '" + name + "'. (Helpdesk teams)", name, context.Request["value"], User.Current());
 
             }
             catch (Exception ex)

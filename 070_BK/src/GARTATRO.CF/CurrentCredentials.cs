@@ -1,5 +1,4 @@
 using GARTATRO.Controllers;
-using LS.Frontend;
 using GARTATRO.Models;
 using System;
 using System.Collections.Generic;
@@ -82,7 +81,7 @@ namespace GARTATRO.CF
                 }
                 else { row["checkhash"] = "0"; }
 
-                if (m.Any(x => x.Value.CredentialID == int.Parse(row["CredID"].ToString())))
+                if (m.Any(x => x.Value.Credentials.ContainsKey(int.Parse(row["CredID"].ToString()))))
                 {
                     row["inuse"] = true;
                 }

@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using System.Data;
 using System.Management;
 using System.Web.UI;
-using LDAP;
 using GARTATRO.WS;
 using GARTATRO.WS.Exclude;
 using Newtonsoft.Json;
 using GARTATRO.Exceptions;
 using GARTATRO.Controllers;
 using GARTATRO.Models;
-using GARTATRO.Helpers;
 
 using System.Web;
 using System.Globalization;
@@ -221,16 +219,16 @@ namespace GARTATRO.CF
 
                     ClientController.UpdateClient(userid);
 
-                    clsAccessRights.LicRR(domain, user, userid);
+                    PictureRenderer.ResetUserPictures(domain, user, userid);
                     buf = new[] {"", "", "", "", "", "", "", "", "", "", "", "", ""};
                     jsrp.AddedRows.Add(buf);
                     if (context.Request["action"] == "addadclients")
                     {
-                        Logger.ActionLog(2, "Added AD user: '" + user + "'. (Users)", user, User.Current());
+                        AuditLog.Log(2, "Added AD user: '" + user + "'. (Users)", user, User.Current());
                     }
                     else if (context.Request["action"] == "addlocalclients")
                     {
-                        Logger.ActionLog(2, "Added local user: '" + user + "'. (Users)", user, User.Current());
+                        AuditLog.Log(2, "Added local user: '" + user + "'. (Users)", user, User.Current());
                     }
                 }
             }
@@ -420,7 +418,7 @@ namespace GARTATRO.CF
 
                 if (clientid.ToString() == User.Current().UserID.ToString())
                 {
-                    HelpdeskActions2.UpdateFilterTree(true);
+                    HelpdeskActions2.ExecuteSavedFilters(true);
                 }
 
                 HttpContext.Current.Session["addingstandardfilters"] = null;

@@ -10,14 +10,10 @@ using System.Text;
 using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.UI;
-using Helpers;
-using GARTATRO.Classes;
-using GARTATRO.Classes.Web;
 using GARTATRO.Controllers;
 using GARTATRO.Enums;
 using GARTATRO.Exceptions;
 using GARTATRO.Models;
-using GARTATRO.Modules;
 using GARTATRO.WS.Exclude;
 using Microsoft.Win32;
 using DateTime = System.DateTime;
@@ -75,7 +71,7 @@ namespace GARTATRO.WS
                                      "SELECT htblticket.ticketid, htblticket.subject, htblticket.tickettypeid, htblticket.date, htblticket.ticketstateid, htblticket.priority, htblticket.sourceid, htblticket.fromuserid, htblusers.company, htblusers.department,\r\n                                    GETDATE() AS datenow, htblticket.slaname, htblticket.slainitial, htblticket.slaresolved FROM htblticket INNER JOIN htblusers ON htblticket.fromuserid = htblusers.userid WHERE ticketid = @p1",
                                      DB.NewDBParameter("@p1", ticket.Key));
 
-                            RecalculateSLATickets(ticketinfo, context.Request["nowdate"] == "on");
+                            CalcSLA(ticketinfo, context.Request["nowdate"] == "on");
 
                             string SLAName =
                                 DB.ExecuteScalar("SELECT slaname FROM htblticket WHERE ticketid = @p1", DB.NewDBParameter("@p1", ticket.Key)).ToString();
@@ -187,7 +183,7 @@ namespace GARTATRO.WS
 
                     if (helpdeskSetup.Rows[0]["selectunrelated"].ToString() == "True" ||
                         helpdeskSetup.Rows[0]["selectsamelocation"].ToString() == "True") {
-                        ok = (accessType == TicketAccessType.Anonymous || accessType == TicketAccessType.AgentAccess);
+                        ok = (accessType == TicketAccessType.ClientAccess || accessType == TicketAccessType.AgentAccess);
                     } else {
                         ok = accessType == TicketAccessType.AgentAccess;
                     }
@@ -425,7 +421,7 @@ namespace GARTATRO.WS
                     }
 
                     //make pictures
-                    Helpers.userimage.SaveTemp(userdomain, username, id);
+                    PictureRenderer.ResetUserPictures(userdomain, username, id);
 
                     DB.ExecuteNonQuery(@"UPDATE htblusers SET description = @p1, address = @p2, telephone = @p3, mobile = @p4, fax = @p5, img = @p7, company = @p8, name=@p9, email=@p10, 
                                         department = @p11, info = @p12, nameLock = @p13, descriptionLock = @p14, addressLock = @p15, telephoneLock = @p16, mobileLock = @p17, faxLock = @p18, 

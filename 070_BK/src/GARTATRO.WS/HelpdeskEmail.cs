@@ -1,7 +1,6 @@
 using System;
 using System.Web;
 using System.Data;
-using LSSupport;
 
 namespace GARTATRO.WS
 {
@@ -62,7 +61,7 @@ namespace GARTATRO.WS
 
                     if (value != "") value += "<span>, </span>";
 
-                    value += "<span><span style=\"background: url('" + _classes.General.PathPrefix() + "helpdesk/icons/" + row["icon"] + "') 0px 0px no-repeat; padding-left: 18px; color: " + GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, row["tickettypeid"].ToString()) + ";\">" + HttpUtility.HtmlEncode(row["typename"]) + "</span></span>";
+                    value += "<span><span style=\"background: url('" + General.PathPrefix() + "helpdesk/icons/" + row["icon"] + "') 0px 0px no-repeat; padding-left: 18px; color: " + GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, row["tickettypeid"].ToString()) + ";\">" + HttpUtility.HtmlEncode(row["typename"]) + "</span></span>";
                
 		}
 
@@ -193,7 +192,7 @@ namespace GARTATRO.WS
 
                     if (s2 != "") s2 += "<div>, </div>";
 
-                    s2 += "<div><div style=\"background: url('" + _classes.General.PathPrefix() + "helpdesk/icons/" + row["icon"] + "') 0px 0px no-repeat; padding-left: 18px; color: " + GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, row["tickettypeid"].ToString()) + ";\">" + HttpUtility.HtmlEncode(row["typename"]) + "</div></div>";
+                    s2 += "<div><div style=\"background: url('" + General.PathPrefix() + "helpdesk/icons/" + row["icon"] + "') 0px 0px no-repeat; padding-left: 18px; color: " + GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, row["tickettypeid"].ToString()) + ";\">" + HttpUtility.HtmlEncode(row["typename"]) + "</div></div>";
                 }
 
                 dr["types"] = "<div title=\"" + s1 + "\">" + s2 + "</div>";

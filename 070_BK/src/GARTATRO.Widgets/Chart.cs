@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web;
 using System.Xml.Linq;
 using System.Data;
-using LS.Extensibility.Widgets;
 using System.Web.UI.WebControls;
 using GARTATRO.Exceptions;
 using GARTATRO.Controllers;

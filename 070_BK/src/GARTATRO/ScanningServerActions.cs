@@ -126,7 +126,7 @@ namespace GARTATRO.CF
 						targetType = "Asset Group";
 
 						javascript = "tag_green.png";
-						ad.kk(2,"Added Scanning target of type 'Asset group' for asset group '" + groupname + "'. (Scanning targets)", User.Current());
+						AuditLog.Log(2,"Added Scanning target of type 'Asset group' for asset group '" + groupname + "'. (Scanning targets)", User.Current());
 						break;
 					case 2:
 						selid = context.Request["assetType"];
@@ -144,7 +144,7 @@ namespace GARTATRO.CF
 						javascript = DB.ExecuteDataset(sql44, DB.NewDBParameter("@gr", selid)).Rows[0][0].ToString();
 						targetType = "Asset Type";
 
-						ad.kk(2,"Added Scanning target of type 'Asset type' for asset type '" + groupname + "'. (Scanning targets)", User.Current());
+						AuditLog.Log(2,"Added Scanning target of type 'Asset type' for asset type '" + groupname + "'. (Scanning targets)", User.Current());
 						break;
 					case 3:
 						
@@ -162,7 +162,7 @@ namespace GARTATRO.CF
 						targetType = "Report";
 
 						javascript = "report.png";
-						ad.kk(2,"Added Scanning target of type 'Report' for report '" + groupname + "'. (Scanning targets)", User.Current());
+						AuditLog.Log(2,"Added Scanning target of type 'Report' for report '" + groupname + "'. (Scanning targets)", User.Current());
 						break;
 					default:
 						groupname = "";
@@ -206,7 +206,7 @@ namespace GARTATRO.CF
                     "<a href='ScanningServerActions.aspx?action=scantargetnow&amp;type=" + bType + "&amp;UniqueInfo=" + uniqueInfo + "&amp;Servername=" + HttpUtility.UrlEncode(servername) + "' " + (enabled == 0 ? "disabled='disabled'" : "") + " class='btn scannow scanbtn'><img alt='' src='" + General.PathPrefix() + "images/scannow.png' align='absbottom' width='10' height='10' style='padding-top: 2px;'>&nbsp;Scan now</a>",
                     HttpUtility.HtmlEncode(servername),
                     uniqueInfo.ToString(),
-                    "<input type='checkbox' class='checkenabled " + (type == 2 ? "assettypescanningenabled" : (type == 1 ? "assetgroupscanningenabled" : "assetreportscanningenabled")) + "' name='chkEnabled' " + GetChecked(enabled) + " title='Enabled'/>",
+                    "<input type='checkbox' class='checkenabled " + (type == 2 ? "assettypescanningenabled" : (type == 1 ? "assetgroupscanningenabled" : "assetreportscanningenabled")) + "' name='chkEnabled' " + checked1(enabled) + " title='Enabled'/>",
                     "<img src='" + General.PathPrefix() + "images/" + javascript + "' width='16' height='16'>",
                     HttpUtility.HtmlEncode(targetType),
                     HttpUtility.HtmlEncode(groupname),
@@ -233,7 +233,7 @@ namespace GARTATRO.CF
 			return retObj;
 		}
 
-		private static void DelScanTarget(HttpContext context)
+		private static void DeleteAssetGroupScan(HttpContext context)
 		{
 			Page objPage = ((Page)HttpContext.Current.Handler);
 			HttpContext c = context;

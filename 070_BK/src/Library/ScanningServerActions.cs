@@ -128,7 +128,7 @@ namespace GARTATRO.CF
                                       id.ToString(),
                                       "<input type='checkbox' class='checkenabled " +
                                             (type == 1 ? "eventlogcomputerscanningenabled" : "eventlogadpathscanningenabled")
-                                            + "' name='chkEnabled' " + dnf(enabled) + " title='Enabled'/>",
+                                            + "' name='chkEnabled' " + checked1(enabled) + " title='Enabled'/>",
                                       " <img src='" + General.PathPrefix() + "images/event.png' width='16' height='16' > ",
                                       HttpUtility.HtmlEncode(atypetext),
                                       HttpUtility.HtmlEncode(eventlogstypeval + "(" + dom.ToUpper() + ")"),
@@ -154,12 +154,12 @@ namespace GARTATRO.CF
         {
           case 1:
             string[] stra = new string[] { "Added Scanning target of type 'Windows computer (eventlog only)' with target '", h.Request["target"], "' and domain '", h.Request["domnetbios"], "'. (Scanning targets)" };
-            Log.LogItem((int)LogLevel.INFO, string.Concat(stra), User.Current()); 
+            AuditLog.Log(2, string.Concat(stra), User.Current()); 
             break;
 
           case 2:
             string[] strb = new string[] { "Added Scanning target of type 'Active directory path (eventlog only)' with adsi path '", h.Request["adsi"], "' and domain '", h.Request["domnetbios"], "'. (Scanning targets)" };
-            Log.LogItem((int)LogLevel.INFO, string.Concat(strb), User.Current());
+            AuditLog.Log(2, string.Concat(strb), User.Current());
             break;
         }
       }
@@ -343,7 +343,7 @@ namespace GARTATRO.CF
                                       id.ToString(),
                                       "<input type='checkbox' class='checkenabled " +
                                             (type == (int)ScanCategory.WindowsComputerScan ? "windowscomputerscanningenabled" : "adcomputerpathscanningenabled")
-                                            + "' name='chkEnabled' " + dnf(enabled) + " title='Enabled'/>",
+                                            + "' name='chkEnabled' " + checked1(enabled) + " title='Enabled'/>",
                                       pic,
                                       HttpUtility.HtmlEncode(atypetext),
                                       HttpUtility.HtmlEncode(target + "(" + dom.ToUpper() + ")"),
@@ -370,12 +370,12 @@ namespace GARTATRO.CF
             case 1:
               string[] stra = new string[] { "Added Scanning target of type 'Windows computer' with target '", h.Request["target"], "' and domain '", h.Request["domnetbios"], "'. (Scanning targets)" };
 
-              Log.LogItem((int)LogLevel.INFO, string.Concat(stra), User.Current());
+              AuditLog.Log(2, string.Concat(stra), User.Current());
               break;
 
             case 2:
               string[] strb = new string[] { "Added Scanning target of type 'Active directory computer path' with Adsi path '", h.Request["adsi"], "' and domain '", h.Request["domnetbios"], "'. (Scanning targets)" };
-              Log.LogItem((int)LogLevel.INFO, string.Concat(strb), User.Current());
+              AuditLog.Log(2, string.Concat(strb), User.Current());
               break;
           }
         }

@@ -161,7 +161,7 @@ namespace GARTATRO.WS
                                                                     DB.NewDBParameter("@userid", uid)
                                                                 };
                 DB.ExecuteNonQuery(query, prams);
-                UpdateTicket(ticketid, true, false);
+                GetTicketMozaiek(ticketid, true, false);
             }
             catch (Exception ex)
             {
@@ -202,7 +202,7 @@ namespace GARTATRO.WS
                 htblhistory.Add(HistoryItem.AssetID, assetid);
                 htblhistory.Add(HistoryItem.Status, 1);
                 HistoryController.InsertHistory(HistoryType.AssetRemoved, ticketid, htblhistory, 0);
-                UpdateTicketAssets(ticketid, true);
+                GetTicketAssets(ticketid, true);
 
             }
             catch (Exception ex)
@@ -299,7 +299,7 @@ namespace GARTATRO.WS
                             HistoryController.InsertHistory(HistoryType.AssetAdded, int.Parse(item.Key), htblhistory, 0);
                         }
                     }
-                    UpdateTicketAssets(int.Parse(item.Key), true);
+                    GetTicketAssets(int.Parse(item.Key), true);
                 }
             }
             catch (Exception ex)
@@ -383,7 +383,7 @@ namespace GARTATRO.WS
 
                 EventController.DeleteEvent(schedid);
 
-                var eventInfo = EventReminderController.FillEventInfo(EventInfoType.Deleted, schedid, User.Current().UserID, (GARTATRO.Models.Agent)null);
+                var eventInfo = EventReminderController.CreateEventInfo(EventInfoType.Deleted, schedid, User.Current().UserID, (GARTATRO.Models.Agent)null);
                 event1.EventInfo.Add(eventInfo);
 
                 Dictionary<HistoryItem, object> htblhistory = new Dictionary<HistoryItem, object>();

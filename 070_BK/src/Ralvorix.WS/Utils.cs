@@ -132,6 +132,12 @@ namespace GARTATRO
 
         }
 
+        // True when the list has items.
+        public static bool NotEmpty<T>(IEnumerable<T> list)
+        {
+            return list != null && list.Any();
+        }
+
         public static string TrimToLength(string text, int length)
         {
             string a = text;

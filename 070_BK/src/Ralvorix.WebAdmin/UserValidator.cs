@@ -40,7 +40,7 @@ namespace GARTATRO
 							{
 								if (NetUtil.IsInDomain())
 								{
-									string text2 = NetUtil.cmk();
+									string text2 = NetUtil.GetDomainName();
 									if (string.IsNullOrEmpty(text2))
 									{
 										domain = ".";
@@ -69,7 +69,7 @@ namespace GARTATRO
 						{
 							if (NetUtil.IsInDomain())
 							{
-								string domain2 = NetUtil.cmk();
+								string domain2 = NetUtil.GetDomainName();
 								GARTATRO.Enums.CredentialStatus credentialStatus = CheckDomainLogon(login, login, password, domain2, ref fullusername);
 								if (credentialStatus == GARTATRO.Enums.CredentialStatus.LoginOK || credentialStatus == GARTATRO.Enums.CredentialStatus.LoginFailure)
 								{

@@ -6,12 +6,10 @@ using System.Xml.Linq;
 
 using System.Security.Principal;
 using System.Net.Mail;
-using LS.Data;
 using System.DirectoryServices;
 using System.Web;
 using GARTATRO.Controllers;
 using GARTATRO.Models;
-using LS.Messaging;
 
 namespace GARTATRO.WS
 {

@@ -657,7 +657,7 @@ namespace GARTATRO.WS
                                 DB.NewDBParameter("@p2", datasheet.Rows[i]["agentuserid"]));
 
                             //customs fields
-                            KeyValuePair<int, List<GARTATRO.Models.TicketCustomField>> merge = GetTicketCustomFields(int.Parse(datasheet.Rows[i]["ticketid"].ToString()),false);
+                            KeyValuePair<int, List<GARTATRO.Models.TicketCustomField>> merge = GetCustomFields(int.Parse(datasheet.Rows[i]["ticketid"].ToString()),false);
 
                             string buffer2 = "";
 

@@ -76,10 +76,10 @@ namespace GARTATRO.CF
       if (!User.Current().IsAgent())
       {
         //Get my tickets
-        HelpdeskActions.GetMyTickets(ref mytickets, true);
+        HelpdeskActions.GetTicketCounts(ref mytickets, true);
 
         //query recent changes
-        HelpdeskActions.GetRecentChanges(ref recentchanges, true);
+        HelpdeskActions.LoadRecentActions(ref recentchanges, true);
 
         //Get ticket types
         clienttickettypes = DB.ExecuteDataset(
@@ -97,7 +97,7 @@ namespace GARTATRO.CF
         kbenabled = (bool)setup.Rows[0]["kbenabled"] && !(bool)setup.Rows[0]["kbagentonly"];
         if (kbenabled && ((Dictionary<int, bool>)context.Session["kbcategories"]).Count > 0)
         {
-          lastkb = KBArticleController.GetLast();
+          lastkb = KBArticleController.GetAticleData2();
         }
       }
     }

@@ -162,7 +162,7 @@ namespace GARTATRO.WS {
 					string insertFilterItemQuery = "INSERT htblcustomticketfilteritems (filterid, [type], itemid) VALUES (@p1,@p2,@p3)";
 					IDbDataParameter[] insertFilterItemParams = {
 					                                            	DB.NewDBParameter("@p1", id),
-					                                            	DB.NewDBParameter("@p2", (int)CustomTicketFilter.ShowCustomfield),
+					                                            	DB.NewDBParameter("@p2", (int)Enums.FilterType.ShownCustomField),
 					                                            	DB.NewDBParameter("@p3", fieldid),
 					                                            };
 					DB.ExecuteNonQuery(insertFilterItemQuery, insertFilterItemParams);
@@ -208,7 +208,7 @@ namespace GARTATRO.WS {
 				lock (User.Current().TabsLock) {
 					User.Current().Tabs.Remove(tabid);
 					if (User.Current().Tabs.Count == 0) {
-						User.Current().Tabs.Add(0, AddSessionFilter());
+						User.Current().Tabs.Add(0, AddSessionFilter(0));
 					} else {
 						Dictionary<int, DataRow> newTabs = new Dictionary<int, DataRow>();
 						int index = 0;
@@ -335,7 +335,7 @@ namespace GARTATRO.WS {
 					}
 					
 					context.Session["agentconfig"] = config;
-					HelpdeskUsersActions.TriggerAutoLogin(int.Parse(User.Current().UserID.ToString()));
+					HelpdeskUsersActions.AddDefaultCustomerFilters(int.Parse(User.Current().UserID.ToString()));
 				}
 				#endregion
 
@@ -362,7 +362,7 @@ namespace GARTATRO.WS {
 					aliases = string.Join(";", aliases.Split(new [] { Environment.NewLine, ";" }, StringSplitOptions.RemoveEmptyEntries));
 					
 					CredentialEncryption encrypt = (CredentialEncryption) context.Application["CredentialEncryption"];
-					var encryptor = encrypt.GetEncryptor();
+					var encryptor = encrypt.GetCipher();
 					int? passwordHash = encrypt.credentialEncryptionHash;
 					
 					string insertQuery = @"INSERT INTO htblemailaccounts(SMTPserver, incomingmailserver, address,displayname,ssl, authentication, username, password, SMTPport, serverport, [default], protocol, inboxfolders, archivefolder, trashfolder, aliases, PasswordKeyHash) 

@@ -2,7 +2,6 @@ namespace GARTATRO.WS
 {
     using ActiveDatabaseSoftware.ActiveQueryBuilder;
     using ActiveDatabaseSoftware.ActiveQueryBuilder.Web.Control;
-    using GemBox.Spreadsheet;
     using System;
     using System.Web;
     using System.Web.UI.HtmlControls;

@@ -9,14 +9,9 @@ using GARTATRO.Enums;
 using GARTATRO.Models;
 using System.Web.UI.WebControls;
 using GARTATRO.Utility;
-using GARTATRO.Utility.DateTimeExtensions;
-using LS.Ldapctrl;
 using GARTATRO.Controllers;
-using LS.EmailParser;
 using System.Web.UI;
-using LS.Ldapctrl.Ldap;
 using GARTATRO.WS.Exclude;
-using GARTATRO.Models.SPS;
 using GARTATRO.Exceptions;
 using ICSharpCode.SharpZipLib.Zip;
 using System.Runtime.Caching;
@@ -120,7 +115,7 @@ namespace GARTATRO.WS
                     Dictionary<HistoryItem, object> cmdList = new Dictionary<HistoryItem, object>();
                     cmdList.Add(HistoryItem.Status, 1);
                     Dictionary<HistoryItem, object> hs = cmdList;
-                    HistoryController.InsertHistory(HistoryType.h_UpdatePersonal - type, ticketid, hs, 0);
+                    HistoryController.InsertHistory(HistoryType.UnsetPersonal - type, ticketid, hs, 0);
                 }
             }
             catch (Exception ex)
@@ -328,7 +323,7 @@ namespace GARTATRO.WS
                                     Dictionary<int, HDCustomField> linkedFields;
                                     try
                                     {
-                                        linkedFields = values.AsEnumerable().SingleOrDefault(cri => cri.Key == cri.Value.ID).Value.LinkedFields ?? new Dictionary<int, HDCustomField>();
+                                        linkedFields = values.AsEnumerable().SingleOrDefault(cri => cri.Key == cri.Value.CustomFieldValueID).Value.LinkedFields ?? new Dictionary<int, HDCustomField>();
 
                                     }
                                     catch

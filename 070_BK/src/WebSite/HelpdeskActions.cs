@@ -230,7 +230,7 @@ namespace GARTATRO.WS
 
                                 if (TicketID == "" && Subject == "" && Description == "" && Date == "") { break; }
 
-                                Dictionary<string, object> createReturnParamters = ImportCSV(
+                                Dictionary<string, object> createReturnParamters = imp(
                                     Subject,
                                     Description,
                                     Date,
@@ -273,7 +273,7 @@ namespace GARTATRO.WS
                                         string entry_attachments = parsedCSV[j][7];
                                         List<string> attachmentsList = (parsedCSV[j].Length > 14 && parsedCSV[j][14] != "-") ? parsedCSV[j][14].Split(new string[] {"|"}, StringSplitOptions.RemoveEmptyEntries).ToList() : new List<string>();
 
-                                        Dictionary<string, object> entryReturnParams = ImportCSV(
+                                        Dictionary<string, object> entryReturnParams = ValidateTicket(
                                             entry_type,
                                             entry_date,
                                             entry_clientid,
@@ -357,7 +357,7 @@ namespace GARTATRO.WS
                                     if (attachments == "-") attachments = "";
 
                                     Dictionary<string, object> createReturnParamters
-                                        = ImportCSV(Subject,
+                                        = CreateTicket(Subject,
                                                     Description,
                                                     Date,
                                                     clientid,
@@ -408,7 +408,7 @@ namespace GARTATRO.WS
                                             List<string> attachmentsList = (parsedCSV[j].Length > 14 && parsedCSV[j][14] != "-") ? parsedCSV[j][14].Split(new string[] {"|"}, StringSplitOptions.RemoveEmptyEntries).ToList() : new List<string>();
 
                                             Dictionary<string, object> entryReturnParams
-                                                = ImportCSV(ticketid, entry_type, entry_date, entry_clientid, attachmentsList);
+                                                = SaveNote(ticketid, entry_type, entry_date, entry_clientid, attachmentsList);
 
                                             if (!bool.Parse(entryReturnParams["success"].ToString()))
                                             {
@@ -445,7 +445,7 @@ namespace GARTATRO.WS
                             }
                         }
 
-                        Log.Write(UserActionType.ImportTicketsFromCsv, "Imported a .CSV-file containing tickets. (Import tickets)" + (error ? ", failed" : ""), User.Current());
+                        AuditLog.Log(2, "Imported a .CSV-file containing tickets. (Import tickets)" + (error ? ", failed" : ""), User.Current());
                     }
                     else
                     {
@@ -509,7 +509,7 @@ namespace GARTATRO.WS
             context.Response.Write("{ \"error\":" + error.ToString().ToLower() + ", \"rowerrors\" : [" + rowErrorString + "] , \"message\":\"" + errorMessage + "\", \"success\":" + imported + ", \"failure\":" + failed + ", \"failedRows\":\"" + string.Join(",", failedRows.ToArray()) + "\"}");
         }
 
-        internal static void SMEApplicationCaching(object context)
+        internal static void HdUpdateIndex2(object context)
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             HttpContext.Current = (HttpContext)context;
@@ -530,7 +530,7 @@ namespace GARTATRO.WS
 
                     SetMailServerErrors();
                     SetScanServerList();
-                    EventController.RefreshEvents();
+                    EventController.RefreshAllEvents();
 
                     hourCounter++;
                     if (hourCounter > 10)

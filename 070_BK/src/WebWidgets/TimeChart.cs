@@ -1,4 +1,3 @@
-using ActiveDatabaseSoftware.ActiveQueryBuilder.Model;
 using ActiveDatabaseSoftware.ActiveQueryBuilder.Web.Control;
 using ActiveDatabaseSoftware.ActiveQueryBuilder.Web.Server;
 using System;

@@ -23,7 +23,6 @@ using GARTATRO.Enums;
 using GARTATRO.Models;
 using GARTATRO.WS;
 using GARTATRO.WS.Exclude;
-using GARTATRO.WS.Response;
 using System.Globalization;
 using GARTATRO.Controllers;
 using System.Web.Configuration;
@@ -408,7 +407,7 @@ namespace GARTATRO.WS
                                         // Non-agents also match the ticket types that admins marked invisible
                                         lock (CacheController.GetFromCache(CacheItem.TicketTypes_lock)) // For accessing TicketTypeController.GetClonedCachedTicketTypes()
                                         {
-                                            var getpaid = TicketTypeController.GetClonedCachedTicketTypes().AsEnumerable().Where(k => k.Value.Visibility == false).ToList();
+                                            var getpaid = TicketTypeController.GetClonedCachedTicketTypes().AsEnumerable().Where(k => k.Value.Enabled == false).ToList();
 
                                             foreach (var tt in getpaid)
                                             {
@@ -501,7 +500,7 @@ namespace GARTATRO.WS
                     { // 'if not popup
                         if (!update)
                         {
-                            UpdateAgentLastActive();
+                            SetNotificationsChecked();
                         }
                     }
 
@@ -782,7 +781,7 @@ namespace GARTATRO.WS
                                         // Non-agents also match the ticket types that admins marked invisible
                                         lock (CacheController.GetFromCache(CacheItem.TicketTypes_lock)) // 'For accessing TicketTypeController.GetClonedCachedTicketTypes()
                                         {
-                                            var getpaid = TicketTypeController.GetClonedCachedTicketTypes().AsEnumerable().Where(k => k.Value.Visibility == false).ToList();
+                                            var getpaid = TicketTypeController.GetClonedCachedTicketTypes().AsEnumerable().Where(k => k.Value.Enabled == false).ToList();
 
                                             foreach (var tt in getpaid)
                                             {
@@ -924,7 +923,7 @@ namespace GARTATRO.WS
                             foreach (var key in atm.Values)
                             {
                                 teams.Add(key.TeamID);
-                                var sagents = CacheController.GetItemFromCache(CacheItem.Team_Associations, TranslationAttribute.TeamID, key.TeamID.ToString()).Split(',');
+                                var sagents = CacheController.GetItemFromCache(CacheItem.Team, TranslationAttribute.TicketTypes, key.TeamID.ToString()).Split(',');
                                 foreach (var t in sagents)
                                 {
                                     agents.Add(t);
@@ -933,7 +932,7 @@ namespace GARTATRO.WS
                         }
                     }
 
-                    searchresults = TicketSearch.Search((firstrun ? n["search"].ToString() : HttpContext.Current.Request["search"]).Trim(), User.Current().IsAgent(), agentCantSeeAllTickets, teams.ToArray(), agents.ToArray(), User.Current());
+                    searchresults = TicketSearchIndex.Search((firstrun ? n["search"].ToString() : HttpContext.Current.Request["search"]).Trim(), User.Current().IsAgent(), agentCantSeeAllTickets, teams.ToArray(), agents.ToArray(), User.Current(), null);
 
                     var sb = new StringBuilder();
 
@@ -1144,7 +1143,7 @@ namespace GARTATRO.WS
                             else {
                                 if (untildatecheck) {
                                     DataRow dr = searchresults[x["ticketid"].ToString()];
-                                    dr = TicketSearch.Search((firstrun ? n["search"].ToString() : cur.Request["search"]).Trim(), dr);
+                                    dr = TicketSearchIndex.HighlightRow((firstrun ? n["search"].ToString() : cur.Request["search"]).Trim(), dr);
                                     x["description"] =  dr["noteHighlight"].ToString().Length > 350 ? Vereyon.Web.HtmlSanitizer.CloseTags(dr["noteHighlight"].ToString().Substring(0, 350)) : Vereyon.Web.HtmlSanitizer.CloseTags(dr["noteHighlight"].ToString());
                                     x["subject2"] = dr["subject"].ToString() == "" ? HttpUtility.HtmlEncode(x["subject"].ToString()) : dr["subject"].ToString();
                                     x["clientname"] = dr["clientname"].ToString() == "" ? HttpUtility.HtmlEncode(x["clientname"].ToString()) : dr["clientname"].ToString();
@@ -1154,7 +1153,7 @@ namespace GARTATRO.WS
                                     x["clientname"] = HttpUtility.HtmlEncode(x["clientname"].ToString());
                                     x["agentname"] = HttpUtility.HtmlEncode(x["agentname"].ToString());
                                 }
-                                jsreturnObject.AddedRows.Add(new string[] {RenderTicketRow(x, addedCustomFields, hdcfs, untildatecheck), x["ticketid"].ToString(), Convert.ToString(filtercount)});
+                                jsreturnObject.AddedRows.Add(new string[] {BuildTicketRow(x, addedCustomFields, hdcfs, untildatecheck), x["ticketid"].ToString(), Convert.ToString(filtercount)});
                             }                                
                         }
                         filtercount = int.Parse(x["ticketid"].ToString());

@@ -5,10 +5,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI;
 using HtmlAgilityPack;
 using GARTATRO.Controllers;
-using GARTATRO.Data;
-using GARTATRO.Data.EnumHelpers;
-using GARTATRO.Data.ViewModels;
-using GARTATRO.Entities;
 using GARTATRO.Enums;
 using GARTATRO.WS.Exclude;
 using Microsoft.Win32;
@@ -17,8 +13,6 @@ using System.Data.SqlServerCe;
 using System.IO;
 using System.Web.Script.Serialization;
 using System.Data.SqlClient;
-using GARTATRO.Controllers.LLC;
-using GARTATRO.Controllers.LO;
 using GARTATRO.Exceptions;
 
 

@@ -120,7 +120,7 @@ namespace GARTATRO.WS
       {
        var agt = GARTATRO.Controllers.AgentController.GetClonedCachedAgents().Where(a=>a.Value.AgentID == int.Parse(td.Rows[0]["agentid"].ToString())).FirstOrDefault().Value;
        var runningsessions = (Dictionary<string, WebUser>)context.Application["runningSessions"];
-       j.AgentImg = agt == null ? "user.png" : agt.Active ? runningsessions.Values.Any(w => w.Username.ToLower() == agt.Username.ToLower() && w.UserDomain.ToLower() == agt.Userdomain.ToLower() && w.Authenticated == true) ? "agent.png" : "inactive_agent.png" : "agent_disabled.png";
+       j.AgentImg = agt == null ? "user.png" : agt.Active ? runningsessions.Values.Any(w => w.UserName.ToLower() == agt.Client.Username.ToLower() && w.UserDomain.ToLower() == agt.Client.Userdomain.ToLower() && w.IsAuthenticated == true) ? "agent.png" : "inactive_agent.png" : "agent_disabled.png";
       }
       if (!User.Current().IsInRole(GARTATRO.Enums.Permission.AlterClient) || !User.Current().IsAgent())
       {
@@ -157,7 +157,7 @@ namespace GARTATRO.WS
         startpos = cidendpos + 1;
        }
        replaced += org.Substring(startpos, org.Length - startpos);
-       j.Description = MetaTranslateCalendar(replaced, true);
+       j.Description = FormatExpandableNote(replaced, true);
        p = new IDbDataParameter[2];
        p[0] = DB.NewDBParameter("@tid", tid);
        p[1] = DB.NewDBParameter("@nid", originalmail.Rows[0]["noteid"]);
@@ -168,7 +168,7 @@ namespace GARTATRO.WS
        string icaldesc = "";
        foreach (DataRow att in icalrows.Rows)
        {
-        JsReturnObject result = GetCalendarFile(int.Parse(att["fileid"].ToString()));
+        JsReturnObject result = ReadCalendarFile(int.Parse(att["fileid"].ToString()));
 
         if (!result.Error)
         {
@@ -305,7 +305,7 @@ namespace GARTATRO.WS
         DateTime time = (DateTime)editrow.Rows[0]["date"];
         isedited = "<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>" + Tr.Do("Last Edit By:") + " </b>" + name + " " + Tr.Do("on") + " " + time.ToString(User.Current().DateTimeFormat) + "</div>";
        }
-       n["note"] = MetaTranslateCalendar(replaced, false).Trim() + isedited;
+       n["note"] = FormatExpandableNote(replaced, false).Trim() + isedited;
        if ((User.Current().IsAgent() && n["agentid"].ToString() == "" && User.Current().IsInRole(GARTATRO.Enums.Permission.EditClientNotes)) || (User.Current().IsAgent() && n["agentid"].ToString() != "" && User.Current().IsInRole(GARTATRO.Enums.Permission.EditOtherAgentsNotes)) || (User.Current().IsAgent() && n["agentid"].ToString() == User.Current().AgentID.ToString() || n["userid"].ToString() == User.Current().UserID.ToString()))
        {
         n["mayedit"] = "1";
@@ -325,7 +325,7 @@ namespace GARTATRO.WS
        string icaldesc = "";
        foreach (DataRow att in icalrows.Rows)
        {
-        JsReturnObject result = GetCalendarFile(int.Parse(att["fileid"].ToString()));
+        JsReturnObject result = ReadCalendarFile(int.Parse(att["fileid"].ToString()));
 
         if (!result.Error)
         {
@@ -486,7 +486,7 @@ namespace GARTATRO.WS
          isedited = "<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>" + Tr.Do("Last Edit By:") + " </b>" + name + " " + Tr.Do("on") + " " + time.ToString(User.Current().DateTimeFormat) + "</div>";
         }
 
-        e["note"] = MetaTranslateCalendar(replaced, false) + isedited;
+        e["note"] = FormatExpandableNote(replaced, false) + isedited;
         j.EditedNotes.Add(new string[] { e["noteid"].ToString(), e["note"].ToString(), (e["userid"].ToString() == User.Current().UserID.ToString() || (User.Current().IsAgent() && User.Current().IsInRole(GARTATRO.Enums.Permission.EditClientNotes))) ? "1" : "0" });
         editedlist.Add(e["noteid"].ToString());
        }
@@ -523,7 +523,7 @@ namespace GARTATRO.WS
        }
        else
        {
-        j.SLA = GetTimeSinceResolved(tid, (DateTime)td.Rows[0]["updated"]);
+        j.SLA = crj(tid, (DateTime)td.Rows[0]["updated"]);
        }
       }
 

@@ -143,7 +143,7 @@ namespace GARTATRO.WS
                         notes.Rows[i]["edited"] = false;
                     }
 
-                    notes.Rows[i]["note"] = HelpdeskActions.crj(pics, false);
+                    notes.Rows[i]["note"] = HelpdeskActions.FormatExpandableNote(pics, false);
                     notes.Rows[i]["appendage"] = edited;
 
                     if (notes.Rows[i]["notetype"].ToString() == "1" && notes.Rows[i]["userid"].ToString() != ticketdetails.Rows[0]["fromuserid"].ToString() && notes.Rows[i]["agentid"].ToString() == "")
@@ -200,7 +200,7 @@ namespace GARTATRO.WS
                     k = posend + 1;
                 }
                 pics = pics + value.Substring(k, value.Length - k);
-                ticketdetails.Rows[0]["description"] = HelpdeskActions.crj(pics, true);
+                ticketdetails.Rows[0]["description"] = HelpdeskActions.FormatExpandableNote(pics, true);
 
                 //Updates
                 DateTime maxupdated = new DateTime();

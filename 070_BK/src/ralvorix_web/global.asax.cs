@@ -151,6 +151,7 @@ namespace GARTATRO.WS
                 context.Application["ticketNotes"] = new Dictionary<int, Dictionary<int, int>>();
 
                 context.Application["hdlook"] = DB.ExecuteDataset("SELECT * FROM htbllook");
+                General.ReloadSetup();
 
                 General.LinkingExtensions();
 
@@ -442,6 +443,12 @@ namespace GARTATRO.WS
             }
         }
         #endregion
+
+        //* Login: the session's web user becomes the user who logged in (WebUser(userdomain, username, pass)), with his roles. *
+        internal static void updateuserpermissions(string domain, string username, string password)
+        {
+            ContinueSessionStart(domain, username, password);
+        }
 
         //* All session initialisation, eg. new webuser for requests from base application, check. * 
         internal static void ContinueSessionStart(string username = null, string domain = null, string fallbackusername = null)
@@ -772,8 +779,8 @@ namespace GARTATRO.WS
 
                     //Set session vars
                     User.Current().TicketsSort = DB.ExecuteScalar("SELECT ticketssort FROM htblusers WHERE userid = @p1", new IDbDataParameter[] { DB.NewDBParameter("@p1", User.Current().UserID) }).ToString();
-                    HelpdeskActions2.GetHelpdeskCache(false);
-                    HelpdeskActions2.GetHelpdeskCache(0);
+                    HelpdeskActions2.ExecuteSavedFilters(false);
+                    HelpdeskActions2.SetPrevTabsSession(0);
                     context.Session["lock_helpdeskcache"] = new object();
 
                     if (user.IsAgent())

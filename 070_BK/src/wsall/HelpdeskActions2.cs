@@ -23,7 +23,7 @@ namespace GARTATRO.WS
             try
             {
                 var parentid = int.Parse(HttpContext.Request["parentid"]);
-                var tickets = JsonConvert.DeserializeObject<Dictionary<int, string>>(HttpContext.Request["Merge".Translate()]);
+                var tickets = JsonConvert.DeserializeObject<Dictionary<int, string>>(HttpContext.Request[Tr.Do("Merge")]);
                 int mergeStatus = Int32.Parse(HttpContext.Request["mergestatus"] ?? "-1");
                 var changedTickets = new List<int>();
 
@@ -63,12 +63,12 @@ namespace GARTATRO.WS
                     if (!User.Current().IsInRole(Permission.AlterOtherAgentsStates)
                         && myFromAgentID.Rows[0]["agentid"].ToString() != User.Current().AgentID.ToString())
                     {
-                        throw new CustomException("No permission to alter the parent ticket's state".Translate(TranslationEncoding.Html) + ".");
+                        throw new CustomException(Tr.Do("No permission to alter the parent ticket's state", Tr.TranslationEncoding.Html) + ".");
                     }
 
-                    if (mergeStatus == (int)TicketState.Resolved && HelpdeskActions.HasRequiredFieldsNotFilled(parentid))
+                    if (mergeStatus == (int)TicketState.Resolved && HelpdeskActions.HasCustomFieldsFilled(parentid, false))
                     {
-                        throw new CustomException("This ticket has required fields which must be filled in first".Translate(TranslationEncoding.Javascript) + ".");
+                        throw new CustomException(Tr.Do("This ticket has required fields which must be filled in first", Tr.TranslationEncoding.Javascript) + ".");
                     }
                 }
 
@@ -118,14 +118,14 @@ namespace GARTATRO.WS
                             if (!oldSubscribers.ContainsKey((int)messageData.Rows[0]["agentid"]))
                             {
                                 sqlstring = "INSERT htblticketsubscribers (agentid, ticketid, type) VALUES (@p1,@p2,@p3)";
-                                DB.ExecuteNonQuery(sqlstring, DB.NewDBParameter("@p1", (int)messageData.Rows[0]["agentid"]), DB.NewDBParameter("@p2", parentid), DB.NewDBParameter("@p3", (int)EmailType.New));
-                                oldSubscribers.Add((int)messageData.Rows[0]["agentid"], (int)EmailType.New);
+                                DB.ExecuteNonQuery(sqlstring, DB.NewDBParameter("@p1", (int)messageData.Rows[0]["agentid"]), DB.NewDBParameter("@p2", parentid), DB.NewDBParameter("@p3", (int)TicketSubscriberType.Agent));
+                                oldSubscribers.Add((int)messageData.Rows[0]["agentid"], (int)TicketSubscriberType.Agent);
                             }
-                            else if (oldSubscribers[(int)messageData.Rows[0]["agentid"]] > (int)EmailType.New)
+                            else if (oldSubscribers[(int)messageData.Rows[0]["agentid"]] > (int)TicketSubscriberType.Agent)
                             {
                                 sqlstring = "UPDATE htblticketsubscribers SET type = @p1 WHERE ticketid = @p2 AND agentid = @p3";
-                                DB.ExecuteNonQuery(sqlstring, DB.NewDBParameter("@p1", (int)EmailType.New), DB.NewDBParameter("@p2", parentid), DB.NewDBParameter("@p3", (int)messageData.Rows[0]["agentid"]));
-                                oldSubscribers[(int)messageData.Rows[0]["agentid"]] = (int)EmailType.New;
+                                DB.ExecuteNonQuery(sqlstring, DB.NewDBParameter("@p1", (int)TicketSubscriberType.Agent), DB.NewDBParameter("@p2", parentid), DB.NewDBParameter("@p3", (int)messageData.Rows[0]["agentid"]));
+                                oldSubscribers[(int)messageData.Rows[0]["agentid"]] = (int)TicketSubscriberType.Agent;
                             }
 
 
@@ -266,7 +266,7 @@ namespace GARTATRO.WS
                             var data2 = DB.ExecuteDataset(sqlstring, DB.NewDBParameter("@p1", parentid));
 
                             sqlstring = "INSERT htblnotes (ticketid, userid, note, notetype, servicechange, emailmessageid) VALUES (@p1, @p2, @p3, @p4, @p5, @p6)";
-                            DB.ExecuteNonQuery(sqlstring, DB.NewDBParameter("@p1", parentid), DB.NewDBParameter("@p2", User.Current().UserID), DB.NewDBParameter("@p3", "<b>" + "Ticket closed".UCaseFirst().Translate(TranslationEncoding.Html) + "</b>"), DB.NewDBParameter("@p4", (int)NoteType.Private), DB.NewDBParameter("@p5", 1), DB.NewDBParameter("@p6", data2.Rows.Count > 0 ? data2.Rows[0][0] : ""));
+                            DB.ExecuteNonQuery(sqlstring, DB.NewDBParameter("@p1", parentid), DB.NewDBParameter("@p2", User.Current().UserID), DB.NewDBParameter("@p3", "<b>" + Tr.Do(Strings.UCaseFirst("Ticket closed"), Tr.TranslationEncoding.Html) + "</b>"), DB.NewDBParameter("@p4", (int)NoteType.Private), DB.NewDBParameter("@p5", 1), DB.NewDBParameter("@p6", data2.Rows.Count > 0 ? data2.Rows[0][0] : ""));
 
                             sqlstring = @"DELETE FROM htblnotificationschecked WHERE histid IN (SELECT histid FROM htblhistory WHERE ticketid = @tid)";
                             DB.ExecuteNonQuery(sqlstring, DB.NewDBParameter("@tid", parentid));
@@ -292,7 +292,7 @@ namespace GARTATRO.WS
                     }
                 }
 
-                HistoryActions.CreateLastReadHistoryItem(changedTickets.ToArray());
+                HistoryController.LinkTicketsMerged(changedTickets.ToArray());
 
                 if (lastuserreply != DateTime.MinValue)
                 {
@@ -303,9 +303,9 @@ namespace GARTATRO.WS
 
                 HelpdeskActions.GetTicketCCusers(parentid, true);
                 HelpdeskActions.GetTicketNotesCount(parentid, true);
-                HelpdeskActions.DropCustomFieldsLayout(parentid, true, false);
-                HelpdeskActions.DropTicketHeadCache(parentid, true);
-                HelpdeskActions.DropTicketListCache(parentid, true);
+                HelpdeskActions.GetTicketMozaiek(parentid, true, false);
+                HelpdeskActions.GetTicketAssets(parentid, true);
+                HelpdeskActions.GetTicketDescription(parentid, true);
                 returnValues.ReturnValues.Add("parentid", parentid);
 
                 HttpContext.Response.Write(returnValues.GetJson());

@@ -40,7 +40,7 @@ namespace GARTATRO.WS
 
             }
 
-            List<TicketCustomField> ticketFields = dpt(int.Parse(row["ticketid"].ToString()), false).Value;
+            List<TicketCustomField> ticketFields = GetCustomFields(int.Parse(row["ticketid"].ToString()), false).Value;
 
             html.Append("<tr data-descr=\"\" data-id=\"" + row["ticketid"] + "\" data-lastupdate=\"" + HttpUtility.HtmlEncode(row["updated"]) + "\" class=\"" + (row["blue"].ToString() == "1" ? "updatedticket" : "") + "\">");
 
@@ -61,7 +61,7 @@ namespace GARTATRO.WS
 
                         try
                         {
-                            field = ticketFields.First(f => f.FieldID == fieldid);
+                            field = ticketFields.First(f => f.FieldId == fieldid);
                         }
                         catch
                         {
@@ -145,7 +145,7 @@ namespace GARTATRO.WS
 
                             html.Append("</p>");
 
-                            html.Append("<div class=\"ticketdescription\">" + (useDescription && row["description"].ToString() != "" ? row["description"].ToString() : dpu(int.Parse(row["ticketid"].ToString()), false)) + "</div>");
+                            html.Append("<div class=\"ticketdescription\">" + (useDescription && row["description"].ToString() != "" ? row["description"].ToString() : GetTicketDescription(int.Parse(row["ticketid"].ToString()), false)) + "</div>");
 
                             html.Append("</td>");
 
@@ -196,7 +196,7 @@ namespace GARTATRO.WS
                             break;
                         case FilterType.MetroUsersImage:
 
-                            string[] clientids = crj(int.Parse(row["ticketid"].ToString()), false, true);
+                            string[] clientids = GetTicketMozaiek(int.Parse(row["ticketid"].ToString()), false, true);
                             html.Append("<td align=\"center\" class=\"ticketMetroImageBlock\">");
                             html.Append("<div class=\"metroimgs tu1\" style=\"width: 40px; height: 40px; margin-top: 2px;\">");
                             html.Append("<p rel=\"1\" class=\"tu2\" style=\"width: 18px;\"><img style=\"margin: 0px; " + (clientids[3] == "" && clientids[2] == "" && clientids[1] == "" ? "border-radius: 3px;" : "border-top-left-radius: 3px;" + (clientids[3] == "" || clientids[2] == "" || clientids[1] == "" ? "border-bottom-left-radius: 3px;" : "")));
@@ -232,7 +232,7 @@ namespace GARTATRO.WS
                             break;
                         case FilterType.Assets:
 
-                            List<string[]> assetsx = dpv((int)row["ticketid"], false);
+                            List<string[]> assetsx = GetTicketAssets((int)row["ticketid"], false);
                             html.Append("<td valign=\"center\"><table><tr>");
                             html.Append("<td class=\"ticketassets\" style=\"border: none; position: relative;\"><ul class=\"ticketassetslist\"" + (assetsx.Count == 1 ? " style=\"height: 16px;\"" : "") + ">");
                             for (int i = 0; i < assetsx.Count; i++)

@@ -17,10 +17,7 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Net.Mail;
 using GARTATRO.WS.Exclude;
-using GARTATRO.ST.Functions.General;
-using GARTATRO.ST.Functions.Helpdesk;
 using System.Web.Caching;
-using PI.Web.Security;
 
 namespace GARTATRO.WS
 {

@@ -21,37 +21,37 @@ namespace GARTATRO.CF {
             string targetname = context.Request["TargetName"].Trim();
             switch(targetname){
                 case "Active Directory Domain":
-                    DeleteActiveDirectoryDomain(context);
-                    ADMIN.LoggingActions.Logging(LoggingType.Deletion, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
+                    DeleteOU(context);
+                    AuditLog.Log(3, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
                     break;
                 case "Workgroup":
-                    DeleteWorkgroup(context);
-                    ADMIN.LoggingActions.Logging(LoggingType.Deletion, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
+                    RemoveWorkgroup(context);
+                    AuditLog.Log(3, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
                     break;
                 case "IP Range":
                     DeleteIpRange(context);
-                    ADMIN.LoggingActions.Logging(LoggingType.Deletion, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
+                    AuditLog.Log(3, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
                     break;
                 case "Asset Group":
                 case "Asset Type":
                 case "Asset Report":
                 case "Report":
                     DeleteAssetGroupScan(context);
-                    ADMIN.LoggingActions.Logging(LoggingType.Deletion, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
+                    AuditLog.Log(3, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
                     break;
                 case "Windows Computer":
                 case "Active Directory Computer Path":
-                    DeleteADSISchedule(context);
-                    ADMIN.LoggingActions.Logging(LoggingType.Deletion, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
+                    GeneralDelIpRange(context);
+                    AuditLog.Log(3, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
                     break;
                 case "Active Directory User Path":
                     DeleteUserSchedule(context);
-                    ADMIN.LoggingActions.Logging(LoggingType.Deletion, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
+                    AuditLog.Log(3, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
                     break;
                 case "Windows Computer (Eventlog only)":
                 case "Active Directory Path (Eventlog only)":
-                    DeleteLogSchedule(context);
-                    ADMIN.LoggingActions.Logging(LoggingType.Deletion, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
+                    GeneralDelIpLog(context);
+                    AuditLog.Log(3, "Deleted scanning target of type '" + targetname + "'. (Scanning targets)", User.Current());
                     break;
             }
         }
@@ -134,48 +134,48 @@ namespace GARTATRO.CF {
             JsReturnObject returnresult = new JsReturnObject();
             switch ((ScanningTargetType)int.Parse(context.Request["ScanningTarget"])){
                 case ScanningTargetType.ADDomain:
-                    returnresult = SaveActiveDirectoryDomain();
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Active directory domain'. (Scanning target)", User.Current());
+                    returnresult = InternalUpdateTreeview();
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Active directory domain'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.Workgroup:
-                    returnresult = SaveWorkgroup();
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Workgroup'. (Scanning target)", User.Current());
+                    returnresult = UpdateWorkgroup();
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Workgroup'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.IPRange:
-                    returnresult = SaveIpRange();
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'IP Range'. (Scanning target)", User.Current());
+                    returnresult = UpdateIpRange();
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'IP Range'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.AssetGroup:
-                    returnresult = SaveAssetGroupScan(1);
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Asset group'. (Scanning target)", User.Current());
+                    returnresult = ActEditScanTargetSave(1);
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Asset group'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.AssetType:
-                    returnresult = SaveAssetGroupScan(2);
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Asset type'. (Scanning target)", User.Current());
+                    returnresult = ActEditScanTargetSave(2);
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Asset type'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.Report:
-                    returnresult = SaveAssetGroupScan(3);
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Report'. (Scanning target)", User.Current());
+                    returnresult = ActEditScanTargetSave(3);
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Report'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.WindowsComputer:
-                    returnresult = SaveADSISchedule(1);
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Windows computer'. (Scanning target)", User.Current());
+                    returnresult = GeneralEditIpRange(1);
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Windows computer'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.ADComputerPath:
-                    returnresult = SaveADSISchedule(2);
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Active directory computer path'. (Scanning target)", User.Current());
+                    returnresult = GeneralEditIpRange(2);
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Active directory computer path'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.ADUserOrGroupPath:
-                    returnresult = SaveADSchedule();
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Active directory user/group path'. (Scanning target)", User.Current());
+                    returnresult = DelScanTarget2();
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Active directory user/group path'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.WindowsComputerEventlog:
-                    returnresult = SaveLogSchedule(1);
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Windows computer (eventlog only)'. (Scanning target)", User.Current());
+                    returnresult = GeneralEditIpLog(1);
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Windows computer (eventlog only)'. (Scanning target)", User.Current());
                     break;
                 case ScanningTargetType.ADPathEventlog:
-                    returnresult = SaveLogSchedule(2);
-                    ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Scanning target' of type 'Active directory path (eventlog only)'. (Scanning target)", User.Current());
+                    returnresult = GeneralEditIpLog(2);
+                    AuditLog.Log(1, "Altered 'Scanning target' of type 'Active directory path (eventlog only)'. (Scanning target)", User.Current());
                     break;
             }
             aspPage.Response.Write(returnresult.GetJson());
@@ -231,7 +231,7 @@ namespace GARTATRO.CF {
                     break;
             }
 
-            ADMIN.LoggingActions.Logging(LoggingType.Alteration, "Altered 'Enabled' checkbox in Scanning targets table. (Scanning targets)", User.Current());
+            AuditLog.Log(1, "Altered 'Enabled' checkbox in Scanning targets table. (Scanning targets)", User.Current());
         }
 
         /// <summary>

@@ -41,8 +41,8 @@ static class PictureRenderer
 
         if (string.IsNullOrEmpty(letter))
         {
-            WriteHdUserPicture("", HttpContext.Current.Server.MapPath("~/images") + "\\winflower.png", size, new byte[] { },
-               HttpContext.Current.Server.MapPath("~/images") + "\\wwinflower.png", false);
+            WriteHdUserPicture("", HttpContext.Current.Server.MapPath("~/images") + "/winflower.png", size, new byte[] { },
+               HttpContext.Current.Server.MapPath("~/images") + "/wwinflower.png", false);
             return;
         }
 

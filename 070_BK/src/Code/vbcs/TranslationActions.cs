@@ -10,7 +10,6 @@ using Newtonsoft.Json;
 using GARTATRO.WS.Exclude;
 using GARTATRO.Controllers;
 using GARTATRO.Models;
-using GARTATRO.Utils;
 using GARTATRO.Enums;
 
 namespace GARTATRO.CF
@@ -146,8 +145,8 @@ namespace GARTATRO.CF
                         string trimmedLine = line;
                         if (!string.IsNullOrEmpty(line))
                         {
-                            if (line.Right(1) == "\r")
-                                trimmedLine = line.Mid(0, line.Length - 1);
+                            if (Strings.Right(line, 1) == "\r")
+                                trimmedLine = Strings.Mid(line, 0, line.Length - 1);
                             if (trimmedLine.StartsWith(key + "\t"))
                             {
                                 output += key + "\t" + value + "\r\n";

@@ -1,6 +1,5 @@
 using System.Web.UI;
 using System.Data;
-using GARTATRO.Utils;
 using GARTATRO.Controllers;
 using System.Data.SqlClient;
 using System.Data.SqlServerCe;
@@ -34,7 +33,7 @@ namespace GARTATRO.CF
                 bool updateCheck = (bool)DB.ExecuteScalar("Select updatecheck from tsysconfig");
 
                 DB.ExecuteNonQuery("UPDATE TsysConfig SET UpdateCheck=@p1", DB.NewDBParameter("@p1", value));
-                ActionLogging.LogAction((int)GARTATRO.Enums.ActionType.Update, "Altered '" + description + "' checkbox. (Your Ralvorix license)", updateCheck, value, User.Current(), "checkbox");
+                AuditLog.Log(1, "Altered '" + description + "' checkbox. (Your Ralvorix license)", updateCheck, value, User.Current(), "checkbox");
                 GARTATRO.Controllers.UpdateController.Update(UpdateItem.TsysConfig);
             }
         }

@@ -10,9 +10,7 @@ using System.Web.UI.WebControls;
 using System.Xml.Serialization;
 using System.Xml.Xsl;
 using HtmlAgilityPack;
-using GARTATRO.Utils;
 using GARTATRO.WS.Exclude;
-using GARTATRO.BL;
 using GARTATRO.Models;
 using GARTATRO.Enums;
 
@@ -74,7 +72,7 @@ namespace GARTATRO.CF
             string Description = context.Request["Description"];
             string icon = context.Request["Icon"];
             DB.ExecuteNonQuery("UPDATE tsysuseractions SET Icon=@p1 WHERE Description=@p2", DB.NewDBParameter("@p1", icon),DB.NewDBParameter("@p2",Description));
-            ActionLogging.LogAction((int)ActionType.Update, "Altered Icon of user action: '" + Description + "'. (User actions)", User.Current());
+            AuditLog.Log(1, "Altered Icon of user action: '" + Description + "'. (User actions)", User.Current());
         }
 
         private static void deladmin()
@@ -84,7 +82,7 @@ namespace GARTATRO.CF
             int IDdom = int.Parse(context.Request["IDdom"]);
             string sAdmin = (string)DB.ExecuteScalar("Select adminname from tsysadmins where ID=@p1", DB.NewDBParameter("@p1", IDdom));
             DB.ExecuteNonQuery("DELETE FROM tsysadmins WHERE ID=@p1", DB.NewDBParameter("@p1", IDdom));
-            ActionLogging.LogAction((int)ActionType.Delete, "Deleted administrator with name: '" + sAdmin + "'. (Allowed administrators)", User.Current());
+            AuditLog.Log(3, "Deleted administrator with name: '" + sAdmin + "'. (Allowed administrators)", User.Current());
         }
 
         private static void delTsysuseractions()
@@ -93,7 +91,7 @@ namespace GARTATRO.CF
 
             string Description = context.Request["Description"];
             DB.ExecuteNonQuery("DELETE FROM tsysuseractions WHERE Description=@p1", DB.NewDBParameter("@p1", Description));
-            ActionLogging.LogAction((int)ActionType.Delete, "Deleted user action: '" + Description + "'. (User actions)", User.Current());
+            AuditLog.Log(3, "Deleted user action: '" + Description + "'. (User actions)", User.Current());
         }
 
         private static void CHKeditTsysuseractions()
@@ -111,7 +109,7 @@ namespace GARTATRO.CF
                 bool oldval = (bool)DB.ExecuteScalar("Select Confirmation from tsysuseractions where Description = @description",
                                                    DB.NewDBParameter("@description", Description));
 
-                ActionLogging.LogAction((int)ActionType.Update, "Altered 'Confirmation' checkbox in user actions table, row '" + Description + "'. (User actions)", oldval, Convert.ToBoolean(int.Parse(context.Request["confirmation"])), User.Current(), "checkbox");
+                AuditLog.Log(1, "Altered 'Confirmation' checkbox in user actions table, row '" + Description + "'. (User actions)", oldval, Convert.ToBoolean(int.Parse(context.Request["confirmation"])), User.Current(), "checkbox");
             }
             else if (context.Request["advanced"] != null)
             {
@@ -124,7 +122,7 @@ namespace GARTATRO.CF
                 if (oldval == DBNull.Value)
                     oldval = false;
 
-                ActionLogging.LogAction((int)ActionType.Update, "Altered 'Advanced' checkbox in user actions table, row '" + Description + "'. (User actions)", oldval, Convert.ToBoolean(int.Parse(context.Request["advanced"])), User.Current(), "checkbox");
+                AuditLog.Log(1, "Altered 'Advanced' checkbox in user actions table, row '" + Description + "'. (User actions)", oldval, Convert.ToBoolean(int.Parse(context.Request["advanced"])), User.Current(), "checkbox");
             }
             else if (context.Request["enabled"] != null)
             {
@@ -134,7 +132,7 @@ namespace GARTATRO.CF
                 bool oldval = (bool)DB.ExecuteScalar("Select enabled from tsysuseractions where Description = @description",
                                                    DB.NewDBParameter("@description", Description));
 
-                ActionLogging.LogAction((int)ActionType.Update, "Altered 'Enabled' checkbox in user actions table, row '" + Description + "'. (User actions)", oldval, Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox");
+                AuditLog.Log(1, "Altered 'Enabled' checkbox in user actions table, row '" + Description + "'. (User actions)", oldval, Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox");
             }
             DB.ExecuteNonQuery(sqlQuery, DB.NewDBParameter("@p1", chkval), DB.NewDBParameter("@p2", Description));
         }
@@ -160,9 +158,9 @@ namespace GARTATRO.CF
 
                 ret.AddedRows.Add( new[] { context.Request["value"] });
                 if (context.Request["domain"] == null)
-                    ActionLogging.LogAction((int)ActionType.Update, "Altered administrator '" + context.Request["originalvalue"] + "'. (Allowed administrators)", User.Current());
+                    AuditLog.Log(1, "Altered administrator '" + context.Request["originalvalue"] + "'. (Allowed administrators)", User.Current());
                 else 
-                    ActionLogging.LogAction((int)ActionType.Update, "Altered administrator '" + context.Request["domain"] + "'. (Allowed administrators)", User.Current());
+                    AuditLog.Log(1, "Altered administrator '" + context.Request["domain"] + "'. (Allowed administrators)", User.Current());
             }
             catch (Exception ex) 
             {
@@ -196,7 +194,7 @@ namespace GARTATRO.CF
                                    DB.NewDBParameter("@p5", Sortorder));
 
                 ret.AddedRows.Add( new[] { context.Request["value"] });
-                ActionLogging.LogAction((int)ActionType.Update, "Altered user action: '" + originalDescription + "'. (User actions)", User.Current());
+                AuditLog.Log(1, "Altered user action: '" + originalDescription + "'. (User actions)", User.Current());
             }
             catch (SqlException ex)
             {
@@ -287,7 +285,7 @@ namespace GARTATRO.CF
                                                     "<input type='checkbox' " + CheckedValue(Confirmation) + " title='Confirmation'/>",
                                                     "<input type='checkbox' " + CheckedValue(Advanced) + " title='Advanced'/>" });
                     }
-                    ActionLogging.LogAction((int)ActionType.Add, "Added user action: '" + Description + "'. (User actions)", User.Current());
+                    AuditLog.Log(2, "Added user action: '" + Description + "'. (User actions)", User.Current());
                 }
                 catch (SqlException ex)
                 {
@@ -367,8 +365,8 @@ namespace GARTATRO.CF
                 }
                 page.Response.Write(ret.GetJson());
 
-                int type = (context.Request["id"] ?? "0") == "0" ? (int)ActionType.Add : (int)ActionType.Update;
-                ActionLogging.LogAction(type, ((context.Request["id"] ?? "0") == "0" ? "Added" : "Altered") + 
+                int type = (context.Request["id"] ?? "0") == "0" ? 2 : 1;
+                AuditLog.Log(type, ((context.Request["id"] ?? "0") == "0" ? "Added" : "Altered") + 
                                                                 " administrator with domain: '" + aDomain + 
                                                                 "' and name: '" + aAdminName + "'. (Allowed administrators)",
                                                                (dtlogAdmin.Rows.Count > 0 ? dtlogAdmin.Rows[0]["Domain"] + @"\" + dtlogAdmin.Rows[0]["AdminName"] : ""),

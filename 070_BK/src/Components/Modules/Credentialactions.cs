@@ -222,7 +222,7 @@ namespace GARTATRO.CF
                     DB.ExecuteNonQuery(query, DB.NewDBParameter("@p2", id), DB.NewDBParameter("@p1", DomainName));
                 }
 
-                AuditLog.LogEntry(AuditActionDelete, "Deleted assigned credential '" + DomainName + "'. (Credential mapping)", User.Current());
+                AuditLog.Log(AuditActionDelete, "Deleted assigned credential '" + DomainName + "'. (Credential mapping)", User.Current());
                 CredentialMappingsController.RemoveCredential(DomainName, id);
             }
             catch (Exception)
@@ -338,7 +338,7 @@ namespace GARTATRO.CF
 
             try
             {
-                CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCachedEncryption();
+                CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCipher();
                 int? encryptionHash = ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash;
 
                 //Credential Type
@@ -502,7 +502,7 @@ namespace GARTATRO.CF
 
                 jsR.AddedRows.Add(new string[] { newId.ToString(), credtypeDescription, name, login });
 
-                AuditLog.LogEntry(AuditActionAdd, "Added credential: '" + name + "'(Credentials)", User.Current());
+                AuditLog.Log(AuditActionAdd, "Added credential: '" + name + "'(Credentials)", User.Current());
             }
             catch (SqlException ex)
             {
@@ -555,7 +555,7 @@ namespace GARTATRO.CF
                 string credname = (string)DB.ExecuteScalar(q1, DB.NewDBParameter("@id", id));
                 string query = "DELETE FROM tsyscredentials WHERE CredID=@id";
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@id", id));
-                AuditLog.LogEntry(AuditActionDelete, "Deleted credential: '" + credname + "'(Credentials)", User.Current());
+                AuditLog.Log(AuditActionDelete, "Deleted credential: '" + credname + "'(Credentials)", User.Current());
 
                 CredentialMappingsController.DeleteCredential(id);
             }
@@ -591,7 +591,7 @@ namespace GARTATRO.CF
             int flags = 0;
             string loginDescription = "SNMP(v1/v2)";
 
-            CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCachedEncryption();
+            CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCipher();
             int? encryptionHash = ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash;
 
             string query = "UPDATE tsyscredentials SET Username=@login, Credname=@name, KeyHash=@hash ";
@@ -753,7 +753,7 @@ namespace GARTATRO.CF
 
             CredentialMappingsController.UpdateMappingWithCredential(oldid);
 
-            AuditLog.LogEntry(AuditActionEdit, "Altered credential: '" + name + "'. (Credentials)", User.Current());
+            AuditLog.Log(AuditActionEdit, "Altered credential: '" + name + "'. (Credentials)", User.Current());
         }//end EditCredential        
         #endregion Edit
         #endregion Edit Add Delete Credentials
@@ -771,7 +771,7 @@ namespace GARTATRO.CF
             string password = context.Request.Form["password1"];
             bool changePass = false;
 
-            CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCachedEncryption();
+            CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCipher();
             int? encryptionHash = ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash;
 
 
@@ -845,7 +845,7 @@ namespace GARTATRO.CF
 
             jsR.AddedRows.Add(new string[] { newname, changePass ? "1" : "0" });
 
-            AuditLog.LogEntry(AuditActionEdit, "Altered global credential. (Credentials)", User.Current());
+            AuditLog.Log(AuditActionEdit, "Altered global credential. (Credentials)", User.Current());
         }//end EditGlobalCredentials
         /// <summary>
         /// Function to Load Global credentials from DB in edit pane
@@ -1030,7 +1030,7 @@ namespace GARTATRO.CF
                             }
 
                             jsR.AddedRows.Add(new string[] { credid.ToString(), GetType(name.Rows[0]["CredType"].ToString()), name.Rows[0]["Credname"].ToString(), id, domtype, mtype == "ipr" ? context.Request["iprangetext"] : id });
-                            AuditLog.LogEntry(AuditActionAdd, "Added new mapping with name '" + context.Request["newid"] + "'. (Credential mapping)", User.Current());
+                            AuditLog.Log(AuditActionAdd, "Added new mapping with name '" + context.Request["newid"] + "'. (Credential mapping)", User.Current());
                         }
                         else
                         {
@@ -1138,7 +1138,7 @@ namespace GARTATRO.CF
                     blank = 1;
                 }
 
-                CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCachedEncryption();
+                CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCipher();
                 int? encryptionHash = ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash;
 
                 //Now Add to DB
@@ -1281,7 +1281,7 @@ namespace GARTATRO.CF
                         }
                 }
 
-                AuditLog.LogEntry(AuditActionDelete, "Deleted mapping: '" + id + "'. (Credential mapping)", User.Current());
+                AuditLog.Log(AuditActionDelete, "Deleted mapping: '" + id + "'. (Credential mapping)", User.Current());
                
                 CredentialMappingsController.RemoveMapping(context.Request["type"] == "IP Range" ? id : DomainName);
             }
@@ -1312,7 +1312,7 @@ namespace GARTATRO.CF
 
             context.Response.Clear();
 
-            CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCachedEncryption();
+            CredentialCipher encryption = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCipher();
             int? encryptionHash = ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash;
 
             Dictionary<int, List<string>> errors = new Dictionary<int, List<string>>();
@@ -1617,7 +1617,7 @@ namespace GARTATRO.CF
                             }
                             if (addedLines > 0)
                             {
-                                AuditLog.LogEntry(AuditActionEdit, "Imported credentials from file '" + inputFile.FileName + "'. (Credentials)", User.Current());
+                                AuditLog.Log(AuditActionEdit, "Imported credentials from file '" + inputFile.FileName + "'. (Credentials)", User.Current());
                                 jsR.Emsg = addedLines.ToString();
                             }
                             else

@@ -1,8 +1,7 @@
-using Ralvorix;
-using GARTATRO.API;
 using GARTATRO.Enums;
 using GARTATRO.Models;
 using GARTATRO.WS;
+using Ticket = GARTATRO.Models.Ticket;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -45,6 +44,14 @@ namespace GARTATRO.Controllers
         {
             DataRow dr = getTicketRow(id);
             return MapTicket(dr);
+        }
+
+        /// <summary>
+        /// True when the database is not SQL Server (the compact database file).
+        /// </summary>
+        public static bool IsSQLiteConnection()
+        {
+            return !(bool)CacheController.GetFromCache(CacheItem.IsSqlServer);
         }
 
         internal static string checkCustomFields(string[] fields, string[] newValues, int? tickettypeid, int typeisinvisible)
@@ -177,7 +184,7 @@ namespace GARTATRO.Controllers
         internal static string checkCustomField(int? id, int fieldID, string fieldname, string value)
         {
             string errormessage = "";
-            string mfieldname = BaseConfig.IsMssql() ? fieldname.Replace("[", "[[]") : fieldname;
+            string mfieldname = (bool)CacheController.GetFromCache(CacheItem.IsSqlServer) ? fieldname.Replace("[", "[[]") : fieldname;
             string sqltype = "select type from htblcustomfields where name LIKE @name";
             IDbDataParameter[] parameterstype = { DB.NewDBParameter("@name", mfieldname) };
             int type = (int)DB.ExecuteScalar(sqltype, true, parameterstype);
@@ -395,7 +402,7 @@ namespace GARTATRO.Controllers
                 HistoryController.InsertHistory(HistoryType.CustomfieldAdded, id, hitems);
             }
 
-            HelpdeskActions.IFTTTNotification(id);
+            HelpdeskActions.GetCustomFields(id, true);
         }
         
         internal static void deleteCustomField(int id, string fieldname)
@@ -404,7 +411,7 @@ namespace GARTATRO.Controllers
 
             try
             {
-                string mfieldname = BaseConfig.IsMssql() ? fieldname.Replace("[", "[[]") : fieldname;
+                string mfieldname = (bool)CacheController.GetFromCache(CacheItem.IsSqlServer) ? fieldname.Replace("[", "[[]") : fieldname;
                 string sqlfieldid = "SELECT fieldid from htblcustomfields where name LIKE @name";
 
                 IDbDataParameter[] parameters1 = { DB.NewDBParameter("@name", mfieldname) };

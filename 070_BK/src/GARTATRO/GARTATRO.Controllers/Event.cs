@@ -445,8 +445,8 @@ namespace GARTATRO.Controllers
             Dictionary<int, Event> result = new Dictionary<int, Event>();
             foreach (DataRow dr in dt.Rows)
             {
-                Dictionary<int, EventReminder> reminders = EventReminderController.GetRemindersByEventId((int)dr["scheduleid"]);
-                List<EventInfo> members = EventReminderController.GetMembersByEventId((int)dr["scheduleid"]);
+                Dictionary<int, EventReminder> reminders = EventReminderController.RefreshReminderPerAgent((int)dr["scheduleid"]);
+                List<EventInfo> members = EventReminderController.GetEventInfos((int)dr["scheduleid"]);
                 Event ev = CreateEventFromNonRepeatDataRow(dr, reminders, members);
                 if (!result.ContainsKey(ev.EventID))
                     result.Add(ev.EventID, ev);
@@ -464,8 +464,8 @@ namespace GARTATRO.Controllers
             Dictionary<int, Event> result = new Dictionary<int, Event>();
             foreach (DataRow dr in dt.Rows)
             {
-                Dictionary<int, EventReminder> reminders = EventReminderController.GetRemindersByEventId((int)dr["scheduleid"]);
-                List<EventInfo> members = EventReminderController.GetMembersByEventId((int)dr["scheduleid"]);
+                Dictionary<int, EventReminder> reminders = EventReminderController.RefreshReminderPerAgent((int)dr["scheduleid"]);
+                List<EventInfo> members = EventReminderController.GetEventInfos((int)dr["scheduleid"]);
                 Event ev = CreateEventFromRepeatDataRow(dr, reminders, members);
                 if (!result.ContainsKey(ev.EventID))
                     result.Add(ev.EventID, ev);
@@ -1559,8 +1559,8 @@ namespace GARTATRO.Controllers
             {
                 lock (CacheController.GetFromCache(CacheItem.Events_lock))
                 {
-                    Dictionary<int, EventReminder> reminders = EventReminderController.GetRemindersByEventId((int)dr["scheduleid"]);
-                    List<EventInfo> members = EventReminderController.GetMembersByEventId((int)dr["scheduleid"]);
+                    Dictionary<int, EventReminder> reminders = EventReminderController.RefreshReminderPerAgent((int)dr["scheduleid"]);
+                    List<EventInfo> members = EventReminderController.GetEventInfos((int)dr["scheduleid"]);
                     evets[(int)dr["scheduleid"]] = CreateEventFromNonRepeatDataRow(dr, reminders, members);
                 }
             }
@@ -1570,8 +1570,8 @@ namespace GARTATRO.Controllers
             {
                 lock (CacheController.GetFromCache(CacheItem.Events_lock))
                 {
-                    Dictionary<int, EventReminder> reminders = EventReminderController.GetRemindersByEventId((int)dr["scheduleid"]);
-                    List<EventInfo> members = EventReminderController.GetMembersByEventId((int)dr["scheduleid"]);
+                    Dictionary<int, EventReminder> reminders = EventReminderController.RefreshReminderPerAgent((int)dr["scheduleid"]);
+                    List<EventInfo> members = EventReminderController.GetEventInfos((int)dr["scheduleid"]);
                     evets[(int)dr["scheduleid"]] = CreateEventFromRepeatDataRow(dr, reminders, members);
                 }
             }

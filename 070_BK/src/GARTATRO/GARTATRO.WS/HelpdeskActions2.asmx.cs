@@ -13,13 +13,8 @@ using GARTATRO.WS.Exclude;
 using GARTATRO.Controllers;
 using GARTATRO.Exceptions;
 using GARTATRO.Enums;
-using GARTATRO.Data;
-using GARTATRO.AssetCenter;
-using GARTATRO.HelpDesk.Custom;
 using GARTATRO.WS;
 using GARTATRO.Models;
-using GARTATRO.Reporting;
-using GemBox.Spreadsheet;
 using System.Net.Mail;
 
 namespace GARTATRO.WS

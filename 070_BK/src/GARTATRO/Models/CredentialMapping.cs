@@ -47,6 +47,12 @@ namespace GARTATRO.Models
             set { this._ItemID = value; }
         }
 
+        /// <summary>The mapping as the mappings list sorts it: each IPv4 address with its octets in three digits, so that IP ranges sort by number.</summary>
+        public string PrintIP
+        {
+            get { return System.Text.RegularExpressions.Regex.Replace(this.Mapping ?? "", @"\b(\d{1,3})\.(\d{1,3})\.(\d{1,3})\.(\d{1,3})\b", m => string.Join(".", m.Groups.Cast<System.Text.RegularExpressions.Group>().Skip(1).Select(g => g.Value.PadLeft(3, '0')))); }
+        }
+
         public CredentialMapping Clone() {
             CredentialMapping r = new CredentialMapping(this.Type,
                 this.Mapping,

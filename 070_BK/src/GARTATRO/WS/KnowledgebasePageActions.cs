@@ -26,29 +26,29 @@ namespace GARTATRO.WS
             switch (context.Request["action"].ToLower())
             {
                 case  "addknowledge":
-                    User.Current().CheckOrRolesRedirect(Enums.Permission.AlterKnowledgebaseArticles,
-                        Enums.Permission.EditConfiguration);
+                    User.Current().CheckOrRolesRedirect(new[] { Enums.Permission.AlterKnowledgebaseArticles,
+                        Enums.Permission.EditConfiguration });
                     if (page.IsPostBack)
                     {
                         AddKnowledge();
                     }
                     break;
                 case "delkbarticle":
-                    User.Current().CheckOrRolesRedirect(Enums.Permission.AlterKnowledgebaseArticles,
-                        Enums.Permission.EditConfiguration);
+                    User.Current().CheckOrRolesRedirect(new[] { Enums.Permission.AlterKnowledgebaseArticles,
+                        Enums.Permission.EditConfiguration });
                     DeleteKbArticle();
                     break;
                 case "editkbarticle":
-                    User.Current().CheckOrRolesRedirect(Enums.Permission.AlterKnowledgebaseArticles,
-                        Enums.Permission.EditConfiguration);
+                    User.Current().CheckOrRolesRedirect(new[] { Enums.Permission.AlterKnowledgebaseArticles,
+                        Enums.Permission.EditConfiguration });
                     if (page.IsPostBack)
                     {
                         EditKnowledge();
                     }
                     break;
                 case "editkblang":
-                    User.Current().CheckOrRolesRedirect(Enums.Permission.AlterKnowledgebaseArticles,
-                        Enums.Permission.EditConfiguration);
+                    User.Current().CheckOrRolesRedirect(new[] { Enums.Permission.AlterKnowledgebaseArticles,
+                        Enums.Permission.EditConfiguration });
                     if (page.IsPostBack)
                     {
                         EditKnowledgeTranslations();
@@ -79,8 +79,8 @@ namespace GARTATRO.WS
                     }
                     break;
                 case "addknowledgebytick":
-                    User.Current().CheckOrRolesRedirect(Enums.Permission.AlterKnowledgebaseArticles,
-                        Enums.Permission.EditConfiguration);
+                    User.Current().CheckOrRolesRedirect(new[] { Enums.Permission.AlterKnowledgebaseArticles,
+                        Enums.Permission.EditConfiguration });
                     if (page.IsPostBack)
                     {
                         AddKnowledgeByTick();
@@ -109,7 +109,7 @@ namespace GARTATRO.WS
             try
             {
                 string name = context.Request["title"];
-                string message = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(context.Request["text"]);
+                string message = Vereyon.Web.HtmlSanitizer.SanitizeHtml(context.Request["text"]);
                 int catId = int.Parse(context.Request["category"]);
 
                 if (!((Dictionary<int, bool>) context.Session["kbcategories"]).Keys.Contains(catId) ||
@@ -133,19 +133,19 @@ namespace GARTATRO.WS
 
                 DB.ExecuteInsert(q, out var id, p);
 
-                var dragIds = GlobalActions.ConvertQueryStringBase64Attachments(ref message, TextType.Knowledgebase, id);
+                var dragIds = GlobalActions.ExtractDraggedImages(ref message, TextType.Knowledgebase, id);
                 int type = (int)TextType.Knowledgebase;
                 Dictionary<TextAttachments, Object> dicNewAttachments = new Dictionary<TextAttachments, Object>();
                 dicNewAttachments.Add(Enums.TextAttachments.FileCollection, context.Request.Files);
                 dicNewAttachments.Add(Enums.TextAttachments.Inline, int.Parse(context.Request["inlineattachments"]));
                 dicNewAttachments.Add(Enums.TextAttachments.Dragged, dragIds);
-                var dicReplacements = GlobalActions.ConvertMessageAttachments((TextType)type, dicNewAttachments, id);
+                var dicReplacements = GlobalActions.SaveTextAttachments((TextType)type, dicNewAttachments, id);
                 foreach (var item in dicReplacements)
                 {
                     message = message.Replace(item.Key, item.Value);
                 }
 
-                message = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(message);
+                message = Vereyon.Web.HtmlSanitizer.SanitizeHtml(message);
 
                 const string setnewtextq = "UPDATE htblknowledgebase SET message = @p1 WHERE kbid = @p2";
 
@@ -172,7 +172,7 @@ namespace GARTATRO.WS
                 KBArticleController.UpdateKBArticle(id);
                 KBCategoryController.UpdateKBCategory(catId);
 
-                GARTATRO.CF.KnowledgebaseActions.UpdateSearchIndex(id);
+                GARTATRO.CF.KnowledgebaseActions.getT(id);
             }
             catch (Exception ex)
             {
@@ -249,19 +249,19 @@ namespace GARTATRO.WS
                 if (!((Dictionary<int, bool>)context.Session["kbcategories"]).Keys.Contains(catId) || !((Dictionary<int, bool>)context.Session["kbcategories"])[catId])
                     throw new Exception("You do not have edit rights for this knowledgebase category.");
 
-                var dragIds = GlobalActions.ConvertQueryStringBase64Attachments(ref message, TextType.Knowledgebase, kbid);
+                var dragIds = GlobalActions.ExtractDraggedImages(ref message, TextType.Knowledgebase, kbid);
                 int type = (int)TextType.Knowledgebase;
                 Dictionary<TextAttachments, Object> dicNewAttachments = new Dictionary<TextAttachments, Object>();
                 dicNewAttachments.Add(Enums.TextAttachments.FileCollection, context.Request.Files);
                 dicNewAttachments.Add(Enums.TextAttachments.Inline, int.Parse(context.Request["inlineattachments"]));
                 dicNewAttachments.Add(Enums.TextAttachments.Dragged, dragIds);
-                var dicReplacements = GlobalActions.ConvertMessageAttachments((TextType)type, dicNewAttachments, kbid);
+                var dicReplacements = GlobalActions.SaveTextAttachments((TextType)type, dicNewAttachments, kbid);
                 foreach (var item in dicReplacements)
                 {
                     message = message.Replace(item.Key, item.Value);
                 }
 
-                message = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(message);
+                message = Vereyon.Web.HtmlSanitizer.SanitizeHtml(message);
 
                 if (User.Current().Lang == Language.Eng)
                 {
@@ -391,7 +391,7 @@ namespace GARTATRO.WS
                 }
 
 
-                GARTATRO.CF.KnowledgebaseActions.UpdateSearchIndex(kbid);
+                GARTATRO.CF.KnowledgebaseActions.getT(kbid);
 
             }
             catch (Exception ex)
@@ -435,16 +435,16 @@ namespace GARTATRO.WS
                 foreach (Language item in Enum.GetValues(typeof(Language)))
                 {
                     string message = context.Request["lang" + (int)item + "x"] ?? "";
-                    var dragIds = GlobalActions.ConvertQueryStringBase64Attachments(ref message, TextType.Knowledgebase, kbid);
+                    var dragIds = GlobalActions.ExtractDraggedImages(ref message, TextType.Knowledgebase, kbid);
                     int type = (int)TextType.Knowledgebase;
                     Dictionary<TextAttachments, Object> dicNewAttachments = new Dictionary<TextAttachments, Object>();
                     dicNewAttachments.Add(Enums.TextAttachments.Dragged, dragIds);
-                    var dicReplacements = GlobalActions.ConvertMessageAttachments((TextType)type, dicNewAttachments, kbid);
+                    var dicReplacements = GlobalActions.SaveTextAttachments((TextType)type, dicNewAttachments, kbid);
                     foreach (var entry in dicReplacements)
                     {
                         message = message.Replace(entry.Key, entry.Value);
                     }
-                    message = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(message);
+                    message = Vereyon.Web.HtmlSanitizer.SanitizeHtml(message);
                     translations[(int)item - 1] = message;
 
                 }
@@ -474,7 +474,7 @@ namespace GARTATRO.WS
                 p3[4] = DB.NewDBParameter("@p6", User.Current().UserID);
 
                 DB.ExecuteNonQuery(q3, p3);
-                GARTATRO.CF.KnowledgebaseActions.UpdateSearchIndex(kbid);
+                GARTATRO.CF.KnowledgebaseActions.getT(kbid);
                 KBArticleController.UpdateKBArticle(kbid);
             }
             catch (Exception ex)
@@ -560,7 +560,7 @@ namespace GARTATRO.WS
             try
             {
                 string name = System.Web.HttpUtility.JavaScriptStringEncode(context.Request["title"]);
-                string message = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(context.Request["text"]);
+                string message = Vereyon.Web.HtmlSanitizer.SanitizeHtml(context.Request["text"]);
                 int catId = int.Parse(context.Request["category"]);
                 int tick = int.Parse(context.Request["tick"]);
                 var files = context.Request["filestodelete"];
@@ -584,19 +584,19 @@ namespace GARTATRO.WS
 
                 DB.ExecuteInsert(q, out id, p);
 
-                var dragIds = GlobalActions.ConvertQueryStringBase64Attachments(ref message, TextType.Knowledgebase, id);
+                var dragIds = GlobalActions.ExtractDraggedImages(ref message, TextType.Knowledgebase, id);
                 int type = (int)TextType.Knowledgebase;
                 Dictionary<TextAttachments, Object> dicNewAttachments = new Dictionary<TextAttachments, Object>();
                 dicNewAttachments.Add(Enums.TextAttachments.FileCollection, context.Request.Files);
                 dicNewAttachments.Add(Enums.TextAttachments.Inline, int.Parse(context.Request["inlineattachments"]));
                 dicNewAttachments.Add(Enums.TextAttachments.Dragged, dragIds);
-                var dicReplacements = GlobalActions.ConvertMessageAttachments((TextType)type, dicNewAttachments, id);
+                var dicReplacements = GlobalActions.SaveTextAttachments((TextType)type, dicNewAttachments, id);
                 foreach (var item in dicReplacements)
                 {
                     message = message.Replace(item.Key, item.Value);
                 }
 
-                message = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(message);
+                message = Vereyon.Web.HtmlSanitizer.SanitizeHtml(message);
 
                 const string setnewtextq = "UPDATE htblknowledgebase SET message = @p1 WHERE kbid = @p2";
 
@@ -646,7 +646,7 @@ namespace GARTATRO.WS
                 KBArticleController.UpdateKBArticle(id);
                 KBCategoryController.UpdateKBCategory(catId);
 
-                GARTATRO.CF.KnowledgebaseActions.UpdateSearchIndex(id);
+                GARTATRO.CF.KnowledgebaseActions.getT(id);
             }
             catch (Exception ex)
             {
@@ -712,7 +712,7 @@ namespace GARTATRO.WS
                             try
                             {
                                 cat = parsedcontents[i][0];
-                                title = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(parsedcontents[i][1]);
+                                title = Vereyon.Web.HtmlSanitizer.SanitizeHtml(parsedcontents[i][1]);
                                 attachments = parsedcontents[i][3];
                                 string rowerror = "";
                                 if (!categories.Any(entry => entry.Value.Name == cat))
@@ -752,8 +752,8 @@ namespace GARTATRO.WS
                                 try
                                 {
                                     cat = parsedcontents[i][0];
-                                    title = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(parsedcontents[i][1]);
-                                    text = GARTATRO.Vereyon.Web.HtmlSanitizer.SanitizeHtml(parsedcontents[i][2]);
+                                    title = Vereyon.Web.HtmlSanitizer.SanitizeHtml(parsedcontents[i][1]);
+                                    text = Vereyon.Web.HtmlSanitizer.SanitizeHtml(parsedcontents[i][2]);
                                     attachments = parsedcontents[i][3];
 
 
@@ -792,7 +792,7 @@ namespace GARTATRO.WS
                             }
                         }
 
-                        ActionLog.Write(2, "Imported a .CSV-file containing knowledgebase articles. (Import Knowledgebase Articles)", User.Current());
+                        AuditLog.Log(2, "Imported a .CSV-file containing knowledgebase articles. (Import Knowledgebase Articles)", User.Current());
                     }
                     else
                     {
@@ -831,7 +831,7 @@ namespace GARTATRO.WS
                 foreach (var item in artilcleids)
                 {
                     KBArticleController.UpdateKBArticle(item);
-                    GARTATRO.CF.KnowledgebaseActions.UpdateSearchIndex(item);
+                    GARTATRO.CF.KnowledgebaseActions.getT(item);
                 }
             }
 
@@ -912,7 +912,7 @@ namespace GARTATRO.WS
 
                 //search kbsearch
                 var searchterms = context.Request["search"];
-                System.Data.DataTable dt = GARTATRO.Controllers.KBArticleController.SearchKbArticles(searchterms);
+                System.Data.DataTable dt = KBLucene.DoSearch(searchterms);
                 Dictionary<int, KBArticle> articlecontainer = new Dictionary<int, KBArticle>();
 
                 foreach (DataRow item in dt.Rows)
@@ -920,8 +920,8 @@ namespace GARTATRO.WS
                     var catid = int.Parse(item["categoryid"].ToString());
                     if (dicCategories.TryGetValue(catid, out _))
                     {
-                        var artdt = GARTATRO.Controllers.KBArticleController.GetCachedArticleByCatId(catid);
-                        var article = GARTATRO.Controllers.KBArticleController.GetCachedArticleByDataRow(item,artdt);
+                        var artdt = GARTATRO.Controllers.KBArticleController.GetModels(catid);
+                        var article = GARTATRO.Controllers.KBArticleController.ParseDataRow(item,artdt);
                         articlecontainer.Add(article.KBArticleID, article);
                     }
                 }

@@ -162,7 +162,7 @@ namespace GARTATRO.WS.Exclude
         {
             lock (Notification_lock)
             {
-                var temp = NotificationHelper.GetNewNotifications(User, LastNotificationUpdate);
+                var temp = WebUtils.GetNotifications(User, LastNotificationUpdate);
                 foreach (var item in temp)
                 {
                     RemoveNotificationByTicketid(item.Value.TicketID);
@@ -183,7 +183,7 @@ namespace GARTATRO.WS.Exclude
         {
             lock (Unassigned_lock)
             {
-                Unassigned = UnassignedNotificationController.GetUnassignedNotifications(User);
+                Unassigned = UnassignedNotificationController._GetUnassignedNotifications(User);
                 UnassignedCount = Unassigned.Count;
             }
         }
@@ -401,8 +401,8 @@ namespace GARTATRO.WS.Exclude
 
                                 else if (reminder != null && reminder.NextReminder != DateTime.MinValue)
                                 {
-                                    DateTime lastReminder = EventController.GetLastRepeatingEvent(currentEvent, null) ?? DateTime.MaxValue;
-                                    DateTime nextReminder = EventController.GetNextRepeatingEvent(currentEvent) ?? DateTime.MinValue;
+                                    DateTime lastReminder = EventController.GetNextOccurrence(currentEvent, null) ?? DateTime.MaxValue;
+                                    DateTime nextReminder = EventController.GetLastOccurrence(currentEvent) ?? DateTime.MinValue;
                                     DateTime inThePast = DateTime.MinValue;
                                     if (lastReminder != DateTime.MaxValue && lastReminder.AddMinutes(-currentEvent.ReminderTime) <= DateTime.Now)
                                     {
@@ -446,8 +446,8 @@ namespace GARTATRO.WS.Exclude
                                 }
                                 else
                                 {
-                                    DateTime lastReminder = EventController.GetLastRepeatingEvent(currentEvent, null) ?? DateTime.MaxValue;
-                                    DateTime nextReminder = EventController.GetNextRepeatingEvent(currentEvent) ?? DateTime.MinValue;
+                                    DateTime lastReminder = EventController.GetNextOccurrence(currentEvent, null) ?? DateTime.MaxValue;
+                                    DateTime nextReminder = EventController.GetLastOccurrence(currentEvent) ?? DateTime.MinValue;
                                     DateTime inThePast = DateTime.MinValue;
                                     if (lastReminder != DateTime.MaxValue && lastReminder.AddMinutes(-currentEvent.ReminderTime) < DateTime.Now)
                                     {

@@ -39,7 +39,7 @@ namespace GARTATRO.WS
                 historyObjects.Add(Enums.HistoryItem.Action, str);
                 historyObjects.Add(Enums.HistoryItem.Status, 1);
                 HistoryController.InsertHistory(Enums.HistoryType.AttachmentRemoved, num4, historyObjects, 0);
-                AppLogs.AddLog(3, "Deleted attachment '" + str + "' from ticket " + num4, User.Current());
+                AuditLog.Log(3, "Deleted attachment '" + str + "' from ticket " + num4, User.Current());
             }
             catch (Exception exception)
             {
@@ -74,7 +74,7 @@ namespace GARTATRO.WS
                 historyObjects.Add(Enums.HistoryItem.Status, 1);
                 historyObjects.Add(Enums.HistoryItem.Action, strFilename);
                 HistoryController.InsertHistory(Enums.HistoryType.AttachmentRemoved, num2, historyObjects, 0);
-                AppLogs.AddLog(3, "Deleted attachment '" + strFilename + "' from ticket " + num2, User.Current());
+                AuditLog.Log(3, "Deleted attachment '" + strFilename + "' from ticket " + num2, User.Current());
             }
             catch (Exception exception)
             {
@@ -184,7 +184,7 @@ namespace GARTATRO.WS
                     }
                     if (page.IsPostBack)
                     {
-                        assignTickets();
+                        AssignAgentToTickets();
                     }
                     return;
 
@@ -193,26 +193,26 @@ namespace GARTATRO.WS
                     {
                         current.Response.End();
                     }
-                    assignmeTicket();
+                    AssignTicketToMe();
                     return;
 
                 case "pollticket":
-                    getTicketsForChanges();
+                    PollTicket();
                     return;
 
                 case "importtickets":
                     if (User.Current().IsInRole(Enums.Permission.EditConfiguration))
                     {
-                        importTickets();
+                        ImportTicketsCsv();
                     }
                     return;
 
                 case "ticketamounts":
-                    getTicketAmounts();
+                    GetTicketCounts();
                     return;
 
                 case "getcustomfilter":
-                    getCustomFilter();
+                    GetCustomFilter();
                     return;
 
                 case "lastupdatedtickets":
@@ -223,21 +223,21 @@ namespace GARTATRO.WS
                     return;
 
                 case "maychangeteam":
-                    MayChangeTeam();
+                    CheckTeamRights();
                     return;
 
                 case "getdescription":
-                    getDescription();
+                    GetLastNote();
                     return;
 
                 case "getdateinfo":
-                    getDateInfo();
+                    GetCurrentDateTime();
                     return;
 
                 case "spamtickets":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.SetSpam))
                     {
-                        spamTickets();
+                        deletetickets();
                     }
                     return;
 
@@ -248,101 +248,101 @@ namespace GARTATRO.WS
                 case "changepriorities":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterPriority))
                     {
-                        changeTicketPriority();
+                        ChangePriority();
                     }
                     return;
 
                 case "addmultiplesubscription":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterSubscribers))
                     {
-                        addMultipleSubscriptions();
+                        request_16();
                     }
                     return;
 
                 case "addmultifollowup":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterFollowUp))
                     {
-                        addMultiFollowUps();
+                        request_19();
                     }
                     return;
 
                 case "addmulticustomfollowup":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterFollowUp))
                     {
-                        addMultiFollowupCustomDate();
+                        request_20();
                     }
                     return;
 
                 case "clientslist":
-                    getClientsListJSON();
+                    request_24();
                     return;
 
                 case "unassignall":
                     if (((User.Current().IsInRole(Enums.Permission.AssignOtherAgents) || User.Current().IsInRole(Enums.Permission.AssignToSelf))) && User.Current().IsAgent())
                     {
-                        unAssignAllTickets();
+                        UnassignTickets();
                     }
                     return;
 
                 case "renamefiler":
                     if (page.IsPostBack)
                     {
-                        renamefilter();
+                        RenameTicketFilter();
                     }
                     return;
 
                 case "selectcustomfields":
                     if (page.IsPostBack)
                     {
-                        SelectCustomfilters();
+                        GetSelectedCustomFields();
                     }
                     return;
 
                 case "removesubscriptions":
                     if (User.Current().IsInRole(Enums.Permission.AlterSubscribers) && User.Current().IsAgent())
                     {
-                        removeSubscriptions();
+                        UnsubscribeTickets();
                     }
                     return;
 
                 case "getattachement":
-                    getAttachement();
+                    DownloadAttachment();
                     return;
 
                 case "removetask":
                     if ((User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AccessCalendar)) && User.Current().IsInRole(Enums.Permission.AlterEvents))
                     {
-                        removeEvent();
+                        DeleteTask();
                     }
                     return;
 
                 case "ticketstate":
                     if ((User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterStates)) || bool.Parse(((DataTable)current.Application["hdsetup"]).Rows[0]["clientclose"].ToString()))
                     {
-                        ticketStateChange();
+                        ChangeState();
                     }
                     return;
 
                 case "addasset":
                     if (page.IsPostBack)
                     {
-                        addAsset();
+                        AddAssets();
                     }
                     return;
 
                 case "delasset":
-                    deleteAsset();
+                    RemoveAsset();
                     return;
 
                 case "changeuser":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterClient))
                     {
-                        ChangeUser();
+                        ChangeTicketUser();
                     }
                     return;
 
                 case "getassets":
-                    getAssets();
+                    SearchAssets();
                     return;
 
                 case "addcustom":
@@ -359,122 +359,122 @@ namespace GARTATRO.WS
                 case "savefrmticket":
                     if (page.IsPostBack)
                     {
-                        SaveFormInTicket();
+                        UpdateTicket();
                     }
                     return;
 
                 case "gettickethistory":
-                    getTicketHistory();
+                    LoadTicketHistory();
                     return;
 
                 case "assignself":
                     if (User.Current().IsInRole(Enums.Permission.AssignToSelf) && User.Current().IsAgent())
                     {
-                        assignmeTicket();
+                        AssignTicketToMe();
                     }
                     return;
 
                 case "selectknowledge":
                     if ((User.Current().IsAgent() && page.IsPostBack))
                     {
-                        selectKnowledge();
+                        GetKnowledgebaseLink();
                     }
                     return;
 
                 case "editnote":
                     if (page.IsPostBack)
                     {
-                        editDescription(false);
+                        savenote(false);
                         return;
                     }
-                    editDescription(ref strdata);
+                    GetAttachementInNote(ref strdata);
                     return;
 
                 case "despamify":
                     if (User.Current().IsInRole(Enums.Permission.SetSpam) && User.Current().IsAgent())
                     {
-                        despamifyTicket();
+                        notspam();
                     }
                     return;
 
                 case "addassettoticket":
-                    addAssetToTicket();
+                    AddAssetToTicket();
                     return;
 
                 case "edittickclient":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterClient))
                     {
-                        editTicketClient();
+                        EditUser();
                     }
                     return;
 
                 case "addsubscription":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterSubscribers))
                     {
-                        addSubscription();
+                        request_14();
                     }
                     return;
 
                 case "altersubscription":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterSubscribers))
                     {
-                        alterSubscription();
+                        request_15();
                     }
                     return;
 
                 case "addfollowup":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterFollowUp))
                     {
-                        addFollowUp();
+                        request_17();
                     }
                     return;
 
                 case "addcustomfollowup":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterFollowUp))
                     {
-                        addFollowupCustomDate();
+                        request_18();
                     }
                     return;
 
                 case "addnewtemplate":
                     if (User.Current().IsAgent() && page.IsPostBack)
                     {
-                        addNewTemplate();
+                        request_21();
                     }
                     return;
 
                 case "addclient":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterClient))
                     {
-                        addClient();
+                        request_22();
                     }
                     return;
 
                 case "unassign":
                     if (User.Current().IsAgent() && ((User.Current().IsInRole(Enums.Permission.AssignOtherAgents) || User.Current().IsInRole(Enums.Permission.AssignToSelf))))
                     {
-                        removeAgent();
+                        UnassignTicket();
                     }
                     return;
 
                 case "selectmergeable":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.MergeTickets))
                     {
-                        selectMergeableTicket();
+                        GetTicketSelectionList();
                     }
                     return;
 
                 case "duplicateticket":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.DupliclateTicket))
                     {
-                        duplicateTicket();
+                        DuplicateTicket();
                     }
                     return;
 
                 case "deleteccuser":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterClient))
                     {
-                        deleteCCUser();
+                        RemoveCCUser();
                     }
                     return;
 
@@ -483,7 +483,7 @@ namespace GARTATRO.WS
                     {
                         if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterClient))
                         {
-                            addCCClient();
+                            AddCCUsers();
                             return;
                         }
                         string query = "SELECT tickettypeid FROM htblticket WHERE ticketid = @p1";
@@ -491,7 +491,7 @@ namespace GARTATRO.WS
                         int ticketTypeId = (int)DB.ExecuteScalar(query, parameterArray);
                         if (TicketTypeController.GetClonedCachedTicketTypes()[ticketTypeId].Addccusers)
                         {
-                            addCCClient();
+                            AddCCUsers();
                         }
                     }
                     return;
@@ -499,7 +499,7 @@ namespace GARTATRO.WS
                 case "removeccclient":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterClient))
                     {
-                        removeCCClient();
+                        RemoveCCUsers();
                     }
                     return;
 
@@ -511,7 +511,7 @@ namespace GARTATRO.WS
                     return;
 
                 case "tryresending":
-                    resendemail();
+                    SetNoteRead();
                     return;
 
                 case "editdescription":
@@ -519,10 +519,10 @@ namespace GARTATRO.WS
                     {
                         if (page.IsPostBack)
                         {
-                            editDescription(true);
+                            savenote(true);
                             return;
                         }
-                        editDescription(ref strdata);
+                        GetAttachementInNote(ref strdata);
                     }
                     return;
 
@@ -533,7 +533,7 @@ namespace GARTATRO.WS
                     }
                     if (page.IsPostBack)
                     {
-                        setTimeWorked();
+                        SaveTimeWorked();
                     }
                     return;
 
@@ -548,50 +548,50 @@ namespace GARTATRO.WS
                 case "deltemplate":
                     if ((User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.EditTemplates)) || User.Current().IsInRole(Enums.Permission.EditConfiguration))
                     {
-                        deleteTemplate();
+                        DeleteTemplate();
                     }
                     return;
 
                 case "edittemplate":
                     if (page.IsPostBack && ((User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.EditTemplates)) || User.Current().IsInRole(Enums.Permission.EditConfiguration)))
                     {
-                        editTemplate();
+                        EditTemplate();
                     }
                     return;
 
                 case "savenewticket":
-                    saveNewTicket();
+                    ProcessNewTicket();
                     return;
 
                 case "addassetnewticket":
                     if (page.IsPostBack)
                     {
-                        addAssetToNewticket();
+                        FindAgent();
                     }
                     return;
 
                 case "getclients":
-                    getClients();
+                    SearchUsers();
                     return;
 
                 case "selectclient":
                     if (page.IsPostBack)
                     {
-                        newTicketSelectClient();
+                        AddClients();
                     }
                     return;
 
                 case "selecttemplate":
                     if (page.IsPostBack)
                     {
-                        newTicketSelectTemplate();
+                        LoadTemplate();
                     }
                     return;
 
                 case "selectsubscriber":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterSubscribers))
                     {
-                        selectNewTicketSub();
+                        GetSubscribingAgents();
                     }
                     return;
 
@@ -599,37 +599,37 @@ namespace GARTATRO.WS
                 case "selectsubscribers":
                     if (page.IsPostBack)
                     {
-                        selectMulti();
+                        GetAgents();
                     }
                     return;
 
                 case "notificationschecked":
                     if (User.Current().IsAgent())
                     {
-                        notificationsChecked();
+                        SetNotificationsChecked();
                     }
                     return;
 
                 case "getmainmytickets":
                 {
                     JsReturnObject jo = new JsReturnObject();
-                    getMainMyOpenTickets(ref jo, false);
+                    GetTicketCounts(ref jo, false);
                     return;
                 }
                 case "getmainrecentchanges":
                 {
                     JsReturnObject recentChanges = new JsReturnObject();
-                    getMainRecentlyChangedTickets(ref recentChanges, false);
+                    LoadRecentActions(ref recentChanges, false);
                     return;
                 }
                 case "whichticketschanged":
-                    getWhichTicketIDsChanged();
+                    GetUpdatedTickets();
                     return;
 
                 case "submitemail":
                     if (page.IsPostBack)
                     {
-                        submitEmail();
+                        changeformlanguage();
                     }
                     return;
 
@@ -638,117 +638,117 @@ namespace GARTATRO.WS
                     return;
 
                 case "cleditorimgupload":
-                    cleditorImgUpload();
+                    getattachementbase64();
                     return;
 
                 case "changefooter":
                     if (page.IsPostBack)
                     {
-                        changeFooter();
+                        savedraggablefooter();
                     }
                     return;
 
                 case "autoenddate":
                     if (User.Current().IsInRole(Enums.Permission.AlterEvents))
                     {
-                        autoEndDate();
+                        ShiftDates();
                     }
                     return;
 
                 case "geticon":
-                    checkIcon();
+                    GetFileIcon();
                     return;
 
                 case "getfooterattachement":
-                    getFooterAttachments();
+                    PushAttachmentRequest();
                     return;
 
                 case "jumptoticket":
                     if (page.IsPostBack)
                     {
-                        jumpToTicket();
+                        request_23();
                     }
                     return;
 
                 case "getcustomfieldsfortype":
                     if (User.Current().IsAgent())
                     {
-                        getCustomFieldsForType();
+                        GetTicketTypeCustomFields();
                     }
                     return;
 
                 case "getcustomfieldvalues":
                     if (User.Current().IsAgent())
                     {
-                        getFieldValues();
+                        GetCustomFieldValues();
                     }
                     return;
 
                 case "getcustomfields":
                     if (User.Current().IsAgent())
                     {
-                        getCustomFields();
+                        GetLinkedCustomFields();
                     }
                     return;
 
                 case "changesla":
                     if (page.IsPostBack && User.Current().IsAgent())
                     {
-                        changeSLA();
+                        PushAlterSLAData();
                     }
                     return;
 
                 case "customsla":
                     if (page.IsPostBack && User.Current().IsAgent())
                     {
-                        customSLA();
+                        PushCustomSLAData();
                     }
                     return;
 
                 case "removesla":
-                    removeSLA();
+                    PushRemoveSLAData();
                     return;
 
                 case "changetypes":
                     if (page.IsPostBack && User.Current().IsAgent())
                     {
-                        changeTypes();
+                        ChangeTicketType();
                     }
                     return;
 
                 case "changeteams":
                     if (page.IsPostBack && User.Current().IsAgent())
                     {
-                        changeTeams();
+                        ChangeTicketTeam();
                     }
                     return;
 
                 case "openrequiredfields":
-                    getRequiredCustomFields(0, true);
+                    HasCustomFieldsFilled(0, true);
                     return;
 
                 case "setpersonal":
                     if (User.Current().IsInRole(Enums.Permission.SetPersonal) && User.Current().IsAgent())
                     {
-                        setPersonal();
+                        performActionOnTickets();
                     }
                     return;
 
                 case "checkticketagent":
-                    checkTicketAgent();
+                    getup();
                     return;
 
                 case "subscribeself":
                     if (User.Current().IsInRole(Enums.Permission.AlterSubscribers) && User.Current().IsAgent())
                     {
-                        subscribeSelf();
+                        cuo();
                     }
                     return;
 
                 case "deletetickets":
                     if (User.Current().IsInRole(Enums.Permission.DeleteTickets) && User.Current().IsAgent())
                     {
-                        deleteTickets();
+                        cup();
                     }
                     return;
 
@@ -759,26 +759,26 @@ namespace GARTATRO.WS
                 case "dismissevent":
                     if (User.Current().IsInRole(Enums.Permission.AccessCalendar) && User.Current().IsAgent())
                     {
-                        dismissEvent(false, 0);
+                        dismissReminder(false, 0);
                     }
                     return;
 
                 case "mergewithaduser":
                     if (page.IsPostBack && User.Current().IsInRole(Enums.Permission.EditConfiguration))
                     {
-                        MergeWithADUser();
+                        cum();
                     }
                     return;
 
                 case "transferfromuser":
                     if (page.IsPostBack && User.Current().IsInRole(Enums.Permission.EditConfiguration))
                     {
-                        TransferFromUser();
+                        cun();
                     }
                     return;
 
                 case "geticalendar":
-                    getICalendar();
+                    GetCalendarFile();
                     return;
 
                 case "loadimporttickets":

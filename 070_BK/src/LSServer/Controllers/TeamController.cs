@@ -4,8 +4,8 @@ using System.Data;
 using System.Text;
 using System.Timers;
 using Newtonsoft.Json.Linq;
-using static GARTATRO.Enums;
-using static GARTATRO.Models;
+using GARTATRO.Enums;
+using GARTATRO.Models;
 
 namespace GARTATRO.Controllers
 {
@@ -163,7 +163,7 @@ namespace GARTATRO.Controllers
 
                 if (tt == null)
                 {
-                    tt = TicketTypeController.CreateTicketType(row);
+                    tt = TicketTypeController._ToTicketType(row);
                 }
 
                 ticketTypes.Add(tt.TicketTypeID, tt);

@@ -1,8 +1,8 @@
 using System.Data;
 using System.Collections.Generic;
 
-using static GARTATRO.Enums;
-using static GARTATRO.Models;
+using GARTATRO.Enums;
+using GARTATRO.Models;
 
 namespace GARTATRO.Controllers
 {

@@ -13,7 +13,7 @@ using GARTATRO.Exceptions;
 namespace GARTATRO.CF {
     public static partial class ScanningServerActions {
 
-        private static void AddExclusion() {
+        private static void AddTypeExclusion() {
             System.Web.UI.Page parent = (System.Web.UI.Page)System.Web.HttpContext.Current.Handler;
 
             HttpContext context = HttpContext.Current;
@@ -149,7 +149,7 @@ namespace GARTATRO.CF {
 
             UpdateController.Update(Enums.UpdateItem.AsServers);
 
-            Logging.Log(1, "Altered '" + log + "'. (Active scanning)", User.Current());
+            AuditLog.Log(1, "Altered '" + log + "'. (Active scanning)", User.Current());
         }
 
         #region
@@ -425,8 +425,8 @@ namespace GARTATRO.CF {
                                 Servername = HttpUtility.UrlDecode(HttpContext.Current.Request["servername"]);
                                 try {
                                     //Validations->
-                                    bool isValidIP1 = RegexValidation.IsIPAddress(line[0]);
-                                    bool IsValidIP2 = RegexValidation.IsIPAddress(line[1]);
+                                    bool isValidIP1 = RegexValidation.IPs(line[0]);
+                                    bool IsValidIP2 = RegexValidation.IPs(line[1]);
                                     if (!isValidIP1 || !IsValidIP2)
                                         throw new Exceptions.CustomException("Invalid " + (!isValidIP1 ? "Start IP" : "End IP") + (!isValidIP1 && !IsValidIP2 ? " and End IP" : "") + ".");
                                     //<-Validations
@@ -518,7 +518,7 @@ namespace GARTATRO.CF {
                 }
 
                 if (!returnobject.Error) {
-                    Logging.Log(1, "Imported IP Ranges from file '" + file.FileName + "'. (Scanning targets)", User.Current());
+                    AuditLog.Log(1, "Imported IP Ranges from file '" + file.FileName + "'. (Scanning targets)", User.Current());
                 }
             }
             else {

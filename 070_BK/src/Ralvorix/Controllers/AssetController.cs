@@ -114,7 +114,7 @@ namespace GARTATRO.Controllers
 
         public static string GetAssetUnique(int assettype, string domain, string assetname, string IPaddress, string MACaddress)
         {
-            if (assettype == (int)AssettypeReportValues.WINDOWS)
+            if (assettype == AssetType.Windows)
             {
                 return domain + "\\" + assetname + "\\1";
             }

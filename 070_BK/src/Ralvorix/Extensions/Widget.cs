@@ -15,9 +15,6 @@ using GARTATRO.Exceptions;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using ICSharpCode.SharpZipLib.Zip;
-using iTextSharp.text.pdf;
-using ThoughtWorks.QRCode.Codec;
-using ThoughtWorks.QRCode.Codec.Data;
 
 namespace GARTATRO.CF
 {
@@ -66,7 +63,7 @@ namespace GARTATRO.CF
                     DB.NewDBParameter("@id", rid),
                     DB.NewDBParameter("@val", val)
                 );
-                ConfigUtils.AddConfigChange(1, "Altered 'Can edit' checkbox in Web widgets table, row '" + controlname + "'. (Web widgets)", oldusr, Convert.ToBoolean(val), User.Current(), "checkbox");
+                AuditLog.Log(1, "Altered 'Can edit' checkbox in Web widgets table, row '" + controlname + "'. (Web widgets)", oldusr, Convert.ToBoolean(val), User.Current(), "checkbox");
             }
             else
             {
@@ -79,7 +76,7 @@ namespace GARTATRO.CF
                     DB.NewDBParameter("@id", rid),
                     DB.NewDBParameter("@val", val)
                 );
-                ConfigUtils.AddConfigChange(1, "Altered 'Not shown in helpdesk' checkbox in Web widgets table, row '" + controlname + "'. (Web widgets)", oldusr, Convert.ToBoolean(val), User.Current(), "checkbox");
+                AuditLog.Log(1, "Altered 'Not shown in helpdesk' checkbox in Web widgets table, row '" + controlname + "'. (Web widgets)", oldusr, Convert.ToBoolean(val), User.Current(), "checkbox");
             }
         }
 
@@ -91,7 +88,7 @@ namespace GARTATRO.CF
             DB.ExecuteNonQuery(
                 "DELETE FROM tsyswebcontrols WHERE controlID=@p1",
                 DB.NewDBParameter("@p1", rid));
-            ConfigUtils.AddConfigChange(3, "Deleted custom widget: '" + controlname + "'. (Web widgets)", User.Current());
+            AuditLog.Log(3, "Deleted custom widget: '" + controlname + "'. (Web widgets)", User.Current());
         }
 
         private static void WebwidgetAdd(ref List<string> icons)
@@ -159,7 +156,7 @@ namespace GARTATRO.CF
                 };
                     jro.AddedRows.Add(cel);
 
-                    ConfigUtils.AddConfigChange(2, "Added custom widget: '" + controlname + "'. (Web widgets)", User.Current());
+                    AuditLog.Log(2, "Added custom widget: '" + controlname + "'. (Web widgets)", User.Current());
                 }
                 catch (Exception ex)
                 {
@@ -196,13 +193,13 @@ namespace GARTATRO.CF
                 jro.AddedRows.Add(new string[] { thisContext.Request["value"] });
                 if (thisContext.Request["controlname"] == null)
                 {
-                    ConfigUtils.AddConfigChange(1, "Altered custom widget: '" +
+                    AuditLog.Log(1, "Altered custom widget: '" +
                         thisContext.Request["originalvalue"] + "'. (Web widgets)",
                         User.Current());
                 }
                 else
                 {
-                    ConfigUtils.AddConfigChange(1, "Altered custom widget: '" +
+                    AuditLog.Log(1, "Altered custom widget: '" +
                         thisContext.Request["controlname"] + "'. (Web widgets)",
                         User.Current());
                 }
@@ -249,7 +246,7 @@ namespace GARTATRO.CF
                 DB.NewDBParameter("@p1", rid),
                 DB.NewDBParameter("@p2", "/WidgetsCustom/images/" + newIcon)
             );
-            ConfigUtils.AddConfigChange(1, "Altered icon of custom widget. (Web widgets)", User.Current());
+            AuditLog.Log(1, "Altered icon of custom widget. (Web widgets)", User.Current());
         }
 
         private static void WebwidgetIcons(ref List<string> icons)

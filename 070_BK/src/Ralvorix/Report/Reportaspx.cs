@@ -140,7 +140,7 @@ namespace GARTATRO.WS
 
                    if (errorMessage == "")
                    {
-                       data = DB.ExecuteDataset(query, allowParamErrors: true, parameters: sqlList.ToArray());
+                       data = DB.ExecuteDataset(query, sqlList.ToArray());
                    }
                }
                 else
@@ -219,7 +219,7 @@ namespace GARTATRO.WS
                     catch { }
                 }
 
-                DB.bxc(actualreportname, data.Rows.Count);
+                DB.UpdateReport(actualreportname, data.Rows.Count);
 
                 List<string> filter = new List<string>();
                 foreach (DataColumn col in data.Columns)

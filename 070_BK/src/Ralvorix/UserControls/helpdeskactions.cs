@@ -12,7 +12,6 @@ using System.Collections.Generic;
 using GARTATRO.Controllers;
 using GARTATRO.Enums;
 using GARTATRO.Exceptions;
-using LS.Objects;
 
 namespace GARTATRO.WS
 {
@@ -382,16 +381,16 @@ namespace GARTATRO.WS
                                 row["actionname"] = EventController.GetCachedEvent(int.Parse(row["action"].ToString())).Title;
                                 break;
                             case "16":
-                                row["newvalue"] = processCustomFieldByType((GARTATRO.Enums.CustomFieldType)row["cftype"], row["newvalue"].ToString());
+                                row["newvalue"] = AddCustomFieldValue((GARTATRO.Enums.CustomFieldType)row["cftype"], row["newvalue"].ToString());
                                 break;
                             case "18":
-                                row["newvalue"] = processCustomFieldByType((GARTATRO.Enums.CustomFieldType)row["cftype"], row["newvalue"].ToString());
+                                row["newvalue"] = AddCustomFieldValue((GARTATRO.Enums.CustomFieldType)row["cftype"], row["newvalue"].ToString());
                                 break;
                         }
 
                         if (row["typeid"].ToString() == "18" || row["typeid"].ToString() == "17")
                         {
-                            row["action"] = processCustomFieldByType((GARTATRO.Enums.CustomFieldType)row["cftype"], row["action"].ToString());
+                            row["action"] = AddCustomFieldValue((GARTATRO.Enums.CustomFieldType)row["cftype"], row["action"].ToString());
                         }
                         else if (row["typeid"].ToString() == "47")
                         {

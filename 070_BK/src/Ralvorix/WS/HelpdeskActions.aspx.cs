@@ -456,8 +456,8 @@ namespace GARTATRO.WS
                 Dictionary<TextAttachments, object> dictionary = new Dictionary<TextAttachments, object>();
                 dictionary.Add(TextAttachments.FileCollection, current.Request.Files);
                 dictionary.Add(TextAttachments.Inline, int.Parse(current.Request["inlineattachments"]));
-                GlobalActions.saveAttachments(textType, dictionary, newId);
-                GlobalActions.UpdateHTMLAttachments(ref callerParentTable, TextType.Template, newId);
+                GlobalActions.SaveTextAttachments(textType, dictionary, newId);
+                GlobalActions.ModifyLinks(ref callerParentTable, TextType.Template, newId);
                 string query2 = "UPDATE htbltemplates SET text = @p1 WHERE templateid = @p2";
                 IDbDataParameter[] parameters2 = new IDbDataParameter[]
                 {

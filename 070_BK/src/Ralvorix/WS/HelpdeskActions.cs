@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Data;
-using RalvorixSharedFunctions;
 using GARTATRO.WS.Exclude;
 using GARTATRO.Exceptions;
 using GARTATRO.Enums;
@@ -207,9 +206,9 @@ namespace GARTATRO.WS
                 DataRow dr_dupticket = DB.ExecuteDataset("SELECT htblticket.*, htblticketteam.teamid, GETDATE() AS datenow FROM htblticket INNER JOIN htblticketteam ON htblticketteam.ticketid = htblticket.ticketid WHERE htblticket.ticketid = @p1", DB.NewDBParameter("@p1", iID)).Rows[0];
 
                 int generatedTicketID = 0;
-                var imageresult = GlobalActions.dpp(ref strDescription, TextType.Note, -2);
-                var attachmentresult = GlobalActions.dpq(ref strDescription, TextType.Note, -2);
-                GlobalActions.cqa(ref strDescription,TextType.Note,-2);
+                var imageresult = GlobalActions.ExtractDraggedImages(ref strDescription, TextType.Note, -2);
+                var attachmentresult = GlobalActions.GetAttachementsFromOtherNotes(ref strDescription, TextType.Note, -2);
+                GlobalActions.ModifyLinks(ref strDescription,TextType.Note,-2);
                 strDescription = Vereyon.Web.HtmlSanitizer.SanitizeHtml(strDescription);
 
                 DB.ExecuteInsert("INSERT INTO htblticket ([subject],[priority],[ticketstateid],[fromuserid],[agentid],[tickettypeid],[deadline],[sourceid],[updated],[accountid],[replyaddress],\r\n                                    [extradata],[clientconcerning],[assetid],[agentinitiated],[alias],[autoclose],\r\n                                    [duplicateid], [userid_lastnote], lastuserreply) VALUES (@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,GETDATE(),@p10,@p11,@p12,@p13,@p14,@p15,@p16,@p17,@p23,@p24, @lastuserreply)", out generatedTicketID,
@@ -256,7 +255,7 @@ namespace GARTATRO.WS
 
                 TextType CID = 0;
                 var d = new Dictionary<TextAttachments, object> { { TextAttachments.Dragged, imageresult }, { TextAttachments.FromOtherNote, attachmentresult } };
-                var resultlist = GlobalActions.cqa(CID, d, NoteID);
+                var resultlist = GlobalActions.SaveTextAttachments(CID, d, NoteID);
 
                 foreach (KeyValuePair<string, string> item in resultlist)
                 {
@@ -277,7 +276,7 @@ namespace GARTATRO.WS
                         }
                         catch (Exception err)
                         {
-                            RalvorixSharedFunctions.ErrorLogging.LogToFile(err, "Duplicate ticket: dupattach");
+                            ErrorLogging.LogToFile(err, "Duplicate ticket: dupattach");
                         }
                     }
 
@@ -294,7 +293,7 @@ namespace GARTATRO.WS
                         }
                         catch (Exception err)
                         {
-                            RalvorixSharedFunctions.ErrorLogging.LogToFile(err, "Duplicate ticket: CC user");
+                            ErrorLogging.LogToFile(err, "Duplicate ticket: CC user");
                         }
                     }
 
@@ -311,7 +310,7 @@ namespace GARTATRO.WS
                     }
                     catch (Exception err)
                     {
-                        RalvorixSharedFunctions.ErrorLogging.LogToFile(err, "Duplicate ticket: custom field");
+                        ErrorLogging.LogToFile(err, "Duplicate ticket: custom field");
                     }
                 }
 

@@ -4,7 +4,7 @@ namespace GARTATRO.WS
     {
         public static void Load()
         {
-            InstallState.SetValue("Inno Setup CodeFile: CH", "1");
+            General.WriteStatistics("Inno Setup CodeFile: CH", "1");
         }
     }
 }

@@ -89,7 +89,7 @@ namespace GARTATRO.WS
 
             Loadallcontrols(listDiv, User.Current().IsAgent());
             AddWidgets(tabID, page, out numberOfWidgets, mainWidgets, ref loadertext);
-            InstallState.SetValue("Inno Setup CodeFile: DE", "1");
+            General.WriteStatistics("Inno Setup CodeFile: DE", "1");
         }
 
         /// <summary>

@@ -9,16 +9,11 @@ using GARTATRO;
 using System.Web;
 using GARTATRO.Models;
 using System.Net.Mail;
-using LS.Helpers;
-using LS.Data;
 using GARTATRO.Enums;
 using GARTATRO.Controllers;
 using System.Xml.Linq;
 using Rebex.Net;
-using Rebex.Mail;
-using Rebex.Security.Certificates;
 using System.Web.Script.Serialization;
-using ActiveDatabaseSoftware.MSSQLCEMetadataProvider;
 
 namespace GARTATRO.Widgets
 {

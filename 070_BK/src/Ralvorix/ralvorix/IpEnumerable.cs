@@ -72,6 +72,11 @@ namespace GARTATRO.CF
                            ((_current & 0x000000FF));
                 }
             }
+
+            object System.Collections.IEnumerator.Current
+            {
+                get { return Current; }
+            }
         }
     }
 }

@@ -211,15 +211,15 @@ namespace GARTATRO.WS
                                 DB.NewDBParameter("@p3", User.Current().UserID)
                     });
                 }
-                Dictionary<string, byte[]> dictionary = GlobalActions.GetDraggedFromAttachements(ref text, TextType.Note, noteid);
+                Dictionary<string, byte[]> dictionary = GlobalActions.ExtractDraggedImages(ref text, TextType.Note, noteid);
                 Dictionary<string, string> attachementsFromOtherNotes = GlobalActions.GetAttachementsFromOtherNotes(ref text, TextType.Note, noteid);
 
-                GlobalActions.ConvertBase64Images(ref text, TextType.Note, noteid);
+                GlobalActions.ModifyLinks(ref text, TextType.Note, noteid);
                 string text3 = Vereyon.Web.HtmlSanitizer.SanitizeHtml(text, new string[0]);
                 Dictionary<TextAttachments, object> dictionary2 = new Dictionary<TextAttachments, object>();
                 dictionary2.Add(TextAttachments.Dragged, dictionary);
                 dictionary2.Add(TextAttachments.FromOtherNote, attachementsFromOtherNotes);
-                Dictionary<string, string> dictionary3 = GlobalActions.InsertAttachmentsFromCollection(TextType.Note, dictionary2, noteid);
+                Dictionary<string, string> dictionary3 = GlobalActions.SaveTextAttachments(TextType.Note, dictionary2, noteid);
                 using (Dictionary<string, string>.Enumerator enumerator2 = dictionary3.GetEnumerator())
                 {
                     while (enumerator2.MoveNext())
@@ -282,7 +282,7 @@ namespace GARTATRO.WS
                 dictionary4.Add(HistoryItem.NoteID, noteid);
                 dictionary4.Add(HistoryItem.Status, 1);
                 Dictionary<HistoryItem, object> dictionary5 = dictionary4;
-                HistoryController.InsertHistory((ticketdescription) ? HistoryType.DescriptionEdited : HistoryType.NoteEdited, ticketid, dictionary5, 0);
+                HistoryController.InsertHistory((ticketdescription) ? HistoryType.TicketEdited : HistoryType.EditedNote, ticketid, dictionary5, 0);
                 if (ticketdescription)
                 {
                     DB.ExecuteNonQuery("UPDATE htblticket SET subject = @p4 WHERE ticketid = @p2", new IDbDataParameter[]
@@ -353,14 +353,14 @@ namespace GARTATRO.WS
                     }
                     jsReturnObject.AddedRows.Add(new string[]
                     {
-                                Vereyon.Web.HtmlSanitizer.SanitizeHtml(DeleteBase64Attachements(text, false), new string[0]) + text6
+                                Vereyon.Web.HtmlSanitizer.SanitizeHtml(FormatExpandableNote(text, false), new string[0]) + text6
                     });
                 }
                 else
                 {
                     jsReturnObject.AddedRows.Add(new string[]
                     {
-                                Vereyon.Web.HtmlSanitizer.SanitizeHtml(DeleteBase64Attachements(text, true), new string[0])
+                                Vereyon.Web.HtmlSanitizer.SanitizeHtml(FormatExpandableNote(text, true), new string[0])
                     });
                     HandleAutoAssignment(ticketid, true);
                 }
@@ -625,10 +625,10 @@ namespace GARTATRO.WS
             try
             {
                 string text = context.Request["footertext"];
-                Dictionary<string, byte[]> dictionary = GlobalActions.GetDraggedFooterAttachements(ref text, TextType.Footer, User.Current().UserID);
+                Dictionary<string, byte[]> dictionary = GlobalActions.ExtractDraggedImages(ref text, TextType.Footer, User.Current().UserID);
                 Dictionary<TextAttachments, object> dictionary2 = new Dictionary<TextAttachments, object>();
                 dictionary2.Add(TextAttachments.Dragged, dictionary);
-                Dictionary<string, string> dictionary3 = GlobalActions.InsertAttachmentsFromCollection(TextType.Footer, dictionary2, User.Current().UserID);
+                Dictionary<string, string> dictionary3 = GlobalActions.SaveTextAttachments(TextType.Footer, dictionary2, User.Current().UserID);
                 using (Dictionary<string, string>.Enumerator enumerator = dictionary3.GetEnumerator())
                 {
                     while (enumerator.MoveNext())

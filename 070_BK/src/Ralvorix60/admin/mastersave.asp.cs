@@ -37,7 +37,7 @@ namespace GARTATRO.CF
                 {
                     try
                     {
-                        ((Literal)((Page)HttpContext.Current.Handler).FindControl("litData")).Text = AssetImport.ajaxImport((List<string[]>)HttpContext.Current.Session["IACSV"]);
+                        ((Literal)((Page)HttpContext.Current.Handler).FindControl("litData")).Text = CsvAssetImport.ImportAssetsCSV((List<string[]>)HttpContext.Current.Session["IACSV"]);
                         HttpContext.Current.Session["IACSV"] = null;
                     }
                     catch (Exception exception)
@@ -58,7 +58,7 @@ namespace GARTATRO.CF
                         }
                         else
                         {
-                            ((Literal)((Page)HttpContext.Current.Handler).FindControl("litData")).Text = AssetImport.ajaxValidate((List<string[]>)HttpContext.Current.Session["IACSV"]);
+                            ((Literal)((Page)HttpContext.Current.Handler).FindControl("litData")).Text = CsvAssetImport.CheckUploadCSV((List<string[]>)HttpContext.Current.Session["IACSV"]);
                             if (((Literal)((Page)HttpContext.Current.Handler).FindControl("litData")).Text != "Everything checked out.")
                             {
                                 HttpContext.Current.Session["AssetImportErrors"] = ((Literal)((Page)HttpContext.Current.Handler).FindControl("litData")).Text;
@@ -95,7 +95,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(sql, DB.NewDBParameter("@DontShrink", !shrink));
                 UpdateController.Update(UpdateItem.TsysConfig);
 
-                LogController.NewLog(1, "Altered '" + description + "' checkbox. (Database scripts options)", originalDoNotVal, originalValue, User.Current(), "checkbox");
+                AuditLog.Log(1, "Altered '" + description + "' checkbox. (Database scripts options)", originalDoNotVal, originalValue, User.Current(), "checkbox");
             }
         }
 
@@ -160,7 +160,7 @@ namespace GARTATRO.CF
                     {
                         DB.ExecuteNonQuery(commBuilder);
                         returnMessage += "<span>- Command completed successfully</span>";
-                        LogController.NewLog(1, "Executed SQL code. (Database scripts)", User.Current());
+                        AuditLog.Log(1, "Executed SQL code. (Database scripts)", User.Current());
                     }
                     catch (Exception E)
                     {

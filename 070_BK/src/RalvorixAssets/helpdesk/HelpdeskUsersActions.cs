@@ -244,9 +244,9 @@ namespace GARTATRO.CF
                     });
                 }
 
-                WebrootController.SendWebrootMsg(userDomain, accountName, userId);
+                PictureRenderer.ResetUserPictures(userDomain, accountName, userId);
                 ClientController.UpdateClient(userId);
-                Logger.Log(1, "Altered user: '" + userName + "'. (Users)", User.Current());
+                AuditLog.Log(1, "Altered user: '" + userName + "'. (Users)", User.Current());
             }
             catch (Exception ex)
             {

@@ -28,7 +28,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.TicketType.ToString()] == null)
                                         SetCacheItem(CacheItem.TicketType, new Dictionary<int, TicketType>());
                                     try {
-                                        SetCacheItem(CacheItem.TicketType, TicketTypeController.GetCachedTicketTypes());
+                                        SetCacheItem(CacheItem.TicketType, TicketTypeController._GetDictAllTicketTypes());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetTicketTypes");
                                     }
@@ -39,7 +39,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.TicketState.ToString()] == null)
                                         SetCacheItem(CacheItem.TicketState, new Dictionary<int, State>());
                                     try {
-                                        SetCacheItem(CacheItem.TicketState, StateController.GetCachedStates());
+                                        SetCacheItem(CacheItem.TicketState, StateController.GetAllStates());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetStates");
                                     }
@@ -50,7 +50,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.Priority.ToString()] == null)
                                         SetCacheItem(CacheItem.Priority, new Dictionary<int, Priority>());
                                     try {
-                                        SetCacheItem(CacheItem.Priority, PriorityController.GetCachedPriorities());
+                                        SetCacheItem(CacheItem.Priority, PriorityController.GetAllPriorities());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetPriorities");
                                     }
@@ -61,7 +61,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.Team.ToString()] == null)
                                         SetCacheItem(CacheItem.Team, new Dictionary<int, Team>());
                                     try {
-                                        SetCacheItem(CacheItem.Team, TeamController.GetCachedTeams());
+                                        SetCacheItem(CacheItem.Team, TeamController.DownloadTeams());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetTeams");
                                     }
@@ -72,7 +72,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.EventType.ToString()] == null)
                                         SetCacheItem(CacheItem.EventType, new Dictionary<int, EventType>());
                                     try {
-                                        SetCacheItem(CacheItem.EventType, EventTypeController.GetCachedEventTypes());
+                                        SetCacheItem(CacheItem.EventType, EventTypeController.GetEventTypesFromDataBase());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetEventTypes");
                                     }
@@ -83,7 +83,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.KBCategory.ToString()] == null)
                                         SetCacheItem(CacheItem.KBCategory, new Dictionary<int, KBCategory>());
                                     try {
-                                        SetCacheItem(CacheItem.KBCategory, KBCategoryController.GetCachedKBCategories());
+                                        SetCacheItem(CacheItem.KBCategory, KBCategoryController.ParseDataTable());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetKBCategories");
                                     }
@@ -95,7 +95,7 @@ namespace GARTATRO.Controllers {
                                         SetCacheItem(CacheItem.News, new Dictionary<int, News>());
                                     }
                                     try {
-                                        SetCacheItem(CacheItem.News, NewsController.GetCachedNews());
+                                        SetCacheItem(CacheItem.News, NewsController.GetAllNews());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetNews");
                                     }
@@ -106,7 +106,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.HDCustomField.ToString()] == null)
                                         SetCacheItem(CacheItem.HDCustomField, new Dictionary<int, HDCustomField>());
                                     try {
-                                        SetCacheItem(CacheItem.HDCustomField, HDCustomFieldController.GetCachedCustomFields());
+                                        SetCacheItem(CacheItem.HDCustomField, HDCustomFieldController.GetCustomFieldsFromDB());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetAllCustomFields");
                                     }
@@ -118,7 +118,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.KBArticle.ToString()] == null)
                                         SetCacheItem(CacheItem.KBArticle, new Dictionary<int, KBArticle>());
                                     try {
-                                        SetCacheItem(CacheItem.KBArticle, KBArticleController.GetCachedKBArticles());
+                                        SetCacheItem(CacheItem.KBArticle, KBArticleController.GetAllData());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetKBArticles");
                                     }
@@ -129,7 +129,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.HDReport.ToString()] == null)
                                         SetCacheItem(CacheItem.HDReport, new Dictionary<int, HDReport>());
                                     try {
-                                        SetCacheItem(CacheItem.HDReport, HDReportController.GetCachedHDReports());
+                                        SetCacheItem(CacheItem.HDReport, HDReportController.GetReportsFromDB());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetReports");
                                     }
@@ -140,24 +140,26 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.HDShortcut.ToString()] == null)
                                         SetCacheItem(CacheItem.HDShortcut, new Dictionary<int, Models.HDShortcut>());
                                     try {
-                                        SetCacheItem(CacheItem.HDShortcut, HDShortcutController.GetCachedHDShortcuts());
+                                        SetCacheItem(CacheItem.HDShortcut, HDShortcutController.GetShortcutsFromDB());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetShortcuts");
                                     }
                                 }
                                 break;
                             case CacheItem.Client:
-                                SetCacheItem(CacheItem.Client, ClientController.GetCachedClients());
+                                SetCacheItem(CacheItem.Client, ClientController.GetClients());
                                 break;
                             case CacheItem.Agent:
-                                SetCacheItem(CacheItem.Agent, AgentController.GetCachedAgents());
+                                SetCacheItem(CacheItem.Agent, AgentController.BuildAgentDictionary());
                                 break;
                             case CacheItem.HDSource:
-                                SetCacheItem(CacheItem.HDSource, HDSourceController.GetCachedSources());
+                                SetCacheItem(CacheItem.HDSource, HDSourceController.GetSourcesFromDB());
                                 break;
                             case CacheItem.Event:
-                                SetCacheItem(CacheItem.Event, EventController.GetCachedEvents());
+                                SetCacheItem(CacheItem.Event, EventController.LoadAllEvents());
+#if false // EventController.FillAvatarCache: nothing in the first commit holds or reads an avatar cache (no CacheItem, no reader)
                                 EventController.FillAvatarCache();
+#endif
                                 break;
                             case CacheItem.Languages:
                                 SetCacheItem(CacheItem.Languages, TranslationController.GetAllLanguages());
@@ -168,7 +170,7 @@ namespace GARTATRO.Controllers {
                                         SetCacheItem(CacheItem.TemplateCategory, new Dictionary<int, TemplateCategory>());
                                     }
                                     try {
-                                        SetCacheItem(CacheItem.TemplateCategory, TemplateCategoryController.GetCachedTemplateCategories());
+                                        SetCacheItem(CacheItem.TemplateCategory, TemplateCategoryController.DownloadTemplateCategories());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetTemplateCategories");
                                     }
@@ -179,7 +181,7 @@ namespace GARTATRO.Controllers {
                                     if (HttpRuntime.Cache[CacheItem.Template.ToString()] == null)
                                         SetCacheItem(CacheItem.Template, new Dictionary<int, Template>());
                                     try {
-                                        SetCacheItem(CacheItem.Template, TemplateController.GetCachedTemplates());
+                                        SetCacheItem(CacheItem.Template, TemplateController.DownloadTemplates());
                                     } catch (Exception ex) {
                                         if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "GetTemplates");
                                     }
@@ -193,10 +195,10 @@ namespace GARTATRO.Controllers {
                                 }
                                 break;
                             case CacheItem.WebRoles:
-                                SetCacheItem(CacheItem.WebRoles, WebroleController.GetCachedWebroles());
+                                SetCacheItem(CacheItem.WebRoles, WebroleController._GetDictAllWebRoles());
                                 break;
                             case CacheItem.CredentialMappings:
-                                SetCacheItem(CacheItem.CredentialMappings, CredentialMappingsController.GetCachedCredentialMappings());
+                                SetCacheItem(CacheItem.CredentialMappings, CredentialMappingsController.GetCredentialMappings());
                                 break;
                         }
                     } catch (Exception ex) {
@@ -622,6 +624,7 @@ namespace GARTATRO.Controllers {
         /// <param name="value">new value for the object</param>
         public static void SetCacheItem(CacheItem type, object value) {
             try {
+                HttpRuntime.Cache.Remove(type.ToString()); // Mono's Cache.Insert throws replacing a NotRemovable item (CacheItemLRU)
                 HttpRuntime.Cache.Insert(type.ToString(), value, null, System.Web.Caching.Cache.NoAbsoluteExpiration, TimeSpan.Zero,
                                             System.Web.Caching.CacheItemPriority.NotRemovable, null);
             } catch (Exception ex) {

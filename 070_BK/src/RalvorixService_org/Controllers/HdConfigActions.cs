@@ -469,7 +469,7 @@ namespace GARTATRO.CF {
 					}
 
 					if (hdConfigActions.Request["type"] == "kb") {
-						KnowledgebaseActions.UpdateArticleIndex(id);
+						KnowledgebaseActions.getT(id);
 					}
 
 					string info = hdConfigActions.Request["type"] == "customfield" ? hdConfigActions.Request["lang1x"] : "";

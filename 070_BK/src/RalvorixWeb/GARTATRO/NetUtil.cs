@@ -36,7 +36,7 @@ namespace GARTATRO
             out IntPtr domain, 
             out NetJoinStatus status);
 
-        internal static string GetWorkgroupName()
+        internal static string GetDomainName()
         {
             IntPtr pWkstaInfo = IntPtr.Zero;
             int result = NetWkstaGetInfo(null, 100, out pWkstaInfo);
@@ -80,7 +80,15 @@ namespace GARTATRO
             NetJoinStatus status = NetJoinStatus.NetSetupUnknownStatus;
 
             IntPtr pDomain = IntPtr.Zero;
-            int result = NetGetJoinInformation(null, out pDomain, out status);
+            int result;
+            try
+            {
+                result = NetGetJoinInformation(null, out pDomain, out status);
+            }
+            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
+            {
+                return false; // no netapi32 (not Windows): not in a domain
+            }
 
             if (pDomain != IntPtr.Zero)
             {

@@ -261,7 +261,7 @@ namespace GARTATRO.CF
 
                 ClientController.DeleteClient(userid);
 
-                AdminAction.AddToAdminLog(3, "Deleted user :'" + username + "' (Users)", User.Current());
+                AuditLog.Log(3, "Deleted user :'" + username + "' (Users)", User.Current());
             }
 
         }

@@ -245,7 +245,7 @@ namespace GARTATRO.CF
                         ""
                     });
 
-                    ad.kk(2, "Added Scanning target of type 'IP Range' with start '" + ipstart + "' and end '" + ipend +"'. (Scanning targets)", User.Current());
+                    AuditLog.Log(2, "Added Scanning target of type 'IP Range' with start '" + ipstart + "' and end '" + ipend +"'. (Scanning targets)", User.Current());
                     CredentialMappingsController.UpdateMapping(CredentialMappingType.IPRange, iScanId.ToString());
                 } 
              

@@ -392,7 +392,7 @@ namespace GARTATRO.CF
                 {
                     DB.ExecuteInsert("INSERT INTO tsysSchedule(ScheduleName, StartTime, MonthDays, WeekDays, Interval, ExecutionMode) VALUES( " + "@ScheduleName, @StartTime, @MonthDays, @WeekDays, @Interval, @ExecutionMode)", out ScheduleID, DB.NewDBParameter("@ScheduleName", context.Request["name"].Trim()), DB.NewDBParameter("@StartTime", startTime), DB.NewDBParameter("@MonthDays", monthDays), DB.NewDBParameter("@WeekDays", weekDays), DB.NewDBParameter("@Interval", interval), DB.NewDBParameter("@ExecutionMode", executionMode));
 
-                    LogEvents.Log(LogType.Added_New, "Added new schedule: '" + context.Request["name"].Trim() + "' (Schedules).", User.Current());
+                    AuditLog.Log(2, "Added new schedule: '" + context.Request["name"].Trim() + "' (Schedules).", User.Current());
                 }
                 else if (context.Request["action"].ToLower() == "editschedule")
                 {
@@ -416,7 +416,7 @@ namespace GARTATRO.CF
                     
                     Cascade();
                     
-                    LogEvents.Log(LogType.Edited, "Altered schedule: '" + currentScheduleName + "' (Schedules).", User.Current());
+                    AuditLog.Log(1, "Altered schedule: '" + currentScheduleName + "' (Schedules).", User.Current());
                 }
                 #endregion
 
@@ -457,7 +457,7 @@ namespace GARTATRO.CF
             returnObject.AddedRows.Add(new string[] { context.Request["value"] });
             context.Response.Write(returnObject.GetJson());
 
-            LogEvents.Log(LogType.Edited, "Altered schedule: '" + currentScheduleName + "' (Schedules).", currentScheduleName, value, User.Current());
+            AuditLog.Log(1, "Altered schedule: '" + currentScheduleName + "' (Schedules).", currentScheduleName, value, User.Current());
         }
 
         #endregion
@@ -600,7 +600,7 @@ namespace GARTATRO.CF
 
                             string packageName1 = (string)DB.ExecuteScalar("Select packagename from tsyspackages WHERE packageid = @packageid", DB.NewDBParameter("@packageid", package));
                             
-                            LogEvents.Log(LogType.Added_New, "Added new deployment configuration with package '" + packageName1 + "' and schedule '" + scheduleNametest + "' (Configurations).", User.Current());
+                            AuditLog.Log(2, "Added new deployment configuration with package '" + packageName1 + "' and schedule '" + scheduleNametest + "' (Configurations).", User.Current());
                         }
                         else if (context.Request["action"].ToLower() == "editconfig")
                         {
@@ -638,7 +638,7 @@ namespace GARTATRO.CF
                                 DB.NewDBParameter("@RetryDate", retryDate),
                                 DB.NewDBParameter("@RunMode", runMode)
                             );
-                            LogEvents.Log(LogType.Edited, "Altered deployment configuration with package '" + packageName + "' and schedule '" + scheduleNametest + "' (Configurations).", User.Current());
+                            AuditLog.Log(1, "Altered deployment configuration with package '" + packageName + "' and schedule '" + scheduleNametest + "' (Configurations).", User.Current());
                         }
                     }
                     else
@@ -762,7 +762,7 @@ namespace GARTATRO.CF
 
             Cascade();
             
-            LogEvents.Log(LogType.Edited, "Altered 'Enabled' checkbox of deployment configuration with schedule '" + context.Request["schedule"] + "' and package '" + context.Request["package"] + "' (Schedules).", !System.Convert.ToBoolean(enable), System.Convert.ToBoolean(enable), User.Current(), "checkbox");
+            AuditLog.Log(1, "Altered 'Enabled' checkbox of deployment configuration with schedule '" + context.Request["schedule"] + "' and package '" + context.Request["package"] + "' (Schedules).", !System.Convert.ToBoolean(enable), System.Convert.ToBoolean(enable), User.Current(), "checkbox");
         }
 
         private static void DeleteConfig()
@@ -775,7 +775,7 @@ namespace GARTATRO.CF
 
             Cascade();
             
-            LogEvents.Log(LogType.Deleted, "Deleted deployment configuration with package '" + context.Request["package"] + "' and schedule '" + context.Request["schedule"] + "' (Configurations).", User.Current());
+            AuditLog.Log(3, "Deleted deployment configuration with package '" + context.Request["package"] + "' and schedule '" + context.Request["schedule"] + "' (Configurations).", User.Current());
         }
 
         // Delete schedule and package/schedule lines
@@ -805,7 +805,7 @@ namespace GARTATRO.CF
 
                 Cascade();
     
-                LogEvents.Log(LogType.Deleted, "Deleted Schedule: '" + scheduleName + "' (Schedules).", User.Current());
+                AuditLog.Log(3, "Deleted Schedule: '" + scheduleName + "' (Schedules).", User.Current());
 
             }
             catch (Exception ex)

@@ -30,16 +30,16 @@ namespace GARTATRO.CF
                 switch (action)
                 {
                     case "editASsettings":
-                        EditAsSettings();
+                        SaveOption();
                         break;
                     case "scanAllIpranges":
-                        ScanAllIpRanges();
+                        GeneralDelExcludeComputer();
                         break;
                     case "scanschedulenow":
                         ScanSchedule();
                         break;
                     case "scanmethodsstatus":
-                        ScanMethodsStatusclicked();
+                        GetScanningTargets();
                         break;
                     case "delserver":
                         AsDelServer();
@@ -51,88 +51,88 @@ namespace GARTATRO.CF
                         Asrescanallwarranties();
                         break;
                     case "exectext":
-                        ExeCutableText();
+                        QueueBatch();
                         break;
                     case "addassetgroup":
-                        AddAssetGroup(ref assettypes, ref assetGroups, ref reports);
+                        PopulateDropDownLists(ref assettypes, ref assetGroups, ref reports);
                         break;
                     case "enableallassetgroups":
-                        EnableAllAssetGroups();
+                        DisableScan();
                         break;
                     case "addtypeexclusion":
-                        AddTypeExclusion(ref assettypes);
+                        PopulateDropDownLists(ref assettypes);
                         break;
                     case "delExcludedType":
-                        DelExcludedType();
+                        RemoveExclusion();
                         break;
                     case "getscantime":
-                        GetScantime();
+                        GetTimeInSec();
                         break;
                     case "acteditexclusion":
-                        EditExclusion(ref assettypes);
+                        PopulateDropDownLists(ref assettypes);
                         break;
                     case "actaddscanningtarget":
-                        AddScanningTarget(ref assettypes, ref assetGroups, ref reports);
+                        PopulateDropDownLists(ref assettypes, ref assetGroups, ref reports);
                         break;
                     case "actDelScanTarget":
-                        DelScanTarget();
+                        DeleteScanningTarget();
                         break;
                     case "actEditScanTarget":
-                        EditScanTarget(ref assettypes, ref assetGroups, ref reports, ref CurrentInformation, ref OUFilters, ref SiteFilters);
+                        GetAdd_CfActiveScanning(ref assettypes, ref assetGroups, ref reports, ref CurrentInformation, ref OUFilters, ref SiteFilters);
                         break;
                     case "CHKactaddscanningtarget":
-                        ChkAddScanningTarget();
+                        ScanningActions();
                         break;
                     case "enableallscanningtargets":
-                        EnableAllScanningTargets();
+                        DisableServerLevelEntries();
                         break;
                     case "scantargetnow":
-                        ScanTargetNow();
+                        ScanningServerCommands();
                         break;
                     case "scanactivescanning":
-                        ScanActiveScanning();
+                        EventsIgnoreUploadScanServer();
                         break;
                     case "scanworkgroup":
-                        ScanWorkgroup();
+                        ASWorkgroupIgnoreUploadScanServer();
                         break;
                     case "scaniprange":
-                        ScanIPRange();
+                        IPScanRangesUploadScanServer();
                         break;
                     case "scanassetgroup":
-                        ScanAssetGroup();
+                        AssetGroupHostsUploadScanServer();
                         break;
                     case "scanassettype":
-                        ScanAssetType();
+                        AssetGroupDomainUsersUploadScanServer();
                         break;
                     case "scanassetreport":
-                        ScanAssetReport();
+                        AssetGroupSNMPUploadScanServer();
                         break;
                     case "scanwindowscomputer":
-                        ScanWindowsComputer();
+                        ADSISettingUploadScanServer();
                         break;
                     case "scancomputerpath":
-                        ScanComputerPath();
+                        ADSIQuickKeywordSearchUploadScanServer();
                         break;
                     case "scanuserpath":
-                        ScanUserPath();
+                        DomainUserUploadScanServer();
                         break;
                     case "scaneventlogcomputer":
-                        ScanEventLogComputer();
+                        WindowsEventLogsUploadScanServer();
                         break;
                     case "scaneventlogpath":
-                        ScanEventLogPath();
+                        ApplicationSecurityLogsUploadScanServer();
                         break;
                     case "scantimerange":
-                        ScanTimerange();
+                        GetNeededTimeSingleIP();
                         break;
                     case "getsubnettime":
-                        GetSubnetTimes();
+                        GetNeededTimeCck();
                         break;
                     case "delPrefDomainController":
-                        DelPrefDomainController();
+                        DeletePreferredDomainController();
                         break;
                     case "EditPreferredDomainController":
-                        EditPreferredDomainController(ref CurrentDomainController);
+                        GetPreferredDomainController(ref CurrentDomainController);
                         break;
                 }
             }
@@ -141,13 +141,13 @@ namespace GARTATRO.CF
                 switch (action)
                 {
                     case "ipexcludeadd":
-                        IpExcludeAdd();
+                        AddIpExclusion();
                         break;
                     case "frmaddexclusion":
                         Frmaddexclusion();
                         break;
                     case "addscanningtext":
-                        AddScanningText();
+                        UploadScanningText();
                         break;
                     case "addDomainExclusion":
                         AddDomainExclusion();
@@ -156,28 +156,28 @@ namespace GARTATRO.CF
                         AddTypeExclusion();
                         break;
                     case "loadimportranges":
-                        ImportRangesPost();
+                        ImportIPrange();
                         break;
                     case "acteditexclusion":
-                        ActEditExclusion();
+                        AddExclusion();
                         break;
                     case "actaddscanningtarget":
-                        ActAddScanningTarget();
+                        AddScanningTarget();
                         break;
                     case "delExclude":
-                        ActDelExclusion();
+                        DeleteExclusion();
                         break;
                     case "actEditScanTarget":
-                        ActEditScanningTarget();
+                        SaveScanningTarget();
                         break;
                     case "AddPreferredDomainController":
-                        AddPreferredDomainController();
+                        SavePreferredDomainController();
                         break;
                     case "EditPreferredDomainController":
-                        AddPreferredDomainController();
+                        SavePreferredDomainController();
                         break;
                     case "changeExclusionServers":
-                        ChangeExclusionServers();
+                        SaveExclusionScanServers();
                         break;
                 }
             }
@@ -241,7 +241,7 @@ namespace GARTATRO.CF
                 }
                 var sSql2 = "DELETE FROM tsysASServers WHERE Servername=@p1";
                 DB.ExecuteNonQuery(sSql2, DB.NewDBParameter("@p1", pServer));
-                AuditLog.Write(3, "Deleted Scanning server. (Scanning targets)" , pServer, User.Current());
+                AuditLog.Log(3, "Deleted Scanning server. (Scanning targets)" , pServer, User.Current());
                 UpdateController.Update(UpdateItem.AsServers);
             }
             catch (Exception ex)
@@ -372,7 +372,7 @@ namespace GARTATRO.CF
             UpdateController.Update(UpdateItem.ScheduledComputerScanning);
         }
 
-        private static void DelScanTarget(HttpContext context)
+        private static void DeleteUserSchedule(HttpContext context)
         {
             var id = Int32.Parse(context.Request["UniqueInfo"]);
             DB.ExecuteNonQuery("DELETE tsysUserSchedule WHERE ScheduleID=@id",
@@ -449,7 +449,7 @@ namespace GARTATRO.CF
                     ">&nbsp;Scan now</a>",
                     HttpUtility.HtmlEncode(servername),
                     id.ToString(),
-                    "<input type='checkbox' class='checkenabled aduserpathscanningenabled' name='chkEnabled' "+CheckedAttribute(enabled)+" title='Enabled'/>",
+                    "<input type='checkbox' class='checkenabled aduserpathscanningenabled' name='chkEnabled' "+checked1(enabled)+" title='Enabled'/>",
                     "<img src='" +
                     General.PathPrefix() + "images/user.png' width='16' height='16'>",
                     "Active Directory User Path",
@@ -469,7 +469,7 @@ namespace GARTATRO.CF
                 };
                 returnObject.AddedRows.Add(rows);
 
-                AuditLog.Write(2, "Added Scanning target of type 'Active directory user / group path' with Adsi path '" + adsi +
+                AuditLog.Log(2, "Added Scanning target of type 'Active directory user / group path' with Adsi path '" + adsi +
                        "' and domain '" + domnetbios + "'. (Scanning targets)" , User.Current());
                 }
             }

@@ -313,7 +313,7 @@ namespace GARTATRO.WS
                     {HistoryItem.Date,  saveDate},
                     {HistoryItem.LuceneAdded, 1}
                 };
-                HistoryController.InsertHistory(HistoryType.AddedPublicNote, ticketid, historyParameters, noteUserID: userid);
+                HistoryController.InsertHistory(HistoryType.AddedPublicNote, ticketid, historyParameters, userID: userid);
                 DB.ExecuteNonQuery("UPDATE htblticket SET updated = @p3, userid_lastnote = @p4, lastuserreply=GETDATE() WHERE ticketid = @p2", DB.NewDBParameter("@p2", ticketid), DB.NewDBParameter("@p3", saveDate), DB.NewDBParameter("@p4", userid));
                 string newMessage = "";
                 foreach (string fileid in files)
@@ -413,7 +413,7 @@ namespace GARTATRO.WS
                     DB.NewDBParameter("@noteid", iNoteID),
                     DB.NewDBParameter("@fileid", fileid),
                     DB.NewDBParameter("@filename", postedFile.Name.Split('\\').Last()),
-                    DB.NewDBParameter("@mediatype", getContentTypeForFile(postedFile.Name.Split('.').Last())));
+                    DB.NewDBParameter("@mediatype", GetRegistryContentType("." + postedFile.Name.Split('.').Last())));
                     string sDirPath = FolderMethods.GetPath(LSFolder.HelpdeskFiles);
                     if (!System.IO.Directory.Exists(sDirPath)) System.IO.Directory.CreateDirectory(sDirPath);
                     if (!System.IO.File.Exists(System.IO.Path.Combine(sDirPath, uid)))

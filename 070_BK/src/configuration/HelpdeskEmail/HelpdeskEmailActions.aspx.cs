@@ -29,23 +29,23 @@ namespace GARTATRO.CF
                     if (page.IsPostBack)
                     {
                         AddEmailAccount();
-                        WS.HelpdeskActions.EmailSettingsUpdated();
+                        WS.HelpdeskActions.SetMailServerErrors();
                     }
                     break;
                 case "deleteemailaccount":
                     DeleteEmailAccount();
-                    WS.HelpdeskActions.EmailSettingsUpdated();
+                    WS.HelpdeskActions.SetMailServerErrors();
                     break;
                 case "editemailaccount":
                     if (page.IsPostBack)
                     {
                         EditEmailAccount();
-                        WS.HelpdeskActions.EmailSettingsUpdated();
+                        WS.HelpdeskActions.SetMailServerErrors();
                     }
                     break;
                 case "emailaccounts":
                     ChangeEmailAccount();
-                    WS.HelpdeskActions.EmailSettingsUpdated();
+                    WS.HelpdeskActions.SetMailServerErrors();
                     break;
                 case "editsetting":
                     EditSetting();
@@ -67,7 +67,7 @@ namespace GARTATRO.CF
                     break;
                 case "changedefaultaccount":
                     ChangeDefaultAccount();
-                    WS.HelpdeskActions.EmailSettingsUpdated();
+                    WS.HelpdeskActions.SetMailServerErrors();
                     break;
                 case "tbltemplates":
                 case "tbltemplates2":
@@ -174,7 +174,7 @@ namespace GARTATRO.CF
             var jsRes = new JsReturnObject();
             try
             {
-                var encrypter = ((CredentialEncryption)context.Application["CredentialEncryption"]).CreateEncrypter();
+                var encrypter = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCipher();
                 int? encryptedKeyHash = ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash;
 
                 string SMTPserver = context.Request["SMTPserver"];
@@ -315,7 +315,7 @@ namespace GARTATRO.CF
                                        "passwordoutgoing, noincoming, nooutgoing, protocoloutgoing) " +
                                        "VALUES(@p1,@p2,@p3,@p4,@p5,@p6,@p7,@p8,@p9,@p10,@p11,@p12,@p13,@p14,@p15,@hash,@p17,@p18,@p19,@p20,@p21,@p22, @protocolOutgoing)";
                 int accountid;
-                DB.ExecuteInsert(q, out accountid, DB.NewDBParameter("@p1", SMTPserver), DB.NewDBParameter("@p2", mailserver), DB.NewDBParameter("@p3", address), DB.NewDBParameter("@p4", displayname), DB.NewDBParameter("@p5", sslOut), DB.NewDBParameter("@p6", authentication), DB.NewDBParameter("@p7", username), DB.NewDBParameter("@p8", (password == "" ? "" : encrypter.Crypt(password))), DB.NewDBParameter("@p9", SMTPport), DB.NewDBParameter("@p10", serverport), DB.NewDBParameter("@p11", defaultAccount), DB.NewDBParameter("@p12", protocol), DB.NewDBParameter("@p13", inboxfolders), DB.NewDBParameter("@p14", archivefolder), DB.NewDBParameter("@p15", ignoredfolder), DB.NewDBParameter("@hash", encryptedKeyHash ?? (object)DBNull.Value), DB.NewDBParameter("@p17", sslOutgoing), DB.NewDBParameter("@p18", authenticationOutgoing), DB.NewDBParameter("@p19", usernameOutgoing), DB.NewDBParameter("@p20", (passwordOutgoing == "" ? "" : encrypter.Crypt(passwordOutgoing))), DB.NewDBParameter("@p21", noincomingmail), DB.NewDBParameter("@p22", nooutgoingmail), DB.NewDBParameter("@protocolOutgoing", protocolOutgoing));
+                DB.ExecuteInsert(q, out accountid, DB.NewDBParameter("@p1", SMTPserver), DB.NewDBParameter("@p2", mailserver), DB.NewDBParameter("@p3", address), DB.NewDBParameter("@p4", displayname), DB.NewDBParameter("@p5", sslOut), DB.NewDBParameter("@p6", authentication), DB.NewDBParameter("@p7", username), DB.NewDBParameter("@p8", (password == "" ? "" : encrypter.Encrypt(password))), DB.NewDBParameter("@p9", SMTPport), DB.NewDBParameter("@p10", serverport), DB.NewDBParameter("@p11", defaultAccount), DB.NewDBParameter("@p12", protocol), DB.NewDBParameter("@p13", inboxfolders), DB.NewDBParameter("@p14", archivefolder), DB.NewDBParameter("@p15", ignoredfolder), DB.NewDBParameter("@hash", encryptedKeyHash ?? (object)DBNull.Value), DB.NewDBParameter("@p17", sslOutgoing), DB.NewDBParameter("@p18", authenticationOutgoing), DB.NewDBParameter("@p19", usernameOutgoing), DB.NewDBParameter("@p20", (passwordOutgoing == "" ? "" : encrypter.Encrypt(passwordOutgoing))), DB.NewDBParameter("@p21", noincomingmail), DB.NewDBParameter("@p22", nooutgoingmail), DB.NewDBParameter("@protocolOutgoing", protocolOutgoing));
 
                 foreach (var alias in newEmailAccount.aliases)
                 {
@@ -323,7 +323,7 @@ namespace GARTATRO.CF
                     DB.ExecuteNonQuery(q2, DB.NewDBParameter("@accountid", accountid), DB.NewDBParameter("@displayname", alias[0]), DB.NewDBParameter("@email", alias[1]));
                 }
 
-                LogController.NewLog(LogAction.Added, "Added new 'E-mail account' with displayname '" + displayname + "'. (E-mail account)", displayname, User.Current());
+                AuditLog.Log(2, "Added new 'E-mail account' with displayname '" + displayname + "'. (E-mail account)", displayname, User.Current());
                 var newrowdata = new[] { accountid.ToString(), displayname, "<img alt=\"\" src=\"" + General.PathPrefix() + "img/spinnerSmall.gif\"/>", "<img alt=\"\" src=\"" + General.PathPrefix() + "img/spinnerSmall.gif\"/>", "<img alt=\"\" src=\"" + General.PathPrefix() + "img/spinnerSmall.gif\"/>", "<img src=\"" + General.PathPrefix() + "images/online.png\" style=\"margin: 0 auto;\"/>", "<a href=\"#\" class=\"editemailaccount\" rel=\"" + accountid + "\"><img alt=\"\" src=\"" + General.PathPrefix() + "images/edit.png\"/></a>", "<a href=\"#\" class=\"alteritemlanguages\" data-type=\"emailaccount\" data-id=\"" + accountid + "\"><img alt=\"lang\" src=\"" + General.PathPrefix() + "images/translate.png\" /></a>" };
                 //Deactivate first run
                 DB.ExecuteNonQuery("UPDATE htblsetup SET firstrun = 1");
@@ -365,7 +365,7 @@ namespace GARTATRO.CF
                 q = "DELETE FROM htblemailaccounts WHERE accountid=@p1";
                 DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", accountid));
 
-                LogController.NewLog(LogAction.Deleted, "Deleted E-mail account with display name: '" + accountname + "'.(E-mail account)", accountname, User.Current());
+                AuditLog.Log(3, "Deleted E-mail account with display name: '" + accountname + "'.(E-mail account)", accountname, User.Current());
 
                 if (DB.ExecuteDataset("SELECT accountid FROM htblemailaccounts WHERE [default] = 1").Rows.Count == 0)
                 {
@@ -400,7 +400,7 @@ namespace GARTATRO.CF
 
             try
             {
-                var encrypter = ((CredentialEncryption)context.Application["CredentialEncryption"]).CreateEncrypter();
+                var encrypter = ((CredentialEncryption)context.Application["CredentialEncryption"]).GetCipher();
                 int? encryptedKeyHash = ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash;
 
                 int id = int.Parse(context.Request["id"]);
@@ -545,7 +545,7 @@ namespace GARTATRO.CF
                                    "protocol=@p13, inboxfolders=@p14, archivefolder=@p15, lastchanged = getdate(), trashfolder=@p16, ssloutgoing=@p18, authenticationoutgoing=@p19, " +
                                    "usernameoutgoing=@p20 " + (passwordOutgoing == "*****" ? "" : ",passwordoutgoing=@p21") + ", noincoming=@p22, nooutgoing=@p23, protocoloutgoing=@protocolOutgoing WHERE accountid=@p11";
 
-                DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", SMTPserver), DB.NewDBParameter("@p2", mailserver), DB.NewDBParameter("@p3", address), DB.NewDBParameter("@p4", displayname), DB.NewDBParameter("@p5", sslOut), DB.NewDBParameter("@p6", authentication), DB.NewDBParameter("@p7", username), DB.NewDBParameter("@p8", (password == "" ? "" : encrypter.Crypt(password))), DB.NewDBParameter("@p9", SMTPport), DB.NewDBParameter("@p10", serverport), DB.NewDBParameter("@p11", id), DB.NewDBParameter("@p13", protocol), DB.NewDBParameter("@p14", inboxfolders), DB.NewDBParameter("@p15", archivefolder), DB.NewDBParameter("@p16", ignoredfolder), DB.NewDBParameter("@hash", encryptedKeyHash ?? (object)DBNull.Value), DB.NewDBParameter("@p18", sslOutgoing), DB.NewDBParameter("@p19", authenticationOutgoing), DB.NewDBParameter("@p20", usernameOutgoing), DB.NewDBParameter("@p21", (passwordOutgoing == "" ? "" : encrypter.Crypt(passwordOutgoing))), DB.NewDBParameter("@p22", noincomingmail), DB.NewDBParameter("@p23", nooutgoingmail), DB.NewDBParameter("@protocolOutgoing", protocolOutgoing));
+                DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", SMTPserver), DB.NewDBParameter("@p2", mailserver), DB.NewDBParameter("@p3", address), DB.NewDBParameter("@p4", displayname), DB.NewDBParameter("@p5", sslOut), DB.NewDBParameter("@p6", authentication), DB.NewDBParameter("@p7", username), DB.NewDBParameter("@p8", (password == "" ? "" : encrypter.Encrypt(password))), DB.NewDBParameter("@p9", SMTPport), DB.NewDBParameter("@p10", serverport), DB.NewDBParameter("@p11", id), DB.NewDBParameter("@p13", protocol), DB.NewDBParameter("@p14", inboxfolders), DB.NewDBParameter("@p15", archivefolder), DB.NewDBParameter("@p16", ignoredfolder), DB.NewDBParameter("@hash", encryptedKeyHash ?? (object)DBNull.Value), DB.NewDBParameter("@p18", sslOutgoing), DB.NewDBParameter("@p19", authenticationOutgoing), DB.NewDBParameter("@p20", usernameOutgoing), DB.NewDBParameter("@p21", (passwordOutgoing == "" ? "" : encrypter.Encrypt(passwordOutgoing))), DB.NewDBParameter("@p22", noincomingmail), DB.NewDBParameter("@p23", nooutgoingmail), DB.NewDBParameter("@protocolOutgoing", protocolOutgoing));
                 const string q2 = "DELETE FROM htblemailaccountaliases WHERE accountid = @accountid";
                 DB.ExecuteNonQuery(q2, DB.NewDBParameter("@accountid", id));
 
@@ -557,7 +557,7 @@ namespace GARTATRO.CF
                 UpdateController.Update(UpdateItem.HelpDeskMailConfig);
                 var newrowdata = new[] { displayname, alterpassword };
                 jsRes.AddedRows.Add(newrowdata);
-                LogController.NewLog(LogAction.Altered, "Altered an 'E-mail accounts' table row: '" + context.Request["displayname2"] + "'. (E-mail account)", User.Current());
+                AuditLog.Log(1, "Altered an 'E-mail accounts' table row: '" + context.Request["displayname2"] + "'. (E-mail account)", User.Current());
             }
             catch (Exception ex)
             {
@@ -587,7 +587,7 @@ namespace GARTATRO.CF
                 UpdateController.Update(UpdateItem.HelpDeskMailConfig);
 
                 jsRes.AddedRows.Add(new[] { context.Request["value"] });
-                LogController.NewLog(LogAction.Altered, "Altered 'e-mail accounts' table row: '" + context.Request["originalvalue"] + "'. (E-mail account)", context.Request["originalvalue"], displayName, User.Current());
+                AuditLog.Log(1, "Altered 'e-mail accounts' table row: '" + context.Request["originalvalue"] + "'. (E-mail account)", context.Request["originalvalue"], displayName, User.Current());
             }
             catch (Exception ex)
             {
@@ -635,11 +635,11 @@ namespace GARTATRO.CF
                     jsRes.AddedRows.Add(new[] { HtmlSanitizer.SanitizeHtml(value.ToString()) });
 
                     string footertext = value.ToString();
-                    var draggedImages = WS.GlobalActions.ReplaceInlineImg(ref footertext, TextType.GlobalFooter, -2);
+                    var draggedImages = WS.GlobalActions.ExtractDraggedImages(ref footertext, TextType.GlobalFooter, -2);
 
                     var text = footertext;
 
-                    foreach (var res in WS.GlobalActions.ReplaceChecksum(TextType.GlobalFooter, new Dictionary<TextAttachments, object> { { TextAttachments.Dragged, draggedImages } }))
+                    foreach (var res in WS.GlobalActions.SaveTextAttachments(TextType.GlobalFooter, new Dictionary<TextAttachments, object> { { TextAttachments.Dragged, draggedImages } }))
                     {
                         text = text.Replace(res.Key, res.Value);
                     }
@@ -719,7 +719,7 @@ namespace GARTATRO.CF
                     var newvalue = (bool)value;
                     const string query = "UPDATE htblsetup SET disablenoteemails = @p1";
                     DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", newvalue));
-                    LogController.NewLog(LogAction.Altered, "Altered 'Don't send e-mails' checkbox. (E-mail settings)", oldvalue, newvalue, User.Current(), "checkbox");
+                    AuditLog.Log(1, "Altered 'Don't send e-mails' checkbox. (E-mail settings)", oldvalue, newvalue, User.Current(), "checkbox");
                 }
                 else
                 {
@@ -731,34 +731,34 @@ namespace GARTATRO.CF
                         switch (fieldname)
                         {
                             case "rejectunknownid":
-                                LogController.NewLog(LogAction.Altered, "Altered 'When the ID in the subject is not recognized' radiobutton. (Incoming mail)", whatold, whatnew, User.Current(), "radiobutton");
+                                AuditLog.Log(1, "Altered 'When the ID in the subject is not recognized' radiobutton. (Incoming mail)", whatold, whatnew, User.Current(), "radiobutton");
                                 break;
                             case "addnewclient":
-                                LogController.NewLog(LogAction.Altered, "Altered 'Allow user when E-mail address not found' radiobutton. (Incoming mail)", whatold, whatnew, User.Current(), "radiobutton");
+                                AuditLog.Log(1, "Altered 'Allow user when E-mail address not found' radiobutton. (Incoming mail)", whatold, whatnew, User.Current(), "radiobutton");
                                 break;
                             case "footertype":
-                                LogController.NewLog(LogAction.Altered, "Altered 'Signature to show' radiobutton. (Outgoing mail)", whatold, whatnew, User.Current(), "radiobutton");
+                                AuditLog.Log(1, "Altered 'Signature to show' radiobutton. (Outgoing mail)", whatold, whatnew, User.Current(), "radiobutton");
                                 break;
                             case "timeout":
-                                LogController.NewLog(LogAction.Altered, "Altered 'Connection timeout: x seconds' textbox. (E-mail settings)", (int)queryValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Connection timeout: x seconds' textbox. (E-mail settings)", (int)queryValue, value, User.Current());
                                 break;
                             case "emailprefix":
-                                LogController.NewLog(LogAction.Altered, "Altered 'E-mail prefix' textbox. (E-mail settings)", queryValue, value.ToString().Trim(), User.Current());
+                                AuditLog.Log(1, "Altered 'E-mail prefix' textbox. (E-mail settings)", queryValue, value.ToString().Trim(), User.Current());
                                 break;
                             case "accepteddomains":
-                                LogController.NewLog(LogAction.Altered, "Altered 'For these domains' textbox. (Incoming mail)", User.Current());
+                                AuditLog.Log(1, "Altered 'For these domains' textbox. (Incoming mail)", User.Current());
                                 break;
                             case "cannotaddclienttext":
-                                LogController.NewLog(LogAction.Altered, "Altered 'Send reply e-mail' textbox. (Incoming mail)", User.Current());
+                                AuditLog.Log(1, "Altered 'Send reply e-mail' textbox. (Incoming mail)", User.Current());
                                 break;
                             case "footer":
-                                LogController.NewLog(LogAction.Altered, "Altered 'Global e-mail signature'. (Outgoing mail)", User.Current());
+                                AuditLog.Log(1, "Altered 'Global e-mail signature'. (Outgoing mail)", User.Current());
                                 break;
                         }
                     }
                     else if (context.Request["type"] == "2" && fieldname == "cannotaddclient")
                     {
-                        LogController.NewLog(LogAction.Altered, "Altered 'Send reply e-mail' checkbox. (Incoming mail)", constraintsChecked, cocacola, User.Current(), "checkbox");
+                        AuditLog.Log(1, "Altered 'Send reply e-mail' checkbox. (Incoming mail)", constraintsChecked, cocacola, User.Current(), "checkbox");
                     }
                 }
                 General.RefreshStats();
@@ -867,7 +867,7 @@ namespace GARTATRO.CF
                 jsRes.AddedRows.Add(new[] { newId.ToString() });
 
                 var filterTypeName = convertFilterTypes(filterType);
-                LogController.NewLog(LogAction.Added, "Added Filter of type: '" + filterTypeName + "'. (Incoming mail)", User.Current());
+                AuditLog.Log(2, "Added Filter of type: '" + filterTypeName + "'. (Incoming mail)", User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -901,7 +901,7 @@ namespace GARTATRO.CF
 
                 jsRes.AddedRows.Add(new[] { "ok" });
 
-                LogController.NewLog(LogAction.Deleted, "Deleted Filter '" + filterName + "'. (Incoming mail)", filterName, User.Current());
+                AuditLog.Log(3, "Deleted Filter '" + filterName + "'. (Incoming mail)", filterName, User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -912,7 +912,7 @@ namespace GARTATRO.CF
                     DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", int.Parse(context.Request["id"])));
                     jsRes.AddedRows.Add(new[] { "ok" });
 
-                    LogController.NewLog(LogAction.Deleted, "Deleted Filter '" + filterName + "'. (Incoming mail)", filterName, User.Current());
+                    AuditLog.Log(3, "Deleted Filter '" + filterName + "'. (Incoming mail)", filterName, User.Current());
                 }
                 if (ex.GetType() != typeof(CustomException))
                 {
@@ -948,7 +948,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", filter), DB.NewDBParameter("@p2", id));
                 jsRes.AddedRows.Add(new[] { context.Request["filter"] });
 
-                LogController.NewLog(LogAction.Altered, "Altered 'Filters' : " + oldfilter + ". (Incoming mail)", oldfilter, filter, User.Current());
+                AuditLog.Log(1, "Altered 'Filters' : " + oldfilter + ". (Incoming mail)", oldfilter, filter, User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -959,7 +959,7 @@ namespace GARTATRO.CF
                     DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", filter), DB.NewDBParameter("@p2", id));
                     jsRes.AddedRows.Add(new[] { context.Request["filter"] });
 
-                    LogController.NewLog(LogAction.Altered, "Altered 'Filters'. (Incoming mail)", oldfilter, filter, User.Current());
+                    AuditLog.Log(1, "Altered 'Filters'. (Incoming mail)", oldfilter, filter, User.Current());
                 }
                 if (ex.GetType() != typeof(CustomException))
                 {
@@ -996,7 +996,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", text), DB.NewDBParameter("@p2", templateid));
 
                 jsRes.AddedRows.Add(new[] { context.Request["value"] });
-                LogController.NewLog(LogAction.Altered, "Altered 'Outgoing e-mail' template: '" + templatename + "'. (Outgoing e-mail templates)", templatename, text, User.Current());
+                AuditLog.Log(1, "Altered 'Outgoing e-mail' template: '" + templatename + "'. (Outgoing e-mail templates)", templatename, text, User.Current());
                 UpdateController.Update(UpdateItem.OutgoingEmailTemplates);
             }
             catch (Exception ex)
@@ -1075,7 +1075,7 @@ namespace GARTATRO.CF
                     // Execute the update query
                     const string q = "UPDATE htblemailtemplates SET text=@p1, name=@p3, replytype=@p6, addnotehistory=@p7, enabled = @p8 WHERE templateid=@p5";
                     DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", templatetext), DB.NewDBParameter("@p3", templatename), DB.NewDBParameter("@p5", templateid), DB.NewDBParameter("@p6", autoreplyoptions), DB.NewDBParameter("@p7", addnotehistory), DB.NewDBParameter("@p8", enabled));
-                    LogController.NewLog(LogAction.Altered, "Altered 'Outgoing e-mail' template: '" + templatenameold + "'. (Outgoing e-mail templates)", User.Current());
+                    AuditLog.Log(1, "Altered 'Outgoing e-mail' template: '" + templatenameold + "'. (Outgoing e-mail templates)", User.Current());
 
 
                     const string q5 = "DELETE FROM htblemailtemplatestickettypes WHERE templateid=@p1";
@@ -1113,8 +1113,8 @@ namespace GARTATRO.CF
 
                     var text = templatetext;
 
-                    var draggedImages = WS.GlobalActions.ReplaceInlineImg(ref text, TextType.EmailTemplate, templateid);
-                    foreach (var res in WS.GlobalActions.ReplaceChecksum(TextType.EmailTemplate, new Dictionary<TextAttachments, object> { { TextAttachments.Dragged, draggedImages } }, templateid))
+                    var draggedImages = WS.GlobalActions.ExtractDraggedImages(ref text, TextType.EmailTemplate, templateid);
+                    foreach (var res in WS.GlobalActions.SaveTextAttachments(TextType.EmailTemplate, new Dictionary<TextAttachments, object> { { TextAttachments.Dragged, draggedImages } }, templateid))
                     {
                         text = text.Replace(res.Key, res.Value);
                     }
@@ -1330,13 +1330,13 @@ namespace GARTATRO.CF
 
                     var newtext = templatetext;
 
-                    var draggedImages = WS.GlobalActions.ReplaceInlineImg(ref newtext, TextType.EmailTemplate, -2);
+                    var draggedImages = WS.GlobalActions.ExtractDraggedImages(ref newtext, TextType.EmailTemplate, -2);
 
                     DB.ExecuteNonQuery("DELETE FROM htblemailtemplatesattachements WHERE templateid = @templateid", DB.NewDBParameter("@templateid", templateid));
 
                     var text = newtext;
 
-                    foreach (var res in WS.GlobalActions.ReplaceChecksum(TextType.EmailTemplate, new Dictionary<TextAttachments, object> { { TextAttachments.Dragged, draggedImages } }, templateid))
+                    foreach (var res in WS.GlobalActions.SaveTextAttachments(TextType.EmailTemplate, new Dictionary<TextAttachments, object> { { TextAttachments.Dragged, draggedImages } }, templateid))
                     {
                         text = text.Replace(res.Key, res.Value);
                     }
@@ -1450,7 +1450,7 @@ namespace GARTATRO.CF
 
                     jsRes.AddedRows.Add(newrowdata);
 
-                    LogController.NewLog(LogAction.Added, "Added 'Outgoing e-mail' template: '" + templatename + "'. (Outgoing e-mail templates)", templatename, User.Current());
+                    AuditLog.Log(2, "Added 'Outgoing e-mail' template: '" + templatename + "'. (Outgoing e-mail templates)", templatename, User.Current());
                     UpdateController.Update(UpdateItem.OutgoingEmailTemplates);
 
                 }
@@ -1481,7 +1481,7 @@ namespace GARTATRO.CF
 
                 DB.ExecuteDataset(q, DB.NewDBParameter("@p1", templateid));
                 page.Response.Write("ok");
-                LogController.NewLog(LogAction.Deleted, "Deleted 'Outgoing e-mail' template: '" + context.Request["name"] + "'. (Outgoing e-mail templates)", context.Request["name"], User.Current());
+                AuditLog.Log(3, "Deleted 'Outgoing e-mail' template: '" + context.Request["name"] + "'. (Outgoing e-mail templates)", context.Request["name"], User.Current());
 
                 UpdateController.Update(UpdateItem.OutgoingEmailTemplates);
             }
@@ -1826,12 +1826,12 @@ namespace GARTATRO.CF
 
         private static string[] TestIncomingEmail(string mailserverincoming, bool ssl, string username, string password, int port, string inboxfolders, string archivefolder, string SMTPserver, int SMTPport, string ignoredfolder, string encoded)
         {
-            var encrypter = ((CredentialEncryption) HttpContext.Current.Application["CredentialEncryption"]).CreateEncrypter();
+            var encrypter = ((CredentialEncryption) HttpContext.Current.Application["CredentialEncryption"]).GetCipher();
             var encryptionKeyHash = ((CredentialEncryption) HttpContext.Current.Application["CredentialEncryption"]).credentialEncryptionHash;
 
             if (encoded == "1")
             {
-                password = encrypter.Crypt(password, encryptionKeyHash);
+                password = encrypter.Decrypt(password, encryptionKeyHash);
             }
 
             using (var client = new Imap())
@@ -1987,7 +1987,7 @@ namespace GARTATRO.CF
                     const string q = "INSERT INTO htblspecialrules (name, description, sortorder, stopdispatching, enabled) VALUES (@p1, @p2, @p3, @p4, 1)";
                     int ruleid;
                     DB.ExecuteInsert(q, out ruleid, DB.NewDBParameter("@p1", name), DB.NewDBParameter("@p2", description), DB.NewDBParameter("@p3", ++sortorder), DB.NewDBParameter("@p4", stopdispatching ? 1 : 0));
-                    LogController.NewLog(LogAction.Added, "Added new ticket dispatching rule: '" + name + "'. (Ticket dispatching)", name, User.Current());
+                    AuditLog.Log(2, "Added new ticket dispatching rule: '" + name + "'. (Ticket dispatching)", name, User.Current());
 
                     for (var i = 1; i <= nrOfConditions; i++)
                     {
@@ -2166,7 +2166,7 @@ namespace GARTATRO.CF
                 const string q = "DELETE FROM htblspecialrules WHERE ruleid=@p1";
                 DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", ruleid));
 
-                LogController.NewLog(LogAction.Deleted, "Deleted ticket dispatching rule: '" + name + "'. (E-mail account)", name, User.Current());
+                AuditLog.Log(3, "Deleted ticket dispatching rule: '" + name + "'. (E-mail account)", name, User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -2199,7 +2199,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", name), DB.NewDBParameter("@p2", description), DB.NewDBParameter("@p3", id));
 
                 jsRes.AddedRows.Add(new[] { context.Request["value"] });
-                LogController.NewLog(LogAction.Altered, "Altered ticket dispatching rule: '" + nameOld + "'. (Ticket dispatching)", User.Current());
+                AuditLog.Log(1, "Altered ticket dispatching rule: '" + nameOld + "'. (Ticket dispatching)", User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -2245,7 +2245,7 @@ namespace GARTATRO.CF
                     DB.ExecuteNonQuery(q3, DB.NewDBParameter("@p1", ruleid));
                     const string q4 = "DELETE FROM htblspecialrulestasks WHERE ruleid=@p1";
                     DB.ExecuteNonQuery(q4, DB.NewDBParameter("@p1", ruleid));
-                    LogController.NewLog(LogAction.Altered, "Altered ticket dispatching rule: '" + ruleNameOld + "'. (Ticket dispatching)", User.Current());
+                    AuditLog.Log(1, "Altered ticket dispatching rule: '" + ruleNameOld + "'. (Ticket dispatching)", User.Current());
 
                     for (var i = 1; i <= nrOfConditions; i++)
                     {
@@ -2347,7 +2347,7 @@ namespace GARTATRO.CF
 
                     i++;
                 }
-                LogController.NewLog(LogAction.Altered, "Altered 'dispatching rules' positions. (Ticket dispatching)", User.Current());
+                AuditLog.Log(1, "Altered 'dispatching rules' positions. (Ticket dispatching)", User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -2376,7 +2376,7 @@ namespace GARTATRO.CF
                     string name = (string)DB.ExecuteScalar(q2, DB.NewDBParameter("@ruleid", context.Request["ruleid"]));
                     const string q = "UPDATE htblspecialrules SET enabled = @p1 WHERE ruleid = @p2";
                     DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", (context.Request["enabled"] == "1")), DB.NewDBParameter("@p2", context.Request["ruleid"]));
-                    LogController.NewLog(LogAction.Altered, "Altered 'Enabled' checkbox in rules table, row '" + name + "'.", enabledOld, Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox");
+                    AuditLog.Log(1, "Altered 'Enabled' checkbox in rules table, row '" + name + "'.", enabledOld, Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox");
                 }
                 else
                 {
@@ -2387,7 +2387,7 @@ namespace GARTATRO.CF
 
                     const string q = "UPDATE htblspecialrules SET stopdispatching = @p1 WHERE ruleid = @p2";
                     DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1",(context.Request["stopdispatching"] == "1") ), DB.NewDBParameter("@p2", context.Request["ruleid"]));
-                    LogController.NewLog(LogAction.Altered, "Altered 'Stop processing' checkbox in rules table, row '" + name + "'.", stopdispatchingOld, Convert.ToBoolean(int.Parse(context.Request["stopdispatching"])), User.Current(), "checkbox");
+                    AuditLog.Log(1, "Altered 'Stop processing' checkbox in rules table, row '" + name + "'.", stopdispatchingOld, Convert.ToBoolean(int.Parse(context.Request["stopdispatching"])), User.Current(), "checkbox");
                 }
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
@@ -2432,7 +2432,7 @@ namespace GARTATRO.CF
                 int autocloseid = 0;
                 DB.ExecuteInsert(q, out autocloseid, DB.NewDBParameter("@p1", timeone), DB.NewDBParameter("@p2", timetwo), DB.NewDBParameter("@p3", timethree), DB.NewDBParameter("@p4", dayone), DB.NewDBParameter("@p5", daytwo), DB.NewDBParameter("@p6", daythree), DB.NewDBParameter("@p7", mailone), DB.NewDBParameter("@p8", mailtwo), DB.NewDBParameter("@p9", messageone), DB.NewDBParameter("@p10", messagetwo));
 
-                LogController.NewLog(LogAction.Added, "Added new automatic ticket closing rule. (Automatic ticket closing)", User.Current());
+                AuditLog.Log(2, "Added new automatic ticket closing rule. (Automatic ticket closing)", User.Current());
 
                 string typenames = "";
 
@@ -2576,17 +2576,17 @@ namespace GARTATRO.CF
                 bool found = false;
                 if (System.Convert.ToBoolean(mailone) != MailOne)
                 {
-                    LogController.NewLog(LogAction.Altered, "Altered 'Send mail' checkbox in Rules table. (Automatic ticket closing)", MailOne, Convert.ToBoolean(mailone), User.Current(), "checkbox");
+                    AuditLog.Log(1, "Altered 'Send mail' checkbox in Rules table. (Automatic ticket closing)", MailOne, Convert.ToBoolean(mailone), User.Current(), "checkbox");
                     found = true;
                 }
                 if (System.Convert.ToBoolean(mailtwo) != MailTwo)
                 {
-                    LogController.NewLog(LogAction.Altered, "Altered 'Send close pending mail' checkbox in Rules table. (Automatic ticket closing)", MailTwo, Convert.ToBoolean(mailtwo), User.Current(), "checkbox");
+                    AuditLog.Log(1, "Altered 'Send close pending mail' checkbox in Rules table. (Automatic ticket closing)", MailTwo, Convert.ToBoolean(mailtwo), User.Current(), "checkbox");
                     found = true;
                 }
                 if (!found)
                 {
-                    LogController.NewLog(LogAction.Altered, "Altered an 'Automatic ticket closing' rule. (Automatic ticket closing)", User.Current());
+                    AuditLog.Log(1, "Altered an 'Automatic ticket closing' rule. (Automatic ticket closing)", User.Current());
                 }
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
@@ -2709,7 +2709,7 @@ namespace GARTATRO.CF
 
                 jsRes.AddedRows.Add(new[] { statenames });
                 jsRes.AddedRows.Add(new[] { typenames });
-                LogController.NewLog(LogAction.Altered, "Altered 'Automatic ticket closing' rule. (Automatic ticket closing)", User.Current());
+                AuditLog.Log(1, "Altered 'Automatic ticket closing' rule. (Automatic ticket closing)", User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -2735,7 +2735,7 @@ namespace GARTATRO.CF
             {
                 const string q = "DELETE FROM htblautomaticclose WHERE autocloseid = @p1";
                 DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", context.Request["autocloseid"]));
-                LogController.NewLog(LogAction.Deleted, "Deleted automatic ticket closing rule.(Automatic ticket closing)", User.Current());
+                AuditLog.Log(3, "Deleted automatic ticket closing rule.(Automatic ticket closing)", User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -2884,7 +2884,7 @@ namespace GARTATRO.CF
                 {
                     const string q = "UPDATE htblemailtemplates SET addnotehistory = @p1 WHERE templateid = @p2";
                     DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", int.Parse(context.Request["addnotehistory"])), DB.NewDBParameter("@p2", context.Request["templateid"]));
-                    LogController.NewLog(LogAction.Altered, "Altered 'Add note history' checkbox in Templates table, row '" + templatename + "'. (Outgoing e-mail templates)", User.Current());
+                    AuditLog.Log(1, "Altered 'Add note history' checkbox in Templates table, row '" + templatename + "'. (Outgoing e-mail templates)", User.Current());
                 }
                 else
                 {
@@ -2892,7 +2892,7 @@ namespace GARTATRO.CF
                     bool enabledOld = (bool)DB.ExecuteScalar(q2, DB.NewDBParameter("@templateid", context.Request["templateid"]));
                     const string q = "UPDATE htblemailtemplates SET enabled = @p1 WHERE templateid = @p2";
                     DB.ExecuteNonQuery(q, DB.NewDBParameter("@p1", int.Parse(context.Request["enabled"])), DB.NewDBParameter("@p2", context.Request["templateid"]));
-                    LogController.NewLog(LogAction.Altered, "Altered 'Enabled' checkbox in Templates table, row '" + templatename + "'. (Outgoing e-mail templates)", enabledOld, Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox");
+                    AuditLog.Log(1, "Altered 'Enabled' checkbox in Templates table, row '" + templatename + "'. (Outgoing e-mail templates)", enabledOld, Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox");
                 }
                 UpdateController.Update(UpdateItem.OutgoingEmailTemplates);
             }
@@ -2980,7 +2980,7 @@ namespace GARTATRO.CF
                 const string q3 = "SELECT displayname from htblemailaccounts WHERE accountid = @accountid";
                 string displayname = (string)DB.ExecuteScalar(q3, DB.NewDBParameter("@accountid", accountId));
 
-                LogController.NewLog(LogAction.Altered, "Set default E-mail account to: '" + displayname + "'. (E-mail accounts)", User.Current());
+                AuditLog.Log(1, "Set default E-mail account to: '" + displayname + "'. (E-mail accounts)", User.Current());
                 UpdateController.Update(UpdateItem.HelpDeskMailConfig);
             }
             catch (Exception ex)

@@ -31,7 +31,7 @@ namespace GARTATRO.WS
 {
     public partial class HelpdeskActions
     {
-        internal static void BuildTicketIndexInThread(object _httpContext)
+        internal static void HdUpdateIndex(object _httpContext)
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
             HttpContext.Current = (HttpContext)_httpContext;
@@ -46,15 +46,15 @@ namespace GARTATRO.WS
                     UpdateIndexLW();
                     if (lastDoomsday.AddDays(1) < DateTime.Now)
                     {
-                        DiskUtil.OptimizeIndex();
-                        HelpdeskIndex.OptimizeKbIndex();
+                        TicketSearchIndex.OptimizeIndex();
+                        KBLucene.OptimizeIndex();
                         lastDoomsday = DateTime.Now;
                     }
                     if ((int)HttpContext.Current.Application["HdLuceneRamReady"] == 0) // if not ready
                     {
                         try
                         {
-                            HelpdeskIndex.LoadRamFSIndex();
+                            TicketSearchIndex.LoadRamIndex();
                             HttpContext.Current.Application["HdLuceneRamReady"] = 1;
                         }
                         catch (Exception ex)
@@ -94,7 +94,7 @@ namespace GARTATRO.WS
 
             try
             {
-                HelpdeskIndex.DeleteTicketIndex(HelpdeskIndex.GetDeletedTicketIds().ToArray());
+                TicketSearchIndex.RemoveTickets(TicketSearchIndex.TakeClearIndexRecords().ToArray());
                 dtTemp = DB.ExecuteDataset("SELECT MIN(histid) FROM htblhistory WHERE luceneadded = 0 AND ticketid IS NOT NULL");
                 if (dtTemp.Rows.Count > 0 && dtTemp.Rows[0][0].ToString() != "")
                 {
@@ -128,11 +128,11 @@ namespace GARTATRO.WS
 
                         if (dtHistory.Rows.Count > 0)
                         {
-                            LoadTicketsFromHistory(dtHistory, false);
+                            CalcSLA(dtHistory, false);
                         }
                         if (dtHistoryLastRes.Rows.Count > 0)
                         {
-                            AddResolveTimeToTickets(dtHistoryLastRes);
+                            DoSlaRecalculations(dtHistoryLastRes);
                         }
 
                         int MaxHistidX = 0;
@@ -156,7 +156,7 @@ namespace GARTATRO.WS
                         int owo = dtMain.Rows.Count;
                         if (owo > 0)
                         {
-                            HelpdeskIndex.SynchronizeTicketIndex(LoadTicketsFromHistoryLW(dtMain), false);
+                            TicketSearchIndex.IndexTickets(LoadTicketsFromHistoryLW(dtMain), false);
                         }
 
                         List<int> updatedClients = new List<int>();
@@ -187,7 +187,7 @@ namespace GARTATRO.WS
                         {
                             if (dr["typeid"].ToString() == "20")
                             {
-                                HelpdeskIndex.DeleteTicketIndex(new int[] { (int)dr["ticketid"] });
+                                TicketSearchIndex.RemoveTickets(new int[] { (int)dr["ticketid"] });
                             }
                             else
                             {
@@ -200,7 +200,7 @@ namespace GARTATRO.WS
                                 }
                                 _dtMain.Rows.Add(_dr);
 
-                                HelpdeskIndex.SynchronizeTicketIndex(LoadTicketsFromHistoryLW(_dtMain), false);
+                                TicketSearchIndex.IndexTickets(LoadTicketsFromHistoryLW(_dtMain), false);
                             }
                         }
 
@@ -297,9 +297,9 @@ namespace GARTATRO.WS
                 }
                 row["notemakers"] = dtNM;
 
-                GetTicketEditFieldsAndNotes(ticketid, true, false);
-                if (GetTicketEditFieldsAndNotes(ticketid) != null)
-                    UpdateCustomValues(ticketid);
+                GetTicketMozaiek(ticketid, true, false);
+                if (GetTicketCFCachedItem(ticketid) != null)
+                    GetCustomFields(ticketid, true);
 
 
                 //Add tickets userrelations
@@ -335,7 +335,7 @@ namespace GARTATRO.WS
         {
             if (!IndexReader.IndexExists(new SimpleFSDirectory(new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory + "App_Data/kbs_index"))))
             {
-                DiskUtil.LuceneCreateKBIndex(KBArticleController.GetClonedCachedArticles(), true);
+                KBLucene.IndexKBs(KBArticleController.GetClonedCachedArticles(), true);
             }
 
             if (!IndexReader.IndexExists(new SimpleFSDirectory(new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory + "App_Data/tickets_index"))))
@@ -386,11 +386,11 @@ namespace GARTATRO.WS
 
                         if (dtHistory.Rows.Count > 0)
                         {
-                            LoadTicketsFromHistory(dtHistory, false);
+                            CalcSLA(dtHistory, false);
                         }
                         if (dtHistoryLastRes.Rows.Count > 0)
                         {
-                            AddResolveTimeToTickets(dtHistoryLastRes);
+                            DoSlaRecalculations(dtHistoryLastRes);
                         }
 
                         int MaxHistidX = 0;
@@ -415,7 +415,7 @@ namespace GARTATRO.WS
                         int owo = dtMain.Rows.Count;
                         if (dtMain.Rows.Count > 0)
                         {
-                            HelpdeskIndex.SynchronizeTicketIndex(LoadTicketsFromHistoryLW(dtMain), !ee);
+                            TicketSearchIndex.IndexTickets(LoadTicketsFromHistoryLW(dtMain), !ee);
                         }
 
                         dtMain = DB.ExecuteDataset(@"SELECT htblhistory.histid, htblticket.ticketid, htblticket.subject, htblusers.name AS clientname, htblusers_1.name AS agentname, 
@@ -436,7 +436,7 @@ namespace GARTATRO.WS
                         {
                             if (dr["typeid"].ToString() == "20")
                             {
-                                HelpdeskIndex.DeleteTicketIndex(new int[] { (int)dr["ticketid"] });
+                                TicketSearchIndex.RemoveTickets(new int[] { (int)dr["ticketid"] });
                             }
                             else
                             {
@@ -449,7 +449,7 @@ namespace GARTATRO.WS
                                 }
                                 _dtMain.Rows.Add(_dr);
 
-                                HelpdeskIndex.SynchronizeTicketIndex(LoadTicketsFromHistoryLW(_dtMain), false);
+                                TicketSearchIndex.IndexTickets(LoadTicketsFromHistoryLW(_dtMain), false);
                             }
                         }
 
@@ -479,7 +479,7 @@ namespace GARTATRO.WS
                 else
                 {
                     val = new DataTable();
-                    HelpdeskIndex.SynchronizeTicketIndex(val, true);
+                    TicketSearchIndex.IndexTickets(val, true);
                     val.Dispose();
                 }
             }

@@ -21,9 +21,7 @@ using GARTATRO.Controllers;
 using System.Net.Mail;
 using GARTATRO;
 using GARTATRO.CF;
-using LS.Structures;
 using System.Data.SqlTypes;
-using GARTATRO.Controllers.FilterControllers;
 
 namespace GARTATRO.WS
 {
@@ -161,7 +159,7 @@ namespace GARTATRO.WS
                                 filtertable = "htblticket";
                                 fieldname = "ticketstateid";
                                 break;
-                            case ((int)Enums.FilterType.Asset):
+                            case ((int)Enums.FilterType.Assets):
                                 filtertable = "htblticketasset";
                                 fieldname = "assetid";
                                 break;
@@ -261,7 +259,7 @@ namespace GARTATRO.WS
                     if (dt.Rows.Count == 0)
                     {
                         //User does not have default filters.
-                        HelpdeskUsersActions.AssignDefaultFiltersToUser(int.Parse(User.Current().UserID.ToString()));
+                        HelpdeskUsersActions.AddDefaultCustomerFilters(int.Parse(User.Current().UserID.ToString()));
                         //Reload data after assigning new filters.
                         dt = DB.ExecuteDataset("SELECT TOP 5 filterid FROM htblcustomticketfilters WHERE userid = @p1",
                             DB.NewDBParameter("@p1", User.Current().UserID));

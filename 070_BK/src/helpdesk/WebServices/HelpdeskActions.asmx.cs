@@ -14,16 +14,11 @@ using GARTATRO.WS.Exclude;
 using System.Data.SqlClient;
 using System.IO.Compression;
 
-using LS.Constants;
 using GARTATRO.Controllers;
 using GARTATRO.Enums;
 using GARTATRO.Exceptions;
 using GARTATRO.Models;
-using GARTATRO.Models.Filters;
-using GARTATRO.Models.Sorting;
-using LS.WS2;
 using System.Web.UI;
-using LS.Helpers;
 
 namespace GARTATRO.WS
 {
@@ -123,7 +118,7 @@ ftype[1] = DB.NewDBParameter("@team", team);
                                                 ftype[0] = DB.NewDBParameter("@p1", ticketid);
                         DataTable tickets = DB.ExecuteDataset(gettickets, ftype);
 
-                        crj(tickets, context.Request["nowdate"] == "on");
+                        CalcSLA(tickets, context.Request["nowdate"] == "on");
 
 
                         string getslaname = "SELECT slaname FROM htblticket WHERE ticketid = @p1";
@@ -405,7 +400,7 @@ ftype[1] = DB.NewDBParameter("@ticketid", ticketid);
 
                 if ((context.Request["customticketsla"] ?? "") == "on")
                 {
-                    crj(ticketid, HttpUtility.HtmlEncode(context.Request["slaname"]), int.Parse(context.Request["hours"]), int.Parse(context.Request["sladay1"]), int.Parse(context.Request["slahour1"]), int.Parse(context.Request["slaminute1"]), int.Parse(context.Request["sladay2"]), int.Parse(context.Request["slahour2"]), int.Parse(context.Request["slaminute2"]), (context.Request["nowdate"] ?? "") == "on");
+                    AlterSLADate(ticketid, HttpUtility.HtmlEncode(context.Request["slaname"]), int.Parse(context.Request["hours"]), int.Parse(context.Request["sladay1"]), int.Parse(context.Request["slahour1"]), int.Parse(context.Request["slaminute1"]), int.Parse(context.Request["sladay2"]), int.Parse(context.Request["slahour2"]), int.Parse(context.Request["slaminute2"]), (context.Request["nowdate"] ?? "") == "on");
                 }
                 else if ((context.Request["removeticketsla"] ?? "") == "on")
                 {
@@ -465,7 +460,7 @@ ftype[1] = DB.NewDBParameter("@p2", ticketid);
                             ftype = new IDbDataParameter[6];
                                                         ftype[0] = DB.NewDBParameter("@p1", ticketid);
 ftype[1] = DB.NewDBParameter("@p2", User.Current().UserID);
-ftype[2] = DB.NewDBParameter("@p3", "<b>" + Tr.Do("Ticket closed".UCaseFirst(), Tr.TranslationEncoding.Html) + "</b>");
+ftype[2] = DB.NewDBParameter("@p3", "<b>" + Tr.Do(Strings.UCaseFirst("Ticket closed"), Tr.TranslationEncoding.Html) + "</b>");
 ftype[3] = DB.NewDBParameter("@p4", (int)NoteType.Public);
 ftype[4] = DB.NewDBParameter("@p5", 1);
 ftype[5] = DB.NewDBParameter("@p6", (messageidresult.Rows.Count > 0) ? messageidresult.Rows[0][0] : "");
@@ -481,7 +476,7 @@ ftype[5] = DB.NewDBParameter("@p6", (messageidresult.Rows.Count > 0) ? messageid
                     }
                 }
 
-                dpt(ticketid, true);
+                GetCustomFields(ticketid, true);
 
                 var ttype = TicketTypeController.GetCachedTicketType(tickettype);
                 int defaultState = ttype.IgnoreDefaultState ? -1 : (int)DB.ExecuteScalar("SELECT ticketstateid FROM htblticketstates WHERE [default]=1", new IDbDataParameter[0]);

@@ -51,7 +51,7 @@ namespace GARTATRO.WS
                 //so we don't go looking for a file
                 if (context.Request["forcemetro"] != null && context.Request["forcemetro"] == "1")
                 {
-                    avatar.create(context.Request["user"].ToString(CultureInfo.InvariantCulture), "",
+                    PictureRenderer.WriteMetroPicture(context.Request["user"].ToString(CultureInfo.InvariantCulture), "",
                         Convert.ToInt32(context.Request["size"]), half, userid,
                         context.Request["name"] == null ? "" : context.Request["name"].ToString());
                 }
@@ -69,7 +69,7 @@ namespace GARTATRO.WS
 
                         string noavatar = (context.Server.MapPath("~/images")) + "\\nopicture.png";
 
-                        avatar.create(filename2, noavatar, Convert.ToInt32(context.Request["size"]), imgbt, userid + ".jpg", half);
+                        PictureRenderer.WriteHdUserPicture(filename2, noavatar, Convert.ToInt32(context.Request["size"]), imgbt, userid + ".jpg", half);
                     }
 
                     //else if we have an adforce attribute and/or a domain/user or userdomain/username combination in query = thumbnail.aspx?user=x&domain=y
@@ -146,11 +146,11 @@ namespace GARTATRO.WS
                             if (dt.Rows.Count > 0 && dt.Rows[0][0].ToString() != "")
                             {
                                 imgbt = (Byte[])(dt.Rows[0][0]);
-                                avatar.create(filename, noavatar, Convert.ToInt32(context.Request["size"]), imgbt, username + userdomain, half, context.Request["adforce"] != null);
+                                PictureRenderer.WriteUserPicture(filename, noavatar, Convert.ToInt32(context.Request["size"]), imgbt, username + userdomain, half, context.Request["adforce"] != null);
                             }
                             else if (File.Exists(filename) || (context.Request["adforce"] != null && context.Request["domain"] != null && context.Request["domain"] != ""))
                             {
-                                avatar.create(filename, noavatar, Convert.ToInt32(context.Request["size"]), imgbt, username + userdomain, half, context.Request["adforce"] != null);
+                                PictureRenderer.WriteUserPicture(filename, noavatar, Convert.ToInt32(context.Request["size"]), imgbt, username + userdomain, half, context.Request["adforce"] != null);
                             }
                             else
                             {
@@ -174,7 +174,7 @@ namespace GARTATRO.WS
                                     fullname = context.Request["name"];
                                 }
 
-                                avatar.create(username, userdomain, Convert.ToInt32(context.Request["size"]), half, userid, fullname);
+                                PictureRenderer.WriteMetroPicture(username, userdomain, Convert.ToInt32(context.Request["size"]), half, userid, fullname);
                             }
                         }
                         catch { }
@@ -201,12 +201,12 @@ namespace GARTATRO.WS
 
                             string noavatar = (context.Server.MapPath("~/images")) + "\\noassetpicture.png";
 
-                            avatar.create(filename, noavatar, Convert.ToInt32(context.Request["size"]), imgbt, context.Request["assetid"]);
+                            PictureRenderer.WriteAssetPicture(filename, noavatar, Convert.ToInt32(context.Request["size"]), imgbt, context.Request["assetid"]);
                         }
                     }
                     else//we can't find a picture : we ask avatar to generate something
                     {
-                        avatar.create(context.Request["user"].ToString(CultureInfo.InvariantCulture), "",
+                        PictureRenderer.WriteMetroPicture(context.Request["user"].ToString(CultureInfo.InvariantCulture), "",
                             Convert.ToInt32(context.Request["size"]), half, userid,
                             context.Request["name"] == null ? "" : context.Request["name"].ToString());
                     }

@@ -383,7 +383,7 @@ internal static class TicketSearchIndex
     }
     internal static List<Document> GetAllDocuments()
     {
-        if (!System.IO.Directory.GetFiles(IndexPath).po()) return new List<Document>();
+        if (!System.IO.Directory.GetFiles(IndexPath).Any()) return new List<Document>();
         IndexSearcher searcher = new IndexSearcher(GetIndexDirectory(), false);
         IndexReader reader = IndexReader.Open(GetIndexDirectory(), false);
         List<Document> documents = new List<Document>();

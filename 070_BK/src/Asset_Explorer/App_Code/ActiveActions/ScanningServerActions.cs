@@ -10,14 +10,11 @@ using GARTATRO.Controllers;
 using System.Net.Sockets;
 using System.Data.SqlClient;
 using GARTATRO.Exceptions;
-using GARTATRO.Services;
-using GARTATRO.WorkerThreads;
-using GARTATRO.Zooma.Assets;
 using GARTATRO.Enums;
 
 namespace GARTATRO.CF
 {
-    public static class ScanningServerActions
+    public static partial class ScanningServerActions
     {
         #region Internal methods
         /// <summary>
@@ -578,7 +575,7 @@ namespace GARTATRO.CF
                         msg += Environment.NewLine;
                     msg += "- " + e.Message;
                 }
-                ad.kk(1, "Batch scanned targets. (Batch scanning)", User.Current());
+                AuditLog.Log(1, "Batch scanned targets. (Batch scanning)", User.Current());
             }
 
             if (msg != "")

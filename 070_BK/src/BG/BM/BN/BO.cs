@@ -120,5 +120,15 @@ namespace GARTATRO.Enums {
         TicketCustomField_lock = 57,
         [System.ComponentModel.Description("Ticketdescription_lock")]
         Ticketdescription_lock = 58,
+        [System.ComponentModel.Description("Error")]
+        Error = 59,
+        [System.ComponentModel.Description("ConnectionStatus")]
+        ConnectionStatus = 60,
+        [System.ComponentModel.Description("ScanServerStatus")]
+        ScanServerStatus = 61,
+        [System.ComponentModel.Description("OldCustomCss")]
+        OldCustomCss = 62,
+        [System.ComponentModel.Description("CurrentError")]
+        CurrentError = 63,
     }
 }

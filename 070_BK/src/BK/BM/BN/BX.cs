@@ -75,6 +75,42 @@ namespace GARTATRO.Enums {
         Notes = 23,
 
         [System.ComponentModel.Description("Subject")]
-        Subject = 24
+        Subject = 24,
+
+        [System.ComponentModel.Description("Created after")]
+        CreatedAfter = 25,
+
+        [System.ComponentModel.Description("Created before")]
+        CreatedBefore = 26,
+
+        [System.ComponentModel.Description("Inbox")]
+        Inbox = 27,
+
+        [System.ComponentModel.Description("Spam")]
+        Spam = 28,
+
+        [System.ComponentModel.Description("Trash")]
+        Trash = 29,
+
+        [System.ComponentModel.Description("Unassigned")]
+        Unassigned = 30,
+
+        [System.ComponentModel.Description("SLA over time")]
+        SLAOverTime = 31,
+
+        [System.ComponentModel.Description("Agents")]
+        Agents = 32,
+
+        [System.ComponentModel.Description("Subscribed")]
+        Subscribed = 33,
+
+        [System.ComponentModel.Description("Label")]
+        Label = 34,
+
+        [System.ComponentModel.Description("Watcher")]
+        Watcher = 35,
+
+        [System.ComponentModel.Description("Category")]
+        Category = 36
     }
 }

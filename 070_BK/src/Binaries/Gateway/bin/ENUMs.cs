@@ -152,7 +152,7 @@ namespace GARTATRO.Enums
             DescriptionAttribute[] attributes = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);
             if (attributes.Length > 0)
             {
-                return (context.Server.MapPath("~") + attributes[0].Description).Replace("\\\\", "\\");
+                return (context.Server.MapPath("~") + attributes[0].Description).Replace("\\\\", "\\").Replace('\\', System.IO.Path.DirectorySeparatorChar);
             }
             else
             {

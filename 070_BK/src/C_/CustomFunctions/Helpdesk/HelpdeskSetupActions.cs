@@ -1,5 +1,4 @@
 using GARTATRO.Controllers;
-using LS.DAL;
 using GARTATRO.Models;
 using GARTATRO.WS.Exclude;
 using System;
@@ -166,7 +165,7 @@ namespace GARTATRO.CF
                 {
                     var oldvalue = (bool)DB.ExecuteScalar("Select " + fieldname + " from " + table);
                     DB.ExecuteNonQuery("UPDATE " + table + " SET " + fieldname + " = @p1", DB.NewDBParameter("@p1", newvalue));
-                    Log.LogAction(Log.Action.Altered, "Altered '" + (description ?? fieldname) + "' checkbox. (General)",
+                    AuditLog.Log(1, "Altered '" + (description ?? fieldname) + "' checkbox. (General)",
                         oldvalue, newvalue, User.Current(), "checkbox");
                 }
                 else if (context.Request["type"] == "1" && context.Request["field"] == "ticketshover")
@@ -175,7 +174,7 @@ namespace GARTATRO.CF
                     string oldValText = GetShowTicketChangeString(oldvalue);
                     string newValText = GetShowTicketChangeString(tempvalue);
                     DB.ExecuteNonQuery("UPDATE " + table + " SET " + fieldname + " = @p1", DB.NewDBParameter("@p1", newvalue));
-                    Log.LogAction(Log.Action.Altered, "Altered 'Show on ticket hover (on 'All tickets' page)' radiobutton. (General)",
+                    AuditLog.Log(1, "Altered 'Show on ticket hover (on 'All tickets' page)' radiobutton. (General)",
                         oldValText, newValText, User.Current(), "radiobutton");
                 }
                 else
@@ -186,10 +185,10 @@ namespace GARTATRO.CF
                         if (newvalue.ToString() != "*****")
                         {
                             var credentialsEncryption = (CredentialEncryption)context.Application["CredentialEncryption"];
-                            var encryptor = credentialsEncryption.GetEncryptor();
+                            var encryptor = credentialsEncryption.GetCipher();
                             var hash = credentialsEncryption.credentialEncryptionHash;
                             DB.ExecuteNonQuery("UPDATE htblsetup SET attfolderpass = @p1, attfolderkeyhash = @p2",
-                                DB.NewDBParameter("@p1", newvalue.ToString() != "" ? (object)encryptor.EncryptString(newvalue.ToString()) : DBNull.Value),
+                                DB.NewDBParameter("@p1", newvalue.ToString() != "" ? (object)encryptor.Encrypt(newvalue.ToString()) : DBNull.Value),
                                 DB.NewDBParameter("@p2", hash));
                         }
                     }
@@ -201,37 +200,37 @@ namespace GARTATRO.CF
                     switch (fieldname)
                     {
                         case "interfacelinkhostname":
-                            Log.LogAction(Log.Action.Altered, "Altered 'Hostname' text field. (General)", pastvalue, newvalue, User.Current());
+                            AuditLog.Log(1, "Altered 'Hostname' text field. (General)", pastvalue, newvalue, User.Current());
                             break;
                         case "attachmentsfolder":
-                            Log.LogAction(Log.Action.Altered, "Altered 'Attachments folder' text field. (Use custom folder for attachments, General)",
+                            AuditLog.Log(1, "Altered 'Attachments folder' text field. (Use custom folder for attachments, General)",
                                 pastvalue, newvalue, User.Current());
                             break;
                         case "attfolderlogin":
-                            Log.LogAction(Log.Action.Altered, "Altered 'login' text field. (Use custom folder for attachments, General)",
+                            AuditLog.Log(1, "Altered 'login' text field. (Use custom folder for attachments, General)",
                                 pastvalue, newvalue, User.Current());
                             break;
                         case "pasteventsdeletion":
-                            Log.LogAction(Log.Action.Altered, "Altered 'Delete past events after x days' text field. (Events)", pastvalue, newvalue, User.Current());
+                            AuditLog.Log(1, "Altered 'Delete past events after x days' text field. (Events)", pastvalue, newvalue, User.Current());
                             break;
                         case "assigntype":
-                            Log.LogAction(Log.Action.Altered, "Altered 'Assign tickets' combobox. (Auto assign)", GetAssignName((int)pastvalue), GetAssignName((int)newvalue),
+                            AuditLog.Log(1, "Altered 'Assign tickets' combobox. (Auto assign)", GetAssignName((int)pastvalue), GetAssignName((int)newvalue),
                                 User.Current());
                             break;
                         case "attfolderpass":
-                            Log.LogAction(Log.Action.Altered, "Altered 'custom folder password'. (General)", GetAssignName((int)pastvalue), GetAssignName((int)newvalue),
+                            AuditLog.Log(1, "Altered 'custom folder password'. (General)", GetAssignName((int)pastvalue), GetAssignName((int)newvalue),
                                 User.Current());
                             break;
                         case "disablehelpdesk":
-                            Log.LogAction(Log.Action.Altered, "Helpdesk menus " + (newvalue.ToString() == "on" ? "disabled" : "enabled") + ". (General)", GetAssignName((int)pastvalue),
+                            AuditLog.Log(1, "Helpdesk menus " + (newvalue.ToString() == "on" ? "disabled" : "enabled") + ". (General)", GetAssignName((int)pastvalue),
                                 GetAssignName((int)newvalue), User.Current());
                             break;
                         case "kbattachmentstop":
-                            Log.LogAction(Log.Action.Altered, "Knowledgebase attachments location altered . (Knowledgebase options)",
+                            AuditLog.Log(1, "Knowledgebase attachments location altered . (Knowledgebase options)",
                                 ((bool)pastvalue) ? 1 : 0, newvalue, User.Current());
                             break;
                         case "maxkbarticles":
-                            Log.LogAction(Log.Action.Altered, "Altered max shown knowledgebase articles. (Knowledgebase options)", pastvalue, newvalue, User.Current());
+                            AuditLog.Log(1, "Altered max shown knowledgebase articles. (Knowledgebase options)", pastvalue, newvalue, User.Current());
                             break;
                     }
                 }
@@ -296,11 +295,11 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery("DELETE FROM htblassignexclusions WHERE assignexclusionid=@p1", DB.NewDBParameter("@p1", id));
                 if (type == 1)
                 {
-                    Log.LogAction(Log.Action.Deleted, "Deleted agent exclusion '" + value + "'.", (object)value, User.Current());
+                    AuditLog.Log(3, "Deleted agent exclusion '" + value + "'.", (object)value, User.Current());
                 }
                 else if (type == 2)
                 {
-                    Log.LogAction(Log.Action.Deleted, "Deleted exclusion.", User.Current());
+                    AuditLog.Log(3, "Deleted exclusion.", User.Current());
                 }
                 UpdateController.Update(Enums.UpdateItem.HelpDeskConfig);
             }
@@ -349,7 +348,7 @@ namespace GARTATRO.CF
                     DB.NewDBParameter("@p2", itemid));
                 string[] o = new string[] { newid.ToString(), confName, itemname };
                 x.AddedRows.Add(o);
-                Log.LogAction(Log.Action.Added, "Added new exclusion: " + itemname + ".", (object)itemname, User.Current());
+                AuditLog.Log(2, "Added new exclusion: " + itemname + ".", (object)itemname, User.Current());
                 UpdateController.Update(Enums.UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -380,7 +379,7 @@ namespace GARTATRO.CF
                     DB.NewDBParameter("@p2", agentID));
                 string[] o = new string[] { newid.ToString(), agentName };
                 x.AddedRows.Add(o);
-                Log.LogAction(Log.Action.Added, "Added new agent exclusion: " + agentName + ".", (object)agentName, User.Current());
+                AuditLog.Log(2, "Added new agent exclusion: " + agentName + ".", (object)agentName, User.Current());
                 UpdateController.Update(Enums.UpdateItem.HelpDeskConfig);
             }
             catch (Exception ex)
@@ -414,7 +413,7 @@ namespace GARTATRO.CF
                     }
                     DB.ExecuteInsert("INSERT INTO htblscheduletypes(name, color, agentavailable) VALUES(@p1,@p2,@p3)", out newid,
                         DB.NewDBParameter("@p1", name), DB.NewDBParameter("@p2", color), DB.NewDBParameter("@p3", agentavailable));
-                    Log.LogAction(Log.Action.Added, "Added new Event Type: " + name + ". (Events)", (object)name, User.Current());
+                    AuditLog.Log(2, "Added new Event Type: " + name + ". (Events)", (object)name, User.Current());
                     x.AddedRows.Add(new string[] { HttpUtility.HtmlEncode(name), newid.ToString(),
                         "<input type=\"text\" data-id=\"" + newid + "\" class=\"schedulecolor stylish\" style=\"background-color: " + HttpUtility.HtmlAttributeEncode(color) + "\"/>",
                         "<input name=\"setscheduletypedefault\" class='setscheduletypedefault' title='default' rel='" + newid.ToString() + "'type='radio'>",
@@ -450,7 +449,7 @@ namespace GARTATRO.CF
                 }
                 DB.ExecuteNonQuery("DELETE FROM htblscheduletypes WHERE typeid=@p1", DB.NewDBParameter("@p1", typeid));
                 EventTypeController.DeleteEventType(typeid);
-                Log.LogAction(Log.Action.Deleted, "Deleted Event Type: '" + name + "'. (Events)", (object)name, User.Current());
+                AuditLog.Log(3, "Deleted Event Type: '" + name + "'. (Events)", (object)name, User.Current());
             }
             catch (Exception ex)
             {
@@ -481,7 +480,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery("UPDATE htblscheduletypes SET name=@p1 WHERE typeid=@p2", DB.NewDBParameter("@p1", value), DB.NewDBParameter("@p2", typeid));
                 x.AddedRows.Add(new string[] { context.Request["value"] });
                 EventTypeController.UpdateEventType(typeid);
-                Log.LogAction(Log.Action.Altered, "Altered 'Name' for a specific event type. (Events)", (object)context.Request["originalvalue"],
+                AuditLog.Log(1, "Altered 'Name' for a specific event type. (Events)", (object)context.Request["originalvalue"],
                     (object)context.Request["value"], User.Current());
             }
             catch (Exception ex)
@@ -509,7 +508,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery("UPDATE htblscheduletypes SET color=@p1 WHERE typeid=@p2", DB.NewDBParameter("@p1", color), DB.NewDBParameter("@p2", typeid));
                 EventTypeController.UpdateEventType(typeid);
                 page.Response.Write("ok");
-                Log.LogAction(Log.Action.Altered, "Altered color in Event type table. (Events)", (object)oldcolor, (object)color, User.Current());
+                AuditLog.Log(1, "Altered color in Event type table. (Events)", (object)oldcolor, (object)color, User.Current());
             }
             catch (Exception ex)
             {
@@ -533,7 +532,7 @@ namespace GARTATRO.CF
                     x.AddedRows.Add(new string[] { "<img alt=\"\" src=\"" + General.PathPrefix() + "images/" + HttpUtility.HtmlAttributeEncode(relation["icon"].ToString()) + "\"/>",
                         relation["RelationTypeID"].ToString(), HttpUtility.HtmlEncode(relation["Name"].ToString()) });
                 }
-                Log.LogAction(Log.Action.Added, "Added relation in relations table. (User permissions)", User.Current());
+                AuditLog.Log(2, "Added relation in relations table. (User permissions)", User.Current());
             }
             catch (Exception ex)
             {
@@ -556,7 +555,7 @@ namespace GARTATRO.CF
             try
             {
                 DB.ExecuteNonQuery("DELETE FROM htblshownclientrelations WHERE RelationTypeID = @p1", DB.NewDBParameter("@p1", relationTypeId));
-                Log.LogAction(Log.Action.Deleted, "Deleted relation in relations table. (User permissions)", User.Current());
+                AuditLog.Log(3, "Deleted relation in relations table. (User permissions)", User.Current());
             }
             catch (Exception ex)
             {
@@ -598,7 +597,7 @@ namespace GARTATRO.CF
             bool oldvalue = (bool)DB.ExecuteScalar("Select agentavailable from htblscheduletypes where typeid = @typeid", DB.NewDBParameter("@typeid", typeid));
             string name = (string)DB.ExecuteScalar("Select name from htblscheduletypes where typeid = @typeid", DB.NewDBParameter("@typeid", typeid));
             DB.ExecuteNonQuery("UPDATE htblscheduletypes SET agentavailable=@p1 WHERE typeid=@p2", DB.NewDBParameter("@p1", agentavailable), DB.NewDBParameter("@p2", typeid));
-            Log.LogAction(Log.Action.Altered, "Altered 'Agent is available' checkbox in Event Type table, row '" + name + "'.", (object)oldvalue,
+            AuditLog.Log(1, "Altered 'Agent is available' checkbox in Event Type table, row '" + name + "'.", (object)oldvalue,
                 (object)Convert.ToBoolean(agentavailable), User.Current(), "checkbox");
         }
 
@@ -778,7 +777,7 @@ namespace GARTATRO.CF
                 DB.ExecuteInsert("INSERT htblsla ([name], [initial], [resolved], [sortorder], [hours], [enabled]) VALUES (@p1,@p2,@p3,@p4,@p5,@p6)",
                     out slaid, DB.NewDBParameter("@p1", name), DB.NewDBParameter("@p2", itimeSpan), DB.NewDBParameter("@p3", ftimeSpan), DB.NewDBParameter("@p4", sortorder),
                     DB.NewDBParameter("@p5", hours), DB.NewDBParameter("@p6", sla_enabled));
-                Log.LogAction(Log.Action.Added, "Added new SLA: '" + name + "'. (Service-level agreement)", (object)name, User.Current());
+                AuditLog.Log(2, "Added new SLA: '" + name + "'. (Service-level agreement)", (object)name, User.Current());
 
                 //add SLA ticket types
                 foreach (string type in sla_type)
@@ -884,7 +883,7 @@ namespace GARTATRO.CF
                 object value = DB.ExecuteScalar("Select name from htblsla where slaid = @p1", DB.NewDBParameter("@p1", context.Request["slaid"]));
                 //delete all rows
                 DB.ExecuteNonQuery("DELETE FROM htblsla WHERE slaid = @p1", DB.NewDBParameter("@p1", context.Request["slaid"]));
-                Log.LogAction(Log.Action.Deleted, "Deleted SLA: '" + value + "'.", value, User.Current());
+                AuditLog.Log(3, "Deleted SLA: '" + value + "'.", value, User.Current());
             }
             catch (Exception ex)
             {
@@ -962,7 +961,7 @@ namespace GARTATRO.CF
                     object name = DB.ExecuteScalar("Select name from htblsla where slaid = @slaid", DB.NewDBParameter("@slaid", id));
                     DB.ExecuteNonQuery("UPDATE htblsla SET [initial]=@p1, [resolved]=@p2 WHERE slaid=@p3", DB.NewDBParameter("@p1", itimeSpan),
                     DB.NewDBParameter("@p2", ftimeSpan), DB.NewDBParameter("@p3", id));
-                    Log.LogAction(Log.Action.Altered, "Altered SLA '" + name + "'. (Service-level agreement)", User.Current());
+                    AuditLog.Log(1, "Altered SLA '" + name + "'. (Service-level agreement)", User.Current());
                 }
             }
             catch (Exception ex)
@@ -996,7 +995,7 @@ namespace GARTATRO.CF
                             DB.NewDBParameter("@p2", sla_id));
                     }
                 }
-                Log.LogAction(Log.Action.Altered, "Altered 'SLA ticket types'  in 'SLA-table'. (Service-level agreement)", User.Current());
+                AuditLog.Log(1, "Altered 'SLA ticket types'  in 'SLA-table'. (Service-level agreement)", User.Current());
             }
             catch (Exception ex)
             {
@@ -1029,7 +1028,7 @@ namespace GARTATRO.CF
                             DB.NewDBParameter("@p2", sla_id));
                     }
                 }
-                Log.LogAction(Log.Action.Altered, "Altered 'SLA ticket priorities' in 'SLA-table'. (Service-level agreement)", User.Current());
+                AuditLog.Log(1, "Altered 'SLA ticket priorities' in 'SLA-table'. (Service-level agreement)", User.Current());
             }
             catch (Exception ex)
             {
@@ -1062,7 +1061,7 @@ namespace GARTATRO.CF
                             DB.NewDBParameter("@p2", sla_id));
                     }
                 }
-                Log.LogAction(Log.Action.Altered, "Altered 'SLA Ticket sources' in 'SLA-table' (Service-level agreement).", User.Current());
+                AuditLog.Log(1, "Altered 'SLA Ticket sources' in 'SLA-table' (Service-level agreement).", User.Current());
             }
             catch (Exception ex)
             {
@@ -1086,7 +1085,7 @@ namespace GARTATRO.CF
                 int slaid = int.Parse(context.Request["id"]);
                 int userid = int.Parse(context.Request["uid"]);
                 DB.ExecuteNonQuery("DELETE FROM htblslausers WHERE slaid = @p1 AND userid = @p2", DB.NewDBParameter("@p1", slaid), DB.NewDBParameter("@p2", userid));
-                Log.LogAction(Log.Action.Deleted, "Deleted SLA-user.", User.Current());
+                AuditLog.Log(3, "Deleted SLA-user.", User.Current());
             }
             catch (Exception ex)
             {
@@ -1110,7 +1109,7 @@ namespace GARTATRO.CF
                 int slaid = int.Parse(context.Request["id"]);
                 int userid = int.Parse(context.Request["uid"]);
                 DB.ExecuteNonQuery("INSERT htblslausers (userid, slaid) VALUES (@p1,@p2)", DB.NewDBParameter("@p1", userid), DB.NewDBParameter("@p2", slaid));
-                Log.LogAction(Log.Action.Added, "Added new SLA-user.", User.Current());
+                AuditLog.Log(2, "Added new SLA-user.", User.Current());
             }
             catch (Exception ex)
             {
@@ -1142,7 +1141,7 @@ namespace GARTATRO.CF
                             DB.NewDBParameter("@p2", sla_id));
                     }
                 }
-                Log.LogAction(Log.Action.Altered, "Altered 'SLA-company' (Service-level agreement).", User.Current());
+                AuditLog.Log(1, "Altered 'SLA-company' (Service-level agreement).", User.Current());
             }
             catch (Exception ex)
             {
@@ -1174,7 +1173,7 @@ namespace GARTATRO.CF
                             DB.NewDBParameter("@p2", sla_id));
                     }
                 }
-                Log.LogAction(Log.Action.Altered, "Altered 'SLA-department' (Service-level agreement).", User.Current());
+                AuditLog.Log(1, "Altered 'SLA-department' (Service-level agreement).", User.Current());
             }
             catch (Exception ex)
             {
@@ -1197,7 +1196,7 @@ namespace GARTATRO.CF
             {
                 int slaid = int.Parse(context.Request["slaid"]);
                 DB.ExecuteNonQuery("UPDATE htblsla SET [hours] = @p1 WHERE slaid = @p2", DB.NewDBParameter("@p1", context.Request["hours"]), DB.NewDBParameter("@p2", slaid));
-                Log.LogAction(Log.Action.Altered, "Altered 'hours'. (Service-level agreement)", User.Current());
+                AuditLog.Log(1, "Altered 'hours'. (Service-level agreement)", User.Current());
             }
             catch (Exception ex)
             {
@@ -1225,7 +1224,7 @@ namespace GARTATRO.CF
                     DB.ExecuteNonQuery("UPDATE htblsla SET sortorder = @p1 WHERE slaid = @p2", DB.NewDBParameter("@p1", counter), DB.NewDBParameter("@p2", id));
                     counter++;
                 }
-                Log.LogAction(Log.Action.Altered, "Altered SLA position. (Service-level agreement)", User.Current());
+                AuditLog.Log(1, "Altered SLA position. (Service-level agreement)", User.Current());
             }
             catch (Exception ex)
             {
@@ -1291,19 +1290,19 @@ namespace GARTATRO.CF
                 }
 
                 var monnotold = (bool)DB.ExecuteScalar("Select monnot from htblbusinesshours");
-                if (monnotold != monnot) { Log.LogAction(Log.Action.Altered, "Altered 'Not a workday' checkbox in Business hours table, row 'Monday'. (Business hours)", monnotold, monnot, User.Current(), "checkbox"); logged = true; };
+                if (monnotold != monnot) { AuditLog.Log(1, "Altered 'Not a workday' checkbox in Business hours table, row 'Monday'. (Business hours)", monnotold, monnot, User.Current(), "checkbox"); logged = true; };
                 var tuenotold = (bool)DB.ExecuteScalar("Select tuenot from htblbusinesshours");
-                if (tuenotold != tuenot) { Log.LogAction(Log.Action.Altered, "Altered 'Not a workday' checkbox in Business hours table, row 'Tuesday'. (Business hours)", tuenotold, tuenot, User.Current(), "checkbox"); logged = true; };
+                if (tuenotold != tuenot) { AuditLog.Log(1, "Altered 'Not a workday' checkbox in Business hours table, row 'Tuesday'. (Business hours)", tuenotold, tuenot, User.Current(), "checkbox"); logged = true; };
                 var wednotold = (bool)DB.ExecuteScalar("Select wednot from htblbusinesshours");
-                if (wednotold != wednot) { Log.LogAction(Log.Action.Altered, "Altered 'Not a workday' checkbox in Business hours table, row 'Wednesday'. (Business hours)", wednotold, wednot, User.Current(), "checkbox"); logged = true; };
+                if (wednotold != wednot) { AuditLog.Log(1, "Altered 'Not a workday' checkbox in Business hours table, row 'Wednesday'. (Business hours)", wednotold, wednot, User.Current(), "checkbox"); logged = true; };
                 var thunotold = (bool)DB.ExecuteScalar("Select thunot from htblbusinesshours");
-                if (thunotold != thunot) { Log.LogAction(Log.Action.Altered, "Altered 'Not a workday' checkbox in Business hours table, row 'Thursday'. (Business hours)", thunotold, thunot, User.Current(), "checkbox"); logged = true; };
+                if (thunotold != thunot) { AuditLog.Log(1, "Altered 'Not a workday' checkbox in Business hours table, row 'Thursday'. (Business hours)", thunotold, thunot, User.Current(), "checkbox"); logged = true; };
                 var frinotold = (bool)DB.ExecuteScalar("Select frinot from htblbusinesshours");
-                if (frinotold != frinot) { Log.LogAction(Log.Action.Altered, "Altered 'Not a workday' checkbox in Business hours table, row 'Friday'. (Business hours)", frinotold, frinot, User.Current(), "checkbox"); logged = true; };
+                if (frinotold != frinot) { AuditLog.Log(1, "Altered 'Not a workday' checkbox in Business hours table, row 'Friday'. (Business hours)", frinotold, frinot, User.Current(), "checkbox"); logged = true; };
                 var satnotold = (bool)DB.ExecuteScalar("Select satnot from htblbusinesshours");
-                if (satnotold != satnot) { Log.LogAction(Log.Action.Altered, "Altered 'Not a workday' checkbox in Business hours table, row 'Saturday'. (Business hours)", satnotold, satnot, User.Current(), "checkbox"); logged = true; };
+                if (satnotold != satnot) { AuditLog.Log(1, "Altered 'Not a workday' checkbox in Business hours table, row 'Saturday'. (Business hours)", satnotold, satnot, User.Current(), "checkbox"); logged = true; };
                 var sunnotold = (bool)DB.ExecuteScalar("Select sunnot from htblbusinesshours");
-                if (sunnotold != sunnot) { Log.LogAction(Log.Action.Altered, "Altered 'Not a workday' checkbox in Business hours table, row 'Sunday'. (Business hours)", sunnotold, sunnot, User.Current(), "checkbox"); logged = true; };
+                if (sunnotold != sunnot) { AuditLog.Log(1, "Altered 'Not a workday' checkbox in Business hours table, row 'Sunday'. (Business hours)", sunnotold, sunnot, User.Current(), "checkbox"); logged = true; };
 
                 DB.ExecuteNonQuery(@"UPDATE htblbusinesshours SET mon=@p1,mon2=@p2,tue=@p3,tue2=@p4,wed=@p5,wed2=@p6,thu=@p7,thu2=@p8,fri=@p9,fri2=@p10,sat=@p11,sat2=@p12,sun=@p13,sun2=@p14,
                                     monnot=@p15,tuenot=@p16,wednot=@p17,thunot=@p18,frinot=@p19,satnot=@p20,sunnot=@p21",
@@ -1340,7 +1339,7 @@ namespace GARTATRO.CF
                                                                     FROM [htblbusinesshours]").Rows[0];
                 if (!logged)
                 {
-                    Log.LogAction(Log.Action.Altered, "Altered 'Business hours table'. (Business hours)", User.Current());
+                    AuditLog.Log(1, "Altered 'Business hours table'. (Business hours)", User.Current());
                 }
             }
             catch (Exception ex)
@@ -1374,7 +1373,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery("UPDATE htblsla SET [enabled] = @p1 WHERE slaid = @p2",
                      DB.NewDBParameter("@p1", int.Parse(context.Request["slaenable"])),
                      DB.NewDBParameter("@p2", context.Request["slaid"]));
-                Log.LogAction(Log.Action.Altered, "Altered 'Enabled' checkbox in SLA-table, row '" + name + "'. (Service level agreement)",
+                AuditLog.Log(1, "Altered 'Enabled' checkbox in SLA-table, row '" + name + "'. (Service level agreement)",
                     oldvalue, Convert.ToBoolean(int.Parse(context.Request["slaenable"])), User.Current(), "checkbox");
             }
             catch (Exception ex)
@@ -1403,7 +1402,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery("UPDATE htblshortcuts SET [code] = @p1, [key] = @p2 WHERE [keyid] = @p3",
                     DB.NewDBParameter("@p1", code), DB.NewDBParameter("@p2", key), DB.NewDBParameter("@p3", id));
                 HDShortcutController.UpdateHDShortcut(id);
-                Log.LogAction(Log.Action.Altered, "Altered '" + effect + "' shortcut in shortcuts table. (General)", oldvalue, key, User.Current());
+                AuditLog.Log(1, "Altered '" + effect + "' shortcut in shortcuts table. (General)", oldvalue, key, User.Current());
             }
             catch (Exception ex)
             {
@@ -1430,7 +1429,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery("UPDATE htblscheduletypes SET [default] = 0");
                 DB.ExecuteNonQuery("UPDATE htblscheduletypes SET [default] = 1 WHERE typeid = @p1", DB.NewDBParameter("@p1", typeid));
                 EventTypeController.UpdateEventType(typeid);
-                Log.LogAction(Log.Action.Altered, "Altered 'Default' radiobutton in Event Type table.", oldvalue, newvalue, User.Current(), "radiobutton");
+                AuditLog.Log(1, "Altered 'Default' radiobutton in Event Type table.", oldvalue, newvalue, User.Current(), "radiobutton");
 
             }
             catch (Exception ex)

@@ -150,7 +150,7 @@ namespace GARTATRO.WS
 
                 page.Response.Write("ok");
 
-                AuditTrail.WriteEntry(3, "Deleted ticket template: '" + templatename + "'. (Ticket templates)", templatename, User.Current());
+                AuditLog.Log(3, "Deleted ticket template: '" + templatename + "'. (Ticket templates)", templatename, User.Current());
             }
             catch (Exception ex1)
             {
@@ -276,7 +276,7 @@ namespace GARTATRO.WS
                         }
                     }
 
-                    GlobalActions.ProcessInlineImages(ref text, TextType.Template, templateid);
+                    GlobalActions.ModifyLinks(ref text, TextType.Template, templateid);
 
                     query = "select name from htbltemplates where templateid = @p2";
                     parms = new IDbDataParameter[] { DB.NewDBParameter("@p2", templateid) };
@@ -286,7 +286,7 @@ namespace GARTATRO.WS
                     parms = new IDbDataParameter[] { DB.NewDBParameter("@p1", text), DB.NewDBParameter("@p2", templateid) };
                     DB.ExecuteNonQuery(query, parms);
 
-                    AuditTrail.WriteEntry(1, "Altered ticket template: " + oldtemplatename + ". (Ticket templates)", oldtemplatename, templatename, User.Current());
+                    AuditLog.Log(1, "Altered ticket template: " + oldtemplatename + ". (Ticket templates)", oldtemplatename, templatename, User.Current());
 
                     TemplateController.UpdateTemplate(templateid);
 

@@ -12,7 +12,7 @@ namespace GARTATRO.WS
         {
             var context = HttpContext.Current;
             string domain = string.IsNullOrEmpty(context.Request["userdomain"]) ? 
-                (NetUtil.IsInDomain() ? NetUtil.cmk() : Environment.MachineName) : 
+                (NetUtil.IsInDomain() ? NetUtil.GetDomainName() : Environment.MachineName) : 
                 context.Request["userdomain"];
             string username = context.Request["username"] ?? "";
 

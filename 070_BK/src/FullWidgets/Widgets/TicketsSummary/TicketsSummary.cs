@@ -474,7 +474,7 @@ namespace GARTATRO.Widgets
 
                 #region Customs
 
-                KeyValuePair<int, List<Models.TicketCustomField>> customFields = WS.HelpdeskActions.dpt(int.Parse(tickets.Rows[i]["ticketid"].ToString()), false);
+                KeyValuePair<int, List<Models.TicketCustomField>> customFields = WS.HelpdeskActions.GetCustomFields(int.Parse(tickets.Rows[i]["ticketid"].ToString()), false);
                 string lst = "";
                 foreach (Models.TicketCustomField f in customFields.Value)
                 {

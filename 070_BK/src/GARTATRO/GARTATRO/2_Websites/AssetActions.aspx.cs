@@ -20,7 +20,6 @@ using GARTATRO.WS.Exclude;
 using GARTATRO.Controllers;
 using GARTATRO.Models;
 using Newtonsoft.Json;
-using ThoughtWorks.QRCode.Codec;
 
 namespace GARTATRO.WS
 {
@@ -306,7 +305,7 @@ namespace GARTATRO.WS
 						File.Delete(pathPrefix + ".jpg");
 					}
 
-					ActionLogging.Log(ActionLogging.ActionType.Deleted, "Deleted asset with name '" + name + "'. (Assets)", User.Current());
+					AuditLog.Log(3, "Deleted asset with name '" + name + "'. (Assets)", User.Current());
 
 				}
 				catch (SqlCeLockTimeoutException ex)
@@ -955,7 +954,7 @@ namespace GARTATRO.WS
 
 					foreach (string s in asids)
 					{
-                        ActionLogging.Log(ActionLogging.ActionType.Altered, "Altered asset with name '" + s + "'. (Assets - Mass edit assets)", User.Current());
+                        AuditLog.Log(1, "Altered asset with name '" + s + "'. (Assets - Mass edit assets)", User.Current());
 					}
 
 				}
@@ -1281,7 +1280,7 @@ namespace GARTATRO.WS
 						HttpContext.Response.Clear();
 					}
 
-					ActionLogging.Log(ActionLogging.ActionType.Altered, "Altered asset with name '" + changedname + "'. (Assets)", User.Current());
+					AuditLog.Log(1, "Altered asset with name '" + changedname + "'. (Assets)", User.Current());
 				}
 				catch (Exception ex)
 				{
@@ -2092,7 +2091,7 @@ namespace GARTATRO.WS
 
 			foreach (string s in nameList)
 			{
-                ActionLogging.Log(ActionLogging.ActionType.Deleted, "Deleted asset with name '" + s + "'. (Assets)", User.Current());
+                AuditLog.Log(3, "Deleted asset with name '" + s + "'. (Assets)", User.Current());
 			}
 		}
 

@@ -5,16 +5,12 @@ using System.Linq;
 using System.Text;
 using System.Web;
 using System.Web.SessionState;
-using LS.DBManager;
 using GARTATRO.Controllers;
 using GARTATRO.Exceptions;
 using GARTATRO.Models;
-using GARTATRO.Models.DataContracts;
 using GARTATRO.Enums;
-using LS.Mailer;
 using GARTATRO.WS.Exclude;
 using Permission = GARTATRO.Enums.Permission;
-using LS.ExchangeServices;
 
 namespace GARTATRO.WS
 {
@@ -185,7 +181,7 @@ namespace GARTATRO.WS
                     ch.RemoveNotificationByTicketid(Int32.Parse(item.Key));
                     ch.RemoveUnassignedNotification(Int32.Parse(item.Key));
 
-                    ResetSla(Int32.Parse(item.Key), true, false);
+                    GetTicketMozaiek(Int32.Parse(item.Key), true, false);
                 }
 
                 DataRow drEmailAgent = DB.ExecuteDataset(@"SELECT htblusers.name, htblusers.username, htblusers.userdomain 
@@ -227,7 +223,7 @@ namespace GARTATRO.WS
                 var ch = User.Current().Cache;
                 ch.RemoveUnassignedNotification(ticketid);
                 ch.RemoveNotificationByTicketid(ticketid);
-                ResetSla(ticketid, true, false);
+                GetTicketMozaiek(ticketid, true, false);
             }
             catch (Exception ex)
             {
@@ -363,7 +359,7 @@ namespace GARTATRO.WS
                         DataTable dtTicket = DB.ExecuteDataset(@"SELECT htblticket.ticketid, htblticket.subject, htblticket.tickettypeid, htblticket.date, htblticket.ticketstateid, htblticket.priority, htblticket.sourceid, htblticket.fromuserid, htblusers.company, htblusers.department,
                                     GETDATE() AS datenow, htblticket.slaname, htblticket.slainitial, htblticket.slaresolved FROM htblticket INNER JOIN htblusers ON htblticket.fromuserid = htblusers.userid WHERE ticketid = @p1", DB.NewDBParameter("@p1", item.Key));
 
-                        ResetSla(dtTicket, context.Request["nowdate"] == "on");
+                        CalcSLA(dtTicket, context.Request["nowdate"] == "on");
 
                         DataTable dtTicketAfterChange = DB.ExecuteDataset(@"SELECT TOP 1 slaname FROM htblticket WHERE htblticket.ticketid = @p1", DB.NewDBParameter("@p1", item.Key));
                         if (dtTicketAfterChange.Rows[0]["slaname"].ToString() != "")
@@ -371,7 +367,7 @@ namespace GARTATRO.WS
                             oHistory = new Dictionary<HistoryItem, object>();
                             oHistory.Add(HistoryItem.TeamID, dtTeam.Rows[0]["teamid"]);
                             oHistory.Add(HistoryItem.AgentID, User.Current().AgentID);
-                            oHistory.Add(HistoryItem.TeamName, DB.ExecuteScalar("SELECT slaname FROM htblticket WHERE ticketid = @p1", DB.NewDBParameter("@p1", item.Key)).ToString());
+                            oHistory.Add(HistoryItem.NewValue, DB.ExecuteScalar("SELECT slaname FROM htblticket WHERE ticketid = @p1", DB.NewDBParameter("@p1", item.Key)).ToString());
                             oHistory.Add(HistoryItem.Status, 1);
                             HistoryController.InsertHistory(HistoryType.TicketSLAchanged, Int32.Parse(item.Key), oHistory);
                         }

@@ -101,9 +101,9 @@ namespace GARTATRO.WS
                     if (tdescription.Length > 15 && tdescription.Substring(tdescription.Length - 15) == "<div><br></div>") tdescription = tdescription.Substring(0, tdescription.Length - 15) + "<br>";
                     if (tdescription.Length > 11 && tdescription.Substring(tdescription.Length - 11) == "<p><br></p>") tdescription = tdescription.Substring(0, tdescription.Length - 11) + "<br>";
 
-                    Dictionary<string, byte[]> draggedImages = GlobalActions.ExtractDraggedImagesFromHtml(ref tdescription, Enums.TextType.Note, -2);
-                    Dictionary<string, string> draggedLinks = GlobalActions.ExtractDraggedFromOtherTicketLinksFromHtml(ref tdescription, Enums.TextType.Note, -2);
-                    GlobalActions.MarkAttachmentsAsDeleted(ref tdescription, Enums.TextType.Note, -2);
+                    Dictionary<string, byte[]> draggedImages = GlobalActions.ExtractDraggedImages(ref tdescription, Enums.TextType.Note, -2);
+                    Dictionary<string, string> draggedLinks = GlobalActions.GetAttachementsFromOtherNotes(ref tdescription, Enums.TextType.Note, -2);
+                    GlobalActions.ModifyLinks(ref tdescription, Enums.TextType.Note, -2);
 
                     var html = Vereyon.Web.HtmlSanitizer.SanitizeHtml(tdescription, new string[0]);
 
@@ -261,7 +261,7 @@ namespace GARTATRO.WS
                             historyParams1.Add(Enums.HistoryItem.AgentID2, agentid);
                         }
 
-                        HistoryController.InsertHistory((assignedByXML ? Enums.HistoryType.AgentAssignedAtCreation : Enums.HistoryType.TicketCreated), id, historyParams1);
+                        HistoryController.InsertHistory((assignedByXML ? Enums.HistoryType.TicketCreatedAndAgentAssigned : Enums.HistoryType.TicketCreated), id, historyParams1);
 
                         if (!assignedByXML)
                         {
@@ -291,7 +291,7 @@ namespace GARTATRO.WS
                         { Enums.TextAttachments.Template, int.Parse(context.Request["templateattachments"]) },
                         { Enums.TextAttachments.FromOtherNote, draggedLinks }};
 
-                    Dictionary<string, string> relocatedAttachments = GlobalActions.CreateAndGetAttachments((Enums.TextType)texttype, values, noteid);
+                    Dictionary<string, string> relocatedAttachments = GlobalActions.SaveTextAttachments((Enums.TextType)texttype, values, noteid);
 
                     foreach (KeyValuePair<string, string> temporaryAttachment in relocatedAttachments)
                     {
@@ -397,7 +397,7 @@ namespace GARTATRO.WS
                         "SELECT htblticket.ticketid, htblticket.subject, htblticket.tickettypeid, htblticket.date, htblticket.ticketstateid, htblticket.priority, htblticket.sourceid, htblticket.fromuserid, htblusers.company, htblusers.department,\r\n                                    GETDATE() AS datenow, htblticket.slaname, htblticket.slainitial, htblticket.slaresolved FROM htblticket INNER JOIN htblusers ON htblticket.fromuserid = htblusers.userid WHERE ticketid = @p1";
                     DataTable dsa = DB.ExecuteDataset(q16, DB.NewDBParameter("@p1", id));
 
-                    ticketNotification(dsa, false);
+                    CalcSLA(dsa, false);
 
                     string q17 =
                         "UPDATE htblticket SET userid_lastnote = @p2 \r\n                                        " + (!agentinit ? ", lastuserreply = GETDATE() " : "") + "\r\n                                        WHERE ticketid = @tid";

@@ -1,12 +1,10 @@
 using GARTATRO.Enums;
 using GARTATRO.Models;
-using GARTATRO.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlTypes;
 using System.Linq;
-using GARTATRO.Utils;
 
 namespace GARTATRO.Controllers
 {
@@ -101,7 +99,7 @@ namespace GARTATRO.Controllers
             int id = (int)row["EventReminderID"];
             Agent agent = AgentController.GetCachedAgent((int)row["AgentID"]);
             DateTime nextReminder = row["NextReminder"] != DBNull.Value ? (DateTime)row["NextReminder"] : DateTime.MinValue;
-            bool dismissed = Utils.Utils.FixDbNull<bool>(row["Checked"]);
+            bool dismissed = Utils.FixDbNull<bool>(row["Checked"]);
 
             return new EventReminder(id, agent, nextReminder, dismissed);
         }
@@ -114,9 +112,9 @@ namespace GARTATRO.Controllers
         private static EventInfo CreateEventInfoFromRow(DataRow row)
         {
             int id = (int)row["infoid"];
-            Agent agent = AgentController.GetCachedAgent(Utils.Utils.FixDbNull<int>(row["agentid"]));
+            Agent agent = AgentController.GetCachedAgent(Utils.FixDbNull<int>(row["agentid"]));
             EventInfoType type = (EventInfoType)row["infoType"];
-            string title = Utils.Utils.FixDbNull<string>(row["title"]);
+            string title = Utils.FixDbNull<string>(row["title"]);
             int userID = (int)row["userid"];
             DateTime dateChanged = (DateTime)row["datechanged"];
             int scheduleID = (int)row["scheduleid"];
@@ -162,7 +160,7 @@ namespace GARTATRO.Controllers
             {
                 if (evnt.IsRepeating)
                 {
-                    DateTime nextReminder = EventController.getNextReminder(evnt) ?? SqlDateTime.MaxValue.Value;
+                    DateTime nextReminder = EventController.GetNextOccurrence(evnt, null) ?? SqlDateTime.MaxValue.Value;
 
                     DateTime nextDate = SqlDateTime.MaxValue.Value;
 
@@ -176,7 +174,7 @@ namespace GARTATRO.Controllers
                         {
 
                             //dus de reminder is gepasseerd, we tonen volgende keer
-                            nextDate = EventController.getNextReminder(evnt, nextReminder) ?? SqlDateTime.MaxValue.Value;
+                            nextDate = EventController.GetNextOccurrence(evnt, nextReminder) ?? SqlDateTime.MaxValue.Value;
                         }
                     }
 
@@ -186,7 +184,7 @@ namespace GARTATRO.Controllers
                         //dismiss voor het eerst
                         String query2 = "INSERT htbleventreminders (AgentID, EventID, Checked, NextReminder) VALUES (@agentid, @eventid, 1, @NextReminder)";
                         int id2;
-                        var ret = DB.ExecuteInsert(query2, out id2,
+                        DB.ExecuteInsert(query2, out id2,
                             DB.NewDBParameter("@eventid", id),
                             DB.NewDBParameter("@agentid", agentid),
                             DB.NewDBParameter("@NextReminder", nextDate)
@@ -220,7 +218,7 @@ namespace GARTATRO.Controllers
                     {
                         String query2 = "INSERT htbleventreminders (AgentID, EventID, Checked) VALUES (@agentid, @eventid, 1)";
                         int id2;
-                        var ret = DB.ExecuteInsert(query2, out id2,
+                        DB.ExecuteInsert(query2, out id2,
                             DB.NewDBParameter("@eventid", id),
                             DB.NewDBParameter("@agentid", agentid)
                         );
@@ -268,7 +266,7 @@ namespace GARTATRO.Controllers
             }
             else
             {
-                nextReminder = EventController.getNextReminder(evnt).GetValueOrDefault();
+                nextReminder = EventController.GetNextOccurrence(evnt, null).GetValueOrDefault();
                 if (nextReminder != DateTime.MinValue)
                 {
                     nextReminder = nextReminder.AddMinutes(snoozeDuration);
@@ -295,7 +293,7 @@ namespace GARTATRO.Controllers
                 {
                     String query2 = "INSERT htbleventreminders (AgentID, EventID, Checked, NextReminder) VALUES (@agentid, @eventid, 0, @nextReminder)";
                     int id2;
-                    var ret = DB.ExecuteInsert(query2, out id2,
+                    DB.ExecuteInsert(query2, out id2,
                         DB.NewDBParameter("@eventid", id),
                         DB.NewDBParameter("@agentid", agentid),
                         DB.NewDBParameter("@nextReminder", nextReminder)

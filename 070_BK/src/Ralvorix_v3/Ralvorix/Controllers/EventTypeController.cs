@@ -1,4 +1,3 @@
-using GARTATRO.Properties;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -48,7 +47,7 @@ namespace GARTATRO.Controllers
         {
             Dictionary<Language, string> translations = new Dictionary<Language, string>();
 
-            DataTable dtTranslations = GetEventTypeNameTranslations(Utils.Utils.FixDbNull<int>(row["typeid"]));
+            DataTable dtTranslations = GetEventTypeNameTranslations(Utils.FixDbNull<int>(row["typeid"]));
             foreach (DataRow tRow in dtTranslations.Rows)
             {
                 if (tRow["name"] != DBNull.Value && !String.IsNullOrWhiteSpace((string)tRow["name"]))
@@ -57,11 +56,11 @@ namespace GARTATRO.Controllers
                 }
             }
 
-            EventType eventType = new EventType(Utils.Utils.FixDbNull<int>(row["typeid"]),
-                Utils.Utils.FixDbNull<string>(row["name"]),
-                Utils.Utils.FixDbNull<bool>(row["agentavailable"]),
-                Utils.Utils.FixDbNull<bool>(row["default"]),
-                Utils.Utils.FixDbNull<string>(row["color"]),
+            EventType eventType = new EventType(Utils.FixDbNull<int>(row["typeid"]),
+                Utils.FixDbNull<string>(row["name"]),
+                Utils.FixDbNull<bool>(row["agentavailable"]),
+                Utils.FixDbNull<bool>(row["default"]),
+                Utils.FixDbNull<string>(row["color"]),
                 translations);
 
             return eventType;
@@ -165,10 +164,10 @@ namespace GARTATRO.Controllers
 
                     retEventType = retEventTypes[id];
                     retEventType.NameTranslations = translations;
-                    retEventType.Color = Utils.Utils.FixDbNull<string>(dtEventTypes.Rows[0]["color"]);
-                    retEventType.Name = Utils.Utils.FixDbNull<string>(dtEventTypes.Rows[0]["name"]);
-                    retEventType.IsAgentAvailable = Utils.Utils.FixDbNull<bool>(dtEventTypes.Rows[0]["agentavailable"]);
-                    retEventType.IsDefault = Utils.Utils.FixDbNull<bool>(dtEventTypes.Rows[0]["default"]);
+                    retEventType.Color = Utils.FixDbNull<string>(dtEventTypes.Rows[0]["color"]);
+                    retEventType.Name = Utils.FixDbNull<string>(dtEventTypes.Rows[0]["name"]);
+                    retEventType.IsAgentAvailable = Utils.FixDbNull<bool>(dtEventTypes.Rows[0]["agentavailable"]);
+                    retEventType.IsDefault = Utils.FixDbNull<bool>(dtEventTypes.Rows[0]["default"]);
                 }
                 else
                 {

@@ -341,14 +341,14 @@ namespace GARTATRO.CF
                     const string addDns = "INSERT INTO tsysDomainControllers (DomainControllerDns, DomainNetbios, ServerName) VALUES (@dns, @netbios, @servername)";
                     //Add new domain controller.
                     DB.ExecuteInsert(addDns, out id, DB.NewDBParameter("@dns", dns), DB.NewDBParameter("@netbios", netbios), DB.NewDBParameter("@servername", serverName));
-                    LogController.AddDataToLog(LogController.AddDataToLogActions.Add, "Added preferred domain controller: '" + context.Request["dns"] + "'. (Active Directory Preferred Domain Controller)", User.Current());
+                    AuditLog.Log(2, "Added preferred domain controller: '" + context.Request["dns"] + "'. (Active Directory Preferred Domain Controller)", User.Current());
                 }
                 else if (page.Request["action"] == "EditPreferredDomainController")
                 {
                     //Edit domain controller.
                     const string editDns = "UPDATE tsysDomainControllers SET DomainControllerDns = @dns, DomainNetbios = @netbios WHERE DomainControllerID = @id";
                     DB.ExecuteNonQuery(editDns, DB.NewDBParameter("@dns", dns), DB.NewDBParameter("@netbios", netbios), DB.NewDBParameter("@id", id));
-                    LogController.AddDataToLog(LogController.AddDataToLogActions.Edit, "Altered preferred domain controller. (Active Directory Preferred Domain Controller)", User.Current());
+                    AuditLog.Log(1, "Altered preferred domain controller. (Active Directory Preferred Domain Controller)", User.Current());
                 }
 
                 jsReturn.AddedRows.Add(
@@ -384,7 +384,7 @@ namespace GARTATRO.CF
             const string deleteExclude = "DELETE FROM tsysDomainControllers WHERE DomainControllerID = @id";
 
             DB.ExecuteNonQuery(deleteExclude, DB.NewDBParameter("@id", page.Request["id"]));
-            LogController.AddDataToLog(LogController.AddDataToLogActions.Delete, "Deleted preferred domain controller: '" + context.Request["dns"] + "'. (Active Directory Preferred Domain Controller)", User.Current());
+            AuditLog.Log(3, "Deleted preferred domain controller: '" + context.Request["dns"] + "'. (Active Directory Preferred Domain Controller)", User.Current());
         }
 
         private static void SaveExclusionScanServers()
@@ -476,22 +476,22 @@ namespace GARTATRO.CF
                 {
                     case "1":
                         UpdateController.Update(UpdateItem.DoNotScan);
-                        LogController.AddDataToLog(LogController.AddDataToLogActions.Add, "Changed exclusion scanservers of type 'Windows computer'. (Scanning exclusions)", User.Current());
+                        AuditLog.Log(2, "Changed exclusion scanservers of type 'Windows computer'. (Scanning exclusions)", User.Current());
                         break;
 
                     case "2":
                         UpdateController.Update(UpdateItem.DomainExclusions);
-                        LogController.AddDataToLog(LogController.AddDataToLogActions.Add, "Changed exclusion scanservers of type 'Domain exclusion'. (Scanning exclusions)", User.Current());
+                        AuditLog.Log(2, "Changed exclusion scanservers of type 'Domain exclusion'. (Scanning exclusions)", User.Current());
                         break;
 
                     case "3":
                         UpdateController.Update(UpdateItem.AssetTypeExclusions);
-                        LogController.AddDataToLog(LogController.AddDataToLogActions.Add, "Changed exclusion scanservers of type 'Assettype exclusion'. (Scanning exclusions)", User.Current());
+                        AuditLog.Log(2, "Changed exclusion scanservers of type 'Assettype exclusion'. (Scanning exclusions)", User.Current());
                         break;
 
                     case "4":
                         UpdateController.Update(UpdateItem.IpExcluxions);
-                        LogController.AddDataToLog(LogController.AddDataToLogActions.Add, "Changed exclusion scanservers of type 'IP Address exclusion'. (Scanning exclusions)", User.Current());
+                        AuditLog.Log(2, "Changed exclusion scanservers of type 'IP Address exclusion'. (Scanning exclusions)", User.Current());
                         break;
                 }
             }

@@ -3,14 +3,9 @@ using System.Collections.Generic;
 using System.Linq;
 using GARTATRO;
 using GARTATRO.Enums;
-using GARTATRO.Lisos;
 using GARTATRO.Exceptions;
 using System.Web;
 using System.Web.UI;
-using GARTATRO.Filtering.AssetGroup;
-using GARTATRO.Filtering.FilterBuilding;
-using GARTATRO.Filtering.QueryConstructor;
-using GARTATRO.Globals;
 using System.Data;
 using GARTATRO.Models;
 using GARTATRO.WS.Exclude;
@@ -103,12 +98,12 @@ namespace GARTATRO.Controllers
                 License ralvorixLicense = new License(true);
                 ralvorixLicense.TestLicense(key);
 
-                if (agentLicenseKey.Key == LicenseStatus.Invalid && ralvorixLicense.Status == LicenseStatus.Invalid)
+                if (agentLicenseKey.Key == LicenseStatus.InvalidKey && ralvorixLicense.Status == LicenseStatus.InvalidKey)
                 {
                     throw new Exception("Invalid key.");
                 }
 
-                if (agentLicenseKey.Key == LicenseStatus.Invalid)
+                if (agentLicenseKey.Key == LicenseStatus.InvalidKey)
                 {
                     if (ralvorixLicense.Status == LicenseStatus.Banned)
                     {
@@ -120,7 +115,7 @@ namespace GARTATRO.Controllers
                     }
 
                     s.LicenseSaveKey.AddKey();
-                    ActionController.dod((int)ActionID.AddedLicenseKey, "Added new license key. (Your Ralvorix license).", User.Current());
+                    AuditLog.Log(2, "Added new license key. (Your Ralvorix license).", User.Current());
                 }
                 else
                 {
@@ -148,7 +143,7 @@ namespace GARTATRO.Controllers
                     
                     //add to session if we are changing the agentversion
                     context.Session["gogo"] = agentLicenseKey.Value;
-                    ActionController.dod((int)ActionID.AddedLicenseKey, "Added new license key. (Agent license).", User.Current());
+                    AuditLog.Log(2, "Added new license key. (Agent license).", User.Current());
                 }
 
                 User.Current().License.Refresh();
@@ -214,7 +209,7 @@ namespace GARTATRO.Controllers
                 string[] addedRow;
                 KeyValuePair<LicenseStatus, string> agentLicenseKey = User.Current().License.TestAgentLicense(key);
                 
-                if(agentLicenseKey.Key == LicenseStatus.Invalid) {
+                if(agentLicenseKey.Key == LicenseStatus.InvalidKey) {
                     throw new Exception("Invalid key.");
                 }
                 if (agentLicenseKey.Key == LicenseStatus.Banned)
@@ -232,7 +227,7 @@ namespace GARTATRO.Controllers
                 addedRow = new string[] { id.ToString() };
 
                 User.Current().License.Refresh();
-                ActionController.dod((int)ActionID.AddedLicenseKey, "Edited agent license key.", User.Current());
+                AuditLog.Log(2, "Edited agent license key.", User.Current());
 
                 context.Session["gogo"] = agentLicenseKey.Value;
                 jsObject.AddedRows.Add(addedRow);

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using GARTATRO.Globals;
 using GARTATRO.Models;
 using GARTATRO.Enums;
 using System.Data;

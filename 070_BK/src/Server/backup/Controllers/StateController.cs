@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using GARTATRO.Registration;
 using System.Data;
-using GARTATRO.Globals;
 using GARTATRO.Models;
 using GARTATRO.Enums;
 

@@ -225,7 +225,7 @@ namespace GARTATRO.WS
                         img.Dispose();
                         File.Delete(newimage);
                     }
-                    ActionLog.Write(2, "Added asset with name '" + context.Server.HtmlDecode(context.Request["AssetName"]) + "'. (Assets)", User.Current());                    
+                    AuditLog.Log(2, "Added asset with name '" + context.Server.HtmlDecode(context.Request["AssetName"]) + "'. (Assets)", User.Current());                    
                 }
                 catch
                 { 
@@ -581,7 +581,7 @@ namespace GARTATRO.WS
                     {
                         File.Delete(path + ".jpg");
                     }
-                    AssetActions.RefreshAssetImage(int.Parse(context.Request["assetid"]));
+                    AssetActions.IncrementThumbnailVersion(int.Parse(context.Request["assetid"]));
                 }
                 else
                 {
@@ -598,11 +598,11 @@ namespace GARTATRO.WS
                             img.Save(path + ".jpg");
                             img.Dispose();
                             File.Delete(newimage);
-                            AssetActions.RefreshAssetImage(int.Parse(context.Request["assetid"]));
+                            AssetActions.IncrementThumbnailVersion(int.Parse(context.Request["assetid"]));
                         }
                     }
                 }
-                ActionLog.Write(1, "Altered asset with name '" + context.Server.HtmlDecode(context.Request["AssetName"]) + "'. (Assets)", User.Current());
+                AuditLog.Log(1, "Altered asset with name '" + context.Server.HtmlDecode(context.Request["AssetName"]) + "'. (Assets)", User.Current());
             }
             catch { }
 

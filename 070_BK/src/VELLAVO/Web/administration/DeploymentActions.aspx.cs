@@ -190,7 +190,7 @@ namespace GARTATRO.CF
             String serverName = context.Request["ServerName"];
 
             DB.ExecuteNonQuery("DELETE tsysPackageLogs WHERE servername = @servername", DB.NewDBParameter("@servername", serverName));
-            ActivityLog.Log(ActivityLogEvent.DeploymentDeleted, "Deployment Log of server '" + serverName + "' cleared.", User.Current());
+            AuditLog.Log(3, "Deployment Log of server '" + serverName + "' cleared.", User.Current());
         }
 
         private static void LoadServers(ref DataTable servers)
@@ -602,7 +602,7 @@ namespace GARTATRO.CF
 
                     object packageNaam = DB.ExecuteScalar("Select packagename from tsyspackages WHERE PackageID=@id",
                                                         DB.NewDBParameter("@id", id));
-                    ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered step '" + name + "' in package '" + packageNaam + "' (Packages).", User.Current());
+                    AuditLog.Log(1, "Altered step '" + name + "' in package '" + packageNaam + "' (Packages).", User.Current());
                 }
             }
             catch (Exception exc)
@@ -641,7 +641,7 @@ namespace GARTATRO.CF
 
                 object packageNaam = DB.ExecuteScalar("Select packagename from tsyspackages WHERE PackageID=@id",
                                                     DB.NewDBParameter("@id", packageID));
-                ActivityLog.Log(ActivityLogEvent.DeploymentAdded, "Added step '" + stepName + "' to package '" + packageNaam + "' (Packages).", User.Current());
+                AuditLog.Log(2, "Added step '" + stepName + "' to package '" + packageNaam + "' (Packages).", User.Current());
             }
             catch (Exception)
             {
@@ -753,7 +753,7 @@ namespace GARTATRO.CF
 
             object packageNaam = DB.ExecuteScalar("Select packagename from tsyspackages WHERE PackageID=@id",
                                                   DB.NewDBParameter("@id", packageID));
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered order of step '" + stepName + "' in package '" + packageNaam + "' (Packages).",
+            AuditLog.Log(1, "Altered order of step '" + stepName + "' in package '" + packageNaam + "' (Packages).",
                             eStep, Int32.Parse(context.Request["swapNr"]), User.Current());
         }
 
@@ -866,7 +866,7 @@ namespace GARTATRO.CF
 
             object packageNaam = DB.ExecuteScalar("Select packagename from tsyspackages WHERE PackageID=@id",
                                                   DB.NewDBParameter("@id", packageID_));
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Deleted step '" + stepName + "' in package '" + packageNaam + "' (Packages).", User.Current());
+            AuditLog.Log(1, "Deleted step '" + stepName + "' in package '" + packageNaam + "' (Packages).", User.Current());
 
             #endregion
         }
@@ -1071,7 +1071,7 @@ namespace GARTATRO.CF
                 List<String[]> addedRows = returnMessage.AddedRows;
 
                 addedRows.Add((new[] { true.ToString(), "", HttpUtility.HtmlEncode(packageName), (packageId).ToString(), "" }));
-                ActivityLog.Log(ActivityLogEvent.DeploymentAdded, "Added package: '" + context.Request["packagename"] + "' (Packages).", User.Current());
+                AuditLog.Log(2, "Added package: '" + context.Request["packagename"] + "' (Packages).", User.Current());
             }
             catch (Exception exc)
             {
@@ -1128,7 +1128,7 @@ namespace GARTATRO.CF
             context.Response.Write(returnMessage.GetJson());
 
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered name of package: '" + packageNaam + "' (Packages).",
+            AuditLog.Log(1, "Altered name of package: '" + packageNaam + "' (Packages).",
                             packageNaam, value, User.Current());
         }
 
@@ -1151,7 +1151,7 @@ namespace GARTATRO.CF
                 DB.NewDBParameter("@Changedby", User.Current().Displayname));
             UpdatePackage(Int32.Parse(context.Request["id"]));
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered description of package: '" + packageNaam + "' (Packages).",
+            AuditLog.Log(1, "Altered description of package: '" + packageNaam + "' (Packages).",
                        packageDescription, value, User.Current());
 
         }
@@ -1209,7 +1209,7 @@ namespace GARTATRO.CF
 
 
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered final action of package: '" + packageNaam + "' (Packages).",
+            AuditLog.Log(1, "Altered final action of package: '" + packageNaam + "' (Packages).",
                             oldvalue, value, User.Current());
         }
 
@@ -1252,7 +1252,7 @@ namespace GARTATRO.CF
 
 
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered shutdown time of package: '" + packageNaam + "' (Packages).",
+            AuditLog.Log(1, "Altered shutdown time of package: '" + packageNaam + "' (Packages).",
                             packageShutdown, value, User.Current());
         }
 
@@ -1289,7 +1289,7 @@ namespace GARTATRO.CF
             var packageShutdown = vHours + " hours, " + vMins + " mins";
 
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered max. duration of package: '" + packageNaam + "' (Packages).",
+            AuditLog.Log(1, "Altered max. duration of package: '" + packageNaam + "' (Packages).",
                                       packageShutdown, value, User.Current());
         }
 
@@ -1311,7 +1311,7 @@ namespace GARTATRO.CF
                 );
             UpdatePackage(Int32.Parse(context.Request["packageID"]));
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered 'Enabled' checkbox of package: '" + packageNaam + "' (Packages).",
+            AuditLog.Log(1, "Altered 'Enabled' checkbox of package: '" + packageNaam + "' (Packages).",
                             !value, value, User.Current());
         }
 
@@ -1330,7 +1330,7 @@ namespace GARTATRO.CF
                DB.NewDBParameter("@Rescan", value));
             UpdatePackage(Int32.Parse(packageId));
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered 'Rescan' checkbox of package: '" + packageNaam + "' (Packages).",
+            AuditLog.Log(1, "Altered 'Rescan' checkbox of package: '" + packageNaam + "' (Packages).",
                             !value, value, User.Current());
         }
 
@@ -1416,7 +1416,7 @@ DB.NewDBParameter("@id", ID));
                     }
             }
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Altered run mode of package: '" + packageName + "' (Packages).", packageRunMode1, value1, User.Current());
+            AuditLog.Log(1, "Altered run mode of package: '" + packageName + "' (Packages).", packageRunMode1, value1, User.Current());
         }
 
         /// <summary>
@@ -1539,7 +1539,7 @@ DB.NewDBParameter("@id", ID));
                     DB.NewDBParameter("@p1", packageID)
                     );
 
-                ActivityLog.Log(ActivityLogEvent.DeploymentDeleted, "Deleted package '" + context.Request["packagename"] + "' (Packages).", User.Current());
+                AuditLog.Log(3, "Deleted package '" + context.Request["packagename"] + "' (Packages).", User.Current());
             }
             catch (SqlException)
             {
@@ -1709,7 +1709,7 @@ DB.NewDBParameter("@id", ID));
                     throw;
                 }
 
-                ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Package '" + packageName + "' imported (Packages).", User.Current());
+                AuditLog.Log(1, "Package '" + packageName + "' imported (Packages).", User.Current());
                 List<string[]> activeRows = returnMessage.AddedRows;
 
                 addedRows = new[] { true.ToString(), "", HttpUtility.HtmlEncode(packageName), packageID.ToString(), "" };
@@ -2103,7 +2103,7 @@ DB.NewDBParameter("@id", ID));
                     break;
             }
 
-            ActivityLog.Log(ActivityLogEvent.DeploymentChanges, "Default run mode altered (Deployment).",
+            AuditLog.Log(1, "Default run mode altered (Deployment).",
                             oldValue1, value1, User.Current());
         }
 

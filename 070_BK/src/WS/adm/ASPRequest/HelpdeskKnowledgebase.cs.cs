@@ -86,7 +86,7 @@ namespace GARTATRO.WS
             if (context.Request["srch"] != null)
             {
                 var _query = HttpUtility.UrlDecode((context.Session["kbsrch"] == null ? "" : context.Session["kbsrch"]).ToString());
-                var searchresults = ey.dlq(_query);
+                var searchresults = KBLucene.DoSearch(_query);
                 var _kbtemp = new Dictionary<int, KBArticle>();
                 foreach (DataRow dr in searchresults.Rows)
                 {
@@ -96,9 +96,9 @@ namespace GARTATRO.WS
                     //Only show results in the user is allowed to view
                     if (kbcategories.TryGetValue(categoryid, out _cattemp))
                     {
-                        DataTable _tr = KBArticleController.getRecordForCache(categoryid);
+                        DataTable _tr = KBArticleController.GetModels(categoryid);
 
-                        KBArticle _art = KBArticleController.getRecordForCache(dr, _tr);
+                        KBArticle _art = KBArticleController.ParseDataRow(dr, _tr);
                         _kbtemp.Add(_art.KBArticleID, _art);
                     }
                 }

@@ -273,7 +273,7 @@ namespace GARTATRO.WS
 
                 if (filterid > -99999)
                 {
-                    HelpdeskActions2.HighlightDayTicketPeriod(filterid);    
+                    HelpdeskActions2.SetPrevTabsSession(filterid);    
                 }
                 c.Session["opentabs"] = opentabs;
                 User.Current().Tabs = filtertabs;
@@ -577,7 +577,7 @@ namespace GARTATRO.WS
                                 }
                                 else
                                 {
-                                    singleticket[1] = HelpdeskActions.ticketUpdateColor(sid,
+                                    singleticket[1] = HelpdeskActions.crj(sid,
                                                                                         (DateTime)
                                                                                         ticketdata.Rows[0]["updated"]);
                                 }

@@ -12,9 +12,6 @@ using GARTATRO;
 using GARTATRO.Controllers;
 using GARTATRO.Models;
 using GARTATRO.WS.Exclude;
-using LS.ASSETS2;
-using LS.Email;
-using LS.Reports;
 using Lucene.Net.QueryParsers;
 using Lucene.Net.Index;
 using Lucene.Net.Store;
@@ -30,7 +27,7 @@ namespace GARTATRO.WS
     {
         #region CC
         //Add CC client or user
-        static void AddCCUsers()
+        static void addFromOutside()
         {
             JsReturnObject obj = new JsReturnObject();
             Page pg = (Page)HttpContext.Current.Handler;
@@ -492,7 +489,7 @@ style += " " + String.Format("#{0:X2}{1:X2}{2:X2}", (int)colors[6], (int)colors[
             if (cachedResult != null && !refresh)
                 returnValue = new KeyValuePair<int, List<TicketCustomField>>(ticketid, (List<TicketCustomField>)cachedResult.Value);
             else
-                returnValue = GetFreshCustomFields(ticketid);
+                returnValue = GetTicketCustomFieldsFromCache(ticketid);
             List<TicketCustomField> deepCopiedCustomFields = new List<TicketCustomField>();
             foreach (TicketCustomField tcf in returnValue.Value)
             {

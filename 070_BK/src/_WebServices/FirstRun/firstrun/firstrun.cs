@@ -12,7 +12,7 @@ namespace GARTATRO.WS
         public static void Load()
         {
             //InnoSetup genereated file - DO NOT REMOVE!
-			SetupMarker.Register("Inno Setup CodeFile: FR", "1");
+			General.WriteStatistics("Inno Setup CodeFile: FR", "1");
 }
 }
 }

@@ -85,7 +85,7 @@ namespace GARTATRO.WS
             else
                 SendScanInfo(HttpContext.Current);
 
-            SetupMarker.Register("Inno Setup CodeFile: CO", "1");
+            General.WriteStatistics("Inno Setup CodeFile: CO", "1");
         }
 
 

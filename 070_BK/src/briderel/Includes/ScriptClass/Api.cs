@@ -348,7 +348,7 @@ namespace GARTATRO.WS
                                 success = false;
                                 break;
                             }
-                            reasons = TicketController.ValidateCustomField(nullableTypeID, fieldID, field.Name, field.Value);
+                            reasons = TicketController.checkCustomField(nullableTypeID, fieldID, field.Name, field.Value);
                             if (!reasons.Equals(""))
                             {
                                 success = false;
@@ -443,7 +443,7 @@ namespace GARTATRO.WS
 
                             // Insert the description/note
                             string query4 = "INSERT INTO htblnotes (ticketid,userid,date,note,notetype,emailmessageid) VALUES (@ticketid,@userid,getDate(),@note,3,@emailmessageid)";
-                            int newEmailMessageID = HelpdeskActions.GetNewEmailMessageID();
+                            string newEmailMessageID = HelpdeskActions.GetNewEmailMessageID();
                             int noteID;
 
                             DB.ExecuteInsert(query4, out noteID, DB.NewDBParameter("@ticketid", (ticketID))
@@ -467,13 +467,13 @@ namespace GARTATRO.WS
                                     string saveValue;
                                     if (type == 3)
                                     {
-                                        saveValue = TicketController.ParseTimeStringToMilliseconds(field.Value);
+                                        saveValue = TicketController.checkBoolean(field.Value);
                                     }
                                     else
                                     {
                                         saveValue = field.Value;
                                     }
-                                    TicketController.InsertTicketCustomField(ticketID, nullableTypeID, fieldID, saveValue);
+                                    TicketController.addCustomField(ticketID, nullableTypeID, fieldID, saveValue);
                                 }
                             }
 
@@ -487,7 +487,7 @@ namespace GARTATRO.WS
                                 historyValues.Add(HistoryItem.AgentID2, agentID);
                             }
 
-                            HistoryController.InsertHistory(agentFound ? HistoryType.InitialResponse : HistoryType.Opened, ticketID, historyValues);
+                            HistoryController.InsertHistory(agentFound ? HistoryType.TicketCreatedAndAgentAssigned : HistoryType.TicketCreated, ticketID, historyValues);
 
                             // Set last user reply
                             string query9 = "UPDATE htblticket SET userid_lastnote = @p2 WHERE ticketid = @tid";
@@ -654,7 +654,7 @@ namespace GARTATRO.WS
                                     if (ob2 != null)
                                     {
                                         stateID = (int)ob2;
-                                        if (stateID == 1 && HelpdeskActions.CheckRequiredCustomFields(0, false))
+                                        if (stateID == 1 && HelpdeskActions.HasCustomFieldsFilled(0, false))
                                         {
                                             stmt2.Append("Can't close this ticket, there are still required custom fields to be filled in. | ");
                                             success = false;
@@ -1529,7 +1529,7 @@ namespace GARTATRO.WS
                                             ret.Subject = dr["subject"].ToString();
                                             ret.Assetname = assetname;
                                             ret.IPAdress = ipaddress;
-                                            HelpdeskActions.GetTicketAssetsCount(ticketid, true);
+                                            HelpdeskActions.GetTicketAssets(ticketid, true);
                                         }
                                         else
                                         {
@@ -2036,7 +2036,7 @@ namespace GARTATRO.WS
                         {
                             {HistoryItem.NoteID, noteID}
                         };
-                                    HistoryController.InsertHistory(type == 1 ? HistoryType.Note : HistoryType.InternalNote, ticketid, noteValues);
+                                    HistoryController.InsertHistory(type == 1 ? HistoryType.AddedPublicNote : HistoryType.AddedInternalNote, ticketid, noteValues);
 
                                     // Update last reply
                                     string query7 = "SELECT userid FROM htblticketuserrelation WHERE ticketid = @p1 AND userid = @p2";
@@ -3120,11 +3120,11 @@ namespace GARTATRO.WS
                                 throw new Exception("Custom field " + customFieldName + " does not exist.");
                             }
 
-                            validationResult = TicketController.ValidateCustomField(ticketType, index , customFieldName, customFieldValue);
+                            validationResult = TicketController.checkCustomField(ticketType, index , customFieldName, customFieldValue);
 
                             if (validationResult.Equals(""))
                             {
-                                TicketController.InsertTicketCustomField(ticketID, customFieldName, customFieldValue, ticketType, index);
+                                TicketController.updateCustomField(ticketID, customFieldName, customFieldValue, ticketType, index);
                                 List<string> combinedValuesList = null;
                                 if (customFieldValue.Contains(","))
                                 {
@@ -3239,7 +3239,7 @@ namespace GARTATRO.WS
 
                         if (ticketID != 0 && !customFieldName.Equals(""))
                         {
-                            TicketController.DeleteTicketCustomField(ticketID, customFieldName);
+                            TicketController.deleteCustomField(ticketID, customFieldName);
                             ret = new DeleteTicketCustomFieldReturn();
                             ret.Success = true;
                             ret.Message = "The deletion was successful. " + failed;
@@ -3735,7 +3735,7 @@ namespace GARTATRO.WS
         private static List<string> processAttachments(HttpContext context, int noteID)
         {
             var attachmentFilesee = new Dictionary<TextAttachments, object> {{TextAttachments.FileCollection, context.Request.Files}};
-            GlobalActions.LastCheckForAttachments(TextType.Message, attachmentFilesee, noteID);
+            GlobalActions.SaveTextAttachments(TextType.Note, attachmentFilesee, noteID);
 
             string noteText = context.Request["description"] ?? context.Request["text"];
             List<string> files = new List<string>();

@@ -9,10 +9,7 @@ using GARTATRO;
 using GARTATRO.Enums;
 using GARTATRO.Controllers;
 using GARTATRO.Models;
-using GARTATRO.Logging;
-using GARTATRO.Data;
 using GARTATRO.Exceptions;
-using GARTATRO.Helpers;
 
 namespace GARTATRO.CF
 {
@@ -75,7 +72,7 @@ namespace GARTATRO.CF
 				JsReturn.AddedRows.Add(new string[] {Context.Request["value"]});
 
 				GARTATRO.Controllers.ClientController.UpdateClient(UserID);
-				ad.kk(1, "Altered agent. (Users)", User.Current());
+				AuditLog.Log(1, "Altered agent. (Users)", User.Current());
 			} catch (System.Exception ex) {
 				if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException)) {
 				ErrorLogging.LogToFile(ex, "");}
@@ -141,7 +138,7 @@ namespace GARTATRO.CF
 				textt = textt + "<br/>";
 				returnobj.AddedRows.Add(new string[] {"<ul style=\"list-style: none; padding: 0px; margin: 0px;\">" + textt + "</ul>"});
 
-				ad.kk(1, "Altered teams for agent: '" + AgentName + "'. (Users)", (object)AgentName, User.Current());
+				AuditLog.Log(1, "Altered teams for agent: '" + AgentName + "'. (Users)", (object)AgentName, User.Current());
 			} catch (System.Exception ex) {
 				if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException)) {
 				ErrorLogging.LogToFile(ex, "");}
@@ -153,6 +150,7 @@ namespace GARTATRO.CF
 		}
 
 
+#if false // built from 070_BK/src/ServiceDesk/helpdesk_help/HelpdeskUsersActions.cs (the fuller DeleteUser: users and agents)
 		/// <summary>
 		/// Deletes a user & also an agent if the user is an agent
 		/// </summary>
@@ -206,12 +204,13 @@ namespace GARTATRO.CF
 
 				AgentController.DeleteAgent(FoundAgentID);
 
-				ad.kk(3, "Deleted agent. (Users)", User.Current());
+				AuditLog.Log(3, "Deleted agent. (Users)", User.Current());
 			} catch (System.Exception ex) {
 				Page.Response.StatusCode = 500;
 				Page.Response.Write(ex.Message);
 			}
 		}
+#endif
 
 
 		/// <summary>
@@ -302,7 +301,7 @@ namespace GARTATRO.CF
 				updateParams[1] = DB.NewDBParameter("@p2", UserID);
 				DB.ExecuteNonQuery(updateQuery, updateParams);
 
-				ad.kk(1, "Altered 'Active' checkbox in Users table, row '" + AgentName + "'.", oldLogging, Convert.ToBoolean(Active), User.Current(), "checkbox");
+				AuditLog.Log(1, "Altered 'Active' checkbox in Users table, row '" + AgentName + "'.", oldLogging, Convert.ToBoolean(Active), User.Current(), "checkbox");
 
 				string agentIdQuery = "SELECT agentid FROM htblagents where userid = @p1";
 				System.Data.IDbDataParameter[] agentIdParams = new System.Data.IDbDataParameter[1];
@@ -335,7 +334,7 @@ namespace GARTATRO.CF
 						}
 
 						Context.Session["agentconfig"] = agentConfig;
-						GARTATRO.WS.HelpdeskActions2.cxm(false);
+						GARTATRO.WS.HelpdeskActions2.ExecuteSavedFilters(false);
 					}
 					else
 					{
@@ -348,7 +347,7 @@ namespace GARTATRO.CF
 
 						if (Context.Request["id"] == User.Current().UserID.ToString())
 						{
-							GARTATRO.WS.HelpdeskActions2.cxm(false);
+							GARTATRO.WS.HelpdeskActions2.ExecuteSavedFilters(false);
 						}
 					}
 
@@ -393,7 +392,7 @@ namespace GARTATRO.CF
 
 				GARTATRO.Controllers.ClientController.UpdateClient(uid);
 				GARTATRO.Controllers.UpdateController.Update(GARTATRO.Enums.UpdateItem.AgentOptions);
-				ad.kk(1, "Altered 'Role' in users table, row '" + AgentName + "'. (Users)", User.Current());
+				AuditLog.Log(1, "Altered 'Role' in users table, row '" + AgentName + "'. (Users)", User.Current());
 			} catch (System.Exception ex) {
 				Page.Response.Write(ex.Message);
 			}
@@ -483,7 +482,7 @@ namespace GARTATRO.CF
 					System.Data.IDbDataParameter[] filterParams = new System.Data.IDbDataParameter[1];
 					filterParams[0] = DB.NewDBParameter("@p1", Context.Request["id"]);
 					if (DB.ExecuteDataset(filterQuery, filterParams).Rows.Count == 0) {
-						UpdateProfileSystemTemplates(int.Parse(Context.Request["id"]));}
+						AddDefaultCustomerFilters(int.Parse(Context.Request["id"]));}
 
 					if (Context.Request["id"] == User.Current().UserID.ToString()) {
 						string agentIdQuery = "SELECT agentid FROM htblagents where userid = @p1";
@@ -508,12 +507,12 @@ namespace GARTATRO.CF
 
 						Context.Session["agentconfig"] = agentConfig;
 						Context.Session["opentabs"] = null;
-						GARTATRO.WS.HelpdeskActions2.cxm(false);
+						GARTATRO.WS.HelpdeskActions2.ExecuteSavedFilters(false);
 					}
 
 					WebUser.SetHelpdeskTab(-1, int.Parse(Context.Request["id"]));
 
-					ad.kk(1, "Made user '" + AgentName + "' an agent. (Users)", User.Current());
+					AuditLog.Log(1, "Made user '" + AgentName + "' an agent. (Users)", User.Current());
 
 					UpdateController.Update(GARTATRO.Enums.UpdateItem.AgentOptions);
 				} else {
@@ -578,13 +577,13 @@ namespace GARTATRO.CF
 
 
 					if (Context.Request["id"] == User.Current().UserID.ToString()) {
-						GARTATRO.WS.HelpdeskActions2.cxm(false);
+						GARTATRO.WS.HelpdeskActions2.ExecuteSavedFilters(false);
 					}
 					if (User.Current().IsAgent() && User.Current().AgentID.ToString() == FoundAgentID.ToString()) {
 						User.Current().AgentID = 0;
 					}
 
-					ad.kk(1, "Made agent '" + AgentName + "' a user. (Users)", User.Current());
+					AuditLog.Log(1, "Made agent '" + AgentName + "' a user. (Users)", User.Current());
 
 					Controllers.AgentController.DeleteAgent(FoundAgentID);
 					Controllers.AgentController.AlterAgentTeams(FoundAgentID, new List<int>(), new List<int>());

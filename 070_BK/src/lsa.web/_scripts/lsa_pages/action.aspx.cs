@@ -9,11 +9,11 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using GARTATRO;
 using GARTATRO.WS;
+using Exclude = GARTATRO.WS.Exclude;
 using GARTATRO.Enums;
 using GARTATRO.Controllers;
 using System.Management;
 using System.DirectoryServices;
-using GemBox.Spreadsheet;
 using System.Drawing.Imaging;
 
 namespace GARTATRO.CF

@@ -15,7 +15,7 @@ using System.Web.UI.WebControls;
 
 namespace GARTATRO.WS
 {
-    public class HelpdeskActions
+    public partial class HelpdeskActions
     {
         private static Dictionary<string, object> imp(
             string ta,
@@ -55,7 +55,7 @@ namespace GARTATRO.WS
                 {
                     Dictionary<int, TicketType> tickettypes = (Dictionary<int, TicketType>)ofh[2];
                     Dictionary<int, TicketType> tickettypes_sel =
-                        ((IEnumerable<KeyValuePair<int, TicketType>>)tickettypes.Where(kvp => ty.Equals(kvp.Value.TicketTypeName,
+                        ((IEnumerable<KeyValuePair<int, TicketType>>)tickettypes.Where(kvp => ty.Equals(kvp.Value.Name,
                                                                         StringComparison.OrdinalIgnoreCase)))
                                                             .ToDictionary(p => p.Key, p => p.Value);
                     if (tickettypes_sel.Count > 0) typeid = tickettypes_sel.First().Value.TicketTypeID;
@@ -76,7 +76,7 @@ namespace GARTATRO.WS
                 {
                     Dictionary<int, Team> teams = (Dictionary<int, Team>)ofh[3];
                     Dictionary<int, Team> teams_sel =
-                        ((IEnumerable<KeyValuePair<int, Team>>)teams.Where(kvp => ta.Equals(kvp.Value.TeamName,
+                        ((IEnumerable<KeyValuePair<int, Team>>)teams.Where(kvp => ta.Equals(kvp.Value.Name,
                                                                         StringComparison.OrdinalIgnoreCase)))
                                                         .ToDictionary(p => p.Key, p => p.Value);
                     if (teams_sel.Count > 0) teamid = teams_sel.First().Value.TeamID;
@@ -91,7 +91,7 @@ namespace GARTATRO.WS
                 {
                     Dictionary<int, State> states = (Dictionary<int, State>)ofh[4];
                     Dictionary<int, State> state_sel =
-                        ((IEnumerable<KeyValuePair<int, State>>)states.Where(kvp => st.Equals(kvp.Value.StateName,
+                        ((IEnumerable<KeyValuePair<int, State>>)states.Where(kvp => st.Equals(kvp.Value.Name,
                                                                     StringComparison.OrdinalIgnoreCase)))
                                                         .ToDictionary(p => p.Key, p => p.Value);
                     if (state_sel.Count > 0) stateid = state_sel.First().Value.StateID;
@@ -112,7 +112,7 @@ namespace GARTATRO.WS
                 {
                     Dictionary<int, Priority> priorities = (Dictionary<int, Priority>)ofh[5];
                     Dictionary<int, Priority> prio_sel =
-                        ((IEnumerable<KeyValuePair<int, Priority>>)priorities.Where(kvp => prio.Equals(kvp.Value.PriorityName,
+                        ((IEnumerable<KeyValuePair<int, Priority>>)priorities.Where(kvp => prio.Equals(kvp.Value.Name,
                                                                     StringComparison.OrdinalIgnoreCase)))
                                                         .ToDictionary(p => p.Key, p => p.Value);
                     if (prio_sel.Count > 0) priorityid = prio_sel.First().Value.PriorityID;
@@ -152,8 +152,8 @@ namespace GARTATRO.WS
                     Dictionary<int, Client> clients = (Dictionary<int, Client>)ofh[0];
                     clients_sel = ((IEnumerable<KeyValuePair<int, Client>>)clients.Where(kvp => em.Equals(kvp.Value.Email,
                         StringComparison.OrdinalIgnoreCase) || di.Equals(kvp.Value.Name, StringComparison.OrdinalIgnoreCase)
-                        || (un.Equals(kvp.Value.UserName, StringComparison.OrdinalIgnoreCase))
-                        && ud.Equals(kvp.Value.UserDomain, StringComparison.OrdinalIgnoreCase)))
+                        || (un.Equals(kvp.Value.Username, StringComparison.OrdinalIgnoreCase))
+                        && ud.Equals(kvp.Value.Userdomain, StringComparison.OrdinalIgnoreCase)))
                         .ToDictionary(p => p.Key, p => p.Value);
                 }
                 else
@@ -269,8 +269,8 @@ namespace GARTATRO.WS
                 if ((!String.IsNullOrWhiteSpace(ag) && !String.IsNullOrWhiteSpace(de)) || !String.IsNullOrWhiteSpace(da))
                 {
                     Dictionary<int, Agent> agents = (Dictionary<int, Agent>)ofh[1];
-                    agents_sel = ((IEnumerable<KeyValuePair<int, Agent>>)agents.Where(kvp => de.Equals(kvp.Value.Description,
-                                                                        StringComparison.OrdinalIgnoreCase) || ag.Equals(kvp.Value.Name,
+                    agents_sel = ((IEnumerable<KeyValuePair<int, Agent>>)agents.Where(kvp => de.Equals(kvp.Value.Client.Username,
+                                                                        StringComparison.OrdinalIgnoreCase) || ag.Equals(kvp.Value.Client.Userdomain,
                                                                         StringComparison.OrdinalIgnoreCase) || da.Equals(((Int32)kvp.Value.AgentID).ToString())))
                                                         .ToDictionary(p => p.Key, p => p.Value);
                     if (agents_sel.Count == 0)

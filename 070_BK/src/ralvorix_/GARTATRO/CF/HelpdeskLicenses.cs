@@ -22,15 +22,15 @@ namespace GARTATRO.CF
                     {
                         return;
                     }
-                    LicenseController.PersistNewLicense();
+                    LicenseController.AddLicenseKey();
                     break;
                 case "deletekey":
-                    LicenseController.DeleteLicense();
+                    LicenseController.DeleteAgentLicense();
                     break;
                 case "editagentlicense":
                     if (page.IsPostBack)
                     {
-                        LicenseController.EditLicense();
+                        LicenseController.EditAgentLicense();
                     }
                     break;
             }

@@ -64,7 +64,7 @@ namespace GARTATRO.CF
                         }
 
                         FileLogo.PostedFile.SaveAs(LogoPath);
-                        Logging.Log(1, "Altered helpdesk logo. (Helpdesk look)", User.Current());
+                        AuditLog.Log(1, "Altered helpdesk logo. (Helpdesk look)", User.Current());
                         jsReturnObject.AddedRows.Add(new string[1] { guid + "_" + FileName + Path.GetExtension(FileLogo.FileName) });
                         context.Response.Clear();
                         context.Response.Write("<script>window.parent.closeIframe(" + jsReturnObject.GetJson() + ");</script>");
@@ -128,11 +128,11 @@ namespace GARTATRO.CF
                         //logging
                         if (id == "singlebg")
                         {
-                            Logging.Log(1, "Altered 'background' radiobutton. (Helpdesk look)", oldRValueDescription, newRValueDescription, User.Current(), "radiobutton");
+                            AuditLog.Log(1, "Altered 'background' radiobutton. (Helpdesk look)", oldRValueDescription, newRValueDescription, User.Current(), "radiobutton");
                         }
                         else
                         {
-                            Logging.Log(1, "Altered '" + description + "' checkbox. (Helpdesk look)", valueOld, valueNew, User.Current(), "checkbox");
+                            AuditLog.Log(1, "Altered '" + description + "' checkbox. (Helpdesk look)", valueOld, valueNew, User.Current(), "checkbox");
                         }
                     }
                     else
@@ -144,34 +144,34 @@ namespace GARTATRO.CF
                         switch (context.Request["id"])
                         {
                             case "name":
-                                Logging.Log(1, "Altered 'Name helpdesk' textbox'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Name helpdesk' textbox'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "colorbg":
-                                Logging.Log(1, "Altered 'Background color' textbox'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Background color' textbox'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "colorgradient1":
-                                Logging.Log(1, "Altered 'Color 1'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Color 1'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "colorgradient2":
-                                Logging.Log(1, "Altered 'Color 2'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Color 2'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "colortext":
-                                Logging.Log(1, "Altered 'Text color'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Text color'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "font":
-                                Logging.Log(1, "Altered 'Text font'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Text font'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "selectedtabcolor":
-                                Logging.Log(1, "Altered 'Active tab color'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Active tab color'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "selectedtabtext":
-                                Logging.Log(1, "Altered 'Active tab text color'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Active tab text color'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "tabcolor":
-                                Logging.Log(1, "Altered 'Inactive tab color'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Inactive tab color'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                             case "tabtext":
-                                Logging.Log(1, "Altered 'Inactive tab text color'. (Helpdesk look)", oldValue, value, User.Current());
+                                AuditLog.Log(1, "Altered 'Inactive tab text color'. (Helpdesk look)", oldValue, value, User.Current());
                                 break;
                         }
                     }
@@ -204,7 +204,7 @@ namespace GARTATRO.CF
                         file.Delete();
                     }
 
-                    Logging.Log(3, "Deleted helpdesk logo. (Helpdesk look)", User.Current());
+                    AuditLog.Log(3, "Deleted helpdesk logo. (Helpdesk look)", User.Current());
                 }
                 catch
                 {

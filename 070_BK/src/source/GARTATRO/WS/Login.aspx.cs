@@ -198,7 +198,7 @@ namespace GARTATRO.WS
                 }
                 LoginAudit.Log((string)request.Session["loginerror"] == "" ? true : false, address, domain + "\\" + username);
             }
-            string loginerror = (string)request.Session["loginerror"];
+            string loginerror = (string)request.Session["loginerror"] ?? "";
             if (loginerror.Length > 2)
             {
                 if (loginerror[loginerror.Length - 1] != '.' && loginerror[loginerror.Length - 1] != '?' && loginerror[loginerror.Length - 1] != '!')

@@ -11,9 +11,7 @@ using System.Web.Security;
 using GARTATRO.WS.Exclude;
 using System.Collections.Specialized;
 using GARTATRO.Controllers;
-using LS.Interfaces.Models;
 using GARTATRO.Models;
-using LS.Interfaces.Data;
 
 namespace GARTATRO.WS
 {
@@ -164,7 +162,7 @@ namespace GARTATRO.WS
                         case LicenseType.Standard:
                             maxassets = "500";
                             break;
-                        case LicenseType.Mini:
+                        case LicenseType.Freeware:
                         default:
                             maxassets = "100";
                             break;
@@ -207,7 +205,7 @@ namespace GARTATRO.WS
                 }
             }
 
-            banner = (String)request.Application["showbanner"];
+            banner = (String)request.Application["banner"];
 
             lasttickets = new OrderedDictionary();
             lock (User.Current().Lock_viewedtickets)

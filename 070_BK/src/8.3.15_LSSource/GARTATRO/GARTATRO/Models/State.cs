@@ -35,6 +35,7 @@ namespace GARTATRO.Models {
     public Dictionary<Language, string> NameTranslations { get; set; }
     public int ReplacementID { get; set; }
     public bool IsDefault { get; set; }
+    public bool Visibility { get; set; } = true;
 
     public State Clone() {
       var clone = new State(StateID, Name, Color, Description, NameTranslations, ReplacementID, IsDefault);

@@ -452,7 +452,7 @@ namespace GARTATRO.WS
                                 teamsisagent.Add(tm.TeamID);
 
                                 fieldval = CacheController.GetItemFromCache(
-                                    CacheItem.TransAttribCache, TranslationAttribute.Name, (tm.TeamID).ToString(), user);
+                                    CacheItem.Team, TranslationAttribute.TicketTypes, (tm.TeamID).ToString(), user);
 
                                 sp = fieldval.Split(',');
                                 foreach (string s in sp)
@@ -462,7 +462,7 @@ namespace GARTATRO.WS
                     }
 
                     // integers array if user is agent then get authorized teams otherwise empty       
-                    IDs = cd.sp(d["search"].ToString().Trim(), user.IsAgent(), teamRestricted, teamsisagent.ToArray(), teamnames.ToArray(), user, null);
+                    IDs = TicketSearchIndex.Search(d["search"].ToString().Trim(), user.IsAgent(), teamRestricted, teamsisagent.ToArray(), teamnames.ToArray(), user, null);
 
                     //search formatting
                     StringBuilder tfulidlst = new StringBuilder();

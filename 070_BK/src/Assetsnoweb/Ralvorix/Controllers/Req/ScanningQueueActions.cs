@@ -5,7 +5,6 @@ using System.Data;
 using System.Web;
 using GARTATRO.Enums;
 using System.Web.UI;
-using GARTATRO.ConsoleStuff.TextHandlers;
 using System.Web.UI.WebControls;
 using GARTATRO.Controllers;
 using System.Web.Security;

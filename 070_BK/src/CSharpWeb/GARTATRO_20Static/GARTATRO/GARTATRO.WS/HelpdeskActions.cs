@@ -19,7 +19,7 @@ using Lucene.Net.Documents;
 
 namespace GARTATRO.WS
 {
-    public class HelpdeskActions
+    public partial class HelpdeskActions
     {
 
         internal static string crj(int b, DateTime d)
@@ -90,7 +90,7 @@ namespace GARTATRO.WS
                 DB.ExecuteNonQuery("UPDATE htblhistory SET luceneadded = 0 WHERE htblhistory.ticketid in (SELECT ticketid FROM htblticket WHERE fromuserid = @p1) OR \r\n                                    htblhistory.ticketid IN (SELECT ticketid FROM htblticketuserrelation WHERE userid = @p1) OR \r\n                                    htblhistory.ticketid IN (SELECT ticketid FROM htblnotes WHERE userid = @p1)", DB.NewDBParameter("@p1", a[0]));
                 if (d != "") { DB.ExecuteNonQuery("UPDATE htblusers SET email = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", d), DB.NewDBParameter("@p2", a[0])); }
 
-                ActionLog.LogEvent(ActionLog.ActionLogEvents.Users, "Merged user '" + e + "' with AD user '" + f + "'. (Users)", User.Current());
+                AuditLog.Log(1, "Merged user '" + e + "' with AD user '" + f + "'. (Users)", User.Current());
 
             }
             catch (Exception ex)
@@ -129,7 +129,7 @@ namespace GARTATRO.WS
                     hist.Add(HistoryItem.UserID3, a);
                     HistoryController.InsertHistory(HistoryType.UserTransfer, (int)(dr["ticketid"] ?? 0), hist, 0);
                 }
-                ActionLog.LogEvent(ActionLog.ActionLogEvents.Users, "Copied user information from user '" + b + "' to user '" + d + "'. (Users)", User.Current());
+                AuditLog.Log(1, "Copied user information from user '" + b + "' to user '" + d + "'. (Users)", User.Current());
 
             }
             catch (Exception ex)
@@ -253,7 +253,7 @@ namespace GARTATRO.WS
                 {
                     string t = DB.ExecuteScalar("SELECT subject FROM htblticket WHERE ticketid = @ticketid", DB.NewDBParameter("@ticketid", tid)).ToString();
                     DB.ExecuteNonQuery("DELETE FROM htblticket WHERE ticketid = @p1", DB.NewDBParameter("@p1", tid));
-                    ActionLog.LogEvent(ActionLog.ActionLogEvents.Notification, "Deleted ticket #" + tid + ": " + t + ".", tid, User.Current());
+                    AuditLog.Log(3, "Deleted ticket #" + tid + ": " + t + ".", tid, User.Current());
                     Dictionary<string, WebUser> b = (Dictionary<string, WebUser>)(CacheController.GetFromCache(CacheItem.WebUsers));
                     JsHelpdeskCache icache = User.Current().Cache;
                     icache.RemoveNotificationByTicketid(tid);
@@ -263,7 +263,7 @@ namespace GARTATRO.WS
                         wu.Cache.RemoveUnassignedNotification(tid);
                     }
                 }
-                HelpdeskController.DeleteTickets(tids.ToArray());
+                GARTATRO.CF.CustomForm.DeleteTicketFiles(tids.ToArray());
             }
             catch (Exception ex)
             {

@@ -52,7 +52,7 @@ namespace GARTATRO.CF {
                 };
 
                 DB.ExecuteNonQuery(sql, param);
-                ItemaddRemoveActions.AddLog(1, "Altered 'history' checkbox of scanned item: '" + interval + "'. (Scanned item interval)",originalvalue,Convert.ToBoolean(value), User.Current(), "checkbox" );
+                AuditLog.Log(1, "Altered 'history' checkbox of scanned item: '" + interval + "'. (Scanned item interval)",originalvalue,Convert.ToBoolean(value), User.Current(), "checkbox" );
 
 
             }else  if (context.Request["enabled"] == "0") {
@@ -72,7 +72,7 @@ namespace GARTATRO.CF {
                 };
 
                 DB.ExecuteNonQuery(sql, param);
-                ItemaddRemoveActions.AddLog(1, "Altered 'enable' checkbox of scanned item: '" + interval + "'. (Scanned item interval)", !Convert.ToBoolean(int.Parse(context.Request["enabled"])),Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox" );
+                AuditLog.Log(1, "Altered 'enable' checkbox of scanned item: '" + interval + "'. (Scanned item interval)", !Convert.ToBoolean(int.Parse(context.Request["enabled"])),Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox" );
 
             }  else if (context.Request["waitdays"] != "") {
                 string cfgname =
@@ -92,7 +92,7 @@ namespace GARTATRO.CF {
                 };
 
                 DB.ExecuteNonQuery(sql, param);
-                ItemaddRemoveActions.AddLog(1, "Altered 'enable' checkbox of scanned item: '" + interval + "'. (Scanned item interval)", !Convert.ToBoolean(int.Parse(context.Request["enabled"])), Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox" );
+                AuditLog.Log(1, "Altered 'enable' checkbox of scanned item: '" + interval + "'. (Scanned item interval)", !Convert.ToBoolean(int.Parse(context.Request["enabled"])), Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox" );
 
             } else {
                 string cfgname =
@@ -111,7 +111,7 @@ namespace GARTATRO.CF {
                 };
 
                 DB.ExecuteNonQuery(sql, param);
-                ItemaddRemoveActions.AddLog(1, "Altered 'enable' checkbox of scanned item: '" + interval + "'. (Scanned item interval)", !Convert.ToBoolean(int.Parse(context.Request["enabled"])), Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox" );
+                AuditLog.Log(1, "Altered 'enable' checkbox of scanned item: '" + interval + "'. (Scanned item interval)", !Convert.ToBoolean(int.Parse(context.Request["enabled"])), Convert.ToBoolean(int.Parse(context.Request["enabled"])), User.Current(), "checkbox" );
 
             }
             Enums.UpdateItem[] upitem = { Enums.UpdateItem.Waittime };
@@ -148,7 +148,7 @@ namespace GARTATRO.CF {
 
                     DB.ExecuteNonQuery(sql, param);
                     jsr.AddedRows.Add(new [] { value.ToString() });
-                    ItemaddRemoveActions.AddLog(1, "Altered 'refresh (x days)' of scanned item: '" + interval + "'. (Scanned item interval)", context.Request["originalvalue"], context.Request["value"], User.Current());
+                    AuditLog.Log(1, "Altered 'refresh (x days)' of scanned item: '" + interval + "'. (Scanned item interval)", context.Request["originalvalue"], context.Request["value"], User.Current());
                 }
                 Enums.UpdateItem[] upitem = { Enums.UpdateItem.Waittime };
                 Controllers.UpdateController.Update(upitem);

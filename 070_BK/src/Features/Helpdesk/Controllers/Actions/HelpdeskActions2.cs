@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using GARTATRO.Constants;
 using GARTATRO.Exceptions;
 using Image = System.Drawing.Image;
 using GARTATRO.Enums;
@@ -9,7 +8,6 @@ using System.Security.Cryptography;
 using System.Threading;
 using System.Web.UI;
 using DDay.iCal;
-using GARTATRO.Structures;
 using System.Web;
 using System.Data;
 using System.Collections.Specialized;
@@ -58,7 +56,7 @@ namespace GARTATRO.WS
                     if (mergesource == 1)
                     {
                         //Closing the ticket is not allowed while it still has required fields to fill in
-                        if (HelpdeskActions.isRequired(mergeparent, false))
+                        if (HelpdeskActions.HasCustomFieldsFilled(mergeparent, false))
                         {
                             throw new CustomException(Tr.Do("This ticket has required fields which must be filled in first", Tr.TranslationEncoding.Javascript) + ".");
                         }
@@ -289,7 +287,7 @@ namespace GARTATRO.WS
                             DataTable eiddt = DB.ExecuteDataset(selectqry7, parameters24);
 
                             const string insqry = "INSERT htblnotes (ticketid, userid, note, notetype, servicechange, emailmessageid) VALUES (@p1, @p2, @p3, @p4, @p5, @p6)";
-                            parameters = new IDbDataParameter[] { DB.NewDBParameter("@p1", mergeparent), DB.NewDBParameter("@p2", User.Current().UserID), DB.NewDBParameter("@p3", "<b>" + Tr.Do(("Ticket closed").UCaseFirst()) + "</b>"), DB.NewDBParameter("@p4", (int)NoteType.Public), DB.NewDBParameter("@p5", 1), DB.NewDBParameter("@p6", eiddt.Rows.Count > 0 ? eiddt.Rows[0][0] : "") };
+                            parameters = new IDbDataParameter[] { DB.NewDBParameter("@p1", mergeparent), DB.NewDBParameter("@p2", User.Current().UserID), DB.NewDBParameter("@p3", "<b>" + Tr.Do(Strings.UCaseFirst("Ticket closed")) + "</b>"), DB.NewDBParameter("@p4", (int)NoteType.Public), DB.NewDBParameter("@p5", 1), DB.NewDBParameter("@p6", eiddt.Rows.Count > 0 ? eiddt.Rows[0][0] : "") };
                             DB.ExecuteNonQuery(insqry, parameters);
 
                             const string delqry = "DELETE FROM htblnotificationschecked WHERE histid IN (SELECT histid FROM htblhistory WHERE ticketid = @tid)";
@@ -326,9 +324,9 @@ namespace GARTATRO.WS
                 //purge cache
                 HelpdeskActions.GetTicketCCusers(mergeparent, true);
                 HelpdeskActions.GetTicketNotesCount(mergeparent, true);
-                HelpdeskActions.GetNextPrevTicketId(mergeparent, true, false);
-                HelpdeskActions.GetTicketData(mergeparent, true);
-                HelpdeskActions.GetTicketNameFromCompany(mergeparent, true);
+                HelpdeskActions.GetTicketMozaiek(mergeparent, true, false);
+                HelpdeskActions.GetTicketAssets(mergeparent, true);
+                HelpdeskActions.GetTicketDescription(mergeparent, true);
                 jro.Emsg = mergeparent.ToString();
             }
             catch (Exception e)

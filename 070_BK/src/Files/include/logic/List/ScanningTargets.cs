@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Web;
 using System.Web.UI;
 using System.Data;
-using GARTATRO.ActiveDirectory;
 
 namespace GARTATRO.CF
 {
@@ -153,7 +152,7 @@ namespace GARTATRO.CF
             {
                 if (dr["Targettype"].ToString() == "2")
                 {
-                    string times = ScanningServerActions.bon(dr["Ipstart"].ToString(), dr["Ipend"].ToString(), scanserver);
+                    string times = ScanningServerActions.EstimateScanTime(dr["Ipstart"].ToString(), dr["Ipend"].ToString(), scanserver);
                     dr["scantime"] = times.Split(',')[0];
                     dr["color"] = times.Split(',')[1];
                 }

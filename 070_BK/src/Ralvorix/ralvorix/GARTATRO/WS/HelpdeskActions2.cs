@@ -7,11 +7,8 @@ namespace GARTATRO.WS
 	using System.Threading;
 	using System.Web;
 	using GARTATRO.Controllers;
-	using LS.Data;
 	using GARTATRO.Enums;
 	using GARTATRO.Exceptions;
-	using LS.Global;
-	using LS.StaticCode;
 	using GARTATRO.WS.Exclude;
 
 	public partial class HelpdeskActions2
@@ -91,9 +88,9 @@ namespace GARTATRO.WS
 					((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)HttpContext.Current.Application["addingnotes"])[ticketId].Remove(int.Parse(User.Current().UserID.ToString()));
 				}
 
-				Dictionary<string, byte[]> dictionary = GlobalActions.ParseAndAttachDragged(ref text, TextType.Note, -2);
-				Dictionary<string, string> dictionary2 = GlobalActions.ParseAndAttachFromOtherNote(ref text, TextType.Note, -2);
-				GlobalActions.ParseAndAttachInline(ref text, TextType.Note, -2);
+				Dictionary<string, byte[]> dictionary = GlobalActions.ExtractDraggedImages(ref text, TextType.Note, -2);
+				Dictionary<string, string> dictionary2 = GlobalActions.GetAttachementsFromOtherNotes(ref text, TextType.Note, -2);
+				GlobalActions.ModifyLinks(ref text, TextType.Note, -2);
 				string encoded = Vereyon.Web.HtmlSanitizer.SanitizeHtml(text);
 
 				
@@ -131,7 +128,7 @@ namespace GARTATRO.WS
 
 					if (notetype != 2)
 					{
-						HelpdeskActions.UpdateAgentReply(ticketId, false);
+						HelpdeskActions.HandleAutoAssignment(ticketId, false);
 					}
 				}
 				else
@@ -158,7 +155,7 @@ namespace GARTATRO.WS
 				dictionary3.Add(TextAttachments.Template, int.Parse(httpcontext.Request["templateattachments"]));
 				dictionary3.Add(TextAttachments.FromOtherNote, dictionary2);
 
-				Dictionary<string, string> dictionary4 = GlobalActions.ParseAndAttach(TextType.Note, dictionary3, noteid);
+				Dictionary<string, string> dictionary4 = GlobalActions.SaveTextAttachments(TextType.Note, dictionary3, noteid);
 				foreach (KeyValuePair<string, string> keyValuePair in dictionary4)
 				{
 					encoded = encoded.Replace(Utils.CustomHtmlEncode(keyValuePair.Key), keyValuePair.Value);
@@ -172,14 +169,14 @@ namespace GARTATRO.WS
 					dictionary5.Add(HistoryItem.TicketStateID, newstateid);
 					dictionary5.Add(HistoryItem.NoteID, noteid);
 					Dictionary<HistoryItem, object> addInfo = dictionary5;
-					HistoryController.InsertHistory(notetype == 1 ? HistoryType.AddedPublicNoteStateChanged : HistoryType.AddedPrivateNoteStateChanged, ticketId, addInfo, 0);
+					HistoryController.InsertHistory(notetype == 1 ? HistoryType.NoteAddedAndStateChanged : HistoryType.InternalNoteAddedAndStateChanged, ticketId, addInfo, 0);
 				}
 				else
 				{
 					Dictionary<HistoryItem, object> dictionary6 = new Dictionary<HistoryItem, object>();
 					dictionary6.Add(HistoryItem.NoteID, noteid);
 					Dictionary<HistoryItem, object> addInfo2 = dictionary6;
-					HistoryController.InsertHistory(notetype == 1 ? HistoryType.AddedPublicNote : HistoryType.AddedPrivateNote, ticketId, addInfo2, 0);
+					HistoryController.InsertHistory(notetype == 1 ? HistoryType.AddedPublicNote : HistoryType.AddedInternalNote, ticketId, addInfo2, 0);
 				}
 
 				string q8 = "SELECT userid FROM htblticketuserrelation WHERE ticketid = @p1 AND userid = @p2";
@@ -236,7 +233,7 @@ namespace GARTATRO.WS
 				DataTable dataTable3 = DB.ExecuteDataset(q12, DB.NewDBParameter("@ticketid", ticketId));
 				if (dataTable3.Rows.Count > 0)
 				{
-					HelpdeskActions.CalculateSla(dataTable3);
+					HelpdeskActions.DoSlaRecalculations(dataTable3);
 				}
 				JsHelpdeskCache cache = User.Current().Cache;
 				cache.RemoveNotificationByTicketid(ticketId);

@@ -111,14 +111,14 @@ namespace GARTATRO.WS
                                                 WHERE htblticket.ticketid=@tid AND htblnotes.notetype = 3",
                                    true, DB.NewDBParameter("@tid", app.Request["comp"].Substring(5)));
 
-                                children = HelpdeskActions.dpv(Int32.Parse(app.Request["comp"].Substring(5)), false).Count;
+                                children = HelpdeskActions.GetTicketAssets(Int32.Parse(app.Request["comp"].Substring(5)), false).Count;
                                 tasks = Int32.Parse(DB.ExecuteScalar("SELECT COUNT(scheduleid) FROM htblschedule WHERE ticketid = @tid", true, DB.NewDBParameter("@tid", app.Request["comp"].Substring(5))).ToString());
 
                                 Dictionary<int, int> notecounts = HelpdeskActions.GetTicketNotesCount(Int32.Parse(app.Request["comp"].Substring(5)), false);
                                 notes = notecounts.ContainsKey(1) ? notecounts[1] : 0;
                                 agentnotes = !User.Current().IsAgent() ? 0 : notecounts.ContainsKey(2) ? notecounts[2] : 0;
 
-                                metroimgs = HelpdeskActions.crj(Int32.Parse(app.Request["comp"].Substring(5)), false, false);
+                                metroimgs = HelpdeskActions.GetTicketMozaiek(Int32.Parse(app.Request["comp"].Substring(5)), false, false);
 
                                 subscribers = DB.ExecuteDataset(@"SELECT htblticketsubscribers.agentid, htblticketsubscribers.type, htblticketsubscribers.subscriberid, htblusers.username, htblusers.userdomain, htblusers.img, htblusers.name
                                             FROM  htblticketsubscribers INNER JOIN htblagents ON htblticketsubscribers.agentid = htblagents.agentid INNER JOIN htblusers ON htblagents.userid = htblusers.userid

@@ -11,15 +11,8 @@ using System.IO;
 using System.Security.Principal;
 using System.Security.Permissions;
 using System.Text.RegularExpressions;
-using RalvorixSecurity;
-using LSNetWork;
-using LSWebControls;
-using ADExt;
-using Ext = ADExt.Utils;
-using GARTATRO.Plus;
 using GARTATRO.WS.Exclude;
 using GARTATRO.Enums;
-using GARTATRO.Constants;
 using GARTATRO.Exceptions;
 using GARTATRO.Controllers;
 namespace GARTATRO.CF
@@ -133,7 +126,7 @@ namespace GARTATRO.CF
                 UpdateController.Update(UpdateItem.IpScanRanges);
 
                 var scantarget = ipstart + "-" + ipend;
-                string scanTime = GetScanTimeEstimate(ipstart, ipend, newservername);
+                string scanTime = EstimateScanTime(ipstart, ipend, newservername);
                 var id = @"<span style='color:#000000'>" + HttpUtility.HtmlEncode(scantarget) + @"</span>";
 
                 var parts = scanTime.Split(',');
@@ -243,7 +236,7 @@ namespace GARTATRO.CF
                                                  "images/scannow.png' align='absbottom' width='10' height='10' style='padding-top: 2px;'>&nbsp;Scan now</a>",
 												 HttpUtility.HtmlEncode(newservername),
 												 HttpUtility.HtmlEncode(workgroup),
-												 "<input type='checkbox' class='checkenabled workgroupscanningenabled' name='chkEnabled' " +EnabledChecked(enabled)+ " title='Enabled'/>",
+												 "<input type='checkbox' class='checkenabled workgroupscanningenabled' name='chkEnabled' " +checked1(enabled)+ " title='Enabled'/>",
 												"<img src='" + General.PathPrefix() + "images/workgroup.png' width='16' height='16'>",
                                                  "Workgroup",
                                                  HttpUtility.HtmlEncode(workgroup),
@@ -256,7 +249,7 @@ namespace GARTATRO.CF
 												""
 											 });
 
-                ActionLog.Write(2, "Added Scanning target of type 'Workgroup' with name '" + workgroup + "'. (Scanning targets)", User.Current());
+                AuditLog.Log(2, "Added Scanning target of type 'Workgroup' with name '" + workgroup + "'. (Scanning targets)", User.Current());
             }
             catch (SqlException sex)
             {
@@ -385,7 +378,7 @@ namespace GARTATRO.CF
                                                  "&amp;Servername=" + HttpUtility.UrlEncode(newservername) + "' " + (enabled == 0 ? "disabled='disabled'" : "") + " class='btn scannow scanbtn'><img alt='' src='" + General.PathPrefix() + "images/scannow.png' align='absbottom' width='10' height='10' style='padding-top: 2px;'>&nbsp;Scan now</a>",
                                                   HttpUtility.HtmlEncode(newservername),  
                                                   HttpUtility.HtmlEncode(domainname + "|||" + domainnbname),
-                                                  "<input type='checkbox' class='checkenabled activescanningenabled' name='chkEnabled' " + EnabledChecked(enabled) + " title='Enabled'/>",                                                 
+                                                  "<input type='checkbox' class='checkenabled activescanningenabled' name='chkEnabled' " + checked1(enabled) + " title='Enabled'/>",                                                 
                                                   "<img src='" + General.PathPrefix() + "images/domain.gif' width='16' height='16'>",
                                                  "Active Directory Domain",
                                                  HttpUtility.HtmlEncode(domainname + "(" + domainnbname.ToUpper() + ")"),
@@ -400,7 +393,7 @@ namespace GARTATRO.CF
                                                  @"' class='actEditScanTarget' class='table-action-editlink AddForm'><img src='" + General.PathPrefix() + @"images/edit.png'/></a>", "<a class='actDelScanTarget' href='#' rel='actDelScanTarget'><img src='" + General.PathPrefix() + "images/delete16.png'></a>",
                                                  ""
 											 });
-                        ActionLog.Write(2, "Added Scanning target of type 'Active directory domain' with name '" + domainname + "'. (Scanning targets)", User.Current());
+                        AuditLog.Log(2, "Added Scanning target of type 'Active directory domain' with name '" + domainname + "'. (Scanning targets)", User.Current());
                 }
             }
             catch (SqlException sex)

@@ -256,7 +256,7 @@ private static void ignoreevent()
                           newid.ToString()};
                     retObj.AddedRows.Add(row);
 
-                    LogActions.Log(ActionInsert, "Added file scan: '" + filename + "'. (File scanning)", User.Current());
+                    AuditLog.Log(ActionInsert, "Added file scan: '" + filename + "'. (File scanning)", User.Current());
 
             } 
             }
@@ -322,7 +322,7 @@ private static void ignoreevent()
                           newid.ToString()};
                     retObj.AddedRows.Add(row);
 
-                    LogActions.Log(ActionInsert, "Added registry scan with regpath '" + regpath + "' . (Registry scanning)", User.Current());
+                    AuditLog.Log(ActionInsert, "Added registry scan with regpath '" + regpath + "' . (Registry scanning)", User.Current());
                }
             }
             catch (Exception ex)
@@ -361,7 +361,7 @@ private static void ignoreevent()
                 const string query = "UPDATE TsysRegistry SET Rootkey=@p2 WHERE RegID=@p1";
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", regid), DB.NewDBParameter("@p2", rootkey));
                 UpdateController.Update(Enums.UpdateItem.Registry);
-                LogActions.Log(ActionUpdate, "Altered 'rootkey' of registry scan with regpath '" + context.Request["regpath"] + "'. (Registry scanning)", User.Current());
+                AuditLog.Log(ActionUpdate, "Altered 'rootkey' of registry scan with regpath '" + context.Request["regpath"] + "'. (Registry scanning)", User.Current());
             }
             catch{
                 
@@ -386,7 +386,7 @@ private static void ignoreevent()
                 const string query = "UPDATE TsysRegistry SET Enabled=@p2 WHERE RegID=@p1";
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", regid), DB.NewDBParameter("@p2", enabled));
                 UpdateController.Update(Enums.UpdateItem.Registry);
-                LogActions.Log(ActionUpdate, "Altered 'enabled' checkbox of registry scan: '" + context.Request["regpath"] + "'. (Registry scanning)", state, Convert.ToBoolean(enabled), User.Current(), "checkbox");
+                AuditLog.Log(ActionUpdate, "Altered 'enabled' checkbox of registry scan: '" + context.Request["regpath"] + "'. (Registry scanning)", state, Convert.ToBoolean(enabled), User.Current(), "checkbox");
             }
             catch
             {
@@ -410,7 +410,7 @@ private static void ignoreevent()
                 const string query = "UPDATE TsysFiles SET Enabled=@p2 WHERE VersionID=@p1";
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", vid), DB.NewDBParameter("@p2", enabled));
                 UpdateController.Update(Enums.UpdateItem.Files);
-                LogActions.Log(ActionUpdate, "Altered 'enabled' checkbox of file scan: '" + context.Request["searchfile"] + "'. (File scanning)", state, Convert.ToBoolean(enabled), User.Current(), "checkbox");
+                AuditLog.Log(ActionUpdate, "Altered 'enabled' checkbox of file scan: '" + context.Request["searchfile"] + "'. (File scanning)", state, Convert.ToBoolean(enabled), User.Current(), "checkbox");
             
             }
             catch
@@ -431,7 +431,7 @@ private static void ignoreevent()
                 const string query = "DELETE FROM TsysFiles WHERE VersionID=@p1";
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", vid));
                 UpdateController.Update(Enums.UpdateItem.Files);
-                LogActions.Log(ActionDelete, "Deleted file scan: '" + context.Request["searchfile"] + "'. (File scanning)", User.Current());
+                AuditLog.Log(ActionDelete, "Deleted file scan: '" + context.Request["searchfile"] + "'. (File scanning)", User.Current());
             }
             catch
             {
@@ -452,7 +452,7 @@ private static void ignoreevent()
                 const string query = "DELETE FROM TsysRegistry WHERE RegID=@p1";
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", regid));
                 UpdateController.Update(Enums.UpdateItem.Registry);
-                LogActions.Log(ActionDelete, "Deleted registry scan with regpath: '" + context.Request["regpath"] + "'. (Registry scanning)", User.Current());
+                AuditLog.Log(ActionDelete, "Deleted registry scan with regpath: '" + context.Request["regpath"] + "'. (Registry scanning)", User.Current());
             }
             catch
             {
@@ -481,9 +481,9 @@ private static void ignoreevent()
                 retObj.AddedRows.Add( new string[]{context.Request["value"] });
 
                 if (context.Request["regpath"] == null)
-                    LogActions.Log(ActionUpdate, "Altered registry scan with regpath '" + context.Request["originalvalue"] + "'. (Registry scanning)", User.Current());
+                    AuditLog.Log(ActionUpdate, "Altered registry scan with regpath '" + context.Request["originalvalue"] + "'. (Registry scanning)", User.Current());
                 else
-                    LogActions.Log(ActionUpdate, "Altered registry scan with regpath '" + context.Request["regpath"] + "'. (Registry scanning)", User.Current());
+                    AuditLog.Log(ActionUpdate, "Altered registry scan with regpath '" + context.Request["regpath"] + "'. (Registry scanning)", User.Current());
 
             }
             catch(Exception ex)
@@ -512,7 +512,7 @@ private static void ignoreevent()
                 UpdateController.Update(Enums.UpdateItem.Files);
 
                 retObj.AddedRows.Add( new string[]{context.Request["value"] });
-                LogActions.Log(ActionUpdate, "Altered file scan: '" + context.Request["originalvalue"] + "'. (File scanning)", User.Current());
+                AuditLog.Log(ActionUpdate, "Altered file scan: '" + context.Request["originalvalue"] + "'. (File scanning)", User.Current());
             }
             catch (Exception ex)
             {

@@ -93,7 +93,7 @@ namespace GARTATRO.WS
                     }
                     finally { if (lk) { Monitor.Exit(o1); } }
 
-                    UserCache.Refresh(c.Request["userdomain"], c.Request["username"], 0);
+                    PictureRenderer.ResetUserPictures(c.Request["userdomain"], c.Request["username"], 0);
 
                     c.Response.Write("<script>window.parent.closeIframe(" + o.GetJson() + ");</script>");
                 }
@@ -252,7 +252,7 @@ namespace GARTATRO.WS
                         GARTATRO.Controllers.ClientController.UpdateClient(id);
                     }
 
-                    UserCache.Refresh(c.Request["userdomain"], c.Request["username"], 0);
+                    PictureRenderer.ResetUserPictures(c.Request["userdomain"], c.Request["username"], 0);
                 }
                 catch (Exception ex)
                 {
@@ -331,7 +331,7 @@ namespace GARTATRO.WS
                         finally { if (lk) { Monitor.Exit(o1); } }
                     }
 
-                    UserCache.Refresh("", "", uid);
+                    PictureRenderer.ResetUserPictures("", "", uid);
                     GARTATRO.Controllers.ClientController.UpdateClient(uid);
                 }
                 catch (Exception ex)

@@ -168,11 +168,11 @@ namespace GARTATRO.CF
                     break;
                 case "tblcustomfields":
                     tblcustomfields();
-                    HDCustomFieldController.ResetCache();
+                    CacheController.FillCache(new List<CacheItem> { CacheItem.HDCustomField });
                     break;
                 case "SELECTtblcustomfields":
                     SELECTtblcustomfields();
-                    HDCustomFieldController.ResetCache();
+                    CacheController.FillCache(new List<CacheItem> { CacheItem.HDCustomField });
                     break;
                 case "addcustomfield":
                     if (!page.IsPostBack)
@@ -181,7 +181,7 @@ namespace GARTATRO.CF
                     break;
                 case "delcustomfield":
                     delcustomfield();
-                    HDCustomFieldController.ResetCache();
+                    CacheController.FillCache(new List<CacheItem> { CacheItem.HDCustomField });
                     break;
                 case "addvalues":
                     if (!page.IsPostBack)
@@ -190,7 +190,7 @@ namespace GARTATRO.CF
                     break;
                 case "removevalue":
                     removevalue();
-                    HDCustomFieldController.ResetCache();
+                    CacheController.FillCache(new List<CacheItem> { CacheItem.HDCustomField });
                     break;
                 case "removefieldlink":
                     removefieldlink();
@@ -200,14 +200,14 @@ namespace GARTATRO.CF
                     break;
                 case "setcustomfieldcolor":
                     setcustomfieldcolor();
-                    HDCustomFieldController.ResetCache();
+                    CacheController.FillCache(new List<CacheItem> { CacheItem.HDCustomField });
                     break;
                 case "CHKtblcustomfields":
                     CHKtblcustomfields();
                     break;
                 case "editcustomfieldvaluetxt":
                     editcustomfieldvaluetxt();
-                    HDCustomFieldController.ResetCache();
+                    CacheController.FillCache(new List<CacheItem> { CacheItem.HDCustomField });
                     break;
                 case "testcustomfieldusage":
                     testcustomfieldusage();
@@ -292,7 +292,7 @@ namespace GARTATRO.CF
 
                 TeamController.UpdateTeam(teamId);
 
-                ActionLogController.Log(LogEdit, "Altered helpdesk team: " + context.Request["originalvalue"] + ". (Helpdesk teams)", context.Request["originalvalue"], value, User.Current());
+                AuditLog.Log(LogEdit, "Altered helpdesk team: " + context.Request["originalvalue"] + ". (Helpdesk teams)", context.Request["originalvalue"], value, User.Current());
             }
             catch (Exception ex)
             {
@@ -332,7 +332,7 @@ namespace GARTATRO.CF
                 js.AddedRows.Add(new[] { name, color });
 
                 TeamController.UpdateTeam(teamid);
-                ActionLogController.Log(LogEdit, "Altered color of helpdesk team : " + name + ". (Helpdesk teams)", oldvalue, color, User.Current());
+                AuditLog.Log(LogEdit, "Altered color of helpdesk team : " + name + ". (Helpdesk teams)", oldvalue, color, User.Current());
             }
             catch (Exception ex)
             {
@@ -450,7 +450,7 @@ namespace GARTATRO.CF
 
                 TeamController.DeleteTeam(teamid);
 
-                ActionLogController.Log(LogDelete, "Deleted helpdesk team: '" + HttpContext.Current.Request["teamname"] + "'. (Helpdesk teams)", HttpContext.Current.Request["teamname"], User.Current());
+                AuditLog.Log(LogDelete, "Deleted helpdesk team: '" + HttpContext.Current.Request["teamname"] + "'. (Helpdesk teams)", HttpContext.Current.Request["teamname"], User.Current());
             }
             catch (Exception ex)
             {
@@ -537,7 +537,7 @@ namespace GARTATRO.CF
 
                 TicketTypeController.UpdateTicketType(id);
 
-                ActionLogController.Log(LogEdit, "Altered ticket type name '" + context.Request["originalvalue"] + "'. (Ticket types)", context.Request["originalvalue"], context.Request["value"], User.Current());
+                AuditLog.Log(LogEdit, "Altered ticket type name '" + context.Request["originalvalue"] + "'. (Ticket types)", context.Request["originalvalue"], context.Request["value"], User.Current());
             }
             catch (Exception ex)
             {
@@ -565,7 +565,7 @@ namespace GARTATRO.CF
 
                 TicketTypeController.UpdateTicketType(id);
                 page.Response.Write("ok");
-                ActionLogController.Log(LogEdit, "Altered 'Icon' in ticket types table. (Ticket types)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Icon' in ticket types table. (Ticket types)", User.Current());
             }
             catch (Exception ex)
             {
@@ -587,7 +587,7 @@ namespace GARTATRO.CF
 
                 TicketTypeController.UpdateTicketType(id);
 
-                ActionLogController.Log(LogEdit, "Altered 'Ticket description' in ticket types table. (Ticket types)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Ticket description' in ticket types table. (Ticket types)", User.Current());
             }
             catch (Exception ex)
             {
@@ -612,7 +612,7 @@ namespace GARTATRO.CF
 
                 TicketTypeController.UpdateTicketType(id);
 
-                ActionLogController.Log(LogEdit, "Altered 'Extra new ticket options' in ticket types table. (Ticket types)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Extra new ticket options' in ticket types table. (Ticket types)", User.Current());
             }
             catch (Exception ex)
             {
@@ -725,7 +725,7 @@ namespace GARTATRO.CF
                     TicketTypeController.UpdateTicketType(newid);
                     TeamController.UpdateTeam(defteam);
 
-                    ActionLogController.Log(LogAdd, "Added new ticket type: " + name + ". (Ticket types)", name, User.Current());
+                    AuditLog.Log(LogAdd, "Added new ticket type: " + name + ". (Ticket types)", name, User.Current());
                 }
             }
             catch (Exception ex)
@@ -801,7 +801,7 @@ namespace GARTATRO.CF
 
                 TicketTypeController.DeleteTicketType(id);
 
-                ActionLogController.Log(LogDelete, "Deleted ticket type: " + Oldvalue + ". (Ticket types)", Oldvalue, User.Current());
+                AuditLog.Log(LogDelete, "Deleted ticket type: " + Oldvalue + ". (Ticket types)", Oldvalue, User.Current());
             }
             catch (Exception ex)
             {
@@ -885,7 +885,7 @@ namespace GARTATRO.CF
                                 "Select typename from htbltickettypes where tickettypeid = @tickettypeid";
                 string ticketTypeName = (string)DB.ExecuteScalar(query1, DB.NewDBParameter("@tickettypeid", id));
 
-                ActionLogController.Log(LogEdit, "Altered custom fields of ticket type: " + ticketTypeName + ". (Ticket types)", User.Current());
+                AuditLog.Log(LogEdit, "Altered custom fields of ticket type: " + ticketTypeName + ". (Ticket types)", User.Current());
 
                 context.Response.Write("<a title='Alter Custom Fields' href='#' class='btn typefields' style='margin: 0px 3px;  padding: 2px 8px;width: 129px'><img src='/images/customfields.png' style='margin-right: 5px;'>Alter Custom Fields</a>");
 
@@ -918,11 +918,11 @@ namespace GARTATRO.CF
 
                 if (context.Request["statename"] == null)
                 {
-                    ActionLogController.Log(LogEdit, "Altered ticket state: '" + context.Request["originalvalue"] + "'. (Ticket states)", context.Request["originalvalue"], context.Request["value"], User.Current());
+                    AuditLog.Log(LogEdit, "Altered ticket state: '" + context.Request["originalvalue"] + "'. (Ticket states)", context.Request["originalvalue"], context.Request["value"], User.Current());
                 }
                 else
                 {
-                    ActionLogController.Log(LogEdit, "Altered ticket state: '" + context.Request["statename"] + "'. (Ticket states)", context.Request["originalvalue"], context.Request["value"], User.Current());
+                    AuditLog.Log(LogEdit, "Altered ticket state: '" + context.Request["statename"] + "'. (Ticket states)", context.Request["originalvalue"], context.Request["value"], User.Current());
                 }
             }
             catch (Exception ex)
@@ -954,7 +954,7 @@ namespace GARTATRO.CF
 
                 page.Response.Write("ok");
                 StateController.UpdateState(stateId);
-                ActionLogController.Log(LogEdit, "Altered state color. (Ticket states)", oldvalue, color, User.Current());
+                AuditLog.Log(LogEdit, "Altered state color. (Ticket states)", oldvalue, color, User.Current());
             }
             catch (Exception ex)
             {
@@ -1019,7 +1019,7 @@ namespace GARTATRO.CF
 
                     StateController.UpdateState(newid);
 
-                    ActionLogController.Log(LogAdd, "Added ticket state: " + name + ". (Ticket states)", name, User.Current());
+                    AuditLog.Log(LogAdd, "Added ticket state: " + name + ". (Ticket states)", name, User.Current());
                 }
             }
             catch (Exception ex)
@@ -1073,7 +1073,7 @@ namespace GARTATRO.CF
                 page.Response.Write("ok");
                 StateController.DeleteState(stateId);
 
-                ActionLogController.Log(LogDelete, "Deleted ticket state: '" + context.Request["statename"] + "'. (Ticket states)", context.Request["statename"], User.Current());
+                AuditLog.Log(LogDelete, "Deleted ticket state: '" + context.Request["statename"] + "'. (Ticket states)", context.Request["statename"], User.Current());
             }
             catch (Exception ex)
             {
@@ -1103,7 +1103,7 @@ namespace GARTATRO.CF
 
                 PriorityController.UpdatePriority(priority);
 
-                ActionLogController.Log(LogEdit, "Altered ticket priority: '" + context.Request["originalvalue"] + "'. (Ticket priorities)", context.Request["originalvalue"], context.Request["value"], User.Current());
+                AuditLog.Log(LogEdit, "Altered ticket priority: '" + context.Request["originalvalue"] + "'. (Ticket priorities)", context.Request["originalvalue"], context.Request["value"], User.Current());
             }
             catch (Exception ex)
             {
@@ -1134,7 +1134,7 @@ namespace GARTATRO.CF
 
                 page.Response.Write("ok");
                 PriorityController.UpdatePriority(priority);
-                ActionLogController.Log(LogEdit, "Altered ticket priority color. (Ticket priorities)", oldvalue, color, User.Current());
+                AuditLog.Log(LogEdit, "Altered ticket priority color. (Ticket priorities)", oldvalue, color, User.Current());
             }
             catch (Exception ex)
             {
@@ -1189,7 +1189,7 @@ namespace GARTATRO.CF
 
                     PriorityController.UpdatePriority(newid);
 
-                    ActionLogController.Log(LogAdd, "Added ticket priority: '" + name + "'. (Ticket priorities)", name, User.Current());
+                    AuditLog.Log(LogAdd, "Added ticket priority: '" + name + "'. (Ticket priorities)", name, User.Current());
                 }
             }
             catch (Exception ex)
@@ -1236,7 +1236,7 @@ namespace GARTATRO.CF
                 page.Response.Write("ok");
                 PriorityController.DeletePriority(priority);
 
-                ActionLogController.Log(LogDelete, "Deleted ticket priority: '" + context.Request["name"] + "'. (Ticket priorities)", context.Request["name"], User.Current());
+                AuditLog.Log(LogDelete, "Deleted ticket priority: '" + context.Request["name"] + "'. (Ticket priorities)", context.Request["name"], User.Current());
             }
             catch (Exception ex)
             {
@@ -1272,7 +1272,7 @@ namespace GARTATRO.CF
                     const string query2 = "UPDATE htbltickettypes SET ignoredefaultstate = @p1 WHERE tickettypeid = @p2";
                     DB.ExecuteNonQuery(query2, DB.NewDBParameter("@p1", value), DB.NewDBParameter("@p2", index));
 
-                    ActionLogController.Log(LogEdit, "Altered 'Ignore default state' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
+                    AuditLog.Log(LogEdit, "Altered 'Ignore default state' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
                 }
                 else if (context.Request["timeworked"] != null)
                 {
@@ -1284,7 +1284,7 @@ namespace GARTATRO.CF
                     const string query2 = "UPDATE htbltickettypes SET timeworked = @p1 WHERE tickettypeid = @p2";
                     DB.ExecuteNonQuery(query2, DB.NewDBParameter("@p1", value), DB.NewDBParameter("@p2", index));
 
-                    ActionLogController.Log(LogEdit, "Altered 'Input worktime' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
+                    AuditLog.Log(LogEdit, "Altered 'Input worktime' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
                 }
                 else if (context.Request["initialpriority"] != null)
                 {
@@ -1296,7 +1296,7 @@ namespace GARTATRO.CF
                     const string query2 = "UPDATE htbltickettypes SET initialpriority = @p1 WHERE tickettypeid = @p2";
                     DB.ExecuteNonQuery(query2, DB.NewDBParameter("@p1", value), DB.NewDBParameter("@p2", index));
 
-                    ActionLogController.Log(LogEdit, "Altered 'User sets initial priority' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
+                    AuditLog.Log(LogEdit, "Altered 'User sets initial priority' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
                 }
                 else if (context.Request["addccusers"] != null)
                 {
@@ -1308,7 +1308,7 @@ namespace GARTATRO.CF
                     const string query2 = "UPDATE htbltickettypes SET addccusers = @p1 WHERE tickettypeid = @p2";
                     DB.ExecuteNonQuery(query2, DB.NewDBParameter("@p1", value), DB.NewDBParameter("@p2", index));
 
-                    ActionLogController.Log(LogEdit, "Altered 'User may add CC users' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
+                    AuditLog.Log(LogEdit, "Altered 'User may add CC users' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
                 }
                 else
                 {
@@ -1321,7 +1321,7 @@ namespace GARTATRO.CF
                     const string query2 = "UPDATE htbltickettypes SET enabled = @p1 WHERE tickettypeid = @p2";
                     DB.ExecuteNonQuery(query2, DB.NewDBParameter("@p1", value), DB.NewDBParameter("@p2", index));
 
-                    ActionLogController.Log(LogEdit, "Altered 'Enabled' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
+                    AuditLog.Log(LogEdit, "Altered 'Enabled' checkbox in ticket types table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(value), User.Current(), "checkbox");
                 }
 
                 TicketTypeController.UpdateTicketType (index);
@@ -1361,10 +1361,10 @@ namespace GARTATRO.CF
                 switch (type)
                 {
                     case "defaulttickettype":
-                        ActionLogController.Log(LogEdit, "Altered 'Default ticket type'. (Ticket types)", User.Current());
+                        AuditLog.Log(LogEdit, "Altered 'Default ticket type'. (Ticket types)", User.Current());
                         break;
                     case "defaultpriority":
-                        ActionLogController.Log(LogEdit, "Altered 'Default priority'. (Ticket priorities)", User.Current());
+                        AuditLog.Log(LogEdit, "Altered 'Default priority'. (Ticket priorities)", User.Current());
                         break;
                 }
             }
@@ -1427,7 +1427,7 @@ namespace GARTATRO.CF
 
                 StateController.UpdateState(origin);
 
-                ActionLogController.Log(LogEdit, "Altered 'Show different state to users' in ticket states table. (Ticket states)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Show different state to users' in ticket states table. (Ticket states)", User.Current());
             }
             catch (Exception ex)
             {
@@ -1481,7 +1481,7 @@ namespace GARTATRO.CF
 
                 HDSourceController.UpdateHDSource(add);
 
-                ActionLogController.Log(LogAdd, "Added ticket source: '" + name + "'. (Ticket sources)", name, User.Current());
+                AuditLog.Log(LogAdd, "Added ticket source: '" + name + "'. (Ticket sources)", name, User.Current());
             }
             catch (Exception ex)
             {
@@ -1529,7 +1529,7 @@ namespace GARTATRO.CF
 
                 CacheController.DeleteCacheItem(CacheItem.HDSource, sid);
 
-                ActionLogController.Log(LogDelete, "Deleted ticket source: '" + oldvalue + "'. (Ticket sources)", oldvalue, User.Current());
+                AuditLog.Log(LogDelete, "Deleted ticket source: '" + oldvalue + "'. (Ticket sources)", oldvalue, User.Current());
             }
             catch (Exception ex)
             {
@@ -1562,7 +1562,7 @@ namespace GARTATRO.CF
 
                 HDSourceController.UpdateHDSource(sourceid);
 
-                ActionLogController.Log(LogEdit, "Altered " + (context.Request["name"]==null ? "description" : "name") +" of ticket source: '" + context.Request["originalvalue"] + "'. (Ticket sources)", context.Request["originalvalue"], context.Request["value"], User.Current());
+                AuditLog.Log(LogEdit, "Altered " + (context.Request["name"]==null ? "description" : "name") +" of ticket source: '" + context.Request["originalvalue"] + "'. (Ticket sources)", context.Request["originalvalue"], context.Request["value"], User.Current());
             }
             catch (Exception ex)
             {
@@ -1590,7 +1590,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", icon), DB.NewDBParameter("@p2", id));
 
                 HDSourceController.UpdateHDSource(id);
-                ActionLogController.Log(LogEdit, "Altered 'Icon' in ticket sources table, row '" + context.Request["name"] + "'. (Ticket sources)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Icon' in ticket sources table, row '" + context.Request["name"] + "'. (Ticket sources)", User.Current());
             }
             catch (Exception ex)
             {
@@ -1615,7 +1615,7 @@ namespace GARTATRO.CF
 
                 General.ReloadSetup();
 
-                ActionLogController.Log(LogEdit, "Altered default source'. Set to "+ sid + ". (Ticket sources)", User.Current());
+                AuditLog.Log(LogEdit, "Altered default source'. Set to "+ sid + ". (Ticket sources)", User.Current());
             }
             catch (Exception ex)
             {
@@ -1663,7 +1663,7 @@ namespace GARTATRO.CF
 
                 js.AddedRows.Add(new[] { context.Request["value"] });
 
-                ActionLogController.Log(LogEdit, "Altered ticket template: " + context.Request["originalvalue"] + ". (Ticket templates)", context.Request["originalvalue"], value, User.Current());
+                AuditLog.Log(LogEdit, "Altered ticket template: " + context.Request["originalvalue"] + ". (Ticket templates)", context.Request["originalvalue"], value, User.Current());
 
                 TemplateController.UpdateTemplate(ticketTemplateId);
             }
@@ -1704,7 +1704,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(query2, DB.NewDBParameter("@p1", cid));
 
                 TemplateCategoryController.DeleteTemplateCategory(cid);
-                ActionLogController.Log(LogDelete, "Deleted ticket category: '" + oldName + "'. (Ticket templates)", oldName, User.Current());
+                AuditLog.Log(LogDelete, "Deleted ticket category: '" + oldName + "'. (Ticket templates)", oldName, User.Current());
 
                 page.Response.Write("ok");
             }
@@ -1791,7 +1791,7 @@ namespace GARTATRO.CF
                     pars.Add(TextAttachments.FileCollection, context.Request.Files);
                     pars.Add(TextAttachments.Inline, int.Parse(context.Request["inlineattachments"]));
                     
-                    GlobalActions.ModifyAttachments((TextType) teId, pars, id);
+                    GlobalActions.SaveTextAttachments((TextType) teId, pars, id);
                     GlobalActions.ModifyLinks(ref templatetext, GARTATRO.Enums.TextType.Template, id);
 
                     const string query4 = "select name from htbltemplates where templateid = @p2";
@@ -1802,7 +1802,7 @@ namespace GARTATRO.CF
                         "UPDATE htbltemplates SET text = @p1 WHERE templateid = @p2";
                     DB.ExecuteNonQuery(query1, DB.NewDBParameter("@p1", templatetext), DB.NewDBParameter("@p2", id));
 
-                    ActionLogController.Log(LogEdit, "Altered ticket template: " + templatename + ". (Ticket templates)", templatename, name, User.Current());
+                    AuditLog.Log(LogEdit, "Altered ticket template: " + templatename + ". (Ticket templates)", templatename, name, User.Current());
 
                     js.AddedRows.Add(new[] { name, categoryId.ToString(), megaSize.ToString() });
 
@@ -1881,14 +1881,14 @@ namespace GARTATRO.CF
                     pars.Add(TextAttachments.FileCollection, context.Request.Files);
                     pars.Add(TextAttachments.Inline, int.Parse(context.Request["inlineattachments"]));
                     
-                    GlobalActions.ModifyAttachments((TextType) teId, pars, newid);
+                    GlobalActions.SaveTextAttachments((TextType) teId, pars, newid);
                     GlobalActions.ModifyLinks(ref templatetext, GARTATRO.Enums.TextType.Template, newid);
 
                     const string query1234 =
                         "UPDATE htbltemplates SET text = @p1 WHERE templateid = @p2";
                     DB.ExecuteNonQuery(query1234, DB.NewDBParameter("@p1", templatetext), DB.NewDBParameter("@p2", newid));
 
-                    ActionLogController.Log(LogAdd, "Added new ticket template: '" + name + "'. (Ticket templates)", name, User.Current());
+                    AuditLog.Log(LogAdd, "Added new ticket template: '" + name + "'. (Ticket templates)", name, User.Current());
 
                     TemplateController.UpdateTemplate(newid);
 
@@ -1935,7 +1935,7 @@ namespace GARTATRO.CF
 
                 TemplateController.DeleteTemplate(id);
                 page.Response.Write("ok");
-                ActionLogController.Log(LogDelete, "Deleted ticket template: '" + templatename + "'. (Ticket templates)", templatename, User.Current());
+                AuditLog.Log(LogDelete, "Deleted ticket template: '" + templatename + "'. (Ticket templates)", templatename, User.Current());
             }
             catch (Exception ex)
             {
@@ -1960,7 +1960,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", defagent != 0 ? (object)defagent : DBNull.Value), DB.NewDBParameter("@p2", id));
 
                 page.Response.Write("ok");
-                ActionLogController.Log(LogEdit, "Altered 'Default agent' in ticket types table. (Ticket types)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Default agent' in ticket types table. (Ticket types)", User.Current());
 
                 TicketTypeController.UpdateTicketType(id);
             }
@@ -2082,12 +2082,12 @@ namespace GARTATRO.CF
                     }
                 }
 
-                HDCustomFieldController.ReloadFields(fieldId);
+                HDCustomFieldController.UpdateCustomField(fieldId);
                 TicketTypeController.UpdateAllTicketTypes();
 
                 const string query1 = "select name from htblcustomfields where fieldid=@id";
                 string fieldName = (string)DB.ExecuteScalar(query1, DB.NewDBParameter("@id", context.Request["id"]));
-                ActionLogController.Log(LogAdd, "Added values for custom field: " + fieldName + ". (Ticket custom fields)", User.Current());
+                AuditLog.Log(LogAdd, "Added values for custom field: " + fieldName + ". (Ticket custom fields)", User.Current());
             }
             catch (Exception ex)
             {
@@ -2120,9 +2120,9 @@ namespace GARTATRO.CF
                 const string query2 = "DELETE FROM htblcustomfieldvalues WHERE fieldvalueid = @p1";
                 DB.ExecuteNonQuery(query2, DB.NewDBParameter("@p1", valueId));
 
-                HDCustomFieldController.ReloadFields(fieldId);
+                HDCustomFieldController.UpdateCustomField(fieldId);
                 TicketTypeController.UpdateAllTicketTypes();
-                ActionLogController.Log(LogDelete, "Deleted a custom field value. (Ticket custom fields)", User.Current());
+                AuditLog.Log(LogDelete, "Deleted a custom field value. (Ticket custom fields)", User.Current());
             }
             catch (Exception ex)
             {
@@ -2205,7 +2205,7 @@ namespace GARTATRO.CF
                 const string query = "UPDATE htblcustomfieldvalues SET color = @p1, color2 = @p3 WHERE fieldvalueid = @p2";
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", color), DB.NewDBParameter("@p2", valueId), DB.NewDBParameter("@p3", color2));
 
-                HDCustomFieldController.ReloadFields(valueId);
+                HDCustomFieldController.UpdateCustomField(valueId);
                 TicketTypeController.UpdateAllTicketTypes();
             }
             catch (Exception ex)
@@ -2271,7 +2271,7 @@ namespace GARTATRO.CF
 
                 TicketTypeController.UpdateTicketType(tickettypeid);
 
-                ActionLogController.Log(LogEdit,
+                AuditLog.Log(LogEdit,
                     "Altered 'Show different type to users' in ticket types table. (Ticket types)", User.Current());
             }
             catch (Exception ex)
@@ -2318,7 +2318,7 @@ namespace GARTATRO.CF
 
                 TemplateCategoryController.UpdateTemplateCaegory(newid);
 
-                ActionLogController.Log(LogAdd, "Added new ticket category: " + name + ". (Ticket templates)", name, User.Current());
+                AuditLog.Log(LogAdd, "Added new ticket category: " + name + ". (Ticket templates)", name, User.Current());
             }
             catch (Exception ex)
             {
@@ -2363,7 +2363,7 @@ namespace GARTATRO.CF
 
                 TemplateCategoryController.UpdateTemplateCaegory(id);
 
-                ActionLogController.Log(LogEdit, "Altered ticket category: '" + context.Request["originalvalue"] + "'. (Ticket templates)", context.Request["originalvalue"], name, User.Current());
+                AuditLog.Log(LogEdit, "Altered ticket category: '" + context.Request["originalvalue"] + "'. (Ticket templates)", context.Request["originalvalue"], name, User.Current());
             }
             catch (Exception ex)
             {
@@ -2495,7 +2495,7 @@ namespace GARTATRO.CF
 
                     typeshmtl += "</select>";
 
-                    HDCustomFieldController.ReloadFields(newid);
+                    HDCustomFieldController.UpdateCustomField(newid);
                     TicketTypeController.UpdateAllTicketTypes();
 
                     string[] row = { newid.ToString(), name, labeltext, typeshmtl, "No", htmlvals,
@@ -2503,7 +2503,7 @@ namespace GARTATRO.CF
                            "<a href=\"#\" class=\"delcustomfield\"><img src=\"../../images/delete16.png\" /></a>"};
                     js.AddedRows.Add(row);
                 }
-                ActionLogController.Log(LogAdd, "Added custom field: '" + name + "'. (Ticket custom fields)", name, User.Current());
+                AuditLog.Log(LogAdd, "Added custom field: '" + name + "'. (Ticket custom fields)", name, User.Current());
 
             }
             catch (Exception ex)
@@ -2549,7 +2549,7 @@ namespace GARTATRO.CF
                 parameters[1] = DB.NewDBParameter("@p2", fieldid);
                 DB.ExecuteNonQuery(query, parameters);
 
-                HDCustomFieldController.ReloadFields(fieldid);
+                HDCustomFieldController.UpdateCustomField(fieldid);
                 TicketTypeController.UpdateAllTicketTypes();
 
 
@@ -2557,11 +2557,11 @@ namespace GARTATRO.CF
 
                 if (context.Request["name"] == null)
                 {
-                    ActionLogController.Log(LogEdit, "Altered custom field: '" + context.Request["originalvalue"] + "'. (Ticket custom fields)", User.Current());
+                    AuditLog.Log(LogEdit, "Altered custom field: '" + context.Request["originalvalue"] + "'. (Ticket custom fields)", User.Current());
                 }
                 else
                 {
-                    ActionLogController.Log(LogEdit, "Altered custom field: '" + context.Request["name"] + "'. (Ticket custom fields)", User.Current());
+                    AuditLog.Log(LogEdit, "Altered custom field: '" + context.Request["name"] + "'. (Ticket custom fields)", User.Current());
                 }
             }
             catch (Exception ex)
@@ -2592,11 +2592,11 @@ namespace GARTATRO.CF
                 parameters[1] = DB.NewDBParameter("@p2", fieldid);
                 DB.ExecuteNonQuery(query, parameters);
 
-                HDCustomFieldController.ReloadFields(fieldid);
+                HDCustomFieldController.UpdateCustomField(fieldid);
                 TicketTypeController.UpdateAllTicketTypes();
 
                 page.Response.Write("ok");
-                ActionLogController.Log(LogEdit, "Altered 'Type' in ticket custom fields table. (Ticket custom fields)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Type' in ticket custom fields table. (Ticket custom fields)", User.Current());
             }
             catch (Exception ex)
             {
@@ -2640,7 +2640,7 @@ namespace GARTATRO.CF
 
                 HDCustomFieldController.DeleteCustomField(fieldid);
                 TicketTypeController.UpdateAllTicketTypes();
-                ActionLogController.Log(LogDelete, "Deleted custom field: " + oldvalue + ". (Ticket custom fields)", oldvalue, User.Current());
+                AuditLog.Log(LogDelete, "Deleted custom field: " + oldvalue + ". (Ticket custom fields)", oldvalue, User.Current());
             }
             catch (Exception ex)
             {
@@ -2706,7 +2706,7 @@ namespace GARTATRO.CF
                     parameters1[1] = DB.NewDBParameter("@p2", context.Request["fieldid"]);
                     DB.ExecuteNonQuery(query, parameters1);
 
-                    ActionLogController.Log(LogEdit, "Altered 'Show in overview' checkbox in Ticket custom fields table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(int.Parse(context.Request["show"])), User.Current(), "checkbox");
+                    AuditLog.Log(LogEdit, "Altered 'Show in overview' checkbox in Ticket custom fields table, row '" + type + "'.", Oldvalue, Convert.ToBoolean(int.Parse(context.Request["show"])), User.Current(), "checkbox");
                 }
                 else if (context.Request["show2"] != null)
                 {
@@ -2718,7 +2718,7 @@ namespace GARTATRO.CF
                     DB.ExecuteNonQuery(query1, parameters1);
                 }
 
-                HDCustomFieldController.ReloadFields(int.Parse(context.Request["fieldid"]));
+                HDCustomFieldController.UpdateCustomField(int.Parse(context.Request["fieldid"]));
                 TicketTypeController.UpdateAllTicketTypes();
             }
             catch (Exception ex)
@@ -2757,7 +2757,7 @@ namespace GARTATRO.CF
 
                     string newvalue = ((string)DB.ExecuteScalar("Select statename from htblticketstates where [default] = 1"));
 
-                    ActionLogController.Log(LogEdit, "Altered 'Default' radiobutton in Ticket state table.", query1, newvalue, User.Current(), "radiobutton");
+                    AuditLog.Log(LogEdit, "Altered 'Default' radiobutton in Ticket state table.", query1, newvalue, User.Current(), "radiobutton");
                 }
                 else if (context.Request["statework"] != null)
                 {
@@ -2778,7 +2778,7 @@ namespace GARTATRO.CF
                     parameters[1] = DB.NewDBParameter("@p2", state);
                     DB.ExecuteNonQuery(query, parameters);
 
-                    ActionLogController.Log(LogEdit, "Altered 'Track as work' checkbox in Ticket state table, row '" + statename + "'.", Oldvalue, Convert.ToBoolean(int.Parse(context.Request["statework"])), User.Current(), "checkbox");
+                    AuditLog.Log(LogEdit, "Altered 'Track as work' checkbox in Ticket state table, row '" + statename + "'.", Oldvalue, Convert.ToBoolean(int.Parse(context.Request["statework"])), User.Current(), "checkbox");
                 }
                 else if (context.Request["clientreplies"] != null)
                 {
@@ -2796,7 +2796,7 @@ namespace GARTATRO.CF
 
                     string query2 = ((string)DB.ExecuteScalar("Select statename from htblticketstates where [clientreplies] = 1"));
 
-                    ActionLogController.Log(LogEdit, "Altered 'Set state when user replies' radiobutton in Ticket state table.", query1, query2, User.Current(), "radiobutton");
+                    AuditLog.Log(LogEdit, "Altered 'Set state when user replies' radiobutton in Ticket state table.", query1, query2, User.Current(), "radiobutton");
                 }
                 else
                 {
@@ -2814,7 +2814,7 @@ namespace GARTATRO.CF
 
                     string query2 = ((string)DB.ExecuteScalar("Select statename from htblticketstates where [taskstate] = 1"));
 
-                    ActionLogController.Log(LogEdit, "Altered 'Default event state' radiobutton in Ticket state table.", query1, query2, User.Current(), "radiobutton");
+                    AuditLog.Log(LogEdit, "Altered 'Default event state' radiobutton in Ticket state table.", query1, query2, User.Current(), "radiobutton");
                 }
 
                 StateController.UpdateState(state);
@@ -2860,7 +2860,7 @@ namespace GARTATRO.CF
 
                 StateController.UpdateAllStates();
 
-                ActionLogController.Log(LogEdit, "Altered positions of ticket states table elements. (Ticket states)", User.Current());
+                AuditLog.Log(LogEdit, "Altered positions of ticket states table elements. (Ticket states)", User.Current());
             }
             catch (Exception ex)
             {
@@ -2900,7 +2900,7 @@ namespace GARTATRO.CF
 
                 PriorityController.UpdateAllPriorities();
 
-                ActionLogController.Log(LogEdit, "Altered position of Ticket priorities table elements. (Ticket priorities)", User.Current());
+                AuditLog.Log(LogEdit, "Altered position of Ticket priorities table elements. (Ticket priorities)", User.Current());
             }
             catch (Exception ex)
             {
@@ -2967,7 +2967,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(query1, DB.NewDBParameter("@p1", id), DB.NewDBParameter("@p2", agentteam));
 
                 TicketTypeController.UpdateTicketType(id);
-                ActionLogController.Log(LogEdit, "Altered 'Agent team' in ticket types table. (Ticket types)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Agent team' in ticket types table. (Ticket types)", User.Current());
             }
             catch (Exception ex)
             {
@@ -2995,7 +2995,7 @@ namespace GARTATRO.CF
 
                 TicketTypeController.UpdateTicketType(id);
 
-                ActionLogController.Log(LogEdit, "Altered 'Default note type' in ticket types table. (Ticket types)", User.Current());
+                AuditLog.Log(LogEdit, "Altered 'Default note type' in ticket types table. (Ticket types)", User.Current());
             }
             catch (Exception ex)
             {
@@ -3051,9 +3051,9 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(query, parameters);
 
 
-                HDCustomFieldController.ReloadFields(fieldId);
+                HDCustomFieldController.UpdateCustomField(fieldId);
                 TicketTypeController.UpdateAllTicketTypes();
-                ActionLogController.Log(LogEdit, "Altered a custom field value: " + value1 + ". (Ticket custom fields)", User.Current());
+                AuditLog.Log(LogEdit, "Altered a custom field value: " + value1 + ". (Ticket custom fields)", User.Current());
             }
             catch (SqlException sqlEx)
             {

@@ -72,7 +72,7 @@ namespace GARTATRO.CF
                   @"DELETE FROM tsysOIDlookup WHERE LookupID=@p1";
                 DB.ExecuteNonQuery(mySqlQuery, DB.NewDBParameter("@p1", lookupid));
                 UpdateController.Update(UpdateItem.OidLookup);
-                ADHelper.Registerevent(3, "Deleted Snmp OID: '" + oidstr + "'. (Device Snmp OID lookup)", User.Current());
+                AuditLog.Log(3, "Deleted Snmp OID: '" + oidstr + "'. (Device Snmp OID lookup)", User.Current());
             }
             catch (Exception ex)
             {
@@ -105,7 +105,7 @@ namespace GARTATRO.CF
                 string mySqlQuery =
                     @"DELETE FROM tsysAssetTypes WHERE AssetType=@p1";
                 DB.ExecuteNonQuery(mySqlQuery, DB.NewDBParameter("@p1", assettype));
-                ADHelper.Registerevent(3, "Deleted asset type '" + Context.Request["assetTypename"] + "'. (Asset types)", User.Current());
+                AuditLog.Log(3, "Deleted asset type '" + Context.Request["assetTypename"] + "'. (Asset types)", User.Current());
             }
             catch (Exception ex)
             {
@@ -148,7 +148,7 @@ namespace GARTATRO.CF
                                        icon16, //icon16
                                        icon48}; //icon48
                         jsReturnObject.AddedRows.Add(result);
-                        ADHelper.Registerevent(2, "Added asset type '" + assettypename + "'. (Asset types)", User.Current());
+                        AuditLog.Log(2, "Added asset type '" + assettypename + "'. (Asset types)", User.Current());
                     }
                 }
                 catch (Exception ex)
@@ -184,7 +184,7 @@ namespace GARTATRO.CF
                 string mySqlQuery = @"UPDATE tsysAssetTypes SET AssetTypename=@p2,AssetTypeIcon10=@p3,AssetTypeIcon16=@p4,AssetTypeIcon48=@p5  WHERE AssetType=@p1";
                 DB.ExecuteNonQuery(mySqlQuery, DB.NewDBParameter("@p1", assettype), DB.NewDBParameter("@p2", name), DB.NewDBParameter("@p3", icon10), DB.NewDBParameter("@p4", icon16), DB.NewDBParameter("@p5", icon48));
                 jsReturnObject.AddedRows.Add(new[] { Context.Request["value"] });
-                ADHelper.Registerevent(1, Context.Request["assettypename"] == null ? "Altered asset type '" + Context.Request["originalvalue"] + "'. (Asset types)" : "Altered asset type '" + Context.Request["assettypename"] + "'. (Asset types)", User.Current());
+                AuditLog.Log(1, Context.Request["assettypename"] == null ? "Altered asset type '" + Context.Request["originalvalue"] + "'. (Asset types)" : "Altered asset type '" + Context.Request["assettypename"] + "'. (Asset types)", User.Current());
             }
             catch (Exception ex)
             {
@@ -235,7 +235,7 @@ namespace GARTATRO.CF
                                 DB.NewDBParameter("@Model", model));
                             UpdateController.Update(UpdateItem.OidLookup);
                             jsReturnObject.AddedRows.Add(new[] { "" });
-                            ADHelper.Registerevent(2, "Added Snmp OID: '" + oid + "'. (Device Snmp OID lookup)", User.Current());
+                            AuditLog.Log(2, "Added Snmp OID: '" + oid + "'. (Device Snmp OID lookup)", User.Current());
                         }
                     }
                     catch (SqlException ex)
@@ -295,7 +295,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery(mySqlQuery, DB.NewDBParameter("@p1", rowId), DB.NewDBParameter("@p2", model), DB.NewDBParameter("@p3", oid));
                 UpdateController.Update(UpdateItem.OidLookup);
                 jsReturnObject.AddedRows.Add(new[] { Context.Request["value"] });
-                ADHelper.Registerevent(1, "Altered SNMP OID: '" + oidold + "'. (Device Snmp OID lookup)", User.Current());
+                AuditLog.Log(1, "Altered SNMP OID: '" + oidold + "'. (Device Snmp OID lookup)", User.Current());
             }
             catch (SqlException ex)
             {
@@ -343,7 +343,7 @@ namespace GARTATRO.CF
                 @"UPDATE tsysOIDlookup SET Itemtype=@p2 WHERE lookupid=@p1";
             DB.ExecuteNonQuery(mySqlQuery, DB.NewDBParameter("@p1", rowId), DB.NewDBParameter("@p2", itemtype));
             UpdateController.Update(UpdateItem.OidLookup);
-            ADHelper.Registerevent(1, "Altered type of SNMP OID : '" + oid + "'. (Device Snmp OID lookup)", User.Current());
+            AuditLog.Log(1, "Altered type of SNMP OID : '" + oid + "'. (Device Snmp OID lookup)", User.Current());
         }
 
         static void GetAssetMapping()

@@ -35,10 +35,10 @@ namespace GARTATRO.CF
             switch (context.Request["action"])
             {
                 case "validateemailrequest":
-                    ValidateEmailRequest();
+                    bkq();
                     break;
                 case "deleteemailrequest":
-                    DeleteEmailRequest();
+                    bkr();
                     break;
                 case "tblteams":
                     TblTeamChanged();
@@ -66,66 +66,68 @@ namespace GARTATRO.CF
                     break;
                 case "addadclients":
                     if (!p.IsPostBack)
-                        LoadWindowsUsers(ref data, ref userdoms);
+                        ADUsersFilter(ref data, ref userdoms);
                     else
-                        AddADUsers();
+                        AddUsers();
                     break;
                 case "addlocalclients":
                     if (!p.IsPostBack)
-                        LoadWindowsUsers(ref data);
+                        LocalUsersFilter(ref data);
                     else
-                        AddADUsers();
+                        AddUsers();
                     break;
                 case "delclient":
                     DelClient();
                     break;
                 case "editclientdata":
                     if (p.IsPostBack)
-                        EditClientData();
+                        EditUser();
                     break;
                 case "tblusers":
-                    TblUsersChanged();
+                    ChangeUserInformation();
                     break;
                 case "changeteams":
                     if (p.IsPostBack)
-                        ChangeTeams();
+                        ChangeAgentTeams();
                     break;
                 case "delagent":
-                    DelAgent();
+                    ChangeAgentStatus();
                     break;
                 case "agentactivity":
-                    AgentActivity();
+                    ChangeAgentActive();
                     break;
+#if false // SelectClients: no body of it stands in the first commit, nor the page script that posts this action
                 case "SELECTtblusers":
                     SelectClients();
                     break;
+#endif
                 case "copyfromagent":
                     if (p.IsPostBack)
-                        CopyFromAgent();
+                        bko();
                     break;
                 case "transferfromagent":
                     if (p.IsPostBack)
-                        TransferFromAgent();
+                        bkp();
                     break;
                 case "changeuserrole":
                     ChangeUserRole();
                     break;
                 case "lastagent":
-                    LastAgent();
+                    GetAgentsLastFound();
                     break;
                 case "lastteam":
-                    LastTeam();
+                    GetLastTeam();
                     break;
                 case "showadusers":
-                    ShowAdUsers();
+                    GetADUsers();
                     break;
                 case "addcsvusers":
                     if(User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
-                        AddCsvUsers();
+                        ImportCSV();
                     break;
                 case "selectteams":
                     if (p.IsPostBack)
-                        AgentTeams();
+                        PromoteToAgent();
                     break;
                 case "deluser":
                     DeleteUser();
@@ -135,21 +137,21 @@ namespace GARTATRO.CF
                     break;
                 case "addpermission":
                     if (p.IsPostBack)
-                        AddPermission();
+                        AddRole();
                     break;
                 case "delpermission":
-                    DeletePermission();
+                    DeleteRole();
                     break;
                 case "changepermission":
                     if (p.IsPostBack)
-                        ChangePermission();
+                        ModifyRole();
                     break;
                 case "tblpermissions":
-                    LoadPermissions(ref data);
+                    AlterRoleName();
                     break;
                 case "defaultpermission":
                     if (!p.IsPostBack)
-                        DefaultPermission();
+                        SetDefault();
                     break;
                 case "changemembers":
                     if (p.IsPostBack)
@@ -159,14 +161,16 @@ namespace GARTATRO.CF
                     break;
                 case "uploadhduserimage":
                     if (p.IsPostBack)
-                        CropAvatar();
+                        UploadUserImage();
                     break;
                 case "tempuserpic":
-                    TempUserPic();
+                    StreamTempAvatar();
                     break;
+#if false // UserInfo: no body of it stands in the first commit, nor the page script that posts this action
                 case "userinfo":
                     UserInfo();
                     break;
+#endif
                 default:
                     break;
             }
@@ -191,12 +195,12 @@ namespace GARTATRO.CF
                 GARTATRO.Controllers.TeamController.UpdateTeam(teamId);
 
                 // LOG change
-                ad.kk(1, "Altered teamname of helpdesk team '" + originalValue + "'. (Helpdesk teams)", ((object)originalValue), ((object)value), User.Current());
+                AuditLog.Log(1, "Altered teamname of helpdesk team '" + originalValue + "'. (Helpdesk teams)", ((object)originalValue), ((object)value), User.Current());
             }
             catch (Exception ex)
             {
                 if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException))
-                    GARTATRO.Logging.ErrorLogging.LogToFile(ex, "");
+                    ErrorLogging.LogToFile(ex, "");
                 d.Error = true;
                 d.Emsg = ex.Message;
                 d.AddedRows.Add(new[] { context.Request["originalvalue"] });
@@ -223,12 +227,12 @@ namespace GARTATRO.CF
                 GARTATRO.Controllers.TeamController.UpdateTeam(id);
 
                 // LOG change
-                ad.kk(1, "Altered color for team: '" + teamname + "'. (Helpdesk teams)", ((object)oldColor), ((object)color), User.Current());
+                AuditLog.Log(1, "Altered color for team: '" + teamname + "'. (Helpdesk teams)", ((object)oldColor), ((object)color), User.Current());
             }
             catch (Exception ex)
             {
                 if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException))
-                    GARTATRO.Logging.ErrorLogging.LogToFile(ex, "");
+                    ErrorLogging.LogToFile(ex, "");
                 d.Error = true;
                 d.Emsg = ex.Message;
             }
@@ -284,14 +288,14 @@ namespace GARTATRO.CF
                     GARTATRO.Controllers.TeamController.UpdateTeam(id);
 
                     // LOG Change
-                    ad.kk(2, "Added new helpdesk team: '" + teamname + "'. (Helpdesk teams)", (teamname), (User.Current()));
+                    AuditLog.Log(2, "Added new helpdesk team: '" + teamname + "'. (Helpdesk teams)", (teamname), (User.Current()));
 
                 }
             }
             catch (Exception ex)
             {
                 if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException))
-                    GARTATRO.Logging.ErrorLogging.LogToFile(ex, "");
+                    ErrorLogging.LogToFile(ex, "");
                 d.Error = true;
                 d.Emsg = ex.Message;
                 d.AddedRows.Add(new[] { context.Request["originalvalue"] });
@@ -340,12 +344,12 @@ namespace GARTATRO.CF
                 GARTATRO.Controllers.TeamController.DeleteTeam(id);
 
                 // LOG change
-                ad.kk(3, "Deleted team: '" + teamName + "'. (Helpdesk teams)", (teamName), (User.Current()));
+                AuditLog.Log(3, "Deleted team: '" + teamName + "'. (Helpdesk teams)", (teamName), (User.Current()));
             }
             catch (Exception ex)
             {
                 if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException))
-                    GARTATRO.Logging.ErrorLogging.LogToFile(ex, "");
+                    ErrorLogging.LogToFile(ex, "");
                 d.Error = true;
                 d.Emsg = ex.Message;
                 d.AddedRows.Add(new[] { context.Request["originalvalue"] });
@@ -394,7 +398,7 @@ namespace GARTATRO.CF
             catch (Exception ex)
             {
                 if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException))
-                    GARTATRO.Logging.ErrorLogging.LogToFile(ex, "");
+                    ErrorLogging.LogToFile(ex, "");
                 d.Error = true;
                 d.Emsg = ex.Message;
                 d.AddedRows.Add(new[] { context.Request["originalvalue"] });
@@ -466,7 +470,7 @@ namespace GARTATRO.CF
             catch (Exception ex)
             {
                 if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException))
-                    GARTATRO.Logging.ErrorLogging.LogToFile(ex, "");
+                    ErrorLogging.LogToFile(ex, "");
                 d.Error = true;
                 d.Emsg = ex.Message;
                 d.AddedRows.Add(new[] { context.Request["originalvalue"] });
@@ -533,16 +537,18 @@ namespace GARTATRO.CF
                     GARTATRO.Controllers.ClientController.UpdateClient(id);
 
                     // Mails
+#if false // no class Mail (nor ProcessNotification) stands in the first commit, nor anything telling which mail it sent
                     Mail.ProcessNotification("", "", id);
+#endif
 
                     // LOG Change
-                    ad.kk(2, "Added user: '" + name + "'. (Users)", (name), (User.Current()));
+                    AuditLog.Log(2, "Added user: '" + name + "'. (Users)", (name), (User.Current()));
                 }
             }
             catch (Exception ex)
             {
                 if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException))
-                    GARTATRO.Logging.ErrorLogging.LogToFile(ex, "");
+                    ErrorLogging.LogToFile(ex, "");
                 d.Error = true;
                 d.Emsg = ex.Message;
                 d.AddedRows.Add(new[] { context.Request["originalvalue"] });

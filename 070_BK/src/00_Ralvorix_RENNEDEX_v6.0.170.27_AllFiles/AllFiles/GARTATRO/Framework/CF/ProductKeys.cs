@@ -76,7 +76,7 @@ namespace GARTATRO.CF
 
             UpdateController.Update(Enums.UpdateItem.Productkeys);
 
-            ConfigurationLog.Add(3, "Deleted product key: '" + product + "'. (Scanned product keys)", User.Current());
+            AuditLog.Log(3, "Deleted product key: '" + product + "'. (Scanned product keys)", User.Current());
 
         }
 
@@ -94,7 +94,7 @@ namespace GARTATRO.CF
 
             UpdateController.Update(Enums.UpdateItem.Productkeys);
 
-            ConfigurationLog.Add(1, "Altered 'type' of product key: '" + product + "'. (Scanned product keys)", User.Current());
+            AuditLog.Log(1, "Altered 'type' of product key: '" + product + "'. (Scanned product keys)", User.Current());
         }
 
         private static void editTsysSerials()
@@ -143,7 +143,7 @@ namespace GARTATRO.CF
 
             UpdateController.Update(Enums.UpdateItem.Productkeys);
 
-            ConfigurationLog.Add(1, "Altered " + var + " checkbox of product key: '" + product + "'. (Scanned product keys)", bololdvalue, Convert.ToBoolean(variation), User.Current(), "checkbox");
+            AuditLog.Log(1, "Altered " + var + " checkbox of product key: '" + product + "'. (Scanned product keys)", bololdvalue, Convert.ToBoolean(variation), User.Current(), "checkbox");
 
         }
 
@@ -175,11 +175,11 @@ namespace GARTATRO.CF
 
                 if (context.Request["product"] == null)
                 {
-                    ConfigurationLog.Add(1, "Altered product key: '" + context.Request["originalvalue"] + "'. (Scanned product keys)", User.Current());
+                    AuditLog.Log(1, "Altered product key: '" + context.Request["originalvalue"] + "'. (Scanned product keys)", User.Current());
                 }
                 else
                 {
-                    ConfigurationLog.Add(1, "Altered product key: '" + context.Request["product"] + "'. (Scanned product keys)", User.Current());
+                    AuditLog.Log(1, "Altered product key: '" + context.Request["product"] + "'. (Scanned product keys)", User.Current());
                 }
             }
             catch (System.Data.SqlClient.SqlException sqlex)
@@ -280,7 +280,7 @@ namespace GARTATRO.CF
 
                         jsreturnobject.AddedRows.Add(row);
 
-                        ConfigurationLog.Add(2, "Added product key: '" + product + "'. (Scanned product keys)", User.Current()); 
+                        AuditLog.Log(2, "Added product key: '" + product + "'. (Scanned product keys)", User.Current()); 
                     }
                 }
                 catch (System.Data.SqlClient.SqlException sqlex)

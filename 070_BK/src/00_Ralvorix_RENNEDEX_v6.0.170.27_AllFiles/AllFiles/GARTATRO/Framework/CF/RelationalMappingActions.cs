@@ -71,7 +71,7 @@ namespace GARTATRO.CF
 
                 DB.ExecuteNonQuery(sqldel, DB.NewDBParameter("@p1", relationType));
 
-                ConfigurationLog.Add(3, "Deleted relation type: '" + context.Request["relationtypename"] + "'. (Relation types)", User.Current());
+                AuditLog.Log(3, "Deleted relation type: '" + context.Request["relationtypename"] + "'. (Relation types)", User.Current());
             }
             catch (Exception ex)
             {
@@ -125,11 +125,11 @@ namespace GARTATRO.CF
 
                 if (context.Request["relationtypename"] == null)
                 {
-                    ConfigurationLog.Add(1, "Altered relation type: '" + context.Request["originalvalue"] + "'. (Relation types)", User.Current());
+                    AuditLog.Log(1, "Altered relation type: '" + context.Request["originalvalue"] + "'. (Relation types)", User.Current());
                 }
                 else
                 {
-                    ConfigurationLog.Add(1, "Altered relation type: '" + context.Request["relationtypename"] + "'. (Relation types)", User.Current());
+                    AuditLog.Log(1, "Altered relation type: '" + context.Request["relationtypename"] + "'. (Relation types)", User.Current());
                 }
             }
             catch (Exception ex)
@@ -182,7 +182,7 @@ namespace GARTATRO.CF
 
                         jsreturnobject.AddedRows.Add(row);
 
-                        ConfigurationLog.Add(2, "Added relation type: '" + name + "'. (Relation types)", User.Current());
+                        AuditLog.Log(2, "Added relation type: '" + name + "'. (Relation types)", User.Current());
                     }
                 }
                 catch (Exception ex)

@@ -7,10 +7,7 @@ using System.Web.UI;
 using System.IO;
 using System.Web.SessionState;
 using System.Data;
-using LSD;
-using LSSettings;
 using GARTATRO.Controllers;
-using LS.Web;
 using System.Text.RegularExpressions;
 
 namespace GARTATRO.WS
@@ -181,7 +178,7 @@ namespace GARTATRO.WS
                         if (dr["tickettypecustomfieldid"].ToString() == ddr["tickettypecustomfieldid"].ToString())
                         {
                             order = ddr["data"].ToString();
-                            if ((int)dr["type"] == (int)Enums.CustomFieldType.date)
+                            if ((int)dr["type"] == (int)Enums.CustomFieldType.Date)
                             {
                                 DateTime orderDate;
                                 bool isData = DateTime.TryParse(order, out orderDate);
@@ -222,7 +219,7 @@ namespace GARTATRO.WS
             {
                 #region Load templates
 
-                string htmlBody = TemplateController.GetTemplates()[templateID].GetTextTranslation(User.Current().Lang);
+                string htmlBody = TemplateController.GetCachedTemplates()[templateID].GetTextTranslation(User.Current().Lang);
                 string fileids = "";
 
                 int regexpos = 0;
@@ -387,14 +384,14 @@ namespace GARTATRO.WS
 
                 #region display agents
                 var agents = GARTATRO.Controllers.AgentController.GetClonedCachedAgents();
-                Models.Agent agent = notes.Rows.Count > 0 ? agents.Where(x => x.Value.UserID == (int)notes.Rows[0]["userid"]).FirstOrDefault().Value : null;
+                Models.Agent agent = notes.Rows.Count > 0 ? agents.Where(x => x.Value.Client.ClientID == (int)notes.Rows[0]["userid"]).FirstOrDefault().Value : null;
 
                 Dictionary<string, WebUser> runningSessions = (Dictionary<string, WebUser>)context.Application["runningSessions"];
 
                 string im = agent == null
                     ? "user.png"
                     : (agent.Active
-                        ? (runningSessions.Values.Any(x => x.UserID == agent.UserID) ? "agent.png" : "inactive_agent.png")
+                        ? (runningSessions.Values.Any(x => x.UserID == agent.Client.ClientID) ? "agent.png" : "inactive_agent.png")
                         : "agent_disabled.png");
                 #endregion
 

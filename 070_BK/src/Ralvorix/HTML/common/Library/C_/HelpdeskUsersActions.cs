@@ -3,7 +3,6 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using GARTATRO.Controllers;
-using LS.Code;
 using GARTATRO.WS.Exclude;
 
 namespace GARTATRO.CF

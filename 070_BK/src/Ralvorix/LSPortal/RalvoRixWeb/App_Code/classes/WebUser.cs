@@ -21,7 +21,6 @@ using System.Web.Routing;
 using GARTATRO.Models;
 using GARTATRO.Enums;
 using GARTATRO.Controllers;
-using LS.HtmlHelpers;
 
 namespace GARTATRO {
     public class WebUser {
@@ -569,7 +568,7 @@ namespace GARTATRO {
                     }
                 }
             } else {
-                ArrayList groups = CheckNTUser.GetNTGroups(UserName, _Password, UserDomain);
+                ArrayList groups = CheckNTUser.GetAllGroups(UserName, _Password, UserDomain);
                 foreach (object item in groups) {
                     WindowsGroups.Add(item.ToString());
                 }
@@ -584,7 +583,7 @@ namespace GARTATRO {
                 // Retrieve and format the web roles
                 Dictionary<int, WebRole> WebRoles = WebroleController.GetCachedWebRoles();
                 List<string> windowsRoles = WindowsGroups.Cast<string>().ToList().ConvertAll(d => d.ToLower());
-                Dictionary<int, WebRole> MappedWebRoles = WebRoles.Where(role => windowsRoles.Contains(role.Value.NtGroup.ToLower())).ToDictionary(d => d.Key, d => d.Value);
+                Dictionary<int, WebRole> MappedWebRoles = WebRoles.Where(role => role.Value.Members.Any(m => windowsRoles.Contains(m.ToLower()))).ToDictionary(d => d.Key, d => d.Value);
 
                 if (MappedWebRoles.Count == 0) {
                     string sqlStr = "SELECT Roleid FROM htblusers WHERE userdomain = @domain AND username = @username AND Roleid IS NOT NULL";
@@ -600,7 +599,7 @@ namespace GARTATRO {
 
                 } else {
                     // Get the roles the users is gonna use
-                    MappedWindowsGroups = WindowsGroups.Cast<string>().ToList().Where(d => WebRoles.Any(role => role.Value.NtGroup.ToLower() == d.ToLowerInvariant().Trim())).ToList();
+                    MappedWindowsGroups = WindowsGroups.Cast<string>().ToList().Where(d => WebRoles.Any(role => role.Value.Members.Any(m => m.ToLower() == d.ToLowerInvariant().Trim()))).ToList();
 
                     if (WebRoles.Any(r => r.Value.Members.Any(d => d.ToLower() == (this.UserDomain + "\\" + this.UserName).ToLowerInvariant().Trim()))) {
                         MappedWindowsGroups.Add(this.UserDomain + "\\" + this.UserName);
@@ -780,7 +779,7 @@ namespace GARTATRO {
 
                     this.CalendarView = Int32.Parse(user.Rows[0]["calendarview"].ToString());
 
-                    RMMLog.WriteSiteLogin(true, HttpContext.Current.Request.UserHostAddress, this.UserDomain + "\\" + this.UserName);
+                    LoginAudit.Log(true, HttpContext.Current.Request.UserHostAddress, this.UserDomain + "\\" + this.UserName);
                 } else {
                     string sql = "SELECT Displayname from tblADusers WHERE Username=@p1 and Userdomain=@p2";
                     var param = new[] { DB.NewDBParameter("@p1", this.UserName), DB.NewDBParameter("@p2", this.UserDomain) };

@@ -28,17 +28,17 @@ namespace GARTATRO.WS
             switch (context.Request["action"].ToLower())
             {
                 case "closetab": { CloseTab(); } break;
-                case "addcustomfilter": { if (page.IsPostBack) { AddCustomTicketFilter(); } } break;
-                case "delcustomticketfilter": { DelCustomTicketFilter(); } break;
+                case "addcustomfilter": { if (page.IsPostBack) { SaveFilter(); } } break;
+                case "delcustomticketfilter": { DeleteFilter(); } break;
                 case "refreshsessionfilter": { Exclude.JsReturnObject returnObject = new Exclude.JsReturnObject(); RefreshSessionFilter(ref returnObject); } break;
-                case "changefiltersorder": { ChangeFiltersOrder(); } break;
-                case "hdfirstrun": { if (page.IsPostBack) { PerformFirstHelpdeskRun(); } } break;
+                case "changefiltersorder": { SortTabs(); } break;
+                case "hdfirstrun": { if (page.IsPostBack) { DataCollectionHelpdeskConfig(); } } break;
                 case "bannershown": { context.Session["bannershown"] = "1"; } break;
-                case "checknotification": { if (User.Current().IsAgent()) { CheckNotifications(); } } break;
-                case "templatecategorytosession": { if (User.Current().IsAgent()) { TemplateCategoryToSession(); } } break;
-                case "setticketssummary": { SetTicketsSummary(); } break;
-                case "asksubmitemail": { AskSubmitEmail(); } break;
-                case "snoozeevent": { if (User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar) && User.Current().IsInRole(GARTATRO.Enums.Permission.AlterEvents) && User.Current().IsAgent()) { SnoozeEvent(); } } break;
+                case "checknotification": { if (User.Current().IsAgent()) { checkNotifications_(); } } break;
+                case "templatecategorytosession": { if (User.Current().IsAgent()) { SetHelpdeskTemplateCategory(); } } break;
+                case "setticketssummary": { Ticketssummary(); } break;
+                case "asksubmitemail": { ValidateEmail(); } break;
+                case "snoozeevent": { if (User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar) && User.Current().IsInRole(GARTATRO.Enums.Permission.AlterEvents) && User.Current().IsAgent()) { handleSnoozing(); } } break;
                 case "clearallnotifications": { ClearAllNotifications(); } break;
                 case "closeticket":
                 case "changestates":
@@ -48,22 +48,22 @@ namespace GARTATRO.WS
                             bool closeticket = context.Request["action"].ToLower() == "closeticket";
                             if (closeticket)
                             {
-                                CloseTicket();
+                                closeTicket_();
                             }
                             else
                             {
-                                ChangeStates();
+                                changeTicketState_();
                             }
                         }
                     } break;
-                case "declarespam": { if (User.Current().IsInRole(GARTATRO.Enums.Permission.SetSpam) && User.Current().IsAgent()) { DeclareSpam(); } } break;
-                case "sendmessage": { SendMessage(); } break;
-                case "checkevent": { CheckEvent(); } break;
+                case "declarespam": { if (User.Current().IsInRole(GARTATRO.Enums.Permission.SetSpam) && User.Current().IsAgent()) { spamTicket_(); } } break;
+                case "sendmessage": { AddNote(); } break;
+                case "checkevent": { MarkEventAsDone(); } break;
                 case "inactiveagenterror": { InactiveAgentError(); } break;
-                case "mergetickets": { if (page.IsPostBack && User.Current().IsInRole(GARTATRO.Enums.Permission.MergeTickets) && User.Current().IsAgent()) { PrepareMergeTickets(); } } break;
-                case "merge": { if (page.IsPostBack && User.Current().IsInRole(GARTATRO.Enums.Permission.MergeTickets) && User.Current().IsAgent()) { MergeSelectedTickets(); } } break;
-                case "selectticketforevent": { if (User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar) && User.Current().IsInRole(GARTATRO.Enums.Permission.AlterEvents) && User.Current().IsAgent() && page.IsPostBack) { SelectTicketAttachToEvent(); } } break;
-                case "checkfilteropen": { CheckFilterOpen(); } break;
+                case "mergetickets": { if (page.IsPostBack && User.Current().IsInRole(GARTATRO.Enums.Permission.MergeTickets) && User.Current().IsAgent()) { MergeTickets(); } } break;
+                case "merge": { if (page.IsPostBack && User.Current().IsInRole(GARTATRO.Enums.Permission.MergeTickets) && User.Current().IsAgent()) { CompleteMerge(); } } break;
+                case "selectticketforevent": { if (User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar) && User.Current().IsInRole(GARTATRO.Enums.Permission.AlterEvents) && User.Current().IsAgent() && page.IsPostBack) { GetTicketSubject(); } } break;
+                case "checkfilteropen": { GetCycledTabId(); } break;
             }
         }
 
@@ -266,7 +266,7 @@ namespace GARTATRO.WS
                         itemlist.Columns.Add("itemid2");
                         foreach (DataRow dr in itemlist.Rows)
                         {
-                            if ((int)dr["type"] == (int)Class_Logistics.CustomTicketFilter.FilterType.CustomField)
+                            if ((int)dr["type"] == (int)Enums.FilterType.CustomField)
                             {
                                 dr["itemid2"] = dr["itemid"] + "|||" + dr["value"];
                             }

@@ -100,7 +100,7 @@ namespace GARTATRO.CF
                     string str2 = "UPDATE TsysConfig SET adminlogin = @p2";
                     IDbDataParameter[] dbParams = new IDbDataParameter[] { DB.NewDBParameter("@p2", (object)num2) };
                     DB.ExecuteNonQuery(str2, dbParams);
-                    AuditLog.LogChange(1, "Altered 'Allow built-in admin' checkbox. (Webserver security)", (object)oldValue, (object)oldVal, User.Current(), "checkbox");
+                    AuditLog.Log(1, "Altered 'Allow built-in admin' checkbox. (Webserver security)", (object)oldValue, (object)oldVal, User.Current(), "checkbox");
                 }
                 catch (Exception ex)
                 {
@@ -127,11 +127,11 @@ namespace GARTATRO.CF
                     DB.ExecuteNonQuery(str, dbParams);
                     if (flag != flag2)
                     {
-                        AuditLog.LogChange(1, "Altered 'Show the following page when a user first lands on the website' checkbox. (Login banner)", (object)flag2, (object)flag, User.Current(), "checkbox");
+                        AuditLog.Log(1, "Altered 'Show the following page when a user first lands on the website' checkbox. (Login banner)", (object)flag2, (object)flag, User.Current(), "checkbox");
                     }
                     else
                     {
-                        AuditLog.LogChange(1, "Altered 'Show the following page when a user first lands on the website'. (Login banner)", User.Current());
+                        AuditLog.Log(1, "Altered 'Show the following page when a user first lands on the website'. (Login banner)", User.Current());
                     }
                     if (num == 1)
                     {
@@ -181,13 +181,13 @@ namespace GARTATRO.CF
                         switch (currentContext.Request["name"])
                         {
                             case "showloginheader":
-                                AuditLog.LogChange(1, "Altered 'Show header' checkbox. (Custom login page layout)", (object)oldValue, (object)oldVal, User.Current(), "checkbox");
+                                AuditLog.Log(1, "Altered 'Show header' checkbox. (Custom login page layout)", (object)oldValue, (object)oldVal, User.Current(), "checkbox");
                                 break;
                             case "showloginfooter":
-                                AuditLog.LogChange(1, "Altered 'Show footer' checkbox. (Custom login page layout)", (object)oldValue, (object)oldVal, User.Current(), "checkbox");
+                                AuditLog.Log(1, "Altered 'Show footer' checkbox. (Custom login page layout)", (object)oldValue, (object)oldVal, User.Current(), "checkbox");
                                 break;
                             case "showloginmessage":
-                                AuditLog.LogChange(1, "Altered 'Show message' checkbox. (Custom login page layout)", (object)oldValue, (object)oldVal, User.Current(), "checkbox");
+                                AuditLog.Log(1, "Altered 'Show message' checkbox. (Custom login page layout)", (object)oldValue, (object)oldVal, User.Current(), "checkbox");
                                 break;
                         }
                     }
@@ -243,37 +243,37 @@ namespace GARTATRO.CF
                         switch (currentContext.Request["name"])
                         {
                             case "loginlogo":
-                                AuditLog.LogChange(1, "Altered header logo. (Custom login page layout)", (object)loginlogo, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered header logo. (Custom login page layout)", (object)loginlogo, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginheaderheight":
-                                AuditLog.LogChange(1, "Altered header heigth. (Custom login page layout)", (object)loginheaderheight, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered header heigth. (Custom login page layout)", (object)loginheaderheight, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginheaderimg":
-                                AuditLog.LogChange(1, "Altered header image. (Custom login page layout)", (object)loginheaderimg, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered header image. (Custom login page layout)", (object)loginheaderimg, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginheadercolor":
-                                AuditLog.LogChange(1, "Altered header color. (Custom login page layout)", (object)loginheadercolor, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered header color. (Custom login page layout)", (object)loginheadercolor, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginfootertext":
-                                AuditLog.LogChange(1, "Altered footer text. (Custom login page layout)", (object)loginfootertext, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered footer text. (Custom login page layout)", (object)loginfootertext, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginfootertextcolor":
-                                AuditLog.LogChange(1, "Altered footer text color. (Custom login page layout)", (object)loginfootertextcolor, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered footer text color. (Custom login page layout)", (object)loginfootertextcolor, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginfooterheight":
-                                AuditLog.LogChange(1, "Altered footer height. (Custom login page layout)", (object)loginfooterheight, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered footer height. (Custom login page layout)", (object)loginfooterheight, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginfooterimg":
-                                AuditLog.LogChange(1, "Altered footer image. (Custom login page layout)", (object)loginfooterimg, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered footer image. (Custom login page layout)", (object)loginfooterimg, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginfootercolor":
-                                AuditLog.LogChange(1, "Altered footer color. (Custom login page layout)", (object)loginfootercolor, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered footer color. (Custom login page layout)", (object)loginfootercolor, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginmessage":
-                                AuditLog.LogChange(1, "Altered login message. (Custom login page layout)", User.Current());
+                                AuditLog.Log(1, "Altered login message. (Custom login page layout)", User.Current());
                                 break;
                             case "loginmessagecolor":
-                                AuditLog.LogChange(1, "Altered login message text color. (Custom login page layout)", (object)loginmessagecolor, (object)currentContext.Request["value"], User.Current());
+                                AuditLog.Log(1, "Altered login message text color. (Custom login page layout)", (object)loginmessagecolor, (object)currentContext.Request["value"], User.Current());
                                 break;
                             case "loginmessageposition":
                                 string oldPos, newPos;
@@ -295,7 +295,7 @@ namespace GARTATRO.CF
                                 {
                                     oldPos = "Bottom";
                                 }
-                                AuditLog.LogChange(1, "Altered login message position. (Custom login page layout)", (object)oldPos, (object)newPos, User.Current());
+                                AuditLog.Log(1, "Altered login message position. (Custom login page layout)", (object)oldPos, (object)newPos, User.Current());
                                 break;
                         }
                     }
@@ -324,7 +324,7 @@ namespace GARTATRO.CF
                 {
                     string oldGroups = DB.ExecuteScalar("SELECT TOP 1 WebsiteAccess FROM tsysConfig").ToString();
                     DB.ExecuteNonQuery("UPDATE tsysConfig SET WebsiteAccess = NULL");
-                    AuditLog.LogChange(1, "Cleared website access. (Webserver security)", (object)oldGroups, (object)"", User.Current());
+                    AuditLog.Log(1, "Cleared website access. (Webserver security)", (object)oldGroups, (object)"", User.Current());
                 }
                 catch (Exception ex)
                 {
@@ -349,7 +349,7 @@ namespace GARTATRO.CF
                             jsResponse.AddedRows.Add(new[]{HttpUtility.HtmlEncode(group)});
                         }
 
-                        AuditLog.LogChange(1, "Altered website access. (Webserver security)", (object)oldGroups, (object)currentContext.Request["selectedgroups"], User.Current());
+                        AuditLog.Log(1, "Altered website access. (Webserver security)", (object)oldGroups, (object)currentContext.Request["selectedgroups"], User.Current());
                     }
                     catch (Exception ex)
                     {
@@ -364,7 +364,7 @@ namespace GARTATRO.CF
                 var jsResponse = new JsReturnObject();
                 try
                 {
-                    HelpdeskActions.RefreshADGroupCache();
+                    HelpdeskActions.SetADDomains();
                 }
                 catch (Exception ex)
                 {

@@ -101,7 +101,7 @@ internal static class CsvAssetImport
                     if (sb[row][1] != "")
                     {
                         bool valid = true;
-                        if (!GARTATRO.RegexValidation.IsValidIPv4(sb[row][1]))
+                        if (!GARTATRO.RegexValidation.IPs(sb[row][1]))
                         {
                             // Invalid IPv4 address entered
                             sLine = sLine + "<span style=\"margin-left:10px;\">Invalid IPv4 address entered. <b>(" + sb[row][1] + ")</b></span>";
@@ -252,7 +252,7 @@ internal static class CsvAssetImport
                     if (sb[row][8] != "")
                     {
                         bool valid = true;
-                        if (!GARTATRO.RegexValidation.IsValidMacAddress(sb[row][8]))
+                        if (!GARTATRO.RegexValidation.Macs(sb[row][8]))
                         {
                             // Invalid MAC address entered
                             sLine = sLine + "<span style=\"margin-left:10px;\">Invalid MAC address entered. <b>(" + sb[row][8].ToUpper() + ")</b></span>";

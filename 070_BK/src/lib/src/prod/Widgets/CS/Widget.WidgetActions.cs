@@ -29,7 +29,7 @@ namespace GARTATRO.Widgets {
                 homepagequery = dr["HomepageQuery"].ToString();
                 int total = 0;
                 string sql = "";
-                total = DB.createAndExecuteHomePageReportQuery(homepagequery, out sql, ((WebUser)HttpContext.Current.Session["Webuser"]).refreshreporttotal, true, false);
+                total = DB.GetTotalCountReport(homepagequery, out sql, ((WebUser)HttpContext.Current.Session["Webuser"]).refreshreporttotal, true, false);
                 jsRO.AddedRows.Add(new string[5] { homepagequery, total.ToString(), dr["Reporttitle"].ToString(), dr["Priority"].ToString(), dr["Showcolor"].ToString() });
             }
 

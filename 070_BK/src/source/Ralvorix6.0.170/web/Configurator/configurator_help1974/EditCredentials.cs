@@ -71,7 +71,7 @@ namespace GARTATRO.CF
                 {
 
                     CredentialEncryption CredentialEncryption = (CredentialEncryption)HttpContext.Current.Application["CredentialEncryption"];
-                    CredentialCipher rijndael = CredentialEncryption.GetCredentialEncryption();
+                    CredentialCipher rijndael = CredentialEncryption.GetCipher();
                     int? credentialEncryptionHash = CredentialEncryption.credentialEncryptionHash;
 
                     int credID = int.Parse(HttpContext.Current.Request.Form["txtCredID"]);

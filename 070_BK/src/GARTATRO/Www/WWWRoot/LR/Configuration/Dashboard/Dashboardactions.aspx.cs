@@ -83,7 +83,7 @@ namespace GARTATRO.CF
             }
             DB.ExecuteNonQuery("UPDATE tsysConfig SET assetdashboard=@refresh WHERE Config='LSW'", DB.NewDBParameter("@refresh", assetdash));
             Controllers.UpdateController.Update(GARTATRO.Enums.UpdateItem.TsysConfig);
-            ActivityLog.AddActivityLog(1, "Altered '" + sDescription + "' checkbox. (Advanced report settings)", oldval, Convert.ToBoolean(assetdash), User.Current(), "checkbox");
+            AuditLog.Log(1, "Altered '" + sDescription + "' checkbox. (Advanced report settings)", oldval, Convert.ToBoolean(assetdash), User.Current(), "checkbox");
         }
 
         private static void advancedReportOptions()
@@ -93,7 +93,7 @@ namespace GARTATRO.CF
             int oldval = Convert.ToInt32(DB.ExecuteScalar("select Reportrefresh from tsysConfig WHERE Config='LSW'"));
             DB.ExecuteNonQuery("UPDATE tsysConfig SET Reportrefresh=@refresh WHERE Config='LSW'", DB.NewDBParameter("@refresh", refreshreports));
             Controllers.UpdateController.Update(GARTATRO.Enums.UpdateItem.TsysConfig);
-            ActivityLog.AddActivityLog(1, "Altered 'Refresh report totals every X minutes' textbox. (Advanced Report settings)", oldval, refreshreports, User.Current());
+            AuditLog.Log(1, "Altered 'Refresh report totals every X minutes' textbox. (Advanced Report settings)", oldval, refreshreports, User.Current());
         }
 
         private static void deltsyspages()
@@ -104,7 +104,7 @@ namespace GARTATRO.CF
             {
                 DB.ExecuteNonQuery("DELETE tsyspages WHERE PageID=@id", DB.NewDBParameter("@id", pageid));
                 DB.ExecuteNonQuery("DELETE tsysreportpages WHERE PageID=@id", DB.NewDBParameter("@id", pageid));
-                ActivityLog.AddActivityLog(3, "Deleted dashboard report page: '" + context.Request["pagename"] + "'. (Dashboard reports)", User.Current());
+                AuditLog.Log(3, "Deleted dashboard report page: '" + context.Request["pagename"] + "'. (Dashboard reports)", User.Current());
                 DB.ExecuteNonQuery("UPDATE tsysWebTabControls SET [State] = '<state><SelectPage>1</SelectPage></state>'\n                                        WHERE [State] Like ('%<SelectPage>' + CAST(@id as nvarchar(50)) + '</SelectPage>%') AND ControlID = 1", DB.NewDBParameter("@id", pageid));
             }
             else
@@ -142,7 +142,7 @@ namespace GARTATRO.CF
                                             "<a href='" + General.PathPrefix() + "Configuration/Dashboard/Dashboardactions.aspx?action=showdashboarddetails&id=" + id + "' class='showdetailsP showdetails'><img width='9' height='9' src='" + General.PathPrefix() + "images/expand.gif' style='padding-top:1px'/>&nbsp;Show details</a>"
                         };
                         JsReturnObject.AddedRows.Add(row);
-                        ActivityLog.AddActivityLog(2, "Added new dashboard report page: '" + pagename + "'. (Dashboard reports)", User.Current());
+                        AuditLog.Log(2, "Added new dashboard report page: '" + pagename + "'. (Dashboard reports)", User.Current());
                     }
 
                 }
@@ -194,7 +194,7 @@ namespace GARTATRO.CF
                 DB.NewDBParameter("@color", showCol)
                 );
 
-            ActivityLog.AddActivityLog(1, "Altered 'Color' checkbox in Pages table, row '" + reporttitle + "'. (Dashboard reports)", oldval, Convert.ToBoolean(showCol), User.Current(), "checkbox");
+            AuditLog.Log(1, "Altered 'Color' checkbox in Pages table, row '" + reporttitle + "'. (Dashboard reports)", oldval, Convert.ToBoolean(showCol), User.Current(), "checkbox");
         }
         private static void savePrior()
         {
@@ -215,7 +215,7 @@ namespace GARTATRO.CF
             }
             if (context.Request["reportadded"] != null && bool.Parse(context.Request["reportadded"]) == false)
             {
-                ActivityLog.AddActivityLog(1, "Altered order of dashboard priorities. (Dashboard reports)", User.Current());
+                AuditLog.Log(1, "Altered order of dashboard priorities. (Dashboard reports)", User.Current());
             }
         }
 
@@ -230,7 +230,7 @@ namespace GARTATRO.CF
                 int id = Int32.Parse(context.Request["id"].Split('_')[0]);
                 string reporttitle = (string)DB.ExecuteScalar("SELECT reporttitle FROM tsysreports join tsysreportpages on tsysreports.Reportquery = tsysreportpages.HomepageQuery where tsysreportpages.homepageid =@p1", DB.NewDBParameter("@p1", id));
                 DB.ExecuteDataset("DELETE tsysreportpages WHERE homepageID=@p1", DB.NewDBParameter("@p1", id));
-                ActivityLog.AddActivityLog(3, "Deleted dashboard report: '" + reporttitle + "'. (Dashboard reports)", User.Current());
+                AuditLog.Log(3, "Deleted dashboard report: '" + reporttitle + "'. (Dashboard reports)", User.Current());
             }
             catch (Exception ex) { if (ex.GetType() != typeof(GARTATRO.Exceptions.CustomException)) { ErrorLogging.LogToFile(ex, ""); } JsReturnObject.Error = true; JsReturnObject.Emsg = ex.Message; }
             p.Response.Write(JsReturnObject.GetJson());
@@ -259,7 +259,7 @@ namespace GARTATRO.CF
 
                 string reporttitle = DB.ExecuteDataset("SELECT Reporttitle FROM tsysreports WHERE ReportQuery=@p1", DB.NewDBParameter("@p1", q)).Rows[0]["Reporttitle"].ToString();
                 DataList.Add(new string[] { id.ToString(), reporttitle });
-                ActivityLog.AddActivityLog(2, "Added dashboard report: '" + reporttitle + "'. (Dashboard reports)", User.Current());
+                AuditLog.Log(2, "Added dashboard report: '" + reporttitle + "'. (Dashboard reports)", User.Current());
             }
 
             p.Response.Write(JSONHelper.ToJSON(DataList));

@@ -494,20 +494,20 @@ namespace GARTATRO.Models {
       if (IsRepeating) {
         switch (RepeatType) {
           case Period.Daily:
-            start = EventController.GetNextIntervalDayPeriodDate(this, null);
+            start = EventController.GetNextOccurrenceDaily(this, null);
             break;
           case Period.Weekly:
-            start = EventController.GetNextIntervalWeekPeriodDate(this, null);
+            start = EventController.GetNextOccurrenceWeekly(this, null);
             break;
           case Period.Monthly:
             if (ByDayOfMonth) {
-              start = EventController.GetNextIntervalMonthPeriodByDayDate(this, null);
+              start = EventController.GetNextOccurrenceMonthlyExactDay(this, null);
             } else {
-              start = EventController.GetNextIntervalMonthPeriodByWeekDate(this, null);
+              start = EventController.GetNextOccurrenceMonthly(this, null);
             }
             break;
           case Period.Yearly:
-            start = EventController.GetNextIntervalYearPeriodDate(this, null);
+            start = EventController.GetNextOccurrenceYearly(this, null);
             break;
         }
       } else {

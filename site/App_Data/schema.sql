@@ -1,0 +1,2280 @@
+-- Ralvorix database schema (SQLite, created by start.sh where out/SQLDATA/ralvorix.sdf is missing).
+-- The tables and columns the site reads and writes, typed as SQL Server has them (read back through
+-- stubs/System.Data.SqlServerCe: int -> Int32, bit -> bool, datetime -> DateTime), and the rows of a fresh install.
+
+-- Tables
+CREATE TABLE htblagentconfig (
+    agentid int,
+    emailonassigned bit DEFAULT 1,
+    emailonagentupdate bit DEFAULT 1,
+    emailonclientupdate bit DEFAULT 1,
+    emailonstatechange bit DEFAULT 1,
+    emailonmyupdate bit DEFAULT 1,
+    emailoncreation bit DEFAULT 1,
+    emailonteamchange bit DEFAULT 1,
+    shortcuts bit DEFAULT 1
+);
+CREATE TABLE htblagentlicenses (
+    licenseid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [key] nvarchar(250)
+);
+CREATE TABLE htblagents (
+    agentid INTEGER PRIMARY KEY AUTOINCREMENT,
+    userid int,
+    active bit DEFAULT 1,
+    disabledbysystem bit DEFAULT 0,
+    notificationschecked datetime,
+    footer ntext
+);
+CREATE TABLE htblagentteam (
+    agentid int,
+    teamid int,
+    webroleid int DEFAULT 1
+);
+CREATE TABLE htblassignexclusions (
+    assignexclusionid INTEGER PRIMARY KEY AUTOINCREMENT,
+    agentid int,
+    ticketstateid int,
+    [type] int,
+    typeid int
+);
+CREATE TABLE htblattachements (
+    attachmentid INTEGER PRIMARY KEY AUTOINCREMENT,
+    contentid nvarchar(150),
+    deleted bit DEFAULT 0,
+    fileid int,
+    filename nvarchar(250),
+    mediatype nvarchar(250),
+    noteid int
+);
+CREATE TABLE htblautomaticclose (
+    autocloseid INTEGER PRIMARY KEY AUTOINCREMENT,
+    day1 bit DEFAULT 0,
+    day2 bit DEFAULT 0,
+    day3 bit DEFAULT 0,
+    lastedited datetime,
+    mail1 bit DEFAULT 0,
+    mail2 bit DEFAULT 0,
+    message1 ntext,
+    message2 ntext,
+    time1 int,
+    time2 int,
+    time3 int
+);
+CREATE TABLE htblautomaticcloseLang (
+    autocloseid int,
+    [language] int,
+    message1 ntext,
+    message2 ntext
+);
+CREATE TABLE htblautomaticcloseticketstates (
+    autocloseid int,
+    ticketstateid int
+);
+CREATE TABLE htblautomaticclosetickettypes (
+    autocloseid int,
+    tickettypeid int
+);
+CREATE TABLE htblbusinesshours (
+    mon datetime,
+    mon2 datetime,
+    monnot bit DEFAULT 0,
+    tue datetime,
+    tue2 datetime,
+    tuenot bit DEFAULT 0,
+    wed datetime,
+    wed2 datetime,
+    wednot bit DEFAULT 0,
+    thu datetime,
+    thu2 datetime,
+    thunot bit DEFAULT 0,
+    fri datetime,
+    fri2 datetime,
+    frinot bit DEFAULT 0,
+    sat datetime,
+    sat2 datetime,
+    satnot bit DEFAULT 0,
+    sun datetime,
+    sun2 datetime,
+    sunnot bit DEFAULT 0
+);
+CREATE TABLE htblcalendarsettings (
+    userid int,
+    EventTypeFilter nvarchar(4000),
+    AgentFilter nvarchar(4000),
+    TeamFilter nvarchar(4000),
+    MyEventFilter bit DEFAULT 0
+);
+CREATE TABLE htblcustomfields (
+    fieldid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(250),
+    [type] int,
+    labeltext nvarchar(500),
+    editable bit DEFAULT 1,
+    showinoverview bit DEFAULT 0,
+    showinsummary bit DEFAULT 0,
+    defvalue nvarchar(4000)
+);
+CREATE TABLE htblcustomfieldsLang (
+    fieldid int,
+    [language] int,
+    [name] nvarchar(250),
+    labeltext nvarchar(500)
+);
+CREATE TABLE htblcustomfieldvaluelinks (
+    linkid INTEGER PRIMARY KEY AUTOINCREMENT,
+    fieldid int,
+    fieldvalueid int,
+    parentfieldid int,
+    sortorder int
+);
+CREATE TABLE htblcustomfieldvalues (
+    fieldvalueid INTEGER PRIMARY KEY AUTOINCREMENT,
+    fieldid int,
+    [value] nvarchar(4000),
+    [color] nvarchar(20),
+    color2 nvarchar(20),
+    visible bit DEFAULT 1
+);
+CREATE TABLE htblcustomticketfilteritems (
+    filteritemid INTEGER PRIMARY KEY AUTOINCREMENT,
+    filterid int,
+    itemid nvarchar(250),
+    [type] int,
+    [value] nvarchar(4000)
+);
+CREATE TABLE htblcustomticketfilters (
+    filterid INTEGER PRIMARY KEY AUTOINCREMENT,
+    active bit DEFAULT 0,
+    agentinit bit DEFAULT 0,
+    agents nvarchar(250),
+    assigned bit DEFAULT 0,
+    clients nvarchar(250),
+    datefrom datetime,
+    dateto datetime,
+    flagged bit DEFAULT 0,
+    [order] int,
+    related bit DEFAULT 0,
+    search nvarchar(250),
+    slaovertime bit DEFAULT 0,
+    [sort] int,
+    spam bit DEFAULT 0,
+    subscribed bit DEFAULT 0,
+    [title] nvarchar(250),
+    [top] int,
+    unanswered bit DEFAULT 0,
+    unassigned bit DEFAULT 0,
+    userid int
+);
+CREATE TABLE htbldeadlines (
+    deadlineid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [description] nvarchar(500),
+    [image] nvarchar(250),
+    [time] int
+);
+CREATE TABLE htblemailaccountaliases (
+    accountid int,
+    displayname nvarchar(250),
+    email nvarchar(250)
+);
+CREATE TABLE htblemailaccounts (
+    accountid INTEGER PRIMARY KEY AUTOINCREMENT,
+    address nvarchar(250),
+    aliases nvarchar(250),
+    archivefolder nvarchar(250),
+    authentication int,
+    authenticationincoming int,
+    authenticationoutgoing int,
+    [default] bit DEFAULT 0,
+    displayname nvarchar(250),
+    inboxfolders nvarchar(250),
+    incomingmailserver nvarchar(250),
+    lasttried datetime,
+    noincoming bit DEFAULT 0,
+    nooutgoing bit DEFAULT 0,
+    [password] nvarchar(250),
+    passwordincoming nvarchar(250),
+    passwordkeyhash int,
+    passwordoutgoing nvarchar(250),
+    protocol int,
+    protocoloutgoing int,
+    serverport int,
+    smtpport int,
+    smtpserver nvarchar(250),
+    ssl bit DEFAULT 0,
+    sslincoming bit DEFAULT 0,
+    ssloutgoing bit DEFAULT 0,
+    trashfolder nvarchar(250),
+    [username] nvarchar(250),
+    usernameincoming nvarchar(250),
+    usernameoutgoing nvarchar(250)
+);
+CREATE TABLE htblemailaccountsLang (
+    accountid int,
+    displayname nvarchar(250),
+    [language] int
+);
+CREATE TABLE htblemailaccountsteams (
+    accountid int,
+    teamid int
+);
+CREATE TABLE htblemailfilters (
+    filterid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [filter] nvarchar(250),
+    [type] int
+);
+CREATE TABLE htblemailsetup (
+    footertype int DEFAULT 1,
+    emailprefix nvarchar(50) DEFAULT '',
+    interfacelinkhostname nvarchar(250) DEFAULT '',
+    timeout int DEFAULT 100,
+    addnewclient bit DEFAULT 1,
+    cannotaddclient bit DEFAULT 0,
+    rejectunknownid bit DEFAULT 0,
+    personalfooter bit DEFAULT 0
+);
+CREATE TABLE htblemailtemplates (
+    templateid INTEGER PRIMARY KEY AUTOINCREMENT,
+    addnotehistory bit DEFAULT 0,
+    enabled bit DEFAULT 0,
+    [name] nvarchar(250),
+    outgoing bit DEFAULT 0,
+    replytype int,
+    subject nvarchar(250),
+    [text] ntext
+);
+CREATE TABLE htblemailtemplatesattachements (
+    contentid nvarchar(150),
+    fileid int,
+    filename nvarchar(250),
+    templateid int
+);
+CREATE TABLE htblemailtemplatesLang (
+    [language] int,
+    [name] nvarchar(250),
+    subject nvarchar(250),
+    templateid int,
+    [text] ntext
+);
+CREATE TABLE htblemailtemplatespriorities (
+    priority int,
+    templateid int
+);
+CREATE TABLE htblemailtemplatesticketstates (
+    templateid int,
+    ticketstateid int
+);
+CREATE TABLE htblemailtemplatestickettypes (
+    templateid int,
+    tickettypeid int
+);
+CREATE TABLE htblemailverification (
+    email nvarchar(250),
+    userdomain nvarchar(250),
+    userid int,
+    [username] nvarchar(250)
+);
+CREATE TABLE htbleventinfochecks (
+    agentid int,
+    infoid int
+);
+CREATE TABLE htbleventreminders (
+    eventreminderid INTEGER PRIMARY KEY AUTOINCREMENT,
+    agentid int,
+    checked bit DEFAULT 0,
+    eventid int,
+    nextreminder datetime
+);
+CREATE TABLE htblfiles (
+    fileid INTEGER PRIMARY KEY AUTOINCREMENT,
+    bithash nvarchar(250),
+    uid nvarchar(150),
+    uploaded datetime
+);
+CREATE TABLE htblfooterattachements (
+    contentid nvarchar(150),
+    fileid int,
+    filename nvarchar(250),
+    userid int
+);
+CREATE TABLE htblhistory (
+    histid INTEGER PRIMARY KEY AUTOINCREMENT,
+    ticketid int,
+    typeid int,
+    userid int,
+    agentid int,
+    [action] nvarchar(4000),
+    [status] int,
+    ticketstateid int,
+    tickettypeid int,
+    priority int,
+    teamid int,
+    assetid int,
+    scheduleid int,
+    noteid int,
+    fieldid int,
+    ruleid int,
+    userid2 int,
+    userid3 int,
+    agentid2 int,
+    [type] int,
+    newvalue nvarchar(4000),
+    reason nvarchar(4000),
+    [date] datetime DEFAULT (datetime('now','localtime')),
+    luceneadded bit DEFAULT 0
+);
+CREATE TABLE htblknowledgebase (
+    kbid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(500),
+    [message] ntext,
+    categoryid int,
+    [type] nvarchar(50),
+    attachementid int,
+    sortorder int,
+    added datetime DEFAULT (datetime('now','localtime')),
+    altered datetime,
+    createdby int,
+    alteredby int
+);
+CREATE TABLE htblknowledgebaseattachments (
+    contentid nvarchar(150),
+    fileid int,
+    filename nvarchar(250),
+    kbid int,
+    mediatype nvarchar(250)
+);
+CREATE TABLE htblknowledgebasecategories (
+    categoryid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(250),
+    [color] nvarchar(20),
+    sortorder int,
+    useraccess bit DEFAULT 1
+);
+CREATE TABLE htblknowledgebasecategoriesLang (
+    categoryid int,
+    [language] int,
+    [name] nvarchar(250)
+);
+CREATE TABLE htblknowledgebasecategoriesteams (
+    categoryid int,
+    teamid int,
+    editaccess bit DEFAULT 0
+);
+CREATE TABLE htblknowledgebaseLang (
+    kbid int,
+    [language] int,
+    [name] nvarchar(500),
+    [message] ntext
+);
+CREATE TABLE htbllook (
+    [name] nvarchar(250),
+    showname bit DEFAULT 1,
+    nameshadow bit DEFAULT 0,
+    customheader bit DEFAULT 0,
+    singlebg int DEFAULT 1,
+    colorbg nvarchar(20),
+    colorgradient1 nvarchar(20),
+    colorgradient2 nvarchar(20),
+    colortext nvarchar(20),
+    font nvarchar(100),
+    selectedtabcolor nvarchar(20),
+    selectedtabtext nvarchar(20),
+    tabcolor nvarchar(20),
+    tabtext nvarchar(20)
+);
+CREATE TABLE htblnews (
+    newsid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [type] int,
+    [text] ntext,
+    [description] nvarchar(500),
+    enabled bit DEFAULT 1,
+    [sort] int
+);
+CREATE TABLE htblnewsLang (
+    newsid int,
+    [language] int,
+    [description] nvarchar(500),
+    [text] ntext
+);
+CREATE TABLE htblnotehistory (
+    [note] ntext,
+    noteid int,
+    userid int
+);
+CREATE TABLE htblnotes (
+    noteid INTEGER PRIMARY KEY AUTOINCREMENT,
+    ticketid int,
+    userid int,
+    [date] datetime DEFAULT (datetime('now','localtime')),
+    [note] ntext,
+    notetype int,
+    emailmessageid nvarchar(500),
+    servicechange bit DEFAULT 0,
+    subject nvarchar(500),
+    timeworked int,
+    timeworkeddate datetime,
+    timeworkeduserid int
+);
+CREATE TABLE htblnotificationschecked (
+    histid int,
+    userid int
+);
+CREATE TABLE htbloldticketdata (
+    changed datetime,
+    [description] nvarchar(500),
+    oldid int,
+    subject nvarchar(250),
+    ticketid int,
+    userid int
+);
+CREATE TABLE htblpriorities (
+    priority INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(250),
+    [color] nvarchar(20),
+    sortorder int
+);
+CREATE TABLE htblprioritiesLang (
+    priority int,
+    [language] int,
+    [name] nvarchar(250)
+);
+CREATE TABLE htblreports (
+    reportid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [title] nvarchar(250),
+    [query] ntext,
+    builtin bit DEFAULT 0
+);
+CREATE TABLE htblreportsLang (
+    reportid int,
+    [language] int,
+    [title] nvarchar(250)
+);
+CREATE TABLE htblsavedcustomfilters (
+    saveid INTEGER PRIMARY KEY AUTOINCREMENT,
+    amount int,
+    filterdata ntext,
+    sortorder int,
+    userid int
+);
+CREATE TABLE htblschedule (
+    scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
+    allday bit DEFAULT 0,
+    createdby int,
+    [date] datetime,
+    deleted bit DEFAULT 0,
+    [description] nvarchar(500),
+    enddate datetime,
+    processed bit DEFAULT 0,
+    [public] bit DEFAULT 0,
+    reminder int,
+    [status] int,
+    ticketid int,
+    [title] nvarchar(250),
+    typeid int
+);
+CREATE TABLE htblscheduleagents (
+    agentid int,
+    editallowed bit DEFAULT 0,
+    scheduleid int
+);
+CREATE TABLE htblscheduleinfo (
+    infoid INTEGER PRIMARY KEY AUTOINCREMENT,
+    infotype int,
+    scheduleid int,
+    userid int,
+    agentid int,
+    eventreminderid int,
+    checked bit DEFAULT 0,
+    nextreminder datetime,
+    [title] nvarchar(300),
+    datechanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE htblschedulerepeat (
+    repeatid INTEGER PRIMARY KEY AUTOINCREMENT,
+    amount int,
+    [day] int,
+    dayofmonth bit DEFAULT 0,
+    enddate datetime,
+    ends int,
+    occurrences int,
+    repeattype int,
+    scheduleid int,
+    weekdays nvarchar(50)
+);
+CREATE TABLE htblscheduleteams (
+    editallowed bit DEFAULT 0,
+    scheduleid int,
+    teamid int
+);
+CREATE TABLE htblscheduletypes (
+    typeid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(250),
+    [color] nvarchar(20),
+    agentavailable bit DEFAULT 0,
+    [default] bit DEFAULT 0
+);
+CREATE TABLE htblscheduletypesLang (
+    typeid int,
+    [language] int,
+    [name] nvarchar(250)
+);
+CREATE TABLE htblsetup (
+    firstrun bit DEFAULT 1,
+    defaultsourceid int DEFAULT 1,
+    disablenoteemails bit DEFAULT 0,
+    showagentnotes bit DEFAULT 1,
+    usecustomfolder bit DEFAULT 0,
+    attfolderpass nvarchar(500) DEFAULT '',
+    attfolderkeyhash int,
+    pasteventsdeletion int DEFAULT 180,
+    emailtickets bit DEFAULT 1,
+    defaulttickettype int DEFAULT 1,
+    defaultpriority int DEFAULT 2,
+    autoassign bit DEFAULT 0,
+    assigntoeditor bit DEFAULT 0,
+    assigntocreator bit DEFAULT 0,
+    assigntype int DEFAULT 1,
+    clientclose bit DEFAULT 1,
+    clientsaddemail bit DEFAULT 0,
+    showpriority bit DEFAULT 1,
+    autoticketlink bit DEFAULT 1,
+    ticketshover int DEFAULT 0,
+    selectunrelated bit DEFAULT 0,
+    selectsamelocation bit DEFAULT 0,
+    standarddeadline int DEFAULT 0,
+    editwarning int DEFAULT 0,
+    disablehelpdesk bit DEFAULT 0,
+    kbenabled bit DEFAULT 1,
+    kbagentonly bit DEFAULT 0,
+    allowkblinks bit DEFAULT 1,
+    maxkbarticles int DEFAULT 5,
+    showkbembeddedimages bit DEFAULT 1
+);
+CREATE TABLE htblshortcuts (
+    keyid INTEGER PRIMARY KEY AUTOINCREMENT,
+    code int,
+    [key] nvarchar(50),
+    effect nvarchar(250)
+);
+CREATE TABLE htblshortcutsLang (
+    keyid int,
+    [language] int,
+    effect nvarchar(250)
+);
+CREATE TABLE htblshownclientrelations (
+    relationtypeid int
+);
+CREATE TABLE htblsla (
+    slaid INTEGER PRIMARY KEY AUTOINCREMENT,
+    enabled bit DEFAULT 0,
+    hours int,
+    initial datetime,
+    [name] nvarchar(250),
+    resolved datetime,
+    sortorder int
+);
+CREATE TABLE htblslacompanies (
+    company nvarchar(250),
+    slaid int
+);
+CREATE TABLE htblsladepartments (
+    department nvarchar(250),
+    slaid int
+);
+CREATE TABLE htblslapriorities (
+    priority int,
+    slaid int
+);
+CREATE TABLE htblslasource (
+    slaid int,
+    sourceid int
+);
+CREATE TABLE htblslatickettypes (
+    slaid int,
+    tickettypeid int
+);
+CREATE TABLE htblslausers (
+    slaid int,
+    userid int
+);
+CREATE TABLE htblsource (
+    sourceid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(250),
+    [description] nvarchar(500),
+    icon nvarchar(250) DEFAULT ''
+);
+CREATE TABLE htblsourcelang (
+    sourceid int,
+    [language] int,
+    [name] nvarchar(250),
+    [description] nvarchar(500)
+);
+CREATE TABLE htblspecialrules (
+    ruleid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    [name] nvarchar(250),
+    sortorder int,
+    stopdispatching bit DEFAULT 0
+);
+CREATE TABLE htblspecialrulesactions (
+    actionid INTEGER PRIMARY KEY AUTOINCREMENT,
+    ruleid int,
+    [type] int,
+    typeid int
+);
+CREATE TABLE htblspecialrulesconditions (
+    conditionid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [condition] nvarchar(250),
+    ruleid int,
+    [text] ntext,
+    [type] int
+);
+CREATE TABLE htblspecialrulesLang (
+    [language] int,
+    [name] nvarchar(250),
+    ruleid int
+);
+CREATE TABLE htblspecialrulestaskagents (
+    agentid int,
+    editallowed bit DEFAULT 0,
+    ruletaskid int
+);
+CREATE TABLE htblspecialrulestasks (
+    ruletaskid INTEGER PRIMARY KEY AUTOINCREMENT,
+    allday bit DEFAULT 0,
+    [description] nvarchar(500),
+    minutesdelay int,
+    minutesrequired int,
+    ruleid int,
+    showtoteam bit DEFAULT 0,
+    [title] nvarchar(250),
+    typeid int
+);
+CREATE TABLE htblspecialrulestaskteams (
+    editallowed bit DEFAULT 0,
+    ruletaskid int,
+    teamid int
+);
+CREATE TABLE htblteams (
+    teamid INTEGER PRIMARY KEY AUTOINCREMENT,
+    teamname nvarchar(250),
+    [color] nvarchar(20),
+    img nvarchar(250) DEFAULT ''
+);
+CREATE TABLE htblteamsLang (
+    teamid int,
+    [language] int,
+    teamname nvarchar(250)
+);
+CREATE TABLE htbltemplatecategories (
+    categoryid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(250)
+);
+CREATE TABLE htbltemplates (
+    templateid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(250),
+    [text] ntext,
+    categoryid int
+);
+CREATE TABLE htbltemplatesLang (
+    templateid int,
+    [language] int,
+    [name] nvarchar(250),
+    [text] ntext
+);
+CREATE TABLE htblticket (
+    ticketid INTEGER PRIMARY KEY AUTOINCREMENT,
+    subject nvarchar(500),
+    [date] datetime DEFAULT (datetime('now','localtime')),
+    updated datetime DEFAULT (datetime('now','localtime')),
+    priority int,
+    ticketstateid int,
+    tickettypeid int,
+    fromuserid int,
+    agentid int,
+    sourceid int,
+    accountid int,
+    deadline datetime,
+    replyaddress nvarchar(500),
+    alias nvarchar(500),
+    aliasemail nvarchar(500),
+    extradata ntext,
+    clientconcerning int,
+    assetid int,
+    agentinitiated bit DEFAULT 0,
+    autoclose bit DEFAULT 0,
+    duplicateid int,
+    histid int,
+    userid_lastnote int,
+    lastuserreply datetime,
+    flagged bit DEFAULT 0,
+    flaggeddate datetime,
+    spam bit DEFAULT 0,
+    ispersonal bit DEFAULT 0,
+    ipaddress nvarchar(50),
+    resolvecalc bit DEFAULT 0,
+    slaname nvarchar(250),
+    slainitial datetime,
+    slaresolved datetime,
+    slabusiness bit DEFAULT 0,
+    websitechange bit DEFAULT 0
+);
+CREATE TABLE htblticketasset (
+    assetid int,
+    ticketid int
+);
+CREATE TABLE htblticketcustomfield (
+    ticketcustomfieldid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [data] ntext,
+    fieldid int,
+    ticketid int,
+    tickettypecustomfieldid int,
+    tickettypefieldid int
+);
+CREATE TABLE htblticketmerges (
+    newtid int,
+    oldtid int
+);
+CREATE TABLE htblticketsfilter (
+    filterid INTEGER PRIMARY KEY AUTOINCREMENT,
+    tablefilter nvarchar(250),
+    field nvarchar(250),
+    filtervalue nvarchar(4000),
+    operator nvarchar(50),
+    comparator nvarchar(50),
+    grouped int
+);
+CREATE TABLE htblticketssummary (
+    summaryid INTEGER PRIMARY KEY AUTOINCREMENT,
+    userid int,
+    customtime bit DEFAULT 0,
+    standardtime int,
+    time1 datetime,
+    time2 datetime,
+    endtoday bit DEFAULT 1,
+    agents nvarchar(4000),
+    tickettypes nvarchar(4000),
+    [sort] int,
+    [order] int,
+    amount int
+);
+CREATE TABLE htblticketssummaryfilter (
+    summaryid int,
+    filterid int,
+    filterorder int
+);
+CREATE TABLE htblticketstates (
+    ticketstateid INTEGER PRIMARY KEY AUTOINCREMENT,
+    statename nvarchar(250),
+    [color] nvarchar(20),
+    [description] nvarchar(500),
+    sortorder int,
+    [default] bit DEFAULT 0,
+    trackaswork bit DEFAULT 1,
+    replacementid int,
+    clientreplies int DEFAULT 0,
+    taskstate bit DEFAULT 0
+);
+CREATE TABLE htblticketstatesLang (
+    ticketstateid int,
+    [language] int,
+    statename nvarchar(250)
+);
+CREATE TABLE htblticketsubscribers (
+    agentid int,
+    subscriberid int,
+    ticketid int,
+    [type] int
+);
+CREATE TABLE htblticketteam (
+    teamid int,
+    ticketid int
+);
+CREATE TABLE htbltickettypecustomfield (
+    tickettypecustomfieldid INTEGER PRIMARY KEY AUTOINCREMENT,
+    tickettypeid int,
+    fieldid int,
+    orderindex int,
+    linked bit DEFAULT 0,
+    requiredoncreation bit DEFAULT 0,
+    requiredonclosing bit DEFAULT 0,
+    agentonly bit DEFAULT 0,
+    collapsed bit DEFAULT 0
+);
+CREATE TABLE htbltickettypes (
+    tickettypeid INTEGER PRIMARY KEY AUTOINCREMENT,
+    typename nvarchar(250),
+    icon nvarchar(250) DEFAULT '',
+    agentid int,
+    replacementid int,
+    enabled bit DEFAULT 1,
+    ignoredefaultstate bit DEFAULT 0,
+    timeworked bit DEFAULT 0,
+    initialdescription int DEFAULT 0,
+    extraticketoptions int DEFAULT 0,
+    initialpriority bit DEFAULT 0,
+    addccusers bit DEFAULT 0,
+    notetype int DEFAULT 1
+);
+CREATE TABLE htbltickettypesLang (
+    tickettypeid int,
+    [language] int,
+    typename nvarchar(250)
+);
+CREATE TABLE htbltickettypeteams (
+    tickettypeid int,
+    teamid int
+);
+CREATE TABLE htblticketuserrelation (
+    [date] datetime,
+    ticketid int,
+    [type] int,
+    userid int
+);
+CREATE TABLE htblusers (
+    userid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [username] nvarchar(250),
+    userdomain nvarchar(250),
+    [name] nvarchar(250),
+    email nvarchar(250),
+    upn nvarchar(250),
+    img nvarchar(250) DEFAULT '',
+    [description] nvarchar(500),
+    company nvarchar(250),
+    department nvarchar(250),
+    address nvarchar(500),
+    telephone nvarchar(100),
+    mobile nvarchar(100),
+    fax nvarchar(100),
+    info nvarchar(4000),
+    [password] nvarchar(500),
+    [language] int DEFAULT 1,
+    roleid int,
+    firstdayofweek int DEFAULT 1,
+    calendarview int DEFAULT 1,
+    ticketssort nvarchar(50) DEFAULT '10',
+    NoMailAsUser bit DEFAULT 0,
+    metrocolor nvarchar(20),
+    namelock bit DEFAULT 0,
+    emaillock bit DEFAULT 0,
+    descriptionlock bit DEFAULT 0,
+    companylock bit DEFAULT 0,
+    departmentlock bit DEFAULT 0,
+    addresslock bit DEFAULT 0,
+    telephonelock bit DEFAULT 0,
+    mobilelock bit DEFAULT 0,
+    faxlock bit DEFAULT 0
+);
+CREATE TABLE tblADComputers (
+    assetid int,
+    ou nvarchar(250)
+);
+CREATE TABLE tblADGroups (
+    adobjectid int,
+    [description] nvarchar(500),
+    [name] nvarchar(250)
+);
+CREATE TABLE tblADMembership (
+    childadobjectid int,
+    parentadobjectid int
+);
+CREATE TABLE tblADObjects (
+    adobjectid INTEGER PRIMARY KEY AUTOINCREMENT,
+    lastscanned datetime,
+    samaccountname nvarchar(250)
+);
+CREATE TABLE tblADusers (
+    aduserid INTEGER PRIMARY KEY AUTOINCREMENT,
+    address nvarchar(250),
+    adobjectid int,
+    city nvarchar(250),
+    company nvarchar(250),
+    country nvarchar(250),
+    department nvarchar(250),
+    [description] nvarchar(500),
+    displayname nvarchar(250),
+    email nvarchar(250),
+    fax nvarchar(250),
+    Lastchanged datetime,
+    manageradobjectid int,
+    mobile nvarchar(250),
+    [name] nvarchar(250),
+    ou nvarchar(250),
+    picture nvarchar(250),
+    street nvarchar(250),
+    telephone nvarchar(250),
+    upn nvarchar(250),
+    userdomain nvarchar(250),
+    [username] nvarchar(250),
+    whenchanged datetime,
+    whencreated datetime,
+    zip nvarchar(250)
+);
+CREATE TABLE tblAntivirus (
+    assetid int,
+    displayname nvarchar(250),
+    lastchanged datetime,
+    onaccessscanningenabled bit DEFAULT 0,
+    productuptodate bit DEFAULT 0
+);
+CREATE TABLE tblAssetComments (
+    commentid INTEGER PRIMARY KEY AUTOINCREMENT,
+    added datetime,
+    addedby nvarchar(250),
+    assetid int,
+    [comment] nvarchar(4000)
+);
+CREATE TABLE tblAssetCustom (
+    CustID INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    [State] int DEFAULT 1,
+    Lastchanged datetime DEFAULT (datetime('now','localtime')),
+    Manufacturer nvarchar(300),
+    Model nvarchar(300),
+    Serialnumber nvarchar(300),
+    SystemSku nvarchar(300),
+    Location nvarchar(300),
+    Building nvarchar(300),
+    Department nvarchar(300),
+    Branchoffice nvarchar(300),
+    Contact nvarchar(300),
+    OrderNumber nvarchar(300),
+    PurchaseDate datetime,
+    Warrantydate datetime,
+    Comments nvarchar(4000),
+    BarCode nvarchar(300),
+    DNSName nvarchar(300),
+    HTTPserver nvarchar(300),
+    HTTPSserver nvarchar(300),
+    HTTPtitle nvarchar(300),
+    FTPheader nvarchar(300),
+    SMTPheader nvarchar(300),
+    SSHserver nvarchar(300),
+    SNMPoid nvarchar(300),
+    PrinterStatus int,
+    PrintedPages int,
+    LastPatched datetime,
+    LastFullbackup datetime,
+    LastFullimage datetime,
+    PreventCleanup bit DEFAULT 0,
+    ManufacturerLock bit DEFAULT 0,
+    ModelLock bit DEFAULT 0,
+    SerialnumberLock bit DEFAULT 0,
+    LockSystemSku bit DEFAULT 0,
+    LocationLock bit DEFAULT 0,
+    ContactLock bit DEFAULT 0,
+    PurchasedateLock bit DEFAULT 0,
+    WarrantydateLock bit DEFAULT 0,
+    Custom1 nvarchar(300),
+    Custom2 nvarchar(300),
+    Custom3 nvarchar(300),
+    Custom4 nvarchar(300),
+    Custom5 nvarchar(300),
+    Custom6 nvarchar(300),
+    Custom7 nvarchar(300),
+    Custom8 nvarchar(300),
+    Custom9 nvarchar(300),
+    Custom10 nvarchar(300),
+    Custom11 nvarchar(300),
+    Custom12 nvarchar(300),
+    Custom13 nvarchar(300),
+    Custom14 nvarchar(300),
+    Custom15 nvarchar(300),
+    Custom16 nvarchar(300),
+    Custom17 nvarchar(300),
+    Custom18 nvarchar(300),
+    Custom19 nvarchar(300),
+    Custom20 nvarchar(300)
+);
+CREATE TABLE tblAssetDocs (
+    docid INTEGER PRIMARY KEY AUTOINCREMENT,
+    addedby nvarchar(250),
+    assetid int,
+    docguid nvarchar(150),
+    docname nvarchar(250)
+);
+CREATE TABLE tblAssetGroupLink (
+    assetgrouplinkid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetgroupid int,
+    assetid int
+);
+CREATE TABLE tblAssetGroups (
+    assetgroupid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetgroup nvarchar(250),
+    dynamic bit DEFAULT 0
+);
+CREATE TABLE tblAssetMacAddress (
+    assetid int,
+    mac nvarchar(250)
+);
+CREATE TABLE tblAssetMergeLinks (
+    newassetid int,
+    oldassetid int
+);
+CREATE TABLE tblAssetRelations (
+    relationid INTEGER PRIMARY KEY AUTOINCREMENT,
+    childassetid int,
+    comments nvarchar(4000),
+    lastchanged datetime,
+    parentassetid int,
+    posx int,
+    posy int,
+    startdate datetime,
+    [type] int
+);
+CREATE TABLE tblAssets (
+    AssetID INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetUnique nvarchar(300),
+    AssetName nvarchar(300),
+    Assettype int,
+    [Domain] nvarchar(150),
+    [Username] nvarchar(150),
+    Userdomain nvarchar(150),
+    [Description] nvarchar(500),
+    IPAddress nvarchar(50),
+    IPNumeric bigint,
+    Mac nvarchar(50),
+    FQDN nvarchar(300),
+    Processor nvarchar(300),
+    Memory int,
+    NrProcessors int,
+    Uptime decimal(18,0),
+    OScode nvarchar(150),
+    SP int,
+    Scanserver nvarchar(150),
+    LocationID int,
+    SiteID int,
+    Serviceversion nvarchar(50),
+    LsPushVersion nvarchar(50),
+    Firstseen datetime DEFAULT (datetime('now','localtime')),
+    Lastseen datetime DEFAULT (datetime('now','localtime')),
+    Lasttried datetime,
+    LastActiveScan datetime,
+    LastIPScan datetime,
+    LastWorkgroupScan datetime,
+    LastLsFallback datetime,
+    LastLsPush datetime,
+    LastScheduled datetime,
+    LastTriggered datetime,
+    Lastsaved datetime,
+    ManualMac bit DEFAULT 0,
+    AssetNameLock bit DEFAULT 0,
+    AssettypeLock bit DEFAULT 0,
+    DescriptionLock bit DEFAULT 0
+);
+CREATE TABLE tblAssetUserRelations (
+    relationid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetid int,
+    comments nvarchar(4000),
+    [name] nvarchar(250),
+    startdate datetime,
+    [type] int,
+    userdomain nvarchar(250),
+    [username] nvarchar(250)
+);
+CREATE TABLE tblBaseBoard (
+    assetid int,
+    manufacturer nvarchar(250),
+    product nvarchar(250)
+);
+CREATE TABLE tblCDROMDrive (
+    assetid int,
+    caption nvarchar(250),
+    drive nvarchar(250)
+);
+CREATE TABLE tblComputersystem (
+    assetid int,
+    domainrole int,
+    systemtype nvarchar(250)
+);
+CREATE TABLE tblConfigLog (
+    ConfigLogID INTEGER PRIMARY KEY AUTOINCREMENT,
+    [Date] datetime DEFAULT (datetime('now','localtime')),
+    [Username] nvarchar(150),
+    Userdomain nvarchar(150),
+    ActionID int,
+    [Description] nvarchar(4000),
+    OldValue nvarchar(4000),
+    NewValue nvarchar(4000),
+    ControlType nvarchar(50)
+);
+CREATE TABLE tblCPlogoninfo (
+    assetid int,
+    [domain] nvarchar(250),
+    [username] nvarchar(250)
+);
+CREATE TABLE tblcustdevprinter (
+    assetid int,
+    tonernr int
+);
+CREATE TABLE tblDomainroles (
+    domainrole int,
+    domainrolename nvarchar(250)
+);
+CREATE TABLE tblHyperVGuest (
+    hypervguestid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetid int,
+    lastchanged datetime
+);
+CREATE TABLE tblHyperVGuestNetwork (
+    hypervguestid int,
+    macaddress nvarchar(250)
+);
+CREATE TABLE tblLicenses (
+    licenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
+    licensecontact nvarchar(250),
+    licensecontract nvarchar(250),
+    licenseexpiration datetime,
+    licenseowner nvarchar(250),
+    licensetype int,
+    licensetypecomments nvarchar(250),
+    priceperlicense decimal(18,2),
+    softwarename nvarchar(250)
+);
+CREATE TABLE tblLinuxNetworkDetection (
+    assetid int,
+    ipv4 nvarchar(250),
+    ipv6 nvarchar(250),
+    mac nvarchar(250),
+    [name] nvarchar(250),
+    subnetmask nvarchar(250)
+);
+CREATE TABLE tblLinuxSystem (
+    assetid int,
+    osrelease nvarchar(250)
+);
+CREATE TABLE tblLoginLog (
+    LoginLogID INTEGER PRIMARY KEY AUTOINCREMENT,
+    [Date] datetime DEFAULT (datetime('now','localtime')),
+    Success bit DEFAULT 0,
+    IPAddress nvarchar(50),
+    [Username] nvarchar(300)
+);
+CREATE TABLE tblMacNetwork (
+    assetid int,
+    gateway nvarchar(250),
+    ipv4 nvarchar(250),
+    ipv4mask nvarchar(250),
+    mac nvarchar(250),
+    [name] nvarchar(250)
+);
+CREATE TABLE tblMacOSInfo (
+    assetid int,
+    systemversion nvarchar(250)
+);
+CREATE TABLE tblMacPartitions (
+    assetid int
+);
+CREATE TABLE tblNetwork (
+    assetid int,
+    defaultipgateway nvarchar(250),
+    [description] nvarchar(500),
+    ipaddress nvarchar(250),
+    ipenabled bit DEFAULT 0,
+    ipsubnet nvarchar(250),
+    macaddress nvarchar(250)
+);
+CREATE TABLE tblNtlog (
+    eventlogid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetid int,
+    eventcode int,
+    eventtype int,
+    logfileid int,
+    loguserid int,
+    messageid int,
+    sourcenameid int,
+    timegenerated datetime
+);
+CREATE TABLE tblNtlogFile (
+    logfileid INTEGER PRIMARY KEY AUTOINCREMENT,
+    logfile nvarchar(250)
+);
+CREATE TABLE tblNtlogMessage (
+    messageid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [message] ntext
+);
+CREATE TABLE tblNtlogSource (
+    sourcenameid INTEGER PRIMARY KEY AUTOINCREMENT,
+    sourcename nvarchar(250)
+);
+CREATE TABLE tblNtlogUser (
+    loguserid INTEGER PRIMARY KEY AUTOINCREMENT,
+    loguser nvarchar(250)
+);
+CREATE TABLE tblOperatingsystem (
+    assetid int,
+    caption nvarchar(250)
+);
+CREATE TABLE tblOsLicenses (
+    oslicenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
+    licensecontact nvarchar(250),
+    licenseowner nvarchar(250),
+    os nvarchar(250),
+    priceperlicense decimal(18,2)
+);
+CREATE TABLE tblOSSublicenseDocs (
+    docid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
+    doclink nvarchar(250),
+    docname nvarchar(250),
+    oslicenseidid int
+);
+CREATE TABLE tblOssubLicenses (
+    oslicensesubid INTEGER PRIMARY KEY AUTOINCREMENT,
+    os nvarchar(250),
+    oslicenseidid int
+);
+CREATE TABLE tblOSSublicensesOrders (
+    oslicensesuborderid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
+    licensekey nvarchar(250),
+    nrlicenses int,
+    orderdate datetime,
+    ordernumber nvarchar(300),
+    oslicenseidid int,
+    priceperlicense decimal(18,2)
+);
+CREATE TABLE tblPhysicalMemory (
+    AssetID int,
+    memorytype int
+);
+CREATE TABLE tblSNMPAssetMac (
+    assetid int,
+    assetmacaddress nvarchar(250),
+    ifindex int,
+    lastseen datetime,
+    online bit DEFAULT 0
+);
+CREATE TABLE tblSNMPIfTypes (
+    iftype int,
+    iftypename nvarchar(250)
+);
+CREATE TABLE tblSNMPInfo (
+    assetid int,
+    ifadminstatus int,
+    ifalias nvarchar(250),
+    ifdescription nvarchar(250),
+    ifindex int,
+    ifipaddress nvarchar(250),
+    ifmacaddress nvarchar(250),
+    ifmask nvarchar(250),
+    ifmtu int,
+    ifname nvarchar(250),
+    ifoperstatus int,
+    ifspeed bigint,
+    iftype int,
+    portname nvarchar(250),
+    uplink bit DEFAULT 0,
+    vlan nvarchar(250)
+);
+CREATE TABLE tblSoftware (
+    assetid int,
+    lastchanged datetime,
+    msi bit DEFAULT 0,
+    softid int,
+    softwareversion nvarchar(250)
+);
+CREATE TABLE tblSoftwareUni (
+    softid INTEGER PRIMARY KEY AUTOINCREMENT,
+    added datetime,
+    approved bit DEFAULT 0,
+    ostype nvarchar(250),
+    softwarename nvarchar(250),
+    softwarepublisher nvarchar(250)
+);
+CREATE TABLE tblSoundDevice (
+    assetid int,
+    caption nvarchar(250)
+);
+CREATE TABLE tblSqlDatabases (
+    datafilessizekb bigint,
+    logfilessizekb bigint,
+    logfilesusedsizekb bigint,
+    [name] nvarchar(250),
+    sqlserverid int
+);
+CREATE TABLE tblSqlLicenseDocs (
+    comments nvarchar(4000),
+    doclink nvarchar(250),
+    docname nvarchar(250),
+    licenseid int
+);
+CREATE TABLE tblSqlLicenses (
+    licenseid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
+    licensecontact nvarchar(250),
+    licenseexpiration datetime,
+    licenseowner nvarchar(250),
+    licensetype int,
+    licensetypecomments nvarchar(250),
+    [name] nvarchar(250),
+    nrofterms int,
+    priceperserver decimal(18,2),
+    priceperterm decimal(18,2),
+    sharedcal bit DEFAULT 0
+);
+CREATE TABLE tblSqlLicensesOrders (
+    licenseid int,
+    licenseorderid int
+);
+CREATE TABLE tblSqlLicensesServerOrders (
+    licenseid int,
+    licenseorderid int
+);
+CREATE TABLE tblSqlServers (
+    sqlserverid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetid int,
+    datapath nvarchar(250),
+    displayversion nvarchar(250),
+    fileversion nvarchar(250),
+    installpath nvarchar(250),
+    iswow64 bit DEFAULT 0,
+    [language] int,
+    servicename nvarchar(250),
+    skuname nvarchar(250),
+    splevel nvarchar(250),
+    [version] nvarchar(250)
+);
+CREATE TABLE tblSqlSubServers (
+    subserverid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetname nvarchar(250),
+    licenseid int,
+    [name] nvarchar(250)
+);
+CREATE TABLE tblState (
+    [State] int,
+    Statename nvarchar(100)
+);
+CREATE TABLE tblSublicenseDocs (
+    docid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
+    doclink nvarchar(250),
+    docname nvarchar(250),
+    licenseidid int
+);
+CREATE TABLE tblSublicenses (
+    licensesubid INTEGER PRIMARY KEY AUTOINCREMENT,
+    licenseidid int,
+    softwarename nvarchar(250),
+    softwarepublisher nvarchar(250),
+    softwareversion nvarchar(250)
+);
+CREATE TABLE tblSublicensesOrders (
+    licensesuborderid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
+    licenseidid int,
+    licensekey nvarchar(250),
+    nrlicenses int,
+    orderdate datetime,
+    ordernumber nvarchar(300),
+    priceperlicense decimal(18,2)
+);
+CREATE TABLE tblUps (
+    agentsoftwareversion nvarchar(250),
+    alarmspresent nvarchar(250),
+    assetid int,
+    batterycurrent nvarchar(250),
+    batterystatus int,
+    batterytemperature nvarchar(250),
+    batteryvoltage nvarchar(250),
+    estimatedchargeremaining int,
+    estimatedminutesremaining int,
+    secondsonbattery int,
+    upssoftwareversion nvarchar(250)
+);
+CREATE TABLE tblUptime (
+    assetid int,
+    eventtime datetime,
+    eventtype int
+);
+CREATE TABLE tblVideoController (
+    adaptercompatibility nvarchar(250),
+    adapterram bigint,
+    assetid int,
+    caption nvarchar(250)
+);
+CREATE TABLE tblvmwaredisk (
+    assetid int
+);
+CREATE TABLE tblVmwareGuest (
+    guestid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetid int,
+    cpucount int,
+    isrunning bit DEFAULT 0,
+    lastchanged datetime,
+    memory int,
+    [name] nvarchar(250),
+    toolsrunningstatus nvarchar(250),
+    toolsstatus nvarchar(250),
+    toolsversion nvarchar(250),
+    toolsversionstatus nvarchar(250)
+);
+CREATE TABLE tblVmwareGuestNetwork (
+    guestid int,
+    Lastchanged datetime,
+    macaddress nvarchar(250)
+);
+CREATE TABLE tblvmwareinfo (
+    assetid int
+);
+CREATE TABLE tblVmwareNetwork (
+    assetid int,
+    ipaddress nvarchar(250),
+    mac nvarchar(250),
+    [name] nvarchar(250),
+    subnet nvarchar(250)
+);
+CREATE TABLE tblVproAMT (
+    assetid int,
+    defaultttl nvarchar(250),
+    https bit DEFAULT 0,
+    httpversion nvarchar(250),
+    rmcppingstatus nvarchar(250),
+    rmcppingversion nvarchar(250)
+);
+CREATE TABLE tblWarranty (
+    warrantyid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetid int,
+    lastwarrantysuccess datetime,
+    purchasecountry nvarchar(250),
+    shipdate datetime
+);
+CREATE TABLE tblWarrantyDetails (
+    servicetype nvarchar(250),
+    warrantyenddate datetime,
+    warrantyid int,
+    warrantystartdate datetime
+);
+CREATE TABLE tsysactions (
+    actionid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [action] nvarchar(250),
+    advanced bit DEFAULT 0,
+    confirmation bit DEFAULT 0,
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    icon nvarchar(250),
+    ishyperlink bit DEFAULT 0,
+    sortorder int
+);
+CREATE TABLE tsysadmins (
+    id INTEGER PRIMARY KEY AUTOINCREMENT,
+    adminname nvarchar(250),
+    [domain] nvarchar(250)
+);
+CREATE TABLE tsysAdsischedule (
+    scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
+    day1 bit DEFAULT 0,
+    day1time datetime,
+    day2 bit DEFAULT 0,
+    day2time datetime,
+    day3 bit DEFAULT 0,
+    day3time datetime,
+    day4 bit DEFAULT 0,
+    day4time datetime,
+    day5 bit DEFAULT 0,
+    day5time datetime,
+    day6 bit DEFAULT 0,
+    day6time datetime,
+    day7 bit DEFAULT 0,
+    day7time datetime,
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    errortext nvarchar(4000),
+    lastscanned datetime,
+    netbiosdomain nvarchar(250),
+    scannow bit DEFAULT 0,
+    scantarget nvarchar(250),
+    scantype int,
+    servername nvarchar(250)
+);
+CREATE TABLE tsysAlertSchedule (
+    alertid int,
+    scheduleid int
+);
+CREATE TABLE tsysantivirus (
+    software nvarchar(250)
+);
+CREATE TABLE tsysApiKeys (
+    keyid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [description] nvarchar(500),
+    [key] nvarchar(250)
+);
+CREATE TABLE tsysASDomains (
+    [description] nvarchar(500),
+    domainname nvarchar(250),
+    enabled bit DEFAULT 0,
+    errortext nvarchar(4000),
+    lastscanned datetime,
+    netbiosname nvarchar(250),
+    scannow bit DEFAULT 0,
+    servername nvarchar(250)
+);
+CREATE TABLE tsysASOU (
+    ou nvarchar(250),
+    servername nvarchar(250)
+);
+CREATE TABLE tsysASServers (
+    activescanning bit DEFAULT 0,
+    ActiveScanningInterval int,
+    ActiveScanningMaxRescanTime int,
+    ActiveScanningMinRescanTime int,
+    assetgroupsscannow bit DEFAULT 0,
+    clearqueue bit DEFAULT 0,
+    computerscanned nvarchar(250),
+    concurrentthreads int,
+    day1rep nvarchar(250),
+    day2rep nvarchar(250),
+    day3rep nvarchar(250),
+    day4rep nvarchar(250),
+    day5rep nvarchar(250),
+    day6rep nvarchar(250),
+    day7rep nvarchar(250),
+    delcomp bit DEFAULT 0,
+    delcompdays int,
+    delconfigurationlogdays int,
+    deldeploymentlogdays int,
+    deleventdays int,
+    delhist bit DEFAULT 0,
+    delhistdays int,
+    delloginlogdays int,
+    dellogoninfo bit DEFAULT 0,
+    delsyslogdays int,
+    deluptimedays int,
+    dnsname nvarchar(300),
+    dofallbackscanning bit DEFAULT 0,
+    enableproxy bit DEFAULT 0,
+    enableproxyauth bit DEFAULT 0,
+    enablewarrantyscanning bit DEFAULT 0,
+    encryptionkeyhash int,
+    endip nvarchar(50),
+    evfailure bit DEFAULT 0,
+    evinfo bit DEFAULT 0,
+    evsuccess bit DEFAULT 0,
+    evwarning bit DEFAULT 0,
+    ipscannow bit DEFAULT 0,
+    ipscanthreads int,
+    kbagentonly bit DEFAULT 0,
+    kbenabled bit DEFAULT 0,
+    listenport int,
+    mailserver bit DEFAULT 0,
+    makeactive bit DEFAULT 0,
+    maxdeploymentthreads int,
+    naadcomp bit DEFAULT 0,
+    nacomp bit DEFAULT 0,
+    nacompdays int,
+    nadicomp bit DEFAULT 0,
+    proxydomain nvarchar(250),
+    proxylogin nvarchar(250),
+    proxyname nvarchar(250),
+    proxypassword nvarchar(250),
+    proxypasswordkeyhash int,
+    proxyport int,
+    proxytimeout int,
+    refradcomp bit DEFAULT 0,
+    refradusers bit DEFAULT 0,
+    renamedcomputerdetection bit DEFAULT 0,
+    rmadcomp bit DEFAULT 0,
+    rmaduser bit DEFAULT 0,
+    rmdicomp bit DEFAULT 0,
+    rmdiuser bit DEFAULT 0,
+    scanhistorydays int,
+    servername nvarchar(250),
+    servicelastpolled datetime,
+    servicestarted datetime,
+    startip nvarchar(50),
+    [version] nvarchar(250),
+    workgroupscanning bit DEFAULT 0
+);
+CREATE TABLE tsysassetgroupfilter (
+    filterid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetgroupid int,
+    compare nvarchar(250),
+    comparevalue nvarchar(250),
+    operator nvarchar(250),
+    versioncomparevalue nvarchar(250)
+);
+CREATE TABLE tsysAssetGroupScan (
+    assetgroupscanid INTEGER PRIMARY KEY AUTOINCREMENT,
+    asipend nvarchar(250),
+    assetgroupid int,
+    assettype int,
+    day1 bit DEFAULT 0,
+    day1time datetime,
+    day2 bit DEFAULT 0,
+    day2time datetime,
+    day3 bit DEFAULT 0,
+    day3time datetime,
+    day4 bit DEFAULT 0,
+    day4time datetime,
+    day5 bit DEFAULT 0,
+    day5time datetime,
+    day6 bit DEFAULT 0,
+    day6time datetime,
+    day7 bit DEFAULT 0,
+    day7time datetime,
+    [description] nvarchar(500),
+    dns bit DEFAULT 0,
+    enabled bit DEFAULT 0,
+    lastassettypescan datetime,
+    minutes int,
+    recurring bit DEFAULT 0,
+    report nvarchar(250),
+    scannow bit DEFAULT 0,
+    servername nvarchar(250),
+    [type] int,
+    waittime int
+);
+CREATE TABLE tsysassetlinks (
+    assetlink nvarchar(250),
+    vendor nvarchar(250)
+);
+CREATE TABLE tsysAssetRelationTypes (
+    relationtypeid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [name] nvarchar(250),
+    relationtypeicon10 nvarchar(250),
+    relationtypeicon16 nvarchar(250),
+    reversename nvarchar(250),
+    standard bit DEFAULT 0
+);
+CREATE TABLE tsysAssetTypeExclude (
+    assettype int,
+    [comment] nvarchar(4000),
+    scanserver nvarchar(250),
+    servername nvarchar(250)
+);
+CREATE TABLE tsysAssetTypes (
+    AssetType int,
+    AssetTypename nvarchar(150),
+    AssetTypeIcon10 nvarchar(150),
+    AssetTypeIcon16 nvarchar(150),
+    AssetTypeIcon48 nvarchar(150)
+);
+CREATE TABLE tsysASSites (
+    netbiosname nvarchar(250),
+    servername nvarchar(250),
+    sitename nvarchar(250)
+);
+CREATE TABLE tsysASWorkgroups (
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    errortext nvarchar(4000),
+    lastscanned datetime,
+    scannow bit DEFAULT 0,
+    servername nvarchar(250),
+    workgroup nvarchar(250)
+);
+CREATE TABLE tsysconfig (
+    Config nvarchar(10),
+    SchemaVersion int,
+    ServerCurrentlyUpdating nvarchar(250),
+    Firstrun bit DEFAULT 1,
+    adminlogin bit DEFAULT 1,
+    WebsiteAccess nvarchar(4000) DEFAULT '',
+    DefaultLanguage int DEFAULT 1,
+    LanguageUpdate int DEFAULT 0,
+    showbanner bit DEFAULT 0,
+    banner nvarchar(500) DEFAULT '',
+    showrolechanges bit DEFAULT 0,
+    rebuildTicketIndex bit DEFAULT 0,
+    rebuildKBIndex bit DEFAULT 0,
+    ForceHttps bit DEFAULT 0,
+    Reportrefresh int DEFAULT 60,
+    assetdashboard bit DEFAULT 1,
+    assetstate nvarchar(50),
+    Actionpath nvarchar(250) DEFAULT '',
+    Qrcodehostname nvarchar(250) DEFAULT '',
+    wolport int DEFAULT 9,
+    UpdateCheck bit DEFAULT 1,
+    Lastupdatecheck datetime,
+    Licensekey nvarchar(4000) DEFAULT '',
+    Trialmode bit DEFAULT 0,
+    Trialdateto datetime,
+    MassEditInfo bit DEFAULT 1,
+    UseFileEncryption bit DEFAULT 0,
+    DoNotShrinkLogFiles bit DEFAULT 0,
+    DeploymentRunMode int DEFAULT 0,
+    DefaultPackageShare nvarchar(250) DEFAULT '',
+    DefaultShareUsername nvarchar(250) DEFAULT '',
+    DefaultSharePassword nvarchar(500) DEFAULT '',
+    DefaultShareKeyHash int
+);
+CREATE TABLE tsysCredentials (
+    credid INTEGER PRIMARY KEY AUTOINCREMENT,
+    blank bit DEFAULT 0,
+    credname nvarchar(250),
+    credtype int,
+    flags bit DEFAULT 0,
+    globalkey nvarchar(250),
+    keyhash int,
+    [password] nvarchar(250),
+    password2 nvarchar(250),
+    sshkey ntext,
+    [username] nvarchar(250)
+);
+CREATE TABLE tsysCurrentScans (
+    priority bit DEFAULT 0,
+    scanid int,
+    scanserver nvarchar(250),
+    scantype int,
+    target nvarchar(250)
+);
+CREATE TABLE tsysCustomFieldTypes (
+    typeid int,
+    typename nvarchar(250)
+);
+CREATE TABLE TsysCustomLayout (
+    loginlogo nvarchar(250) DEFAULT '',
+    showloginheader bit DEFAULT 0,
+    loginheaderimg nvarchar(250) DEFAULT '',
+    loginheadercolor nvarchar(20) DEFAULT '',
+    loginheaderheight int DEFAULT 0,
+    showloginmessage bit DEFAULT 0,
+    loginmessage nvarchar(4000) DEFAULT '',
+    loginmessagecolor nvarchar(20) DEFAULT '',
+    loginmessageposition int DEFAULT 0,
+    showloginfooter bit DEFAULT 0,
+    loginfooterimg nvarchar(250) DEFAULT '',
+    loginfootertext nvarchar(4000) DEFAULT '',
+    loginfootercolor nvarchar(20) DEFAULT '',
+    loginfootertextcolor nvarchar(20) DEFAULT '',
+    loginfooterheight int DEFAULT 0
+);
+CREATE TABLE tsysCustomNames (
+    customname nvarchar(250),
+    displayname nvarchar(250),
+    info nvarchar(250),
+    [type] int,
+    [values] nvarchar(4000)
+);
+CREATE TABLE tsysDBObjects (
+    DBobjName nvarchar(250),
+    Displayname nvarchar(250),
+    [Query] ntext,
+    Remove bit DEFAULT 0
+);
+CREATE TABLE tsysDomainControllers (
+    domaincontrollerid INTEGER PRIMARY KEY AUTOINCREMENT,
+    domaincontrollerdns nvarchar(250),
+    domainnetbios nvarchar(250),
+    servername nvarchar(250)
+);
+CREATE TABLE tsysDomainCredentials (
+    credid int,
+    domainname nvarchar(250),
+    isworkgroup bit DEFAULT 0,
+    priority int
+);
+CREATE TABLE tsysDomainExclude (
+    [comment] nvarchar(4000),
+    [domain] nvarchar(250),
+    domainname nvarchar(250),
+    servername nvarchar(250)
+);
+CREATE TABLE tsysDoNotScan (
+    assetname nvarchar(250),
+    [comment] nvarchar(4000),
+    servername nvarchar(250)
+);
+CREATE TABLE tsyserrors (
+    errorid INTEGER PRIMARY KEY AUTOINCREMENT,
+    errortype int,
+    errormsg nvarchar(4000),
+    added datetime DEFAULT (datetime('now','localtime')),
+    Scanserver nvarchar(150)
+);
+CREATE TABLE tsyserrortype (
+    errorname nvarchar(250),
+    errortype int
+);
+CREATE TABLE tsysEventAlerts (
+    alertname nvarchar(250)
+);
+CREATE TABLE tsyseventignore (
+    ignoreid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [comment] nvarchar(4000),
+    eventcode int,
+    sourcename nvarchar(250)
+);
+CREATE TABLE tsysFiles (
+    fileid INTEGER PRIMARY KEY AUTOINCREMENT,
+    enabled bit DEFAULT 0,
+    searchfile nvarchar(250),
+    versionid int
+);
+CREATE TABLE tsyshisttables (
+    display nvarchar(250)
+);
+CREATE TABLE tsysIPExclude (
+    [comment] nvarchar(4000),
+    ipaddress nvarchar(250),
+    servername nvarchar(250)
+);
+CREATE TABLE tsysIPLocations (
+    LocationID int,
+    IPLocation nvarchar(300),
+    StartIP nvarchar(50),
+    EndIP nvarchar(50),
+    SharePassword nvarchar(500),
+    ShareKeyHash int
+);
+CREATE TABLE tsysIPRangeCredentials (
+    credid int,
+    iprangeid int,
+    priority int
+);
+CREATE TABLE tsysIPScanRanges (
+    iprangeid INTEGER PRIMARY KEY AUTOINCREMENT,
+    day1 bit DEFAULT 0,
+    day1time datetime,
+    day2 bit DEFAULT 0,
+    day2time datetime,
+    day3 bit DEFAULT 0,
+    day3time datetime,
+    day4 bit DEFAULT 0,
+    day4time datetime,
+    day5 bit DEFAULT 0,
+    day5time datetime,
+    day6 bit DEFAULT 0,
+    day6time datetime,
+    day7 bit DEFAULT 0,
+    day7time datetime,
+    [description] nvarchar(500),
+    dontping bit DEFAULT 0,
+    enabled bit DEFAULT 0,
+    ipend nvarchar(250),
+    ipignoreknownwindows bit DEFAULT 0,
+    ipignorewindows bit DEFAULT 0,
+    ipstart nvarchar(250),
+    lastipscan datetime,
+    minutes int,
+    nossh bit DEFAULT 0,
+    pingtimeout int,
+    recurring bit DEFAULT 0,
+    savepingedip bit DEFAULT 0,
+    scannow bit DEFAULT 0,
+    servername nvarchar(250),
+    sipport int,
+    sshport int,
+    waittime int
+);
+CREATE TABLE tsysLanguages (
+    LanguageId INTEGER PRIMARY KEY AUTOINCREMENT,
+    [Name] nvarchar(100),
+    EnglishName nvarchar(100),
+    LanguageCode nvarchar(10),
+    Supported bit DEFAULT 0,
+    Enabled bit DEFAULT 0
+);
+CREATE TABLE tsysLastScan (
+    assetid int,
+    cfgcode nvarchar(250),
+    lasttime datetime
+);
+CREATE TABLE tsyslicensetype (
+    licensetype int
+);
+CREATE TABLE tsyslogschedule (
+    scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    everyx int,
+    everyxvalue int,
+    lastscanned datetime,
+    netbiosdomain nvarchar(250),
+    scannow bit DEFAULT 0,
+    scantarget nvarchar(250),
+    scantype int,
+    servername nvarchar(250),
+    targettype int
+);
+CREATE TABLE tsysMailConfig (
+    servername nvarchar(250),
+    smtppassword nvarchar(250),
+    smtppasswordkeyhash int
+);
+CREATE TABLE tsysMailgroups (
+    mailgroup nvarchar(250)
+);
+CREATE TABLE tsysMemoryTypes (
+    memoryname nvarchar(250),
+    memorytype int
+);
+CREATE TABLE tsysOIDlookup (
+    lookupid INTEGER PRIMARY KEY AUTOINCREMENT,
+    itemtype int,
+    model nvarchar(250),
+    oid nvarchar(150)
+);
+CREATE TABLE tsysOS (
+    oscode nvarchar(150),
+    osname nvarchar(250),
+    sortorder int
+);
+CREATE TABLE tsysPackageExecution (
+    lastrun datetime,
+    packagescheduleid int,
+    scanserver nvarchar(250)
+);
+CREATE TABLE tsysPackageLogs (
+    AssetID int,
+    packageid int,
+    servername nvarchar(250)
+);
+CREATE TABLE tsysPackages (
+    packageid INTEGER PRIMARY KEY AUTOINCREMENT,
+    changedby nvarchar(250),
+    createdby nvarchar(250),
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    lastchanged datetime,
+    packagename nvarchar(250),
+    rescan bit DEFAULT 0,
+    runmode int,
+    shutdownoption int,
+    shutdowntime int,
+    timeout int
+);
+CREATE TABLE tsysPackageSchedule (
+    packagescheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
+    assetgroupid int,
+    creationdate datetime,
+    creator nvarchar(250),
+    deployafterscan bit DEFAULT 0,
+    enabled bit DEFAULT 0,
+    executor nvarchar(250),
+    filters ntext,
+    haschanged bit DEFAULT 0,
+    linktype int,
+    modificationdate datetime,
+    modifier nvarchar(250),
+    packageid int,
+    reportparams ntext,
+    reportquery nvarchar(250),
+    retrydate datetime,
+    retrytime int,
+    runmode int,
+    runnow bit DEFAULT 0,
+    scheduleid int,
+    visible bit DEFAULT 0,
+    wol bit DEFAULT 0,
+    woltime datetime
+);
+CREATE TABLE tsysPackageScheduleAsset (
+    assetid int,
+    scheduleid int
+);
+CREATE TABLE tsysPackageStepConditionLinks (
+    conditionnameid int,
+    conditiontypeid int
+);
+CREATE TABLE tsysPackageStepConditionNames (
+    conditionname nvarchar(250),
+    conditionnameid int
+);
+CREATE TABLE tsysPackageStepConditions (
+    conditionid INTEGER PRIMARY KEY AUTOINCREMENT,
+    conditionnameid int,
+    conditiontypeid int,
+    packagestepid int,
+    specificationone nvarchar(250),
+    specificationtwo nvarchar(250),
+    [value] nvarchar(4000)
+);
+CREATE TABLE tsysPackageStepConditionTypes (
+    conditiontypeid int,
+    typename nvarchar(250)
+);
+CREATE TABLE tsysPackageSteps (
+    packagestepid INTEGER PRIMARY KEY AUTOINCREMENT,
+    commandline nvarchar(250),
+    editmode int,
+    exitcodes nvarchar(250),
+    msiname nvarchar(250),
+    msiparameters nvarchar(250),
+    msiversion nvarchar(250),
+    onfailure int,
+    onsuccess int,
+    packageid int,
+    parameters nvarchar(250),
+    [path] nvarchar(250),
+    stepname nvarchar(250),
+    stepnr int,
+    steptype int
+);
+CREATE TABLE tsysPackageStepTypes (
+    steptype int,
+    steptypename nvarchar(250)
+);
+CREATE TABLE tsyspages (
+    pageid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [image] nvarchar(250),
+    pagename nvarchar(250)
+);
+CREATE TABLE tsysPermissions (
+    PermissionID int
+);
+CREATE TABLE tsysRegistry (
+    regid INTEGER PRIMARY KEY AUTOINCREMENT,
+    enabled bit DEFAULT 0,
+    regpath nvarchar(250),
+    regvalue nvarchar(250),
+    rootkey nvarchar(100)
+);
+CREATE TABLE tsysRemoteDatabases (
+    remotedatabaseid INTEGER PRIMARY KEY AUTOINCREMENT,
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    [IP/DNS] nvarchar(250),
+    [password] nvarchar(250),
+    port int,
+    runnow bit DEFAULT 0,
+    scheduleid int
+);
+CREATE TABLE tsysreportpages (
+    pageid INTEGER PRIMARY KEY AUTOINCREMENT,
+    homepageid int,
+    homepagequery nvarchar(250),
+    priority int,
+    showcolor bit DEFAULT 0,
+    sortorder int
+);
+CREATE TABLE tsysreports (
+    changedby nvarchar(250),
+    created datetime,
+    createdby nvarchar(250),
+    lastchanged datetime,
+    lastrun datetime,
+    reportquery nvarchar(250),
+    reporttitle nvarchar(250),
+    sendmail bit DEFAULT 0,
+    total int
+);
+CREATE TABLE tsysRoleMembers (
+    MemberID INTEGER PRIMARY KEY AUTOINCREMENT,
+    RoleID int,
+    Member nvarchar(250)
+);
+CREATE TABLE tsysRolePermissions (
+    RolePermissionID INTEGER PRIMARY KEY AUTOINCREMENT,
+    RoleID int,
+    PermissionID int
+);
+CREATE TABLE tsysRoles (
+    RoleID INTEGER PRIMARY KEY AUTOINCREMENT,
+    [Name] nvarchar(250),
+    [Default] bit DEFAULT 0
+);
+CREATE TABLE tsysscanqueue (
+    queueid INTEGER PRIMARY KEY AUTOINCREMENT,
+    scantarget nvarchar(250),
+    servername nvarchar(250),
+    [type] int
+);
+CREATE TABLE tsysSchedule (
+    scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
+    executionmode nvarchar(50),
+    interval bigint,
+    lastrun datetime,
+    monthdays int,
+    schedulename nvarchar(250),
+    starttime datetime,
+    weekdays nvarchar(50)
+);
+CREATE TABLE tsysSerials (
+    serialid INTEGER PRIMARY KEY AUTOINCREMENT,
+    enabled bit DEFAULT 0,
+    product nvarchar(250),
+    regkey nvarchar(250),
+    [value] nvarchar(4000),
+    variations nvarchar(250)
+);
+CREATE TABLE tsysSqlLicenseTypes (
+    licensetype int
+);
+CREATE TABLE tsysUniqueIPCredentials (
+    credid int,
+    ipaddress nvarchar(250),
+    priority int
+);
+CREATE TABLE tsysUniqueWindowsCredentials (
+    assetunique nvarchar(250),
+    credid int
+);
+CREATE TABLE tsysUpdate (
+    Config int,
+    TsysConfig datetime,
+    HelpDeskConfig datetime,
+    HelpDeskMailConfig datetime,
+    OutgoingEmailTemplates datetime,
+    AgentOptions datetime,
+    webroleChanges datetime,
+    License datetime,
+    Productkeys datetime,
+    Proxy datetime,
+    [Data] datetime,
+    Files datetime,
+    Registry datetime,
+    OidLookup datetime,
+    EventsIgnore datetime,
+    LogSchedule datetime,
+    Waittime datetime,
+    Deployment datetime,
+    CredentialMappings datetime,
+    AssetGroupScan datetime,
+    DomainUserScanning datetime,
+    ScheduledComputerScanning datetime,
+    IpScanRanges datetime,
+    IpExcluxions datetime,
+    DomainExclusions datetime,
+    AssetTypeExclusions datetime,
+    DoNotScan datetime,
+    AsDomains datetime,
+    AsWorkgroups datetime,
+    AsServers datetime,
+    AsOU datetime,
+    ASSites datetime
+);
+CREATE TABLE tsysuseractions (
+    [action] nvarchar(250),
+    advanced bit DEFAULT 0,
+    confirmation bit DEFAULT 0,
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    icon nvarchar(250),
+    sortorder int
+);
+CREATE TABLE tsysUserSchedule (
+    scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
+    day1 bit DEFAULT 0,
+    day1time datetime,
+    day2 bit DEFAULT 0,
+    day2time datetime,
+    day3 bit DEFAULT 0,
+    day3time datetime,
+    day4 bit DEFAULT 0,
+    day4time datetime,
+    day5 bit DEFAULT 0,
+    day5time datetime,
+    day6 bit DEFAULT 0,
+    day6time datetime,
+    day7 bit DEFAULT 0,
+    day7time datetime,
+    [description] nvarchar(500),
+    enabled bit DEFAULT 0,
+    errortext nvarchar(4000),
+    lastscanned datetime,
+    netbiosdomain nvarchar(250),
+    scannow bit DEFAULT 0,
+    scantarget nvarchar(250),
+    servername nvarchar(250)
+);
+CREATE TABLE tsysvendorlogos (
+    logo nvarchar(250),
+    vendor nvarchar(250)
+);
+CREATE TABLE tsysWaittime (
+    cfgcode nvarchar(250),
+    cfgname nvarchar(250),
+    trackchanges bit DEFAULT 0,
+    waitdays int
+);
+CREATE TABLE tsysWarrantyQueue (
+    AssetID int,
+    Added datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tsysWebControls (
+    canedit bit DEFAULT 0,
+    controlid int,
+    controlname nvarchar(250),
+    disablehelpdesk bit DEFAULT 0,
+    icon nvarchar(250),
+    isdefault bit DEFAULT 0,
+    nohelpdesk bit DEFAULT 0,
+    [path] nvarchar(250),
+    preload bit DEFAULT 0
+);
+CREATE TABLE tsysWebRoles (
+    authid int,
+    authmembers nvarchar(250)
+);
+CREATE TABLE tsysWebTabControls (
+    TabControlID INTEGER PRIMARY KEY AUTOINCREMENT,
+    TabID int,
+    ControlID int,
+    RowID int,
+    ColumnID int,
+    [State] ntext
+);
+CREATE TABLE tsysWebTabs (
+    TabID INTEGER PRIMARY KEY AUTOINCREMENT,
+    TabName nvarchar(250),
+    PageID int,
+    TemplateID int,
+    Sortorder int,
+    GlobalTabs bit DEFAULT 0,
+    Helpdesk bit DEFAULT 0
+);
+CREATE TABLE tsysWebUsers (
+    PageID INTEGER PRIMARY KEY AUTOINCREMENT,
+    [Username] nvarchar(250),
+    DateFormat nvarchar(20),
+    sortascending bit DEFAULT 0
+);
+CREATE TABLE tsysWebUsersGlobalTabs (
+    PageID int,
+    TabID int,
+    Sortorder int
+);
+
+-- Rows of a fresh install
+INSERT INTO tsysconfig (Config, SchemaVersion, Firstrun, adminlogin, WebsiteAccess, DefaultLanguage, LanguageUpdate, showbanner, banner, showrolechanges, rebuildTicketIndex, rebuildKBIndex, ForceHttps, Reportrefresh, assetdashboard, UpdateCheck, Trialmode, MassEditInfo)
+VALUES ('LSW', 134, 1, 1, '', 1, 0, 0, '', 0, 0, 0, 0, 60, 1, 1, 0, 1);
+INSERT INTO tsysUpdate (Config) VALUES (1);
+INSERT INTO TsysCustomLayout (loginlogo, showloginheader, showloginmessage, showloginfooter) VALUES ('', 0, 0, 0);
+INSERT INTO tsysLanguages (LanguageId, Name, EnglishName, LanguageCode, Supported, Enabled) VALUES (1, 'English', 'English', 'ENG', 1, 1);
+INSERT INTO tblState (State, Statename) VALUES (1, 'Active'), (2, 'Non-active');
+INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10, AssetTypeIcon16, AssetTypeIcon48) VALUES
+(-1, 'Windows', 'windows10.png', 'windows16.png', 'windows48.png'),
+(11, 'Linux', 'linux10.png', 'linux16.png', 'linux48.png'),
+(12, 'Unix', 'unix10.png', 'unix16.png', 'unix48.png'),
+(13, 'Apple Mac', 'mac10.png', 'mac16.png', 'mac48.png'),
+(16, 'Printer', 'printer10.png', 'printer16.png', 'printer48.png'),
+(21, 'VMware', 'vmware10.png', 'vmware16.png', 'vmware48.png'),
+(66, 'Location', 'location10.png', 'location16.png', 'location48.png');
+INSERT INTO tblDomainroles (domainrole, domainrolename) VALUES (0, 'Standalone Workstation'), (1, 'Member Workstation'), (2, 'Standalone Server'),
+(3, 'Member Server'), (4, 'Backup Domain Controller'), (5, 'Primary Domain Controller');
+INSERT INTO tsysPermissions (PermissionID) VALUES (0), (1), (2), (3), (4), (5), (6), (7), (8), (9), (10), (11), (12), (13), (14), (15), (16), (17),
+(18), (19), (20), (21), (22), (23), (24), (26), (27), (28), (29), (30), (31), (32), (33), (34), (35), (36), (37), (38), (39), (40), (41), (42),
+(43), (44), (45), (46), (47), (48), (49), (53), (54);
+INSERT INTO tsysRoles (RoleID, Name, [Default]) VALUES (1, 'Administrator', 0);
+INSERT INTO tsysRolePermissions (RoleID, PermissionID) SELECT 1, PermissionID FROM tsysPermissions;
+INSERT INTO htblusers (userid, username, userdomain, name, email, img, language, roleid, firstdayofweek, calendarview, ticketssort, NoMailAsUser)
+VALUES (1, 'Unauthenticated', '..', 'Built-in admin', '', '', 1, 1, 1, 1, '10', 0);
+INSERT INTO tsysWebUsers (PageID, Username, DateFormat, sortascending) VALUES (1, '..\Unauthenticated', 'MM/dd/yyyy', 0);
+INSERT INTO htblagents (agentid, userid, active, disabledbysystem) VALUES (1, 1, 1, 0);
+INSERT INTO htblteams (teamid, teamname, color, img) VALUES (1, 'Helpdesk', '#3c78b4', '');
+INSERT INTO htblagentteam (agentid, teamid, webroleid) VALUES (1, 1, 2);
+INSERT INTO htblsetup (firstrun, defaultsourceid, disablenoteemails, showagentnotes, usecustomfolder, attfolderpass, pasteventsdeletion) VALUES (1, 1, 0, 1, 0, '', 180);
+INSERT INTO htblemailsetup (footertype, emailprefix, interfacelinkhostname, timeout, addnewclient, cannotaddclient, rejectunknownid, personalfooter) VALUES (1, '', '', 100, 1, 0, 0, 0);
+INSERT INTO htbllook (name, showname, nameshadow, customheader, singlebg, colorbg, colorgradient1, colorgradient2, colortext, font, selectedtabcolor, selectedtabtext, tabcolor, tabtext)
+VALUES ('Helpdesk', 1, 0, 0, 1, '#3c78b4', '#3c78b4', '#2a5580', '#ffffff', 'Arial', '#ffffff', '#000000', '#dddddd', '#000000');
+INSERT INTO htblbusinesshours (mon, mon2, monnot, tue, tue2, tuenot, wed, wed2, wednot, thu, thu2, thunot, fri, fri2, frinot, sat, sat2, satnot, sun, sun2, sunnot)
+VALUES ('1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 08:00:00', '1900-01-01 17:00:00', 0,
+'1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 08:00:00', '1900-01-01 17:00:00', 0, '1900-01-01 00:00:00', '1900-01-01 00:00:00', 1,
+'1900-01-01 00:00:00', '1900-01-01 00:00:00', 1);
+INSERT INTO htblticketstates (ticketstateid, statename, color, description, sortorder, [default], trackaswork, replacementid, clientreplies, taskstate) VALUES
+(1, 'Closed', '#808080', 'The ticket is resolved.', 4, 0, 0, NULL, 0, 0),
+(2, 'Open', '#3c78b4', 'The ticket waits for an agent.', 1, 1, 1, NULL, 0, 0),
+(3, 'In progress', '#e69a28', 'An agent works on the ticket.', 2, 0, 1, NULL, 0, 0),
+(4, 'Awaiting user', '#8cb43c', 'The ticket waits for a reply of the user.', 3, 0, 0, NULL, 0, 0);
+INSERT INTO htblpriorities (priority, name, color, sortorder) VALUES (1, 'Low', '#8cb43c', 1), (2, 'Medium', '#e69a28', 2), (3, 'High', '#d23c3c', 3);
+INSERT INTO htbltickettypes (tickettypeid, typename, icon, agentid, replacementid, enabled, ignoredefaultstate, timeworked, initialdescription, extraticketoptions, initialpriority, addccusers, notetype)
+VALUES (1, 'General', '', NULL, NULL, 1, 0, 0, 0, 0, 0, 0, 1);
+INSERT INTO htbltickettypeteams (tickettypeid, teamid) VALUES (1, 1);
+INSERT INTO htblsource (sourceid, name, description, icon) VALUES (1, 'Portal', 'Tickets made in the web console.', '');
+INSERT INTO htblscheduletypes (typeid, name, color, agentavailable, [default]) VALUES (1, 'Appointment', '#3c78b4', 0, 1);
+INSERT INTO htblreports (reportid, title, builtin, query) VALUES (1, 'My teammates', 1,
+'SELECT DISTINCT htblusers.name AS Agent, htblteams.teamname AS Team FROM htblagentteam INNER JOIN htblagentteam AS mine ON mine.teamid = htblagentteam.teamid INNER JOIN htblagents ON htblagents.agentid = htblagentteam.agentid INNER JOIN htblusers ON htblusers.userid = htblagents.userid INNER JOIN htblteams ON htblteams.teamid = htblagentteam.teamid WHERE mine.agentid = @agentid ORDER BY htblteams.teamname, htblusers.name');

@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Net;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>login.aspx through GARTATRO.WS.Login, on the running site.</summary>
+    [Collection("site")]
+    public class LoginTests
+    {
+        readonly Site site;
+        public LoginTests(Site site) { this.site = site; }
+
+        string OpenLoginPage(System.Net.Http.HttpClient browser)
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var page = site.Get(browser, "/login.aspx");
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void BuiltInAdminLogsIn()
+        {
+            var browser = site.Browser();
+            string html = OpenLoginPage(browser);
+            Assert.Contains("name=\"NameTextBox\"", html);
+            Assert.Contains("name=\"PasswordTextBox\"", html);
+
+            long audited = (long)site.Scalar("SELECT COUNT(*) FROM tblLoginLog WHERE Username = 'Built-in admin' AND Success = 1");
+            var answer = site.PostBack(browser, "/login.aspx", html, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            Assert.EndsWith("Default.aspx", answer.Headers.Location.ToString());
+            Assert.Contains(answer.Headers.GetValues("Set-Cookie"), c => c.StartsWith("custauth=username=admin"));
+            Assert.Equal(audited + 1, (long)site.Scalar("SELECT COUNT(*) FROM tblLoginLog WHERE Username = 'Built-in admin' AND Success = 1"));
+        }
+
+        [Fact]
+        public void EmptyNameAndRefusedAccountStayOnTheLoginPage()
+        {
+            var browser = site.Browser();
+            string html = OpenLoginPage(browser);
+            var empty = site.PostBack(browser, "/login.aspx", html, new Dictionary<string, string> { ["NameTextBox"] = "", ["PasswordTextBox"] = "", ["LoginButton"] = "Login" });
+            Assert.Equal(HttpStatusCode.OK, empty.StatusCode);
+            Assert.Contains("Name not filled in!", empty.Content.ReadAsStringAsync().Result);
+
+            html = OpenLoginPage(browser);
+            long failures = (long)site.Scalar("SELECT COUNT(*) FROM tblLoginLog WHERE Username LIKE '%nobody' AND Success = 0");
+            var refused = site.PostBack(browser, "/login.aspx", html, new Dictionary<string, string> { ["NameTextBox"] = "nobody", ["PasswordTextBox"] = "wrong", ["LoginButton"] = "Login" });
+            Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
+            Assert.Contains("Invalid login credentials!", refused.Content.ReadAsStringAsync().Result);
+            Assert.True((long)site.Scalar("SELECT COUNT(*) FROM tblLoginLog WHERE Username LIKE '%nobody' AND Success = 0") > failures);
+        }
+
+        [Fact]
+        public void FirstRunLogsTheBuiltInAdminInAtOnce()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 1");
+            var answer = site.Get(site.Browser(), "/login.aspx");
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            Assert.EndsWith("Default.aspx", answer.Headers.Location.ToString());
+        }
+
+        [Fact]
+        public void AdminLoginSwitchedOffIsRefused()
+        {
+            site.Execute("UPDATE tsysconfig SET adminlogin = 0");
+            try
+            {
+                var browser = site.Browser();
+                string html = OpenLoginPage(browser);
+                Assert.DoesNotContain("name=\"defaultuser\"", html);
+                var answer = site.PostBack(browser, "/login.aspx", html, new Dictionary<string, string> { ["NameTextBox"] = "admin", ["PasswordTextBox"] = "", ["LoginButton"] = "Login" });
+                Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            }
+            finally { site.Execute("UPDATE tsysconfig SET adminlogin = 1"); }
+        }
+    }
+}

@@ -1,0 +1,98 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Mono.Data.Sqlite;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The site as start.sh runs it, on a fresh database, for all tests of the run.</summary>
+    public sealed class Site : IDisposable
+    {
+        public static readonly string Root = FindRoot();
+        public readonly int Port = int.Parse(Environment.GetEnvironmentVariable("RALVORIX_TEST_PORT") ?? "8093");
+        public string Database => Path.Combine(Root, "out", "SQLDATA", "ralvorix.sdf");
+
+        public Site()
+        {
+            Run("stop");
+            if (File.Exists(Database)) File.Delete(Database);
+            Run("start");
+            // the first request starts the application (Application_Start fills the caches)
+            for (int i = 0; i < 120; i++)
+            {
+                try { using (var c = new HttpClient { Timeout = TimeSpan.FromSeconds(60) }) { c.GetAsync(Url("/login.aspx")).Wait(); return; } }
+                catch { Thread.Sleep(1000); }
+            }
+            throw new Exception("the site did not answer on port " + Port);
+        }
+
+        public string Url(string path) => "http://127.0.0.1:" + Port + path;
+
+        /// <summary>A browser: its own cookies (session), redirects not followed so that each answer can be checked.</summary>
+        public HttpClient Browser() =>
+            new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { Timeout = TimeSpan.FromSeconds(120) };
+
+        public HttpResponseMessage Get(HttpClient browser, string path) => browser.GetAsync(Url(path)).Result;
+
+        /// <summary>Posts a Web Forms page back: its hidden fields as served, plus the given fields.</summary>
+        public HttpResponseMessage PostBack(HttpClient browser, string path, string page, Dictionary<string, string> fields)
+        {
+            var form = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"hidden\"[^>]*>"))
+            {
+                var name = Regex.Match(m.Value, "name=\"([^\"]*)\"");
+                var value = Regex.Match(m.Value, "value=\"([^\"]*)\"");
+                if (name.Success) form[name.Groups[1].Value] = WebUtility.HtmlDecode(value.Success ? value.Groups[1].Value : "");
+            }
+            foreach (var f in fields) form[f.Key] = f.Value;
+            return browser.PostAsync(Url(path), new FormUrlEncodedContent(form)).Result;
+        }
+
+        public object Scalar(string sql)
+        {
+            using (var con = new SqliteConnection("Data Source=" + Database))
+            {
+                con.Open();
+                using (var cmd = new SqliteCommand(sql, con)) return cmd.ExecuteScalar();
+            }
+        }
+
+        public void Execute(string sql)
+        {
+            using (var con = new SqliteConnection("Data Source=" + Database))
+            {
+                con.Open();
+                using (var cmd = new SqliteCommand(sql, con)) cmd.ExecuteNonQuery();
+            }
+        }
+
+        public void Dispose() => Run("stop");
+
+        void Run(string verb)
+        {
+            var p = Process.Start(new ProcessStartInfo("bash", "start.sh " + verb)
+            {
+                WorkingDirectory = Root,
+                UseShellExecute = false,
+                Environment = { ["RALVORIX_PORT"] = Port.ToString() }
+            });
+            p.WaitForExit();
+        }
+
+        static string FindRoot()
+        {
+            var dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "Ralvorix.csproj"))) dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            return dir;
+        }
+    }
+
+    [CollectionDefinition("site")]
+    public class SiteCollection : ICollectionFixture<Site> { }
+}
