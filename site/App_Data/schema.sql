@@ -1750,10 +1750,9 @@ CREATE TABLE tsysCustomNames (
     [values] nvarchar(4000)
 );
 CREATE TABLE tsysDBObjects (
-    DBobjName nvarchar(250),
-    Displayname nvarchar(250),
-    [Query] ntext,
-    Remove bit DEFAULT 0
+    DBobjName nvarchar(300) PRIMARY KEY,
+    Displayname nvarchar(300),
+    [Query] ntext
 );
 CREATE TABLE tsysDomainControllers (
     domaincontrollerid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2042,15 +2041,15 @@ CREATE TABLE tsysreportpages (
     sortorder int
 );
 CREATE TABLE tsysreports (
-    changedby nvarchar(250),
-    created datetime,
-    createdby nvarchar(250),
-    lastchanged datetime,
-    lastrun datetime,
-    reportquery nvarchar(250),
-    reporttitle nvarchar(250),
-    sendmail bit DEFAULT 0,
-    total int
+    Reportquery nvarchar(300) PRIMARY KEY,
+    Reporttitle nvarchar(300),
+    Total int,
+    Lastrun datetime,
+    Created datetime,
+    CreatedBy nvarchar(150),
+    Lastchanged datetime,
+    ChangedBy nvarchar(150),
+    Sendmail bit DEFAULT 0
 );
 CREATE TABLE tsysRoleMembers (
     MemberID INTEGER PRIMARY KEY AUTOINCREMENT,
