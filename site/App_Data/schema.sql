@@ -153,7 +153,7 @@ CREATE TABLE htblcustomticketfilters (
     datefrom datetime,
     dateto datetime,
     flagged bit DEFAULT 0,
-    [order] int,
+    [order] nvarchar(4),
     related bit DEFAULT 0,
     search nvarchar(250),
     slaovertime bit DEFAULT 0,
@@ -2253,9 +2253,7 @@ INSERT INTO tsysRolePermissions (RoleID, PermissionID) SELECT 1, PermissionID FR
 INSERT INTO htblusers (userid, username, userdomain, name, email, img, language, roleid, firstdayofweek, calendarview, ticketssort, NoMailAsUser)
 VALUES (1, 'Unauthenticated', '..', 'Built-in admin', '', '', 1, 1, 1, 1, '10', 0);
 INSERT INTO tsysWebUsers (PageID, Username, DateFormat, sortascending) VALUES (1, '..\Unauthenticated', 'MM/dd/yyyy', 0);
-INSERT INTO htblagents (agentid, userid, active, disabledbysystem) VALUES (1, 1, 1, 0);
 INSERT INTO htblteams (teamid, teamname, color, img) VALUES (1, 'Helpdesk', '#3c78b4', '');
-INSERT INTO htblagentteam (agentid, teamid, webroleid) VALUES (1, 1, 2);
 INSERT INTO htblsetup (firstrun, defaultsourceid, disablenoteemails, showagentnotes, usecustomfolder, attfolderpass, pasteventsdeletion) VALUES (1, 1, 0, 1, 0, '', 180);
 INSERT INTO htblemailsetup (footertype, emailprefix, interfacelinkhostname, timeout, addnewclient, cannotaddclient, rejectunknownid, personalfooter) VALUES (1, '', '', 100, 1, 0, 0, 0);
 INSERT INTO htbllook (name, showname, nameshadow, customheader, singlebg, colorbg, colorgradient1, colorgradient2, colortext, font, selectedtabcolor, selectedtabtext, tabcolor, tabtext)
