@@ -104,11 +104,11 @@ namespace System.Data.SqlServerCe
             catch (SqliteException e) { throw SqlCeException.From(e); }
         }
 
-        SqliteCommand Build(out HashSet<int> bitColumns)
+        SqliteCommand Build(out Dictionary<int, Type> columnTypes)
         {
             if (Connection?.Inner == null)
                 throw new InvalidOperationException("The command requires an open and available connection. The connection's current state is closed.");
-            var c = new SqliteCommand(TSql.Translate(CommandText, out bitColumns), Connection.Inner) { CommandTimeout = 0 };
+            var c = new SqliteCommand(TSql.Translate(CommandText, out columnTypes), Connection.Inner) { CommandTimeout = 0 };
             c.Transaction = DbTransaction as SqliteTransaction;
             foreach (SqlCeParameter p in parameters)
             {
@@ -130,8 +130,8 @@ namespace System.Data.SqlServerCe
 
         protected override DbDataReader ExecuteDbDataReader(CommandBehavior behavior) => Run(() =>
         {
-            var c = Build(out HashSet<int> bits);
-            return lastReader = new SqlCeDataReader(c, Run(() => c.ExecuteReader(behavior)), bits);
+            var c = Build(out Dictionary<int, Type> typed);
+            return lastReader = new SqlCeDataReader(c, Run(() => c.ExecuteReader(behavior)), typed);
         });
 
         protected override void Dispose(bool disposing) { if (disposing) lastReader?.Close(); base.Dispose(disposing); }
@@ -202,20 +202,23 @@ namespace System.Data.SqlServerCe
     }
 
     // Reads through SQLite's reader. A column that SQLite gives no declared type (an expression) is typed from its
-    // first value, read ahead: whole numbers as int, 'yyyy-MM-dd HH:mm:ss' text as DateTime (value by value where
-    // the first is NULL); INTEGER (an identity column) as int, as SQL Server Compact's int IDENTITY.
+    // first value, read ahead, or where that is NULL from the first that is not (the rows between are kept and served
+    // in turn): whole numbers as int, 'yyyy-MM-dd HH:mm:ss' text as DateTime; INTEGER (an identity column) as int, as
+    // SQL Server Compact's int IDENTITY. A column left typed object (all NULL) is converted value by value.
     sealed class SqlCeDataReader : DbDataReader
     {
         static readonly Regex DateText = new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d(\.\d+)?$");
         readonly SqliteCommand cmd;
         readonly SqliteDataReader r;
-        readonly HashSet<int> bits;
+        readonly Dictionary<int, Type> typed; // result columns that TSql types: bool, long
+        readonly Queue<object[]> ahead = new Queue<object[]>(); // rows read ahead for a column whose first value is NULL
         Type[] types;
+        object[] row; // the current row where it was read ahead, else null: it is r's
         bool peeked, hasRow;
 
-        internal SqlCeDataReader(SqliteCommand command, SqliteDataReader reader, HashSet<int> bitColumns)
+        internal SqlCeDataReader(SqliteCommand command, SqliteDataReader reader, Dictionary<int, Type> columnTypes)
         {
-            cmd = command; r = reader; bits = bitColumns;
+            cmd = command; r = reader; typed = columnTypes;
             Peek();
         }
 
@@ -224,27 +227,49 @@ namespace System.Data.SqlServerCe
             hasRow = SqlCeCommand.Run(() => r.Read());
             peeked = true;
             types = new Type[r.FieldCount];
+            var open = new List<int>(); // computed columns whose first value is NULL
             for (int i = 0; i < types.Length; i++)
             {
                 Type type = r.GetFieldType(i);
                 string decl = r.GetDataTypeName(i) ?? "";
-                if (bits.Contains(i)) type = typeof(bool);
+                if (typed.TryGetValue(i, out Type t)) type = t;
                 else if (type == typeof(long) && (decl == "" || decl.Equals("INTEGER", StringComparison.OrdinalIgnoreCase))) type = typeof(int);
                 else if (type == typeof(string) && decl == "" && hasRow && r.GetValue(i) is string s && DateText.IsMatch(s)) type = typeof(DateTime);
                 types[i] = type;
+                if (type == typeof(object) && decl == "" && hasRow && r.IsDBNull(i)) open.Add(i);
             }
+            row = open.Count > 0 ? Values() : null;
+            while (open.Count > 0 && SqlCeCommand.Run(() => r.Read()))
+            {
+                object[] v = Values();
+                ahead.Enqueue(v);
+                foreach (int i in open.ToArray())
+                {
+                    if (v[i] is DBNull) continue;
+                    types[i] = v[i] is long ? typeof(int) : v[i] is string s && DateText.IsMatch(s) ? typeof(DateTime) : v[i].GetType();
+                    open.Remove(i);
+                }
+            }
+        }
+
+        object[] Values()
+        {
+            var v = new object[r.FieldCount];
+            r.GetValues(v);
+            return v;
         }
 
         public override bool Read()
         {
-            if (!peeked) return SqlCeCommand.Run(() => r.Read());
-            peeked = false;
-            return hasRow;
+            if (peeked) { peeked = false; return hasRow; }
+            row = ahead.Count > 0 ? ahead.Dequeue() : null;
+            return row != null || SqlCeCommand.Run(() => r.Read());
         }
 
         public override bool NextResult()
         {
-            bits.Clear();
+            typed.Clear();
+            ahead.Clear();
             peeked = false;
             bool more = SqlCeCommand.Run(() => r.NextResult());
             if (more) Peek();
@@ -253,8 +278,8 @@ namespace System.Data.SqlServerCe
 
         public override object GetValue(int i)
         {
-            object v = r.GetValue(i);
-            bool untyped = types[i] == typeof(object); // a computed column whose first value was NULL
+            object v = row != null ? row[i] : r.GetValue(i);
+            bool untyped = types[i] == typeof(object); // a computed column whose values were all NULL
             if (v is long l && (types[i] == typeof(int) || untyped) && l >= int.MinValue && l <= int.MaxValue) return (int)l;
             if (v is long b && types[i] == typeof(bool)) return b != 0;
             if (v is string e && e == "" && types[i] == typeof(int)) return 0; // SQL Server turns '' into 0 where the column is int (a UNION)
@@ -280,7 +305,7 @@ namespace System.Data.SqlServerCe
         public override object this[string name] => GetValue(GetOrdinal(name));
         public override string GetName(int i) => r.GetName(i);
         public override int GetOrdinal(string name) => r.GetOrdinal(name);
-        public override bool IsDBNull(int i) => r.IsDBNull(i);
+        public override bool IsDBNull(int i) => row != null ? row[i] is DBNull : r.IsDBNull(i);
         public override bool GetBoolean(int i) => Convert.ToBoolean(GetValue(i));
         public override byte GetByte(int i) => Convert.ToByte(GetValue(i));
         public override char GetChar(int i) => Convert.ToChar(GetValue(i));
@@ -288,13 +313,24 @@ namespace System.Data.SqlServerCe
         public override decimal GetDecimal(int i) => Convert.ToDecimal(GetValue(i), CultureInfo.InvariantCulture);
         public override double GetDouble(int i) => Convert.ToDouble(GetValue(i), CultureInfo.InvariantCulture);
         public override float GetFloat(int i) => Convert.ToSingle(GetValue(i), CultureInfo.InvariantCulture);
-        public override Guid GetGuid(int i) => r.GetGuid(i);
+        public override Guid GetGuid(int i) => row != null ? (Guid)row[i] : r.GetGuid(i);
         public override short GetInt16(int i) => Convert.ToInt16(GetValue(i));
         public override int GetInt32(int i) => Convert.ToInt32(GetValue(i));
         public override long GetInt64(int i) => Convert.ToInt64(GetValue(i));
-        public override string GetString(int i) => r.GetString(i);
-        public override long GetBytes(int i, long offset, byte[] buffer, int bufferOffset, int length) => r.GetBytes(i, offset, buffer, bufferOffset, length);
-        public override long GetChars(int i, long offset, char[] buffer, int bufferOffset, int length) => r.GetChars(i, offset, buffer, bufferOffset, length);
+        public override string GetString(int i) => row != null ? (string)row[i] : r.GetString(i);
+        public override long GetBytes(int i, long offset, byte[] buffer, int bufferOffset, int length)
+            => row != null ? Copy((byte[])row[i], offset, buffer, bufferOffset, length) : r.GetBytes(i, offset, buffer, bufferOffset, length);
+        public override long GetChars(int i, long offset, char[] buffer, int bufferOffset, int length)
+            => row != null ? Copy(((string)row[i]).ToCharArray(), offset, buffer, bufferOffset, length) : r.GetChars(i, offset, buffer, bufferOffset, length);
+
+        static long Copy<T>(T[] data, long offset, T[] buffer, int bufferOffset, int length)
+        {
+            if (buffer == null) return data.Length;
+            int n = (int)Math.Max(0, Math.Min(length, data.Length - offset));
+            Array.Copy(data, offset, buffer, bufferOffset, n);
+            return n;
+        }
+
         public override IEnumerator GetEnumerator() => new DbEnumerator(this);
         public override DataTable GetSchemaTable() => r.GetSchemaTable();
         public override void Close() { r.Close(); cmd.Dispose(); }

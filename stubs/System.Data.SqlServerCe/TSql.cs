@@ -21,7 +21,13 @@
 // ISNULL/COALESCE whose first argument is text, a CASE whose first THEN is a literal, or a parenthesis starting
 // with one. A chain of columns and parameters only becomes tsql_add(tsql_add(a, b), c), which joins two strings
 // and adds numbers (a numeric string next to a number counts as a number, as in SQL Server). Other chains stay +.
-// CAST(.. AS BIT) / CONVERT(BIT, ..) in an item of the outer select list marks that result column as bool.
+// CAST(.. AS BIT) / CONVERT(BIT, ..) in an item of the outer select list marks that result column as bool, and so
+// does a CASE item whose branches mix a 'true'/'false' literal with a column (SQL Server converts to bit by type
+// precedence; the literal is written 1/0). ORDER BY name, where name is the column of one table.name item of the
+// select list, becomes ORDER BY table.name: SQL Server orders by the item, SQLite finds name ambiguous when several
+// joined tables have it. INFORMATION_SCHEMA.TABLES (TABLE_NAME) and INFORMATION_SCHEMA.INDEXES (TABLE_NAME,
+// PRIMARY_KEY, CARDINALITY as bigint: one primary key row per table, the rows counted from its pages) come from
+// sqlite_master.
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
@@ -45,21 +51,26 @@ namespace System.Data.SqlServerCe
             ["8"] = "%H:%M:%S", ["108"] = "%H:%M:%S", ["110"] = "%m-%d-%Y", ["111"] = "%Y/%m/%d", ["112"] = "%Y%m%d",
             ["20"] = "%Y-%m-%d %H:%M:%S", ["120"] = "%Y-%m-%d %H:%M:%S", ["21"] = "%Y-%m-%d %H:%M:%f",
             ["121"] = "%Y-%m-%d %H:%M:%f", ["23"] = "%Y-%m-%d", ["126"] = "%Y-%m-%dT%H:%M:%f" };
+        const string Tables = "SELECT name AS TABLE_NAME FROM sqlite_master WHERE type = 'table' AND name NOT LIKE 'sqlite\\_%' ESCAPE '\\'";
+        static readonly Dictionary<string, string> Views = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase) {
+            ["INFORMATION_SCHEMA.TABLES"] = "(" + Tables + ")",
+            ["INFORMATION_SCHEMA.INDEXES"] = "(SELECT TABLE_NAME, 1 AS PRIMARY_KEY, (SELECT SUM(ncell) FROM dbstat WHERE dbstat.name = TABLE_NAME"
+                + " AND pagetype = 'leaf') AS CARDINALITY FROM (" + Tables + "))" };
 
         readonly List<Tok> t = new List<Tok>();
         readonly int[] m; // index of the matching parenthesis
-        readonly HashSet<int> bits = new HashSet<int>();
+        readonly Dictionary<int, Type> types = new Dictionary<int, Type>();
         bool outerSeen;
 
-        /// <summary>The SQLite text of a T-SQL command; bitColumns are the result columns to read as bool.</summary>
-        public static string Translate(string sql, out HashSet<int> bitColumns)
+        /// <summary>The SQLite text of a T-SQL command; columnTypes are the result columns to read as bool or long.</summary>
+        public static string Translate(string sql, out Dictionary<int, Type> columnTypes)
         {
             var x = new TSql(sql ?? "");
             x.NestedJoins();
             x.UpdateSet();
             x.DateArithmetic();
             x.Concatenation();
-            bitColumns = x.bits;
+            columnTypes = x.types;
             return x.Tr(0, x.t.Count);
         }
 
@@ -306,6 +317,7 @@ namespace System.Data.SqlServerCe
                         if (x.Pre + t[i].Post != "") Emit(sb, x.Pre + t[i].Post);
                         continue;
                     }
+                    else if (Views.TryGetValue(x.S.Replace("\"", ""), out string view)) s = view;
                 }
                 else if (x.K == 'p' && s.Equals("@@IDENTITY", StringComparison.OrdinalIgnoreCase)) s = "last_insert_rowid()";
                 Emit(sb, x.Pre + s + x.Post);
@@ -332,7 +344,8 @@ namespace System.Data.SqlServerCe
                 if (W(k, "PERCENT")) { limit = null; k++; }
                 if (W(k, "WITH") && W(k + 1, "TIES")) k += 2;
             }
-            if (!outerSeen) { outerSeen = true; MarkBits(k, end); }
+            if (!outerSeen) { outerSeen = true; MarkTypes(k, end); }
+            OrderNames(i, k, end);
             string s = head + " " + Tr(k, end);
             if (limit != null) s += " LIMIT " + limit;
             if (limit != null && end < b && t[end].K == 'w') s = "SELECT * FROM (" + s + ")";
@@ -340,19 +353,76 @@ namespace System.Data.SqlServerCe
             return end;
         }
 
-        // Items of the outer select list holding CAST(.. AS BIT) / CONVERT(BIT, ..); stops at a * item.
-        void MarkBits(int k, int end)
+        // Items of the outer select list holding CAST(.. AS BIT) / CONVERT(BIT, ..) or a CASE that BitCase takes: bool;
+        // the CARDINALITY of INFORMATION_SCHEMA.INDEXES: long. Stops at a * item.
+        void MarkTypes(int k, int end)
         {
+            bool indexes = t.Any(y => y.K == 'w' && y.S.Replace("\"", "").Equals("INFORMATION_SCHEMA.INDEXES", StringComparison.OrdinalIgnoreCase));
             for (int x = k, col = 0; x < end && !W(x, "FROM"); x++)
             {
+                bool item = x == k || O(x - 1, ",");
                 if (O(x, "(") && m[x] < end)
                 {
                     for (int y = x + 1; y < m[x]; y++)
-                        if (W(y, "BIT") && (W(y - 1, "AS") || (O(y - 1, "(") && W(y - 2, "CONVERT")))) bits.Add(col);
+                        if (W(y, "BIT") && (W(y - 1, "AS") || (O(y - 1, "(") && W(y - 2, "CONVERT")))) types[col] = typeof(bool);
                     x = m[x];
                 }
                 else if (O(x, ",")) col++;
-                else if ((t[x].S == "*" || t[x].S.EndsWith(".*")) && (x == k || O(x - 1, ","))) return;
+                else if ((t[x].S == "*" || t[x].S.EndsWith(".*")) && item) return;
+                else if (item && W(x, "CASE") && BitCase(x, end)) types[col] = typeof(bool);
+                else if (item && indexes && t[x].K == 'w' && Last(t[x].S) == "CARDINALITY") types[col] = typeof(long);
+            }
+        }
+
+        static string Last(string name) => name.Substring(name.LastIndexOf('.') + 1).Trim('"').ToUpperInvariant();
+
+        // A whole select item CASE whose branches are 'true'/'false' literals, NULL and at least one column or other
+        // expression: SQL Server gives it the type bit (bit outranks the strings by type precedence): the literals 1/0.
+        bool BitCase(int c, int end)
+        {
+            int e = OpEnd(c);
+            if (e + 1 < end && t[e + 1].K == 'o' && !O(e + 1, ",")) return false; // part of a larger expression
+            var literals = new List<int>();
+            bool other = false;
+            for (int k = c + 1; k < e; k++)
+            {
+                if (O(k, "(")) k = m[k];
+                else if (W(k, "CASE")) k = OpEnd(k);
+                else if (W(k, "THEN") || W(k, "ELSE"))
+                {
+                    bool single = k + 2 == e || W(k + 2, "WHEN") || W(k + 2, "ELSE");
+                    if (single && t[k + 1].K == 's')
+                    {
+                        if (!Regex.IsMatch(t[k + 1].S, "^'(true|false)'$", RegexOptions.IgnoreCase)) return false;
+                        literals.Add(k + 1);
+                    }
+                    else if (!(single && W(k + 1, "NULL"))) other = true;
+                }
+            }
+            if (literals.Count == 0 || !other) return false;
+            foreach (int l in literals) { t[l].S = t[l].S.Equals("'true'", StringComparison.OrdinalIgnoreCase) ? "1" : "0"; t[l].K = 'n'; }
+            return true;
+        }
+
+        // ORDER BY name (a whole item) where no item is aliased name and exactly one item is a qualified column
+        // t.name: ORDER BY t.name. Not after UNION, where ORDER BY sorts the whole result by its column names.
+        void OrderNames(int i, int k, int end)
+        {
+            if (W(i - 1, "UNION") || W(i - 1, "ALL") || W(i - 1, "EXCEPT") || W(i - 1, "INTERSECT")) return;
+            var items = new List<int[]>();
+            int from = k, s = k, by;
+            for (; from < end && !W(from, "FROM"); from++) { if (O(from, "(")) from = m[from]; else if (O(from, ",")) { items.Add(new[] { s, from }); s = from + 1; } }
+            items.Add(new[] { s, from });
+            for (by = from; by + 1 < end && !(W(by, "ORDER") && W(by + 1, "BY")); by++) if (O(by, "(")) by = m[by];
+            for (int x = by + 2; x < end; x++)
+            {
+                if (O(x, "(")) { x = m[x]; continue; }
+                if (t[x].K != 'w' || t[x].S.Contains(".") || Keywords.Contains(t[x].S) || !(O(x - 1, ",") || W(x - 1, "BY"))
+                    || !(x + 1 >= end || O(x + 1, ",") || W(x + 1, "ASC") || W(x + 1, "DESC"))) continue;
+                string name = Last(t[x].S);
+                if (items.Any(r => r[1] - r[0] > 1 && t[r[1] - 1].K == 'w' && !Keywords.Contains(t[r[1] - 1].S) && Last(t[r[1] - 1].S) == name)) continue;
+                var cols = items.Where(r => r[1] - r[0] == 1 && t[r[0]].K == 'w' && t[r[0]].S.Contains(".") && Last(t[r[0]].S) == name).ToList();
+                if (cols.Count == 1) t[x].S = t[cols[0][0]].S;
             }
         }
 
