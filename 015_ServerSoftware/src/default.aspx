@@ -1,21 +1,21 @@
 <%@ Page Title="" Language="C#" MasterPageFile="~/main.master" AutoEventWireup="true" EnableEventValidation="false" EnableViewState="false" ResponseEncoding="utf-8" CodeFile="Default.aspx.cs" Inherits="ViewPage" %>
 <asp:Content ID="HeaderContent" ContentPlaceHolderID="HeadContent" runat="server">
         <% Response.CacheControl = "no-cache"; Response.AddHeader("Pragma", "no-cache"); Response.Expires = -1; %>
-<link rel="stylesheet" type="text/css" href="css/jquery.jqplot.min.css?<%: LS.General.GetWebversion(false) %>" />
- <script src="js/jquery.textarea-expander.js?<%: LS.General.GetWebversion(false) %>" type="text/javascript"></script> 
+<link rel="stylesheet" type="text/css" href="css/jquery.jqplot.min.css?<%: GARTATRO.General.GetWebversion(false) %>" />
+ <script src="js/jquery.textarea-expander.js?<%: GARTATRO.General.GetWebversion(false) %>" type="text/javascript"></script> 
 <!--[if lt IE 9]><script language="javascript" type="text/javascript" src="js/excanvas.js"></script><![endif]-->
-<script type="text/javascript" src="js/jquery.jqplot.min.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/jqplot.pieRenderer.min.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/jqplot.barRenderer.min.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/jqplot.categoryAxisRenderer.min.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/jqplot.pointLabels.min.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/jqplot.canvasAxisTickRenderer.min.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/jqplot.canvasTextRenderer.min.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/sorttable.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/jqplot.highlighter.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/xml2json.js?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/ConfigTable.js.aspx?<%: LS.General.GetWebversion(false) %>"></script>
-<script type="text/javascript" src="js/JSON2.js?<%= LS.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/jquery.jqplot.min.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/jqplot.pieRenderer.min.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/jqplot.barRenderer.min.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/jqplot.categoryAxisRenderer.min.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/jqplot.pointLabels.min.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/jqplot.canvasAxisTickRenderer.min.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/jqplot.canvasTextRenderer.min.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/sorttable.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/jqplot.highlighter.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/xml2json.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/ConfigTable.js.aspx?<%: GARTATRO.General.GetWebversion(false) %>"></script>
+<script type="text/javascript" src="js/JSON2.js?<%= GARTATRO.General.GetWebversion(false) %>"></script>
     <script type="text/javascript">
         NumberOfWidgets = <%= NumberOfWidgets %>;
         document.page = {pageID: '<%= GARTATRO.User.Current().PageID %>', tabID: <%= tabID %>};
@@ -39,10 +39,10 @@
             <%if (Request.QueryString["save"] == "1"){%>AddWidgetsToggle();<%}%>
             $(".templatelist input").on("change", function(event) {
                 event.preventDefault();
-                $.post("<%= LS.General.PathPrefix()%>usersettings.aspx?action=savetemplate&tabID=<%= tabID %>&template="+$(this).val(), "", function(data) {
+                $.post("<%= GARTATRO.General.PathPrefix()%>usersettings.aspx?action=savetemplate&tabID=<%= tabID %>&template="+$(this).val(), "", function(data) {
 
                     window.togglehead = true;
-                    window.location ="<%= LS.General.PathPrefix()%>default.aspx?tabID=<%= tabID %>";
+                    window.location ="<%= GARTATRO.General.PathPrefix()%>default.aspx?tabID=<%= tabID %>";
                 });
             });
             var defaultTabs = [{
@@ -53,18 +53,18 @@
             });
             initTabButtons();
             window.WidgetHeader = function (widget, txt) {
-                $(widget).html("<div id='box" + txt[0] + "' class='box_main'><div><img src='" + ("<%= LS.General.PathPrefix() %>" == txt[2].substring(0, "<%= LS.General.PathPrefix() %>".length) ? "/" : "<%= LS.General.PathPrefix() %>") + (txt[2][0] == '/' ? txt[2].substring(1) : txt[2]) + "' style='margin-bottom:-4px;' height='16' width='16'\/><\/div><span id='WTitle" + txt[0] + "'> " + txt[1] + " <\/span><img class='DeleteWidget' src='<%= LS.General.PathPrefix() %>images/close.png'  height='16' width='16' title='<%= HttpUtility.JavaScriptStringEncode(LS.Tr.Do("Delete")) %>' onclick='DeleteWidget(this)'\/><img class='arrow-4' src='<%= LS.General.PathPrefix() %>images/move.png' height='16' width='16' title='<%= HttpUtility.JavaScriptStringEncode(LS.Tr.Do("Move")) %>'\/><img class='editb' src='<%= LS.General.PathPrefix() %>images/edit.png' title='<%= HttpUtility.JavaScriptStringEncode(LS.Tr.Do("Edit")) %>' onclick='EditWidget(this)'\/><\/div><\/div>").append("<div id='drbox" + txt[0] + "' class='box_main'><div style='text-align:center'><img src='<%= LS.General.PathPrefix() %>images/128active.gif' width='21' height='21'\/><\/div><\/div>");
+                $(widget).html("<div id='box" + txt[0] + "' class='box_main'><div><img src='" + ("<%= GARTATRO.General.PathPrefix() %>" == txt[2].substring(0, "<%= GARTATRO.General.PathPrefix() %>".length) ? "/" : "<%= GARTATRO.General.PathPrefix() %>") + (txt[2][0] == '/' ? txt[2].substring(1) : txt[2]) + "' style='margin-bottom:-4px;' height='16' width='16'\/><\/div><span id='WTitle" + txt[0] + "'> " + txt[1] + " <\/span><img class='DeleteWidget' src='<%= GARTATRO.General.PathPrefix() %>images/close.png'  height='16' width='16' title='<%= HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Delete")) %>' onclick='DeleteWidget(this)'\/><img class='arrow-4' src='<%= GARTATRO.General.PathPrefix() %>images/move.png' height='16' width='16' title='<%= HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Move")) %>'\/><img class='editb' src='<%= GARTATRO.General.PathPrefix() %>images/edit.png' title='<%= HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Edit")) %>' onclick='EditWidget(this)'\/><\/div><\/div>").append("<div id='drbox" + txt[0] + "' class='box_main'><div style='text-align:center'><img src='<%= GARTATRO.General.PathPrefix() %>images/128active.gif' width='21' height='21'\/><\/div><\/div>");
             };
             window.WidgetHeaderNoEdit = function (widget, txt) {
-                $(widget).html("<div id='box" + txt[0] + "' class='box_main'><div><img src='" + ("<%= LS.General.PathPrefix() %>" == txt[2].substring(0, "<%= LS.General.PathPrefix() %>".length) ? "/" : "<%= LS.General.PathPrefix() %>") + (txt[2][0] == '/' ? txt[2].substring(1) : txt[2]) + "' style='margin-bottom:-4px;' height='16' width='16'\/><\/div><span id='WTitle" + txt[0] + "'> " + txt[1] + " <\/span><img class='DeleteWidget' src='<%= LS.General.PathPrefix() %>images/close.png' height='16' width='16'  title='<%= HttpUtility.JavaScriptStringEncode(LS.Tr.Do("Delete")) %>' onclick='DeleteWidget(this)'\/><img class='arrow-4' src='<%= LS.General.PathPrefix() %>images/move.png' height='16' width='16' title='<%= HttpUtility.JavaScriptStringEncode(LS.Tr.Do("Move")) %>'\/><\/div><\/div>").append("<div id='drbox" + txt[0] + "' class='box_main'><div style='text-align:center'><img src='<%= LS.General.PathPrefix() %>images/128active.gif' width='21' height='21'\/><\/div><\/div>");
+                $(widget).html("<div id='box" + txt[0] + "' class='box_main'><div><img src='" + ("<%= GARTATRO.General.PathPrefix() %>" == txt[2].substring(0, "<%= GARTATRO.General.PathPrefix() %>".length) ? "/" : "<%= GARTATRO.General.PathPrefix() %>") + (txt[2][0] == '/' ? txt[2].substring(1) : txt[2]) + "' style='margin-bottom:-4px;' height='16' width='16'\/><\/div><span id='WTitle" + txt[0] + "'> " + txt[1] + " <\/span><img class='DeleteWidget' src='<%= GARTATRO.General.PathPrefix() %>images/close.png' height='16' width='16'  title='<%= HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Delete")) %>' onclick='DeleteWidget(this)'\/><img class='arrow-4' src='<%= GARTATRO.General.PathPrefix() %>images/move.png' height='16' width='16' title='<%= HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Move")) %>'\/><\/div><\/div>").append("<div id='drbox" + txt[0] + "' class='box_main'><div style='text-align:center'><img src='<%= GARTATRO.General.PathPrefix() %>images/128active.gif' width='21' height='21'\/><\/div><\/div>");
             };
             window.Loadertext = <%= Loadertext %>;
 
-            <%if (isGlobal && !GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Configure_Application))
+            <%if (isGlobal && !GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.GlobalTabs))
             {%> 
                 $(".DeleteWidget, .arrow-4, .editb, #btnDeleteTab, .editTab, #addc").remove();
             <%}
-            if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Configure_Application))
+            if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.GlobalTabs))
             {%> 
                 $("#globalConfig").remove();
             <%}%>
@@ -82,19 +82,19 @@
             <div id="menuheader">
                 <div><ul style="float:left; list-style:none; padding: 0px; margin: 0px;">
                     <%int i = 0;
-                    foreach (System.Data.DataRow dr in ((main)Master).dsTabs.Rows)
+                    foreach (System.Data.DataRow dr in ((SiteMaster)Master).dsTabs.Rows)
                     {
                         i++;%>
                            <li id="tabid<%= dr["tabid"].ToString() %>">
                            <% if (dr["tabid"].ToString() == tabID.ToString())
                            {%>
                             <div style="float: left; margin-left: 4px;">
-                                <img src="<%= LS.General.PathPrefix()%>images/tablw.png" width="3" height="21" style="border-bottom: 1px solid #FFFFFF;"/></div>
+                                <img src="<%= GARTATRO.General.PathPrefix()%>images/tablw.png" width="3" height="21" style="border-bottom: 1px solid #FFFFFF;"/></div>
                             <%}
                            else
                            {%>
                             <div style="float: left; margin-left: 4px;">
-                                <img src="<%= LS.General.PathPrefix()%>images/tabl.png" width="3" height="21" style="border-bottom: 1px solid #cccccc;"/></div>
+                                <img src="<%= GARTATRO.General.PathPrefix()%>images/tabl.png" width="3" height="21" style="border-bottom: 1px solid #cccccc;"/></div>
                         <%}%>
 
                     <div <%= (dr["tabid"].ToString() == tabID.ToString())? "id=\"tabdrag\"":"" %> style="float:left;height:18px;<%= (dr["tabid"].ToString() == tabID.ToString())?
@@ -106,27 +106,27 @@
                             <%: dr["TabName"].ToString() %></a>
                             
                             <%if(dr["tabid"].ToString() == tabID.ToString() && !dr["tabname"].ToString().Equals("Main page")){%>
-                            <a class="editTab" rel="Edit Tab" href="EditTab.aspx?tabID=<%= dr["tabid"].ToString()%>"><img src="<%= LS.General.PathPrefix()%>images/editsm.png" width="10" height="10" border="0" style="padding-left: 4px;" /></a>
+                            <a class="editTab" rel="Edit Tab" href="EditTab.aspx?tabID=<%= dr["tabid"].ToString()%>"><img src="<%= GARTATRO.General.PathPrefix()%>images/editsm.png" width="10" height="10" border="0" style="padding-left: 4px;" /></a>
                             <%}%>
                     </div>
                     <%if (dr["tabid"].ToString() == tabID.ToString())
                     {%>
                     <div style="float: left;">
-                        <img src="<%= LS.General.PathPrefix()%>images/tabrw.png" style="border-bottom: 1px solid #FFFFFF;" width="3" height="21"/></div>
+                        <img src="<%= GARTATRO.General.PathPrefix()%>images/tabrw.png" style="border-bottom: 1px solid #FFFFFF;" width="3" height="21"/></div>
                     <%}
                     else
                     { %>
                     <div style="float: left;">
-                        <img src="<%= LS.General.PathPrefix()%>images/tabr.png" style="border-bottom: 1px solid #cccccc;" width="3" height="21"/></div>
+                        <img src="<%= GARTATRO.General.PathPrefix()%>images/tabr.png" style="border-bottom: 1px solid #cccccc;" width="3" height="21"/></div>
                     <%} %>
                     </li>
 
                 <%}%></ul>
                 <div style="float: left;padding-top:3px;">
                     &nbsp;&nbsp;<span class="sml"><a href="#" id="addc" style="cursor: pointer;"><img
-                        src="<%= LS.General.PathPrefix()%>images/plus.png" width="11" height="11" />
+                        src="<%= GARTATRO.General.PathPrefix()%>images/plus.png" width="11" height="11" />
                         Add Widgets</a>&nbsp;&nbsp;<a class="addnewtab dialog" rel="Add Tab" href="AddTabs.aspx"><img
-                            src="<%= LS.General.PathPrefix()%>images/plus.png" width="11" height="11" />
+                            src="<%= GARTATRO.General.PathPrefix()%>images/plus.png" width="11" height="11" />
                             Add New Tab</a></span></div>
             </div>
             <div class="clearall"></div>
@@ -159,7 +159,7 @@
                             </ItemTemplate>
                             </asp:DataList>
                     </td>
-                    <td align="left" valign="bottom"><img src="<%= LS.General.PathPrefix()%>images/dragdrop.png" width="65" height="70" title="Drag & Drop Widgets to customize your page" style="position:absolute;z-index:97;top:136px;"/></td>
+                    <td align="left" valign="bottom"><img src="<%= GARTATRO.General.PathPrefix()%>images/dragdrop.png" width="65" height="70" title="Drag & Drop Widgets to customize your page" style="position:absolute;z-index:97;top:136px;"/></td>
             </tr>
         </table>
         <div class="bluel">

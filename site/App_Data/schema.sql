@@ -548,7 +548,8 @@ CREATE TABLE htblsetup (
     kbagentonly bit DEFAULT 0,
     allowkblinks bit DEFAULT 1,
     maxkbarticles int DEFAULT 5,
-    showkbembeddedimages bit DEFAULT 1
+    showkbembeddedimages bit DEFAULT 1,
+    shortcuts bit DEFAULT 1
 );
 CREATE TABLE htblshortcuts (
     keyid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2275,3 +2276,23 @@ INSERT INTO htblsource (sourceid, name, description, icon) VALUES (1, 'Portal', 
 INSERT INTO htblscheduletypes (typeid, name, color, agentavailable, [default]) VALUES (1, 'Appointment', '#3c78b4', 0, 1);
 INSERT INTO htblreports (reportid, title, builtin, query) VALUES (1, 'My teammates', 1,
 'SELECT DISTINCT htblusers.name AS Agent, htblteams.teamname AS Team FROM htblagentteam INNER JOIN htblagentteam AS mine ON mine.teamid = htblagentteam.teamid INNER JOIN htblagents ON htblagents.agentid = htblagentteam.agentid INNER JOIN htblusers ON htblusers.userid = htblagents.userid INNER JOIN htblteams ON htblteams.teamid = htblagentteam.teamid WHERE mine.agentid = @agentid ORDER BY htblteams.teamname, htblusers.name');
+-- The queries that GARTATRO.DB.ExecuteObject runs by name (tsysDBObjects) for the main master (GARTATRO.WS.MainMaster.Init):
+-- the user's dashboard tabs, the menu's counts and the scanning menu's reports. No table of the first commit records an asset's
+-- scanning errors (the scanning service is a stand-in), so the DNS, access denied and other scanning error reports list none.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50getusertabs', 'Dashboard tabs of a user',
+'SELECT tsysWebTabs.TabID AS tabid, tsysWebTabs.TabName, tsysWebTabs.GlobalTabs, tsysWebTabs.Sortorder, CASE WHEN tsysWebTabs.Helpdesk = 1 THEN ''1'' ELSE ''0'' END AS hd FROM tsysWebTabs WHERE tsysWebTabs.PageID = @pageID
+UNION SELECT tsysWebTabs.TabID, tsysWebTabs.TabName, tsysWebTabs.GlobalTabs, tsysWebUsersGlobalTabs.Sortorder, CASE WHEN tsysWebTabs.Helpdesk = 1 THEN ''1'' ELSE ''0'' END FROM tsysWebTabs INNER JOIN tsysWebUsersGlobalTabs ON tsysWebUsersGlobalTabs.TabID = tsysWebTabs.TabID WHERE tsysWebUsersGlobalTabs.PageID = @pageID AND tsysWebTabs.PageID <> @pageID'),
+('web50domaincount', 'Active assets per domain',
+'SELECT tblAssets.Domain, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 GROUP BY tblAssets.Domain ORDER BY tblAssets.Domain'),
+('web50assetoverview', 'Active assets per asset type',
+'SELECT tsysAssetTypes.AssetType, tsysAssetTypes.AssetTypename, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 GROUP BY tsysAssetTypes.AssetType, tsysAssetTypes.AssetTypename ORDER BY tsysAssetTypes.AssetTypename'),
+('web50neverscannedos', 'Windows assets whose operating system was never scanned',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.IPAddress, tblAssets.Lasttried FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tblOperatingsystem ON tblOperatingsystem.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND tblOperatingsystem.AssetID IS NULL'),
+('web50dnserrors', 'Assets with DNS errors', 'SELECT AssetID, AssetName FROM tblAssets WHERE 1 = 0'),
+('web50accessdeniederrors', 'Assets with access denied errors', 'SELECT AssetID, AssetName FROM tblAssets WHERE 1 = 0'),
+('web50offlineorfirewalled', 'Assets offline or firewalled at their last scan attempt',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.IPAddress, tblAssets.Lasttried, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Lasttried > tblAssets.Lastseen'),
+('web50otherscanningerrors', 'Assets with other scanning errors', 'SELECT AssetID, AssetName FROM tblAssets WHERE 1 = 0'),
+('web50nolocation', 'Assets without a location',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.IPAddress FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND (tblAssets.LocationID IS NULL OR tblAssets.LocationID NOT IN (SELECT LocationID FROM tsysIPLocations))');

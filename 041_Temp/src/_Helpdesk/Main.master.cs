@@ -234,7 +234,7 @@ public partial class main_master : global::SiteMaster
                                                                 (6390),
                                                                 (78),
                                                                 (false)}));
-        if (User.Current().IsInRole(Permission.ConfigureHelpdesk))
+        if (User.Current().IsInRole(Permission.EditConfiguration))
         {
             __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
@@ -346,7 +346,7 @@ public partial class main_master : global::SiteMaster
                                                                 (6870),
                                                                 (72),
                                                                 (false)}));
-        __w.Write(User.Current().IsInRole(Permission.ConfigureHelpdesk) ? "1" : "0");
+        __w.Write(User.Current().IsInRole(Permission.EditConfiguration) ? "1" : "0");
         __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
         __PageInspector_BeginRenderTracing((new object[] {
@@ -711,7 +711,7 @@ public partial class main_master : global::SiteMaster
                                                                 (9278),
                                                                 (269),
                                                                 (true)}));
-                            WriteUTF8ResourceString(__w, 2339, 269, true);
+                            __w.Write("<\\/b><\\/div><div>';\r\n                                    text += makeTicketHistoryItem(noti.TypeID, noti.Action, noti.ActionName, noti.Type, noti.IconColor, '', '', noti.RuleName);\r\n                                    text += '<\\/div><div class=\"notificationhistoryid\">");
                             __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                             __PageInspector_BeginRenderTracing((new object[] {
@@ -757,7 +757,7 @@ public partial class main_master : global::SiteMaster
                                                                 (9747),
                                                                 (52),
                                                                 (false)}));
-                            __w.Write(Tr.Do("by",  Tr.TranslationEncoding.JsEncode ));
+                            __w.Write(Tr.Do("by",  Tr.TranslationEncoding.Javascript ));
                             __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                             __PageInspector_BeginRenderTracing((new object[] {
@@ -1045,7 +1045,7 @@ public partial class main_master : global::SiteMaster
                                                                 (11908),
                                                                 (667),
                                                                 (true)}));
-                    WriteUTF8ResourceString(__w, 2608, 667, true);
+                    __w.Write("\r\n            var shorcutignore = false;\r\n            $(document).bind('keydown', function (e) {\r\n                if (!shorcutignore && e.altKey && !$(e.target).is('input, textarea, select')) {\r\n                    shorcutignore = true;");
                     __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                     __PageInspector_BeginRenderTracing((new object[] {
@@ -1186,7 +1186,7 @@ public partial class main_master : global::SiteMaster
                                                                 (false)}));
                                 break;
                             case 3:
-                                if (User.Current().IsAgent() && User.Current().IsInRole(Permission.Calendar))
+                                if (User.Current().IsAgent() && User.Current().IsInRole(Permission.AccessCalendar))
                                 {
                                     __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
@@ -1359,7 +1359,7 @@ public partial class main_master : global::SiteMaster
                                                                 (14162),
                                                                 (74),
                                                                 (false)}));
-                                __w.Write(Tr.Do("Helpdesk shortcuts info",  Tr.TranslationEncoding.JsEncode ));
+                                __w.Write(Tr.Do("Helpdesk shortcuts info",  Tr.TranslationEncoding.Javascript ));
                                 __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                                 __PageInspector_BeginRenderTracing((new object[] {
@@ -1539,7 +1539,7 @@ public partial class main_master : global::SiteMaster
                                                                 (15834),
                                                                 (65),
                                                                 (false)}));
-                                __w.Write(Tr.Do("Go to ticket nr",  Tr.TranslationEncoding.JsEncode ));
+                                __w.Write(Tr.Do("Go to ticket nr",  Tr.TranslationEncoding.Javascript ));
                                 __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                                 __PageInspector_BeginRenderTracing((new object[] {
@@ -1548,7 +1548,7 @@ public partial class main_master : global::SiteMaster
                                                                 (15899),
                                                                 (261),
                                                                 (true)}));
-                                WriteUTF8ResourceString(__w, 3275, 261, true);
+                                __w.Write("', function (data) {\r\n                                                    var dat = JSON.parse(data);\r\n                                                    if (!dat.Error) {\r\n                                                        window.location = '");
                                 __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                                 __PageInspector_BeginRenderTracing((new object[] {
@@ -1566,7 +1566,7 @@ public partial class main_master : global::SiteMaster
                                                                 (16185),
                                                                 (1054),
                                                                 (true)}));
-                                WriteUTF8ResourceString(__w, 3536, 1054, true);
+                                __w.Write("helpdesk/Ticket.aspx?tid=' + dat.Emsg;\r\n                                                    }\r\n                                                });");
                                 __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                                 __PageInspector_BeginRenderTracing((new object[] {

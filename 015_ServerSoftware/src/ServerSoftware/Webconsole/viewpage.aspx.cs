@@ -24,9 +24,10 @@ public class ViewPage : GARTATRO.NoViewStatePage
     /// </summary>
     protected void Page_Load(object sender, EventArgs e)
     {
-        Viewpage.Load(sender, e, ref listDiv, pageHeader, ref TemplateID, ref tabID, ref isGlobal);
-        Loadertext = "<img src=\"images/icons/loader_small.gif\"> "+ GARTATRO.General.getWebResource(203);
-        NumberOfWidgets = listDiv.Items.Count;
+        // the logic is GARTATRO.WS.Default.Load (the page's tabs come from the master); the text resource 203 of
+        // the loader is not in the first commit: the loader shows its image only, until Load puts the widgets' loading script there
+        Loadertext = "<img src=\"images/icons/loader_small.gif\"> ";
+        GARTATRO.WS.Default.Load(sender, e, ref tabID, ref TemplateID, out NumberOfWidgets, ref Loadertext, ref Master.dsTabs, template, pageHeader, mainWidgets, listDiv, ref isGlobal);
     }
 
     protected System.Web.Profile.DefaultProfile Profile

@@ -20,7 +20,7 @@ public partial class SiteMaster : System.Web.UI.MasterPage
     public OrderedDictionary lasttickets;
     public int[] reportamounts;
     public DataTable hdSettings;
-    public Exclude.JsHelpdeskCache hdcache;
+    public GARTATRO.WS.Exclude.JsHelpdeskCache hdcache;
     public bool showrolechanges;
     public int assetCount;
     public bool sendData, IISServer, SQLServer;
@@ -54,7 +54,7 @@ public partial class SiteMaster : System.Web.UI.MasterPage
       }
     }
 #endregion
-    protected void Page_init(object sender, EventArgs e)
+    protected void Page_Init(object sender, EventArgs e)
     {
         System.Web.HttpContext ctx = System.Web.HttpContext.Current;
         if (!ctx.User.Identity.IsAuthenticated)
@@ -66,13 +66,13 @@ public partial class SiteMaster : System.Web.UI.MasterPage
             }
         }
 
-        if (!User.Current().IsInRole(GARTATRO.Enums.Permission.Helpdesk))
+        if (!User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement))
         {
             Response.Redirect(General.PathPrefix()+"helpdesk");
         }
 
         Server.ScriptTimeout = 600;
-        MainMaster.Init(sender, e, ref this.dsTabs, ref this.dsdomains, ref this.dsdevices, ref this.dsassetgroups, ref this.browsercheck, ref this.Updatecheck, ref this.webversion, ref this.serviceversions, ref this.dsstates, ref this.dsreports, ref this.kbenabled, ref this.banner, ref this.dsassetgroupsDynamic, ref this.ScanServers, ref this.lasttickets, ref this.reportamounts, ref this.hdshortcuts, ref this.hdSettings, ref this.hdcache, ref this.showrolechanges, ref this.dsiplocation, ref this.assetCount, ref this.sendData, ref this.IISServer, ref this.SQLServer);
+        MainMaster.Init(sender, e, out this.dsTabs, out this.dsdomains, out this.dsdevices, out this.dsassetgroups, ref this.browsercheck, out this.Updatecheck, out this.webversion, out this.serviceversions, ref this.dsstates, ref this.dsreports, ref this.kbenabled, ref this.banner, ref this.dsassetgroupsDynamic, ref this.ScanServers, ref this.lasttickets, ref this.reportamounts, ref this.hdshortcuts, ref this.hdSettings, ref this.hdcache, ref this.showrolechanges, ref this.dsiplocation, ref this.assetCount, ref this.sendData, ref this.IISServer, ref this.SQLServer);
     }
     
     protected void Page_PreInit(object sender, EventArgs e)
@@ -86,7 +86,7 @@ public partial class SiteMaster : System.Web.UI.MasterPage
                     ctx.Response.Redirect(General.PathPrefix() + "login.aspx");
             }
         }
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Helpdesk);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
     }
 
     public bool Updatecheck, browsercheck;

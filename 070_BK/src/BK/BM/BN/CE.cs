@@ -157,5 +157,8 @@ namespace GARTATRO.Enums {
         
         [System.ComponentModel.Description("Edit templates")]
         EditTemplates = 49,
+
+        [System.ComponentModel.Description("Keep One Tab")]
+        KeepOneTab = 55,
     }
 }

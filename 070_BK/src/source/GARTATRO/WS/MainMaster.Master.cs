@@ -220,7 +220,7 @@ namespace GARTATRO.WS
             }
 
             reportamounts = new int[8];
-            lock (HttpRuntime.Cache["scanningmenureports_lock"])
+            lock (CacheController.GetFromCache(Enums.CacheItem.ScanningMenuReports_lock))
             {
                 if (HttpRuntime.Cache["scanningmenureports"] == null)
                 {

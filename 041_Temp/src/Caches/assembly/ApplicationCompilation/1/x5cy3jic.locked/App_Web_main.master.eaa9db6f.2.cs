@@ -4,11 +4,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using AjaxControlToolkit;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json.Linq;
-using LansweeperBaseWebControlLibrary;
 using System.Runtime.CompilerServices;
 
 namespace ASP {
@@ -228,7 +226,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(__w);
             
             __PageInspector_BeginRenderTracing(__w, "/main.master", 3142, 282, true);
-            this.WriteUTF8ResourceString(__w, 2057, 282, true);
+            __w.Write("\" type=\"text/javascript\"></script>\r\n    <script src=\"");
             __PageInspector_EndRenderTracing(__w);
             
             __PageInspector_BeginRenderTracing(__w, "/main.master", 3424, 25, false);
