@@ -1,5 +1,4 @@
 using System;
-using Lansweeper;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web;

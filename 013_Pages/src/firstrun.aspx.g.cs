@@ -12,7 +12,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class firstrun_aspx : global::firstrun, System.Web.IHttpHandler {
+    public class firstrun_aspx : global::firstrun, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -25,7 +25,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/firstrun.aspx";
             if ((global::ASP.firstrun_aspx.@__initialized == false)) {
-                global::ASP.firstrun_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/firstrun.aspx";
                 dependencies[1] = "~/firstrun.aspx.cs";
@@ -516,7 +515,7 @@ namespace ASP {
             Response.CacheControl = "no-cache";
             Response.AddHeader("Pragma", "no-cache");
             Response.Expires = -1;
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Settings);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
             this.__PageInspector_EndRenderTracing(new object[] {
                 @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {

@@ -1526,6 +1526,7 @@ CREATE TABLE tsysASServers (
     clearqueue bit DEFAULT 0,
     computerscanned nvarchar(250),
     concurrentthreads int,
+    currentuser nvarchar(250),
     day1rep nvarchar(250),
     day2rep nvarchar(250),
     day3rep nvarchar(250),
@@ -1545,6 +1546,7 @@ CREATE TABLE tsysASServers (
     delsyslogdays int,
     deluptimedays int,
     dnsname nvarchar(300),
+    domainname nvarchar(250),
     dofallbackscanning bit DEFAULT 0,
     enableproxy bit DEFAULT 0,
     enableproxyauth bit DEFAULT 0,
@@ -1557,6 +1559,7 @@ CREATE TABLE tsysASServers (
     evwarning bit DEFAULT 0,
     ipscannow bit DEFAULT 0,
     ipscanthreads int,
+    isdomain bit DEFAULT 0,
     kbagentonly bit DEFAULT 0,
     kbenabled bit DEFAULT 0,
     listenport int,
@@ -1708,7 +1711,7 @@ CREATE TABLE tsysCredentials (
     credname nvarchar(250),
     credtype int,
     flags bit DEFAULT 0,
-    globalkey nvarchar(250),
+    globalkey bit DEFAULT 0,
     keyhash int,
     [password] nvarchar(250),
     password2 nvarchar(250),
@@ -2233,6 +2236,11 @@ CREATE TABLE tsysWebUsersGlobalTabs (
 INSERT INTO tsysconfig (Config, SchemaVersion, Firstrun, adminlogin, WebsiteAccess, DefaultLanguage, LanguageUpdate, showbanner, banner, showrolechanges, rebuildTicketIndex, rebuildKBIndex, ForceHttps, Reportrefresh, assetdashboard, UpdateCheck, Trialmode, MassEditInfo)
 VALUES ('LSW', 134, 1, 1, '', 1, 0, 0, '', 0, 0, 0, 0, 60, 1, 1, 0, 1);
 INSERT INTO tsysUpdate (Config) VALUES (1);
+-- the scanning server of this machine (the scanning service registers it at install; stubs/ScanServer stands in for it)
+INSERT INTO tsysASServers (servername, dnsname, domainname, isdomain, currentuser, startip, endip) VALUES ('localhost', '', 'WORKGROUP', 0, '', '', '');
+-- the global scanning credentials (Windows, SNMP, SSH, VMware) the first-run wizard fills in
+INSERT INTO tsysCredentials (credname, credtype, globalkey, username, [password]) VALUES ('Global Windows', 1, 1, '', ''), ('Global SNMP', 2, 1, '', ''),
+('Global SSH', 3, 1, '', ''), ('Global VMware', 4, 1, '', '');
 INSERT INTO TsysCustomLayout (loginlogo, showloginheader, showloginmessage, showloginfooter) VALUES ('', 0, 0, 0);
 INSERT INTO tsysLanguages (LanguageId, Name, EnglishName, LanguageCode, Supported, Enabled) VALUES (1, 'English', 'English', 'ENG', 1, 1);
 INSERT INTO tblState (State, Statename) VALUES (1, 'Active'), (2, 'Non-active');

@@ -17,7 +17,6 @@ namespace ASP {
         public wizard_aspx() {
             this.AppRelativeVirtualPath = "~/wizard.aspx";
             if ((@__initialized == false)) {
-                @__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string [2];
                 dependencies[0] = "~/wizard.aspx";
@@ -410,7 +409,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters1[3] = 289;
             __pageInspectorMarkupTracingParameters1[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters1);
-            this.WriteUTF8ResourceString(__w, 1901, 289, true);
+            __w.Write("\r\n      <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n        <tr>\r\n          <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters2 = new object[1];
             __pageInspectorMarkupTracingParameters2[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters2);
@@ -432,7 +431,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters5[3] = 528;
             __pageInspectorMarkupTracingParameters5[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters5);
-            this.WriteUTF8ResourceString(__w, 2190, 528, true);
+            __w.Write("images/ip16.png\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n          <td><strong>IP Range Scanning</strong>\r\n            <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n              <tr>\r\n                <td><strong>Start IP Address:</strong><br />\r\n                  ");
             object[] __pageInspectorMarkupTracingParameters6 = new object[1];
             __pageInspectorMarkupTracingParameters6[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters6);
@@ -508,7 +507,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters17[3] = 386;
             __pageInspectorMarkupTracingParameters17[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters17);
-            this.WriteUTF8ResourceString(__w, 2718, 386, true);
+            __w.Write("images/domain16.png\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n      <td><strong>Domain / Workgroup Scanning</strong></td>\r\n    </tr>\r\n    <tr>\r\n      <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters18 = new object[1];
             __pageInspectorMarkupTracingParameters18[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters18);
@@ -530,7 +529,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters21[3] = 409;
             __pageInspectorMarkupTracingParameters21[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters21);
-            this.WriteUTF8ResourceString(__w, 3104, 409, true);
+            __w.Write("images/information.png\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n      <td>\r\n              ");
             object[] __pageInspectorMarkupTracingParameters22 = new object[1];
             __pageInspectorMarkupTracingParameters22[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters22);
@@ -567,7 +566,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters27[3] = 465;
             __pageInspectorMarkupTracingParameters27[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters27);
-            this.WriteUTF8ResourceString(__w, 3513, 465, true);
+            __w.Write("images/windows16.png\" width=\"16\" height=\"16\" hspace=\"2\" align=\"absbottom\" alt=\"\" /> <strong>Windows credentials</strong>\r\n          <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n          <tr>\r\n            <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters28 = new object[1];
             __pageInspectorMarkupTracingParameters28[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters28);
@@ -589,7 +588,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters31[3] = 476;
             __pageInspectorMarkupTracingParameters31[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters31);
-            this.WriteUTF8ResourceString(__w, 3978, 476, true);
+            __w.Write("images/information.png\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n            <td><input type=\"checkbox\" id=\"chkWinskip\" name=\"chkWinskip\" /> <label for=\"chkWinskip\">Skip: no Windows credentials</label></td>\r\n          </tr>\r\n          <tr>\r\n            <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters32 = new object[1];
             __pageInspectorMarkupTracingParameters32[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters32);
@@ -611,7 +610,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters35[3] = 261;
             __pageInspectorMarkupTracingParameters35[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters35);
-            this.WriteUTF8ResourceString(__w, 4454, 261, true);
+            __w.Write("images/user16.png\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n            <td><strong>Username:</strong><br />\r\n              <input type=\"text\" id=\"WinUsername\" name=\"WinUsername\" class=\"stylish\" value=\"");
             object[] __pageInspectorMarkupTracingParameters36 = new object[1];
             __pageInspectorMarkupTracingParameters36[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters36);
@@ -739,7 +738,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters57[3] = 1078;
             __pageInspectorMarkupTracingParameters57[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters57);
-            this.WriteUTF8ResourceString(__w, 4715, 1078, true);
+            __w.Write("</td>\r\n          </tr>\r\n          </table>\r\n          </div>\r\n</div>\r\n<br />\r\n<div style=\"margin-top: 4px; margin-bottom: 4px;padding: 4px;\" class=\"ui-state-highlight ui-corner-all\">\r\n  <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n    <tr>\r\n      <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters58 = new object[1];
             __pageInspectorMarkupTracingParameters58[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters58);
@@ -761,7 +760,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters61[3] = 493;
             __pageInspectorMarkupTracingParameters61[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters61);
-            this.WriteUTF8ResourceString(__w, 5793, 493, true);
+            __w.Write("images/information.png\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n      <td><strong>Credentials of other devices</strong></td>\r\n    </tr>\r\n    <tr>\r\n      <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters62 = new object[1];
             __pageInspectorMarkupTracingParameters62[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters62);
@@ -783,7 +782,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters65[3] = 345;
             __pageInspectorMarkupTracingParameters65[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters65);
-            this.WriteUTF8ResourceString(__w, 6286, 345, true);
+            __w.Write("images/blank.gif\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n      <td>\r\n        <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n        <tr>\r\n          <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters66 = new object[1];
             __pageInspectorMarkupTracingParameters66[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters66);
@@ -819,7 +818,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters71[3] = 256;
             __pageInspectorMarkupTracingParameters71[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters71);
-            this.WriteUTF8ResourceString(__w, 6631, 256, true);
+            __w.Write("</td>\r\n        </tr>\r\n        <tr>\r\n          <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters72 = new object[1];
             __pageInspectorMarkupTracingParameters72[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters72);
@@ -841,7 +840,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters75[3] = 516;
             __pageInspectorMarkupTracingParameters75[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters75);
-            this.WriteUTF8ResourceString(__w, 6887, 516, true);
+            __w.Write("images/blank.gif\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n          <td>\r\n            <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n            <tr>\r\n              <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters76 = new object[1];
             __pageInspectorMarkupTracingParameters76[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters76);
@@ -863,7 +862,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters79[3] = 440;
             __pageInspectorMarkupTracingParameters79[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters79);
-            this.WriteUTF8ResourceString(__w, 7403, 440, true);
+            __w.Write("images/blank.gif\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n              <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters80 = new object[1];
             __pageInspectorMarkupTracingParameters80[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters80);
@@ -908,7 +907,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters87[3] = 597;
             __pageInspectorMarkupTracingParameters87[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters87);
-            this.WriteUTF8ResourceString(__w, 7843, 597, true);
+            __w.Write("images/unix16.png\" width=\"16\" height=\"16\" hspace=\"2\" align=\"absbottom\" alt=\"\" /> <strong>Unix</strong> (SSH)<br />\r\n              Username:<br />\r\n              ");
             object[] __pageInspectorMarkupTracingParameters88 = new object[1];
             __pageInspectorMarkupTracingParameters88[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters88);
@@ -932,7 +931,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters91[3] = 311;
             __pageInspectorMarkupTracingParameters91[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters91);
-            this.WriteUTF8ResourceString(__w, 8440, 311, true);
+            __w.Write("</td>\r\n            </tr>\r\n            </table></td>\r\n        </tr>\r\n        <tr>\r\n          <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters92 = new object[1];
             __pageInspectorMarkupTracingParameters92[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters92);
@@ -954,7 +953,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters95[3] = 499;
             __pageInspectorMarkupTracingParameters95[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters95);
-            this.WriteUTF8ResourceString(__w, 8751, 499, true);
+            __w.Write("images/blank.gif\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n          <td>\r\n            <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n            <tr>\r\n              <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters96 = new object[1];
             __pageInspectorMarkupTracingParameters96[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters96);
@@ -976,7 +975,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters99[3] = 456;
             __pageInspectorMarkupTracingParameters99[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters99);
-            this.WriteUTF8ResourceString(__w, 9250, 456, true);
+            __w.Write("images/blank.gif\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n              <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters100 = new object[1];
             __pageInspectorMarkupTracingParameters100[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters100);
@@ -998,7 +997,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters103[3] = 653;
             __pageInspectorMarkupTracingParameters103[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters103);
-            this.WriteUTF8ResourceString(__w, 9706, 653, true);
+            __w.Write("images/vmware16.png\" width=\"16\" height=\"16\" hspace=\"2\" align=\"absbottom\" alt=\"\" /> <strong>VMware</strong><br />\r\n              Username:<br />\r\n              ");
             object[] __pageInspectorMarkupTracingParameters104 = new object[1];
             __pageInspectorMarkupTracingParameters104[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters104);
@@ -1022,7 +1021,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters107[3] = 293;
             __pageInspectorMarkupTracingParameters107[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters107);
-            this.WriteUTF8ResourceString(__w, 10359, 293, true);
+            __w.Write("</td>\r\n            </tr>\r\n            </table></td>\r\n        </tr>\r\n        </table></td>\r\n    </tr>\r\n    <tr>\r\n      <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters108 = new object[1];
             __pageInspectorMarkupTracingParameters108[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters108);
@@ -1044,7 +1043,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters111[3] = 503;
             __pageInspectorMarkupTracingParameters111[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters111);
-            this.WriteUTF8ResourceString(__w, 10652, 503, true);
+            __w.Write("images/blank.gif\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n      <td>&nbsp;</td>\r\n    </tr>\r\n  </table>\r\n</div>\r\n<br />\r\n<div style=\"margin-top: 4px; margin-bottom: 4px;padding: 4px;\" class=\"ui-state-highlight ui-corner-all\">\r\n  <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n    <tr>\r\n      <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters112 = new object[1];
             __pageInspectorMarkupTracingParameters112[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters112);
@@ -1066,7 +1065,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters115[3] = 412;
             __pageInspectorMarkupTracingParameters115[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters115);
-            this.WriteUTF8ResourceString(__w, 11155, 412, true);
+            __w.Write("images/blank.gif\" width=\"16\" height=\"16\" hspace=\"2\" alt=\"\" /></td>\r\n      <td>&nbsp;</td>\r\n    </tr>\r\n    <tr>\r\n      <td><img src=\"");
             object[] __pageInspectorMarkupTracingParameters116 = new object[1];
             __pageInspectorMarkupTracingParameters116[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters116);
@@ -1195,7 +1194,7 @@ namespace ASP {
             __pageInspectorMarkupTracingParameters2[3] = 2302;
             __pageInspectorMarkupTracingParameters2[4] = true;
             this.__PageInspector_BeginRenderTracing(__pageInspectorMarkupTracingParameters2);
-            this.WriteUTF8ResourceString(__w, 11567, 2302, true);
+            __w.Write("\r\n<div id=\"wizardcontent\">\r\n  <h2>Ralvorix First Run Wizard</h2>\r\n  <p>Choose what the scanning service scans and with which credentials. You can change all of this later under Scanning.</p>\r\n  ");
             object[] __pageInspectorMarkupTracingParameters3 = new object[1];
             __pageInspectorMarkupTracingParameters3[0] = __w;
             this.__PageInspector_EndRenderTracing(__pageInspectorMarkupTracingParameters3);

@@ -24,7 +24,6 @@ namespace ASP
             this.AppRelativeVirtualPath = "~/js/FirstRun.js.aspx";
             if ((ASP.js_firstrun_js_aspx.@__initialized == false))
             {
-                ASP.js_firstrun_js_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/js/FirstRun.js.aspx";
                 ASP.js_firstrun_js_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -117,7 +116,7 @@ this.Response.Expires = -1;
             parameters5[3] = 590;
             parameters5[4] = true;
             this.__PageInspector_BeginRenderTracing(parameters5);
-this.WriteUTF8ResourceString(@__w, 0, 590, true);
+@__w.Write("images/loading.gif' /></div>\";\r\n\r\n$(document).ready(function () {\r\n    //the wizard's dialog: its form is served by wizard.aspx\r\n    $(\"body\").append(\"<div id='FirstRunDialog'></div>\");\r\n    $(\"#FirstRunDialog\").html(load).load(\"");
 
             object[] parameters6 = new object[1];
             parameters6[0] = @__w;
@@ -141,7 +140,7 @@ this.WriteUTF8ResourceString(@__w, 0, 590, true);
             parameters9[3] = 6513;
             parameters9[4] = true;
             this.__PageInspector_BeginRenderTracing(parameters9);
-this.WriteUTF8ResourceString(@__w, 590, 6513, true);
+@__w.Write("wizard.aspx\", function () {\r\n        $(\"#FirstRunDialog\").append(\"<input type='button' id='nextbtn' value='Next' />\");\r\n    });\r\n\r\n    //Next: the wizard's choices are posted to wizard.aspx, which saves them and ends the first run\r\n    $(\"#FirstRunDialog\").on(\"click\", \"#nextbtn\", function () {\r\n        $(\"#nextbtn\").prop(\"disabled\", true);\r\n        $(\"#FirstRunDialog\").append(\"<img id='wizardloading' src='");
 
             object[] parameters10 = new object[1];
             parameters10[0] = @__w;
@@ -165,7 +164,7 @@ this.WriteUTF8ResourceString(@__w, 590, 6513, true);
             parameters13[3] = 1968;
             parameters13[4] = true;
             this.__PageInspector_BeginRenderTracing(parameters13);
-this.WriteUTF8ResourceString(@__w, 7103, 1968, true);
+@__w.Write("images/loading.gif' />\");\r\n        $.post(\"");
 
             object[] parameters14 = new object[1];
             parameters14[0] = @__w;
@@ -216,7 +215,7 @@ this.WriteUTF8ResourceString(@__w, 7103, 1968, true);
             parameters21[3] = 971;
             parameters21[4] = true;
             this.__PageInspector_BeginRenderTracing(parameters21);
-this.WriteUTF8ResourceString(@__w, 9071, 971, true);
+@__w.Write("firstrunscan.aspx\");\r\n            } else {\r\n                $(\"#wizardloading\").remove();\r\n                $(\"#nextbtn\").prop(\"disabled\", false);\r\n            }\r\n        });\r\n    });\r\n\r\n    //keeps the session alive while the wizard is open\r\n    setInterval(heartbeat, 60000);\r\n    function heartbeat() {\r\n        $.get('");
 
             object[] parameters22 = new object[1];
             parameters22[0] = @__w;
