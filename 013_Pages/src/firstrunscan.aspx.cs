@@ -28,7 +28,6 @@ public class firstrunscan_aspx : global::scanstatus, System.Web.IHttpHandler
         this.AppRelativeVirtualPath = "~/firstrunscan.aspx";
         if ((global::ASP.firstrunscan_aspx.__initialized == false))
         {
-            global::ASP.firstrunscan_aspx.__stringResource = this.ReadStringResource();
             string[] fileDependencies = new string[] {
                     "~/firstrunscan.aspx",
                     "~/firstrunscan.aspx.cs"};
@@ -79,13 +78,13 @@ public class firstrunscan_aspx : global::scanstatus, System.Web.IHttpHandler
             __w.Write(GARTATRO.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w,@"/firstrunscan.aspx",590,2348,true);
-            this.WriteUTF8ResourceString(__w, 65828, 2348, true);
+            __w.Write("firstrunscan.aspx?action=getdata\", function (data) {\r\n            var info = typeof data == \"string\" ? JSON.parse(data) : data;\r\n            $(\"#scanserver\").text(info.Scanserver + (info.Isrunning ? \"\" : \" (unavailable)\"));\r\n            $(\"#scancompl\").text(info.TotalScans);\r\n            $(\"#scanproc\").text(info.Totalscanproc);\r\n            $(\"#scanque\").text(info.Totalscanqueue);\r\n            var last = \"\";\r\n            $.each(info.lastscans, function (i, target) { last += $(\"<div/>\").text(target).html() + \"<br />\"; });\r\n            $(\"#lastscans\").html(last);\r\n        });\r\n    }\r\n</script>\r\n<div id=\"scanprogress\">\r\n    <p>The wizard is done: the first scans run now. <a href=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w,@"/firstrunscan.aspx",2938,26,false);
             __w.Write(GARTATRO.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w,@"/firstrunscan.aspx",2964,1488,true);
-            this.WriteUTF8ResourceString(__w, 68176, 1488, true);
+            __w.Write("Default.aspx\">Go to the start page</a></p>\r\n    <p>Scanning server: <span id=\"scanserver\"></span></p>\r\n        <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\" style=\"float: left\">\r\n            <tr>\r\n                <td><img src=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w,@"/firstrunscan.aspx",4452,25,false);
             __w.Write(GARTATRO.General.PathPrefix());

@@ -2237,7 +2237,7 @@ INSERT INTO tsysconfig (Config, SchemaVersion, Firstrun, adminlogin, WebsiteAcce
 VALUES ('LSW', 134, 1, 1, '', 1, 0, 0, '', 0, 0, 0, 0, 60, 1, 1, 0, 1);
 INSERT INTO tsysUpdate (Config) VALUES (1);
 -- the scanning server of this machine (the scanning service registers it at install; stubs/ScanServer stands in for it)
-INSERT INTO tsysASServers (servername, dnsname, domainname, isdomain, currentuser, startip, endip) VALUES ('localhost', '', 'WORKGROUP', 0, '', '', '');
+INSERT INTO tsysASServers (servername, dnsname, domainname, isdomain, currentuser, startip, endip, computerscanned) VALUES ('localhost', '', 'WORKGROUP', 0, '', '', '', '0');
 -- the global scanning credentials (Windows, SNMP, SSH, VMware) the first-run wizard fills in
 INSERT INTO tsysCredentials (credname, credtype, globalkey, username, [password]) VALUES ('Global Windows', 1, 1, '', ''), ('Global SNMP', 2, 1, '', ''),
 ('Global SSH', 3, 1, '', ''), ('Global VMware', 4, 1, '', '');

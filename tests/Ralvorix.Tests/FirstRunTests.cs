@@ -42,6 +42,8 @@ namespace Ralvorix.Tests
                 Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysIPScanRanges WHERE ipstart = '10.20.30.1' AND ipend = '10.20.30.254' AND enabled = 1"));
                 Assert.Equal("yyyy-MM-dd", site.Scalar("SELECT DateFormat FROM tsysWebUsers WHERE PageID = 1"));
 
+                // the script's next step: the scan progress of the scanning server
+                Assert.Contains("\"Scanserver\":\"localhost\"", site.Get(browser, "/firstrunscan.aspx?action=getdata").Content.ReadAsStringAsync().Result);
                 Assert.Equal(HttpStatusCode.OK, site.Get(browser, "/Default.aspx").StatusCode); // the next visit is the start page
             }
             finally
