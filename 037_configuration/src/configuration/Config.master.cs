@@ -80,7 +80,7 @@ namespace ASP
             Response.CacheControl = "no-cache";
             Response.AddHeader("Pragma", "no-cache");
             Response.Expires = -1;
-            GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.Configuration);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
             string prefix = General.PathPrefix();
             string version = HttpUtility.HtmlEncode(General.GetWebversion(false));
@@ -104,14 +104,14 @@ namespace ASP
 
             writer.Write("\r\n    \r\n      <div id=\"navigationLeft\" >\r\n        <table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\" id=\"configtable\">\r\n            ");
 
-            if (GARTATRO.User.Current().IsInRole(Enums.Permission.Configuration))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
                 WriteEntry(writer, prefix,
                     "images/license_key.png\" width=\"16\" height=\"16\" align=\"absbottom\" /></td>\r\n                    <td class=\"stippel\"><a href=\"",
                     "Configuration/\" id=\"license\">Your Ralvorix License</a></td>\r\n                </tr>\r\n                </table></td>\r\n            </tr>\r\n            ");
             }
 
-            if (GARTATRO.User.Current().IsInRole(Enums.Permission.Configuration))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
                 WriteEntry(writer, prefix,
                     "images/bank--pencil.png\" width=\"16\" height=\"16\" alt=\"\"/></td>\r\n                      <td class=\"stippel\"><a href=\"",
@@ -139,7 +139,7 @@ namespace ASP
                     "configuration/Translations/Translations.aspx\" id=\"translations\">Translations</a></td>\r\n                    </tr>\r\n                </table></td>\r\n                </tr>\r\n                ");
             }
 
-            if (GARTATRO.User.Current().IsInRole(Enums.Permission.Configuration))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
                 WriteEntry(writer, prefix,
                     "images/user2.png\"/></td>\r\n                          <td class=\"stippel\"><a href=\"",
@@ -163,7 +163,7 @@ namespace ASP
                     WriteServerArrow(writer, prefix);
                 }
                 writer.Write("</td>\r\n                    </tr>\r\n                    ");
-                if (GARTATRO.User.Current().IsInRole(Enums.Permission.Database))
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ViewDBTables))
                 {
                     writer.Write("\r\n                    <tr>\r\n                        <td width=\"16\"><img src=\"");
                     WriteEntry(writer, prefix,

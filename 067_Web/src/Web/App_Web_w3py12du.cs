@@ -3,7 +3,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_mainpage_default_aspx : global::configuration_MainPage_Default, System.Web.IHttpHandler {
+    public class configuration_mainpage_default_aspx : global::configuration_MainPage_Default, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool __initialized;
         
@@ -20,7 +20,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/MainPage/Default.aspx";
             if ((global::ASP.configuration_mainpage_default_aspx.__initialized == false)) {
-                global::ASP.configuration_mainpage_default_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[5];
                 dependencies[0] = "~/configuration/MainPage/Default.aspx";
                 dependencies[1] = "~/configuration/Config.master";
@@ -46,7 +45,7 @@ namespace ASP {
                     860,
                     true};
             __PageInspector_BeginRenderTracing(__pageInspectorParameters0);
-            this.WriteUTF8ResourceString(__w, 0, 860, true);
+            __w.Write("\r\n    <script type=\"text/javascript\">\r\n    $(function () {\r\n        $(document).on('change', '.newstypechange', function () {\r\n            var row = $(this).closest('tr'), type = $(this).val();\r\n            $.post(actions + '?action=SELECTtblnews', { type: type, newsid: row.find('td[axis=newsid]').text(), description: row.find('td[axis=description]').text() });\r\n            var icon = type == 1 ? 'bugsmall.gif' : type == 4 ? 'evinformation.png' : type == 5 ? 'blank.png' : 'error2.gif';\r\n            row.find('img:first').attr('src', '");
             object[] __pageInspectorParameters1 = new object[] {
                     __w};
             __PageInspector_EndRenderTracing(__pageInspectorParameters1);
@@ -92,7 +91,7 @@ namespace ASP {
                     656,
                     true};
             __PageInspector_BeginRenderTracing(__pageInspectorParameters8);
-            this.WriteUTF8ResourceString(__w, 860, 656, true);
+            __w.Write("configuration/MainPage/MainPageActions.aspx?action=editnews&id=' + element.attr('rel'), 'Edit news');\r\n        });\r\n\r\n        $(document).on('change', 'input[name=newsenabling]', function () {\r\n            $.post(actions + '?action=CHKtblnews', { newsid: $(this).closest('tr').find('td[axis=newsid]').text(), newsenabling: this.checked ? 1 : 0 });\r\n        });\r\n\r\n        $(document).on('click', '#tblnews a.up, #tblnews a.down', function (e) {\r\n            e.preventDefault();\r\n            var row = $(this).closest('tr');\r\n            if ($(this).hasClass('up')) row.prev(':visible').before(row); else row.next(':visible').after(row);\r\n            var ids = $('#tblnews tbody tr:visible td[axis=newsid]').map(function () { return $(this).text(); }).get().join(',');\r\n            $.post(actions + '?action=newssort', { ids: ids });\r\n        });\r\n\r\n        var actions = '");
             object[] __pageInspectorParameters9 = new object[] {
                     __w};
             __PageInspector_EndRenderTracing(__pageInspectorParameters9);
@@ -114,7 +113,7 @@ namespace ASP {
                     2233,
                     true};
             __PageInspector_BeginRenderTracing(__pageInspectorParameters12);
-            this.WriteUTF8ResourceString(__w, 1516, 2233, true);
+            __w.Write("configuration/MainPage/MainPageActions.aspx';\r\n\r\n        $(document).on('click', '#tblnews td[axis=description]', function () {\r\n            var cell = $(this), row = cell.closest('tr'), original = cell.text();\r\n            var value = prompt('Description', original);\r\n            if (value === null || value === original) return;\r\n            $.post(actions + '?action=tblnews', { newsid: row.find('td[axis=newsid]').text(), value: value, originalvalue: original }, function (answer) {\r\n                var result = JSON.parse(answer);\r\n                if (result.Error) alert(result.Emsg);\r\n                cell.text(result.AddedRows[0][0]);\r\n            });\r\n        });\r\n\r\n        $(document).on('click', '#tblnews a.table-action-deletelink', function (e) {\r\n            e.preventDefault();\r\n            var row = $(this).closest('tr');\r\n            if (!confirm('Delete this news?')) return;\r\n            $.post(this.href, { newsid: row.find('td[axis=newsid]').text(), description: row.find('td[axis=description]').text() }, function () { row.remove(); });\r\n        });\r\n\r\n        $(document).on('click', 'a.AddForm', function (e) {\r\n            e.preventDefault();\r\n            StandardDialog(this.href, this.title);\r\n        });\r\n\r\n        $(document).on('click', '#tblnews a.altertextlanguages', function (e) {\r\n            e.preventDefault();\r\n            StandardDialog('");
             object[] __pageInspectorParameters13 = new object[] {
                     __w};
             __PageInspector_EndRenderTracing(__pageInspectorParameters13);
@@ -136,7 +135,7 @@ namespace ASP {
                     566,
                     true};
             __PageInspector_BeginRenderTracing(__pageInspectorParameters16);
-            this.WriteUTF8ResourceString(__w, 3749, 566, true);
+            __w.Write("configuration/HdConfigActions.aspx?action=altertextlanguages&type=' + $(this).data('type') + '&id=' + $(this).data('id'), 'Translations');\r\n        });\r\n    });\r\n    </script>\r\n");
             object[] __pageInspectorParameters17 = new object[] {
                     __w};
             __PageInspector_EndRenderTracing(__pageInspectorParameters17);
@@ -246,7 +245,7 @@ namespace ASP {
                     754,
                     true};
             __PageInspector_BeginRenderTracing(__pageInspectorParameters12);
-            this.WriteUTF8ResourceString(__w, 4315, 754, true);
+            __w.Write("images/info.png\" title=\"The news shown on the start page: its type, its short description (click to edit) and whether it is shown.\" />\r\n    <table id=\"tblnews\" class=\"configtable\" width=\"100%\">\r\n        <thead>\r\n            <tr>\r\n                <th></th><th>Type</th><th class=\"dummy\">ID</th><th>Description</th><th>Order</th><th>Enabled</th><th></th><th></th><th></th>\r\n            </tr>\r\n        </thead>\r\n        <tbody>\r\n            ");
             object[] __pageInspectorParameters13 = new object[] {
                     __w};
             __PageInspector_EndRenderTracing(__pageInspectorParameters13);
@@ -826,7 +825,7 @@ namespace ASP {
                     439,
                     true};
             __PageInspector_BeginRenderTracing(__pageInspectorParameters0);
-            this.WriteUTF8ResourceString(__w, 5069, 439, true);
+            __w.Write("\r\n            <tr class=\"template\" style=\"display: none;\">\r\n                <td></td><td></td><td class=\"dummy lock\"></td><td></td><td class=\"lock\"></td><td></td><td class=\"lock\"></td><td class=\"lock\"></td>\r\n                <td class=\"lock\" style=\"text-align: center;\"><a href=\"");
             __pageInspectorParameters0 = new object[] {
                     __w};
             __PageInspector_EndRenderTracing(__pageInspectorParameters0);

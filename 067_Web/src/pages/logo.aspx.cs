@@ -15,7 +15,7 @@ public partial class configuration_MainPage_Default : GARTATRO.NoViewStatePage
  
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Administration_Menu);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         
         dtNews = GARTATRO.DB.ExecuteDataset("SELECT newsid, type, description, enabled FROM htblnews ORDER BY sort ASC");
     }

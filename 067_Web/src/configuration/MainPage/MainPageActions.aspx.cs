@@ -13,7 +13,7 @@ public class configuration_MainPage_MainPageActions : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.MainPageConfiguration);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         GARTATRO.CF.MainPageActions.Load(sender, e, ref data);
     }
 }
