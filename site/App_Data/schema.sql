@@ -2294,7 +2294,7 @@ UNION SELECT tsysWebTabs.TabID, tsysWebTabs.TabName, tsysWebTabs.GlobalTabs, tsy
 ('web50domaincount', 'Active assets per domain',
 'SELECT tblAssets.Domain, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 GROUP BY tblAssets.Domain ORDER BY tblAssets.Domain'),
 ('web50assetoverview', 'Active assets per asset type',
-'SELECT tsysAssetTypes.AssetType, tsysAssetTypes.AssetTypename, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 GROUP BY tsysAssetTypes.AssetType, tsysAssetTypes.AssetTypename ORDER BY tsysAssetTypes.AssetTypename'),
+'SELECT tsysAssetTypes.AssetType, tsysAssetTypes.AssetTypename, tsysAssetTypes.AssetTypeIcon10, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 GROUP BY tsysAssetTypes.AssetType, tsysAssetTypes.AssetTypename, tsysAssetTypes.AssetTypeIcon10 ORDER BY tsysAssetTypes.AssetTypename'),
 ('web50neverscannedos', 'Windows assets whose operating system was never scanned',
 'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.IPAddress, tblAssets.Lasttried FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tblOperatingsystem ON tblOperatingsystem.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND tblOperatingsystem.AssetID IS NULL'),
 ('web50dnserrors', 'Assets with DNS errors', 'SELECT AssetID, AssetName FROM tblAssets WHERE 1 = 0'),
@@ -2304,3 +2304,43 @@ UNION SELECT tsysWebTabs.TabID, tsysWebTabs.TabName, tsysWebTabs.GlobalTabs, tsy
 ('web50otherscanningerrors', 'Assets with other scanning errors', 'SELECT AssetID, AssetName FROM tblAssets WHERE 1 = 0'),
 ('web50nolocation', 'Assets without a location',
 'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.IPAddress FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND (tblAssets.LocationID IS NULL OR tblAssets.LocationID NOT IN (SELECT LocationID FROM tsysIPLocations))');
+-- The dashboard's widget pages (~/Widgets/OSOverview.aspx):
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50OSOverview', 'Active Windows assets per operating system',
+'SELECT tsysOS.OSname AS Description, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tsysOS.OSname ORDER BY tsysOS.OSname');
+-- The widget catalogue (GARTATRO.WS.Default reads ControlName, Path, Icon, CanEdit, Preload; CF.Widgets IsDefault; ids 31-45 are the
+-- helpdesk's): the controls that the default tabs of a new dashboard name (WebUser.SetWebDetails, SetHelpdeskTab). Widgets with
+-- settings (CanEdit) are known by the state their rows start with; the others by the tab they stand on.
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(1, 'Dashboard', '/Widgets/DashBoard.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(2, 'Computer OU overview', '/Widgets/CompOUOverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(4, 'Publisher overview', '/Widgets/publisheroverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(5, 'Manufacturer overview', '/Widgets/ManufacturerOverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(6, 'Chassis overview', '/Widgets/ChassisOverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(7, 'Domain overview', '/Widgets/DomainOverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(8, 'User OU overview', '/Widgets/UserOUOverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(9, 'All reports', '/Widgets/AllReports.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(10, 'Last users', '/Widgets/lastusers.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(11, 'Last assets', '/Widgets/LastAssets.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(12, 'Asset overview', '/Widgets/AssetOverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(13, 'Scan status', '/Widgets/ScanStatus.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(14, 'Ralvorix news', '/Widgets/Ralvorixnews.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(15, 'Event summary', '/Widgets/eventsummary.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(16, 'Computer models', '/Widgets/compmodel.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(17, 'OS overview', '/Widgets/OSOverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(18, 'IP locations', '/Widgets/IPLocations.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(19, 'Windows OS', '/Widgets/WindowsOS.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(20, 'One report', '/Widgets/onereport.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(21, 'Chart', '/Widgets/Chart.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(22, 'Bookmarks', '/Widgets/bookmarks.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(24, 'Security advisories', '/Widgets/securityadvisory.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(25, 'Event filter', '/Widgets/EventFilter.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(26, 'Scan server assets', '/Widgets/ScanserverAssetsOverview.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(31, 'Helpdesk news', '/Widgets/HelpdeskNews.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(32, 'Tickets', '/Widgets/Tickets.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(33, 'Follow up', '/Widgets/FollowUp.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(34, 'Note', '/Widgets/note.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(36, 'Unresolved tickets', '/Widgets/Unresolved.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(37, 'Helpdesk report', '/Widgets/HelpdeskReport.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(39, 'State summary', '/Widgets/StateSummary.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(45, 'Active agents', '/Widgets/ActiveAgents.aspx', '/images/widget.png', 0, 1, 0, 0, 0);

@@ -5,7 +5,7 @@
 <form id="WidgetForm" runat="server" target="frmwidget">
     <script type="text/javascript">
         $(document).ready(function () {
-            $('#WTitle<%=TabControlID %>', window.top.document).text('<%=GARTATRO.Tr.Do("Bookmarks", GARTATRO.Tr.TranslationEncoding.JavaScript)%>');
+            $('#WTitle<%=TabControlID %>', window.top.document).text('<%=GARTATRO.Tr.Do("Bookmarks", GARTATRO.Tr.TranslationEncoding.Javascript)%>');
         });
         
     </script>
@@ -23,21 +23,21 @@
                 <tr class="dummy">
                     <td><input type="text" style="width: 100%" class="title" name="title0"></input></td>
                     <td><input type="text" style="width: 100%" class="link" name="link0"></input></td>
-                    <td><a href="#" class="table-action-deletelink"><img src="<%=LS.General.PathPrefix()%>images/delete16.png"></a></td>
+                    <td><a href="#" class="table-action-deletelink"><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png"></a></td>
                 </tr>
                 
             <% int teller = 0; foreach (var bookmark in bookmarks.Elements()) { teller++; %>
                 <tr>
                     <td><input type="text" style="width: 100%" class="title required" name="title<%= teller%>" value="<%: bookmark.Element("title").Value %>"></input></td>
                     <td><input type="text" style="width: 100%" class="link required" name="link<%= teller%>" value="<%: bookmark.Element("link").Value %>"></input></td>
-                    <td><a href="#" class="table-action-deletelink"><img src="<%=LS.General.PathPrefix()%>images/delete16.png"></a></td>
+                    <td><a href="#" class="table-action-deletelink"><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png"></a></td>
                 </tr>
             <% } %>    
             </tbody>
         </table>
         <asp:HiddenField ID="nrBookmarks" runat="server" EnableViewState="false" />
 <br class="clear" />
-<a href="#" class="btn" id="Addbookmark<%=TabControlID%>"><img height="11" width="11" src="<%=LS.General.PathPrefix()%>images/plus.png"> <%=GARTATRO.Tr.Do("Add bookmark")%></a>&nbsp;<asp:Button ID="save" runat="server" CssClass="widgetssavebutton" EnableViewState="false" />
+<a href="#" class="btn" id="Addbookmark<%=TabControlID%>"><img height="11" width="11" src="<%=GARTATRO.General.PathPrefix()%>images/plus.png"> <%=GARTATRO.Tr.Do("Add bookmark")%></a>&nbsp;<asp:Button ID="save" runat="server" CssClass="widgetssavebutton" EnableViewState="false" />
     </div>
 </form>
     
@@ -51,7 +51,7 @@
 <% foreach (var bookmark in bookmarks.Elements()) { %>
 
        <tr>
-          <td valign="top"><img src="<%=LS.General.PathPrefix()%>images/link_go.png" width="16" height="16" /></td>
+          <td valign="top"><img src="<%=GARTATRO.General.PathPrefix()%>images/link_go.png" width="16" height="16" /></td>
           <td><a target="_blank" href="<%: bookmark.Element("link").Value %>"><%: bookmark.Element("title").Value %></a></td>
         </tr>
                 

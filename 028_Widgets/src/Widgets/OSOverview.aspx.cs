@@ -20,7 +20,6 @@ namespace ASP
         string[] dependencies;
         this.AppRelativeVirtualPath = "~/Widgets/OSOverview.aspx";
         if ((global::ASP.widgets_osoverview_aspx.@__initialized == false)) {
-            global::ASP.widgets_osoverview_aspx.@__stringResource = this.ReadStringResource();
             dependencies = new string[1];
             dependencies[0] = "~/Widgets/OSOverview.aspx";
             global::ASP.widgets_osoverview_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -71,7 +70,7 @@ object[] __pullTraceParameters = new object[] {
 Response.CacheControl = "no-cache";
 Response.AddHeader("Pragma", "no-cache");
 Response.Expires = -1;
-GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewInventory);
+GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
 DataTable dt;
 dt= GARTATRO.DB.ExecuteObject("web50OSOverview", true);
 

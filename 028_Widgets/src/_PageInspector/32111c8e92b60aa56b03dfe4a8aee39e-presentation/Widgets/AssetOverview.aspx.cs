@@ -26,7 +26,6 @@ namespace ASP
             this.AppRelativeVirtualPath = "~/Widgets/AssetOverview.aspx";
             if ((global::ASP.widgets_assetoverview_aspx.__initialized == false))
             {
-                global::ASP.widgets_assetoverview_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/Widgets/AssetOverview.aspx";
                 global::ASP.widgets_assetoverview_aspx.__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -51,11 +50,11 @@ namespace ASP
             }
         }
         
-        protected global::global_asax ApplicationInstance
+        protected global::ASP.global_asax ApplicationInstance
         {
             get
             {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -81,7 +80,7 @@ namespace ASP
             Response.AddHeader("Pragma", "no-cache");
             Response.Expires = -1;
 
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AssetOverview);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
             t = GARTATRO.DB.GetDataFromCache(true, 30, "web50assetoverview", "web50assetoverview", new System.Data.IDbDataParameter[0]);
 
             __PageInspector_EndRenderTracing(new object[] { __w });
@@ -158,7 +157,7 @@ __w.Write("\r\n    </table>\r\n    ");
             __PageInspector_EndRenderTracing(new object[] { __w });
             
   __PageInspector_BeginRenderTracing(new object[] { __w, @"/Widgets/AssetOverview.aspx", 1340, 74, false });
- if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssetMapping)) { 
+ if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration)) { 
             __PageInspector_EndRenderTracing(new object[] { __w });
             __PageInspector_BeginRenderTracing(new object[] { __w, @"/Widgets/AssetOverview.aspx", 1414, 34, true });
 __w.Write("<div style=\"float:right\"><a href=\"");
