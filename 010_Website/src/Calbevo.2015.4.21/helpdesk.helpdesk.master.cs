@@ -52,11 +52,13 @@ namespace __ASP
 		{
 		}
 		
+#if false // ~/helpdesk/PrintPreview.aspx is not in the build
 		private static object Create_ASP_helpdesk_printpreview_aspx()
 		{
 			return new ASP.helpdesk_printpreview_aspx();
 		}
 		
+#endif
 		private static object Create_ASP_helpdesk_helpdesk_master()
 		{
 			return new ASP.helpdesk_helpdesk_master();

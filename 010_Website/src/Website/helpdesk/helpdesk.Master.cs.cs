@@ -7,7 +7,7 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using SharedInterfaces;
+
 using GARTATRO;
 using GARTATRO.Models;
 using System.Web.Caching;
@@ -60,8 +60,8 @@ public partial class helpdesk_helpdesk : System.Web.UI.MasterPage
     protected void Page_Load(object sender, EventArgs e)
     {
         User.Current().CheckUserWebsiteAccess();
-        WS.HelpdeskMaster.Load(sender, e, out websiteaccess, out opentabs, out tabid, out agents, out teams, out priorities, out ticketstates, out filteredtickettypes, out tickettypes, out eventtypes, out kbcategories, out customticketfilters, out hdlook, out hdSettings, out usercomputer, out whenloaded, out news, out hdcustomfields, out askforemail, out filtertabs, out filterid, out isleader, out filteritems, out ticketssummary, out singleticket, out hdsource, out ticketExists, out filtercache, out lasttickets, out hasdemotickets,out ticketData); 
-        websiteaccess = websiteaccess || !hdlook["customheader"].ntb<bool>();
+        GARTATRO.WS.HelpdeskMaster.Load(sender, e, ref websiteaccess, ref opentabs, ref tabid, ref agents, ref teams, ref priorities, ref ticketstates, ref filteredtickettypes, ref tickettypes, ref eventtypes, ref kbcategories, ref customticketfilters, ref hdlook, ref hdSettings, ref usercomputer, ref whenloaded, ref news, ref hdcustomfields, ref askforemail, ref filtertabs, ref filterid, ref isleader, ref filteritems, ref ticketssummary, ref singleticket, ref hdsource, ref ticketExists, ref filtercache, ref lasttickets, ref hasdemotickets,ref ticketData); 
+        websiteaccess = websiteaccess || !GARTATRO.Utils.FixDbNull<bool>(hdlook["customheader"]);
 
         int.TryParse(Request["tid"], out TicketID);
     }

@@ -97,7 +97,7 @@ __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 2371, 103, 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 2474, 4, true);__w.Write("&aa=");
 __PageInspector_EndRenderTracing(__w);
-__PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 2478, 79, false);__w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.HelpdeskOperations) ? "1" : "0");
+__PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 2478, 79, false);__w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) ? "1" : "0");
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 2557, 7, true);__w.Write("&agent=");
 __PageInspector_EndRenderTracing(__w);
@@ -113,7 +113,7 @@ parameterContainer.Controls[0].RenderControl(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 2771, 78, true);__w.Write("\r\n    <style type=\"text/css\">\r\n        #underactionsbar \r\n        {\r\n\t        ");
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 2849, 82, false);
-if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.HelpdeskOperations)) {
+if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement)) {
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 2931, 49, true);__w.Write("\r\n\t\t        background-color: #ffffff;\r\n\t        ");
 __PageInspector_EndRenderTracing(__w);
@@ -139,7 +139,7 @@ __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 3359, 56, true);__w.Write("\r\n        }\r\n        #tickettabs a\r\n        {\r\n\t        ");
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 3415, 172, false);
-if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.HelpdeskOperations) && GARTATRO.Utils.FixDbNull<bool>(((System.Data.DataTable)this.Application["hdlook"]).Rows[0]["customheader"])) {
+if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) && GARTATRO.Utils.FixDbNull<bool>(((System.Data.DataTable)this.Application["hdlook"]).Rows[0]["customheader"])) {
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 3587, 18, true);__w.Write("\r\n\t\t        color:");
 __PageInspector_EndRenderTracing(__w);
@@ -153,7 +153,7 @@ __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 3681, 72, true);__w.Write("\r\n        }\r\n        #tickettabs div.selectedtab a\r\n        {\r\n\t        ");
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 3753, 172, false);
-if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.HelpdeskOperations) && GARTATRO.Utils.FixDbNull<bool>(((System.Data.DataTable)this.Application["hdlook"]).Rows[0]["customheader"])) {
+if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) && GARTATRO.Utils.FixDbNull<bool>(((System.Data.DataTable)this.Application["hdlook"]).Rows[0]["customheader"])) {
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 3925, 18, true);__w.Write("\r\n\t\t        color:");
 __PageInspector_EndRenderTracing(__w);
@@ -167,7 +167,7 @@ __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 4027, 62, true);__w.Write("\r\n        }\r\n\r\n        #actionsbarright \r\n        {\r\n\t        ");
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 4089, 278, false);
-if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.HelpdeskOperations) && GARTATRO.Utils.FixDbNull<bool>(((System.Data.DataTable)this.Application["hdlook"]).Rows[0]["customheader"])) {
+if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) && GARTATRO.Utils.FixDbNull<bool>(((System.Data.DataTable)this.Application["hdlook"]).Rows[0]["customheader"])) {
 if(bool.Parse(((System.Data.DataTable)this.Application["hdlook"]).Rows[0]["singlebg"].ToString())) {
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 4367, 31, true);__w.Write("\r\n\t\t\t        background-color: ");
@@ -254,7 +254,7 @@ __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 5761, 43, f
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 5804, 4, true);__w.Write("&aa=");
 __PageInspector_EndRenderTracing(__w);
-__PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 5808, 76, false);__w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.HelpdeskOperations) ? "1" : "0");
+__PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 5808, 76, false);__w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) ? "1" : "0");
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/helpdesk/helpdesk.master", 5884, 6, true);__w.Write("&lang=");
 __PageInspector_EndRenderTracing(__w);

@@ -95,6 +95,10 @@ namespace GARTATRO.Enums {
         CreatePublicNotes = 24,
         
 
+        // the helpdesk master hides the portal's dashboard tab from a role that has it; no role of a fresh install has it
+        [System.ComponentModel.Description("No Helpdesk Portal")]
+        NoHelpdeskPortal = 25,
+
         [System.ComponentModel.Description("Alter Knowledgebase Articles")]
         AlterKnowledgebaseArticles = 26,
         

@@ -25,7 +25,7 @@ namespace ASP {
             __w.Write(HttpUtility.HtmlEncode(websiteaccess?"":"margin-top: 2px; font-size: 12px;"));
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, @"/helpdesk/helpdesk.master", 6427, 484, true);
-            this.WriteUTF8ResourceString(__w, 11310, 484, true);
+            __w.Write("\" id=\"tickettabs\">\r\n            ");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, @"/helpdesk/helpdesk.master", 6911, 932, false);
             int pageitems = 0;
@@ -44,7 +44,7 @@ namespace ASP {
                 }
                 if(tab.Key < -4 && !(TicketID <= -5 && TicketID==tab.Key))
                     continue;
-                if(tab.Key == -1 && !(GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Access_helpdesk_form)))
+                if(tab.Key == -1 && !(GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar)))
                     continue;
                 if(tab.Key == -4 && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.NoHelpdeskPortal))
                     continue;
@@ -816,6 +816,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, @"/helpdesk/helpdesk.master", 17892, 18, true);
             __w.Write("\r\n</ul>\r\n         ");
+            __w.Write("\r\n        </div>\r\n    </div>\r\n");  // the rest of the markup is not in the first commit: the menu header's end
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, @"/helpdesk/helpdesk.master", 17910, 6, false);
         }
