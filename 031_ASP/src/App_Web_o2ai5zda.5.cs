@@ -1,4 +1,3 @@
-[System.Web.Compilation.FileLevelPageControlBuilder()]
 public class Cache_Cache : System.Web.UI.MasterPage {
     
     protected System.Web.UI.WebControls.ContentPlaceHolder ContentPlaceHolder1;
