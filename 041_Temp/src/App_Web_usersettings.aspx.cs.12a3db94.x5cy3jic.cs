@@ -22,7 +22,6 @@ namespace ASP
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/usersettings.aspx";
             if ((global::ASP.usersettings_aspx.@__initialized == false)) {
-                global::ASP.usersettings_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/usersettings.aspx";
                 dependencies[1] = "~/usersettings.aspx.cs";
@@ -2548,7 +2547,7 @@ namespace ASP
             #line hidden
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",521,551,true});
-            WriteUTF8ResourceString(@__w, 0, 551, true);
+            @__w.Write("\r\n<script type=\"text/javascript\">\r\n    $(document).off('change', '#frmusersettings > table select');\r\n    $(document).on('change', '#frmusersettings > table select', function () {\r\n        $.post('");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",1072,26,false});
 
@@ -2559,7 +2558,7 @@ namespace ASP
             #line hidden
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",1098,408,true});
-            WriteUTF8ResourceString(@__w, 551, 408, true);
+            @__w.Write("usersettings.aspx', $('#frmusersettings').serialize(), function () { window.location.reload(); });\r\n    });\r\n\r\n    $(document).off('change', '#frmusersettings input');\r\n    $(document).on('change', '#frmusersettings input', function () {\r\n        $.post('");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",1506,26,false});
 
@@ -2570,7 +2569,7 @@ namespace ASP
             #line hidden
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",1532,330,true});
-            WriteUTF8ResourceString(@__w, 959, 330, true);
+            @__w.Write("usersettings.aspx?action=agentmails', $('#frmusersettings').serialize());\r\n    });\r\n\r\n    $(document).off('click', '#changefooter');\r\n    $(document).on('click', '#changefooter', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",1862,25,false});
 
@@ -2586,13 +2585,13 @@ namespace ASP
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",1940,75,false});
 
             #line 95 "..\..\usersettings.aspx"
-            @__w.Write(GARTATRO.Tr.Do("Change personal signature", GARTATRO.Tr.TranslationEncoding.Safe));
+            @__w.Write(GARTATRO.Tr.Do("Change personal signature", GARTATRO.Tr.TranslationEncoding.Javascript));
 
             #line default
             #line hidden
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",2015,403,true});
-            WriteUTF8ResourceString(@__w, 1289, 403, true);
+            @__w.Write("', function (data) {});\r\n    });\r\n\r\n    $(document).off('click', '#userconfiglnk');\r\n    $(document).on('click', '#userconfiglnk', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",2418,25,false});
 
@@ -2608,7 +2607,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",2494,70,false});
 
             #line 133 "..\..\usersettings.aspx"
-                                                                                                                                       @__w.Write(GARTATRO.Tr.Do("Configured user info", GARTATRO.Tr.TranslationEncoding.Safe));
+                                                                                                                                       @__w.Write(GARTATRO.Tr.Do("Configured user info", GARTATRO.Tr.TranslationEncoding.Javascript));
 
             #line default
             #line hidden
@@ -2632,13 +2631,13 @@ namespace ASP
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",2831,74,false});
 
             #line 143 "..\..\usersettings.aspx"
-                                                                                                                                             @__w.Write(GARTATRO.Tr.Do("Helpdesk shortcuts info", GARTATRO.Tr.TranslationEncoding.Safe));
+                                                                                                                                             @__w.Write(GARTATRO.Tr.Do("Helpdesk shortcuts info", GARTATRO.Tr.TranslationEncoding.Javascript));
 
             #line default
             #line hidden
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",2905,365,true});
-            WriteUTF8ResourceString(@__w, 1692, 365, true);
+            @__w.Write("', function (data) {});\r\n    });\r\n</script>\r\n<span style=\"background-image: url(");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w,"/usersettings.aspx",3270,26,false});
 

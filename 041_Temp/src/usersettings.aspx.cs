@@ -14,6 +14,6 @@ public partial class usersettings : GARTATRO.NoViewStatePage
     
     protected void Page_Load(object sender, EventArgs e) {
         GARTATRO.User.Current().CheckUserWebsiteAccess();
-        GARTATRO.WS.Usersettings.Load(sender, e, ref  dateformat, ref webusername, ref language, ref agconf, ref templatetypes, ref hdSettings);
+        GARTATRO.WS.Usersettings.Load(sender, e, out dateformat, out webusername, out language, ref agconf, ref templatetypes, ref hdSettings);
     }
 }
