@@ -1271,6 +1271,10 @@ CREATE TABLE tblSNMPInfo (
     uplink bit DEFAULT 0,
     vlan nvarchar(250)
 );
+CREATE TABLE tblSafeguids (
+    guid nvarchar(250),
+    remark nvarchar(500)
+);
 CREATE TABLE tblSoftware (
     assetid int,
     lastchanged datetime,
@@ -1281,7 +1285,7 @@ CREATE TABLE tblSoftware (
 CREATE TABLE tblSoftwareUni (
     softid INTEGER PRIMARY KEY AUTOINCREMENT,
     added datetime,
-    approved bit DEFAULT 0,
+    approved int DEFAULT 0,
     ostype nvarchar(250),
     softwarename nvarchar(250),
     softwarepublisher nvarchar(250)

@@ -26,7 +26,7 @@ public class software_Authorization_AuthorActions : GARTATRO.NoViewStatePage, Sy
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Authorization);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditLicenseCompliance);
         GARTATRO.CF.AuthorActions.Load(sender, e);
     }
 }

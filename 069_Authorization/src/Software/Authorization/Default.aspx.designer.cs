@@ -22,8 +22,6 @@ namespace ASP {
         
         private static bool __initialized;
         
-        private static object __stringResource;
-        
         private static object __fileDependencies;
 
         /// <summary>
@@ -69,7 +67,6 @@ namespace ASP {
         public software_authorization_default_aspx() {
             this.AppRelativeVirtualPath = "~/Software/Authorization/Default.aspx";
             if ((global::ASP.software_authorization_default_aspx.@__initialized == false)) {
-                global::ASP.software_authorization_default_aspx.@__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[5];
                 dependencies[0] = "~/Software/Authorization/Default.aspx";
@@ -111,7 +108,7 @@ __w.Write("\r\n      ");
             @__renderParameters1[3] = 71;
             @__renderParameters1[4] = false;
             __PageInspector_BeginRenderTracing(@__renderParameters1);
-GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Authorization);
+GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditLicenseCompliance);
 
             global::System.Object[] @__parameters1 = new object[1];
             @__parameters1[0] = __w;
@@ -135,7 +132,7 @@ __w.Write("  \r\n  <title>Software Authorization | Software</title>\r\n    ");
             @__renderParameters3[3] = 3698;
             @__renderParameters3[4] = true;
             __PageInspector_BeginRenderTracing(@__renderParameters3);
-this.WriteUTF8ResourceString(__w, 0, 3698, true);
+__w.Write("\r\n    <script type=\"text/javascript\">\r\n        $(function () {\r\n            var save = \"\";\r\n            var table = $(\"#tblsoftware\").dataTable({\r\n                \"bServerSide\": true,\r\n                \"sAjaxSource\": \"AuthorActions.aspx?action=getsoftware\",\r\n                \"aaSorting\": [[1, \"asc\"]],\r\n                \"fnServerParams\": function (aoData) { if (save != \"\") { aoData.push({ \"name\": \"save\", \"value\": save }); save = \"\"; } },\r\n                \"fnDrawCallback\": function () {\r\n            $(\"#tblsoftware_previous\").html('<img width=\"12\" height=\"12\" align=\"middle\" style=\"margin-right: 5px; margin-left: -1px;\" src=\"");
 
             global::System.Object[] @__parameters3 = new object[1];
             @__parameters3[0] = __w;
@@ -183,7 +180,7 @@ __w.Write(GARTATRO.General.PathPrefix());
             @__renderParameters7[3] = 6166;
             @__renderParameters7[4] = true;
             __PageInspector_BeginRenderTracing(@__renderParameters7);
-this.WriteUTF8ResourceString(__w, 3698, 6166, true);
+__w.Write("css/images/forward_enabled.png\">');\r\n                }\r\n            });\r\n            $(\"#tblsoftware tfoot input\").keyup(function () { table.fnFilter(this.value, $(this).attr(\"rel\")); });\r\n            $(\"#tblsoftware tfoot select\").change(function () { table.fnFilter(this.value, 4); });\r\n            $(\"a.authorizeall\").click(function (e) {\r\n                e.preventDefault();\r\n                save = $(this).attr(\"rel\");\r\n                table.fnDraw(false);\r\n            });\r\n            $(\"#tblsoftware\").on(\"click\", \"a.approvedaction\", function (e) {\r\n                e.preventDefault();\r\n                var cell = $(this).parent();\r\n                $.post($(this).attr(\"href\"), { rowid: $(this).closest(\"tr\").attr(\"id\"), val: $(this).attr(\"rel\") }, function (data) {\r\n                    cell.html(data);\r\n                }, \"json\");\r\n            });\r\n        });\r\n    </script>\r\n");
 
             global::System.Object[] @__parameters7 = new object[1];
             @__parameters7[0] = __w;
@@ -253,7 +250,7 @@ __w.Write(GARTATRO.General.PathPrefix());
             @__renderParameters2[3] = 2318;
             @__renderParameters2[4] = true;
             __PageInspector_BeginRenderTracing(@__renderParameters2);
-this.WriteUTF8ResourceString(__w, 9864, 2318, true);
+__w.Write("images/help.png\" alt=\"help\" /></a></div>\r\n    <div class=\"configcontent\">\r\n        <div class=\"authorizeactions\">\r\n            <a href=\"#\" class=\"authorizeall\" rel=\"approve\">Approve all shown</a> |\r\n            <a href=\"#\" class=\"authorizeall\" rel=\"deny\">Deny all shown</a> |\r\n            <a href=\"#\" class=\"authorizeall\" rel=\"unrate\">Unrate all shown</a>\r\n        </div>\r\n        <table id=\"tblsoftware\" class=\"display\">\r\n            <thead>\r\n                <tr><th>OS</th><th>Software</th><th>Publisher</th><th>Total</th><th>Approved</th></tr>\r\n            </thead>\r\n            <tbody></tbody>\r\n            <tfoot>\r\n                <tr>\r\n                    <th></th>\r\n                    <th><input type=\"text\" rel=\"1\" /></th>\r\n                    <th><input type=\"text\" rel=\"2\" /></th>\r\n                    <th></th>\r\n                    <th><select><option value=\"\">All</option><option value=\"approved\">Approved</option><option value=\"denied\">Not approved</option><option value=\"neutral\">New</option></select></th>\r\n                </tr>\r\n            </tfoot>\r\n        </table>\r\n    </div>\r\n    <br class=\"clear\"/>\r\n    <div class=\"configbartop\">Safe ActiveX GUIDs <a href=\"#\" class=\"onlinehelp\"><img src=\"");
 
             global::System.Object[] @__parameters2 = new object[1];
             @__parameters2[0] = __w;
@@ -277,7 +274,7 @@ __w.Write(GARTATRO.General.PathPrefix());
             @__renderParameters4[3] = 359;
             @__renderParameters4[4] = true;
             __PageInspector_BeginRenderTracing(@__renderParameters4);
-this.WriteUTF8ResourceString(__w, 12182, 359, true);
+__w.Write("images/help.png\" alt=\"help\" /></a></div>\r\n    <div class=\"configcontent\">\r\n        <a href=\"#\" class=\"table-action-addlink\" rel=\"ActivexActions.aspx\"><img src=\"");
 
             global::System.Object[] @__parameters4 = new object[1];
             @__parameters4[0] = __w;
@@ -301,7 +298,7 @@ __w.Write(GARTATRO.General.PathPrefix());
             @__renderParameters6[3] = 536;
             @__renderParameters6[4] = true;
             __PageInspector_BeginRenderTracing(@__renderParameters6);
-this.WriteUTF8ResourceString(__w, 12541, 536, true);
+__w.Write("images/add16.png\" /> Add</a>\r\n        <table id=\"tblSafeguids\" class=\"configtable\">\r\n            <thead>\r\n                <tr><th></th><th>GUID</th><th>Remark</th><th style=\"text-align: center;\">Delete</th></tr>\r\n            </thead>\r\n            <tbody>");
 
             global::System.Object[] @__parameters6 = new object[1];
             @__parameters6[0] = __w;
@@ -497,7 +494,7 @@ __w.Write(GARTATRO.General.PathPrefix());
             @__renderParameters22[3] = 285;
             @__renderParameters22[4] = true;
             __PageInspector_BeginRenderTracing(@__renderParameters22);
-this.WriteUTF8ResourceString(__w, 13077, 285, true);
+__w.Write("images/activex.png\" width=\"16\" height=\"16\" /></td>\r\n                  <td class=\"required\" axis=\"guid\"></td>\r\n                  <td axis=\"Remark\"></td>\r\n                  <td style=\"text-align: center;\"><a href=\"#\" rel=\"deltblSafeguid\" class=\"table-action-deletelink\"><img src=\"");
 
             global::System.Object[] @__parameters22 = new object[1];
             @__parameters22[0] = __w;
@@ -553,7 +550,6 @@ __w.Write("images/delete16.png\" /></a></td>\r\n                </tr>\r\n       
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.software_authorization_default_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.software_authorization_default_aspx.@__fileDependencies);
             this.Request.ValidateInput();
