@@ -10,7 +10,7 @@ namespace ASP {
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class reportjson_aspx : global::Reportjson, System.Web.IHttpHandler {
+    public class reportjson_aspx : global::Reportjson, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static System.Reflection.MethodInfo __PageInspector_LoadHelper(string helperName) {
             Type helpersType = Type.GetType("Microsoft.VisualStudio.Web.PageInspector.Runtime.WebForms.TraceHelpers, Microsoft.VisualStudio.Web.PageInspector.Tracing, Version=14.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", false, false);
@@ -34,7 +34,6 @@ namespace ASP {
         public reportjson_aspx() {
             this.AppRelativeVirtualPath = "~/Reportjson.aspx";
             if ((ASP.reportjson_aspx.__initialized == false)) {
-                ASP.reportjson_aspx.__stringResource = this.ReadStringResource();
                 ASP.reportjson_aspx.__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                             "~/Reportjson.aspx",
                             "~/Reportjson.aspx.cs"});

@@ -15,10 +15,10 @@ public partial class reporttest : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Inventory);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
         if (System.Web.HttpContext.Current.Request["det"] == "web50scannedlicensekeys")
         {
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebUser);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
         }
 
         GARTATRO.WS.Reportaspx.Report_Load(sender, e, ref url, ref title, ref reportname, ref dbparams, ref isreadonly, ref dschanges, ref licensedAssets);

@@ -2308,6 +2308,9 @@ UNION SELECT tsysWebTabs.TabID, tsysWebTabs.TabName, tsysWebTabs.GlobalTabs, tsy
 ('web50otherscanningerrors', 'Assets with other scanning errors', 'SELECT AssetID, AssetName FROM tblAssets WHERE 1 = 0'),
 ('web50nolocation', 'Assets without a location',
 'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.IPAddress FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND (tblAssets.LocationID IS NULL OR tblAssets.LocationID NOT IN (SELECT LocationID FROM tsysIPLocations))');
+-- A report's page (~/Report/report.aspx: GARTATRO.WS.Reportaspx.Report_Load): the title of a report (tsysreports).
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50GetReportTitle', 'Title of a report', 'SELECT Reporttitle FROM tsysreports WHERE Reportquery = @p1');
 -- The dashboard's widget pages (~/Widgets/OSOverview.aspx):
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50OSOverview', 'Active Windows assets per operating system',

@@ -15,10 +15,11 @@ namespace ASP {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using GARTATRO;
+    using Enums = GARTATRO.Enums;
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class report_report_aspx : global::reporttest, System.Web.IHttpHandler {
+    public class report_report_aspx : global::reporttest, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -31,7 +32,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Report/report.aspx";
             if ((@__initialized == false)) {
-                @__stringResource = this.ReadStringResource();
                 dependencies = new string[6];
                 dependencies[0] = "~/Report/report.aspx";
                 dependencies[1] = "~/main.master";
@@ -60,7 +60,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 522, 436, true});
 
-            WriteUTF8ResourceString(@__w, 273, 436, true);
+            @__w.Write("</title>\r\n    <script type=\"text/javascript\">\r\n        window.reportpage = 1;\r\n        $(document).ready(function () {\r\n//            ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 958, 34, false});
@@ -78,7 +78,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 1148, 3024, true});
 
-            WriteUTF8ResourceString(@__w, 709, 3024, true);
+            @__w.Write("\r\n            $('#top').change(function () { window.reportpage = 1; Getreport(false, false); });\r\n            ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 4172, 67, false});
@@ -87,7 +87,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 4239, 302, true});
 
-                WriteUTF8ResourceString(@__w, 3733, 302, true);
+                @__w.Write("\r\n                    StandardDialog(\"<div>There are more assets than the licence allows: reports are not shown. Click <a href='");
 
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 4541, 25, false});
@@ -103,7 +103,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 4677, 631, true});
 
-                WriteUTF8ResourceString(@__w, 4035, 631, true);
+                @__w.Write("\r\n                    Getreport(true, false);\r\n            ");
 
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 5308, 6, false});
@@ -113,7 +113,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 5314, 1011, true});
 
-            WriteUTF8ResourceString(@__w, 4666, 1011, true);
+            @__w.Write("\r\n        });\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 6325, 47, false});
@@ -123,7 +123,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 6372, 365, true});
 
-            WriteUTF8ResourceString(@__w, 5677, 365, true);
+            @__w.Write("\r\n        $(document).on('click', '.delreport', function () {\r\n            var element = this;\r\n            window.location = \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 6737, 27, false});
@@ -131,7 +131,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 6764, 1028, true});
 
-            WriteUTF8ResourceString(@__w, 6042, 1028, true);
+            @__w.Write("editreport.aspx?det=\" + element.id;\r\n        });\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 7792, 40, false});
@@ -141,7 +141,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 7832, 335, true});
 
-            WriteUTF8ResourceString(@__w, 7070, 335, true);
+            @__w.Write("\r\n        function RemoveFromTotal(element) {\r\n            $.get(\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 8167, 26, false});
@@ -155,7 +155,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 8324, 262, true});
 
-            WriteUTF8ResourceString(@__w, 7405, 262, true);
+            @__w.Write("Report/report.aspx\" + window.location.search;\r\n            });\r\n        }\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 8586, 7, false});
@@ -181,7 +181,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 8906, 597, true});
 
-            WriteUTF8ResourceString(@__w, 7667, 597, true);
+            @__w.Write("\r\n        function CompareStatus(srca, srcb) {\r\n            var a = 0, b = 0;\r\n            switch (srca) {\r\n                    case \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 9503, 26, false});
@@ -195,7 +195,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 9665, 311, true});
 
-            WriteUTF8ResourceString(@__w, 8264, 311, true);
+            @__w.Write("images/ok.png\":\r\n                        a = 1;\r\n                        break;\r\n            }\r\n            switch (srcb) {\r\n                    case \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 9976, 26, false});
@@ -209,7 +209,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 10138, 2590, true});
 
-            WriteUTF8ResourceString(@__w, 8575, 2590, true);
+            @__w.Write("images/ok.png\":\r\n                        b = 1;\r\n                        break;\r\n            }\r\n            return a - b;\r\n        }\r\n\r\n        function Getreport(first, refresh) {\r\n            $.getJSON(\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 12728, 27, false});
@@ -228,7 +228,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 12822, 2581, true});
 
-            WriteUTF8ResourceString(@__w, 11165, 2581, true);
+            @__w.Write("&top=\" + $('#top').val() + \"&page=\" + window.reportpage + (refresh ? \"&cache=0\" : \"\"), function (data) {\r\n                if (data.Error) {\r\n                    $('#reportcount').text(data.Emsg);\r\n                    return;\r\n                }\r\n                window.hasicon = data.Columns.length > 0 && data.Columns[0].toLowerCase() == \"icon\";\r\n                var head = \"<tr><th></th>\";\r\n                for (var i = 0; i < data.Columns.length; i++) {");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 15403, 33, false});
@@ -254,12 +254,12 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 15716, 1257, true});
 
-            WriteUTF8ResourceString(@__w, 13746, 1257, true);
+            @__w.Write("\r\n                }\r\n                ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 16973, 88, false});
 
-            if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(Enums.Permission.WriteReport)) {
+            if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(Enums.Permission.EditReports)) {
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 17061, 112, true});
@@ -280,12 +280,12 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 17316, 1053, true});
 
-            WriteUTF8ResourceString(@__w, 15003, 1053, true);
+            @__w.Write("\r\n                for (var i = 0; i < data.Columns.length; i++) {\r\n                    head += \"<th><input type='text' class='filter' name='\" + data.Columns[i] + \"' /></th>\";\r\n                }\r\n                ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 18369, 88, false});
 
-            if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(Enums.Permission.WriteReport)) {
+            if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(Enums.Permission.EditReports)) {
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 18457, 99, true});
@@ -306,17 +306,17 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 18664, 547, true});
 
-            WriteUTF8ResourceString(@__w, 16056, 547, true);
+            @__w.Write("\r\n                window.candeploy = \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 19211, 138, false});
 
-__w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(Request["det"])) && GARTATRO.User.Current().IsInRole(Enums.Permission.WritePackageShareSetting));
+__w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(Request["det"])) && GARTATRO.User.Current().IsInRole(Enums.Permission.Deployment));
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 19349, 784, true});
 
-            WriteUTF8ResourceString(@__w, 16603, 784, true);
+            @__w.Write("\" == \"True\";\r\n                var body = \"\";\r\n                for (var j = 0; j < data.AddedRows.length; j++) {\r\n                    body += \"<tr>\";\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 20133, 33, false});
@@ -326,7 +326,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 20166, 270, true});
 
-            WriteUTF8ResourceString(@__w, 17387, 270, true);
+            @__w.Write("");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 20436, 7, false});
@@ -336,12 +336,12 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 20443, 1119, true});
 
-            WriteUTF8ResourceString(@__w, 17657, 1119, true);
+            @__w.Write("");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 21562, 88, false});
 
-            if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(Enums.Permission.WriteReport)) {
+            if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(Enums.Permission.EditReports)) {
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 21650, 64, true});
@@ -380,12 +380,12 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 22142, 1424, true});
 
-            WriteUTF8ResourceString(@__w, 18776, 1424, true);
+            @__w.Write("\r\n                    for (var c = 0; c < data.AddedRows[j].length; c++) {\r\n                        body += \"<td>\" + data.AddedRows[j][c] + \"</td>\";\r\n                    }\r\n                    ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 23566, 88, false});
 
-            if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(Enums.Permission.WriteReport)) {
+            if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(Enums.Permission.EditReports)) {
                         __PageInspector_EndRenderTracing(new object[] {@__w});
                         __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 23654, 127, true});
 @__w.Write("\r\n                    body += \"<td><a href='#' title='delete report' class='delreport' id='\"+data.AddedRows[j][1]+\"'><img src='");
@@ -403,7 +403,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 23866, 1584, true});
 
-            WriteUTF8ResourceString(@__w, 20200, 1584, true);
+            @__w.Write("\r\n                    body += \"<td></td></tr>\";\r\n                }\r\n                $('#reporttable').html(\"<thead>\" + head + \"</thead><tbody>\" + body + \"</tbody>\");\r\n                $('#reportcount').text(data.Emsg);\r\n            });\r\n        }\r\n\r\n        // the path prefix where the lost parts of the script used it\r\n        var pathprefixes = [\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 25450, 27, false});
@@ -411,7 +411,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 25477, 547, true});
 
-            WriteUTF8ResourceString(@__w, 21784, 547, true);
+            @__w.Write("\", \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 26024, 27, false});
@@ -421,7 +421,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 26051, 1237, true});
 
-            WriteUTF8ResourceString(@__w, 22331, 1237, true);
+            @__w.Write("\"];\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 27288, 134, false});
@@ -431,7 +431,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 27422, 380, true});
 
-            WriteUTF8ResourceString(@__w, 23568, 380, true);
+            @__w.Write("        window.refreshingtotals = true;\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 27802, 7, false});
@@ -441,7 +441,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 27809, 1479, true});
 
-            WriteUTF8ResourceString(@__w, 23948, 1479, true);
+            @__w.Write("        pathprefixes.push(\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 29288, 27, false});
@@ -451,7 +451,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 29315, 338, true});
 
-            WriteUTF8ResourceString(@__w, 25427, 338, true);
+            @__w.Write("\", \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 29653, 27, false});
@@ -459,7 +459,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 29680, 590, true});
 
-            WriteUTF8ResourceString(@__w, 25765, 590, true);
+            @__w.Write("\", \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 30270, 27, false});
@@ -467,7 +467,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 30297, 372, true});
 
-            WriteUTF8ResourceString(@__w, 26355, 372, true);
+            @__w.Write("\", \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 30669, 27, false});
@@ -475,7 +475,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 30696, 698, true});
 
-            WriteUTF8ResourceString(@__w, 26727, 698, true);
+            @__w.Write("\", \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 31394, 26, false});
@@ -483,7 +483,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 31420, 257, true});
 
-            WriteUTF8ResourceString(@__w, 27425, 257, true);
+            @__w.Write("\");\r\n        function SetAssetStatus($asset, status) {\r\n            switch (status) {\r\n                        case 1: //online\r\n                           $($asset).attr(\"src\", \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 31677, 26, false});
@@ -509,7 +509,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 32235, 2408, true});
 
-            WriteUTF8ResourceString(@__w, 27682, 2408, true);
+            @__w.Write("images/neutral.png\");\r\n            }\r\n        }\r\n        pathprefixes.push(\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 34643, 26, false});
@@ -517,7 +517,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 34669, 3077, true});
 
-            WriteUTF8ResourceString(@__w, 30090, 3077, true);
+            @__w.Write("\", \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 37746, 26, false});
@@ -525,7 +525,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 37772, 1006, true});
 
-            WriteUTF8ResourceString(@__w, 33167, 1006, true);
+            @__w.Write("\", \"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 38778, 26, false});
@@ -533,17 +533,17 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 38804, 2673, true});
 
-            WriteUTF8ResourceString(@__w, 34173, 2673, true);
+            @__w.Write("\");\r\n\r\n        function Deploy() {\r\n            ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 41477, 191, false});
 
-            if (GARTATRO.User.Current().License.Edition == LicenseType.Community || GARTATRO.User.Current().License.Status == LicenseStatus.Expired || GARTATRO.User.Current().License.Status == LicenseStatus.Trial30Expired) {
+            if (GARTATRO.User.Current().License.Edition == LicenseType.Freeware || GARTATRO.User.Current().License.Status == LicenseStatus.ExpiredKey || GARTATRO.User.Current().License.Status == LicenseStatus.ExpiredKey) {
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 41668, 281, true});
 
-                WriteUTF8ResourceString(@__w, 36846, 281, true);
+                @__w.Write("\r\n                StandardDialog(\"Deployment is not part of this licence.\", \"Deployment\", \"warning\");\r\n            ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 41949, 10, false});
@@ -559,7 +559,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 42021, 400, true});
 
-                    WriteUTF8ResourceString(@__w, 37127, 400, true);
+                    @__w.Write("\" == \"True\") {");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 42421, 41, false});
@@ -584,7 +584,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 42643, 651, true});
-                                WriteUTF8ResourceString(@__w, 37527, 651, true);
+                                @__w.Write("\", \"Deploy\", \"\");\r\n                ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 43294, 948, false});
@@ -626,7 +626,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
  __w.Write(encodedparams); 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 44441, 684, true});
-                                WriteUTF8ResourceString(@__w, 38178, 684, true);
+                                @__w.Write("\", \"Deploy\", \"\");\r\n                ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 45125, 5, false});
@@ -636,7 +636,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 45130, 259, true});
 
-                WriteUTF8ResourceString(@__w, 38862, 259, true);
+                @__w.Write("\r\n                } else {\r\n                    StandardDialog(\"No package share is set up. Click <a href='");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 45389, 25, false});
@@ -652,7 +652,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 45537, 294, true});
 
-                WriteUTF8ResourceString(@__w, 39121, 294, true);
+                @__w.Write("\r\n        }\r\n\r\n        function ClearLogs() {\r\n            $.get(\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 45831, 25, false});
@@ -668,7 +668,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 45968, 436, true});
 
-                    	WriteUTF8ResourceString(@__w, 39415, 436, true);
+                    	@__w.Write("\", function () { Getreport(false, true); });\r\n        }\r\n        pathprefixes.push(\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 46404, 27, false});
@@ -676,7 +676,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 46431, 689, true});
 
-            WriteUTF8ResourceString(@__w, 39851, 689, true);
+            @__w.Write("\");\r\n    </script>\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
         }
@@ -720,7 +720,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 47286, 326, true});
 
-            WriteUTF8ResourceString(@__w, 40540, 326, true);
+            @__w.Write("</span>\r\n        </div>\r\n        <div id=\"reportoptions\">\r\n            <span id=\"reportcount\"></span>\r\n            <select id=\"top\">\r\n                <option value=\"100\">100</option>\r\n                <option");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 47612, 33, false});
@@ -742,7 +742,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 47954, 338, true});
 
-            WriteUTF8ResourceString(@__w, 40866, 338, true);
+            @__w.Write("images/loading.gif'); display: none;\" id=\"loading\"></div>\r\n    </div>\r\n    <div id=\"reportOptionsExtraItemsContent\">\r\n        <a href=\"javascript:Getreport(false, true);\"><img src=\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 48292, 27, false});
@@ -750,7 +750,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 48319, 370, true});
 
-            WriteUTF8ResourceString(@__w, 41204, 370, true);
+            @__w.Write("images/refresh.png\" alt=\"refresh\" /></a>\r\n        <a href=\"javascript:Deploy();\"><img src=\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 48689, 27, false});
@@ -758,7 +758,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 48716, 274, true});
 
-            WriteUTF8ResourceString(@__w, 41574, 274, true);
+            @__w.Write("images/deploy.png\" alt=\"deploy\" /></a>\r\n    </div>\r\n    <table id=\"reporttable\" class=\"reporttable\"></table>\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
         }
