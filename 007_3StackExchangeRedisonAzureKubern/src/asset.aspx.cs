@@ -27,4 +27,11 @@ public class asset : GARTATRO.NoViewStatePage
     public bool AssetDashboard = false;
     public int Tel = 0;
     public global::System.Globalization.NumberStyles numberStyle;
+
+    protected void Page_Load(object sender, System.EventArgs e)
+    {
+        GARTATRO.WS.Asset.Load(sender, e, ref DsEvents, ref DsEvents1comp, ref DsGroups, out AssetDashboard, ref DsWhichVmwareHost,
+            ref DsWhichHyperVHost, ref DsSSHvolumes, ref DsMacPartition, ref DsHyperVGuest, ref DsWarranty,
+            ref ((assetmaster)Master).DsAsset, ref DsUps, ref DsAntivirus, ref DsAntivirusSoftware);
+    }
 }

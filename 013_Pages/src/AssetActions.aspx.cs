@@ -10,9 +10,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.IO;
 using System.Globalization;
 
-public partial class AssetActions : System.Web.UI.Page
+public partial class AssetActions
 {
-    protected DataTable CustomFieldValues;
 
     protected HtmlForm frmAddComment;
     protected FileUpload fileup;
@@ -38,7 +37,6 @@ public partial class AssetActions : System.Web.UI.Page
     protected override void FrameworkInitialize()
     {
         base.FrameworkInitialize();
-        SetStringResourcePointer(ReadStringResource(), 0);
 
         ResponseEncoding = "utf-8";
         EnableViewState = false;

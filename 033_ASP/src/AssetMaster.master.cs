@@ -95,14 +95,14 @@ public class assetmaster : System.Web.UI.MasterPage
 
     protected void Page_Init(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Permission.Client);
+        User.Current().CheckRoleRedirect(Permission.AccessAssetManagement);
 
         GARTATRO.WS.AssetMaster.Init(sender, e, ref Actionpath, ref DsActiveDirectory, ref DsAdvanced,
-            ref DsAsset, ref DsAssetVendor, ref DsBasic, ref DsCustomNames, ref DsDiskspace, ref DsErrors,
+            ref DsAsset, ref DsAssetVendor, ref DsBasic, out DsCustomNames, ref DsDiskspace, ref DsErrors,
             ref DsToners, ref DsWindowsNetwork, ref DsOnlyIpAndMac, ref DsSNMPInterfaces, ref DsVmwareInfo,
             ref DsVmwareDisk, ref DsVmwareNetwork, ref DsVmwareGuest, ref DsDoNotScan,
-            ref HasErrors, ref Editing, ref newasset, ref Currentpage, ref assethead,
-            ref DsSNMPInterfaces2, ref assetimage, ref DsLinuxNetwork, ref DsAssetRelationsChildren,
+            ref HasErrors, ref Editing, out newasset, out Currentpage, ref assethead,
+            ref DsSNMPInterfaces2, out assetimage, ref DsLinuxNetwork, ref DsAssetRelationsChildren,
             ref DsAssetRelationsParents, ref DsUserRelations, ref location, ref coordinates, ref IsVistaOrLater,
             ref relationoffset, ref combinedrelations, ref DsMacintoshNetwork, ref DocCount,
             ref CommentCount, ref DeploymentCount, ref DsDomainExclude, ref DsTypeExclude,

@@ -1,4 +1,3 @@
-using Lansweeper;
 using System.Web;
 using System.Web.UI;
 namespace ASP
@@ -7,7 +6,6 @@ namespace ASP
 
     {
         #region Control Tree Handlers
-        private ITemplate __Template_assetdetail;
         [System.Diagnostics.DebuggerNonUserCode()]
         private System.Web.UI.WebControls.ContentPlaceHolder __BuildControlassetdetail()
         {

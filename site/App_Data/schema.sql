@@ -2248,6 +2248,8 @@ INSERT INTO tsysCredentials (credname, credtype, globalkey, username, [password]
 INSERT INTO TsysCustomLayout (loginlogo, showloginheader, showloginmessage, showloginfooter) VALUES ('', 0, 0, 0);
 INSERT INTO tsysLanguages (LanguageId, Name, EnglishName, LanguageCode, Supported, Enabled) VALUES (1, 'English', 'English', 'ENG', 1, 1);
 INSERT INTO tblState (State, Statename) VALUES (1, 'Active'), (2, 'Non-active');
+-- the location of assets whose IP address stands in no IP location (AssetActions sets LocationID -1; the asset page joins on it)
+INSERT INTO tsysIPLocations (LocationID, IPLocation) VALUES (-1, '');
 INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10, AssetTypeIcon16, AssetTypeIcon48) VALUES
 (-1, 'Windows', 'windows10.png', 'windows16.png', 'windows48.png'),
 (11, 'Linux', 'linux10.png', 'linux16.png', 'linux48.png'),
@@ -2311,6 +2313,11 @@ UNION SELECT tsysWebTabs.TabID, tsysWebTabs.TabName, tsysWebTabs.GlobalTabs, tsy
 -- A report's page (~/Report/report.aspx: GARTATRO.WS.Reportaspx.Report_Load): the title of a report (tsysreports).
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50GetReportTitle', 'Title of a report', 'SELECT Reporttitle FROM tsysreports WHERE Reportquery = @p1');
+-- The asset page's master (GARTATRO.WS.AssetMaster.Init): the links of the asset's vendor, and its scanning errors (no table
+-- of the first commit records them per asset: none).
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50getassetlink', 'Links of a vendor', 'SELECT assetlink, vendor FROM tsysassetlinks WHERE vendor = @vendor'),
+('web50errors', 'Scanning errors of an asset', 'SELECT errortype, errormsg, added FROM tsyserrors WHERE 1 = 0 AND @AssetID IS NOT NULL');
 -- The dashboard's widget pages (~/Widgets/OSOverview.aspx):
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50OSOverview', 'Active Windows assets per operating system',

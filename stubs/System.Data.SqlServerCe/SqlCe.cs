@@ -303,7 +303,10 @@ namespace System.Data.SqlServerCe
         public override int Depth => 0;
         public override object this[int i] => GetValue(i);
         public override object this[string name] => GetValue(GetOrdinal(name));
-        public override string GetName(int i) => r.GetName(i);
+        // SQLite names a column that stands twice in a parenthesized join "name:1"; SQL Server names it as selected (the
+        // DataTable numbers repeated names itself)
+        static readonly Regex Repeated = new Regex(@":\d+$");
+        public override string GetName(int i) => Repeated.Replace(r.GetName(i), "");
         public override int GetOrdinal(string name) => r.GetOrdinal(name);
         public override bool IsDBNull(int i) => row != null ? row[i] is DBNull : r.IsDBNull(i);
         public override bool GetBoolean(int i) => Convert.ToBoolean(GetValue(i));

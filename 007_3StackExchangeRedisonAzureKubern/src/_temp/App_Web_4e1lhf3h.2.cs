@@ -24,7 +24,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/asset.aspx";
             if ((global::ASP.asset_aspx.@__initialized == false)) {
-                global::ASP.asset_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[6];
                 dependencies[0] = "~/asset.aspx";
                 dependencies[1] = "~/asset.master";

@@ -3,7 +3,7 @@ using System.Web.UI;
 using System.Data;
 using System.Security.Cryptography;
 
-public partial class AssetActions : LS.NoViewStatePage, System.Web.SessionState.IRequiresSessionState
+public partial class AssetActions : GARTATRO.NoViewStatePage, System.Web.SessionState.IRequiresSessionState
 {
     public DataTable CustomFieldValues = new DataTable();
     public string comment;
@@ -17,6 +17,6 @@ public partial class AssetActions : LS.NoViewStatePage, System.Web.SessionState.
         Server.ScriptTimeout = 600;
         
 
-        LS.WS.AssetActions.Load(sender, e, fileup, txtdocname, ref comment, ref CustomFieldValues);
+        GARTATRO.WS.AssetActions.Load(sender, e, fileup, txtdocname, out comment, ref CustomFieldValues);
     }
 }

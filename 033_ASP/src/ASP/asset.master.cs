@@ -34,7 +34,6 @@ namespace ASP {
         public asset_master() {
             this.AppRelativeVirtualPath = "~/asset.master";
             if ((global::ASP.asset_master.@__initialized == false)) {
-                global::ASP.asset_master.@__stringResource = this.ReadStringResource();
                 global::ASP.asset_master.@__initialized = true;
             }
             this.ContentPlaceHolders.Add("assethead");

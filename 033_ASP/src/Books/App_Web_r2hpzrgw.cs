@@ -8,7 +8,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using RalvorixCF;
 using GARTATRO;
 
 
@@ -32,7 +31,6 @@ namespace ASP {
     
     
 #line 139 "asset.master"
-using assetclass;
 
 
     
@@ -61,7 +59,7 @@ __w.Write(assetimage);
 #line default
 #line hidden
 #line 523 "asset.master"
-this.WriteUTF8ResourceString(__w, 9095, 5712, true);
+__w.Write("\" rel=\"shortcut icon\" type=\"image/png\" />\r\n        <script src=\"");
 
 #line default
 #line hidden
@@ -95,7 +93,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(System.Web.HttpUtility.JavaScriptStr
 #line default
 #line hidden
 #line 6655 "asset.master"
-this.WriteUTF8ResourceString(__w, 14807, 343, true);
+__w.Write("');\r\n                window.open('");
 
 #line default
 #line hidden
@@ -105,7 +103,7 @@ __w.Write(GARTATRO.General.PathPrefix());
 #line default
 #line hidden
 #line 7023 "asset.master"
-this.WriteUTF8ResourceString(__w, 15150, 355, true);
+__w.Write("AssetActions.aspx?action=getqrcodessingle&assetid=");
 
 #line default
 #line hidden
@@ -114,7 +112,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(System.Web.HttpUtility.JavaScriptStr
 #line default
 #line hidden
 #line 7403 "asset.master"
-this.WriteUTF8ResourceString(__w, 15505, 339, true);
+__w.Write("');\r\n            });\r\n            $(document).on('click', '#addtolocation', function (e) {\r\n                e.preventDefault();\r\n                var prefix = '");
 
 #line default
 #line hidden
@@ -124,7 +122,7 @@ __w.Write(GARTATRO.General.PathPrefix());
 #line default
 #line hidden
 #line 7767 "asset.master"
-this.WriteUTF8ResourceString(__w, 15844, 453, true);
+__w.Write("';\r\n                ");
 
 #line default
 #line hidden
@@ -178,7 +176,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(DsAsset.Rows[0]["Assetid"]));
 #line default
 #line hidden
 #line 8689 "asset.master"
-this.WriteUTF8ResourceString(__w, 16297, 286, true);
+__w.Write("', 'Add to location', function () {\r\n                    {\r\n                        window.location = '");
 
 #line default
 #line hidden
@@ -205,7 +203,7 @@ __w.Write("';\r\n                    }  \r\n                });\r\n             
 #line default
 #line hidden
 #line 9127 "asset.master"
-this.WriteUTF8ResourceString(__w, 16583, 315, true);
+__w.Write("\r\n            });\r\n            $(document).on('click', '#removelocation', function (e) {\r\n                e.preventDefault();\r\n                $.post('");
 
 #line default
 #line hidden
@@ -303,7 +301,7 @@ __w.Write(GARTATRO.General.PathPrefix());
 #line default
 #line hidden
 #line 10299 "asset.master"
-this.WriteUTF8ResourceString(__w, 16898, 347, true);
+__w.Write("images/addloc.png\" alt=\"\"/></a>');\r\n                });\r\n            });\r\n            ");
 
 #line default
 #line hidden
@@ -340,7 +338,7 @@ __w.Write("\r\n\r\n            $(window).resize(function() {\r\n                
 #line default
 #line hidden
 #line 11166 "asset.master"
-this.WriteUTF8ResourceString(__w, 17245, 3609, true);
+__w.Write("\r\n");
 
 #line default
 #line hidden
@@ -354,11 +352,11 @@ __w.Write("\r\n\r\n            $(document).on('click', '.executeNow', function(e
 #line default
 #line hidden
 #line 14993 "asset.master"
- if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.FreeEdition || GARTATRO.User.Current().License.Status.Equals(GARTATRO.LicenseStatus.Expired) || GARTATRO.User.Current().License.Status.Equals(GARTATRO.LicenseStatus.NoLicense)) { 
+ if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware || GARTATRO.User.Current().License.Status.Equals(GARTATRO.LicenseStatus.ExpiredKey) || GARTATRO.User.Current().License.Status.Equals(GARTATRO.LicenseStatus.InvalidKey)) { 
 #line default
 #line hidden
 #line 15175 "asset.master"
-this.WriteUTF8ResourceString(__w, 20854, 304, true);
+__w.Write("\r\n                    StandardDialog(\"Deployment needs a licence.\", \"Warning\", \"warning\");\r\n");
 
 #line default
 #line hidden
@@ -393,7 +391,7 @@ __w.Write(DsAsset.Rows[0]["Assetid"]);
 #line default
 #line hidden
 #line 15752 "asset.master"
-this.WriteUTF8ResourceString(__w, 21158, 932, true);
+__w.Write("\", \"\");\r\n                    } else {\r\n                        StandardDialog(\"Click <a href='");
 
 #line default
 #line hidden
@@ -427,7 +425,7 @@ __w.Write("\r\n\r\n\r\n            \r\n            $(document).on(\'click\',\'.r
 #line default
 #line hidden
 #line 17127 "asset.master"
-this.WriteUTF8ResourceString(__w, 22090, 298, true);
+__w.Write("\r\n                    StandardDialog(\"<div>Maximum asset count reached. Click <a href='");
 
 #line default
 #line hidden
@@ -453,7 +451,7 @@ __w.Write("\r\n                    return askrescan($(this));\r\n               
 #line default
 #line hidden
 #line 17630 "asset.master"
-this.WriteUTF8ResourceString(__w, 22388, 1515, true);
+__w.Write("\r\n            });\r\n            $(document).on('click', '.removeDisconnected', function(event) {\r\n                event.preventDefault();\r\n                [confirm(\"Remove the disconnected devices of this asset?\")].forEach(function (result) {\r\n                    if (result) {\r\n                        $.post(\"");
 
 #line default
 #line hidden
@@ -530,7 +528,7 @@ __w.Write("\r\n                });\r\n            ");
 #line default
 #line hidden
 #line 20425 "asset.master"
-this.WriteUTF8ResourceString(__w, 23903, 699, true);
+__w.Write("\r\n        </script>\r\n        ");
 
 #line default
 #line hidden

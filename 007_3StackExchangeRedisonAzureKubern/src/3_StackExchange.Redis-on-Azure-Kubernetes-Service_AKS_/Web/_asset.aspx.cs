@@ -18,7 +18,7 @@ namespace ASP
             writer.Write("\r\n    <script src=\"" + General.PathPrefix() + "js/lightbox.js?" + HttpUtility.HtmlEncode(General.GetWebversion(false)) + "\"  type=\"text/javascript\"></script>");
             writer.Write("\r\n    <link href=\"" + General.PathPrefix() + "css/lightbox.css?" + HttpUtility.HtmlEncode(General.GetWebversion(false)) + "\" rel=\"stylesheet\" />");
             writer.Write("\r\n    <script src=\"" + General.PathPrefix() + "js/sorttable.js?" + HttpUtility.HtmlEncode(General.GetWebversion(false)));
-            WriteUTF8ResourceString(writer, 7400, 1013, true);
+            writer.Write("\" type=\"text/javascript\"></script>\r\n    <script type=\"text/javascript\">\r\n        $(document).ready(function () {\r\n");
 
             var assetMaster = (global::assetmaster)Master;
 
@@ -73,20 +73,20 @@ namespace ASP
             }
             #endregion
 
-            WriteUTF8ResourceString(writer, 8413, 1071, true);
+            writer.Write("\r\n            $(document).on('click', '.editcustomfield', function (e) {\r\n                e.preventDefault();\r\n                var f = $(this);\r\n                $.post('");
             writer.Write(General.PathPrefix());
-            WriteUTF8ResourceString(writer, 9484, 335, true);
+            writer.Write("AssetActions.aspx?action=editcustomfield', { data: JSON.stringify({ assetid: f.data('assetid'), field: f.data('field'), type: f.data('type'), data: $('#' + f.data('field') + 'value').val() }) }, function () { location.reload(); });\r\n            });\r\n            $(document).on('click', '.addcomment', function (e) {\r\n                e.preventDefault();\r\n                window.location = '");
             writer.Write(General.PathPrefix());
-            WriteUTF8ResourceString(writer, 9819, 701, true);
+            writer.Write("AssetComments.aspx?AssetID=' + $(this).data('assetid');\r\n            });\r\n");
 
-            if (GARTATRO.User.Current().IsInRole(Permission.EditAssets))
+            if (GARTATRO.User.Current().IsInRole(Permission.EditData))
             {
-                WriteUTF8ResourceString(writer, 10520, 1545, true);
+                writer.Write("\r\n            $(document).on('click', '.editportname', function (e) {\r\n                e.preventDefault();\r\n                StandardDialog('");
                 writer.Write(General.PathPrefix() + "AssetActions.aspx?action=editportname&assetid=" + HttpUtility.HtmlEncode(assetMaster.DsAsset.Rows[0]["AssetID"]));
-                WriteUTF8ResourceString(writer, 12065, 892, true);
+                writer.Write("&port=' + $(this).data('port'), 'Edit port name');\r\n            });\r\n");
             }
 
-            WriteUTF8ResourceString(writer, 12957, 1951, true);
+            writer.Write("\r\n        });\r\n    </script>\r\n");
         }
     }
 }

@@ -1,0 +1,51 @@
+// ASP.asset_aspx, the generated class of ~/asset.aspx: what none of its pieces holds (_temp/App_Web_4e1lhf3h.2.cs: the
+// constructor and the head's builder; Web/_asset.aspx.cs: the head). Written from them and the master's data
+// (assetmaster.DsAsset) and the page's (asset.DsGroups): the control tree (the head in ~/asset.master's assethead,
+// the details in assetdetail), the details (__RenderContent2) and the session state that the user needs.
+namespace ASP {
+    using System.Data;
+    using System.Web;
+    using System.Web.UI;
+
+    public partial class asset_aspx : System.Web.SessionState.IRequiresSessionState {
+
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlTree(asset_aspx @__ctrl) {
+            @__ctrl.MasterPageFile = "~/asset.master";
+            @__ctrl.AddContentTemplate("assethead", new CompiledTemplateBuilder(new BuildTemplateMethod(this.@__BuildControlContent1)));
+            @__ctrl.AddContentTemplate("assetdetail", new CompiledTemplateBuilder(new BuildTemplateMethod(this.@__BuildControlContent2)));
+        }
+
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        protected override void FrameworkInitialize() {
+            base.FrameworkInitialize();
+            this.@__BuildControlTree(this);
+        }
+
+        [System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        private void @__BuildControlContent2(Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new RenderMethod(this.@__RenderContent2));
+        }
+
+        // the asset's details: its fields, its state (changed through AssetActions.aspx?action=editcustomfield), its groups
+        private void @__RenderContent2(HtmlTextWriter writer, Control container) {
+            DataTable dsAsset = ((global::assetmaster)Master).DsAsset;
+            if (dsAsset.Rows.Count == 0) return;
+            DataRow a = dsAsset.Rows[0];
+            writer.Write("\r\n    <table id=\"assetsummary\">");
+            foreach (string field in new[] { "AssetName", "AssetTypename", "IP Address", "Domain", "FQDN", "Mac", "Description", "OS", "Manufacturer", "Model", "Serialnumber", "Location", "Building", "Department", "Contact", "Username", "Lastseen" }) {
+                writer.Write("\r\n        <tr><td>" + HttpUtility.HtmlEncode(field) + ":</td><td id=\"" + HttpUtility.HtmlEncode(field.Replace(" ", "")) + "\">" + HttpUtility.HtmlEncode(a[field]) + "</td></tr>");
+            }
+            writer.Write("\r\n        <tr><td>State:</td><td><select id=\"Statevalue\">");
+            foreach (DataRow state in GARTATRO.DB.ExecuteDataset("SELECT State, Statename FROM tblState ORDER BY Statename").Rows) {
+                writer.Write("<option value=\"" + HttpUtility.HtmlEncode(state["State"]) + "\"" + (state["State"].ToString() == a["State"].ToString() ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(state["Statename"]) + "</option>");
+            }
+            writer.Write("</select> <a href=\"#\" class=\"btn editcustomfield\" data-assetid=\"" + HttpUtility.HtmlEncode(a["AssetID"]) + "\" data-field=\"State\" data-type=\"0\">Save</a></td></tr>");
+            writer.Write("\r\n        <tr><td>Groups:</td><td id=\"assetgroups\">");
+            foreach (DataRow group in DsGroups.Rows) {
+                writer.Write("<a href=\"" + GARTATRO.General.PathPrefix() + "Report/report.aspx?det=web50assetgroup&ID=" + HttpUtility.HtmlEncode(group["AssetGroupID"]) + "\">" + HttpUtility.HtmlEncode(group["AssetGroup"]) + "</a> ");
+            }
+            writer.Write("</td></tr>\r\n        <tr><td>Comments:</td><td><a href=\"#\" class=\"addcomment\" data-assetid=\"" + HttpUtility.HtmlEncode(a["AssetID"]) + "\">" + ((global::assetmaster)Master).CommentCount + "</a></td></tr>\r\n    </table>\r\n");
+        }
+    }
+}
