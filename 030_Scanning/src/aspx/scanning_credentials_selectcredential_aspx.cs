@@ -6,7 +6,7 @@ using System.Web.UI.HtmlControls;
 namespace ASP
 {
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class scanning_credentials_selectcredential_aspx : global::Configuration_Credentials_SelectCredential, System.Web.IHttpHandler
+    public class scanning_credentials_selectcredential_aspx : global::Configuration_Credentials_SelectCredential, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler
     {
         private static bool initialized;
 
@@ -17,7 +17,6 @@ namespace ASP
             base.AppRelativeVirtualPath = "~/Scanning/Credentials/SelectCredential.aspx";
             if (!initialized)
             {
-                stringResource = base.ReadStringResource();
                 initialized = true;
             }
             this.Server.ScriptTimeout = 30000000;
@@ -40,7 +39,7 @@ namespace ASP
             {
                 if (this.Request["type"] == "mapping")
                 {
-                    this.WriteUTF8ResourceString(output, 47029, 557, true);
+                    output.Write("\r\n          <tr>\r\n              <td><label class=\"lbln\" style=\"width: 140px;\">Mapping type:</label></td>\r\n              <td>\r\n                <select id=\"mtype\" name=\"mtype\">\r\n                    <option value=\"ipr\">IP Range</option>\r\n                    <option value=\"ip\">IP Address</option>\r\n                    <option value=\"dom\">Workgroup or Domain</option>\r\n                    <option value=\"windows\">Windows Computer</option>\r\n                </select>\r\n              </td>\r\n          </tr>");
                 }
 
                 output.Write("\r\n          \r\n          <tr>\r\n              <td>\r\n                  ");
@@ -123,14 +122,14 @@ namespace ASP
                     output.Write("\r\n        $('#DialogLoader').parent().find(\".ui-dialog-buttonset\").children().first().find(\".ui-button-text\").html(\"Add\");\r\n    ");
                 }
 
-                this.WriteUTF8ResourceString(output, 47586, 341, true);
+                output.Write("\r\n    function recountCredentials() {\r\n        var selectedrows = $(\".popupselect li.selected\");\r\n        $(\"#selected\").val(JSON.stringify(selectedrows.map(function () { return this.id; }).get()));\r\n        ");
 
                 if (this.Request["mtype"] != "windows")
                 {
                     output.Write(" $('#DialogLoader').parent().find(\".ui-dialog-buttonset\").children().first().find(\".ui-button-text\").html(\"Add (\" + selectedrows.length + \")\"); ");
                 }
 
-                this.WriteUTF8ResourceString(output, 47927, 4553, true);
+                output.Write("\r\n        $(\".ui-dialog-buttonset\").children().first().toggleClass(\"ui-state-disabled\", selectedrows.length == 0).prop(\"disabled\", selectedrows.length == 0);\r\n    }\r\n    $(document).on(\"click\", \".popupselect li\", function () {\r\n        $(this).toggleClass(\"selected\");\r\n        recountCredentials();\r\n    });\r\n");
 
                 if (this.Request["new"] == "1" || this.Request["mtype"] == "windows" || this.Request["mtype"] == "dom")
                 {
@@ -141,7 +140,7 @@ namespace ASP
 
                 if (this.Request["new"] == "1")
                 {
-                    this.WriteUTF8ResourceString(output, 52480, 1039, true);
+                    output.Write("\r\n        $(\"#mtype\").change(function () {\r\n            var ipr = $(this).val() == \"ipr\";\r\n            $(\"#iprangetd\").toggleClass(\"hide\", !ipr);\r\n            $(\"#newID\").closest(\"td\").toggleClass(\"hide\", ipr);\r\n        }).trigger(\"change\");\r\n        $(\"#iprangeselect\").change(function () { $(\"#iprangetext\").val($(\"option:selected\", this).text()); }).trigger(\"change\");\r\n");
                 }
 
                 output.Write("\r\n        recountCredentials();\r\n\r\n        ");
@@ -153,18 +152,18 @@ namespace ASP
                     output.Write("']\").trigger('click');\r\n        ");
                 }
 
-                this.WriteUTF8ResourceString(output, 53519, 429, true);
+                output.Write("\r\n    });\r\n    function SelectCredentialData() {\r\n        var data = $(\"#Form1\").serialize();\r\n");
 
                 if (this.Request["new"] == "1")
                 {
-                    this.WriteUTF8ResourceString(output, 53948, 331, true);
+                    output.Write("        data += \"&new=1\";\r\n");
                 }
                 else if (this.Request["mtype"] == "windows")
                 {
-                    this.WriteUTF8ResourceString(output, 54279, 261, true);
+                    output.Write("        data += \"&mtype=windows\";\r\n");
                 }
 
-                this.WriteUTF8ResourceString(output, 54540, 682, true);
+                output.Write("        return data;\r\n    }\r\n</script>\r\n<style type=\"text/css\">\r\n      .popupselect { list-style: none; padding: 0; margin: 0; }\r\n      .popupselect li { padding-left: 20px; cursor: pointer; }\r\n      .hide { display: none; }\r\n      li.Windows {   background: url(\"");
 
                 output.Write(GARTATRO.General.PathPrefix());
                 output.Write("images/Windows16.png\") no-repeat;   }\r\n      .selected.Windows {\r\n          color: HighlightText;         \r\n          background: url(\"");
@@ -181,7 +180,7 @@ namespace ASP
                 output.Write(GARTATRO.General.PathPrefix());
                 output.Write("images/SSH16.png\") no-repeat;   }\r\n      .selected.SSH {\r\n          color: HighlightText;         \r\n          background: url(\"");
                 output.Write(GARTATRO.General.PathPrefix());
-                this.WriteUTF8ResourceString(output, 55222, 1079, true);
+                output.Write("images/SSH16.png\") no-repeat Highlight;\r\n      }\r\n");
 
                 // Preset width of the new credential field unless it is the IP range popup
                 if (this.Request["type"] != "iprange")

@@ -10,14 +10,15 @@ public partial class Configuration_Credentials_SelectCredential : NoViewStatePag
     public DataTable Result;
     public DataTable IPranges;
     public DataTable ScanServers;
+    protected System.Web.UI.HtmlControls.HtmlForm Form1; // its designer file stands nowhere
 
     #region Page_Load
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.View);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessScanningCredentials);
 
-        Result = CF.Credentialsactions.SelectLoad(sender, e);
+        Result = GARTATRO.CF.Credentialsactions.SelectLoad(sender, e);
         IPranges = DB.ExecuteDataset("SELECT Servername, Ipstart, Ipend, IprangeID FROM tsysIPScanRanges WHERE LEN(Ipstart) > 3 AND LEN(Ipend) > 3 ORDER BY CAST(SUBSTRING(tsysIPScanRanges.Ipstart, 1, CHARINDEX('.', tsysIPScanRanges.Ipstart) - 1) AS INT), CAST(SUBSTRING(tsysIPScanRanges.Ipstart, \n" +
                                      "                                             CHARINDEX('.', tsysIPScanRanges.Ipstart) + 1, CHARINDEX('.', SUBSTRING(tsysIPScanRanges.Ipstart, CHARINDEX('.', tsysIPScanRanges.Ipstart) + 1, \n" +
                                      "                                             LEN(tsysIPScanRanges.Ipstart))) - 1) AS INT)");

@@ -27,7 +27,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Scanning/Credentials/CredentialsMappings.aspx";
             if ((ASP.scanning_credentials_credentialsmappings_aspx.__initialized == false)) {
-                ASP.scanning_credentials_credentialsmappings_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[] {
                         "~/Scanning/Credentials/CredentialsMappings.aspx",
                         "~/Scanning/Credentials/CredentialsMappings.aspx.cs"};
@@ -255,7 +254,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(Request["mappingsorder"]));
 
 
         #line 712 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
-   this.WriteUTF8ResourceString(__w, 0, 429, true);
+   __w.Write("\">Mapping</th>\r\n            <th>Credentials</th>\r\n            <th width=\"16\"></th>\r\n            <th width=\"16\"></th>\r\n        </tr>\r\n        <tr>\r\n            <th></th>\r\n            <th></th>\r\n            <th>\r\n                <select class=\"filtercol\" id=\"mappingtypefilter\">\r\n                    <option value=\"0\"></option>\r\n                    ");
         #line default
         #line hidden
 
@@ -798,7 +797,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(data.Value.Mapping));
 
         
         #line 2521 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
-                            if (data.Value.Type != CredentialMappingType.Port) {
+                            if (data.Value.Type != CredentialMappingType.WindowsComputer) {
 
         
         #line default
@@ -1161,7 +1160,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(lidata.Name));
 
         
         #line 3357 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
-                                            if (data.Value.Type != CredentialMappingType.Port) {
+                                            if (data.Value.Type != CredentialMappingType.WindowsComputer) {
 
         
         #line default
@@ -1324,7 +1323,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(lidata.Name));
         
         #line 3825 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
                                 }
-                                if (data.Value.Type != CredentialMappingType.Port) {
+                                if (data.Value.Type != CredentialMappingType.WindowsComputer) {
 
         
         #line default
@@ -1386,7 +1385,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(lidata.Name));
 
 
         #line 4207 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
-   this.WriteUTF8ResourceString(__w, 429, 277, true);
+   __w.Write("images/Windows16.png\"/>\r\n                                            <div style=\"display: inline;\" class=\"liText\">Global credentials</div>\r\n                                            <a href=\"#\" class=\"liDelete\" style=\"display: none;\"><img width=\"10\" height=\"10\" src=\"");
         #line default
         #line hidden
 
@@ -1465,7 +1464,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(lidata.Name));
 
 
         #line 4629 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
-                   this.WriteUTF8ResourceString(__w, 706, 271, true);
+                   __w.Write("\r\n                            </ul>\r\n                        </div>\r\n                    </div>\r\n                </td>\r\n                <td valign=\"top\">\r\n                    <a class=\"btn addcredmapping\" title=\"");
         #line default
         #line hidden
 
@@ -1483,7 +1482,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(lidata.Name));
 
 
         #line 4900 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
- __w.Write(data.Value.Type != CredentialMappingType.Port ? "Add" : "Change");
+ __w.Write(data.Value.Type != CredentialMappingType.WindowsComputer ? "Add" : "Change");
 
         
         #line default
@@ -1603,7 +1602,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(lidata.Name));
 
 
         #line 5138 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
- __w.Write(data.Value.Type != CredentialMappingType.Port ? "plusbl" : "fullscan");
+ __w.Write(data.Value.Type != CredentialMappingType.WindowsComputer ? "plusbl" : "fullscan");
 
         
         #line default
@@ -1644,7 +1643,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(lidata.Name));
 
         
         #line 5314 "..\..\Scanning\Credentials\CredentialsMappings.aspx"
-                if (data.Value.Type != CredentialMappingType.Ping) {
+                if (data.Value.Type != CredentialMappingType.IPRange) {
 
         
         #line default

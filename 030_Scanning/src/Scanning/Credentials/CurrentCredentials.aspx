@@ -47,14 +47,14 @@
 			        <td width="120" class="lock"><%: globalRow["typename"] %></td>
 			        <td width="120" class="lock"><%: globalRow["Credname"] %></td>
 			        <td class="login lock"><%= CheckLoginAssigned(Server.HtmlEncode(globalRow["Username"].ToString())) %></td>
-			        <td width="80" style="text-align: center"><img src="<%= LS.General.PathPrefix() %>images/online.png" style="margin: 0 auto;" alt="" width="16" height="16"/></td>
-			        <td style="text-align: center" class="lock credentialsTablePasswordHash"><% if (globalRow["checkhash"].ToString() == "0") { %><img src="<%= LS.General.PathPrefix() %>images/online.png" style="margin: 0 auto;"/><% } else { %><img src="<%= LS.General.PathPrefix() %>images/bugsmall.gif" style="margin: 0 auto;" title="Credential and website hashes don't match." alt="" width="16" height="16"/><% } %></td>
-			        <td style="text-align: center;"><a title="Edit Global Windows Credentials" class="editGlobalCred" href="<%= LS.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=editglobal&id=<%= globalRow["typename"].ToString().IndexOf("SNMP", System.StringComparison.InvariantCulture) > -1 ? "SNMP" : globalRow["typename"].ToString() %>"><img alt="edit" src="<%= LS.General.PathPrefix() %>images/edit.png" alt="" width="16" height="16"/></a></td>
+			        <td width="80" style="text-align: center"><img src="<%= GARTATRO.General.PathPrefix() %>images/online.png" style="margin: 0 auto;" alt="" width="16" height="16"/></td>
+			        <td style="text-align: center" class="lock credentialsTablePasswordHash"><% if (globalRow["checkhash"].ToString() == "0") { %><img src="<%= GARTATRO.General.PathPrefix() %>images/online.png" style="margin: 0 auto;"/><% } else { %><img src="<%= GARTATRO.General.PathPrefix() %>images/bugsmall.gif" style="margin: 0 auto;" title="Credential and website hashes don't match." alt="" width="16" height="16"/><% } %></td>
+			        <td style="text-align: center;"><a title="Edit Global Windows Credentials" class="editGlobalCred" href="<%= GARTATRO.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=editglobal&id=<%= globalRow["typename"].ToString().IndexOf("SNMP", System.StringComparison.InvariantCulture) > -1 ? "SNMP" : globalRow["typename"].ToString() %>"><img alt="edit" src="<%= GARTATRO.General.PathPrefix() %>images/edit.png" alt="" width="16" height="16"/></a></td>
 			        <td>
 			            <% if (globalRow["Credname"].ToString() == "Global SSH") { %>
-                            <a class="clearglob" title="Clear credential" href="<%= LS.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=clearsshcred"><img src="<%= LS.General.PathPrefix() %>images/delete16.png" /></a>
+                            <a class="clearglob" title="Clear credential" href="<%= GARTATRO.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=clearsshcred"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" /></a>
                         <% } else if (globalRow["Credname"].ToString() == "Global VMWare") { %>
-                            <a class="clearglob" title="Clear credential" href="<%= LS.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=clearvmwarecred"><img src="<%= LS.General.PathPrefix() %>images/delete16.png" /></a>
+                            <a class="clearglob" title="Clear credential" href="<%= GARTATRO.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=clearvmwarecred"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" /></a>
                         <% } %>
 			        </td>
 			    </tr>
@@ -66,15 +66,15 @@
                 <td width="120" class="lock"><%: credentialRow["Username"] %></td>
                 <td width="80" style="text-align: center" class="lock">
                     <% if ((bool)credentialRow["inuse"]) { %>
-                    <img src="<%= LS.General.PathPrefix() %>images/online.png" style="margin: 0 auto;" alt="" width="16" height="16"/>
+                    <img src="<%= GARTATRO.General.PathPrefix() %>images/online.png" style="margin: 0 auto;" alt="" width="16" height="16"/>
                     <% } else { %>
                             <span class="rred">Not mapped</span>
                     <% } %>
                
                 </td>
-                <td style="text-align: center" class="lock credentialsTablePasswordHash"><% if (credentialRow["checkhash"].ToString() == "0") { %><img src="<%= LS.General.PathPrefix() %>images/online.png" style="margin: 0 auto;" alt="" width="16" height="16"/><% } else { %><img src="<%= LS.General.PathPrefix() %>images/bugsmall.gif" style="margin: 0 auto;" title="Credential and website hashes don't match." alt="" width="16" height="16"/><% } %></td>
-                <td style="text-align: center;"><a class="editcred" title="Edit credential" href="<%= LS.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=editcred"><img src="<%= LS.General.PathPrefix() %>images/edit.png" alt="" width="16" height="16"/></a></td>
-                <td style="text-align: center;"><a class="table-action-deletelink" href="<%= LS.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=delcred" title="Delete credential"><img src="<%= LS.General.PathPrefix() %>images/delete16.png" alt="" width="16" height="16"/></a></td>
+                <td style="text-align: center" class="lock credentialsTablePasswordHash"><% if (credentialRow["checkhash"].ToString() == "0") { %><img src="<%= GARTATRO.General.PathPrefix() %>images/online.png" style="margin: 0 auto;" alt="" width="16" height="16"/><% } else { %><img src="<%= GARTATRO.General.PathPrefix() %>images/bugsmall.gif" style="margin: 0 auto;" title="Credential and website hashes don't match." alt="" width="16" height="16"/><% } %></td>
+                <td style="text-align: center;"><a class="editcred" title="Edit credential" href="<%= GARTATRO.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=editcred"><img src="<%= GARTATRO.General.PathPrefix() %>images/edit.png" alt="" width="16" height="16"/></a></td>
+                <td style="text-align: center;"><a class="table-action-deletelink" href="<%= GARTATRO.General.PathPrefix() %>Scanning/Credentials/credentialsactions.aspx?action=delcred" title="Delete credential"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" alt="" width="16" height="16"/></a></td>
                 </tr>
         <% } } %>
     </tbody>

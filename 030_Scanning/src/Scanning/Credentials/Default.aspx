@@ -1,4 +1,4 @@
-<%@ Page Title="" Language="C#" MasterPageFile="~/Scanning/Scanning.master" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="scanning_Credentials_Default" EnableEventValidation="false" EnableSessionState="False" ResponseEncoding="utf-8" EnableViewState="false" %>
+<%@ Page Title="" Language="C#" MasterPageFile="~/Scanning/Scanning.master" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="scanning_Credentials_Default" EnableEventValidation="false" ResponseEncoding="utf-8" EnableViewState="false" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" Runat="Server">
 <% Response.CacheControl = "no-cache"; Response.AddHeader("Pragma", "no-cache"); Response.Expires = -1; %>
@@ -46,7 +46,7 @@
            $("#importBtn").click(function(){
                 $.ajax({
                    type: "POST",
-                   url: "<%=LS.General.PathPrefix()%>Scanning/Credentials/ImportCredentialsJSServer.aspx?action=getImportCredentials",
+                   url: "<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/ImportCredentialsJSServer.aspx?action=getImportCredentials",
                    datatype: "json",
                     data: "",
                    success: function(data)
@@ -57,7 +57,7 @@
                             data=$.trim(data);
                                 try {
                                     $.arcticmodal({
-                                        url: "<%=LS.General.PathPrefix()%>Scanning/Credentials/ImportCredentials.aspx",
+                                        url: "<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/ImportCredentials.aspx",
                                         type: 'ajax',
                                         ajax: {
                                             type: 'POST',
@@ -68,12 +68,12 @@
                                                 $(el.body).find('div.box-modal_close').arcticmodal('close');
 
                                                 $("#arcticmodal .box-modal_close").bind("click", function(){
-                                                    urlJQ("<%=LS.General.PathPrefix()%>Scanning/Credentials/Default.aspx");
+                                                    urlJQ("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/Default.aspx");
                                                 });
 
                                                 $("#arcticmodal .box-modal_close,#arcticmodal input[type='button']").live("click",function(){
                                                     /* <![CDATA[ */
-                                                        urlJQ("<%=LS.General.PathPrefix()%>Scanning/Credentials/Default.aspx");
+                                                        urlJQ("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/Default.aspx");
                                                         /* ]]> */
                                                 });
                                             }
@@ -94,7 +94,7 @@
            });
 
            $("#newmapping").click(function(){
-                urlJQ("<%=LS.General.PathPrefix()%>Scanning/Credentials/SelectCredential.aspx?action=view&type=credential&new=1",true);
+                urlJQ("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/SelectCredential.aspx?action=view&type=credential&new=1",true);
                 return false;
            });
 
@@ -144,19 +144,19 @@
             background-color:#F5F5F5;
         }
         .dataTable .sorting {
-            background: url("<%=LS.General.PathPrefix()%>images/sort_both.png") no-repeat scroll right center transparent;
+            background: url("<%=GARTATRO.General.PathPrefix()%>images/sort_both.png") no-repeat scroll right center transparent;
         }
 
         .dataTable .sorting_asc {
-            background: url("<%=LS.General.PathPrefix()%>images/sort_asc.png") no-repeat scroll right center transparent !important;
+            background: url("<%=GARTATRO.General.PathPrefix()%>images/sort_asc.png") no-repeat scroll right center transparent !important;
         }
 
         .dataTable .sorting_desc {
-            background: url("<%=LS.General.PathPrefix()%>images/sort_desc.png") no-repeat scroll right center transparent !important;
+            background: url("<%=GARTATRO.General.PathPrefix()%>images/sort_desc.png") no-repeat scroll right center transparent !important;
         }
         
         .sorting_desc {
-            background: url("<%=LS.General.PathPrefix()%>images/sort_desc.png") no-repeat scroll right center transparent !important;
+            background: url("<%=GARTATRO.General.PathPrefix()%>images/sort_desc.png") no-repeat scroll right center transparent !important;
         }
 
         select.notFirstChoose option:first-child{
@@ -180,19 +180,19 @@
 </asp:Content>
 
 <asp:Content ID="Content2" ContentPlaceHolderID="MainContent" Runat="Server">
-    <div class="scanblockheader">Credentials <span class="tooltiplink">&nbsp;</span><div style="float: right"><a href="http://help.docs.example/display/docs40/Credentials?utm_campaign=Credentials%2BHelp%2Blink&utm_source=Product&utm_medium=Help%2Blink&utm_term=credential" target="_blank" class="btn" style="height: 21px"><img src="<%=LS.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+    <div class="scanblockheader">Credentials <span class="tooltiplink">&nbsp;</span><div style="float: right"><a href="http://help.docs.example/display/docs40/Credentials?utm_campaign=Credentials%2BHelp%2Blink&utm_source=Product&utm_medium=Help%2Blink&utm_term=credential" target="_blank" class="btn" style="height: 21px"><img src="<%=GARTATRO.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
 
     <div class="scanblockcontent">   
-        <a href="<%=LS.General.PathPrefix()%>Scanning/Credentials/credentialsactions.aspx?action=addcred" rel="CredentialsTable" title="Add new Credential" class="btn addcred" ><img src="<%=LS.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add new Credential</a>            
-        <a class="btn" title="Import Credentials" href="#" id="importBtn" style="margin-left: 5px"><img src="<%=LS.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import</span></a>
-        &nbsp;&nbsp;<a href="<%=LS.General.PathPrefix()%>templates/Credential Import.xlsx" target="_blank"><img alt="" src="<%=LS.General.PathPrefix()%>images/linkext.png" width="13" height="8"/>&nbsp;Download .xlsx template file</a>
+        <a href="<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/credentialsactions.aspx?action=addcred" rel="CredentialsTable" title="Add new Credential" class="btn addcred" ><img src="<%=GARTATRO.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add new Credential</a>            
+        <a class="btn" title="Import Credentials" href="#" id="importBtn" style="margin-left: 5px"><img src="<%=GARTATRO.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import</span></a>
+        &nbsp;&nbsp;<a href="<%=GARTATRO.General.PathPrefix()%>templates/Credential Import.xlsx" target="_blank"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/linkext.png" width="13" height="8"/>&nbsp;Download .xlsx template file</a>
         
         <div id="sortBtnsDiv" style="display: inline;">
             &nbsp|&nbsp
-            <a title="Sort By Name" href="#" style="padding: 0;margin: 0;" id="sortName" class="withoutLeftSpacing"># <img id="sortNameImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+            <a title="Sort By Name" href="#" style="padding: 0;margin: 0;" id="sortName" class="withoutLeftSpacing"># <img id="sortNameImg" src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
             </a>
             <a title="Sort By Username" href="#" style="margin-left: 5px;"  id="sortUsername"> Username
-                <img id="sortUsernameImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+                <img id="sortUsernameImg" src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
             </a>
             <br/>
         </div>
@@ -201,10 +201,10 @@
         <div id="credentialsholder">
             <% Server.Execute(GARTATRO.General.PathPrefix() + "Scanning/Credentials/CurrentCredentials.aspx?page=0&credentialssort=3&credentialsorder=asc"); %>
         </div>
-<div class="scanblockheader" style="padding-top: 10px;">Mappings <span class="tooltiplink">&nbsp;</span><div style="float: right"><a href="http://help.docs.example/display/docs40/Credentials?utm_campaign=Credentials%2BHelp%2Blink&utm_source=Product&utm_medium=Help%2Blink&utm_term=credential" target="_blank" class="btn" style="height: 21px"><img src="<%=LS.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+<div class="scanblockheader" style="padding-top: 10px;">Mappings <span class="tooltiplink">&nbsp;</span><div style="float: right"><a href="http://help.docs.example/display/docs40/Credentials?utm_campaign=Credentials%2BHelp%2Blink&utm_source=Product&utm_medium=Help%2Blink&utm_term=credential" target="_blank" class="btn" style="height: 21px"><img src="<%=GARTATRO.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
   
     <div class="scanblockcontent">   
-        <a href="<%=LS.General.PathPrefix()%>Scanning/Credentials/SelectCredential.aspx?action=select&type=mapping&new=1" title="Map Credential" class="btn addmapping" rel="mapcredentials"><img src="<%=LS.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add new Credential Map</a>            
+        <a href="<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/SelectCredential.aspx?action=select&type=mapping&new=1" title="Map Credential" class="btn addmapping" rel="mapcredentials"><img src="<%=GARTATRO.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add new Credential Map</a>            
         
         <div style="display: inline">
             &nbsp|&nbsp
@@ -215,7 +215,7 @@
                 id="sortMapping"
                 class="withoutLeftSpacing"
                 >Network Locations
-                <img id="sortMappingImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+                <img id="sortMappingImg" src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
             </a>
            
             <a
@@ -223,7 +223,7 @@
                 href="#"
                 style="margin-left: 5px;"
                 id="sortCredential">Saved Credentials
-                <img id="sortCredentialImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+                <img id="sortCredentialImg" src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
             </a>
             <br/>
         </div>
@@ -238,7 +238,7 @@
                 href="#"
                 style="margin-left: 5px;"
                 id="sortTags">Network Location Tag(s)
-                <img id="sortTagsImg" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+                <img id="sortTagsImg" src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
             </a>
         </div>
     </div>

@@ -957,7 +957,7 @@ namespace GARTATRO.CF
                 try
                 {
                     var serializer = new JavaScriptSerializer();
-                    var credIds = (Array)serializer.Deserialize(context.Request["selected"], Type.GetType("Array"));
+                    var credIds = (System.Collections.IEnumerable)serializer.Deserialize(context.Request["selected"], Type.GetType("Array"));
 
                     string id = context.Request.QueryString["id"];
 

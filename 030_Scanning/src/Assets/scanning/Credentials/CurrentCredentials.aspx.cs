@@ -16,7 +16,7 @@ public partial class Scanning_Credentials_CurrentCredentials : System.Web.UI.Pag
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        CF.CurrentCredentials.Load(sender, e, ref credentials, ref globalcredentials, ref hasherror, ref amount);
+        GARTATRO.CF.CurrentCredentials.Load(sender, e, ref credentials, ref globalcredentials, ref hasherror, ref amount);
     }
 
     public string CheckLoginAssigned(string login)

@@ -10,6 +10,6 @@ public partial class Scanning_Credentials_CredentialsMappings : System.Web.UI.Pa
     public Tuple<int, Dictionary<string, CredentialMapping>> CredentialMappings;
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.CF.CredentialsMappings.Load(sender, e, out CredentialMappings);
+        GARTATRO.CF.CredentialsMappings.Load(sender, e, ref CredentialMappings);
     }
 }

@@ -4,7 +4,6 @@ using System.Web.Security;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
-using Lansweeper;
 
 public partial class Scanning_Scanning : System.Web.UI.MasterPage
 {

@@ -7,7 +7,7 @@ namespace ASP {
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class scanning_credentials_credentialsactions_aspx : global::configuration_Credentials_credentialsactions, System.Web.IHttpHandler {
+    public class scanning_credentials_credentialsactions_aspx : global::configuration_Credentials_credentialsactions, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -19,7 +19,6 @@ namespace ASP {
         public scanning_credentials_credentialsactions_aspx() {
             this.AppRelativeVirtualPath = "~/Scanning/Credentials/credentialsactions.aspx";
             if ((global::ASP.scanning_credentials_credentialsactions_aspx.@__initialized == false)) {
-                global::ASP.scanning_credentials_credentialsactions_aspx.@__stringResource = this.ReadStringResource();
                 global::ASP.scanning_credentials_credentialsactions_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                         "~/Scanning/Credentials/credentialsactions.aspx",
                         "~/Scanning/Credentials/credentialsactions.aspx.cs"});
@@ -619,7 +618,7 @@ namespace ASP {
                         8471,
                         276,
                         true});
-            this.WriteUTF8ResourceString(@__w, 33010, 276, true);
+            @__w.Write("\r\n    </td>\r\n    <td><input type=\"password\" name=\"password\" id=\"password\" value=\"*****\" onfocus=\"this.value='';\" autocomplete=\"off\"/></td>\r\n    <td class=\"frmerrorcontainer\"></td>\r\n</tr>\r\n<tr>\r\n    <td>&nbsp;</td>\r\n    <td><input type=\"checkbox\" class=\"togglePasswordMode\" rel=\"password\" id=\"showpassword\"/><label for=\"showpassword\">");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -792,7 +791,7 @@ namespace ASP {
                             9888,
                             397,
                             true});
-                this.WriteUTF8ResourceString(@__w, 33286, 397, true);
+                @__w.Write("\r\n    <tr class=\"snmpv3items\">\r\n        <td>Encryption key:</td>\r\n        <td><input type=\"password\" name=\"password2\" id=\"password2\" value=\"*****\" onfocus=\"this.value='';\" autocomplete=\"off\"/></td>\r\n        <td class=\"frmerrorcontainer\"></td>\r\n    </tr>");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -965,7 +964,7 @@ namespace ASP {
                             11170,
                             279,
                             true});
-                this.WriteUTF8ResourceString(@__w, 33683, 279, true);
+                @__w.Write(">SHA</option>\r\n            </select>\r\n        </td>\r\n        <td class=\"frmerrorcontainer\"></td>\r\n    </tr>\r\n    <tr class=\"snmpv3items\">\r\n        <td>Encryption type:</td>\r\n        <td>\r\n            <select id=\"privacytype\" name=\"privacytype\">\r\n                <option value=\"0\" ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1207,7 +1206,7 @@ namespace ASP {
                             12195,
                             317,
                             true});
-                this.WriteUTF8ResourceString(@__w, 33962, 317, true);
+                @__w.Write("\r\n    <tr>\r\n        <td>Private key:</td>\r\n        <td><textarea name=\"SSHKey\" id=\"SSHKey\" rows=\"6\" cols=\"40\">*****</textarea></td>\r\n        <td><img class=\"infoIcon\" title=\"\" src=\"");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1320,7 +1319,7 @@ namespace ASP {
                         17513,
                         283,
                         true});
-            this.WriteUTF8ResourceString(@__w, 34279, 283, true);
+            @__w.Write("\r\n<table border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n    <tr>\r\n        <td>Type:</td>\r\n        <td><select id=\"type\" name=\"type\" ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1358,7 +1357,7 @@ namespace ASP {
                         17892,
                         1106,
                         true});
-            this.WriteUTF8ResourceString(@__w, 34562, 1106, true);
+            @__w.Write(">\r\n            <option value=\"1\">Windows</option>\r\n            <option value=\"2\">SNMP (v1/v2)</option>\r\n            <option value=\"5\">SNMP (v3)</option>\r\n            <option value=\"3\">SSH</option>\r\n            <option value=\"6\">SSH certificate</option>\r\n            <option value=\"4\">VMware</option>\r\n        </select></td>\r\n    </tr>\r\n    <tr>\r\n        <td>Name:</td>\r\n        <td><input type=\"text\" name=\"name\" id=\"name\" class=\"required\" autocomplete=\"off\"/></td>\r\n    </tr>\r\n    <tr class=\"credfield t1 t3 t4 t5 t6\">\r\n        <td>Login:</td>\r\n        <td><input type=\"text\" name=\"login\" id=\"login\" class=\"required\" autocomplete=\"off\"/></td>\r\n    </tr>\r\n    <tr>\r\n        <td>Password:</td>\r\n        <td><input type=\"password\" name=\"password\" id=\"password1\" autocomplete=\"off\"/> ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             parameterContainer.Controls[0].RenderControl(@__w);
@@ -1368,7 +1367,7 @@ namespace ASP {
                         19110,
                         2278,
                         true});
-            this.WriteUTF8ResourceString(@__w, 35668, 2278, true);
+            @__w.Write("</td>\r\n    </tr>\r\n    <tr class=\"credfield t2\">\r\n        <td>&nbsp;</td>\r\n        <td><input type=\"checkbox\" id=\"usesnmp1\" name=\"usesnmp1\" checked=\"checked\"/><label for=\"usesnmp1\">Use SNMP(v1)</label>\r\n            <input type=\"checkbox\" id=\"usesnmp2\" name=\"usesnmp2\" checked=\"checked\"/><label for=\"usesnmp2\">Use SNMP(v2)</label></td>\r\n    </tr>\r\n    <tr class=\"credfield t5\">\r\n        <td>Authentication type:</td>\r\n        <td><select id=\"authtype\" name=\"authtype\"><option value=\"0\">None</option><option value=\"1\">MD5</option><option value=\"2\">SHA</option></select></td>\r\n    </tr>\r\n    <tr class=\"credfield t5\">\r\n        <td>Encryption type:</td>\r\n        <td><select id=\"privacytype\" name=\"privacytype\"><option value=\"0\">None</option><option value=\"1\">DES</option><option value=\"2\">AES 128</option><option value=\"3\">AES 192</option><option value=\"4\">AES 256</option><option value=\"5\">Triple DES</option></select></td>\r\n    </tr>\r\n    <tr class=\"credfield t5\">\r\n        <td>Encryption key:</td>\r\n        <td><input type=\"password\" name=\"password2\" id=\"password2\" autocomplete=\"off\"/></td>\r\n    </tr>\r\n    <tr class=\"credfield t6\">\r\n        <td>Private key:</td>\r\n        <td><textarea name=\"sshKey\" id=\"sshKey\" rows=\"6\" cols=\"40\"></textarea></td>\r\n        <td><img class=\"infoIcon\" title=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1573,7 +1572,7 @@ namespace ASP {
                                 997,
                                 921,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 37946, 921, true);
+                    @__w.Write("\r\n    $(\"input[type='password']\").on(\"focus\", function () {\r\n        var id = $(this).attr(\"id\");\r\n        ");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1735,7 +1734,7 @@ namespace ASP {
                                 3643,
                                 551,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 38867, 551, true);
+                    @__w.Write("images/exampleSSH2.png' />\"\r\n        });\r\n    });\r\n    $(\"#ui-dialog-title-DialogLoader\").before(\"<img style='float:left; padding-right:5px;' src='");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1771,7 +1770,7 @@ namespace ASP {
                                 4298,
                                 761,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 39418, 761, true);
+                    @__w.Write("16.png' />\");\r\n    $(\"input[type='password']\").on(\"focus\", function () {\r\n        var id = $(this).attr(\"id\");\r\n        ");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1808,7 +1807,7 @@ namespace ASP {
                                 5144,
                                 732,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 40179, 732, true);
+                    @__w.Write("\r\n    });\r\n    $(\"textarea\").on(\"focus\", function () {\r\n        var id = $(this).attr(\"id\");\r\n        ");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1845,7 +1844,7 @@ namespace ASP {
                                 5961,
                                 543,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 40911, 543, true);
+                    @__w.Write("\r\n    });\r\n    var id = \"password\";\r\n    ");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1972,7 +1971,7 @@ namespace ASP {
                                 13194,
                                 425,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 41454, 425, true);
+                    @__w.Write("images/Windows16.png' />\");\r\n    var credicons = { 1: \"Windows\", 2: \"SNMP\", 3: \"SSH\", 4: \"VMware\", 5: \"SNMP\", 6: \"SSH\" };\r\n    $(\"#type\").change(function () {\r\n        var t = $(this).val();\r\n        $(\"#tmpdialogicon\").attr(\"src\", \"");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1990,7 +1989,7 @@ namespace ASP {
                                 13646,
                                 409,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 41879, 409, true);
+                    @__w.Write("images/\" + credicons[t] + \"16.png\");\r\n        $(\"#Form1 tr.credfield\").hide().find(\"input, select, textarea\").prop(\"disabled\", true);\r\n        $(\"#Form1 tr.t\" + t).show().find(\"input, select, textarea\").prop(\"disabled\", false);\r\n    });\r\n    $(function () { $(\"#type\").trigger(\"change\"); });\r\n    var addcredactions = \"");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -2008,7 +2007,7 @@ namespace ASP {
                                 14082,
                                 3364,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 42288, 3364, true);
+                    @__w.Write("Scanning/Credentials/credentialsactions.aspx?action=addcred\";\r\n    $(\"#Form1\").submit(function (e) {\r\n        e.preventDefault();\r\n        $.post(addcredactions, $(this).serialize(), function (answer) {\r\n            var result = JSON.parse(answer);\r\n            if (result.Error) { alert(result.Emsg); return; }\r\n            location.reload();\r\n        });\r\n    });\r\n</script>\r\n\r\n<style>\r\n.ui-tooltip{min-width: 440px;}\r\n</style>\r\n\r\n");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     parameterContainer.Controls[2].RenderControl(@__w);
@@ -2039,7 +2038,7 @@ namespace ASP {
                                 21586,
                                 1377,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 45652, 1377, true);
+                    @__w.Write("\r\n<p>Import credentials from a CSV file: Type, Name, Login, Password.</p>\r\n");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     parameterContainer.Controls[3].RenderControl(@__w);
