@@ -6,7 +6,7 @@ namespace ASP {
     /// events_aspx 
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class events_aspx : global::events, global::System.Web.IHttpHandler {
+    public class events_aspx : global::events, global::System.Web.IHttpHandler, global::System.Web.SessionState.IRequiresSessionState {
         private static bool @__initialized;
 
         /// <summary>
@@ -17,7 +17,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/events.aspx";
             if ((global::ASP.events_aspx.@__initialized == false)) {
-                global::ASP.events_aspx.@__stringResource = this.@ReadStringResource();
                 dependencies = new string[6];
                 dependencies[0] = "~/events.aspx";
                 dependencies[1] = "~/asset.master";
@@ -687,7 +686,7 @@ __PageInspector_EndRenderTracing(new object[] { @__w});
                         3649,
                         379,
                         true});
-            this.@WriteUTF8ResourceString(@__w, 1479, 379, true);
+            @__w.Write("</td>\r\n      </tr>\r\n      <tr>\r\n        <td><table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n            <tr>\r\n              <td width=\"120\" valign=\"top\"><table border=\"0\" cellspacing=\"0\" cellpadding=\"2\">\r\n                <tr>\r\n                  <td><img src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -877,7 +876,6 @@ __PageInspector_EndRenderTracing(new object[] { @__w});
         [global::System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.events_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.events_aspx.@__fileDependencies);
             this.@Request.ValidateInput();
