@@ -371,7 +371,7 @@ CREATE TABLE htbllook (
     showname bit DEFAULT 1,
     nameshadow bit DEFAULT 0,
     customheader bit DEFAULT 0,
-    singlebg int DEFAULT 1,
+    singlebg bit DEFAULT 1,
     colorbg nvarchar(20),
     colorgradient1 nvarchar(20),
     colorgradient2 nvarchar(20),

@@ -1,8 +1,8 @@
 <%@ page title="" language="C#" masterpagefile="~/configuration/Config.master" responseencoding="utf-8" enableviewstate="false" enableEventValidation="false" inherits="configuration_HelpdeskLook_Default" debug="true"%>
 <asp:content contentplaceholderid="HeadContent" id="head" runat="Server">
     <title>Helpdesk Look | Configuration</title>
-    <link rel="stylesheet" media="screen" type="text/css" href="<%=LS.General.PathPrefix()%>css/colorpicker/colorpicker.css" />
-    <script type="text/javascript" src="<%=LS.General.PathPrefix()%>javascript/LsColorPickerWidget.js"></script>
+    <link rel="stylesheet" media="screen" type="text/css" href="<%=GARTATRO.General.PathPrefix()%>css/colorpicker/colorpicker.css" />
+    <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>javascript/LsColorPickerWidget.js"></script>
     <script language="Javascript">
         $(document).ready(function () {
 
@@ -39,9 +39,7 @@
 
             $("#fonts").change(function () {
                 var currentHeader = getCurrentHeaderTemp();
-                $.post("HelpdeskLookActions.aspx?action=font", "font=" + currentHeader.selectedfont, function (data) {
-                    refreshheader();
-                });
+                savelook("font", currentHeader.selectedfont, "Menu font");
             });
 
             $("input[name=headertype]").change(function () {
@@ -52,47 +50,47 @@
             $("#showname").click(function () {
                 var currentHeader = getCurrentHeaderTemp();
 
-                if ($(this).is(':checked')) { //#showname is checked
-                    $.post("HelpdeskLookActions.aspx?action=name", "showname=1", function (data) {
-                        refreshheader();
-                    });
-                } else { //#showname is not checked
-                    $.post("HelpdeskLookActions.aspx?action=name", "showname=0", function (data) {
-                        refreshheader();
-                    });
-                }
+                savelook("showname", $(this).is(':checked') ? "1" : "0", "Show name");
             })
 
             $("#nameshadow").click(function () {
                 var currentHeader = getCurrentHeaderTemp();
 
-                if ($(this).is(':checked')) { //#nameshadow is checked
-                    $.post("HelpdeskLookActions.aspx?action=nameshadow", "shadow=1", function (data) {
-                        refreshheader();
-                    });
-                } else { //#nameshadow is not checked
-                    $.post("HelpdeskLookActions.aspx?action=nameshadow", "shadow=0", function (data) {
-                        refreshheader();
-                    });
-                }
+                savelook("nameshadow", $(this).is(':checked') ? "1" : "0", "Name shadow");
             })
 
-            $("#uploadlogo").click(function () {
-                var currentHeader = getCurrentHeaderTemp();
-                uploadFile('configuration/HelpdeskLook/HelpdeskLookActions.aspx?action=hdlogo', '#uploadlogo', refreshheader);
-            });
-
             $("#deletelogo").click(function () {
-                var currentHeader = getCurrentHeaderTemp();
-                RalvorixSaveInfo(null, 'HelpdeskLookActions.aspx?action=deletehdlogo', refreshheader);
+                $.post("HelpdeskLookActions.aspx?action=deletelogo", refreshheader);
                 return false;
             });
 
+            // the name and the colours: saved when they change (the colours as #rrggbb)
+            $("#name").change(function () { savelook("name", $(this).val()); });
+            $(".colorSelect").not("#colorbg, #colorgradient2, #colortext").change(function () { savelook(this.id, colorvalue(this.id)); });
+
         });
         function savecustomheader(checked) {
-            $.post("HelpdeskLookActions.aspx?action=customheader", "customheader=" + checked, function (data) {
-                refreshheader();
+            savelook("customheader", checked, "Use custom header");
+        }
+        // one setting of htbllook, as HelpdeskLookActions.aspx?action=editlook takes it: checkboxes 1/0, the rest a text
+        function savelook(id, value, description) {
+            $.post("HelpdeskLookActions.aspx?action=editlook", { id: id, color: value, description: description || "" }, function (data) {
+                if (data.Error) alert(data.Emsg); else refreshheader();
+            }, "json");
+        }
+        function colorvalue(id) {
+            return "#" + $("#" + id).val().replace("#", "");
+        }
+        // the background (1 single colour, 2 gradient) and the colours the page's colour fields call it with
+        function savegradient(headertype) {
+            savelook("singlebg", headertype == "1" ? "1" : "0", "Background");
+            $.each(["colorbg", "colorgradient1", "colorgradient2", "colortext"], function (i, id) {
+                if ($("#" + id).val() != "") savelook(id, colorvalue(id));
             });
+        }
+        // the header's example (HeaderExample.aspx) is not in the build: the page shows the saved look again
+        function refreshheader() {
+            location.reload();
         }
     </script>
 </asp:content>
@@ -108,8 +106,8 @@
         <br/>
         <br/>
 
-        <a href="<%=LS.General.PathPrefix()%>configuration/HelpdeskLook/HelpdeskLookActions.aspx?action=hdlogo" class="btn" id="uploadlogo"><img width="16" height="16" border="0" style="margin-left: -3px;" src="<%=LS.General.PathPrefix()%>images/108.png">&nbsp;Select logo</a>
-        <a href="#" class="btn" id="deletelogo"><img border="0" style="margin-left: -3px;" src="<%=LS.General.PathPrefix()%>images/112.png">&nbsp;Delete logo</a>
+        <a href="<%=GARTATRO.General.PathPrefix()%>configuration/HelpdeskLook/HelpdeskLookActions.aspx?action=hdlogo" class="btn" id="uploadlogo"><img width="16" height="16" border="0" style="margin-left: -3px;" src="<%=GARTATRO.General.PathPrefix()%>images/108.png">&nbsp;Select logo</a>
+        <a href="#" class="btn" id="deletelogo"><img border="0" style="margin-left: -3px;" src="<%=GARTATRO.General.PathPrefix()%>images/112.png">&nbsp;Delete logo</a>
 
         <table class="settingstable">
             <tr>
@@ -145,7 +143,7 @@
                     </select>
                     <table>
                         <tr>
-                            <td><img src="<%=LS.General.PathPrefix()%>images/lightbulb.png" width="16" height="16" align="absbottom" />&nbsp;<strong>This header will be shown only for users without access to SmartDeploy Assets.</strong></td>
+                            <td><img src="<%=GARTATRO.General.PathPrefix()%>images/lightbulb.png" width="16" height="16" align="absbottom" />&nbsp;<strong>This header will be shown only for users without access to SmartDeploy Assets.</strong></td>
                         </tr>
                     </table>
                 </td>
@@ -172,7 +170,7 @@
             </tr>
         </table>
     
-        <p><img src="<%=LS.General.PathPrefix()%>images/lightbulb.png" width="16" height="16" align="absbottom" />&nbsp;<strong>Only users without access to Asset Management will have this header.</strong></p>
+        <p><img src="<%=GARTATRO.General.PathPrefix()%>images/lightbulb.png" width="16" height="16" align="absbottom" />&nbsp;<strong>Only users without access to Asset Management will have this header.</strong></p>
     </div>
 
 </asp:content>

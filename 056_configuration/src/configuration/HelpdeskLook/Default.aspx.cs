@@ -19,7 +19,7 @@ public partial class configuration_HelpdeskLook_Default : GARTATRO.NoViewStatePa
     protected void Page_Load(object sender, EventArgs e)
     {
 		// Verify if user has required roles
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.SupportGuide);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         look = (DataTable)Application["hdlook"];
 
         InstalledFontCollection installedFontCollection = new InstalledFontCollection();

@@ -16,7 +16,7 @@
         </div>
 
         <div style="visibility:hidden; text-align: center; vertical-align: central" id="loading" >
-            <img src="<%=LS.General.PathPrefix()%>images/loading.gif" width="24" height="24"/>
+            <img src="<%=GARTATRO.General.PathPrefix()%>images/loading.gif" width="24" height="24"/>
             <br class="clear"/>
             <span>Treating File ...</span>
         </div>

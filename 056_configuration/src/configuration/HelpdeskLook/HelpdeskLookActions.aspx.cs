@@ -9,7 +9,7 @@ public partial class configuration_HelpdeskLook_HelpdeskLookActions : GARTATRO.N
     protected void Page_Load(object sender, EventArgs e)
     {
 		// Verify if user has required roles
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.SupportGuide);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         GARTATRO.CF.HelpdeskLookActions.Load();
 
     }
