@@ -13,13 +13,11 @@ namespace ASP {
     public class helpdesk_helpdeskactions2_aspx : global::helpdesk_HelpdeskActions2, System.Web.IHttpHandler {
 
         private static bool initialized;
-        private static object stringResource;
         private static object fileDependencies;
 
         public helpdesk_helpdeskactions2_aspx() {
             base.AppRelativeVirtualPath = "~/helpdesk/HelpdeskActions2.aspx";
             if (!initialized) {
-                stringResource = base.ReadStringResource();
                 string[] dependencies = new string[2];
                 dependencies[0] = "~/helpdesk/HelpdeskActions2.aspx";
                 dependencies[1] = "~/helpdesk/HelpdeskActions2.aspx.cs";
@@ -242,7 +240,7 @@ namespace ASP {
             writer.Write("\" />\r\n    ");
             DataTable servers = GARTATRO.DB.ExecuteDataset("SELECT Servername, mailserver FROM tsysASServers", new IDbDataParameter[0]);
             if (servers.Rows.Count > 1) {
-                base.WriteUTF8ResourceString(writer, 587, 694, true);
+                writer.Write("\r\n        <table>\r\n            <tr>\r\n                <td><label for=\"scanserver\">Scanning server that sends and receives the helpdesk's mails:&nbsp;</label></td>\r\n                <td>\r\n                    <select id=\"scanserver\" name=\"scanserver\">\r\n                        <option value=\"0\">None</option>");
                 foreach (DataRow server in servers.Rows) {
                     writer.Write("\r\n                            <option value=\"");
                     writer.Write(HttpUtility.HtmlEncode(server["Servername"]));
@@ -257,17 +255,17 @@ namespace ASP {
                 writer.Write("\r\n                    </select>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n        <br />\r\n    ");
             }
             if (GARTATRO.DB.ExecuteDataset("SELECT accountid FROM htblemailaccounts", new IDbDataParameter[0]).Rows.Count == 0) {
-                base.WriteUTF8ResourceString(writer, 1281, 870, true);
+                writer.Write("\r\n    <div id=\"emailaccount\">\r\n        <p>The e-mail account the helpdesk sends and receives its mails with.</p>\r\n        <span id=\"emailinfo\"></span>\r\n        <a id=\"standardconfig\" href=\"#\" class=\"btn\"><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
                 writer.Write("images/spanner_email.png\" align=\"absbottom\"\r\n                width=\"16\" height=\"16\" />&nbsp;Select standard configuration</a> &nbsp;<a id=\"testemailaccount\"\r\n                    href=\"#\" class=\"btn\"><img src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(writer, 2151, 946, true);
+                writer.Write("images/email_go.png\" align=\"absbottom\" width=\"16\" height=\"16\" />&nbsp;Test e-mail account</a>\r\n        <ul id=\"standardconfigs\" style=\"display: none;\">\r\n            <li data-id=\"1\"><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
                 writer.Write("images/gmail.png\" align=\"absbottom\" width=\"16\" height=\"16\" />&nbsp;Gmail</li>\r\n                    <li data-id=\"2\"><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
                 writer.Write("images/outlook-icon.png\" align=\"absbottom\" width=\"16\" height=\"16\" />&nbsp;Outlook.com</li>\r\n                    <li data-id=\"3\"><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(writer, 3097, 452, true);
+                writer.Write("images/yahoo.png\" align=\"absbottom\" width=\"16\" height=\"16\" />&nbsp;Yahoo</li>\r\n        </ul>\r\n        <table>\r\n            <tr>\r\n                <td>\r\n                    <label>\r\n                        Outgoing mail server:</label>\r\n                </td>\r\n                <td>\r\n                    ");
                 parameterContainer.Controls[0].RenderControl(writer);
                 writer.Write("\r\n                    ");
                 parameterContainer.Controls[1].RenderControl(writer);
@@ -277,9 +275,9 @@ namespace ASP {
                 parameterContainer.Controls[3].RenderControl(writer);
                 writer.Write("\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <label>\r\n                        E-mail address:&nbsp;</label>\r\n                </td>\r\n                <td>\r\n                    ");
                 parameterContainer.Controls[4].RenderControl(writer);
-                base.WriteUTF8ResourceString(writer, 3549, 585, true);
+                writer.Write("\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <label>\r\n                        Display name:&nbsp;</label>\r\n                </td>\r\n                <td>\r\n                    ");
                 parameterContainer.Controls[5].RenderControl(writer);
-                base.WriteUTF8ResourceString(writer, 4134, 461, true);
+                writer.Write("\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <label>\r\n                        Inbox folders:&nbsp;</label>\r\n                </td>\r\n                <td>\r\n                    ");
                 parameterContainer.Controls[6].RenderControl(writer);
                 writer.Write("\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <label>\r\n                        Archive folder:&nbsp;</label>\r\n                </td>\r\n                <td>\r\n                    ");
                 parameterContainer.Controls[7].RenderControl(writer);
@@ -289,11 +287,11 @@ namespace ASP {
                 parameterContainer.Controls[9].RenderControl(writer);
                 writer.Write("\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                </td>\r\n                <td>\r\n                    ");
                 parameterContainer.Controls[10].RenderControl(writer);
-                base.WriteUTF8ResourceString(writer, 4595, 418, true);
+                writer.Write("\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <label>\r\n                        Username:&nbsp;</label>\r\n                </td>\r\n                <td>\r\n                    ");
                 parameterContainer.Controls[11].RenderControl(writer);
-                base.WriteUTF8ResourceString(writer, 5013, 282, true);
+                writer.Write("\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <label>\r\n                        Password:&nbsp;</label>\r\n                </td>\r\n                <td>\r\n                    ");
                 parameterContainer.Controls[12].RenderControl(writer);
-                base.WriteUTF8ResourceString(writer, 5295, 295, true);
+                writer.Write("\r\n                </td>\r\n            </tr>\r\n        </table>\r\n        <span><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
                 writer.Write("images/warning.gif\"/>Do\r\n            not use this E-mail account for other purposes.</span>\r\n        <br />\r\n        <br />\r\n    </div>\r\n    ");
             }
@@ -334,7 +332,7 @@ namespace ASP {
             bool agentSelected = false;
             foreach (GARTATRO.Models.Team team in GARTATRO.Controllers.TeamController.GetClonedCachedTeams().Values) {
                 writer.Write("\r\n                                <optgroup label=\"");
-                writer.Write(HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.Translations, GARTATRO.Enums.TranslationAttribute.TeamName, team.TeamID.ToString(), null)));
+                writer.Write(HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.Team, GARTATRO.Enums.TranslationAttribute.Name, team.TeamID.ToString(), null)));
                 writer.Write("\" style=\"color: ");
                 writer.Write(HttpUtility.HtmlEncode(team.Color));
                 writer.Write("\">\r\n                                    ");
@@ -358,7 +356,7 @@ namespace ASP {
                 }
                 writer.Write("\r\n                              </optgroup>\r\n                            ");
             }
-            base.WriteUTF8ResourceString(writer, 5590, 298, true);
+            writer.Write("\r\n                    </select>\r\n            </td>\r\n        </tr>\r\n        <tr>\r\n            <td valign=\"top\"></td>\r\n            <td>\r\n                <a href=\"#\" class=\"btn\" data-min=\"1440\" style=\"width: 230px;margin-top: 5px;\">&#43;\r\n                    ");
             writer.Write(GARTATRO.Tr.Do("One day", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
             writer.Write("</a> <a href=\"#\" class=\"btn\" data-min=\"2880\" style=\"width: 230px;margin-top: 5px;\">\r\n                        &#43;\r\n                        ");
             writer.Write(GARTATRO.Tr.Do("Two days", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
@@ -370,7 +368,7 @@ namespace ASP {
             writer.Write(GARTATRO.Tr.Do("One month", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
             writer.Write("</a> <a href=\"#\" class=\"btn\" style=\"margin-top: 3px; width: 230px;margin-top: 5px;\" data-min=\"2m\">\r\n                    &#43; ");
             writer.Write(GARTATRO.Tr.Do("Two months", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
-            base.WriteUTF8ResourceString(writer, 5888, 435, true);
+            writer.Write("\r\n                </a>\r\n                <table>\r\n                    <tr>\r\n                        <td><input type=\"checkbox\" id=\"allday\" name=\"allday\" /></td>\r\n                        <td>\r\n                            <label for=\"allday\">");
             writer.Write(GARTATRO.Tr.Do("All day", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
             writer.Write("</label>\r\n                        </td>\r\n                    </tr>\r\n                </table>\r\n            </td>\r\n        </tr>\r\n        <tr>\r\n            <td valign=\"top\">\r\n                <label for=\"date\" style=\"margin-top: -6px;\">\r\n                    ");
             writer.Write(GARTATRO.Tr.Do("Start", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
@@ -510,7 +508,7 @@ namespace ASP {
                 writer.Write("</option>\r\n                ");
             }
             writer.Write("\r\n            </select>\r\n        </td>\r\n    </tr>\r\n    ");
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ChangeTicketState)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterStates)) {
                 writer.Write("\r\n        <tr>\r\n            <td>\r\n                ");
                 writer.Write(GARTATRO.Tr.Do("New state", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
                 writer.Write(":\r\n            </td>\r\n            <td>\r\n                <select id=\"mergestatus\" name=\"mergestatus\" style=\"width: 300px;\">\r\n                    <option value=\"-1\">");
@@ -559,7 +557,7 @@ namespace ASP {
                 writer.Write(HttpUtility.HtmlEncode("#" + Request["id"] + ": " + parentTicket.Rows[0]["subject"]));
                 writer.Write("</strong>.\r\n    </div>\r\n ");
             }
-            base.WriteUTF8ResourceString(writer, 6323, 269, true);
+            writer.Write("\r\n    <input type=\"text\" id=\"mergefilter\" name=\"mergefilter\" />\r\n    <ul id=\"mergetickets\"></ul>\r\n    <a class=\"prevbtn\" style=\"float: left;\"><img alt=\"\" width=\"12\" align=\"middle\" height=\"12\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("css/images/back_enabled.png\"style=\"margin-left: -1px; margin-right: 5px;\"/>&nbsp;");
             writer.Write(GARTATRO.Tr.Do("Previous", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
@@ -588,7 +586,7 @@ namespace ASP {
                 writer.Write("\">\r\n                        ");
                 writer.Write(HttpUtility.HtmlEncode(parentTitle.Length > 45 ? parentTitle.Substring(0, 45) + "..." : parentTitle));
                 writer.Write("</option>\r\n                </select>\r\n            </td>\r\n        </tr>\r\n        ");
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ChangeTicketState)) {
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterStates)) {
                     writer.Write("\r\n            <tr>\r\n                <td style=\"padding-left: 7px\">\r\n                    ");
                     writer.Write(GARTATRO.Tr.Do("New state", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
                     writer.Write(":\r\n                </td>\r\n                <td>\r\n                    <select id=\"Select1\" name=\"mergestatus\" style=\"width: 300px;\">\r\n                        <option value=\"-1\">");
@@ -633,22 +631,22 @@ namespace ASP {
             Response.Expires = -1;
             if (Request["action"] == "addcustomfilter" && !IsPostBack) {
                 writer.Write("\r\n    <script type=\"text/javascript\">\r\n        $(document).ready(function() {\r\n            $('#DialogLoader').parent().find(\".ui-dialog-buttonset\").children().first().find(\".ui-button-text\").text(\"");
-                writer.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.JavaScript, new object[0]));
-                base.WriteUTF8ResourceString(writer, 6592, 400, true);
+                writer.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Javascript, new object[0]));
+                writer.Write("\");\r\n        });\r\n    </script>\r\n    ");
                 parameterContainer.Controls[0].RenderControl(writer);
                 writer.Write("\r\n");
             } else if (!IsPostBack && Request["action"] == "hdfirstrun") {
-                base.WriteUTF8ResourceString(writer, 6992, 302, true);
+                writer.Write("\r\n    <script type=\"text/javascript\">\r\n        $(document).ready(function() {");
                 DataTable servers = GARTATRO.DB.ExecuteDataset("SELECT Servername, mailserver FROM tsysASServers", new IDbDataParameter[0]);
-                base.WriteUTF8ResourceString(writer, 7294, 415, true);
-                writer.Write(GARTATRO.Tr.Do("Confirm", GARTATRO.Tr.TranslationEncoding.JavaScript, new object[0]));
+                writer.Write("\r\n            $('#DialogLoader').parent().find('.ui-dialog-buttonset').append('<button type=\"button\" class=\"confirmbtn ui-button\"><span class=\"ui-button-text\">");
+                writer.Write(GARTATRO.Tr.Do("Confirm", GARTATRO.Tr.TranslationEncoding.Javascript, new object[0]));
                 writer.Write("</span></button>');\r\n        });\r\n\r\n        $(document).on('click', '.ui-dialog-buttonset button:nth-child(2)', function(e) {\r\n            e.preventDefault();\r\n            window.location = '");
                 writer.Write(GARTATRO.General.PathPrefix() + "helpdesk/Default.aspx");
-                base.WriteUTF8ResourceString(writer, 7709, 2293, true);
+                writer.Write("';\r\n        });\r\n\r\n        $(document).on('click', '.confirmbtn', function(e) {\r\n            e.preventDefault();\r\n            $('#hdfirstrunfrm').submit();\r\n        });\r\n\r\n        $(document).on('click', '#testemailaccount', function(e) {\r\n            e.preventDefault();\r\n            $('#emailinfo').html('<img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
                 writer.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\"/>');\r\n            $.post('");
                 writer.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(writer, 10002, 2627, true);
+                writer.Write("helpdesk/HelpdeskActions.aspx?action=testemailaccount', $('#hdfirstrunfrm').serialize(), function(data) {\r\n                $('#emailinfo').html(data);\r\n            });\r\n        });\r\n\r\n        $(document).on('click', '.ui-dialog-buttonset button:nth-child(1)', function(e) {\r\n            e.preventDefault();\r\n            ");
                 if (GARTATRO.DB.ExecuteDataset("SELECT accountid FROM htblemailaccounts", new IDbDataParameter[0]).Rows.Count != 0) {
                     writer.Write("\r\n            continueConfirm();\r\n            ");
                 } else {
@@ -656,7 +654,7 @@ namespace ASP {
                     writer.Write(GARTATRO.General.PathPrefix());
                     writer.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\"/>');\r\n                $.post('");
                     writer.Write(GARTATRO.General.PathPrefix());
-                    base.WriteUTF8ResourceString(writer, 12629, 902, true);
+                    writer.Write("helpdesk/HelpdeskActions.aspx?action=testemailaccount', $('#hdfirstrunfrm').serialize(), function(data) {\r\n                    $('#emailinfo').html(data);\r\n                    continueConfirm();\r\n                });\r\n            }");
                 }
                 writer.Write("\r\n        });\r\n    \r\n        function continueConfirm() {\r\n            var msg = '';\r\n            ");
                 if (servers.Rows.Count > 1) {
@@ -666,17 +664,17 @@ namespace ASP {
                 parameterContainer.Controls[1].RenderControl(writer);
                 writer.Write("\r\n");
             } else if (!IsPostBack && Request["action"] == "addtask") {
-                base.WriteUTF8ResourceString(writer, 13531, 388, true);
-                writer.Write(GARTATRO.Tr.Do("Available", GARTATRO.Tr.TranslationEncoding.JavaScript, new object[0]));
+                writer.Write("\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function() {\r\n        $('#agentid').multiSelect({\r\n            selectableHeader: \"<div class='custom-header' style='text-align: center'>");
+                writer.Write(GARTATRO.Tr.Do("Available", GARTATRO.Tr.TranslationEncoding.Javascript, new object[0]));
                 writer.Write("</div>\",\r\n            selectionHeader: \"<div class='custom-header' style='text-align: center'>");
-                writer.Write(GARTATRO.Tr.Do("Selected", GARTATRO.Tr.TranslationEncoding.JavaScript, new object[0]));
-                base.WriteUTF8ResourceString(writer, 13919, 364, true);
+                writer.Write(GARTATRO.Tr.Do("Selected", GARTATRO.Tr.TranslationEncoding.Javascript, new object[0]));
+                writer.Write("</div>\"\r\n        });\r\n        $(\".datepicker\").datepicker({ dateFormat: '");
                 writer.Write(GARTATRO.User.Current().JDateFormat);
                 writer.Write("', firstDay: '");
                 writer.Write(GARTATRO.User.Current().Firstdayofweek);
-                base.WriteUTF8ResourceString(writer, 14283, 525, true);
+                writer.Write("' });\r\n        $('#taskloader').html('<img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(writer, 14808, 1943, true);
+                writer.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\" style=\"display: none;\"/>');\r\n    });\r\n\r\n    $(document).on('change', '#date', function() {\r\n        if (jQuery.datepicker.parseDate('");
                 writer.Write(GARTATRO.User.Current().JDateFormat);
                 writer.Write("', $('#date').val()) > jQuery.datepicker.parseDate('");
                 writer.Write(GARTATRO.User.Current().JDateFormat);
@@ -688,12 +686,12 @@ namespace ASP {
                 parameterContainer.Controls[2].RenderControl(writer);
                 writer.Write("\r\n");
             } else if (!IsPostBack && Request["action"] == "mergetickets") {
-                base.WriteUTF8ResourceString(writer, 16751, 510, true);
+                writer.Write("\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function() {\r\n        $('#parentid').focus();\r\n    });\r\n</script>\r\n");
                 parameterContainer.Controls[3].RenderControl(writer);
                 writer.Write("\r\n");
             } else if (!IsPostBack) {
                 if (Request["action"] == "merge" || Request["action"] == "selectticketforevent") {
-                    base.WriteUTF8ResourceString(writer, 17261, 777, true);
+                    writer.Write("\r\n<script type=\"text/javascript\">\r\n    var popuppage = 1;\r\n    $(document).ready(function() {\r\n        getTickets();");
                     if (Request["action"] == "merge") {
                         writer.Write("\r\n            $(\"#DialogLoader\").parent().find(\"#dialogOK\").addClass(\"ui-state-disabled\");\r\n            $(\"#DialogLoader\").parent().find(\"#dialogOK\").prop(\"disabled\", true);\r\n        ");
                     } else if (Request["action"] == "selectticketforevent") {
@@ -703,7 +701,7 @@ namespace ASP {
                     if (Request["action"] != "merge") {
                         writer.Write("\r\n        $('.selectedticket').removeClass();\r\n        ");
                     }
-                    base.WriteUTF8ResourceString(writer, 18038, 1272, true);
+                    writer.Write("\r\n        $(this).toggleClass('selectedticket');\r\n        $('#ids').val($('#mergefrm ul li.selectedticket').map(function() { return $(this).attr('data-tid'); }).get().join('-'));\r\n        updateButtons();\r\n    });\r\n\r\n    function updateButtons() {\r\n        if ($('#ids').val() == '') {");
                     if (Request["action"] == "merge") {
                         writer.Write("\r\n                $(\"#DialogLoader\").parent().find(\"#dialogOK\").addClass(\"ui-state-disabled\");\r\n                $(\"#DialogLoader\").parent().find(\"#dialogOK\").prop(\"disabled\", true);\r\n            ");
                     } else if (Request["action"] == "selectticketforevent") {
@@ -725,9 +723,9 @@ namespace ASP {
                     writer.Write(GARTATRO.General.PathPrefix());
                     writer.Write("helpdesk/HelpdeskActions.aspx?action=selectmergeable&page=' + popuppage, { filter: $('#mergefilter').val(), tid: '");
                     writer.Write(HttpUtility.HtmlEncode(Request["id"]));
-                    base.WriteUTF8ResourceString(writer, 19310, 276, true);
+                    writer.Write("' }, function(data) {\r\n            $('#mergeselectloading').hide();\r\n            $('#mergetickets').html(data);\r\n        });\r\n    }\r\n\r\n    $(document).on('keyup', '#mergefilter', function() {\r\n        popuppage = 1;\r\n        getTickets();\r\n    });\r\n    window.mergeparentid = '");
                     writer.Write(HttpUtility.HtmlEncode(Request["id"]));
-                    base.WriteUTF8ResourceString(writer, 19586, 1668, true);
+                    writer.Write("';\r\n    $(document).on('click', '.nextbtn', function(e) { e.preventDefault(); popuppage++; getTickets(); });\r\n    $(document).on('click', '.prevbtn', function(e) { e.preventDefault(); if (popuppage > 1) { popuppage--; getTickets(); } });\r\n</script>\r\n");
                     parameterContainer.Controls[4].RenderControl(writer);
                     writer.Write("\r\n");
                 }
@@ -736,7 +734,6 @@ namespace ASP {
 
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            base.SetStringResourcePointer(stringResource, 0);
             BuildControlTree(this);
             base.AddWrappedFileDependencies(fileDependencies);
         }

@@ -304,7 +304,7 @@ CREATE TABLE htblhistory (
     userid int,
     agentid int,
     [action] nvarchar(4000),
-    [status] int,
+    [status] int DEFAULT 1,
     ticketstateid int,
     tickettypeid int,
     priority int,
@@ -549,7 +549,8 @@ CREATE TABLE htblsetup (
     allowkblinks bit DEFAULT 1,
     maxkbarticles int DEFAULT 5,
     showkbembeddedimages bit DEFAULT 1,
-    shortcuts bit DEFAULT 1
+    shortcuts bit DEFAULT 1,
+    usedeadlines bit DEFAULT 0
 );
 CREATE TABLE htblshortcuts (
     keyid INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -7,7 +7,6 @@ namespace ASP {
     using System.Data.SqlClient;
     using System.Web.UI;
     using System.Web.SessionState;
-    using Ralvorix.Utilities;
     using System.Collections.Generic;
     using System.Web.Security;
     using System.Web.UI.WebControls;
@@ -111,7 +110,7 @@ namespace ASP {
                 __w.Write("\r\n        <style type=\"text/css\">\r\n            ");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 2105 /*lineNumber*/, 94 /*colNumberZeroBased*/, false /*hasSource*/);
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.File) || rendercustomheader)  {
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) || rendercustomheader)  {
                     __PageInspector_EndRenderTracing(__w);
                     __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 2199 /*lineNumber*/, 214 /*colNumberZeroBased*/, true /*hasSource*/);
                     __w.Write("\r\n                #hdMenuLeft\r\n                {\r\n                    top : 134px;\r\n        " +
@@ -129,7 +128,7 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__w);
                     __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 2640 /*lineNumber*/, 206 /*colNumberZeroBased*/, false /*hasSource*/);
                 }
-                if (GARTATRO.User.Current().IsAgent() && (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Groupsubscribers) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.UserTypes))) {
+                if (GARTATRO.User.Current().IsAgent() && (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSubscribers) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.PerformTicketActions))) {
                     __PageInspector_EndRenderTracing(__w);
                     __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 2846 /*lineNumber*/, 125 /*colNumberZeroBased*/, true /*hasSource*/);
                     __w.Write("\r\n                .subscriptionitem\r\n                {\r\n                    cursor:" +
@@ -142,7 +141,7 @@ namespace ASP {
                 __w.Write("\r\n        \r\n            .fixed {\r\n                ");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 3028 /*lineNumber*/, 91 /*colNumberZeroBased*/, false /*hasSource*/);
-                if (rendercustomheader || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.File))  {
+                if (rendercustomheader || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement))  {
                     __PageInspector_EndRenderTracing(__w);
                     __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 3119 /*lineNumber*/, 51 /*colNumberZeroBased*/, true /*hasSource*/);
                     __w.Write("\r\n                    top:135px; \r\n                ");
@@ -161,10 +160,10 @@ namespace ASP {
                 __w.Write("\r\n            }\r\n        \r\n            ");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 3275 /*lineNumber*/, 109 /*colNumberZeroBased*/, false /*hasSource*/);
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.assetlink) && GARTATRO.User.Current().IsAgent())  {
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterFollowUp) && GARTATRO.User.Current().IsAgent())  {
                     __PageInspector_EndRenderTracing(__w);
                     __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 3384 /*lineNumber*/, 442 /*colNumberZeroBased*/, true /*hasSource*/);
-                    WriteUTF8ResourceString(__w, 31531, 442, true);
+                    __w.Write("\r\n            #assetlink { cursor: pointer; }\r\n        "); // lost literal chunk (the asset link's style), mended
                     __PageInspector_EndRenderTracing(__w);
                     __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 3826 /*lineNumber*/, 6 /*colNumberZeroBased*/, false /*hasSource*/);
                 }
@@ -315,7 +314,7 @@ namespace ASP {
                 __w.Write("\' === \'True\';\r\n            window.otheragentstates = \'");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 6390 /*lineNumber*/, 68 /*colNumberZeroBased*/, false /*hasSource*/);
-                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Setadminorclients));
+                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterOtherAgentsStates));
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 6458 /*lineNumber*/, 51 /*colNumberZeroBased*/, true /*hasSource*/);
                 __w.Write("\' === \'True\';\r\n            window.agentofticket = \'");
@@ -327,7 +326,7 @@ namespace ASP {
                 __w.Write("\' === \'True\';\r\n            window.alterclient = \'");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 6679 /*lineNumber*/, 57 /*colNumberZeroBased*/, false /*hasSource*/);
-                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Customerdetails));
+                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterClient));
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 6736 /*lineNumber*/, 27 /*colNumberZeroBased*/, true /*hasSource*/);
                 __w.Write("\' === \'True\';\r\n            ");
@@ -364,13 +363,13 @@ namespace ASP {
                 __w.Write("\' === \'True\';\r\n            window.altersla = \'");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 7292 /*lineNumber*/, 54 /*colNumberZeroBased*/, false /*hasSource*/);
-                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Service));
+                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSla));
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 7346 /*lineNumber*/, 54 /*colNumberZeroBased*/, true /*hasSource*/);
                 __w.Write("\' === \'True\';\r\n            window.altersubscribers = \'");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 7400 /*lineNumber*/, 62 /*colNumberZeroBased*/, false /*hasSource*/);
-                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Groupsubscribers));
+                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSubscribers));
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 7462 /*lineNumber*/, 43 /*colNumberZeroBased*/, true /*hasSource*/);
                 __w.Write("\' === \'True\';\r\n            window.notes = \'");
@@ -401,7 +400,7 @@ namespace ASP {
                 __w.Write("\';\r\n            window.alterfollowup = \'");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 8016 /*lineNumber*/, 59 /*colNumberZeroBased*/, false /*hasSource*/);
-                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.assetlink));
+                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterFollowUp));
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 8075 /*lineNumber*/, 42 /*colNumberZeroBased*/, true /*hasSource*/);
                 __w.Write("\' === \'True\';\r\n            window.edit = \'");
@@ -419,7 +418,7 @@ namespace ASP {
                 __w.Write("\' === \'True\';\r\n            window.assignself = \'");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 8310 /*lineNumber*/, 58 /*colNumberZeroBased*/, false /*hasSource*/);
-                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Ticketfollowup));
+                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignToSelf));
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 8368 /*lineNumber*/, 48 /*colNumberZeroBased*/, true /*hasSource*/);
                 __w.Write("\' === \'True\';\r\n            window.editrights = \'");
@@ -431,7 +430,7 @@ namespace ASP {
                 __w.Write("\' === \'True\';\r\n            window.deleteattachments = \'");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 8491 /*lineNumber*/, 63 /*colNumberZeroBased*/, false /*hasSource*/);
-                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Deletefiles));
+                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.DeleteAttachments));
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 8554 /*lineNumber*/, 46 /*colNumberZeroBased*/, true /*hasSource*/);
                 __w.Write("\' === \'True\';\r\n            window.currency = \'");
@@ -473,7 +472,7 @@ namespace ASP {
                 __w.Write("\';\r\n            window.assetmanagement = \'");
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 9205 /*lineNumber*/, 67 /*colNumberZeroBased*/, false /*hasSource*/);
-                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.File));
+                __w.Write(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement));
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/ticket.aspx" /*virtualPath*/, 9272 /*lineNumber*/, 52 /*colNumberZeroBased*/, true /*hasSource*/);
                 __w.Write("\' === \'True\';\r\n            window.mayChangeState = \'");

@@ -73,7 +73,7 @@ public partial class helpdesk_ticket : GARTATRO.NoViewStatePage, System.Web.Sess
             else
             {
                 if (GARTATRO.User.Current().UserID != (int)ticketdetails.Rows[0]["fromuserid"] && GARTATRO.User.Current().IsAgent() &&
-                    !GARTATRO.User.Current().IsInRole(Permission.Helpdesk) && !GARTATRO.User.Current().IsInRole(Permission.PortalManagement))
+                    !GARTATRO.User.Current().IsInRole(Permission.CreatePublicNotes) && !GARTATRO.User.Current().IsInRole(Permission.CreateInternalNotes))
                 {
                     mayaddnote = false;
                     abletoadd = false;

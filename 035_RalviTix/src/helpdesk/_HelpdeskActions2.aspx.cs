@@ -5,7 +5,7 @@ using GARTATRO;
 using System.Web.UI.WebControls;
 
 
-public partial class helpdesk_HelpdeskActions2 : GARTATRO.NoViewStatePage
+public partial class helpdesk_HelpdeskActions2 : GARTATRO.NoViewStatePage, System.Web.SessionState.IRequiresSessionState
 {
     protected System.Web.UI.HtmlControls.HtmlForm customticketsfilterfrm;
     protected System.Web.UI.WebControls.TextBox SMTPserver;
@@ -27,7 +27,7 @@ public partial class helpdesk_HelpdeskActions2 : GARTATRO.NoViewStatePage
     protected System.Web.UI.HtmlControls.HtmlForm mergefrm;
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckUserWebsiteAccess();
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
         GARTATRO.WS.HelpdeskActions2.Load(sender, e);
     }
 }

@@ -1,0 +1,114 @@
+// ASP.helpdesk_ticket_aspx, the generated class of ~/helpdesk/ticket.aspx: what its only piece (0ba8994e/App_Web_k5yyhsua.0.cs:
+// the head, __RenderContent1) does not hold. Written from that piece, the code-behind helpdesk_ticket and the notes' markup
+// (035_RalviTix/src/helpdesk/TicketNotes.aspx): the constructor, the control tree in ~/helpdesk/helpdesk.master (helpdeskhead,
+// helpdeskcontent), the tracing helpers and the page's body in its plainest form: the ticket's subject, state, description and
+// notes, and the form that adds a note (HelpdeskActions2.aspx?action=sendmessage reads tid, txtmail, notetype,
+// inlineattachments and templateattachments; the page stands in ~/main.master's form, so the button posts there itself).
+namespace ASP {
+    using System;
+    using System.Data;
+    using System.Web;
+    using System.Web.UI;
+
+    public partial class helpdesk_ticket_aspx {
+
+        private static bool @__initialized;
+
+        private static object @__fileDependencies;
+
+        private static System.Reflection.MethodInfo @__PageInspector_BeginRenderTracingMethod = @__PageInspector_LoadHelper("BeginRenderTracing");
+
+        private static System.Reflection.MethodInfo @__PageInspector_EndRenderTracingMethod = @__PageInspector_LoadHelper("EndRenderTracing");
+
+        public helpdesk_ticket_aspx() {
+            this.AppRelativeVirtualPath = "~/helpdesk/ticket.aspx";
+            if ((global::ASP.helpdesk_ticket_aspx.@__initialized == false)) {
+                global::ASP.helpdesk_ticket_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] { "~/helpdesk/ticket.aspx", "~/helpdesk/helpdesk.master", "~/main.master" });
+                global::ASP.helpdesk_ticket_aspx.@__initialized = true;
+            }
+            base.Server.ScriptTimeout = 30000000;
+        }
+
+        private static System.Reflection.MethodInfo @__PageInspector_LoadHelper(string helperName) {
+            System.Type helperType = System.Type.GetType("Microsoft.VisualStudio.Web.PageInspector.Runtime.WebForms.TraceHelpers, Microsoft.VisualStudio.Web.PageInspector.Tracing, Version=14.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", false);
+            return helperType != null ? helperType.GetMethod(helperName) : null;
+        }
+
+        private void @__PageInspector_BeginRenderTracing(params object[] parameters) {
+            if ((@__PageInspector_BeginRenderTracingMethod != null)) {
+                @__PageInspector_BeginRenderTracingMethod.Invoke(null, parameters);
+            }
+        }
+
+        private void @__PageInspector_EndRenderTracing(params object[] parameters) {
+            if ((@__PageInspector_EndRenderTracingMethod != null)) {
+                @__PageInspector_EndRenderTracingMethod.Invoke(null, parameters);
+            }
+        }
+
+        private void @__BuildControlContent1(Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new RenderMethod(this.@__RenderContent1));
+        }
+
+        private void @__BuildControlContent2(Control @__ctrl) {
+            @__ctrl.SetRenderMethodDelegate(new RenderMethod(this.@__RenderContent2));
+        }
+
+        // the page's body: the ticket (or "Not found"), its notes and the note form
+        private void @__RenderContent2(HtmlTextWriter @__w, Control parameterContainer) {
+            if (ticketdetails.Rows.Count == 0) {
+                @__w.Write("\r\n<div id=\"innerticket\"><p>" + GARTATRO.Tr.Do(ticketDeleted ? "This ticket has been deleted" : "Not found", GARTATRO.Tr.TranslationEncoding.Html) + "</p></div>\r\n");
+                return;
+            }
+            DataRow t = ticketdetails.Rows[0];
+            @__w.Write("\r\n<div id=\"innerticket\" data-tid=\"" + t["ticketid"] + "\">\r\n    <h2 id=\"ticketsubject\">#" + t["ticketid"] + ": " + HttpUtility.HtmlEncode(t["subject"]) + "</h2>");
+            @__w.Write("\r\n    <span id=\"ticketstate\" style=\"color: " + HttpUtility.HtmlEncode(t["statecolor"]) + ";\">" + HttpUtility.HtmlEncode(t["statename"]) + "</span>");
+            @__w.Write(" <span id=\"tickettype\">" + HttpUtility.HtmlEncode(t["typename"]) + "</span> <span id=\"ticketpriority\">" + HttpUtility.HtmlEncode(t["priorityname"]) + "</span>");
+            @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>\r\n</div>\r\n<div id=\"notes\">");
+            foreach (DataRow dr in notes.Rows) {
+                if ((int)dr["notetype"] == 2 && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())
+                    continue;
+                string cls = (int)dr["notetype"] == 2 ? "internalnote" : notes.Columns.Contains("dtype") && dr["dtype"].ToString() == "-2" ? "outsidenote" : "publicnote";
+                @__w.Write("\r\n    <div id=\"notenr" + dr["noteid"] + "\" class=\"noteblock\" data-nid=\"" + dr["noteid"] + "\"><div class=\"" + cls + "\">");
+                @__w.Write("<div class=\"noteheader\"><b>" + HttpUtility.HtmlEncode(dr["Displayname"]) + "</b> <span>" + HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) + "</span></div>");
+                @__w.Write("<div class=\"notetext\" data-noteid=\"" + dr["noteid"] + "\">" + (notes.Columns.Contains("calendar") ? dr["calendar"] : "") + dr["note"] + (notes.Columns.Contains("appendage") ? dr["appendage"] : "") + "</div></div></div>");
+            }
+            @__w.Write("\r\n</div>\r\n");
+            if (mayaddnote) {
+                @__w.Write("<div id=\"frmaddnote\">\r\n");
+                @__w.Write("    <input type=\"hidden\" name=\"tid\" value=\"" + t["ticketid"] + "\" />\r\n    <input type=\"hidden\" name=\"inlineattachments\" value=\"0\" />\r\n    <input type=\"hidden\" name=\"templateattachments\" value=\"0\" />\r\n");
+                @__w.Write("    <select id=\"notetype\" name=\"notetype\"><option value=\"1\">" + GARTATRO.Tr.Do("Public note", GARTATRO.Tr.TranslationEncoding.Html) + "</option>");
+                if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CreateInternalNotes))
+                    @__w.Write("<option value=\"2\">" + GARTATRO.Tr.Do("Internal note", GARTATRO.Tr.TranslationEncoding.Html) + "</option>");
+                @__w.Write("</select>\r\n    <textarea id=\"txtmail\" name=\"txtmail\" rows=\"6\" cols=\"80\"></textarea>\r\n    <input type=\"file\" name=\"attachment\" />\r\n");
+                @__w.Write("    <input type=\"submit\" id=\"sendnote\" class=\"btn\" value=\"" + GARTATRO.Tr.Do("Add note", GARTATRO.Tr.TranslationEncoding.Html) + "\" formmethod=\"post\" formenctype=\"multipart/form-data\" formaction=\"" + GARTATRO.General.PathPrefix() + "helpdesk/HelpdeskActions2.aspx?action=sendmessage\" />\r\n</div>\r\n");
+            }
+        }
+
+        private void @__BuildControlTree(global::ASP.helpdesk_ticket_aspx @__ctrl) {
+            @__ctrl.Title = "";
+            @__ctrl.MasterPageFile = "~/helpdesk/helpdesk.master";
+            @__ctrl.ResponseEncoding = "utf-8";
+            @__ctrl.EnableViewState = false;
+            @__ctrl.EnableEventValidation = false;
+            this.InitializeCulture();
+            this.AddContentTemplate("helpdeskhead", new CompiledTemplateBuilder(new BuildTemplateMethod(this.@__BuildControlContent1)));
+            this.AddContentTemplate("helpdeskcontent", new CompiledTemplateBuilder(new BuildTemplateMethod(this.@__BuildControlContent2)));
+        }
+
+        protected override void FrameworkInitialize() {
+            base.FrameworkInitialize();
+            this.@__BuildControlTree(this);
+            this.AddWrappedFileDependencies(global::ASP.helpdesk_ticket_aspx.@__fileDependencies);
+            this.Request.ValidateInput();
+        }
+
+        public override int GetTypeHashCode() {
+            return 1930452137;
+        }
+
+        public override void ProcessRequest(HttpContext context) {
+            base.ProcessRequest(context);
+        }
+    }
+}

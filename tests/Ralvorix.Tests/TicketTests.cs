@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>A ticket's page /helpdesk/ticket.aspx?tid= (GARTATRO.WS.Ticket.Load) in ~/helpdesk/helpdesk.master, and adding a note
+    /// as the page posts it (HelpdeskActions2.aspx?action=sendmessage: GARTATRO.WS.HelpdeskActions2.AddNote), on the running site.</summary>
+    [Collection("site")]
+    public class TicketTests
+    {
+        readonly Site site;
+        public TicketTests(Site site) { this.site = site; }
+
+        HttpClient LoggedIn()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        // a ticket as the helpdesk makes one: the ticket, its description (the first note, type 3), its creation in the history
+        long NewTicket(string subject, string description, long userid)
+        {
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, 2, 1, " + userid + ", 1, 0)");
+            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
+            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", " + userid + ", '" + description + "', 3)");
+            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
+            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
+            return tid;
+        }
+
+        string AddNote(HttpClient browser, long tid, string text)
+        {
+            var form = new MultipartFormDataContent();
+            foreach (var f in new Dictionary<string, string> { ["tid"] = tid.ToString(), ["notetype"] = "1", ["inlineattachments"] = "0", ["templateattachments"] = "0", ["txtmail"] = text })
+                form.Add(new StringContent(f.Value), f.Key);
+            var answer = browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=sendmessage"), form).Result;
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            return answer.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void AdminSeesItsTicketAndAddsANote()
+        {
+            var browser = LoggedIn();
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            long tid = NewTicket("Printer jammed", "Paper stuck in tray 2", userid);
+
+            var page = site.Get(browser, "/helpdesk/ticket.aspx?tid=" + tid);
+            string html = page.Content.ReadAsStringAsync().Result;
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains("<title>#" + tid + ": Printer jammed</title>", html);
+            Assert.Contains("<h2 id=\"ticketsubject\">#" + tid + ": Printer jammed</h2>", html);
+            Assert.Contains(">Open</span>", html); // ticket state 2
+            Assert.Contains("<div id=\"ticketdescription\" class=\"notetext\">Paper stuck in tray 2</div>", html);
+            Assert.Contains("name=\"txtmail\"", html);
+
+            Assert.Contains("\"Error\":false", AddNote(browser, tid, "Tried tray 1, works"));
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + tid + " AND notetype = 1 AND userid = " + userid + " AND note = 'Tried tray 1, works'"));
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblhistory WHERE ticketid = " + tid + " AND typeid = 11"));
+
+            html = site.Get(browser, "/helpdesk/ticket.aspx?tid=" + tid).Content.ReadAsStringAsync().Result;
+            Assert.Matches("class=\"notetext\" data-noteid=\"\\d+\">Tried tray 1, works</div>", html);
+        }
+
+        [Fact]
+        public void AnotherUsersTicketAndAnUnknownIdAreRefused()
+        {
+            var browser = LoggedIn();
+            site.Execute("INSERT INTO htblusers (name, email) VALUES ('Someone Else', 'else@example.test')");
+            long other = (long)site.Scalar("SELECT MAX(userid) FROM htblusers");
+            long tid = NewTicket("Not yours", "Private matter", other);
+
+            var page = site.Get(browser, "/helpdesk/ticket.aspx?tid=" + tid);
+            Assert.Equal(HttpStatusCode.Found, page.StatusCode);
+            Assert.EndsWith("/helpdesk/Tickets.aspx?notAllowed=true", page.Headers.Location.ToString());
+            Assert.Contains("\"Emsg\":\"Access denied.\"", AddNote(browser, tid, "sneaking in"));
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + tid));
+
+            page = site.Get(browser, "/helpdesk/ticket.aspx?tid=" + (tid + 1000));
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains("<div id=\"innerticket\"><p>Not found</p></div>", page.Content.ReadAsStringAsync().Result);
+        }
+    }
+}
