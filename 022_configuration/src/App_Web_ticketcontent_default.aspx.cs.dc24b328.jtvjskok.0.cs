@@ -4,7 +4,7 @@ namespace ASP {
     /// configuration_ticketcontent_default_aspx 的封裝類別
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public partial class configuration_ticketcontent_default_aspx: global::configuration_TicketContent_Default, System.Web.IHttpHandler {
+    public partial class configuration_ticketcontent_default_aspx: global::configuration_TicketContent_Default, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -17,7 +17,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/TicketContent/Default.aspx";
             if ((global::ASP.configuration_ticketcontent_default_aspx.@__initialized == false)) {
-                global::ASP.configuration_ticketcontent_default_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[5];
                 dependencies[0] = "~/configuration/TicketContent/Default.aspx";
                 dependencies[1] = "~/configuration/Config.master";
@@ -117,7 +116,50 @@ namespace ASP {
                         930,
                         7341,
                         true});
-            this.WriteUTF8ResourceString(@__w, 0, 7341, true);
+            @__w.Write("js/ConfigTable.js\" type=\"text/javascript\"></script>\r\n" +
+                    "    <script type=\"text/javascript\">\r\n" +
+                    "    function checksum(value) {\r\n" +
+                    "        var digits = '';\r\n" +
+                    "        for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);\r\n" +
+                    "        var number = parseFloat(digits) / 15;\r\n" +
+                    "        var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');\r\n" +
+                    "        return sum.length > 10 ? sum.substring(0, 10) : sum;\r\n" +
+                    "    }\r\n" +
+                    "    $(function () {\r\n" +
+                    "        var actions = $('#ticketcontent').data('actions');\r\n" +
+                    "        function answer(text) { var result = JSON.parse(text); if (result.Error) alert(result.Emsg); return result; }\r\n" +
+                    "        function rename(table, idname, namefield, extra) {\r\n" +
+                    "            $(document).on('click', table + ' td[axis=' + namefield + ']', function () {\r\n" +
+                    "                var cell = $(this), row = cell.closest('tr'), original = cell.text();\r\n" +
+                    "                var value = prompt('Name', original);\r\n" +
+                    "                if (value === null || value === original) return;\r\n" +
+                    "                var fields = { value: value, originalvalue: original };\r\n" +
+                    "                fields[idname] = row.find('td[axis=' + idname + ']').text();\r\n" +
+                    "                fields[namefield] = value;\r\n" +
+                    "                if (extra) extra(row, fields);\r\n" +
+                    "                $.post(actions + '?action=' + table.substring(1), fields, function (text) { cell.text(answer(text).AddedRows[0][0]); });\r\n" +
+                    "            });\r\n" +
+                    "        }\r\n" +
+                    "        rename('#tblticketstates', 'ticketstateid', 'statename', function (row, fields) { fields.description = row.find('td[axis=description]').text(); });\r\n" +
+                    "        rename('#tblpriorities', 'priority', 'name');\r\n" +
+                    "        $(document).on('click', 'a.delitem', function (e) {\r\n" +
+                    "            e.preventDefault();\r\n" +
+                    "            var row = $(this).closest('tr'), fields = {};\r\n" +
+                    "            row.find('td[axis]').each(function () { fields[$(this).attr('axis')] = $(this).text(); });\r\n" +
+                    "            if (!confirm('Delete ' + $(this).data('name') + '?')) return;\r\n" +
+                    "            $.post(actions + '?action=' + $(this).data('action'), fields, function (text) { if (!answer(text).Error) row.remove(); });\r\n" +
+                    "        });\r\n" +
+                    "        $(document).on('click', 'a.additem', function (e) {\r\n" +
+                    "            e.preventDefault();\r\n" +
+                    "            var box = $(this).closest('.addbox'), fields = { __EVENTTARGET: '' };\r\n" +
+                    "            box.find('input').each(function () { fields[this.name] = this.type == 'checkbox' ? (this.checked ? 'on' : '') : $(this).val(); });\r\n" +
+                    "            fields.chksm = checksum(box.data('action') == 'addpriority' ? fields.priority : fields.statename + fields.description);\r\n" +
+                    "            $.post(actions + '?action=' + box.data('action'), fields, function (text) { if (!answer(text).Error) location.reload(); });\r\n" +
+                    "        });\r\n" +
+                    "    });\r\n" +
+                    "    </script>\r\n" +
+                    "    <script type=\"text/plain\">\r\n" +
+                    "");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -135,7 +177,7 @@ namespace ASP {
                         8296,
                         5202,
                         true});
-            this.WriteUTF8ResourceString(@__w, 7341, 5202, true);
+            // lost: the custom fields', types' and templates' script (chunk 7341, 5202 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -153,7 +195,7 @@ namespace ASP {
                         13523,
                         963,
                         true});
-            this.WriteUTF8ResourceString(@__w, 12543, 963, true);
+            // lost: the custom fields', types' and templates' script (chunk 12543, 963 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -171,7 +213,7 @@ namespace ASP {
                         14512,
                         590,
                         true});
-            this.WriteUTF8ResourceString(@__w, 13506, 590, true);
+            // lost: the custom fields', types' and templates' script (chunk 13506, 590 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -189,7 +231,7 @@ namespace ASP {
                         15127,
                         267,
                         true});
-            this.WriteUTF8ResourceString(@__w, 14096, 267, true);
+            // lost: the custom fields', types' and templates' script (chunk 14096, 267 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -207,7 +249,7 @@ namespace ASP {
                         15419,
                         1534,
                         true});
-            this.WriteUTF8ResourceString(@__w, 14363, 1534, true);
+            // lost: the custom fields', types' and templates' script (chunk 14363, 1534 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -225,7 +267,7 @@ namespace ASP {
                         16978,
                         311,
                         true});
-            this.WriteUTF8ResourceString(@__w, 15897, 311, true);
+            // lost: the custom fields', types' and templates' script (chunk 15897, 311 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -243,7 +285,7 @@ namespace ASP {
                         17321,
                         459,
                         true});
-            this.WriteUTF8ResourceString(@__w, 16208, 459, true);
+            // lost: the custom fields', types' and templates' script (chunk 16208, 459 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -261,7 +303,7 @@ namespace ASP {
                         17805,
                         1281,
                         true});
-            this.WriteUTF8ResourceString(@__w, 16667, 1281, true);
+            // lost: the custom fields', types' and templates' script (chunk 16667, 1281 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -299,7 +341,7 @@ namespace ASP {
                         19333,
                         310,
                         true});
-            this.WriteUTF8ResourceString(@__w, 17948, 310, true);
+            // lost: the custom fields', types' and templates' script (chunk 17948, 310 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -317,7 +359,7 @@ namespace ASP {
                         19668,
                         675,
                         true});
-            this.WriteUTF8ResourceString(@__w, 18258, 675, true);
+            // lost: the custom fields', types' and templates' script (chunk 18258, 675 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -355,7 +397,7 @@ namespace ASP {
                         20589,
                         1340,
                         true});
-            this.WriteUTF8ResourceString(@__w, 18933, 1340, true);
+            // lost: the custom fields', types' and templates' script (chunk 18933, 1340 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -373,7 +415,7 @@ namespace ASP {
                         21954,
                         821,
                         true});
-            this.WriteUTF8ResourceString(@__w, 20273, 821, true);
+            // lost: the custom fields', types' and templates' script (chunk 20273, 821 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -391,7 +433,7 @@ namespace ASP {
                         22800,
                         619,
                         true});
-            this.WriteUTF8ResourceString(@__w, 21094, 619, true);
+            // lost: the custom fields', types' and templates' script (chunk 21094, 619 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -409,7 +451,7 @@ namespace ASP {
                         23445,
                         426,
                         true});
-            this.WriteUTF8ResourceString(@__w, 21713, 426, true);
+            // lost: the custom fields', types' and templates' script (chunk 21713, 426 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -427,7 +469,7 @@ namespace ASP {
                         23897,
                         300,
                         true});
-            this.WriteUTF8ResourceString(@__w, 22139, 300, true);
+            // lost: the custom fields', types' and templates' script (chunk 22139, 300 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -445,7 +487,7 @@ namespace ASP {
                         24223,
                         422,
                         true});
-            this.WriteUTF8ResourceString(@__w, 22439, 422, true);
+            // lost: the custom fields', types' and templates' script (chunk 22439, 422 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -463,7 +505,7 @@ namespace ASP {
                         24671,
                         1479,
                         true});
-            this.WriteUTF8ResourceString(@__w, 22861, 1479, true);
+            // lost: the custom fields', types' and templates' script (chunk 22861, 1479 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -501,7 +543,7 @@ namespace ASP {
                         26452,
                         761,
                         true});
-            this.WriteUTF8ResourceString(@__w, 24340, 761, true);
+            // lost: the custom fields', types' and templates' script (chunk 24340, 761 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -519,7 +561,7 @@ namespace ASP {
                         27238,
                         518,
                         true});
-            this.WriteUTF8ResourceString(@__w, 25101, 518, true);
+            // lost: the custom fields', types' and templates' script (chunk 25101, 518 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -537,7 +579,7 @@ namespace ASP {
                         27781,
                         763,
                         true});
-            this.WriteUTF8ResourceString(@__w, 25619, 763, true);
+            // lost: the custom fields', types' and templates' script (chunk 25619, 763 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -555,7 +597,7 @@ namespace ASP {
                         28569,
                         1416,
                         true});
-            this.WriteUTF8ResourceString(@__w, 26382, 1416, true);
+            // lost: the custom fields', types' and templates' script (chunk 26382, 1416 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -573,7 +615,7 @@ namespace ASP {
                         30010,
                         1425,
                         true});
-            this.WriteUTF8ResourceString(@__w, 27798, 1425, true);
+            // lost: the custom fields', types' and templates' script (chunk 27798, 1425 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -591,7 +633,7 @@ namespace ASP {
                         31460,
                         1433,
                         true});
-            this.WriteUTF8ResourceString(@__w, 29223, 1433, true);
+            // lost: the custom fields', types' and templates' script (chunk 29223, 1433 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -609,7 +651,7 @@ namespace ASP {
                         32918,
                         2443,
                         true});
-            this.WriteUTF8ResourceString(@__w, 30656, 2443, true);
+            // lost: the custom fields', types' and templates' script (chunk 30656, 2443 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -627,7 +669,7 @@ namespace ASP {
                         35386,
                         644,
                         true});
-            this.WriteUTF8ResourceString(@__w, 33099, 644, true);
+            // lost: the custom fields', types' and templates' script (chunk 33099, 644 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -645,7 +687,7 @@ namespace ASP {
                         36055,
                         1181,
                         true});
-            this.WriteUTF8ResourceString(@__w, 33743, 1181, true);
+            // lost: the custom fields', types' and templates' script (chunk 33743, 1181 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -663,7 +705,7 @@ namespace ASP {
                         37261,
                         946,
                         true});
-            this.WriteUTF8ResourceString(@__w, 34924, 946, true);
+            // lost: the custom fields', types' and templates' script (chunk 34924, 946 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -681,7 +723,7 @@ namespace ASP {
                         38232,
                         1278,
                         true});
-            this.WriteUTF8ResourceString(@__w, 35870, 1278, true);
+            // lost: the custom fields', types' and templates' script (chunk 35870, 1278 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -699,7 +741,7 @@ namespace ASP {
                         39535,
                         994,
                         true});
-            this.WriteUTF8ResourceString(@__w, 37148, 994, true);
+            // lost: the custom fields', types' and templates' script (chunk 37148, 994 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -717,7 +759,7 @@ namespace ASP {
                         40554,
                         983,
                         true});
-            this.WriteUTF8ResourceString(@__w, 38142, 983, true);
+            // lost: the custom fields', types' and templates' script (chunk 38142, 983 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -735,7 +777,7 @@ namespace ASP {
                         41562,
                         770,
                         true});
-            this.WriteUTF8ResourceString(@__w, 39125, 770, true);
+            // lost: the custom fields', types' and templates' script (chunk 39125, 770 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -753,7 +795,7 @@ namespace ASP {
                         42357,
                         2023,
                         true});
-            this.WriteUTF8ResourceString(@__w, 39895, 2023, true);
+            // lost: the custom fields', types' and templates' script (chunk 39895, 2023 bytes)
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -771,7 +813,7 @@ namespace ASP {
                         44405,
                         278,
                         true});
-            this.WriteUTF8ResourceString(@__w, 41918, 278, true);
+            @__w.Write("\r\n    </script>\r\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Web;
 using System.Web.Security;
@@ -9,6 +10,15 @@ using System.Dynamic;
 
 public partial class configuration_TicketContent_TicketContentActions : System.Web.UI.Page
 {
+    public List<string> icons;
+    public DataTable DsCustomFields;
+    public DataTable CustomFieldTypes;
+
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        GARTATRO.CF.TicketContentActions.Load(sender, e, ref icons, ref DsCustomFields, ref CustomFieldTypes);
+    }
+
     void renderCustomField(DataRow customField)
     {
         DataTable dbValues = GARTATRO.DB.ExecuteDataset("SELECT * FROM htblcustomfieldvalues JOIN htblcustomfields ON htblcustomfields.fieldid = htblcustomfieldvalues.fieldid WHERE htblcustomfields.fieldid=@fieldid ORDER BY visible", GARTATRO.DB.NewDBParameter("@fieldid", customField["fieldid"]));

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using GARTATRO;
 using GARTATRO.Models;
@@ -20,23 +21,12 @@ public partial class configuration_TicketContent_Default : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (Convert.ToString(Session["usertype"]) != "a" && Convert.ToString(Session["accessaccount"]) != "1")
-        {
-            Response.Redirect("noaccess.aspx");
-            Response.End();
-        }
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         try
         {
-            // MS Licensing, check
-            if (General.isMSLicensed() == true)
-                Availablemodules.setModuleEnabled(24);
-            DsTeams = TeamController.getAllTeams();
-
-            DsPriorities = TicketContent.getTicketPriorities();
-            DsStates = TicketContent.getTicketStates();
-            DsTypes = TicketContent.getTicketTypes();
-            DsAgents = AgentUsers.getAgents();
-            DsTemplateCategories = TicketContent.getCategories();
+            List<string> icons = null;
+            DataTable DsSetup = null;
+            GARTATRO.WS.TicketContent.Load(ref DsTypes, ref DsStates, ref DsPriorities, ref icons, ref DsAgents, ref DsSetup, ref DsTeams, ref DsTemplateCategories);
         }
         catch (Exception)
         {

@@ -1,0 +1,92 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The ticket content configuration /configuration/TicketContent/Default.aspx (in ~/configuration/Config.master) and
+    /// its actions TicketContentActions.aspx (GARTATRO.CF.TicketContentActions): the ticket states, on the running site.</summary>
+    [Collection("site")]
+    public class TicketContentTests
+    {
+        const string Actions = "/configuration/TicketContent/TicketContentActions.aspx";
+        readonly Site site;
+        public TicketContentTests(Site site) { this.site = site; }
+
+        HttpClient Admin()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        string Post(HttpClient browser, string action, Dictionary<string, string> fields) =>
+            browser.PostAsync(site.Url(Actions + "?action=" + action), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+
+        string Page(HttpClient browser, string path)
+        {
+            var page = site.Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        // the add box's checksum of the name and description, as the page's script makes it
+        static string Checksum(string value)
+        {
+            string digits = "";
+            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
+            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
+            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
+        }
+
+        [Fact]
+        public void AdminAddsAndRenamesAStateAndThePageAndCacheShowIt()
+        {
+            var browser = Admin();
+            string html = Page(browser, "/configuration/TicketContent/Default.aspx");
+            foreach (string name in new[] { "Closed", "Open", "In progress", "Awaiting user" })
+                Assert.Contains("<td axis=\"statename\">" + name + "</td>", html);
+            Assert.Contains("<td axis=\"name\">Medium</td>", html);
+
+            // the add box, as the page posts it (a postback, with the checksum of name and description)
+            string answer = Post(browser, "addticketstate", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["statename"] = "On hold",
+                ["description"] = "Waits for a part.", ["color"] = "#aaaaaa", ["trackaswork"] = "on", ["chksm"] = Checksum("On holdWaits for a part.") });
+            Assert.Contains("\"Error\":false", answer);
+            long id = (long)site.Scalar("SELECT ticketstateid FROM htblticketstates WHERE statename = 'On hold'");
+            Assert.Equal(true, site.Scalar("SELECT trackaswork FROM htblticketstates WHERE ticketstateid = " + id));
+
+            // the name cell's edit
+            answer = Post(browser, "tblticketstates", new Dictionary<string, string> { ["ticketstateid"] = id.ToString(), ["statename"] = "Parts ordered",
+                ["description"] = "Waits for a part.", ["value"] = "Parts ordered", ["originalvalue"] = "On hold" });
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Contains("[\"Parts ordered\"]", answer);
+            Assert.Equal("Parts ordered", site.Scalar("SELECT statename FROM htblticketstates WHERE ticketstateid = " + id));
+            Assert.Contains("StateID : " + id + "</br>Name : Parts ordered</br>", Page(browser, "/Cache/State.aspx?id=" + id)); // the cache is refreshed
+            Assert.Contains("<td axis=\"statename\">Parts ordered</td>", Page(browser, "/configuration/TicketContent/Default.aspx"));
+        }
+
+        [Fact]
+        public void ActionsRefuseTheDefaultsAndAnEmptyName()
+        {
+            var browser = Admin();
+            // the default state (which the tickets of other tests may also hold) and the default priority stay
+            string answer = Post(browser, "delticketstate", new Dictionary<string, string> { ["ticketstateid"] = "2", ["statename"] = "Open" });
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Equal("Open", site.Scalar("SELECT statename FROM htblticketstates WHERE ticketstateid = 2"));
+            answer = Post(browser, "delpriority", new Dictionary<string, string> { ["priority"] = "2", ["name"] = "Medium" });
+            Assert.Contains("\"Error\":true,\"Emsg\":\"Cannot delete the default priority.\"", answer);
+            Assert.Equal("Medium", site.Scalar("SELECT name FROM htblpriorities WHERE priority = 2"));
+
+            long before = (long)site.Scalar("SELECT COUNT(*) FROM htblticketstates");
+            answer = Post(browser, "addticketstate", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["statename"] = "", ["description"] = "", ["color"] = "#aaaaaa" });
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Contains("\"AddedRows\":[]", answer);
+            Assert.Equal(before, site.Scalar("SELECT COUNT(*) FROM htblticketstates"));
+        }
+    }
+}
