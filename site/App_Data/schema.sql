@@ -12,7 +12,9 @@ CREATE TABLE htblagentconfig (
     emailonmyupdate bit DEFAULT 1,
     emailoncreation bit DEFAULT 1,
     emailonteamchange bit DEFAULT 1,
-    shortcuts bit DEFAULT 1
+    shortcuts bit DEFAULT 1,
+    kbsort int DEFAULT 0,
+    kbattachmentstop bit DEFAULT 0
 );
 CREATE TABLE htblagentlicenses (
     licenseid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -550,7 +552,9 @@ CREATE TABLE htblsetup (
     maxkbarticles int DEFAULT 5,
     showkbembeddedimages bit DEFAULT 1,
     shortcuts bit DEFAULT 1,
-    usedeadlines bit DEFAULT 0
+    usedeadlines bit DEFAULT 0,
+    kbsort int DEFAULT 0,
+    kbattachmentstop bit DEFAULT 0
 );
 CREATE TABLE htblshortcuts (
     keyid INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -2,22 +2,22 @@
 <%@ Import Namespace="System.Data" %>
 <%@ Import Namespace="System.Linq" %>
 <%@ Import Namespace="System.Collections.Generic" %>
-<%@ Import Namespace="LS" %>
+<%@ Import Namespace="GARTATRO" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="helpdeskhead" runat="server">
-    <script src="<%=LS.General.PathPrefix()%>js/lightbox.js?<%: LS.General.GetWebversion() %>"></script>
-    <link href="<%=LS.General.PathPrefix()%>css/lightbox.css?<%: LS.General.GetWebversion() %>" rel="stylesheet" />
+    <script src="<%=GARTATRO.General.PathPrefix()%>js/lightbox.js?<%: GARTATRO.General.GetWebversion() %>"></script>
+    <link href="<%=GARTATRO.General.PathPrefix()%>css/lightbox.css?<%: GARTATRO.General.GetWebversion() %>" rel="stylesheet" />
     <title>
         <%if(Request["kbid"] != null){%><%=HttpUtility.HtmlEncode(kbData.Values.First().GetNameTranslation() + " - ") %>
         <%}else if(Request["catid"] != null){%><%=HttpUtility.HtmlEncode(GARTATRO.Controllers.KBCategoryController.GetCachedKbCategory(int.Parse(Request["catid"])).GetNameTranslation() + " - ") %>
         <%}%><%=Tr.Do("Knowledgebase")%>
     </title>
     <link rel="shortcut icon" href="<%=ResolveUrl("~/images/cards-stack.png")%>" type="image/png" />
-    <link href="<%=LS.General.PathPrefix()%>css/Knowledgebase.css.aspx?<%: LS.General.GetWebversion() %>" rel="stylesheet" type="text/css"/>
+    <link href="<%=GARTATRO.General.PathPrefix()%>css/Knowledgebase.css.aspx?<%: GARTATRO.General.GetWebversion() %>" rel="stylesheet" type="text/css"/>
     <style type="text/css">
         #hdMenuLeft 
         {
-            <% if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.KnowledgebaseManageCategories) || !GARTATRO.Utils.FixDbNull<bool>(hdlook["customheader"]))
+            <% if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) || !GARTATRO.Utils.FixDbNull<bool>(hdlook["customheader"]))
                { %>top: 102px;
 	        <% }
                else
@@ -27,7 +27,7 @@
    
         #MainContent_hdmenubar 
         {
-            <% if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.KnowledgebaseManageCategories) || GARTATRO.Utils.FixDbNull<bool>(hdlook["customheader"]))
+            <% if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) || GARTATRO.Utils.FixDbNull<bool>(hdlook["customheader"]))
                {
                 %>top: 70px;
 	        <% }
@@ -38,7 +38,7 @@
 
         #fastactionsbar 
         {
-            <% if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.KnowledgebaseManageCategories) || !GARTATRO.Utils.FixDbNull<bool>(hdlook["customheader"]))
+            <% if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) || !GARTATRO.Utils.FixDbNull<bool>(hdlook["customheader"]))
                {
                 %>top: 66px;
 	        <% }
@@ -57,7 +57,7 @@
         
         #kbcontainer 
         {
-            <% if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.KnowledgebaseManageCategories) && GARTATRO.Utils.FixDbNull<bool>( ((DataTable)Application["hdlook"]).Rows[0]["customheader"]))
+            <% if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) && GARTATRO.Utils.FixDbNull<bool>( ((DataTable)Application["hdlook"]).Rows[0]["customheader"]))
                {%>
                 margin-top: 50px;   
             <% }%>
@@ -66,12 +66,12 @@
     <script type="text/javascript">
         Tr('Cancel', 'Delete', 'Close');
         $(function () {
-            <% if(Request["tickart"] != null && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.KnowledgebaseAdd))
+            <% if(Request["tickart"] != null && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterKnowledgebaseArticles))
                {%>
-            if($('#kbcategoriesleft tr').length < 2) CustomAlert('<%= Tr.Do("There are no categories yet", Tr.TranslationEncoding.JavaScript)%>!', 'Error', 'error');
+            if($('#kbcategoriesleft tr').length < 2) CustomAlert('<%= Tr.Do("There are no categories yet", Tr.TranslationEncoding.Javascript)%>!', 'Error', 'error');
             else {
                 $.ui.dialog.prototype._focusTabbable = function(){};
-                StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=addknowledgebytick&tick=<%=HttpUtility.HtmlEncode(Request["tickart"])%>', '<%= Tr.Do("Add article", Tr.TranslationEncoding.JavaScript)%>', function (data) {
+                StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=addknowledgebytick&tick=<%=HttpUtility.HtmlEncode(Request["tickart"])%>', '<%= Tr.Do("Add article", Tr.TranslationEncoding.Javascript)%>', function (data) {
                     var dat = JSON.parse(data);
                     if (dat.Error == false) {
                         refreshKBAmounts();
@@ -96,40 +96,40 @@
 
             <% if(Request["srch"] != null && Session["kbsrch"] != null)
                { %>
-            $('#kbtitle').html(htmlEncode('<%= Tr.Do("Search", Tr.TranslationEncoding.JavaScript)%>') + ': <span style="font-weight: normal;"><%=HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(HttpUtility.UrlDecode(Session["kbsrch"].ToString())))%></span>');
+            $('#kbtitle').html(htmlEncode('<%= Tr.Do("Search", Tr.TranslationEncoding.Javascript)%>') + ': <span style="font-weight: normal;"><%=HttpUtility.HtmlEncode(HttpUtility.HtmlDecode(HttpUtility.UrlDecode(Session["kbsrch"].ToString())))%></span>');
             <% }
                else if(Request["catid"] != null && Request["catid"] != "0")
                { %>
-            $('#kbtitle').html('<a href = "<%=LS.General.PathPrefix()%>Knowledgebase/Default.aspx" style="font-weight: normal;">' +
-                '<div style="float: left;margin-right: 3px;">' + htmlEncode('<%= Tr.Do("All categories", Tr.TranslationEncoding.JavaScript)%>') + '</div>' +
+            $('#kbtitle').html('<a href = "<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx" style="font-weight: normal;">' +
+                '<div style="float: left;margin-right: 3px;">' + htmlEncode('<%= Tr.Do("All categories", Tr.TranslationEncoding.Javascript)%>') + '</div>' +
                 '<div style="margin-right: 5px; float: left; margin-top: -1px;"> &#187;</div></a>' +
                 '<div style ="margin-left: 5px; float: left;"><%=HttpUtility.HtmlEncode(GARTATRO.Controllers.KBCategoryController.GetCachedKbCategory(int.Parse(Request["catid"])).GetNameTranslation()) %></div>');
             $('#kbcategoriesleft tr[data-catid="<%=Request["catid"]%>"]').attr('class', 'active');
             <% }
                else if(Request["kbid"] != null)
                { %>
-            $('#kbtitle').html('<a href = "<%=LS.General.PathPrefix()%>Knowledgebase/Default.aspx" style="font-weight: normal;">' + 
-                '<div style="float: left;margin-right: 3px;">' + htmlEncode('<%= Tr.Do("All categories", Tr.TranslationEncoding.JavaScript)%>') + '</div>' +
+            $('#kbtitle').html('<a href = "<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx" style="font-weight: normal;">' + 
+                '<div style="float: left;margin-right: 3px;">' + htmlEncode('<%= Tr.Do("All categories", Tr.TranslationEncoding.Javascript)%>') + '</div>' +
                 '<div style="margin-right: 5px;  float: left; margin-top: -1px;"> &#187;</div></a>' +
-                '<a href = "<%=LS.General.PathPrefix() %>Knowledgebase/Default.aspx?catid=<%=HttpUtility.HtmlEncode(kbData.Values.First().Category.KBCatergoryID)%>" style="font-weight: normal; float: left;">' +
+                '<a href = "<%=GARTATRO.General.PathPrefix() %>Knowledgebase/Default.aspx?catid=<%=HttpUtility.HtmlEncode(kbData.Values.First().Category.KBCatergoryID)%>" style="font-weight: normal; float: left;">' +
                 '<div style="float: left;margin-right: 3px;"><%=HttpUtility.HtmlEncode(kbData.Values.First().Category.GetNameTranslation())%></div></a>');
             <% }
                else
                { %>
-            $('#kbtitle').text('<%= Tr.Do("All categories", Tr.TranslationEncoding.JavaScript)%>');
+            $('#kbtitle').text('<%= Tr.Do("All categories", Tr.TranslationEncoding.Javascript)%>');
             $('#kbcategoriesleft tr[data-catid="0"]').attr('class', 'active');
             <% }
 
                if(Request["kbid"] != null)
                {
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.KnowledgebaseManageInternalEntryAll) || GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.KnowledgebaseAdd) && ((Dictionary<int, bool>)Session["kbcategories"])[kbData.Values.First().Category.KBCatergoryID])
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) || GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterKnowledgebaseArticles) && ((Dictionary<int, bool>)Session["kbcategories"])[kbData.Values.First().Category.KBCatergoryID])
                    {%>
-                var kbeditlinks = '<a data-id="<%=HttpUtility.HtmlEncode(Request["kbid"])%>" class="btn" style="font-weight: normal; margin-left: 30px; margin-top: -4px;" href="#" id="editkbarticle"><img src="<%=LS.General.PathPrefix()%>images/edit.png" align="absbottom" width="16" height="16"/>&nbsp;' + htmlEncode('<%=GARTATRO.Strings.UCaseFirst(Tr.Do("Edit", Tr.TranslationEncoding.JavaScript))%>') + '</a>';
+                var kbeditlinks = '<a data-id="<%=HttpUtility.HtmlEncode(Request["kbid"])%>" class="btn" style="font-weight: normal; margin-left: 30px; margin-top: -4px;" href="#" id="editkbarticle"><img src="<%=GARTATRO.General.PathPrefix()%>images/edit.png" align="absbottom" width="16" height="16"/>&nbsp;' + htmlEncode('<%=GARTATRO.Strings.UCaseFirst(Tr.Do("Edit", Tr.TranslationEncoding.Javascript))%>') + '</a>';
                 <%     if(((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Count > 1)
                        {%>
-                    kbeditlinks += '<a data-id="<%=HttpUtility.HtmlEncode(Request["kbid"])%>" class="btn" style="font-weight: normal; margin-left: 15px; margin-top: -4px;" href="#" id="editkblang"><img src="<%=LS.General.PathPrefix()%>images/translate.png" align="absbottom" width="16" height="16"/>&nbsp;' + htmlEncode('<%=GARTATRO.Strings.UCaseFirst(Tr.Do("Other languages", Tr.TranslationEncoding.JavaScript))%>') + '</a>';
+                    kbeditlinks += '<a data-id="<%=HttpUtility.HtmlEncode(Request["kbid"])%>" class="btn" style="font-weight: normal; margin-left: 15px; margin-top: -4px;" href="#" id="editkblang"><img src="<%=GARTATRO.General.PathPrefix()%>images/translate.png" align="absbottom" width="16" height="16"/>&nbsp;' + htmlEncode('<%=GARTATRO.Strings.UCaseFirst(Tr.Do("Other languages", Tr.TranslationEncoding.Javascript))%>') + '</a>';
                 <%     }%>
-                $('#kbtitle').html(kbeditlinks + '<a data-id="<%=HttpUtility.HtmlEncode(Request["kbid"])%>" class="btn" style="font-weight: normal; margin-left: 15px; margin-top: -4px;" href="#" id="delkbarticle"><img src="<%=LS.General.PathPrefix()%>images/delete16.png" align="absbottom" width="16" height="16"/>&nbsp;' + htmlEncode('<%=GARTATRO.Strings.UCaseFirst(Tr.Do("Delete", Tr.TranslationEncoding.JavaScript))%>') + '</a>');
+                $('#kbtitle').html(kbeditlinks + '<a data-id="<%=HttpUtility.HtmlEncode(Request["kbid"])%>" class="btn" style="font-weight: normal; margin-left: 15px; margin-top: -4px;" href="#" id="delkbarticle"><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" align="absbottom" width="16" height="16"/>&nbsp;' + htmlEncode('<%=GARTATRO.Strings.UCaseFirst(Tr.Do("Delete", Tr.TranslationEncoding.Javascript))%>') + '</a>');
             <%     }
                }%>
 
@@ -183,7 +183,7 @@
             if (e.which != 13) return;
             var text = $.trim($(this).val());
             if (text.length > 0 && text.length < 3) {
-                CustomAlert('<%= Tr.Do("Too short", Tr.TranslationEncoding.JavaScript)%>!', 'Error', 'error');
+                CustomAlert('<%= Tr.Do("Too short", Tr.TranslationEncoding.Javascript)%>!', 'Error', 'error');
                 return false;
             }
             if (text.length == 0) window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx';
@@ -192,11 +192,11 @@
         });
 
         $(document).on('click', '#addknowledge', function () {
-            if($('#kbcategoriesleft tr').length < 2) CustomAlert('<%= Tr.Do("There are no categories yet", Tr.TranslationEncoding.JavaScript)%>!', 'Error', 'error');
+            if($('#kbcategoriesleft tr').length < 2) CustomAlert('<%= Tr.Do("There are no categories yet", Tr.TranslationEncoding.Javascript)%>!', 'Error', 'error');
             else {
                 $.ui.dialog.prototype._focusTabbable = function () { };
                 window.location.hash = "added";
-                StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=addknowledge&catid=<%=Request["catid"] ?? (Request["kbid"] != null ? kbData.Values.First().Category.KBCatergoryID.ToString() : "")%>', '<%= Tr.Do("Add article", Tr.TranslationEncoding.JavaScript)%>', function (data) {
+                StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=addknowledge&catid=<%=Request["catid"] ?? (Request["kbid"] != null ? kbData.Values.First().Category.KBCatergoryID.ToString() : "")%>', '<%= Tr.Do("Add article", Tr.TranslationEncoding.Javascript)%>', function (data) {
                     var dat = JSON.parse(data);
                     if (dat.Error == false) {
                         refreshKBAmounts();
@@ -209,7 +209,7 @@
 
         $(document).on('click', '#editkblang', function () {
             $.ui.dialog.prototype._focusTabbable = function () { };
-            StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=editkblang&id=' + $(this).attr('data-id'), '<%= Tr.Do("Alter language data", Tr.TranslationEncoding.JavaScript)%>', function (data) {
+            StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=editkblang&id=' + $(this).attr('data-id'), '<%= Tr.Do("Alter language data", Tr.TranslationEncoding.Javascript)%>', function (data) {
                 var dat = JSON.parse(data);
                 if (dat.Error == false) window.location.reload();
                 else CustomAlert(dat.Message, 'Error', 'error');
@@ -232,7 +232,7 @@
 
         $(document).on('click', '#delkbarticle', function () {
             var id = $(this).attr('data-id');
-            CustomConfirm(htmlEncode('<%= Tr.Do("Are you sure you want to delete this article", Tr.TranslationEncoding.JavaScript)%>?'), function (data) {
+            CustomConfirm(htmlEncode('<%= Tr.Do("Are you sure you want to delete this article", Tr.TranslationEncoding.Javascript)%>?'), function (data) {
                 if (data) {
                     $.post('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=deletekb&id=' + id, function (result) {
                         var dat = JSON.parse(result);
@@ -295,7 +295,7 @@
                 },{
                     text: 'Yes',
                     click: function () {
-                        $.post("<%=LS.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=removelanguage&id=" + t.attr('data-id'), function (data) {
+                        $.post("<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=removelanguage&id=" + t.attr('data-id'), function (data) {
                             if (data != '') CustomAlert(data, 'Error', 'error');
                             else window.location.reload();
                         });
@@ -304,7 +304,7 @@
                     disabled: true
                 }],
                 open: function () {
-                    $.post("<%=LS.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=removelang&id=" + t.attr('data-id'), function (data) {
+                    $.post("<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=removelang&id=" + t.attr('data-id'), function (data) {
                         if (data == '0') {
                             $('#confirmation').text('Are you sure you want to delete this language translation (at least one language is required per article)?');
                         }
@@ -328,7 +328,7 @@
     <div id="processingdiv" style="position: fixed; display: none; border: 1px solid #ddd; background-color: #fff; margin-top: -4px; padding: 5px;"><img src='<%=GARTATRO.General.PathPrefix()%>images/loading.gif' width="24" height="24"/><div style='float:left;'>Processing ...</div></div>
 
 
-    <div id="kbcontent" style="margin: <%if(!LS.User.Current().IsInRole(LS.Enums.Permission.KnowledgebaseManageCategories) && LS.Utils.FixDbNull<bool>(((DataTable)Application["hdlook"]).Rows[0]["customheader"]))
+    <div id="kbcontent" style="margin: <%if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) && GARTATRO.Utils.FixDbNull<bool>(((DataTable)Application["hdlook"]).Rows[0]["customheader"]))
                                      {  %>50<% }
                                      else
                                      { %>25<% }%>px;">
@@ -343,7 +343,7 @@
           { %>
             <tr class="kbPost" style="width: 95%;">
                 <td>
-                    <a href="<%=LS.General.PathPrefix() %>Knowledgebase/Default.aspx?kbid=<%=kb.KBArticleID %>" class="kblink"><%=kb.HighlightName=="" || kb.HighlightName=="......"?kb.Name:kb.HighlightName%></a>
+                    <a href="<%=GARTATRO.General.PathPrefix() %>Knowledgebase/Default.aspx?kbid=<%=kb.KBArticleID %>" class="kblink"><%=kb.HighlightName=="" || kb.HighlightName=="......"?kb.Name:kb.HighlightName%></a>
                     <p><%=kb.Highlight=="" || kb.Highlight=="......" ? (kb.Message.Length > 100 ? kb.Message.Substring(0, 100) + "..." : kb.Message) : kb.Highlight%></p>
                 </td>
             </tr>
@@ -360,7 +360,7 @@
     %>
                 <table style="margin-top: 10px;">
                     <%
-                        lock (GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.KBArticles))
+                        lock (GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.KBArticles_lock))
                         {
                             var catarticles = GARTATRO.Controllers.KBArticleController.GetClonedCachedArticles().AsEnumerable().Where(row => row.Value.Category.KBCatergoryID == int.Parse(Request["catid"])).ToDictionary(row => row.Key, row => row.Value);
                             IEnumerable<KeyValuePair<int, GARTATRO.Models.KBArticle>> kbs = catarticles.Select(kba => kba);
@@ -381,7 +381,7 @@
                     %>
                         <tr class="kbPostB">
                             <td style="width: 310px;">
-                                <a href="<%=LS.General.PathPrefix() %>Knowledgebase/Default.aspx?kbid=<%=HttpUtility.HtmlEncode(kbd.Value.KBArticleID) %>" style="float: left; width: 310px; margin-top: -2px; *margin-top: 5px; overflow: hidden; text-overflow: ellipsis; word-wrap: normal;" class="kblink" title="<%=Vereyon.Web.HtmlSanitizer.SanitizeHtml(kbd.Value.GetNameTranslation()) %>"><strong style="white-space: nowrap;"><%=Vereyon.Web.HtmlSanitizer.SanitizeHtml(kbd.Value.GetNameTranslation()) %></strong></a>
+                                <a href="<%=GARTATRO.General.PathPrefix() %>Knowledgebase/Default.aspx?kbid=<%=HttpUtility.HtmlEncode(kbd.Value.KBArticleID) %>" style="float: left; width: 310px; margin-top: -2px; *margin-top: 5px; overflow: hidden; text-overflow: ellipsis; word-wrap: normal;" class="kblink" title="<%=Vereyon.Web.HtmlSanitizer.SanitizeHtml(kbd.Value.GetNameTranslation()) %>"><strong style="white-space: nowrap;"><%=Vereyon.Web.HtmlSanitizer.SanitizeHtml(kbd.Value.GetNameTranslation()) %></strong></a>
                                 <p><%=kbd.Value.Added.ToString(GARTATRO.User.Current().DateFormat)%></p>
                             </td>
                         </tr>
@@ -409,7 +409,7 @@
                     <% if(file["dontshow"].ToString() != "1"){ %>
                         <div style="height: 20px; margin-right: 20px;">
                                 <a href="<%=ResolveUrl("~/")%>Knowledgebase/KnowledgebasePageActions.aspx?action=getattachment&amp;fileuid=<%=HttpUtility.UrlEncode(file["uid"].ToString())%>&kbid=<%=Request["kbid"] %>" <%if(GARTATRO.General.GetIcon(file["filename"].ToString()) == "picture.png"){ %>rel="lightbox"<%}%>>
-                                    <img align="absbottom" src="<%=LS.General.PathPrefix()%>images/<%=HttpUtility.HtmlEncode(LS.General.GetIcon(file["filename"].ToString()))%>" alt="" width="16" height="16" />
+                                    <img align="absbottom" src="<%=GARTATRO.General.PathPrefix()%>images/<%=HttpUtility.HtmlEncode(GARTATRO.General.GetIcon(file["filename"].ToString()))%>" alt="" width="16" height="16" />
                                     <%=HttpUtility.HtmlEncode(file["filename"].ToString()) %></a>
                         </div> 
                         <%} %>
@@ -433,7 +433,7 @@
                     <% if(file["dontshow"].ToString() != "1"){ %>
                         <div style="height: 20px; margin-right: 20px;">
                                 <a href="<%=ResolveUrl("~/")%>Knowledgebase/KnowledgebasePageActions.aspx?action=getattachment&amp;fileuid=<%=HttpUtility.UrlEncode(file["uid"].ToString())%>&kbid=<%=Request["kbid"] %>" <%if(GARTATRO.General.GetIcon(file["filename"].ToString()) == "picture.png"){ %>rel="lightbox"<%}%>>
-                                    <img align="absbottom" src="<%=LS.General.PathPrefix()%>images/<%=HttpUtility.HtmlEncode(LS.General.GetIcon(file["filename"].ToString()))%>" alt="" width="16" height="16" />
+                                    <img align="absbottom" src="<%=GARTATRO.General.PathPrefix()%>images/<%=HttpUtility.HtmlEncode(GARTATRO.General.GetIcon(file["filename"].ToString()))%>" alt="" width="16" height="16" />
                                     <%=HttpUtility.HtmlEncode(file["filename"].ToString()) %></a>
                         </div> 
                         <%} %>
@@ -443,7 +443,7 @@
     </div>
     <% } } %>
     <div id="attachmentdisplay" style="position: fixed; display: none; border: solid 1px grey; padding: 1px; background-color: white; box-shadow: 3px 3px 6px #BBBBBB;">
-        <img alt="" src="<%=LS.General.PathPrefix()%>img/spinner.gif" width="32" height="32"/>
+        <img alt="" src="<%=GARTATRO.General.PathPrefix()%>img/spinner.gif" width="32" height="32"/>
     </div>
     </div>
     <% }
@@ -461,7 +461,7 @@
                         <b>There are currently no knowledgebase articles available.</b>
                     </div>
                     <% }
-                       lock (GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.KBCategories))
+                       lock (GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.KBCategories_lock))
                        {
                        foreach(GARTATRO.Models.KBCategory category in kbcategories.Values)
                        {                
@@ -471,14 +471,14 @@
 
                     <div class="kbCategoriesItem" style="border: solid 1px <%=category.Color %>;">
                         <h3 class="kbCategoriesTitle" style="background-color: <%=HttpUtility.HtmlEncode(category.Color)%>; background:linear-gradient(to bottom, <%=string.Format("#{0:X2}{1:X2}{2:X2}", (int)gradientarray[0], (int)gradientarray[1], (int)gradientarray[2])%> 5%, <%=HttpUtility.HtmlEncode(category.Color)%> 100%); box-shadow: 1px 1px 5px #ddd, inset 0px 1px 0px 0px <%=string.Format("#{0:X2}{1:X2}{2:X2}", (int)gradientarray[6], (int)gradientarray[7], (int)gradientarray[8])%>; text-shadow:0px 1px 0px <%=string.Format("#{0:X2}{1:X2}{2:X2}", (int)gradientarray[6], (int)gradientarray[7], (int)gradientarray[8])%>; padding: 5px;">
-                            <a href="<%=LS.General.PathPrefix()%>Knowledgebase/Default.aspx?catid=<%=HttpUtility.HtmlEncode(category.KBCatergoryID)%>" class="catlink">
+                            <a href="<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?catid=<%=HttpUtility.HtmlEncode(category.KBCatergoryID)%>" class="catlink">
                                 <span><%=HttpUtility.HtmlEncode(category.GetNameTranslation())%></span> 
                                 <span class="kbCategoryAmount">(<%=HttpUtility.HtmlEncode(category.ArticleCount)%>)</span>
                                 <span>&#187;</span>
                             </a>
                         </h3>
                         <%
-                            lock (GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.KBArticles))
+                            lock (GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.KBArticles_lock))
                             {
                             var catarticles = GARTATRO.Controllers.KBArticleController.GetClonedCachedArticles().AsEnumerable().Where(row => row.Value.Category.KBCatergoryID == category.KBCatergoryID).ToDictionary(row => row.Key, row => row.Value);
                             IEnumerable<KeyValuePair<int, GARTATRO.Models.KBArticle>> kbs = catarticles.Select(kba => kba);
@@ -499,13 +499,13 @@
                            <%foreach(KeyValuePair<int, GARTATRO.Models.KBArticle> subcat in kbs.Take(maxkbarticles))
                              { %>
                             <tr class="kbPost">
-                                <td><a href="<%=LS.General.PathPrefix()%>Knowledgebase/Default.aspx?kbid=<%=subcat.Value.KBArticleID%>" class="kblink"><%=HttpUtility.HtmlEncode(subcat.Value.GetNameTranslation())%></a></td>
+                                <td><a href="<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?kbid=<%=subcat.Value.KBArticleID%>" class="kblink"><%=HttpUtility.HtmlEncode(subcat.Value.GetNameTranslation())%></a></td>
                             </tr>
                            <% } %>
                         </table>
                            <% if(catarticles.Values.Count > maxkbarticles)
                               {%>
-                                <a style="font-size: 11px; float: right; margin-bottom: -4px; margin-right: 5px;" href="<%=LS.General.PathPrefix()%>Knowledgebase/Default.aspx?catid=<%=category.KBCatergoryID %>"><%=Tr.Do("More")%>...</a>
+                                <a style="font-size: 11px; float: right; margin-bottom: -4px; margin-right: 5px;" href="<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?catid=<%=category.KBCatergoryID %>"><%=Tr.Do("More")%>...</a>
                                 <% } 
                             } %>
                     </div>

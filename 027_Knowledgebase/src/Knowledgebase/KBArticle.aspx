@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="KBArticle.aspx.cs" Inherits="Knowledgebase_KBArticle" %>
+<%@ Import Namespace="System.Linq" %>
 
     <div id="kbmess">
         <%=kbData.Values.First().GetMessageTranslation()%>

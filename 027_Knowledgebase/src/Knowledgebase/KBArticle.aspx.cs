@@ -12,7 +12,7 @@ using System.Collections.Generic;
 using GARTATRO.Enums;
 
 
-public partial class Knowledgebase_KBArticle : System.Web.UI.Page
+public partial class Knowledgebase_KBArticle : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
 {
     public Dictionary<int, KBArticle> kbData = new Dictionary<int, KBArticle>();
 

@@ -36,6 +36,11 @@ namespace ASP
 
         private const string ArticleTableSortRow = "images/selected_arrow_table_out.gif\"></td>\r\n                <td colspan=\"9\">Sort articles in current category on</td>\r\n                <td><img src=\"";
 
+        public knowledgebase_knowledgebaseoptions_knowledgebaseactions_aspx()
+        {
+            this.AppRelativeVirtualPath = "~/Knowledgebase/KnowledgebaseOptions/KnowledgebaseActions.aspx";
+        }
+
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();

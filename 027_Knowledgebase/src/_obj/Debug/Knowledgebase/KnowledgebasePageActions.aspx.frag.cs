@@ -24,8 +24,7 @@ namespace ASP {
         public knowledgebase_knowledgebasepageactions_aspx() {
             this.AppRelativeVirtualPath = "~/Knowledgebase/KnowledgebasePageActions.aspx";
             if ((global::ASP.knowledgebase_knowledgebasepageactions_aspx.@__initialized == false)) {
-                global::ASP.knowledgebase_knowledgebasepageactions_aspx.@__stringResource = this.ReadStringResource();
-                global::ASP.knowledgebase_knowledgebasepageactions_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
+                                global::ASP.knowledgebase_knowledgebasepageactions_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                         "~/Knowledgebase/KnowledgebasePageActions.aspx",
                         "~/Knowledgebase/KnowledgebasePageActions.aspx.cs"});
                 global::ASP.knowledgebase_knowledgebasepageactions_aspx.@__initialized = true;
@@ -71,7 +70,7 @@ namespace ASP {
             #line 107 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 3287, 23, false } );
-            __w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -193,7 +192,7 @@ namespace ASP {
             #line 160 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 4323, 20, false } );
-            __w.Write(GARTATRO.Tr.Do("Title", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Title", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -212,7 +211,7 @@ namespace ASP {
             #line 163 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 4557, 19, false } );
-            __w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -220,14 +219,14 @@ namespace ASP {
             #line 163 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 4576, 287, true } );
-            WriteUTF8ResourceString(__w,13128,287,true);
+            __w.Write(":</label></td>\r\n                <td><textarea id=\"text\" name=\"text\" cols=\"110\" rows=\"10\"></textarea></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\"><label for=\"attachments\">");
             #line default
             #line hidden
             
             #line 177 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 4863, 20, false } );
-            __w.Write(GARTATRO.Tr.Do("Files", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Files", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -245,7 +244,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 5047, 96, false } );
             __w.Write(GARTATRO.Tr.Do("Drag & drop documents on the text area above to add multiple attachments" +
-                            " at once", GARTATRO.Tr.TranslationEncoding.UTF8));
+                            " at once", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -275,7 +274,7 @@ namespace ASP {
             #line 178 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 5347, 30, false } );
-            __w.Write(GARTATRO.Tr.Do("Add attachment", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Add attachment", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -283,7 +282,7 @@ namespace ASP {
             #line 178 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 5377, 359, true } );
-            WriteUTF8ResourceString(__w,13415,359,true);
+            __w.Write("</a>\r\n                            <input type=\"file\" id=\"attachments\" name=\"attachments[]\" class=\"MultiFile\"/>\r\n                        </div>\r\n                    </td>\r\n                </tr>\r\n        </table>\r\n        <input type=\"hidden\" id=\"inlineattachments\" name=\"inlineattachments\" value=\"0\"/>\r\n    ");
             #line default
             #line hidden
             
@@ -381,7 +380,7 @@ namespace ASP {
             #line 298 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 9584, 44, false } );
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Language", GARTATRO.Tr.TranslationEncoding.UTF8)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Language", GARTATRO.Tr.TranslationEncoding.None)));
             
             #line default
             #line hidden
@@ -396,7 +395,7 @@ namespace ASP {
             #line 298 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 9668, 123, false } );
-            __w.Write(((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDict))[(int)GARTATRO.User.Current().Lang].Name);
+            __w.Write(((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages))[(int)GARTATRO.User.Current().Lang].Name);
             
             #line default
             #line hidden
@@ -410,7 +409,7 @@ namespace ASP {
             #line 300 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 9886, 20, false } );
-            __w.Write(GARTATRO.Tr.Do("Title", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Title", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -459,7 +458,7 @@ namespace ASP {
             #line 306 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 10316, 23, false } );
-            __w.Write(GARTATRO.Tr.Do("Created", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Created", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -528,7 +527,7 @@ namespace ASP {
             #line 316 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 10992, 47, false } );
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Last changed", GARTATRO.Tr.TranslationEncoding.UTF8)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Last changed", GARTATRO.Tr.TranslationEncoding.None)));
             
             #line default
             #line hidden
@@ -589,7 +588,7 @@ namespace ASP {
             #line 327 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 11440, 19, false } );
-            __w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -619,7 +618,7 @@ namespace ASP {
             #line 331 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 11699, 23, false } );
-            __w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -742,7 +741,7 @@ namespace ASP {
             #line 385 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 12879, 20, false } );
-            __w.Write(GARTATRO.Tr.Do("Files", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Files", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -760,7 +759,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 13063, 96, false } );
             __w.Write(GARTATRO.Tr.Do("Drag & drop documents on the text area above to add multiple attachments" +
-                            " at once", GARTATRO.Tr.TranslationEncoding.UTF8));
+                            " at once", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -790,7 +789,7 @@ namespace ASP {
             #line 386 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 13362, 30, false } );
-            __w.Write(GARTATRO.Tr.Do("Add attachment", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Add attachment", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -798,14 +797,14 @@ namespace ASP {
             #line 386 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 13392, 322, true } );
-            WriteUTF8ResourceString(__w,13774,322,true);
+            __w.Write("</a>\r\n                            <input type=\"file\" id=\"attachments\" name=\"attachments[]\" class=\"MultiFile\"/>\r\n                        </div>\r\n                    </td>\r\n                </tr>\r\n                <tr>\r\n                    <td valign=\"top\"><label>");
             #line default
             #line hidden
             
             #line 387 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 13714, 34, false } );
-            __w.Write(GARTATRO.Tr.Do("Previously uploaded", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Previously uploaded", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1075,7 +1074,7 @@ namespace ASP {
             #line 651 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 20990, 24, false } );
-            __w.Write(GARTATRO.Tr.Do("Language", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Language", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1096,7 +1095,7 @@ namespace ASP {
             #line hidden
             
             #line 654 "KnowledgebasePageActions.aspx"
-            foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDict)).Where(x=>x.Value.Enabled)) {
+            foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Where(x=>x.Value.Enabled)) {
                 
             #line default
             #line hidden
@@ -1162,7 +1161,7 @@ namespace ASP {
             
             #line 664 "KnowledgebasePageActions.aspx"
             var langs = GARTATRO.DB.ExecuteDataset("SELECT 1 AS [language], name, message FROM htblknowledgebase WHERE kbid = @p1 UNION ALL SELECT [language], name, message FROM htblknowledgebaseLang WHERE kbid = @p1 ORDER BY [language] ASC", GARTATRO.DB.NewDBParameter("@p1", Request["id"])).AsEnumerable().ToDictionary(row => row.Field<int>(0), row => new string[] { row.Field<string>(1), row.Field<string>(2) });
-                foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDict)).Where(x=>x.Value.Enabled)) {                
+                foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Where(x=>x.Value.Enabled)) {                
             
             #line default
             #line hidden
@@ -1204,7 +1203,7 @@ namespace ASP {
             #line 668 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 22327, 21, false } );
-            __w.Write(GARTATRO.Tr.Do("Title", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Title", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1263,7 +1262,7 @@ namespace ASP {
             #line 672 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 22688, 20, false } );
-            __w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1468,7 +1467,7 @@ namespace ASP {
             #line 827 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 28933, 20, false } );
-            __w.Write(GARTATRO.Tr.Do("Title", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Title", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1499,7 +1498,7 @@ namespace ASP {
             #line 830 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 29220, 19, false } );
-            __w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1530,7 +1529,7 @@ namespace ASP {
             #line 834 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 29455, 23, false } );
-            __w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1622,7 +1621,7 @@ namespace ASP {
             #line 853 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 30528, 20, false } );
-            __w.Write(GARTATRO.Tr.Do("Files", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Files", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1640,7 +1639,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 30712, 96, false } );
             __w.Write(GARTATRO.Tr.Do("Drag & drop documents on the text area above to add multiple attachment" +
-                            "s at once", GARTATRO.Tr.TranslationEncoding.UTF8));
+                            "s at once", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1670,7 +1669,7 @@ namespace ASP {
             #line 854 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 31012, 30, false } );
-            __w.Write(GARTATRO.Tr.Do("Add attachment", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Add attachment", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1678,14 +1677,14 @@ namespace ASP {
             #line 854 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 31042, 312, true } );
-            WriteUTF8ResourceString(__w,14096,312,true);
+            __w.Write("</a>\r\n                            <input type=\"file\" id=\"attachments\" name=\"attachments[]\" class=\"MultiFile\"/>\r\n                        </div>\r\n                    </td>\r\n                </tr>\r\n                <tr>\r\n                    <td valign=\"top\"><label>");
             #line default
             #line hidden
             
             #line 855 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 31354, 33, false } );
-            __w.Write(GARTATRO.Tr.Do("Ticket attachments", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Ticket attachments", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -1693,7 +1692,7 @@ namespace ASP {
             #line 855 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 31387, 256, true } );
-            WriteUTF8ResourceString(__w,14408,256,true);
+            __w.Write(":</label></td>\r\n                    <td valign=\"top\">&nbsp;</td>\r\n                </tr>\r\n        </table>\r\n        <ul id=\"currentfiles\">\r\n");
             #line default
             #line hidden
             
@@ -1957,7 +1956,7 @@ namespace ASP {
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 674, 2413, true } );
-            WriteUTF8ResourceString(__w,14664,2413,true);
+            // (no markup)
             #line default
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
@@ -1988,7 +1987,7 @@ namespace ASP {
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 5819, 1556, true } );
-            WriteUTF8ResourceString(__w,17077,1556,true);
+            __w.Write("<script type=\"text/javascript\">\r\n    var kbid = '");
             #line default
             #line hidden
             
@@ -2001,7 +2000,7 @@ namespace ASP {
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 7396, 1888, true } );
-            WriteUTF8ResourceString(__w,18633,1888,true);
+            __w.Write("';\r\n</script>\r\n");
             #line default
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
@@ -2032,7 +2031,7 @@ namespace ASP {
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 16359, 580, true } );
-            WriteUTF8ResourceString(__w,20521,580,true);
+            __w.Write("<script type=\"text/javascript\">\r\n    $(function () {\r\n        $('#languages').change(function () { $('.difflangtables').hide(); $('#item' + $(this).val()).show(); });\r\n        $('#item1').show();\r\n");
             #line default
             #line hidden
             
@@ -2044,7 +2043,7 @@ namespace ASP {
             #line hidden
             
             #line 316 "KnowledgebasePageActions.aspx"
-                 foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDict)).Where(x=>x.Value.Enabled))
+                 foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Where(x=>x.Value.Enabled))
                  {
                     if (l.Key != 1)
                     {
@@ -2067,7 +2066,7 @@ namespace ASP {
             #line 318 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 17193, 766, true } );
-            WriteUTF8ResourceString(__w,21101,766,true);
+            __w.Write("').hide();\r\n");
             #line default
             #line hidden
             
@@ -2086,7 +2085,7 @@ namespace ASP {
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 18005, 2647, true } );
-            WriteUTF8ResourceString(__w,21867,2647,true);
+            __w.Write("    });\r\n</script>\r\n");
             #line default
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
@@ -2117,7 +2116,7 @@ namespace ASP {
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 23315, 2365, true } );
-            WriteUTF8ResourceString(__w,24514,2365,true);
+            // (no markup)
             #line default
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
@@ -2162,7 +2161,7 @@ namespace ASP {
             #line hidden
             
             #line 791 "KnowledgebasePageActions.aspx"
-                   if (!canPopulate && !GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.SETTINGS_KNOWLEDGEBASE)){
+                   if (!canPopulate && !GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration)){
                 
             #line default
             #line hidden
@@ -2240,7 +2239,7 @@ namespace ASP {
             #line 798 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 33424, 29, false } );
-            __w.Write(GARTATRO.Tr.Do("Knowledgebase", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Knowledgebase", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -2260,7 +2259,7 @@ namespace ASP {
             #line hidden
             
             #line 799 "KnowledgebasePageActions.aspx"
-    if ((canPopulate && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.SETTINGS_KNOWLEDGEBASE))
+    if ((canPopulate && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
     {
         
             #line default
@@ -2295,7 +2294,7 @@ namespace ASP {
             #line 810 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 33989, 36, false } );
-            __w.Write(GARTATRO.Tr.Do("Knowledgebase Search", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Knowledgebase Search", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -2303,7 +2302,7 @@ namespace ASP {
             #line 810 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 34025, 524, true } );
-            WriteUTF8ResourceString(__w,26879,524,true);
+            __w.Write("</div>\r\n        <div style=\"padding:4px;\">\r\n            <table width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n                <tr>\r\n                    <td>\r\n                        <input type=\"text\" id=\"kbsearchinmenu\" name=\"search\"/>\r\n                        <script type=\"text/javascript\">\r\n                            $(document).on('keypress', '#kbsearchinmenu', function (e) {\r\n                                if (e.which != 13) return;\r\n                                var text = $.trim($(this).val());\r\n                                if (text.length < 3) { $('#kbsearchtooshort').show(); return false; }\r\n                                $.post('");
             #line default
             #line hidden
             
@@ -2317,14 +2316,14 @@ namespace ASP {
             #line 815 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 34576, 295, true } );
-            WriteUTF8ResourceString(__w,27403,295,true);
+            __w.Write("Knowledgebase/KnowledgebasePageActions.aspx?action=setkbsearch', { search: text }, function () {\r\n                                    window.location = this.url.replace(/KnowledgebasePageActions\\.aspx.*$/, 'Default.aspx?srch=' + encodeURIComponent(text));\r\n                                });\r\n                                return false;\r\n                            });\r\n                        </script>\r\n                        <label id=\"kbsearchtooshort\" style=\"display: none;\">");
             #line default
             #line hidden
             
             #line 817 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 34871, 25, false } );
-            __w.Write(GARTATRO.Tr.Do("Too short",GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Too short",GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -2348,7 +2347,7 @@ namespace ASP {
             #line 822 "KnowledgebasePageActions.aspx"
         }
             if (canPopulate){
-                if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.SETTINGS_KNOWLEDGEBASE) || ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0 || (GARTATRO.User.Current().IsAgent() && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0 && ((Dictionary<int, bool>)(this.Session["kbcategories"])).ContainsValue(true))){
+                if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) || ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0 || (GARTATRO.User.Current().IsAgent() && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0 && ((Dictionary<int, bool>)(this.Session["kbcategories"])).ContainsValue(true))){
             
             #line default
             #line hidden
@@ -2361,7 +2360,7 @@ namespace ASP {
             #line 824 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 35513, 29, false } );
-            __w.Write(GARTATRO.Tr.Do("Knowledgebase", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Knowledgebase", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -2382,7 +2381,7 @@ namespace ASP {
             #line hidden
             
             #line 827 "KnowledgebasePageActions.aspx"
-             if ((canPopulate && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.SETTINGS_KNOWLEDGEBASE))
+             if ((canPopulate && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
                 
             #line default
@@ -2425,7 +2424,7 @@ namespace ASP {
             #line 830 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 36206, 29, false } );
-            __w.Write(GARTATRO.Tr.Do("Knowledgebase", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Knowledgebase", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -2446,7 +2445,7 @@ namespace ASP {
             
             #line 832 "KnowledgebasePageActions.aspx"
             }
-                if((canPopulate && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.SETTINGS_KNOWLEDGEBASE)) || ((GARTATRO.User.Current().IsAgent() && canPopulate!=false && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0 && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0 && ((Dictionary<int, bool>)(this.Session["kbcategories"])).ContainsValue(true)) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CREATE_KNOWLEDGEBASE))){
+                if((canPopulate && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration)) || ((GARTATRO.User.Current().IsAgent() && canPopulate!=false && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0 && ((Dictionary<int, bool>)(this.Session["kbcategories"])).Count > 0 && ((Dictionary<int, bool>)(this.Session["kbcategories"])).ContainsValue(true)) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterKnowledgebaseArticles))){
             
             #line default
             #line hidden
@@ -2488,7 +2487,7 @@ namespace ASP {
             #line 836 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 37028, 27, false } );
-            __w.Write(GARTATRO.Tr.Do("New Article", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("New Article", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
@@ -2528,14 +2527,14 @@ namespace ASP {
             #line 841 "KnowledgebasePageActions.aspx"
                 }
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.SETTINGS_KNOWLEDGEBASE))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
            {
             
             #line default
             #line hidden
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 37265, 330, true } );
-            WriteUTF8ResourceString(__w,27698,330,true);
+            __w.Write("\r\n        <div class=\"menutopbox\" style=\"border-top:1px solid #CCCCCC;\">Configuration</div>\r\n            <div style=\"padding:4px;\">\r\n                <table width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n                <tr>\r\n                        <td width=\"16\"><img width=\"16\" height=\"16\" alt=\"\" src=\"");
             #line default
             #line hidden
             
@@ -2642,7 +2641,7 @@ namespace ASP {
             #line 858 "KnowledgebasePageActions.aspx"
             __PageInspector_EndRenderTracing( new object[] { __w } );
             __PageInspector_BeginRenderTracing( new object[] { __w, @"/Knowledgebase/KnowledgebasePageActions.aspx", 38532, 34, false } );
-            __w.Write(GARTATRO.Tr.Do("Article Categories", GARTATRO.Tr.TranslationEncoding.UTF8));
+            __w.Write(GARTATRO.Tr.Do("Article Categories", GARTATRO.Tr.TranslationEncoding.None));
             
             #line default
             #line hidden
