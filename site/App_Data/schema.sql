@@ -14,7 +14,9 @@ CREATE TABLE htblagentconfig (
     emailonteamchange bit DEFAULT 1,
     shortcuts bit DEFAULT 1,
     kbsort int DEFAULT 0,
-    kbattachmentstop bit DEFAULT 0
+    kbattachmentstop bit DEFAULT 0,
+    allowselectotheruser bit DEFAULT 0,
+    allowattachments bit DEFAULT 1
 );
 CREATE TABLE htblagentlicenses (
     licenseid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -554,7 +556,9 @@ CREATE TABLE htblsetup (
     shortcuts bit DEFAULT 1,
     usedeadlines bit DEFAULT 0,
     kbsort int DEFAULT 0,
-    kbattachmentstop bit DEFAULT 0
+    kbattachmentstop bit DEFAULT 0,
+    allowselectotheruser bit DEFAULT 0,
+    allowattachments bit DEFAULT 1
 );
 CREATE TABLE htblshortcuts (
     keyid INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -14,9 +14,9 @@ namespace ASP
         {
             writer.Write("\r\n    <form id=\"newticketfrm\" name=\"newticketfrm\" class=\"frmConfigPopup\" action=\"");
             writer.Write(General.PathPrefix());
-            WriteUTF8ResourceString(writer, 25513, 335, true);
+            writer.Write("helpdesk/HelpdeskActions.aspx?action=savenewticket\" method=\"post\" enctype=\"multipart/form-data\">\r\n        <div id=\"newticketdiv\">\r\n        <table cellpadding=\"0\" cellspacing=\"0\" class=\"newtickettable\">\r\n            <tbody>\r\n                <tr>\r\n                    <td valign=\"top\">\r\n                        <table cellpadding=\"4\" cellspacing=\"1\">\r\n                            <tr>\r\n                                <td valign=\"top\" style=\"width: 47px\"><label for=\"tsubject\">");
             writer.Write(Tr.Do("Subject", Tr.TranslationEncoding.Html));
-            WriteUTF8ResourceString(writer, 25848, 720, true);
+            writer.Write(":</label></td>\r\n                                <td><input type=\"text\" id=\"tsubject\" name=\"tsubject\" maxlength=\"500\" class=\"required\" style=\"width: 400px;\"/></td>\r\n                                <td></td>\r\n                            </tr>\r\n                            <tr>\r\n                                <td valign=\"top\" style=\"width: 47px\"><label for=\"ttype\">");
             writer.Write(Tr.Do("Type", Tr.TranslationEncoding.Html));
             writer.Write(":</label></td>\r\n                                <td>\r\n                                    <select id=\"ttype\" name=\"ttype\" class=\"selectp\">\r\n                                        ");
 
@@ -89,7 +89,7 @@ namespace ASP
                 throw;
             }
 
-            WriteUTF8ResourceString(writer, 26568, 389, true);
+            writer.Write("\r\n                                    </select>\r\n                                </td>\r\n                            </tr>\r\n                            <input type=\"hidden\" id=\"customfields\" name=\"customfields\" value=\"\"/>\r\n");
 
             try
             {
@@ -110,7 +110,7 @@ namespace ASP
 
                 if (GARTATRO.User.Current().IsAgent())
                 {
-                    if (GARTATRO.User.Current().IsInRole(Permission.AssignTicketsToOthers) || GARTATRO.User.Current().IsInRole(Permission.AssignTicketsToSelf))
+                    if (GARTATRO.User.Current().IsInRole(Permission.AssignOtherAgents) || GARTATRO.User.Current().IsInRole(Permission.AssignToSelf))
                     {
                         writer.Write("\r\n                                        <tr style=\"");
                         if (!showExtraOptions)
@@ -119,12 +119,12 @@ namespace ASP
                         }
                         writer.Write("\">\r\n                                            <td valign=\"top\"><label for=\"agentassign\">");
                         writer.Write(Tr.Do("Assign to agent", Tr.TranslationEncoding.Html));
-                        WriteUTF8ResourceString(writer, 26957, 351, true);
+                        writer.Write(":</label></td>\r\n                                            <td>\r\n                                                <input type=\"hidden\" id=\"agentassign\" name=\"agentassign\" value=\"0\"/>\r\n                                                <div id=\"agentselecteddiv\"></div>\r\n                                                <div id=\"agentselectdiv\">\r\n                                                    <a id=\"selectagent\" class=\"btn\" href=\"#\"><img width=\"16\" height=\"16\" alt=\"\" src=\"");
                         writer.Write(General.PathPrefix());
                         writer.Write("images/agent.png\" align=\"absbottom\"/>&nbsp;");
                         writer.Write(Tr.Do("Select agent", Tr.TranslationEncoding.Html));
                         writer.Write("</a>&nbsp;\r\n                                                    ");
-                        if (GARTATRO.User.Current().IsInRole(Permission.AssignTicketsToSelf))
+                        if (GARTATRO.User.Current().IsInRole(Permission.AssignToSelf))
                         {
                             writer.Write("\r\n                                                        <a id=\"assigntoself\" class=\"btn\"><img width=\"16\" height=\"16\" alt=\"\" src=\"");
                             writer.Write(General.PathPrefix());
@@ -135,7 +135,7 @@ namespace ASP
                         writer.Write("\r\n                                                </div>\r\n                                            </td>\r\n                                        </tr>\r\n                                    ");
                     }
 
-                    if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(Permission.AddSubscribers))
+                    if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(Permission.AlterSubscribers))
                     {
                         writer.Write("\r\n                                        <tr style=\"");
                         if (!showExtraOptions)
@@ -144,11 +144,11 @@ namespace ASP
                         }
                         writer.Write("\">\r\n                                            <td valign=\"top\"><label for=\"addsubscriber\">");
                         writer.Write(Tr.Do("Add subscribers", Tr.TranslationEncoding.Html));
-                        WriteUTF8ResourceString(writer, 27308, 257, true);
+                        writer.Write(":</label></td>\r\n                                            <td>\r\n                                                <a href=\"#\" id=\"selectsubscriber\" class=\"btn\"><img width=\"16\" height=\"16\" alt=\"\" align=\"absmiddle\" src=\"");
                         writer.Write(General.PathPrefix());
                         writer.Write("images/layer--plus.png\">&nbsp;");
                         writer.Write(Tr.Do("Subscriber", Tr.TranslationEncoding.Html));
-                        WriteUTF8ResourceString(writer, 27565, 307, true);
+                        writer.Write("</a>\r\n                                                <ul id=\"selectedsubscribers\" style=\"margin: 0px; list-style: none; padding: 0px;\"></ul>\r\n                                            </td>\r\n                                        </tr>\r\n");
                     }
                 }
 
@@ -193,7 +193,7 @@ namespace ASP
                     if (foruser.Rows.Count > 0)
                     {
                         DataRow userRow = foruser.Rows[0];
-                        if (GARTATRO.User.Current().IsInRole(Permission.ViewUsers)
+                        if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement)
                             && userRow["userdomain"].ToString() != ""
                             && userRow["username"].ToString() != ""
                             && !(userRow["username"].ToString() == "Unauthenticated" && userRow["userdomain"].ToString() == ".."))
@@ -221,8 +221,8 @@ namespace ASP
                     }
                     else
                     {
-                        GARTATRO.User currentUser = GARTATRO.User.Current();
-                        if (currentUser.IsInRole(Permission.ViewUsers)
+                        GARTATRO.WebUser currentUser = GARTATRO.User.Current();
+                        if (currentUser.IsInRole(Permission.AccessAssetManagement)
                             && !(currentUser.UserName == "Unauthenticated" && currentUser.UserDomain == ".."))
                         {
                             writer.Write("\r\n                                                   <a class=\"popup\" rel=\"u||");
@@ -302,11 +302,11 @@ namespace ASP
                     }
                     writer.Write("\">\r\n                                    <td valign=\"top\"><label for=\"agentinit\">");
                     writer.Write(Tr.Do("Agent initiated", Tr.TranslationEncoding.Html));
-                    WriteUTF8ResourceString(writer, 27872, 321, true);
+                    writer.Write(":</label></td>\r\n                                    <td><input type=\"checkbox\" id=\"agentinit\" name=\"agentinit\"/>&nbsp;<img alt=\"\" width=\"16\" height=\"16\" align=\"absbottom\" title=\"");
                     writer.Write(HttpUtility.HtmlEncode(Tr.Do("If selected, the user concerning will be mailed the initial ticket description", Tr.TranslationEncoding.Html)));
                     writer.Write(".\" src=\"");
                     writer.Write(General.PathPrefix());
-                    WriteUTF8ResourceString(writer, 28193, 334, true);
+                    writer.Write("images/help.png\"/></td>\r\n                                </tr>\r\n");
 
                     if (GARTATRO.User.Current().IsInRole(Permission.SetPersonal))
                     {
@@ -317,11 +317,11 @@ namespace ASP
                         }
                         writer.Write("\">\r\n                                        <td valign=\"top\"><label for=\"setpersonal\">");
                         writer.Write(Tr.Do("Set personal", Tr.TranslationEncoding.Html));
-                        WriteUTF8ResourceString(writer, 28527, 341, true);
+                        writer.Write(":</label></td>\r\n                                        <td><input type=\"checkbox\" id=\"setpersonal\" name=\"setpersonal\"/>&nbsp;<img alt=\"\" width=\"16\" height=\"16\" align=\"absbottom\" title=\"");
                         writer.Write(HttpUtility.HtmlEncode(Tr.Do("If selected, users will be able to see agent's names in E-mails", Tr.TranslationEncoding.Html)));
                         writer.Write(".\" src=\"");
                         writer.Write(General.PathPrefix());
-                        WriteUTF8ResourceString(writer, 28868, 354, true);
+                        writer.Write("images/help.png\"/></td>\r\n                                    </tr>\r\n");
                     }
                 }
 
@@ -336,7 +336,7 @@ namespace ASP
                 writer.Write(General.PathPrefix());
                 writer.Write("images/users--plus.png\">&nbsp;");
                 writer.Write(Tr.Do("CC User", Tr.TranslationEncoding.Html));
-                WriteUTF8ResourceString(writer, 29222, 261, true);
+                writer.Write("</a>\r\n                                    <ul id=\"selectedccclients\" style=\"margin: 0px; list-style: none; padding: 0px;\"></ul>\r\n                                </td>\r\n                            </tr>");
             }
             catch (Exception ex)
             {
@@ -372,7 +372,7 @@ namespace ASP
                 {
                     writer.Write("class=\"required\"");
                 }
-                WriteUTF8ResourceString(writer, 29483, 520, true);
+                writer.Write("></textarea></td>\r\n                </tr>\r\n                <tr>\r\n                    <td>\r\n                        <input type=\"hidden\" id=\"inlineattachments\" name=\"inlineattachments\" value=\"0\"/>\r\n                        <input type=\"hidden\" id=\"templateattachments\" name=\"templateattachments\" value=\"0\"/>");
 
                 if (bool.Parse(((global::helpdesk_helpdesk)Master).hdSettings["allowattachments"].ToString()))
                 {
@@ -382,14 +382,14 @@ namespace ASP
                     writer.Write(General.PathPrefix());
                     writer.Write("images/icon-paperclip.png\" align=\"absbottom\" width=\"16\" height=\"16\"/>&nbsp;");
                     writer.Write(Tr.Do("Add attachment", Tr.TranslationEncoding.Html));
-                    WriteUTF8ResourceString(writer, 30003, 327, true);
+                    writer.Write("</a>\r\n                                            <input type=\"file\" id=\"fileupload\" name=\"fileupload\" multiple=\"multiple\" style=\"display: none;\"/>\r\n                                        </div>");
                 }
 
-                WriteUTF8ResourceString(writer, 30330, 327, true);
+                writer.Write("\r\n                    </td>\r\n                </tr>\r\n            </tbody>\r\n        </table>\r\n        <div id=\"savebtn\" style=\"float: left; clear: both;\">\r\n            <a href=\"#\" id=\"savenewticket2\" class=\"knop ui-button ui-widget ui-state-default ui-corner-all ui-button-text-only\"><span><img align=\"absbottom\" src=\"");
                 writer.Write(General.PathPrefix());
                 writer.Write("images/mail.png\" style=\"margin-right: 2px;\" width=\"16\" height=\"16\"/>");
                 writer.Write(Tr.Do("Send", Tr.TranslationEncoding.Html));
-                WriteUTF8ResourceString(writer, 30657, 286, true);
+                writer.Write("</span></a>\r\n        </div>\r\n        <input type=\"hidden\" id=\"ccclients\" name=\"ccclients\" value=\"\"/>\r\n        <input type=\"hidden\" id=\"subscribers\" name=\"subscribers\" value=\"\"/>\r\n        <input type=\"hidden\" id=\"assetsconcerning\" name=\"assetsconcerning\" ");
                 if (asset.Rows.Count > 0)
                 {
                     writer.Write("value=\"");
@@ -402,7 +402,7 @@ namespace ASP
                 writer.Write(HttpUtility.HtmlEncode(((global::helpdesk_helpdesk)Master).usercomputer));
                 writer.Write("\"/>\r\n        <input type=\"hidden\" id=\"userip\" name=\"userip\" value=\"");
                 writer.Write(HttpUtility.HtmlEncode(GARTATRO.User.Current().IP));
-                WriteUTF8ResourceString(writer, 30943, 588, true);
+                writer.Write("\"/>\r\n        <div id=\"progress\" style=\"display: none;\">\r\n            <div class=\"pleasewait\">");
                 writer.Write(Tr.Do("Please wait", Tr.TranslationEncoding.Html));
                 writer.Write(" ...</div>\r\n            <div class=\"barbg\"></div>         \r\n            <div class=\"bar\"></div>\r\n            <div class=\"percent\">0%</div >\r\n        </div>\r\n    \r\n        <div id=\"status\"></div>\r\n        ");
             }

@@ -73,7 +73,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 1314, 199, false });
             try
             {
-                if (!GARTATRO.User.Current().IsInRole(Permission.ClientPermissions)
+                if (!GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement)
                     && !Utils.FixDbNull<bool>(((DataTable)Application["hdlook"]).Rows[0]["customheader"]))
                 {
             __PageInspector_EndRenderTracing(new object[] { __w });
@@ -101,7 +101,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("\r\n    }\r\n    \r\n    #fastactionsbar \r\n    {\r\n        ");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 1835, 169, false });
-        if ((GARTATRO.User.Current().IsInRole(Permission.ClientPermissions)) || Utils.FixDbNull<bool>(((DataTable)Application["hdlook"]).Rows[0]["customheader"])) {
+        if ((GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement)) || Utils.FixDbNull<bool>(((DataTable)Application["hdlook"]).Rows[0]["customheader"])) {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 2004, 34, true });
         __w.Write("\r\n            top: 99px;\r\n        ");
@@ -113,7 +113,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("\r\n    }\r\n    \r\n    #newticktext \r\n    {\r\n        ");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 2094, 169, false });
-        if ((GARTATRO.User.Current().IsInRole(Permission.ClientPermissions)) || Utils.FixDbNull<bool>(((DataTable)Application["hdlook"]).Rows[0]["customheader"])) {
+        if ((GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement)) || Utils.FixDbNull<bool>(((DataTable)Application["hdlook"]).Rows[0]["customheader"])) {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 2263, 35, true });
         __w.Write("\r\n            top: 105px;\r\n        ");
@@ -249,7 +249,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(GARTATRO.User.Current().Firstdayofweek);
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 4530, 799, true });
-        WriteUTF8ResourceString(__w, 3456, 799, true);
+        __w.Write("',\r\n        });\r\n        $('#ttype').val('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 5329, 37, false });
         __w.Write(InitialTicketType.TicketTypeID);
@@ -261,7 +261,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(((helpdesk_helpdesk) Master).hdSettings["defaultsourceid"]);
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 5446, 278, true });
-        WriteUTF8ResourceString(__w, 4255, 278, true);
+        __w.Write("');\r\n        $('#ttype').trigger('change');\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 5724, 48, false });
         if (GARTATRO.User.Current().IsAgent())
@@ -271,7 +271,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("\r\n            $('.cleditorToolbar').append('<div class=\"cleditorGroup\"><span id=\"insertemplatespan\"><a style=\"margin-left: 5px; margin-top: 1px;\" href=\"#\" id=\"inserttemplate\">' + htmlEncode('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 5963, 58, false });
-        __w.Write(Tr.Do("Template", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Template", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 6021, 36, true });
         __w.Write("') + '</a></span></div>');\r\n        ");
@@ -290,14 +290,14 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
             {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 6378, 305, true });
-        WriteUTF8ResourceString(__w, 4533, 305, true);
+        __w.Write("");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 6683, 7, false });
             }
         }
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 6690, 996, true });
-        WriteUTF8ResourceString(__w, 4838, 996, true);
+        __w.Write("\r\n    });\r\n\r\n    function fileTooBig() {\r\n        CustomAlert('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 7686, 62, false });
         __w.Write(Tr.Do("The file is too big to upload to the webserver"));
@@ -309,10 +309,10 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Maximum file size is"));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 7786, 1631, true });
-        WriteUTF8ResourceString(__w, 5834, 1631, true);
+        __w.Write(" ' + window.maxfilesize + '.', 'File error', 'error');\r\n    }\r\n\r\n    function setAssetsConcerning() {\r\n        $('#assetsconcerning').val($('#selectedclientassets li').map(function () { return $(this).data('assetid'); }).get().join(';'));\r\n    }\r\n\r\n    function saveNewTicket() {\r\n        $('.fielderror').remove();\r\n        if (window.fileErrors != '') {\r\n            CustomAlert('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 9417, 86, false });
-        __w.Write(Tr.Do("These files can no longer be found:", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("These files can no longer be found:", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 9503, 180, true });
         __w.Write(" ' + window.fileErrors + '.', 'File error', 'error');\r\n            $('#savenewticket').removeClass('disabled');\r\n        }\r\n        else {\r\n            var errorImg = $(\"<img src='");
@@ -324,10 +324,10 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("images/everror.png' title='\" + $('<div/>').text('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 9757, 56, false });
-        __w.Write(Tr.Do("Required", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Required", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 9813, 1154, true });
-        WriteUTF8ResourceString(__w, 7465, 1154, true);
+        __w.Write("').html() + \"'/>\");\r\n            var ok = true;\r\n            $('#newticketfrm .required').each(function () {\r\n                if ($.trim($(this).val()) === '') { ok = false; $(this).after(errorImg.clone().addClass('fielderror')); }\r\n            });\r\n            var typeErrorImg = $(\"<img src='");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 10967, 25, false });
         __w.Write(General.PathPrefix());
@@ -336,10 +336,10 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("images/everror.png' title='\" + $('<div/>').text('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 11041, 56, false });
-        __w.Write(Tr.Do("Required", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Required", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 11097, 3617, true });
-        WriteUTF8ResourceString(__w, 8619, 3617, true);
+        __w.Write("').html() + \"'/>\");\r\n            if (!$('#ttype').val()) { ok = false; $('#ttype').after(typeErrorImg.addClass('fielderror')); }\r\n            if (!ok) { $('#savenewticket, #savenewticket2').removeClass('disabled'); return; }\r\n            setAssetsConcerning();\r\n            $('#ccclients').val($('#selectedccclients li').map(function () { return $(this).data('id'); }).get().join(','));\r\n            $('#subscribers').val($('#selectedsubscribers li').map(function () { return $(this).data('id') + '|' + $(this).data('type'); }).get().join(','));\r\n            $('#newticketfrm').ajaxSubmit({\r\n                complete: function (xhr) {\r\n                    try {\r\n                        var json = JSON.parse(xhr.responseText);\r\n                        if (json.Error) {\r\n                            CustomAlert(json.Emsg, 'Error', 'error');\r\n                            $('#savenewticket, #savenewticket2').removeClass('disabled');\r\n                        }\r\n                        else {\r\n                            window.location = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 14714, 26, false });
         __w.Write(General.PathPrefix());
@@ -354,10 +354,10 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("&tid=' + json.Emsg;\r\n                            }\r\n                        }\r\n                        catch(ex) {\r\n                            if(xhr.responseText == '') CustomAlert('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 14972, 76, false });
-        __w.Write(Tr.Do("Unexpected error occurred", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Unexpected error occurred", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 15048, 1428, true });
-        WriteUTF8ResourceString(__w, 12236, 1428, true);
+        __w.Write("', 'Error', 'error');\r\n                        else CustomAlert(xhr.responseText, 'Error', 'error');\r\n                        $('#savenewticket, #savenewticket2').removeClass('disabled');\r\n                    }\r\n                }\r\n            });\r\n        }\r\n    }\r\n\r\n    d.on('click', '#savenewticket, #savenewticket2', function (e) {\r\n        e.preventDefault();\r\n        if ($(this).hasClass('disabled')) return;\r\n        $('#savenewticket, #savenewticket2').addClass('disabled');\r\n        saveNewTicket();\r\n    });\r\n\r\n    d.on('click', '.delclientasset', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n        setAssetsConcerning();\r\n    });\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 16476, 9, false });
 
@@ -380,13 +380,13 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("', '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 16780, 57, false });
-        __w.Write(Tr.Do("Add asset", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Add asset", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 16837, 415, true });
-        WriteUTF8ResourceString(__w, 13664, 415, true);
+        __w.Write("', function (data) {\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    var dat = data.AddedRows[i];\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 17252, 94, false });
-                    if (GARTATRO.User.Current().IsInRole(Permission.ClientPermissions))
+                    if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
                     {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 17346, 206, true });
@@ -425,7 +425,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(" \r\n                }\r\n                setAssetsConcerning();\r\n            }\r\n        }, '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 18431, 71, false });
-        __w.Write(Strings.UCaseFirst(Tr.Do("Add", Tr.TranslationEncoding.JavaScript)));
+        __w.Write(Strings.UCaseFirst(Tr.Do("Add", Tr.TranslationEncoding.Javascript)));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 18502, 18, true });
         __w.Write("');\r\n    });\r\n    ");
@@ -445,7 +445,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 18733, 405, true });
-        WriteUTF8ResourceString(__w, 14079, 405, true);
+        __w.Write("knowledgebase.aspx?id=' + $(this).data('id');\r\n    });\r\n\r\n    d.on('click', '#selectclient', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 19138, 25, false });
         __w.Write(General.PathPrefix());
@@ -454,23 +454,23 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("helpdesk/HelpdeskActions.aspx?action=selectclient&single=1', '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 19225, 60, false });
-        __w.Write(Tr.Do("Select user", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Select user", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 19285, 284, true });
-        WriteUTF8ResourceString(__w, 14484, 284, true);
+        __w.Write("', function (data) {\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#selectclient').prev().find('tr').remove();\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 19569, 90, false });
-            if (GARTATRO.User.Current().IsInRole(Permission.ClientPermissions))
+            if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
             {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 19659, 335, true });
-        WriteUTF8ResourceString(__w, 14768, 335, true);
+        __w.Write("\r\n                    $('#selectclient').prev().find('tbody').append('<tr><td><img alt=\"\" src=\"");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 19994, 25, false });
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 20019, 416, true });
-        WriteUTF8ResourceString(__w, 15103, 416, true);
+        __w.Write("images/user.png\" width=\"16\" height=\"16\" align=\"absbottom\"/>&nbsp;<span class=\"popup clientname\" rel=\"hdu||' + data.AddedRows[0][0] + '\">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</span></td></tr>');\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 20435, 48, false });
             }
@@ -506,7 +506,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
             string clientUsername = createdClient == null ? GARTATRO.User.Current().UserName : createdClient.Username;
             string clientName = (createdClient == null ? GARTATRO.User.Current().Displayname : createdClient.Name).Replace(@"\", @"\\");
 
-            if (GARTATRO.User.Current().IsInRole(Permission.ClientPermissions))
+            if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
             {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 21723, 93, true });
@@ -599,16 +599,16 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("helpdesk/HelpdeskActions.aspx?action=selecttemplate&new=1&clientid='+$(\"#clientconcerning\").val(), '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 22728, 65, false });
-        __w.Write(Tr.Do("Insert template", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Insert template", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 22793, 993, true });
-        WriteUTF8ResourceString(__w, 15519, 993, true);
+        __w.Write("', function (data) {\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#tdescription').val($('#tdescription').val() + data.AddedRows[0][1]);\r\n            }\r\n        });\r\n    });\r\n\r\n    d.on('click', '.delsubscriber', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '.delccclient', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '#selectsubscriber', function (e) {\r\n        e.preventDefault();\r\n        var img = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 23786, 25, false });
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 23811, 1315, true });
-        WriteUTF8ResourceString(__w, 16512, 1315, true);
+        __w.Write("images/';\r\n        StandardDialog('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25126, 25, false });
         __w.Write(General.PathPrefix());
@@ -617,47 +617,47 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("helpdesk/HelpdeskActions.aspx?action=selectsubscriber', '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25208, 66, false });
-        __w.Write(Tr.Do("Select subscriber", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Select subscriber", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25274, 335, true });
-        WriteUTF8ResourceString(__w, 17827, 335, true);
+        __w.Write("', function (data) {\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    var subimg = 'agent.png';\r\n                    var subtitle = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25609, 65, false });
-        __w.Write(HttpUtility.HtmlEncode(Tr.Do("Secondary agent", Tr.TranslationEncoding.JavaScript)));
+        __w.Write(HttpUtility.HtmlEncode(Tr.Do("Secondary agent", Tr.TranslationEncoding.Javascript)));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25674, 170, true });
         __w.Write("';\r\n                    switch (data.AddedRows[i][4]) {\r\n                    case '2':\r\n                        subimg = 'note.gif';\r\n                        subtitle = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25844, 75, false });
-        __w.Write(HttpUtility.HtmlEncode(Tr.Do("Limited to internal notes", Tr.TranslationEncoding.JavaScript)));
+        __w.Write(HttpUtility.HtmlEncode(Tr.Do("Limited to internal notes", Tr.TranslationEncoding.Javascript)));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25919, 148, true });
         __w.Write("';\r\n                        break;\r\n                    case '3':\r\n                        subimg = 'eye.png';\r\n                        subtitle = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 26067, 70, false });
-        __w.Write(HttpUtility.HtmlEncode(Tr.Do("Can only view ticket", Tr.TranslationEncoding.JavaScript)));
+        __w.Write(HttpUtility.HtmlEncode(Tr.Do("Can only view ticket", Tr.TranslationEncoding.Javascript)));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 26137, 149, true });
         __w.Write("';\r\n                    }\r\n                    $('#selectedsubscribers li[data-id=\"' + data.AddedRows[i][0] + '\"]').remove();\r\n\r\n                    ");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 26286, 94, false });
-                    if (GARTATRO.User.Current().IsInRole(Permission.ClientPermissions))
+                    if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
                     {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 26380, 470, true });
-        WriteUTF8ResourceString(__w, 18162, 470, true);
+        __w.Write("\r\n                    $('#selectedsubscribers').append('<li data-id=\"' + data.AddedRows[i][0] + '\" data-type=\"' + data.AddedRows[i][4] + '\"><a href=\"#\" class=\"delsubscriber\">x</a>&nbsp;<img alt=\"\" title=\"' + subtitle + '\" src=\"");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 26850, 25, false });
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 26875, 701, true });
-        WriteUTF8ResourceString(__w, 18632, 701, true);
+        __w.Write("images/' + subimg + '\" width=\"16\" height=\"16\" align=\"absbottom\"/>&nbsp;<img alt=\"\" src=\"");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 27576, 25, false });
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 27601, 263, true });
-        WriteUTF8ResourceString(__w, 19333, 263, true);
+        __w.Write("images/agent.png\" width=\"16\" height=\"16\" align=\"absbottom\"/>&nbsp;<span>' + $('<div/>').text(data.AddedRows[i][1]).html() + '</span></li>');\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 27864, 56, false });
                     }
@@ -665,19 +665,19 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
                     {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 27920, 300, true });
-        WriteUTF8ResourceString(__w, 19596, 300, true);
+        __w.Write("\r\n                    $('#selectedsubscribers').append('<li data-id=\"' + data.AddedRows[i][0] + '\" data-type=\"' + data.AddedRows[i][4] + '\"><a href=\"#\" class=\"delsubscriber\">x</a>&nbsp;<img alt=\"\" title=\"' + subtitle + '\" src=\"");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 28220, 25, false });
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 28245, 263, true });
-        WriteUTF8ResourceString(__w, 19896, 263, true);
+        __w.Write("images/' + subimg + '\" width=\"16\" height=\"16\" align=\"absbottom\"/>&nbsp;<span>' + $('<div/>').text(data.AddedRows[i][1]).html() + '</span></li>');\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 28508, 7, false });
                     }
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 28515, 682, true });
-        WriteUTF8ResourceString(__w, 20159, 682, true);
+        __w.Write("\r\n                }\r\n            }\r\n        });\r\n    });\r\n\r\n    d.on('click', '#selectccclient', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 29197, 25, false });
         __w.Write(General.PathPrefix());
@@ -686,29 +686,29 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("helpdesk/HelpdeskActions.aspx?action=selectclient', '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 29275, 60, false });
-        __w.Write(Tr.Do("Select user", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Select user", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 29335, 294, true });
-        WriteUTF8ResourceString(__w, 20841, 294, true);
+        __w.Write("', function (data) {\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    $('#selectedccclients li[data-id=\"' + data.AddedRows[i][0] + '\"]').remove();\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 29629, 94, false });
-                    if (GARTATRO.User.Current().IsInRole(Permission.ClientPermissions))
+                    if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
                     {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 29723, 377, true });
-        WriteUTF8ResourceString(__w, 21135, 377, true);
+        __w.Write("\r\n                    $('#selectedccclients').append('<li data-id=\"' + data.AddedRows[i][0] + '\" style=\"position: relative;\"><table><tr><td><a href=\"#\" class=\"delccclient\">x</a></td><td><img alt=\"\" src=\"");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 30100, 25, false });
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 30125, 602, true });
-        WriteUTF8ResourceString(__w, 21512, 602, true);
+        __w.Write("images/user.png\" width=\"16\" height=\"16\" align=\"absbottom\"/></td><td><span class=\"popup clientname\" rel=\"hdu||' + data.AddedRows[i][0] + '\">' + $('<div/>').text(data.AddedRows[i][1]).html() + '</span></td></tr></table></li>');\r\n                    var ccimg = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 30727, 25, false });
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 30752, 257, true });
-        WriteUTF8ResourceString(__w, 22114, 257, true);
+        __w.Write("images/user.png';\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 31009, 56, false });
                     }
@@ -722,7 +722,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 31297, 257, true });
-        WriteUTF8ResourceString(__w, 22371, 257, true);
+        __w.Write("images/user.png\" width=\"16\" height=\"16\" align=\"absbottom\"/></td><td><span class=\"popup clientname\" rel=\"hdu||' + data.AddedRows[i][0] + '\">' + $('<div/>').text(data.AddedRows[i][1]).html() + '</span></td></tr></table></li>');\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 31554, 7, false });
                     }
@@ -734,7 +734,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Warning: One of these users has no E-mail address assigned and will not be able to receive any E-mail notifications."));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 31761, 532, true });
-        WriteUTF8ResourceString(__w, 22628, 532, true);
+        __w.Write("', 'Info', 'info');\r\n                }\r\n            }\r\n        });\r\n    });\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 32293, 9, false });
         try
@@ -755,7 +755,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
 
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 32647, 277, true });
-        WriteUTF8ResourceString(__w, 23160, 277, true);
+        __w.Write("');\r\n            $('#agentselectdiv').hide();\r\n        }\r\n    });\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 32924, 100, false });
         }
@@ -766,13 +766,13 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         }
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 33024, 750, true });
-        WriteUTF8ResourceString(__w, 23437, 750, true);
+        __w.Write("\r\n    d.on('change', '#ttype', function () {\r\n        var t = $(this).val();\r\n        var isagent = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 33774, 42, false });
         __w.Write(GARTATRO.User.Current().IsAgent()?1:0);
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 33816, 327, true });
-        WriteUTF8ResourceString(__w, 24187, 327, true);
+        __w.Write("' === '1';\r\n        var showextra = extraticketoptions[t] === 1 || (extraticketoptions[t] === 2 && isagent);\r\n        $('#extraticketoptions tr').not('#addccclientrow').toggle(showextra);\r\n        $('#setinitialpriority').toggle(initialpriority[t] === 1);\r\n        $('#descriptiontable, #descriptionline').toggle(typedescriptions[t] !== 3);\r\n        $('#savebtnreplace').toggle(typedescriptions[t] === 3);\r\n        $('#tdescription').toggleClass('required', typedescriptions[t] === 1);\r\n        if (!addccusers[t] && ('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 34143, 42, false });
         __w.Write(GARTATRO.User.Current().IsAgent()?1:0);
@@ -798,7 +798,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 34544, 173, false });
             Client currentUser = ClientController.GetCachedClient(GARTATRO.User.Current().UserID);
 
-            if (GARTATRO.User.Current().IsInRole(Permission.ClientPermissions))
+            if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
             {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 34717, 97, true });
@@ -881,7 +881,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         }
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 35681, 337, true });
-        WriteUTF8ResourceString(__w, 24514, 337, true);
+        __w.Write("\r\n    d.on('click', '.delassigned', function (e) {\r\n        e.preventDefault();\r\n        $('#agentassign').val('0');\r\n        $('#agentselecteddiv').html('');\r\n        $('#agentselectdiv').show();\r\n    });\r\n\r\n    d.on('click', '#selectagent', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36018, 25, false });
         __w.Write(General.PathPrefix());
@@ -890,13 +890,13 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("helpdesk/HelpdeskActions.aspx?action=assignnewticket', '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36099, 62, false });
-        __w.Write(Tr.Do("Select agent", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Select agent", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36161, 308, true });
-        WriteUTF8ResourceString(__w, 24851, 308, true);
+        __w.Write("', function (data) {\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#agentassign').val(data.AddedRows[0][0]);\r\n                $('#agentselectdiv').hide();\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36469, 90, false });
-                if (GARTATRO.User.Current().IsInRole(Permission.ClientPermissions))
+                if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
                 {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36559, 105, true });
@@ -906,7 +906,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(General.PathPrefix());
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36689, 354, true });
-        WriteUTF8ResourceString(__w, 25159, 354, true);
+        __w.Write("images/agent.png\" width=\"16\" height=\"16\" align=\"absbottom\" style=\"margin-left: 10px;\"/>&nbsp;<span>' + $('<div/>').text(data.AddedRows[0][1]).html() + '</span>');\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 37043, 48, false });
                 }
@@ -929,7 +929,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write("\r\n            }\r\n        }, '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 37492, 56, false });
-        __w.Write(Tr.Do("Assign", Tr.TranslationEncoding.JavaScript));
+        __w.Write(Tr.Do("Assign", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 37548, 132, true });
         __w.Write("');\r\n    });\r\n\r\n    $(document).on(\"keypress\", \"form\", function(event) { \r\n        return event.keyCode != 13;\r\n    });\r\n</script>\r\n");
