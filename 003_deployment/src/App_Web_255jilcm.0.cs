@@ -24,7 +24,6 @@ namespace ASP {
         public deployment_deployment_master() {
             this.AppRelativeVirtualPath = "~/deployment/Deployment.master";
             if ((deployment_deployment_master.@__initialized == false)) {
-                deployment_deployment_master.@__stringResource = this.ReadStringResource();
                 deployment_deployment_master.@__initialized = true;
             }
             this.ContentPlaceHolders.Add("headcontent");
@@ -165,7 +164,7 @@ namespace ASP {
             parameters4[3] = 4146;
             parameters4[4] = true;
             this.@__PageInspector_BeginRenderTracing(parameters4);
-            this.WriteUTF8ResourceString(@__w, 131165, 4146, true);
+            @__w.Write("\r\n    <script src=\"");
             object[] parameters5 = new object[1];
             parameters5[0] = @__w;
             this.@__PageInspector_EndRenderTracing(parameters5);
@@ -385,7 +384,7 @@ namespace ASP {
             parameters44[3] = 6734;
             parameters44[4] = true;
             this.@__PageInspector_BeginRenderTracing(parameters44);
-            this.WriteUTF8ResourceString(@__w, 135311, 6734, true);
+            @__w.Write("\" type=\"text/javascript\"></script>\r\n    ");
             object[] parameters45 = new object[1];
             parameters45[0] = @__w;
             this.@__PageInspector_EndRenderTracing(parameters45);
@@ -441,7 +440,7 @@ namespace ASP {
             parameters[3] = 548;
             parameters[4] = true;
             this.@__PageInspector_BeginRenderTracing(parameters);
-            this.WriteUTF8ResourceString(@__w, 142045, 548, true);
+            @__w.Write("\r\n<div id=\"deploymentmenu\">\r\n    <table cellspacing=\"0\" cellpadding=\"0\">\r\n        <tr>\r\n            <td class=\"menuheader\">Deployment</td>\r\n        </tr>\r\n        <tr>\r\n            <td><table cellspacing=\"0\" cellpadding=\"2\">\r\n                        <tr>\r\n                            <td width=\"16\"><img src=\"");
             object[] parameters1 = new object[1];
             parameters1[0] = @__w;
             this.@__PageInspector_EndRenderTracing(parameters1);

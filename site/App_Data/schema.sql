@@ -1944,7 +1944,7 @@ CREATE TABLE tsysPackages (
     changedby nvarchar(250),
     createdby nvarchar(250),
     [description] nvarchar(500),
-    enabled bit DEFAULT 0,
+    enabled bit DEFAULT 1,
     lastchanged datetime,
     packagename nvarchar(250),
     rescan bit DEFAULT 0,

@@ -21,7 +21,7 @@ public partial class Deployment_DeploymentActions : NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.DeploymentAdministration);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Deployment);
 
         CF.DeploymentActions.Load(
             ref stepTypes,

@@ -1,5 +1,4 @@
 namespace ASP {
-    using Ralvorix;
     using System.Web;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
@@ -25,7 +24,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/deployment/DeploymentActions.aspx";
             if ((deployment_deploymentactions_aspx.@__initialized == false)) {
-                deployment_deploymentactions_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/deployment/DeploymentActions.aspx";
                 dependencies[1] = "~/deployment/DeploymentActions.aspx.cs";

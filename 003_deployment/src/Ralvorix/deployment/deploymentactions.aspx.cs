@@ -16,17 +16,17 @@ namespace ASP
 
             if (Request["action"] == "loadPackages")
             {
-                WriteUTF8ResourceString(writer, 96381, 816, true);
+                writer.Write("\r\n    <script type=\"text/javascript\">\r\n        $(document).ready(function () {\r\n            $(\"#packageTbl\").on(\"rowadded\", function (e, data) {\r\n                var img;\r\n                if (data.aData[0] == \"True\") {\r\n                    img = $(\"<img />\", { src: \"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 writer.Write("images/package.png\"}).addClass(\"icon2\");\r\n                                }else {\r\n                                    img = $(\"<img />\", { src: \"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 97197, 1075, true);
+                writer.Write("images/package_disabled.png\"}).addClass(\"icon2\");\r\n                }\r\n                $(\"td:eq(0)\", data.nRow).html(img);\r\n                var link = $(\"<a />\", { href: \"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 writer.Write("deployment/DeploymentActions.aspx?action=duplicatePackage&packageid=\"+data.aData[4], rel:\"packageTbl\"});\r\n                                var img = $(\"<img />\", { src: \"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 98272, 1683, true);
+                writer.Write("images/copy.png\" }).addClass(\"left icon2\");\r\n                $(\"td:last\", data.nRow).append(link.append(img));\r\n                $(\"td:last\", data.nRow).append($(\"<a />\", { href: \"#\", rel: \"delpackage\", \"class\": \"table-action-deletelink\" }).append($(\"<img />\", { src: \"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 99955, 266, true);
+                writer.Write("images/delete16.png\", \"class\": \"left icon2\" })));\r\n            });\r\n            var id;\r\n            ");
 
                 if (packages.Rows.Count != 0)
                 {
@@ -45,23 +45,23 @@ namespace ASP
                     writer.Write("\r\n\r\n            $(\"#packageTbl td[axis='packageID']\").filter(function() {\r\n                return $(this).text() == id;\r\n            }).parent().addClass(\"selectedrow\");\r\n            \r\n            currentPackageID = id;\r\n            ");
                 }
 
-                WriteUTF8ResourceString(writer, 100221, 354, true);
+                writer.Write("\r\n            if (currentPackageID) $(\"#packageDetails\").load(\"DeploymentActions.aspx?action=getSteps&id=\" + currentPackageID);\r\n            $(\"#packageTbl\").on(\"enabledchanged\", function (e, row, enabled) {\r\n                var img = row.find(\"td:eq(0) img\");\r\n                if (enabled) {\r\n                    row.removeClass(\"disabledRow\");\r\n                    img.attr(\"src\", \"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 writer.Write("images/package.png\");\r\n                }else {\r\n                    row.addClass(\"disabledRow\");\r\n                    img.attr(\"src\", \"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 100575, 545, true);
+                writer.Write("images/package_disabled.png\");\r\n                }\r\n            });\r\n            $(\"#importBtn\").click(function () {\r\n                StandardDialog(\"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 101120, 645, true);
+                writer.Write("deployment/DeploymentActions.aspx?action=LoadImportPackage\", \"Import Package\", \"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 101765, 1147, true);
+                writer.Write("images/import.png\");\r\n                return false;\r\n            });\r\n        });\r\n    </script>\r\n    <div class=\"configbar\">Installer Packages</div>\r\n    <div class=\"content\">\r\n                    <a class=\"btn\" title=\"New Package\" rel=\"packageTbl\" id=\"newPackageBtn\" href=\"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 writer.Write("deployment/DeploymentActions.aspx?action=addPackage\">\r\n                        <img class=\"icon\" src=\"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 writer.Write("images/plus.png\" /><span> New Package</span>\r\n                    </a>\r\n                    <a class=\"btn\" title=\"Import Package\" href=\"#\" id=\"importBtn\" style=\"margin-left: 5px\">\r\n                        <img src=\"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 102912, 279, true);
+                writer.Write("images/import.png\" class=\"icon\" /><span> Import</span>\r\n                    </a>\r\n                    <img class=\"infoIcon\" src=\"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 103191, 961, true);
+                writer.Write("images/info.png\" title=\"A package is a list of steps (installers, commands, scripts) that the scanning service runs on the assets it is deployed to.\" />\r\n                    <table id=\"packageTbl\" class=\"configtable\" cellspacing=\"0\">\r\n                        <thead>\r\n                            <tr>\r\n                                <th style=\"width: 20px;\"></th>\r\n                                <th class=\"dummy\">Enabled</th>\r\n                                <th class=\"enabled\"></th>\r\n                                <th>Name</th>\r\n                                <th class=\"dummy\">ID</th>\r\n                                <th></th>\r\n                            </tr>\r\n                        </thead>\r\n                        <tbody>");
 
                 foreach (DataRow row in packages.Rows)
                 {
@@ -88,14 +88,14 @@ namespace ASP
                     writer.Write(HttpUtility.HtmlEncode(row["packageName"]));
                     writer.Write("</td>\r\n                                <td class=\"dummy\" axis=\"packageID\">");
                     writer.Write(HttpUtility.HtmlEncode(row["packageID"]));
-                    WriteUTF8ResourceString(writer, 104152, 269, true);
+                    writer.Write("</td>\r\n                                <td>\r\n                                    <a href=\"#\" rel=\"delpackage\" class=\"table-action-deletelink\"><img src=\"");
                     writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                     writer.Write("images/delete16.png\" class=\"left icon2\"/></a>\r\n                                </td>\r\n                            </tr>\r\n                            ");
                 }
 
                 writer.Write("\r\n                            <tr class=\"dummy\">\r\n                                <td><img src=\"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(writer, 104421, 583, true);
+                writer.Write("images/package.png\" /></td>\r\n                                <td class=\"dummy\">True</td>\r\n                                <td class=\"enabled\"></td>\r\n                                <td class=\"pName\" axis=\"packageName\"></td>\r\n                                <td class=\"dummy\" axis=\"packageID\"></td>\r\n                                <td>\r\n                                    <a href=\"#\" rel=\"delpackage\" class=\"table-action-deletelink\"><img src=\"");
                 writer.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 writer.Write("images/delete16.png\" class=\"left icon2\"/></a>\r\n                                </td>\r\n                            </tr>\r\n                        </tbody>\r\n                    </table>\r\n                </div>\r\n    ");
             }
@@ -147,7 +147,7 @@ namespace ASP
             }
             else if (Request["action"] == "addPackage" && !IsPostBack)
             {
-                WriteUTF8ResourceString(writer, 106267, 1267, true);
+                writer.Write("\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $(\".spinner\").spinner();\r\n        $(\".spinner\").numeric();\r\n    });\r\n</script>\r\n<div id=\"PackageDialogContent\" class=\"smallGeneralMargin\" style=\"font-size:12px;\">\r\n");
                 parameterContainer.Controls[1].RenderControl(writer);
                 writer.Write("\r\n</div>\r\n");
             }
@@ -189,7 +189,7 @@ namespace ASP
                 writer.Write(HttpUtility.HtmlEncode(CurrentPackage["Enabled"]));
                 WriteUTF8ResourceString(writer, 112278, 498, true);
 
-                if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Expired || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Invalid)
+                if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.InvalidKey)
                 {
                     WriteUTF8ResourceString(writer, 112776, 289, true);
                 }

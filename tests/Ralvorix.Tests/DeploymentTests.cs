@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The installer packages /deployment/ (in ~/deployment/Deployment.master) and their actions
+    /// ~/deployment/DeploymentActions.aspx (GARTATRO.CF.DeploymentActions), on the running site.</summary>
+    [Collection("site")]
+    public class DeploymentTests
+    {
+        const string Actions = "/deployment/DeploymentActions.aspx";
+        readonly Site site;
+        public DeploymentTests(Site site) { this.site = site; }
+
+        HttpClient Admin()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        string Html(HttpClient browser, string path)
+        {
+            var page = site.Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>The new package dialog's form, posted back as the dialog posts it.</summary>
+        string AddPackage(HttpClient browser, Dictionary<string, string> fields)
+        {
+            const string add = Actions + "?action=addPackage";
+            string form = Html(browser, add);
+            Assert.Contains("name=\"packageName\"", form);
+            return site.PostBack(browser, add, form, fields).Content.ReadAsStringAsync().Result;
+        }
+
+        static string Row(string html, object id)
+        {
+            int at = html.IndexOf("<tr id=\"" + id + "\"");
+            Assert.True(at >= 0, "no row of package " + id);
+            string row = html.Substring(at);
+            return row.Substring(0, row.IndexOf("</tr>"));
+        }
+
+        [Fact]
+        public void AdminAddsAPackageRenamesItAndSeesItListed()
+        {
+            var browser = Admin();
+            site.Execute("INSERT INTO tsysPackages (PackageName, Description, Timeout, RunMode, ShutdownOption, ShutdownTime, Createdby) VALUES ('Seven-Zip silent', 'from the database', 3600, -1, 0, 0, 'test')");
+            long seeded = (long)site.Scalar("SELECT PackageID FROM tsysPackages WHERE PackageName = 'Seven-Zip silent'");
+            string html = Html(browser, "/deployment/");
+            Assert.Contains("id=\"installLink\">Installer Packages</a>", html);
+            Assert.Contains("<table id=\"packageTbl\"", html);
+            Assert.Contains("axis=\"packageName\" style=\"max-width: 200px; width: 200px\">Seven-Zip silent</td>", Row(html, seeded));
+
+            string answer = AddPackage(browser, new Dictionary<string, string> { ["packageName"] = "Notepad Plus", ["description"] = "editor", ["timeOutMins"] = "30", ["timeOutHours"] = "1", ["runMode"] = "2", ["rescan"] = "true" });
+            Assert.Contains("\"Error\":false", answer);
+            long id = (long)site.Scalar("SELECT PackageID FROM tsysPackages WHERE PackageName = 'Notepad Plus'");
+            Assert.Contains("[\"True\",\"\",\"Notepad Plus\",\"" + id + "\",\"\"]", answer);
+            Assert.Equal("5400|2|1|Built-in admin|editor", site.Scalar("SELECT Timeout || '|' || RunMode || '|' || Rescan || '|' || Createdby || '|' || Description FROM tsysPackages WHERE PackageID = " + id));
+
+            // renamed as the package's name field posts it
+            answer = site.Get(browser, Actions + "?action=editPackageName&PackageID=" + id + "&value=" + Uri.EscapeDataString("Notepad++ ")).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal("Notepad++|Built-in admin", site.Scalar("SELECT PackageName || '|' || Changedby FROM tsysPackages WHERE PackageID = " + id));
+            Assert.NotEqual(DBNull.Value, site.Scalar("SELECT Lastchanged FROM tsysPackages WHERE PackageID = " + id));
+
+            html = Html(browser, "/deployment/");
+            string row = Row(html, id);
+            Assert.Contains(">Notepad++</td>", row);
+            Assert.Contains("images/package.png", row); // enabled
+            Assert.DoesNotContain("Notepad Plus", html);
+        }
+
+        [Fact]
+        public void APackageWithoutDurationIsRefused()
+        {
+            var browser = Admin();
+            long before = (long)site.Scalar("SELECT COUNT(*) FROM tsysPackages");
+            string answer = AddPackage(browser, new Dictionary<string, string> { ["packageName"] = "No time", ["description"] = "", ["timeOutMins"] = "0", ["timeOutHours"] = "0", ["runMode"] = "-1" });
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Contains("\"Emsg\":\"Maximum duration must be at least 1 minute!\"", answer);
+            Assert.Equal(before, (long)site.Scalar("SELECT COUNT(*) FROM tsysPackages"));
+
+            // and nobody signed in is sent to the login
+            var stranger = site.Browser();
+            Assert.Equal(HttpStatusCode.Found, site.Get(stranger, "/deployment/").StatusCode);
+        }
+    }
+}
