@@ -115,7 +115,7 @@ namespace GARTATRO.WS
      
         private static void AlterSLADate(int ticketid, string slaname, int hours, int days, int hours2, int minutes, int days2, int hours3, int minutes2, bool checknownow)
         {
-            DataRow slasettings = ((DataTable)HttpContext.Current.Application["businesshours"]).Rows[0];
+            DataRow slasettings = (DataRow)HttpContext.Current.Application["businesshours"];
             bool alldaysoff = (bool.Parse(slasettings["sunnot"].ToString()) && bool.Parse(slasettings["monnot"].ToString()) && bool.Parse(slasettings["tuenot"].ToString()) &&
                                bool.Parse(slasettings["wednot"].ToString()) && bool.Parse(slasettings["thunot"].ToString()) && bool.Parse(slasettings["frinot"].ToString()) &&
                                bool.Parse(slasettings["satnot"].ToString()));
@@ -462,7 +462,7 @@ namespace GARTATRO.WS
         /// <param name="vTickets">The list of the tickets.</param>
         internal static void DoSlaRecalculations(DataTable vTickets)
         {
-            DataRow slasettings = ((DataTable)HttpContext.Current.Application["businesshours"]).Rows[0];
+            DataRow slasettings = (DataRow)HttpContext.Current.Application["businesshours"];
             bool alldaysoff = (bool.Parse(slasettings["sunnot"].ToString()) && bool.Parse(slasettings["monnot"].ToString()) && bool.Parse(slasettings["tuenot"].ToString()) &&
                                bool.Parse(slasettings["wednot"].ToString()) && bool.Parse(slasettings["thunot"].ToString()) && bool.Parse(slasettings["frinot"].ToString()) &&
                                bool.Parse(slasettings["satnot"].ToString()));

@@ -167,7 +167,7 @@ namespace GARTATRO.WS
                                                                     CASE WHEN [fri] = [fri2] THEN 'True' ELSE [frinot] END AS [frinot],
                                                                     CASE WHEN [sat] = [sat2] THEN 'True' ELSE [satnot] END AS [satnot],
                                                                     CASE WHEN [sun] = [sun2] THEN 'True' ELSE [sunnot] END AS [sunnot]
-                                                                    FROM [htblbusinesshours]");
+                                                                    FROM [htblbusinesshours]").Rows[0];
 
                 context.Application["banner"] =
                     DB.ExecuteScalar("SELECT TOP 1 CASE WHEN showbanner = 1 THEN banner ELSE '' END AS thebanner FROM TsysConfig").ToString();

@@ -66,7 +66,7 @@ namespace GARTATRO.WS
             dsTicketTypes = DB.ExecuteDataset("SELECT * FROM htbltickettypes");
             dsShownClientRelations = DB.ExecuteDataset("SELECT htblshownclientrelations.RelationTypeID, tsysAssetRelationTypes.RelationTypeIcon16 AS icon, \r\n                                                        tsysAssetRelationTypes.Name FROM htblshownclientrelations INNER JOIN tsysAssetRelationTypes \r\n                                                        ON htblshownclientrelations.RelationTypeID = tsysAssetRelationTypes.RelationTypeID");
             dsSLAs = DB.ExecuteDataset("SELECT * FROM htblsla ORDER BY sortorder ASC");
-            businesshours = ((DataTable)HttpContext.Current.Application["businesshours"]).Rows[0];
+            businesshours = (DataRow)HttpContext.Current.Application["businesshours"];
         }
     }
 }

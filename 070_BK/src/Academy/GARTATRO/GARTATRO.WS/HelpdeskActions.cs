@@ -13,7 +13,7 @@ namespace GARTATRO.WS
     {
         internal static void CalcSLA(DataTable events, bool active)
         {
-            DataRow businesshours = ((DataTable)HttpContext.Current.Application["businesshours"]).Rows[0];
+            DataRow businesshours = (DataRow)HttpContext.Current.Application["businesshours"];
 
             if (!(Boolean.Parse(businesshours["sunnot"].ToString()) && Boolean.Parse(businesshours["monnot"].ToString()) && Boolean.Parse(businesshours["tuenot"].ToString()) && 
                 Boolean.Parse(businesshours["wednot"].ToString()) && Boolean.Parse(businesshours["thunot"].ToString()) && Boolean.Parse(businesshours["frinot"].ToString()) && 

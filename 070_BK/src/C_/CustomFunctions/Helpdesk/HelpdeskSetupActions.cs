@@ -1336,7 +1336,7 @@ namespace GARTATRO.CF
                                                                     CASE WHEN [fri] = [fri2] THEN 'True' ELSE [frinot] END AS [frinot],
                                                                     CASE WHEN [sat] = [sat2] THEN 'True' ELSE [satnot] END AS [satnot],
                                                                     CASE WHEN [sun] = [sun2] THEN 'True' ELSE [sunnot] END AS [sunnot]
-                                                                    FROM [htblbusinesshours]");
+                                                                    FROM [htblbusinesshours]").Rows[0];
                 if (!logged)
                 {
                     AuditLog.Log(1, "Altered 'Business hours table'. (Business hours)", User.Current());
