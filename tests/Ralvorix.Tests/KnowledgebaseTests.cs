@@ -106,6 +106,11 @@ namespace Ralvorix.Tests
             html = Html(browser, "/Knowledgebase/Default.aspx?srch=" + word + "x");
             Assert.Contains("<p>No articles matched your search.</p>", html);
             Assert.DoesNotContain("kbid=" + kbid + "\"", html);
+
+            // the page's delete link, as its script posts it
+            string deleted = browser.PostAsync(site.Url(Actions + "?action=delkbarticle&kbid=" + kbid), new FormUrlEncodedContent(new Dictionary<string, string>())).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", deleted);
+            Assert.Equal(0L, (long)site.Scalar("SELECT COUNT(*) FROM htblknowledgebase WHERE kbid = " + kbid));
         }
 
         [Fact]

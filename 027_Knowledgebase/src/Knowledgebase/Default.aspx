@@ -75,7 +75,7 @@
                     var dat = JSON.parse(data);
                     if (dat.Error == false) {
                         refreshKBAmounts();
-                        window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default?kbid=' + dat.Message;
+                        window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?kbid=' + dat.AddedRows[0][1];
                     }
                     else CustomAlert(dat.Message, 'Error', 'error');
                 });
@@ -200,7 +200,7 @@
                     var dat = JSON.parse(data);
                     if (dat.Error == false) {
                         refreshKBAmounts();
-                        window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?kbid=' + dat.Message;
+                        window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?kbid=' + dat.AddedRows[0][1];
                     }
                     else CustomAlert(dat.Message, 'Error', 'error');
                 });
@@ -219,7 +219,7 @@
 
         $(document).on('click', '#editkbarticle', function () {
             $.ui.dialog.prototype._focusTabbable = function () { };
-            StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=editknowledge&id=' + $(this).attr('data-id'), htmlEncode($('#kbheader').text()), function (data) {
+            StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=editkbarticle&id=' + $(this).attr('data-id'), htmlEncode($('#kbheader').text()), function (data) {
                 var dat = JSON.parse(data);
                 if (dat.Error == false) {
                     refreshKBAmounts();
@@ -234,7 +234,7 @@
             var id = $(this).attr('data-id');
             CustomConfirm(htmlEncode('<%= Tr.Do("Are you sure you want to delete this article", Tr.TranslationEncoding.Javascript)%>?'), function (data) {
                 if (data) {
-                    $.post('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=deletekb&id=' + id, function (result) {
+                    $.post('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=delkbarticle&kbid=' + id, function (result) {
                         var dat = JSON.parse(result);
                         if (dat.Error == false) {
                             refreshKBAmounts();
