@@ -15,7 +15,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/WebrolesChanges.aspx";
             if ((ASP.webroleschanges_aspx.@__initialized == false)) {
-                ASP.webroleschanges_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/WebrolesChanges.aspx";
                 dependencies[1] = "~/WebrolesChanges.aspx.cs";
@@ -96,7 +95,8 @@ namespace ASP {
             tracedata8[3] = 316;
             tracedata8[4] = true;
             this.@__PageInspector_BeginRenderTracing(tracedata8);
-            this.WriteUTF8ResourceString(@__w, 0, 316, true);
+            @__w.Write("configuration/HelpdeskUsers/\" target=\"_blank\">User roles</a>, each with its permissions and its members " +
+                    "(Windows accounts and groups), now control what each user can see and do.\n</p>\n");
             object[] tracedata9;
             tracedata9 = new object[1];
             tracedata9[0] = @__w;
@@ -129,7 +129,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(ASP.webroleschanges_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.webroleschanges_aspx.@__fileDependencies);
             this.Request.ValidateInput();

@@ -1,7 +1,10 @@
-<%@ Page Title="" Language="C#" MasterPageFile="~/configuration/Config.master" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="configuration_WebUsers_Default" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Page Title="" Language="C#" MasterPageFile="~/configuration/Config.master" AutoEventWireup="true" Inherits="configuration_WebUsers_Default" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Import Namespace="System.Collections.Generic" %>
+<%@ Import Namespace="System.Linq" %>
+<%@ Import Namespace="System.Text" %>
 <asp:Content ContentPlaceHolderID="HeadContent" runat="server"> 
-  <link rel="stylesheet" media="screen" type="text/css" href="<%=LS.General.PathPrefix()%>css/colorpicker/colorpicker.css" />
-  <script type="text/javascript" src="<%=LS.General.PathPrefix()%>js/colorpicker/colorpicker.js"></script>
+  <link rel="stylesheet" media="screen" type="text/css" href="<%=GARTATRO.General.PathPrefix()%>css/colorpicker/colorpicker.css" />
+  <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/colorpicker/colorpicker.js"></script>
 
   <script type='text/javascript'>
       $('body').css('background-image', '');
@@ -48,18 +51,18 @@
 
         $(document).on('change', '#ForceHttps', function (e) {
             var value = $(this).is(':checked');
-            $.post("<%=LS.General.PathPrefix()%>configuration/WebUsers/WebUserActions.aspx?action=toggleHttps&value="+value);
+            $.post("<%=GARTATRO.General.PathPrefix()%>configuration/WebUsers/WebUserActions.aspx?action=toggleHttps&value="+value);
                 });
 
                 $(document).on('change', '#httpsPort', function (e) {
                     var value = $(this).val();
-                    $.post("<%=LS.General.PathPrefix()%>configuration/WebUsers/WebUserActions.aspx?action=httpsPort&value="+value);
+                    $.post("<%=GARTATRO.General.PathPrefix()%>configuration/WebUsers/WebUserActions.aspx?action=httpsPort&value="+value);
                 });
 
     });
 
     function showloginheaderpreview(row){
-        $('#loginheadercustomizationcontainer').replaceWith('<div id="loginheadercustomizationcontainer" style="width: 350px; height: ' + row[1] + 'px; margin-top: 5px; background: ' + (row[2] != '' ? ('url(<%=LS.General.PathPrefix()%>customdata/' + row[2] + ') repeat') : row[3]) + ';"><img id="loginlogoexample" height="' + row[1] + '" alt="" src="<%=LS.General.PathPrefix()%>customdata/' + row[0] + '" /></div>');
+        $('#loginheadercustomizationcontainer').replaceWith('<div id="loginheadercustomizationcontainer" style="width: 350px; height: ' + row[1] + 'px; margin-top: 5px; background: ' + (row[2] != '' ? ('url(<%=GARTATRO.General.PathPrefix()%>customdata/' + row[2] + ') repeat') : row[3]) + ';"><img id="loginlogoexample" height="' + row[1] + '" alt="" src="<%=GARTATRO.General.PathPrefix()%>customdata/' + row[0] + '" /></div>');
     }
 
     function checkloginheader(){
@@ -135,7 +138,7 @@
         <tr>
           <td><input name="ForceHttps" type="checkbox" class="checkbox" id="ForceHttps", 
             <% if (bool.Parse(config.Rows[0]["ForceHttps"].ToString())) { %>checked<% } %> /></td>
-          <td>Force https when configured<img alt="" src="<%= LS.General.PathPrefix() %>images/lightbulb.png" width="16" height="16" align="absbottom" style='margin-left: 10px'/> <span style="color:#3300FF">Restart your webserver to make this go in effect.</span></td>
+          <td>Force https when configured<img alt="" src="<%= GARTATRO.General.PathPrefix() %>images/lightbulb.png" width="16" height="16" align="absbottom" style='margin-left: 10px'/> <span style="color:#3300FF">Restart your webserver to make this go in effect.</span></td>
         </tr>
       </table></td>
     </tr>
@@ -152,24 +155,24 @@
                         <li title="<%=HttpUtility.HtmlEncode(user)%>"><%=HttpUtility.HtmlEncode(user)%></li>
                     <% } %>
                 </ul>
-                <a href="" class="btn" style="float: left; margin-left: 10px;" id="editwebsiteaccess"><img width="14" height="14" src="<%= LS.General.PathPrefix() %>images/page_white_world.png">&nbsp;Edit</a>
-                <a href="" class="btn" style="float: left; margin-left: 10px; <% if (Access.Length == 0) { %>display: none;<% } %>" id="clearwebsiteaccess"><img width="14" height="14" src="<%=LS.General.PathPrefix()%>images/resetSecuritySettings.png">&nbsp;Reset</a>
-            <span id="warningcontainer" style="float: left; width: 100%; margin-top: 5px; color: #ff3300; font-weight: normal; font-size: 14px;"><img width="16" height="16" align="absbottom" border="0" src="<%= LS.General.PathPrefix() %>images/warning.png">&nbsp;It is normal to lose your website access.<br/>Only users with login details or users that have been given explicit access by the administrator can access this website.</span>
+                <a href="" class="btn" style="float: left; margin-left: 10px;" id="editwebsiteaccess"><img width="14" height="14" src="<%= GARTATRO.General.PathPrefix() %>images/page_white_world.png">&nbsp;Edit</a>
+                <a href="" class="btn" style="float: left; margin-left: 10px; <% if (Access.Length == 0) { %>display: none;<% } %>" id="clearwebsiteaccess"><img width="14" height="14" src="<%=GARTATRO.General.PathPrefix()%>images/resetSecuritySettings.png">&nbsp;Reset</a>
+            <span id="warningcontainer" style="float: left; width: 100%; margin-top: 5px; color: #ff3300; font-weight: normal; font-size: 14px;"><img width="16" height="16" align="absbottom" border="0" src="<%= GARTATRO.General.PathPrefix() %>images/warning.png">&nbsp;It is normal to lose your website access.<br/>Only users with login details or users that have been given explicit access by the administrator can access this website.</span>
         </td>
         </tr>
-      </table><img alt="" src="<%= LS.General.PathPrefix() %>images/resetSecuritySettings.png" width="350"/></td>
+      </table><img alt="" src="<%= GARTATRO.General.PathPrefix() %>images/resetSecuritySettings.png" width="350"/></td>
     </tr>
   </table> 
   <% if (!System.Web.HttpContext.Current.User.Identity.IsAuthenticated) { %>
   <div class="configbar">Custom login page layout</div>
-        <img alt="" src="<%=LS.General.PathPrefix()%>images/question-button.png" width="16" height="16" align="absbottom" /> <b>Note:</b> This is a premium feature. You need to have a valid premium token in the 'Managemnet' tab to use it. This premium feature is not necessary for security.
+        <img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/question-button.png" width="16" height="16" align="absbottom" /> <b>Note:</b> This is a premium feature. You need to have a valid premium token in the 'Managemnet' tab to use it. This premium feature is not necessary for security.
 
     <table border="0" cellspacing="2" cellpadding="4">
       <tr>
         <td colspan="3"><div style="float: left; border: 1px solid #cccccc; width: 697px; height: auto; margin-top: 10px; font-weight: normal; line-height: 19px;">
 <input name="showloginheader" type="checkbox" class="checkbox" id="showloginheader", <% if ((bool)customlayout["showloginheader"]) { %>checked="checked"<% } %> />
 <label style="float: left" for="showloginheader">Show the login page header (per default this will overwrite the website logo)</label>
-<div id="loginheadercustomizationcontainer" style="<% if (!(bool)customlayout["showloginheader"]) { %>display: none; <% } %>width: 350px; height: <%= customlayout["loginheaderheight"] %>px; margin-top: 5px; background: <% if (customlayout["loginheaderimg"].ToString() != "") { %> url(<%=LS.General.PathPrefix()%>customdata/<%=HttpUtility.UrlEncode(customlayout["loginheaderimg"].ToString())%>) repeat<% } else { %><%= customlayout["loginheadercolor"] %><% } %>;"><img id="loginlogoexample" height="<%= customlayout["loginheaderheight"] %>" alt="" src="<%=LS.General.PathPrefix()%>customdata/<%=HttpUtility.HtmlEncode(customlayout["loginlogo"])%>" />
+<div id="loginheadercustomizationcontainer" style="<% if (!(bool)customlayout["showloginheader"]) { %>display: none; <% } %>width: 350px; height: <%= customlayout["loginheaderheight"] %>px; margin-top: 5px; background: <% if (customlayout["loginheaderimg"].ToString() != "") { %> url(<%=GARTATRO.General.PathPrefix()%>customdata/<%=HttpUtility.UrlEncode(customlayout["loginheaderimg"].ToString())%>) repeat<% } else { %><%= customlayout["loginheadercolor"] %><% } %>;"><img id="loginlogoexample" height="<%= customlayout["loginheaderheight"] %>" alt="" src="<%=GARTATRO.General.PathPrefix()%>customdata/<%=HttpUtility.HtmlEncode(customlayout["loginlogo"])%>" />
 <a id="removelogo" href="" class="btn" style="float: right; margin-right: 10px; margin-top: 10px;">&nbsp;Reset</a>
 </div>
 <div style="float: left; width: 536px; background: #dbdfea; margin-top: 5px; padding: 10px; font-weight: normal; border: 1px solid #d3d3d3; line-height: 16px;">
@@ -188,7 +191,7 @@ Please upload a .jpg or .png image below, or enter an .html color code below.<br
 <br/>
 <input style="margin-top: 10px;" name="showloginfooter" type="checkbox" class="checkbox" id="showloginfooter", <% if ((bool)customlayout["showloginfooter"]) { %>checked="checked"<% } %> />
 <label style="float: left" for="showloginfooter">Show the login page footer (per default this will show the logo of most Ralvorix editions)</label>
-<div id="loginfootercustomizationcontainer" style="<% if (!(bool)customlayout["showloginfooter"]) { %>display: none;<% } %>padding: 0px 5px; font-weight: normal; line-height: <%= customlayout["loginfooterheight"] %>px; height: <%= customlayout["loginfooterheight"] %>px; margin-top: 5px; background: <% if (customlayout["loginfooterimg"].ToString() != "") { %>url(<%=LS.General.PathPrefix()%>customdata/<%=HttpUtility.UrlEncode(customlayout["loginfooterimg"].ToString())%>) repeat<% } else { %><%= customlayout["loginfootercolor"] %><% } %>; color: <%= customlayout["loginfootertextcolor"] %>;"><%= customlayout["loginfootertext"] %></div>
+<div id="loginfootercustomizationcontainer" style="<% if (!(bool)customlayout["showloginfooter"]) { %>display: none;<% } %>padding: 0px 5px; font-weight: normal; line-height: <%= customlayout["loginfooterheight"] %>px; height: <%= customlayout["loginfooterheight"] %>px; margin-top: 5px; background: <% if (customlayout["loginfooterimg"].ToString() != "") { %>url(<%=GARTATRO.General.PathPrefix()%>customdata/<%=HttpUtility.UrlEncode(customlayout["loginfooterimg"].ToString())%>) repeat<% } else { %><%= customlayout["loginfootercolor"] %><% } %>; color: <%= customlayout["loginfootertextcolor"] %>;"><%= customlayout["loginfootertext"] %></div>
 <div style="float: left; width: 536px; background: #dbdfea; margin-top: 5px; padding: 10px; font-weight: normal; border: 1px solid #d3d3d3; line-height: 16px;">
 <table border="0" width="100%">
 <tr><td colspan="2">Text to be shown</td></tr>
@@ -216,8 +219,8 @@ Enter a hex color code below for the pop-up message background or text color: <i
 <input type="text" id="messagebackgroundpreview" value="Message background color preview" style="width: 600px; text-decoration: underline; font-weight: bold; height: 45px; font-size: 22px; margin: 5px 0px; padding: 5px; text-align: center; border: 0px solid #fff; background-color: #fff;" readonly="readonly" disabled="disabled" />
 <br />
 Select the position of this pop-up message: <select class="textbox" name="loginmessageposition" id="loginmessageposition">
-<option value="1" <% if (customlayout["loginmessageposition"].ToString() == "1") { %>selected="selected"<% } %> data-content="<img width='16' height='16' align='absbottom' src='<%=LS.General.PathPrefix()%>images/document-hf-select.png'>&nbsp;Top">Top</option>
-                        <option value="2" <% if (customlayout["loginmessageposition"].ToString() == "2") { %>selected="selected"<% } %> data-content="<img width='16' height='16' align='absbottom' src='<%=LS.General.PathPrefix()%>images/document-hf-select-footer.png'>&nbsp;Bottom">Bottom</option>
+<option value="1" <% if (customlayout["loginmessageposition"].ToString() == "1") { %>selected="selected"<% } %> data-content="<img width='16' height='16' align='absbottom' src='<%=GARTATRO.General.PathPrefix()%>images/document-hf-select.png'>&nbsp;Top">Top</option>
+                        <option value="2" <% if (customlayout["loginmessageposition"].ToString() == "2") { %>selected="selected"<% } %> data-content="<img width='16' height='16' align='absbottom' src='<%=GARTATRO.General.PathPrefix()%>images/document-hf-select-footer.png'>&nbsp;Bottom">Bottom</option>
                     </select>
                 </td>
             </tr>
@@ -226,7 +229,7 @@ Select the position of this pop-up message: <select class="textbox" name="loginm
   
   <br class="clear"/>
   <div class="configbar">Login popup message</div>
-    <img src="<%=LS.General.PathPrefix()%>images/question-button.png" width="16" height="16" align="absbottom" /> <a style="font-size: 14px; cursor: pointer; cursor: hand" onclick="$.fancybox({'type':'inline', 'content':'<font style=\'float: left; font-size: 14px; line-height: 20px; margin:10px 20px 0px 0px;\' color=#ff0000><b>NOTE: This will only be shown on the login page. It is used to show information to users that are <u>not</u> logged in. For specific info to authenticated users please see the &lsquo;Customization -&gt; Reports and Index pages&rsquo; below.</b></font>', 'width':'auto', 'height':'auto', maxWidth: 800}); event.cancelBubble=true; return false;">Help</a>
+    <img src="<%=GARTATRO.General.PathPrefix()%>images/question-button.png" width="16" height="16" align="absbottom" /> <a style="font-size: 14px; cursor: pointer; cursor: hand" onclick="$.fancybox({'type':'inline', 'content':'<font style=\'float: left; font-size: 14px; line-height: 20px; margin:10px 20px 0px 0px;\' color=#ff0000><b>NOTE: This will only be shown on the login page. It is used to show information to users that are <u>not</u> logged in. For specific info to authenticated users please see the &lsquo;Customization -&gt; Reports and Index pages&rsquo; below.</b></font>', 'width':'auto', 'height':'auto', maxWidth: 800}); event.cancelBubble=true; return false;">Help</a>
     <div style="font-weight: normal; line-height: 21px; margin-top: 5px;">
         <table>
             <tr>
@@ -240,8 +243,8 @@ Select the position of this pop-up message: <select class="textbox" name="loginm
                        {
                            if (banner != "")
                            {
-                               string[] files = banner.Split('\\');
-                               string name = files[banner.Split('\\').Length - 1]; %>
+                               string[] files = banner.Split('\\', '/');
+                               string name = files[files.Length - 1]; %>
                         <option value="<%= name %>" <% if (name == config.Rows[0]["banner"].ToString()) { %>selected="selected"<% } %>><%= name %></option>
                     <% }
                        } %>
@@ -270,10 +273,10 @@ Select the position of this pop-up message: <select class="textbox" name="loginm
                    } %>
                 <tr>
                     <td class="dummy"></td>
-                    <td class="lock"><img src="<%=LS.General.PathPrefix() %>images/user-white.png" width="16" height="16"  title="<%=HttpUtility.HtmlEncode(groups)%>"/></td>
+                    <td class="lock"><img src="<%=GARTATRO.General.PathPrefix() %>images/user-white.png" width="16" height="16"  title="<%=HttpUtility.HtmlEncode(groups)%>"/></td>
                     <td class="lock">
                         <% if (keyvalue.Value.UserDomain != ".." || keyvalue.Value.UserName != "Unauthenticated") { %>
-                            <a href="<%=LS.General.PathPrefix() %>User.aspx?username=<%=HttpUtility.UrlEncode(keyvalue.Value.UserName)%>&userdomain=<%=HttpUtility.UrlEncode(keyvalue.Value.UserDomain)%>" class="popup" rel="u||<%=HttpUtility.UrlEncode(keyvalue.Value.UserDomain)%>||<%=HttpUtility.UrlEncode(keyvalue.Value.UserName)%>" style="color: #0084B4;" title="<%=HttpUtility.HtmlEncode(groups)%>"><%=HttpUtility.HtmlEncode(keyvalue.Value.Displayname)%></a>
+                            <a href="<%=GARTATRO.General.PathPrefix() %>User.aspx?username=<%=HttpUtility.UrlEncode(keyvalue.Value.UserName)%>&userdomain=<%=HttpUtility.UrlEncode(keyvalue.Value.UserDomain)%>" class="popup" rel="u||<%=HttpUtility.UrlEncode(keyvalue.Value.UserDomain)%>||<%=HttpUtility.UrlEncode(keyvalue.Value.UserName)%>" style="color: #0084B4;" title="<%=HttpUtility.HtmlEncode(groups)%>"><%=HttpUtility.HtmlEncode(keyvalue.Value.Displayname)%></a>
                         <% } else { %>
                             <span>Built-in Admin</span>
                         <% } %>

@@ -19,7 +19,7 @@ public class configuration_WebUsers_Default : NoViewStatePage, IRequiresSessionS
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.ConfigureWebUsers);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
 
         sessions = new Dictionary<string, WebUser>();
         lock (HttpContext.Current.Application["lock_runningSessions"])

@@ -18,7 +18,7 @@ public class configuration_WebUsers_WebUserActions : NoViewStatePage, IReadOnlyS
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.ConfigureWebUsers);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
         GARTATRO.CF.WebUserActions.Load(sender, e);
     }
 

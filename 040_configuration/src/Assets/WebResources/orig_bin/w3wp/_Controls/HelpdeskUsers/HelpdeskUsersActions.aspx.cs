@@ -3,7 +3,6 @@ using System.Web.Security;
 using System.Web.Profile;
 using System.Web.Compilation;
 using System.Data;
-using Funcs;
 
 
 public partial class configuration_HelpdeskUsers_HelpdeskUsersActions : GARTATRO.NoViewStatePage {

@@ -1,0 +1,113 @@
+using System.Collections.Generic;
+using System.Globalization;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The website's users and roles: /configuration/WebUsers/Default.aspx (in ~/configuration/Config.master) and its
+    /// actions WebUserActions.aspx (GARTATRO.CF.WebUserActions), and the web roles' actions
+    /// ~/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx (GARTATRO.CF.HelpdeskUsersActions), on the running site.</summary>
+    [Collection("site")]
+    public class WebUsersTests
+    {
+        const string Roles = "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx";
+        readonly Site site;
+        public WebUsersTests(Site site) { this.site = site; }
+
+        HttpClient Admin()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        string Page(HttpClient browser, string path)
+        {
+            var page = site.Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>A role dialog fetched and posted back as the page posts it.</summary>
+        string Dialog(HttpClient browser, string query, Dictionary<string, string> fields)
+        {
+            string form = Page(browser, Roles + query);
+            return site.PostBack(browser, Roles + query, form, fields).Content.ReadAsStringAsync().Result;
+        }
+
+        // the checksum of the role's name, as the dialog's script makes it
+        static string Checksum(string value)
+        {
+            string digits = "";
+            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
+            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
+            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
+        }
+
+        string Permissions(long role) =>
+            (string)site.Scalar("SELECT group_concat(PermissionID) FROM (SELECT PermissionID FROM tsysRolePermissions WHERE RoleID = " + role + " ORDER BY PermissionID)");
+
+        [Fact]
+        public void AdminSeesTheWebUsersAndAddsARoleItsMembersAndPermissions()
+        {
+            var browser = Admin();
+            string html = Page(browser, "/configuration/WebUsers/Default.aspx");
+            Assert.Contains("<div class=\"configbartop\">WebServer Security</div>", html);
+            Assert.Contains("<span>Built-in Admin</span>", html);
+            Assert.Contains("Website Access, Access Asset Management, Access Scanning Targets", html); // the Administrator role's permissions
+
+            // a new role with two permissions, as the add dialog posts it
+            Assert.Contains("name=\"permission_5\"", Page(browser, Roles + "?action=addpermission"));
+            string answer = Dialog(browser, "?action=addpermission", new Dictionary<string, string> {
+                ["name"] = "Auditors", ["chksm"] = Checksum("Auditors"), ["permission_0"] = "on", ["permission_5"] = "on" });
+            Assert.Contains("\"Error\":false", answer);
+            long id = (long)site.Scalar("SELECT RoleID FROM tsysRoles WHERE Name = 'Auditors'");
+            Assert.Contains("[\"Auditors\",\"" + id + "\"", answer);
+            Assert.Equal("0,5", Permissions(id));
+
+            // its members: Windows accounts and groups by name
+            answer = Dialog(browser, "?action=changemembers&id=" + id, new Dictionary<string, string> { ["selectedgroups"] = "CONTOSO\\jdoe|||CONTOSO\\Auditors" });
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal("CONTOSO\\Auditors|CONTOSO\\jdoe", site.Scalar("SELECT group_concat(Member, '|') FROM (SELECT Member FROM tsysRoleMembers WHERE RoleID = " + id + " ORDER BY Member)"));
+            Assert.Contains("<option title=\"CONTOSO\\jdoe\" value=\"CONTOSO\\jdoe\">", Page(browser, Roles + "?action=changemembers&id=" + id));
+
+            // renamed, one permission taken away and another given
+            answer = Dialog(browser, "?action=changepermission&id=" + id, new Dictionary<string, string> {
+                ["name"] = "Auditors 2", ["chksm"] = Checksum("Auditors 2"), ["permission_5"] = "on", ["permission_7"] = "on" });
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal("Auditors 2", site.Scalar("SELECT Name FROM tsysRoles WHERE RoleID = " + id));
+            Assert.Equal("5,7", Permissions(id));
+            html = Page(browser, Roles + "?action=changepermission&id=" + id);
+            Assert.Contains("value=\"Auditors 2\"", html);
+            Assert.Contains("name=\"permission_7\" id=\"permission_7\" checked=\"checked\"", html);
+            Assert.DoesNotContain("name=\"permission_0\" id=\"permission_0\" checked", html);
+        }
+
+        [Fact]
+        public void TheBuiltInAdminCannotShutItsOwnLoginNorAddARoleWithoutAName()
+        {
+            var browser = Admin();
+            // the built-in admin may not turn the built-in admin login off: it would lock itself out
+            string answer = Page(browser, "/configuration/WebUsers/WebUserActions.aspx?action=customlogin&adm=0");
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Contains("\"Emsg\":\"ex1\"", answer);
+            Assert.Equal(1L, System.Convert.ToInt64(site.Scalar("SELECT adminlogin FROM tsysconfig")));
+
+            // a role without a name, or whose name doesn't match its checksum, is not added
+            long before = (long)site.Scalar("SELECT COUNT(*) FROM tsysRoles");
+            answer = Dialog(browser, "?action=addpermission", new Dictionary<string, string> { ["name"] = "", ["chksm"] = "", ["permission_0"] = "on" });
+            Assert.Contains("\"Error\":false,\"Emsg\":\"\",\"AddedRows\":[]", answer);
+            answer = Dialog(browser, "?action=addpermission", new Dictionary<string, string> { ["name"] = "Forged", ["chksm"] = Checksum("Other"), ["permission_0"] = "on" });
+            Assert.Contains("\"AddedRows\":[]", answer);
+            Assert.Equal(before, (long)site.Scalar("SELECT COUNT(*) FROM tsysRoles"));
+
+            // and nobody signed in is sent to the login
+            Assert.Equal(HttpStatusCode.Found, site.Get(site.Browser(), "/configuration/WebUsers/Default.aspx").StatusCode);
+        }
+    }
+}
