@@ -1135,7 +1135,7 @@ CREATE TABLE tblLicenses (
     licenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
     comments nvarchar(4000),
     licensecontact nvarchar(250),
-    licensecontract nvarchar(250),
+    licensecontract bit DEFAULT 0,
     licenseexpiration datetime,
     licenseowner nvarchar(250),
     licensetype int,
@@ -1890,7 +1890,8 @@ CREATE TABLE tsysLastScan (
     lasttime datetime
 );
 CREATE TABLE tsyslicensetype (
-    licensetype int
+    licensetype int,
+    licensetypename nvarchar(250)
 );
 CREATE TABLE tsyslogschedule (
     scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2367,3 +2368,26 @@ INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isde
 (37, 'Helpdesk report', '/Widgets/HelpdeskReport.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
 (39, 'State summary', '/Widgets/StateSummary.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
 (45, 'Active agents', '/Widgets/ActiveAgents.aspx', '/images/widget.png', 0, 1, 0, 0, 0);
+-- Software licence tracking (~/Software/licenses/licensecalc.aspx, code-behind licensecalc): per licence and per software it
+-- covers, the active assets that have the software installed (number in use), the licences ordered (nrlicenses), the difference
+-- (missing, negative where licences are left) and the price of what is missing.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50licenses', 'Software license compliance',
+'SELECT tblLicenses.LicenseidID AS licenseidid, tblLicenses.softwareName AS license, tsyslicensetype.LicenseTypeName AS licensetypename,
+ COALESCE(inuse.Total, 0) AS [number in use], COALESCE(orders.Total, 0) AS nrlicenses, tblLicenses.Priceperlicense,
+ COALESCE(inuse.Total, 0) - COALESCE(orders.Total, 0) AS missing,
+ CASE WHEN COALESCE(inuse.Total, 0) > COALESCE(orders.Total, 0) THEN (COALESCE(inuse.Total, 0) - COALESCE(orders.Total, 0)) * tblLicenses.Priceperlicense END AS price,
+ tblLicenses.LicenseOwner, tblLicenses.LicenseContact, tblSublicenses.softwareName AS softwarename, tblSublicenses.softwareVersion AS softwareversion,
+ installed.SoftwarePublisher AS softwarepublisher, COALESCE(installed.Total, 0) AS subtotal
+FROM tblLicenses LEFT OUTER JOIN tsyslicensetype ON tsyslicensetype.LicenseType = tblLicenses.LicenseType
+LEFT OUTER JOIN (SELECT LicenseidID, SUM(Nrlicenses) AS Total FROM tblSublicensesOrders GROUP BY LicenseidID) AS orders ON orders.LicenseidID = tblLicenses.LicenseidID
+LEFT OUTER JOIN (SELECT tblSublicenses.LicenseidID, COUNT(DISTINCT tblSoftware.AssetID) AS Total FROM tblSublicenses
+ INNER JOIN tblSoftwareUni ON tblSoftwareUni.softwareName = tblSublicenses.softwareName
+ INNER JOIN tblSoftware ON tblSoftware.SoftID = tblSoftwareUni.SoftID AND tblSoftware.softwareVersion = tblSublicenses.softwareVersion
+ INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblSoftware.AssetID WHERE tblAssetCustom.State = 1 GROUP BY tblSublicenses.LicenseidID) AS inuse ON inuse.LicenseidID = tblLicenses.LicenseidID
+LEFT OUTER JOIN tblSublicenses ON tblSublicenses.LicenseidID = tblLicenses.LicenseidID
+LEFT OUTER JOIN (SELECT tblSoftwareUni.softwareName, tblSoftware.softwareVersion, MAX(tblSoftwareUni.SoftwarePublisher) AS SoftwarePublisher, COUNT(DISTINCT tblSoftware.AssetID) AS Total FROM tblSoftware
+ INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.SoftID
+ INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblSoftware.AssetID WHERE tblAssetCustom.State = 1
+ GROUP BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion) AS installed ON installed.softwareName = tblSublicenses.softwareName AND installed.softwareVersion = tblSublicenses.softwareVersion
+ORDER BY tblLicenses.softwareName, tblLicenses.LicenseidID, tblSublicenses.softwareName, tblSublicenses.softwareVersion');

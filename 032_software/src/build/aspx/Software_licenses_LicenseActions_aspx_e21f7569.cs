@@ -50,7 +50,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 795, 2155, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 35865, 2155, true);
+    __w.Write("' });\r\n</script>\r\n<div class=\"tabbuttons\"><a class=\"btn savetab\" rel=\"frmlicense\" href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 2950, 26, false};
@@ -70,7 +70,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 3062, 343, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 38020, 343, true);
+    __w.Write("\">Save</a> <a class=\"btn canceltab\" rel=\"frmlicense\" href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 3405, 26, false};
@@ -90,7 +90,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 3517, 574, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 38363, 574, true);
+    __w.Write("\">Cancel</a></div>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[0].RenderControl(__w);
@@ -108,7 +108,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 7563, 1257, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 38937, 1257, true);
+    __w.Write("\r\n<div class=\"tabbuttons\">\r\n<a href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 8820, 25, false};
@@ -150,7 +150,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 9206, 1026, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 40194, 1026, true);
+    __w.Write("images/info.png\" alt=\"\" title=\"The software this license covers\"/>\r\n</div>\r\n<table id=\"editsoftware\" class=\"tableList\">\r\n<thead><tr><th></th><th>Software</th><th class=\"dummy\"></th><th>Version</th><th width=\"16\"></th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 10232, 43, false};
@@ -233,7 +233,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 11011, 391, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 41220, 391, true);
+    __w.Write("images/software.png\" width=\"16\" height=\"16\"/></td><td axis=\"softwareName\"></td><td axis=\"LicenseSubID\" class=\"dummy\"></td><td axis=\"softwareVersion\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delsoftware\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 11402, 25, false};
@@ -256,7 +256,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 11636, 1390, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 41611, 1390, true);
+    __w.Write("\r\n<a href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 13026, 25, false};
@@ -286,7 +286,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 13229, 635, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 43001, 635, true);
+    __w.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add document</a>\r\n<table id=\"docstable\" class=\"tableList\">\r\n<thead><tr><th></th><th>Document</th><th class=\"dummy\"></th><th>Comments</th><th width=\"16\"></th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 13864, 43, false};
@@ -379,7 +379,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 14665, 314, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 43636, 314, true);
+    __w.Write("images/file.png\" width=\"16\" height=\"16\"/></td><td></td><td axis=\"LicensesubdocID\" class=\"dummy\"></td><td axis=\"Comments\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"deldoc\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 14979, 25, false};
@@ -439,7 +439,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 15856, 643, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 43950, 643, true);
+    __w.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add order</a>\r\n<table id=\"orderstable\" class=\"tableList\">\r\n<thead><tr><th></th><th>Order date</th><th># Licenses</th><th>Price per license (");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 16499, 19, false};
@@ -449,7 +449,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 16518, 291, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 44593, 291, true);
+    __w.Write(")</th><th>Order nr</th><th>Comments</th><th>License key</th><th class=\"dummy\"></th><th width=\"16\"></th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 16809, 43, false};
@@ -574,7 +574,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 18048, 590, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 44884, 590, true);
+    __w.Write("images/page_edit.png\" width=\"16\" height=\"16\"/></td><td axis=\"Orderdate\" class=\"date\"></td><td axis=\"Nrlicenses\" class=\"digits\"></td><td axis=\"Priceperlicense\" class=\"tempCurrency\"></td><td axis=\"Ordernumber\"></td><td axis=\"Comments\"></td><td axis=\"Licensekey\"></td><td class=\"dummy\" axis=\"LicensesuborderID\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delorder\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 18638, 25, false};
@@ -597,7 +597,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 18873, 542, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 45474, 542, true);
+    __w.Write("\r\n<div id=\"addsoftware\">\r\n<input type=\"hidden\" id=\"licenseid\" value=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 19415, 30, false};
@@ -607,7 +607,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 19445, 4244, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 46016, 4244, true);
+    __w.Write("\" />\r\n<table id=\"softwarelist\" class=\"tableList\" title=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 23689, 25, false};
@@ -617,13 +617,13 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 23714, 3147, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 50260, 3147, true);
+    __w.Write("Software/licenses/LicenseActions.aspx?action=getsoftwarelist\">\r\n<thead><tr><th></th><th>Software</th><th>Publisher</th><th>Version</th><th>Installations</th><th></th></tr></thead>\r\n<tbody></tbody>\r\n</table>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[1].RenderControl(__w);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 26961, 1063, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 53407, 1063, true);
+    __w.Write("\r\n</div>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 28024, 80, false};
@@ -635,7 +635,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 28104, 736, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 54470, 736, true);
+    __w.Write("\r\n<form> Software <input type=\"text\" class=\"required\" name=\"name\"/> Version <input type=\"text\" name=\"version\"/> Publisher <input type=\"text\" name=\"publisher\"/></form>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 28840, 71, false};
@@ -699,7 +699,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 34431, 4407, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 55206, 4407, true);
+    __w.Write("\r\n<link href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 38838, 25, false};
@@ -709,7 +709,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 38863, 1762, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 59613, 1762, true);
+    __w.Write("drilldown.css\" rel=\"stylesheet\" type=\"text/css\" />\r\n<script type=\"text/javascript\" src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 40625, 25, false};
@@ -719,13 +719,13 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 40650, 1516, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 61375, 1516, true);
+    __w.Write("forms.js\"></script>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[4].RenderControl(__w);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 42266, 540, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 62891, 540, true);
+    __w.Write("\r\n<div class=\"oslist\">\r\n<table id=\"oslist\" class=\"tableList\">\r\n<thead><tr><th></th><th>Operating system</th><th>Total</th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 42806, 2291, false};
@@ -801,7 +801,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 45884, 1467, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 63431, 1467, true);
+    __w.Write("\r\n<div class=\"tabbuttons\"><a class=\"btn savetab\" rel=\"frmos\" href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 47351, 26, false};
@@ -821,7 +821,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 47465, 332, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 64898, 332, true);
+    __w.Write("\">Save</a> <a class=\"btn canceltab\" rel=\"frmos\" href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 47797, 26, false};
@@ -841,7 +841,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 47911, 471, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 65230, 471, true);
+    __w.Write("\">Cancel</a></div>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[5].RenderControl(__w);
@@ -859,7 +859,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 50188, 1120, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 65701, 1120, true);
+    __w.Write("\r\n<div class=\"tabbuttons\">\r\n<a href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 51308, 25, false};
@@ -890,7 +890,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 51538, 591, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 66821, 591, true);
+    __w.Write("images/plus.png\" style=\"padding-top:2px\"/>&nbsp;Add operating system</a>\r\n</div>\r\n<table id=\"ossoftware\" class=\"tableList\">\r\n<thead><tr><th></th><th>Operating system</th><th class=\"dummy\"></th><th width=\"16\"></th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 52129, 43, false};
@@ -962,7 +962,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 52809, 296, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 67412, 296, true);
+    __w.Write("images/os.png\" width=\"16\" height=\"16\"/></td><td axis=\"OS\"></td><td axis=\"OSLicensesubid\" class=\"dummy\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delossoftware\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 53105, 25, false};
@@ -1017,7 +1017,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 53734, 648, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 67708, 648, true);
+    __w.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add order</a>\r\n<table id=\"osorderstable\" class=\"tableList\">\r\n<thead><tr><th></th><th>Order date</th><th># Licenses</th><th>Price per license (");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 54382, 19, false};
@@ -1027,7 +1027,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 54401, 291, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 68356, 291, true);
+    __w.Write(")</th><th>Order nr</th><th>Comments</th><th>License key</th><th class=\"dummy\"></th><th width=\"16\"></th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 54692, 43, false};
@@ -1151,7 +1151,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 55913, 593, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 68647, 593, true);
+    __w.Write("images/page_edit.png\" width=\"16\" height=\"16\"/></td><td axis=\"Orderdate\" class=\"date\"></td><td axis=\"Nrlicenses\" class=\"digits\"></td><td axis=\"Priceperlicense\" class=\"tempCurrency\"></td><td axis=\"Ordernumber\"></td><td axis=\"Comments\"></td><td axis=\"Licensekey\"></td><td class=\"dummy\" axis=\"OSLicensesuborderid\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delosorder\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 56506, 25, false};
@@ -1174,7 +1174,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 56751, 1416, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 69240, 1416, true);
+    __w.Write("\r\n<a href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 58167, 25, false};
@@ -1204,7 +1204,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 58368, 624, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 70656, 624, true);
+    __w.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add document</a>\r\n<table id=\"docstableos\" class=\"tableList\">\r\n<thead><tr><th></th><th>Document</th><th class=\"dummy\"></th><th>Comments</th><th width=\"16\"></th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 58992, 43, false};
@@ -1297,7 +1297,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 59796, 315, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 71280, 315, true);
+    __w.Write("images/file.png\" width=\"16\" height=\"16\"/></td><td></td><td axis=\"LicensesubdocID\" class=\"dummy\"></td><td axis=\"Comments\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delosdoc\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 60111, 25, false};
@@ -1362,7 +1362,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 61336, 1462, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 71595, 1462, true);
+    __w.Write("' });\r\n</script>\r\n<div class=\"tabbuttons\"><a class=\"btn savetab\" rel=\"Form6\" href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 62798, 27, false};
@@ -1382,7 +1382,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 62915, 335, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 73057, 335, true);
+    __w.Write("\">Save</a> <a class=\"btn canceltab\" rel=\"Form6\" href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 63250, 27, false};
@@ -1402,7 +1402,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 63367, 2789, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 73392, 2789, true);
+    __w.Write("\">Cancel</a></div>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[7].RenderControl(__w);
@@ -1420,7 +1420,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 73422, 1402, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 76181, 1402, true);
+    __w.Write("\r\n<a href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 74824, 25, false};
@@ -1450,7 +1450,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 75040, 648, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 77583, 648, true);
+    __w.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add document</a>\r\n<table id=\"docstablesql\" class=\"tableList\">\r\n<thead><tr><th></th><th>Document</th><th class=\"dummy\"></th><th>Comments</th><th width=\"16\"></th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 75688, 43, false};
@@ -1543,7 +1543,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 76492, 313, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 78231, 313, true);
+    __w.Write("images/file.png\" width=\"16\" height=\"16\"/></td><td></td><td axis=\"LicensedocID\" class=\"dummy\"></td><td axis=\"Comments\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delsqldoc\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 76805, 25, false};
@@ -1567,7 +1567,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 77113, 326, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 78544, 326, true);
+    __w.Write("\r\n<div class=\"tabbuttons\">\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 77439, 266, false};
@@ -1672,7 +1672,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 78453, 596, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 78870, 596, true);
+    __w.Write("\r\n</div>\r\n<table id=\"sqlserverorderstable\" class=\"tableList\">\r\n<thead><tr><th></th><th class=\"dummy\"></th><th>Order date</th><th># Servers</th><th>Price/server (");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 79049, 19, false};
@@ -1799,7 +1799,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 80603, 604, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 79466, 604, true);
+    __w.Write("images/page_edit.png\" width=\"16\" height=\"16\"/></td><td class=\"dummy\" axis=\"serverorder\">1</td><td axis=\"Orderdate\" class=\"date\"></td><td axis=\"Nrlicenses\" class=\"digits\"></td><td axis=\"Priceperlicense\" class=\"tempCurrency\"></td><td axis=\"Ordernumber\"></td><td axis=\"Comments\"></td><td class=\"dummy\" axis=\"Licenseorderid\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delsqlorder\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 81207, 25, false};
@@ -1809,7 +1809,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 81232, 690, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 80070, 690, true);
+    __w.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n</tbody>\r\n</table>\r\n<table id=\"sqlorderstable\" class=\"tableList\">\r\n<thead><tr><th></th><th class=\"dummy\"></th><th>Order date</th><th>");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 81922, 138, false};
@@ -2090,7 +2090,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 85152, 604, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 80760, 604, true);
+    __w.Write("images/page_edit.png\" width=\"16\" height=\"16\"/></td><td class=\"dummy\" axis=\"serverorder\">0</td><td axis=\"Orderdate\" class=\"date\"></td><td axis=\"Nrlicenses\" class=\"digits\"></td><td axis=\"Priceperlicense\" class=\"tempCurrency\"></td><td axis=\"Ordernumber\"></td><td axis=\"Comments\"></td><td class=\"dummy\" axis=\"Licenseorderid\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delsqlorder\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 85756, 25, false};
@@ -2113,7 +2113,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 86004, 310, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 81364, 310, true);
+    __w.Write("\r\n<div class=\"tabbuttons\">\r\n<a href=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 86314, 25, false};
@@ -2155,7 +2155,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 86697, 942, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 81674, 942, true);
+    __w.Write("images/info.png\" alt=\"\" title=\"The servers this license covers\"/>\r\n</div>\r\n<table id=\"editsservers\" class=\"tableList\">\r\n<thead><tr><th></th><th>Server</th><th class=\"dummy\"></th><th>Asset</th><th width=\"16\"></th></tr></thead>\r\n<tbody>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 87639, 95, false};
@@ -2240,7 +2240,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 88523, 383, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 82616, 383, true);
+    __w.Write("images/sqlserver16.png\" width=\"16\" height=\"16\"/></td><td axis=\"Name\"></td><td axis=\"SubServerID\" class=\"dummy\"></td><td axis=\"AssetName\"></td><td style=\"text-align: center;\"><a href=\"#\" rel=\"delsqlserver\" class=\"table-action-deletelink\"><img src=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 88906, 25, false};
@@ -2263,7 +2263,7 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 89142, 556, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 82999, 556, true);
+    __w.Write("\r\n<div id=\"addsqlserver\">\r\n<input type=\"hidden\" id=\"licenseid\" value=\"");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 89698, 30, false};
@@ -2273,13 +2273,13 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 89728, 4145, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 83555, 4145, true);
+    __w.Write("\" />\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[8].RenderControl(__w);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 93973, 897, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    WriteUTF8ResourceString(__w, 87700, 897, true);
+    __w.Write("\r\n</div>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 94870, 6, false};

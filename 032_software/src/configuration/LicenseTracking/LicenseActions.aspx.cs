@@ -29,7 +29,7 @@ public partial class configuration_LicenseTracking_LicenseActions : GARTATRO.NoV
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Enums.Permission.ViewSoftware);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewLicenseCompliance);
         
         GARTATRO.CF.LicenseActions.Load(ref currentsymbol, ref Licensetypes, ref Dtresults);        
     }

@@ -22,7 +22,7 @@ namespace ASP {
             
             #line 1 ".\Software\licenses\LicenseActions.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/Software/licenses/LicenseActions.aspx", 48430, 435, true});
-            WriteUTF8ResourceString(__w,34346,435,true);
+            __w.Write("\r\n<table>\r\n<tr>\r\n<td>Price per license: </td>\r\n<td><input type=\"text\" id=\"Priceperlicense\" class=\"required tempCurrency stylish\" name=\"Priceperlicense\" style=\"width:100px\" value=\"");
             
             #line default
             #line hidden
@@ -155,7 +155,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(Dtresults.Rows[0]["Comments"]));
             
             #line 109 ".\Software\licenses\LicenseActions.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/Software/licenses/LicenseActions.aspx", 49724, 364, true});
-            WriteUTF8ResourceString(__w,34781,364,true);
+            __w.Write("</textarea></td>\r\n</tr>\r\n</table>\r\n");
             
             #line default
             #line hidden

@@ -10,7 +10,6 @@ namespace ASP {
     using System.Web.SessionState;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
-    using System.Web.UI.MobileControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     
@@ -35,8 +34,7 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Software/licenses/licensecalc.aspx";
             if ((software_licenses_licensecalc_aspx.@__initialized == false)) {
-                software_licenses_licensecalc_aspx.@__stringResource = this.ReadStringResource();
-                dependencies = new string[6];
+                                dependencies = new string[6];
                 dependencies[0] = "~/Software/licenses/licensecalc.aspx";
                 dependencies[1] = "~/main.master";
                 dependencies[2] = "~/main.master.cs";
@@ -88,7 +86,7 @@ namespace ASP {
                         506,
                         554,
                         true});
-            this.WriteUTF8ResourceString(@__w, 25489, 554, true);
+            @__w.Write("drilldown.css\" rel=\"stylesheet\" type=\"text/css\" />\r\n    <script language=\"javascript\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -106,7 +104,7 @@ namespace ASP {
                         1085,
                         452,
                         true});
-            this.WriteUTF8ResourceString(@__w, 26043, 452, true);
+            @__w.Write("forms.js\" type=\"text/javascript\"></script>\r\n    <script language=\"javascript\" type=\"text/javascript\">\r\n        function click(obj) {\r\n            var tr = $(obj).parent().parent('tr');\r\n            var det = tr.attr('class') == 'ne';\r\n            if (det) {\r\n                tr.attr('class', 'act').siblings('tr').each(function (index) {\r\n                    $(this).attr('class', '');\r\n                    $('.collapserow', this).attr('src', '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -124,7 +122,7 @@ namespace ASP {
                         1562,
                         330,
                         true});
-            this.WriteUTF8ResourceString(@__w, 26495, 330, true);
+            @__w.Write("images/expand.gif');\r\n                    $(this).next().addClass(\"det_r\");\r\n                });\r\n                $('.collapserow', tr).attr('src', '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -160,7 +158,7 @@ namespace ASP {
                         2011,
                         342,
                         true});
-            this.WriteUTF8ResourceString(@__w, 26825, 342, true);
+            @__w.Write("images/expand.gif');\r\n            } else {\r\n                tr.attr('class', 'ne');\r\n                $('.expandrow', tr).attr('src', '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -196,7 +194,7 @@ namespace ASP {
                         2472,
                         391,
                         true});
-            this.WriteUTF8ResourceString(@__w, 27167, 391, true);
+            @__w.Write("images/expand.gif');\r\n            }\r\n        }\r\n    </script>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }
@@ -248,7 +246,7 @@ namespace ASP {
                         2956,
                         416,
                         true});
-            this.WriteUTF8ResourceString(@__w, 27558, 416, true);
+            @__w.Write("\r\n    <div class=\"huge\">\r\n        <h2 class=\"huge\">Software licenses</h2>\r\n        <div class=\"hugecontent\">\r\n        <div id=\"filterbox\"><span id=\"filter\"><input name=\"filterinput\" type=\"text\" id=\"filterinput\" onkeyup=\"tableFilter(this,'ne', '')\" size=\"30\" /></span><img src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -266,7 +264,7 @@ namespace ASP {
                         3397,
                         430,
                         true});
-            this.WriteUTF8ResourceString(@__w, 27974, 430, true);
+            @__w.Write("images/filter.png\" alt=\"\" width=\"14\" height=\"14\" align=\"absbottom\" class=\"liicon\"/></div>\r\n        <table class=\"table3\" style=\"width:100%;\"><tr><td align=\"right\"><strong></strong></td><td align=\"center\" class=\"rightalignedtd\">");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -284,7 +282,7 @@ namespace ASP {
                         3854,
                         354,
                         true});
-            this.WriteUTF8ResourceString(@__w, 28404, 354, true);
+            @__w.Write("</td><td class=\"leftalignedtd\"></td><td align=\"right\" class=\"rightalignedtd\">\r\n            <a class=\"submenu\" target=\"_blank\" href=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -320,7 +318,7 @@ namespace ASP {
                         4327,
                         633,
                         true});
-            this.WriteUTF8ResourceString(@__w, 28758, 633, true);
+            @__w.Write("images/open.gif\" height=\"12px\" align=\"top\" class=\"liicon\" border=\"0\"/>&nbsp;</a></td></tr></table>\r\n        <table class=\"ls-overview\" id=\"licensecalc\" width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n          <tr>\r\n            <th width=\"12\"><img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -338,7 +336,7 @@ namespace ASP {
                         4985,
                         1365,
                         true});
-            this.WriteUTF8ResourceString(@__w, 29391, 1365, true);
+            @__w.Write("images/expand.gif\"/></th>\r\n            <th scope=\"col\" style=\"width: 10px;white-space: nowrap\"></th>\r\n            <th scope=\"col\" style=\"width: 500px;white-space: nowrap\">License</th>\r\n            <th scope=\"col\" style=\"width: 150px;white-space: nowrap\">License type</th>\r\n            <th align=\"right\" scope=\"col\" style=\"width: 70px;white-space: nowrap\">Installed</th>\r\n            <th align=\"right\" scope=\"col\" style=\"width: 70px;white-space: nowrap\">Licensed</th>\r\n            <th align=\"right\" scope=\"col\" style=\"width: 100px;white-space: nowrap\">Price per license</th>\r\n            <th align=\"right\" scope=\"col\" style=\"width: 70px;white-space: nowrap\">Missing</th>\r\n            <th align=\"right\" scope=\"col\" style=\"width: 100px;white-space: nowrap\">Price missing</th>\r\n            <th align=\"left\" scope=\"col\" style=\"width: 100px;white-space: nowrap\">Owner</th>\r\n            <th align=\"left\" scope=\"col\" style=\"width: 100px;white-space: nowrap\">Contact</th>\r\n            <th align=\"left\" scope=\"col\" style=\"width: 10px;white-space: nowrap\">&nbsp;</th>\r\n          </tr>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1008,7 +1006,7 @@ namespace ASP {
                             11319,
                             377,
                             true});
-                this.WriteUTF8ResourceString(@__w, 30756, 377, true);
+                @__w.Write("\r\n                        <tr style=\"display: none\" class=\"det_r\">\r\n                          <td align=\"right\"></td>\r\n                          <td colspan=\"10\"><table class=\"ls-overview\" width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n                            <tr>\r\n                              <td><img src=\"");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -1317,7 +1315,7 @@ namespace ASP {
                         13193,
                         494,
                         true});
-            this.WriteUTF8ResourceString(@__w, 31133, 494, true);
+            @__w.Write("\r\n                        <tr class=\"ls-last-child\">\r\n                          <td><br /></td>\r\n                          <th scope=\"row\">&nbsp;</th>\r\n                          <th align=\"right\" scope=\"row\" class=\"lef\">Total</th>\r\n                          <td></td><td></td><td></td><td></td>\r\n                          <td align=\"right\" class=\"lef\" id=\"missingtotal\">");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1481,7 +1479,7 @@ namespace ASP {
                         14383,
                         497,
                         true});
-            this.WriteUTF8ResourceString(@__w, 31627, 497, true);
+            @__w.Write("</td>\r\n                          <td colspan=\"3\" class=\"som\">&nbsp;</td>\r\n                        </tr>\r\n        </table>\r\n        </div>\r\n    </div>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }
@@ -1512,7 +1510,6 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(software_licenses_licensecalc_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(software_licenses_licensecalc_aspx.@__fileDependencies);
             this.Request.ValidateInput();

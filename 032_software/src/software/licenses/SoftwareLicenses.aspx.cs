@@ -32,7 +32,7 @@ public partial class Software_licenses_SoftwareLicenses : NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Permission.EditSettings);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditLicenseCompliance);
         LicenseTracking.LoadSoftwareLicences(ref TblLicenses);
     }
 }

@@ -43,7 +43,7 @@ namespace ASP
                 writer.Write("</option>\r\n                        ");
             }
 
-            WriteUTF8ResourceString(writer, 35145, 334, true);
+            writer.Write("\r\n</select></td>\r\n</tr>\r\n<tr>\r\n<td>License type comments: </td>\r\n<td><textarea name=\"LicenseTypeComments\" cols=\"30\" class=\"stylish\" rows=\"2\" id=\"LicenseTypeCommentsSQL\" style=\"width:320px\">");
             writer.Write(HttpUtility.HtmlEncode(product["LicenseTypeComments"]));
             writer.Write("</textarea></td>\r\n               \r\n                </tr>\r\n                <tr ");
             if (licenseType != "4")
@@ -154,7 +154,7 @@ namespace ASP
             writer.Write(HttpUtility.HtmlEncode(product["LicenseOwner"]));
             writer.Write("\" name=\"LicenseOwner\" /></td>\r\n            \r\n                </tr>\r\n                <tr>\r\n                  <td>Comments: </td>\r\n                  <td><textarea name=\"Comments\" cols=\"30\" class=\"stylish\" rows=\"4\" id=\"Textarea2\" style=\"width:320px\">");
             writer.Write(HttpUtility.HtmlEncode(product["Comments"]));
-            WriteUTF8ResourceString(writer, 35479, 386, true);
+            writer.Write("</textarea></td>\r\n</tr>\r\n</tbody>\r\n</table>\r\n");
         }
     }
 }

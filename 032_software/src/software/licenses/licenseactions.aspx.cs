@@ -21,7 +21,6 @@ namespace ASP
             AppRelativeVirtualPath = "~/Software/licenses/LicenseActions.aspx";
             if (!__initialized)
             {
-                __stringResource = ReadStringResource();
                 string[] dependencies = new string[]
                 {
                     "~/Software/licenses/LicenseActions.aspx",
@@ -46,7 +45,7 @@ namespace ASP
 
         private void __Renderfrmlicense(HtmlTextWriter __w, Control parameterContainer)
         {
-            WriteUTF8ResourceString(__w, 32124, 436, true);
+            __w.Write("\r\n<table>\r\n<tr>\r\n<td>Price per license: </td>\r\n<td><input type=\"text\" id=\"Priceperlicense\" class=\"required tempCurrency stylish\" name=\"Priceperlicense\" style=\"width:100px\" value=\"");
             __w.Write(FormatCurrency(Dtresults.Rows[0]["Priceperlicense"].ToString(), currentsymbol));
             __w.Write("\" />\r\n              ");
             __w.Write(HttpUtility.HtmlEncode(currentsymbol));
@@ -64,7 +63,7 @@ namespace ASP
                 __w.Write(HttpUtility.HtmlEncode(licenseType["LicenseTypeName"]));
                 __w.Write("</option>\r\n  \r\n                    ");
             }
-            WriteUTF8ResourceString(__w, 32560, 309, true);
+            __w.Write("\r\n</select></td>\r\n</tr>\r\n<tr>\r\n<td>License type comments: </td>\r\n<td><textarea name=\"LicenseTypeComments\" cols=\"30\" class=\"stylish\" rows=\"2\" id=\"LicenseTypeComments\" style=\"width:320px\">");
             __w.Write(HttpUtility.HtmlEncode(Dtresults.Rows[0]["LicenseTypeComments"]));
             __w.Write("</textarea></td>\r\n               \r\n            </tr>\r\n            <tr>\r\n                <td><label for=\"LicenseContract\">License contract: </label></td>\r\n                <td><input type=\"checkbox\" id=\"LicenseContract\" name=\"LicenseContract\" ");
             if (bool.Parse(Dtresults.Rows[0]["LicenseContract"].ToString()))
@@ -85,7 +84,7 @@ namespace ASP
             __w.Write(HttpUtility.HtmlEncode(Dtresults.Rows[0]["LicenseOwner"]));
             __w.Write("\" name=\"LicenseOwner\" /></td>\r\n               \r\n            </tr>\r\n            <tr>\r\n              <td>Comments: </td>\r\n              <td><textarea name=\"Comments\" cols=\"30\" class=\"stylish\" rows=\"4\" id=\"Comments\" style=\"width:320px\">");
             __w.Write(HttpUtility.HtmlEncode(Dtresults.Rows[0]["Comments"]));
-            WriteUTF8ResourceString(__w, 32869, 419, true);
+            __w.Write("</textarea></td>\r\n</tr>\r\n</table>\r\n");
         }
 
         private static MethodInfo __PageInspector_LoadHelper(string helperName)

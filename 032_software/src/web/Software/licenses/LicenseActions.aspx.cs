@@ -1,5 +1,4 @@
 namespace ASP {
-    using Ralvorix;
     using System;
     using System.Diagnostics;
     using System.IO;
@@ -187,7 +186,7 @@ namespace ASP {
                         ((int)(30598)),
                         ((int)(275)),
                         true});
-            base.WriteUTF8ResourceString(__w, 33288, 275, true);
+            __w.Write("</label></td>\r\n<td><input type=\"text\" id=\"Nrlicenses\" name=\"Nrlicenses\" class=\"required digits\" /></td>\r\n</tr>\r\n<tr>\r\n<td><label>");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -366,7 +365,7 @@ namespace ASP {
                         ((int)(31973)),
                         ((int)(374)),
                         true});
-            base.WriteUTF8ResourceString(__w, 33563, 374, true);
+            __w.Write("</label></td>\r\n<td><input type=\"text\" id=\"Priceperlicense\" name=\"Priceperlicense\" class=\"required tempCurrency\" /></td>\r\n</tr>\r\n<tr>\r\n<td><label>Order date: </label></td>\r\n<td><input type=\"text\" class=\"datepicker required\" id=\"Orderdate\" name=\"Orderdate\" value=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -384,7 +383,7 @@ namespace ASP {
                         ((int)(32413)),
                         ((int)(409)),
                         true});
-            base.WriteUTF8ResourceString(__w, 33937, 409, true);
+            __w.Write("\" /></td>\r\n</tr>\r\n<tr>\r\n<td><label>Order number: </label></td>\r\n<td><input type=\"text\" id=\"Ordernumber\" name=\"Ordernumber\" /></td>\r\n</tr>\r\n<tr>\r\n<td><label>Comments: </label></td>\r\n<td><textarea id=\"Comments\" name=\"Comments\" rows=\"3\" cols=\"30\"></textarea></td>\r\n</tr>\r\n");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

@@ -441,7 +441,7 @@ namespace GARTATRO.CF
                 var licenseId = int.Parse(context.Request["id"]);
 
                 var serializer = new JavaScriptSerializer();
-                var soft = (Array)serializer.Deserialize(context.Request["selected"], Type.GetType("Array"));
+                var soft = (Array)serializer.DeserializeObject(context.Request["selected"]);
 
                 var newOss = new List<string>();
                 var message = "";
@@ -1219,7 +1219,7 @@ namespace GARTATRO.CF
                 var id = int.Parse(context.Request["id"]);
 
                 var serializer = new JavaScriptSerializer();
-                var arr = (Array)serializer.Deserialize(context.Request["selected"], Type.GetType("Array"));
+                var arr = (Array)serializer.DeserializeObject(context.Request["selected"]);
 
                 var message = "";
                 var success = 0;
@@ -2400,7 +2400,7 @@ namespace GARTATRO.CF
                 int id = int.Parse(context.Request["id"]);
 
                 var serializer = new JavaScriptSerializer();
-                var arr = (Array)serializer.Deserialize(context.Request["selected"], Type.GetType("Array"));
+                var arr = (Array)serializer.DeserializeObject(context.Request["selected"]);
 
                 foreach (object row in arr)
                 {

@@ -1,0 +1,37 @@
+<%@ Page MasterPageFile="~/Software/Software.master" Language="C#" Inherits="Software_licenses_SoftwareLicenses" AutoEventWireup="true" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%-- Software licenses: no markup of this page stands in the first commit; written in its plainest form, as its twin
+     WindowsLicenses.aspx is, from its code-behind (TblLicenses: tblLicenses with its licence type) --%>
+<asp:Content ID="Content1" runat="server" ContentPlaceHolderID="MainContent">
+<div style="padding-left: 10px;">
+    <div class="configbar" style="height: 21px;">Software Licenses</div>
+    <div class="content">
+        <div>
+           <a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=addsoftware&amp;id=-1&amp;to=licenses" title="add License" class="btn AddForm addlicenses" rel="tbllicenses">Add new License</a> &nbsp; <a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/licensecalc.aspx" title="License report" class="btn">License report</a>
+        </div>
+    <table cellpadding="6" cellspacing="0" class="tableList" id="softwarelicenses">
+        <thead>
+            <tr>
+                <th>License Name</th>
+                <th>License type</th>
+                <th>Price per license</th>
+                <th>Owner</th>
+                <th>Contact</th>
+                <th>Expiration</th>
+            </tr>
+        </thead>
+        <tbody>
+        <% foreach (System.Data.DataRow drs in TblLicenses.Rows) { %>
+            <tr id="license<%= drs["LicenseidID"] %>">
+                <td axis="softwareName"><a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=getinfo&amp;id=<%= drs["LicenseidID"] %>"><%= HttpUtility.HtmlEncode(drs["softwareName"]) %></a></td>
+                <td><%= HttpUtility.HtmlEncode(drs["LicenseTypeName"]) %></td>
+                <td><%= HttpUtility.HtmlEncode(drs["Priceperlicense"]) %></td>
+                <td><%= HttpUtility.HtmlEncode(drs["LicenseOwner"]) %></td>
+                <td><%= HttpUtility.HtmlEncode(drs["LicenseContact"]) %></td>
+                <td><%= HttpUtility.HtmlEncode(drs["LicenseExpiration"]) %></td>
+            </tr>
+        <% } %>
+        </tbody>
+    </table>
+    </div>
+</div>
+</asp:Content>
