@@ -194,11 +194,9 @@ namespace GARTATRO.WS
                     }
                 }
             }
-            else
-            {
-                if( !( customfieldsshown.Contains("124") ||  customfieldsshown.Contains("117") )   )
-                    customfieldsshown.Add("124");
-            }
+            // every list shows the subject (FilterType.Subject) or the ticket details (FilterType.TicketDetails)
+            if( !( customfieldsshown.Contains("124") ||  customfieldsshown.Contains("117") )   )
+                customfieldsshown.Add("124");
             
             
         }

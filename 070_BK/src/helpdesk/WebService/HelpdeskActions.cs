@@ -422,9 +422,9 @@ namespace GARTATRO.WS
                             // If filter "notread" or "unanwered" does not exist
                             if (!filtertable.AsEnumerable().Any(a => (a["type"] + "" == "8" && a["itemid"] + "" == "2-2") || (a["type"] + "" == "8" && a["itemid"] + "" == "2-1")))
                             {
-                                if (filtertable.AsEnumerable().Any(a => a["type"] + "" == "8" && int.Parse((string)a["itemid"]) >= 0))
+                                if (filtertable.AsEnumerable().Any(a => a["type"] + "" != "8" || int.Parse((string)a["itemid"]) >= 0))
                                 {
-                                    filtertable = filtertable.AsEnumerable().Where(a => a["type"] + "" == "8" && int.Parse((string)a["itemid"]) >= 0).CopyToDataTable();
+                                    filtertable = filtertable.AsEnumerable().Where(a => a["type"] + "" != "8" || int.Parse((string)a["itemid"]) >= 0).CopyToDataTable();
                                 }
                                 else
                                 {

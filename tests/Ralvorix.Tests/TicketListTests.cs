@@ -1,0 +1,91 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The helpdesk's ticket list /helpdesk/Tickets.aspx?fid=&lt;tab&gt; (HelpdeskActions.AllTickets for the master's filter
+    /// tab) and the start page's links ?tst=&lt;state&gt;, on the running site, as the built-in admin (a portal user, no agent).</summary>
+    [Collection("site")]
+    public class TicketListTests
+    {
+        readonly Site site;
+        public TicketListTests(Site site) { this.site = site; }
+
+        HttpClient LoggedIn()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            // as a person's browser: the list's state and priority styles read the user agent (GetStyle)
+            browser.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:115.0) Gecko/20100101 Firefox/115.0");
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        // a ticket as the helpdesk makes one: the ticket, its description, its creation in the history, its team
+        long NewTicket(string subject, int state, long userid)
+        {
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, " + state + ", 1, " + userid + ", 1, 0)");
+            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
+            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", " + userid + ", 'About " + subject + "', 3)");
+            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
+            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
+            site.Execute("INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
+            return tid;
+        }
+
+        string List(HttpClient browser, string path)
+        {
+            var page = site.Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        static string Row(string html, long tid) => Regex.Match(html, "<tr data-descr=\"\" data-id=\"" + tid + "\".*?</p>", RegexOptions.Singleline).Value;
+
+        [Fact]
+        public void AdminSeesItsOpenTicketsInItsTabAndClosedOnesThroughTheLink()
+        {
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            long open = NewTicket("Monitor flickers", 3, userid);
+            long closed = NewTicket("Mouse replaced", 1, userid);
+
+            var browser = LoggedIn();
+            string html = List(browser, "/helpdesk/Tickets.aspx?fid=0");
+            Assert.Contains("<h2 id=\"ticketstitle\" data-id=\"0\">My tickets</h2>", html);
+            // the default tab: the admin's tickets in every state but Closed
+            long amount = (long)site.Scalar("SELECT COUNT(*) FROM htblticket t JOIN htblticketteam m ON m.ticketid = t.ticketid WHERE t.fromuserid = " + userid + " AND t.ticketstateid <> 1");
+            Assert.Contains("<table id=\"ticketstable\" class=\"ticketstable\" data-amount=\"" + amount + "\">", html);
+            string row = Row(html, open);
+            Assert.Contains(">In progress</span>", row);
+            Assert.Contains("class=\"subject\" title=\"Monitor flickers\">Monitor flickers</a>", row);
+            Assert.Equal("", Row(html, closed));
+
+            // the start page's "My closed tickets": a tab of the Closed state
+            var link = site.Get(browser, "/helpdesk/Tickets.aspx?tst=1");
+            Assert.Equal(HttpStatusCode.Found, link.StatusCode);
+            html = List(browser, link.Headers.Location.ToString());
+            Assert.Contains(">Closed</span>", Row(html, closed));
+            Assert.Contains("class=\"subject\" title=\"Mouse replaced\">Mouse replaced</a>", Row(html, closed));
+            Assert.Equal("", Row(html, open));
+        }
+
+        [Fact]
+        public void TheDefaultTabKeepsItsStatesWhenTheNextLoginRestoresIt()
+        {
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            long closed = NewTicket("Old phone returned", 1, userid);
+            List(LoggedIn(), "/helpdesk/Tickets.aspx?fid=0");
+            // the tab was saved with its state filters (Open, In progress, Awaiting user) ...
+            Assert.Contains("[\"0\",\"2\"],[\"0\",\"3\"],[\"0\",\"4\"]", (string)site.Scalar("SELECT filterdata FROM htblsavedcustomfilters WHERE userid = " + userid + " ORDER BY sortorder LIMIT 1"));
+            // ... and the next session, whose login restores it, still leaves the closed ticket out
+            string html = List(LoggedIn(), "/helpdesk/Tickets.aspx?fid=0");
+            Assert.Contains("id=\"ticketstable\"", html);
+            Assert.Equal("", Row(html, closed));
+        }
+    }
+}
