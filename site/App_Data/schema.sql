@@ -232,10 +232,15 @@ CREATE TABLE htblemailsetup (
     emailprefix nvarchar(50) DEFAULT '',
     interfacelinkhostname nvarchar(250) DEFAULT '',
     timeout int DEFAULT 100,
-    addnewclient bit DEFAULT 1,
+    addnewclient int DEFAULT 1,
     cannotaddclient bit DEFAULT 0,
     rejectunknownid bit DEFAULT 0,
-    personalfooter bit DEFAULT 0
+    personalfooter bit DEFAULT 0,
+    -- helpdesk e-mail configuration
+    footer ntext DEFAULT '',
+    accepteddomains nvarchar(4000) DEFAULT '',
+    cannotaddclienttext ntext DEFAULT '',
+    threshold int DEFAULT 0
 );
 CREATE TABLE htblemailtemplates (
     templateid INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -133,6 +133,20 @@ namespace GARTATRO
         }
 
         // True when the list has items.
+        /// <summary>The number that a request value holds, 0 where it holds none.</summary>
+        public static int MakeInt(object value)
+        {
+            int i;
+            int.TryParse(Convert.ToString(value), out i);
+            return i;
+        }
+
+        /// <summary>A request value as a string, "" where it is missing.</summary>
+        public static string MakeString(object value)
+        {
+            return Convert.ToString(value) ?? "";
+        }
+
         public static bool NotEmpty<T>(IEnumerable<T> list)
         {
             return list != null && list.Any();

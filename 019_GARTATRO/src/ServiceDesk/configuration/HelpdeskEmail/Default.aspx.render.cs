@@ -5,8 +5,7 @@ using System.Web.UI;
 
 namespace ASP
 {
-    [System.Runtime.CompilerServices.CompilerGlobalScope]
-    public partial class configuration_helpdeskemail_default_aspx : global::configuration_HelpdeskSetup_Default, IHttpHandler
+    public partial class configuration_helpdeskemail_default_aspx : global::configuration_HelpdeskEmail_Default, IHttpHandler
     {
         private void __RenderContent2(HtmlTextWriter writer, Control parameterContainer)
         {
@@ -31,13 +30,13 @@ namespace ASP
             }
             writer.Write("\r\n                </select>\r\n            </td>\r\n            <td>\r\n                <img class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 217630, 1196, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1The E-mail account used for outgoing mail by default.\"/>\r\n            </td>\r\n        </tr>\r\n    </table>\r\n    <a href=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=addemailaccount\" rel=\"emailaccounts\" class=\"btn AddForm\" title=\"Add E-mail account\"><img src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add E-mail account</a>\r\n    <a href=\"#\" id=\"testemailsettings\" class=\"btn\" style=\"width: 45px; display:none; margin-left: 10px;\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 218826, 715, true);
+            writer.Write("images/email.png\" width=\"16\" height=\"16\"/>&nbsp;Test</a>\r\n    <table id=\"emailaccounts\" class=\"configtable\" width=\"100%\">\r\n        <thead><tr><th></th><th class=\"dummy\">ID</th><th>Display name</th><th>Incoming</th><th>Outgoing</th><th>Last check</th><th class=\"emailaccountsTablePasswordHash\">Password</th><th></th><th></th><th></th></tr></thead>\r\n        <tbody>");
             foreach (DataRow account in DsEmailAccounts.Rows)
             {
                 writer.Write("\r\n                <tr>\r\n                    <td><img alt=\"\" src=\"");
@@ -81,11 +80,11 @@ namespace ASP
             }
             writer.Write("\r\n            <tr class=\"dummy\">\r\n                <td class=\"lock\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 219541, 519, true);
+            writer.Write("images/globe-green.png\" width=\"16\" height=\"16\"/></td>\r\n                <td class=\"dummy lock\" axis=\"accountid\"></td>\r\n                <td axis=\"displayname\"></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                <td class=\"lock\" style=\"text-align: center;\"><a href=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=deleteemailaccount\" rel=\"deleteemailaccount\" class=\"table-action-deletelink\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 220060, 260, true);
+            writer.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n            </tr>\r\n        </tbody>\r\n    </table>\r\n    <span class=\"warning\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/warning.gif\">\r\n        Do not use these E-mail accounts for other purposes.\r\n    </span>\r\n    \r\n    ");
 
@@ -94,7 +93,7 @@ namespace ASP
             {
                 writer.Write("display: none;");
             }
-            base.WriteUTF8ResourceString(writer, 220320, 264, true);
+            writer.Write("\" id=\"changemailserver\">\r\n            <tr>\r\n                <td><label>Scanning server that sends and receives mail:</label></td>\r\n                <td>\r\n                    <select id=\"servername\" name=\"servername\" class=\"stylish\">");
             foreach (DataRow server in scanservers.Rows)
             {
                 writer.Write("\r\n                            <option value=\"");
@@ -110,19 +109,19 @@ namespace ASP
             }
             writer.Write("\r\n                    </select>\r\n                </td>\r\n                <td>\r\n                    <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 220584, 403, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1The scanning server that connects to the mail servers.\"/>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n        <table>\r\n            <tr>\r\n                <td>\r\n                    <label>Don't send e-mails:&nbsp;<input type=\"checkbox\" id=\"disableemails\" name=\"disableemails\" ");
             writer.Write(ConvertChecked(DsSetup["disablenoteemails"].ToString()));
             writer.Write("/></label>\r\n                </td>\r\n                <td>\r\n                    <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 220987, 599, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1No e-mails are sent for new notes.\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <label>Connection timeout:&nbsp;<input type=\"text\" id=\"timeout\" name=\"timeout\" class=\"stylish\" style=\"width: 50px;\" value=\"");
             writer.Write(HttpUtility.HtmlEncode(DsSetup["timeout"]));
             writer.Write("\"/>&nbsp;seconds</label>\r\n                </td>\r\n                <td>\r\n                    <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 221586, 452, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1Time after which a connection to a mail server is given up.\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td>\r\n                    <label>E-mail prefix:&nbsp;<input type=\"text\" id=\"emailprefix\" name=\"emailprefix\" class=\"stylish\" value=\"");
             writer.Write(HttpUtility.HtmlEncode(DsSetup["emailprefix"]));
             writer.Write("\"/></label>\r\n                </td>\r\n                <td>\r\n                    <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 222038, 484, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1Text before the ticket ID in the subject of ticket e-mails.\"/>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n    </div>\r\n");
 
             writer.Write("\r\n    <div class=\"configbar\">Incoming mail</div>\r\n\r\n    <div class=\"hdemailsettings\">\r\n        <label>When the ID in the subject is not recognized:</label>\r\n        <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
@@ -138,9 +137,9 @@ namespace ASP
             {
                 writer.Write("checked=\"checked\"");
             }
-            base.WriteUTF8ResourceString(writer, 222522, 307, true);
+            writer.Write("/></td>\r\n                <td><label for=\"rejectunknownid0\">Make new ticket</label></td>\r\n            </tr>\r\n        </table>\r\n        <label>Allow user when E-mail address not found:</label>\r\n        <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 222829, 541, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1Whether an E-mail from an unknown address may create a new user.\"/>\r\n        <br/>\r\n        <table style=\"margin-left: 15px;\">\r\n            <tr>\r\n                <td><input style=\"margin: 0px;\" id=\"addnewclient1\" name=\"addnewclient\" value=\"1\" type=\"radio\" ");
             if (DsSetup["addnewclient"].ToString() == "1")
             {
                 writer.Write("checked=\"checked\"");
@@ -193,12 +192,12 @@ namespace ASP
                 writer.Write(HttpUtility.HtmlEncode(DsFilters.Rows[filterIndex]["filter"]));
                 writer.Write("\" class=\"filter stylish\"></td>\r\n                            <td><a href=\"#\" class=\"delfilter\"><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(writer, 223370, 322, true);
+                writer.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n                        </tr>");
                 filterIndex++;
             }
             writer.Write("\r\n        </table>\r\n        <a class=\"btn addfilter\" data-type=\"1\" style=\"margin-left: 30px; margin-bottom: 15px; margin-top: 7px;\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 223692, 297, true);
+            writer.Write("images/plusbl.png\" align=\"absbottom\" width=\"10\" height=\"10\" style=\"padding-top: 2px;\"/>&nbsp;Add filter</a>\r\n        <br class=\"clear\"/>\r\n\r\n        <label>Ignored attachment filters (regular expressions):</label>\r\n        <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1All attachments in E-mails which match one of these regular expressions will not be saved to the web server.\"/>\r\n        <br/>\r\n        <table id=\"filters2\">\r\n            ");
             while (filterIndex < DsFilters.Rows.Count && DsFilters.Rows[filterIndex]["type"].ToString() == "2")
@@ -209,12 +208,12 @@ namespace ASP
                 writer.Write(HttpUtility.HtmlEncode(DsFilters.Rows[filterIndex]["filter"]));
                 writer.Write("\" class=\"filter stylish\"></td>\r\n                            <td><a href=\"#\" class=\"delfilter\"><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(writer, 223989, 345, true);
+                writer.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n                        </tr>");
                 filterIndex++;
             }
             writer.Write("\r\n        </table>\r\n        <a class=\"btn addfilter\" data-type=\"2\" style=\"margin-left: 30px; margin-bottom: 15px; margin-top: 7px;\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 224334, 294, true);
+            writer.Write("images/plusbl.png\" align=\"absbottom\" width=\"10\" height=\"10\" style=\"padding-top: 2px;\"/>&nbsp;Add filter</a>\r\n        <br class=\"clear\"/>\r\n\r\n        <label>Ignored content filters (regular expressions):</label>\r\n        <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1All E-mails which content matches one of these regular expressions will be ignored.\"/>\r\n        <br/>\r\n        <table id=\"filters3\">\r\n            ");
             while (filterIndex < DsFilters.Rows.Count && DsFilters.Rows[filterIndex]["type"].ToString() == "3")
@@ -225,14 +224,14 @@ namespace ASP
                 writer.Write(HttpUtility.HtmlEncode(DsFilters.Rows[filterIndex]["filter"]));
                 writer.Write("\" class=\"filter stylish\"></td>\r\n                            <td><a href=\"#\" class=\"delfilter\"><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(writer, 224628, 345, true);
+                writer.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n                        </tr>");
                 filterIndex++;
             }
             writer.Write("\r\n        </table>\r\n        <a class=\"btn addfilter\" data-type=\"3\" style=\"margin-left: 30px; margin-bottom: 15px; margin-top: 7px;\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 224973, 291, true);
+            writer.Write("images/plusbl.png\" align=\"absbottom\" width=\"10\" height=\"10\" style=\"padding-top: 2px;\"/>&nbsp;Add filter</a>\r\n        <br class=\"clear\"/>\r\n\r\n        <label>Ignored sender filters (regular expressions):</label>\r\n        <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 225264, 277, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1All E-mails from senders matching one of these regular expressions will be ignored.\"/>\r\n        <br/>\r\n        <table id=\"filters4\">\r\n            ");
             while (filterIndex < DsFilters.Rows.Count && DsFilters.Rows[filterIndex]["type"].ToString() == "4")
             {
                 writer.Write("\r\n                        <tr data-id=\"");
@@ -241,7 +240,7 @@ namespace ASP
                 writer.Write(HttpUtility.HtmlEncode(DsFilters.Rows[filterIndex]["filter"]));
                 writer.Write("\" class=\"filter stylish\"></td>\r\n                            <td><a href=\"#\" class=\"delfilter\"><img alt=\"\" src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(writer, 225541, 345, true);
+                writer.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n                        </tr>");
                 filterIndex++;
             }
             writer.Write("\r\n        </table>\r\n        <a class=\"btn addfilter\" data-type=\"4\" style=\"margin-left: 30px; margin-bottom: 15px; margin-top: 7px;\"><img alt=\"\" src=\"");
@@ -256,7 +255,7 @@ namespace ASP
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px;\"/>&nbsp;Add rule</a>\r\n    <img align=\"absmiddle\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 225886, 1138, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1Rules applied to incoming E-mails, in this order.\"/>\r\n    <table id=\"tbldispatching\" class=\"configtable\" width=\"100%\">\r\n        <thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Description</th><th>Order</th><th>Enabled</th><th>Stop dispatching</th><th></th><th></th></tr></thead>\r\n        <tbody>");
             foreach (DataRow rule in DsRules.Rows)
             {
                 writer.Write("\r\n                <tr>\r\n                    <td><img alt=\"\" src=\"");
@@ -293,7 +292,7 @@ namespace ASP
             }
             writer.Write("\r\n\r\n                <tr class=\"dummy\">\r\n                    <td><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 227024, 443, true);
+            writer.Write("images/application--arrow.png\" width=\"16\" height=\"16\"/></td>\r\n                    <td class=\"dummy lock\" axis=\"ruleid\"></td>\r\n                    <td axis=\"name\"></td>\r\n                    <td axis=\"description\"></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td class=\"lock\" style=\"text-align: center;\"><a href=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=deleterule\" rel=\"deleterule\" class=\"table-action-deletelink\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
@@ -305,7 +304,7 @@ namespace ASP
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px;\"/>&nbsp;Add rule</a>\r\n    <img align=\"absmiddle\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 227467, 1039, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1Open tickets in these states that get no reply are followed up, set to close pending and closed.\"/>\r\n    <table id=\"tblautomaticclose\" class=\"configtable\" width=\"100%\">\r\n        <thead><tr><th></th><th class=\"dummy\">ID</th><th>States</th><th>Types</th><th>First follow-up</th><th>Mail</th><th>Message</th><th>Close pending</th><th>Mail</th><th>Message</th><th>Closed</th><th></th><th></th></tr></thead>\r\n        <tbody>");
             foreach (DataRow autoClose in DsAutomaticClose.Rows)
             {
                 writer.Write("\r\n                <tr>\r\n                    <td valign=\"top\"><img alt=\"\" src=\"");
@@ -367,23 +366,23 @@ namespace ASP
             }
             writer.Write("\r\n\r\n                <tr class=\"dummy\">\r\n                    <td valign=\"top\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 228506, 787, true);
+            writer.Write("images/tick.png\" width=\"16\" height=\"16\"/></td>\r\n                    <td class=\"dummy lock\" axis=\"autocloseid\"></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td class=\"lock\" style=\"text-align: center;\"><a href=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=deleteautomaticclose\" rel=\"deleteautomaticclose\" class=\"table-action-deletelink\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n                </tr>\r\n        </tbody>\r\n    </table>\r\n    <br class=\"clear\" />\r\n\r\n    ");
 
-            base.WriteUTF8ResourceString(writer, 229293, 355, true);
+            writer.Write("\r\n    <div class=\"configbar\">Outgoing mail</div>\r\n\r\n    <div class=\"hdemailsettings\">\r\n        <table>\r\n            <tr>\r\n                <td>\r\n                    <label>Threshold:&nbsp;<input type=\"text\" id=\"threshold\" name=\"threshold\" class=\"stylish\" style=\"width: 50px;\" value=\"");
             writer.Write(HttpUtility.HtmlEncode(DsSetup["threshold"]));
             writer.Write("\"/></label>\r\n                </td>\r\n                <td>\r\n                    <img class=\"infoImageBalloon\" style=\"cursor: help; margin-top: -6px;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 229648, 521, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1Threshold of the outgoing mail.\"/>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n        <label>Global E-mail signature:</label>\r\n        <div id=\"footerhtml\" contenteditable=\"true\" style=\"border: solid 1px #ccc; min-height: 60px; padding: 5px;\">");
             writer.Write(DsSetup["footer"].ToString());
             writer.Write("</div>\r\n        <textarea style=\"display: none;\" id=\"footer\" name=\"footer\" rows=\"5\" cols=\"100\">");
             writer.Write(HttpUtility.HtmlEncode(DsSetup["footer"]));
-            base.WriteUTF8ResourceString(writer, 230169, 440, true);
+            writer.Write("</textarea>\r\n        <br class=\"clear\"/>\r\n        <label>Signature to show:</label>\r\n        <img align=\"absbottom\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 230609, 339, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1Which signature is added to outgoing E-mails.\"/>\r\n        <table style=\"margin-left: 15px;\">\r\n            <tr>\r\n                <td valign=\"top\"><input type=\"radio\" id=\"footertype1\" name=\"footertype\" value=\"1\" style=\"margin: 0px;\" ");
             if (DsSetup["footertype"].ToString() == "1")
             {
                 writer.Write("checked=\"checked\"");
@@ -393,7 +392,7 @@ namespace ASP
             {
                 writer.Write("checked=\"checked\"");
             }
-            base.WriteUTF8ResourceString(writer, 230948, 269, true);
+            writer.Write("/></td>\r\n                <td><label for=\"footertype3\">Personal signature for personal tickets only</label></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\"><input type=\"radio\" id=\"footertype2\" name=\"footertype\" value=\"2\" style=\"margin: 0px;\" ");
             if (DsSetup["footertype"].ToString() == "2")
             {
                 writer.Write("checked=\"checked\"");
@@ -406,7 +405,7 @@ namespace ASP
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add Template</a>\r\n        <img align=\"absmiddle\" class=\"infoImageBalloon\" style=\"cursor: help;\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 231217, 958, true);
+            writer.Write("images/unknown16.png\" width=\"16\" height=\"16\" rel=\"1Templates of the E-mails sent for tickets.\"/>\r\n        <table id=\"tbltemplates\" class=\"configtable\" width=\"100%\">\r\n            <thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Reply type</th><th>States</th><th>Types</th><th>Priorities</th><th>Add note to history</th><th>Enabled</th><th></th><th></th><th></th></tr></thead>\r\n            <tbody>");
             foreach (DataRow template in DsTemplates.Rows)
             {
                 writer.Write("\r\n                    <tr>\r\n                        <td><img src=\"");
@@ -452,7 +451,7 @@ namespace ASP
             }
             writer.Write("\r\n                    <tr class=\"dummy\">\r\n                        <td><img src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(writer, 232175, 480, true);
+            writer.Write("images/document-template.png\" width=\"16\" height=\"16\" /></td>\r\n                        <td axis=\"templateid\" class=\"dummy lock\"></td>\r\n                        <td axis=\"name\"></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                        <td><a href=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=changetemplatetext\" class=\"changetemplate\"><img src=\"");
             writer.Write(GARTATRO.General.PathPrefix());

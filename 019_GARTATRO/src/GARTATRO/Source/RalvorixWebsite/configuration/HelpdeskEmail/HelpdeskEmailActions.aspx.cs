@@ -1,4 +1,5 @@
 using System;
+using GARTATRO;
 
 public partial class configuration_HelpdeskEmail_HelpdeskEmailActions : System.Web.UI.Page
 {
@@ -6,6 +7,7 @@ public partial class configuration_HelpdeskEmail_HelpdeskEmailActions : System.W
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        GARTATRO.CF.HelpdeskEmailActions.Load(sender, e);
     }
 
     protected void saveEmailAccount1_Click(object sender, EventArgs e)
