@@ -3,12 +3,8 @@ namespace ASP
     using System;
     using System.Web;
     using System.Web.UI;
-    using System.Web.HtmlControls;
     using System.Web.Security;
     using System.Web.Profile;
-    using System.Web.DynamicData;
-    using System.Data.Linq;
-    [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
     public partial class configuration_helpdeskusers_helpdeskusersactions_aspx : configuration_HelpdeskUsers_HelpdeskUsersActions, IHttpHandler
     {
         

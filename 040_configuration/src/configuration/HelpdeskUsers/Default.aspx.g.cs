@@ -11,7 +11,7 @@ namespace ASP {
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_helpdeskusers_default_aspx : global::configuration_HelpdeskUsers_Default, global::System.Web.IHttpHandler {
+    public class configuration_helpdeskusers_default_aspx : global::configuration_HelpdeskUsers_Default, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -24,7 +24,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/HelpdeskUsers/Default.aspx";
             if ((global::ASP.configuration_helpdeskusers_default_aspx.@__initialized == false)) {
-                global::ASP.configuration_helpdeskusers_default_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[5];
                 dependencies[0] = "~/configuration/HelpdeskUsers/Default.aspx";
                 dependencies[1] = "~/configuration/Config.master";
@@ -86,7 +85,7 @@ namespace ASP {
                         764,
                         470,
                         true});
-            this.WriteUTF8ResourceString(@__w, 77090, 470, true);
+            @__w.Write("js/ConfigTable.js\"></script>\r\n    <script type=\"text/plain\">");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -104,7 +103,7 @@ namespace ASP {
                         1260,
                         3659,
                         true});
-            this.WriteUTF8ResourceString(@__w, 77560, 3659, true);
+            /* lost literal chunk 77560: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -122,7 +121,7 @@ namespace ASP {
                         4945,
                         474,
                         true});
-            this.WriteUTF8ResourceString(@__w, 81219, 474, true);
+            /* lost literal chunk 81219: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -140,7 +139,7 @@ namespace ASP {
                         5445,
                         1059,
                         true});
-            this.WriteUTF8ResourceString(@__w, 81693, 1059, true);
+            /* lost literal chunk 81693: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -158,7 +157,7 @@ namespace ASP {
                         6530,
                         1551,
                         true});
-            this.WriteUTF8ResourceString(@__w, 82752, 1551, true);
+            /* lost literal chunk 82752: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -176,7 +175,7 @@ namespace ASP {
                         8106,
                         1020,
                         true});
-            this.WriteUTF8ResourceString(@__w, 84303, 1020, true);
+            /* lost literal chunk 84303: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -194,7 +193,7 @@ namespace ASP {
                         9152,
                         4732,
                         true});
-            this.WriteUTF8ResourceString(@__w, 85323, 4732, true);
+            /* lost literal chunk 85323: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -212,7 +211,7 @@ namespace ASP {
                         13909,
                         3324,
                         true});
-            this.WriteUTF8ResourceString(@__w, 90055, 3324, true);
+            /* lost literal chunk 90055: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -230,7 +229,7 @@ namespace ASP {
                         17258,
                         1297,
                         true});
-            this.WriteUTF8ResourceString(@__w, 93379, 1297, true);
+            /* lost literal chunk 93379: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -248,7 +247,7 @@ namespace ASP {
                         18580,
                         1080,
                         true});
-            this.WriteUTF8ResourceString(@__w, 94676, 1080, true);
+            /* lost literal chunk 94676: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -266,7 +265,7 @@ namespace ASP {
                         19685,
                         505,
                         true});
-            this.WriteUTF8ResourceString(@__w, 95756, 505, true);
+            /* lost literal chunk 95756: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -284,7 +283,7 @@ namespace ASP {
                         20215,
                         476,
                         true});
-            this.WriteUTF8ResourceString(@__w, 96261, 476, true);
+            /* lost literal chunk 96261: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -302,7 +301,7 @@ namespace ASP {
                         20716,
                         761,
                         true});
-            this.WriteUTF8ResourceString(@__w, 96737, 761, true);
+            /* lost literal chunk 96737: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -341,7 +340,7 @@ namespace ASP {
                         21774,
                         383,
                         true});
-            this.WriteUTF8ResourceString(@__w, 97498, 383, true);
+            /* lost literal chunk 97498: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -359,7 +358,7 @@ namespace ASP {
                         22182,
                         879,
                         true});
-            this.WriteUTF8ResourceString(@__w, 97881, 879, true);
+            /* lost literal chunk 97881: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -377,7 +376,7 @@ namespace ASP {
                         23086,
                         598,
                         true});
-            this.WriteUTF8ResourceString(@__w, 98760, 598, true);
+            /* lost literal chunk 98760: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -395,7 +394,7 @@ namespace ASP {
                         23709,
                         2112,
                         true});
-            this.WriteUTF8ResourceString(@__w, 99358, 2112, true);
+            /* lost literal chunk 99358: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -413,7 +412,7 @@ namespace ASP {
                         25846,
                         490,
                         true});
-            this.WriteUTF8ResourceString(@__w, 101470, 490, true);
+            /* lost literal chunk 101470: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -431,7 +430,7 @@ namespace ASP {
                         26361,
                         1345,
                         true});
-            this.WriteUTF8ResourceString(@__w, 101960, 1345, true);
+            /* lost literal chunk 101960: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -449,7 +448,7 @@ namespace ASP {
                         27731,
                         291,
                         true});
-            this.WriteUTF8ResourceString(@__w, 103305, 291, true);
+            /* lost literal chunk 103305: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -467,7 +466,7 @@ namespace ASP {
                         28047,
                         1831,
                         true});
-            this.WriteUTF8ResourceString(@__w, 103596, 1831, true);
+            /* lost literal chunk 103596: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -485,7 +484,7 @@ namespace ASP {
                         29903,
                         797,
                         true});
-            this.WriteUTF8ResourceString(@__w, 105427, 797, true);
+            /* lost literal chunk 105427: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -503,7 +502,7 @@ namespace ASP {
                         30725,
                         642,
                         true});
-            this.WriteUTF8ResourceString(@__w, 106224, 642, true);
+            /* lost literal chunk 106224: inside the text/plain script above */
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -521,7 +520,7 @@ namespace ASP {
                         31392,
                         2244,
                         true});
-            this.WriteUTF8ResourceString(@__w, 106866, 2244, true);
+            @__w.Write("</script>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }
@@ -568,7 +567,7 @@ namespace ASP {
                         33729,
                         403,
                         true});
-            this.WriteUTF8ResourceString(@__w, 109110, 403, true);
+            @__w.Write("\r\n<div id=\"helpdeskusers\">\r\n<h1>User Access &amp; Roles</h1>\r\n<span style=\"display: none\" data-prefix=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -586,7 +585,7 @@ namespace ASP {
                         34157,
                         532,
                         true});
-            this.WriteUTF8ResourceString(@__w, 109513, 532, true);
+            @__w.Write("\"></span>\r\n<span style=\"display: none\" data-prefix=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -604,7 +603,7 @@ namespace ASP {
                         34714,
                         1323,
                         true});
-            this.WriteUTF8ResourceString(@__w, 110045, 1323, true);
+            @__w.Write("\"></span>\r\n<h2>Teams</h2>\r\n<a href=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -661,7 +660,7 @@ namespace ASP {
                         36416,
                         813,
                         true});
-            this.WriteUTF8ResourceString(@__w, 111368, 813, true);
+            @__w.Write("images/info.png\" />\r\n<table id=\"tblteams\" class=\"configtable\">\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             string prevteannames = "";
@@ -945,7 +944,7 @@ namespace ASP {
                         39161,
                         425,
                         true});
-            this.WriteUTF8ResourceString(@__w, 112181, 425, true);
+            @__w.Write("images/group.png\" width=\"16\" height=\"16\" /></td>\r\n<td axis=\"teamname\"></td>\r\n<td class=\"lock dummy\" axis=\"teamid\"></td>\r\n<td class=\"lock\"><a href=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -982,7 +981,7 @@ namespace ASP {
                         39747,
                         353,
                         true});
-            this.WriteUTF8ResourceString(@__w, 112606, 353, true);
+            @__w.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n</table>\r\n<h2>Roles</h2>\r\n<a href=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1094,7 +1093,7 @@ namespace ASP {
                         40783,
                         474,
                         true});
-            this.WriteUTF8ResourceString(@__w, 112959, 474, true);
+            @__w.Write("images/info.png\" />\r\n<div id=\"roles\" style=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1148,7 +1147,7 @@ namespace ASP {
                         41399,
                         497,
                         true});
-            this.WriteUTF8ResourceString(@__w, 113433, 497, true);
+            @__w.Write("images/blank.gif\" width=\"1\" height=\"1\" />\r\n<table id=\"tblpermissions\" class=\"configtable\">\r\n<thead>\r\n<tr>\r\n<th width=\"16\"></th>\r\n<th>Role</th>\r\n<th class=\"lock dummy\"></th>\r\n<th>Members</th>");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1605,7 +1604,7 @@ namespace ASP {
                         45581,
                         383,
                         true});
-            this.WriteUTF8ResourceString(@__w, 113930, 383, true);
+            @__w.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n</tbody>\r\n</table>\r\n</div>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1645,7 +1644,7 @@ namespace ASP {
                         46356,
                         356,
                         true});
-            this.WriteUTF8ResourceString(@__w, 114313, 356, true);
+            @__w.Write("images/information.png\" />&nbsp;Users</span>\r\n<h2>Users</h2>\r\n<a href=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1814,7 +1813,7 @@ namespace ASP {
                         47798,
                         1111,
                         true});
-            this.WriteUTF8ResourceString(@__w, 114669, 1111, true);
+            @__w.Write("images/info.png\" />\r\n<form id=\"usersfilter\" method=\"get\" action=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1832,7 +1831,7 @@ namespace ASP {
                         48934,
                         523,
                         true});
-            this.WriteUTF8ResourceString(@__w, 115780, 523, true);
+            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx\">\r\n<input type=\"hidden\" name=\"page\" value=\"0\" />\r\n<input type=\"text\" name=\"name\" />\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1850,7 +1849,7 @@ namespace ASP {
                         49482,
                         413,
                         true});
-            this.WriteUTF8ResourceString(@__w, 116303, 413, true);
+            @__w.Write("images/search.png\" />\r\n<select name=\"function\">\r\n<option ");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1994,7 +1993,7 @@ namespace ASP {
                         50292,
                         367,
                         true});
-            this.WriteUTF8ResourceString(@__w, 116716, 367, true);
+            @__w.Write(" value=\"4\">Users Without Permissions</option>\r\n</select>\r\n</form>\r\n<div id=\"currentusers\">\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2012,7 +2011,7 @@ namespace ASP {
                         50775,
                         410,
                         true});
-            this.WriteUTF8ResourceString(@__w, 117083, 410, true);
+            @__w.Write("\r\n</div>\r\n<div style=\"display: none\">\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2030,7 +2029,7 @@ namespace ASP {
                         51210,
                         523,
                         true});
-            this.WriteUTF8ResourceString(@__w, 117493, 523, true);
+            @__w.Write("images/blank.gif\" />\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2048,7 +2047,7 @@ namespace ASP {
                         51758,
                         480,
                         true});
-            this.WriteUTF8ResourceString(@__w, 118016, 480, true);
+            @__w.Write("images/blank.gif\" />\r\n<a href=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2085,7 +2084,7 @@ namespace ASP {
                         52363,
                         420,
                         true});
-            this.WriteUTF8ResourceString(@__w, 118496, 420, true);
+            @__w.Write("images/excel.png\" /></a>\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2103,7 +2102,7 @@ namespace ASP {
                         52808,
                         1208,
                         true});
-            this.WriteUTF8ResourceString(@__w, 118916, 1208, true);
+            @__w.Write("images/blank.gif\" />\r\n<span>");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2121,7 +2120,7 @@ namespace ASP {
                         54045,
                         912,
                         true});
-            this.WriteUTF8ResourceString(@__w, 120124, 912, true);
+            @__w.Write("</span>\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2158,7 +2157,7 @@ namespace ASP {
                         55125,
                         330,
                         true});
-            this.WriteUTF8ResourceString(@__w, 121036, 330, true);
+            @__w.Write("</span>\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2176,7 +2175,7 @@ namespace ASP {
                         55480,
                         934,
                         true});
-            this.WriteUTF8ResourceString(@__w, 121366, 934, true);
+            @__w.Write("images/blank.gif\" />\r\n</div>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2185,7 +2184,7 @@ namespace ASP {
                         56479,
                         1097,
                         true});
-            this.WriteUTF8ResourceString(@__w, 122300, 1097, true);
+            @__w.Write("</div>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }

@@ -18,7 +18,6 @@ namespace ASP
             base.AppRelativeVirtualPath = "~/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx";
             if (!__initialized)
             {
-                __stringResource = base.ReadStringResource();
                 string[] dependencies = new string[]
                 {
                     "~/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx",

@@ -14,8 +14,6 @@ namespace ASP
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using GARTATRO;
-    using LS.Libs.UILib;
-    using LS.Libs.Web;
     
     
     public partial class configuration_helpdeskusers_helpdeskusersactions_aspx : configuration_HelpdeskUsers_HelpdeskUsersActions, System.Web.IHttpHandler

@@ -87,7 +87,7 @@ namespace ASP
                                 125903,
                                 40,
                                 false});
-            __w.Write(GARTATRO.Tr.Do("Accepted file extensions", GARTATRO.Tr.TranslationEncoding.LS, new object[0]));
+            __w.Write(GARTATRO.Tr.Do("Accepted file extensions", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
             __PageInspector_EndRenderTracing(new object[] {
                                 __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -105,7 +105,7 @@ namespace ASP
                                 126150,
                                 29,
                                 false});
-            __w.Write(GARTATRO.Tr.Do("File location", GARTATRO.Tr.TranslationEncoding.LS, new object[0]));
+            __w.Write(GARTATRO.Tr.Do("File location", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
             __PageInspector_EndRenderTracing(new object[] {
                                 __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -179,7 +179,7 @@ namespace ASP
                                 126931,
                                 31,
                                 false});
-            __w.Write(GARTATRO.Tr.Do("Processing File", GARTATRO.Tr.TranslationEncoding.LS, new object[0]));
+            __w.Write(GARTATRO.Tr.Do("Processing File", GARTATRO.Tr.TranslationEncoding.Html, new object[0]));
             __PageInspector_EndRenderTracing(new object[] {
                                 __w});
             __PageInspector_BeginRenderTracing(new object[] {

@@ -6,8 +6,7 @@ namespace ASP
     using System.Web.UI;
     using System.Web.UI.WebControls;
     
-    [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_helpdeskusers_helpdeskusersactions_aspx : global::configuration_HelpdeskUsers_HelpdeskUsersActions, System.Web.IHttpHandler {
+    public partial class configuration_helpdeskusers_helpdeskusersactions_aspx : global::configuration_HelpdeskUsers_HelpdeskUsersActions, System.Web.IHttpHandler {
         private void __Renderfrmaddpermission(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
             object[] __inspect = new object[1]; __inspect[0] = __w; __PageInspector_EndRenderTracing(__inspect);
 __PageInspector_BeginRenderTracing(new object[] {__w, "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx", 30742, 838, true}); WriteUTF8ResourceString(__w, 4187, 838, true); __PageInspector_EndRenderTracing(new object[] {__w});

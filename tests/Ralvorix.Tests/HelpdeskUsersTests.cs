@@ -1,0 +1,97 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The helpdesk users configuration /configuration/HelpdeskUsers/Default.aspx (in ~/configuration/Config.master, its list
+    /// CurrentUsers.aspx) and its actions HelpdeskUsersActions.aspx (GARTATRO.CF.HelpdeskUsersActions), on the running site.</summary>
+    [Collection("site")]
+    public class HelpdeskUsersTests
+    {
+        const string Actions = "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx";
+        readonly Site site;
+        public HelpdeskUsersTests(Site site) { this.site = site; }
+
+        HttpClient Admin()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        string Page(HttpClient browser, string path)
+        {
+            var page = site.Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        string Post(HttpClient browser, string query, Dictionary<string, string> fields) =>
+            browser.PostAsync(site.Url(Actions + "?" + query), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+
+        long NewUser(string name)
+        {
+            site.Execute("INSERT INTO htblusers (name, email) VALUES ('" + name + "', '" + name.ToLowerInvariant() + "@example.test')");
+            return (long)site.Scalar("SELECT userid FROM htblusers WHERE name = '" + name + "'");
+        }
+
+        [Fact]
+        public void AdminSeesTheUsersAndEditsOne()
+        {
+            string name = "Roe" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = NewUser(name);
+            var browser = Admin();
+            Assert.Contains("<td axis=\"name\">" + name + "</td>", Page(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+
+            // the edit dialog, and its form posted back as the page posts it
+            string query = "action=editclientdata&id=" + id;
+            var dialog = site.Get(browser, Actions + "?" + query);
+            Assert.Equal(HttpStatusCode.OK, dialog.StatusCode);
+            string form = dialog.Content.ReadAsStringAsync().Result;
+            Assert.Contains("value=\"" + name + "\"", form);
+            var answer = site.PostBack(browser, Actions + "?" + query, form, new Dictionary<string, string> { ["displayname"] = "Jane " + name,
+                ["email"] = "jane." + name.ToLowerInvariant() + "@example.test", ["emaillock"] = "on", ["department"] = "IT", ["info"] = "", ["teams"] = "", ["leaders"] = "" });
+            string json = answer.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", json);
+            Assert.Equal("Jane " + name, site.Scalar("SELECT name FROM htblusers WHERE userid = " + id));
+            Assert.Equal("jane." + name.ToLowerInvariant() + "@example.test", site.Scalar("SELECT email FROM htblusers WHERE userid = " + id));
+            Assert.Equal("IT", site.Scalar("SELECT department FROM htblusers WHERE userid = " + id));
+            Assert.Contains("<td axis=\"name\">Jane " + name + "</td>", Page(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+
+            // an empty e-mail is refused (no AD account to take it from)
+            answer = site.PostBack(browser, Actions + "?" + query, form, new Dictionary<string, string> { ["displayname"] = "Jane " + name, ["email"] = "", ["teams"] = "", ["leaders"] = "" });
+            Assert.Contains("\"Error\":true,\"Emsg\":\"E-mail must be filled in.\"", answer.Content.ReadAsStringAsync().Result);
+            Assert.Equal("jane." + name.ToLowerInvariant() + "@example.test", site.Scalar("SELECT email FROM htblusers WHERE userid = " + id));
+        }
+
+        [Fact]
+        public void PromotingAUserToAgentIsRefusedByTheLicence()
+        {
+            long id = NewUser("Poe" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            var browser = Admin();
+            try
+            {
+                // no agent licence: the user becomes an inactive agent, and activating it is refused
+                string answer = Post(browser, "action=delagent&toagent=1&id=" + id, new Dictionary<string, string> { ["teams"] = "1", ["leaders"] = "" });
+                Assert.Contains("\"Error\":false,\"Emsg\":\"False\"", answer);
+                Assert.Equal(false, site.Scalar("SELECT active FROM htblagents WHERE userid = " + id));
+                answer = Post(browser, "action=agentactivity&active=1&id=" + id, new Dictionary<string, string> { ["__EVENTTARGET"] = "" });
+                Assert.Contains("\"Error\":true,\"Emsg\":\"You do not have enough licenses to activate another agent.\"", answer);
+                Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblagents WHERE active = 1"));
+            }
+            finally
+            {
+                Post(browser, "action=delagent&id=" + id, new Dictionary<string, string>()); // back to a user, in the agents' cache too
+                site.Execute("DELETE FROM htblagentconfig WHERE agentid IN (SELECT agentid FROM htblagents WHERE userid = " + id + ")");
+                site.Execute("DELETE FROM htblagentteam WHERE agentid IN (SELECT agentid FROM htblagents WHERE userid = " + id + ")");
+                site.Execute("DELETE FROM htblagents WHERE userid = " + id);
+            }
+        }
+    }
+}
