@@ -12,17 +12,17 @@ namespace ASP {
     public partial class scanning_scanningmethods_scanningserveractions_aspx : global::Scanning_ScanningMethods_ScanningServerActions, System.Web.IHttpHandler {
         private void __Renderaddscanningtargetfrm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 33078, 1967, true});
-            this.WriteUTF8ResourceString(__w, 86285, 1967, true);
+            __w.Write("\r\n        <script type=\"text/javascript\">\r\n        function checksum(value) {\r\n            var digits = '';\r\n            for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);\r\n            var number = parseFloat(digits) / 15;\r\n            var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');\r\n            return sum.length > 10 ? sum.substring(0, 10) : sum;\r\n        }\r\n        $(function () {\r\n            var form = $('#addscanningtargetfrm');\r\n            form.submit(function () {\r\n                var v = function (name) { return form.find('[name=' + name + ']').val() || ''; };\r\n                form.find('#chksm').val(checksum(v('txtIpStart') + v('txtIpend') + v('txtPingTimeout') + v('SSHPort') + v('txtMon') + v('txtTue') + v('txtWed') + v('txtThu') + v('txtFri') + v('txtSat') + v('txtSun') + v('txtRecurr') + v('SIPPort')));\r\n            });\r\n        });\r\n        </script>\r\n        <input type=\"hidden\" id=\"chksm\" name=\"chksm\" value=\"\"/>\r\n        <table>\r\n            <tr>\r\n                <td><label>Type: </label></td>\r\n                <td><select id=\"ScanningTarget\" name=\"ScanningTarget\">\r\n                    <option value=\"1\">Active Directory Domain</option>\r\n                    <option value=\"2\">Workgroup</option>\r\n                    <option value=\"3\" selected=\"selected\">IP Range</option>\r\n                    <option value=\"4\">Asset Group</option>\r\n                    <option value=\"5\">Asset Type</option>\r\n                    <option value=\"6\">Asset Report</option>\r\n                    <option value=\"7\">Windows Computer</option>\r\n                    <option value=\"8\">Active Directory Computer Path</option>\r\n                    <option value=\"9\">Active Directory User Path</option>\r\n                    <option value=\"10\">Windows Computers (Eventlog only)</option>\r\n                    <option value=\"11\">Active Directory Path (Eventlog only)</option>\r\n                </select></td>\r\n            </tr>\r\n            <tr class=\"Target\">\r\n                <td><label>Target: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[0].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 35141, 140, true});
             __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"DomainAS\">\r\n                <td><label>Domain DNS name: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[1].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 35381, 135, true});
             __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"AdsiPath\">\r\n                <td><label >Adsi Path: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[2].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 35616, 377, true});
-            this.WriteUTF8ResourceString(__w, 88252, 377, true);
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"DomainNetbios\">\r\n                <td><label>Domain NetBIOS name: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[3].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36101, 136, true});
             __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"Workgroup\">\r\n                <td><label >Workgroup: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[4].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36339, 504, true});
-            this.WriteUTF8ResourceString(__w, 88629, 504, true);
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"AssetGroup\">\r\n                <td><label>Asset group: </label></td>\r\n                <td><select id=\"assetGroupSelect\" name=\"assetGroupSelect\">");
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36843, 75, false});
 foreach (System.Data.DataRow groupRow in assetGroups.Rows) { 
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 36918, 48, true});
@@ -38,7 +38,7 @@ __w.Write("</option>\r\n                           ");
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37054, 7, false});
  } 
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37061, 520, true});
-            this.WriteUTF8ResourceString(__w, 89133, 520, true);
+            __w.Write("\r\n                </select></td>\r\n            </tr>\r\n            <tr class=\"AssetType\">\r\n                <td><label>Asset type: </label></td>\r\n                <td><select id=\"assetType\" name=\"assetType\">");
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37581, 44, false});
 foreach (System.Data.DataRow typeRow in AssetTypes.Rows) {
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37625, 44, true});
@@ -54,7 +54,7 @@ __w.Write("</option>\r\n                    ");
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37749, 5, false});
  }
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 37754, 520, true});
-            this.WriteUTF8ResourceString(__w, 89653, 520, true);
+            __w.Write("\r\n                </select></td>\r\n            </tr>\r\n            <tr class=\"Report\">\r\n                <td><label>Asset report: </label></td>\r\n                <td><select id=\"report\" name=\"report\">");
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38274, 41, false});
 foreach (System.Data.DataRow reportRow in Reports.Rows) { 
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38315, 48, true});
@@ -70,13 +70,13 @@ __w.Write("</option>\r\n                        ");
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38446, 5, false});
  } 
 __PageInspector_EndRenderTracing(new object[] {__w});__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38451, 359, true});
-            this.WriteUTF8ResourceString(__w, 90173, 359, true);
+            __w.Write("\r\n                </select></td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td><label>IP Start: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[5].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 38924, 136, true});
             __w.Write("</td>\r\n            </tr>    \r\n            <tr class=\"IPAddress\">\r\n                <td><label>IP End: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[6].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 39169, 139, true});
             __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td><label>Ping Time-out: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[7].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 39440, 481, true});
-            this.WriteUTF8ResourceString(__w, 90532, 481, true);
+            __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td width=\"90\">&nbsp;</td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[8].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 39982, 126, true});
             __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td width=\"90\">&nbsp;</td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[9].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 40193, 126, true});
@@ -90,7 +90,7 @@ __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[13].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 41129, 154, true});
             __w.Write("</td>\r\n            </tr>\r\n            <tr class=\"IPAddress\">\r\n                <td><label style=\"width:90px;\">SIP port: </label></td>\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[14].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 41397, 1220, true});
-            this.WriteUTF8ResourceString(__w, 91013, 1220, true);
+            __w.Write("</td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Description: </label></td>\r\n                <td><input type=\"text\" id=\"description\" name=\"description\" style=\"width: 230px;\"/></td>\r\n            </tr>\r\n        </table>\r\n        <table class=\"schedule\">\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[15].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 42687, 224, true});
             __w.Write("</td>\r\n                <td> <input type=\"text\" id=\"txtMon\" name=\"txtMon\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[16].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 42983, 224, true});
@@ -104,11 +104,11 @@ __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[20].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 44109, 205, true});
             __w.Write("</td>\r\n                <td><input type=\"text\" id=\"txtSat\" name=\"txtSat\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[21].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 44384, 310, true});
-            this.WriteUTF8ResourceString(__w, 92233, 310, true);
+            __w.Write("</td>\r\n                <td><input type=\"text\" id=\"txtSun\" name=\"txtSun\" class=\"time\" value=\"12:00\" style=\"width: 60px;\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td class=\"scheduleDay\">");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[22].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 44762, 22, true});
             __w.Write("\r\n                    ");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[23].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 44923, 495, true});
-            this.WriteUTF8ResourceString(__w, 92543, 495, true);
+            __w.Write("<select id=\"minhourip\" name=\"minhourip\"><option>Hours</option><option>Minutes</option></select></td>\r\n                <td>&nbsp;</td>\r\n            </tr>\r\n        </table>\r\n        <table>\r\n            <tr class=\"dns\">\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[24].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 45512, 113, true});
             __w.Write("</td>\r\n                <td>&nbsp;</td>\r\n            </tr>\r\n            <tr class=\"enabled\">\r\n                <td>");
 __PageInspector_EndRenderTracing(new object[] {__w});parameterContainer.Controls[25].RenderControl(__w);__PageInspector_BeginRenderTracing(new object[] {__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 45703, 81, true});

@@ -1872,7 +1872,7 @@ CREATE TABLE tsysIPScanRanges (
     lastipscan datetime,
     minutes int,
     nossh bit DEFAULT 0,
-    pingtimeout int,
+    pingtimeout int DEFAULT 2,
     recurring bit DEFAULT 0,
     savepingedip bit DEFAULT 0,
     scannow bit DEFAULT 0,
@@ -2396,3 +2396,5 @@ LEFT OUTER JOIN (SELECT tblSoftwareUni.softwareName, tblSoftware.softwareVersion
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblSoftware.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion) AS installed ON installed.softwareName = tblSublicenses.softwareName AND installed.softwareVersion = tblSublicenses.softwareVersion
 ORDER BY tblLicenses.softwareName, tblLicenses.LicenseidID, tblSublicenses.softwareName, tblSublicenses.softwareVersion');
+-- scanning methods (site.scanningmethods.props): the fresh install's scanning server scans IP ranges with the service options' default 50 threads (the scan time estimate of an IP range divides by them)
+UPDATE tsysASServers SET ipscanthreads = 50 WHERE ipscanthreads IS NULL;

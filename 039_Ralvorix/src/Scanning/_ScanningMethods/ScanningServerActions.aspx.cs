@@ -84,7 +84,7 @@ public partial class Scanning_ScanningMethods_ScanningServerActions : GARTATRO.N
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Scanning);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessScanningTargets);
         ScanningServerActions.Load(
             ref AssetTypes,
             ref assetGroups,

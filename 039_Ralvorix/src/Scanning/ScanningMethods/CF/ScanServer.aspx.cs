@@ -14,7 +14,7 @@ public partial class Scanning_ScanningMethods_ScanServer : GARTATRO.NoViewStateP
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.DoScanning);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessScanningTargets);
         GARTATRO.CF.ScanningMethods.Load(
             ref Scanserver,
             ref ServerDetails,

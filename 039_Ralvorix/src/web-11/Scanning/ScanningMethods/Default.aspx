@@ -1,5 +1,6 @@
 <%@ Page Language="C#" MasterPageFile="~/Scanning/Scanning.master" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="Scanning_ScanningMethods_ScanServer" EnableEventValidation="false" EnableViewState="false" ResponseEncoding="utf-8" %>
 <%@ Import Namespace="System.Data" %>
+<%@ Import Namespace="System.Linq" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" runat="Server">
      <title>Scanning Methods | Scanning</title>
@@ -9,26 +10,26 @@
             <script type="text/javascript">            
                 $(function(){
                     <% if (GARTATRO.User.Current().License.AboveAssetLimit(licensedAssets)) { %>
-                    popAlertInfo("<div class=message><img src='Scanning/ScanningMethods/text_float_44x40.png' />You have exceeded your total asset count. Scanning has been disabled. To scan again, please review your license <a style='text-decoration:underline;' href='<%=LS.General.PathPrefix()%>configuration/Default.aspx'> here </a></div>" , 'Maximum asset count', '');    
+                    popAlertInfo("<div class=message><img src='Scanning/ScanningMethods/text_float_44x40.png' />You have exceeded your total asset count. Scanning has been disabled. To scan again, please review your license <a style='text-decoration:underline;' href='<%=GARTATRO.General.PathPrefix()%>configuration/Default.aspx'> here </a></div>" , 'Maximum asset count', '');    
                 <% } %>
                     
                     $(".ShowIPSchedule").live('click',function () {
                             if($(this).attr("rel") == "0") {
-                                $("#" + this.rel + " .ShowIPSchedule").html("<img width='9' height='9' src='<%=LS.General.PathPrefix()%>images/collapse.gif' style='padding-top:1px'\/>&nbsp;Show schedule");
-                    $(this).html('<img width="10" height="10" style="padding-top:2px" src="<%=LS.General.PathPrefix()%>images/cal.png">&nbsp;Hide All Schedules');
+                                $("#" + this.rel + " .ShowIPSchedule").html("<img width='9' height='9' src='<%=GARTATRO.General.PathPrefix()%>images/collapse.gif' style='padding-top:1px'\/>&nbsp;Show schedule");
+                    $(this).html('<img width="10" height="10" style="padding-top:2px" src="<%=GARTATRO.General.PathPrefix()%>images/cal.png">&nbsp;Hide All Schedules');
                 } else {
-                    $("#" + this.rel + " .ShowIPSchedule").html("<img width='9' height='9' src='<%=LS.General.PathPrefix()%>images/collapse.gif' style='padding-top:1px'\/>&nbsp;Hide schedule");
-                    $(this).html('<img width="10" height="10" style="padding-top:2px" src="<%=LS.General.PathPrefix()%>images/cal.png">&nbsp;Hide Schedule');
+                    $("#" + this.rel + " .ShowIPSchedule").html("<img width='9' height='9' src='<%=GARTATRO.General.PathPrefix()%>images/collapse.gif' style='padding-top:1px'\/>&nbsp;Hide schedule");
+                    $(this).html('<img width="10" height="10" style="padding-top:2px" src="<%=GARTATRO.General.PathPrefix()%>images/cal.png">&nbsp;Hide Schedule');
                             }
                     });
       
                     $(".ShowIPOptions").live('click',function () {
                             if($(this).attr("rel") == "0") {
-                                $("#" + this.rel + " .ShowIPOptions").html("<img width='9' height='9' src='<%=LS.General.PathPrefix()%>images/collapse.gif' style='padding-top:1px'\/>&nbsp;Show options");
-                    $(this).html('<img width="10" height="10" style="padding-top:2px" src="<%=LS.General.PathPrefix()%>images/cal.png">&nbsp;Hide All options');
+                                $("#" + this.rel + " .ShowIPOptions").html("<img width='9' height='9' src='<%=GARTATRO.General.PathPrefix()%>images/collapse.gif' style='padding-top:1px'\/>&nbsp;Show options");
+                    $(this).html('<img width="10" height="10" style="padding-top:2px" src="<%=GARTATRO.General.PathPrefix()%>images/cal.png">&nbsp;Hide All options');
                 } else {
-                    $("#" + this.rel + " .ShowIPOptions").html("<img width='9' height='9' src='<%=LS.General.PathPrefix()%>images/collapse.gif' style='padding-top:1px'\/>&nbsp;Hide options");
-                    $(this).html('<img width="10" height="10" style="padding-top:2px" src="<%=LS.General.PathPrefix()%>images/cal.png">&nbsp;Hide Options');
+                    $("#" + this.rel + " .ShowIPOptions").html("<img width='9' height='9' src='<%=GARTATRO.General.PathPrefix()%>images/collapse.gif' style='padding-top:1px'\/>&nbsp;Hide options");
+                    $(this).html('<img width="10" height="10" style="padding-top:2px" src="<%=GARTATRO.General.PathPrefix()%>images/cal.png">&nbsp;Hide Options');
                             }
                     });
 
@@ -54,7 +55,7 @@
             
                     $("#scanninglist li").click(function () {
         <% if (GARTATRO.User.Current().License.AboveAssetLimit(licensedAssets)) { %>
-                    popAlertInfo("<div class=message><img src='Scanning/ScanningMethods/text_float_44x40.png' />You have exceeded your total asset count. Scanning has been disabled. To scan again, please review your license <a style='text-decoration:underline;' href='<%=LS.General.PathPrefix()%>configuration/Default.aspx'> here </a></div>" , 'Maximum asset count', '');    
+                    popAlertInfo("<div class=message><img src='Scanning/ScanningMethods/text_float_44x40.png' />You have exceeded your total asset count. Scanning has been disabled. To scan again, please review your license <a style='text-decoration:underline;' href='<%=GARTATRO.General.PathPrefix()%>configuration/Default.aspx'> here </a></div>" , 'Maximum asset count', '');    
                     
         <% } else { %>
 
@@ -117,7 +118,7 @@
                     $(".editPrefDomainController").click(function () {
                 
                         var index = $(this).parent().parent().children().filter('[class*="dummy"]').html();
-                        var url = "<%= LS.General.PathPrefix() %>Scanning/ScanningMethods/ScanningServerActions.aspx?action=editprefdomain&index=" + escape(index) + "&domaindns=" + escape($(this).parent().parent().children().filter('[axis=dns]').html()) + "&netbios=" + escape($(this).parent().parent().children().filter('[axis=netbios]').html());
+                        var url = "<%= GARTATRO.General.PathPrefix() %>Scanning/ScanningMethods/ScanningServerActions.aspx?action=editprefdomain&index=" + escape(index) + "&domaindns=" + escape($(this).parent().parent().children().filter('[axis=dns]').html()) + "&netbios=" + escape($(this).parent().parent().children().filter('[axis=netbios]').html());
                         popEditForm(url, "Edit domain controller", function(data) {
                             var json = $.parseJSON(data);
                             if(!json.Error) {
@@ -133,11 +134,11 @@
                     });
             
                     $('#addScanningExclusionBtn').click(function () {
-                        popEditForm("<%: LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>", "Add exclusion", function (data) {
+                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>", "Add exclusion", function (data) {
             var json = $.parseJSON(data);
             if(!json.Error) {
                 ShowLoading();
-                $("#exclusionsWrapper").load("<%=LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>" , function () {
+                $("#exclusionsWrapper").load("<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>" , function () {
                            
                                 });
                                 HideLoading();
@@ -151,11 +152,11 @@
                     $('#exclusionsWrapper a').click(function (e) {
                         e.preventDefault();
                     
-                        popEditForm("<%: LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&mode=v&IDN=" + escape($(this).attr('rel')), "Edit exclusion", function(data) {
+                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&mode=v&IDN=" + escape($(this).attr('rel')), "Edit exclusion", function(data) {
                             var json = $.parseJSON(data);
                             if(!json.Error) {
                                 ShowLoading();
-                                $("#exclusionsWrapper").load("<%=LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>", function () {
+                                $("#exclusionsWrapper").load("<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>", function () {
                            
                                 });
                                 HideLoading();
@@ -168,10 +169,10 @@
                     $("#delPrefDomainController").live('click',function () {
                 
                         var index = $(this).parent().parent().children().filter('[class*="dummy"]').html();
-                        var url = "<%: LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&IDN=" + escape(index);
+                        var url = "<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&IDN=" + escape(index);
                         popAlertQuestion(url, "Delete exclusion", function () {
                             ShowLoading();
-                            $("#exclusionsWrapper").load("<%=LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>", function () {
+                            $("#exclusionsWrapper").load("<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>", function () {
                            
                             });
                             HideLoading();
@@ -250,7 +251,7 @@
             })
         };
     </script>
-  <div id="loading-popup" style="text-align: left; width: 100px; height: 34px; border: none; display: none"><img src="<%=LS.General.PathPrefix() %>images/loading.gif' width="24" height="24"/><div style='float:left;'>Processing ...</div></div>
+  <div id="loading-popup" style="text-align: left; width: 100px; height: 34px; border: none; display: none"><img src="<%=GARTATRO.General.PathPrefix() %>images/loading.gif' width="24" height="24"/><div style='float:left;'>Processing ...</div></div>
 
     <% if (!IsPostBack)
         { %>
@@ -318,39 +319,39 @@
     <div class="configblock" ><br />
         <a href="ScanningServerActions.aspx?action=actaddscanningtarget&amp;Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&amp;Type=windows" 
             rel="Add Scanning Target" id="addnewscanningtarget" class="btn"><img border="0" 
-                src="<%=LS.General.PathPrefix()%>images/lightning.png" width="16" height="16"/> Scan Now&nbsp;&#x25BE;
+                src="<%=GARTATRO.General.PathPrefix()%>images/lightning.png" width="16" height="16"/> Scan Now&nbsp;&#x25BE;
                 <ul id="scanninglist" style="width:245px;">
-                        <li id="ActiveScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/domain.gif" width="16" height="16"/><span>Active Directory Domain</span></li>       
-                        <li id="Workgroupscanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/workgroup.png" width="16" height="16"/><span>Workgroups</span></li>
-                        <li id="IPRangeScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/network.gif" width="16" height="16"/><span>IP Ranges</span></li>
-                        <li id="AssetGroupScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/tag_green.png" width="16" height="16"/><span>Asset Groups</span></li>
-                        <li id="AssetTypeScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/hub_16.png" width="16" height="16"/><span>Asset Types</span></li>
-                        <li id="AssetReportScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/report.png" width="16" height="16"/><span>Asset Reports</span></li>
-                        <li id="WindowsComputerScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/cok.png" width="16" height="16"/><span>Windows Computers</span></li>
-                        <li id="ADComputerPathScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/ou.gif" width="16" height="16"/><span>Active Directory Computer Path</span></li>
-                        <li id="ADUserPathScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/user.png" width="16" height="16"/><span>Active Directory User Path</span></li>
-                        <li id="EventlogComputerScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/event.png" width="16" height="16"/><span>Windows Computers (Eventlog only)</span></li>
-                        <li id="EventlogADPathScanning"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>images/event.png" width="16" height="16"/><span>Active Directory Path (Eventlog only)</span></li>
+                        <li id="ActiveScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/domain.gif" width="16" height="16"/><span>Active Directory Domain</span></li>       
+                        <li id="Workgroupscanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/workgroup.png" width="16" height="16"/><span>Workgroups</span></li>
+                        <li id="IPRangeScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/network.gif" width="16" height="16"/><span>IP Ranges</span></li>
+                        <li id="AssetGroupScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/tag_green.png" width="16" height="16"/><span>Asset Groups</span></li>
+                        <li id="AssetTypeScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/hub_16.png" width="16" height="16"/><span>Asset Types</span></li>
+                        <li id="AssetReportScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/report.png" width="16" height="16"/><span>Asset Reports</span></li>
+                        <li id="WindowsComputerScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/cok.png" width="16" height="16"/><span>Windows Computers</span></li>
+                        <li id="ADComputerPathScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/ou.gif" width="16" height="16"/><span>Active Directory Computer Path</span></li>
+                        <li id="ADUserPathScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/user.png" width="16" height="16"/><span>Active Directory User Path</span></li>
+                        <li id="EventlogComputerScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/event.png" width="16" height="16"/><span>Windows Computers (Eventlog only)</span></li>
+                        <li id="EventlogADPathScanning"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/event.png" width="16" height="16"/><span>Active Directory Path (Eventlog only)</span></li>
                 </ul>
                 </a>
-                 <a href="ScanningServerActions.aspx?action=enableallscanningtargets&Servername=<%: Scanserver%>" style=" *display:inline-block; *margin-left:115px;" title="Enable all scanning targets" class="btn" id="enableallscanningtargets"><img src="<%=LS.General.PathPrefix()%>images/tick.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;Enable All </a> &nbsp;&nbsp; 
-        <a href="#" title="Expand all schedules" class="btn expandschedules" rel="actaddscanningtarget" style="display:inline-block;"><img src="<%=LS.General.PathPrefix()%>images/cal.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Expand All Schedules</a> &nbsp; 
-        <a href="#" title="Expand all options" class="btn expandoptions" rel="actaddscanningtarget" style="display:inline-block;"><img src="<%=LS.General.PathPrefix()%>images/cal.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Expand All options</a> &nbsp;  
+                 <a href="ScanningServerActions.aspx?action=enableallscanningtargets&Servername=<%: Scanserver%>" style=" *display:inline-block; *margin-left:115px;" title="Enable all scanning targets" class="btn" id="enableallscanningtargets"><img src="<%=GARTATRO.General.PathPrefix()%>images/tick.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;Enable All </a> &nbsp;&nbsp; 
+        <a href="#" title="Expand all schedules" class="btn expandschedules" rel="actaddscanningtarget" style="display:inline-block;"><img src="<%=GARTATRO.General.PathPrefix()%>images/cal.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Expand All Schedules</a> &nbsp; 
+        <a href="#" title="Expand all options" class="btn expandoptions" rel="actaddscanningtarget" style="display:inline-block;"><img src="<%=GARTATRO.General.PathPrefix()%>images/cal.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Expand All options</a> &nbsp;  
         <a class="pull-right helpIcon" href="http://www.vendor.example/kb/"  style="display:inline-block;float:right;padding:0px;"><div class="pull-left">Need Help with Scanning?</div>
-            <img width="10" height="10" src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+            <img width="10" height="10" src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
             </a>
         </div>
         <br class="clear"/>
         <div id="scanningtargetsdiv"><%Server.Execute("ScanningTargets.aspx?Server=" + HttpUtility.UrlEncode(Scanserver));%></div>
       
       <br class="clear"/>
-      <a class="btn" title="Import Ip Ranges" href="#" id="importBtn"><img src="<%=LS.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import IP Ranges</span></a>&nbsp;&nbsp; 
+      <a class="btn" title="Import Ip Ranges" href="#" id="importBtn"><img src="<%=GARTATRO.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import IP Ranges</span></a>&nbsp;&nbsp; 
                 
-      &nbsp;&nbsp;<a href="<%=LS.General.PathPrefix()%>templates/IP Address Scanning Import.xlsx" target="_blank"><img alt="" src="<%=LS.General.PathPrefix()%>images/help.png" width="13" height="13" style="padding-top:2px" /> <span>Download the Excel Ip Address Scanning Sheet Template</span></a>     
+      &nbsp;&nbsp;<a href="<%=GARTATRO.General.PathPrefix()%>templates/IP Address Scanning Import.xlsx" target="_blank"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/help.png" width="13" height="13" style="padding-top:2px" /> <span>Download the Excel Ip Address Scanning Sheet Template</span></a>     
       
-      <a class="btn" title="Ip address scanning" href="http://www.vendor.example/kb/how-to-work-with-ip-address-scanning.aspx" target="_blank"><img src="<%=LS.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>    
+      <a class="btn" title="Ip address scanning" href="http://www.vendor.example/kb/how-to-work-with-ip-address-scanning.aspx" target="_blank"><img src="<%=GARTATRO.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>    
     <div class="configblock"><br />
-        <a title="Add Scanning Exclusion"  id="addScanningExclusionBtn"  class="btn AddForm" style="cursor: pointer;" href="<%=System.Web.HttpUtility.HtmlEncode(LS.General.PathPrefix())%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>"><img src="<%=LS.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add Exclusion</a><br />
+        <a title="Add Scanning Exclusion"  id="addScanningExclusionBtn"  class="btn AddForm" style="cursor: pointer;" href="<%=System.Web.HttpUtility.HtmlEncode(GARTATRO.General.PathPrefix())%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>"><img src="<%=GARTATRO.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add Exclusion</a><br />
         <br />
         <div id="exclusionsWrapper">
             <%Server.Execute(GARTATRO.General.PathPrefix() + @"Scanning/ScanningMethods/ScanningExclusions.aspx");%>
@@ -382,7 +383,7 @@
 
         <label style="margin-right: 10px">&nbsp;Minute(s)</label><input id="maxscaninterval" class="spinner" min="0" style=" height: 15px" /><label style="float: right;">Active scanning scan interval</label><br />
 
-        <a title="Enable scanning on all domain controllers" class="btn pull-right" href="<%=LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=enableDCasScanningTarget&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>" id="enableAllDcScanningBtn">&nbsp;Enable all scanning for domain</a>
+        <a title="Enable scanning on all domain controllers" class="btn pull-right" href="<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=enableDCasScanningTarget&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>" id="enableAllDcScanningBtn">&nbsp;Enable all scanning for domain</a>
         <br/>
         <br/>
         <table width="90%" border="0" cellpadding="8"  style="border-collapse: collapse" class="tableexclusions DoulbeClickTable">
@@ -397,16 +398,16 @@
          <% 
              foreach (DataRow DCrow in DomainControllers.Rows) { %>
                     <tr>
-                        <td><img src="<%=LS.General.PathPrefix()%>images/domain.gif"/></td>
+                        <td><img src="<%=GARTATRO.General.PathPrefix()%>images/domain.gif"/></td>
                         <td class="dummy" axis="id"><%:DCrow["DomainControllerID"]%></td>
                         <td class="lock" axis="dns"><%:DCrow["DomainControllerDns"]%></td>
                         <td class="lock" axis="netbios"><%:DCrow["DomainNetbios"]%></td>
-                        <td><a href="#" class="editPrefDomainController"><img src="<%=LS.General.PathPrefix()%>images/edit.png" /></a></td>
-                        <td><a href="#" rel="delPrefDomainController" class="table-action-deletelink"><img src="<%=LS.General.PathPrefix()%>images/delete16.png" /></a></td>
+                        <td><a href="#" class="editPrefDomainController"><img src="<%=GARTATRO.General.PathPrefix()%>images/edit.png" /></a></td>
+                        <td><a href="#" rel="delPrefDomainController" class="table-action-deletelink"><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" /></a></td>
                     </tr>
                 <% } %>
                 <tr class="dummy">
-                    <td><img src="<%=LS.General.PathPrefix()%>images/cok.png"/></td>
+                    <td><img src="<%=GARTATRO.General.PathPrefix()%>images/cok.png"/></td>
                     <td class="dummy" axis="id">-1</td>
                     <td class="lock" axis="dns"></td>
                     <td class="lock" axis="netbios"></td>
@@ -416,13 +417,13 @@
         </table>
 
         <br />
-        <a title="Upload Scanning Text" href="<%=LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=addscanningtext" id="addScanningText" class="btn" value="Upload scanning text"><img width="16" height="16" src="<%=LS.General.PathPrefix()%>images/magnifier.png" />&nbsp;Configure Domain Scanning Commands</a>
+        <a title="Upload Scanning Text" href="<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=addscanningtext" id="addScanningText" class="btn" value="Upload scanning text"><img width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/magnifier.png" />&nbsp;Configure Domain Scanning Commands</a>
     </div>
 
 <%} %>
 
     <div class="configblock"> 
-         <div class="configbar">Agent Based Scanning <a href="http://www.vendor.example/kb/24/how-to-scan-with-LsPush.html" class="onlinehelp" target="_blank"><img src="<%=LS.General.PathPrefix()%>images/help.png" width="13px" height="13px" style="padding-top:2px" /></a></div>
+         <div class="configbar">Agent Based Scanning <a href="http://www.vendor.example/kb/24/how-to-scan-with-LsPush.html" class="onlinehelp" target="_blank"><img src="<%=GARTATRO.General.PathPrefix()%>images/help.png" width="13px" height="13px" style="padding-top:2px" /></a></div>
         <div id="lspushApiWrapper"> 
             
             <p>Agent based scanning is a method of scanning that is often used for windows computers that are named 'roaming assets', aka 'laptop users'. It can in some cases also be efficiently used in branch networks.
@@ -445,7 +446,7 @@
 
             <p>Note that the agent doesn't do any actual scanning. Lspush will run interactively if on screen messages are enabled using ‘-i’ or GUI tray notifcation are enabled using ‘-g’ and no default is set to trigger the immediate scanning of the current computer.</p>
 
-            <p><img src="<%=LS.General.PathPrefix()%>images/hand.png" width="16" height="16" align="absbottom" /> <a href="http://www.vendor.example/kb/how-to-scan-with-LsPush.aspx" target="_blank">Click here for more info on Lspush.</a>
+            <p><img src="<%=GARTATRO.General.PathPrefix()%>images/hand.png" width="16" height="16" align="absbottom" /> <a href="http://www.vendor.example/kb/how-to-scan-with-LsPush.aspx" target="_blank">Click here for more info on Lspush.</a>
         </div>
     </div>
     

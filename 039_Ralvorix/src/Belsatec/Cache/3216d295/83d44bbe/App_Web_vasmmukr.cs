@@ -19,7 +19,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Scanning/ScanningMethods/ScanningServerActions.aspx";
             if ((global::ASP.scanning_scanningmethods_scanningserveractions_aspx.@__initialized == false)) {
-                global::ASP.scanning_scanningmethods_scanningserveractions_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Scanning/ScanningMethods/ScanningServerActions.aspx";
                 dependencies[1] = "~/Scanning/ScanningMethods/ScanningServerActions.aspx.cs";
