@@ -4,7 +4,8 @@
   <tr>
     <td><table border="0" cellspacing="0" cellpadding="0">
       <tr>
-        <td width="34" valign="top"><img src="<%= LS.General.PathPrefix()  %><% WriteUTF8ResourceString(Response.Output, 1028); %><%= LS.General.PathPrefix() %>images/hand.png" align="absbottom" /> <a href="http://www.ralvorix.com/purchase.aspx?s=t" ><b>Learn more.</b></a></td>
+        <td width="34" valign="top"><img src="<%= GARTATRO.General.PathPrefix()  %>images/key.png" /></td>
+        <td valign="top">This information is not available in the freeware edition.<br /><img src="<%= GARTATRO.General.PathPrefix() %>images/hand.png" align="absbottom" /> <a href="http://www.ralvorix.com/purchase.aspx?s=t" ><b>Learn more.</b></a></td>
       </tr>
     </table></td>
   </tr>

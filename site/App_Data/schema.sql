@@ -935,7 +935,7 @@ CREATE TABLE tblAntivirus (
 );
 CREATE TABLE tblAssetComments (
     commentid INTEGER PRIMARY KEY AUTOINCREMENT,
-    added datetime,
+    added datetime DEFAULT (datetime('now','localtime')),
     addedby nvarchar(250),
     assetid int,
     [comment] nvarchar(4000)
@@ -1294,7 +1294,9 @@ CREATE TABLE tblSoftware (
     lastchanged datetime,
     msi bit DEFAULT 0,
     softid int,
-    softwareversion nvarchar(250)
+    softwareversion nvarchar(250),
+    installdate datetime,
+    currentuser bit DEFAULT 0
 );
 CREATE TABLE tblSoftwareUni (
     softid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2398,3 +2400,35 @@ LEFT OUTER JOIN (SELECT tblSoftwareUni.softwareName, tblSoftware.softwareVersion
 ORDER BY tblLicenses.softwareName, tblLicenses.LicenseidID, tblSublicenses.softwareName, tblSublicenses.softwareVersion');
 -- scanning methods (site.scanningmethods.props): the fresh install's scanning server scans IP ranges with the service options' default 50 threads (the scan time estimate of an IP range divides by them)
 UPDATE tsysASServers SET ipscanthreads = 50 WHERE ipscanthreads IS NULL;
+-- The asset's other pages (assetsub): a Windows asset's logical disks, and the named queries of a Windows asset's page
+-- (GARTATRO.WS.AssetMaster.Init: its Active Directory OU and disk space; GARTATRO.WS.Asset.Load: its event log summary,
+-- its last events and its Hyper-V guests); a computer's license keys and software (~/softcomp.aspx: GARTATRO.WS.Softcomp).
+CREATE TABLE tblDiskdrives (
+    assetid int,
+    caption nvarchar(250),
+    drivetype int,
+    freespace bigint,
+    size bigint,
+    lastchanged datetime
+);
+CREATE TABLE tblSerialnumber (
+    assetid int,
+    product nvarchar(250),
+    productid nvarchar(250),
+    productkey nvarchar(250),
+    lastchanged datetime
+);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('Web50GetAD', 'Active Directory OU of a computer', 'SELECT tblADComputers.OU FROM tblADComputers WHERE tblADComputers.AssetID = @comp'),
+('web50getdiskspace', 'Disk space of a computer',
+'SELECT tblDiskdrives.Caption, tblDiskdrives.Size, tblDiskdrives.Freespace, tblDiskdrives.Size - tblDiskdrives.Freespace AS Used FROM tblDiskdrives WHERE tblDiskdrives.AssetID = @comp AND tblDiskdrives.DriveType = 3 ORDER BY tblDiskdrives.Caption'),
+('web50eventsummary', 'Event log entries of a computer per event type',
+'SELECT tblNtlog.Eventtype, COUNT(tblNtlog.EventlogID) AS Total FROM tblNtlog WHERE tblNtlog.AssetID = @comp GROUP BY tblNtlog.Eventtype ORDER BY tblNtlog.Eventtype'),
+('web50getEvent1comp', 'Last event log entries of a computer',
+'SELECT TOP 10 tblNtlog.Eventcode, tblNtlog.Eventtype, tblNtlog.TimeGenerated, tblNtlogSource.Sourcename, tblNtlogMessage.Message FROM tblNtlog INNER JOIN tblNtlogSource ON tblNtlogSource.SourcenameID = tblNtlog.SourcenameID INNER JOIN tblNtlogMessage ON tblNtlogMessage.MessageID = tblNtlog.MessageID WHERE tblNtlog.AssetID = @comp ORDER BY tblNtlog.TimeGenerated DESC'),
+('web50HyperVguests', 'Hyper-V guests of a host',
+'SELECT DISTINCT tblHyperVGuest.HypervguestID, tblHyperVGuest.Lastchanged, tblAssets.AssetID, tblAssets.AssetName FROM tblHyperVGuest LEFT OUTER JOIN tblHyperVGuestNetwork ON tblHyperVGuestNetwork.HypervguestID = tblHyperVGuest.HypervguestID LEFT OUTER JOIN tblAssetMacAddress ON tblAssetMacAddress.Mac = tblHyperVGuestNetwork.MacAddress LEFT OUTER JOIN tblAssets ON tblAssets.AssetID = tblAssetMacAddress.AssetID WHERE tblHyperVGuest.AssetID = @assetid ORDER BY tblHyperVGuest.Lastchanged DESC'),
+('web50softwarescreen', 'Software of a computer',
+'SELECT tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher, tblSoftware.Installdate AS [Install date], tblSoftware.CurrentUser, tblSoftware.MSI, tblSoftwareUni.Approved, tblSoftware.Lastchanged FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftware.AssetID = @assetid ORDER BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion'),
+('web50hwSerials', 'License keys of a computer',
+'SELECT tblSerialnumber.Product, tblSerialnumber.ProductID, tblSerialnumber.ProductKey, tblSerialnumber.Lastchanged FROM tblSerialnumber WHERE tblSerialnumber.AssetID = @comp ORDER BY tblSerialnumber.Product');

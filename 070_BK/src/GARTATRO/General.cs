@@ -535,6 +535,14 @@ namespace GARTATRO
             }
         }
 
+        /// <summary>
+        /// The class of a sub tab of an asset's page: the tab that the request shows (maindet) is selected.
+        /// </summary>
+        public static string getSubclass(string maindet)
+        {
+            return string.Equals(HttpUtility.UrlDecode(HttpContext.Current.Request["maindet"] ?? ""), maindet, StringComparison.OrdinalIgnoreCase) ? "subselected" : "sub";
+        }
+
         #endregion
 
         #region Form input and output

@@ -8,10 +8,9 @@ using System.Web.UI;
 namespace ASP
 {
     [System.Runtime.CompilerServices.CompilerGlobalScope]
-    public class softcomp_aspx : global::softcomp, IHttpHandler
+    public class softcomp_aspx : global::softcomp, IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         private static bool initialized;
-        private static object stringResource;
         private static object fileDependencies;
 
         public softcomp_aspx()
@@ -19,7 +18,6 @@ namespace ASP
             AppRelativeVirtualPath = "~/softcomp.aspx";
             if (!initialized)
             {
-                stringResource = ReadStringResource();
                 string[] dependencies = new string[6];
                 dependencies[0] = "~/softcomp.aspx";
                 dependencies[1] = "~/asset.master";
@@ -73,7 +71,7 @@ namespace ASP
                 WriteTab(w, "features.png", "features", "Features", "Features", "Features");
                 w.Write("\r\n        ");
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ProductKeys))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ViewLicenseKeys))
             {
                 w.Write("\r\n        ");
                 WriteTab(w, "key.png", "licenses", "Licenses", "Licenses", "License Keys");
@@ -100,9 +98,9 @@ namespace ASP
 
         private void RenderSoftware(HtmlTextWriter w)
         {
-            WriteUTF8ResourceString(w, 28181, 273, true);
+            w.Write("<table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n  <tr>\r\n    <td class=\"tblcap\"><strong><span><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 28454, 827, true);
+            w.Write("images/software.png\" hspace=\"1\" align=\"absbottom\" /></span> Software</strong></td>\r\n  </tr>\r\n  <tr>\r\n    <td><table id=\"softtbl\" width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n    <tr>\r\n      <td colspan=\"3\"></td><td class=\"lef\"><strong>Software</strong></td><td class=\"lef\"><strong>Version</strong></td><td class=\"lef\"><strong>Publisher</strong></td><td class=\"lef\"><strong>Install date</strong></td><td></td>\r\n      <td align=\"right\" class=\"lef\" style=\"white-space: nowrap\"><a href=\"export.aspx?export=xls&amp;det=web50softwarescreen&amp;@assetid=");
             w.Write(HttpUtility.HtmlEncode(Request["assetid"]));
             w.Write("\"><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
@@ -215,9 +213,9 @@ namespace ASP
 
         private void RenderFeatures(HtmlTextWriter w)
         {
-            WriteUTF8ResourceString(w, 29281, 275, true);
+            w.Write("<table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n  <tr>\r\n    <td class=\"tblcap\"><strong><span><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 29556, 547, true);
+            w.Write("images/features.png\" hspace=\"1\" align=\"absbottom\" /></span> Features</strong></td>\r\n  </tr>\r\n  <tr>\r\n    <td><table id=\"tblfeat\" width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n        <tr>\r\n          <td></td><td class=\"lef\"><strong>Caption</strong></td><td class=\"lef\"><strong>Name</strong></td>\r\n          <td align=\"right\" class=\"lef\" style=\"white-space: nowrap\"><a href=\"export.aspx?export=xls&amp;det=web50hwfeatures&amp;@assetid=");
             w.Write(HttpUtility.HtmlEncode(Request["assetid"]));
             w.Write("&amp;title=ExportFeaturesXLS\"><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
@@ -266,9 +264,9 @@ namespace ASP
 
         private void RenderLicenses(HtmlTextWriter w)
         {
-            WriteUTF8ResourceString(w, 30103, 267, true);
+            w.Write("<table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n  <tr>\r\n    <td class=\"tblcap\"><strong><span><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 30370, 729, true);
+            w.Write("images/key.png\" hspace=\"1\" align=\"absbottom\" /></span> License Keys</strong></td>\r\n  </tr>\r\n  <tr>\r\n    <td><table width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n      <tr>\r\n        <td></td><td class=\"lef\"><strong>Product</strong></td><td class=\"lef\"><strong>Product ID</strong></td><td class=\"lef\"><strong>Product key</strong></td><td class=\"lef\"><strong>Last changed</strong></td>\r\n        <td align=\"right\" class=\"lef\" style=\"white-space: nowrap\"><a href=\"export.aspx?export=xls&amp;det=web50hwSerials&amp;@comp=");
             w.Write(HttpUtility.HtmlEncode(Request["assetid"]));
             w.Write("&amp;title=ExportFeaturesXLS\"><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
@@ -311,7 +309,7 @@ namespace ASP
             w.Write("\r\n    </table></td>\r\n  </tr>\r\n</table>\r\n<span style=\"font-style: italic;display:inline-block; margin-top:10px;color:rgb(0, 90, 255)\"><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
             w.Write("images/evinformation.png\" style=\"margin: 0 3px;  vertical-align: bottom;\"/>Only a limited number of keys are scanned by default. You can manually enable scanning of additional keys </span>\r\n");
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ProductKeys))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ViewLicenseKeys))
             {
                 w.Write("\r\n      <a href=\"");
                 w.Write(GARTATRO.General.PathPrefix());
@@ -343,7 +341,7 @@ namespace ASP
 
         private void RenderAntivirus(HtmlTextWriter w)
         {
-            WriteUTF8ResourceString(w, 31099, 277, true);
+            w.Write("<table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n  <tr>\r\n    <td class=\"tblcap\"><strong><span><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
             w.Write("images/bug16.png\" hspace=\"1\" align=\"absbottom\" /></span> Antivirus</strong></td>\r\n  </tr>\r\n  ");
             if (DsAntivirus.Rows.Count == 0 && DsAntivirusSoftware.Rows.Count == 0)
@@ -352,7 +350,7 @@ namespace ASP
             }
             else
             {
-                WriteUTF8ResourceString(w, 31376, 531, true);
+                w.Write("\r\n          <tr>\r\n            <td><table width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n              <tr>\r\n                <td></td><td class=\"lef\"><strong>Antivirus</strong></td><td class=\"lef\"><strong>Last changed</strong></td>\r\n                <td align=\"right\" class=\"lef\" style=\"white-space: nowrap\"><a href=\"export.aspx?export=xls&amp;det=web50hwantivirus&amp;@assetid=");
                 w.Write(HttpUtility.HtmlEncode(Request["assetid"]));
                 w.Write("&amp;title=ExportFeaturesXLS\"><img src=\"");
                 w.Write(GARTATRO.General.PathPrefix());
@@ -395,18 +393,18 @@ namespace ASP
 
         private void RenderSqlServer(HtmlTextWriter w)
         {
-            WriteUTF8ResourceString(w, 31907, 286, true);
+            w.Write("<table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n            <tr>\r\n              <td class=\"tblcap\"><strong><img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
             w.Write("images/sqlserver16.png\" alt=\"\" width=\"16\" height=\"16\" hspace=\"1\" align=\"absbottom\" /> SQL Server Information</strong></td>\r\n            </tr>\r\n            <tr>\r\n              <td valign=\"top\">");
 
-            GARTATRO.User user = GARTATRO.User.Current();
-            if (user.License.Edition == GARTATRO.LicenseType.Freeware || user.License.Status == GARTATRO.LicenseStatus.Expired || user.License.Status == GARTATRO.LicenseStatus.Invalid)
+            GARTATRO.WebUser user = GARTATRO.User.Current();
+            if (user.License.Edition == GARTATRO.LicenseType.Freeware || user.License.Status == GARTATRO.LicenseStatus.ExpiredKey || user.License.Status == GARTATRO.LicenseStatus.InvalidKey)
             {
                 Server.Execute(GARTATRO.General.PathPrefix() + "incfreeware.aspx");
             }
             else
             {
-                WriteUTF8ResourceString(w, 32193, 406, true);
+                w.Write("<table width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">");
                 if (DsSqlServer.Rows.Count == 0)
                     w.Write("<br />&nbsp; No SQL server information found");
 
@@ -418,9 +416,9 @@ namespace ASP
                         continue;
                     shownServers.Add(myrow["sqlserverid"].ToString());
 
-                    WriteUTF8ResourceString(w, 32599, 411, true);
+                    w.Write("\r\n                <tr>\r\n                  <td valign=\"top\"><table border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n                    <tr>\r\n                      <td align=\"right\"><img src=\"");
                     w.Write(GARTATRO.General.PathPrefix());
-                    WriteUTF8ResourceString(w, 33010, 328, true);
+                    w.Write("images/sqlserver16.png\" width=\"16\" height=\"16\" /></td>\r\n                      <td class=\"stippel\">");
                     w.Write(HttpUtility.HtmlEncode(myrow["displayversion"]));
                     w.Write(" ");
                     w.Write(HttpUtility.HtmlEncode(myrow["skuname"]));
@@ -471,7 +469,7 @@ namespace ASP
 
                     if (DsSqlServer.AsEnumerable().Any(row => (long)row["sqlserverid"] == (long)myrow["sqlserverid"] && row["name"] != DBNull.Value))
                     {
-                        WriteUTF8ResourceString(w, 33338, 912, true);
+                        w.Write("\r\n                <tr>\r\n                  <td colspan=\"2\"><table border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n                      <tr>\r\n                        <td></td><td><strong>Database</strong></td><td align=\"right\"><strong>Data files (KB)</strong></td><td align=\"right\"><strong>Log files (KB)</strong></td><td align=\"right\"><strong>Log used (KB)</strong></td><td></td>\r\n                      </tr>");
                         foreach (DataRow database in DsSqlServer.Select("sqlserverid=" + myrow["sqlserverid"]))
                         {
                             if (GARTATRO.Strings.IsDBNullOrEmpty(database["name"]))
@@ -513,7 +511,6 @@ namespace ASP
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();
-            SetStringResourcePointer(stringResource, 0);
             BuildControlTree(this);
             AddWrappedFileDependencies(fileDependencies);
             Request.ValidateInput();

@@ -15,7 +15,6 @@ namespace ASP {
         
         private static bool @__initialized;
         
-        private static object @__stringResource;
         
         private static object @__fileDependencies;
         
@@ -24,7 +23,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/AssetComments.aspx";
             if ((ASP.assetcomments_aspx.@__initialized == false)) {
-                ASP.assetcomments_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[5];
                 dependencies[0] = "~/AssetComments.aspx";
                 dependencies[1] = "~/asset.master";
@@ -75,7 +73,7 @@ namespace ASP {
             #line 377 "/AssetComments.aspx"
           _traceParameters = new object[5]{ @__w, "/AssetComments.aspx", 377, 310, false};
           __PageInspector_BeginRenderTracing(_traceParameters);
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.CanViewContent);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
         int assetid = int.Parse(Request["AssetID"]);
             DataTable dt = GARTATRO.DB.ExecuteDataset("select * from tblAssetComments where assetid=@assetid order by commentid desc", true, GARTATRO.DB.NewDBParameter("@assetid", Request["AssetID"]));
             
@@ -109,7 +107,7 @@ namespace ASP {
             #line 836 "/AssetComments.aspx"
           _traceParameters = new object[5]{ @__w, "/AssetComments.aspx", 836, 4105, true};
           __PageInspector_BeginRenderTracing(_traceParameters);
-            this.WriteUTF8ResourceString(@__w, 570, 4105, true);
+            @__w.Write(";\r\n     });\r\n     // add and edit post the comment to the actions (txtcomment, as their form does), delete asks first; the list then reloads\r\n     function postComment(url, text) {\r\n         if (text) $.post(url, { __VIEWSTATE: '', txtcomment: text }, function () { location.reload(); });\r\n     }\r\n     $(document).on('click', '#addComment', function (e) {\r\n         e.preventDefault();\r\n         postComment(this.href, prompt('Comment:', ''));\r\n     });\r\n     $(document).on('click', '.editrow', function (e) {\r\n         e.preventDefault();\r\n         postComment(this.href, prompt('Comment:', $(this).closest('tr').find('div').text()));\r\n     });\r\n     $(document).on('click', '.deleterow', function (e) {\r\n         e.preventDefault();\r\n         if (confirm('Delete this comment?')) $.post(this.href, function () { location.reload(); });\r\n     });\r\n </script>\r\n");
           _traceParameters = new object[1]{ @__w};
           __PageInspector_EndRenderTracing(_traceParameters);
 #line 836 "/AssetComments.aspx"
@@ -119,7 +117,7 @@ namespace ASP {
             #line 4941 "/AssetComments.aspx"
           _traceParameters = new object[5]{ @__w, "/AssetComments.aspx", 4941, 65, false};
           __PageInspector_BeginRenderTracing(_traceParameters);
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CanEditContent)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AddComments)) {
                 
           _traceParameters = new object[1]{ @__w};
           __PageInspector_EndRenderTracing(_traceParameters);
@@ -192,7 +190,7 @@ namespace ASP {
             #line 5297 "/AssetComments.aspx"
           _traceParameters = new object[5]{ @__w, "/AssetComments.aspx", 5297, 361, true};
           __PageInspector_BeginRenderTracing(_traceParameters);
-            this.WriteUTF8ResourceString(@__w, 4675, 361, true);
+            @__w.Write("\r\n<table id=\"assetcomments\" width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n  <tr>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">&nbsp;</td>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">Date</td>\r\n    <td class=\"tblcell\">Comment</td>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">Added by</td>\r\n");
           _traceParameters = new object[1]{ @__w};
           __PageInspector_EndRenderTracing(_traceParameters);
 #line 5297 "/AssetComments.aspx"
@@ -202,7 +200,7 @@ namespace ASP {
             #line 5658 "/AssetComments.aspx"
           _traceParameters = new object[5]{ @__w, "/AssetComments.aspx", 5658, 65, false};
           __PageInspector_BeginRenderTracing(_traceParameters);
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CanEditContent)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AddComments)) {
                 
           _traceParameters = new object[1]{ @__w};
           __PageInspector_EndRenderTracing(_traceParameters);
@@ -390,7 +388,7 @@ namespace ASP {
                 #line 6538 "/AssetComments.aspx"
           _traceParameters = new object[5]{ @__w, "/AssetComments.aspx", 6538, 62, false};
           __PageInspector_BeginRenderTracing(_traceParameters);
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CanEditContent)) {
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AddComments)) {
                     
           _traceParameters = new object[1]{ @__w};
           __PageInspector_EndRenderTracing(_traceParameters);
@@ -578,7 +576,6 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(ASP.assetcomments_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.assetcomments_aspx.@__fileDependencies);
             this.Request.ValidateInput();

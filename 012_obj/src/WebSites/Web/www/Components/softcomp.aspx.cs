@@ -19,7 +19,7 @@ public partial class softcomp : NoViewStatePage {
     public DataTable DsSqlServer = new DataTable();
 
     protected void Page_Load(object sender, EventArgs e) {
-        User.Current().CheckRoleRedirect(Permission.Read);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.AccessAssetManagement);
         GARTATRO.WS.Softcomp.Load(ref DsSoftware, ref DsSerials, ref DsAntivirus, ref DsAntivirusSoftware, ref DsFeatures, ref DsSqlServer);
     }
 
