@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
@@ -35,6 +37,10 @@ namespace ASP
             switch (Request["action"])
             {
                 case "editclientdata": form = "frmeditclientdata"; break;
+                // the web role dialogs (job webusers): their renders stand in no piece (frmaddpermission's is lost chunks)
+                case "addpermission": form = "frmaddpermission"; frmaddpermission.SetRenderMethodDelegate(__Renderfrmchangepermission); break;
+                case "changepermission": form = "frmchangepermission"; break;
+                case "changemembers": form = "changemembersfrm"; changemembersfrm.SetRenderMethodDelegate(__RenderRoleMembers); break;
                 default: return;
             }
             foreach (Control c in parameterContainer.Controls)
@@ -42,8 +48,49 @@ namespace ASP
                     c.RenderControl(__w);
         }
 
-        // the role's permissions dialog: its render stands in no piece
-        private void __Renderfrmchangepermission(HtmlTextWriter __w, Control parameterContainer) { }
+        // The web role's dialog (add and change), written plainly: its name (with the checksum the actions check) and its
+        // permissions permission_<id>.
+        private void __Renderfrmchangepermission(HtmlTextWriter __w, Control parameterContainer)
+        {
+            GARTATRO.Models.WebRole role = Request["action"] == "changepermission" ? GARTATRO.Controllers.WebroleController.GetCachedWebRole(int.Parse(Request["id"])) : null;
+            __w.Write("<label for=\"rolename\">Name: </label>\n<input type=\"text\" id=\"rolename\" name=\"name\" class=\"required\" value=\"");
+            __w.Write(role == null ? "" : HttpUtility.HtmlEncode(role.Name));
+            __w.Write("\" />\n<input type=\"hidden\" id=\"chksm\" name=\"chksm\" />\n<input type=\"hidden\" name=\"id\" value=\"");
+            __w.Write(role == null ? "" : role.RoleID.ToString());
+            __w.Write("\" />\n<ul id=\"permissions\">\n");
+            foreach (DataRow permission in GARTATRO.DB.ExecuteDataset("SELECT PermissionID FROM tsysPermissions ORDER BY PermissionID").Rows)
+            {
+                GARTATRO.Enums.Permission p = (GARTATRO.Enums.Permission)Convert.ToInt32(permission["PermissionID"]);
+                __w.Write("<li><input type=\"checkbox\" name=\"permission_" + (int)p + "\" id=\"permission_" + (int)p + "\"");
+                if (role != null && role.Permissions.Contains(p))
+                    __w.Write(" checked=\"checked\"");
+                __w.Write(" /> <label for=\"permission_" + (int)p + "\">" + HttpUtility.HtmlEncode(GARTATRO.WebUser.GetPermissionDescription(p)) + "</label></li>\n");
+            }
+            // the checksum of the name, as General.ValidChecksum makes it
+            __w.Write("</ul>\n<script type=\"text/javascript\">\n$(\"#" + parameterContainer.ClientID + "\").submit(function () {\n"
+                + "    var name = $('#rolename').val(), digits = '';\n"
+                + "    for (var i = 0; i < name.length; i++) digits += name.charCodeAt(i);\n"
+                + "    var number = parseFloat(digits) / 15;\n"
+                + "    var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');\n"
+                + "    $('#chksm').val(sum.length > 10 ? sum.substring(0, 10) : sum);\n});\n</script>\n");
+        }
+
+        // The web role's members dialog, written plainly: its members (Windows accounts or groups, from the code-behind's data),
+        // posted as selectedgroups joined by |||.
+        private void __RenderRoleMembers(HtmlTextWriter __w, Control parameterContainer)
+        {
+            __w.Write("<b>Current members:</b><br />\n<select multiple=\"multiple\" id=\"currentgroups\">\n");
+            foreach (DataRow row in data.Rows)
+            {
+                string member = HttpUtility.HtmlEncode(row["Member"]);
+                __w.Write("<option title=\"" + member + "\" value=\"" + member + "\">" + member + "</option>\n");
+            }
+            __w.Write("</select><br />\n<label for=\"newmember\">Add a Windows account or group (DOMAIN\\name): </label><input type=\"text\" id=\"newmember\" />\n"
+                + "<input type=\"hidden\" id=\"selectedgroups\" name=\"selectedgroups\" />\n<input type=\"hidden\" name=\"id\" value=\"" + HttpUtility.HtmlEncode(Request["id"]) + "\" />\n"
+                + "<script type=\"text/javascript\">\n$('#" + parameterContainer.ClientID + "').submit(function () {\n"
+                + "    if ($('#newmember').val() != '') $('#currentgroups').append($('<option/>').val($('#newmember').val()));\n"
+                + "    $('#selectedgroups').val($('#currentgroups option').map(function () { return this.value; }).get().join('|||'));\n});\n</script>\n");
+        }
 
         private void __PageInspector_BeginRenderTracing(object[] parameters) { }
         private void __PageInspector_EndRenderTracing(object[] parameters) { }
