@@ -6,7 +6,7 @@ namespace ASP {
     ///configuration_api_helpdeskapi_aspx
     ///</summary>
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_api_helpdeskapi_aspx : global::configuration_Api_HelpdeskApi, System.Web.IHttpHandler {
+    public class configuration_api_helpdeskapi_aspx : global::configuration_Api_HelpdeskApi, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -19,7 +19,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/Api/HelpdeskApi.aspx";
             if ((global::ASP.configuration_api_helpdeskapi_aspx.@__initialized == false)) {
-                global::ASP.configuration_api_helpdeskapi_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[7];
                 dependencies[0] = "~/configuration/Api/HelpdeskApi.aspx";
                 dependencies[1] = "~/configuration/Config.master";
@@ -137,7 +136,7 @@ namespace ASP {
             parameters[3] = 1137;
             parameters[4] = true;
             this.__PageInspector_BeginRenderTracing(parameters);
-            this.WriteUTF8ResourceString(@__w, 0, 1137, true);
+            @__w.Write("js/ConfigTable.js\"></script>\r\n    <script type=\"text/javascript\">\r\n    var apiactions = '");
             parameters = new object[1];
             parameters[0] = @__w;
             this.__PageInspector_EndRenderTracing(parameters);
@@ -159,7 +158,25 @@ namespace ASP {
             parameters[3] = 757;
             parameters[4] = true;
             this.__PageInspector_BeginRenderTracing(parameters);
-            this.WriteUTF8ResourceString(@__w, 1137, 757, true);
+            @__w.Write("configuration/Api/ApiActions.aspx';\r\n" +
+                    "    $(function () {\r\n" +
+                    "        function answer(text) { var result = JSON.parse(text); if (result.Error) alert(result.Emsg); return result; }\r\n" +
+                    "        $('#addapikey').click(function (e) {\r\n" +
+                    "            e.preventDefault();\r\n" +
+                    "            $('#apikeydialog .dialogform').load(apiactions + '?action=addapikey', function () { $('#apikeydialog').show(); });\r\n" +
+                    "        });\r\n" +
+                    "        $('#saveapikey').click(function () {\r\n" +
+                    "            var form = $('#apikeydialog form');\r\n" +
+                    "            $.post(apiactions + '?action=addapikey', form.serialize(), function (text) { if (!answer(text).Error) location.reload(); });\r\n" +
+                    "        });\r\n" +
+                    "        $('#tblapikeys').on('click', 'a.table-action-deletelink', function (e) {\r\n" +
+                    "            e.preventDefault();\r\n" +
+                    "            var row = $(this).closest('tr');\r\n" +
+                    "            if (!confirm('Delete this API key?')) return;\r\n" +
+                    "            $.post(apiactions + '?action=deleteapikey', { keyid: row.find('td[axis=keyid]').text() }, function (text) { if (!answer(text).Error) row.remove(); });\r\n" +
+                    "        });\r\n" +
+                    "    });\r\n" +
+                    "    </script>\r\n");
             parameters = new object[1];
             parameters[0] = @__w;
             this.__PageInspector_EndRenderTracing(parameters);
@@ -218,23 +235,26 @@ namespace ASP {
             if (GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Premium
                 && GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Enterprise
                 && GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Trial
-                && GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.PremiumSubscription
-                && GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.EnterpriseSubscription
-                && GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.ProSubscription
-                && GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Pro
-                || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Expired || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Invalid)) {
+                || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.InvalidKey)) {
                 this.@__EndTrace(@__w);
                 this.@__TraceWrite(@__w, 3712, 41, true, "\r\n    <p style=\"padding: 10px\"><img src=\"");
                 this.@__TraceWrite(@__w, 3753, 25, false, GARTATRO.General.PathPrefix());
-                this.@__TraceResource(@__w, 3778, 1894, 263);
+                this.@__TraceWrite(@__w, 3778, 263, true, "images/warning.png\"/> The helpdesk API is only available in the professional version or higher.</p>");
                 this.@__BeginTrace(@__w, 4041, 5, false);
             }
             this.@__EndTrace(@__w);
             this.@__TraceWrite(@__w, 4046, 15, true, "\r\n    <a href=\"");
             this.@__TraceWrite(@__w, 4061, 25, false, GARTATRO.General.PathPrefix());
-            this.@__TraceResource(@__w, 4086, 2157, 780);
+            this.@__TraceWrite(@__w, 4086, 780, true, "configuration/Api/ApiActions.aspx?action=addapikey\" id=\"addapikey\">Add API key</a>\r\n" +
+                "    <div id=\"apikeydialog\" style=\"display: none\"><div class=\"dialogform\"></div><input type=\"button\" id=\"saveapikey\" value=\"Save\"/></div>\r\n" +
+                "    <div class=\"configcontent\">\r\n    <div>\r\n" +
+                "        <table id=\"tblapikeys\" class=\"configtable\">\r\n" +
+                "            <tr><th></th><th>Description</th><th>Key</th><th class=\"dummy\">Id</th><th></th><th></th></tr>\r\n" +
+                "            <tr class=\"template\" style=\"display: none\">\r\n                <td><img alt=\"\" src=\"");
             this.@__TraceWrite(@__w, 4866, 25, false, GARTATRO.General.PathPrefix());
-            this.@__TraceResource(@__w, 4891, 2937, 266);
+            this.@__TraceWrite(@__w, 4891, 266, true, "images/key.png\"/></td>\r\n                <td class=\"lock\"></td>\r\n" +
+                "                <td class=\"lock\" axis=\"key\"></td>\r\n                <td class=\"dummy lock\" axis=\"keyid\"></td>\r\n" +
+                "                <td class=\"lock secondlast\"><a href=\"#\" class=\"editapikey\"><img alt=\"\" src=\"");
             this.@__TraceWrite(@__w, 5157, 25, false, GARTATRO.General.PathPrefix());
             this.@__TraceWrite(@__w, 5182, 99, true, "images/edit.png\"/></a></td>\r\n                <td class=\"lock\" style=\"text-align: center;\"><a href=\"");
             this.@__TraceWrite(@__w, 5281, 25, false, GARTATRO.General.PathPrefix());
@@ -262,13 +282,7 @@ namespace ASP {
                 this.@__BeginTrace(@__w, 6419, 7, false);
             }
             this.@__EndTrace(@__w);
-            this.@__TraceResource(@__w, 6426, 3203, 6700);
-            this.@__TraceResource(@__w, 14040, 9903, 3208);
-            this.@__TraceResource(@__w, 17541, 13111, 3041);
-            this.@__TraceResource(@__w, 20907, 16152, 113967);
-            this.@__TraceResource(@__w, 135683, 130119, 1317);
-            this.@__TraceResource(@__w, 137807, 131436, 1869);
-            this.@__TraceResource(@__w, 140554, 133305, 4511);
+            this.@__TraceWrite(@__w, 6426, 12, true, "\r\n        </table>");
             this.@__TraceWrite(@__w, 170798, 26, true, "\r\n    </div>\r\n    </div>\r\n");
         }
         

@@ -14,7 +14,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_api_apiactions_aspx : global::configuration_Api_ApiActions, System.Web.IHttpHandler {
+    public class configuration_api_apiactions_aspx : global::configuration_Api_ApiActions, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -36,7 +36,6 @@ namespace ASP {
         public configuration_api_apiactions_aspx() {
             this.AppRelativeVirtualPath = "~/configuration/Api/ApiActions.aspx";
             if ((global::ASP.configuration_api_apiactions_aspx.@__initialized == false)) {
-                global::ASP.configuration_api_apiactions_aspx.@__stringResource = this.ReadStringResource();
                 string[] dependencies = new string[2];
                 dependencies[0] = "~/configuration/Api/ApiActions.aspx";
                 dependencies[1] = "~/configuration/Api/ApiActions.aspx.cs";
@@ -61,7 +60,7 @@ namespace ASP {
         private void @__RenderForm3(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
             this.__PageInspector_EndRenderTracing(new object[] { @__w });
             this.__PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Api/ApiActions.aspx", 415, 401, true });
-            this.WriteUTF8ResourceString(@__w, 137816, 401, true);
+            @__w.Write("\n        <table>\n            <tr>\n                <td><label>Description: </label></td>\n                <td><input type=\"text\" id=\"description\" name=\"description\" style=\"width: 360px;\" class=\"required\"/></td>\n            </tr>\n            <tr>\n                <td><label>Key: </label></td>\n                <td><input type=\"text\" id=\"apikey\" name=\"apikey\" style=\"width: 360px;\" class=\"required\" value=\"");
             this.__PageInspector_EndRenderTracing(new object[] { @__w });
             this.__PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Api/ApiActions.aspx", 816, 30, false });
             #line default
