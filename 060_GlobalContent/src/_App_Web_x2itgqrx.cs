@@ -14,7 +14,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class scanning_customscanning_customscanningactions_aspx : global::Scanning_CustomScanning_CustomScanningActions, System.Web.IHttpHandler {
+    public class scanning_customscanning_customscanningactions_aspx : global::Scanning_CustomScanning_CustomScanningActions, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         

@@ -1822,10 +1822,10 @@ CREATE TABLE tsyseventignore (
     sourcename nvarchar(250)
 );
 CREATE TABLE tsysFiles (
-    fileid INTEGER PRIMARY KEY AUTOINCREMENT,
+    fileid int,
     enabled bit DEFAULT 0,
     searchfile nvarchar(250),
-    versionid int
+    versionid INTEGER PRIMARY KEY AUTOINCREMENT
 );
 CREATE TABLE tsyshisttables (
     display nvarchar(250)

@@ -13,7 +13,7 @@ public class Scanning_CustomScanning_CustomScanningActions : GARTATRO.NoViewStat
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.Run);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessScanningTargets);
         GARTATRO.CF.CustomScanningActions.Load(sender, e);
     }
 }

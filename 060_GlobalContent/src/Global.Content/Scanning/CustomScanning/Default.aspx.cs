@@ -10,7 +10,7 @@ public class Scanning_CustomScanning_Default : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.Run);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessScanningTargets);
         if (!IsPostBack)
         {
             TsysFiles = DB.ExecuteDataset("SELECT * FROM tsysFiles");

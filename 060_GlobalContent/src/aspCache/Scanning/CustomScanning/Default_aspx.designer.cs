@@ -9,7 +9,7 @@ using System.Web.UI.WebControls.WebParts;
 
 namespace ASP {
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class scanning_customscanning_default_aspx : Scanning_CustomScanning_Default, global::System.Web.IHttpHandler {
+    public class scanning_customscanning_default_aspx : Scanning_CustomScanning_Default, System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -21,7 +21,6 @@ namespace ASP {
         public scanning_customscanning_default_aspx() {
             this.AppRelativeVirtualPath = "~/Scanning/CustomScanning/Default.aspx";
             if ((global::ASP.scanning_customscanning_default_aspx.@__initialized == false)) {
-                global::ASP.scanning_customscanning_default_aspx.@__stringResource = this.ReadStringResource();
                 global::ASP.scanning_customscanning_default_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                             "~/Scanning/CustomScanning/Default.aspx",
                             "~/main.master",
@@ -55,10 +54,7 @@ __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx",
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 554, 2106, true);
-            this.WriteUTF8ResourceString(@__w, 
-0, 
-2106, 
-true);
+            @__w.Write("\n    <script type=\"text/javascript\">\n    // the file and registry scans: the add dialogs of CustomScanningActions.aspx (with the checksum its actions check),\n    // the enabled boxes, the rootkeys and the delete links\n    function checksum(value) {\n        var digits = '';\n        for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);\n        var number = parseFloat(digits) / 15;\n        var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');\n        return sum.length > 10 ? sum.substring(0, 10) : sum;\n    }\n    var prefix = '");
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 2660, 25, false);
@@ -66,10 +62,7 @@ __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx",
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 2685, 888, true);
-            this.WriteUTF8ResourceString(@__w, 
-2106, 
-888, 
-true);
+            @__w.Write("';\n    function scanRow(el) { var row = $(el).closest('tr'); return { row: row, cell: function (axis) { return $.trim(row.find('td[axis=' + axis + ']').text()); } }; }\n    $(function () {\n        $('a.AddForm').click(function () {\n            var link = $(this), table = $('#' + link.attr('rel'));\n            $.get(link.attr('href'), function (html) {\n                var box = $('<div class=\"dialog\"></div>').html(html).insertAfter(link);\n                box.find('form').attr('action', link.attr('href')).submit(function () {\n                    var form = $(this), v = function (id) { return form.find('[id$=' + id + ']').val() || ''; };\n                    form.find('[name=chksm]').remove();\n                    $('<input type=\"hidden\" name=\"chksm\"/>').val(checksum(link.attr('rel') == 'editTsysfiles' ? v('txtfilename') : v('txtRegpath') + v('txtRegvalue'))).appendTo(form);\n                    $.post(form.attr('action'), form.serialize(), function (answer) {\n                        var res = typeof answer == 'string' ? $.parseJSON(answer) : answer;\n                        if (res.Error) { alert(res.Emsg); return; }\n                        box.remove();\n                        location.reload();\n                    });\n                    return false;\n                });\n            });\n            return false;\n        });\n        var actions = '");
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 3573, 25, false);
@@ -77,10 +70,7 @@ __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx",
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 3598, 320, true);
-            this.WriteUTF8ResourceString(@__w, 
-2994, 
-320, 
-true);
+            @__w.Write("Scanning/CustomScanning/CustomScanningActions.aspx';\n        $('#editTsysfiles input[type=checkbox]').change(function () { var r = scanRow(this); $.get(actions, { action: 'CHKeditTsysfiles', Enabled: this.checked ? 1 : 0, VersionID: r.cell('VersionID'), searchfile: r.cell('Searchfile') }); });\n        $('#editTsysregistry input[type=checkbox]').change(function () { var r = scanRow(this); $.get(actions, { action: 'CHKeditTsysregistry', Enabled: this.checked ? 1 : 0, RegID: r.cell('RegID'), regpath: r.cell('RegPath') }); });\n        $('#editTsysregistry select[name=Rootkey]').change(function () { var r = scanRow(this); $.get(actions, { action: 'SELECTeditTsysregistry', Rootkey: $(this).val(), RegID: r.cell('RegID'), regpath: r.cell('RegPath') }); });\n        $('a.table-action-deletelink').click(function () {\n            var r = scanRow(this), files = $(this).attr('rel') == 'delTsysfiles';\n            $.get(actions, files ? { action: 'delTsysfiles', VersionID: r.cell('VersionID'), searchfile: r.cell('Searchfile') } : { action: 'delTsysregistry', RegID: r.cell('RegID'), regpath: r.cell('RegPath') }, function () { r.row.remove(); });\n            return false;\n        });\n    });\n    </script>\n");
 
 __PageInspector_EndRenderTracing(__w);
         }
@@ -156,10 +146,7 @@ __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx",
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 4906, 599, true);
-            this.WriteUTF8ResourceString(@__w, 
-3314, 
-599, 
-true);
+            @__w.Write("images/export.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Export Files</a>\n          <table id=\"editTsysfiles\" class=\"scantable\">\n                <thead>\n                  <tr><th></th><th>Enabled</th><th>File</th><th>Report</th><th class=\"dummy\">VersionID</th><th>Delete</th></tr>\n                </thead>\n                <tbody>\n                  ");
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 5505, 67, false);
@@ -253,10 +240,7 @@ __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx",
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 6724, 442, true);
-            this.WriteUTF8ResourceString(@__w, 
-3913, 
-442, 
-true);
+            @__w.Write("images/file.png\" width=\"16\" height=\"16\" /></td>\n                    <td><input title=\"Enabled\" type=\"checkbox\" checked=\"checked\" /></td>\n                    <td class=\"required\" axis=\"Searchfile\"></td>\n                    <td class=\"lock\"></td>\n                    <td class=\"dummy\" axis=\"VersionID\"></td>\n                    <td style=\"text-align: center;\"><a href=\"#\" rel=\"delTsysfiles\" class=\"table-action-deletelink\"><img src=\"");
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 7166, 25, false);
@@ -264,10 +248,7 @@ __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx",
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 7191, 381, true);
-            this.WriteUTF8ResourceString(@__w, 
-4355, 
-381, 
-true);
+            @__w.Write("images/delete16.png\" /></a></td>\n                  </tr>\n                </tbody>\n            </table>\n        </div>\n    </div>\n    <div class=\"configblock\">\n        <div class=\"configbartop\">Registry Scanning <a href=\"http://www.help.example/kb/19/report-based-on-registry-keys.html\" class=\"onlinehelp\" target=\"_blank\"><img src=\"");
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 7572, 25, false);
@@ -285,10 +266,7 @@ __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx",
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 7791, 1123, true);
-            this.WriteUTF8ResourceString(@__w, 
-4736, 
-1123, 
-true);
+            @__w.Write("Scanning/CustomScanning/CustomScanningActions.aspx?action=frmaddTsysregistry\" title=\"Add registry key to scan\" class=\"btn AddForm\" rel=\"editTsysregistry\">Add Registry Scan</a>&nbsp;<a href=\"CustomScanningActions.aspx?action=exportregistryTSV\" title=\"Export registry.tsv for Lspush\" class=\"btn\" target=\"_blank\">Export Registry Keys</a>\n          <table id=\"editTsysregistry\" class=\"scantable\">\n                <thead>\n                  <tr><th></th><th>Enabled</th><th>Rootkey</th><th>Regpath</th><th>Regvalue</th><th>Report</th><th class=\"dummy\">RegID</th><th>Delete</th></tr>\n                </thead>\n                <tbody>\n                  ");
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 8914, 70, false);
@@ -507,10 +485,7 @@ __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx",
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 11553, 1165, true);
-            this.WriteUTF8ResourceString(@__w, 
-5859, 
-1165, 
-true);
+            @__w.Write("images/registry.png\" width=\"16\" height=\"16\" /></td>\n                           <td style=\"text-align: center\"><input title=\"Enabled\" type=\"checkbox\" checked=\"checked\" /></td>\n                           <td><select title=\"Rootkey\" name=\"Rootkey\" style=\"width:150px;font-size:11px;\">\n                                <option value=\"HKEY_LOCAL_MACHINE\">HKEY_LOCAL_MACHINE</option>\n                                <option value=\"HKEY_CURRENT_USER\">HKEY_CURRENT_USER</option>\n                                <option value=\"HKEY_USERS\">HKEY_USERS</option>\n                                <option value=\"HKEY_CURRENT_CONFIG\">HKEY_CURRENT_CONFIG</option>\n                                <option value=\"HKEY_CLASSES_ROOT\">HKEY_CLASSES_ROOT</option>\n                           </select></td>\n                           <td class=\"required\" axis=\"RegPath\"></td>\n                           <td axis=\"Regvalue\"></td>\n                           <td class=\"lock\"></td>\n                           <td class=\"dummy\" axis=\"RegID\"></td>\n                           <td style=\"text-align: center;\"><a href=\"#\" rel=\"delTsysregistry\" class=\"table-action-deletelink\"><img src=\"");
 
 __PageInspector_EndRenderTracing(__w);
 __PageInspector_BeginRenderTracing(__w, "/Scanning/CustomScanning/Default.aspx", 12718, 25, false);
