@@ -88,7 +88,6 @@ namespace ASP {
     #line hidden
     
     #line 27 "/configuration/Dashboard/Default.aspx"
-    using Lansweeper;
     
     #line default
     #line hidden
@@ -147,7 +146,7 @@ namespace ASP {
     #line hidden
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_dashboard_default_aspx : global::configuration_Dashboard_Default, System.Web.IHttpHandler {
+    public class configuration_dashboard_default_aspx : global::configuration_Dashboard_Default, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -160,7 +159,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/Dashboard/Default.aspx";
             if ((global::ASP.configuration_dashboard_default_aspx.@__initialized == false)) {
-                global::ASP.configuration_dashboard_default_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[5];
                 dependencies[0] = "~/configuration/Dashboard/Default.aspx";
                 dependencies[1] = "~/configuration/Config.master";
@@ -223,7 +221,7 @@ namespace ASP {
             #line hidden
             #line 558 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 558, 271, true });
-            this.WriteUTF8ResourceString(@__w, 0, 271, true);
+            __w.Write("\n<script type=\"text/javascript\">\n    var actions = (\"");
             
             #line default
             #line hidden
@@ -385,7 +383,7 @@ namespace ASP {
             #line hidden
             #line 1067 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 1067, 779, true });
-            this.WriteUTF8ResourceString(@__w, 271, 779, true);
+            __w.Write("\";\n    // the reports' order in a priority list (GARTATRO.CF.Dashboardactions savePrior: the posted ids in order)\n    function saveOrder() {\n        $.get(actions + '?action=saveprior&reportadded=false&' + $(this).sortable('serialize', { expression: /(.+)_(.+)/ }));\n    }\n    $(function () {\n        if (selector) $(selector.replace(/,$/, '')).sortable({ connectWith: '.connectedSortable' }).bind('sortupdate', saveOrder);\n        $(document).on('click', 'a.AddForm', function (e) { e.preventDefault(); StandardDialog(this.href, this.title); });\n        $(document).on('click', 'a.addreport', function (e) {\n            e.preventDefault();\n            StandardDialog(actions + '?action=addreport&to=' + $(this).next('ul').attr('id'), 'Add reports');\n        });\n        var images = \"");
             
             #line default
             #line hidden
@@ -413,7 +411,7 @@ namespace ASP {
             #line hidden
             #line 1872 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 1872, 398, true });
-            this.WriteUTF8ResourceString(@__w, 1050, 398, true);
+            __w.Write("images/\";\n        // the new page's checksum, as General.ValidChecksum makes it from its name and image\n        $(document).on('submit', 'form.frmConfigPopup', function () {\n            var value = ($(this).find('[name=pagename]').val() || '') + ($(this).find('[name=pageimage]').val() || ''), digits = '';\n            for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);\n            var number = parseFloat(digits) / 15;\n            var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');\n            if (!$(this).find('[name=chksm]').length) $(this).append('<input type=\"hidden\" name=\"chksm\"/>');\n            $(this).find('[name=chksm]').val(sum.length > 10 ? sum.substring(0, 10) : sum);\n        });\n        var root = \"");
             
             #line default
             #line hidden
@@ -441,7 +439,7 @@ namespace ASP {
             #line hidden
             #line 2296 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 2296, 1460, true });
-            this.WriteUTF8ResourceString(@__w, 1448, 1460, true);
+            __w.Write("\";\n        // a page's name or image, edited in its cell (the built-in pages are locked)\n        $(document).on('click', '#dashboardtable td[axis=Pagename]:not(.lock), #dashboardtable td[axis=image]:not(.lock)', function () {\n            var cell = $(this), row = cell.closest('tr'), axis = cell.attr('axis'), original = cell.text();\n            var value = prompt(axis == 'image' ? 'Image' : 'Page name', original);\n            if (value === null || value === original) return;\n            var other = axis == 'image' ? 'Pagename' : 'image';\n            var fields = { action: 'dashboardtable', PageID: row.find('td[axis=PageID]').text(), value: value, originalvalue: original };\n            fields[other] = row.find('td[axis=' + other + ']').text();\n            $.get(actions, fields, function (answer) {\n                var result = JSON.parse(answer);\n                if (result.Error) alert(result.Emsg);\n                cell.text(result.AddedRows[0][0]);\n                if (axis == 'image') row.find('img:first').attr('src', images + cell.text());\n            });\n        });\n        // a page deleted (the code refuses the built-in pages)\n        $(document).on('click', '#dashboardtable a.table-action-deletelink', function (e) {\n            e.preventDefault();\n            var row = $(this).closest('tr');\n            if (!confirm('Delete this page?')) return;\n            $.get(actions, { action: 'deltsyspages', PageID: row.find('td[axis=PageID]').text(), pagename: row.find('td[axis=Pagename]').text() })\n                .done(function () { row.remove(); }).fail(function (x) { alert(x.responseText); });\n        });\n        root = \"");
             
             #line default
             #line hidden
@@ -469,7 +467,7 @@ namespace ASP {
             #line hidden
             #line 3782 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 3782, 1519, true });
-            this.WriteUTF8ResourceString(@__w, 2908, 1519, true);
+            __w.Write("\";\n        // a report's color, its removal, its place in the list\n        $(document).on('change', 'input.showcolor', function () {\n            $.get(actions, { action: 'showcolor', id: this.id, value: this.checked });\n        });\n        $(document).on('click', 'a.removerep', function (e) {\n            e.preventDefault();\n            var item = $(this).closest('li');\n            $.get(actions, { action: 'removereport', id: item.attr('id') }, function () { item.remove(); });\n        });\n        $(document).on('click', '.connectedSortable a.up, .connectedSortable a.down', function (e) {\n            e.preventDefault();\n            var item = $(this).closest('li');\n            if ($(this).hasClass('up')) item.prev().before(item); else item.next().after(item);\n            saveOrder.call(item.closest('ul'));\n        });\n        root = \"");
             
             #line default
             #line hidden
@@ -497,7 +495,7 @@ namespace ASP {
             #line hidden
             #line 5327 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 5327, 357, true });
-            this.WriteUTF8ResourceString(@__w, 4427, 357, true);
+            __w.Write("\";\n        $(document).on('click', 'a.showdetails', function (e) {\n            e.preventDefault();\n            $(this).next('.pagedetails').toggle();\n            if ($(this).find('img').attr('src') == \"");
             
             #line default
             #line hidden
@@ -582,7 +580,7 @@ namespace ASP {
             #line hidden
             #line 5940 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 5940, 538, true });
-            this.WriteUTF8ResourceString(@__w, 4784, 538, true);
+            __w.Write("images/expand.gif\\\" width=\\\"9\\\" height=\\\"9\\\" style='padding-top:1px'/>&nbsp;Show details\");\n        });\n        // the advanced settings\n        $('#refreshreports').change(function () {\n            $.get(actions, { action: 'advancedreportoptions', refreshreports: $(this).val() });\n        });\n        $('#assetdash').change(function () {\n            $.get(actions, { action: 'advancedreportoptions2', assetdash: this.checked ? 1 : 0, description: $('label[for=assetdash]:last').text() });\n        });\n        root = \"");
             
             #line default
             #line hidden
@@ -596,7 +594,7 @@ namespace ASP {
             
             #line 6504 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 6504, 350, true });
-            this.WriteUTF8ResourceString(@__w, 5322, 350, true);
+            __w.Write("\";\n        root = \"");
             __PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line 6854 "/configuration/Dashboard/Default.aspx"
@@ -606,7 +604,7 @@ namespace ASP {
             
             #line 6880 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 6880, 1800, true });
-            this.WriteUTF8ResourceString(@__w, 5672, 1800, true);
+            __w.Write("\";\n    });\n</script>\n");
             __PageInspector_EndRenderTracing(new object[] { @__w });
         }
         
@@ -680,7 +678,7 @@ namespace ASP {
             #line hidden
             #line 8901 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 8901, 560, true });
-            this.WriteUTF8ResourceString(@__w, 7472, 560, true);
+            __w.Write("Configuration/Dashboard/Dashboardactions.aspx?action=addpage\" class=\"AddForm\" title=\"Add page\">Add page</a>\n<table id=\"dashboardtable\" class=\"configtable\" width=\"100%\">\n    <thead>\n        <tr><th></th><th class=\"dummy\">ID</th><th>Page name</th><th>Image</th><th>Reports</th><th></th></tr>\n    </thead>\n    <tbody>\n");
             
             #line default
             #line hidden
@@ -981,7 +979,7 @@ namespace ASP {
                 #line hidden
                 #line 10058 "/configuration/Dashboard/Default.aspx"
                 __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 10058, 467, true });
-                this.WriteUTF8ResourceString(@__w, 8032, 467, true);
+                __w.Write("images/expand.gif\" width=\"9\" height=\"9\" style=\"padding-top:1px\"/>&nbsp;Show details</a>\n            <div class=\"pagedetails\" style=\"display: none;\">\n            <b>Priority 1</b> <a href=\"#\" class=\"addreport\">Add reports</a>\n            <ul id=\"sort1_");
                 
                 #line default
                 #line hidden
@@ -1286,7 +1284,7 @@ namespace ASP {
                 #line hidden
                 #line 11487 "/configuration/Dashboard/Default.aspx"
                 __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 11487, 275, true });
-                this.WriteUTF8ResourceString(@__w, 8499, 275, true);
+                __w.Write("\n            </ul>\n            <ul class=\"template\" style=\"display: none;\">\n                <li><span class=\"sorttext\"></span><div><input class=\"showcolor\" type=\"checkbox\"/></div>\n                    <a href=\"#\" class=\"down\"><img src=\"");
                 
                 #line default
                 #line hidden
@@ -1343,7 +1341,7 @@ namespace ASP {
                 #line hidden
                 #line 11907 "/configuration/Dashboard/Default.aspx"
                 __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 11907, 530, true });
-                this.WriteUTF8ResourceString(@__w, 8774, 530, true);
+                __w.Write("img/ContextMenu/arrow_up.png\" /></a>\n                    <a href=\"#\" class=\"removerep\"><img src=\"../../images/delete16.png\" /></a></li>\n            </ul>\n            <b>Priority 2</b> <a href=\"#\" class=\"addreport\">Add reports</a>\n            <ul id=\"sort2_");
                 
                 #line default
                 #line hidden
@@ -1648,7 +1646,7 @@ namespace ASP {
                 #line hidden
                 #line 13384 "/configuration/Dashboard/Default.aspx"
                 __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 13384, 362, true });
-                this.WriteUTF8ResourceString(@__w, 9304, 362, true);
+                __w.Write("\n            </ul>\n            <b>Priority 3</b> <a href=\"#\" class=\"addreport\">Add reports</a>\n            <ul id=\"sort3_");
                 
                 #line default
                 #line hidden
@@ -2034,7 +2032,7 @@ namespace ASP {
             #line hidden
             #line 15074 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 15074, 828, true });
-            this.WriteUTF8ResourceString(@__w, 9666, 828, true);
+            __w.Write("\n    </tbody>\n</table>\n</div>\n<div class=\"configbartop\">Advanced settings</div>\n<div class=\"content\">\n    <label for=\"refreshreports\">Refresh report totals every</label>\n    <input type=\"text\" id=\"refreshreports\" name=\"refreshreports\" style=\"width:40px;\" value=\"");
             
             #line default
             #line hidden
@@ -2062,7 +2060,7 @@ namespace ASP {
             #line hidden
             #line 15949 "/configuration/Dashboard/Default.aspx"
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 15949, 414, true });
-            this.WriteUTF8ResourceString(@__w, 10494, 414, true);
+            __w.Write("\" /> minutes\n    <br class=\"clear\"/>\n    <label>\n    <input type=\"checkbox\" id=\"assetdash\" name=\"assetdash\"");
             
             #line default
             #line hidden

@@ -2058,8 +2058,8 @@ CREATE TABLE tsysRemoteDatabases (
     scheduleid int
 );
 CREATE TABLE tsysreportpages (
-    pageid INTEGER PRIMARY KEY AUTOINCREMENT,
-    homepageid int,
+    pageid int,
+    homepageid INTEGER PRIMARY KEY AUTOINCREMENT,
     homepagequery nvarchar(250),
     priority int,
     showcolor bit DEFAULT 0,
@@ -2432,3 +2432,13 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher, tblSoftware.Installdate AS [Install date], tblSoftware.CurrentUser, tblSoftware.MSI, tblSoftwareUni.Approved, tblSoftware.Lastchanged FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftware.AssetID = @assetid ORDER BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion'),
 ('web50hwSerials', 'License keys of a computer',
 'SELECT tblSerialnumber.Product, tblSerialnumber.ProductID, tblSerialnumber.ProductKey, tblSerialnumber.Lastchanged FROM tblSerialnumber WHERE tblSerialnumber.AssetID = @comp ORDER BY tblSerialnumber.Product');
+-- dashboard configuration (site.dashconfig.props): the built-in report pages of the dashboard widget (ids 1-7, which
+-- GARTATRO.CF.Dashboardactions does not delete; the default tabs of a new web user select them, WebUser.SetWebDetails)
+INSERT INTO tsyspages (pageid, pagename, [image]) VALUES
+(1, 'General', 'dashboardsm.gif'),
+(2, 'Software', 'dashboardsm.gif'),
+(3, 'Hardware', 'dashboardsm.gif'),
+(4, 'Servers', 'dashboardsm.gif'),
+(5, 'Workstations', 'dashboardsm.gif'),
+(6, 'Active Directory', 'dashboardsm.gif'),
+(7, 'Devices', 'dashboardsm.gif');

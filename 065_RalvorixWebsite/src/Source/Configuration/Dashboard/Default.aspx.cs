@@ -17,7 +17,7 @@ public partial class configuration_Dashboard_Default : GARTATRO.NoViewStatePage
 
 	protected void Page_Load(object sender, EventArgs e)
 	{
-		GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AssetEdit);
-        CF.Dashboard.Load(ref this.Advancedsettings, ref this.Pages, ref this.Reportpages);
+		GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
+        GARTATRO.CF.Dashboard.Load(ref this.Advancedsettings, ref this.Pages, ref this.Reportpages);
 	}
 }

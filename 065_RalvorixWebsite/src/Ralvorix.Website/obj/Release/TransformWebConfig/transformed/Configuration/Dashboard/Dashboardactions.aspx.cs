@@ -7,7 +7,7 @@ namespace ASP
     ///configuration_dashboard_dashboardactions_aspx
     ///</summary>
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_dashboard_dashboardactions_aspx : global::configuration_Dashboard_Dashboardactions, global::System.Web.IHttpHandler {
+    public class configuration_dashboard_dashboardactions_aspx : global::configuration_Dashboard_Dashboardactions, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
         
         private static bool __initialized;
         private static object __stringResource;
@@ -18,7 +18,6 @@ namespace ASP
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/Dashboard/Dashboardactions.aspx";
             if ((global::ASP.configuration_dashboard_dashboardactions_aspx.__initialized == false)) {
-                global::ASP.configuration_dashboard_dashboardactions_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/configuration/Dashboard/Dashboardactions.aspx";
                 dependencies[1] = "~/configuration/Dashboard/Dashboardactions.aspx.cs";
@@ -247,7 +246,7 @@ namespace ASP
                             501,
                             3843,
                             true});
-                this.WriteUTF8ResourceString(__w, 10908, 3843, true);
+                __w.Write("\n<script type=\"text/javascript\">\n    // the reports picked (their queries), sent as a JSON array in the field selected\n    $(document).on('click', '#popupcont li', function () {\n        $(this).toggleClass('selected');\n        $('#selected').val(JSON.stringify($('#popupcont li.selected').map(function () { return this.id; }).get()));\n    });\n</script>\n");
                 // End Render Tracing data for PageInspector for Literal content
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
@@ -452,7 +451,7 @@ namespace ASP
                                     5804,
                                     398,
                                     true});
-                        this.WriteUTF8ResourceString(__w, 14751, 398, true);
+                        __w.Write(" .connectedSortable\").sortable({ connectWith: '.connectedSortable' });\n      $(\"#pagedetails_");
                         // End Render Tracing data for PageInspector for Literal content
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
@@ -570,7 +569,7 @@ namespace ASP
                                     7090,
                                     339,
                                     true});
-                        this.WriteUTF8ResourceString(__w, 15149, 339, true);
+                        __w.Write("\">\n            <b>Priority 1</b> <a href=\"#\" class=\"addreport\">Add reports</a>\n            <ul id=\"sort1_");
                         // End Render Tracing data for PageInspector for Literal content
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
@@ -820,7 +819,7 @@ namespace ASP
                                     8339,
                                     271,
                                     true});
-                        this.WriteUTF8ResourceString(__w, 15488, 271, true);
+                        __w.Write("\n            </ul>\n            <ul class=\"template\" style=\"display: none;\">\n                <li><span class=\"sorttext\"></span><div><input class=\"showcolor\" type=\"checkbox\"/></div>\n                    <a href=\"#\" class=\"down\"><img src=\"");
                         // End Render Tracing data for PageInspector for Literal content
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
@@ -865,7 +864,7 @@ namespace ASP
                                     8754,
                                     503,
                                     true});
-                        this.WriteUTF8ResourceString(__w, 15759, 503, true);
+                        __w.Write("img/ContextMenu/arrow_up.png\" /></a>\n                    <a href=\"#\" class=\"removerep\"><img src=\"../../images/delete16.png\" /></a></li>\n            </ul>\n            <b>Priority 2</b> <a href=\"#\" class=\"addreport\">Add reports</a>\n            <ul id=\"sort2_");
                         // End Render Tracing data for PageInspector for Literal content
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
@@ -1115,7 +1114,7 @@ namespace ASP
                                     10148,
                                     352,
                                     true});
-                        this.WriteUTF8ResourceString(__w, 16262, 352, true);
+                        __w.Write("\n            </ul>\n            <b>Priority 3</b> <a href=\"#\" class=\"addreport\">Add reports</a>\n            <ul id=\"sort3_");
                         // End Render Tracing data for PageInspector for Literal content
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
