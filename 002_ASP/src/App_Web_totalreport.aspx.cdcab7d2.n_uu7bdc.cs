@@ -12,7 +12,7 @@ namespace ASP {
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class totalreport_aspx : global::Totalreport, System.Web.IHttpHandler {
+    public class totalreport_aspx : global::Totalreport, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool __initialized;
         
@@ -24,7 +24,6 @@ namespace ASP {
         public totalreport_aspx() {
             this.AppRelativeVirtualPath = "~/totalreport.aspx";
             if ((ASP.totalreport_aspx.__initialized == false)) {
-                ASP.totalreport_aspx.__stringResource = this.ReadStringResource();
                 ASP.totalreport_aspx.__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                             "~/totalreport.aspx",
                             "~/totalreport.aspx.cs"});

@@ -4,7 +4,7 @@ public partial class Totalreport : GARTATRO.NoViewStatePage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Reports_CreateView);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
         GARTATRO.WS.TotalReport.Load(sender, e);
     }
 }

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The other report pages on the running site: the dashboard's report counts /totalreport.aspx
+    /// (GARTATRO.WS.TotalReport: a report's total from its query in tsysDBObjects, kept in tsysreports).</summary>
+    [Collection("site")]
+    public class Reports2Tests
+    {
+        readonly Site site;
+        public Reports2Tests(Site site) { this.site = site; }
+
+        HttpClient LoggedIn()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        void AddReport(string name, string title, string query)
+        {
+            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('" + name + "', '" + title + "', 0)");
+            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('" + name + "', '" + title + "', '" + query.Replace("'", "''") + "')");
+        }
+
+        string Text(HttpClient browser, string path)
+        {
+            var answer = site.Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            return answer.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void TotalReportCountsAReportsRowsAndRemovesIt()
+        {
+            var browser = LoggedIn();
+            site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, IPAddress, [Domain]) VALUES ('PC-TOT-1', 'PC-TOT-1', -1, '10.3.0.1', 'TOTLAB')");
+            site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, IPAddress, [Domain]) VALUES ('PC-TOT-2', 'PC-TOT-2', -1, '10.3.0.2', 'TOTLAB')");
+            AddReport("web50repTotlab", "Assets of domain TOTLAB",
+                "SELECT tblAssets.AssetID, tblAssets.AssetName FROM tblAssets WHERE tblAssets.Domain = 'TOTLAB'");
+
+            Assert.Contains("\"Status\":2", Text(browser, "/totalreport.aspx?report=web50repTotlab"));
+            Assert.Equal(2L, System.Convert.ToInt64(site.Scalar("SELECT Total FROM tsysreports WHERE Reportquery = 'web50repTotlab'")));
+            Assert.Contains("\"Status\":-1", Text(browser, "/totalreport.aspx?report=web50nosuchtotal")); // DB.GetTotalCountReport: "Report cannot be found."
+
+            Text(browser, "/totalreport.aspx?remove=web50repTotlab");
+            Assert.Equal(0L, System.Convert.ToInt64(site.Scalar("SELECT COUNT(*) FROM tsysreports WHERE Reportquery = 'web50repTotlab'")));
+            Assert.Equal(0L, System.Convert.ToInt64(site.Scalar("SELECT COUNT(*) FROM tsysDBObjects WHERE DBobjName = 'web50repTotlab'")));
+        }
+    }
+}
