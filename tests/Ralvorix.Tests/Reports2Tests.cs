@@ -6,7 +6,8 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The other report pages on the running site: the dashboard's report counts /totalreport.aspx
-    /// (GARTATRO.WS.TotalReport: a report's total from its query in tsysDBObjects, kept in tsysreports).</summary>
+    /// (GARTATRO.WS.TotalReport: a report's total from its query in tsysDBObjects, kept in tsysreports) and a ticket's
+    /// print preview /helpdesk/PrintPreview.aspx?tid= (GARTATRO.WS.PrintPreview).</summary>
     [Collection("site")]
     public class Reports2Tests
     {
@@ -52,6 +53,23 @@ namespace Ralvorix.Tests
             Text(browser, "/totalreport.aspx?remove=web50repTotlab");
             Assert.Equal(0L, System.Convert.ToInt64(site.Scalar("SELECT COUNT(*) FROM tsysreports WHERE Reportquery = 'web50repTotlab'")));
             Assert.Equal(0L, System.Convert.ToInt64(site.Scalar("SELECT COUNT(*) FROM tsysDBObjects WHERE DBobjName = 'web50repTotlab'")));
+        }
+
+        [Fact]
+        public void HelpdeskPrintPreviewPrintsATicketWithItsNotes()
+        {
+            var browser = LoggedIn();
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('Toner empty', 1, 2, 1, " + userid + ", 1, 0)");
+            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
+            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", " + userid + ", 'Printer on floor 3 shows no toner', 3)");
+            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", " + userid + ", 'Cartridge ordered', 1)");
+
+            string html = Text(browser, "/helpdesk/PrintPreview.aspx?tid=" + tid);
+            Assert.Contains("<h2><span>#" + tid + "&nbsp;</span><span>Toner empty</span></h2>", html);
+            Assert.Contains("Printer on floor 3 shows no toner", html);
+            Assert.Contains("Cartridge ordered", html);
+            Assert.Contains(">Open<", html); // ticket state 2
         }
     }
 }

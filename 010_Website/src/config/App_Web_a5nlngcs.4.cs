@@ -62,7 +62,7 @@ __w.Write("images/usersbig.png\" align=\"absbottom\">&nbsp;");
 #line hidden
             
             #line 185 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("User info", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("User info", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -469,7 +469,7 @@ __w.Write("\r\n                        <tr>\r\n                            <td a
 #line hidden
             
             #line 225 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("tickets", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("tickets", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -494,7 +494,7 @@ __w.Write("</td>\r\n                        </tr>\r\n                        <tr
 #line hidden
             
             #line 229 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("First", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("First", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -519,7 +519,7 @@ __w.Write("</td>\r\n                        </tr>\r\n                        <tr
 #line hidden
             
             #line 233 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Last", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Last", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -562,7 +562,7 @@ __w.Write("\r\n                        <tr>\r\n                            <td w
 #line hidden
             
             #line 239 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1029,7 +1029,7 @@ __w.Write("images/user-info24.png\" align=\"absbottom\">&nbsp;");
 #line hidden
             
             #line 293 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Extra info", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Extra info", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1082,7 +1082,7 @@ __w.Write("images/starnew.png\" align=\"absbottom\">&nbsp;");
 #line hidden
             
             #line 309 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Ticket info", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Ticket info", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1095,7 +1095,7 @@ __w.Write("</span>\r\n                </legend>\r\n                <table width=
 #line hidden
             
             #line 312 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Subject", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Subject", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1121,7 +1121,7 @@ __w.Write("</div></td>\r\n                    </tr>\r\n                    <tr>\
 #line hidden
             
             #line 316 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Creation date", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Creation date", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1145,7 +1145,7 @@ __w.Write("&nbsp;");
 #line hidden
             
             #line 317 "/helpdesk/PrintPreview.aspx"
-__w.Write(bool.Parse(ticketdetails.Rows[0]["agentinitiated"].ToString()) ? "(" + GARTATRO.Tr.Do("agent initiated", GARTATRO.Tr.TranslationEncoding.HTML) + ")" : "");
+__w.Write(bool.Parse(ticketdetails.Rows[0]["agentinitiated"].ToString()) ? "(" + GARTATRO.Tr.Do("agent initiated", GARTATRO.Tr.TranslationEncoding.Html) + ")" : "");
 
 #line default
 #line hidden
@@ -1169,7 +1169,7 @@ __w.Write("\r\n                        <tr>\r\n                            <td><
 #line hidden
             
             #line 322 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Last updated", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Last updated", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1193,7 +1193,7 @@ __w.Write("&nbsp;<b>");
 #line hidden
             
             #line 323 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1229,7 +1229,7 @@ __w.Write("\r\n                    <tr>\r\n                        <td><b>");
 #line hidden
             
             #line 327 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Source", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Source", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1265,7 +1265,7 @@ __w.Write("\" align=\"absbottom\" width=\"16\" height=\"16\"/>&nbsp;");
 #line hidden
             
             #line 328 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do(ticketdetails.Rows[0]["sourcename"].ToString(), GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do(ticketdetails.Rows[0]["sourcename"].ToString(), GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1278,7 +1278,7 @@ __w.Write("</td>\r\n                    </tr>\r\n                    <tr>\r\n   
 #line hidden
             
             #line 331 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("State", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("State", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1291,7 +1291,7 @@ __w.Write(":</b></td>\r\n                        <td><span class=\"Cstate\" styl
 #line hidden
             
             #line 332 "/helpdesk/PrintPreview.aspx"
-__w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketStates, GARTATRO.Enums.TranslationAttribute.Color, ticketdetails.Rows[0]["ticketstateid"].ToString(), null)));
+__w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketState, GARTATRO.Enums.TranslationAttribute.Color, ticketdetails.Rows[0]["ticketstateid"].ToString(), null)));
 
 #line default
 #line hidden
@@ -1304,7 +1304,7 @@ __w.Write("; font-weight: bold; color: white; box-shadow: 2px 2px 6px #bbb; marg
 #line hidden
             
             #line 332 "/helpdesk/PrintPreview.aspx"
-__w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketStates, GARTATRO.Enums.TranslationAttribute.Name, ticketdetails.Rows[0]["ticketstateid"].ToString(), null)));
+__w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketState, GARTATRO.Enums.TranslationAttribute.Name, ticketdetails.Rows[0]["ticketstateid"].ToString(), null)));
 
 #line default
 #line hidden
@@ -1317,7 +1317,7 @@ __w.Write("</span></td>\r\n                    </tr>\r\n                    <tr>
 #line hidden
             
             #line 335 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1377,7 +1377,7 @@ __w.Write("\r\n                                    <span style=\"color: red;\">"
 #line hidden
             
             #line 343 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Unassigned", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Unassigned", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1402,7 +1402,7 @@ __w.Write("\r\n                        </td>\r\n                    </tr>\r\n   
 #line hidden
             
             #line 347 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Ticket type", GARTATRO.Tr.TranslationEncoding.HTML)));
+__w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Ticket type", GARTATRO.Tr.TranslationEncoding.Html)));
 
 #line default
 #line hidden
@@ -1427,7 +1427,7 @@ __w.Write("helpdesk/icons/");
 #line hidden
             
             #line 349 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketTypes, GARTATRO.Enums.TranslationAttribute.Icon, ticketdetails.Rows[0]["tickettypeid"].ToString(), null));
+__w.Write(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Icon, ticketdetails.Rows[0]["tickettypeid"].ToString(), null));
 
 #line default
 #line hidden
@@ -1440,7 +1440,7 @@ __w.Write("\" align=\"absbottom\" width=\"16\" height=\"16\"/>\r\n              
 #line hidden
             
             #line 351 "/helpdesk/PrintPreview.aspx"
-__w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketTypes, GARTATRO.Enums.TranslationAttribute.Name, ticketdetails.Rows[0]["tickettypeid"].ToString(), null)));
+__w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Name, ticketdetails.Rows[0]["tickettypeid"].ToString(), null)));
 
 #line default
 #line hidden
@@ -1453,7 +1453,7 @@ __w.Write("</span>\r\n                        </td>\r\n                    </tr>
 #line hidden
             
             #line 354 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Team", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Team", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1491,7 +1491,7 @@ __w.Write(";\">");
 #line hidden
             
             #line 357 "/helpdesk/PrintPreview.aspx"
-__w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.Teams, GARTATRO.Enums.TranslationAttribute.Name, ticketdetails.Rows[0]["teamid"].ToString(), null)));
+__w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.Team, GARTATRO.Enums.TranslationAttribute.Name, ticketdetails.Rows[0]["teamid"].ToString(), null)));
 
 #line default
 #line hidden
@@ -1516,7 +1516,7 @@ __w.Write("\r\n                        <tr>\r\n                            <td v
 #line hidden
             
             #line 362 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Attachments", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Attachments", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1714,7 +1714,7 @@ __w.Write(" \r\n                    <tr>\r\n                        <td valign=\
 #line hidden
             
             #line 383 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Description", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Description", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1792,7 +1792,7 @@ __w.Write("images/block48.png\" align=\"absbottom\">&nbsp;");
 #line hidden
             
             #line 399 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Assets", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Assets", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -1926,7 +1926,7 @@ __w.Write("images/calendar24.png\" align=\"absbottom\">&nbsp;");
 #line hidden
             
             #line 420 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Events", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Events", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -2126,7 +2126,7 @@ __w.Write("images/notes32.png\" align=\"absbottom\">&nbsp;");
 #line hidden
             
             #line 453 "/helpdesk/PrintPreview.aspx"
-__w.Write(GARTATRO.Tr.Do("Notes", GARTATRO.Tr.TranslationEncoding.HTML));
+__w.Write(GARTATRO.Tr.Do("Notes", GARTATRO.Tr.TranslationEncoding.Html));
 
 #line default
 #line hidden
@@ -2152,7 +2152,7 @@ int dnr = 0; bool bAgentNotes = false; bool.TryParse(hdSettings["showagentnotes"
             if (!bAgentNotes && GARTATRO.User.Current().IsAgent())
             {
                 if (GARTATRO.DB.ExecuteDataset("SELECT subscriberid FROM htblticketsubscribers WHERE agentid = @p1 AND ticketid = @p2", GARTATRO.DB.NewDBParameter("@p1", GARTATRO.User.Current().AgentID), GARTATRO.DB.NewDBParameter("@p2", ticketdetails.Rows[0]["ticketid"])).Rows.Count <= 0 && 
-                    !GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.SeeAgentNotes) && 
+                    !GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAllTickets) && 
                     GARTATRO.DB.ExecuteDataset("SELECT webroleid FROM htblagentteam WHERE agentid = @p1 AND teamid = @p2", GARTATRO.DB.NewDBParameter("@p1", GARTATRO.User.Current().AgentID), GARTATRO.DB.NewDBParameter("@p2", ticketdetails.Rows[0]["teamid"])).Rows.Count <= 0)
                 { }
                 else { bAgentNotes = true; }
@@ -2343,7 +2343,7 @@ __w.Write("\">\r\n                                                              
             
             #line 479 "/helpdesk/PrintPreview.aspx"
  if(GARTATRO.User.Current().IsAgent()){
-                                                        if (note["username"].ToString() != "" && note["userdomain"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CanSearchUsers)) { 
+                                                        if (note["username"].ToString() != "" && note["userdomain"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement)) { 
             
             #line default
             #line hidden
@@ -2907,7 +2907,7 @@ __w.Write("\">\r\n                                                              
             
             #line 524 "/helpdesk/PrintPreview.aspx"
  if(GARTATRO.User.Current().IsAgent()){
-                                                        if (note["username"].ToString() != "" && note["userdomain"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CanSearchUsers)) { 
+                                                        if (note["username"].ToString() != "" && note["userdomain"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement)) { 
             
             #line default
             #line hidden

@@ -370,7 +370,7 @@ namespace ASP {
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/helpdesk/PrintPreview.aspx", 11939, 258, true});
             #endregion
             
-            base.WriteUTF8ResourceString(@__w, 11052, 258, true);
+            @__w.Write("\r\n        <h2><span>#");
 
         
             #line default

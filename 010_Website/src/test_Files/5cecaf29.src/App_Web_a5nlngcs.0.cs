@@ -21,7 +21,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/helpdesk/PrintPreview.aspx";
             if ((global::ASP.helpdesk_printpreview_aspx.@__initialized == false)) {
-                global::ASP.helpdesk_printpreview_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/helpdesk/PrintPreview.aspx";
                 dependencies[1] = "~/helpdesk/PrintPreview.aspx.cs";
@@ -332,7 +331,7 @@ namespace ASP {
                         1981,
                         7068,
                         true});
-            this.WriteUTF8ResourceString(@__w, 0, 7068, true);
+            @__w.Write("\";\r\n        $(document).ready(function () {\r\n            $('fieldset').hover(function () { $(this).find('.sort, .removefieldset').css('visibility', 'visible'); }, function () { $(this).find('.sort, .removefieldset').css('visibility', 'hidden'); });\r\n            $('.removefieldset').click(function () { $(this).closest('fieldset').remove(); });\r\n            ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -423,7 +422,7 @@ namespace ASP {
                             9455,
                             320,
                             true});
-                this.WriteUTF8ResourceString(@__w, 7068, 320, true);
+                @__w.Write("');\r\n            ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -460,7 +459,7 @@ namespace ASP {
                         9882,
                         691,
                         true});
-            this.WriteUTF8ResourceString(@__w, 7388, 691, true);
+            @__w.Write("\r\n        });\r\n    </script>\r\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
