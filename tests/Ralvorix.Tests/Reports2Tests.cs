@@ -6,8 +6,8 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The other report pages on the running site: the dashboard's report counts /totalreport.aspx
-    /// (GARTATRO.WS.TotalReport: a report's total from its query in tsysDBObjects, kept in tsysreports) and a ticket's
-    /// print preview /helpdesk/PrintPreview.aspx?tid= (GARTATRO.WS.PrintPreview).</summary>
+    /// (GARTATRO.WS.TotalReport: a report's total from its query in tsysDBObjects, kept in tsysreports) a ticket's
+    /// print preview /helpdesk/PrintPreview.aspx?tid= (GARTATRO.WS.PrintPreview) and a location's map /PrintPreview.aspx?type=location.</summary>
     [Collection("site")]
     public class Reports2Tests
     {
@@ -70,6 +70,23 @@ namespace Ralvorix.Tests
             Assert.Contains("Printer on floor 3 shows no toner", html);
             Assert.Contains("Cartridge ordered", html);
             Assert.Contains(">Open<", html); // ticket state 2
+        }
+
+        [Fact]
+        public void LocationPrintPreviewPinsItsAssets()
+        {
+            var browser = LoggedIn();
+            site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, [Description]) VALUES ('Floor 2', 'Floor 2', -1, 'Second floor')");
+            long floor = (long)site.Scalar("SELECT MAX(AssetID) FROM tblAssets");
+            site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype) VALUES ('PC-MAP-4', 'PC-MAP-4', -1)");
+            long pc = (long)site.Scalar("SELECT MAX(AssetID) FROM tblAssets");
+            site.Execute("INSERT INTO tblAssetRelations (ParentAssetID, ChildAssetID, [Type], posX, posY) VALUES (" + floor + ", " + pc + ", 14, 120, 80)");
+
+            string html = Text(browser, "/PrintPreview.aspx?type=location&AssetID=" + floor);
+            Assert.Contains("var childhtml = '<div data-left=\"120\" data-top=\"80\"", html);
+            Assert.Contains("<a class=\"popup\" href=\"asset.aspx?AssetID=" + pc + "\" rel=\"" + pc + "\">PC-MAP-4</a>", html);
+            Assert.Contains("$('#map').append(childhtml);", html);
+            Assert.Contains("<div id=\"map\"", html);
         }
     }
 }

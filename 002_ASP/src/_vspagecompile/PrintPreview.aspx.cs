@@ -2,6 +2,7 @@
 
 namespace ASP
 {
+    using System;
     
     
     /// <summary>
@@ -11,7 +12,7 @@ namespace ASP
     /// Auto-generated class.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class printpreview_aspx : global::PrintPreview, global::System.Web.IHttpHandler {
+    public class printpreview_aspx : global::PrintPreview, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -23,7 +24,6 @@ namespace ASP
         public printpreview_aspx() {
             this.AppRelativeVirtualPath = "~/PrintPreview.aspx";
             if ((@__initialized == false)) {
-                @__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[2];
                 dependencies[0] = "~/PrintPreview.aspx";
@@ -115,7 +115,7 @@ namespace ASP
             this.@__PageInspector_NextRenderTracing(@__w, 814, 68, false);
             __w.Write(base.ResolveUrl("~/js/jquery-1.9.1.min.js?" + GARTATRO.General.GetWebversion(false)));
             this.@__PageInspector_NextRenderTracing(@__w, 882, 3483, true);
-            this.WriteUTF8ResourceString(@__w, 21692, 3483, true);
+            __w.Write("\" type=\"text/javascript\"></script>\r\n            <script type=\"text/javascript\">\r\n                $(document).ready(function () {\r\n                    ");
             this.@__PageInspector_NextRenderTracing(@__w, 4365, 84, false);
             if (Request["print"] != null && Request["print"] == "1") {
                 this.@__PageInspector_NextRenderTracing(@__w, 4449, 124, true);
@@ -123,7 +123,7 @@ namespace ASP
                 this.@__PageInspector_NextRenderTracing(@__w, 4573, 7, false);
             }
             this.@__PageInspector_NextRenderTracing(@__w, 4580, 618, true);
-            this.WriteUTF8ResourceString(@__w, 25175, 618, true);
+            __w.Write("\r\n                    ");
             this.@__PageInspector_NextRenderTracing(@__w, 5198, 360, false);
             foreach(System.Data.DataRow dr in childassets.Rows) {
                 if (Int32.TryParse(dr["posX"].ToString(), out i) && Int32.TryParse(dr["posY"].ToString(), out i) && Int32.Parse(dr["posX"].ToString()) > -1) {
@@ -271,9 +271,7 @@ namespace ASP
                 }
             }
             if (relationoffset != "0;0") {
-                this.@__PageInspector_NextRenderTracing(@__w, 8603, 376, true);
-                this.WriteUTF8ResourceString(@__w, 25793, 376, true);
-                this.@__PageInspector_NextRenderTracing(@__w, 8979, 7, false);
+                __w.Write("\r\n");
             }
             this.@__PageInspector_NextRenderTracing(@__w, 8986, 124, true);
             __w.Write("\r\n                     \r\n                 $(window).trigger('resize');\r\n                });\r\n            </script>\r\n        ");
@@ -302,7 +300,7 @@ namespace ASP
                 this.@__PageInspector_EndRenderTracing(@__w);
                 parameterContainer.Controls[0].RenderControl(@__w);
                 this.@__PageInspector_BeginRenderTracing(@__w, "/PrintPreview.aspx", 9117, 280, true);
-                this.WriteUTF8ResourceString(@__w, 26169, 280, true);
+                __w.Write("\r\n        <body>\r\n            <div id=\"map\" style=\"position: relative;\">\r\n                <img id=\"mapimage\" alt=\"\" src=\"");
                 this.@__PageInspector_NextRenderTracing(@__w, 9397, 239, false);
                 assetId = "";
                 try {
