@@ -13,7 +13,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class assetuptime_aspx : global::AssetUptime, System.Web.IHttpHandler {
+    public class assetuptime_aspx : global::AssetUptime, System.Web.IHttpHandler, System.Web.SessionState.IRequiresSessionState {
         
         /// <summary>
         /// BuildControlTree方法。
@@ -1128,8 +1128,6 @@ namespace ASP {
 
         private static bool @__initialized;
         
-        private static object @__stringResource;
-        
         private static object @__fileDependencies;
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -1137,7 +1135,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/AssetUptime.aspx";
             if ((global::ASP.assetuptime_aspx.@__initialized == false)) {
-                global::ASP.assetuptime_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/AssetUptime.aspx";
                 dependencies[1] = "~/AssetUptime.aspx.cs";
@@ -1150,7 +1147,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.assetuptime_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.assetuptime_aspx.@__fileDependencies);
             this.Request.ValidateInput();

@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>An asset's uptime /AssetUptime.aspx (GARTATRO.CF.AssetUptime over tblUptime) on the running site:
+    /// a month (&amp;month, &amp;year back) and a week (&amp;action=week&amp;weeksback) of an asset's on/off events.</summary>
+    [Collection("site")]
+    public class UptimeTests
+    {
+        readonly Site site;
+        public UptimeTests(Site site) { this.site = site; }
+
+        HttpClient LoggedIn()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        long NewComputer(string name)
+        {
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain) VALUES ('" + name + "', '" + name + "', -1, '192.0.2.40', -1, 'TESTDOM')");
+            return Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = '" + name + "'"));
+        }
+
+        void Event(long asset, DateTime time, int type) =>
+            site.Execute("INSERT INTO tblUptime (assetid, eventtime, eventtype) VALUES (" + asset + ", '" + time.ToString("yyyy-MM-dd HH:mm:ss") + "', " + type + ")");
+
+        string Page(HttpClient browser, string path)
+        {
+            var page = site.Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void AMonthShowsTheMinutesOnOfEachDayAndTheAverages()
+        {
+            var browser = LoggedIn();
+            long pc = NewComputer("PC-UPTIME");
+            int year = DateTime.Now.Year - 1;
+            var day = new DateTime(year, 3, 1);
+            while (day.DayOfWeek == DayOfWeek.Saturday || day.DayOfWeek == DayOfWeek.Sunday) day = day.AddDays(1);
+            Event(pc, day.AddHours(8), 1);
+            Event(pc, day.AddHours(17), 2);
+            site.Execute("INSERT INTO tsysLastScan (assetid, cfgcode, lasttime) VALUES (" + pc + ", '71', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+            int weekdays = 0;
+            for (var d = new DateTime(year, 3, 1); d.Month == 3; d = d.AddDays(1))
+                if (d.DayOfWeek != DayOfWeek.Saturday && d.DayOfWeek != DayOfWeek.Sunday) weekdays++;
+
+            string html = Page(browser, "/AssetUptime.aspx?AssetID=" + pc + "&month=3&year=1");
+            Assert.Contains("<p id=\"calendarYear\">March " + year + "</p>", html);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(html, "class=\"assetOn\">09:00</li>"));
+            Assert.Equal(30, System.Text.RegularExpressions.Regex.Matches(html, "class=\"assetOn\">00:00</li>").Count);
+            Assert.Contains(">0d 9h 0m</li>", html);
+            Assert.Contains("font-size: 9px;\">00:17</li>", html); // 540 minutes over 31 days
+            Assert.Contains("font-size: 9px;\">00:" + (540 / weekdays).ToString("00") + "</li>", html);
+        }
+
+        [Fact]
+        public void AWeekBackCountsItsEventsAndAnAssetWithoutUptimeHasNoData()
+        {
+            var browser = LoggedIn();
+            long pc = NewComputer("PC-UPWEEK");
+            var monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7) - 7);
+            Event(pc, monday.AddDays(1).AddHours(10), 4);
+            Event(pc, monday.AddDays(1).AddHours(12).AddMinutes(30), 5);
+            string lastSeen = WebUtility.UrlEncode(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
+
+            string html = Page(browser, "/AssetUptime.aspx?AssetID=" + pc + "&action=week&weeksback=1&lastSeen=" + lastSeen);
+            Assert.Contains("class=\"assetOn\">02:30</li>", html);
+            Assert.Contains(">0d 2h 30m</li>", html);
+            Assert.Contains("00:21</li>", html); // 150 minutes over 7 days
+            Assert.Contains("data-wd=\"5\"", html);
+            Assert.Contains("00:30</li>", html); // over 5 weekdays
+
+            html = Page(browser, "/AssetUptime.aspx?AssetID=" + NewComputer("PC-NOUPTIME") + "&action=week&weeksback=1");
+            Assert.Contains("No data to display for this week yet.", html);
+            Assert.DoesNotContain("assetOn", html);
+        }
+    }
+}
