@@ -3,11 +3,10 @@
 namespace ASP {
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class uptime_aspx : global::uptime, System.Web.IHttpHandler {
+    public class uptime_aspx : global::uptime, System.Web.IHttpHandler, System.Web.SessionState.IRequiresSessionState {
         
         private static bool @__initialized;
         
-        private static object @__stringResource;
 
         private static object @__fileDependencies;
         
@@ -15,7 +14,6 @@ namespace ASP {
         public uptime_aspx() {
             this.AppRelativeVirtualPath = "~/uptime.aspx";
             if ((global::ASP.uptime_aspx.@__initialized == false)) {
-                global::ASP.uptime_aspx.@__stringResource = this.ReadStringResource();
                 global::ASP.uptime_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                         "~/uptime.aspx",
                         "~/asset.master",
@@ -42,7 +40,7 @@ namespace ASP {
                 true});
             
             #line 12 "E:\MYRUN\.\uptime.aspx"
-    WriteUTF8ResourceString(@__w, 73844, 1800, true);
+    @__w.Write("\r\n    <style type=\"text/css\">\r\n        #calendarGradientMap, #calendarWeekGradientMap, #calendarHours, #calendarWeekHours {\r\n            list-style: none;\r\n            margin: 0;\r\n            padding: 0;\r\n            position: relative;\r\n        }\r\n        #calendarGradientMap li, #calendarWeekGradientMap li, #calendarHours li, #calendarWeekHours li {\r\n            display: inline-block;\r\n            vertical-align: top;\r\n        }\r\n        #calendarGradientMap li p, #calendarWeekGradientMap li p {\r\n            margin: 0;\r\n            padding-top: ");
             
             #line default
             #line hidden
@@ -68,7 +66,7 @@ namespace ASP {
             #line hidden
             
             #line 12 "E:\MYRUN\.\uptime.aspx"
-     WriteUTF8ResourceString(@__w, 75644, 272, true);
+     @__w.Write("px;\r\n        }\r\n        #calendarGradientMap li div, #calendarWeekGradientMap li div {\r\n            width: 75px;\r\n            padding-top: ");
             
             #line default
             #line hidden
@@ -289,7 +287,7 @@ namespace ASP {
             #line hidden
             
             #line 44 "E:\MYRUN\.\uptime.aspx"
- WriteUTF8ResourceString(@__w, 75916, 420, true);
+ @__w.Write(";\r\n        }\r\n        #calendarHours li p, #calendarWeekHours li p {\r\n            margin: 0;\r\n            font-size: 9px;\r\n        }\r\n        #calendarWeekGradientMap li {\r\n            white-space: nowrap;\r\n        }\r\n        #calendarWeekHours {\r\n            margin-bottom: 1px;\r\n            white-space: nowrap;\r\n            margin-left: ");
             
             #line default
             #line hidden
@@ -676,7 +674,7 @@ namespace ASP {
             #line hidden
             
             #line 115 "E:\MYRUN\.\uptime.aspx"
- WriteUTF8ResourceString(@__w, 76336, 282, true);
+ @__w.Write(";\r\n        }\r\n        .assetOn {\r\n            padding-left: 4px;\r\n            font-size: 9px;\r\n        }\r\n    </style>\r\n    <script type=\"text/javascript\">\r\n        // the month calendar: ~/AssetUptime.aspx renders a month (its #previousMonth and #nextMonth browse); the week\r\n        // calendar: it renders a week (action=week, weeksBack), browsed by #previousWeek and #nextWeek\r\n        var month = ");
             
             #line default
             #line hidden
@@ -705,7 +703,7 @@ namespace ASP {
             #line hidden
             
             #line 115 "E:\MYRUN\.\uptime.aspx"
-                            WriteUTF8ResourceString(@__w, 76618, 3163, true);
+                            @__w.Write(", yearsBack = 0, previousmonth = 0, weeksBack = 0;\r\n        function showMonth(html) {\r\n            $('#calendarMonth').html(html);\r\n        }\r\n        $(document).on('click', '#previousMonth', function (e) {\r\n            e.preventDefault();\r\n            month--;\r\n            if (month < 1) { month = 12; yearsBack++; }\r\n            loadMonth();\r\n        });\r\n        $(document).on('click', '#nextMonth', function (e) {\r\n            e.preventDefault();\r\n            if (yearsBack == 0 && month == thisMonth) return;\r\n            month++;\r\n            if (month > 12) { month = 1; yearsBack--; }\r\n            loadMonth();\r\n        });\r\n        $(document).on('click', '#previousWeek', function (e) {\r\n            e.preventDefault();\r\n            weeksBack++;\r\n            changeCalendarWeek();\r\n        });\r\n        $(document).on('click', '#nextWeek', function (e) {\r\n            e.preventDefault();\r\n            if (weeksBack == 0) return;\r\n            weeksBack--;\r\n            changeCalendarWeek();\r\n        });\r\n        var thisMonth = ");
             
             #line default
             #line hidden
@@ -756,7 +754,7 @@ namespace ASP {
             #line hidden
             
             #line 158 "E:\MYRUN\.\uptime.aspx"
-              WriteUTF8ResourceString(@__w, 79781, 570, true);
+              @__w.Write("\"><tr><td align=\"center\">';\r\n        function currentMonth() {\r\n            month = thisMonth;\r\n            yearsBack = 0;\r\n            showMonth(monthHtml + '<div style=\"width: ");
             
             #line default
             #line hidden
@@ -785,7 +783,7 @@ namespace ASP {
             #line hidden
             
             #line 158 "E:\MYRUN\.\uptime.aspx"
-                                                                        WriteUTF8ResourceString(@__w, 80351, 396, true);
+                                                                        @__w.Write("px;\"><img src=\"");
             
             #line default
             #line hidden
@@ -919,7 +917,7 @@ namespace ASP {
             #line hidden
             
             #line 179 "E:\MYRUN\.\uptime.aspx"
-              WriteUTF8ResourceString(@__w, 80747, 1278, true);
+              @__w.Write("', function (data) { showMonth(data); });\r\n        }\r\n        function loadMonth() {\r\n            if (yearsBack == 0 && month == thisMonth) { currentMonth(); return; }\r\n            $('#calendarWeekLoader').show();\r\n            $.get('");
             
             #line default
             #line hidden
@@ -1032,7 +1030,7 @@ namespace ASP {
             #line hidden
             
             #line 191 "E:\MYRUN\.\uptime.aspx"
-              WriteUTF8ResourceString(@__w, 82025, 482, true);
+              @__w.Write("', function (data) { showMonth(data); });\r\n        }\r\n        $(function () {\r\n            ");
             
             #line default
             #line hidden
@@ -1095,7 +1093,7 @@ namespace ASP {
             #line hidden
             
             #line 228 "E:\MYRUN\.\uptime.aspx"
- WriteUTF8ResourceString(@__w, 82507, 584, true);
+ @__w.Write("\r\n        });\r\n        function changeCalendarWeek() {\r\n            $('#calendarLoader').show();\r\n            $.get('");
             
             #line default
             #line hidden
@@ -1208,7 +1206,7 @@ namespace ASP {
             #line hidden
             
             #line 273 "E:\MYRUN\.\uptime.aspx"
-              WriteUTF8ResourceString(@__w, 83091, 1018, true);
+              @__w.Write("', function (data) {\r\n                $('#calendarLoader').hide();\r\n                $('#calendarWeekData').html(data);\r\n                // an empty week of an asset with days before it, or a week with data: there is a week before to show\r\n                $('#previousWeek').toggle($('#showdaysbefore').length > 0 || $('#calendarWeekData li[data-stat]').not('[data-stat=\"-1\"]').length > 0);\r\n                $('#nextWeek').toggle(weeksBack > 0);\r\n                $('#calendarWeek').css('height', '");
             
             #line default
             #line hidden
@@ -1237,7 +1235,7 @@ namespace ASP {
             #line hidden
             
             #line 281 "E:\MYRUN\.\uptime.aspx"
-              WriteUTF8ResourceString(@__w, 84109, 991, true);
+              @__w.Write("px');\r\n            });\r\n        }\r\n    </script>\r\n");
             
             #line default
             #line hidden
@@ -1296,7 +1294,7 @@ namespace ASP {
                 false});
             
             #line 296 "E:\MYRUN\.\uptime.aspx"
-     if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssetInformation))
+     if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement))
     {
 
         
@@ -1316,7 +1314,7 @@ namespace ASP {
             #line hidden
             
             #line 298 "E:\MYRUN\.\uptime.aspx"
-     WriteUTF8ResourceString(@__w, 85100, 261, true);
+     @__w.Write("\r\n    <table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n    <tr><td>\r\n    <table border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n      <tr>\r\n        <td><table border=\"0\" cellspacing=\"0\" cellpadding=\"2\">\r\n          <tr>\r\n            <td align=\"left\" valign=\"middle\"><img src=\"");
             
             #line default
             #line hidden
@@ -1598,7 +1596,7 @@ namespace ASP {
             #line hidden
             
             #line 315 "E:\MYRUN\.\uptime.aspx"
-         WriteUTF8ResourceString(@__w, 85361, 1995, true);
+         @__w.Write("\r\n        <table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n            <tr>\r\n                <td>\r\n                    <table border=\"0\" cellspacing=\"0\" cellpadding=\"2\" style=\"position: relative; margin-top: 40px;\">\r\n                        <tr>\r\n                            <td class=\"tblcell\">Month calendar <img id=\"calendarMonthLegend\" width=\"10\" height=\"10\" src=\"");
             
             #line default
             #line hidden
@@ -1627,7 +1625,7 @@ namespace ASP {
             #line hidden
             
             #line 330 "E:\MYRUN\.\uptime.aspx"
-               WriteUTF8ResourceString(@__w, 87356, 586, true);
+               @__w.Write("images/green_gradient.png\"/> asset on</td>\r\n                        </tr>\r\n                        <tr>\r\n                            <td id=\"calendarMonth\" style=\"position: relative;\">\r\n                                ");
             
             #line default
             #line hidden
@@ -1644,7 +1642,7 @@ namespace ASP {
                 false});
             
             #line 348 "E:\MYRUN\.\uptime.aspx"
-                                        Server.Execute(GARTATRO.General.PathPrefix() + "AssetUptime.aspx?AssetID=" +Request["AssetID"] + "&month=" + System.DateTime.Now.Month + "&minpix=" + minutesPerPixelMonth + "&height=" + heightCalendarrowsMonth + "&lastSeen=" + DsAsset.Rows[0]["Lastseen"]);
+                                        Server.Execute(GARTATRO.General.PathPrefix() + "AssetUptime.aspx?AssetID=" +Request["AssetID"] + "&month=" + System.DateTime.Now.Month + "&minpix=" + minutesPerPixelMonth + "&height=" + heightCalendarrowsMonth + "&lastSeen=" + System.Web.HttpUtility.UrlEncode(DsAsset.Rows[0]["Lastseen"].ToString()));
             
             #line default
             #line hidden
@@ -1691,7 +1689,7 @@ namespace ASP {
             #line hidden
             
             #line 356 "E:\MYRUN\.\uptime.aspx"
-       WriteUTF8ResourceString(@__w, 87942, 1995, true);
+       @__w.Write("\r\n        <table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n            <tr>\r\n                <td>\r\n                    <table border=\"0\" cellspacing=\"0\" cellpadding=\"2\">\r\n                        <tr>\r\n                            <td class=\"tblcell\">Week calendar <img id=\"calendarWeekLegend\" width=\"10\" height=\"10\" src=\"");
             
             #line default
             #line hidden
@@ -1720,7 +1718,7 @@ namespace ASP {
             #line hidden
             
             #line 362 "E:\MYRUN\.\uptime.aspx"
-                      WriteUTF8ResourceString(@__w, 89937, 532, true);
+                      @__w.Write("images/green_gradient.png\"/> asset on</td>\r\n                        </tr>\r\n                        <tr>\r\n                            <td>\r\n                             <div id=\"calendarWeek\" style=\"position: relative; height: ");
             
             #line default
             #line hidden
@@ -1749,7 +1747,7 @@ namespace ASP {
             #line hidden
             
             #line 366 "E:\MYRUN\.\uptime.aspx"
-            WriteUTF8ResourceString(@__w, 90469, 395, true);
+            @__w.Write("px;\">\r\n                                <div id=\"calendarWeekBrowse\">\r\n                                    <a href=\"#\" id=\"previousWeek\" class=\"btn\" title=\"Previous week\"><img width=\"12\" height=\"12\" align=\"middle\" src=\"");
             
             #line default
             #line hidden
@@ -1778,7 +1776,7 @@ namespace ASP {
             #line hidden
             
             #line 368 "E:\MYRUN\.\uptime.aspx"
-             WriteUTF8ResourceString(@__w, 90864, 273, true);
+             @__w.Write("css/images/back_enabled.png\"></a>\r\n                                    <a href=\"#\" id=\"nextWeek\" class=\"btn\" style=\"display: none;\" title=\"Next week\"><img width=\"12\" height=\"12\" align=\"middle\" src=\"");
             
             #line default
             #line hidden
@@ -1807,7 +1805,7 @@ namespace ASP {
             #line hidden
             
             #line 369 "E:\MYRUN\.\uptime.aspx"
-             WriteUTF8ResourceString(@__w, 91137, 297, true);
+             @__w.Write("css/images/forward_enabled.png\"></a>\r\n                                </div>\r\n                                <ul id=\"calendarHours\">\r\n                                            <li style=\"width: ");
             
             #line default
             #line hidden
@@ -2056,7 +2054,7 @@ namespace ASP {
             #line hidden
             
             #line 385 "E:\MYRUN\.\uptime.aspx"
-                                     WriteUTF8ResourceString(@__w, 91434, 588, true);
+                                     @__w.Write("px\"><p>22<sup>00</sup></p></li>\r\n                                            <li><p>Asset on</p></li>\r\n                                </ul>\r\n                                <div id=\"calendarWeekData\"></div>\r\n                                <img id=\"calendarLoader\" src=\"");
             
             #line default
             #line hidden
@@ -2150,7 +2148,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.uptime_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.uptime_aspx.@__fileDependencies);
             this.Request.ValidateInput();

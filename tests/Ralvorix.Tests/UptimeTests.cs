@@ -7,7 +7,8 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>An asset's uptime /AssetUptime.aspx (GARTATRO.CF.AssetUptime over tblUptime) on the running site:
-    /// a month (&amp;month, &amp;year back) and a week (&amp;action=week&amp;weeksback) of an asset's on/off events.</summary>
+    /// a month (&amp;month, &amp;year back) and a week (&amp;action=week&amp;weeksback) of an asset's on/off events; the asset's
+    /// month tab /uptime.aspx?maindet=month executes it for this month.</summary>
     [Collection("site")]
     public class UptimeTests
     {
@@ -27,7 +28,9 @@ namespace Ralvorix.Tests
         long NewComputer(string name)
         {
             site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain) VALUES ('" + name + "', '" + name + "', -1, '192.0.2.40', -1, 'TESTDOM')");
-            return Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = '" + name + "'"));
+            long id = Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = '" + name + "'"));
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) VALUES (" + id + ", 1)");
+            return id;
         }
 
         void Event(long asset, DateTime time, int type) =>
@@ -62,6 +65,17 @@ namespace Ralvorix.Tests
             Assert.Contains(">0d 9h 0m</li>", html);
             Assert.Contains("font-size: 9px;\">00:17</li>", html); // 540 minutes over 31 days
             Assert.Contains("font-size: 9px;\">00:" + (540 / weekdays).ToString("00") + "</li>", html);
+
+            // the asset's month tab: on since last year, last seen at 02:59 on the 1st of this month
+            long seen = NewComputer("PC-UPMONTH");
+            var first = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 1);
+            site.Execute("UPDATE tblAssets SET Lastseen = '" + first.AddMinutes(179).ToString("yyyy-MM-dd HH:mm:ss") + "' WHERE AssetID = " + seen);
+            Event(seen, first.AddMonths(-6), 1);
+            html = Page(browser, "/uptime.aspx?AssetID=" + seen + "&maindet=month");
+            Assert.Contains("<p id=\"calendarYear\">" + first.ToString("MMMM yyyy", System.Globalization.CultureInfo.InvariantCulture) + "</p>", html);
+            Assert.Contains("id=\"previousMonth\"", html);
+            Assert.Single(System.Text.RegularExpressions.Regex.Matches(html, "class=\"assetOn\">03:00</li>"));
+            Assert.Contains(">0d 3h 0m</li>", html);
         }
 
         [Fact]

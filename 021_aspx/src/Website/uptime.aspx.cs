@@ -10,8 +10,8 @@ public partial class uptime : NoViewStatePage {
     public System.Data.DataTable DsAsset = new System.Data.DataTable();
 
     protected void Page_Load(object sender, EventArgs e) {
-        User.Current().CheckUserWebsiteAccess();
-        User.Current().CheckRoleRedirect(Enums.Permission.UptimeBar);
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessUptimeInformation);
         DsAsset = DB.ExecuteDataset("SELECT Lastseen FROM tblAssets WHERE AssetID = @p1", true, DB.NewDBParameter("@p1", Request["AssetID"]));
     }
 }
