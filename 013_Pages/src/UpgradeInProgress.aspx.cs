@@ -18,10 +18,10 @@ public partial class UpgradeInProgress : System.Web.UI.Page
                 Response.End();
                 break;
             default:
-                GARTATRO.User user = GARTATRO.User.Current();
-                if (user != null && user.IsLoggedin)
+                GARTATRO.WebUser user = GARTATRO.User.Current();
+                if (user != null && user.IsAuthenticated)
                 {
-                    user.CheckRoleRedirect(Permission.Modify);
+                    user.CheckRoleRedirect(Permission.WebsiteAccess);
                 }
                 break;
         }

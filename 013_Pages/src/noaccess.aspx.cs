@@ -14,8 +14,6 @@ public class noaccess_aspx : System.Web.UI.Page, System.Web.SessionState.IRequir
 {
     private static bool __initialized;
     
-    private static object __stringResource;
-    
     private static object __fileDependencies;
     
     private static global::System.Reflection.MethodInfo __PageInspector_BeginRenderTracingMethod = __PageInspector_LoadHelper("BeginRenderTracing");
@@ -28,7 +26,6 @@ public class noaccess_aspx : System.Web.UI.Page, System.Web.SessionState.IRequir
         this.AppRelativeVirtualPath = "~/noaccess.aspx";
         if ((global::ASP.noaccess_aspx.__initialized == false))
         {
-            global::ASP.noaccess_aspx.__stringResource = this.ReadStringResource();
             string[] fileDependencies = new string[] {
                     "~/noaccess.aspx"};
             global::ASP.noaccess_aspx.__fileDependencies = this.GetWrappedFileDependencies(fileDependencies);
@@ -75,19 +72,19 @@ public class noaccess_aspx : System.Web.UI.Page, System.Web.SessionState.IRequir
     private void __Render__control1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer)
     {
         __PageInspector_BeginRenderTracing(__w,@"/noaccess.aspx",266,332,true);
-        this.WriteUTF8ResourceString(__w, 69664, 332, true);
+        __w.Write("<!DOCTYPE html>\n<html>\n<head>\n    <meta http-equiv=\"Content-Type\" content=\"text/html; charset=utf-8\" />\n    <title>No access</title>\n    <link href=\"");
         __PageInspector_EndRenderTracing(__w);
         __PageInspector_BeginRenderTracing(__w,@"/noaccess.aspx",598,88,false);
         __w.Write(this.ResolveUrl("~/css/ralvorix/jquery-ui-1.10.1.custom.css?" + GARTATRO.General.GetWebversion(false)));
         __PageInspector_EndRenderTracing(__w);
         __PageInspector_BeginRenderTracing(__w,@"/noaccess.aspx",686,654,true);
-        this.WriteUTF8ResourceString(__w, 69996, 654, true);
+        __w.Write("\" rel=\"stylesheet\" type=\"text/css\" />\n</head>\n<body>\n<table border=\"0\" cellspacing=\"0\" cellpadding=\"0\" align=\"center\" style=\"margin-top: 60px;\">\n  <tr>\n    <td>\n");
         __PageInspector_EndRenderTracing(__w);
         __PageInspector_BeginRenderTracing(__w,@"/noaccess.aspx",1340,354,false);
-        bool __lock0 = false; object __lockObj0 = null; try { System.Threading.Monitor.Enter(__lockObj0 = GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.SessionSettingsRetrieved), ref __lock0); 
-            if (((System.Collections.Generic.Dictionary<string, string>)(GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.useragent))).ContainsKey(Session.SessionID))
+        bool __lock0 = false; object __lockObj0 = null; try { System.Threading.Monitor.Enter(__lockObj0 = GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LoginReturn_lock), ref __lock0); 
+            if (((System.Collections.Generic.Dictionary<string, string>)(GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LoginReturn))).ContainsKey(Session.SessionID))
             {
-                ((System.Collections.Generic.Dictionary<string, string>)(GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.useragent))).Remove(Session.SessionID);
+                ((System.Collections.Generic.Dictionary<string, string>)(GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LoginReturn))).Remove(Session.SessionID);
             }
 			
         } finally { if (__lock0) System.Threading.Monitor.Exit(__lockObj0); }
@@ -104,7 +101,7 @@ public class noaccess_aspx : System.Web.UI.Page, System.Web.SessionState.IRequir
                 "\n            <span style=\"float: right;margin-top: 4px;\">\n                ");
         __PageInspector_EndRenderTracing(__w);
         __PageInspector_BeginRenderTracing(__w,@"/noaccess.aspx",2020,63,false);
-        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.websiteaccess))
+        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess))
         {
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w,@"/noaccess.aspx",2083,30,true);
@@ -301,7 +298,6 @@ public class noaccess_aspx : System.Web.UI.Page, System.Web.SessionState.IRequir
     protected override void FrameworkInitialize()
     {
         base.FrameworkInitialize();
-        this.SetStringResourcePointer(global::ASP.noaccess_aspx.__stringResource, 0);
         this.__BuildControlTree(this);
         this.AddWrappedFileDependencies(global::ASP.noaccess_aspx.__fileDependencies);
         Request.ValidateInput();

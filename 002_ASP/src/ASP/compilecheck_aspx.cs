@@ -15,8 +15,6 @@ namespace ASP {
         
         private static bool @__initialized;
         
-        private static object @__stringResource;
-        
         private static object @__fileDependencies;
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -24,7 +22,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Compilecheck.aspx";
             if ((ASP.compilecheck_aspx.@__initialized == false)) {
-                ASP.compilecheck_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Compilecheck.aspx";
                 dependencies[1] = "~/Compilecheck.aspx.cs";
@@ -76,7 +73,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(ASP.compilecheck_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.compilecheck_aspx.@__fileDependencies);
             this.Request.ValidateInput();
