@@ -12,8 +12,6 @@ namespace ASP
         
         private static bool @__initialized;
         
-        private static object @__stringResource;
-        
         private static object @__fileDependencies;
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -21,7 +19,6 @@ namespace ASP
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/hoverasset.aspx";
             if ((global::ASP.hoverasset_aspx.@__initialized == false)) {
-                global::ASP.hoverasset_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/hoverasset.aspx";
                 dependencies[1] = "~/hoverasset.aspx.cs";

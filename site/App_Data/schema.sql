@@ -2442,3 +2442,14 @@ INSERT INTO tsyspages (pageid, pagename, [image]) VALUES
 (5, 'Workstations', 'dashboardsm.gif'),
 (6, 'Active Directory', 'dashboardsm.gif'),
 (7, 'Devices', 'dashboardsm.gif');
+-- The small pages (smallpages): the named queries of an asset's hover card (~/hoverasset.aspx: GARTATRO.WS.HoverAsset) and of
+-- a user's page (~/user.aspx: GARTATRO.WS.Useraspx): the computers the user was last seen logged on to, the user actions.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50hover', 'Hover card of an asset',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypename, tsysAssetTypes.AssetTypeIcon16 AS icon, tblAssets.IPAddress, tblAssets.Domain, tblAssets.Description, tblAssets.Username, tblAssets.Userdomain, tblAssets.Lastseen FROM tblAssets LEFT OUTER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssets.AssetID = @assetid'),
+('Web50searchuserlogon', 'Computers a user was last seen logged on to',
+'SELECT TOP 10 tblAssets.AssetID, tblAssets.AssetName, tblAssets.Lastseen AS logontime FROM tblAssets WHERE tblAssets.Username = @username AND tblAssets.Userdomain = @userdomain ORDER BY tblAssets.Lastseen DESC'),
+('Web50userActionsB', 'Basic user actions',
+'SELECT tsysuseractions.[action], tsysuseractions.[description], tsysuseractions.icon, tsysuseractions.confirmation FROM tsysuseractions WHERE tsysuseractions.enabled = 1 AND tsysuseractions.advanced = 0 ORDER BY tsysuseractions.sortorder'),
+('Web50userActionsA', 'Advanced user actions',
+'SELECT tsysuseractions.[action], tsysuseractions.[description], tsysuseractions.icon, tsysuseractions.confirmation FROM tsysuseractions WHERE tsysuseractions.enabled = 1 AND tsysuseractions.advanced = 1 ORDER BY tsysuseractions.sortorder');

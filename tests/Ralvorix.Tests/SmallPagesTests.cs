@@ -61,5 +61,31 @@ namespace Ralvorix.Tests
             }
             Assert.Equal("True,True,134,", Html(browser, "/UpgradeInProgress.aspx?action=checkReady"));
         }
+
+        [Fact]
+        public void HoverCardsShowAnAssetAndAUserWithTheirRelations()
+        {
+            var browser = LoggedIn();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain, Username, Userdomain, Description) VALUES ('PC-HOVER', 'PC-HOVER', -1, '192.0.2.30', -1, 'HOVERDOM', 'hoveruser', 'HOVERDOM', 'Front desk')");
+            long pc = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = 'PC-HOVER'"));
+            site.Execute("INSERT INTO tblADusers (username, userdomain, name, displayname, email, telephone) VALUES ('hoveruser', 'HOVERDOM', 'Hover User', 'Hover User', 'hover@example.test', '555-0101')");
+            site.Execute("INSERT INTO tsysAssetRelationTypes (name, reversename, relationtypeicon16) VALUES ('Hover used by', 'Hover uses', 'userel16.png')");
+            site.Execute("INSERT INTO tblAssetUserRelations (assetid, username, userdomain, type, comments) VALUES (" + pc + ", 'hoveruser', 'HOVERDOM', (SELECT MAX(relationtypeid) FROM tsysAssetRelationTypes), 'her desk')");
+
+            string html = Html(browser, "/hoverasset.aspx?comp=" + pc);
+            Assert.Contains("<a href=\"/asset.aspx?AssetID=" + pc + "\"><strong>PC-HOVER</strong></a>", html);
+            Assert.Contains("<strong>IP address:</strong>&nbsp;</td><td>192.0.2.30</td>", html);
+            Assert.Contains("<strong>Last user:</strong>&nbsp;</td><td>HOVERDOM\\hoveruser</td>", html);
+            Assert.Contains("<td style=\"white-space: nowrap;\">Hover used by</td>", html);
+            Assert.Contains("href=\"/user.aspx?username=hoveruser&amp;userdomain=HOVERDOM\">Hover User</a>", html);
+
+            html = Html(browser, "/hoverasset.aspx?comp=" + WebUtility.UrlEncode("u||HOVERDOM||hoveruser"));
+            Assert.Contains("<strong>Hover User</strong></a> (HOVERDOM\\hoveruser)", html);
+            Assert.Contains("<strong>E-mail:</strong>&nbsp;</td><td>hover@example.test</td>", html);
+            Assert.Contains("<strong>Last logon:</strong>&nbsp;</td><td>PC-HOVER (", html);
+            Assert.Contains("<a title=\"PC-HOVER\" href=\"/asset.aspx?assetid=" + pc + "\">PC-HOVER</a>", html);
+
+            Assert.Contains("Nothing found.", Html(browser, "/hoverasset.aspx?comp=987654"));
+        }
     }
 }

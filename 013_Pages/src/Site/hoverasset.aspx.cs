@@ -2,11 +2,11 @@ using System;
 using System.Data;
 using System.Web.UI.HtmlControls;
 
-public partial class hoverasset : LS.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState
+public partial class hoverasset : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState
 {
     public DataTable ItemData = new DataTable();
     public int children;
-    public LS.Enums.HoverType type;
+    public GARTATRO.Enums.HoverType type;
     public DataTable lastlogon = new DataTable();
     public int assetid;
     public DataTable dsAssetRelations;
@@ -22,11 +22,14 @@ public partial class hoverasset : LS.NoViewStatePage, System.Web.SessionState.IR
     public int deploym;
     public bool showpriority;
     public bool inlocation;
-    public LS.Models.Event ev;
+    public GARTATRO.Models.Event ev;
+    protected HtmlTableRow assetrelationsdiv;
+    protected HtmlTableRow userrelationsdiv;
+    protected System.Web.UI.WebControls.Repeater relationsrepeateruser;
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        LS.User.Current().CheckUserWebsiteAccess();
-        LS.WS.HoverAsset.Load(sender, e, ref ItemData, ref ev, ref children, ref type, ref lastlogon, ref assetid, ref dsAssetRelations, ref tasks, ref notes, ref agentnotes, ref metroimgs, ref lastnote, ref subscribers, ref subtype, ref assetrelationsdiv, ref userrelationsdiv, ref relationsrepeateruser, ref comments, ref docs, ref deploym, ref showpriority, ref inlocation);
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
+        GARTATRO.WS.HoverAsset.Load(sender, e, ref ItemData, ref ev, ref children, ref type, ref lastlogon, ref assetid, ref dsAssetRelations, ref tasks, ref notes, ref agentnotes, ref metroimgs, ref lastnote, ref subscribers, ref subtype, ref assetrelationsdiv, ref userrelationsdiv, ref relationsrepeateruser, ref comments, ref docs, ref deploym, ref showpriority, ref inlocation);
     }
 }
