@@ -10,8 +10,6 @@ namespace ASP {
     public partial class user_aspx : global::user, global::System.Web.IHttpHandler {
         private static bool @__initialized;
         
-        private static object @__stringResource;
-        
         private static object @__fileDependencies;
         
         /// <summary>
@@ -21,7 +19,6 @@ namespace ASP {
             string[] dependencies;
             base.AppRelativeVirtualPath = "~/user.aspx";
             if ((global::ASP.user_aspx.@__initialized == false)) {
-                global::ASP.user_aspx.@__stringResource = base.ReadStringResource();
                 dependencies = new string[4];
                 dependencies[0] = "~/user.aspx";
                 dependencies[1] = "~/main.master";

@@ -88,6 +88,10 @@ namespace GARTATRO
             {
                 param = "";
             }
+            if (length > param.Length)
+            {
+                return param;
+            }
             //start at the index based on the lenght of the sting minus
             //the number of characters you want to read from the end
             string result = param.Substring(param.Length - length, length);

@@ -87,5 +87,28 @@ namespace Ralvorix.Tests
 
             Assert.Contains("Nothing found.", Html(browser, "/hoverasset.aspx?comp=987654"));
         }
+
+        [Fact]
+        public void AUsersPageShowsHisDetailsComputersAndRelations()
+        {
+            var browser = LoggedIn();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain, Username, Userdomain) VALUES ('PC-USERPAGE', 'PC-USERPAGE', -1, '192.0.2.31', -1, 'PAGEDOM', 'pageuser', 'PAGEDOM')");
+            long pc = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = 'PC-USERPAGE'"));
+            site.Execute("INSERT INTO tblADusers (username, userdomain, name, displayname, email, department) VALUES ('pageuser', 'PAGEDOM', 'Page User', 'Page User', 'page@example.test', 'Finance')");
+            site.Execute("INSERT INTO tsysAssetRelationTypes (name, reversename, relationtypeicon16) VALUES ('Page used by', 'Page uses', 'userel16.png')");
+            site.Execute("INSERT INTO tblAssetUserRelations (assetid, username, userdomain, type, comments) VALUES (" + pc + ", 'pageuser', 'PAGEDOM', (SELECT MAX(relationtypeid) FROM tsysAssetRelationTypes), 'his desk')");
+
+            string html = Html(browser, "/user.aspx?username=pageuser&userdomain=PAGEDOM");
+            Assert.Contains("<h1 id=\"username\">Page User</h1>PAGEDOM\\pageuser", html);
+            Assert.Contains("<tr><td><strong>E-mail:</strong></td><td>page@example.test</td></tr>", html);
+            Assert.Contains("<tr><td><strong>Department:</strong></td><td>Finance</td></tr>", html);
+            Assert.Contains("<tr><td><a href=\"/asset.aspx?AssetID=" + pc + "\">PC-USERPAGE</a></td>", html);
+            Assert.Contains("<td>Page uses</td>", html);
+            Assert.Contains("href=\"/asset.aspx?AssetID=" + pc + "\">PC-USERPAGE</a></td><td></td><td>his desk</td>", html);
+
+            html = Html(browser, "/user.aspx?username=nobody&userdomain=PAGEDOM");
+            Assert.Contains("<h1 id=\"username\">nobody</h1>", html);
+            Assert.Contains("This user was not found in the database.", html);
+        }
     }
 }

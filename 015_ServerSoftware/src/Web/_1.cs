@@ -33,7 +33,11 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 745, 1187, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 60717, 1187, true);
+                    __w.Write(@""" type=""text/javascript""></script>
+    <style type=""text/css"">
+        #userdetails td { padding: 2px 8px 2px 0; vertical-align: top; }
+        .userblock { margin: 12px 0; }
+        ");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -70,7 +74,15 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     __pi_parameters = new object[] {__w, "/user.aspx", 2295, 986, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 61904, 986, true);
+                    __w.Write(@"
+    </style>
+    <script type=""text/javascript"">
+        // asks, then posts to the user actions and calls done with their answer
+        function confirmAction(url, title, done) {
+            if (confirm(title + '?')) $.post(url, done);
+        }
+        $(function () {
+            ");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -95,7 +107,12 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     __pi_parameters = new object[] {__w, "/user.aspx", 3420, 948, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 62890, 948, true);
+                    __w.Write(@"
+            // edit mode: adds a relation row (posted with the user, as newrelation = asset|type|date|comment)
+            $('#addUserRelationButton').click(function (e) {
+                e.preventDefault();
+                var type = $('#addUserRelationTypeSelect option:selected');
+                var tr = '<tr><td><img src=""");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -107,7 +124,9 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 4393, 1457, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 63838, 1457, true);
+                    __w.Write(@"images/' + type.attr('data-icon') + '""/><\/td>';
+                tr += '<td>' + type.text() + '<\/td>';
+                var loading = '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -119,7 +138,8 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 5875, 1038, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 65295, 1038, true);
+                    __w.Write(@"images/loading.gif';
+                tr += '<td><img src=""");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -143,7 +163,9 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 7202, 491, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 66333, 491, true);
+                    __w.Write(@"asset.aspx?AssetID=' + $('#addUserRelationAssetSelect').val() + '"">' + $('#addUserRelationAssetSelect').val() + '<\/a><\/td>';
+                tr += '<td class=""reldate"">' + $('#addUserRelationDate').val() + '<\/td><td class=""changeComment"">' + $('#addUserRelationComment').val() + '<\/td>';
+                tr += '<td><img class=""deleteRelation"" src=""");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -155,7 +177,14 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 7718, 819, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 66824, 819, true);
+                    __w.Write(@"images/delete.png""/><input type=""hidden"" name=""newrelation"" value=""' + [$('#addUserRelationAssetSelect').val(), type.val(), $('#addUserRelationDate').val(), $('#addUserRelationComment').val()].join('|') + '""/><\/td><\/tr>';
+                $('#assetUserRelations').append(tr);
+            });
+            $(document).on('click', '.deleteRelation', function () { $(this).closest('tr').remove(); });
+            // save: posts the form to the user actions, then shows the user again
+            $('#saveUser').click(function (e) {
+                e.preventDefault();
+                var form = $(""#");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -203,7 +232,11 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 8869, 271, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 67643, 271, true);
+                    __w.Write(@"',
+                    data: form.serialize(),
+                    success: function () {
+                        window.onbeforeunload = null;
+                        window.location = '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -239,7 +272,14 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 9333, 352, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 67914, 352, true);
+                    __w.Write(@"';
+                    }
+                });
+            });
+            // delete: asks, then the user actions delete the user
+            $('#deleteUser').click(function (e) {
+                e.preventDefault();
+                confirmAction('");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -287,7 +327,10 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 10057, 3759, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 68266, 3759, true);
+                    __w.Write(@"Default.aspx';
+                });
+            });
+            $('#addUserRelationDate').datepicker({ dateFormat: '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -311,7 +354,10 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 13905, 1618, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 72025, 1618, true);
+                    __w.Write(@"' });
+            // the picture: a new one is shown from its temporary upload; reset shows the saved one again
+            $('#userPictureUpload').change(function () {
+                $('#userPicture').attr('src', '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -359,7 +405,11 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 16201, 482, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 73643, 482, true);
+                    __w.Write(@"');
+            });
+            $('#userPictureReset').click(function () {
+                if (confirm('Show the saved picture again?')) {
+                    $('#userPicture').attr('src', '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -445,7 +495,13 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     __pi_parameters = new object[] {__w, "/user.aspx", 17702, 534, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 74125, 534, true);
+                    __w.Write(@"
+        // edit mode: a relation's start date is picked in place
+        $(document).on('click', '.reldate', function () {
+            if (!$(this).find('.datepicker').length) {
+                $(this).append('<input type=""text"" class=""datepicker"" name=""reldate"" style=""display:none""/>');
+                $(this).find('.datepicker').datepicker({
+                    dateFormat: '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                         
@@ -481,7 +537,9 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     __pi_parameters = new object[] {__w, "/user.aspx", 18702, 3281, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    WriteUTF8ResourceString(__w, 74659, 3281, true);
+                    __w.Write(@"
+    </script>
+");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     

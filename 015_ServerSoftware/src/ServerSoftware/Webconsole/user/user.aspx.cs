@@ -42,7 +42,7 @@ public class user : GARTATRO.NoViewStatePage
         //check editing user link and set values needed for editing mode
         if (Request["edit"] == "1")
         {
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditAssetInfo);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditData);
             editing = true;
             RelationTypes = GARTATRO.DB.ExecuteDataset("SELECT RelationTypeID, ReverseName, RelationTypeIcon16 AS iconType FROM tsysAssetRelationTypes ORDER BY Name");
         }
