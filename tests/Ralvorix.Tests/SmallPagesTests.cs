@@ -5,7 +5,8 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>The small pages the site sends users to: /noaccess.aspx, /UpgradeInProgress.aspx, /Compilecheck.aspx, on the running site.</summary>
+    /// <summary>The small pages the site sends users to: /noaccess.aspx, /UpgradeInProgress.aspx, /Compilecheck.aspx, /AssetNotFound.aspx,
+    /// /hoverasset.aspx, /user.aspx, on the running site.</summary>
     [Collection("site")]
     public class SmallPagesTests
     {
@@ -30,7 +31,7 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
-        public void NoAccessNamesTheUserAndTheMissingPermissions()
+        public void NoAccessNamesTheUserAndTheMissingPermissionsAndAnUnknownAssetIsNotFound()
         {
             var browser = LoggedIn();
             string html = Html(browser, "/noaccess.aspx?failed=1&permissions=EditConfiguration");
@@ -40,6 +41,11 @@ namespace Ralvorix.Tests
             Assert.Contains("<span style='font-style:italic'>EditConfiguration</span>", html);
             Assert.Contains("Default.aspx\" class=\"returnToLogin\">", html);
             Assert.Equal("\nOK", Html(browser, "/Compilecheck.aspx"));
+
+            var answer = site.Get(browser, "/asset.aspx?AssetID=987654");
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            Assert.EndsWith("/AssetNotFound.aspx", answer.Headers.Location.ToString());
+            Assert.Contains("<h1>Asset not found</h1>", Html(browser, "/AssetNotFound.aspx"));
         }
 
         // The start's redirect to this page is decided once per start (Application["updateinprogress"]), so a test on the running
