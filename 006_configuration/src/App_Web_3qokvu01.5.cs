@@ -17,7 +17,7 @@ namespace ASP
     /// configuration_assetgroups_getgroupcurrent_aspx
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_assetgroups_getgroupcurrent_aspx : global::configuration_Assetgroups_GetGroupCurrent, System.Web.IHttpHandler {
+    public class configuration_assetgroups_getgroupcurrent_aspx : global::configuration_Assetgroups_GetGroupCurrent, System.Web.IHttpHandler, System.Web.SessionState.IRequiresSessionState {
         
         #region Initialization 
         
@@ -29,7 +29,6 @@ namespace ASP
         public configuration_assetgroups_getgroupcurrent_aspx() {
             this.AppRelativeVirtualPath = "~/configuration/Assetgroups/GetGroupCurrent.aspx";
             if ((global::ASP.configuration_assetgroups_getgroupcurrent_aspx.__initialized == false)) {
-                global::ASP.configuration_assetgroups_getgroupcurrent_aspx.__stringResource = this.ReadStringResource();
                 global::ASP.configuration_assetgroups_getgroupcurrent_aspx.__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                         "~/configuration/Assetgroups/GetGroupCurrent.aspx",
                         "~/configuration/Assetgroups/GetGroupCurrent.aspx.cs"});
@@ -154,7 +153,7 @@ grouptitle = __BuildControlgrouptitle();
             
             #line 313 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
             this.__PageInspector_BeginRenderTracing(__w, "/configuration/Assetgroups/GetGroupCurrent.aspx", 313, 352, true);
-            this.WriteUTF8ResourceString(__w, 81449, 352, true);
+            __w.Write("<div id=\"groupcurrent\">\r\n    <input type=\"hidden\" id=\"free\" value=\"");
             this.__PageInspector_EndRenderTracing(__w);
 
             #line 352 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
@@ -164,7 +163,7 @@ grouptitle = __BuildControlgrouptitle();
 
             #line 374 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
             this.__PageInspector_BeginRenderTracing(__w, "/configuration/Assetgroups/GetGroupCurrent.aspx", 687, 4869, true);
-            this.WriteUTF8ResourceString(__w, 81801, 4869, true);
+            __w.Write("\" />\r\n    <input type=\"hidden\" id=\"groupid\" value=\"");
             this.__PageInspector_EndRenderTracing(__w);
 
             #line 5044 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
@@ -174,13 +173,13 @@ grouptitle = __BuildControlgrouptitle();
 
             #line 5064 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
             this.__PageInspector_BeginRenderTracing(__w, "/configuration/Assetgroups/GetGroupCurrent.aspx", 5577, 885, true);
-            this.WriteUTF8ResourceString(__w, 86670, 885, true);
+            __w.Write("\" />\r\n    <div class=\"groupheader\">");
             this.__PageInspector_EndRenderTracing(__w);
 parameterContainer.Controls[0].RenderControl(__w);
 
 #line 9480 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
             this.__PageInspector_BeginRenderTracing(__w, "/configuration/Assetgroups/GetGroupCurrent.aspx", 6502, 269, true);
-            this.WriteUTF8ResourceString(__w, 87555, 269, true);
+            __w.Write("</div>\r\n    <div id=\"ingroup\">\r\n        <table id=\"grouptable\" class=\"tablelayout\">\r\n            <thead>\r\n                <tr>");
             this.__PageInspector_EndRenderTracing(__w);
 
             #line 9746 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
@@ -534,7 +533,7 @@ __w.Write(sRet);
 
             #line 12240 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
             this.__PageInspector_BeginRenderTracing(__w, "/configuration/Assetgroups/GetGroupCurrent.aspx", 19366, 899, true);
-            this.WriteUTF8ResourceString(__w, 87824, 899, true);
+            __w.Write("\r\n                </tbody>\r\n        </table>\r\n    </div>\r\n    <div id=\"excludedassets\">\r\n        <h3>Assets in other groups</h3>\r\n        <table id=\"excludedtable\" class=\"tablelayout\">\r\n            <thead>\r\n                <tr>");
             this.__PageInspector_EndRenderTracing(__w);
 
             #line 13139 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
@@ -890,7 +889,7 @@ __w.Write(sRet);
 
             #line 21518 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
             this.__PageInspector_BeginRenderTracing(__w, "/configuration/Assetgroups/GetGroupCurrent.aspx", 34493, 605, true);
-            this.WriteUTF8ResourceString(__w, 88723, 605, true);
+            __w.Write("\r\n                </tbody>\r\n        </table>\r\n    </div>\r\n    <div id=\"freeassets\">\r\n        <h3>Assets in no group</h3>\r\n        <table id=\"freetable\" class=\"tablelayout\">\r\n            <thead>\r\n                <tr>");
             this.__PageInspector_EndRenderTracing(__w);
 
             #line 22124 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
@@ -1253,7 +1252,6 @@ __w.Write(sRet);
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.configuration_assetgroups_getgroupcurrent_aspx.__stringResource, 0);
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.configuration_assetgroups_getgroupcurrent_aspx.__fileDependencies);
 			this.Request.ValidateInput();

@@ -12,7 +12,7 @@ public partial class configuration_Assetgroups_AssetgroupsJson : GARTATRO.NoView
     public DataTable Assettypes;
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ConfigurationEdit);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         if (Request["action"] == "addassets" && !IsPostBack)
         {

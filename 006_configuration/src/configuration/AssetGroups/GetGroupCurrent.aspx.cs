@@ -15,7 +15,7 @@ public partial class configuration_Assetgroups_GetGroupCurrent : GARTATRO.NoView
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ConfigurationEdit);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         Response.CacheControl = "no-cache";
         Response.AddHeader("Pragma", "no-cache");
@@ -24,6 +24,6 @@ public partial class configuration_Assetgroups_GetGroupCurrent : GARTATRO.NoView
         grouptitle.InnerText = "Group name: " + GARTATRO.DB.ExecuteDataset("SELECT AssetGroup FROM tblAssetGroups WHERE AssetGroupID=@groupID",
             GARTATRO.DB.NewDBParameter("@groupID", Request["GID"])).Rows[0][0];
 
-        GARTATRO.CF.GetGroup.Load(out result, out excluded, out freeAssets);
+        GARTATRO.CF.GetGroup.Load(ref result, ref excluded, ref freeAssets);
     }
 }
