@@ -20,8 +20,8 @@ using System.Web.UI.WebControls.WebParts;
 using System.DirectoryServices;
 using System.Web.Configuration;
 
-[global::System.Security.Permissions.AspNetHostingPermissionAttribute(global::System.Security.Permissions.SecurityAction.Assert, Level=global::System.Web.AspNetHostingPermissionLevel.Minimal)]
-[global::System.Security.Permissions.AspNetHostingPermissionAttribute(global::System.Security.Permissions.SecurityAction.Demand, Level=global::System.Web.AspNetHostingPermissionLevel.Minimal)]
+[global::System.Web.AspNetHostingPermissionAttribute(global::System.Security.Permissions.SecurityAction.Assert, Level=global::System.Web.AspNetHostingPermissionLevel.Minimal)]
+[global::System.Web.AspNetHostingPermissionAttribute(global::System.Security.Permissions.SecurityAction.Demand, Level=global::System.Web.AspNetHostingPermissionLevel.Minimal)]
 public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.SessionState.IReadOnlySessionState {
     
     public global::System.Collections.Generic.Dictionary<int, GARTATRO.Models.EventType> eventtypes;
@@ -57,16 +57,16 @@ public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.Se
             current.Response.Redirect((GARTATRO.General.PathPrefix() + "login.aspx"));
         }
         GARTATRO.User.Current().CheckUserWebsiteAccess();
-        if ((!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessWebsite))) {
+        if ((!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess))) {
             ((Page)(System.Web.HttpContext.Current.Handler)).Master.MasterPageFile = (GARTATRO.General.PathPrefix() + "helpdesk/Client.master");
         }
     }
     
     protected void Page_Load(object sender, System.EventArgs e) {
         GARTATRO.User.Current().CheckUserWebsiteAccess();
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Agent);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessCalendar);
         HttpContext current = System.Web.HttpContext.Current;
-        switch (GARTATRO.User.Current().CalendarView) {
+        switch ((GARTATRO.CalendarView)GARTATRO.User.Current().CalendarView) {
             case GARTATRO.CalendarView.Day:
                 defview = "agendaDay";
                 break;
@@ -82,7 +82,7 @@ public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.Se
         }
         eventtypes = GARTATRO.Controllers.EventTypeController.GetClonedCachedEventTypes().OrderBy(key => key.Value.Name).ToDictionary(key => key.Key, key => key.Value);
         hdlook = ((DataTable)(current.Application["hdlook"])).Rows[0];
-        websiteaccess = (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessWebsite) || (!bool.Parse(hdlook["customheader"].ToString())));
+        websiteaccess = (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess) || (!bool.Parse(hdlook["customheader"].ToString())));
         int eventid;
         int.TryParse(current.Request["reid"], out eventid);
         if (eventid != 0) {
@@ -103,6 +103,11 @@ public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.Se
                 }
             }
         }
-        hasdemotickets = GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessWebsite) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CreateTickets) && GARTATRO.DB.ExecuteDataset("SELECT userid FROM htblusers WHERE name LIKE \'%(DEMO)%\'").Rows.Count > 0;
+        hasdemotickets = GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess) && GARTATRO.DB.ExecuteDataset("SELECT userid FROM htblusers WHERE name LIKE \'%(DEMO)%\'").Rows.Count > 0;
     }
+}
+
+namespace GARTATRO {
+    // The user's calendar view (htblagents/web user calendarview, default 1: the week); the calendar page's default view.
+    public enum CalendarView { Week = 1, Day = 2, Month = 3, Agenda = 4 }
 }
