@@ -1101,7 +1101,8 @@ CREATE TABLE tblCDROMDrive (
 CREATE TABLE tblComputersystem (
     assetid int,
     domainrole int,
-    systemtype nvarchar(250)
+    systemtype nvarchar(250),
+    partofdomain bit DEFAULT 0
 );
 CREATE TABLE tblConfigLog (
     ConfigLogID INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1189,7 +1190,9 @@ CREATE TABLE tblNetwork (
     ipaddress nvarchar(250),
     ipenabled bit DEFAULT 0,
     ipsubnet nvarchar(250),
-    macaddress nvarchar(250)
+    macaddress nvarchar(250),
+    dhcpenabled bit DEFAULT 0,
+    dnsserversearchorder nvarchar(500)
 );
 CREATE TABLE tblNtlog (
     eventlogid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1220,7 +1223,13 @@ CREATE TABLE tblNtlogUser (
 );
 CREATE TABLE tblOperatingsystem (
     assetid int,
-    caption nvarchar(250)
+    caption nvarchar(250),
+    servicepackmajorversion int,
+    windowsdirectory nvarchar(250),
+    registereduser nvarchar(250),
+    organization nvarchar(250),
+    serialnumber nvarchar(250),
+    installdate datetime
 );
 CREATE TABLE tblOsLicenses (
     oslicenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1254,7 +1263,10 @@ CREATE TABLE tblOSSublicensesOrders (
 );
 CREATE TABLE tblPhysicalMemory (
     AssetID int,
-    memorytype int
+    memorytype int,
+    devicelocator nvarchar(250),
+    capacity bigint,
+    speed int
 );
 CREATE TABLE tblSNMPAssetMac (
     assetid int,
@@ -1308,7 +1320,8 @@ CREATE TABLE tblSoftwareUni (
 );
 CREATE TABLE tblSoundDevice (
     assetid int,
-    caption nvarchar(250)
+    caption nvarchar(250),
+    manufacturer nvarchar(250)
 );
 CREATE TABLE tblSqlDatabases (
     datafilessizekb bigint,
@@ -1415,7 +1428,9 @@ CREATE TABLE tblVideoController (
     adaptercompatibility nvarchar(250),
     adapterram bigint,
     assetid int,
-    caption nvarchar(250)
+    caption nvarchar(250),
+    driverversion nvarchar(250),
+    videomodedescription nvarchar(250)
 );
 CREATE TABLE tblvmwaredisk (
     assetid int
@@ -2409,7 +2424,10 @@ CREATE TABLE tblDiskdrives (
     drivetype int,
     freespace bigint,
     size bigint,
-    lastchanged datetime
+    lastchanged datetime,
+    [description] nvarchar(250),
+    filesystem nvarchar(250),
+    volumeserialnumber nvarchar(250)
 );
 CREATE TABLE tblSerialnumber (
     assetid int,
@@ -2453,3 +2471,75 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tsysuseractions.[action], tsysuseractions.[description], tsysuseractions.icon, tsysuseractions.confirmation FROM tsysuseractions WHERE tsysuseractions.enabled = 1 AND tsysuseractions.advanced = 0 ORDER BY tsysuseractions.sortorder'),
 ('Web50userActionsA', 'Advanced user actions',
 'SELECT tsysuseractions.[action], tsysuseractions.[description], tsysuseractions.icon, tsysuseractions.confirmation FROM tsysuseractions WHERE tsysuseractions.enabled = 1 AND tsysuseractions.advanced = 1 ORDER BY tsysuseractions.sortorder');
+-- An asset's report details (reportdet: ~/reportdet.aspx, executed by ~/comprep.aspx): the hardware the scanner collects that
+-- no table held yet (chassis, processors, BIOS, memory arrays, network adapters; sizes as WMI gives them: bytes, memory array
+-- capacity in KB), the chassis type names (SMBIOS), and the named queries the page reads by name, columns as the page reads them.
+CREATE TABLE tblSystemEnclosure (
+    assetid int,
+    chassistypes int,
+    manufacturer nvarchar(250),
+    serialnumber nvarchar(250)
+);
+CREATE TABLE tblProcessor (
+    assetid int,
+    caption nvarchar(250),
+    [name] nvarchar(250),
+    manufacturer nvarchar(250),
+    datawidth int,
+    l2cachesize int,
+    maxclockspeed int
+);
+CREATE TABLE tblBIOS (
+    assetid int,
+    caption nvarchar(250),
+    manufacturer nvarchar(250),
+    smbiosbiosversion nvarchar(250),
+    serialnumber nvarchar(250)
+);
+CREATE TABLE tblPhysicalMemoryArray (
+    assetid int,
+    maxcapacity bigint,
+    memorydevices int
+);
+CREATE TABLE tblNetworkAdapter (
+    assetid int,
+    [description] nvarchar(500),
+    macaddress nvarchar(250)
+);
+CREATE TABLE tsysChassisTypes (
+    chassistype int,
+    chassisname nvarchar(250)
+);
+INSERT INTO tsysChassisTypes (chassistype, chassisname) VALUES
+(1, 'Other'), (2, 'Unknown'), (3, 'Desktop'), (4, 'Low Profile Desktop'), (5, 'Pizza Box'), (6, 'Mini Tower'), (7, 'Tower'),
+(8, 'Portable'), (9, 'Laptop'), (10, 'Notebook'), (11, 'Hand Held'), (12, 'Docking Station'), (13, 'All in One'),
+(14, 'Sub Notebook'), (15, 'Space-Saving'), (16, 'Lunch Box'), (17, 'Main System Chassis'), (18, 'Expansion Chassis'),
+(19, 'SubChassis'), (20, 'Bus Expansion Chassis'), (21, 'Peripheral Chassis'), (22, 'Storage Chassis'),
+(23, 'Rack Mount Chassis'), (24, 'Sealed-Case PC'), (30, 'Tablet'), (31, 'Convertible'), (32, 'Detachable');
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50oneasset', 'Report details: an asset',
+'SELECT tblAssets.AssetID, tblAssets.AssetName AS Assetname, tblAssets.Description, tblAssets.Domain, tblAssets.Memory, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssetCustom.Serialnumber, tsysvendorlogos.logo AS vendorlogo FROM tblAssets LEFT OUTER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tsysvendorlogos ON tsysvendorlogos.vendor = tblAssetCustom.Manufacturer WHERE tblAssets.AssetID = @assetid'),
+('web50hwos', 'Report details: operating system',
+'SELECT tblOperatingsystem.Caption, tblOperatingsystem.ServicePackMajorVersion, tblOperatingsystem.WindowsDirectory, tblOperatingsystem.RegisteredUser, tblOperatingsystem.Organization, tblOperatingsystem.SerialNumber, tblOperatingsystem.InstallDate FROM tblOperatingsystem WHERE tblOperatingsystem.AssetID = @AssetID'),
+('web50hwsystem', 'Report details: computer system',
+'SELECT tblComputersystem.Partofdomain, tblComputersystem.SystemType FROM tblAssets LEFT OUTER JOIN tblComputersystem ON tblComputersystem.AssetID = tblAssets.AssetID WHERE tblAssets.AssetID = @AssetID'),
+('web50hwchassis', 'Report details: chassis',
+'SELECT tsysChassisTypes.Chassisname, tblSystemEnclosure.Manufacturer FROM tblSystemEnclosure LEFT OUTER JOIN tsysChassisTypes ON tsysChassisTypes.ChassisType = tblSystemEnclosure.ChassisTypes WHERE tblSystemEnclosure.AssetID = @AssetID'),
+('web50hwprocessor', 'Report details: processors',
+'SELECT tblProcessor.Caption, tblProcessor.Name, tblProcessor.Manufacturer, tblProcessor.DataWidth, tblProcessor.L2CacheSize, tblProcessor.MaxClockSpeed FROM tblProcessor WHERE tblProcessor.AssetID = @AssetID'),
+('web50hwsound', 'Report details: sound cards',
+'SELECT tblSoundDevice.Caption, tblSoundDevice.Manufacturer FROM tblSoundDevice WHERE tblSoundDevice.AssetID = @AssetID'),
+('web50hwvideo', 'Report details: video cards',
+'SELECT tblVideoController.Caption, tblVideoController.AdapterCompatibility, tblVideoController.AdapterRam / 1048576 AS AdapterRam, tblVideoController.DriverVersion, tblVideoController.VideoModeDescription FROM tblVideoController WHERE tblVideoController.AssetID = @AssetID'),
+('web50hwdrives', 'Report details: disks',
+'SELECT tblDiskdrives.Caption AS name, tblDiskdrives.Description AS description, tblDiskdrives.FileSystem, CAST(tblDiskdrives.Freespace / 1048576 AS nvarchar(50)) + '' MB'' AS [free space], CAST(tblDiskdrives.Size / 1048576 AS nvarchar(50)) + '' MB'' AS [Total size], tblDiskdrives.VolumeSerialNumber AS serial FROM tblDiskdrives WHERE tblDiskdrives.AssetID = @AssetID ORDER BY tblDiskdrives.Caption'),
+('web50hwbios', 'Report details: BIOS',
+'SELECT tblBIOS.Caption, tblBIOS.Manufacturer, tblBIOS.SMBIOSBIOSVersion, tblBIOS.Serialnumber FROM tblBIOS WHERE tblBIOS.AssetID = @AssetID'),
+('web50hwmemory', 'Report details: memory modules',
+'SELECT tblPhysicalMemory.DeviceLocator, tblPhysicalMemory.Capacity / 1048576 AS [Capacity (MB)], tsysMemoryTypes.MemoryName AS TypeDetail, tblPhysicalMemory.Speed FROM tblPhysicalMemory LEFT OUTER JOIN tsysMemoryTypes ON tsysMemoryTypes.MemoryType = tblPhysicalMemory.MemoryType WHERE tblPhysicalMemory.AssetID = @AssetID ORDER BY tblPhysicalMemory.DeviceLocator'),
+('web50hwmemoryarray', 'Report details: memory arrays',
+'SELECT tblPhysicalMemoryArray.MaxCapacity / 1024 AS [MaxCapacity (MB)], tblPhysicalMemoryArray.MemoryDevices FROM tblPhysicalMemoryArray WHERE tblPhysicalMemoryArray.AssetID = @AssetID'),
+('web50hwnetwork', 'Report details: network adapters',
+'SELECT tblNetworkAdapter.Description, tblNetwork.IPAddress AS [ip address], tblNetworkAdapter.MACAddress AS Mac, CASE WHEN tblNetwork.DHCPEnabled = 1 THEN ''Yes'' ELSE ''No'' END AS DHCP, tblNetwork.DefaultIPGateway AS Gateway, tblNetwork.DNSServerSearchOrder AS DNS, tblNetwork.IPSubnet FROM tblNetworkAdapter LEFT OUTER JOIN tblNetwork ON tblNetwork.AssetID = tblNetworkAdapter.AssetID AND tblNetwork.MACAddress = tblNetworkAdapter.MACAddress WHERE tblNetworkAdapter.AssetID = @AssetID ORDER BY tblNetworkAdapter.Description'),
+('web50hwsoftware', 'Report details: software',
+'SELECT tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftware.AssetID = @AssetID ORDER BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion');

@@ -12,7 +12,6 @@ namespace ASP {
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
-    using Lansweeper;
     using ASP;
     using Newtonsoft.Json;
     
@@ -22,8 +21,6 @@ namespace ASP {
         
         private static bool @__initialized;
         
-        private static object @__stringResource;
-        
         private static object @__fileDependencies;
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -31,7 +28,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/reportdet.aspx";
             if ((global::ASP.reportdet_aspx.@__initialized == false)) {
-                global::ASP.reportdet_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/reportdet.aspx";
                 global::ASP.reportdet_aspx.@__fileDependencies = ((object)(this.GetWrappedFileDependencies(dependencies)));
@@ -82,7 +78,7 @@ namespace ASP {
                 __PageInspector_BeginRenderTracing(parameters);
             }
  
-GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Reports);
+GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 
 DataTable vPC = GARTATRO.DB.ExecuteObject("web50oneasset",true
 , GARTATRO.DB.NewDBParameter("@assetid", Request["AssetID"]));
@@ -466,7 +462,6 @@ __w.Write("\r\n</body>\r\n</html>\r\n");
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.reportdet_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.reportdet_aspx.@__fileDependencies);
             this.Request.ValidateInput();

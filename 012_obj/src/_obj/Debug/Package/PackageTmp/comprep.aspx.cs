@@ -17,15 +17,12 @@ namespace ASP
         
         private static bool @__initialized;
         
-        private static object @__stringResource;
-        
         private static object @__fileDependencies;
         
         [System.Diagnostics.DebuggerNonUserCode()]
         public comprep_aspx() {
             this.AppRelativeVirtualPath = "~/comprep.aspx";
             if ((global::ASP.comprep_aspx.@__initialized == false)) {
-                global::ASP.comprep_aspx.@__stringResource = this.ReadStringResource();
                 global::ASP.comprep_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                             "~/comprep.aspx",
                             "~/asset.master",
@@ -113,7 +110,7 @@ namespace ASP
                         @__w, 
                         "/comprep.aspx", 424, 75, false});
             
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Asset_View);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
             
             __PageInspector_EndRenderTracing(new object[] {
                         @__w});
@@ -174,7 +171,6 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            base.SetStringResourcePointer(global::ASP.comprep_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.comprep_aspx.@__fileDependencies);
             this.Request.ValidateInput();
