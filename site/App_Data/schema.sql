@@ -2543,3 +2543,10 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblNetworkAdapter.Description, tblNetwork.IPAddress AS [ip address], tblNetworkAdapter.MACAddress AS Mac, CASE WHEN tblNetwork.DHCPEnabled = 1 THEN ''Yes'' ELSE ''No'' END AS DHCP, tblNetwork.DefaultIPGateway AS Gateway, tblNetwork.DNSServerSearchOrder AS DNS, tblNetwork.IPSubnet FROM tblNetworkAdapter LEFT OUTER JOIN tblNetwork ON tblNetwork.AssetID = tblNetworkAdapter.AssetID AND tblNetwork.MACAddress = tblNetworkAdapter.MACAddress WHERE tblNetworkAdapter.AssetID = @AssetID ORDER BY tblNetworkAdapter.Description'),
 ('web50hwsoftware', 'Report details: software',
 'SELECT tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftware.AssetID = @AssetID ORDER BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion');
+
+-- tabs: a dashboard tab's widgets go with it (the database's cascade from tsysWebTabs to tsysWebTabControls; RemoveTab.aspx
+-- and WidgetHandler.ashx?MethodName=DeleteTabs delete only the tab)
+CREATE TRIGGER tsysWebTabs_delete AFTER DELETE ON tsysWebTabs
+BEGIN
+    DELETE FROM tsysWebTabControls WHERE TabID = old.TabID;
+END;

@@ -34,6 +34,6 @@ public class RemoveTab : GARTATRO.NoViewStatePage, System.Web.SessionState.IRead
 #endregion
     protected void Page_Load(object sender, EventArgs e)
     {
-        ; GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Helpdesk); GARTATRO.WS.RemoveTab.Load(sender, e);
+        ; GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess); GARTATRO.WS.RemoveTab.Load(sender, e);
     }
 }

@@ -14,8 +14,6 @@ namespace ASP
         
         static bool @__initialized;
         
-        private static object @__stringResource;
-        
         private static object @__fileDependencies;
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -25,7 +23,6 @@ namespace ASP
                 string[] dependencies = new string[2];
                 dependencies[0] = "~/RemoveTab.aspx";
                 dependencies[1] = "~/RemoveTab.aspx.cs";
-                global::ASP.removetab_aspx.@__stringResource = this.ReadStringResource();
                 global::ASP.removetab_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
                 ASP.removetab_aspx.@__initialized = true;
             }
@@ -45,7 +42,6 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.removetab_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.removetab_aspx.@__fileDependencies);
             this.Request.ValidateInput();

@@ -24,17 +24,17 @@ public class EditTab : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOn
     protected void Page_Load(object sender, EventArgs e)
     {
         HttpContext context = HttpContext.Current;
-        User ocUser = GARTATRO.User.Current();
-        ocUser.CheckRoleRedirect(Enums.Permission.AdministratorSettings);
+        WebUser ocUser = GARTATRO.User.Current();
+        ocUser.CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
 
-        if (ocUser.IsInRole(Enums.Permission.AdministratorSetup))
+        if (ocUser.IsInRole(GARTATRO.Enums.Permission.GlobalTabs))
             globalConfig.Visible = true;
         if(IsPostBack)
         {
             tabid = Convert.ToInt32(Request["tabID"]);
             //Security
             DataTable dt1 = DB.ExecuteDataset("SELECT GlobalTabs, Helpdesk FROM tsysWebTabs WHERE TabID = @p1", DB.NewDBParameter("@p1", tabid));
-            if (ocUser.IsInRole(Enums.Permission.AdministratorSetup) || !(bool)dt1.Rows[0]["GlobalTabs"])
+            if (ocUser.IsInRole(GARTATRO.Enums.Permission.GlobalTabs) || !(bool)dt1.Rows[0]["GlobalTabs"])
             {
                 UpdateTab(Request.Form["txtTabs"]);
                 makeTabGlobal(!Utils.FixDbNull<bool>(dt1.Rows[0]["Helpdesk"]) ? isGlobal.Checked : false);
@@ -64,7 +64,7 @@ public class EditTab : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOn
     private void UpdateTab(string newName)
     {
         //Security checks on Global Tab
-        if (!GARTATRO.User.Current().IsInRole(Enums.Permission.AdministratorSetup))
+        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.GlobalTabs))
         {
             //Check if tab is global command
             if ((bool)DB.ExecuteScalar("SELECT GlobalTabs FROM tsysWebTabs WHERE TabID = @p1", DB.NewDBParameter("@p1", tabid)))
@@ -123,7 +123,7 @@ public class EditTab : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOn
 
     private void makeTabGlobal(bool isGlobal)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.AdministratorSetup);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.GlobalTabs);
 
         string strCommand = "select GlobalTabs, Sortorder, PageID from tsysWebTabs where TabID = @tabid";
         IDbDataParameter par;

@@ -10,6 +10,17 @@
        <asp:Label runat="server" Text="Tab name:"></asp:Label>
                   
        <asp:TextBox ID="txtTabs" runat="server" CssClass="txtTabs required"></asp:TextBox>
+       <input type="hidden" id="chksm" name="chksm" value="" />
+       <script type="text/javascript">
+           // the checksum of the tab's name, as General.ValidChecksum makes it
+           $('#form1').submit(function () {
+               var value = $('#txtTabs').val() || '', digits = '';
+               for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);
+               var number = parseFloat(digits) / 15;
+               var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');
+               $('#chksm').val(sum.length > 10 ? sum.substring(0, 10) : sum);
+           });
+       </script>
        <br />
        <br />
        <asp:Panel ID="globalConfig" runat="server" Visible="false"><label><asp:CheckBox ID="isGlobal" runat="server" name="isGlobal" />Global</label></asp:Panel>
