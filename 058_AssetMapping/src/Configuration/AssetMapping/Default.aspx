@@ -1,14 +1,15 @@
-<%@ Assembly Name="Lansweeper" %>
-<%@ Page Title="" Language="C#" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="Configuration_AssetMapping_Default"  MasterPageFile="~/Configuration/Config.master" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false"%>
+<%@ Page Title="" Language="C#" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="Configuration_AssetMapping_Default"  MasterPageFile="~/configuration/Config.master" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false"%>
+<%@ Import Namespace="System.Data" %>
+<%@ Import Namespace="System.Linq" %>
 
 <asp:Content ID="headcontent" ContentPlaceHolderID="HeadContent" Runat="server">
     <script type="text/javascript" src="../../dist/configuration/AssetMapping/Default.min?v=1.2.0.0"></script>
 </asp:Content>
 
 <asp:Content ID="maincontent" ContentPlaceHolderID="MainContent" Runat="server">
- <div class="configbartop">Asset Types <a href="http://kb.example/kb/95/changing-an-assets-asset-type.html" class="onlinehelp" target="_blank"><img src="<%=LS.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>    
+ <div class="configbartop">Asset Types <a href="http://kb.example/kb/95/changing-an-assets-asset-type.html" class="onlinehelp" target="_blank"><img src="<%=GARTATRO.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>    
 <div class="content">
-    <a href="<%=LS.General.PathPrefix() %>Configuration/AssetMapping/AssetMappingActions.aspx?action=addassettype" rel="edittsysassettypes" class="btn AddForm" title="Add Asset Type"><img src="<%=LS.General.PathPrefix() %>images/plus-16.png" style="padding-right:2px;display: inline-block;" align="top"/>Add Asset Type</a>
+    <a href="<%=GARTATRO.General.PathPrefix() %>Configuration/AssetMapping/AssetMappingActions.aspx?action=addassettype" rel="edittsysassettypes" class="btn AddForm" title="Add Asset Type"><img src="<%=GARTATRO.General.PathPrefix() %>images/plus-16.png" style="padding-right:2px;display: inline-block;" align="top"/>Add Asset Type</a>
     <table class="table-sortable table-content" id="table-sort">
    <thead>
     <tr>
@@ -33,13 +34,13 @@
         <td axis="AssetTypeIcon48" <%if (locked){ %>class="lock"<%}%>><%=HttpUtility.HtmlEncode(r["AssetTypeIcon48"])%></td>
         <td style="text-align: center;" class="lock">
             <% if ((int)r["AssetType"] >= 900) {%>
-            <a href="<%=LS.General.PathPrefix() %>Configuration/AssetMapping/AssetMappingActions.aspx" rel="removeassettype" class="table-action-deletelink"><img src="../../images/delete16.png" /></a>
+            <a href="<%=GARTATRO.General.PathPrefix() %>Configuration/AssetMapping/AssetMappingActions.aspx" rel="removeassettype" class="table-action-deletelink"><img src="../../images/delete16.png" /></a>
             <% } %>
         </td>
     </tr>
    <%} %>
     </tbody>
     </table>
-    <a href="<%=LS.General.PathPrefix() %>Configuration/AssetMapping/AssetMappingActions.aspx?action=addassettype" rel="edittsysassettypes" class="btn AddForm" title="Add Asset Type"><img src="<%=LS.General.PathPrefix() %>images/plus-16.png" style="padding-right:2px;display: inline-block;" align="top"/>Add Asset Type</a>
+    <a href="<%=GARTATRO.General.PathPrefix() %>Configuration/AssetMapping/AssetMappingActions.aspx?action=addassettype" rel="edittsysassettypes" class="btn AddForm" title="Add Asset Type"><img src="<%=GARTATRO.General.PathPrefix() %>images/plus-16.png" style="padding-right:2px;display: inline-block;" align="top"/>Add Asset Type</a>
 </div>
 </asp:Content>

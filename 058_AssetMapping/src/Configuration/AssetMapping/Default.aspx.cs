@@ -11,7 +11,7 @@ public partial class Configuration_AssetMapping_Default : GARTATRO.NoViewStatePa
     protected void Page_Load(object sender, EventArgs e)
     {
         // Permission Check
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ConfigurationAllowConfigurationChanges);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         TsysAssetTypes = GARTATRO.DB.ExecuteDataset("SELECT * FROM tsysAssetTypes order by assettypename");
     }
