@@ -2123,12 +2123,12 @@ CREATE TABLE tsysSchedule (
     weekdays nvarchar(50)
 );
 CREATE TABLE tsysSerials (
-    serialid INTEGER PRIMARY KEY AUTOINCREMENT,
+    serialid int DEFAULT 1,
     enabled bit DEFAULT 0,
-    product nvarchar(250),
+    product nvarchar(250) UNIQUE,
     regkey nvarchar(250),
     [value] nvarchar(4000),
-    variations nvarchar(250)
+    variations bit DEFAULT 0
 );
 CREATE TABLE tsysSqlLicenseTypes (
     licensetype int

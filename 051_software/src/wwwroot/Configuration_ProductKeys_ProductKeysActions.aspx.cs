@@ -2,7 +2,7 @@ using System;
 using System.Web.UI.WebControls;
 using GARTATRO.Enums;
 
-public class Configuration_ProductKeys_ProductKeysActions : GARTATRO.NoViewStatePage
+public class Configuration_ProductKeys_ProductKeysActions : GARTATRO.NoViewStatePage, System.Web.SessionState.IRequiresSessionState
 {
   protected System.Web.UI.WebControls.TextBox Product;
   protected System.Web.UI.WebControls.TextBox Regkey;
@@ -27,7 +27,7 @@ public class Configuration_ProductKeys_ProductKeysActions : GARTATRO.NoViewState
   }
   protected void Page_Load(object sender, EventArgs e)
   {
-    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Conf_Location);
+    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditLicenseKeySettings);
     GARTATRO.CF.ProductKeysActions.Load(sender, e);
   }
 }

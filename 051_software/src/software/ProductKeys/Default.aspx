@@ -1,4 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="Default.aspx.cs" Inherits="Software_ProductKeys_Default" EnableViewState="false" EnableEventValidation="false" ResponseEncoding="utf-8" Title="" MasterPageFile="~/Software/Software.master" %>
+<%@ Import Namespace="System.Data" %>
 
 <asp:Content ContentPlaceHolderID="HeadContent" ID="PdCHeadTitle"  runat="server">
 <title>Scanned Product Keys | Software</title>
@@ -54,12 +55,12 @@
 
 <asp:Content ContentPlaceHolderID="MainContent" ID="PdCMainContent" runat="server">
   
-<div class="configbartop">Scanned Product keys <a href="http://www.vendor.example/kb/132/viewing-and-scanning-software-license-keys.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix()%>images/online_help_small.png" alt="Online Help" title="Online Help" width="16" height="16"/> </a></div>
+<div class="configbartop">Scanned Product keys <a href="http://www.vendor.example/kb/132/viewing-and-scanning-software-license-keys.html" class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix()%>images/online_help_small.png" alt="Online Help" title="Online Help" width="16" height="16"/> </a></div>
 <br />
   <table class="tsystable configtable" id="editTsysSerials">
    <thead>
-        <tr><th colspan="8" style="text-align:left"><a title="Add" class="btn" rel="addTsysSerials" style="color: #0084B4"><img src="<%= LS.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add Product Key</a>
-            <a title="Enable/Disable All" class="btn" id="checkAll" style="color: #0084B4"><img src="<%= LS.General.PathPrefix()%>images/key.png" width="16" height="16" style="padding-top:2px"/> Enable/Disable All Product Keys</a>
+        <tr><th colspan="8" style="text-align:left"><a title="Add" class="btn" rel="addTsysSerials" style="color: #0084B4"><img src="<%= GARTATRO.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top:2px"/>&nbsp;Add Product Key</a>
+            <a title="Enable/Disable All" class="btn" id="checkAll" style="color: #0084B4"><img src="<%= GARTATRO.General.PathPrefix()%>images/key.png" width="16" height="16" style="padding-top:2px"/> Enable/Disable All Product Keys</a>
             </th></tr>
         <tr><th></th>
           <th width="80">Enabled</th>

@@ -2,7 +2,7 @@ using System;
 using System.Web.UI.WebControls;
 using GARTATRO.Enums;
 
-public class Software_ProductKeys_Default : GARTATRO.NoViewStatePage
+public class Software_ProductKeys_Default : GARTATRO.NoViewStatePage, System.Web.SessionState.IRequiresSessionState
 {
 
   public System.Data.DataTable Productkeys;
@@ -23,7 +23,7 @@ public class Software_ProductKeys_Default : GARTATRO.NoViewStatePage
   }
   protected void Page_Load(object sender, EventArgs e)
   {
-    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Conf_Location);
+    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditLicenseKeySettings);
     Productkeys = GARTATRO.DB.ExecuteDataset("" + "SELECT * FROM TsysSerials " + "ORDER BY Product", new System.Data.IDbDataParameter[0]);
   }
 

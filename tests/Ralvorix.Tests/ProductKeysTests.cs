@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>Scanned product keys /Software/ProductKeys/Default.aspx in ~/Software/Software.master and its actions
+    /// ProductKeysActions.aspx (GARTATRO.CF.ProductKeysActions), on the running site: the registry locations of the customer's
+    /// software product keys (tsysSerials), enabling them all, deleting one.</summary>
+    [Collection("site")]
+    public class ProductKeysTests
+    {
+        const string Page = "/Software/ProductKeys/Default.aspx";
+        const string Actions = "/Software/ProductKeys/ProductKeysActions.aspx";
+        readonly Site site;
+        public ProductKeysTests(Site site) { this.site = site; }
+
+        HttpClient LoggedIn()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        [Fact]
+        public void AdminSeesTheProductKeysEnablesAllAndDeletesOne()
+        {
+            var browser = LoggedIn();
+            site.Execute("DELETE FROM tsysSerials");
+            site.Execute("INSERT INTO tsysSerials (product, regkey, [value], serialid, enabled, variations) VALUES " +
+                "('Office 2016', 'SOFTWARE\\Microsoft\\Office\\16.0\\Registration', 'DigitalProductId', 1, 1, 0), " +
+                "('Acrobat', 'SOFTWARE\\Adobe\\Adobe Acrobat\\DC\\Registration', 'SERIAL', 2, 0, 1)");
+
+            var page = site.Get(browser, Page);
+            string html = page.Content.ReadAsStringAsync().Result;
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains("<title>Scanned Product Keys | Software</title>", html);
+            Assert.Contains("<td class=\"required\" axis=\"Product\">Office 2016</td>", html);
+            Assert.Contains("<td axis=\"Regkey\">SOFTWARE\\Adobe\\Adobe Acrobat\\DC\\Registration</td>", html);
+            Assert.Contains("<td axis=\"TValue\" >SERIAL</td>", html);
+            // ordered by product; Acrobat's type Adobe selected, not enabled, variations on
+            Assert.True(html.IndexOf(">Acrobat<") < html.IndexOf(">Office 2016<"));
+            Assert.Matches("value=\"2\"  selected='selected' >Adobe", html);
+            Assert.Contains("<input title=\"Enabled\" type=\"checkbox\" class=\"enable\"  />", html);
+            Assert.Contains("<input title=\"Variations\" type=\"checkbox\" checked='checked' />", html);
+
+            // Enable/Disable All as the page posts it
+            var toggle = browser.PostAsync(site.Url(Actions), new FormUrlEncodedContent(new Dictionary<string, string> { ["action"] = "toggleAll", ["enable"] = "true" })).Result;
+            Assert.Equal(HttpStatusCode.OK, toggle.StatusCode);
+            Assert.Equal(2L, site.Scalar("SELECT COUNT(*) FROM tsysSerials WHERE enabled = 1"));
+
+            var del = site.Get(browser, Actions + "?action=delTsysSerials&Product=Acrobat");
+            Assert.Equal(HttpStatusCode.OK, del.StatusCode);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysSerials WHERE product = 'Acrobat'"));
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysSerials WHERE product = 'Office 2016'"));
+            Assert.DoesNotContain(">Acrobat<", site.Get(browser, Page).Content.ReadAsStringAsync().Result);
+        }
+    }
+}
