@@ -4,7 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using GARTATRO;
 
-public partial class Scanning_ScanningQueue_Default : NoViewStatePage
+public partial class Scanning_ScanningQueue_Default : NoViewStatePage, System.Web.SessionState.IRequiresSessionState
 {
     public System.Data.DataTable Ipscanp;
     public int Ipscanproc;
@@ -16,7 +16,7 @@ public partial class Scanning_ScanningQueue_Default : NoViewStatePage
     public string license;
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Enums.Permission.Administrator);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessScanningTargets);
         GARTATRO.CF.ScanningQueue.Load(ref Ipscanp, ref Ipscanproc, ref Scanserver, ref Serverinfo, ref Servers, ref Windowsscanning, ref Windowsscanproc, ref license);
     }
 }

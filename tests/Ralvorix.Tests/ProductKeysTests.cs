@@ -59,5 +59,39 @@ namespace Ralvorix.Tests
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysSerials WHERE product = 'Office 2016'"));
             Assert.DoesNotContain(">Acrobat<", site.Get(browser, Page).Content.ReadAsStringAsync().Result);
         }
+
+        /// <summary>The scanning queue /Scanning/ScanningQueue/Default.aspx (GARTATRO.CF.ScanningQueue) lists the scanning
+        /// server's current scans; its actions ScanningQueueActions.aspx (GARTATRO.CF.ScanningQueueActions) answer the queue as
+        /// JSON and, as the page posts clearQueue, flag the server's queue for clearing.</summary>
+        [Fact]
+        public void AdminSeesTheScanningQueueAndClearsIt()
+        {
+            var browser = LoggedIn();
+            site.Execute("UPDATE tsysASServers SET servicestarted = '2024-01-01 08:00:00', servicelastpolled = '2024-01-01 09:00:00', computerscanned = 'PC-LAST', clearqueue = 0 WHERE servername = 'localhost'");
+            site.Execute("DELETE FROM tsysCurrentScans");
+            site.Execute("INSERT INTO tsysCurrentScans (scanid, scanserver, target, priority, scantype) VALUES " +
+                "(1, 'localhost', 'PC-QUEUED', 0, 1), (2, 'localhost', 'PC-BUSY', 1, 2), (3, 'localhost', 'Office range', 0, 3), (4, 'other', 'PC-ELSEWHERE', 0, 1)");
+
+            var page = site.Get(browser, "/Scanning/ScanningQueue/Default.aspx");
+            string html = page.Content.ReadAsStringAsync().Result;
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains("<td id=\"servername\">localhost</td>", html);
+            Assert.Contains("<td id=\"totalscanned\">PC-LAST</td>", html);
+            // Windows scans (types 1-2: 2 processing), IP range scans (types 3-4: 4 processing), this server's only
+            Assert.Contains("Windows scanning: 1 processing, 1 queued", html);
+            Assert.Contains("IP range scanning: 0 processing, 1 queued", html);
+            Assert.Contains("<tr><td>PC-BUSY</td><td>True</td><td>Processing</td></tr>", html);
+            Assert.Contains("<tr><td>PC-QUEUED</td><td>False</td><td>Queued</td></tr>", html);
+            Assert.Contains("<td>Office range</td>", html);
+            Assert.DoesNotContain("PC-ELSEWHERE", html);
+
+            string json = site.Get(browser, "/Scanning/ScanningQueue/ScanningQueueActions.aspx?server=localhost").Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"ActiveWorkgscanquecount\":[[\"1\"]]", json);
+            Assert.Contains("[\"2\",\"PC-BUSY\",\"localhost\",\"True\",\"2\"]", json);
+
+            var clear = browser.PostAsync(site.Url("/Scanning/ScanningQueue/ScanningQueueActions.aspx"), new FormUrlEncodedContent(new Dictionary<string, string> { ["action"] = "clearQueue", ["serverName"] = "localhost", ["type"] = "0" })).Result;
+            Assert.Equal(HttpStatusCode.OK, clear.StatusCode);
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysASServers WHERE servername = 'localhost' AND clearqueue = 1"));
+        }
     }
 }

@@ -26,7 +26,7 @@ public class Scanning_ScanningQueue_ScanningQueueActions : GARTATRO.NoViewStateP
             Response.End();
             return;
         }
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.View);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.AccessScanningTargets);
 		GARTATRO.CF.ScanningQueueActions.Load(sender, e);
 		if (Request["action"] != null && Request["action"].Equals("clearQueue"))
 		{
