@@ -1577,7 +1577,7 @@ CREATE TABLE tsysASServers (
     delhist bit DEFAULT 0,
     delhistdays int,
     delloginlogdays int,
-    dellogoninfo bit DEFAULT 0,
+    dellogoninfo int,
     delsyslogdays int,
     deluptimedays int,
     dnsname nvarchar(300),
@@ -2550,3 +2550,9 @@ CREATE TRIGGER tsysWebTabs_delete AFTER DELETE ON tsysWebTabs
 BEGIN
     DELETE FROM tsysWebTabControls WHERE TabID = old.TabID;
 END;
+-- job serveroptions: the fresh scanning server's cleanup and service options (Configuration/ServerOptions; GARTATRO.CF.DatabaseServer
+-- reads them as numbers): the days and threads its Save falls back to where a field is missing (uptime, configuration and login
+-- logs have none there: 60 as the other logs), the proxy timeout at the form's minimum, scan logging off (-1)
+UPDATE tsysASServers SET listenport = 9524, concurrentthreads = 12, maxdeploymentthreads = 12, delhistdays = 60, deleventdays = 60,
+delsyslogdays = 30, dellogoninfo = 240, deldeploymentlogdays = 60, delcompdays = 180, nacompdays = 180, deluptimedays = 60,
+delconfigurationlogdays = 60, delloginlogdays = 60, proxyport = 0, proxytimeout = 100, scanhistorydays = -1 WHERE servername = 'localhost';

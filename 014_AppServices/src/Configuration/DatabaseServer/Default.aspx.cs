@@ -77,7 +77,7 @@ public class Configuration_DatabaseServer_Default : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.Configure);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
         GARTATRO.CF.DatabaseServer.Load(ref Servername, ref Scanserver, ref Servers);
     }
 }

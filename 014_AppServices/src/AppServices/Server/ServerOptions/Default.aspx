@@ -1,6 +1,7 @@
 <%@ Page Language="C#" EnableViewState="false" AutoEventWireup="true" CodeFile="Default.aspx.cs"
     Inherits="Configuration_DatabaseServer_Default" EnableEventValidation="false" Title=""
-    MasterPageFile="~/Configuration/Config.master" ResponseEncoding="utf-8"  %>
+    MasterPageFile="~/configuration/Config.master" ResponseEncoding="utf-8"  %>
+<%@ Import Namespace="System.Data" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" runat="Server">
     <title>Server Options | Configuration</title>
@@ -16,16 +17,7 @@
             var isValid = form.valid();
             if (isValid) {// Save Dialog
                 setChksm();
-                var postParams = $("#<%= this.Page.Form.ClientID %>").serialize();
-                $.post("<%= LS.General.PathPrefix() %>Configuration/DatabaseServer/DbServerProcessor.aspx", postParams, function (data) {
-                    if ($.trim(data) == "#SITERECALL") {//Redirect header not set :(
-                        window.location = '<%= GARTATRO.General.PathPrefix() %>Configuration/default.aspx';
-                    }
-                    else {
-                        $("#boxcontent").find("div.Error").remove();
-                        $("#boxcontent").prepend('<div class="notification attention"><a href="#" class="close"><span></span></a><p>' + data + '</p></div>');
-                    }
-                });
+                return true; // posted back to the page, which saves (GARTATRO.CF.DatabaseServer)
             }
             return false;
         });
@@ -37,18 +29,18 @@
         function setChksm() {
             $("#chkr").val("");
             $("#chksm").val("");
-            $("#ausdisp input:checkbox").each(function (t) {
-                if (t.checked) {
-                    $("#chksm").val($("#chksm").val() + "1");
-                    $("#chkr").val($("#chkr").val() + "1");
-                }
-                else {
-                    $("#chksm").val($("#chksm").val() + "0");
-                    $("#chkr").val($("#chkr").val() + "0");
-                }
+            $("#configcont input:checkbox").each(function () {
+                $("#chkr").val($("#chkr").val() + (this.checked ? "1" : "0"));
             });
+            // the checksum of chkr, as General.ValidChecksum makes it: the character codes as one number, divided by 15,
+            // without separators, at most 10 digits
+            var value = $("#chkr").val(), digits = '';
+            for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);
+            var number = parseFloat(digits) / 15;
+            var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');
+            $("#chksm").val(sum.length > 10 ? sum.substring(0, 10) : sum);
         }
-        var pathPrefix = "<%= LS.General.PathPrefix() %>";
+        var pathPrefix = "<%= GARTATRO.General.PathPrefix() %>";
         var randomName = "<%= System.IO.Path.GetRandomFileName() %>";
     </script>
     <style>
@@ -74,7 +66,7 @@
                     <a class="active" href="?n=<%= HttpUtility.HtmlEncode(r["Servername"]) %>" rel="<%= HttpUtility.HtmlEncode(r["Servername"]) %>">
                         <span lang="default.aspx?tabID=60">
                             <%= HttpUtility.HtmlEncode(r["Servername"])%></span> </a>
-                    <a class="delserver" rel="Delete Server" href="<%= LS.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delserver&server=<%= HttpUtility.HtmlEncode(r["Servername"].ToString()) %>">
+                    <a class="delserver" rel="Delete Server" href="<%= GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delserver&server=<%= HttpUtility.HtmlEncode(r["Servername"].ToString()) %>">
                     <%}
                           else
                           { %>
@@ -92,7 +84,7 @@
 
         <div class="configbartop"  <%if(Servers.Rows.Count>1){%>style="border-top: 1px solid #B6B6B6;" <%} %>>
             Asset Cleanup Options <a href="http://kb.product-docs.example/kb/167/performing-automated-database-cleanups.html"
-                class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix() %>images/linkext.png" width="15"
+                class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix() %>images/linkext.png" width="15"
                     height="10" style="padding-right: 2px;" />Online Help</a></div>
         <asp:CheckBox ID="MAKEACTIVE" runat="server" Text="Automatically make non-active assets active when they are rescanned."
             ></asp:CheckBox><br class="clear" />
@@ -129,12 +121,12 @@
         </div>
         <asp:CheckBox ID="REFRADCOMP" runat="server" Text="Refresh active directory computer details (OU,description,... )" /><br class="clear" />
         <div class="configbar">
-            User Cleanup Options <a href="http://kb.product-docs.example/kb/167/performing-automated-database-cleanups.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+            User Cleanup Options <a href="http://kb.product-docs.example/kb/167/performing-automated-database-cleanups.html" class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
         <asp:CheckBox ID="RMADUSER" runat="server" Text="Remove users not found in Active Directory from the Ralvorix database."  /><br class="clear" />
         <asp:CheckBox ID="RMDIUSER" runat="server" Text="Remove users disabled in Active Directory from the Ralvorix database."  /><br class="clear" />
         <asp:CheckBox ID="REFRADUSERS" runat="server" Text="Refresh Active Directory user details (Department, telephone,... ) in the Ralvorix database." /><br class="clear" />
         <div class="configbar">
-            History Cleanup Options <a href="http://kb.product-docs.example/kb/167/performing-automated-database-cleanups.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+            History Cleanup Options <a href="http://kb.product-docs.example/kb/167/performing-automated-database-cleanups.html" class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
         <asp:CheckBox ID="DELHIST" runat="server" Text="Delete history from all history tables after"></asp:CheckBox>
         <asp:TextBox ID="DELHISTDAYS" runat="server" CssClass="digits required stylish" Style="width: 50px;
             "></asp:TextBox>
@@ -194,7 +186,7 @@
         <label> days.</label>
 
         <br class="clear" />
-        <div class="configbar">Scan Logging <a href="http://kb.product-docs.example/kb/145/enabling-scan-logging.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+        <div class="configbar">Scan Logging <a href="http://kb.product-docs.example/kb/145/enabling-scan-logging.html" class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
         <table>
             <tr>
                 <td>
@@ -214,7 +206,7 @@
         <br class="clear" />
         <div class="configbar">Proxy Server</div>
         <table>
-            <tr><td><img src="<%= LS.General.PathPrefix()%>images/lightbulb.png" width="16" height="16" align="absbottom"><span style="color: #3300FF"> The Proxy Server settings are only relevant for Warranty Scanning</span><br/><br/></td></tr>
+            <tr><td><img src="<%= GARTATRO.General.PathPrefix()%>images/lightbulb.png" width="16" height="16" align="absbottom"><span style="color: #3300FF"> The Proxy Server settings are only relevant for Warranty Scanning</span><br/><br/></td></tr>
             <tr>
                 <td colspan="3"><asp:CheckBox ID="enableProxy" runat="server" Text="Enable Proxy Server" /></td>
             </tr>
@@ -254,7 +246,7 @@
             
                 <br class="clear" />
         <div class="configbar">Warranty tracking</div>    
-             <img width="16" height="16" align="absbottom" src="<%= LS.General.PathPrefix()%>images/lightbulb.png">
+             <img width="16" height="16" align="absbottom" src="<%= GARTATRO.General.PathPrefix()%>images/lightbulb.png">
             <label>Ralvorix can scan Dell serialnumbers to retreive information on the expiration
                 date of your warranty.</label><br/>This information is scanned into the serials-table (you can search Assets on Serial or retreive Serial Information from within the details of your Asset).
             <asp:CheckBox ID="enableWarrantyScanning" runat="server" Text="Enable Warranty tracking on this server"
@@ -262,13 +254,13 @@
             
             <br class="clear"/>
             <br />
-             <a class="POST btn" rel="All failed warranties are added to the scanqueue." href="<%= LS.General.PathPrefix()%>Configuration/ScanAllFailedWarranties/Default.aspx">Click here
+             <a class="POST btn" rel="All failed warranties are added to the scanqueue." href="<%= GARTATRO.General.PathPrefix()%>Configuration/ScanAllFailedWarranties/Default.aspx">Click here
                 to scan all failed serials again (for example after setting the right proxy)</a>
             <div style="width: 100%" class="stippel"></div>
-            <a class="POST btn" rel="All serial information is deleted from history" href="<%= LS.General.PathPrefix()%>Configuration/ScanAllFailedWarranties/Default.aspx?clearhistory=true">Click here
+            <a class="POST btn" rel="All serial information is deleted from history" href="<%= GARTATRO.General.PathPrefix()%>Configuration/ScanAllFailedWarranties/Default.aspx?clearhistory=true">Click here
                 to purge old/incorrect data from the serial-table</a></div>
-        <div class="configbar">Event Log Scanning <a href="http://kb.product-docs.example/kb/eventlog-scanning.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
-        <img width="16" height="16" align="absbottom" src="<%= LS.General.PathPrefix()%>images/lightbulb.png">
+        <div class="configbar">Event Log Scanning <a href="http://kb.product-docs.example/kb/eventlog-scanning.html" class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+        <img width="16" height="16" align="absbottom" src="<%= GARTATRO.General.PathPrefix()%>images/lightbulb.png">
         <span style="color: #3300FF">Enabling these options will increase the size of your database
             and might slow down overall performance.</span>
         <br />
@@ -283,7 +275,7 @@
         <br class="clear" />
         <div class="configbar">
             Service Options</div>
-        <img src="<%= LS.General.PathPrefix()%>images/lightbulb.png" width="16" height="16" align="absbottom">
+        <img src="<%= GARTATRO.General.PathPrefix()%>images/lightbulb.png" width="16" height="16" align="absbottom">
         <label>
             The Ralvorix service can be used to control the following actions.</label>
         <table>
@@ -346,12 +338,12 @@
             </div>
         <%} %>
         
-        <div class="configbar">Windows renaming detection <a href="http://kb.product-docs.example/kb/87/windows-rename-detection.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+        <div class="configbar">Windows renaming detection <a href="http://kb.product-docs.example/kb/87/windows-rename-detection.html" class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
         <asp:CheckBox ID="renamedComputerDetection" runat="server" Text="Detect when a Windows computer has been renamed." />
         <br class="clear" />
         <div class="configbar">Fallback scanning</div>
         <div>
-            <img width="16" height="16" align="absbottom" src="<%= LS.General.PathPrefix()%>images/lightbulb.png">
+            <img width="16" height="16" align="absbottom" src="<%= GARTATRO.General.PathPrefix()%>images/lightbulb.png">
             <label>
                 If RalvoRix is unable to retreive some informations about a scanned asset, it can try
                 to retreive the missing information before falling back to the old system. This option
@@ -359,6 +351,6 @@
         <asp:CheckBox ID="fallbackScanning" runat="server" Text="Enable fallback scanning" />
         <br class="clear" />
     </div>
-    <input type="hidden" id="chkr" name="chkr" value="101010"/>
-    <input type="hidden" id="chksm" name="chksm" value="101010"/>
+    <input type="hidden" id="chkr" name="chkr" value=""/>
+    <input type="hidden" id="chksm" name="chksm" value=""/>
 </asp:Content>
