@@ -96,5 +96,20 @@ namespace Ralvorix.Tests
             Assert.Equal(60, Convert.ToInt32(site.Scalar("SELECT deleventdays FROM tsysASServers WHERE servername = 'localhost'")));
             Assert.Equal("60", Value(Page(browser), "DELEVENTDAYS"));
         }
+
+        /// <summary>The database options' fragment ~/configuration/DatabaseOptions/Options.aspx (GARTATRO.CF.Databaseoptions).</summary>
+        [Fact]
+        public void AdminSeesTheTablesAndSetsTheLogShrinking()
+        {
+            var browser = Admin();
+            var sizes = site.Get(browser, "/configuration/DatabaseOptions/Options.aspx?action=getsizes");
+            Assert.Equal(HttpStatusCode.OK, sizes.StatusCode);
+            Assert.Contains("<td>tsysASServers</td>", sizes.Content.ReadAsStringAsync().Result);
+
+            site.Execute("UPDATE tsysconfig SET DoNotShrinkLogFiles = 0");
+            var answer = site.Get(browser, "/configuration/DatabaseOptions/Options.aspx?action=shrinkLog&shrink=false&description=Shrink%20log%20files");
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            Assert.Equal(1, Convert.ToInt32(site.Scalar("SELECT DoNotShrinkLogFiles FROM tsysconfig")));
+        }
     }
 }

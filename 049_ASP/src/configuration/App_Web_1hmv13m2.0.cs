@@ -29,7 +29,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/DatabaseOptions/Options.aspx";
             if ((ASP.configuration_databaseoptions_options_aspx.@__initialized == false)) {
-                ASP.configuration_databaseoptions_options_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/configuration/DatabaseOptions/Options.aspx";
                 dependencies[1] = "~/configuration/DatabaseOptions/Options.aspx.cs";
@@ -698,7 +697,7 @@ namespace ASP {
                     {
                         this.__PageInspector_EndRenderTracing(__w);
                         this.__PageInspector_BeginRenderTracing(__w, "/configuration/DatabaseOptions/Options.aspx", 671, 302, true);
-                        this.WriteUTF8ResourceString(__w, 0, 302, true);
+                        __w.Write("\r\n<table border=\"0\" cellspacing=\"0\" cellpadding=\"2\" class=\"configtable\">\r\n<thead>\r\n  <tr>\r\n    <th>&nbsp;</th>\r\n    <th>Table</th>\r\n    <th>Total Rows</th>\r\n    <th>Reserved KB</th>\r\n    <th>Data Size</th>\r\n    <th>Index Size</th>\r\n    <th>Unused Size</th>\r\n  </tr>\r\n</thead>");
                         this.__PageInspector_EndRenderTracing(__w);
                         this.__PageInspector_BeginRenderTracing(__w, "/configuration/DatabaseOptions/Options.aspx", 973, 65, false);
                         foreach (DataRow row in DsTableSpace.Rows)
@@ -808,7 +807,7 @@ namespace ASP {
                 {
                     this.__PageInspector_EndRenderTracing(__w);
                     this.__PageInspector_BeginRenderTracing(__w, "/configuration/DatabaseOptions/Options.aspx", 2210, 1948, true);
-                    this.WriteUTF8ResourceString(__w, 302, 1948, true);
+                    __w.Write("\r\n<div class=\"configbartop\">Server options</div>\r\n        ");
                     this.__PageInspector_EndRenderTracing(__w);
                     parameterContainer.Controls[1].RenderControl(__w);
                     this.__PageInspector_BeginRenderTracing(__w, "/configuration/DatabaseOptions/Options.aspx", 9146, 20, true);

@@ -27,10 +27,6 @@ public class Configuration_ScanningMethods_Options : GARTATRO.NoViewStatePage, I
     protected CheckBox DELHIST;
     protected TextBox DELHISTDAYS;
     protected HtmlForm frmServerOptions;
-    protected new DefaultProfile Profile
-    {
-        get { return (DefaultProfile)Context.Profile; }
-    }
     protected new ASP.global_asax ApplicationInstance
     {
         get { return (ASP.global_asax)Context.ApplicationInstance; }
@@ -38,8 +34,8 @@ public class Configuration_ScanningMethods_Options : GARTATRO.NoViewStatePage, I
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Serveroptions);
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.SystemConfig);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewDBTables);
 
         GARTATRO.CF.Databaseoptions.Load(ref DsTableSpace, ref Size);
 
