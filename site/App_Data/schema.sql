@@ -1229,7 +1229,8 @@ CREATE TABLE tblOperatingsystem (
     registereduser nvarchar(250),
     organization nvarchar(250),
     serialnumber nvarchar(250),
-    installdate datetime
+    installdate datetime,
+    OSID INTEGER PRIMARY KEY AUTOINCREMENT
 );
 CREATE TABLE tblOsLicenses (
     oslicenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1950,7 +1951,8 @@ CREATE TABLE tsysOIDlookup (
 CREATE TABLE tsysOS (
     oscode nvarchar(150),
     osname nvarchar(250),
-    sortorder int
+    sortorder int,
+    [Image] nvarchar(150)
 );
 CREATE TABLE tsysPackageExecution (
     lastrun datetime,
@@ -2508,14 +2510,9 @@ CREATE TABLE tblNetworkAdapter (
 );
 CREATE TABLE tsysChassisTypes (
     chassistype int,
-    chassisname nvarchar(250)
+    chassisname nvarchar(250),
+    [Image] nvarchar(150)
 );
-INSERT INTO tsysChassisTypes (chassistype, chassisname) VALUES
-(1, 'Other'), (2, 'Unknown'), (3, 'Desktop'), (4, 'Low Profile Desktop'), (5, 'Pizza Box'), (6, 'Mini Tower'), (7, 'Tower'),
-(8, 'Portable'), (9, 'Laptop'), (10, 'Notebook'), (11, 'Hand Held'), (12, 'Docking Station'), (13, 'All in One'),
-(14, 'Sub Notebook'), (15, 'Space-Saving'), (16, 'Lunch Box'), (17, 'Main System Chassis'), (18, 'Expansion Chassis'),
-(19, 'SubChassis'), (20, 'Bus Expansion Chassis'), (21, 'Peripheral Chassis'), (22, 'Storage Chassis'),
-(23, 'Rack Mount Chassis'), (24, 'Sealed-Case PC'), (30, 'Tablet'), (31, 'Convertible'), (32, 'Detachable');
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50oneasset', 'Report details: an asset',
 'SELECT tblAssets.AssetID, tblAssets.AssetName AS Assetname, tblAssets.Description, tblAssets.Domain, tblAssets.Memory, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssetCustom.Serialnumber, tsysvendorlogos.logo AS vendorlogo FROM tblAssets LEFT OUTER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tsysvendorlogos ON tsysvendorlogos.vendor = tblAssetCustom.Manufacturer WHERE tblAssets.AssetID = @assetid'),
@@ -2556,3 +2553,18 @@ END;
 UPDATE tsysASServers SET listenport = 9524, concurrentthreads = 12, maxdeploymentthreads = 12, delhistdays = 60, deleventdays = 60,
 delsyslogdays = 30, dellogoninfo = 240, deldeploymentlogdays = 60, delcompdays = 180, nacompdays = 180, deluptimedays = 60,
 delconfigurationlogdays = 60, delloginlogdays = 60, proxyport = 0, proxytimeout = 100, scanhistorydays = -1 WHERE servername = 'localhost';
+-- More widget pages (job widgets2): ~/Widgets/ManufacturerOverview.aspx, ChassisOverview.aspx (an asset's chassis, SMBIOS types).
+INSERT INTO tsysChassisTypes (Chassistype, ChassisName, [Image]) VALUES
+(1, 'Other', 'chassis.png'), (2, 'Unknown', 'chassis.png'), (3, 'Desktop', 'desktop.png'), (4, 'Low Profile Desktop', 'desktop.png'),
+(5, 'Pizza Box', 'desktop.png'), (6, 'Mini Tower', 'tower.png'), (7, 'Tower', 'tower.png'), (8, 'Portable', 'laptop.png'),
+(9, 'Laptop', 'laptop.png'), (10, 'Notebook', 'laptop.png'), (11, 'Hand Held', 'handheld.png'), (12, 'Docking Station', 'chassis.png'),
+(13, 'All in One', 'desktop.png'), (14, 'Sub Notebook', 'laptop.png'), (15, 'Space-Saving', 'desktop.png'), (16, 'Lunch Box', 'chassis.png'),
+(17, 'Main System Chassis', 'server.png'), (18, 'Expansion Chassis', 'chassis.png'), (19, 'SubChassis', 'chassis.png'),
+(20, 'Bus Expansion Chassis', 'chassis.png'), (21, 'Peripheral Chassis', 'chassis.png'), (22, 'Storage Chassis', 'chassis.png'),
+(23, 'Rack Mount Chassis', 'server.png'), (24, 'Sealed-Case PC', 'desktop.png'), (30, 'Tablet', 'handheld.png'),
+(31, 'Convertible', 'laptop.png'), (32, 'Detachable', 'laptop.png');
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50manufactureroverview', 'Active assets per manufacturer',
+'SELECT tblAssetCustom.Manufacturer AS Vendor, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 GROUP BY tblAssetCustom.Manufacturer ORDER BY tblAssetCustom.Manufacturer'),
+('web50chassis', 'Active Windows assets per chassis',
+'SELECT COALESCE(tsysChassisTypes.ChassisName, ''Not scanned'') AS chassis, COALESCE(tblSystemEnclosure.ChassisTypes, 0) AS chassistype, COALESCE(tsysChassisTypes.[Image], ''chassis.png'') AS image, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tblSystemEnclosure ON tblSystemEnclosure.AssetID = tblAssets.AssetID LEFT OUTER JOIN tsysChassisTypes ON tsysChassisTypes.Chassistype = tblSystemEnclosure.ChassisTypes WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tsysChassisTypes.ChassisName, tblSystemEnclosure.ChassisTypes, tsysChassisTypes.[Image] ORDER BY chassis');

@@ -25,7 +25,6 @@ namespace ASP {
         public widgets_domainoverview_aspx() {
             this.AppRelativeVirtualPath = "~/Widgets/DomainOverview.aspx";
             if ((global::ASP.widgets_domainoverview_aspx.@__initialized == false)) {
-                global::ASP.widgets_domainoverview_aspx.@__stringResource = this.ReadStringResource();
                 global::ASP.widgets_domainoverview_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                         "~/Widgets/DomainOverview.aspx"});
                 global::ASP.widgets_domainoverview_aspx.@__initialized = true;
@@ -82,7 +81,7 @@ namespace ASP {
     Response.CacheControl = "no-cache";
     Response.AddHeader("Pragma", "no-cache");
     Response.Expires = -1;
-    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAdminPages);
+    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
     int tgood = 0;
     int tbad = 0;
@@ -101,7 +100,7 @@ namespace ASP {
             
             #line default
             #line hidden
-            this.WriteUTF8ResourceString(@__w, 6009, 553, true);
+            @__w.Write("\r\n<div class=\"dragbox-content\">\r\n    <table class=\"widget2table\" width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n        <tr>\r\n            <td align=\"left\"><b>Domain</b></td>\r\n            <td align=\"right\"><b>Scanned</b></td>\r\n            <td align=\"right\"><b>Not scanned</b></td>\r\n        </tr>");
             
             #line 33 "/Widgets/DomainOverview.aspx"
             

@@ -40,7 +40,6 @@ namespace ASP
             this.AppRelativeVirtualPath = "~/Widgets/WindowsOS.aspx";
             if ((global::ASP.widgets_windowsos_aspx.__initialized == false))
             {
-                global::ASP.widgets_windowsos_aspx.__stringResource = base.ReadStringResource();
                 string[] dependencies = new string[1];
                 dependencies[0] = "~/Widgets/WindowsOS.aspx";
                 global::ASP.widgets_windowsos_aspx.__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -95,7 +94,7 @@ namespace ASP
             this.Response.CacheControl = "no-cache";
             this.Response.AddHeader("Pragma", "no-cache");
             this.Response.Expires = -1;
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Reports);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
             System.Data.DataTable dt = GARTATRO.DB.ExecuteDataset("SELECT OSCount.OS, OSCount.Servicepack, OSCount.Total, COALESCE (tsysOS.OSname, \'Win \' + OSCount.OS) AS Osname, COALESCE (tsysOS.Image, \'seven10.png\') AS image \r\n                                        FROM (SELECT COALESCE (tblAssets.SP, 0) AS Servicepack, MAX(COALESCE (tblAssets.OScode, \'0\')) AS OS, COUNT(tblAssets.AssetID) AS Total FROM tblAssets \r\n                                        INNER JOIN tblAssetCustom ON tblAssets.AssetID = tblAssetCustom.AssetID INNER JOIN tsysOS ON tsysOS.OScode = tblassets.OScode WHERE (tblAssets.Assettype = - 1) \r\n                                        AND (tblAssetCustom.State = 1) GROUP BY COALESCE (tblAssets.SP, 0), COALESCE (tsysOS.OSname, \'0\')) OSCount \r\n                                        LEFT OUTER JOIN tsysOS ON OSCount.OS = tsysOS.OScode ORDER BY COALESCE (tsysOS.Sortorder, 9999)");
             if ((dt.Rows.Count != 0))
             {
@@ -107,7 +106,7 @@ namespace ASP
                         1392,
                         269,
                         true});
-                this.WriteUTF8ResourceString(__w, 2213, 269, true);
+                __w.Write("\r\n<div class=\"dragbox-content\">");
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -399,7 +398,7 @@ namespace ASP
                         3315,
                         278,
                         true});
-                this.WriteUTF8ResourceString(__w, 2482, 278, true);
+                __w.Write("\r\n<br class=\"clear\" />\r\n</div>");
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {

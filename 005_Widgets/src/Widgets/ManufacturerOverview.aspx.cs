@@ -16,7 +16,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Widgets/ManufacturerOverview.aspx";
             if ((global::ASP.widgets_manufactureroverview_aspx.@__initialized == false)) {
-                global::ASP.widgets_manufactureroverview_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/Widgets/ManufacturerOverview.aspx";
                 global::ASP.widgets_manufactureroverview_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -54,7 +53,7 @@ namespace ASP {
         }
         
         private void @__Render__control1(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
-             Response.CacheControl="no-cache"; Response.AddHeader("Pragma","no-cache"); Response.Expires=-1; GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AssetsView); 
+             Response.CacheControl="no-cache"; Response.AddHeader("Pragma","no-cache"); Response.Expires=-1; GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess); 
             System.Data.DataTable assets=GARTATRO.DB.ExecuteObject("web50manufactureroverview", true, new System.Data.IDbDataParameter[0]);
             @__w.Write("\r\n<div class=\"dragbox-content\">\r\n    <table class=\"widget2table\" width=\"100%\" border=\"0\" cellpadding=\"0\"" +
                     " cellspacing=\"0\">\r\n        ");

@@ -24,7 +24,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Widgets/eventsummary.aspx";
             if ((global::ASP.widgets_eventsummary_aspx.@__initialized == false)) {
-                global::ASP.widgets_eventsummary_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Widgets/eventsummary.aspx";
                 dependencies[1] = "~/Widgets/eventsummary.aspx.cs";

@@ -22,7 +22,7 @@ public class Controls_eventsummary : GARTATRO.BaseControl, System.Web.SessionSta
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.TicketView);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
         GARTATRO.Widgets.EventSummary.Load(sender, e, ref WidgetForm, ref this.dayss, ref this.displaydomainrole, ref this.domain, ref this.result, ref this.thedomainrole, ref txtdomain, ref days, ref domainrole);
         save.Text = GARTATRO.Tr.Do("Save Settings");
 

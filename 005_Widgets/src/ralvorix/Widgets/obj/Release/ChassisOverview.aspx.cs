@@ -25,7 +25,6 @@ namespace ASP
             this.AppRelativeVirtualPath = "~/Widgets/ChassisOverview.aspx";
             if ((global::ASP.widgets_chassisoverview_aspx.__initialized == false))
             {
-                global::ASP.widgets_chassisoverview_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/Widgets/ChassisOverview.aspx";
                 global::ASP.widgets_chassisoverview_aspx.__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -50,11 +49,11 @@ namespace ASP
             }
         }
 
-        protected global::global_asax ApplicationInstance
+        protected global::ASP.global_asax ApplicationInstance
         {
             get
             {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
 
@@ -79,7 +78,7 @@ namespace ASP
     Response.Expires = -1;
 
     var user = GARTATRO.User.Current();
-    user.CheckRoleRedirect(GARTATRO.Enums.Permission.ViewReports);
+    user.CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
 
     var data = GARTATRO.DB.ExecuteObject("web50chassis", true);
 

@@ -1,0 +1,107 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>More of the start page's widget pages (~/Widgets/*.aspx?TabControlID=n), each on a row of the admin's dashboard, on the running site.</summary>
+    [Collection("site")]
+    public class WidgetsMoreTests
+    {
+        readonly Site site;
+        public WidgetsMoreTests(Site site) { this.site = site; }
+
+        HttpClient Admin()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        /// <summary>The widget's page, on a new row of the admin's first tab that names the widget (catalogue tsysWebControls).</summary>
+        string Widget(HttpClient browser, string page, int controlID)
+        {
+            site.Execute("INSERT INTO tsysWebTabControls (TabID, ControlID, RowID, ColumnID) SELECT MIN(TabID), " + controlID + ", 99, 1 FROM tsysWebTabs WHERE PageID = 1");
+            long id = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 99 AND ControlID = " + controlID);
+            Assert.Equal(page, (string)site.Scalar("SELECT [path] FROM tsysWebControls WHERE ControlID = " + controlID));
+            var answer = site.Get(browser, page + "?TabControlID=" + id);
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            return answer.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void OverviewWidgetsCountTheActiveAssets()
+        {
+            site.Execute("INSERT INTO tsysOS (oscode, osname, sortorder, [Image]) VALUES ('w2.1', 'W2 Test OS', 98, 'w2.png')");
+            site.Execute("INSERT INTO tblAssets (AssetName, Assettype, OScode, SP, [Domain]) VALUES ('w2-pc1', -1, 'w2.1', 1, 'w2dom'), ('w2-pc2', -1, 'w2.1', 1, 'w2dom'), ('w2-pc3', -1, 'w2.1', 1, 'w2dom')");
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State, Manufacturer) SELECT AssetID, CASE AssetName WHEN 'w2-pc3' THEN 2 ELSE 1 END, 'W2 Vendor' FROM tblAssets WHERE AssetName LIKE 'w2-pc%'");
+            site.Execute("INSERT INTO tblOperatingsystem (assetid, caption) SELECT AssetID, 'W2 Test OS' FROM tblAssets WHERE AssetName IN ('w2-pc1', 'w2-pc3')");
+            site.Execute("INSERT INTO tblSystemEnclosure (AssetID, ChassisTypes) SELECT AssetID, 9 FROM tblAssets WHERE AssetName LIKE 'w2-pc%'");
+            try
+            {
+                var browser = Admin();
+                // only the two active assets (state 1) count; w2-pc2 has no operating system scanned
+                Assert.Matches(@"@manufacturer=W2\+Vendor"">W2 Vendor</a></td>\s*<td align=""right"" width=""50"" >2</td>",
+                    Widget(browser, "/Widgets/ManufacturerOverview.aspx", 5));
+                Assert.Matches(@"@domain=w2dom"">\s*w2dom</a>\s*</td>\s*<td align=""right"">\s*1\s*</td>\s*<td align=""right"">\s*<span class=""rred"">\s*1</span>",
+                    Widget(browser, "/Widgets/DomainOverview.aspx", 7));
+                Assert.Contains("images/w2.png", Widget(browser, "/Widgets/WindowsOS.aspx", 19));
+                Assert.Matches(@"W2 Test OS SP1 :</a> <b style=""float: right;"">\s*2</b>", Widget(browser, "/Widgets/WindowsOS.aspx", 19));
+                Assert.Matches(@"title=Computers with chassis Laptop"">Laptop</a>\s*: <b>2</b>", Widget(browser, "/Widgets/ChassisOverview.aspx", 6));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 99");
+                site.Execute("DELETE FROM tblSystemEnclosure WHERE AssetID IN (SELECT AssetID FROM tblAssets WHERE AssetName LIKE 'w2-pc%')");
+                site.Execute("DELETE FROM tblOperatingsystem WHERE AssetID IN (SELECT AssetID FROM tblAssets WHERE AssetName LIKE 'w2-pc%')");
+                site.Execute("DELETE FROM tblAssetCustom WHERE AssetID IN (SELECT AssetID FROM tblAssets WHERE AssetName LIKE 'w2-pc%')");
+                site.Execute("DELETE FROM tblAssets WHERE AssetName LIKE 'w2-pc%'");
+                site.Execute("DELETE FROM tsysOS WHERE oscode = 'w2.1'");
+            }
+        }
+
+        [Fact]
+        public void EventSummarySavesItsSettingsAndCountsTheirEvents()
+        {
+            site.Execute("INSERT INTO tblAssets (AssetName, Assettype, [Domain]) VALUES ('w2-ev1', -1, 'w2evdom'), ('w2-ev2', -1, 'w2evdom'), ('w2-ev3', -1, 'w2other')");
+            site.Execute("INSERT INTO tblComputersystem (assetid, domainrole) SELECT AssetID, CASE AssetName WHEN 'w2-ev2' THEN 3 ELSE 1 END FROM tblAssets WHERE AssetName LIKE 'w2-ev%'");
+            site.Execute("INSERT INTO tblNtlogSource (sourcename) VALUES ('W2Source')");
+            // two recent errors on the workstation of w2evdom, one on its server, one on another domain, one too old
+            site.Execute("INSERT INTO tblNtlog (assetid, eventtype, sourcenameid, timegenerated) SELECT tblAssets.AssetID, 1, (SELECT MAX(sourcenameid) FROM tblNtlogSource), " +
+                "CASE WHEN n.k = 3 THEN datetime('now', 'localtime', '-30 days') ELSE datetime('now', 'localtime', '-1 days') END " +
+                "FROM tblAssets, (SELECT 1 AS k UNION SELECT 2 UNION SELECT 3) n WHERE tblAssets.AssetName = 'w2-ev1' OR (tblAssets.AssetName IN ('w2-ev2', 'w2-ev3') AND n.k = 1)");
+            try
+            {
+                var browser = Admin();
+                string form = Widget(browser, "/Widgets/eventsummary.aspx", 15);
+                long id = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 99 AND ControlID = 15");
+                string path = "/Widgets/eventsummary.aspx?TabControlID=" + id;
+                Assert.Contains("action=\"" + path + "&amp;savestate=1\"", form);
+                Assert.DoesNotContain("W2Source", form); // no settings yet
+
+                var saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["txtdomain"] = "w2evdom", ["domainrole"] = "3", ["days"] = "7" });
+                Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+                string state = (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + id);
+                Assert.Contains("<domain>w2evdom</domain>", state);
+                Assert.Contains("<domainrole>3</domainrole>", state);
+                Assert.Contains("<days>7</days>", state);
+
+                string shown = site.Get(browser, path).Content.ReadAsStringAsync().Result;
+                Assert.Contains("Event Summary Workstations w2evdom (7 days)", shown);
+                Assert.Contains("[\"W2Source\", 2]", shown);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 99");
+                site.Execute("DELETE FROM tblNtlog WHERE sourcenameid IN (SELECT sourcenameid FROM tblNtlogSource WHERE sourcename = 'W2Source')");
+                site.Execute("DELETE FROM tblNtlogSource WHERE sourcename = 'W2Source'");
+                site.Execute("DELETE FROM tblComputersystem WHERE assetid IN (SELECT AssetID FROM tblAssets WHERE AssetName LIKE 'w2-ev%')");
+                site.Execute("DELETE FROM tblAssets WHERE AssetName LIKE 'w2-ev%'");
+            }
+        }
+    }
+}
