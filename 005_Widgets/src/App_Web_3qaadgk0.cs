@@ -33,7 +33,7 @@ namespace ASP {
     #line hidden
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class widgets_dashboard_aspx : global::DashBoard, System.Web.IHttpHandler {
+    public class widgets_dashboard_aspx : global::DashBoard, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         #line 1 "c:\sites\web\beta\Widgets\DashBoard.aspx"
         
@@ -49,7 +49,6 @@ namespace ASP {
         public widgets_dashboard_aspx() {
             this.AppRelativeVirtualPath = "~/Widgets/DashBoard.aspx";
             if ((global::ASP.widgets_dashboard_aspx.__initialized == false)) {
-                global::ASP.widgets_dashboard_aspx.__stringResource = this.ReadStringResource();
                 string[] fileDependencies = new string[2];
                 fileDependencies[0] = "~/Widgets/DashBoard.aspx";
                 fileDependencies[1] = "~/Widgets/DashBoard.aspx.cs";
@@ -304,7 +303,7 @@ namespace ASP {
     Response.CacheControl = "no-cache";
     Response.AddHeader("Pragma", "no-cache");
     Response.Expires = -1;
-    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ReadHomepage);
+    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
     
             #line 323 "c:\sites\web\beta\Widgets\DashBoard.aspx"
             
@@ -383,7 +382,7 @@ namespace ASP {
                 this.__PageInspector_EndRenderTracing(renderParameters56);
                 object[] renderParameters14 = new object[] { __w, @"/Widgets/DashBoard.aspx", 1932, 596, true};
                 this.__PageInspector_BeginRenderTracing(renderParameters14);
-                this.WriteUTF8ResourceString(__w, 3144, 596, true);
+                __w.Write("\r\n                    <tr>\r\n                        <td><b>");
                 object[] renderParameters57 = new object[] { __w};
                 this.__PageInspector_EndRenderTracing(renderParameters57);
                 object[] renderParameters15 = new object[] { __w, @"/Widgets/DashBoard.aspx", 2528, 180, false};
@@ -454,7 +453,7 @@ namespace ASP {
                 this.__PageInspector_EndRenderTracing(renderParameters64);
                 object[] renderParameters22 = new object[] { __w, @"/Widgets/DashBoard.aspx", 2983, 465, true};
                 this.__PageInspector_BeginRenderTracing(renderParameters22);
-                this.WriteUTF8ResourceString(__w, 3740, 465, true);
+                __w.Write("</b></td>\r\n                    </tr>\r\n                </table>\r\n            </td>\r\n        </tr>\r\n        ");
                 
                 object[] renderParameters65 = new object[] { __w};
                 this.__PageInspector_EndRenderTracing(renderParameters65);
@@ -935,7 +934,7 @@ namespace ASP {
             
             #line default
             #line hidden
-           if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WriteHomepage)) { 
+           if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration)) { 
             object[] renderParameters175 = new object[] { __w};
             this.__PageInspector_EndRenderTracing(renderParameters175);
             object[] renderParameters176 = new object[] { __w, @"/Widgets/DashBoard.aspx", 7444, 47, true};
@@ -1021,7 +1020,7 @@ namespace ASP {
             this.__PageInspector_EndRenderTracing(renderParameters203);
             object[] renderParameters204 = new object[] { __w, @"/Widgets/DashBoard.aspx", 8278, 1334, true};
             this.__PageInspector_BeginRenderTracing(renderParameters204);
-            this.WriteUTF8ResourceString(__w, 4205, 1334, true);
+            __w.Write(" #rep_\" + this[0]);\r\n            row.find(\".lg\").text(\"(\" + this[1] + \")\");\r\n        });\r\n    });\r\n</script>\r\n");
             object[] renderParameters205 = new object[] { __w};
             this.__PageInspector_EndRenderTracing(renderParameters205);
         }

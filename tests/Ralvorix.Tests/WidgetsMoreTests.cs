@@ -103,5 +103,58 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM tblAssets WHERE AssetName LIKE 'w2-ev%'");
             }
         }
+
+        [Fact]
+        public void HelpdeskNewsShowsTheEnabledNewsOfTheCache()
+        {
+            site.Execute("INSERT INTO htblnews (type, description, text, enabled, sort) VALUES (3, 'W2 outage', '<p>W2 mail is down</p>', 1, 1)");
+            long id = (long)site.Scalar("SELECT MAX(newsid) FROM htblnews");
+            try
+            {
+                var browser = Admin();
+                Assert.DoesNotContain("W2 mail is down", Widget(browser, "/Widgets/HelpdeskNews.aspx", 31)); // not in the cache yet
+                // the News Page's edit refills the item from the database
+                browser.PostAsync(site.Url("/configuration/MainPage/MainPageActions.aspx?action=tblnews"), new FormUrlEncodedContent(
+                    new Dictionary<string, string> { ["newsid"] = id.ToString(), ["value"] = "W2 outage!", ["originalvalue"] = "W2 outage" })).Wait();
+                Assert.Matches(@"images/p3.png""/>\s*</td>\s*<td width=""100%""><p>W2 mail is down</p></td>", Widget(browser, "/Widgets/HelpdeskNews.aspx", 31));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 99");
+            }
+        }
+
+        [Fact]
+        public void DashBoardSavesItsPageAndShowsThatPagesReports()
+        {
+            site.Execute("INSERT INTO tsyspages ([image], pagename) VALUES ('page.png', 'W2 page')");
+            long page = (long)site.Scalar("SELECT MAX(pageid) FROM tsyspages");
+            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('w2report', 'W2 Report', 4)");
+            site.Execute("INSERT INTO tsysreportpages (homepagequery, pageid, priority, showcolor, sortorder) VALUES ('w2report', " + page + ", 1, 1, 1)");
+            try
+            {
+                var browser = Admin();
+                string form = Widget(browser, "/Widgets/DashBoard.aspx", 1);
+                Assert.Contains("Alert Report: Alerts", form); // the first page, as no settings are saved
+                Assert.DoesNotContain("W2 Report", form);
+                long id = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 99 AND ControlID = 1");
+                string path = "/Widgets/DashBoard.aspx?TabControlID=" + id;
+
+                var saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["SelectPage"] = page.ToString() });
+                Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+                Assert.Contains("<SelectPage>" + page + "</SelectPage>", (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + id));
+
+                string shown = site.Get(browser, path).Content.ReadAsStringAsync().Result;
+                Assert.Contains("Alert Report: W2 page", shown);
+                Assert.Matches(@"<b>High priority</b>[\s\S]*images/nok.png[\s\S]*det=w2report&amp;title=W2\+Report""\s*class=""errorr"">\s*W2 Report</a> <span class=""lg"">\(4\)</span>", shown);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 99");
+                site.Execute("DELETE FROM tsysreportpages WHERE homepagequery = 'w2report'");
+                site.Execute("DELETE FROM tsysreports WHERE Reportquery = 'w2report'");
+                site.Execute("DELETE FROM tsyspages WHERE pageid = " + page);
+            }
+        }
     }
 }

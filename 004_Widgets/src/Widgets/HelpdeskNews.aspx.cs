@@ -43,7 +43,6 @@ namespace ASP
             this.AppRelativeVirtualPath = "~/Widgets/HelpdeskNews.aspx";
             if ((global::ASP.widgets_helpdesknews_aspx.__initialized == false))
             {
-                global::ASP.widgets_helpdesknews_aspx.__stringResource = this.ReadStringResource();
                 string[] dependencies = new string[1];
                 dependencies[0] = "~/Widgets/HelpdeskNews.aspx";
                 global::ASP.widgets_helpdesknews_aspx.__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -124,7 +123,7 @@ namespace ASP
                     758,
                     54,
                     false});
-            __w.Write(GARTATRO.Tr.Do("News", GARTATRO.Tr.TranslationEncoding.JavascriptEncode));
+            __w.Write(GARTATRO.Tr.Do("News", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                     __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -319,7 +318,7 @@ namespace ASP
                         2066,
                         22,
                         false});
-                __w.Write(GARTATRO.Tr.Do("No news", GARTATRO.Tr.TranslationEncoding.HTMLEncode));
+                __w.Write(GARTATRO.Tr.Do("No news", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -338,7 +337,7 @@ namespace ASP
                         86,
                         false});
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ITManager))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
