@@ -2570,3 +2570,9 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT COALESCE(tsysChassisTypes.ChassisName, ''Not scanned'') AS chassis, COALESCE(tblSystemEnclosure.ChassisTypes, 0) AS chassistype, COALESCE(tsysChassisTypes.[Image], ''chassis.png'') AS image, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tblSystemEnclosure ON tblSystemEnclosure.AssetID = tblAssets.AssetID LEFT OUTER JOIN tsysChassisTypes ON tsysChassisTypes.Chassistype = tblSystemEnclosure.ChassisTypes WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tsysChassisTypes.ChassisName, tblSystemEnclosure.ChassisTypes, tsysChassisTypes.[Image] ORDER BY chassis');
 -- ~/Widgets/DashBoard.aspx (job widgets2): its settings select a page of reports, the first by default.
 INSERT INTO tsyspages (pageid, [image], pagename) VALUES (1, 'page.png', 'Alerts');
+-- ~/Widgets/UserOUOverview.aspx (job widgets2): the users of each domain, and of each OU of a domain.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50getuserdomains', 'Active Directory users per domain',
+'SELECT tblADusers.Userdomain AS domain, COUNT(tblADusers.ADUserID) AS Total FROM tblADusers GROUP BY tblADusers.Userdomain ORDER BY tblADusers.Userdomain'),
+('web50GetuserOUsbydomain', 'Active Directory users per OU of a domain',
+'SELECT tblADusers.Userdomain AS domain, tblADusers.OU AS myOU, COUNT(tblADusers.ADUserID) AS total FROM tblADusers WHERE tblADusers.Userdomain = @domain GROUP BY tblADusers.Userdomain, tblADusers.OU ORDER BY tblADusers.OU');

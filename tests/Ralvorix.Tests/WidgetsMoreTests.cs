@@ -156,5 +156,26 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM tsyspages WHERE pageid = " + page);
             }
         }
+
+        [Fact]
+        public void UserOUOverviewDrawsTheOUTreeOfEachDomain()
+        {
+            site.Execute("INSERT INTO tblADusers (username, userdomain, ou) VALUES ('ann', 'w2ad', 'OU=Sales,OU=Staff,DC=w2ad,DC=local'), " +
+                "('bob', 'w2ad', 'OU=Sales,OU=Staff,DC=w2ad,DC=local'), ('cid', 'w2ad', 'OU=Staff,DC=w2ad,DC=local')");
+            try
+            {
+                string html = Widget(Admin(), "/Widgets/UserOUOverview.aspx", 8);
+                Assert.Matches(@"@domain=w2ad"">\s*w2ad\s*</a><span class=""lg"">\(3\)</span>", html);
+                // Staff holds Sales: Sales's div stands inside Staff's, the last branch drawn as the tree's end
+                Assert.Matches(@"<div style=""display: none; margin-left: 0px;""><img class=""ouexpander""[^>]*> <img src=""/images/ar1.gif""[^>]*> " +
+                    @"<a href=""/Report/report.aspx\?det=web50findusersbyou&amp;title=Users in OU Staff&amp;@ou=OU%3dStaff%2cDC%3dw2ad%2cDC%3dlocal"">Staff</a> <span class=""lg"">\(1\)</span>" +
+                    @"<div style=""display: none; margin-left: 16px;""><img src=""/images/ar3.gif""[^>]*> <a [^>]*>Sales</a> <span class=""lg"">\(2\)</span></div></div>", html);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 99");
+                site.Execute("DELETE FROM tblADusers WHERE userdomain = 'w2ad'");
+            }
+        }
     }
 }

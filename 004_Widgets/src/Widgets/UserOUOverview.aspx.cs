@@ -26,7 +26,6 @@ namespace ASP {
         public widgets_userouoverview_aspx() {
             this.AppRelativeVirtualPath = "~/Widgets/UserOUOverview.aspx";
             if ((global::ASP.widgets_userouoverview_aspx.@__initialized == false)) {
-                global::ASP.widgets_userouoverview_aspx.@__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[1];
                 dependencies[0] = "~/Widgets/UserOUOverview.aspx";
@@ -73,7 +72,7 @@ namespace ASP {
             this.Response.CacheControl = "no-cache";
             this.Response.AddHeader("Pragma", "no-cache");
             this.Response.Expires = -1;
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebReports);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
             domaintable = GARTATRO.DB.ExecuteObject("web50getuserdomains", true);
             oudatatable = new DataTable();
             cnname = "";
@@ -113,13 +112,13 @@ namespace ASP {
                     "lapsed\') != \'0\') $(this).trigger(\'click\');\r\n                });\r\n   " +
                     "             $(\'#userouoverviewwidget");
             __w.Write(TabControlID);
-            this.WriteUTF8ResourceString(@__w, 5373, 296, true);
+            @__w.Write("').find('td:nth-child(2) > div').show();\r\n                $(this).html('Show less');\r\n            }\r\n            else {\r\n                $('#userouoverviewwidget");
             __w.Write(TabControlID);
             __w.Write(" .ouexpander\').each(function () {\r\n                    if ($(this).attr(\'data-col" +
                     "lapsed\') == \'0\') $(this).trigger(\'click\');\r\n                });\r\n                $" +
                     "(\'#userouoverviewwidget");
             __w.Write(TabControlID);
-            this.WriteUTF8ResourceString(@__w, 5669, 340, true);
+            @__w.Write("').find('td:nth-child(2) > div').hide();\r\n                $(this).html('Show all');\r\n            }\r\n        });\r\n    });\r\n</script>\r\n<div class=\"dragbox-content\">\r\n    <a href=\"javascript:void(0);\" id=\"userouoverviewshow");
             __w.Write(TabControlID);
             __w.Write("\" style=\"float: right; margin-right: 5px;\">Show all</a>\r\n    <table width=\"100" +
                     "%\" border=\"0\" cellpadding=\"1\" cellspacing=\"1\" id=\"userouoverviewwidget");

@@ -543,6 +543,26 @@ namespace GARTATRO
             return string.Equals(HttpUtility.UrlDecode(HttpContext.Current.Request["maindet"] ?? ""), maindet, StringComparison.OrdinalIgnoreCase) ? "subselected" : "sub";
         }
 
+        /// <summary>
+        /// The tree of a domain's user OUs (ou's children, sorted by name) for ~/Widgets/UserOUOverview.aspx: one div per OU,
+        /// hidden until its parent is expanded (the page's script shows a div's own divs), each a branch image (images/ar1.gif;
+        /// the page turns the last into ar3.gif), an expander where it has children, and its users' report with their count.
+        /// </summary>
+        public static void GenerateUserOU(OU ou, ref string h)
+        {
+            foreach (OU child in ou.Children.Values)
+            {
+                h += "<div style=\"display: none; margin-left: " + (child.Level > 1 ? 16 : 0) + "px;\">";
+                if (child.Children.Count > 0) h += "<img class=\"ouexpander\" data-collapsed=\"1\" src=\"" + PathPrefix() + "images/expand.gif\" width=\"9\" height=\"9\" /> ";
+                h += "<img src=\"" + PathPrefix() + "images/ar1.gif\" width=\"16\" height=\"16\" /> ";
+                if (child.Fullpath == null) h += HttpUtility.HtmlEncode(child.Displayname);
+                else h += "<a href=\"" + PathPrefix() + "Report/report.aspx?det=web50findusersbyou&amp;title=Users in OU " + HttpUtility.UrlEncode(child.Displayname)
+                    + "&amp;@ou=" + HttpUtility.UrlEncode(child.Fullpath) + "\">" + HttpUtility.HtmlEncode(child.Displayname) + "</a> <span class=\"lg\">(" + HttpUtility.HtmlEncode(child.Total) + ")</span>";
+                GenerateUserOU(child, ref h);
+                h += "</div>";
+            }
+        }
+
         #endregion
 
         #region Form input and output
