@@ -2576,3 +2576,8 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblADusers.Userdomain AS domain, COUNT(tblADusers.ADUserID) AS Total FROM tblADusers GROUP BY tblADusers.Userdomain ORDER BY tblADusers.Userdomain'),
 ('web50GetuserOUsbydomain', 'Active Directory users per OU of a domain',
 'SELECT tblADusers.Userdomain AS domain, tblADusers.OU AS myOU, COUNT(tblADusers.ADUserID) AS total FROM tblADusers WHERE tblADusers.Userdomain = @domain GROUP BY tblADusers.Userdomain, tblADusers.OU ORDER BY tblADusers.OU');
+-- ~/Widgets/ScanStatus.aspx (job widgets2): each scanning server's scans in process and queued (tsysCurrentScans.ScanType:
+-- 1 a queued Windows scan, 2 in process; 3 a queued IP scan, 4 in process).
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50GetScanQueue', 'Scans of each scanning server',
+'SELECT tsysASServers.Servername AS servername, (SELECT COUNT(*) FROM tsysCurrentScans WHERE tsysCurrentScans.Scanserver = tsysASServers.Servername AND tsysCurrentScans.ScanType = 2) AS cpuInprocess, (SELECT COUNT(*) FROM tsysCurrentScans WHERE tsysCurrentScans.Scanserver = tsysASServers.Servername AND tsysCurrentScans.ScanType = 1) AS cpuinqueue, (SELECT COUNT(*) FROM tsysCurrentScans WHERE tsysCurrentScans.Scanserver = tsysASServers.Servername AND tsysCurrentScans.ScanType = 4) AS IPInprocess, (SELECT COUNT(*) FROM tsysCurrentScans WHERE tsysCurrentScans.Scanserver = tsysASServers.Servername AND tsysCurrentScans.ScanType = 3) AS IPInqueue FROM tsysASServers ORDER BY tsysASServers.Servername');

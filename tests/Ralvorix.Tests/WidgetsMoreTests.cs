@@ -177,5 +177,26 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM tblADusers WHERE userdomain = 'w2ad'");
             }
         }
+
+        [Fact]
+        public void ScanStatusCountsEachServersScansAndTheDatabaseSize()
+        {
+            site.Execute("INSERT INTO tsysCurrentScans (scanid, scanserver, scantype, target, priority) VALUES (9001, 'localhost', 1, 'w2-a', 0), (9002, 'localhost', 1, 'w2-b', 0), " +
+                "(9003, 'localhost', 2, 'w2-c', 0), (9004, 'localhost', 3, '10.0.0.1-10.0.0.9', 0)");
+            try
+            {
+                string html = Widget(Admin(), "/Widgets/ScanStatus.aspx", 13);
+                // one Windows scan in process, two queued; no IP scan in process, one queued
+                Assert.Matches(@"images/scanning.gif[^>]*>\s*</td>\s*<td>\s*localhost&nbsp;\s*</td>\s*<td class=""lef2"">\s*&nbsp;1\s*<span class=""lgr"">\(2\)</span>&nbsp;\s*</td>\s*" +
+                    @"<td class=""lef2"">\s*&nbsp;0\s*<span class=""lgr"">\(1\)</span>", html);
+                Assert.Matches(@"\d+\s*MB free of\s*4090\s*MB", html); // the database file, in Compact mode
+                Assert.Contains("Free version: ", html); // no licence key
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 99");
+                site.Execute("DELETE FROM tsysCurrentScans WHERE scanid BETWEEN 9001 AND 9004");
+            }
+        }
     }
 }

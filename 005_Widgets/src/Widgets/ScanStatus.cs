@@ -6,7 +6,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class widgets_scanstatus_aspx : Widgets_scanstatus, System.Web.IHttpHandler {
+    public class widgets_scanstatus_aspx : Widgets_scanstatus, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -19,7 +19,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Widgets/ScanStatus.aspx";
             if ((global::ASP.widgets_scanstatus_aspx.@__initialized == false)) {
-                global::ASP.widgets_scanstatus_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string [] {
                         "~/Widgets/ScanStatus.aspx",
                         "~/Widgets/scanstatus.aspx.cs"};
@@ -60,7 +59,7 @@ namespace ASP {
                     723,
                     true};
             this.__PageInspector_BeginRenderTracing(__pageInspectorParameters);
-            this.WriteUTF8ResourceString(@__w, 0, 723, true);
+            @__w.Write("\r\n<div class=\"dragbox-content\">\r\n    <table width=\"100%\" border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n        <tr>\r\n            <td></td>\r\n            <td><b>Scanning server</b></td>\r\n            <td class=\"lef2\"><b>Computers</b> <span class=\"lgr\">(queued)</span></td>\r\n            <td class=\"lef2\"><b>IP ranges</b> <span class=\"lgr\">(queued)</span></td>\r\n        </tr>\r\n        ");
             __pageInspectorParameters = new object[] {
                     @__w};
             this.__PageInspector_EndRenderTracing(__pageInspectorParameters);
@@ -391,7 +390,7 @@ namespace ASP {
                         380,
                         true};
                 this.__PageInspector_BeginRenderTracing(__pageInspectorParameters);
-                this.WriteUTF8ResourceString(@__w, 723, 380, true);
+                @__w.Write("\r\n        </table>\r\n        <div>\r\n            <table border=\"0\" cellpadding=\"0\" cellspacing=\"0\">\r\n                <tr>\r\n                    <td>Database:&nbsp;</td>\r\n                    <td><img src=\"");
                 __pageInspectorParameters = new object[] {
                         @__w};
                 this.__PageInspector_EndRenderTracing(__pageInspectorParameters);
@@ -413,7 +412,7 @@ namespace ASP {
                         564,
                         true};
                 this.__PageInspector_BeginRenderTracing(__pageInspectorParameters);
-                this.WriteUTF8ResourceString(@__w, 1103, 564, true);
+                @__w.Write("images/diskgrey.png\" width=\"140\" height=\"10\" style=\"position: absolute;\" /><img style=\"position: relative;\" height=\"10\" width=\"");
                 __pageInspectorParameters = new object[] {
                         @__w};
                 this.__PageInspector_EndRenderTracing(__pageInspectorParameters);
@@ -457,7 +456,7 @@ namespace ASP {
                         388,
                         true};
                 this.__PageInspector_BeginRenderTracing(__pageInspectorParameters);
-                this.WriteUTF8ResourceString(@__w, 1667, 388, true);
+                @__w.Write(".png\" /></td>\r\n                </tr>\r\n                <tr>\r\n                    <td></td>\r\n                    <td class=\"lgr\">\r\n                        ");
                 __pageInspectorParameters = new object[] {
                         @__w};
                 this.__PageInspector_EndRenderTracing(__pageInspectorParameters);
@@ -559,8 +558,8 @@ namespace ASP {
                     170,
                     false};
             this.__PageInspector_BeginRenderTracing(__pageInspectorParameters);
-            if (GARTATRO.User.Current().IsInRole(Enums.Permission.ManageLicense)) {
-                if ((GARTATRO.User.Current().License.Status != LicenseStatus.Licensed)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration)) {
+                if ((GARTATRO.User.Current().License.Status != LicenseStatus.ValidKey)) {
                     __pageInspectorParameters = new object[] {
                             @__w};
                     this.__PageInspector_EndRenderTracing(__pageInspectorParameters);
@@ -797,7 +796,7 @@ namespace ASP {
                         463,
                         true};
                 this.__PageInspector_BeginRenderTracing(__pageInspectorParameters);
-                this.WriteUTF8ResourceString(@__w, 2055, 463, true);
+                @__w.Write("\r\n        <br /><span class=\"rred\">The database is almost full.</span> Move it to SQL Server.\r\n        ");
                 __pageInspectorParameters = new object[] {
                         @__w};
                 this.__PageInspector_EndRenderTracing(__pageInspectorParameters);
@@ -821,7 +820,7 @@ namespace ASP {
                         359,
                         true};
                 this.__PageInspector_BeginRenderTracing(__pageInspectorParameters);
-                this.WriteUTF8ResourceString(@__w, 2518, 359, true);
+                @__w.Write("\r\n        <br /><span class=\"rred\">More than 1000 assets:</span> SQL Server is recommended for the database.\r\n        ");
                 __pageInspectorParameters = new object[] {
                         @__w};
                 this.__PageInspector_EndRenderTracing(__pageInspectorParameters);
@@ -845,7 +844,7 @@ namespace ASP {
                         267,
                         true};
                 this.__PageInspector_BeginRenderTracing(__pageInspectorParameters);
-                this.WriteUTF8ResourceString(@__w, 2877, 267, true);
+                @__w.Write("\r\n        <br /><span class=\"rred\">A scanning server is unavailable:</span> its scans are pending.\r\n        ");
                 __pageInspectorParameters = new object[] {
                         @__w};
                 this.__PageInspector_EndRenderTracing(__pageInspectorParameters);

@@ -40,6 +40,12 @@ namespace GARTATRO
                 State = XElement.Parse(state.ToString());
         }
 
+        /// <summary>The script that reloads the widget's page after num seconds.</summary>
+        public string AutoRefresh(int num)
+        {
+            return "\n<script type=\"text/javascript\">\nvar t;\nclearTimeout(t);\nt = setTimeout(\"window.location=window.document.URL\", " + (num * 1000) + ");\n</script>\n";
+        }
+
         public void SaveState()
         {
             int id;
