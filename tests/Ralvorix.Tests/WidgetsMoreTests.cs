@@ -198,5 +198,42 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM tsysCurrentScans WHERE scanid BETWEEN 9001 AND 9004");
             }
         }
+
+        [Fact]
+        public void ChartSavesItsReportAndDrawsTheReportsRows()
+        {
+            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle) VALUES ('w2chart', 'Chart: W2 assets per domain')");
+            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('w2chart', 'Chart: W2 assets per domain', " +
+                "'SELECT tblAssets.Domain, COUNT(tblAssets.AssetID) AS Total FROM tblAssets WHERE tblAssets.AssetName LIKE ''w2-ch%'' GROUP BY tblAssets.Domain ORDER BY tblAssets.Domain')");
+            site.Execute("INSERT INTO tblAssets (AssetName, Assettype, [Domain]) VALUES ('w2-ch1', -1, 'w2east'), ('w2-ch2', -1, 'w2east'), ('w2-ch3', -1, 'w2west')");
+            try
+            {
+                var browser = Admin();
+                string form = Widget(browser, "/Widgets/Chart.aspx", 21);
+                Assert.Contains("Please select a report to show.", form);
+                Assert.Contains("<option value=\"w2chart\">Chart: W2 assets per domain</option>", form);
+                long id = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 99 AND ControlID = 21");
+                string path = "/Widgets/Chart.aspx?TabControlID=" + id;
+
+                var saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string>
+                    { ["report"] = "w2chart", ["charttype"] = "Pie", ["txtheight"] = "auto", ["txtshowtop"] = "100", ["drplegendposition"] = "ne" });
+                Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+                string state = (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + id);
+                Assert.Contains("<chartreport>w2chart</chartreport>", state);
+                Assert.Contains("<charttype>Pie</charttype>", state);
+
+                string shown = site.Get(browser, path).Content.ReadAsStringAsync().Result;
+                Assert.Contains("text(\"Chart:  W2 assets per domain\")", shown);
+                Assert.Contains("var data = [[[\"w2east\",2],[\"w2west\",1]]];", shown);
+                Assert.Contains("renderer: jQuery.jqplot.PieRenderer", shown);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 99");
+                site.Execute("DELETE FROM tblAssets WHERE AssetName LIKE 'w2-ch%'");
+                site.Execute("DELETE FROM tsysDBObjects WHERE DBobjName = 'w2chart'");
+                site.Execute("DELETE FROM tsysreports WHERE Reportquery = 'w2chart'");
+            }
+        }
     }
 }

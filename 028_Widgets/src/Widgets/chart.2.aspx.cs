@@ -10,7 +10,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class widgets_chart_aspx : global::Controls_chart, System.Web.IHttpHandler {
+    public class widgets_chart_aspx : global::Controls_chart, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         #line hidden
         
@@ -25,7 +25,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Widgets/Chart.aspx";
             if ((widgets_chart_aspx.@__initialized == false)) {
-                widgets_chart_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Widgets/Chart.aspx";
                 dependencies[1] = "~/Widgets/chart.aspx.cs";
@@ -962,7 +961,7 @@ namespace ASP {
                         ((int)(348)), 
                         ((bool)(true))});
             #line 23 "/Widgets/chart.aspx.cs"
-            this.WriteUTF8ResourceString(__w, 6772, 348, true);
+            __w.Write("\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.pieRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.barRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.categoryAxisRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.pointLabels.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.highlighter.min.js\"></script>\r\n");
             
             #line default
             #line hidden
@@ -1026,7 +1025,7 @@ if (error == "") {
                         ((int)(55)), 
                         ((bool)(false))});
             #line 59 "/Widgets/chart.aspx.cs"
-            __w.Write(GARTATRO.Tr.Do("Chart", GARTATRO.Tr.TranslationEncoding.JS));
+            __w.Write(GARTATRO.Tr.Do("Chart", GARTATRO.Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -1163,7 +1162,7 @@ if (error == "") {
             #line default
             #line hidden
             #line 68 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 7120, 1609, true);
+__w.Write("').width() < 400) showlegend = \"s\";\r\n\r\n        var data = [");
             
             #line default
             #line hidden
@@ -1388,7 +1387,7 @@ this.WriteUTF8ResourceString(__w, 7120, 1609, true);
                         ((int)(584)), 
                         ((bool)(true))});
             #line 136 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 8729, 584, true);
+__w.Write("\r\n                    animate: true,\r\n                    highlighter: {\r\n                        show: true,\r\n                        sizeAdjust: 7.5,\r\n                        tooltipLocation: ");
             
             #line default
             #line hidden
@@ -1517,7 +1516,7 @@ if (charttypeselected.ToLower() != "pie") {
                         ((int)(369)), 
                         ((bool)(true))});
             #line 157 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 9313, 369, true);
+__w.Write("\r\n                    },\r\n                    seriesDefaults: {\r\n                        shadow: false,\r\n                        rendererOptions: {\r\n                            fillToZero: true,");
             
             #line default
             #line hidden
@@ -1621,7 +1620,7 @@ if (charttypeselected.ToLower() == "bar") {
             #line default
             #line hidden
             #line 171 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 9682, 292, true);
+__w.Write(",\r\n                        rendererOptions: {\r\n                            showDataLabels: true,\r\n                            sliceMargin: 2,\r\n                            startAngle: -90\r\n                        }");
             
             #line default
             #line hidden
@@ -1675,7 +1674,7 @@ this.WriteUTF8ResourceString(__w, 9682, 292, true);
             #line default
             #line hidden
             #line 183 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 9974, 823, true);
+__w.Write("\r\n                    axes: {\r\n                        xaxis: {\r\n                            renderer: $.jqplot.CategoryAxisRenderer,\r\n                            ticks: ticks\r\n                        },\r\n                        yaxis: {\r\n                            min: 0\r\n                        }\r\n                    },");
             
             #line default
             #line hidden
@@ -1706,7 +1705,7 @@ this.WriteUTF8ResourceString(__w, 9974, 823, true);
             #line default
             #line hidden
             #line 199 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 10797, 378, true);
+__w.Write("\r\n                    axes: {\r\n                        yaxis: {\r\n                            renderer: $.jqplot.CategoryAxisRenderer,\r\n                            ticks: ticks\r\n                        },\r\n                        xaxis: {\r\n                            min: 0\r\n                        }\r\n                    },");
             
             #line default
             #line hidden
@@ -1908,7 +1907,7 @@ this.WriteUTF8ResourceString(__w, 10797, 378, true);
             #line default
             #line hidden
             #line 233 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 11175, 341, true);
+__w.Write("\").on(\"mousemove\", function (e) {\r\n            window.chartMouse = [e.pageX, e.pageY];\r\n        });\r\n        $(\"#chart");
             
             #line default
             #line hidden
@@ -1938,7 +1937,7 @@ this.WriteUTF8ResourceString(__w, 11175, 341, true);
             #line default
             #line hidden
             #line 241 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 11516, 497, true);
+__w.Write("\").on(\"mouseleave\", function () {\r\n            window.chartMouse = null;\r\n        });\r\n\r\n        $(\"#WTitle");
             
             #line default
             #line hidden
@@ -2018,7 +2017,7 @@ this.WriteUTF8ResourceString(__w, 11516, 497, true);
             #line default
             #line hidden
             #line 259 "/Widgets/chart.aspx.cs"
-this.WriteUTF8ResourceString(__w, 12013, 496, true);
+__w.Write("').find('table.jqplot-table-legend');\r\n        legendTable.css({ 'overflow': 'auto' });\r\n        $('#widget");
             
             #line default
             #line hidden
