@@ -2569,7 +2569,6 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50chassis', 'Active Windows assets per chassis',
 'SELECT COALESCE(tsysChassisTypes.ChassisName, ''Not scanned'') AS chassis, COALESCE(tblSystemEnclosure.ChassisTypes, 0) AS chassistype, COALESCE(tsysChassisTypes.[Image], ''chassis.png'') AS image, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tblSystemEnclosure ON tblSystemEnclosure.AssetID = tblAssets.AssetID LEFT OUTER JOIN tsysChassisTypes ON tsysChassisTypes.Chassistype = tblSystemEnclosure.ChassisTypes WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tsysChassisTypes.ChassisName, tblSystemEnclosure.ChassisTypes, tsysChassisTypes.[Image] ORDER BY chassis');
 -- ~/Widgets/DashBoard.aspx (job widgets2): its settings select a page of reports, the first by default.
-INSERT INTO tsyspages (pageid, [image], pagename) VALUES (1, 'page.png', 'Alerts');
 -- ~/Widgets/UserOUOverview.aspx (job widgets2): the users of each domain, and of each OU of a domain.
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50getuserdomains', 'Active Directory users per domain',

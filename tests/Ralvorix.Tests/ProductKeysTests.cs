@@ -92,6 +92,8 @@ namespace Ralvorix.Tests
             var clear = browser.PostAsync(site.Url("/Scanning/ScanningQueue/ScanningQueueActions.aspx"), new FormUrlEncodedContent(new Dictionary<string, string> { ["action"] = "clearQueue", ["serverName"] = "localhost", ["type"] = "0" })).Result;
             Assert.Equal(HttpStatusCode.OK, clear.StatusCode);
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysASServers WHERE servername = 'localhost' AND clearqueue = 1"));
+            site.Execute("DELETE FROM tsysCurrentScans"); // other tests count this server's scans
+            site.Execute("UPDATE tsysASServers SET clearqueue = 0 WHERE servername = 'localhost'");
         }
     }
 }

@@ -135,7 +135,7 @@ namespace Ralvorix.Tests
             {
                 var browser = Admin();
                 string form = Widget(browser, "/Widgets/DashBoard.aspx", 1);
-                Assert.Contains("Alert Report: Alerts", form); // the first page, as no settings are saved
+                Assert.Contains("Alert Report: " + site.Scalar("SELECT pagename FROM tsyspages WHERE pageid = 1"), form); // the first page, as no settings are saved
                 Assert.DoesNotContain("W2 Report", form);
                 long id = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 99 AND ControlID = 1");
                 string path = "/Widgets/DashBoard.aspx?TabControlID=" + id;
