@@ -2580,3 +2580,10 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50GetScanQueue', 'Scans of each scanning server',
 'SELECT tsysASServers.Servername AS servername, (SELECT COUNT(*) FROM tsysCurrentScans WHERE tsysCurrentScans.Scanserver = tsysASServers.Servername AND tsysCurrentScans.ScanType = 2) AS cpuInprocess, (SELECT COUNT(*) FROM tsysCurrentScans WHERE tsysCurrentScans.Scanserver = tsysASServers.Servername AND tsysCurrentScans.ScanType = 1) AS cpuinqueue, (SELECT COUNT(*) FROM tsysCurrentScans WHERE tsysCurrentScans.Scanserver = tsysASServers.Servername AND tsysCurrentScans.ScanType = 4) AS IPInprocess, (SELECT COUNT(*) FROM tsysCurrentScans WHERE tsysCurrentScans.Scanserver = tsysASServers.Servername AND tsysCurrentScans.ScanType = 3) AS IPInqueue FROM tsysASServers ORDER BY tsysASServers.Servername');
+-- ~/configuration/RelationalMapping/Default.aspx (job relmap): the standard (locked) relation types of a fresh install;
+-- the ones an admin adds are numbered from 200 on.
+INSERT INTO tsysAssetRelationTypes (relationtypeid, [name], reversename, relationtypeicon10, relationtypeicon16, standard) VALUES
+(1, 'Connected to', 'Connected to', 'connected10.png', 'connected16.png', 1),
+(2, 'Contains', 'Is part of', 'contains10.png', 'contains16.png', 1),
+(3, 'Used by', 'Uses', 'userel10.png', 'userel16.png', 1),
+(4, 'Backed up by', 'Backs up', 'backup10.png', 'backup16.png', 1);

@@ -38,8 +38,8 @@ public class configuration_RelationalMapping_RelationalMappingActions : GARTATRO
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.RelationMappingWrite);
-        CF.RelationalMappingActions.Load(sender, e);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
+        GARTATRO.CF.RelationalMappingActions.Load(sender, e);
     }
 
 }

@@ -32,7 +32,7 @@ public class configuration_RelationalMapping_Default : GARTATRO.NoViewStatePage,
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.User.Current().CheckUserWebsiteAccess();
-        CF.RelationalMapping.Load(out relationTypes);
+        GARTATRO.CF.RelationalMapping.Load(ref relationTypes);
     }
 
 }

@@ -7,8 +7,6 @@ namespace ASP
         
         private static bool __initialized;
         
-        private static object __stringResource;
-        
         private static object __fileDependencies;
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -18,7 +16,6 @@ namespace ASP
             this.AppRelativeVirtualPath = "~/configuration/RelationalMapping/Default.aspx";
             if ((global::ASP.configuration_relationalmapping_default_aspx.__initialized == false))
             {
-                global::ASP.configuration_relationalmapping_default_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[5];
                 dependencies[0] = "~/configuration/RelationalMapping/Default.aspx";
                 dependencies[1] = "~/configuration/RelationalMapping/Default.aspx.cs";
@@ -180,7 +177,9 @@ namespace ASP
                         ((int)(2315)),
                         ((int)(848)),
                         true});
-            this.WriteUTF8ResourceString(__w, 0, 848, true);
+            __w.Write("configuration/RelationalMapping/RelationalMappingActions.aspx?action=addrelationtype\" class=\"AddForm\" title=\"Add relation type\">Add relation type</a>\n" +
+                    "            <table id=\"relationtypestable\" class=\"configtable\">\n                <thead><tr><th>Icon</th><th class=\"dummy\">ID</th><th>Name</th>" +
+                    "<th>Reverse name</th><th>Icon (10px)</th><th>Icon (16px)</th><th></th></tr></thead>\n                <tbody>");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -646,7 +645,7 @@ namespace ASP
                         ((int)(4767)),
                         ((int)(494)),
                         true});
-            this.WriteUTF8ResourceString(__w, 848, 494, true);
+            __w.Write("\n                </tbody>\n            </table>\n    </div>\n    <div id=\"loadingDialog\" style=\"display:none;\"></div>\n    <div id=\"loadingDialog2\" style=\"display:none;\"><img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -664,7 +663,7 @@ namespace ASP
                         ((int)(5286)),
                         ((int)(384)),
                         true});
-            this.WriteUTF8ResourceString(__w, 1342, 384, true);
+            __w.Write("images/loading.gif\" alt=\"Loading\"/></div>\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
         }
@@ -688,7 +687,6 @@ namespace ASP
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.configuration_relationalmapping_default_aspx.__stringResource, 0);
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.configuration_relationalmapping_default_aspx.__fileDependencies);
             this.Request.ValidateInput();
