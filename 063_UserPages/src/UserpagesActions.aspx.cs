@@ -10,7 +10,7 @@ using System.IO;
 namespace ASP
 {
     [System.Runtime.CompilerServices.CompilerGlobalScope]
-    public class configuration_userpages_userpagesactions_aspx : Configuration_UserPages_UserpagesActions, System.Web.IHttpHandler
+    public class configuration_userpages_userpagesactions_aspx : Configuration_UserPages_UserpagesActions, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler
     {
         private static bool __initialized;
 
@@ -22,7 +22,6 @@ namespace ASP
         public configuration_userpages_userpagesactions_aspx() {
             AppRelativeVirtualPath = "~/configuration/UserPages/UserpagesActions.aspx";
             if (!__initialized) {
-                __stringResource = ReadStringResource();
                 string[] dependencies = new string[2];
                 dependencies[0] = "~/configuration/UserPages/UserpagesActions.aspx";
                 dependencies[1] = "~/configuration/UserPages/UserpagesActions.aspx.cs";
@@ -193,7 +192,7 @@ private void __RenderForm1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Contr
     __w.Write("\r\n    <br class=\"clear\" />\r\n\r\n    <label style=\"width:80px;\">Icon: </label>\r\n    \r\n    <select title=\"Icon\" name=\"Icon\" style=\"width:240px;\">\r\n    ");
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 1125, 207, false });
- DirectoryInfo dir = new DirectoryInfo(Server.MapPath("~/actions")); FileInfo[] files = dir.GetFiles(); foreach (FileInfo f in files) { 
+ DirectoryInfo dir = new DirectoryInfo(Server.MapPath("~/actions")); FileInfo[] files = dir.Exists ? dir.GetFiles() : new FileInfo[0]; foreach (FileInfo f in files) { 
     if (f.Name != "Thumbs.db")        {
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 1332, 27, true });
@@ -243,7 +242,7 @@ private void __RenderForm1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Contr
     __PageInspector_EndRenderTracing(new object[] { __w });
  parameterContainer.Controls[5].RenderControl(__w);
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 2095, 365, true });
-    this.WriteUTF8ResourceString(__w, 0, 365, true);
+    __w.Write("\r\n        <br class=\"clear\"/>\r\n        <input type=\"hidden\" name=\"chksm\" id=\"chksm\" value=\"\"/>\r\n        <input type=\"submit\" value=\"OK\"/>\r\n");
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 2460, 7, false });
 }
@@ -271,13 +270,13 @@ private void __RenderForm2(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Contr
  DataTable dt = (Request["id"] ?? "0") != "0" ? GARTATRO.DB.ExecuteDataset("SELECT * FROM tsysadmins WHERE ID = @ID", new IDbDataParameter[] { GARTATRO.DB.NewDBParameter("@ID", Request["id"]) }) : new DataTable(); 
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 2795, 276, true });
-    this.WriteUTF8ResourceString(__w, 365, 276, true);
+    __w.Write("\r\n        <input type=\"hidden\" name=\"chksm\" id=\"chksm\" value=\"\"/>\r\n        <table>\r\n            <tbody>\r\n                <tr>\r\n                    <td>Domain/Computer:</td>\r\n                    <td><input type=\"text\" class=\"required\" name=\"Domain\" id=\"Domain\" value=\"");
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 3071, 58, false });
                                                                       __w.Write(System.Web.HttpUtility.HtmlEncode(dt.Rows.Count > 0 ? dt.Rows[0]["Domain"] : ""));
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 3129, 281, true });
-    this.WriteUTF8ResourceString(__w, 641, 281, true);
+    __w.Write("\"/></td>\r\n                </tr>\r\n                <tr>\r\n                    <td>Name:</td>\r\n                    <td><input type=\"text\" class=\"required\" name=\"AdminName\" id=\"AdminName\" value=\"");
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 3410, 61, false });
                                                                       __w.Write(System.Web.HttpUtility.HtmlEncode(dt.Rows.Count > 0 ? dt.Rows[0]["AdminName"] : ""));
@@ -361,7 +360,7 @@ Response.Expires = -1;
                                                                               }
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 4203, 306, true });
-    this.WriteUTF8ResourceString(__w, 922, 306, true);
+    __w.Write("\">Name</th>\r\n                <th width=\"16\"></th>\r\n                <th width=\"16\"></th>\r\n            </tr>\r\n            <tr>\r\n                <th class=\"lock\"></th>\r\n                <th class=\"dummy\"></th>\r\n                <th><input type=\"text\" class=\"filtercol\" id=\"domfilter\" value=\"");
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 4509, 19, false });
                                                                               __w.Write(System.Web.HttpUtility.HtmlEncode(Request["dom"]));
@@ -449,7 +448,6 @@ Response.Expires = -1;
         [System.Diagnostics.DebuggerNonUserCode]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            SetStringResourcePointer(__stringResource, 0);
             __BuildControlTree(this);
             AddWrappedFileDependencies(__fileDependencies);
             Request.ValidateInput();

@@ -15,12 +15,12 @@ public partial class Configuration_UserPages_Default : GARTATRO.NoViewStatePage
     public DataTable Tsysuseractions;
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Admin);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         this.Tsysadmins = GARTATRO.DB.ExecuteDataset("SELECT * FROM tsysadmins");
         this.Tsysuseractions = GARTATRO.DB.ExecuteDataset("SELECT * FROM tsysuseractions");
 
         DirectoryInfo di = new DirectoryInfo(this.Server.MapPath("~/actions"));
-        Iconlist = di.GetFiles();
+        Iconlist = di.Exists ? di.GetFiles() : new FileInfo[0];
 
     }
     public string ConvertChecked(string s)

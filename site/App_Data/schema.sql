@@ -2587,3 +2587,6 @@ INSERT INTO tsysAssetRelationTypes (relationtypeid, [name], reversename, relatio
 (2, 'Contains', 'Is part of', 'contains10.png', 'contains16.png', 1),
 (3, 'Used by', 'Uses', 'userel10.png', 'userel16.png', 1),
 (4, 'Backed up by', 'Backs up', 'backup10.png', 'backup16.png', 1);
+-- The user pages configuration (job userpages): a user action's description is its key (UserpagesActions: "This Description
+-- already exists!" on SQL Server Compact's unique violation 25016).
+CREATE UNIQUE INDEX ix_tsysuseractions_description ON tsysuseractions ([description]);

@@ -28,7 +28,7 @@ public partial class Configuration_UserPages_UserpagesActions : GARTATRO.NoViewS
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.SecurityManagement);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         GARTATRO.CF.UserpagesActions.Load(sender, e, ref DsAdmins,ref count);
     }

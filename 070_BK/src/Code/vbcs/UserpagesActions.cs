@@ -263,7 +263,7 @@ namespace GARTATRO.CF
                         
                         string ret1 = "<select title='Icon' name='Icon'>";
                         DirectoryInfo info = new DirectoryInfo(context.Server.MapPath("~/actions"));
-                        FileInfo[] files = info.GetFiles();
+                        FileInfo[] files = info.Exists ? info.GetFiles() : new FileInfo[0];
                         foreach (FileInfo f in files)
                         {
                             if (f.Name != "Thumbs.db")

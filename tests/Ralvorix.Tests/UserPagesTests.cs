@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The user pages configuration /configuration/UserPages/Default.aspx (in ~/configuration/Config.master) and its
+    /// actions UserpagesActions.aspx (GARTATRO.CF.UserpagesActions), on the running site.</summary>
+    [Collection("site")]
+    public class UserPagesTests
+    {
+        const string Actions = "/configuration/UserPages/UserpagesActions.aspx";
+        readonly Site site;
+        public UserPagesTests(Site site) { this.site = site; }
+
+        HttpClient Admin()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        string Get(HttpClient browser, string query) => site.Get(browser, Actions + "?" + query).Content.ReadAsStringAsync().Result;
+
+        [Fact]
+        public void AdminChangesAUserActionAndThePageShowsIt()
+        {
+            site.Execute("DELETE FROM tsysuseractions WHERE description LIKE 'Ping%'");
+            site.Execute("INSERT INTO tsysuseractions (action, description, icon, sortorder, enabled, confirmation, advanced) VALUES ('ping {computer}', 'Ping it', 'ping.png', 10, 1, 0, 0)");
+            var browser = Admin();
+
+            var page = site.Get(browser, "/configuration/UserPages/Default.aspx");
+            string html = page.Content.ReadAsStringAsync().Result;
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            Assert.Contains("id=\"userpages\">User Pages</a>", html); // the configuration menu of Config.master
+            Assert.Contains("<td axis=\"Description\">Ping it</td>", html);
+
+            // the action and sort order, as the page's script sends them, and the Confirmation checkbox
+            string answer = Get(browser, "action=editTsysuseractions&Description=Ping+it&aAction=ping+-t+{computer}&Sortorder=5");
+            Assert.Contains("\"Error\":false", answer);
+            answer = Get(browser, "action=CHKeditTsysuseractions&Description=Ping+it&confirmation=1");
+            Assert.Equal("ping -t {computer}", site.Scalar("SELECT action FROM tsysuseractions WHERE description = 'Ping it'"));
+            Assert.Equal(5L, System.Convert.ToInt64(site.Scalar("SELECT sortorder FROM tsysuseractions WHERE description = 'Ping it'")));
+            Assert.Equal(1L, System.Convert.ToInt64(site.Scalar("SELECT confirmation FROM tsysuseractions WHERE description = 'Ping it'")));
+
+            html = site.Get(browser, "/configuration/UserPages/Default.aspx").Content.ReadAsStringAsync().Result;
+            Assert.Contains("<td axis=\"aAction\">ping -t {computer}</td>", html);
+            Assert.Contains("<input type=\"checkbox\" title=\"Confirmation\" checked='checked'/>", html);
+        }
+
+        [Fact]
+        public void RenamingToAnExistingDescriptionIsRefused()
+        {
+            site.Execute("DELETE FROM tsysuseractions WHERE description LIKE 'Ping%'");
+            site.Execute("INSERT INTO tsysuseractions (action, description, sortorder, enabled) VALUES ('ping a', 'Ping A', 1, 1), ('ping b', 'Ping B', 2, 1)");
+
+            string answer = Get(Admin(), "action=editTsysuseractions&value=Ping+A&originalvalue=Ping+B&aAction=ping+b&Sortorder=2");
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Contains("This Description already exists!", answer);
+            Assert.Contains("[\"Ping B\"]", answer); // the script puts the original value back
+            Assert.Equal(2L, System.Convert.ToInt64(site.Scalar("SELECT COUNT(*) FROM tsysuseractions WHERE description IN ('Ping A', 'Ping B')")));
+        }
+    }
+}
