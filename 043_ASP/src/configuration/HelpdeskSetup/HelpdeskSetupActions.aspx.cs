@@ -11,7 +11,7 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions : NoViewSt
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.accessConfig);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         GARTATRO.CF.HelpdeskSetupActions.Load(sender, e);
     }

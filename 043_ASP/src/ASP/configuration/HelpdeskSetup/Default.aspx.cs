@@ -17,7 +17,7 @@ public partial class configuration_HelpdeskSetup_Default : GARTATRO.NoViewStateP
     
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ManageHelpdesk);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         GARTATRO.WS.HelpdeskSetup.Load(ref this.DsPriorities, ref this.DsSetup, ref this.DsAgentExclusions, ref this.DsOtherExclusions,
                                  ref this.DicEventTypes, ref this.DsTicketTypes, ref this.DsShownClientRelations,

@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The helpdesk's general settings /configuration/HelpdeskSetup/Default.aspx (in ~/configuration/Config.master)
+    /// and its actions HelpdeskSetupActions.aspx (GARTATRO.CF.HelpdeskSetupActions), on the running site.</summary>
+    [Collection("site")]
+    public class HelpdeskSetupTests
+    {
+        const string Page = "/configuration/HelpdeskSetup/Default.aspx";
+        const string Actions = "/configuration/HelpdeskSetup/HelpdeskSetupActions.aspx";
+        static readonly string[] Days = { "mon", "tue", "wed", "thu", "fri", "sat", "sun" };
+        readonly Site site;
+        public HelpdeskSetupTests(Site site) { this.site = site; }
+
+        HttpClient Admin()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        string Show(HttpClient browser)
+        {
+            var page = site.Get(browser, Page);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        string Post(HttpClient browser, string action, Dictionary<string, string> fields) =>
+            browser.PostAsync(site.Url(Actions + "?action=" + action), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+
+        // the business hours as the page's script posts them (jQuery: hours[business<day>], hours[business<day>2], hours[nowork<day>])
+        string SetHours(HttpClient browser, string from, string to, string saturdayOff)
+        {
+            var fields = new Dictionary<string, string>();
+            foreach (var d in Days)
+            {
+                fields["hours[business" + d + "]"] = from;
+                fields["hours[business" + d + "2]"] = to;
+                fields["hours[nowork" + d + "]"] = d == "sat" ? saturdayOff : "0";
+            }
+            return Post(browser, "setbusinesshours", fields);
+        }
+
+        [Fact]
+        public void AdminSavesASettingAndTheBusinessHoursAndThePageShowsThem()
+        {
+            var browser = Admin();
+            string html = Show(browser);
+            Assert.Contains("id=\"hdsetup\">General Settings</a>", html); // the configuration menu of Config.master
+            Assert.Contains("name=\"businessmon\" value=\"08:00\"", html);
+            Assert.Contains("name=\"businessmon2\" value=\"17:00\"", html);
+
+            try
+            {
+                // a checkbox of htblsetup, as the page posts it
+                Assert.Contains("\"Error\":false", Post(browser, "editsetting", new Dictionary<string, string>
+                    { ["field"] = "showpriority", ["type"] = "2", ["value"] = "{\"showpriority\":\"off\"}", ["description"] = "Show priority to clients" }));
+                Assert.Equal(false, site.Scalar("SELECT showpriority FROM htblsetup"));
+                Assert.Contains("name=\"showpriority\" data-description=\"Show priority to clients\"  onclick", Show(browser));
+
+                Assert.Contains("\"Error\":false", SetHours(browser, "09:30", "18:00", "0"));
+                Assert.Equal("09:30", string.Format("{0:HH:mm}", site.Scalar("SELECT mon FROM htblbusinesshours"))); // a datetime, as the column is
+                Assert.Equal(false, site.Scalar("SELECT satnot FROM htblbusinesshours"));
+                html = Show(browser); // from Application["businesshours"], which the action refreshed
+                Assert.Contains("name=\"businessfri\" value=\"09:30\"", html);
+                Assert.Contains("name=\"businesssat2\" value=\"18:00\"", html);
+                Assert.Contains("name=\"noworksat\" />", html);
+            }
+            finally
+            {
+                SetHours(browser, "08:00", "17:00", "1");
+                Post(browser, "editsetting", new Dictionary<string, string> { ["field"] = "showpriority", ["type"] = "2", ["value"] = "{\"showpriority\":\"on\"}" });
+            }
+        }
+
+        [Fact]
+        public void BusinessHoursInAWrongFormatAreRefused()
+        {
+            var browser = Admin();
+            string answer = SetHours(browser, "25:00", "17:00", "1");
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Contains("Please enter a correct time format.", answer);
+            Assert.Contains("name=\"businessmon\" value=\"08:00\"", Show(browser));
+        }
+    }
+}
