@@ -13,7 +13,7 @@ public partial class Knowledgebase_Knowledgebase_Default : NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Permission.KnowledgebaseView);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
         kbcategories = GARTATRO.Controllers.KBCategoryController.GetClonedCachedKbCategories();
         kbsetup = (DataTable)Application["hdsetup"];
         maxkbarticles = int.Parse(((DataTable)Application["hdsetup"]).Rows[0]["maxkbarticles"].ToString());

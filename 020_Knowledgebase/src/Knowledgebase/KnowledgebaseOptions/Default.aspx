@@ -1,0 +1,47 @@
+<%@ Page Language="C#" MasterPageFile="~/Knowledgebase/KnowledgebaseOptions/KnowledgebaseOptions.master" AutoEventWireup="true" EnableViewState="false" Inherits="Knowledgebase_Knowledgebase_Default" Title="Knowledgebase" %>
+<asp:Content ID="Head" ContentPlaceHolderID="HeadContent" runat="server">
+<script type="text/javascript">
+    $(function () {
+        var actions = 'KnowledgebaseActions.aspx?action=';
+        function answer(row, after) {
+            return function (data) {
+                data = JSON.parse(data);
+                if (data.Error) alert(data.Emsg); else after();
+            };
+        }
+        $(document).on('click', '.renamecat', function (e) {
+            e.preventDefault();
+            var row = $(this).closest('tr'), cell = row.find('.catname'), name = prompt('Name', cell.text());
+            if (name) $.post(actions + 'editcategories', { categoryid: row.data('id'), value: name, originalvalue: cell.text() }, answer(row, function () { cell.text(name); }));
+        });
+        $(document).on('click', '.delcat', function (e) {
+            e.preventDefault();
+            var row = $(this).closest('tr');
+            $.post(actions + 'delCat&categoryid=' + row.data('id'), {}, answer(row, function () { row.remove(); }));
+        });
+        $(document).on('change', '.useraccess', function () {
+            var row = $(this).closest('tr');
+            $.post(actions + 'CHKeditcategories', { categoryid: row.data('id'), useraccess: this.checked ? 1 : 0 }, answer(row, function () { }));
+        });
+    });
+</script>
+</asp:Content>
+<asp:Content ID="Main" ContentPlaceHolderID="MainContent" runat="server">
+    <h1>Knowledgebase categories</h1>
+    <p>Articles shown per category: <%= maxkbarticles %></p>
+    <table class="tablesorter" id="kbcategories">
+        <thead><tr><th>Category</th><th>Color</th><th>Articles</th><th>User access</th><th>Teams</th><th></th></tr></thead>
+        <tbody>
+        <% foreach (var c in kbcategories.Values) { %>
+            <tr data-id="<%= c.KBCatergoryID %>">
+                <td class="catname"><%= System.Web.HttpUtility.HtmlEncode(c.Name) %></td>
+                <td><span style="background-color: <%= System.Web.HttpUtility.HtmlAttributeEncode(c.Color) %>;">&nbsp;&nbsp;&nbsp;</span></td>
+                <td class="amount"><%= c.ArticleCount %></td>
+                <td><input type="checkbox" class="useraccess"<%= c.UserAccess ? " checked=\"checked\"" : "" %>/></td>
+                <td><%= c.TeamAccess.Count %></td>
+                <td><a href="#" class="renamecat">Rename</a> <a href="#" class="delcat">Delete</a></td>
+            </tr>
+        <% } %>
+        </tbody>
+    </table>
+</asp:Content>
