@@ -26,7 +26,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/helpdesk/HDFirstrun.aspx";
             if ((global::ASP.helpdesk_hdfirstrun_aspx.@__initialized == false)) {
-                global::ASP.helpdesk_hdfirstrun_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/helpdesk/HDFirstrun.aspx";
                 dependencies[1] = "~/helpdesk/HDFirstrun.aspx.cs";
@@ -374,7 +373,9 @@ namespace ASP {
                         1785,
                         320,
                         true});
-            this.WriteUTF8ResourceString(__w, 267, 320, true);
+            __w.Write(@"helpdesk/HelpdeskActions2.aspx?action=hdfirstrun', 'Helpdesk first run', function (data) {
+            if (data) {
+                if ($('#ret').val() == '') window.location = '");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {

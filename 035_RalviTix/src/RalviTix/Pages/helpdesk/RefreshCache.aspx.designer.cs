@@ -12,7 +12,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class helpdesk_refreshcache_aspx : global::helpdesk_RefreshCache, System.Web.IHttpHandler {
+    public class helpdesk_refreshcache_aspx : global::helpdesk_RefreshCache, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -25,7 +25,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/helpdesk/RefreshCache.aspx";
             if ((global::ASP.helpdesk_refreshcache_aspx.@__initialized == false)) {
-                global::ASP.helpdesk_refreshcache_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/helpdesk/RefreshCache.aspx";
                 dependencies[1] = "~/helpdesk/RefreshCache.aspx.cs";
