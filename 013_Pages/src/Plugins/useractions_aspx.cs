@@ -23,7 +23,16 @@ public class UserActions : GARTATRO.NoViewStatePage, System.Web.SessionState.IRe
     }
 
     protected void Page_Load(object sender, EventArgs e) {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ActionPrivilegesEditPermission);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditData);
+        frmDeleteUser.Visible = false;
+        frmUploadImg.Visible = false;
+        if (!IsPostBack) {
+            if (Request["action"] == "deleteuser") {
+                frmDeleteUser.Visible = true;
+            } else if (Request["action"] == "imgupload") {
+                frmUploadImg.Visible = true;
+            }
+        }
 
         GARTATRO.WS.UserActions.Load();
     }

@@ -1,0 +1,71 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The pictures ~/thumbnail.aspx (GARTATRO.WS.Thumbnailaspx, PictureRenderer) and the user page's saves
+    /// ~/UserActions.aspx (GARTATRO.WS.UserActions), on the running site.</summary>
+    [Collection("site")]
+    public class ThumbsTests
+    {
+        readonly Site site;
+        public ThumbsTests(Site site) { this.site = site; }
+
+        HttpClient Admin()
+        {
+            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = site.Browser();
+            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        [Fact]
+        public void AUserWithoutAPhotoGetsTheInitialsPicture()
+        {
+            var browser = Admin();
+            var answer = site.Get(browser, "/thumbnail.aspx?user=nophoto&domain=THUMBS&size=75");
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            Assert.Equal("image/jpeg", answer.Content.Headers.ContentType.MediaType);
+            byte[] jpeg = answer.Content.ReadAsByteArrayAsync().Result;
+            Assert.True(jpeg.Length > 100);
+            Assert.Equal(0xFF, jpeg[0]);
+            Assert.Equal(0xD8, jpeg[1]);
+        }
+
+        string Save(HttpClient browser, Dictionary<string, string> fields)
+        {
+            fields["username"] = "thumbsuser";
+            fields["userdomain"] = "THUMBS";
+            fields["email"] = "";
+            fields["makehd"] = "0";
+            var answer = browser.PostAsync(site.Url("/UserActions.aspx?action=saveuser"), new FormUrlEncodedContent(fields)).Result;
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            return answer.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void SavingTheUserPageAddsAndRemovesItsAssetRelations()
+        {
+            var browser = Admin();
+            site.Execute("DELETE FROM tblAssetUserRelations WHERE Username = 'thumbsuser'");
+            site.Execute("DELETE FROM tblADusers WHERE Username = 'thumbsuser'");
+            site.Execute("INSERT INTO tblADusers (Username, Userdomain, Displayname) VALUES ('thumbsuser', 'THUMBS', 'Thumbs User')");
+
+            string json = Save(browser, new Dictionary<string, string>
+            {
+                ["newUserRelations"] = "new1;1;1", ["usercommentsnew1"] = "his laptop", ["startdatenew1"] = "05/05/2026"
+            });
+            Assert.Contains("\"Error\":false", json);
+            Assert.Equal("his laptop", site.Scalar("SELECT Comments FROM tblAssetUserRelations WHERE Username = 'thumbsuser' AND Userdomain = 'THUMBS' AND AssetID = 1 AND Type = 1"));
+            long relation = (long)site.Scalar("SELECT RelationID FROM tblAssetUserRelations WHERE Username = 'thumbsuser'");
+
+            Save(browser, new Dictionary<string, string> { ["removeUserRelations"] = relation.ToString() });
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetUserRelations WHERE Username = 'thumbsuser'"));
+            site.Execute("DELETE FROM tblADusers WHERE Username = 'thumbsuser'");
+        }
+    }
+}
