@@ -35,7 +35,6 @@ namespace ASP {
         public scannedpc_aspx() {
             this.AppRelativeVirtualPath = "~/scannedpc.aspx";
             if ((ASP.scannedpc_aspx.__initialized == false)) {
-                ASP.scannedpc_aspx.__stringResource = this.ReadStringResource();
                 ASP.scannedpc_aspx.__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                             "~/scannedpc.aspx"});
                 ASP.scannedpc_aspx.__initialized = true;
@@ -73,7 +72,7 @@ namespace ASP {
         
         private void __Render__control1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
             this.__PageInspector_BeginRenderTracing(new object[] {__w, "/scannedpc.aspx", 261, 77, false});
-GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ScanservicesFull);
+GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessScanningTargets);
             this.__PageInspector_EndRenderTracing(new object[] {__w});
             this.__PageInspector_BeginRenderTracing(new object[] {__w, "/scannedpc.aspx", 338, 68, true});
             __w.Write("\n<table border=\"0\" cellpadding=\"0\" cellspacing=\"0\" class=\"sml\">\n    ");
@@ -83,7 +82,7 @@ System.Data.DataTable lasttimeDt = GARTATRO.DB.ExecuteObject("web50lastscancomp"
 int linkCount = 0;
             this.__PageInspector_EndRenderTracing(new object[] {__w});
             this.__PageInspector_BeginRenderTracing(new object[] {__w, "/scannedpc.aspx", 565, 438, true});
-            WriteUTF8ResourceString(__w, 32163, 438, true);
+            __w.Write("\n    <tr>\n        <td class=\"tblcell\">&nbsp;</td>\n        <td class=\"tblcell\">Scan</td>\n        <td class=\"tblcell\" align=\"right\">Wait days</td>\n        <td class=\"tblcell\" align=\"right\">Last scanned</td>\n        <td class=\"tblcell\" align=\"right\">Scan time</td>\n    </tr>\n    ");
             this.__PageInspector_EndRenderTracing(new object[] {__w});
             this.__PageInspector_BeginRenderTracing(new object[] {__w, "/scannedpc.aspx", 1003, 59, false});
 foreach (DataRow drow in lasttimeDt.Rows) {
@@ -199,7 +198,6 @@ linkCount++;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(ASP.scannedpc_aspx.__stringResource, 0);
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.scannedpc_aspx.__fileDependencies);
             this.Request.ValidateInput();

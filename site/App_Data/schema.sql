@@ -2590,3 +2590,10 @@ INSERT INTO tsysAssetRelationTypes (relationtypeid, [name], reversename, relatio
 -- The user pages configuration (job userpages): a user action's description is its key (UserpagesActions: "This Description
 -- already exists!" on SQL Server Compact's unique violation 25016).
 CREATE UNIQUE INDEX ix_tsysuseractions_description ON tsysuseractions ([description]);
+-- The non-Windows asset pages (linuxmac): a Linux asset's software (~/softlinux.aspx) and an asset's last scan per scan
+-- method (~/scannedpc.aspx), columns as the pages read them.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50softwarelinux', 'Software of a Linux computer',
+'SELECT tblSoftwareUni.Approved, tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher, tblSoftware.Installdate FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftware.AssetID = @assetid ORDER BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion'),
+('web50lastscancomp', 'Last scan of an asset per scan method',
+'SELECT tsysWaittime.CFGname, tsysWaittime.Waitdays, tsysLastScan.Lasttime, NULL AS Scantime FROM tsysLastScan INNER JOIN tsysWaittime ON tsysWaittime.CFGcode = tsysLastScan.CFGcode WHERE tsysLastScan.AssetID = @comp ORDER BY tsysWaittime.CFGname');

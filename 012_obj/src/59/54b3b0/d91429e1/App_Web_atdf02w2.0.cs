@@ -33,7 +33,6 @@ namespace ASP
             this.AppRelativeVirtualPath = "~/softlinux.aspx";
             if ((ASP.softlinux_aspx.@__initialized == false))
             {
-                ASP.softlinux_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[5];
                 dependencies[0] = "~/softlinux.aspx";
                 dependencies[1] = "~/asset.master";
@@ -62,11 +61,11 @@ namespace ASP
             }
         }
         
-        protected global::global_asax ApplicationInstance
+        protected global::ASP.global_asax ApplicationInstance
         {
             get
             {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -164,7 +163,7 @@ namespace ASP
  
             #line 662 "/softlinux.aspx"
 __PageInspector_BeginRenderTracing(new object[] {@__w, "/softlinux.aspx", 666, 568, false});
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.View);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
     
             det = GARTATRO.DB.ExecuteObject("web50softwarelinux", true, GARTATRO.DB.NewDBParameter("@assetid",  Request["AssetID"]));
 
@@ -204,7 +203,7 @@ __PageInspector_BeginRenderTracing(new object[] {@__w, "/softlinux.aspx", 1291, 
 
                 #line 1241 "/softlinux.aspx"
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/softlinux.aspx", 1301, 324, true});
-                this.WriteUTF8ResourceString(@__w, 1155, 324, true);
+                @__w.Write("\r\n  <table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\" class=\"grid\">\r\n    <tr class=\"grid\">\r\n        <td valign=\"middle\" class=\"tblcell\"></td>\r\n        <td valign=\"middle\" class=\"tblcell\">Software</td>\r\n        <td valign=\"middle\" class=\"tblcell\">Version</td>");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
 
                 #line 1320 "/softlinux.aspx"
@@ -819,7 +818,6 @@ __PageInspector_EndRenderTracing(new object[] {@__w});
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(ASP.softlinux_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.softlinux_aspx.@__fileDependencies);
             this.Request.ValidateInput();
