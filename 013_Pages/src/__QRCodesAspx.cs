@@ -19,7 +19,6 @@ namespace ASP {
         public qrcodes_aspx() {
             this.AppRelativeVirtualPath = "~/QRCodes.aspx";
             if ((__initialized == false)) {
-                __stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[1];
                 dependencies[0] = "~/QRCodes.aspx";
@@ -64,7 +63,7 @@ namespace ASP {
                         192,
                         164,
                         false});
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.QRCodes);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
             if ((Request["single"] != null)) {
                 GARTATRO.General.QRCodesSingle();
             }

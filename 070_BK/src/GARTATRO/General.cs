@@ -21,7 +21,7 @@ namespace GARTATRO
     /// General helpers of the website: paths, versions, the start's checks (schema version, scanning service),
     /// dates, file names and extensions, checksums of posted forms.
     /// </summary>
-    public static class General
+    public static partial class General
     {
         /// <summary>
         /// The database schema version this website needs (tsysconfig.schemaversion). The site reads the columns of the

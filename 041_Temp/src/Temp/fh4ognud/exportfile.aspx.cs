@@ -24,7 +24,6 @@ namespace ASP
             if ((global::ASP.exportfile_aspx.@__initialized == false)) {
                 string[] dependencies = new string[1];
                 dependencies[0] = "~/ExportFile.aspx";
-                global::ASP.exportfile_aspx.@__stringResource = this.ReadStringResource();
                 global::ASP.exportfile_aspx.@__fileDependencies = GetWrappedFileDependencies(dependencies);
                 global::ASP.exportfile_aspx.@__initialized = true;
             }         Server.ScriptTimeout = 30000000;
@@ -88,7 +87,7 @@ namespace ASP
         
         private void @__Render__control1(global::System.Web.UI.HtmlTextWriter @__w, global::System.Web.UI.Control parameterContainer) {
             @__PageInspector_BeginRenderTracing(new object[] {@__w, "/ExportFile.aspx", 168, 120, false});
- GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Helpdesk); GARTATRO.General.ExportFile(Request["type"]);
+ GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.BasicActions); GARTATRO.General.ExportFile(Request["type"]);
             @__PageInspector_EndRenderTracing(new object[] {@__w});
         }
         
