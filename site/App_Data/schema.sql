@@ -1230,7 +1230,8 @@ CREATE TABLE tblOperatingsystem (
     organization nvarchar(250),
     serialnumber nvarchar(250),
     installdate datetime,
-    OSID INTEGER PRIMARY KEY AUTOINCREMENT
+    OSID INTEGER PRIMARY KEY AUTOINCREMENT,
+    othertypedescription nvarchar(250)
 );
 CREATE TABLE tblOsLicenses (
     oslicenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2597,3 +2598,23 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblSoftwareUni.Approved, tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher, tblSoftware.Installdate FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftware.AssetID = @assetid ORDER BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion'),
 ('web50lastscancomp', 'Last scan of an asset per scan method',
 'SELECT tsysWaittime.CFGname, tsysWaittime.Waitdays, tsysLastScan.Lasttime, NULL AS Scantime FROM tsysLastScan INNER JOIN tsysWaittime ON tsysWaittime.CFGcode = tsysLastScan.CFGcode WHERE tsysLastScan.AssetID = @comp ORDER BY tsysWaittime.CFGname');
+-- OS licence compliance (~/Software/licenses/licensecalcOS.aspx, code-behind licensecalcos): per OS licence and per operating
+-- system it covers (tblOssubLicenses.OS, matched as LicenseActions matches it: Caption + ' ' + OtherTypeDescription), the active
+-- assets running it (number in use), the licences ordered (nrlicenses), the difference (missing) and the price of what is missing.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50OSlicenses', 'Operating system license compliance',
+'SELECT tblOsLicenses.OSLicenseidID AS OSlicenseidid, tblOsLicenses.OS AS license,
+ COALESCE(inuse.Total, 0) AS [number in use], COALESCE(orders.Total, 0) AS nrlicenses, COALESCE(tblOsLicenses.Priceperlicense, 0) AS Priceperlicense,
+ COALESCE(inuse.Total, 0) - COALESCE(orders.Total, 0) AS missing,
+ CASE WHEN COALESCE(inuse.Total, 0) > COALESCE(orders.Total, 0) THEN (COALESCE(inuse.Total, 0) - COALESCE(orders.Total, 0)) * tblOsLicenses.Priceperlicense END AS price,
+ tblOsLicenses.LicenseOwner, tblOsLicenses.LicenseContact, tblOssubLicenses.OS AS OS, COALESCE(installed.Total, 0) AS subtotal
+FROM tblOsLicenses
+LEFT OUTER JOIN (SELECT OSLicenseidID, SUM(Nrlicenses) AS Total FROM tblOSSublicensesOrders GROUP BY OSLicenseidID) AS orders ON orders.OSLicenseidID = tblOsLicenses.OSLicenseidID
+LEFT OUTER JOIN (SELECT tblOssubLicenses.OSLicenseidID, COUNT(DISTINCT tblOperatingsystem.AssetID) AS Total FROM tblOssubLicenses
+ INNER JOIN tblOperatingsystem ON RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, ''''))) = tblOssubLicenses.OS
+ INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1 GROUP BY tblOssubLicenses.OSLicenseidID) AS inuse ON inuse.OSLicenseidID = tblOsLicenses.OSLicenseidID
+LEFT OUTER JOIN tblOssubLicenses ON tblOssubLicenses.OSLicenseidID = tblOsLicenses.OSLicenseidID
+LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, ''''))) AS OS, COUNT(DISTINCT tblOperatingsystem.AssetID) AS Total FROM tblOperatingsystem
+ INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
+ GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
+ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');

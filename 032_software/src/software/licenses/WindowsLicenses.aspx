@@ -1,5 +1,6 @@
 <%@ Page MasterPageFile="~/Software/Software.master" Language="C#" Inherits="Software_licenses_WindowsLicenses" AutoEventWireup="true" CodeFile="WindowsLicenses.aspx.cs"
     Debug="true" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Import Namespace="System.Data" %>
    
     <asp:Content ID="Content3" ContentPlaceHolderID="HeadContent" runat="server">
     
@@ -23,10 +24,10 @@
     <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="MainContent">
     
 <div style="padding-left: 10px;">
-    <div class="configbar" style="height: 21px;">Windows Operating System Licenses <a href="http://www.docs-portal.example/kb/105/managing-operating-system-licenses.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>    
+    <div class="configbar" style="height: 21px;">Windows Operating System Licenses <a href="http://www.docs-portal.example/kb/105/managing-operating-system-licenses.html" class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix() %>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>    
     <div class="content">
         <div style="position: absolute;margin: 0 0 0 10px;">
-           <a href="<%= LS.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=addos&id=-1" title="add License" class="btn AddForm addlicenses" rel="tbloslicenses"><img src="<%= LS.General.PathPrefix() %>images/plus.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;Add new License</a> &nbsp;  <a href="<%= LS.General.PathPrefix() %>software/licenses/licensecalcOS.aspx" title="License report" class="btn" ><img src="<%= LS.General.PathPrefix() %>images/license.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;License report</a>
+           <a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=addos&id=-1" title="add License" class="btn AddForm addlicenses" rel="tbloslicenses"><img src="<%= GARTATRO.General.PathPrefix() %>images/plus.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;Add new License</a> &nbsp;  <a href="<%= GARTATRO.General.PathPrefix() %>software/licenses/licensecalcOS.aspx" title="License report" class="btn" ><img src="<%= GARTATRO.General.PathPrefix() %>images/license.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;License report</a>
         </div>
     <table cellpadding="6" cellspacing="0" class="tableList">
 	    <thead>
@@ -43,18 +44,18 @@
 		    <% foreach (DataRow drs in Tbloslicenses.Rows)
 	   {    %>
             <tr>
-                <td><img src="<%= LS.General.PathPrefix() %>images/license.png"/></td>
+                <td><img src="<%= GARTATRO.General.PathPrefix() %>images/license.png"/></td>
                 <td class="required" axis="softwareName"><%= HttpUtility.HtmlEncode(drs["OS"]) %></td>
                 <td class="dummy" axis="LicenseidID"><%= HttpUtility.HtmlEncode(drs["OSLicenseidID"]) %></td>
-                <td style="text-align: center;"><a href="#" rel="delosLicense" class="table-action-deletelink"><img src="<%= LS.General.PathPrefix() %>images/delete16.png" /></a></td>
+                <td style="text-align: center;"><a href="#" rel="delosLicense" class="table-action-deletelink"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" /></a></td>
             </tr>
         <%} %>
 
             <tr class="dummy">
-                <td><img src="<%= LS.General.PathPrefix() %>images/license.png"/></td>
+                <td><img src="<%= GARTATRO.General.PathPrefix() %>images/license.png"/></td>
                 <td class="required" axis="softwareName"></td>
                 <td class="dummy" axis="LicenseidID"></td>
-                <td style="text-align: center;"><a href="#" rel="delosLicense" class="table-action-deletelink"><img src="<%= LS.General.PathPrefix() %>images/delete16.png" /></a></td>
+                <td style="text-align: center;"><a href="#" rel="delosLicense" class="table-action-deletelink"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" /></a></td>
             </tr>
     </tbody>
     </table>

@@ -14,7 +14,7 @@ public partial class Software_licenses_WindowsLicenses : GARTATRO.NoViewStatePag
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Enums.Permission.ViewSoftware);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewLicenseCompliance);
         
         GARTATRO.CF.LicenseTracking.LoadWindowsLicences(ref Tbloslicenses);
     }

@@ -1,10 +1,11 @@
 <%@ Page Language="C#" MasterPageFile="~/Software/Software.master" AutoEventWireup="true" CodeFile="licensecalcOS.aspx.cs" Inherits="licensecalcos" ContentType="text/html" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Import Namespace="System.Data" %>
 
 
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" Runat="Server">
     <title>Operating system license compliance | Software</title>
-    <link href="<%=LS.General.PathPrefix()%>drilldown.css" rel="stylesheet" type="text/css" />
-    <script language="javascript" src="<%=LS.General.PathPrefix()%>forms.js" type="text/javascript"></script>
+    <link href="<%=GARTATRO.General.PathPrefix()%>drilldown.css" rel="stylesheet" type="text/css" />
+    <script language="javascript" src="<%=GARTATRO.General.PathPrefix()%>forms.js" type="text/javascript"></script>
    
         <script language="javascript" type="text/javascript">
             function click(obj) {
@@ -48,14 +49,14 @@
 		 <h2 class="huge">Software licenses</h2>
 		 <div class="hugecontent">
 		<div id="filterbox">
-          <span id="filter" style="display:none"><input name="filterinput" type="text" id="filterinput" onkeyup="tableFilter(this,'ne', '')" size="30" /><script type="text/javascript" language="javascript" >document.all.filter.style.display='block';document.all.filterinput.focus();</script></span><span id="filterknop"><a class="submenu" href="javascript:void(0);" onclick="javascript:document.all.filter.style.display='block';document.all.filterknop.style.display='none';document.all.filterinput.focus();"><img src="<%=LS.General.PathPrefix()%>images/filter.png" alt="" width="14" height="14" align="absbottom" class="liicon"/></a></span>
+          <span id="filter" style="display:none"><input name="filterinput" type="text" id="filterinput" onkeyup="tableFilter(this,'ne', '')" size="30" /><script type="text/javascript" language="javascript" >document.all.filter.style.display='block';document.all.filterinput.focus();</script></span><span id="filterknop"><a class="submenu" href="javascript:void(0);" onclick="javascript:document.all.filter.style.display='block';document.all.filterknop.style.display='none';document.all.filterinput.focus();"><img src="<%=GARTATRO.General.PathPrefix()%>images/filter.png" alt="" width="14" height="14" align="absbottom" class="liicon"/></a></span>
         </div>
  <table  class="table3" style="width:100%;"><tr ><td align="right"><strong></strong></td><td align="center" class="rightalignedtd"><%=dscomputers.Rows.Count%></td><td class="leftalignedtd">
                               </td><td align="right" class="rightalignedtd">
-                              <a class="submenu" target="_blank" href="<%=LS.General.PathPrefix()%>exportlicenses.aspx?type=oslicenses" title="Export to Excel"><img src="<%=LS.General.PathPrefix()%>images/open.gif"  height="12px" align="top" class="liicon" border="0"/>&nbsp;</a></td></tr></table>
+                              <a class="submenu" target="_blank" href="<%=GARTATRO.General.PathPrefix()%>exportlicenses.aspx?type=oslicenses" title="Export to Excel"><img src="<%=GARTATRO.General.PathPrefix()%>images/open.gif"  height="12px" align="top" class="liicon" border="0"/>&nbsp;</a></td></tr></table>
                               <table class="ls-overview" width="100%" border="0" cellspacing="0" cellpadding="0">
                          <tr>
-                          <th width="12"><img alt="" src="<%=LS.General.PathPrefix()%>images/expand.gif"/></th>
+                          <th width="12"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/expand.gif"/></th>
                           <th scope="col" style="width: 10px;white-space: nowrap">
                               </th>
                           <th scope="col" style="width: 600px;white-space: nowrap">
@@ -87,7 +88,7 @@
         {
             %>
                         <tr class="ne">
-                          <td><img class="expandrow" alt="" align="absbottom" src="<%=LS.General.PathPrefix()%>images/expand.gif"/></td>
+                          <td><img class="expandrow" alt="" align="absbottom" src="<%=GARTATRO.General.PathPrefix()%>images/expand.gif"/></td>
                           <%
             bool missinglicenses = false;
             %>
@@ -95,16 +96,16 @@
             if (string.IsNullOrEmpty(dscomputer["missing"].ToString()))
             {
                 %>
-                            <img src="<%=LS.General.PathPrefix()%>images/ok.png" width="10" height="10" hspace="1"/>
+                            <img src="<%=GARTATRO.General.PathPrefix()%>images/ok.png" width="10" height="10" hspace="1"/>
                             <%
             } else if (Convert.ToInt32(dscomputer["missing"]) <= 0) {
                     %>
-                            <img src="<%=LS.General.PathPrefix()%>images/ok.png" width="10" height="10" hspace="1"/>
+                            <img src="<%=GARTATRO.General.PathPrefix()%>images/ok.png" width="10" height="10" hspace="1"/>
                             <%
             } else {
                     missinglicenses = true;
                 %>
-                            <img src="<%=LS.General.PathPrefix()%>images/nok.png" width="10" height="10" hspace="1"/>
+                            <img src="<%=GARTATRO.General.PathPrefix()%>images/nok.png" width="10" height="10" hspace="1"/>
                             <%                      
             }
             %></td>
@@ -147,9 +148,9 @@
                               <td colspan="8">
                                <table class="ls-overview" width="100%" border="0" cellspacing="0" cellpadding="0">
                                <tr>
-                                 <td><img src="<%=LS.General.PathPrefix()%>images/winsm.gif" width="11" height="10" /></td>
+                                 <td><img src="<%=GARTATRO.General.PathPrefix()%>images/winsm.gif" width="11" height="10" /></td>
                               <td><% if (dscomputer["OS"].ToString() != "") { %>
-                                <a href="<%=LS.General.PathPrefix()%>Report/report.aspx?det=web50getOSbyDescription&amp;@OS=<%=HttpUtility.UrlEncode(dscomputer["OS"].ToString())%>&amp;title=Operating system : <%=HttpUtility.UrlEncode(dscomputer["OS"].ToString())%>"><%: dscomputer["OS"] %></a> (<%= dscomputer["subtotal"] %>)
+                                <a href="<%=GARTATRO.General.PathPrefix()%>Report/report.aspx?det=web50getOSbyDescription&amp;@OS=<%=HttpUtility.UrlEncode(dscomputer["OS"].ToString())%>&amp;title=Operating system : <%=HttpUtility.UrlEncode(dscomputer["OS"].ToString())%>"><%: dscomputer["OS"] %></a> (<%= dscomputer["subtotal"] %>)
                                 <% } else { %>
                                 <span class="lgr">No installed OS found</span>
                                 <% } %></td>

@@ -21,7 +21,7 @@ public class licensecalcos : GARTATRO.NoViewStatePage, System.Web.SessionState.I
 	
 	protected void Page_Load(object sender, EventArgs e)
 	{
-		GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.softwaretab);
+		GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewLicenseCompliance);
 		dscomputers = GARTATRO.DB.ExecuteObject("web50OSlicenses", true, new System.Data.IDbDataParameter[0]);
 		this.Page.Header.Title = "Operating system license compliance | Software";
 	}
