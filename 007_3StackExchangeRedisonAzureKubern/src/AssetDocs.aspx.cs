@@ -14,21 +14,14 @@ namespace ASP
 {
     public class assetdocs : System.Web.UI.Page, IReadOnlySessionState
     {
-        private static object stringResource;
-
         public assetdocs()
         {
             AppRelativeVirtualPath = "~/AssetDocs.aspx";
-            if (stringResource == null)
-            {
-                stringResource = ReadStringResource();
-            }
         }
 
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();
-            SetStringResourcePointer(stringResource, 0);
             MasterPageFile = "~/asset.master";
             ResponseEncoding = "utf-8";
             EnableViewState = false;
@@ -45,7 +38,7 @@ namespace ASP
         private void RenderDocsContent(HtmlTextWriter writer, Control container)
         {
             writer.Write("\r\n");
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewAssets);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
             DataTable docs = GARTATRO.DB.ExecuteDataset("select * from tblAssetDocs where assetid=@assetid order by docname asc", true,
                 new IDbDataParameter[] { GARTATRO.DB.NewDBParameter("@assetid", Request["AssetID"]) });
             int assetId = int.Parse(Request["AssetID"]);
@@ -57,11 +50,11 @@ namespace ASP
             {
                 writer.Write("\r\n            CustomAlert(\"The requested file was not found on the server.\",\"Error\", \"error\");\r\n\r\n            ");
             }
-            WriteUTF8ResourceString(writer, 0, 481, true);
+            writer.Write("\r\n        });\r\n        var assetId = ");
             writer.Write(HttpUtility.HtmlEncode(assetId));
-            WriteUTF8ResourceString(writer, 481, 6572, true);
+            writer.Write(";\r\n        // the upload form (AssetActions.aspx?action=addDoc) opens in the frame and calls closeIframe when saved; delete asks first; the list then reloads\r\n        $(document).on('click', '#addDoc', function (e) {\r\n            e.preventDefault();\r\n            $('#frfileupload iframe').attr('src', this.href);\r\n        });\r\n        function closeIframe(values) { location.reload(); }\r\n        $(document).on('click', '.deldoc', function (e) {\r\n            e.preventDefault();\r\n            if (confirm('Delete this document?')) $.post(this.href, function () { location.reload(); });\r\n        });\r\n    </script>\r\n");
 
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAssets))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AddDocs))
             {
                 writer.Write("\r\n    <div style=\"margin:6px;\">\r\n        <a id=\"addDoc\" class=\"btn\" title=\"Add document\" href=\"AssetActions.aspx?action=addDoc&assetId=");
                 writer.Write(HttpUtility.HtmlEncode(assetId));
@@ -70,9 +63,9 @@ namespace ASP
                 writer.Write("images/page.png\" width=\"16\" height=\"16\" align=\"absbottom\" /> Add document</a>\r\n    </div>\r\n    <div id=\"frfileupload\"><iframe name=\"frmact\" src=\"#\" frameborder=\"0\" scrolling=\"no\" ></iframe></div>\r\n");
             }
 
-            WriteUTF8ResourceString(writer, 7053, 347, true);
+            writer.Write("\r\n<table id=\"assetdocs\" width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n  <tr>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">&nbsp;</td>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">Date</td>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">Document</td>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">Added by</td>\r\n");
 
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAssets))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AddDocs))
             {
                 writer.Write("\r\n    <td valign=\"middle\" class=\"tblcell\" style=\"white-space: nowrap\">&nbsp;</td>\r\n");
             }
@@ -100,7 +93,7 @@ namespace ASP
                 writer.Write("</a></td>\r\n    <td class=\"lef\" style=\"white-space: nowrap\">");
                 writer.Write(HttpUtility.HtmlEncode(row["AddedBy"]));
                 writer.Write("</td>\r\n  ");
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAssets))
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AddDocs))
                 {
                     writer.Write("  <td class=\"lef\" style=\"white-space: nowrap\"><a class=\"deldoc\" href=\"AssetActions.aspx?action=delDoc&assetId=");
                     writer.Write(HttpUtility.HtmlEncode(assetId));

@@ -7,8 +7,8 @@ public partial class AssetDeployments_CodeBehind : NoViewStatePage
     public DataTable Deployments;
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Asset_View);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 
-        CF.AssetDeployments.Load(ref Deployments);
+        GARTATRO.CF.AssetDeployments.Load(ref Deployments);
     }
 }

@@ -1007,7 +1007,9 @@ CREATE TABLE tblAssetDocs (
     addedby nvarchar(250),
     assetid int,
     docguid nvarchar(150),
-    docname nvarchar(250)
+    docname nvarchar(250),
+    -- assetdocs: the document's date (AssetDocs.aspx)
+    added datetime DEFAULT (datetime('now','localtime'))
 );
 CREATE TABLE tblAssetGroupLink (
     assetgrouplinkid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1963,7 +1965,15 @@ CREATE TABLE tsysPackageExecution (
 CREATE TABLE tsysPackageLogs (
     AssetID int,
     packageid int,
-    servername nvarchar(250)
+    servername nvarchar(250),
+    -- assetdocs: the run's outcome (AssetDeployments.aspx)
+    added datetime DEFAULT (datetime('now','localtime')),
+    success bit DEFAULT 0,
+    executor nvarchar(250),
+    errormessage nvarchar(4000),
+    laststep nvarchar(250),
+    errorcode nvarchar(250),
+    [version] nvarchar(250)
 );
 CREATE TABLE tsysPackages (
     packageid INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -8,7 +8,7 @@ namespace ASP
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class assetdeployments_aspx : global::AssetDeployments_CodeBehind, System.Web.IHttpHandler {
+    public class assetdeployments_aspx : global::AssetDeployments_CodeBehind, System.Web.IHttpHandler, IRequiresSessionState {
         
         static System.Reflection.MethodInfo __PageInspector_BeginRenderTracingMethod = __PageInspector_LoadHelper("BeginRenderTracing");
         
@@ -16,15 +16,12 @@ namespace ASP
         
         private static bool @__initialized;
         
-        private static object @__stringResource;
-        
         private static object @__fileDependencies;
         
         [System.Diagnostics.DebuggerNonUserCode()]
         public assetdeployments_aspx() {
             base.AppRelativeVirtualPath = "~/AssetDeployments.aspx";
             if ((global::ASP.assetdeployments_aspx.@__initialized == false)) {
-                global::ASP.assetdeployments_aspx.@__stringResource = base.ReadStringResource();
                 global::ASP.assetdeployments_aspx.@__fileDependencies = base.GetWrappedFileDependencies(new string[] {
                             "~/AssetDeployments.aspx",
                             "~/AssetDeployments.aspx.cs",
@@ -46,7 +43,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(new object[] {
                         @__w, 
                         "/AssetDeployments.aspx", 381, 1155, true});
-            base.WriteUTF8ResourceString(@__w, 0, 1155, true);
+            @__w.Write("\r\n    <div>\r\n        <table id=\"assetdeployments\" width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n            <tr>\r\n                <td class=\"tblcell\" style=\"white-space: nowrap\">&nbsp;</td>\r\n                <td class=\"tblcell\" style=\"white-space: nowrap\">Date</td>\r\n                <td class=\"tblcell\" style=\"white-space: nowrap\">Package</td>\r\n                <td class=\"tblcell\" style=\"white-space: nowrap\">Executed by</td>\r\n                <td class=\"tblcell\">Error message</td>\r\n                <td class=\"tblcell\" style=\"white-space: nowrap\">Last step</td>\r\n                <td class=\"tblcell\" style=\"white-space: nowrap\">Error code</td>\r\n                <td class=\"tblcell\" style=\"white-space: nowrap\">Scanning server</td>\r\n                <td class=\"tblcell\" style=\"white-space: nowrap\">Version</td>\r\n                <td class=\"tblcell\" width=\"100%\">&nbsp;</td>\r\n            </tr>\r\n            ");
             __PageInspector_EndRenderTracing(new object[] {
                         @__w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -256,7 +253,6 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            base.SetStringResourcePointer(global::ASP.assetdeployments_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             base.AddWrappedFileDependencies(global::ASP.assetdeployments_aspx.@__fileDependencies);
             base.Request.ValidateInput();
