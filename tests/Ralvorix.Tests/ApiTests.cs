@@ -15,30 +15,15 @@ namespace Ralvorix.Tests
         readonly Site site;
         public ApiTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
         [Fact]
         public void AdminAddsAnApiKeyAndTheFreeVersionsApiRefusesIt()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             // the add dialog, with a new key filled in, posted back as the dialog posts it
             const string add = Actions + "?action=addapikey";
-            string form = Html(browser, add);
+            string form = site.Html(browser, add);
             Assert.Contains("name=\"description\"", form);
             string key = Regex.Match(form, "name=\"apikey\"[^>]*value=\"([0-9a-f-]{36})\"").Groups[1].Value;
             Assert.NotEqual("", key);
@@ -48,7 +33,7 @@ namespace Ralvorix.Tests
             Assert.Contains("[\"Monitoring tool\",\"" + key + "\",\"" + id + "\"]", answer);
             Assert.Equal("Monitoring tool", site.Scalar("SELECT description FROM tsysApiKeys WHERE keyid = " + id));
 
-            string html = Html(browser, "/configuration/Api/HelpdeskApi.aspx");
+            string html = site.Html(browser, "/configuration/Api/HelpdeskApi.aspx");
             Assert.Contains("<div class=\"configbartop\">API keys</div>", html);
             Assert.Contains("<td class=\"lock\">Monitoring tool</td>", html);
             Assert.Contains("<td class=\"lock\" axis=\"key\">" + key + "</td>", html);

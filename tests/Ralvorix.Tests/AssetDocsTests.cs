@@ -13,15 +13,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public AssetDocsTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewComputer(string name)
         {
@@ -34,7 +25,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void TheAssetsDocumentsShowAndOneIsDeleted()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-DOCS"), other = NewComputer("PC-OTHERDOCS");
             site.Execute("INSERT INTO tblAssetDocs (assetid, docguid, docname, addedby, added) VALUES (" + pc + ", 'g-invoice', 'Invoice <2026>.pdf', 'Built-in admin', '2026-11-02 10:00:00')");
             site.Execute("INSERT INTO tblAssetDocs (assetid, docguid, docname, addedby) VALUES (" + pc + ", 'g-manual', 'Manual.pdf', 'Built-in admin')");
@@ -61,7 +52,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void TheAssetsDeploymentLogsShowFailedOnesInRed()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-DEPLOYED");
             site.Execute("INSERT INTO tsysPackages (packagename, enabled) VALUES ('Install 7-Zip', 1)");
             long package = System.Convert.ToInt64(site.Scalar("SELECT MAX(packageid) FROM tsysPackages"));

@@ -13,15 +13,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public AssetGroupsTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewComputer(string name)
         {
@@ -46,7 +37,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AssetsAddedToAStaticGroupShowInItsPageAndJson()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-GROUPED"), other = NewComputer("PC-UNGROUPED"), group = NewGroup("Lab machines");
 
             // not a number: skipped, the other id lands
@@ -77,7 +68,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AnUnknownSaveActionIsRefused()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-NOTADDED"), group = NewGroup("Refused group");
             var answer = Post(browser, "addasset&to=" + group, new Dictionary<string, string> { ["addingassets"] = pc.ToString() });
             Assert.Equal(HttpStatusCode.InternalServerError, answer.StatusCode);

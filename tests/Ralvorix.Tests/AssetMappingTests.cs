@@ -16,55 +16,32 @@ namespace Ralvorix.Tests
         readonly Site site;
         public AssetMappingTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
-        // the checksum the page's script sends beside the dialog's fields (General.ValidChecksum checks it)
-        static string Checksum(string value)
-        {
-            string digits = "";
-            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
-            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         [Fact]
         public void AdminAddsAnAssetTypeAndThePageListsIt()
         {
-            var browser = Admin();
-            string html = Html(browser, Page);
+            var browser = site.Admin();
+            string html = site.Html(browser, Page);
             Assert.Contains("<div class=\"configbartop\">Asset Types", html);
             Assert.Contains("<td axis=\"AssetTypename\" class=\"lock\">Apple Mac</td>", html);
 
             // the add dialog, posted back as the page's script posts it
-            string form = Html(browser, Actions + "addassettype");
+            string form = site.Html(browser, Actions + "addassettype");
             Assert.Contains("name=\"name\"", form);
             Assert.Contains("value=\"network16.png\"", form);
             string answer = site.PostBack(browser, Actions + "addassettype", form, new Dictionary<string, string>
             {
                 ["name"] = "Lab printer", ["icon10"] = "printer10.png", ["icon16"] = "printer16.png", ["icon48"] = "printer48.png",
-                ["chksm"] = Checksum("Lab printerprinter10.pngprinter16.pngprinter48.png"),
+                ["chksm"] = Site.Checksum("Lab printerprinter10.pngprinter16.pngprinter48.png"),
             }).Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", answer);
             long type = System.Convert.ToInt64(site.Scalar("SELECT AssetType FROM tsysAssetTypes WHERE AssetTypename = 'Lab printer' AND AssetTypeIcon16 = 'printer16.png'"));
             Assert.True(type >= 900);
             Assert.Contains("\"Lab printer\",\"" + type + "\",\"printer10.png\"", answer);
 
-            html = Html(browser, Page);
+            html = site.Html(browser, Page);
             Assert.Contains("<td class=\"dummy lock\" axis=\"AssetType\">" + type + "</td>", html);
             Assert.Contains("<td axis=\"AssetTypename\" >Lab printer</td>", html);
         }
@@ -72,17 +49,17 @@ namespace Ralvorix.Tests
         [Fact]
         public void ASystemTypeOrATypeInUseIsNotRemoved()
         {
-            var browser = Admin();
-            Assert.Contains("\"Emsg\":\"Assettypes below 900 are reserved for the system and can't be deleted\"", Html(browser, Actions + "removeassettype&AssetType=13"));
+            var browser = site.Admin();
+            Assert.Contains("\"Emsg\":\"Assettypes below 900 are reserved for the system and can't be deleted\"", site.Html(browser, Actions + "removeassettype&AssetType=13"));
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysAssetTypes WHERE AssetType = 13"));
 
             site.Execute("INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10, AssetTypeIcon16, AssetTypeIcon48) VALUES (990, 'Lab scale', 's10.png', 's16.png', 's48.png')");
             site.Execute("INSERT INTO tblAssets (AssetName, Assettype) VALUES ('LAB-SCALE1', 990)");
-            Assert.Contains("\"Emsg\":\"There are still 1 Assets using this asset type.", Html(browser, Actions + "removeassettype&AssetType=990&assetTypename=Lab%20scale"));
+            Assert.Contains("\"Emsg\":\"There are still 1 Assets using this asset type.", site.Html(browser, Actions + "removeassettype&AssetType=990&assetTypename=Lab%20scale"));
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysAssetTypes WHERE AssetType = 990"));
 
             site.Execute("DELETE FROM tblAssets WHERE AssetName = 'LAB-SCALE1'");
-            Assert.Contains("\"Error\":false", Html(browser, Actions + "removeassettype&AssetType=990&assetTypename=Lab%20scale"));
+            Assert.Contains("\"Error\":false", site.Html(browser, Actions + "removeassettype&AssetType=990&assetTypename=Lab%20scale"));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysAssetTypes WHERE AssetType = 990"));
         }
     }

@@ -14,15 +14,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public AssetSubPagesTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewComputer(string name)
         {
@@ -48,7 +39,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesAWindowsAssetAndItsSoftware()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-SOFTCOMP"), other = NewComputer("PC-OTHERSOFT");
             Software(pc, "7-Zip 24.08", "Igor Pavlov", 1, "24.08", 1);
             Software(pc, "Notepad++", "Don Ho", 2, "8.7", 0);
@@ -76,7 +67,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void ACommentAddedThroughTheActionsShowsAndATooLongOneIsRefused()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-COMMENTS");
 
             var answer = AddComment(browser, pc, "Replaced <the> disk");

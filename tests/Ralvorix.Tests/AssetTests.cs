@@ -13,15 +13,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public AssetTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewPrinter(string name)
         {
@@ -40,7 +31,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesTheAssetAndChangesItsState()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long id = NewPrinter("PRN-ASSETPAGE");
 
             var page = site.Get(browser, "/asset.aspx?AssetID=" + id);
@@ -64,7 +55,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AFieldThatIsNoColumnNameIsRefused()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long id = NewPrinter("PRN-BADFIELD");
 
             var answer = EditField(browser, id, "Model=Model; DELETE FROM tblAssets --", "x");

@@ -13,15 +13,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public CacheTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         string Page(HttpClient browser, string path)
         {
@@ -35,7 +26,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void CachePagesListTheCachedItemsOfAFreshInstall()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             string states = Page(browser, "/Cache/State.aspx");
             foreach (string name in new[] { "Closed", "Open", "In progress", "Awaiting user" })
                 Assert.Contains("</br>Name : " + name + "</br>", states);
@@ -56,7 +47,7 @@ namespace Ralvorix.Tests
         {
             site.Execute("INSERT INTO htblnews (type, description, text, enabled, sort) VALUES (2, 'Server move', '<p>text</p>', 1, 1)");
             long id = (long)site.Scalar("SELECT MAX(newsid) FROM htblnews");
-            var browser = Admin();
+            var browser = site.Admin();
 
             // in the database only: the cache, filled at the start, does not hold it
             Assert.EndsWith("Item not found", Page(browser, "/Cache/News.aspx?id=" + id).TrimEnd());

@@ -14,15 +14,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public ConfigMainPageTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long AddNews(string description)
         {
@@ -37,7 +28,7 @@ namespace Ralvorix.Tests
         public void AdminRenamesNewsAndThePageShowsIt()
         {
             long id = AddNews("Backup tonight");
-            var browser = Admin();
+            var browser = site.Admin();
 
             var page = site.Get(browser, "/configuration/MainPage/Default.aspx");
             string html = page.Content.ReadAsStringAsync().Result;
@@ -62,7 +53,7 @@ namespace Ralvorix.Tests
             long id = AddNews("Printer moved");
 
             // not an id: the action answers its error and changes nothing
-            string answer = Post(Admin(), "tblnews", new Dictionary<string, string> { ["newsid"] = "x" + id, ["value"] = "Changed", ["originalvalue"] = "Printer moved" });
+            string answer = Post(site.Admin(), "tblnews", new Dictionary<string, string> { ["newsid"] = "x" + id, ["value"] = "Changed", ["originalvalue"] = "Printer moved" });
             Assert.Contains("\"Error\":true", answer);
             Assert.Contains("\"Emsg\":\"Input string was not in a correct format.\"", answer);
             Assert.Contains("[\"Printer moved\"]", answer); // the script puts the original value back

@@ -16,28 +16,13 @@ namespace Ralvorix.Tests
         readonly Site site;
         public CredentialsTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
         /// <summary>The add dialog's form, posted back as its script posts it.</summary>
         string AddCredential(HttpClient browser, Dictionary<string, string> fields)
         {
             const string add = Folder + "credentialsactions.aspx?action=addcred";
-            string form = Html(browser, add);
+            string form = site.Html(browser, add);
             Assert.Contains("<select id=\"type\" name=\"type\" >", form);
             return site.PostBack(browser, add, form, fields).Content.ReadAsStringAsync().Result;
         }
@@ -45,8 +30,8 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminAddsACredentialAndMapsIt()
         {
-            var browser = Admin();
-            string html = Html(browser, Folder + "Default.aspx");
+            var browser = site.Admin();
+            string html = site.Html(browser, Folder + "Default.aspx");
             foreach (string global in new[] { "Global Windows", "Global SNMP", "Global SSH", "Global VMware" })
                 Assert.Contains("<td width=\"120\" class=\"lock\">" + global + "</td>", html);
             Assert.Contains("<p style=\"display: none;\" id=\"countcredentials\">" + site.Scalar("SELECT COUNT(*) FROM tsysCredentials") + "</p>", html);
@@ -60,7 +45,7 @@ namespace Ralvorix.Tests
             Assert.DoesNotContain("S3cret", stored); // encrypted (CredentialEncryption), with the key's hash beside it
             Assert.NotEqual(DBNull.Value, site.Scalar("SELECT keyhash FROM tsysCredentials WHERE credid = " + id));
 
-            html = Html(browser, Folder + "Default.aspx");
+            html = site.Html(browser, Folder + "Default.aspx");
             Assert.Contains("<tr id=\"" + id + "\">", html);
             string row = html.Substring(html.IndexOf("<tr id=\"" + id + "\">"));
             row = row.Substring(0, row.IndexOf("</tr>"));
@@ -70,17 +55,17 @@ namespace Ralvorix.Tests
 
             // the mapping dialog lists it; mapping it to an IP address, as the dialog posts
             const string select = Folder + "SelectCredential.aspx?action=select&type=mapping&new=1";
-            string dialog = Html(browser, select);
+            string dialog = site.Html(browser, select);
             Assert.Contains("<li id=\"" + id + "\" class=\"SSH\"", dialog);
             answer = site.PostBack(browser, select, dialog, new Dictionary<string, string> { ["selected"] = "[\"" + id + "\"]", ["mtype"] = "ip", ["newID"] = "10.0.0.5" })
                 .Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal("500", site.Scalar("SELECT priority FROM tsysUniqueIPCredentials WHERE ipaddress = '10.0.0.5' AND credid = " + id).ToString());
 
-            string mappings = Html(browser, Folder + "CredentialsMappings.aspx");
+            string mappings = site.Html(browser, Folder + "CredentialsMappings.aspx");
             Assert.Contains("<td valign=\"top\" class=\"lock\" axis=\"type\">IP Address</td>\r\n                <td valign=\"top\" class=\"lock\" axis=\"DomainName\">10.0.0.5</td>", mappings);
             Assert.Contains("class=\"liText credname" + id + "\">Linux servers</div>", mappings);
-            row = Html(browser, Folder + "Default.aspx");
+            row = site.Html(browser, Folder + "Default.aspx");
             row = row.Substring(row.IndexOf("<tr id=\"" + id + "\">"));
             Assert.DoesNotContain("Not mapped", row.Substring(0, row.IndexOf("</tr>")));
         }
@@ -88,7 +73,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void ShortSnmpV3PasswordIsRefused()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             string answer = AddCredential(browser, new Dictionary<string, string>
             {
                 ["type"] = "5", ["name"] = "Core switches", ["login"] = "snmpuser", ["password"] = "short",

@@ -17,36 +17,13 @@ namespace Ralvorix.Tests
         readonly Site site;
         public CustomScanningTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
-        // the checksum the page's script sends beside the dialog's fields (General.ValidChecksum checks it)
-        static string Checksum(string value)
-        {
-            string digits = "";
-            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
-            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         /// <summary>The add dialog of a registry key, posted back as its form holds it.</summary>
         string AddRegistryKey(HttpClient browser, string rootkey, string regpath, string regvalue, string chksm)
         {
-            string form = Html(browser, Actions + "frmaddTsysregistry");
+            string form = site.Html(browser, Actions + "frmaddTsysregistry");
             Assert.Contains("<select name=\"Rrootkey\" id=\"Rrootkey\"", form);
             Assert.Contains("name=\"txtRegpath\"", form);
             return site.PostBack(browser, Actions + "frmaddTsysregistry", form, new Dictionary<string, string>
@@ -58,27 +35,27 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminAddsAFileScanAndThePageListsTheScans()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("INSERT INTO tsysFiles (searchfile, enabled) VALUES ('%windir%\\system32\\lab.dll', 1)");
             site.Execute("INSERT INTO tsysRegistry (rootkey, regpath, regvalue, enabled) VALUES ('HKEY_CURRENT_USER', 'Software\\Lab', 'Edition', 0)");
-            string html = Html(browser, Page);
+            string html = site.Html(browser, Page);
             Assert.Contains("<td class=\"required\"  axis=\"Searchfile\">%windir%\\system32\\lab.dll</td>", html);
             Assert.Contains("<option value=\"HKEY_CURRENT_USER\"  selected='selected' >HKEY_CURRENT_USER</option>", html);
             Assert.Contains("<td class=\"required\"  axis=\"RegPath\">Software\\Lab</td>", html);
 
             string file = "%programfiles%\\Lab\\lab.exe";
-            string form = Html(browser, Actions + "frmaddTsysfiles");
+            string form = site.Html(browser, Actions + "frmaddTsysfiles");
             Assert.Contains("<input type=\"text\" name=\"txtfilename\" id=\"txtfilename\"", form);
             string answer = site.PostBack(browser, Actions + "frmaddTsysfiles", form, new Dictionary<string, string>
             {
-                ["txtfilename"] = file, ["fEnabled"] = "on", ["chksm"] = Checksum(file),
+                ["txtfilename"] = file, ["fEnabled"] = "on", ["chksm"] = Site.Checksum(file),
             }).Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", answer);
             object id = site.Scalar("SELECT versionid FROM tsysFiles WHERE searchfile = '" + file + "' AND enabled = 1");
             Assert.NotNull(id);
             Assert.Contains("\"" + id + "\"]]", answer);
 
-            html = Html(browser, Page);
+            html = site.Html(browser, Page);
             Assert.Contains("axis=\"Searchfile\">" + file + "</td>", html);
             Assert.Contains("<td class=\"dummy\" axis=\"VersionID\">" + id + "</td>", html);
         }
@@ -86,15 +63,15 @@ namespace Ralvorix.Tests
         [Fact]
         public void ARegistryScanWithoutPathOrWithAForgedChecksumIsRefused()
         {
-            var browser = Admin();
-            string answer = AddRegistryKey(browser, "HKEY_LOCAL_MACHINE", "", "Refused", Checksum("Refused"));
+            var browser = site.Admin();
+            string answer = AddRegistryKey(browser, "HKEY_LOCAL_MACHINE", "", "Refused", Site.Checksum("Refused"));
             Assert.Contains("\"Error\":true", answer);
             Assert.Contains("\"Emsg\":\"Invalid path selected.\"", answer);
-            answer = AddRegistryKey(browser, "HKEY_LOCAL_MACHINE", "SOFTWARE\\Forged", "Refused", Checksum("Other"));
+            answer = AddRegistryKey(browser, "HKEY_LOCAL_MACHINE", "SOFTWARE\\Forged", "Refused", Site.Checksum("Other"));
             Assert.Contains("\"AddedRows\":[]", answer);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysRegistry WHERE regvalue = 'Refused'"));
 
-            answer = AddRegistryKey(browser, "HKEY_LOCAL_MACHINE", "SOFTWARE\\Lab", "Build", Checksum("SOFTWARE\\LabBuild"));
+            answer = AddRegistryKey(browser, "HKEY_LOCAL_MACHINE", "SOFTWARE\\Lab", "Build", Site.Checksum("SOFTWARE\\LabBuild"));
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal("HKEY_LOCAL_MACHINE|1", site.Scalar("SELECT rootkey || '|' || enabled FROM tsysRegistry WHERE regpath = 'SOFTWARE\\Lab' AND regvalue = 'Build'"));
         }

@@ -17,24 +17,8 @@ namespace Ralvorix.Tests
         readonly Site site;
         public DashConfigTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         /// <summary>The checksum the page's script sends beside the new page's name and image (General.ValidChecksum checks it).</summary>
-        static string Checksum(string value)
-        {
-            var digits = new StringBuilder();
-            foreach (char c in value) digits.Append(((int)c).ToString(CultureInfo.InvariantCulture));
-            string sum = (double.Parse(digits.ToString(), CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         string AddPage(HttpClient browser, string name, string image, string chksm)
         {
@@ -47,7 +31,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminAddsAPageAndThePageListsIt()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             var page = site.Get(browser, Page);
             string html = page.Content.ReadAsStringAsync().Result;
             Assert.Equal(HttpStatusCode.OK, page.StatusCode);
@@ -55,7 +39,7 @@ namespace Ralvorix.Tests
             Assert.Contains("axis=\"PageID\">3</td>\r\n        <td valign=\"top\" class=\"lock disabled \" axis=\"Pagename\"  >Hardware</td>", html);
             Assert.Contains("id=\"refreshreports\" name=\"refreshreports\" style=\"width:40px;\" value=\"60\"", html);
 
-            string answer = AddPage(browser, "Printers", "printer.png", Checksum("Printersprinter.png"));
+            string answer = AddPage(browser, "Printers", "printer.png", Site.Checksum("Printersprinter.png"));
             Assert.Contains("\"Error\":false", answer);
             long id = (long)site.Scalar("SELECT pageid FROM tsyspages WHERE pagename = 'Printers'");
             Assert.True(id > 7);
@@ -70,19 +54,19 @@ namespace Ralvorix.Tests
         [Fact]
         public void BuiltInPagesAreNotDeletedAndAForgedPageIsNotAdded()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             var refused = site.Get(browser, Actions + "?action=deltsyspages&PageID=2&pagename=Software");
             Assert.Equal(HttpStatusCode.InternalServerError, refused.StatusCode);
             Assert.Contains("You are not allowed to delete this page!", refused.Content.ReadAsStringAsync().Result);
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsyspages WHERE pageid = 2"));
 
             // a checksum that is not the name's and image's: nothing added
-            string answer = AddPage(browser, "Forged", "dashboardsm.gif", Checksum("Other"));
+            string answer = AddPage(browser, "Forged", "dashboardsm.gif", Site.Checksum("Other"));
             Assert.Contains("\"AddedRows\":[]", answer);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsyspages WHERE pagename = 'Forged'"));
 
             // a page of its own is deleted
-            AddPage(browser, "Spare", "dashboardsm.gif", Checksum("Sparedashboardsm.gif"));
+            AddPage(browser, "Spare", "dashboardsm.gif", Site.Checksum("Sparedashboardsm.gif"));
             long id = (long)site.Scalar("SELECT pageid FROM tsyspages WHERE pagename = 'Spare'");
             Assert.Equal(HttpStatusCode.OK, site.Get(browser, Actions + "?action=deltsyspages&PageID=" + id + "&pagename=Spare").StatusCode);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsyspages WHERE pageid = " + id));

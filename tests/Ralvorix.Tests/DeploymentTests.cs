@@ -15,28 +15,13 @@ namespace Ralvorix.Tests
         readonly Site site;
         public DeploymentTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
         /// <summary>The new package dialog's form, posted back as the dialog posts it.</summary>
         string AddPackage(HttpClient browser, Dictionary<string, string> fields)
         {
             const string add = Actions + "?action=addPackage";
-            string form = Html(browser, add);
+            string form = site.Html(browser, add);
             Assert.Contains("name=\"packageName\"", form);
             return site.PostBack(browser, add, form, fields).Content.ReadAsStringAsync().Result;
         }
@@ -52,10 +37,10 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminAddsAPackageRenamesItAndSeesItListed()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("INSERT INTO tsysPackages (PackageName, Description, Timeout, RunMode, ShutdownOption, ShutdownTime, Createdby) VALUES ('Seven-Zip silent', 'from the database', 3600, -1, 0, 0, 'test')");
             long seeded = (long)site.Scalar("SELECT PackageID FROM tsysPackages WHERE PackageName = 'Seven-Zip silent'");
-            string html = Html(browser, "/deployment/");
+            string html = site.Html(browser, "/deployment/");
             Assert.Contains("id=\"installLink\">Installer Packages</a>", html);
             Assert.Contains("<table id=\"packageTbl\"", html);
             Assert.Contains("axis=\"packageName\" style=\"max-width: 200px; width: 200px\">Seven-Zip silent</td>", Row(html, seeded));
@@ -72,7 +57,7 @@ namespace Ralvorix.Tests
             Assert.Equal("Notepad++|Built-in admin", site.Scalar("SELECT PackageName || '|' || Changedby FROM tsysPackages WHERE PackageID = " + id));
             Assert.NotEqual(DBNull.Value, site.Scalar("SELECT Lastchanged FROM tsysPackages WHERE PackageID = " + id));
 
-            html = Html(browser, "/deployment/");
+            html = site.Html(browser, "/deployment/");
             string row = Row(html, id);
             Assert.Contains(">Notepad++</td>", row);
             Assert.Contains("images/package.png", row); // enabled
@@ -82,7 +67,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void APackageWithoutDurationIsRefused()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             long before = (long)site.Scalar("SELECT COUNT(*) FROM tsysPackages");
             string answer = AddPackage(browser, new Dictionary<string, string> { ["packageName"] = "No time", ["description"] = "", ["timeOutMins"] = "0", ["timeOutHours"] = "0", ["runMode"] = "-1" });
             Assert.Contains("\"Error\":true", answer);

@@ -12,15 +12,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public EventsTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewComputer(string name)
         {
@@ -47,7 +38,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesTheAssetsEventsNewestFirstAndOfOneSource()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-EVENTS"), other = NewComputer("PC-OTHEREVENTS");
             long power = Id("tblNtlogSource", "sourcename", "Microsoft-Windows-Kernel-Power"), scm = Id("tblNtlogSource", "sourcename", "Service Control Manager");
             Event(pc, power, 41, 1, null, "The system has rebooted without cleanly shutting down first.", "2026-12-01 08:30:00");
@@ -77,7 +68,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AnUnknownAssetIsNotFoundAndAPageBeyondTheLastHasNoData()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             var answer = site.Get(browser, "/events.aspx?AssetID=987654");
             Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
             Assert.EndsWith("/AssetNotFound.aspx", answer.Headers.Location.ToString());

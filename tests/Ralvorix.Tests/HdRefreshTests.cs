@@ -14,15 +14,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public HdRefreshTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         [Fact]
         public void RefreshCacheServesTheUsersCacheAndAsksForALogin()
@@ -31,7 +22,7 @@ namespace Ralvorix.Tests
             Assert.Equal(HttpStatusCode.Found, anonymous.StatusCode);
             Assert.EndsWith("/login.aspx", anonymous.Headers.Location.ToString());
 
-            var browser = LoggedIn();
+            var browser = site.Admin();
             string json = "";
             // the scanning servers' list is set by the helpdesk's background loop from tsysASServers (localhost never polled: offline)
             for (int i = 0; i < 30 && !json.Contains("\"ScanServers\":[[\"localhost\",\"0\""); i++)
@@ -49,7 +40,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void HelpdeskFirstRunSavesTheMailAccountAndEndsTheFirstRun()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             var page = site.Get(browser, "/helpdesk/HDFirstrun.aspx?ret=/helpdesk/Tickets.aspx");
             Assert.Equal(HttpStatusCode.OK, page.StatusCode);
             string html = page.Content.ReadAsStringAsync().Result;

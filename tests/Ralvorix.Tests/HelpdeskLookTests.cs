@@ -15,15 +15,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public HelpdeskLookTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         // one setting, as the page's script posts it
         string Save(HttpClient browser, string id, string value, string description = "") =>
@@ -34,7 +25,7 @@ namespace Ralvorix.Tests
         public void AdminChangesTheLookAndThePagesShowIt()
         {
             site.Execute("UPDATE htbllook SET name = 'Helpdesk', tabcolor = '#dddddd', customheader = 0");
-            var browser = Admin();
+            var browser = site.Admin();
 
             var page = site.Get(browser, Page);
             string html = page.Content.ReadAsStringAsync().Result;
@@ -67,7 +58,7 @@ namespace Ralvorix.Tests
         public void ActionRefusesASettingThatIsNoColumnName()
         {
             site.Execute("UPDATE htbllook SET tabcolor = '#dddddd'");
-            string answer = Save(Admin(), "tabcolor='red',name", "#ff0000");
+            string answer = Save(site.Admin(), "tabcolor='red',name", "#ff0000");
             Assert.Contains("\"Error\":true", answer);
             Assert.Contains("\"Emsg\":\"Invalid setting.\"", answer);
             Assert.Equal("#dddddd", site.Scalar("SELECT tabcolor FROM htbllook"));

@@ -16,15 +16,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public HelpdeskSetupTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         string Show(HttpClient browser)
         {
@@ -52,7 +43,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSavesASettingAndTheBusinessHoursAndThePageShowsThem()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             string html = Show(browser);
             Assert.Contains("id=\"hdsetup\">General Settings</a>", html); // the configuration menu of Config.master
             Assert.Contains("name=\"businessmon\" value=\"08:00\"", html);
@@ -84,7 +75,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void BusinessHoursInAWrongFormatAreRefused()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             string answer = SetHours(browser, "25:00", "17:00", "1");
             Assert.Contains("\"Error\":true", answer);
             Assert.Contains("Please enter a correct time format.", answer);

@@ -15,15 +15,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public HelpdeskUsersTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         string Page(HttpClient browser, string path)
         {
@@ -46,7 +37,7 @@ namespace Ralvorix.Tests
         {
             string name = "Roe" + Guid.NewGuid().ToString("N").Substring(0, 8);
             long id = NewUser(name);
-            var browser = Admin();
+            var browser = site.Admin();
             Assert.Contains("<td axis=\"name\">" + name + "</td>", Page(browser, "/configuration/HelpdeskUsers/Default.aspx"));
 
             // the edit dialog, and its form posted back as the page posts it
@@ -74,7 +65,7 @@ namespace Ralvorix.Tests
         public void PromotingAUserToAgentIsRefusedByTheLicence()
         {
             long id = NewUser("Poe" + Guid.NewGuid().ToString("N").Substring(0, 8));
-            var browser = Admin();
+            var browser = site.Admin();
             try
             {
                 // no agent licence: the user becomes an inactive agent, and activating it is refused

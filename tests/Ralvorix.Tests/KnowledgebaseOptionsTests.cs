@@ -18,15 +18,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public KnowledgebaseOptionsTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         string Html(HttpClient browser)
         {
@@ -59,7 +50,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesRenamesAndDeletesCategories()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             long id = Category(browser, "Printers", 0);
             string html = Html(browser);
             Assert.Contains("<tr data-id=\"" + id + "\">", html);
@@ -78,7 +69,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void TakenNamesAndCategoriesWithArticlesAreRefused()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             long mail = Category(browser, "Mail", 1);
             long phones = Category(browser, "Phones", 1);
             site.Execute("INSERT INTO htblknowledgebase (name, message, categoryid, sortorder) VALUES ('Voicemail', '', " + phones + ", 1)");

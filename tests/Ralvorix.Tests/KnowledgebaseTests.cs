@@ -20,22 +20,7 @@ namespace Ralvorix.Tests
         readonly Site site;
         public KnowledgebaseTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
         /// <summary>The checksum the category dialog's script sends beside the title (General.ValidChecksum checks it).</summary>
         static string Checksum(string value)
@@ -49,7 +34,7 @@ namespace Ralvorix.Tests
 
         string AddCategory(HttpClient browser, string title)
         {
-            string form = Html(browser, CategoryActions);
+            string form = site.Html(browser, CategoryActions);
             Assert.Contains("<input name=\"title\" id=\"title\"", form);
             return site.PostBack(browser, CategoryActions, form, new Dictionary<string, string> { ["title"] = title, ["color"] = "#336699", ["chksm"] = Checksum(title) })
                 .Content.ReadAsStringAsync().Result;
@@ -59,7 +44,7 @@ namespace Ralvorix.Tests
         string AddArticle(HttpClient browser, string category, string title, string text)
         {
             string add = Actions + "?action=addknowledge&catid=" + category;
-            string form = Html(browser, add);
+            string form = site.Html(browser, add);
             Assert.Contains("<select id=\"category\" name=\"category\">", form);
             return site.PostBack(browser, add, form, new Dictionary<string, string> { ["category"] = category, ["title"] = title, ["text"] = text })
                 .Content.ReadAsStringAsync().Result;
@@ -68,11 +53,11 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminAddsAnArticleFindsItAndReadsIt()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             string answer = AddCategory(browser, "Network");
             Assert.Contains("\"Error\":false", answer);
             long catid = (long)site.Scalar("SELECT categoryid FROM htblknowledgebasecategories WHERE name = 'Network'");
-            string html = Html(browser, "/Knowledgebase/Default.aspx");
+            string html = site.Html(browser, "/Knowledgebase/Default.aspx");
             Assert.Contains("<a href=\"/Knowledgebase/Default.aspx?catid=" + catid + "\" class=\"catlink\">\n                                <span>Network</span> \n                                <span class=\"kbCategoryAmount\">(0)</span>", html.Replace("\r", ""));
 
             // the word searched for is new in each run: the search index (App_Data/kbs_index) outlives the database
@@ -83,27 +68,27 @@ namespace Ralvorix.Tests
             Assert.Contains("[\"Reset a VPN token\",\"" + kbid + "\"]", answer);
             Assert.Equal(catid, Convert.ToInt64(site.Scalar("SELECT categoryid FROM htblknowledgebase WHERE kbid = " + kbid)));
 
-            html = Html(browser, "/Knowledgebase/Default.aspx");
+            html = site.Html(browser, "/Knowledgebase/Default.aspx");
             Assert.Contains("<span class=\"kbCategoryAmount\">(1)</span>", html);
             Assert.Contains("<a href=\"/Knowledgebase/Default.aspx?kbid=" + kbid + "\" class=\"kblink\">Reset a VPN token</a>", html);
-            html = Html(browser, "/Knowledgebase/Default.aspx?catid=" + catid);
+            html = site.Html(browser, "/Knowledgebase/Default.aspx?catid=" + catid);
             Assert.Contains("<strong style=\"white-space: nowrap;\">Reset a VPN token</strong>", html);
 
             // the article: its page and its text
-            html = Html(browser, "/Knowledgebase/Default.aspx?kbid=" + kbid);
+            html = site.Html(browser, "/Knowledgebase/Default.aspx?kbid=" + kbid);
             Assert.Contains("id=\"kbheader\">Reset a VPN token</h1>", html);
             Assert.Contains("<p>Open the <b>" + word + "</b> portal and press renew.</p>", html);
-            Assert.Contains("<p>Open the <b>" + word + "</b> portal and press renew.</p>", Html(browser, "/Knowledgebase/KBArticle.aspx?kbid=" + kbid));
+            Assert.Contains("<p>Open the <b>" + word + "</b> portal and press renew.</p>", site.Html(browser, "/Knowledgebase/KBArticle.aspx?kbid=" + kbid));
 
             // the search: the page's search action keeps the words, the page lists what the index finds
             var set = browser.PostAsync(site.Url(Actions + "?action=setkbsearch"), new FormUrlEncodedContent(new Dictionary<string, string> { ["search"] = word })).Result;
             Assert.Equal(HttpStatusCode.OK, set.StatusCode);
-            html = Html(browser, "/Knowledgebase/Default.aspx?srch=" + word);
+            html = site.Html(browser, "/Knowledgebase/Default.aspx?srch=" + word);
             Assert.Contains("<a href=\"/Knowledgebase/Default.aspx?kbid=" + kbid + "\" class=\"kblink\">Reset a VPN token</a>", html);
             Assert.Contains("<span style=\"background:#E1DFE0;\">" + word + "</span>", html);
 
             browser.PostAsync(site.Url(Actions + "?action=setkbsearch"), new FormUrlEncodedContent(new Dictionary<string, string> { ["search"] = word + "x" })).Wait();
-            html = Html(browser, "/Knowledgebase/Default.aspx?srch=" + word + "x");
+            html = site.Html(browser, "/Knowledgebase/Default.aspx?srch=" + word + "x");
             Assert.Contains("<p>No articles matched your search.</p>", html);
             Assert.DoesNotContain("kbid=" + kbid + "\"", html);
 
@@ -116,7 +101,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void RefusedCategoriesAndArticlesStoreNothing()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             long categories = (long)site.Scalar("SELECT COUNT(*) FROM htblknowledgebasecategories");
             long articles = (long)site.Scalar("SELECT COUNT(*) FROM htblknowledgebase");
 

@@ -16,27 +16,12 @@ namespace Ralvorix.Tests
         readonly Site site;
         public LicensesTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
         /// <summary>A dialog of the actions, posted back as the dialog posts it.</summary>
         string Dialog(HttpClient browser, string query, string field, Dictionary<string, string> fields)
         {
-            string form = Html(browser, Actions + query);
+            string form = site.Html(browser, Actions + query);
             Assert.Contains("name=\"" + field + "\"", form);
             return site.PostBack(browser, Actions + query, form, fields).Content.ReadAsStringAsync().Result;
         }
@@ -46,13 +31,13 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminLicensesInstalledSoftwareAndSeesItsCompliance()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             // Licenced Office 7.0 on three active assets and one that is not active any more
             site.Execute("INSERT INTO tblAssetCustom (AssetID, State) VALUES (7101, 1), (7102, 1), (7103, 1), (7104, 2)");
             site.Execute("INSERT INTO tblSoftwareUni (softwarename, softwarepublisher) VALUES ('Licenced Office', 'Contoso')");
             site.Execute("INSERT INTO tblSoftware (assetid, softid, softwareversion) SELECT AssetID, (SELECT softid FROM tblSoftwareUni WHERE softwarename = 'Licenced Office'), '7.0' FROM tblAssetCustom WHERE AssetID BETWEEN 7101 AND 7104");
             site.Execute("INSERT INTO tblLicenses (softwareName, Priceperlicense, LicenseOwner) VALUES ('Seeded Suite', 40, 'Finance')");
-            Assert.Contains(">Seeded Suite</a>", Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
+            Assert.Contains(">Seeded Suite</a>", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
 
             // a new licence for the installed software, as the add dialog posts the software picked in its list
             string answer = Dialog(browser, "?action=addsoftware&id=-1&to=licenses", "selected", new Dictionary<string, string> { ["selected"] = "[[\"Licenced Office\",\"7.0\"]]" });
@@ -62,14 +47,14 @@ namespace Ralvorix.Tests
             Assert.Equal("500|11|7.0", site.Scalar("SELECT CAST(Priceperlicense AS INTEGER) || '|' || LicenseType || '|' || (SELECT softwareVersion FROM tblSublicenses WHERE LicenseidID = " + id + ") FROM tblLicenses WHERE LicenseidID = " + id));
 
             // two licences ordered, as the order dialog posts them (its order date as the dialog fills it in)
-            string form = Html(browser, Actions + "?action=addorder&id=" + id);
+            string form = site.Html(browser, Actions + "?action=addorder&id=" + id);
             string date = Regex.Match(form, "name=\"Orderdate\" value=\"([^\"]+)\"").Groups[1].Value;
             answer = site.PostBack(browser, Actions + "?action=addorder&id=" + id, form, new Dictionary<string, string> { ["Nrlicenses"] = "2", ["Priceperlicense"] = "120", ["Orderdate"] = date, ["Ordernumber"] = "PO-7", ["Licensekey"] = "" }).Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal("2|120|PO-7", site.Scalar("SELECT Nrlicenses || '|' || CAST(Priceperlicense AS INTEGER) || '|' || Ordernumber FROM tblSublicensesOrders WHERE LicenseidID = " + id));
 
             // the compliance page: 3 installed, 2 licensed, 1 missing at the licence's price
-            string calc = Html(browser, "/Software/licenses/licensecalc.aspx");
+            string calc = site.Html(browser, "/Software/licenses/licensecalc.aspx");
             int at = calc.IndexOf("<span class=\"rred\">Licenced Office</span>");
             Assert.True(at > 0, "no row of the licence");
             string row = calc.Substring(at, calc.IndexOf("</tr>", at) - at);
@@ -80,14 +65,14 @@ namespace Ralvorix.Tests
             // the seeded licence covers no software: nothing installed, nothing missing
             Assert.Contains("<strong>Seeded Suite</strong>", calc);
 
-            string list = Html(browser, "/Software/licenses/SoftwareLicenses.aspx");
+            string list = site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx");
             Assert.Contains(">Licenced Office</a>", list);
         }
 
         [Fact]
         public void AnOrderWithoutDateIsRefused()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("INSERT INTO tblLicenses (softwareName, Priceperlicense) VALUES ('Dateless', 10)");
             long id = (long)site.Scalar("SELECT LicenseidID FROM tblLicenses WHERE softwareName = 'Dateless'");
             string answer = Dialog(browser, "?action=addorder&id=" + id, "Nrlicenses", new Dictionary<string, string> { ["Nrlicenses"] = "5", ["Priceperlicense"] = "10", ["Orderdate"] = "" });

@@ -13,15 +13,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public LinuxMacTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewAsset(string name, int type)
         {
@@ -34,7 +25,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesALinuxAssetsSoftwareAndItsLastScans()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long linux = NewAsset("LNX-SOFT", 11), other = NewAsset("LNX-OTHER", 11);
             site.Execute("INSERT INTO tblSoftwareUni (softwarename, softwarepublisher, approved) VALUES ('openssh-server', 'Ubuntu Developers', 1)");
             long soft = System.Convert.ToInt64(site.Scalar("SELECT MAX(softid) FROM tblSoftwareUni"));

@@ -15,15 +15,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public NewTicketTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         /// <summary>Posts the form as its script does (multipart): the fields it serves, with the given values.</summary>
         string Send(HttpClient browser, string form, Dictionary<string, string> values)
@@ -45,7 +36,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void BuiltInAdminCreatesATicket()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             var page = site.Get(browser, "/helpdesk/NewTicket.aspx");
             string form = page.Content.ReadAsStringAsync().Result;
             Assert.Equal(HttpStatusCode.OK, page.StatusCode);
@@ -79,7 +70,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AnEmptySubjectIsRefused()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             string form = site.Get(browser, "/helpdesk/NewTicket.aspx").Content.ReadAsStringAsync().Result;
             long tickets = (long)site.Scalar("SELECT COUNT(*) FROM htblticket");
             string json = Send(browser, form, new Dictionary<string, string> { ["tsubject"] = "  ", ["ttype"] = "1", ["tdescription"] = "Something" });

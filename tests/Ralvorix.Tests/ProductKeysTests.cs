@@ -16,20 +16,11 @@ namespace Ralvorix.Tests
         readonly Site site;
         public ProductKeysTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         [Fact]
         public void AdminSeesTheProductKeysEnablesAllAndDeletesOne()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             site.Execute("DELETE FROM tsysSerials");
             site.Execute("INSERT INTO tsysSerials (product, regkey, [value], serialid, enabled, variations) VALUES " +
                 "('Office 2016', 'SOFTWARE\\Microsoft\\Office\\16.0\\Registration', 'DigitalProductId', 1, 1, 0), " +
@@ -66,7 +57,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesTheScanningQueueAndClearsIt()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             site.Execute("UPDATE tsysASServers SET servicestarted = '2024-01-01 08:00:00', servicelastpolled = '2024-01-01 09:00:00', computerscanned = 'PC-LAST', clearqueue = 0 WHERE servername = 'localhost'");
             site.Execute("DELETE FROM tsysCurrentScans");
             site.Execute("INSERT INTO tsysCurrentScans (scanid, scanserver, target, priority, scantype) VALUES " +

@@ -15,15 +15,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public QrExportTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewAsset(string name, string serial)
         {
@@ -50,7 +41,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void TheLabelOfAnAssetDecodesToItsPageOrItsSerial()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long id = NewAsset("PRN-QRCODE", "SN-QR-1");
 
             Assert.Contains("\"1\"", Choose(browser, "qrcodesingle", id, "1").Content.ReadAsStringAsync().Result);
@@ -73,7 +64,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AnAssetWithoutSerialGetsNoSerialLabel()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long id = NewAsset("PRN-NOSERIAL", "");
             Assert.Contains("No serial found.", Choose(browser, "qrcodesingle", id, "3").Content.ReadAsStringAsync().Result);
         }
@@ -81,7 +72,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void TheTrustedSitesFileNamesTheSitesHost()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             var file = site.Get(browser, "/ExportFile.aspx?type=trustedSite");
             Assert.Equal(HttpStatusCode.OK, file.StatusCode);
             Assert.Equal("TrustedSites.txt", file.Content.Headers.ContentDisposition.FileName);

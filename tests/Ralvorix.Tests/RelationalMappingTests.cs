@@ -18,29 +18,13 @@ namespace Ralvorix.Tests
         readonly Site site;
         public RelationalMappingTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         /// <summary>The checksum the add dialog sends beside the four fields (General.ValidChecksum checks it).</summary>
-        static string Checksum(string value)
-        {
-            var digits = new StringBuilder();
-            foreach (char c in value) digits.Append(((int)c).ToString(CultureInfo.InvariantCulture));
-            string sum = (double.Parse(digits.ToString(), CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         [Fact]
         public void AdminSeesTheRelationTypesAndAddsOne()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("DELETE FROM tsysAssetRelationTypes WHERE [name] = 'Powered by'");
             var page = site.Get(browser, Page);
             string html = page.Content.ReadAsStringAsync().Result;
@@ -55,7 +39,7 @@ namespace Ralvorix.Tests
             string answer = site.PostBack(browser, Actions + "?action=addrelationtype", form, new Dictionary<string, string>
             {
                 ["name"] = "Powered by", ["reversename"] = "Powers", ["icon10"] = "power10.png", ["icon16"] = "power16.png",
-                ["chksm"] = Checksum("Powered byPowerspower10.pngpower16.png"),
+                ["chksm"] = Site.Checksum("Powered byPowerspower10.pngpower16.png"),
             }).Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", answer);
             long id = (long)site.Scalar("SELECT relationtypeid FROM tsysAssetRelationTypes WHERE [name] = 'Powered by' AND reversename = 'Powers' AND standard = 0");
@@ -69,7 +53,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void ATypeStillInUseIsNotRemoved()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("INSERT INTO tsysAssetRelationTypes (relationtypeid, [name], reversename, standard) VALUES (250, 'Cooled by', 'Cools', 0)");
             site.Execute("INSERT INTO tblAssetRelations (parentassetid, childassetid, [type]) VALUES (1, 2, 250)");
             string answer = site.Get(browser, Actions + "?action=removerelationtype&RelationType=250&relationtypename=Cooled+by").Content.ReadAsStringAsync().Result;

@@ -13,15 +13,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public ReportDetTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewWindowsComputer(string name)
         {
@@ -45,7 +36,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesTheHardwareOfAWindowsAsset()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewWindowsComputer("PC-REPORTDET");
 
             var page = site.Get(browser, "/reportdet.aspx?AssetID=" + pc);

@@ -14,15 +14,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public ReportTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         void AddReport(string name, string title, string query)
         {
@@ -40,7 +31,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void ReportShowsTheRowsOfItsQuery()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, IPAddress, [Domain]) VALUES ('PC-LAB-07', 'PC-LAB-07', -1, '10.1.2.7', 'REPLAB')");
             long id = (long)site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'PC-LAB-07'");
             AddReport("web50repReplab", "Assets of domain REPLAB",
@@ -63,7 +54,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void ReportOverTheSettingsOrUnknownIsRefused()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             AddReport("web50repSettings", "Settings", "SELECT * FROM tsysconfig");
 
             Assert.Equal(HttpStatusCode.OK, site.Get(browser, "/Report/report.aspx?det=web50repSettings").StatusCode);

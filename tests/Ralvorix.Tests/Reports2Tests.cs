@@ -14,15 +14,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public Reports2Tests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         void AddReport(string name, string title, string query)
         {
@@ -40,7 +31,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void TotalReportCountsAReportsRowsAndRemovesIt()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, IPAddress, [Domain]) VALUES ('PC-TOT-1', 'PC-TOT-1', -1, '10.3.0.1', 'TOTLAB')");
             site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, IPAddress, [Domain]) VALUES ('PC-TOT-2', 'PC-TOT-2', -1, '10.3.0.2', 'TOTLAB')");
             AddReport("web50repTotlab", "Assets of domain TOTLAB",
@@ -58,7 +49,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void HelpdeskPrintPreviewPrintsATicketWithItsNotes()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
             site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('Toner empty', 1, 2, 1, " + userid + ", 1, 0)");
             long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
@@ -75,7 +66,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void LocationPrintPreviewPinsItsAssets()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, [Description]) VALUES ('Floor 2', 'Floor 2', -1, 'Second floor')");
             long floor = (long)site.Scalar("SELECT MAX(AssetID) FROM tblAssets");
             site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype) VALUES ('PC-MAP-4', 'PC-MAP-4', -1)");

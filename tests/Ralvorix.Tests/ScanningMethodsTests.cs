@@ -17,36 +17,13 @@ namespace Ralvorix.Tests
         readonly Site site;
         public ScanningMethodsTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
-        // the checksum the add dialog's script sends beside the IP range's fields (General.ValidChecksum checks it)
-        static string Checksum(string value)
-        {
-            string digits = "";
-            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
-            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         /// <summary>The add dialog, posted back as its form holds it: an IP range, scheduled on the days given.</summary>
         string AddIpRange(HttpClient browser, string start, string end, string pingTimeout, params string[] days)
         {
-            string form = Html(browser, Add);
+            string form = site.Html(browser, Add);
             Assert.Contains("<select id=\"ScanningTarget\" name=\"ScanningTarget\">", form);
             Assert.Contains("name=\"txtIpStart\"", form);
             var fields = new Dictionary<string, string>
@@ -61,16 +38,16 @@ namespace Ralvorix.Tests
                 times += "12:00";
             }
             foreach (string day in days) fields["ch" + day] = "on";
-            fields["chksm"] = Checksum(start + end + pingTimeout + "22" + times + "1" + "5060");
+            fields["chksm"] = Site.Checksum(start + end + pingTimeout + "22" + times + "1" + "5060");
             return site.PostBack(browser, Add, form, fields).Content.ReadAsStringAsync().Result;
         }
 
         [Fact]
         public void AdminAddsAnIpRangeAndThePageListsIt()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("INSERT INTO tsysIPScanRanges (servername, ipstart, ipend, enabled, pingtimeout, description) VALUES ('localhost', '172.16.5.1', '172.16.5.254', 1, 2, 'Lab network')");
-            string html = Html(browser, Page);
+            string html = site.Html(browser, Page);
             Assert.Contains("<td class=\"lock\" axis=\"target\" style=\"color: #000\" title=\"0 days 0 hours 0 minutes 10 second(s)\">172.16.5.1-172.16.5.254</td>", html);
             Assert.Contains("<td class=\"lock\" axis=\"description\">Lab network</td>", html);
 
@@ -79,7 +56,7 @@ namespace Ralvorix.Tests
             Assert.Contains("\"localhost\",\"172.16.7.1-172.16.7.20\"", answer);
             Assert.Equal("1|2|1|0|0|1|12:00|22|5060", site.Scalar("SELECT enabled || '|' || pingtimeout || '|' || day1 || '|' || day2 || '|' || day3 || '|' || day4 || '|' || day1time || '|' || sshport || '|' || sipport FROM tsysIPScanRanges WHERE servername = 'localhost' AND ipstart = '172.16.7.1' AND ipend = '172.16.7.20'"));
 
-            html = Html(browser, Page);
+            html = site.Html(browser, Page);
             Assert.Contains(">172.16.7.1-172.16.7.20</td>", html);
             Assert.Contains("<td class=\"lock\" axis=\"description\">Branch office 172.16.7.1</td>", html);
         }
@@ -87,7 +64,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AnIpRangeWithoutScheduleOrWithTooBigAPingTimeoutIsRefused()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             string answer = AddIpRange(browser, "172.16.9.1", "172.16.9.20", "2");
             Assert.Contains("\"Error\":true", answer);
             Assert.Contains("\"Emsg\":\"No schedule has been defined. \\n Please enter a valid schedule.\"", answer);

@@ -18,15 +18,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public ServerOptionsTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         string Page(HttpClient browser)
         {
@@ -35,14 +26,6 @@ namespace Ralvorix.Tests
             return page.Content.ReadAsStringAsync().Result;
         }
 
-        // the checksum of chkr that the page's script sends beside it (General.ValidChecksum checks it)
-        static string Checksum(string value)
-        {
-            string digits = "";
-            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
-            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         /// <summary>The page posted back as a browser submits it: its text fields and checked boxes as served, and the given fields.</summary>
         string Save(HttpClient browser, Dictionary<string, string> fields)
@@ -69,7 +52,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesTheServerOptionsAndSavesOne()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("UPDATE tsysASServers SET delhist = 0, delhistdays = 60, deleventdays = 45");
             string html = Page(browser);
             Assert.Contains("<title>Server Options | Configuration</title>", html);
@@ -78,7 +61,7 @@ namespace Ralvorix.Tests
             Assert.DoesNotMatch("name=\"" + Regex.Escape(Field + "DELHIST") + "\"[^>]*checked", html);
 
             // history cleanup switched on after 90 days, with the checksum the script makes
-            Save(browser, new Dictionary<string, string> { [Field + "DELHIST"] = "on", [Field + "DELHISTDAYS"] = "90", ["chkr"] = "1000", ["chksm"] = Checksum("1000") });
+            Save(browser, new Dictionary<string, string> { [Field + "DELHIST"] = "on", [Field + "DELHISTDAYS"] = "90", ["chkr"] = "1000", ["chksm"] = Site.Checksum("1000") });
             Assert.Equal(90, Convert.ToInt32(site.Scalar("SELECT delhistdays FROM tsysASServers WHERE servername = 'localhost'")));
             Assert.Equal(1, Convert.ToInt32(site.Scalar("SELECT delhist FROM tsysASServers WHERE servername = 'localhost'")));
             html = Page(browser);
@@ -89,7 +72,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AWrongChecksumSavesNothing()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("UPDATE tsysASServers SET deleventdays = 60");
             // the fixed value the markup posted before its checksum script was mended
             Save(browser, new Dictionary<string, string> { [Field + "DELEVENTDAYS"] = "15", ["chkr"] = "101010", ["chksm"] = "101010" });
@@ -101,7 +84,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesTheTablesAndSetsTheLogShrinking()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             var sizes = site.Get(browser, "/configuration/DatabaseOptions/Options.aspx?action=getsizes");
             Assert.Equal(HttpStatusCode.OK, sizes.StatusCode);
             Assert.Contains("<td>tsysASServers</td>", sizes.Content.ReadAsStringAsync().Result);

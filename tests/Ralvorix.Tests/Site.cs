@@ -54,6 +54,34 @@ namespace Ralvorix.Tests
             return browser.PostAsync(Url(path), new FormUrlEncodedContent(form)).Result;
         }
 
+        /// <summary>A browser in which the built-in admin has logged in (the first run done).</summary>
+        public HttpClient Admin()
+        {
+            Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = Browser();
+            string login = Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
+        /// <summary>A page that must answer 200, as text.</summary>
+        public string Html(HttpClient browser, string path)
+        {
+            var page = Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            return page.Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>The checksum a page's script sends beside a dialog's fields (General.ValidChecksum checks it).</summary>
+        public static string Checksum(string value)
+        {
+            string digits = "";
+            foreach (char c in value) digits += ((int)c).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            string sum = (double.Parse(digits, System.Globalization.CultureInfo.InvariantCulture) / 15).ToString("R", System.Globalization.CultureInfo.InvariantCulture).Replace(".", "");
+            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
+        }
+
         public object Scalar(string sql)
         {
             using (var con = new SqliteConnection("Data Source=" + Database))

@@ -15,15 +15,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public SoftwareTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long AddSoftware(string name, string publisher, int installs)
         {
@@ -43,7 +34,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesTheSoftwareAndApprovesOne()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long softid = AddSoftware("Notepad Plus", "Don Ho", 2);
             site.Execute("INSERT INTO tblSafeguids (guid, remark) VALUES ('{8856F961-340A-11D0-A96B-00C04FD705A2}', 'Web browser')");
 
@@ -73,7 +64,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void DenyAllShownDeniesOnlyTheFilteredSoftware()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long kept = AddSoftware("Calc Tool", "Good Vendor", 1);
             long denied = AddSoftware("Toolbar Helper", "Adware Inc", 3);
 

@@ -13,24 +13,7 @@ namespace Ralvorix.Tests
         readonly Site site;
         public TabsTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        // the checksum of the tab's name, as the form's script makes it (General.ValidChecksum checks it)
-        static string Checksum(string value)
-        {
-            string digits = "";
-            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
-            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         string AddTab(HttpClient browser, string name, string chksm)
         {
@@ -45,8 +28,8 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminAddsRenamesAndRemovesATabWithItsWidgets()
         {
-            var browser = LoggedIn();
-            string tab = AddTab(browser, "Servers room", Checksum("Servers room"));
+            var browser = site.Admin();
+            string tab = AddTab(browser, "Servers room", Site.Checksum("Servers room"));
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysWebTabs WHERE TabID = " + tab + " AND TabName = 'Servers room'"));
             Assert.Contains("Servers room</a>", Text(browser, "/Default.aspx"));
 
@@ -80,7 +63,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AnEmptyNameOrAWrongChecksumAddsNoTabAndAnotherPagesTabIsNotRemoved()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long before = (long)site.Scalar("SELECT COUNT(*) FROM tsysWebTabs");
             Assert.Equal("0", AddTab(browser, "", ""));
             Assert.Equal("0", AddTab(browser, "Forged", "123"));

@@ -13,20 +13,11 @@ namespace Ralvorix.Tests
         readonly Site site;
         public ThumbsTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         [Fact]
         public void AUserWithoutAPhotoGetsTheInitialsPicture()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             var answer = site.Get(browser, "/thumbnail.aspx?user=nophoto&domain=THUMBS&size=75");
             Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
             Assert.Equal("image/jpeg", answer.Content.Headers.ContentType.MediaType);
@@ -50,7 +41,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void SavingTheUserPageAddsAndRemovesItsAssetRelations()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             site.Execute("DELETE FROM tblAssetUserRelations WHERE Username = 'thumbsuser'");
             site.Execute("DELETE FROM tblADusers WHERE Username = 'thumbsuser'");
             site.Execute("INSERT INTO tblADusers (Username, Userdomain, Displayname) VALUES ('thumbsuser', 'THUMBS', 'Thumbs User')");

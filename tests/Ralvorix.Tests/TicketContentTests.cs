@@ -15,15 +15,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public TicketContentTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         string Post(HttpClient browser, string action, Dictionary<string, string> fields) =>
             browser.PostAsync(site.Url(Actions + "?action=" + action), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
@@ -35,19 +26,11 @@ namespace Ralvorix.Tests
             return page.Content.ReadAsStringAsync().Result;
         }
 
-        // the add box's checksum of the name and description, as the page's script makes it
-        static string Checksum(string value)
-        {
-            string digits = "";
-            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
-            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         [Fact]
         public void AdminAddsAndRenamesAStateAndThePageAndCacheShowIt()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             string html = Page(browser, "/configuration/TicketContent/Default.aspx");
             foreach (string name in new[] { "Closed", "Open", "In progress", "Awaiting user" })
                 Assert.Contains("<td axis=\"statename\">" + name + "</td>", html);
@@ -55,7 +38,7 @@ namespace Ralvorix.Tests
 
             // the add box, as the page posts it (a postback, with the checksum of name and description)
             string answer = Post(browser, "addticketstate", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["statename"] = "On hold",
-                ["description"] = "Waits for a part.", ["color"] = "#aaaaaa", ["trackaswork"] = "on", ["chksm"] = Checksum("On holdWaits for a part.") });
+                ["description"] = "Waits for a part.", ["color"] = "#aaaaaa", ["trackaswork"] = "on", ["chksm"] = Site.Checksum("On holdWaits for a part.") });
             Assert.Contains("\"Error\":false", answer);
             long id = (long)site.Scalar("SELECT ticketstateid FROM htblticketstates WHERE statename = 'On hold'");
             Assert.Equal(true, site.Scalar("SELECT trackaswork FROM htblticketstates WHERE ticketstateid = " + id));
@@ -73,7 +56,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void ActionsRefuseTheDefaultsAndAnEmptyName()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             // the default state (which the tickets of other tests may also hold) and the default priority stay
             string answer = Post(browser, "delticketstate", new Dictionary<string, string> { ["ticketstateid"] = "2", ["statename"] = "Open" });
             Assert.Contains("\"Error\":true", answer);

@@ -13,15 +13,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public TicketTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         // a ticket as the helpdesk makes one: the ticket, its description (the first note, type 3), its creation in the history
         long NewTicket(string subject, string description, long userid)
@@ -47,7 +38,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesItsTicketAndAddsANote()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
             long tid = NewTicket("Printer jammed", "Paper stuck in tray 2", userid);
 
@@ -71,7 +62,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AnotherUsersTicketAndAnUnknownIdAreRefused()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             site.Execute("INSERT INTO htblusers (name, email) VALUES ('Someone Else', 'else@example.test')");
             long other = (long)site.Scalar("SELECT MAX(userid) FROM htblusers");
             long tid = NewTicket("Not yours", "Private matter", other);

@@ -15,15 +15,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public UptimeTests(Site site) { this.site = site; }
 
-        HttpClient LoggedIn()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long NewComputer(string name)
         {
@@ -46,7 +37,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AMonthShowsTheMinutesOnOfEachDayAndTheAverages()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-UPTIME");
             int year = DateTime.Now.Year - 1;
             var day = new DateTime(year, 3, 1);
@@ -81,7 +72,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AWeekBackCountsItsEventsAndAnAssetWithoutUptimeHasNoData()
         {
-            var browser = LoggedIn();
+            var browser = site.Admin();
             long pc = NewComputer("PC-UPWEEK");
             var monday = DateTime.Today.AddDays(-(((int)DateTime.Today.DayOfWeek + 6) % 7) - 7);
             Event(pc, monday.AddDays(1).AddHours(10), 4);

@@ -14,15 +14,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public UserPagesTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         string Get(HttpClient browser, string query) => site.Get(browser, Actions + "?" + query).Content.ReadAsStringAsync().Result;
 
@@ -31,7 +22,7 @@ namespace Ralvorix.Tests
         {
             site.Execute("DELETE FROM tsysuseractions WHERE description LIKE 'Ping%'");
             site.Execute("INSERT INTO tsysuseractions (action, description, icon, sortorder, enabled, confirmation, advanced) VALUES ('ping {computer}', 'Ping it', 'ping.png', 10, 1, 0, 0)");
-            var browser = Admin();
+            var browser = site.Admin();
 
             var page = site.Get(browser, "/configuration/UserPages/Default.aspx");
             string html = page.Content.ReadAsStringAsync().Result;
@@ -58,7 +49,7 @@ namespace Ralvorix.Tests
             site.Execute("DELETE FROM tsysuseractions WHERE description LIKE 'Ping%'");
             site.Execute("INSERT INTO tsysuseractions (action, description, sortorder, enabled) VALUES ('ping a', 'Ping A', 1, 1), ('ping b', 'Ping B', 2, 1)");
 
-            string answer = Get(Admin(), "action=editTsysuseractions&value=Ping+A&originalvalue=Ping+B&aAction=ping+b&Sortorder=2");
+            string answer = Get(site.Admin(), "action=editTsysuseractions&value=Ping+A&originalvalue=Ping+B&aAction=ping+b&Sortorder=2");
             Assert.Contains("\"Error\":true", answer);
             Assert.Contains("This Description already exists!", answer);
             Assert.Contains("[\"Ping B\"]", answer); // the script puts the original value back

@@ -13,15 +13,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public UserSettingsTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         [Fact]
         public void AdminSeesItsSettingsAndSavesThem()
@@ -30,7 +21,7 @@ namespace Ralvorix.Tests
             site.Execute("UPDATE htblusers SET firstdayofweek = 3");
             try
             {
-                var browser = Admin();
+                var browser = site.Admin();
                 var page = site.Get(browser, "/usersettings.aspx");
                 Assert.Equal(HttpStatusCode.OK, page.StatusCode);
                 string form = page.Content.ReadAsStringAsync().Result;
@@ -71,7 +62,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void StartPageTemplateChangesTheTabAndLaysOutItsWidgets()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             long tab = (long)site.Scalar("SELECT MIN(TabID) FROM tsysWebTabs WHERE PageID = 1 AND (Helpdesk IS NULL OR Helpdesk = 0)");
             long template = Convert.ToInt64(site.Scalar("SELECT TemplateID FROM tsysWebTabs WHERE TabID = " + tab));
             site.Execute("CREATE TABLE IF NOT EXISTS ust_positions AS SELECT TabControlID, ColumnID, RowID FROM tsysWebTabControls WHERE TabID = " + tab);

@@ -16,15 +16,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public WebUsersTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         string Page(HttpClient browser, string path)
         {
@@ -40,14 +31,6 @@ namespace Ralvorix.Tests
             return site.PostBack(browser, Roles + query, form, fields).Content.ReadAsStringAsync().Result;
         }
 
-        // the checksum of the role's name, as the dialog's script makes it
-        static string Checksum(string value)
-        {
-            string digits = "";
-            foreach (char c in value) digits += ((int)c).ToString(CultureInfo.InvariantCulture);
-            string sum = (double.Parse(digits, CultureInfo.InvariantCulture) / 15).ToString("R", CultureInfo.InvariantCulture).Replace(".", "");
-            return sum.Length > 10 ? sum.Substring(0, 10) : sum;
-        }
 
         string Permissions(long role) =>
             (string)site.Scalar("SELECT group_concat(PermissionID) FROM (SELECT PermissionID FROM tsysRolePermissions WHERE RoleID = " + role + " ORDER BY PermissionID)");
@@ -55,7 +38,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AdminSeesTheWebUsersAndAddsARoleItsMembersAndPermissions()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             string html = Page(browser, "/configuration/WebUsers/Default.aspx");
             Assert.Contains("<div class=\"configbartop\">WebServer Security</div>", html);
             Assert.Contains("<span>Built-in Admin</span>", html);
@@ -64,7 +47,7 @@ namespace Ralvorix.Tests
             // a new role with two permissions, as the add dialog posts it
             Assert.Contains("name=\"permission_5\"", Page(browser, Roles + "?action=addpermission"));
             string answer = Dialog(browser, "?action=addpermission", new Dictionary<string, string> {
-                ["name"] = "Auditors", ["chksm"] = Checksum("Auditors"), ["permission_0"] = "on", ["permission_5"] = "on" });
+                ["name"] = "Auditors", ["chksm"] = Site.Checksum("Auditors"), ["permission_0"] = "on", ["permission_5"] = "on" });
             Assert.Contains("\"Error\":false", answer);
             long id = (long)site.Scalar("SELECT RoleID FROM tsysRoles WHERE Name = 'Auditors'");
             Assert.Contains("[\"Auditors\",\"" + id + "\"", answer);
@@ -78,7 +61,7 @@ namespace Ralvorix.Tests
 
             // renamed, one permission taken away and another given
             answer = Dialog(browser, "?action=changepermission&id=" + id, new Dictionary<string, string> {
-                ["name"] = "Auditors 2", ["chksm"] = Checksum("Auditors 2"), ["permission_5"] = "on", ["permission_7"] = "on" });
+                ["name"] = "Auditors 2", ["chksm"] = Site.Checksum("Auditors 2"), ["permission_5"] = "on", ["permission_7"] = "on" });
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal("Auditors 2", site.Scalar("SELECT Name FROM tsysRoles WHERE RoleID = " + id));
             Assert.Equal("5,7", Permissions(id));
@@ -91,7 +74,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void TheBuiltInAdminCannotShutItsOwnLoginNorAddARoleWithoutAName()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             // the built-in admin may not turn the built-in admin login off: it would lock itself out
             string answer = Page(browser, "/configuration/WebUsers/WebUserActions.aspx?action=customlogin&adm=0");
             Assert.Contains("\"Error\":true", answer);
@@ -102,7 +85,7 @@ namespace Ralvorix.Tests
             long before = (long)site.Scalar("SELECT COUNT(*) FROM tsysRoles");
             answer = Dialog(browser, "?action=addpermission", new Dictionary<string, string> { ["name"] = "", ["chksm"] = "", ["permission_0"] = "on" });
             Assert.Contains("\"Error\":false,\"Emsg\":\"\",\"AddedRows\":[]", answer);
-            answer = Dialog(browser, "?action=addpermission", new Dictionary<string, string> { ["name"] = "Forged", ["chksm"] = Checksum("Other"), ["permission_0"] = "on" });
+            answer = Dialog(browser, "?action=addpermission", new Dictionary<string, string> { ["name"] = "Forged", ["chksm"] = Site.Checksum("Other"), ["permission_0"] = "on" });
             Assert.Contains("\"AddedRows\":[]", answer);
             Assert.Equal(before, (long)site.Scalar("SELECT COUNT(*) FROM tsysRoles"));
 

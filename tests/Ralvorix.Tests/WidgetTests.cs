@@ -12,15 +12,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public WidgetTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         long TabControl(int controlID) =>
             (long)site.Scalar("SELECT MIN(TabControlID) FROM tsysWebTabControls INNER JOIN tsysWebTabs ON tsysWebTabs.TabID = tsysWebTabControls.TabID WHERE tsysWebTabs.PageID = 1 AND ControlID = " + controlID);
@@ -33,7 +24,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tblAssetCustom (AssetID, State) SELECT AssetID, 1 FROM tblAssets WHERE AssetName LIKE 'wt-pc%'");
             try
             {
-                var browser = Admin();
+                var browser = site.Admin();
                 string html = site.Get(browser, "/Default.aspx").Content.ReadAsStringAsync().Result;
                 Assert.Contains("<span id='WTitle" + TabControl(12) + "'> Asset overview </span>", html);
                 Assert.Contains("$.get('Widgets/AssetOverview.aspx', { TabControlID : " + TabControl(12) + "}", html);
@@ -59,7 +50,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void BookmarksWidgetSavesItsSettingsInItsRow()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             long id = TabControl(22);
             string path = "/Widgets/bookmarks.aspx?TabControlID=" + id;
             string form = site.Get(browser, path).Content.ReadAsStringAsync().Result;

@@ -12,15 +12,6 @@ namespace Ralvorix.Tests
         readonly Site site;
         public WidgetsMoreTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
         /// <summary>The widget's page, on a new row of the admin's first tab that names the widget (catalogue tsysWebControls).</summary>
         string Widget(HttpClient browser, string page, int controlID)
@@ -43,7 +34,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tblSystemEnclosure (AssetID, ChassisTypes) SELECT AssetID, 9 FROM tblAssets WHERE AssetName LIKE 'w2-pc%'");
             try
             {
-                var browser = Admin();
+                var browser = site.Admin();
                 // only the two active assets (state 1) count; w2-pc2 has no operating system scanned
                 Assert.Matches(@"@manufacturer=W2\+Vendor"">W2 Vendor</a></td>\s*<td align=""right"" width=""50"" >2</td>",
                     Widget(browser, "/Widgets/ManufacturerOverview.aspx", 5));
@@ -76,7 +67,7 @@ namespace Ralvorix.Tests
                 "FROM tblAssets, (SELECT 1 AS k UNION SELECT 2 UNION SELECT 3) n WHERE tblAssets.AssetName = 'w2-ev1' OR (tblAssets.AssetName IN ('w2-ev2', 'w2-ev3') AND n.k = 1)");
             try
             {
-                var browser = Admin();
+                var browser = site.Admin();
                 string form = Widget(browser, "/Widgets/eventsummary.aspx", 15);
                 long id = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 99 AND ControlID = 15");
                 string path = "/Widgets/eventsummary.aspx?TabControlID=" + id;
@@ -111,7 +102,7 @@ namespace Ralvorix.Tests
             long id = (long)site.Scalar("SELECT MAX(newsid) FROM htblnews");
             try
             {
-                var browser = Admin();
+                var browser = site.Admin();
                 Assert.DoesNotContain("W2 mail is down", Widget(browser, "/Widgets/HelpdeskNews.aspx", 31)); // not in the cache yet
                 // the News Page's edit refills the item from the database
                 browser.PostAsync(site.Url("/configuration/MainPage/MainPageActions.aspx?action=tblnews"), new FormUrlEncodedContent(
@@ -133,7 +124,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tsysreportpages (homepagequery, pageid, priority, showcolor, sortorder) VALUES ('w2report', " + page + ", 1, 1, 1)");
             try
             {
-                var browser = Admin();
+                var browser = site.Admin();
                 string form = Widget(browser, "/Widgets/DashBoard.aspx", 1);
                 Assert.Contains("Alert Report: " + site.Scalar("SELECT pagename FROM tsyspages WHERE pageid = 1"), form); // the first page, as no settings are saved
                 Assert.DoesNotContain("W2 Report", form);
@@ -164,7 +155,7 @@ namespace Ralvorix.Tests
                 "('bob', 'w2ad', 'OU=Sales,OU=Staff,DC=w2ad,DC=local'), ('cid', 'w2ad', 'OU=Staff,DC=w2ad,DC=local')");
             try
             {
-                string html = Widget(Admin(), "/Widgets/UserOUOverview.aspx", 8);
+                string html = Widget(site.Admin(), "/Widgets/UserOUOverview.aspx", 8);
                 Assert.Matches(@"@domain=w2ad"">\s*w2ad\s*</a><span class=""lg"">\(3\)</span>", html);
                 // Staff holds Sales: Sales's div stands inside Staff's, the last branch drawn as the tree's end
                 Assert.Matches(@"<div style=""display: none; margin-left: 0px;""><img class=""ouexpander""[^>]*> <img src=""/images/ar1.gif""[^>]*> " +
@@ -185,7 +176,7 @@ namespace Ralvorix.Tests
                 "(9003, 'localhost', 2, 'w2-c', 0), (9004, 'localhost', 3, '10.0.0.1-10.0.0.9', 0)");
             try
             {
-                string html = Widget(Admin(), "/Widgets/ScanStatus.aspx", 13);
+                string html = Widget(site.Admin(), "/Widgets/ScanStatus.aspx", 13);
                 // one Windows scan in process, two queued; no IP scan in process, one queued
                 Assert.Matches(@"images/scanning.gif[^>]*>\s*</td>\s*<td>\s*localhost&nbsp;\s*</td>\s*<td class=""lef2"">\s*&nbsp;1\s*<span class=""lgr"">\(2\)</span>&nbsp;\s*</td>\s*" +
                     @"<td class=""lef2"">\s*&nbsp;0\s*<span class=""lgr"">\(1\)</span>", html);
@@ -208,7 +199,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tblAssets (AssetName, Assettype, [Domain]) VALUES ('w2-ch1', -1, 'w2east'), ('w2-ch2', -1, 'w2east'), ('w2-ch3', -1, 'w2west')");
             try
             {
-                var browser = Admin();
+                var browser = site.Admin();
                 string form = Widget(browser, "/Widgets/Chart.aspx", 21);
                 Assert.Contains("Please select a report to show.", form);
                 Assert.Contains("<option value=\"w2chart\">Chart: W2 assets per domain</option>", form);

@@ -14,29 +14,14 @@ namespace Ralvorix.Tests
         readonly Site site;
         public WinlicTests(Site site) { this.site = site; }
 
-        HttpClient Admin()
-        {
-            site.Execute("UPDATE tsysconfig SET Firstrun = 0");
-            var browser = site.Browser();
-            string login = site.Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
-            var answer = site.PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = "", ["defaultuser"] = "Built-in Admin" });
-            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
-            return browser;
-        }
 
-        string Html(HttpClient browser, string path)
-        {
-            var page = site.Get(browser, path);
-            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
-            return page.Content.ReadAsStringAsync().Result;
-        }
 
         static string Cells(string html) => Regex.Replace(Regex.Replace(html, "<[^>]*>", " "), "\\s+", " ").Trim();
 
         [Fact]
         public void AdminSeesOsLicencesAndHowManyAreMissing()
         {
-            var browser = Admin();
+            var browser = site.Admin();
             // Windows Seeded 11 Pro on three active assets and on one that is not active any more; two licences ordered
             site.Execute("INSERT INTO tblAssetCustom (AssetID, State) VALUES (7301, 1), (7302, 1), (7303, 1), (7304, 2)");
             site.Execute("INSERT INTO tblOperatingsystem (AssetID, Caption, OtherTypeDescription) SELECT AssetID, 'Windows Seeded 11', 'Pro' FROM tblAssetCustom WHERE AssetID BETWEEN 7301 AND 7304");
@@ -46,12 +31,12 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tblOssubLicenses (OSLicenseidID, OS) VALUES (" + id + ", 'Windows Seeded 11 Pro')");
             site.Execute("INSERT INTO tblOSSublicensesOrders (OSLicenseidID, Nrlicenses, Priceperlicense) VALUES (" + id + ", 2, 100)");
 
-            string list = Html(browser, "/Software/licenses/WindowsLicenses.aspx");
+            string list = site.Html(browser, "/Software/licenses/WindowsLicenses.aspx");
             Assert.Contains(">Seeded OS licence</td>", list);
             Assert.Contains(">" + id + "</td>", list);
 
             // 3 in use, 2 licensed: 1 missing, costing one licence's price
-            string report = Cells(Html(browser, "/Software/licenses/licensecalcOS.aspx"));
+            string report = Cells(site.Html(browser, "/Software/licenses/licensecalcOS.aspx"));
             var row = Regex.Match(report, "Seeded OS licence (\\S+) (\\S+) \\S+ (\\S+) \\S+ IT");
             Assert.True(row.Success, report);
             Assert.Equal("3", row.Groups[1].Value);
