@@ -58,7 +58,7 @@ namespace ASP {
                         311679,
                         280,
                         true});
-                WriteUTF8ResourceString(__w, 43192, 280, true);
+                __w.Write("\r\n    <div style=\"float: left;\">\r\n        <div style=\"float: left; margin-bottom: 2px;\" class=\"selectedtab\">\r\n            <div style=\"float: left;\">\r\n                <img src=\"");
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -94,7 +94,7 @@ namespace ASP {
                         312193,
                         742,
                         true});
-                WriteUTF8ResourceString(__w, 43472, 742, true);
+                __w.Write("images/tab_background_selected.gif); background-repeat: repeat-x; padding: 3px; color: #646464; cursor: pointer;\" onclick=\"$('#agentslist1').show(); $('#agentslist2').hide();\">\r\n                <a href=\"#\"><img src=\"");
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -121,7 +121,7 @@ namespace ASP {
                         313026,
                         23,
                         false});
-                __w.Write(GARTATRO.Tr.Do("My teams", GARTATRO.Tr.TranslationEncoding.HTMLPartialEncode));
+                __w.Write(GARTATRO.Tr.Do("My teams", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -148,7 +148,7 @@ namespace ASP {
                         313166,
                         275,
                         true});
-                WriteUTF8ResourceString(__w, 44214, 275, true);
+                __w.Write("images/tabrw.png\" style=\"border-bottom: 1px solid #FFFFFF;\"></div>\r\n        </div>\r\n        <div style=\"float: left; margin-bottom: 2px;\" class=\"unselectedtab\">\r\n            <div style=\"float: left; margin-left: 4px;\">\r\n                <img src=\"");
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -184,7 +184,7 @@ namespace ASP {
                         313674,
                         1723,
                         true});
-                WriteUTF8ResourceString(__w, 44489, 1723, true);
+                __w.Write("images/tab_background.gif); background-repeat: repeat-x; padding: 3px; color: #646464; cursor: pointer;\" onclick=\"$('#agentslist2').show(); $('#agentslist1').hide();\">\r\n                <a href=\"#\"><img src=\"");
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -211,7 +211,7 @@ namespace ASP {
                         315488,
                         24,
                         false});
-                __w.Write(GARTATRO.Tr.Do("All agents", GARTATRO.Tr.TranslationEncoding.HTMLPartialEncode));
+                __w.Write(GARTATRO.Tr.Do("All agents", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -238,7 +238,7 @@ namespace ASP {
                         315629,
                         305,
                         true});
-                WriteUTF8ResourceString(__w, 46212, 305, true);
+                __w.Write("images/tabr.png\" style=\"border-bottom: 1px solid #cccccc;\"></div>\r\n        </div>\r\n    </div>\r\n    <div id=\"agentslist1\" style=\"clear: both;\">\r\n        <dl id=\"selectteamagent\">");
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -493,7 +493,7 @@ namespace ASP {
                                 317400,
                                 55,
                                 false});
-                        __w.Write(status ? GARTATRO.Tr.Do("Online", GARTATRO.Tr.TranslationEncoding.HTMLPartialEncode) : GARTATRO.Tr.Do("Offline", GARTATRO.Tr.TranslationEncoding.HTMLPartialEncode));
+                        __w.Write(status ? GARTATRO.Tr.Do("Online", GARTATRO.Tr.TranslationEncoding.Html) : GARTATRO.Tr.Do("Offline", GARTATRO.Tr.TranslationEncoding.Html));
                         __PageInspector_EndRenderTracing(new object[] {
                                 __w});
                         __PageInspector_BeginRenderTracing(new object[] {
@@ -885,7 +885,7 @@ namespace ASP {
                             319665,
                             55,
                             false});
-                    __w.Write(estatus ? GARTATRO.Tr.Do("Online", GARTATRO.Tr.TranslationEncoding.HTMLPartialEncode) : GARTATRO.Tr.Do("Offline", GARTATRO.Tr.TranslationEncoding.HTMLPartialEncode));
+                    __w.Write(estatus ? GARTATRO.Tr.Do("Online", GARTATRO.Tr.TranslationEncoding.Html) : GARTATRO.Tr.Do("Offline", GARTATRO.Tr.TranslationEncoding.Html));
                     __PageInspector_EndRenderTracing(new object[] {
                             __w});
                     __PageInspector_BeginRenderTracing(new object[] {

@@ -67,11 +67,11 @@ namespace ASP {
             
             if (allassets.Rows.Count > 0 || loggedonassetsagent.Rows.Count > 0) {
                 __TraceSegment(__w, 202827, 546, true);
-                WriteUTF8ResourceString(__w, 27465, 546, true);
+                __w.Write("\r\n                            <div style=\"float: left;\">\r\n");
                 __TraceSegment(__w, 203373, 70, false);
                 if (allassets.Rows.Count > 0) {
                     __TraceSegment(__w, 203443, 257, true);
-                    WriteUTF8ResourceString(__w, 28011, 257, true);
+                    __w.Write("\r\n                                <div style=\"float: left; margin-bottom: 2px;\" class=\"selectedtab\">\r\n                                    <div style=\"float: left;\">\r\n                                        <img src=\"");
                     __TraceSegment(__w, 203700, 25, false);
                     __w.Write(GARTATRO.General.PathPrefix());
                     __TraceSegment(__w, 203725, 187, true);
@@ -97,7 +97,7 @@ namespace ASP {
                 if (loggedonassetsagent.Rows.Count > 0) {
                     if (allassets.Rows.Count == 0) {
                         __TraceSegment(__w, 204780, 266, true);
-                        WriteUTF8ResourceString(__w, 28268, 266, true);
+                        __w.Write("\r\n                                <div style=\"float: left; margin-bottom: 2px;\" id=\"loggedonassets\" class=\"selectedtab\">\r\n                                        <div style=\"float: left; margin-left: 4px;\">\r\n                                            <img src=\"");
                         __TraceSegment(__w, 205046, 25, false);
                         __w.Write(GARTATRO.General.PathPrefix());
                         __TraceSegment(__w, 205071, 240, true);
@@ -105,7 +105,7 @@ namespace ASP {
                         __TraceSegment(__w, 205311, 25, false);
                         __w.Write(GARTATRO.General.PathPrefix());
                         __TraceSegment(__w, 205336, 1567, true);
-                        WriteUTF8ResourceString(__w, 28534, 1567, true);
+                        __w.Write("images/tab_background_selected.gif); background-repeat: repeat-x; padding: 3px; color: #646464; cursor: pointer;\" onclick=\"$('#selectloggedon').parent().show(); $('#alluserassets, #allpossibleassets').hide();\">\r\n                <a href=\"#\"><img src=\"");
                         __TraceSegment(__w, 206903, 25, false);
                         __w.Write(GARTATRO.General.PathPrefix());
                         __TraceSegment(__w, 206928, 73, true);
@@ -121,7 +121,7 @@ namespace ASP {
                         __TraceSegment(__w, 207381, 47, false);
                     } else {
                         __TraceSegment(__w, 207428, 268, true);
-                        WriteUTF8ResourceString(__w, 30101, 268, true);
+                        __w.Write("\r\n                                <div style=\"float: left; margin-bottom: 2px;\" id=\"loggedonassets\" class=\"unselectedtab\">\r\n                                        <div style=\"float: left; margin-left: 4px;\">\r\n                                            <img src=\"");
                         __TraceSegment(__w, 207696, 25, false);
                         __w.Write(GARTATRO.General.PathPrefix());
                         __TraceSegment(__w, 207721, 239, true);
@@ -129,7 +129,7 @@ namespace ASP {
                         __TraceSegment(__w, 207960, 25, false);
                         __w.Write(GARTATRO.General.PathPrefix());
                         __TraceSegment(__w, 207985, 2039, true);
-                        WriteUTF8ResourceString(__w, 30369, 2039, true);
+                        __w.Write("images/tab_background.gif); background-repeat: repeat-x; padding: 3px; color: #646464; cursor: pointer;\" onclick=\"$('#selectloggedon').parent().show(); $('#alluserassets, #allpossibleassets').hide();\">\r\n                <a href=\"#\"><img src=\"");
                         __TraceSegment(__w, 210024, 25, false);
                         __w.Write(GARTATRO.General.PathPrefix());
                         __TraceSegment(__w, 210049, 73, true);
@@ -154,7 +154,7 @@ namespace ASP {
                 __TraceSegment(__w, 211031, 25, false);
                 __w.Write(GARTATRO.General.PathPrefix());
                 __TraceSegment(__w, 211056, 2499, true);
-                WriteUTF8ResourceString(__w, 32408, 2499, true);
+                __w.Write("images/tab_background.gif); background-repeat: repeat-x; padding: 3px; color: #646464; cursor: pointer;\" onclick=\"$('#allpossibleassets').show(); $('#alluserassets').hide(); $('#selectloggedon').parent().hide();\">\r\n                                    <a href=\"#\"><img src=\"");
                 __TraceSegment(__w, 213555, 25, false);
                 __w.Write(GARTATRO.General.PathPrefix());
                 __TraceSegment(__w, 213580, 65, true);
@@ -166,7 +166,7 @@ namespace ASP {
                 __TraceSegment(__w, 213822, 25, false);
                 __w.Write(GARTATRO.General.PathPrefix());
                 __TraceSegment(__w, 213847, 386, true);
-                WriteUTF8ResourceString(__w, 34907, 386, true);
+                __w.Write("images/tabr.png\" style=\"border-bottom: 1px solid #cccccc;\"></div>\r\n                            </div>\r\n                        </div>\r\n                        <div style=\"float: left; width:100%;");
                 __TraceSegment(__w, 214233, 67, false);
                 if (loggedonassetsagent.Rows.Count == 0 || allassets.Rows.Count > 0) {
                     __TraceSegment(__w, 214300, 14, true);
@@ -180,7 +180,7 @@ namespace ASP {
                     __TraceSegment(__w, 214597, 22, true);
                     __w.Write("\r\n                <dd ");
                     __TraceSegment(__w, 214619, 72, false);
-                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ViewAssets)) {
+                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement)) {
                         __TraceSegment(__w, 214691, 19, true);
                         __w.Write("class=\"popup\" rel=\"");
                         __TraceSegment(__w, 214710, 20, false);
@@ -228,7 +228,7 @@ namespace ASP {
                     __TraceSegment(__w, 215512, 22, true);
                     __w.Write("\r\n                <dd ");
                     __TraceSegment(__w, 215534, 72, false);
-                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ViewAssets)) {
+                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement)) {
                         __TraceSegment(__w, 215606, 19, true);
                         __w.Write("class=\"popup\" rel=\"");
                         __TraceSegment(__w, 215625, 20, false);
@@ -286,7 +286,7 @@ namespace ASP {
                 __TraceSegment(__w, 216494, 6, false);
             }
             __TraceSegment(__w, 216500, 384, true);
-            WriteUTF8ResourceString(__w, 35293, 384, true);
+            __w.Write("\">\r\n        <div>\r\n            <a href=\"#Previous\" class=\"previousbtn\" style=\"float: left;\"><img src=\"");
             __TraceSegment(__w, 216884, 25, false);
             __w.Write(GARTATRO.General.PathPrefix());
             __TraceSegment(__w, 216909, 82, true);

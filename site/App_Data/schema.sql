@@ -406,7 +406,7 @@ CREATE TABLE htblnewsLang (
     [text] ntext
 );
 CREATE TABLE htblnotehistory (
-    [note] ntext,
+    [date] datetime DEFAULT (datetime('now','localtime')), [note] ntext,
     noteid int,
     userid int
 );
@@ -2628,3 +2628,11 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
+-- helpdesk actions (13a): a ticket's former subjects, which the subject history dialog (HelpdeskActions.aspx?action=editsubjecthistory) lists
+CREATE TABLE htbloldticketsubjects (
+    oldsubjectid INTEGER PRIMARY KEY AUTOINCREMENT,
+    ticketid int,
+    userid int,
+    subject nvarchar(500),
+    changed datetime DEFAULT (datetime('now','localtime'))
+);

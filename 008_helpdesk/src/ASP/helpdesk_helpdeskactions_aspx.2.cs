@@ -193,7 +193,7 @@ namespace ASP {
                     341609,
                     66,
                     false});
-            if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignTicket)){
+            if(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignOtherAgents)){
                 __PageInspector_EndRenderTracing(new object[] {
                         __w});
                 __PageInspector_BeginRenderTracing(new object[] {

@@ -61,7 +61,7 @@ namespace ASP {
                         270801, 
                         24, 
                         false});
-            __w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] { 
                         __w});
             __PageInspector_BeginRenderTracing(new object[] { 
@@ -241,7 +241,7 @@ if (category.Value.TemplateCatergoryID.ToString() == ccategory) {
                         271774, 
                         21, 
                         false});
-            __w.Write(GARTATRO.Tr.Do("Search", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("Search", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] { 
                         __w});
             __PageInspector_BeginRenderTracing(new object[] { 
@@ -250,7 +250,7 @@ if (category.Value.TemplateCatergoryID.ToString() == ccategory) {
                         271795, 
                         428, 
                         true});
-base.WriteUTF8ResourceString(__w, 42764, 428, true);
+__w.Write(":</label>\r\n            </td>\r\n            <td valign=\"top\">\r\n                <input type=\"text\" id=\"templatefilter\" />\r\n            </td>\r\n        </tr>\r\n    </table>\r\n</div>\r\n<ul id=\"templatelist\">");
             __PageInspector_EndRenderTracing(new object[] { 
                         __w});
             __PageInspector_BeginRenderTracing(new object[] { 
@@ -353,7 +353,7 @@ foreach (KeyValuePair<int, GARTATRO.Models.Template> template in templates.Order
                         272734, 
                         166, 
                         false});
-if ((GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditandDeleteOwnSnippets) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditandDeleteAllSnippets))) {
+if ((GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTemplates) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTemplates))) {
             
             __PageInspector_EndRenderTracing(new object[] { 
                         __w});
@@ -529,7 +529,7 @@ if ((GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTA
                         273659, 
                         158, 
                         false});
-if ((GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditandDeleteOwnSnippets) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditandDeleteAllSnippets))) {
+if ((GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTemplates) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTemplates))) {
             
             __PageInspector_EndRenderTracing(new object[] { 
                         __w});
@@ -569,7 +569,7 @@ if ((GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTA
                         274063, 
                         22, 
                         false});
-            __w.Write(GARTATRO.Tr.Do("Add new", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("Add new", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] { 
                         __w});
             __PageInspector_BeginRenderTracing(new object[] { 

@@ -8,13 +8,11 @@ namespace ASP {
     #line hidden
     
     #line 156 "F:\Source\Ralvorix3\Helpdesk\HelpdeskActions.aspx"
-    using LSDB;
     
     #line default
     #line hidden
     
     #line 155 "F:\Source\Ralvorix3\Helpdesk\HelpdeskActions.aspx"
-    using GARTATRO.Models.Notifications;
     
     #line default
     #line hidden
@@ -26,7 +24,6 @@ namespace ASP {
     #line hidden
     
     #line 156 "F:\Source\Ralvorix3\Helpdesk\HelpdeskActions.aspx"
-    using GARTATRO.Models.Notifications.Helpdesk;
     
     #line default
     #line hidden
@@ -38,19 +35,16 @@ namespace ASP {
     #line hidden
     
     #line 157 "F:\Source\Ralvorix3\Helpdesk\HelpdeskActions.aspx"
-    using LS.Internationalization;
     
     #line default
     #line hidden
     
     #line 155 "F:\Source\Ralvorix3\Helpdesk\HelpdeskActions.aspx"
-    using LS.Views;
     
     #line default
     #line hidden
     
     #line 94 "F:\Source\Ralvorix3\Helpdesk\HelpdeskActions.aspx"
-    using LSUI;
     
     #line default
     #line hidden

@@ -11,12 +11,11 @@ namespace ASP {
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using System.Web.UI.HtmlControls;
-    using Ralvorix;
     using System.Xml.Serialization;
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class helpdesk_helpdeskactions_aspx : global::helpdesk_HelpdeskActions, System.Web.IHttpHandler {
+    public partial class helpdesk_helpdeskactions_aspx : global::helpdesk_HelpdeskActions, System.Web.IHttpHandler {
         private void __Rendercustomslafrm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
             
             #line 155665 "~/helpdesk/HelpdeskActions.aspx"
@@ -174,7 +173,7 @@ __w.Write("\"\r\n                            class=\"stylish\" style=\"width: 19
 
 #line default
 #line hidden
-base.WriteUTF8ResourceString(__w, 25899, 429, true);
+__w.Write(":\r\n                    </td>\r\n                    <td>\r\n                        <select id=\"hours\" name=\"hours\" class=\"selectp\">\r\n                            <option value=\"0\">Calendar hours</option>\r\n                            <option value=\"1\">Business hours</option>\r\n                        </select>\r\n                    </td>\r\n                </tr>\r\n                <tr>\r\n                    <td>\r\n                        ");
 
 #line 155819 "~/helpdesk/HelpdeskActions.aspx"
                      __w.Write(GARTATRO.Tr.Do("Initial response time"));
@@ -441,7 +440,7 @@ __w.Write("</span>\r\n                        </div>\r\n                    </td
 
 #line default
 #line hidden
-base.WriteUTF8ResourceString(__w, 26328, 268, true);
+__w.Write("</label>\r\n                    </td>\r\n                    <td>\r\n                        <input type=\"checkbox\" id=\"nowdate\" name=\"nowdate\" />\r\n                    </td>\r\n                </tr>\r\n            </table>\r\n        </td>\r\n    </tr>\r\n</table>\r\n");
 
 #line 155928 "~/helpdesk/HelpdeskActions.aspx"
  

@@ -40,7 +40,7 @@ namespace ASP
                                                         GARTATRO.DB.NewDBParameter("@p1", Request["id"]));
 
             writer.Write("\r\n<p>\r\n    <b>\r\n        ");
-            writer.Write(GARTATRO.Tr.Do("Current users", GARTATRO.Tr.TranslationEncoding.HtmlEncoded));
+            writer.Write(GARTATRO.Tr.Do("Current users", GARTATRO.Tr.TranslationEncoding.Html));
             writer.Write(":</b></p>\r\n<ul style=\"margin: 0px;\">\r\n    ");
             foreach (DataRow dr in ds.Rows)
             {
@@ -53,7 +53,7 @@ namespace ASP
                 writer.Write("</span>\r\n        </li>\r\n    ");
             }
             writer.Write("\r\n</ul>\r\n<br />\r\n<p>\r\n    <b>\r\n        ");
-            writer.Write(dsUsers.Rows.Count > 1 ? GARTATRO.Tr.Do("Add these unrecognized users to the ticket", GARTATRO.Tr.TranslationEncoding.HtmlEncoded) : GARTATRO.Tr.Do("Add this unrecognized user to the ticket", GARTATRO.Tr.TranslationEncoding.HtmlEncoded));
+            writer.Write(dsUsers.Rows.Count > 1 ? GARTATRO.Tr.Do("Add these unrecognized users to the ticket", GARTATRO.Tr.TranslationEncoding.Html) : GARTATRO.Tr.Do("Add this unrecognized user to the ticket", GARTATRO.Tr.TranslationEncoding.Html));
             writer.Write("?</b></p>\r\n<table style=\"margin-left: 20px; width: 480px;\">\r\n    <tbody>\r\n        ");
             foreach (DataRow dr in dsUsers.Rows)
             {

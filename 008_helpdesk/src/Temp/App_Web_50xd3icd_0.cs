@@ -5,7 +5,6 @@ namespace ASP {
     using System.Data.SqlClient;
     using System.Web;
     using GARTATRO;
-    using LS.JS;
     using System.Web.Security;
     using System.Web.SessionState;
     using System.Web.UI;

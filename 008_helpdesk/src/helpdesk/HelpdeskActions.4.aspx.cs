@@ -2,17 +2,15 @@
 
 using System;
 using System.Web;
-using Lansweeper.Logging;
-using Lansweeper.EmailService;
 
 #endregion
 
 
-public partial class helpdesk_HelpdeskActions : LSWebPage
+public partial class helpdesk_HelpdeskActions : GARTATRO.NoViewStatePage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (!LSWebPage.HasPermission(Permissions.HELPDESKVIEW))
+        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess))
             Response.Redirect("default.aspx");
 
         int tid;
@@ -21,5 +19,6 @@ public partial class helpdesk_HelpdeskActions : LSWebPage
                         @"var tid = " + tid + "; " + Environment.NewLine +
                         @"</script>";
         Page.ClientScript.RegisterStartupScript(GetType(), "", script);
+        GARTATRO.WS.HelpdeskActions.Load(sender, e, ref strdata);
     }
 }

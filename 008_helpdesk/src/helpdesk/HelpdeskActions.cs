@@ -3,19 +3,17 @@
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
-using Lansweeper.Logging;
-using Lansweeper.EmailService;
 using System.Data;
 
 #endregion
 
 
-public partial class helpdesk_HelpdeskActions : LSWebPage
+public partial class helpdesk_HelpdeskActions : GARTATRO.NoViewStatePage
 {
     protected HtmlForm customfieldselect;
     protected HtmlForm duplicateticketfrm;
 
-    private HtmlForm BuildCustomFieldSelectForm()
+    protected HtmlForm __BuildControlcustomfieldselect()
     {
         HtmlForm form = new HtmlForm();
         customfieldselect = form;
@@ -47,7 +45,7 @@ public partial class helpdesk_HelpdeskActions : LSWebPage
         writer.Write("\r\n</dl>\r\n");
     }
 
-    private HtmlForm BuildDuplicateTicketForm()
+    protected HtmlForm __BuildControlduplicateticketfrm()
     {
         HtmlForm form = new HtmlForm();
         duplicateticketfrm = form;
@@ -55,7 +53,7 @@ public partial class helpdesk_HelpdeskActions : LSWebPage
         form.Method = "post";
         ((IAttributeAccessor)form).SetAttribute("class", "frmConfigPopup");
         form.Enctype = "multipart/form-data";
-        form.SetRenderMethodDelegate(new RenderMethod(RenderDuplicateTicketForm));
+        form.SetRenderMethodDelegate(new RenderMethod(__Renderduplicateticketfrm));
         return form;
     }
 }

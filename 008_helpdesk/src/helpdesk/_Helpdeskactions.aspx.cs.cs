@@ -11,7 +11,6 @@ namespace ASP {
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using RalvorixControls;
     
     
     public partial class helpdesk_helpdeskactions_aspx : helpdesk_HelpdeskActions, System.Web.IHttpHandler {
@@ -155,7 +154,7 @@ namespace ASP {
                         364, 
                         true});
 #line 363938 "/helpdesk/HelpdeskActions.aspx"
-                                                                                                                                                                                                                                                                                                                                                    WriteUTF8ResourceString(__w,50478, 364  , true);
+                                                                                                                                                                                                                                                                                                                                                    __w.Write("img/spinnerSmall.gif\" alt=\"\" id=\"pasteloading\" style=\"display: none;\" /></td></tr>\r\n                <tr>\r\n                    <td valign=\"top\"><label for=\"templatecategory\">");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -377,7 +376,7 @@ namespace ASP {
                         317, 
                         true});
 #line 364543 "/helpdesk/HelpdeskActions.aspx"
-                                                                                                                                                                                                                                                                    WriteUTF8ResourceString(__w,50842, 317  , true);
+                                                                                                                                                                                                                                                                    __w.Write("</a>\r\n                            <input type=\"file\" id=\"templatefiles\" name=\"templatefiles\" multiple=\"multiple\" />\r\n                        </div>\r\n                    </td>\r\n                </tr>\r\n            </tbody>\r\n        </table>\r\n        ");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

@@ -51,7 +51,7 @@ namespace ASP {
                                 346485,
                                 49,
                                 false});
-                    __w.Write(GARTATRO.Tr.Do("This subject has not been altered", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("This subject has not been altered", GARTATRO.Tr.TranslationEncoding.Html));
                     __PageInspector_EndRenderTracing(new object[] {
                                 __w});
                     __PageInspector_BeginRenderTracing(new object[] {
@@ -107,7 +107,7 @@ namespace ASP {
                                     346913,
                                     22,
                                     false});
-                        __w.Write(GARTATRO.Tr.Do("Change", GARTATRO.Tr.TranslationEncoding.HTML));
+                        __w.Write(GARTATRO.Tr.Do("Change", GARTATRO.Tr.TranslationEncoding.Html));
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
                         __PageInspector_BeginRenderTracing(new object[] {
@@ -161,7 +161,7 @@ namespace ASP {
                                     347004,
                                     17,
                                     false});
-                        __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+                        __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Html));
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
                         __PageInspector_BeginRenderTracing(new object[] {
@@ -179,7 +179,7 @@ namespace ASP {
                                     347039,
                                     198,
                                     false});
-                        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Admin) 
+                        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) 
                                     && ((history.Rows[counter]["userdomain"].ToString() != "..") 
                                         || (history.Rows[counter]["username"].ToString() != "Unauthenticated"))) {
                             __PageInspector_EndRenderTracing(new object[] {
@@ -371,7 +371,7 @@ namespace ASP {
                                     347855,
                                     17,
                                     false});
-                        __w.Write(GARTATRO.Tr.Do("on", GARTATRO.Tr.TranslationEncoding.HTML));
+                        __w.Write(GARTATRO.Tr.Do("on", GARTATRO.Tr.TranslationEncoding.Html));
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
                         __PageInspector_BeginRenderTracing(new object[] {
@@ -398,7 +398,7 @@ namespace ASP {
                                     348003,
                                     259,
                                     true});
-                        this.WriteUTF8ResourceString(__w, 47126, 259, true);
+                        __w.Write("\r\n            </p>\r\n            <div style=\"float: left; clear: both;\">\r\n                <span style=\"font-style: italic;color: gray;\">Original</span>\r\n                <div style=\"padding: 3px; margin: 15px;overflow-x: auto;max-width: 900px\">\r\n                    ");
                         __PageInspector_EndRenderTracing(new object[] {
                                     __w});
                         __PageInspector_BeginRenderTracing(new object[] {
@@ -595,7 +595,7 @@ namespace ASP {
                             350059,
                             34,
                             false});
-                __w.Write(GARTATRO.Tr.Do("Remove time worked", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Remove time worked", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -604,7 +604,7 @@ namespace ASP {
                             350093,
                             302,
                             true});
-                this.WriteUTF8ResourceString(__w, 47385, 302, true);
+                __w.Write("</label></td>\r\n                </tr>\r\n                <tr>\r\n                    <td><input type=\"radio\" name=\"remove\" id=\"remove2\" value=\"remove2\" checked=\"checked\" style=\"margin-top: 0px;\"/></td>\r\n                    <td><label for=\"remove2\">");
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -613,7 +613,7 @@ namespace ASP {
                             350395,
                             31,
                             false});
-                __w.Write(GARTATRO.Tr.Do("New time worked", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("New time worked", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -650,7 +650,7 @@ namespace ASP {
                             350536,
                             27,
                             false});
-                __w.Write(GARTATRO.Tr.Do("Time worked", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Time worked", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -682,7 +682,7 @@ namespace ASP {
                         350813,
                         262,
                         true});
-            this.WriteUTF8ResourceString(__w, 47687, 262, true);
+            __w.Write("\r\n                    <td>\r\n                        <table>\r\n                            <tr>\r\n                                <td><input type=\"text\" class=\"number required\" id=\"days\" name=\"days\" style=\"width: 50px; height: 24px;\" value=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -709,7 +709,7 @@ namespace ASP {
                         351132,
                         20,
                         false});
-            __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -747,7 +747,7 @@ namespace ASP {
                         351381,
                         21,
                         false});
-            __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -784,7 +784,7 @@ namespace ASP {
                         351618,
                         23,
                         false});
-            __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

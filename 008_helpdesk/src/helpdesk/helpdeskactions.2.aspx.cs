@@ -28,7 +28,7 @@ namespace ASP {
             __w.Write("\"/>\r\n        <div style=\"display: inline-block; margin-bottom: 20px;\">\r\n            <input type=\"text\" style=\"width: 0; height: 0; border: none; visibility:hidden\" />\r\n            <table data-tick=\"");
             __w.Write(System.Web.HttpUtility.HtmlEncode(base.Request["id"]));
             __w.Write("\" id=\"newtickettable\">\r\n                ");
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTicketType)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterType)) {
                 __w.Write("\r\n                        <tr>\r\n                            <td>\r\n                                <label for=\"type\">");
                 __w.Write(GARTATRO.Tr.Do("Type", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write(":</label>\r\n                            </td>\r\n                            <td>\r\n                                <select id=\"ttype\" name=\"ttype\" style=\"float: left;\" class=\"selectp\">\r\n                                    ");
@@ -58,8 +58,8 @@ namespace ASP {
                 __w.Write(System.Web.HttpUtility.HtmlEncode((int)ticket["tickettypeid"]));
                 __w.Write("\">\r\n                       ");
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTicketState)) {
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditStateOfOthersTickets) || GARTATRO.User.Current().AgentID.ToString() == ticket["agentid"].ToString()) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterStates)) {
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterOtherAgentsStates) || GARTATRO.User.Current().AgentID.ToString() == ticket["agentid"].ToString()) {
                     __w.Write("\r\n                        <tr>\r\n                            <td>\r\n                                <label for=\"state\">\r\n                                    ");
                     __w.Write(GARTATRO.Tr.Do("State", GARTATRO.Tr.TranslationEncoding.Html));
                     __w.Write(":</label>\r\n                            </td>\r\n                            <td>\r\n                                ");
@@ -93,7 +93,7 @@ namespace ASP {
                     __w.Write("\r\n                            </td>\r\n                        </tr>\r\n                        ");
                 }
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTicketPriority)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterPriority)) {
                 __w.Write("\r\n                        <tr>\r\n                            <td>\r\n                                <label for=\"priority\">\r\n                                    ");
                 __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write(":</label>\r\n                            </td>\r\n                            <td>\r\n                                <select id=\"priority\" name=\"priority\" class=\"selectp\">\r\n                                    ");
@@ -115,8 +115,8 @@ namespace ASP {
                 __w.Write("\r\n                                </select>\r\n                            </td>\r\n                        </tr>\r\n                        ");
             }
             showTeam = false;
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTicketTeam)) {
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AllTeams)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterTeams)) {
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAllTickets)) {
                     showTeam = true;
                 }
                 else {
@@ -157,7 +157,7 @@ namespace ASP {
                 }
                 __w.Write("\r\n                                </select>\r\n                            </td>\r\n                        </tr>\r\n                        ");
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignTicketToAgent) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignTicketToSelf)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignOtherAgents) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignToSelf)) {
                 __w.Write("\r\n                            <tr>\r\n                                <td valign=\"top\">\r\n                                    <label for=\"agent\">");
                 __w.Write(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write(":</label>\r\n                                </td>\r\n                                <td>\r\n                                    ");
@@ -179,20 +179,20 @@ namespace ASP {
                 __w.Write("images/agent.png\" align=\"absbottom\"/>&nbsp;");
                 __w.Write(GARTATRO.Tr.Do("Select agent", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write("</a>&nbsp;\r\n                                                        ");
-                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignTicketToSelf)) {
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignToSelf)) {
                     __w.Write("\r\n                                                            <a id=\"assigntoselfeddit\" class=\"btn\"><img width=\"16\" height=\"16\" alt=\"\" src=\"");
                     __w.Write(GARTATRO.General.PathPrefix());
                     __w.Write("images/user--arrow.png\" align=\"absbottom\"/>&nbsp;");
                     __w.Write(GARTATRO.Tr.Do("Set self", GARTATRO.Tr.TranslationEncoding.Html));
                     __w.Write("</a>\r\n                                                        ");
                 }
-                base.WriteUTF8ResourceString(__w, 15682, 316, true);
+                __w.Write("\r\n                                                    </div>\r\n                                                </td>\r\n                                            </tr>\r\n                                        </table>\r\n                                </td>\r\n                            </tr>\r\n                            ");
             }
-            base.WriteUTF8ResourceString(__w, 15998, 551, true);
+            __w.Write("\r\n                <input type=\"hidden\" id=\"agent\" name=\"agent\" value=\"0\" />\r\n                <input type=\"hidden\" id=\"customfields\" name=\"customfields\" value=\"\" />\r\n                <input type=\"hidden\" id=\"customfieldsIndependant\" name=\"customfieldsIndependant\" value=\"\" />\r\n                <input type=\"hidden\" id=\"deletedCustomFields\" name=\"deletedCustomFields\" value=\"\" />");
             __w.Write("\r\n                ");
             base.Server.Execute(base.ResolveUrl("~/") + "helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=" + base.Request["id"]);
             __w.Write("\r\n            </table>\r\n        </div>\r\n        <div style=\"display: inline-block; vertical-align: top;\">\r\n            ");
-            canEditSla = GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTicketSla);
+            canEditSla = GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSla);
             if (!canEditSla) {
                 string slaManagerQuery = "SELECT webroleid FROM htblagentteam WHERE agentid = @p1 AND teamid = @p2 AND webroleid = 2";
                 parameters = new System.Data.IDbDataParameter[2];
@@ -232,9 +232,9 @@ namespace ASP {
                     slaParts[5] = slaRemaining.Minutes * slaSign;
                     slaParts[6] = "m";
                     writer.Write(string.Concat(slaParts));
-                    base.WriteUTF8ResourceString(__w, 16549, 514, true);
+                    __w.Write("</b></span>\r\n                        </td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td colspan=\"2\"><input type=\"checkbox\" id=\"recalculatesla\" name=\"recalculatesla\" /><label for=\"recalculatesla\">Recalculate SLA</label></td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td valign=\"top\">\r\n                            <input type=\"checkbox\" id=\"changeslatime\" name=\"changeslatime\" /><label for=\"changeslatime\">");
                     __w.Write(GARTATRO.Tr.Do("New SLA time", GARTATRO.Tr.TranslationEncoding.Html));
-                    base.WriteUTF8ResourceString(__w, 17063, 419, true);
+                    __w.Write(":</label>\r\n                        </td>\r\n                        <td>\r\n                            <div>\r\n                    <select class=\"selectp2\" name=\"sladay\" id=\"sladay\" data-width=\"65px\">");
                     for (slaDay = 0; slaDay < 31; slaDay++) {
                         __w.Write("\r\n                        <option value=\"");
                         __w.Write(slaDay);
@@ -268,13 +268,13 @@ namespace ASP {
                     }
                     __w.Write("\r\n                    </select>\r\n                    <span style=\"float: left; padding-top: 4px; margin-left: 2px; margin-right: 5px;\">\r\n                        ");
                     __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html));
-                    base.WriteUTF8ResourceString(__w, 17482, 360, true);
+                    __w.Write("\r\n                    </span>\r\n                            </div>\r\n                        </td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td valign=\"top\">\r\n                            <input type=\"checkbox\" id=\"removeticketsla\" name=\"removeticketsla\" /><label for=\"removeticketsla\">");
                     __w.Write(GARTATRO.Tr.Do("Remove SLA", GARTATRO.Tr.TranslationEncoding.Html));
                     __w.Write("</label>\r\n                        </td>\r\n                        <td>\r\n                            &nbsp;\r\n                        </td>\r\n                    </tr>\r\n                    ");
                 }
-                base.WriteUTF8ResourceString(__w, 17842, 266, true);
+                __w.Write("\r\n                    <tr>\r\n                        <td valign=\"top\">\r\n                            <input type=\"checkbox\" id=\"customticketsla\" name=\"customticketsla\" /><label for=\"customticketsla\">");
                 __w.Write(GARTATRO.Tr.Do("Make custom SLA", GARTATRO.Tr.TranslationEncoding.Html));
-                base.WriteUTF8ResourceString(__w, 18108, 354, true);
+                __w.Write("</label>\r\n                        </td>\r\n                        <td></td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td>\r\n                            ");
                 __w.Write(GARTATRO.Tr.Do("Name", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write(":\r\n                        </td>\r\n                        <td>\r\n                            <input type=\"text\" id=\"slaname\" name=\"slaname\" class=\"stylish\" value=\"");
                 __w.Write(GARTATRO.Tr.Do("Custom SLA", GARTATRO.Tr.TranslationEncoding.Html));
@@ -286,7 +286,7 @@ namespace ASP {
                 __w.Write(GARTATRO.Tr.Do("Business hours", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write("</option>\r\n                            </select>\r\n                        </td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td>\r\n                            ");
                 __w.Write(GARTATRO.Tr.Do("Initial response time", GARTATRO.Tr.TranslationEncoding.Html));
-                base.WriteUTF8ResourceString(__w, 18462, 257, true);
+                __w.Write(":\r\n                        </td>\r\n                        <td>\r\n                            <div>\r\n                                <select class=\"selectp2\" name=\"sladay1\" id=\"sladay1\" data-width=\"65px\">");
                 for (initialDay = 0; initialDay < 31; initialDay++) {
                     __w.Write("\r\n                                    <option value=\"");
                     __w.Write(initialDay);
@@ -322,7 +322,7 @@ namespace ASP {
                 __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write("</span>\r\n                            </div>\r\n                        </td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td>\r\n                            ");
                 __w.Write(GARTATRO.Tr.Do("Resolve time", GARTATRO.Tr.TranslationEncoding.Html));
-                base.WriteUTF8ResourceString(__w, 18719, 257, true);
+                __w.Write(":\r\n                        </td>\r\n                        <td>\r\n                            <div>\r\n                                <select class=\"selectp2\" name=\"sladay2\" id=\"sladay2\" data-width=\"65px\">");
                 for (resolveDay = 0; resolveDay < 31; resolveDay++) {
                     __w.Write("\r\n                                    <option value=\"");
                     __w.Write(resolveDay);
@@ -356,11 +356,11 @@ namespace ASP {
                 }
                 __w.Write("\r\n                                </select>\r\n                                <span style=\"float: left; padding-top: 4px; margin-left: 2px; margin-right: 5px;\">\r\n                                    ");
                 __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html));
-                base.WriteUTF8ResourceString(__w, 18976, 271, true);
+                __w.Write("</span>\r\n                            </div>\r\n                        </td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td><label for=\"nowdate\">");
                 __w.Write(GARTATRO.Tr.Do("Use now as start date", GARTATRO.Tr.TranslationEncoding.Html));
-                base.WriteUTF8ResourceString(__w, 19247, 327, true);
+                __w.Write("</label></td>\r\n                        <td><input type=\"checkbox\" id=\"nowdate\" name=\"nowdate\" /></td>\r\n                    </tr>\r\n                </table>\r\n            </fieldset>\r\n            ");
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditTicketSubscribers)) {
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSubscribers)) {
                 __w.Write("\r\n            <fieldset>\r\n                <legend><b>\r\n                    ");
                 __w.Write(GARTATRO.Tr.Do("Subscribers", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write("</b></legend>\r\n                ");
@@ -376,7 +376,7 @@ namespace ASP {
                 __w.Write(GARTATRO.Tr.Do("Internal notes only", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write("\r\n                            </th>\r\n                            <th width=\"70\" style=\"white-space: nowrap; padding-right: 7px;\">\r\n                                ");
                 __w.Write(GARTATRO.Tr.Do("Watch Only", GARTATRO.Tr.TranslationEncoding.Html));
-                base.WriteUTF8ResourceString(__w, 19574, 320, true);
+                __w.Write("\r\n                            </th>\r\n                            <th></th>\r\n                        </tr>\r\n                    </thead>\r\n                    <tbody>");
                 foreach (System.Data.DataRow subscriber in subscribers.Rows) {
                     __w.Write("\r\n                        <tr data-aid=\"");
                     __w.Write(subscriber["agentid"]);
@@ -406,7 +406,7 @@ namespace ASP {
                     __w.Write(GARTATRO.General.PathPrefix());
                     __w.Write("images/delete.png\" width=\"10\" height=\"10\" />\r\n                            </td>\r\n                        </tr>\r\n                        ");
                 }
-                base.WriteUTF8ResourceString(__w, 19894, 288, true);
+                __w.Write("\r\n                        <tr id=\"neweditfrmsubscriber\" style=\"display: none;\">\r\n                            <td>\r\n                                <select id=\"editfrmnewsubscriber\">\r\n                                    <option value=\"0\">");
                 __w.Write(GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write("...</option>\r\n                                    ");
                 foreach (GARTATRO.Models.Agent agent in GARTATRO.Controllers.AgentController.GetClonedCachedAgents().Values) {
@@ -420,13 +420,13 @@ namespace ASP {
                 }
                 __w.Write("\r\n                                </select>\r\n                            </td>\r\n                            <td style=\"text-align: center;\" data-type=\"1\" class=\"editfrmsubscriptionitem\">\r\n                                <img alt=\"\" src=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(__w, 20182, 312, true);
+                __w.Write("images/agent.png\" width=\"16\" height=\"16\" />\r\n                            </td>\r\n                            <td style=\"text-align: center;\" data-type=\"2\" class=\"editfrmsubscriptionitem\">\r\n                                <img alt=\"\" src=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(__w, 20494, 311, true);
+                __w.Write("images/note.gif\" width=\"16\" height=\"16\" />\r\n                            </td>\r\n                            <td style=\"text-align: center;\" data-type=\"3\" class=\"editfrmsubscriptionitem\">\r\n                                <img alt=\"\" src=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
                 __w.Write("images/eye.png\" width=\"16\" height=\"16\" />\r\n                            </td>\r\n                            <td style=\"text-align: center; data-type=\"0\" class=\"remeditfrmsubscriber\">\r\n                                <img alt=\"\" src=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                base.WriteUTF8ResourceString(__w, 20805, 383, true);
+                __w.Write("images/delete.png\" width=\"10\" height=\"10\" />\r\n                            </td>\r\n                        </tr>\r\n                    </tbody>\r\n                </table>\r\n                <input type=\"hidden\" id=\"editfrmsubscribers\" name=\"editfrmsubscribers\" value=\"\" />\r\n                <input type=\"hidden\" id=\"editfrmsubscribersremove\" name=\"editfrmsubscribersremove\" value=\"\" />\r\n                <div>\r\n                    <a href=\"#\" id=\"addeditfrmsubscriber\" title=\"");
                 __w.Write(GARTATRO.Tr.Do("add subscriber", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write("\">\r\n                        <img src=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
@@ -434,9 +434,9 @@ namespace ASP {
                 __w.Write(GARTATRO.Tr.Do("add subscriber", GARTATRO.Tr.TranslationEncoding.Html));
                 __w.Write("\" /></a>\r\n                </div>\r\n            </fieldset>\r\n            ");
             }
-            base.WriteUTF8ResourceString(__w, 21188, 300, true);
+            __w.Write("\r\n        </div>\r\n    </div>\r\n    <input type=\"hidden\" id=\"tid\" name=\"tid\" value=\"");
             __w.Write(System.Web.HttpUtility.HtmlEncode(base.Request["id"]));
-            base.WriteUTF8ResourceString(__w, 21488, 409, true);
+            __w.Write("\" />\r\n");
         }
     }
 }

@@ -7,10 +7,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using RalvorixAdmin.Properties;
 using GARTATRO;
 
-public partial class helpdesk_HelpdeskActions : LSDbPage
+public partial class helpdesk_HelpdeskActions : GARTATRO.NoViewStatePage
 {
     protected void Page_Init(object sender, EventArgs e)
     {
@@ -27,7 +26,7 @@ public partial class helpdesk_HelpdeskActions : LSDbPage
                 if (string.IsNullOrEmpty(Request["displayname"])) Response.Write("Name field cannot be empty"); else
                 if (string.IsNullOrEmpty(Request["username"])) Response.Write("Username field cannot be empty"); else
                 {
-                    savetickclient();
+                    GARTATRO.WS.HelpdeskActions.EditUser();
                 } 
             }
         }

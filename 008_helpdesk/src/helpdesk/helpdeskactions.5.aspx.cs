@@ -47,7 +47,7 @@ namespace ASP
             __w.Write("&nbsp;<img width=\"12\" height=\"12\" align=\"middle\" style=\"margin-right: -1px; margin-left: 5px;\" src=\"");
             __w.Write(General.PathPrefix());
             __w.Write("css\\images\\forward_enabled.png\"/></a>\r\n    </div>\r\n    <dl id=\"selectthclient\" style=\"height: 365px; margin: 0; overflow-x: hidden;overflow-y: auto; border-top: 1px solid #E7E7E7;\">\r\n    </dl>\r\n    ");
-            if (Request["action"] != "mergewithaduser" && Request["action"] != "transferfromuser" && GARTATRO.User.Current().IsInRole(Enums.Permission.CanViewWebHelpDeskConfiguration))
+            if (Request["action"] != "mergewithaduser" && Request["action"] != "transferfromuser" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterClient))
             {
                 __w.Write("\r\n    <div style=\"margin-top: 5px; width: 485px;\">\r\n        <a id=\"addclient\" href=\"");
                 __w.Write(General.PathPrefix());

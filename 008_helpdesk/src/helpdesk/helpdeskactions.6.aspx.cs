@@ -18,7 +18,7 @@ namespace ASP
         {
             writer.Write("\r\n");
             String wherestr;
-            if (GARTATRO.User.Current().IsInRole(Permission.Help_Desk_Systemadministrator))
+            if (GARTATRO.User.Current().IsInRole(Permission.EditConfiguration))
             {
                 wherestr = "WHERE htblusers.userid > 0 ";
             }
@@ -42,23 +42,23 @@ namespace ASP
 
             if (dt.Rows.Count < dt2.Rows.Count)
             {
-                WriteUTF8ResourceString(writer, 38477, 731, true);
+                writer.Write("\r\n    <div style=\"float: left;\">\r\n        <div style=\"float: left; margin-bottom: 2px;\" class=\"selectedtab\">\r\n            <div style=\"float: left;\">\r\n                <img src=\"");
                 writer.Write(General.PathPrefix());
                 writer.Write("images/tablw.png\" style=\"border-bottom: 1px solid #FFFFFF;\" height=\"21\"\r\n                                        width=\"3\"></div>\r\n                                <div style=\"float: left; height: 18px; background-image: url(");
                 writer.Write(General.PathPrefix());
-                WriteUTF8ResourceString(writer, 39208, 827, true);
+                writer.Write("images/tab_background_selected.gif); background-repeat: repeat-x; padding: 3px; color: #646464; cursor: pointer;\" onclick=\"$('#myteamsselect').show(); $('#allagentsselect').hide();\">\r\n                <a href=\"#\">");
                 writer.Write(Tr.Do("My teams"));
                 writer.Write("</a>\r\n                                </div>\r\n                                <div style=\"float: left;\">\r\n                                    <img src=\"");
                 writer.Write(General.PathPrefix());
-                WriteUTF8ResourceString(writer, 40035, 344, true);
+                writer.Write("images/tabrw.png\" style=\"border-bottom: 1px solid #FFFFFF;\"></div>\r\n        </div>\r\n        <div style=\"float: left; margin-bottom: 2px;\" class=\"unselectedtab\">\r\n            <div style=\"float: left; margin-left: 4px;\">\r\n                <img src=\"");
                 writer.Write(General.PathPrefix());
                 writer.Write("images/tabl.png\" style=\"border-bottom: 1px solid #cccccc;\" height=\"21\"\r\n                                        width=\"3\"></div>\r\n                                <div style=\"float: left; height: 18px; background-image: url(");
                 writer.Write(General.PathPrefix());
-                WriteUTF8ResourceString(writer, 40379, 1297, true);
+                writer.Write("images/tab_background.gif); background-repeat: repeat-x; padding: 3px; color: #646464; cursor: pointer;\" onclick=\"$('#allagentsselect').show(); $('#myteamsselect').hide();\">\r\n                <a href=\"#\">");
                 writer.Write(Tr.Do("All agents"));
                 writer.Write("</a>\r\n                                </div>\r\n                                <div style=\"float: left;\">\r\n                                    <img src=\"");
                 writer.Write(General.PathPrefix());
-                WriteUTF8ResourceString(writer, 41676, 514, true);
+                writer.Write("images/tabr.png\" style=\"border-bottom: 1px solid #cccccc;\"></div>\r\n        </div>\r\n    </div>\r\n    <div id=\"myteamsselect\" style=\"clear: both;\">\r\n        <dl id=\"selectteamsub\">");
 
                 foreach (DataRow row in dt.Rows)
                 {
@@ -109,7 +109,7 @@ namespace ASP
             }
 
             writer.Write("\r\n<div id=\"allagentsselect\" style=\"");
-            if (!GARTATRO.User.Current().IsInRole(Permission.Help_Desk_Systemadministrator) && dt.Rows.Count < dt2.Rows.Count)
+            if (!GARTATRO.User.Current().IsInRole(Permission.EditConfiguration) && dt.Rows.Count < dt2.Rows.Count)
             {
                 writer.Write("display: none;");
             }

@@ -130,7 +130,7 @@ __w.Write("display: none;");
 __w.Write("\">\r\n        <div style=\"height: 45px; margin-top: 35px; margin-left: 3px;\">\r\n            <input id=\"loggedonassetfilter\" type=\"text\" style=\"width: 430px\" />\r\n        </div>\r\n        <dl id=\"selectloggedon\">\r\n            ");
 foreach (DataRow row in loggedonassets.Rows) {
 __w.Write("\r\n                <dd ");
-if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Close_ticket)) { 
+if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement)) { 
 __w.Write("class=\"popup\" rel=\"");
 
 __w.Write(row["AssetID"]);
@@ -160,7 +160,7 @@ __w.Write("display: none;");
 __w.Write("\">\r\n        <div style=\"height: 45px; margin-top: 35px; margin-left: 3px;\">\r\n            <input id=\"userassetfilter\" type=\"text\" style=\"width: 430px\" />\r\n        </div>\r\n        <dl id=\"selectuserasset\">\r\n            ");
 foreach (DataRow row in userassets.Rows) {
 __w.Write("\r\n                <dd ");
-if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Close_ticket)) { 
+if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement)) { 
 __w.Write("class=\"popup\" rel=\"");
 
 __w.Write(row["AssetID"]);

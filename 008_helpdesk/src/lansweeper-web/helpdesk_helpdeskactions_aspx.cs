@@ -10,7 +10,6 @@ using GARTATRO;
 using GARTATRO.Controllers;
 using GARTATRO.Exceptions;
 using GARTATRO.Enums;
-using LS.Helpers;
 using GARTATRO.Models;
 
 namespace ASP {

@@ -242,7 +242,7 @@ namespace GARTATRO.WS
                 Current.Response.Write(jso.GetJson());
             }
 
-        private static void EditUser() {
+        internal static void EditUser() {
             Page Current = (Page) HttpContext.Current.Handler;
                 System.Web.HttpContext context = HttpContext.Current;
                 JsReturnObject jso = new JsReturnObject();

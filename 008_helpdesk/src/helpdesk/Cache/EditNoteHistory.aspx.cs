@@ -86,7 +86,7 @@ public partial class helpdesk_helpdeskactions_aspx : global::helpdesk_HelpdeskAc
                     __w.Write(GARTATRO.Tr.Do("by"));
                     __w.Write("\r\n        ");
 
-                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.User_Management)
+                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement)
                         && !(history.Rows[i]["userdomain"].ToString() == ".." && history.Rows[i]["username"].ToString() == "Unauthenticated"))
                     {
                         __w.Write("\r\n        <a style=\"color: #0084B4;\" class=\"popup\" rel=\"u||");

@@ -784,6 +784,7 @@ namespace GARTATRO.WS
                 case "loadimporttickets":
                 case "editnotehistory":
                 case "editdescriptionhistory":
+                case "editsubjecthistory":
                 case "userconfig":
                 case "getcustfields":
                 case "getticketcustfields":

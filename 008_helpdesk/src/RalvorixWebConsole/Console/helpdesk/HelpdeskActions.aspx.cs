@@ -5,7 +5,7 @@ using System.Web.UI;
 using GARTATRO;
 using GARTATRO.Controllers;
 
-public partial class helpdesk_HelpdeskActions : System.Web.UI.Page
+public partial class helpdesk_HelpdeskActions : GARTATRO.NoViewStatePage
 {
     /// <summary>
     /// Renders the duplicate ticket form in the client browser.
@@ -198,7 +198,7 @@ public partial class helpdesk_HelpdeskActions : System.Web.UI.Page
         __w.Write("</option>\r\n                ");
                 }
         __w.Write("\r\n            </select>\r\n        </td>\r\n    </tr>\r\n    ");
-     if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.FollowUp))
+     if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterFollowUp))
      {
         __w.Write("\r\n        <tr>\r\n            <td valign=\"top\">\r\n                <label for=\"followup" +
                 "\">");

@@ -45,7 +45,7 @@ namespace ASP {
                         321291,
                         32,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Follow up within", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Follow up within", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -63,7 +63,7 @@ namespace ASP {
                         321544,
                         20,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -140,7 +140,7 @@ namespace ASP {
                         327673,
                         20,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Name", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Name", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -158,7 +158,7 @@ namespace ASP {
                         327896,
                         20,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Text", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -194,7 +194,7 @@ namespace ASP {
                         328216,
                         104,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Hint: You can add following variables to automaticly insert user and/or agent information", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Hint: You can add following variables to automaticly insert user and/or agent information", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -212,7 +212,7 @@ namespace ASP {
                         328539,
                         24,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Category", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -302,7 +302,7 @@ namespace ASP {
                         329090,
                         20,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Files", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Files", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -320,7 +320,7 @@ namespace ASP {
                         329209,
                         96,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Drag & drop documents on the text area above to add multiple attachments at once", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Drag & drop documents on the text area above to add multiple attachments at once", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -356,7 +356,7 @@ namespace ASP {
                         329507,
                         30,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Add attachment", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Add attachment", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -365,7 +365,7 @@ namespace ASP {
                         329537,
                         292,
                         true});
-            this.WriteUTF8ResourceString(@__w, 46517, 292, true);
+            @__w.Write("</a>\r\n                <input type=\"file\" id=\"templatefiles\" name=\"templatefiles\" multiple=\"multiple\" />\r\n            </td>\r\n        </tr>\r\n    </tbody>\r\n</table>\r\n<input type=\"hidden\" id=\"inlineattachments\" name=\"inlineattachments\" value=\"0\" />\r\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -414,7 +414,7 @@ namespace ASP {
                         330610,
                         20,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Name", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Name", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -432,7 +432,7 @@ namespace ASP {
                         330813,
                         22,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("E-mail", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("E-mail", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -450,7 +450,7 @@ namespace ASP {
                         331048,
                         23,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Picture", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Picture", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -477,7 +477,7 @@ namespace ASP {
                         331197,
                         317,
                         true});
-            this.WriteUTF8ResourceString(@__w, 46809, 317, true);
+            @__w.Write("Thumbnail.aspx?size=100\" id=\"picture\" />\r\n            <br />\r\n            <a href=\"#\" class=\"btn\" id=\"btnpic\"><img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -504,7 +504,7 @@ namespace ASP {
                         331618,
                         27,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("New picture", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("New picture", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -522,7 +522,7 @@ namespace ASP {
                         331726,
                         27,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Description", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Description", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -540,7 +540,7 @@ namespace ASP {
                         331973,
                         23,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Address", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Address", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -558,7 +558,7 @@ namespace ASP {
                         332195,
                         25,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Telephone", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Telephone", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -576,7 +576,7 @@ namespace ASP {
                         332403,
                         22,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Mobile", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Mobile", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -594,7 +594,7 @@ namespace ASP {
                         332602,
                         19,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Fax", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Fax", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -612,7 +612,7 @@ namespace ASP {
                         332793,
                         23,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Company", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Company", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -630,7 +630,7 @@ namespace ASP {
                         333008,
                         26,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Department", GARTATRO.Tr.TranslationEncoding.HTMLDecode));
+            @__w.Write(GARTATRO.Tr.Do("Department", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {

@@ -6,11 +6,10 @@ using System.Web.UI.WebControls;
 using System.Web.SessionState;
 
 using GARTATRO.Models;
-using LS.Helpers;
 using GARTATRO.Controllers;
 using GARTATRO.Enums;
 
-public partial class helpdesk_HelpdeskActions : HandlerPage
+public partial class helpdesk_HelpdeskActions : GARTATRO.NoViewStatePage
 {
     #region Controls
 

@@ -13,7 +13,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Xsl;
-using Amib.Threading;
 
 namespace ASP {
     public partial class helpdesk_helpdeskactions_aspx : global::helpdesk_HelpdeskActions, IHttpHandler {
@@ -386,7 +385,7 @@ __PageInspector_BeginRenderTracing(__w, "/helpdesk/HelpdeskActions.aspx", 32109,
 #line hidden
             
             #line 1276 "E:\RalvorixDev\Ralvorix\Help_Desk\helpdesk\HelpdeskActions.aspx"
-                     if (webaccess.Rows.Count == 0 && !(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Help_Desk__Change_Ticket_Access)))
+                     if (webaccess.Rows.Count == 0 && !(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAllTickets)))
                     { 
     
 #line default
@@ -431,7 +430,7 @@ __PageInspector_BeginRenderTracing(__w, "/helpdesk/HelpdeskActions.aspx", 32302,
 #line hidden
             
             #line 1280 "E:\RalvorixDev\Ralvorix\Help_Desk\helpdesk\HelpdeskActions.aspx"
-                         if (webaccess.Rows.Count > 0 || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Help_Desk__Change_Ticket_Access)){
+                         if (webaccess.Rows.Count > 0 || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAllTickets)){
     
 #line default
 __PageInspector_EndRenderTracing(__w);
@@ -497,7 +496,7 @@ __PageInspector_BeginRenderTracing(__w, "/helpdesk/HelpdeskActions.aspx", 32557,
 #line hidden
             
             #line 1284 "E:\RalvorixDev\Ralvorix\Help_Desk\helpdesk\HelpdeskActions.aspx"
-                     if (webaccess.Rows.Count == 0 && !(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Help_Desk__Change_Ticket_SLA)))
+                     if (webaccess.Rows.Count == 0 && !(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSla)))
                     { 
     
 #line default
@@ -542,7 +541,7 @@ __PageInspector_BeginRenderTracing(__w, "/helpdesk/HelpdeskActions.aspx", 32748,
 #line hidden
             
             #line 1288 "E:\RalvorixDev\Ralvorix\Help_Desk\helpdesk\HelpdeskActions.aspx"
-                         if (webaccess.Rows.Count > 0 || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Help_Desk__Change_Ticket_SLA))
+                         if (webaccess.Rows.Count > 0 || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSla))
                         { 
     
 #line default
@@ -609,7 +608,7 @@ __PageInspector_BeginRenderTracing(__w, "/helpdesk/HelpdeskActions.aspx", 32995,
 #line hidden
             
             #line 1294 "E:\RalvorixDev\Ralvorix\Help_Desk\helpdesk\HelpdeskActions.aspx"
-                     if (webaccess.Rows.Count == 0 && !(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Help_Desk__Change_Ticket_SLA)))
+                     if (webaccess.Rows.Count == 0 && !(GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSla)))
                     { 
     
 #line default
@@ -654,7 +653,7 @@ __PageInspector_BeginRenderTracing(__w, "/helpdesk/HelpdeskActions.aspx", 33186,
 #line hidden
             
             #line 1298 "E:\RalvorixDev\Ralvorix\Help_Desk\helpdesk\HelpdeskActions.aspx"
-                         if (webaccess.Rows.Count > 0 | GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Help_Desk__Change_Ticket_SLA))
+                         if (webaccess.Rows.Count > 0 | GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSla))
                         { 
     
 #line default

@@ -57,7 +57,7 @@ namespace ASP {
                         355969,
                         301,
                         true});
-            this.WriteUTF8ResourceString(__w, 47949, 301, true);
+            __w.Write("\r\n<table>\r\n    <tr>\r\n        <td valign=\"top\">\r\n            <table>\r\n                <tr>\r\n                    <td>\r\n                        <strong><img src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -103,7 +103,7 @@ __w.Write(General.PathPrefix());
                         356407,
                         295,
                         true});
-            this.WriteUTF8ResourceString(__w, 48250, 295, true);
+            __w.Write("</strong>\r\n                    </td>\r\n                </tr>\r\n                <tr>\r\n                    <td>\r\n                        <select id=\"availableticketfields\" multiple=\"multiple\" size=\"10\" style=\"width: 250px;\">");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -114,13 +114,8 @@ __w.Write(General.PathPrefix());
                         false});
             
             #line 271 "C:\Users\installer\Documents\Ralvorix\Site\helpdesk\HelpdeskActions.aspx"
-                                 foreach (FilterType filtertype in Enum.GetValues(typeof (FilterType)).Cast<FilterType>().OrderBy(x => x.GetDescription().Do()).ToList()) 
+                                 foreach (FilterType filtertype in Enum.GetValues(typeof (FilterType)).Cast<FilterType>().OrderBy(x => Tr.Do(x.GetDescription())).ToList()) 
                         {
-                            if (filtertype == FilterType.VisitID || filtertype == FilterType.Visit)
-                            {
-                                continue;
-                            }
-
                             if (!current.Contains("1" + (int)filtertype)) 
                             { 
 
@@ -168,7 +163,7 @@ __w.Write((int)filtertype);
                         false});
             
             #line 279 "C:\Users\installer\Documents\Ralvorix\Site\helpdesk\HelpdeskActions.aspx"
-                                          __w.Write((filtertype.GetDescription()).Do().UCaseFirst());
+                                          __w.Write(Strings.UCaseFirst(Tr.Do(filtertype.GetDescription())));
 
             #line default
             #line hidden
@@ -250,7 +245,7 @@ __w.Write(General.PathPrefix());
                         357650,
                         295,
                         true});
-            this.WriteUTF8ResourceString(__w, 48545, 295, true);
+            __w.Write("</strong>\r\n                    </td>\r\n                </tr>\r\n                <tr>\r\n                    <td>\r\n                        <select id=\"availablecustomfields\" multiple=\"multiple\" size=\"10\" style=\"width: 250px;\">");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -369,7 +364,7 @@ __w.Write(HttpUtility.HtmlEncode(customfield.Value.HDCustomFieldID));
                         358448,
                         721,
                         true});
-            this.WriteUTF8ResourceString(__w, 48840, 721, true);
+            __w.Write("\r\n                        </select>\r\n                    </td>\r\n                </tr>\r\n            </table>\r\n        </td>\r\n        <td valign=\"middle\">\r\n            <a href=\"#\" class=\"btn\" id=\"addshownfield\">&gt;</a><br />\r\n            <a href=\"#\" class=\"btn\" id=\"removeshownfield\">&lt;</a>\r\n        </td>\r\n        <td valign=\"top\">\r\n            <table>\r\n                <tr>\r\n                    <td>\r\n                        <strong><img src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -438,7 +433,7 @@ __w.Write(General.PathPrefix());
                         359407,
                         297,
                         true});
-            this.WriteUTF8ResourceString(__w, 49561, 297, true);
+            __w.Write("</strong>\r\n                    </td>\r\n                </tr>\r\n                <tr>\r\n                    <td>\r\n                        <select id=\"shownfields\" multiple=\"multiple\" size=\"22\" style=\"width: 250px;\">");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -592,7 +587,7 @@ __w.Write(HttpUtility.HtmlEncode(int.Parse(s.Substring(1))));
                         false});
             
             #line 317 "C:\Users\installer\Documents\Ralvorix\Site\helpdesk\HelpdeskActions.aspx"
-                                          __w.Write(((FilterType)int.Parse(s.Substring(1))).GetDescription().Do().UCaseFirst());
+                                          __w.Write(Strings.UCaseFirst(Tr.Do(((FilterType)int.Parse(s.Substring(1))).GetDescription())));
 
             #line default
             #line hidden
@@ -628,7 +623,7 @@ __w.Write(HttpUtility.HtmlEncode(int.Parse(s.Substring(1))));
                         360693,
                         620,
                         true});
-            this.WriteUTF8ResourceString(__w, 49858, 620, true);
+            __w.Write("\r\n                        </select>\r\n                    </td>\r\n                </tr>\r\n            </table>\r\n        </td>\r\n        <td valign=\"middle\">\r\n            <a href=\"#\" class=\"btn\" id=\"shownfieldup\">&uarr;</a><br />\r\n            <a href=\"#\" class=\"btn\" id=\"shownfielddown\">&darr;</a>\r\n        </td>\r\n    </tr>\r\n</table>\r\n<input type=\"hidden\" id=\"selectedcustomfields\" name=\"selectedcustomfields\" value=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

@@ -1,0 +1,136 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The helpdesk's actions page /helpdesk/HelpdeskActions.aspx (ASP.helpdesk_helpdeskactions_aspx on
+    /// GARTATRO.WS.HelpdeskActions): the dialog forms its actions draw and the saves they post back, on the running site, as
+    /// the built-in admin made an agent by the helpdesk's first run, on a ticket made on the new ticket page.</summary>
+    [Collection("site")]
+    public class HelpdeskActionsTests
+    {
+        const string Actions = "/helpdesk/HelpdeskActions.aspx?action=";
+        readonly Site site;
+        public HelpdeskActionsTests(Site site) { this.site = site; }
+
+
+        /// <summary>Runs a test with the admin an agent (HelpdeskActions2.aspx?action=hdfirstrun, no mail account) and a new
+        /// ticket of a new user; leaves the helpdesk without agents, as a fresh install has it.</summary>
+        void AsAgent(Action<HttpClient, string, long> test)
+        {
+            var browser = site.Admin();
+            long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
+            try
+            {
+                var first = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("x"), "dsend" } };
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), first).Result.Content.ReadAsStringAsync().Result);
+
+                string name = "Kim" + Guid.NewGuid().ToString("N").Substring(0, 8);
+                site.Execute("INSERT INTO htblusers (name, email) VALUES ('" + name + "', '" + name + "@example.test')");
+                long user = (long)site.Scalar("SELECT userid FROM htblusers WHERE name = '" + name + "'");
+                string form = site.Html(browser, "/helpdesk/NewTicket.aspx");
+                var answer = site.PostBack(browser, Actions + "savenewticket", form, new Dictionary<string, string> { ["tsubject"] = "Printer on fire",
+                    ["ttype"] = "1", ["tpriority"] = "3", ["sourceselect"] = "1", ["tdescription"] = "It smokes" });
+                string ticket = Regex.Match(answer.Content.ReadAsStringAsync().Result, "\"Error\":false,\"Emsg\":\"(\\d+)\"").Groups[1].Value;
+                Assert.NotEqual("", ticket);
+                site.Execute("UPDATE htblticket SET fromuserid = " + user + " WHERE ticketid = " + ticket); // the new user's ticket (type General asks no user)
+                test(browser, ticket, user);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblagentteam");
+                site.Execute("DELETE FROM htblagentconfig");
+                site.Execute("DELETE FROM htblagents");
+                if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
+                site.Execute("UPDATE htblsetup SET firstrun = 1");
+            }
+        }
+
+        [Fact]
+        public void EachDialogAnswersWithItsForm()
+        {
+            AsAgent((browser, t, user) =>
+            {
+                string note = site.Scalar("SELECT noteid FROM htblnotes WHERE notetype = 3 AND ticketid = " + t).ToString();
+                string filter = site.Scalar("SELECT MIN(filterid) FROM htblcustomticketfilters WHERE userid = 1").ToString(); // the agent's tabs
+                // the action, its form and a field of it that the action's save reads (or the script looks up)
+                var dialogs = new[]
+                {
+                    new[] { "assigntickets&me=1&id=" + t, "frmAssignTicket", "name=\"subscr2\"" },
+                    new[] { "changetypes&tid=" + t, "frmchangetypes", "&nbsp;General" },
+                    new[] { "changepriorities&tid=" + t, "frmchangepriorities", ">Medium<" },
+                    new[] { "renamefiler&fid=" + filter, "frmrenamefilter", "name=\"" },
+                    new[] { "addasset&tid=" + t + "&cid=" + user, "addassetfrm", "id=\"allpossibleassets\"" },
+                    new[] { "savefrmticket&id=" + t, "edittickfrm", "name=\"deletedCustomFields\"" },
+                    new[] { "selectknowledge&new=1", "selectknowledgefrm", "name=\"kbid\"" },
+                    new[] { "editnote&id=" + note, "editnotefrm", ">It smokes</textarea>" },
+                    new[] { "edittickclient&tid=" + t, "frmedittickclient", "name=\"delimg\"" },
+                    new[] { "editdescriptionhistory&id=" + t, "editnotehistoryfrm", "not been altered" },
+                    new[] { "changesla&id=" + t + "&one=1", "changeslafrm", "missingsla" },
+                    new[] { "customsla&id=" + t + "&one=1", "customslafrm", "name=\"nowdate\"" },
+                    new[] { "getticketcustfields&tid=" + t, "customfieldselect", "name=\"fieldid\"" },
+                    new[] { "duplicateticket&id=" + t, "duplicateticketfrm", "name=\"clientforcopydata\" value=\"" + user + "\"" },
+                    new[] { "addfromoutside&id=" + t, "addfromoutsidefrm", "name=\"cctoadd\"" },
+                    new[] { "addassetnewticket&cid=" + user, "addassetnewticketfrm", "id=\"allpossibleassets\"" },
+                    new[] { "selectclient&tid=" + t + "&single=1", "selectclientfrm", "id=\"selectthclient\"" },
+                    new[] { "removeccclient&tid=" + t, "removeccclientfrm", "<form" },
+                    new[] { "selectsubscriber&id=" + t, "frmSelectSubscriber", "name=\"subscr\"" },
+                    new[] { "submitemail", "submitemailfrm", "name=\"language\"" },
+                    new[] { "selecttemplate&new=1&clientid=" + user, "selecttemplatefrm", "name=\"clientid\"" },
+                    new[] { "changefooter", "changefooterfrm", "name=\"footertext\"" },
+                    new[] { "addsubscription&type=1&id=" + t, "frmAddSubscription", "name=\"agentid\"" },
+                    new[] { "addcustomfollowup&id=" + t, "frmAddCustomFollowup", "<form" },
+                    new[] { "addnewtemplate", "addtemplatefrm", "name=\"inlineattachments\"" },
+                    new[] { "addccclient&tid=" + t, "addclientfrm", "name=\"email\"" },
+                    new[] { "changeteams&tid=" + t, "frmChangeteams", "name=\"teamid\"" },
+                    new[] { "editdescription&id=" + t, "frmEditDescription", "value=\"Printer on fire\"" },
+                    new[] { "editsubjecthistory&id=" + t, "editsubjecthistoryfrm", "not been altered" },
+                    new[] { "settimeworked&id=" + t + "&nid=" + note, "settimeworkedfrm", "name=\"days\"" },
+                    new[] { "selectcustomfields&current=124", "selectcustomfieldsfrm", "name=\"selectedcustomfields\" value=\"124\"" },
+                };
+                foreach (var d in dialogs)
+                {
+                    string html = site.Html(browser, Actions + d[0]);
+                    // the action's form first (the ticket's edit form holds the custom fields' form, posted with it)
+                    Assert.True(Regex.Match(html, "<form[^>]*id=\"([^\"]*)\"").Groups[1].Value == d[1] && html.Contains(d[2]), d[0] + ": " + html);
+                }
+            });
+        }
+
+        [Fact]
+        public void DialogsSaveWhatTheyPost()
+        {
+            AsAgent((browser, t, user) =>
+            {
+                string note = site.Scalar("SELECT noteid FROM htblnotes WHERE notetype = 3 AND ticketid = " + t).ToString();
+                string Save(string action, Dictionary<string, string> fields)
+                {
+                    var answer = site.PostBack(browser, Actions + action, site.Html(browser, Actions + action), fields);
+                    Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+                    return answer.Content.ReadAsStringAsync().Result;
+                }
+
+                // a note's text, its former text kept for the note's history dialog
+                Assert.Contains("\"Error\":false", Save("editnote&id=" + note, new Dictionary<string, string> { ["text"] = "It burns" }));
+                Assert.Equal("It burns", site.Scalar("SELECT note FROM htblnotes WHERE noteid = " + note));
+                Assert.Contains("It smokes", site.Html(browser, Actions + "editnotehistory&id=" + note));
+
+                // the time worked on a note
+                Assert.Contains("\"Error\":false", Save("settimeworked&id=" + t + "&nid=" + note, new Dictionary<string, string> { ["days"] = "0", ["hours"] = "1", ["minutes"] = "30" }));
+                Assert.Equal(90L, site.Scalar("SELECT CAST(timeworked AS int) FROM htblnotes WHERE noteid = " + note));
+
+                // the ticket's user (its e-mail locked against scanning), and an empty e-mail refused (no AD account to take it from)
+                string json = Save("edittickclient&tid=" + t, new Dictionary<string, string> { ["displayname"] = "Kim Doe", ["email"] = "kim.doe@example.test", ["emaillock"] = "on", ["telephone"] = "555" });
+                Assert.Contains("\"Error\":false", json);
+                Assert.Equal("Kim Doe|kim.doe@example.test|555", site.Scalar("SELECT name || '|' || email || '|' || telephone FROM htblusers WHERE userid = " + user));
+                json = Save("edittickclient&tid=" + t, new Dictionary<string, string> { ["displayname"] = "Kim Doe", ["email"] = "" });
+                Assert.Contains("\"Error\":true,\"Emsg\":\"E-mail must be filled in.\"", json);
+                Assert.Equal("kim.doe@example.test", site.Scalar("SELECT email FROM htblusers WHERE userid = " + user));
+            });
+        }
+    }
+}
