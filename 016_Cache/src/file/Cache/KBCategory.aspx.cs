@@ -1,9 +1,6 @@
 using System;
 using System.Web;
 using System.Data.SqlClient;
-using System.Web.UI.DataVisualization;
-using System.Web.UI.DataVisualization.Charting;
-using LS.Helpers;
 
 public partial class Cache_KBCategory : System.Web.UI.Page
 {
