@@ -13,6 +13,6 @@ public partial class configuration_TicketTransfer_TicketTransfer : GARTATRO.NoVi
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.RunFlows);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
     }
 }

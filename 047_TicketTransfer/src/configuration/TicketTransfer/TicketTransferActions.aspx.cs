@@ -14,6 +14,6 @@ public partial class configuration_TicketTransfer_TicketTransferActions : GARTAT
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.RunFlows);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
     }
 }
