@@ -16,28 +16,28 @@
                             <td width="45" valign="top" style="position: relative;">
                                 <% if (dr["username"].ToString() != "" && dr["userdomain"].ToString() != "")
                                    { %>
-                                    <img class="avatar" src="<%= LS.General.PathPrefix() %>thumbnail.aspx?user=<%= HttpUtility.UrlEncode(dr["username"].ToString()) %>&domain=<%= HttpUtility.UrlEncode(dr["userdomain"].ToString()) %>&size=32&name=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %><%= LS.WS.HelpdeskActions.GetUserImageVersion(dr["userid"].ToString(), dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="32" height="32" style="float: left;"/>
+                                    <img class="avatar" src="<%= GARTATRO.General.PathPrefix() %>thumbnail.aspx?user=<%= HttpUtility.UrlEncode(dr["username"].ToString()) %>&domain=<%= HttpUtility.UrlEncode(dr["userdomain"].ToString()) %>&size=32&name=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %><%= GARTATRO.WS.HelpdeskActions.GetUserImageVersion(dr["userid"].ToString(), dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="32" height="32" style="float: left;"/>
                                 <% }
                                    else
                                    { %>
-                                    <img class="avatar" src="<%= LS.General.PathPrefix() %>thumbnail.aspx?user=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %>&size=32&uid=<%= HttpUtility.HtmlEncode(dr["userid"]) %>&name=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %><%= LS.WS.HelpdeskActions.GetUserImageVersion(dr["userid"].ToString(), dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="32" height="32" style="float: left;"/>
+                                    <img class="avatar" src="<%= GARTATRO.General.PathPrefix() %>thumbnail.aspx?user=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %>&size=32&uid=<%= HttpUtility.HtmlEncode(dr["userid"]) %>&name=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %><%= GARTATRO.WS.HelpdeskActions.GetUserImageVersion(dr["userid"].ToString(), dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="32" height="32" style="float: left;"/>
                                 <% } %>
                                 <div class="notearrow <%= dr["userid"].ToString() == "-1" ? " notearrowsystem" : " notearrowinternal" %>"></div>
                                 <div class="notearrow2 <%= dr["userid"].ToString() == "-1" ? " notearrow2system" : " notearrow2internal" %>"></div>
                                 <% if (((DataTable)dr["files"]).Rows.Count > 0)
-                                   { %><img class="paperclip" alt="" src="<%= LS.General.PathPrefix() %>images/paper_clip_attachment.png" width="25" height="25"/><% } %>
-                                <img class="ticketispersonal" alt="" src="<%= LS.General.PathPrefix() %>images/imessage-32.png" width="32" height="32" <% if (!(bool)ticketdata.Rows[0]["ispersonal"]) { %>style="display: none;"<% } %> title="<%= LS.Tr.Do("Ticket is personal") %>"/>
+                                   { %><img class="paperclip" alt="" src="<%= GARTATRO.General.PathPrefix() %>images/paper_clip_attachment.png" width="25" height="25"/><% } %>
+                                <img class="ticketispersonal" alt="" src="<%= GARTATRO.General.PathPrefix() %>images/imessage-32.png" width="32" height="32" <% if (!(bool)ticketdata.Rows[0]["ispersonal"]) { %>style="display: none;"<% } %> title="<%= GARTATRO.Tr.Do("Ticket is personal") %>"/>
                             </td>
                             <td valign="top" class="note<%= dr["userid"].ToString() == "-1" ? " systemnote" : " internalnote" %>">
-				                <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ShowUserContext))
+				                <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess))
                                    {
                                        if (dr["username"].ToString() != "" && dr["userdomain"].ToString() != "")
                                        { %>
-                                                <a style="font-weight: bold;" href="<%= LS.General.PathPrefix() %>user.aspx?username=<%= HttpUtility.HtmlEncode(dr["username"].ToString()) %>&userdomain=<%= HttpUtility.HtmlEncode(dr["userdomain"].ToString()) %>" class="popup" rel="u||<%= HttpUtility.HtmlEncode(dr["userdomain"].ToString()) %>||<%= HttpUtility.HtmlEncode(dr["username"].ToString()) %>"><%= HttpUtility.HtmlEncode(dr["name"]) %></a>
+                                                <a style="font-weight: bold;" href="<%= GARTATRO.General.PathPrefix() %>user.aspx?username=<%= HttpUtility.HtmlEncode(dr["username"].ToString()) %>&userdomain=<%= HttpUtility.HtmlEncode(dr["userdomain"].ToString()) %>" class="popup" rel="u||<%= HttpUtility.HtmlEncode(dr["userdomain"].ToString()) %>||<%= HttpUtility.HtmlEncode(dr["username"].ToString()) %>"><%= HttpUtility.HtmlEncode(dr["name"]) %></a>
                                             <% }
                                        else
                                        { %>
-                                                <a href="<%= LS.General.PathPrefix() %>hduser.aspx?uid=<%= HttpUtility.HtmlEncode(dr["userid"]) %>" class="popup clientname" href="#" rel="hdu||<%= HttpUtility.HtmlEncode(dr["userid"]) %>"  style="font-weight: bold;"><%= HttpUtility.HtmlEncode(dr["name"]) %></a>
+                                                <a href="<%= GARTATRO.General.PathPrefix() %>hduser.aspx?uid=<%= HttpUtility.HtmlEncode(dr["userid"]) %>" class="popup clientname" href="#" rel="hdu||<%= HttpUtility.HtmlEncode(dr["userid"]) %>"  style="font-weight: bold;"><%= HttpUtility.HtmlEncode(dr["name"]) %></a>
                                             <% }
                                    }
                                    else
@@ -47,16 +47,16 @@
                                     </span>
                                     <% if (GARTATRO.User.Current().IsAgent() && subtype < 3)
                                        { %>
-                                        <a href="#" class="settimeworked" data-nid="<%= dr["noteid"] %>" style="<% if (!(bool)ticketdata.Rows[0]["timeworked"]) { %>display: none;<% } %>" title="<%= LS.Tr.Do("Set time worked on") %>"><img alt="" src="<%= LS.General.PathPrefix() %>images/hammer.png"/></a>
+                                        <a href="#" class="settimeworked" data-nid="<%= dr["noteid"] %>" style="<% if (!(bool)ticketdata.Rows[0]["timeworked"]) { %>display: none;<% } %>" title="<%= GARTATRO.Tr.Do("Set time worked on") %>"><img alt="" src="<%= GARTATRO.General.PathPrefix() %>images/hammer.png"/></a>
                                     <% }
                                        if (isagent == true || dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString())
                                        {
                                            if (bool.Parse(dr["edited"].ToString()) && subtype < 3)
-                                           { %><span  style="float: right; margin-right: 5px; margin-top: 5px; *margin-top: -20px;"><a href="#" class="editnotehistory" data-id="<%= dr["noteid"] %>" title="<%= LS.Tr.Do("Note editing history") %>"><img alt="" src="<%= LS.General.PathPrefix() %>images/user_edit_info.gif" width="16" height="16"/></a></span><% }
+                                           { %><span  style="float: right; margin-right: 5px; margin-top: 5px; *margin-top: -20px;"><a href="#" class="editnotehistory" data-id="<%= dr["noteid"] %>" title="<%= GARTATRO.Tr.Do("Note editing history") %>"><img alt="" src="<%= GARTATRO.General.PathPrefix() %>images/user_edit_info.gif" width="16" height="16"/></a></span><% }
                                        }
-                                       if ((isagent == true && dr["agentid"].ToString() == "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AdjustSystemHelpdeskNotePermission)) || ((isagent == true && dr["agentid"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AdjustOtherAgentHelpdeskNotePermission))) || (((isagent == true && dr["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString()) || (dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString())) && subtype < 3))
+                                       if ((isagent == true && dr["agentid"].ToString() == "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditClientNotes)) || ((isagent == true && dr["agentid"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditOtherAgentsNotes))) || (((isagent == true && dr["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString()) || (dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString())) && subtype < 3))
                                        { %>
-                                        <span  style="float: right; margin-right: 5px;  margin-top: 5px; margin-left: 5px; *margin-top: -20px;"><a href="#" class="editnote" title="<%= LS.Tr.Do("Edit note") %>" data-id="<%= dr["noteid"] %>"><img alt="" src="<%= LS.General.PathPrefix() %>images/user_edit.gif" width="16" height="16"/></a></span>
+                                        <span  style="float: right; margin-right: 5px;  margin-top: 5px; margin-left: 5px; *margin-top: -20px;"><a href="#" class="editnote" title="<%= GARTATRO.Tr.Do("Edit note") %>" data-id="<%= dr["noteid"] %>"><img alt="" src="<%= GARTATRO.General.PathPrefix() %>images/user_edit.gif" width="16" height="16"/></a></span>
                                     <% } %>
                                     <span  style="float: right; margin-right: 5px; margin-left: 5px; *margin-top: -25px;"><% try { %><%= HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) %><% } catch { } %></span>
                                 </div>
@@ -96,12 +96,12 @@
                                        { %>
                                         <div class="attach">
                                             <a data-fid="<%= attach["fileid"] %>" href="HelpdeskActions.aspx?action=getattachement&fileuid=<%= HttpUtility.HtmlEncode(attach["uid"]) %>&nid=<%= dr["noteid"] %>" <% if (GARTATRO.General.GetIcon(attach["filename"].ToString()) == "picture.png") { %>rel="lightbox"<% } %>>
-                                            <img align="absbottom" src="<%= LS.General.PathPrefix() %>images/<%= HttpUtility.HtmlEncode(LS.General.GetIcon(attach["filename"].ToString())) %>" alt="" width="16" height="16" />
+                                            <img align="absbottom" src="<%= GARTATRO.General.PathPrefix() %>images/<%= HttpUtility.HtmlEncode(GARTATRO.General.GetIcon(attach["filename"].ToString())) %>" alt="" width="16" height="16" />
                                             <%= HttpUtility.HtmlEncode(GARTATRO.Strings.Shorten(attach["filename"].ToString(), 50, 4)) %></a>
                                             <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.DeleteAttachments))
                                                { %>
                                                 <a class="delAttachment" href="#" data-id="<%= HttpUtility.HtmlEncode(attach["attachmentid"]) %>"  data-fileid="<%= HttpUtility.HtmlEncode(attach["fileid"]) %>">
-                                                    <img align="absbottom" src="<%= LS.General.PathPrefix() %>images/delete16.png" alt="" width="14" height="14" />
+                                                    <img align="absbottom" src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" alt="" width="14" height="14" />
                                                 </a>
                                             <% } %>
                                         </div>
@@ -124,31 +124,31 @@
                         <td width="45" valign="top" style="position: relative;">
                             <% if (dr["username"].ToString() != "" && dr["userdomain"].ToString() != "")
                                { %>
-                                <img class="avatar" src="<%= LS.General.PathPrefix() %>thumbnail.aspx?user=<%= HttpUtility.UrlEncode(dr["username"].ToString()) %>&domain=<%= HttpUtility.UrlEncode(dr["userdomain"].ToString()) %>&size=32&name=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %><%= LS.WS.HelpdeskActions.GetUserImageVersion(dr["userid"].ToString(), dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="32" height="32" style="float: left;"/>
+                                <img class="avatar" src="<%= GARTATRO.General.PathPrefix() %>thumbnail.aspx?user=<%= HttpUtility.UrlEncode(dr["username"].ToString()) %>&domain=<%= HttpUtility.UrlEncode(dr["userdomain"].ToString()) %>&size=32&name=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %><%= GARTATRO.WS.HelpdeskActions.GetUserImageVersion(dr["userid"].ToString(), dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="32" height="32" style="float: left;"/>
                             <% }
                                else
                                { %>
-                                <img class="avatar" src="<%= LS.General.PathPrefix() %>thumbnail.aspx?user=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %>&size=32&uid=<%= HttpUtility.HtmlEncode(dr["userid"]) %>&name=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %><%= LS.WS.HelpdeskActions.GetUserImageVersion(dr["userid"].ToString(), dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="32" height="32" style="float: left;"/>
+                                <img class="avatar" src="<%= GARTATRO.General.PathPrefix() %>thumbnail.aspx?user=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %>&size=32&uid=<%= HttpUtility.HtmlEncode(dr["userid"]) %>&name=<%= HttpUtility.UrlEncode(dr["name"].ToString()) %><%= GARTATRO.WS.HelpdeskActions.GetUserImageVersion(dr["userid"].ToString(), dr["userdomain"].ToString(), dr["username"].ToString()) %>" alt="" width="32" height="32" style="float: left;"/>
                             <% } %>
                             <div class="notearrow<% if (dr["dtype"].ToString() == "-2")
                                                     { %> notearrowoutside<% } %>"></div>
                             <div class="notearrow2<% if (dr["dtype"].ToString() == "-2")
                                                      { %> notearrow2outside<% } %>"></div>
                             <% if (((DataTable)dr["files"]).Rows.Count > 0)
-                               { %><img class="paperclip" alt="" src="<%= LS.General.PathPrefix() %>images/paper_clip_attachment.png" width="25" height="25"/><% } %>
-                            <img class="ticketispersonal" alt="" src="<%= LS.General.PathPrefix() %>images/imessage-32.png" width="32" height="32" <% if (!(bool)ticketdata.Rows[0]["ispersonal"]) { %>style="display: none;"<% } %> title="<%= LS.Tr.Do("Ticket is personal") %>"/>
+                               { %><img class="paperclip" alt="" src="<%= GARTATRO.General.PathPrefix() %>images/paper_clip_attachment.png" width="25" height="25"/><% } %>
+                            <img class="ticketispersonal" alt="" src="<%= GARTATRO.General.PathPrefix() %>images/imessage-32.png" width="32" height="32" <% if (!(bool)ticketdata.Rows[0]["ispersonal"]) { %>style="display: none;"<% } %> title="<%= GARTATRO.Tr.Do("Ticket is personal") %>"/>
                         </td>
                         <td valign="top" class="<%= dr["dtype"].ToString() == "-2" ? "outsidenote" : "publicnote" %>">
                             <div class="noteheader">
-                                <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ShowUserContext))
+                                <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess))
                                    {
                                        if (dr["username"].ToString() != "" && dr["userdomain"].ToString() != "")
                                        { %>
-                                                <a style="font-weight: bold" href="<%= LS.General.PathPrefix() %>user.aspx?username=<%= HttpUtility.HtmlEncode(dr["username"].ToString()) %>&userdomain=<%= HttpUtility.HtmlEncode(dr["userdomain"].ToString()) %>" class="popup" rel="u||<%= HttpUtility.HtmlEncode(dr["userdomain"].ToString()) %>||<%= HttpUtility.HtmlEncode(dr["username"].ToString()) %>"><%= HttpUtility.HtmlEncode(dr["name"]) %></a>
+                                                <a style="font-weight: bold" href="<%= GARTATRO.General.PathPrefix() %>user.aspx?username=<%= HttpUtility.HtmlEncode(dr["username"].ToString()) %>&userdomain=<%= HttpUtility.HtmlEncode(dr["userdomain"].ToString()) %>" class="popup" rel="u||<%= HttpUtility.HtmlEncode(dr["userdomain"].ToString()) %>||<%= HttpUtility.HtmlEncode(dr["username"].ToString()) %>"><%= HttpUtility.HtmlEncode(dr["name"]) %></a>
                                             <% }
                                        else
                                        { %>
-                                                <a href="<%= LS.General.PathPrefix() %>hduser.aspx?uid=<%= HttpUtility.HtmlEncode(dr["userid"]) %>" class="popup clientname" href="#" rel="hdu||<%= HttpUtility.HtmlEncode(dr["userid"]) %>" style="font-weight: bold;"><%= HttpUtility.HtmlEncode(dr["name"]) %></a>
+                                                <a href="<%= GARTATRO.General.PathPrefix() %>hduser.aspx?uid=<%= HttpUtility.HtmlEncode(dr["userid"]) %>" class="popup clientname" href="#" rel="hdu||<%= HttpUtility.HtmlEncode(dr["userid"]) %>" style="font-weight: bold;"><%= HttpUtility.HtmlEncode(dr["name"]) %></a>
                                             <% }
                                    }
                                    else
@@ -157,18 +157,18 @@
                                         <% }
                                    if (GARTATRO.User.Current().IsAgent() && subtype < 3)
                                    { %>
-                                    <a href="#" class="settimeworked" data-nid="<%= dr["noteid"] %>" style="<% if (!(bool)ticketdata.Rows[0]["timeworked"]) { %>display: none;<% } %>" title="<%= LS.Tr.Do("Set time worked on") %>"><img alt="" src="<%= LS.General.PathPrefix() %>images/hammer.png"/></a>
+                                    <a href="#" class="settimeworked" data-nid="<%= dr["noteid"] %>" style="<% if (!(bool)ticketdata.Rows[0]["timeworked"]) { %>display: none;<% } %>" title="<%= GARTATRO.Tr.Do("Set time worked on") %>"><img alt="" src="<%= GARTATRO.General.PathPrefix() %>images/hammer.png"/></a>
                                 <% }
                                    if (isagent == true || dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString())
                                    {
                                        if (bool.Parse(dr["edited"].ToString()) && subtype < 2)
-                                       { %><span  style="float: right; margin-right: 5px; margin-top: 5px; margin-left: 5px; *margin-top: -20px;"><a href="#" class="editnotehistory" data-id="<%= dr["noteid"] %>" title="<%= LS.Tr.Do("Note editing history") %>"><img alt="" src="<%= LS.General.PathPrefix() %>images/user_edit_info.gif" width="16" height="16"/></a></span><% }
+                                       { %><span  style="float: right; margin-right: 5px; margin-top: 5px; margin-left: 5px; *margin-top: -20px;"><a href="#" class="editnotehistory" data-id="<%= dr["noteid"] %>" title="<%= GARTATRO.Tr.Do("Note editing history") %>"><img alt="" src="<%= GARTATRO.General.PathPrefix() %>images/user_edit_info.gif" width="16" height="16"/></a></span><% }
                                    }
-                                   if ((isagent == true && dr["agentid"].ToString() == "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AdjustSystemHelpdeskNotePermission)) || ((isagent == true && dr["agentid"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AdjustOtherAgentHelpdeskNotePermission))) || (((isagent == true && dr["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString()) || (dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString()))))
+                                   if ((isagent == true && dr["agentid"].ToString() == "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditClientNotes)) || ((isagent == true && dr["agentid"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditOtherAgentsNotes))) || (((isagent == true && dr["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString()) || (dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString()))))
                                    {
                                        if (subtype < 2)
                                        { %>
-                                    <span  style="float: right; margin-right: 5px; margin-top: 5px; margin-left: 5px; *margin-top: -20px;"><a href="#" class="editnote" title="<%= LS.Tr.Do("Edit note") %>" data-id="<%= dr["noteid"] %>"><img alt="" src="<%= LS.General.PathPrefix() %>images/user_edit.gif" width="16" height="16"/></a></span>
+                                    <span  style="float: right; margin-right: 5px; margin-top: 5px; margin-left: 5px; *margin-top: -20px;"><a href="#" class="editnote" title="<%= GARTATRO.Tr.Do("Edit note") %>" data-id="<%= dr["noteid"] %>"><img alt="" src="<%= GARTATRO.General.PathPrefix() %>images/user_edit.gif" width="16" height="16"/></a></span>
                                 <% } } %>
                                 <span style="float: right; margin-right: 5px; *margin-top: -25px;"><% try { %><%= HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) %><% } catch { } %></span>
                             </div>
@@ -208,12 +208,12 @@
                                    { %>
                                     <div class="attach">
                                         <a data-fid="<%= attach["fileid"] %>" href="HelpdeskActions.aspx?action=getattachement&fileuid=<%= HttpUtility.HtmlEncode(attach["uid"]) %>&nid=<%= dr["noteid"] %>" <% if (GARTATRO.General.GetIcon(attach["filename"].ToString()) == "picture.png") { %>rel="lightbox"<% } %>>
-                                        <img align="absbottom" src="<%= LS.General.PathPrefix() %>images/<%= HttpUtility.HtmlEncode(LS.General.GetIcon(attach["filename"].ToString())) %>" alt="" width="16" height="16"/>
+                                        <img align="absbottom" src="<%= GARTATRO.General.PathPrefix() %>images/<%= HttpUtility.HtmlEncode(GARTATRO.General.GetIcon(attach["filename"].ToString())) %>" alt="" width="16" height="16"/>
                                         <%= HttpUtility.HtmlEncode(GARTATRO.Strings.Shorten(attach["filename"].ToString(), 50, 4)) %></a>
                                         <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.DeleteAttachments))
                                            { %>
                                             <a class="delAttachment" href="#" data-id="<%= HttpUtility.HtmlEncode(attach["attachmentid"]) %>"  data-fileid="<%= HttpUtility.HtmlEncode(attach["fileid"]) %>">
-                                                <img align="absbottom" src="<%= LS.General.PathPrefix() %>images/delete16.png" alt="" width="14" height="14" />
+                                                <img align="absbottom" src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" alt="" width="14" height="14" />
                                             </a>
                                         <% } %>
                                     </div>

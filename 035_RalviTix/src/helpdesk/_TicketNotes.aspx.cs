@@ -13,7 +13,7 @@ public partial class helpdesk_TicketNotes : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckUserWebsiteAccess();
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
         GARTATRO.WS.TicketNotes.Load(sender, e, ref notes, ref ticketdata, ref subtype, ref maxnotesperpage);
     }
 }
