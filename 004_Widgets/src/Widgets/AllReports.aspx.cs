@@ -12,7 +12,7 @@ public class Widgets_AllReports : GARTATRO.BaseControl, System.Web.SessionState.
 
 	protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Reports);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
 
         GARTATRO.Widgets.AllReports.Load(sender, e, ref WidgetForm, ref height, ref reports, ref empty);
 

@@ -13,7 +13,7 @@ using GARTATRO.Enums;
 			Response.AddHeader("Pragma", "no-cache");
 			Response.Expires = -1;
 			
-			GARTATRO.User.Current().CheckRoleRedirect(Permission.AccessToAssetDetails);
+			GARTATRO.User.Current().CheckRoleRedirect(Permission.AccessAssetManagement);
 			
 			DataTable domains = DB.ExecuteObject("web50getdomains", true);
 			DataTable ous = new DataTable();
@@ -72,7 +72,7 @@ using GARTATRO.Enums;
 			this.Response.Output.WriteLine("    });");
 			this.Response.Output.WriteLine("</script>");
 			this.Response.Output.WriteLine();
-			this.Response.Output.WriteLine("<a href=\"javascript:void(0);\" id=\"compouoverviewshowall" + TabControlID + "\" style=\"float: right; margin-right: 5px;\">Show all</a>");
+			this.Response.Output.WriteLine("<a href=\"javascript:void(0);\" id=\"compouoverviewshow" + TabControlID + "\" style=\"float: right; margin-right: 5px;\">Show all</a>");
 			this.Response.Output.WriteLine("    <table width=\"100%\" border=\"0\" cellpadding=\"1\" cellspacing=\"1\" id=\"compouoverviewwidget" + TabControlID + "\" style=\"margin-top: 5px;\">");
 			this.Response.Output.WriteLine("        ");
 			

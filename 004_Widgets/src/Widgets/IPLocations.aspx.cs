@@ -37,7 +37,7 @@ public partial class widgets_iplocations : System.Web.UI.Page, System.Web.Sessio
         Response.CacheControl = "no-cache";
         Response.AddHeader("Pragma", "no-cache");
         Response.Expires = -1;
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewAssets);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 
         DataTable locations = GARTATRO.DB.ExecuteDataset(DefinedLocationsQuery, new IDbDataParameter[0]);
         DataTable undefinedLocations = GARTATRO.DB.ExecuteDataset(UndefinedLocationsQuery, new IDbDataParameter[0]);
@@ -78,7 +78,7 @@ public partial class widgets_iplocations : System.Web.UI.Page, System.Web.Sessio
             }
             writer.Write("\r\n        </table>\r\n       ");
 
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Configuration))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
                 writer.Write("<div style=\"float:right\"><a href=\"");
                 writer.Write(GARTATRO.General.PathPrefix());

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="Iframe.aspx.cs" Inherits="Widgets_Site" EnableViewState="false" EnableEventValidation="false" ContentType="text/html" ResponseEncoding="utf-8" %>
-<%@ Import Namespace="LS" %>
+<%@ Import Namespace="GARTATRO" %>
 <% Response.CacheControl = "no-cache"; Response.AddHeader("Pragma", "no-cache"); Response.Expires = -1; %>
 
 <style type="text/css">
@@ -53,13 +53,13 @@
         <div class="widgetsettings">
             <table width="100%">
                 <tr>
-                    <td><label for="url">URL:&nbsp;<input type="text" style="width: 90%;" name="url" id="url" value="<%: url %>"/></label></td>
+                    <td><label for="url">URL:&nbsp;<input type="text" style="width: 90%;" name="siteURL" id="url" value="<%: url %>"/></label></td>
                 </tr>
                 <tr>
-                    <td><label for="height">Height:&nbsp;<input type="text" style="width: 50px;" name="height" id="height" value="<%: height %>"/></label></td>
+                    <td><label for="height">Height:&nbsp;<input type="text" style="width: 50px;" name="siteHeight" id="height" value="<%: height %>"/></label></td>
                 </tr>
                 <tr>
-                    <td><label for="title">Title:&nbsp;<input type="text" style="width: 90%;" name="title" id="title" value="<%: title %>"/></label></td>
+                    <td><label for="title">Title:&nbsp;<input type="text" style="width: 90%;" name="siteTitle" id="title" value="<%: title %>"/></label></td>
                 </tr>
             </table>
             <table width="100%">

@@ -1,7 +1,7 @@
 using System.Web;
 using System.Web.UI;
 
-public partial class Widgets_securityadvisory : System.Web.UI.Page
+public partial class Widgets_securityadvisory
 {
     protected override void FrameworkInitialize()
     {
@@ -21,7 +21,11 @@ public partial class Widgets_securityadvisory : System.Web.UI.Page
         writer.Write(TabControlID);
         writer.Write("\">\n    </div>\n    \n        ");
         writer.Write(AutoRefresh(7200));
-        writer.Write(" \n</div>\n  <script type=\"text/javascript\">\n       $.ajaxSetup({ cache: false });\n      var gurl = \"https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20xml%20where%20url%3D'http://technet.microsoft.com/en-us/security/rss/advisory'%20limit%20");
+        writer.Write(" \n</div>\n  <script type=\"text/javascript\">\n       $.ajaxSetup({ cache: false });\n      var gurl = \"");
+        writer.Write(Yql.YqlService.Url);
+        writer.Write("?q=select%20*%20from%20xml%20where%20url%3D'");
+        writer.Write(HttpUtility.HtmlEncode(HttpUtility.UrlEncode(MyUrl)));
+        writer.Write("'%20limit%20");
         writer.Write(HttpUtility.HtmlEncode(MyCount));
         writer.Write("&format=json&env=store%3A%2F%2Fdatatables.org%2Falltableswithkeys\";\n      $.getJSON(gurl, function(data) {\n          if (!data.query || !data.query.results) {\n              $(\"#RSSfeed");
         writer.Write(TabControlID);
@@ -33,7 +37,7 @@ public partial class Widgets_securityadvisory : System.Web.UI.Page
         writer.Write(MyCount);
         writer.Write(";\n                  }\n                  var widgettitle = feeds.title;\n                  $('#WTitle");
         writer.Write(TabControlID);
-        WriteUTF8ResourceString(writer, 10333, 963, true);
+        writer.Write("', window.top.document).html(widgettitle);\n                  var html = \"<table width='100%' border='0' cellspacing='0' cellpadding='2'>\";\n                  for (var i = 0; i < cnt; i++) {\n                      html += \"<tr class='\" + (i % 2 == 0 ? \"list\" : \"list2\") + \"'><td><img src='images/show.gif' width='7' height='7' vspace='2' /></td>\";\n                      html += \"<td><a target='_blank' href='\" + feeds.item[i].link + \"'>\" + feeds.item[i].title + \"</a></td></tr>\";\n                  }\n                  html += \"</table>\";\n                  $(\"#RSSfeed");
         writer.Write(TabControlID);
         writer.Write("\", window.top.document).append(html);\n\n              }\n          }\n      });\n\n        \n  </script>    \n\n\n\n\n");
     }

@@ -25,9 +25,9 @@ public class Controls_RssReader : BaseControl
     {
         General.CheckWebsiteAccess();
 
-        if (!User.Current().IsInRole(Enums.Permission.ViewAllComputers) && !User.Current().IsAgent())
+        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) && !GARTATRO.User.Current().IsAgent())
         {
-            Response.Redirect(General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + WebUser.GetPermissionDescription(Enums.Permission.ViewAllComputers) + "%20or%20Agent%20Permissions");
+            Response.Redirect(General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.AccessAssetManagement) + "%20or%20Agent%20Permissions");
         }
 
         WidgetForm.Action = FormAction;

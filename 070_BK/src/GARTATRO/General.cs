@@ -563,6 +563,25 @@ namespace GARTATRO
             }
         }
 
+        /// <summary>
+        /// The tree of a domain's computer OUs for ~/Widgets/CompOUOverview.aspx, drawn as GenerateUserOU draws the users' (the
+        /// page turns the last branch image into ar3.gif), each OU with its computers' report and count.
+        /// </summary>
+        public static void GenerateComputerOU(OU ou, ref string h)
+        {
+            foreach (OU child in ou.Children.Values)
+            {
+                h += "<div style=\"display: none; margin-left: " + (child.Level > 1 ? 16 : 0) + "px;\">";
+                if (child.Children.Count > 0) h += "<img class=\"ouexpander\" data-collapsed=\"1\" src=\"" + PathPrefix() + "images/expand.gif\" width=\"9\" height=\"9\" /> ";
+                h += "<img src=\"" + PathPrefix() + "images/ar1.gif\" width=\"16\" height=\"16\" /> ";
+                if (child.Fullpath == null) h += HttpUtility.HtmlEncode(child.Displayname);
+                else h += "<a href=\"" + PathPrefix() + "Report/report.aspx?det=web50findcompbyou&amp;title=Computers in OU " + HttpUtility.UrlEncode(child.Displayname)
+                    + "&amp;@ou=" + HttpUtility.UrlEncode(child.Fullpath) + "\">" + HttpUtility.HtmlEncode(child.Displayname) + "</a> <span class=\"lg\">(" + HttpUtility.HtmlEncode(child.Total) + ")</span>";
+                GenerateComputerOU(child, ref h);
+                h += "</div>";
+            }
+        }
+
         #endregion
 
         #region Form input and output

@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using GARTATRO;
 using GARTATRO.CF;
-using LS.Configuration;
-using LS.Configuration.Custom;
-using LS.Data;
-using LS.Database;
 using GARTATRO.Enums;
 using System.Linq;
 
@@ -18,7 +14,7 @@ public partial class configuration_Widgets_Default : NoViewStatePage
 		
 		protected void Page_Load(object sender, EventArgs e)
         {
-			User.Current().CheckRoleRedirect(Permission.Dashboard);
+			GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
             
             GARTATRO.CF.Widgets.Load(ref Icons, ref StandardWidgets, ref Widgets);
 		}

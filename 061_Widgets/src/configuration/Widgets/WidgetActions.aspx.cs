@@ -2,11 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Web;
 using GARTATRO.CF;
-using LS.Configuration;
-using LS.Configuration.Custom;
 using GARTATRO.Enums;
 using GARTATRO;
-using LS.Languages;
 
 public partial class configuration_Widgets_WidgetActions : NoViewStatePage
     {
@@ -14,7 +11,7 @@ public partial class configuration_Widgets_WidgetActions : NoViewStatePage
 		
 		protected void Page_Load(object sender, EventArgs e)
         {
-			User.Current().CheckRoleRedirect(Permission.Dashboard);
+			GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
             
             Icons = new List<string>();
             GARTATRO.CF.WidgetActions.Load(ref Icons);

@@ -10,7 +10,7 @@ namespace ASP {
     /// Auto-generated class.
     /// </remarks>
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class widgets_rss_aspx : global::Controls_RssReader, global::System.Web.IHttpHandler {
+    public class widgets_rss_aspx : global::Controls_RssReader, global::System.Web.SessionState.IRequiresSessionState, global::System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -28,7 +28,6 @@ namespace ASP {
         public widgets_rss_aspx() {
             this.AppRelativeVirtualPath = "~/Widgets/RSS.aspx";
             if ((global::ASP.widgets_rss_aspx.@__initialized == false)) {
-                global::ASP.widgets_rss_aspx.@__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[2];
                 dependencies[0] = "~/Widgets/RSS.aspx";
@@ -674,7 +673,7 @@ namespace ASP {
                         593,
                         22,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Url", GARTATRO.Tr.TranslationEncoding.HTML));
+            @__w.Write(GARTATRO.Tr.Do("Url", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -703,7 +702,7 @@ namespace ASP {
                         743,
                         23,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Show", GARTATRO.Tr.TranslationEncoding.HTML));
+            @__w.Write(GARTATRO.Tr.Do("Show", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -732,7 +731,7 @@ namespace ASP {
                         1716,
                         26,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Refresh", GARTATRO.Tr.TranslationEncoding.HTML));
+            @__w.Write(GARTATRO.Tr.Do("Refresh", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -760,7 +759,7 @@ namespace ASP {
                         1894,
                         23,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("seconds", GARTATRO.Tr.TranslationEncoding.HTML));
+            @__w.Write(GARTATRO.Tr.Do("seconds", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -779,7 +778,7 @@ namespace ASP {
                         1966,
                         25,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Layout", GARTATRO.Tr.TranslationEncoding.HTML));
+            @__w.Write(GARTATRO.Tr.Do("Layout", GARTATRO.Tr.TranslationEncoding.Html));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1182,7 +1181,9 @@ namespace ASP {
        
         $.ajaxSetup({ cache: false });
 
-      var gurl = ""https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20xml%20where%20url%3D'");
+      var gurl = """);
+            @__w.Write(global::Yql.YqlService.Url);
+            @__w.Write("?q=select%20*%20from%20xml%20where%20url%3D'");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1247,7 +1248,7 @@ namespace ASP {
                         5524,
                         87,
                         false});
-            @__w.Write(global::System.Web.HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.HTML)));
+            @__w.Write(global::System.Web.HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.Html)));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1287,7 +1288,7 @@ namespace ASP {
                         5788,
                         84,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.JS));
+            @__w.Write(GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.Javascript));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {

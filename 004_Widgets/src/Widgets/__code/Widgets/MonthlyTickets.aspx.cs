@@ -7,30 +7,16 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 
 using GARTATRO;
-using LS.Data;
 using GARTATRO.Enums;
-using LS.Helpers;
 using GARTATRO.Controllers;
 
-public class Widgets_MonthlyTickets : System.Web.UI.Page
+public partial class Widgets_MonthlyTickets
 {
-    protected HtmlForm WidgetForm;
-    protected DropDownList monthwidgettype;
-    protected DropDownList monthwidgetyear;
-    protected Button save;
-
-    protected DataTable data = null;
-    protected int year;
-    protected string title;
-    protected int TabControlID;
-    protected string elementtype = "src";
-
     private static readonly string[] ColumnHeadings = { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec", "Total" };
 
     protected override void FrameworkInitialize()
     {
         base.FrameworkInitialize();
-        SetStringResourcePointer(ReadStringResource(), 0);
         ResponseEncoding = "utf-8";
         EnableViewState = false;
         EnableEventValidation = false;
@@ -62,63 +48,6 @@ public class Widgets_MonthlyTickets : System.Web.UI.Page
         return WidgetForm;
     }
 
-    protected void Page_Load(object sender, EventArgs e)
-    {           
-        if (!IsPostBack)
-        {  
-            TabControlID = int.Parse(Request.QueryString["TabControlID"]);
-            DataTable control = MySQL.GetDataTable("SELECT `values` FROM `config` c WHERE c.tabcontrolid = "+TabControlID+" AND c.userid  = -2 AND c.adminid = 0 AND `key` = 'N2' and deleted = 0");
-            if (control.Rows.Count == 0)
-            {
-                MySQL.Execute("INSERT INTO `config` (`key`,`values`,`userid`,`adminid`,`variable`,`tabcontrolid`,`state`,`deleted`,`change_time`) VALUES ('N2', '1420;1' ,-2,0,3,"+TabControlID+",'blue', 0, NOW())"); 
-                monthwidgettype.SelectedIndex = 0;
-            }
-            else
-            {
-                var mselect = control.Rows[0]["values"].ToString().Split(';');
-                monthwidgettype.SelectedValue = mselect[0];
-                monthwidgetyear.SelectedValue = mselect[1];
-            }
-
-            year = int.Parse(monthwidgetyear.SelectedValue);
-           
-            switch (monthwidgettype.SelectedValue)
-            {
-                case "1":
-                    {
-                        title = GARTATRO.Tr.Do("Monthly Report");
-                        data = MySQL.GetDataTable("SELECT src.shortname AS element, j.total, src.icon, src.id AS elementid, j.`month` FROM (SELECT COUNT(assets.source) AS total, assets.source, MONTH(FROM_UNIXTIME(assets.lastseen)) AS `month` FROM assets WHERE YEAR(FROM_UNIXTIME(assets.lastseen)) = " + year + " AND assets.state = 2 GROUP BY assets.source, `month`) AS j LEFT JOIN source AS src ON j.source = src.id AND src.state = 1 AND src.removed = 0 ORDER BY elementid");
-                        break;
-                    }
-                case "2":
-                    {
-                        title = GARTATRO.Tr.Do("Monthly Report Sites");
-                        data = MySQL.GetDataTable("SELECT a.site AS elementid, site.name AS element, COUNT(a.site) AS total, MONTH(FROM_UNIXTIME(a.lastseen)) AS `month` FROM assets AS a LEFT JOIN site ON a.site = site.id WHERE site.state = 1 AND site.removed = 0 AND YEAR(FROM_UNIXTIME(a.lastseen)) = " + year + " AND a.state = 2 GROUP BY site.name, `month` ORDER BY elementid");
-                        break;
-                    }
-                case "3":
-                    {
-                        elementtype = "type";
-                        title = GARTATRO.Tr.Do("Monthly assets report (computers)");
-                        data = MySQL.GetDataTable("SELECT assets.type AS elementid, type.name AS element, COUNT(assets.type) AS total, MONTH(FROM_UNIXTIME(assets.lastseen)) AS `month`, type.icon FROM assets LEFT JOIN type ON assets.type = type.type WHERE YEAR(FROM_UNIXTIME(assets.lastseen)) = " + year + " AND assets.state = 2 GROUP BY elementid, element, `month` ORDER BY elementid");
-                        break;
-                    }
-                case "4":
-                    {
-                        title = GARTATRO.Tr.Do("Tickets created by technician");
-                        data = MySQL.GetDataTable("SELECT ticket.createdby AS elementid, user.fullname AS element, COUNT(ticket.id) AS total, MONTH(FROM_UNIXTIME(ticket.dateline)) AS `month` FROM ticket LEFT JOIN user ON ticket.createdby = user.id WHERE user.state = 1 AND YEAR(FROM_UNIXTIME(ticket.dateline)) = " + year + " AND ticket.state > 0 AND ticket.state < 7 GROUP BY elementid, element, `month` ORDER BY elementid");
-                        break;
-                    }
-                case "5":
-                    {
-                        title = GARTATRO.Tr.Do("Tickets resolved by technician");
-                        data = MySQL.GetDataTable("SELECT ticket.assigntoid AS elementid, user.fullname AS element, COUNT(ticket.id) AS total, MONTH(FROM_UNIXTIME(ticket.dateline)) AS `month` FROM ticket LEFT JOIN user ON ticket.assigntoid = user.id WHERE user.state = 1 AND YEAR(FROM_UNIXTIME(ticket.dateline)) = " + year + " AND ticket.state = 5 GROUP BY elementid, element, `month` ORDER BY elementid");
-                        break;
-                    }
-            }  
-        }
-    }
-   
     protected override void Render(HtmlTextWriter writer)
     {
         writer.Write("\r\n\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $('#WTitle");
@@ -129,7 +58,7 @@ public class Widgets_MonthlyTickets : System.Web.UI.Page
         writer.Write(TabControlID);
         writer.Write(" tbody tr', function () {\r\n        if ($(this).hasClass('statebluebg')) $(this).removeClass('statebluebg');\r\n        else {\r\n            $('#monthlytbl");
         writer.Write(TabControlID);
-        base.WriteUTF8ResourceString(writer, 8344, 343, true);
+        writer.Write(" tbody tr').removeClass('statebluebg');\r\n            $(this).addClass('statebluebg');\r\n        }\r\n    });\r\n</script>\r\n");
 
         base.Render(writer);
     }
@@ -325,19 +254,5 @@ public class Widgets_MonthlyTickets : System.Web.UI.Page
                 writer.Write("</a></td>\r\n                                                            ");
                 break;
         }
-    }
-
-    protected void save_Click(object sender, EventArgs e)
-    {
-        var values = int.Parse(monthwidgettype.SelectedValue) + ";" + int.Parse(monthwidgetyear.SelectedValue);
-        var queryupdate = "UPDATE config SET `values` = '" + values + "' WHERE tabcontrolid = " + TabControlID + " AND `key` = 'N2' and deleted = 0;";
-        var updateconfig = MySQL.GetDataTable(queryupdate);
-
-        if(updateconfig.Rows.Count == 0) // didn't exist so then create now
-        {
-            var querycreate = "INSERT INTO `config` (`key`,`values`,`userid`,`adminid`,`variable`,`tabcontrolid`,`state`,`deleted`,`change_time`) VALUES ('N2', '" + values + "' ,-2,0,3," + TabControlID + ",'blue', 0, NOW());";
-            var createconfig = MySQL.GetDataTable(querycreate);
-            Response.Redirect("/Widgets/MonthlyTickets.aspx?TabControlID=" + TabControlID);
-        } else Response.Redirect("/Widgets/MonthlyTickets.aspx?TabControlID=" + TabControlID);
     }
 }

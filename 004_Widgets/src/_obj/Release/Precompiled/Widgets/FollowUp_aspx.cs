@@ -39,7 +39,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Widgets/FollowUp.aspx";
             if ((widgets_followup_aspx.@__initialized == false)) {
-                widgets_followup_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Widgets/FollowUp.aspx";
                 dependencies[1] = "~/Widgets/FollowUp.aspx.cs";
@@ -153,7 +152,7 @@ namespace ASP {
                         1956,
                         21,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("Report", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("Report", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -209,7 +208,7 @@ namespace ASP {
                         2189,
                         31,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("Team follow ups", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("Team follow ups", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -263,7 +262,7 @@ namespace ASP {
                         2325,
                         29,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("My follow ups", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("My follow ups", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -282,7 +281,7 @@ namespace ASP {
                         2516,
                         19,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("Show", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("Show", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -338,7 +337,7 @@ namespace ASP {
                         2830,
                         24,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("Dateless", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("Dateless", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -394,7 +393,7 @@ namespace ASP {
                         3124,
                         24,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("Overtime", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("Overtime", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -412,7 +411,7 @@ namespace ASP {
                         3155,
                         21,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("today", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("today", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -468,7 +467,7 @@ namespace ASP {
                         3459,
                         32,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("In 1 day or more", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("In 1 day or more", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -488,7 +487,7 @@ namespace ASP {
                         3678,
                         21,
                         false});
-            @__w.Write(global::GARTATRO.Tr.Do("Height", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+            @__w.Write(global::GARTATRO.Tr.Do("Height", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -778,7 +777,7 @@ namespace ASP {
                                     5534,
                                     21,
                                     false});
-                        @__w.Write(global::GARTATRO.Tr.Do("today", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+                        @__w.Write(global::GARTATRO.Tr.Do("today", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
                         this.__PageInspector_EndRenderTracing(new object[] {
                                     @__w});
                         this.__PageInspector_BeginRenderTracing(new object[] {
@@ -851,7 +850,7 @@ namespace ASP {
                                     5717,
                                     52,
                                     false});
-                        @__w.Write(row["fld"].ToString() + " " + global::GARTATRO.Tr.Do("days", global::GARTATRO.Tr.TranslationEncoding.@__none, new object[0]));
+                        @__w.Write(row["fld"].ToString() + " " + global::GARTATRO.Tr.Do("days", global::GARTATRO.Tr.TranslationEncoding.None, new object[0]));
                         this.__PageInspector_EndRenderTracing(new object[] {
                                     @__w});
                         this.__PageInspector_BeginRenderTracing(new object[] {
@@ -879,7 +878,7 @@ namespace ASP {
                             5838,
                             270,
                             true});
-                this.WriteUTF8ResourceString(@__w, 9429, 270, true);
+                @__w.Write("\r\n                                            </td>\r\n                                        </tr>\r\n                                    </table>\r\n                                </a>\r\n                            </td>\r\n                        </tr>\r\n                    ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
