@@ -2629,12 +2629,12 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
 -- widgets-a: the catalogue's rows of the widgets with their own settings (~/Widgets/RSS.aspx: feedurl, feedcount, layout, refresh;
--- Iframe.aspx: url, height, title, daily urls; MonthlyTickets.aspx: report, year), and the computers of each domain and OU
+-- Iframe.aspx: url, height, title, daily urls; MonthlyTickets.aspx: report, year; an agents' widget, so among the helpdesk's 32-45), and the computers of each domain and OU
 -- (~/Widgets/CompOUOverview.aspx: the active Windows assets, their OU of tblADComputers).
 INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
 (46, 'RSS feed', '/Widgets/RSS.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
 (47, 'Site', '/Widgets/Iframe.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
-(48, 'Monthly tickets', '/Widgets/MonthlyTickets.aspx', '/images/widget.png', 1, 1, 0, 0, 0);
+(44, 'Monthly tickets', '/Widgets/MonthlyTickets.aspx', '/images/widget.png', 1, 1, 0, 0, 0);
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50getdomains', 'Active Windows assets per domain',
 'SELECT tblAssets.Domain AS domain, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tblAssets.Domain ORDER BY tblAssets.Domain'),

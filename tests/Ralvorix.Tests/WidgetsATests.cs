@@ -230,7 +230,7 @@ namespace Ralvorix.Tests
                 "('WA dateless', " + prio + ", 2, 1, 1, 1, 1, 0, 1, '1900-01-01 00:00:00'), ('WA closed', " + prio + ", 1, 1, 1, 1, 1, 0, 1, datetime('now', 'localtime', '-3 days'))");
             try
             {
-                string monthly = Text(browser, "/WidgetHandler.ashx?MethodName=GetWidgets&ID=48&tabID=" + tab + "&column=1").Split('|')[0];
+                string monthly = Text(browser, "/WidgetHandler.ashx?MethodName=GetWidgets&ID=44&tabID=" + tab + "&column=1").Split('|')[0];
                 var refused = site.Get(browser, "/Widgets/MonthlyTickets.aspx?TabControlID=" + monthly);
                 Assert.Equal(HttpStatusCode.Found, refused.StatusCode);
                 Assert.Equal("/noaccess.aspx?failed=1&permission=Agent", refused.Headers.Location.ToString());
