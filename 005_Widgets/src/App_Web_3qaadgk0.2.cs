@@ -11,7 +11,7 @@ namespace ASP {
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class widgets_statesummary_aspx : global::Widgets_StateSummary, System.Web.IHttpHandler {
+    public class widgets_statesummary_aspx : global::Widgets_StateSummary, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool __initialized;
         
@@ -24,7 +24,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Widgets/StateSummary.aspx";
             if ((ASP.widgets_statesummary_aspx.__initialized == false)) {
-                ASP.widgets_statesummary_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Widgets/StateSummary.aspx";
                 dependencies[1] = "~/Widgets/StateSummary.aspx.cs";
@@ -360,7 +359,7 @@ namespace ASP {
                                 __w.Write("\" alt=\"\" width=\"20\" height=\"20\" align=\"absbottom\" class=\"avatar\"/></td>\r\n                                                    <td style=\"border: none;\">\r\n                                                        ");
                                 __PageInspector_EndRenderTracing(new object[] { __w });
                                 __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 7802, 246, false });
-                                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Technician) && !(result.Rows[i]["username"].ToString() == "Unauthenticated" && result.Rows[i]["userdomain"].ToString() == ".."))
+                                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) && !(result.Rows[i]["username"].ToString() == "Unauthenticated" && result.Rows[i]["userdomain"].ToString() == ".."))
                                 {
                                     __PageInspector_EndRenderTracing(new object[] { __w });
                                     __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 8048, 98, true });
@@ -489,7 +488,7 @@ namespace ASP {
                             __w.Write("\"/>\r\n                                                </td>\r\n                                                <td style=\"border: none;\">\r\n                                                    <span style=\"float: left;\"><a style=\"color: ");
                             __PageInspector_EndRenderTracing(new object[] { __w });
                             __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 10838, 132, false });
-                            __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.Type, GARTATRO.Enums.TranslationAttribute.Color, result.Rows[i]["tickettypeid"].ToString(), null)));
+                            __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, result.Rows[i]["tickettypeid"].ToString(), null)));
                             __PageInspector_EndRenderTracing(new object[] { __w });
                             __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 10970, 28, true });
                             __w.Write("; font-weight: bold;\" href=\"");
@@ -507,7 +506,7 @@ namespace ASP {
                             __w.Write("\">");
                             __PageInspector_EndRenderTracing(new object[] { __w });
                             __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 11102, 129, false });
-                            __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.Type, GARTATRO.Enums.TranslationAttribute.Name, result.Rows[i]["tickettypeid"].ToString(), null)));
+                            __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Name, result.Rows[i]["tickettypeid"].ToString(), null)));
                             __PageInspector_EndRenderTracing(new object[] { __w });
                             __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 11231, 112, true });
                             __w.Write("</a></span>\r\n                                                </td>\r\n                                            ");
@@ -531,7 +530,7 @@ namespace ASP {
                             __w.Write(result.Rows[i]["icon"]);
                             __PageInspector_EndRenderTracing(new object[] { __w });
                             __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 11876, 267, true });
-                            base.WriteUTF8ResourceString(__w, 25242, 267, true);
+                            __w.Write("\"/>\r\n                                                </td>\r\n                                                <td style=\"border: none;\">\r\n                                                    <span style=\"float: left;\"><a style=\"font-weight: bold;\" href=\"");
                             __PageInspector_EndRenderTracing(new object[] { __w });
                             __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 12143, 27, false });
                             __w.Write(GARTATRO.General.PathPrefix());
@@ -787,7 +786,7 @@ namespace ASP {
             __w.Write(TabControlID);
             __PageInspector_EndRenderTracing(new object[] { __w });
             __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 1550, 365, true });
-            this.WriteUTF8ResourceString(__w, 25509, 365, true);
+            __w.Write(" tbody tr').removeClass('statebluebg');\r\n            $(this).addClass('statebluebg');\r\n        }\r\n    });\r\n</script>\r\n");
             __PageInspector_EndRenderTracing(new object[] { __w });
             parameterContainer.Controls[0].RenderControl(__w);
             __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/StateSummary.aspx", 15307, 2, true });

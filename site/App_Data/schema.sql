@@ -729,7 +729,7 @@ CREATE TABLE htblticket (
     ispersonal bit DEFAULT 0,
     ipaddress nvarchar(50),
     resolvecalc bit DEFAULT 0,
-    slaname nvarchar(250),
+    slaname nvarchar(250) DEFAULT '',
     slainitial datetime,
     slaresolved datetime,
     slabusiness bit DEFAULT 0,
@@ -2628,3 +2628,26 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
+-- widgets-b: the widgets of parts 005 and 028 (build/site.widgetsb.props). Catalogue rows of the widgets that the default
+-- tabs don't name (their names as the pages title them), and the named queries the widget pages read, columns as they read them:
+-- the publishers of the software installed on active assets, the computer manufacturers of active assets and a
+-- manufacturer's models, the users last seen logged on to an asset.
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(151, 'Active users', '/Widgets/ActiveClients.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(152, 'New ticket', '/Widgets/NewTicket.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(153, 'Ticket info meter', '/Widgets/Gauge.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(154, 'Agent tracker', '/Widgets/AgentTracker.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(155, 'Time chart', '/Widgets/TimeChart.aspx', '/images/widget.png', 1, 1, 0, 0, 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50publisheroverview', 'Software publishers',
+'SELECT COALESCE(tblSoftwareUni.SoftwarePublisher, '''') AS Softwarepublisher, COUNT(*) AS Total FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.SoftID
+ INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblSoftware.AssetID WHERE tblAssetCustom.State = 1 GROUP BY COALESCE(tblSoftwareUni.SoftwarePublisher, '''') ORDER BY Total DESC'),
+('web50computervendortotal', 'Computers per manufacturer',
+'SELECT COALESCE(tblAssetCustom.Manufacturer, '''') AS Vendor, COUNT(*) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+ WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY COALESCE(tblAssetCustom.Manufacturer, '''') ORDER BY Total DESC'),
+('web50Getmodels', 'Computer models of a manufacturer',
+'SELECT COALESCE(tblAssetCustom.Model, '''') AS themodel, COUNT(*) AS total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+ WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tblAssetCustom.Manufacturer, '''') = @manufacturer GROUP BY COALESCE(tblAssetCustom.Model, '''') ORDER BY total DESC'),
+('Web50LastSeenUsers', 'Users last seen',
+'SELECT TOP 15 tblAssets.Username, tblAssets.Userdomain, MAX(tblAssets.Lastseen) AS Lastseen FROM tblAssets WHERE COALESCE(tblAssets.Username, '''') <> ''''
+ GROUP BY tblAssets.Username, tblAssets.Userdomain ORDER BY MAX(tblAssets.Lastseen) DESC');

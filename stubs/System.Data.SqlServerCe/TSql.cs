@@ -94,7 +94,10 @@ namespace System.Data.SqlServerCe
                 }
                 else if (char.IsDigit(c) || (c == '.' && i + 1 < n && char.IsDigit(q[i + 1])))
                 {
-                    while (i < n && (char.IsLetterOrDigit(q[i]) || q[i] == '.')) i++;
+                    // as in T-SQL a number ends at a letter ("spam <> 1GROUP BY"): only 0x.. and an exponent hold letters
+                    bool hex = c == '0' && i + 1 < n && (q[i + 1] == 'x' || q[i + 1] == 'X');
+                    if (hex) i += 2;
+                    while (i < n && (char.IsDigit(q[i]) || q[i] == '.' || (hex && System.Uri.IsHexDigit(q[i])) || (!hex && (q[i] == 'e' || q[i] == 'E') && i + 1 < n && char.IsDigit(q[i + 1])))) i++;
                     Add('n', q.Substring(s, i - s));
                 }
                 else if (c == '@')
@@ -221,9 +224,26 @@ namespace System.Data.SqlServerCe
                     t[ls].Pre = "datetime(julianday(" + t[ls].Pre;
                     t[i].S = ") - julianday(";
                     t[re].Post += ") + 2415020.5)"; // julianday('1900-01-01 00:00:00')
+                    DateCase(i);
                 }
                 else continue;
                 t[i].K = 'r';
+            }
+        }
+
+        // T-SQL types a CASE by its date branch: its '' branches are the date 0, 1900-01-01 (the CASE that holds token i).
+        void DateCase(int i)
+        {
+            for (int d = 0, k = i; k >= 0; k--)
+            {
+                if (W(k, "END")) d++;
+                else if (W(k, "CASE") && d-- == 0)
+                {
+                    for (int j = k + 1, end = OpEnd(k); j + 2 <= end; j++)
+                        if ((W(j, "THEN") || W(j, "ELSE")) && t[j + 1].K == 's' && t[j + 1].S == "''" && (W(j + 2, "WHEN") || W(j + 2, "ELSE") || W(j + 2, "END")))
+                            t[j + 1].S = "'1900-01-01 00:00:00'";
+                    return;
+                }
             }
         }
 

@@ -12,8 +12,8 @@ public class Controls_ralvorixnews : GARTATRO.BaseControl, System.Web.SessionSta
     {
         GARTATRO.General.CheckWebsiteAccess();
 
-        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Login) && !GARTATRO.User.Current().IsAgent())
-            Response.Redirect(GARTATRO.General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + GARTATRO.WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.Login) + "%20or%20Agent%20Permissions");
+        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess) && !GARTATRO.User.Current().IsAgent())
+            Response.Redirect(GARTATRO.General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + GARTATRO.WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.WebsiteAccess) + "%20or%20Agent%20Permissions");
 
         WidgetForm.Action = FormAction;
         ShowWidget();
@@ -21,7 +21,8 @@ public class Controls_ralvorixnews : GARTATRO.BaseControl, System.Web.SessionSta
 
     private void ShowWidget()
     {
-        MyUrl = HttpUtility.UrlEncode("http://www.newsvendor.example/blog-rss.aspx");
+        LoadState();
+        MyUrl = HttpUtility.UrlEncode(State != null && State.Element("url") != null ? State.Element("url").Value : "http://www.newsvendor.example/blog-rss.aspx");
         MyCount = "5";
         llayout = "2";        
     }

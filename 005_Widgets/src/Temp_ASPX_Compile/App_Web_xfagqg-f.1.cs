@@ -11,7 +11,7 @@ namespace ASP
     /// Generated class.
     /// </remarks>
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class widgets_tickets_aspx : Widgets_Tickets, System.Web.IHttpHandler {
+    public class widgets_tickets_aspx : Widgets_Tickets, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -31,7 +31,6 @@ namespace ASP
         public widgets_tickets_aspx() {
             this.AppRelativeVirtualPath = "~/Widgets/Tickets.aspx";
             if ((global::ASP.widgets_tickets_aspx.@__initialized == false)) {
-                global::ASP.widgets_tickets_aspx.@__stringResource = base.ReadStringResource();
                 global::ASP.widgets_tickets_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                         "~/Widgets/Tickets.aspx",
                         "~/Widgets/Tickets.aspx.cs"});
@@ -595,7 +594,7 @@ namespace ASP
             __traceData26[3] = 319;
             __traceData26[4] = true;
             __PageInspector_BeginRenderTracing(__traceData26);
-this.WriteUTF8ResourceString(@__w, 5851, 319, true);
+@__w.Write(" a:hover span\r\n    {\r\n        text-decoration: none;\r\n    }\r\n</style>\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $('#WTitle");
             object[] __traceData27 = new object[1];
             __traceData27[0] = @__w;
             __PageInspector_EndRenderTracing(__traceData27);
@@ -716,7 +715,7 @@ this.WriteUTF8ResourceString(@__w, 5851, 319, true);
             __traceData48[3] = 63;
             __traceData48[4] = false;
             __PageInspector_BeginRenderTracing(__traceData48);
-@__w.Write(GARTATRO.Tr.Do("Save Settings", GARTATRO.Tr.TranslationEncoding.Html_Attribute, new object[] {
+@__w.Write(GARTATRO.Tr.Do("Save Settings", GARTATRO.Tr.TranslationEncoding.HTMLAttribute, new object[] {
                         }));
             object[] __traceData49 = new object[1];
             __traceData49[0] = @__w;

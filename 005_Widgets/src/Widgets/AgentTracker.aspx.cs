@@ -45,12 +45,12 @@ public partial class Widgets_AgentTracker : GARTATRO.BaseControl
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.User.Current().CheckAgentRedirect();
-        save.Text = GARTATRO.Tr.Do("Save Settings", GARTATRO.Tr.TranslationEncoding.ISO_8859_1_Latin_I);
+        save.Text = GARTATRO.Tr.Do("Save Settings", GARTATRO.Tr.TranslationEncoding.None);
         
         GARTATRO.Widgets.AgentTracker.Load(ref WidgetForm, ref selectteams, ref selectagent, ref selectagent2, ref selectreport, ref charttype, ref chkdatatable, ref chkShowlegend, ref drplegendposition, ref error, ref data, ref chartoptions, ref chartdata, ref legend, ref ticks, ref datestart, ref dateend, ref txtrange1, ref txtrange2, ref chkagentdata, ref agentdata, ref today, ref subscriptions, ref avgwork, ref agentslist, ref tabledata, ref mostworkedon, ref leastworkedon, ref avgresponse,ref rangeselect,ref rangeTypeAT1,ref rangeTypeAT2,ref bestresponse, ref worstresponse, ref avgresolution, ref slapercentage, ref date1, ref date2);
         
-        chkdatatable.Text = GARTATRO.Tr.Do("Show data table", GARTATRO.Tr.TranslationEncoding.UTF8_0_Custom);
-        chkShowlegend.Text = GARTATRO.Tr.Do("Show legend", GARTATRO.Tr.TranslationEncoding.UTF8_0_Custom);
-        chkagentdata.Text = GARTATRO.Tr.Do("Show agent data", GARTATRO.Tr.TranslationEncoding.UTF8_0_Custom);
+        chkdatatable.Text = GARTATRO.Tr.Do("Show data table", GARTATRO.Tr.TranslationEncoding.None);
+        chkShowlegend.Text = GARTATRO.Tr.Do("Show legend", GARTATRO.Tr.TranslationEncoding.None);
+        chkagentdata.Text = GARTATRO.Tr.Do("Show agent data", GARTATRO.Tr.TranslationEncoding.None);
     }
 }

@@ -1,4 +1,3 @@
-<%@ Import Namespace="RalvorixUtils" %> 
 <%@ Page Language="C#" AutoEventWireup="true"  CodeFile="HelpdeskReport.aspx.cs" Inherits="Widgets_HelpdeskReport" EnableViewState="false" EnableEventValidation="false" ResponseEncoding="utf-8" %>
 <%@ Import Namespace="System.Linq.Expressions" %>
 <%
@@ -83,7 +82,7 @@
         $('#fixedhead<%=TabControlID%> tr:first-child th').off("click");
 
 
-        var url = "<%=LS.General.PathPrefix() %>ReportJson.aspx?hd=1&det=<%=HttpUtility.HtmlEncode(report.SelectedValue)%>&top=<%=HttpUtility.HtmlEncode(top)%>&HDReportWidget=true&page=1" + sort;
+        var url = "<%=GARTATRO.General.PathPrefix() %>ReportJson.aspx?hd=1&det=<%=HttpUtility.HtmlEncode(report.SelectedValue)%>&top=<%=HttpUtility.HtmlEncode(top)%>&HDReportWidget=true&page=1" + sort;
         $.post(url, search,function(ret) {
             var data = $.parseJSON(ret);
             if (data.Error) {
@@ -120,11 +119,11 @@
   <style type="text/css">
       
   .sorting_asc {
-       background: url("<%=LS.General.PathPrefix() %>images/sort_desc.png") no-repeat scroll right center transparent;       
+       background: url("<%=GARTATRO.General.PathPrefix() %>images/sort_desc.png") no-repeat scroll right center transparent;       
     }
     .sorting_desc {
         
-         background: url("<%=LS.General.PathPrefix() %>images/sort_asc.png") no-repeat scroll right center transparent;
+         background: url("<%=GARTATRO.General.PathPrefix() %>images/sort_asc.png") no-repeat scroll right center transparent;
     }
         #fixedhead<%=TabControlID%>,#reptablehead {
             table-layout: fixed;
@@ -139,12 +138,12 @@
            
         }
         #reptable<%=TabControlID%> th input {
-            background: url("<%=LS.General.PathPrefix() %>images/search.png") no-repeat right;
+            background: url("<%=GARTATRO.General.PathPrefix() %>images/search.png") no-repeat right;
         }
         #reptitle {
             
             width: 100%;           
-            background-image: url("<%=LS.General.PathPrefix() %>images/bg_table_head.png");
+            background-image: url("<%=GARTATRO.General.PathPrefix() %>images/bg_table_head.png");
         }
         #reptable<%=TabControlID%> tbody tr:nth-child(odd)
         {

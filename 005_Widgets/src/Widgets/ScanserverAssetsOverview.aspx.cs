@@ -15,7 +15,7 @@ public class widgets_scanserverassetsoverview_aspx : System.Web.UI.Page, System.
         Response.CacheControl = "no-cache";
         Response.AddHeader("Pragma", "no-cache");
         Response.Expires = -1;
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Login);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
 
         //show active assets per scanserver
         DataTable dt = GARTATRO.DB.ExecuteDataset(@"SELECT tblAssets.Scanserver, COUNT(tblAssets.AssetID) AS Total 

@@ -13,7 +13,7 @@ public class Lastusers : BaseControl
 
     protected void Page_Load(object sender, EventArgs e)
     {       
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.HelpdeskAccess);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
             dt = GARTATRO.DB.ExecuteObject("Web50LastSeenUsers", true);
     }
     protected System.Web.Profile.DefaultProfile Profile

@@ -20,8 +20,8 @@ public partial class Controls_note : GARTATRO.BaseControl
         GARTATRO.General.CheckWebsiteAccess();
 
         //Agent
-        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Edit_SD) && !GARTATRO.User.Current().IsAgent())
-            Response.Redirect(GARTATRO.General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + GARTATRO.WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.Edit_SD) + "%20or%20Agent%20Permissions");
+        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessScanningTargets) && !GARTATRO.User.Current().IsAgent())
+            Response.Redirect(GARTATRO.General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + GARTATRO.WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.AccessScanningTargets) + "%20or%20Agent%20Permissions");
 
 
         WidgetForm.Action = FormAction;

@@ -26,7 +26,7 @@ public partial class Widgets_PublisherOverview : Page
         Response.AddHeader("Pragma", "no-cache");
         Response.Expires = -1;
 
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.HelpdeskAccess);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
  
         DataTable dt = GARTATRO.DB.ExecuteObject("web50publisheroverview", true);
 
@@ -36,7 +36,7 @@ public partial class Widgets_PublisherOverview : Page
             string publisher = row["Softwarepublisher"].ToString();
             string encodedPublisher = HttpUtility.UrlEncode(publisher);
 
-            writer.Write(ResourceString(15312));
+            writer.Write("\r\n        <tr>\r\n                <td class=\"stippel\"><a href=\"");
             writer.Write(GARTATRO.General.PathPrefix() + "Report/report.aspx?det=Web50FindSoftwareByPublisher&@publisher=" + encodedPublisher + "&title=Software by publisher " + encodedPublisher + "\">");
             if (publisher != "")
             {

@@ -15,7 +15,7 @@ namespace ASP
             WriteUTF8ResourceString(writer, 6170, 345, true);
             writer.Write(TabControlID);
             writer.Write("', window.top.document).text('");
-            writer.Write(selectreport.SelectedValue == "0" ? GARTATRO.Tr.Do("Agent tracker", GARTATRO.Tr.TranslationEncoding.JavaScript) : selectreport.SelectedItem.Text);
+            writer.Write(selectreport.SelectedValue == "0" ? GARTATRO.Tr.Do("Agent tracker", GARTATRO.Tr.TranslationEncoding.Javascript) : selectreport.SelectedItem.Text);
             writer.Write(" (' + ($(\"#widget");
             writer.Write(TabControlID);
             writer.Write(" #rangeTypeAT1\").prop('checked') ? $(\"#widget");
@@ -223,7 +223,7 @@ namespace ASP
                     writer.Write("\" alt=\"\" width=\"20\" height=\"20\" hspace=\"6\" style=\"margin: 0px;\" class=\"avatar\">\r\n                        </td>\r\n                        <td>\r\n                            ");
                     if (!(dr["userdomain"].ToString() == ".." && dr["username"].ToString() == "Unauthenticated"))
                     {
-                        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Users_Edit))
+                        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement))
                         {
                             writer.Write("\r\n                                    <a class=\"popup clientname\" rel=\"u||");
                             writer.Write(dr["userdomain"]);
@@ -278,7 +278,7 @@ namespace ASP
                             writer.Write("images/arrow-045.png\"/></a>");
                         }
                         writer.Write("\r\n                                    <br/>\r\n                                    <span  style=\"margin-right: 5px;\">");
-                        writer.Write(GARTATRO.Tr.Do("Assigned", GARTATRO.Tr.TranslationEncoding.HTML));
+                        writer.Write(GARTATRO.Tr.Do("Assigned", GARTATRO.Tr.TranslationEncoding.Html));
                         writer.Write("</span>\r\n                                </td>\r\n                                <td style=\"border-left: solid 1px #ccc;\">\r\n                                    <span style=\"font-weight: bold; font-size: 24px; margin-left: 5px; color: #000000;\">");
                         writer.Write(agentdata[agentIndex].Rows[0]["cnt"]);
                         writer.Write("</span>\r\n                                    ");
@@ -297,7 +297,7 @@ namespace ASP
                             writer.Write("images/arrow-045.png\"/></a>");
                         }
                         writer.Write("\r\n                                    <br/>\r\n                                    <span style=\"margin-left: 5px;\">");
-                        writer.Write(GARTATRO.Tr.Do("Resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                        writer.Write(GARTATRO.Tr.Do("Resolved", GARTATRO.Tr.TranslationEncoding.Html));
                         writer.Write("</span>\r\n                                </td>\r\n                                <td style=\"border-left: solid 1px #ccc; position: relative;\">\r\n                                    <span style=\"position: absolute; left: 45px; top: 2px;\"><b>");
                         writer.Write(slapercentage[agentIndex]);
                         writer.Write("%</b></span>\r\n                                    <span style=\"margin-left: 5px; background: url('");
@@ -322,7 +322,7 @@ namespace ASP
                             writer.Write("images/arrow-045-red.png\"/></a>");
                         }
                         writer.Write("\r\n                                    <br/>\r\n                                    <span style=\"margin-left: 5px;\">");
-                        writer.Write(GARTATRO.Tr.Do("SLA compliance", GARTATRO.Tr.TranslationEncoding.HTML));
+                        writer.Write(GARTATRO.Tr.Do("SLA compliance", GARTATRO.Tr.TranslationEncoding.Html));
                         writer.Write("</span>\r\n                                </td>\r\n                            </tr>\r\n                        </table>\r\n                        <table class=\"extradetails");
                         writer.Write(TabControlID);
                         writer.Write("\" style=\"margin-left: 15px;\">\r\n                            ");
@@ -332,7 +332,7 @@ namespace ASP
                         if (subscriptions[agentIndex].Rows.Count > 0)
                         {
                             writer.Write("\r\n                                <tr>\r\n                                    <td>");
-                            writer.Write(GARTATRO.Tr.Do("Subscriptions", GARTATRO.Tr.TranslationEncoding.HTML));
+                            writer.Write(GARTATRO.Tr.Do("Subscriptions", GARTATRO.Tr.TranslationEncoding.Html));
                             writer.Write(": </td>\r\n                                    ");
                             foreach (DataRow subscription in subscriptions[agentIndex].Rows)
                             {
@@ -340,7 +340,7 @@ namespace ASP
                                 {
                                     string type = subscription["type"].ToString();
                                     writer.Write("\r\n                                            <td title=\"");
-                                    writer.Write(type == "1" ? GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.HTML) : type == "2" ? GARTATRO.Tr.Do("Limited to internal notes", GARTATRO.Tr.TranslationEncoding.HTML) : GARTATRO.Tr.Do("Can only view tickets", GARTATRO.Tr.TranslationEncoding.HTML));
+                                    writer.Write(type == "1" ? GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.Html) : type == "2" ? GARTATRO.Tr.Do("Limited to internal notes", GARTATRO.Tr.TranslationEncoding.Html) : GARTATRO.Tr.Do("Can only view tickets", GARTATRO.Tr.TranslationEncoding.Html));
                                     writer.Write("\">\r\n                                                <table>\r\n                                                    <tr>\r\n                                                        <td><img alt=\"\" src=\"");
                                     writer.Write(GARTATRO.General.PathPrefix());
                                     writer.Write("images/");
@@ -362,7 +362,7 @@ namespace ASP
                             int hours = minutesavgwork / 60 - (days * 24);
                             minutesavgwork = minutesavgwork - days * 24 * 60 - hours * 60;
                             writer.Write("\r\n                                <tr>\r\n                                    <td>");
-                            writer.Write(GARTATRO.Tr.Do("Average time worked on tickets", GARTATRO.Tr.TranslationEncoding.HTML));
+                            writer.Write(GARTATRO.Tr.Do("Average time worked on tickets", GARTATRO.Tr.TranslationEncoding.Html));
                             writer.Write(":</td>\r\n                                    <td>");
                             writer.Write(days > 0 ? days + "d " : "");
                             writer.Write(hours > 0 ? hours + "h " : "");
@@ -377,7 +377,7 @@ namespace ASP
                             minuteslw = minuteslw - dayslw * 24 * 60 - hourslw * 60;
                             string ticketId = leastworkedon[agentIndex].Item1.Split(',')[1];
                             writer.Write("\r\n                                <tr>\r\n                                    <td>");
-                            writer.Write(GARTATRO.Tr.Do("Least worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                            writer.Write(GARTATRO.Tr.Do("Least worked on", GARTATRO.Tr.TranslationEncoding.Html));
                             writer.Write("&nbsp;(");
                             writer.Write(dayslw > 0 ? dayslw + "d " : "");
                             writer.Write(hourslw > 0 ? hourslw + "h " : "");
@@ -404,7 +404,7 @@ namespace ASP
                             minutesmw = minutesmw - daysmw * 24 * 60 - hoursmw * 60;
                             string ticketId = mostworkedon[agentIndex].Item1.Split(',')[1];
                             writer.Write("\r\n                                <tr>\r\n                                    <td>");
-                            writer.Write(GARTATRO.Tr.Do("Most worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                            writer.Write(GARTATRO.Tr.Do("Most worked on", GARTATRO.Tr.TranslationEncoding.Html));
                             writer.Write("&nbsp;(");
                             writer.Write(daysmw > 0 ? daysmw + "d " : "");
                             writer.Write(hoursmw > 0 ? hoursmw + "h " : "");
@@ -430,7 +430,7 @@ namespace ASP
                             int hourso = minutesavgr / 60 - (dayso * 24);
                             minutesavgr = minutesavgr - dayso * 24 * 60 - hourso * 60;
                             writer.Write("\r\n                                <tr>\r\n                                    <td>");
-                            writer.Write(GARTATRO.Tr.Do("Average initial response", GARTATRO.Tr.TranslationEncoding.HTML));
+                            writer.Write(GARTATRO.Tr.Do("Average initial response", GARTATRO.Tr.TranslationEncoding.Html));
                             writer.Write(":</td>\r\n                                    <td>");
                             writer.Write(dayso > 0 ? dayso + "d " : "");
                             writer.Write(hourso > 0 ? hourso + "h " : "");
@@ -445,7 +445,7 @@ namespace ASP
                             minutesbr = minutesbr - daysbr * 24 * 60 - hoursbr * 60;
                             string ticketId = bestresponse[agentIndex].Item1.Split(',')[1];
                             writer.Write("\r\n                                <tr>\r\n                                    <td>");
-                            writer.Write(GARTATRO.Tr.Do("Best initial response", GARTATRO.Tr.TranslationEncoding.HTML));
+                            writer.Write(GARTATRO.Tr.Do("Best initial response", GARTATRO.Tr.TranslationEncoding.Html));
                             writer.Write("&nbsp;(");
                             writer.Write(daysbr > 0 ? daysbr + "d " : "");
                             writer.Write(hoursbr > 0 ? hoursbr + "h " : "");
@@ -472,7 +472,7 @@ namespace ASP
                             minutesw = minutesw - daysw * 24 * 60 - hoursw * 60;
                             string ticketId = worstresponse[agentIndex].Item1.Split(',')[1];
                             writer.Write("\r\n                                <tr>\r\n                                    <td>");
-                            writer.Write(GARTATRO.Tr.Do("Worst initial response", GARTATRO.Tr.TranslationEncoding.HTML));
+                            writer.Write(GARTATRO.Tr.Do("Worst initial response", GARTATRO.Tr.TranslationEncoding.Html));
                             writer.Write("&nbsp;(");
                             writer.Write(daysw > 0 ? daysw + "d " : "");
                             writer.Write(hoursw > 0 ? hoursw + "h " : "");
@@ -498,7 +498,7 @@ namespace ASP
                             int hoursore = minutesavgre / 60 - (daysore * 24);
                             minutesavgre = minutesavgre - daysore * 24 * 60 - hoursore * 60;
                             writer.Write("\r\n                                <tr>\r\n                                    <td>");
-                            writer.Write(GARTATRO.Tr.Do("Average resolution", GARTATRO.Tr.TranslationEncoding.HTML));
+                            writer.Write(GARTATRO.Tr.Do("Average resolution", GARTATRO.Tr.TranslationEncoding.Html));
                             writer.Write(":</td>\r\n                                    <td>");
                             writer.Write(daysore > 0 ? daysore + "d " : "");
                             writer.Write(hoursore > 0 ? hoursore + "h " : "");

@@ -22,12 +22,15 @@ public partial class Controls_eventfilter : GARTATRO.BaseControl
     public DataTable result;
     public DataTable sources;
     public string title;
+    protected HtmlForm WidgetForm;
+    protected Button save;
+    protected TextBox nrFilters, txttitle, txtdays, txtheight, txttop;
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Permission.WidgetConfig);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.WebsiteAccess);
         // Load widget specific settings
-        Widgets.Eventfilter.Load(sender, e,
+        GARTATRO.Widgets.Eventfilter.Load(sender, e,
         ref WidgetForm,
         ref domainroles,
         ref filters,

@@ -253,7 +253,7 @@
           </div>
           <%} %>
           <div class="<% if (row % 2 == 0){%>even<% } %>">
-            <div style="float:left;width:12px;padding-top:3px;margin-left:4px;"><img src="images/<%=System.Web.HttpUtility.HtmlEncode(LS.General.getEventIcon(dr["Eventtype"])) %>" width="10" height="10"/></div>
+            <div style="float:left;width:12px;padding-top:3px;margin-left:4px;"><img src="images/<%=System.Web.HttpUtility.HtmlEncode(GARTATRO.General.getEventIcon(dr["Eventtype"])) %>" width="10" height="10"/></div>
             <div style="float:left;border-right:1px dotted #999999;padding-right:4px;"><%= ((DateTime)dr["TimeGenerated"]).ToString(GARTATRO.User.Current().DateTimeFormat) %></div>
             <div style="float:left;border-right:1px dotted #999999;padding-left:4px;padding-right:4px;"><%= System.Web.HttpUtility.HtmlEncode(dr["eventcode"]) %></div>
             <div style="float:none;text-overflow:ellipsis;overflow:hidden;white-space:nowrap;height:18px;padding-left:4px;" title="<%= System.Web.HttpUtility.HtmlEncode(dr["Message"]) %>"><%= System.Web.HttpUtility.HtmlEncode(dr["Message"]) %></div>           

@@ -89,10 +89,10 @@
                     <% foreach (DataRow dr in tickets.Rows) { %>
                         <tr class="popup" rel="hdi||<%= dr["ticketid"] %>" data-tid="<%= dr["ticketid"] %>">
                             <td width="100%" style="border-bottom: 1px solid #D3D3D3;">
-                                <a href="<%= LS.General.PathPrefix() %>helpdesk/ticket.aspx?tid=<%= dr["ticketid"] %>" style="color: black;">
+                                <a href="<%= GARTATRO.General.PathPrefix() %>helpdesk/ticket.aspx?tid=<%= dr["ticketid"] %>" style="color: black;">
                                     <table>
                                         <tr>
-                                            <td valign="top"><img style="margin-top: 1px;" src="<%= LS.General.PathPrefix() %>images/layout.png" alt=""></td>
+                                            <td valign="top"><img style="margin-top: 1px;" src="<%= GARTATRO.General.PathPrefix() %>images/layout.png" alt=""></td>
                                             <td>
                                                 <b>#<%= dr["ticketid"] %>: <%= HttpUtility.HtmlEncode(dr["subject"]) %></b>
                                                 <br/>
@@ -102,7 +102,7 @@
                                                 string colorcode = (ts.Days*value == 0 && ts.Hours*value == 0 && ts.Minutes*value < 31 || value == -1) ? "#ff0000" : "#000000";
                                                     %>
                                                 <span title="<%= (!bool.Parse(dr["resolvecalc"].ToString()))
-                                                       ? GARTATRO.Tr.Do("Initial response time") : GARTATRO.Tr.Do("Resolve time") %>" style="color: <%=colorcode%>;"><img style="margin-right: 5px;" align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/<%=(!bool.Parse(dr["resolvecalc"].ToString())) ? "clock_green" : "alarm-clock-select-remain" %>.png"/><b style="margin-right: 2px;"><%=(value < 0) ? "- " : ""%><%=ts.Days * value%> <%=LS.Tr.Do("days")%>, <%=ts.Hours * value%> <%=LS.Tr.Do("hours")%>, <%=ts.Minutes * value%><%=LS.Tr.Do("minutes")%></b><b style="font-weight: normal; font-size: 10px;">(<%= HttpUtility.HtmlEncode(dr["slaname"]) %>)</b></span>
+                                                       ? GARTATRO.Tr.Do("Initial response time") : GARTATRO.Tr.Do("Resolve time") %>" style="color: <%=colorcode%>;"><img style="margin-right: 5px;" align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>images/<%=(!bool.Parse(dr["resolvecalc"].ToString())) ? "clock_green" : "alarm-clock-select-remain" %>.png"/><b style="margin-right: 2px;"><%=(value < 0) ? "- " : ""%><%=ts.Days * value%> <%=GARTATRO.Tr.Do("days")%>, <%=ts.Hours * value%> <%=GARTATRO.Tr.Do("hours")%>, <%=ts.Minutes * value%><%=GARTATRO.Tr.Do("minutes")%></b><b style="font-weight: normal; font-size: 10px;">(<%= HttpUtility.HtmlEncode(dr["slaname"]) %>)</b></span>
                                             </td>
                                         </tr>
                                     </table>

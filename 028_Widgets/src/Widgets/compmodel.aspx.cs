@@ -30,7 +30,7 @@ public class widgets_compmodel_aspx : BaseControl
         Response.Expires = -1;
 
         // Check if user has permissions
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.Widgets);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.WebsiteAccess);
         int pos = 0;
         DataTable dtSum = DB.ExecuteObject("web50computervendortotal", true);
         DataTable dt = new DataTable();

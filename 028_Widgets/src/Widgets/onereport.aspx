@@ -76,7 +76,7 @@
         $('#fixedhead<%= TabControlID %> tr:first-child th').off("click");
 
         
-        var url = "<%= LS.General.PathPrefix() %>ReportJson.aspx?det=<%: report.SelectedValue %>&top=<%: top %>&page=1" + sort;
+        var url = "<%= GARTATRO.General.PathPrefix() %>ReportJson.aspx?det=<%: report.SelectedValue %>&top=<%: top %>&page=1" + sort;
         $.post(url, search, function(ret) {
             var data = $.parseJSON(ret);
             if (data.Error) {

@@ -8,7 +8,7 @@ public class Widgets_widgetactions : GARTATRO.NoViewStatePage
 	
 	protected void Page_Load(object sender, EventArgs e)
 	{
-		GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewInventory);
+		GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
 		GARTATRO.Widgets.WidgetActions.Load();
 	}
 }

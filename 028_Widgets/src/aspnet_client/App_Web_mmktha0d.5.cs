@@ -4,7 +4,6 @@ namespace ASP {
     using System.Web;
     using System.Web.Caching;
     using System.Web.DynamicData;
-    using System.Web.HtmlControls;
     using System.Web.Profile;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -12,11 +11,10 @@ namespace ASP {
     using System.Web.UI.HtmlControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
-    using Lansweeper;
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class widgets_rss_search_aspx : Widgets_RSS_search, System.Web.IHttpHandler {
+    public class widgets_rss_search_aspx : Widgets_RSS_search, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -29,7 +27,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Widgets/RSS_search.aspx";
             if ((ASP.widgets_rss_search_aspx.@__initialized == false)) {
-                ASP.widgets_rss_search_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Widgets/RSS_search.aspx";
                 dependencies[1] = "~/Widgets/RSS_search.aspx.cs";
@@ -91,7 +88,7 @@ namespace ASP {
                         5354,
                         282,
                         true});
-            WriteUTF8ResourceString(@__w, 20521, 282, true);
+            @__w.Write("\"/></td>\n            <td><input type=\"button\" id=\"rsssearch\" value=\"Search\"/></td>\n        </tr>\n    </table>\n    <div id=\"rssresults\"></div>\n");
             this.@__PageInspector_EndRenderTracing(new object[1] {
                         @__w});
             this.@__PageInspector_BeginRenderTracing(new object[5] {
@@ -131,7 +128,7 @@ namespace ASP {
                         268,
                         830,
                         true});
-                WriteUTF8ResourceString(@__w, 20803, 830, true);
+                @__w.Write("<script type=\"text/javascript\">\n    var rsssearchpage = '");
                 this.@__PageInspector_EndRenderTracing(new object[1] {
                         @__w});
                 this.@__PageInspector_BeginRenderTracing(new object[5] {
@@ -149,7 +146,7 @@ namespace ASP {
                         1123,
                         3429,
                         true});
-                WriteUTF8ResourceString(@__w, 21633, 3429, true);
+                @__w.Write("Widgets/RSS_search.aspx';\n    $(document).on(\"click\", \"#rsssearch\", function () {\n        $(\"#selectedrss\").val($(\"#rsssearchtext\").val());\n        $.post(rsssearchpage, $(\"#frmrsssearch\").serialize(), function (ret) {\n            var data = $.parseJSON(ret);\n            $(\"#rssresults\").text(data.Error ? \"No feed\" : data.AddedRows[0][0]);\n        });\n    });\n    $(document).ready(function () {\n    ");
                 this.@__PageInspector_EndRenderTracing(new object[1] {
                         @__w});
                 this.@__PageInspector_BeginRenderTracing(new object[5] {
@@ -187,7 +184,7 @@ namespace ASP {
                         4631,
                         438,
                         true});
-                WriteUTF8ResourceString(@__w, 25062, 438, true);
+                @__w.Write("});\n</script>\n");
                 this.@__PageInspector_EndRenderTracing(new object[1] {
                         @__w});
                 parameterContainer.Controls[0].RenderControl(@__w);

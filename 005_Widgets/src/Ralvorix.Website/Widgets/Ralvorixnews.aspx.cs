@@ -44,7 +44,6 @@ namespace ASP
             this.AppRelativeVirtualPath = "~/Widgets/Ralvorixnews.aspx";
             if ((global::ASP.widgets_ralvorixnews_aspx.@__initialized == false))
             {
-                global::ASP.widgets_ralvorixnews_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Widgets/Ralvorixnews.aspx";
                 dependencies[1] = "~/Widgets/ralvorixnews.aspx.cs";
@@ -137,7 +136,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_7);
 
             #line 479 "Ralvorixnews.aspx"
-            @__w.Write(GARTATRO.Tr.Do("Ralvorix Homepage", GARTATRO.Tr.TranslationEncoding.HTML, new object []{
+            @__w.Write(GARTATRO.Tr.Do("Ralvorix Homepage", GARTATRO.Tr.TranslationEncoding.Html, new object []{
                     }));
 
             #line default
@@ -192,7 +191,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_15);
 
             #line 480 "Ralvorixnews.aspx"
-            @__w.Write(GARTATRO.Tr.Do("Ralvorix Download", GARTATRO.Tr.TranslationEncoding.HTML, new object []{
+            @__w.Write(GARTATRO.Tr.Do("Ralvorix Download", GARTATRO.Tr.TranslationEncoding.Html, new object []{
                     }));
 
             #line default
@@ -247,7 +246,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_23);
 
             #line 481 "Ralvorixnews.aspx"
-            @__w.Write(GARTATRO.Tr.Do("Visit Ralvorix on Facebook", GARTATRO.Tr.TranslationEncoding.HTML, new object []{
+            @__w.Write(GARTATRO.Tr.Do("Visit Ralvorix on Facebook", GARTATRO.Tr.TranslationEncoding.Html, new object []{
                     }));
 
             #line default
@@ -302,7 +301,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_31);
 
             #line 482 "Ralvorixnews.aspx"
-            @__w.Write(GARTATRO.Tr.Do("Follow Ralvorix on Twitter", GARTATRO.Tr.TranslationEncoding.HTML, new object []{
+            @__w.Write(GARTATRO.Tr.Do("Follow Ralvorix on Twitter", GARTATRO.Tr.TranslationEncoding.Html, new object []{
                     }));
 
             #line default
@@ -344,7 +343,7 @@ namespace ASP
                     ((int)(695)),
                     true};
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_37);
-            this.WriteUTF8ResourceString(@__w, 13536, 695, true);
+            @__w.Write("images/twitter.png\" width=\"16\" height=\"16\" border=\"0\" /></a></td>\r\n  </tr>\r\n</table>\r\n</div>\r\n<script type=\"text/javascript\">\r\n      var gurl = \"https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20xml%20where%20url%3D'");
             var __PageInspector_local_History_38 = new System.Object[] {
                     @__w};
             __PageInspector_EndRenderTracing(__PageInspector_local_History_38);
@@ -438,7 +437,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_51);
 
             #line 490 "Ralvorixnews.aspx"
-            @__w.Write(GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.RALVORIX, new object []{
+            @__w.Write(GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.Html, new object []{
                     }));
 
             #line default
@@ -493,7 +492,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_59);
 
             #line 494 "Ralvorixnews.aspx"
-            @__w.Write(GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.RALVORIX, new object []{
+            @__w.Write(GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.Html, new object []{
                     }));
 
             #line default
@@ -602,7 +601,7 @@ namespace ASP
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_75);
 
             #line 501 "Ralvorixnews.aspx"
-            @__w.Write(GARTATRO.Tr.Do("Ralvorix latest news", GARTATRO.Tr.TranslationEncoding.RALVORIX, new object []{
+            @__w.Write(GARTATRO.Tr.Do("Ralvorix latest news", GARTATRO.Tr.TranslationEncoding.Html, new object []{
                     }));
 
             #line default
@@ -617,7 +616,7 @@ namespace ASP
                     ((int)(726)),
                     true};
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_77);
-            this.WriteUTF8ResourceString(@__w, 14231, 726, true);
+            @__w.Write("\");\r\n                  var html = '<ul style=\"margin: 5px; padding: 0; list-style: none;\">';\r\n                  for (var i = 0; i < cnt; i++) {\r\n                      html += '<li><img src=\"");
             var __PageInspector_local_History_78 = new System.Object[] {
                     @__w};
             __PageInspector_EndRenderTracing(__PageInspector_local_History_78);
@@ -644,7 +643,7 @@ namespace ASP
                     ((int)(355)),
                     true};
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_81);
-            this.WriteUTF8ResourceString(@__w, 14957, 355, true);
+            @__w.Write("images/rss.png\" width=\"10\" height=\"10\" /> <a href=\"' + feeds.item[i].link + '\" target=\"_blank\">' + htmlEncode(feeds.item[i].title) + '</a></li>';\r\n                  }\r\n                  html += '</ul>';\r\n                  $(\"#RSSfeed");
             var __PageInspector_local_History_82 = new System.Object[] {
                     @__w};
             __PageInspector_EndRenderTracing(__PageInspector_local_History_82);

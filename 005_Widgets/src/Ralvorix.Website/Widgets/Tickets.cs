@@ -12,7 +12,7 @@ using System.Web.Profile;
 
 public class Widgets_Tickets : GARTATRO.BaseControl, IReadOnlySessionState, IRequiresSessionState
 {
-    public string title = GARTATRO.Tr.Do("My tickets", GARTATRO.Tr.TranslationEncoding.HTML, new object[] { });
+    public string title = GARTATRO.Tr.Do("My tickets", GARTATRO.Tr.TranslationEncoding.Html, new object[] { });
     public string type = "2";
     protected Button save;
     protected HtmlForm WidgetForm;
@@ -29,8 +29,8 @@ public class Widgets_Tickets : GARTATRO.BaseControl, IReadOnlySessionState, IReq
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.General.CheckWebsiteAccess();
-        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Reports) && !GARTATRO.User.Current().IsAgent())
-            Response.Redirect(GARTATRO.General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + GARTATRO.WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.Reports) + "%20or%20Agent%20Permissions");
+        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess) && !GARTATRO.User.Current().IsAgent())
+            Response.Redirect(GARTATRO.General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + GARTATRO.WebUser.GetPermissionDescription(GARTATRO.Enums.Permission.WebsiteAccess) + "%20or%20Agent%20Permissions");
 
         GARTATRO.Widgets.Tickets.Load(sender, e, ref WidgetForm, ref title, ref type, ref data);
         save.Text = GARTATRO.Tr.Do("Save Settings");

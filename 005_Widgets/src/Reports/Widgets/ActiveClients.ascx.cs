@@ -16,7 +16,7 @@ public partial class Widgets_ActiveClients : BaseControl
 
     protected void Page_Load(object sender, EventArgs e) 
     {
-        User.Current().CheckAgentRedirect();
+        GARTATRO.User.Current().CheckAgentRedirect();
         Dictionary<string, WebUser> diffRunningSessions = new Dictionary<string, WebUser>();
 
         DataTable tmpActiveClients = DB.ExecuteDataset("SELECT DISTINCT name, username, userdomain, userid, img\n" +

@@ -13,11 +13,15 @@ public partial class Widgets_StateSummary : BaseControl
     public DataTable states;
     public DataTable allstates;
     public string statesstr;
+    protected System.Web.UI.HtmlControls.HtmlForm WidgetForm;
+    protected DropDownList report;
+    protected Button save;
+    protected HiddenField excludestates;
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckAgentRedirect();
+        GARTATRO.User.Current().CheckAgentRedirect();
         save.Text = Tr.Do("Save Settings");
-        Widgets.StateSummary.Load(sender, e, ref WidgetForm, ref result, ref title, ref report, ref states, ref excludestates, ref allstates, ref statesstr);
+        GARTATRO.Widgets.StateSummary.Load(sender, e, ref WidgetForm, ref result, ref title, ref report, ref states, ref excludestates, ref allstates, ref statesstr);
     }
 }

@@ -14,7 +14,7 @@ public class Widgets_RSS_search : GARTATRO.NoViewStatePage, System.Web.SessionSt
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.TicketView);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
 
         if (IsPostBack == true)
         {

@@ -7,10 +7,10 @@ using System.Web.UI.WebControls;
 public class Widgets_Gauge : Widgets_Tasks
 {
     // Rest of the style rules and the opening of the ready handler, up to the title selector.
-    private const string StyleAndReadyScript = "";
+    private const string StyleAndReadyScript = " td\r\n    {\r\n        padding: 2px;\r\n    }\r\n    .chart\r\n    {\r\n        display: none;\r\n        position: relative;\r\n        float: left;\r\n        width: 160px;\r\n        margin: 5px;\r\n        text-align: center;\r\n    }\r\n    .coaClass, .coaChartTwoClass\r\n    {\r\n        position: absolute;\r\n        left: 75px;\r\n        top: 20px;\r\n    }\r\n</style>\r\n<script type=\"text/javascript\">\r\n    function rotate(el, deg) {\r\n        el.css('transform', 'rotate(' + deg + 'deg)');\r\n    }\r\n\r\n    $(document).ready(function () {\r\n        $('#WTitle";
 
     // Body of the completed-task post, up to the gauge selection handler selector.
-    private const string TaskCompletedScript = "";
+    private const string TaskCompletedScript = "Calendar/CalendarActions.aspx?action=completed', { id: dit.attr('data-id') }, function () {\r\n            dit.closest('tr').remove();\r\n        });\r\n    });\r\n\r\n    $(document).on('change', '#";
 
     protected override void FrameworkInitialize()
     {
@@ -97,7 +97,7 @@ public class Widgets_Gauge : Widgets_Tasks
         w.Write(" a:hover\r\n    {\r\n        text-decoration: none;\r\n        -webkit-user-select: none;\r\n        -khtml-user-select: none;\r\n        -moz-user-select: none;\r\n        -o-user-select: none;\r\n        user-select: none;\r\n    }\r\n    #taskstbl" + id);
         w.Write(StyleAndReadyScript + id);
         w.Write("', window.top.document).text('");
-        w.Write(GARTATRO.Tr.Do("Ticket info meter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+        w.Write(GARTATRO.Tr.Do("Ticket info meter", GARTATRO.Tr.TranslationEncoding.Javascript));
         w.Write("');\r\n        rotate($(\".coaClass\"), '");
         w.Write(angle);
         w.Write("');\r\n        rotate($(\".coaChartTwoClass\"), '");
@@ -115,7 +115,7 @@ public class Widgets_Gauge : Widgets_Tasks
         w.Write("');\r\n                    rotate($(\"#coaChartTwo\"), '");
         w.Write(angleChartTwo);
         w.Write("');\r\n                }\r\n            } else {\r\n                $(\"<span class='noGauge'>");
-        w.Write(GARTATRO.Tr.Do("No gauges to display", GARTATRO.Tr.TranslationEncoding.JavaScript));
+        w.Write(GARTATRO.Tr.Do("No gauges to display", GARTATRO.Tr.TranslationEncoding.Javascript));
         w.Write("</span>\").appendTo($('#widget" + id);
         w.Write("'));\r\n            }\r\n        }\r\n\r\n        $(\".gaugeName\").each(function () {\r\n            $(this).text($(this).text().replace(\"-\", \" \"));\r\n        });\r\n\r\n        setToShow();\r\n    });\r\n\r\n    $(document).on('click', '#taskstbl" + id);
         w.Write(" .taskcompleted', function (e) {\r\n        e.stopPropagation();\r\n        e.preventDefault();\r\n        var dit = $(this);\r\n        $.post('" + prefix);

@@ -22,7 +22,7 @@ public class Controls_onereport : GARTATRO.BaseControl, System.Web.SessionState.
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.TicketView);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);
         GARTATRO.Widgets.OneReport.Load(sender, e, ref WidgetForm, ref this.count, ref this.dschanges, ref this.errormessage, ref this.hasassetid, ref this.hasthestate, ref this.height, ref this.result, ref this.title, ref report, ref txtheight, ref txtTop, ref this.top);
         save.Text = GARTATRO.Tr.Do("Save Settings");
     }

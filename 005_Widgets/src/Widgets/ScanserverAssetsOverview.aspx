@@ -1,0 +1,1 @@
+<%@ Page Language="C#" Inherits="widgets_scanserverassetsoverview_aspx" %>

@@ -1,0 +1,196 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The widgets of parts 005 and 028 (~/Widgets/*.aspx?TabControlID=n), each on a row of the admin's dashboard, on the running site.</summary>
+    [Collection("site")]
+    public class WidgetsBTests
+    {
+        readonly Site site;
+        public WidgetsBTests(Site site) { this.site = site; }
+
+        /// <summary>A new row of the admin's first tab that names the widget (catalogue tsysWebControls): its TabControlID.</summary>
+        long Row(int controlID)
+        {
+            site.Execute("INSERT INTO tsysWebTabControls (TabID, ControlID, RowID, ColumnID) SELECT MIN(TabID), " + controlID + ", 98, 1 FROM tsysWebTabs WHERE PageID = 1");
+            return (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 98 AND ControlID = " + controlID);
+        }
+
+        static int Count(string html, string pattern)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(html, pattern);
+            return m.Success ? int.Parse(m.Groups[1].Value) : 0;
+        }
+
+        string Widget(HttpClient browser, int controlID) =>
+            site.Html(browser, (string)site.Scalar("SELECT [path] FROM tsysWebControls WHERE ControlID = " + controlID) + "?TabControlID=" + Row(controlID));
+
+        [Fact]
+        public void InventoryWidgetsCountTheActiveAssets()
+        {
+            site.Execute("INSERT INTO tblAssets (AssetName, Assettype, Scanserver, Username, Userdomain, Lastseen) VALUES ('wb-pc1', -1, 'wbscan', 'wbuser1', 'WBDOM', '2026-01-01 10:00:00'), ('wb-pc2', -1, 'wbscan', 'wbuser2', 'WBDOM', '2026-01-02 10:00:00'), ('wb-pc3', -1, 'wbscan', 'wbuser3', 'WBDOM', '2026-01-03 10:00:00')");
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State, Manufacturer, Model) SELECT AssetID, CASE AssetName WHEN 'wb-pc3' THEN 2 ELSE 1 END, 'WB Vendor', 'WB Model' FROM tblAssets WHERE AssetName LIKE 'wb-pc%'");
+            site.Execute("INSERT INTO tblSoftwareUni (softwarename, softwarepublisher) VALUES ('WB Soft', 'WB Publisher')");
+            site.Execute("INSERT INTO tblSoftware (assetid, softid, softwareversion) SELECT AssetID, (SELECT MAX(softid) FROM tblSoftwareUni), '1.0' FROM tblAssets WHERE AssetName LIKE 'wb-pc%'");
+            try
+            {
+                var browser = site.Admin();
+                // only the two active assets (state 1) count
+                Assert.Matches(@"@publisher=WB\+Publisher[^>]*"">WB Publisher\s*</a></td>\s*<td align=""right"" class=""stippel"">2</td>", Widget(browser, 4));
+                string models = Widget(browser, 16);
+                Assert.Matches(@"@vendor=WB\+Vendor"">\s*WB Vendor\s*</a> <span class=""lg"">\(2\)</span>", models);
+                Assert.Matches(@"@model=WB\+Model"">\s*WB Model\s*</a> <span class=""lg"">\(2\)</span>", models);
+                Assert.Matches(@"@scanserver=wbscan"">wbscan</a>\s*</td>\s*<td align=""right"" width=""50"" >2 </td>", Widget(browser, 26));
+                // the users last seen, the last first
+                Assert.Matches(@"WBDOM\\wbuser3</a>[\s\S]*WBDOM\\wbuser2</a>[\s\S]*WBDOM\\wbuser1</a>", Widget(browser, 10));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                site.Execute("DELETE FROM tblSoftware WHERE softid IN (SELECT softid FROM tblSoftwareUni WHERE softwarename = 'WB Soft')");
+                site.Execute("DELETE FROM tblSoftwareUni WHERE softwarename = 'WB Soft'");
+                site.Execute("DELETE FROM tblAssetCustom WHERE AssetID IN (SELECT AssetID FROM tblAssets WHERE AssetName LIKE 'wb-pc%')");
+                site.Execute("DELETE FROM tblAssets WHERE AssetName LIKE 'wb-pc%'");
+            }
+        }
+
+        [Fact]
+        public void NoteKeepsItsTextInTheWidgetsState()
+        {
+            try
+            {
+                var browser = site.Admin();
+                string form = Widget(browser, 34);
+                long id = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 98 AND ControlID = 34");
+                string path = "/Widgets/note.aspx?TabControlID=" + id;
+                Assert.Contains("action=\"" + path + "&amp;savestate=1\"", form);
+                var saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["txtnote"] = "Call the vendor & order toner" });
+                Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+                Assert.Contains("<note>Call the vendor &amp; order toner</note>", (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + id));
+                Assert.Contains(">\nCall the vendor &amp; order toner</textarea>", site.Html(browser, path).Replace("\r", ""));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+            }
+        }
+
+        [Fact]
+        public void RalvorixNewsReadsTheFeedOfItsSettingAndRssSearchHandsBackTheChosenFeed()
+        {
+            try
+            {
+                var browser = site.Admin();
+                long id = Row(14);
+                site.Execute("UPDATE tsysWebTabControls SET State = '<state><url>" + site.Url("/feed.xml") + "</url></state>' WHERE TabControlID = " + id);
+                string news = site.Html(browser, "/Widgets/Ralvorixnews.aspx?TabControlID=" + id);
+                Assert.Contains("url%3D'" + WebUtility.UrlEncode(site.Url("/feed.xml")).Replace("%3A", "%3a").Replace("%2F", "%2f") + "'%20limit%205", news);
+                Assert.DoesNotContain("newsvendor.example", news);
+
+                Assert.Contains("value=\"news\"", site.Html(browser, "/Widgets/RSS_search.aspx?s=news"));
+                string chosen = site.PostBack(browser, "/Widgets/RSS_search.aspx", "<input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />",
+                    new Dictionary<string, string> { ["selectedrss"] = site.Url("/feed.xml") }).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":false", chosen);
+                Assert.Contains("\"AddedRows\":[[\"" + site.Url("/feed.xml") + "\"]]", chosen);
+                string none = site.PostBack(browser, "/Widgets/RSS_search.aspx", "<input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />",
+                    new Dictionary<string, string> { ["selectedrss"] = "" }).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":true", none);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+            }
+        }
+
+        [Fact]
+        public void HelpdeskWidgetsSendAUserThatIsNoAgentAway()
+        {
+            try
+            {
+                var browser = site.Admin();
+                foreach (int control in new[] { 39, 153, 36 })
+                {
+                    var answer = site.Get(browser, (string)site.Scalar("SELECT [path] FROM tsysWebControls WHERE ControlID = " + control) + "?TabControlID=" + Row(control));
+                    Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+                    Assert.Contains("noaccess.aspx?failed=1&permission=Agent", answer.Headers.Location.ToString());
+                }
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+            }
+        }
+
+        [Fact]
+        public void HelpdeskWidgetsCountTheTicketsOfTheAgentsTeams()
+        {
+            var admin = site.Admin();
+            long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
+            // the helpdesk's first run makes the admin an agent of the teams
+            var firstrun = site.PostBack(admin, "/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun", "<input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />", new Dictionary<string, string> {
+                ["dsend"] = "xy", ["SMTPserver"] = "smtp.example.test", ["SMTPport"] = "25", ["mailserver"] = "pop.example.test", ["serverport"] = "110",
+                ["address"] = "helpdesk@example.test", ["displayname"] = "Helpdesk", ["inboxfolders"] = "Inbox", ["archivefolder"] = "Helpdesk_archive",
+                ["ignoredfolder"] = "Helpdesk_ignore", ["username"] = "hd", ["password"] = "secret" });
+            Assert.Contains("\"Error\":false", firstrun.Content.ReadAsStringAsync().Result);
+            try
+            {
+                long team = (long)site.Scalar("SELECT MIN(teamid) FROM htblagentteam WHERE agentid = (SELECT agentid FROM htblagents WHERE userid = 1)");
+                var agent = site.Admin();
+                agent.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0"); // the states' style reads the browser's name
+                long id = Row(39);
+                string path = "/Widgets/StateSummary.aspx?TabControlID=" + id;
+                // other tests' tickets may stand: the counts grow by the tickets made here
+                string before = site.Html(agent, path), ticketsPath = "/Widgets/Tickets.aspx?TabControlID=" + Row(32), gaugePath = "/Widgets/Gauge.aspx?TabControlID=" + Row(153);
+                string ticketsBefore = site.Html(agent, ticketsPath), gaugeBefore = site.Html(agent, gaugePath);
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, agentid, sourceid, spam, slaname, resolvecalc, slainitial) VALUES " +
+                    "('wb ticket late', 2, 2, 1, 1, (SELECT agentid FROM htblagents WHERE userid = 1), 1, 0, 'WB SLA', 0, datetime('now', 'localtime', '-1 days')), " +
+                    "('wb ticket in time', 3, 3, 1, 1, NULL, 1, 0, 'WB SLA', 0, datetime('now', 'localtime', '+2 days'))");
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid) VALUES ('wb ticket without sla', 1, 4, 1, 1, 1)");
+                site.Execute("INSERT INTO htblticketteam (teamid, ticketid) SELECT " + team + ", ticketid FROM htblticket WHERE subject LIKE 'wb ticket%'");
+                // the state summary: per agent (the default) the tickets per state, then saved per priority without the state Open
+                string summary = site.Html(agent, path);
+                Assert.Equal(Count(before, @"tst=3&uid=0"">(\d+)</a>") + 1, Count(summary, @"tst=3&uid=0"">(\d+)</a>"));
+                Assert.Equal(Count(before, @"tsts=[0-9x]+"">(\d+)</a>") + 3, Count(summary, @"tsts=[0-9x]+"">(\d+)</a>"));
+                var saved = site.PostBack(agent, path + "&savestate=1", summary, new Dictionary<string, string> { ["report"] = "2", ["excludestates"] = "2" });
+                Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+                Assert.Contains("<report>2</report>", (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + id));
+                string perPriority = site.Html(agent, path);
+                Assert.Contains("State by Ticket Priority", perPriority);
+                Assert.Contains("prio=3\">High</a>", perPriority);
+                Assert.DoesNotContain("tst=2&", perPriority); // the state Open is excluded
+
+                // my teams' tickets per state
+                string open = @"tst=2""[\s\S]*?Open</span>\s*<span[^>]*>(\d+)</span>";
+                Assert.Equal(Count(ticketsBefore, open) + 1, Count(site.Html(agent, ticketsPath), open));
+                // the ticket info meter: one more ticket assigned, two more open, one more past its SLA (none without an SLA)
+                string gauge = site.Html(agent, gaugePath);
+                Assert.Equal(Count(gaugeBefore, "Assigned: (\\d+)") + 1, Count(gauge, "Assigned: (\\d+)"));
+                Assert.Equal(Count(gaugeBefore, "Open: (\\d+)") + 2, Count(gauge, "Open: (\\d+)"));
+                Assert.Equal(Count(gaugeBefore, "SLA violated: (\\d+)") + 1, Count(gauge, "SLA violated: (\\d+)"));
+                // the unresolved tickets: only the one past its SLA
+                string unresolved = Widget(agent, 36);
+                Assert.Contains("wb ticket late", unresolved);
+                Assert.DoesNotContain("wb ticket in time", unresolved);
+                Assert.Contains("helpdesk/NewTicket.aspx?tid=-5", Widget(agent, 152));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                site.Execute("DELETE FROM htblticketteam WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'wb ticket%')");
+                site.Execute("DELETE FROM htblticket WHERE subject LIKE 'wb ticket%'");
+                // leave the helpdesk as a fresh install has it: no agent, no mail account, the first run to do
+                site.Execute("DELETE FROM htblagentteam");
+                site.Execute("DELETE FROM htblagentconfig");
+                site.Execute("DELETE FROM htblagents");
+                site.Execute("DELETE FROM htblemailaccountsteams");
+                site.Execute("DELETE FROM htblemailaccounts");
+                if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
+                site.Execute("UPDATE tsysASServers SET mailserver = 0");
+                site.Execute("UPDATE htblsetup SET firstrun = 1");
+            }
+        }
+    }
+}
