@@ -3,7 +3,11 @@
     <%= GARTATRO.General.PathPrefix()%>
 </asp:Content> 
 <asp:Content id="Content3" ContentPlaceHolderID="MainContent" Runat="Server">
-    <div class="configbartop">Your Lansweeper License <a href="http://www.vendor.example/kb/86/applying-your-license.html" class="onlinehelp" target="_blank"><img src="<%= LS.General.PathPrefix()%>images/onlinehelp.png" alt="Visit the online Lansweeper knowledge base" width="16" height="16" align="absbottom" <% if ((LicenseStatus == GARTATRO.LicenseStatus.NoKeyFound) || (LicenseStatus == GARTATRO.LicenseStatus.Expired) || FreeOrTrial || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.NotAvailable))
+    <div class="configbartop">Your Lansweeper License <a href="http://www.vendor.example/kb/86/applying-your-license.html" class="onlinehelp" target="_blank"><img src="<%= GARTATRO.General.PathPrefix()%>images/onlinehelp.png" alt="Visit the online Lansweeper knowledge base" width="16" height="16" align="absbottom" /></a></div>
+<table class="configtable" cellspacing="0" cellpadding="4">
+ <tr>
+     <td align="right" valign="top" style="border-right:1px solid #b6b6b6;	background-color:#f6f6f6;">License:</td>
+     <td <% if ((LicenseStatus == GARTATRO.LicenseStatus.InvalidKey) || (LicenseStatus == GARTATRO.LicenseStatus.ExpiredKey) || FreeOrTrial || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned))
 { %>style="color:#FF0000;"<%}%>><b><%=GARTATRO.User.Current().License.DisplayName%></b></td>
  </tr>
  <% if (FreeOrTrial)
@@ -13,26 +17,26 @@
      <td style="font-weight:bold; color:#FF0000;" >Your LansweeperFree license will expire soon. </td>
    </tr>
    <% }
- else if ((LicenseStatus == GARTATRO.LicenseStatus.Expired) || (LicenseStatus == GARTATRO.LicenseStatus.NoKeyFound) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.NotAvailable))
+ else if ((LicenseStatus == GARTATRO.LicenseStatus.ExpiredKey) || (LicenseStatus == GARTATRO.LicenseStatus.InvalidKey) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned))
  { %>
    <% }
  if (!FreeOrTrial)
  { %>
    <tr>
      <td align="right" valign="top" style="border-right:1px solid #b6b6b6;	background-color:#f6f6f6;">License valid until:</td>
-     <% if (LicenseStatus == GARTATRO.LicenseStatus.Expired)
+     <% if (LicenseStatus == GARTATRO.LicenseStatus.ExpiredKey)
      { %>
      <td style="font-weight:bold; color:#FF0000;" >Expired! (<%= HttpUtility.HtmlEncode(GARTATRO.User.Current().License.Validto.ToString(GARTATRO.User.Current().DateFormat))%>)</td>
      <% } 
-     else if (LicenseStatus == GARTATRO.LicenseStatus.NoKeyFound)
+     else if (LicenseStatus == GARTATRO.LicenseStatus.InvalidKey)
      { %>
      <td style="font-weight:bold; color:#FF0000;">No Key found!</td>
      <% } 
-     else if (LicenseStatus == GARTATRO.LicenseStatus.NotAvailable)
+     else if (LicenseStatus == GARTATRO.LicenseStatus.Banned)
      { %>
      <td style="color:#FF0000;"><strong>Your Lansweeper license key with order reference number <%= GARTATRO.User.Current().License.OrderReference %> has expired and needs to <a class="textlink" style="color: red;" href="/configuration/license.aspx">be updated</a>. If you have already updated this license, please note it can take 30 minutes for this license key to be updated and inherited by all Lansweeper components. </strong></td>
      <% }
-     else if (LicenseStatus == GARTATRO.LicenseStatus.Valid)
+     else if (LicenseStatus == GARTATRO.LicenseStatus.ValidKey)
      { %>
      <td><%if ((GARTATRO.User.Current().License.Validto).AddDays(-11) <= System.DateTime.Now)
  { %><span style="font-weight:bold; color:#FF0000;" ><%=Validuntil%> + 10 extra days</span><%}
@@ -41,31 +45,19 @@
         
      <% } %>
    </tr><% } 
-     if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Small_business) { %>
-   <tr>
-     <td align="right" valign="top" style="border-right:1px solid #b6b6b6;	background-color:#f6f6f6;">Assets limit:</td>
-     <td >Limited to 2,000 assets.</td>
-   </tr>
-      <% } 
       if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Professional) { %>
    <tr>
      <td align="right" valign="top" style="border-right:1px solid #b6b6b6;	background-color:#f6f6f6;">Assets limit:</td>
      <td >Limited to 5,000 assets.</td>
    </tr>
       <% } 
-      if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Scan_servers) { %>
-   <tr>
-     <td align="right" style="border-right:1px solid #b6b6b6; background-color:#f6f6f6;">Scanserver limit:</td>
-     <td class="lijntje">Limited to 3 scanning servers.</td>
-   </tr>
-      <% } 
-      if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free_Tools) && (GARTATRO.User.Current().License.Scanservers > 0)) { %>
+      if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) && (GARTATRO.User.Current().License.Scanservers > 0)) { %>
    <tr>
      <td align="right" style="border-right:1px solid #b6b6b6; background-color:#f6f6f6;">Scanserver limit:</td>
      <td>Limited to <%= GARTATRO.User.Current().License.Scanservers %> scanning servers.</td>
    </tr>
       <% }       
-      if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free_Tools) && (GARTATRO.User.Current().License.Assets > 0)) { %>
+      if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) && (GARTATRO.User.Current().License.Assets > 0)) { %>
    <tr>
      <td align="right" style="border-right:1px solid #b6b6b6; background-color:#f6f6f6;">Asset limit:</td>
      <td class="lijntje">Limited to <%= GARTATRO.User.Current().License.Assets %> assets.</td>
@@ -73,7 +65,7 @@
       <% } %>
    <tr>
         <td align="right" style="border-right:1px solid #b6b6b6; background-color:#f6f6f6; white-space: nowrap;">
-            <img class="infoImageBalloon" style="cursor: help;" align="absbottom" src="<%= LS.General.PathPrefix()%>/images/information16.png" width="16" height="16" balloontext="This value represents the number of assets that are currently being tracked by Lansweeper.<br/><br />The Asset limit is exclusive for Almost Free users, Small Business users and Professional users." />Assets detected:
+            <img class="infoImageBalloon" style="cursor: help;" align="absbottom" src="<%= GARTATRO.General.PathPrefix()%>/images/information16.png" width="16" height="16" balloontext="This value represents the number of assets that are currently being tracked by Lansweeper.<br/><br />The Asset limit is exclusive for Almost Free users, Small Business users and Professional users." />Assets detected:
         </td>
         <td class="lijntje"><span <% if (GARTATRO.User.Current().License.AboveAssetLimit((int)GARTATRO.User.Current().SessionObjects["assetcount"]))
 { %>style="color: red;"<%}%>><%=HttpUtility.HtmlEncode((int)GARTATRO.User.Current().SessionObjects["assetcount"])%></span></td>
@@ -100,7 +92,7 @@
         <td align="right" valign="top" style="border-right:1px solid #b6b6b6;	background-color:#f6f6f6;">Licenses:</td>
         <td style="border-bottom:1px solid #b6b6b6;">
         
-            <a id="addagentlicense" href="<%= LS.General.PathPrefix()%>configuration/HelpdeskLicensesActions.aspx?action=addagentlicense" class="btn AddForm" title="Add license"><img src="<%= LS.General.PathPrefix()%>images/new-item16.png" width="16" height="16"/>Add a license</a><br class="clear"/><br/>
+            <a id="addagentlicense" href="<%= GARTATRO.General.PathPrefix()%>configuration/HelpdeskLicensesActions.aspx?action=addagentlicense" class="btn AddForm" title="Add license"><img src="<%= GARTATRO.General.PathPrefix()%>images/new-item16.png" width="16" height="16"/>Add a license</a><br class="clear"/><br/>
             <div id="freescanners">
                 <table class="fixedsizetable" cellspacing="0" cellpadding="2" width="100%">
                     <col />
@@ -113,12 +105,12 @@
                     <col width="4%" />
                     <tbody>
                     <tr style="background-color: #D1F2FF;">
-                        <td><img alt="" src="<%= LS.General.PathPrefix()%>images/license_key.png" width="16" height="16"/></td>
+                        <td><img alt="" src="<%= GARTATRO.General.PathPrefix()%>images/license_key.png" width="16" height="16"/></td>
                         <td>Lansweeper license</td>
-                        <td class="lock"><img style="margin: 0 auto;" alt="Valid" src="<%= LS.General.PathPrefix()%>images/<%= LS.User.Current().License.Edition != LS.LicenseType.Free && LS.User.Current().License.Status != LS.LicenseStatus.NotAvailable && (LS.User.Current().License.Validto - System.DateTime.Now).Days >= -10 ? "online" : "bug"%>.png" width="16" height="16"/></td>
-                        <td class="lock"><span <% if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) || (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.NotAvailable))
-{ %>style="font-weight:bold; color:#FF0000;"<%}%>><%=((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) || (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free)) ? GARTATRO.User.Current().License.DisplayName : GARTATRO.User.Current().License.OrderReference%></span></td>
-                        <td class="lock"><%=((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) || (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free)) ? "&nbsp;" : GARTATRO.User.Current().License.Orderedby%></td>
+                        <td class="lock"><img style="margin: 0 auto;" alt="Valid" src="<%= GARTATRO.General.PathPrefix()%>images/<%= GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Freeware && GARTATRO.User.Current().License.Status != GARTATRO.LicenseStatus.Banned && (GARTATRO.User.Current().License.Validto - System.DateTime.Now).Days >= -10 ? "online" : "bug"%>.png" width="16" height="16"/></td>
+                        <td class="lock"><span <% if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) || (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned))
+{ %>style="font-weight:bold; color:#FF0000;"<%}%>><%=((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) || (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware)) ? GARTATRO.User.Current().License.DisplayName : GARTATRO.User.Current().License.OrderReference%></span></td>
+                        <td class="lock"><%=((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) || (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware)) ? "&nbsp;" : GARTATRO.User.Current().License.Orderedby%></td>
                         <td class="lock">1</td>
                         <% if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial)
                         { %>
@@ -130,7 +122,7 @@
                             <td class="lock">
                                 <% if ((GARTATRO.User.Current().License.Validto).AddDays(-11) <= System.DateTime.Now)
 { %>
-                                    <span style="font-weight:bold; color:#FF0000;" ><%=GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free && DateTime.Compare(GARTATRO.User.Current().License.Validto, new DateTime(2000, 1, 1)) == 0 ? "Doesn't expire" : Validuntil + " + 10 extra days" %> </span>
+                                    <span style="font-weight:bold; color:#FF0000;" ><%=GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware && DateTime.Compare(GARTATRO.User.Current().License.Validto, new DateTime(2000, 1, 1)) == 0 ? "Doesn't expire" : Validuntil + " + 10 extra days" %> </span>
                                 <% }
 else
 {%><%=Validuntil%>
@@ -139,33 +131,33 @@ else
                             <td class="lock">
                                 <% if ((GARTATRO.User.Current().License.Validto).AddDays(-11) <= System.DateTime.Now)
 { %>
-                                    <span style="font-weight:bold; color:#FF0000;" ><%=GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Free || DateTime.Compare(GARTATRO.User.Current().License.Validto, new DateTime(2000, 1, 1)) != 0 ? (int)(GARTATRO.User.Current().License.Validto - DateTime.Now).TotalDays + 10 + "" : "-" %></span>
+                                    <span style="font-weight:bold; color:#FF0000;" ><%=GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Freeware || DateTime.Compare(GARTATRO.User.Current().License.Validto, new DateTime(2000, 1, 1)) != 0 ? (int)(GARTATRO.User.Current().License.Validto - DateTime.Now).TotalDays + 10 + "" : "-" %></span>
                                 <% }
 else
 {%><%=(GARTATRO.User.Current().License.Validto - DateTime.Now).Days %>
                                 <%}%>
                             </td>
                         <%}%>
-                        <td class="lock"><img style="margin: 0 auto;" alt="In use" src="<%= LS.General.PathPrefix()%>images/online.png" width="16" height="16"/></td>
-                        <td class="lock"><a href="#" id="showkey"><img src="<%= LS.General.PathPrefix()%>images/edit.png" alt="" width="16" height="16" border="0" /></a></td>
+                        <td class="lock"><img style="margin: 0 auto;" alt="In use" src="<%= GARTATRO.General.PathPrefix()%>images/online.png" width="16" height="16"/></td>
+                        <td class="lock"><a href="#" id="showkey"><img src="<%= GARTATRO.General.PathPrefix()%>images/edit.png" alt="" width="16" height="16" border="0" /></a></td>
                         <td class="lock"></td>
                     </tr>
     
                     <tr style="background-color: #D1F2FF;">
-                        <td><img src="<%= LS.General.PathPrefix()%>images/package.png" width="16" height="16" align="absbottom" /></td>
+                        <td><img src="<%= GARTATRO.General.PathPrefix()%>images/package.png" width="16" height="16" align="absbottom" /></td>
                         <td>Software Deployment</td>
                         <td class="lock">
-                            <img style="margin: 0 auto;" alt="Valid" src="<%= LS.General.PathPrefix()%>images/<%= LS.User.Current().License.Edition != LS.LicenseType.Free && LS.User.Current().License.Status != LS.LicenseStatus.NotAvailable && (LS.User.Current().License.Validto - System.DateTime.Now).Days >= -10 ? "online" : "bug"%>.png" width="16" height="16"/>
+                            <img style="margin: 0 auto;" alt="Valid" src="<%= GARTATRO.General.PathPrefix()%>images/<%= GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Freeware && GARTATRO.User.Current().License.Status != GARTATRO.LicenseStatus.Banned && (GARTATRO.User.Current().License.Validto - System.DateTime.Now).Days >= -10 ? "online" : "bug"%>.png" width="16" height="16"/>
                         </td>
-                        <td class="lock" <% if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.NotAvailable))
-{ %>style="font-weight:bold; color:#FF0000;"<%}%>><%= (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.NotAvailable) ? "Not available" : (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) ? GARTATRO.User.Current().License.DisplayName : GARTATRO.User.Current().License.OrderReference %></td>
-                        <td class="lock" <% if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.NotAvailable))
-{ %>style="font-weight:bold; color:#FF0000;"<%}%>><%= (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.NotAvailable) ? "&nbsp" : (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) ? "&nbsp" : GARTATRO.User.Current().License.Orderedby%></td>
+                        <td class="lock" <% if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned))
+{ %>style="font-weight:bold; color:#FF0000;"<%}%>><%= (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned) ? "Not available" : (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) ? GARTATRO.User.Current().License.DisplayName : GARTATRO.User.Current().License.OrderReference %></td>
+                        <td class="lock" <% if ((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned))
+{ %>style="font-weight:bold; color:#FF0000;"<%}%>><%= (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned) ? "&nbsp" : (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Trial) ? "&nbsp" : GARTATRO.User.Current().License.Orderedby%></td>
                         <td class="lock">&nbsp;</td>
                         <td class="lock">
 	                        <% if ((GARTATRO.User.Current().License.Validto).AddDays(-11) <= System.DateTime.Now)
 { %>
-		                        <span style="font-weight:bold; color:#FF0000;" ><%=GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Free && DateTime.Compare(GARTATRO.User.Current().License.Validto, new DateTime(2000, 1, 1)) == 0 ? "Doesn't expire" : Validuntil + " + 10 extra days" %> </span>
+		                        <span style="font-weight:bold; color:#FF0000;" ><%=GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware && DateTime.Compare(GARTATRO.User.Current().License.Validto, new DateTime(2000, 1, 1)) == 0 ? "Doesn't expire" : Validuntil + " + 10 extra days" %> </span>
 	                        <% }
 else
 {%><%=Validuntil%>
@@ -174,13 +166,13 @@ else
                         <td class="lock">
 	                        <% if ((GARTATRO.User.Current().License.Validto).AddDays(-11) <= System.DateTime.Now)
 { %>
-		                        <span style="font-weight:bold; color:#FF0000;" ><%=GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Free || DateTime.Compare(GARTATRO.User.Current().License.Validto, new DateTime(2000, 1, 1)) != 0 ? (int)(GARTATRO.User.Current().License.Validto - DateTime.Now).TotalDays + 10 + "" : "-" %></span>
+		                        <span style="font-weight:bold; color:#FF0000;" ><%=GARTATRO.User.Current().License.Edition != GARTATRO.LicenseType.Freeware || DateTime.Compare(GARTATRO.User.Current().License.Validto, new DateTime(2000, 1, 1)) != 0 ? (int)(GARTATRO.User.Current().License.Validto - DateTime.Now).TotalDays + 10 + "" : "-" %></span>
 	                        <% }
 else
 {%><%=(GARTATRO.User.Current().License.Validto - DateTime.Now).Days %>
 	                        <%}%>
                         </td>
-                        <td class="lock"><img style="margin: 0 auto;" alt="Valid" src="<%= LS.General.PathPrefix()%>images/<%= (LS.User.Current().License.Edition == LS.LicenseType.Free) || (LS.User.Current().License.Status == LS.LicenseStatus.NotAvailable) ? "bug" : "online"%>.png" width="16" height="16"/></td>
+                        <td class="lock"><img style="margin: 0 auto;" alt="Valid" src="<%= GARTATRO.General.PathPrefix()%>images/<%= (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned) ? "bug" : "online"%>.png" width="16" height="16"/></td>
                         <td class="lock">&nbsp;</td>
                         <td class="lock"></td>
                     </tr>
@@ -188,9 +180,9 @@ else
                     <% if (GARTATRO.User.Current().License.AgentTrial || GARTATRO.User.Current().License.LicensedAgents == 1)
                     { %>
                         <tr style="background-color: #D1F2FF;">
-                            <td><img src="<%=LS.General.PathPrefix()%>images/agent.png" width="16" height="16" align="absbottom" /></td>
+                            <td><img src="<%=GARTATRO.General.PathPrefix()%>images/agent.png" width="16" height="16" align="absbottom" /></td>
                             <td> Help Desk Agents</td>
-                            <td class="lock"><img style="margin: 0 auto;" alt="Valid" src="<%= LS.General.PathPrefix()%>images/<%=LS.User.Current().License.AgentTrial ? "online" : "bug"%>.png" width="16" height="16"/></td>
+                            <td class="lock"><img style="margin: 0 auto;" alt="Valid" src="<%= GARTATRO.General.PathPrefix()%>images/<%=GARTATRO.User.Current().License.AgentTrial ? "online" : "bug"%>.png" width="16" height="16"/></td>
                             <td class="lock" <% if (!GARTATRO.User.Current().License.AgentTrial)
 { %>style="font-weight:bold; color:#FF0000;"<%}%>>Trial</td>
                             <td class="lock">&nbsp;</td>
@@ -219,18 +211,18 @@ else
                                 <td class="lock">
                                     <% if (GARTATRO.User.Current().License.AgentTrialValidTo <= System.DateTime.Now)
 { %>
-                                        <img style="margin: 0 auto;" alt="Valid" src="<%=LS.General.PathPrefix()%>images/bug.png" width="16" height="16"/>
+                                        <img style="margin: 0 auto;" alt="Valid" src="<%=GARTATRO.General.PathPrefix()%>images/bug.png" width="16" height="16"/>
                                     <% }
                             else
                             {%>
-                                        <img style="margin: 0 auto;" alt="In use" src="<%=LS.General.PathPrefix()%>images/online.png" width="16" height="16"/>
+                                        <img style="margin: 0 auto;" alt="In use" src="<%=GARTATRO.General.PathPrefix()%>images/online.png" width="16" height="16"/>
                                     <% }%>
                                 </td>
                             <% }
                             else
                             { %>
                                 <td><a style="font-style: italic;">Not Applicable</a></td>
-                                <td class="lock"><img style="margin: 0 auto;" alt="Valid" src="<%=LS.General.PathPrefix()%>images/bug.png" width="16" height="16"/></td>
+                                <td class="lock"><img style="margin: 0 auto;" alt="Valid" src="<%=GARTATRO.General.PathPrefix()%>images/bug.png" width="16" height="16"/></td>
                             <%} %>
                             <td class="lock">&nbsp;</td>
                             <td class="lock"></td>
@@ -246,10 +238,10 @@ else
                             bannedkeys++;
                         }%>
                         <tr style="color: <%=statuscolor%>;">
-                            <td><img alt="" src="<%= LS.General.PathPrefix()%>images/hdlicenses.png" width="16" height="16"/></td>
+                            <td><img alt="" src="<%= GARTATRO.General.PathPrefix()%>images/hdlicenses.png" width="16" height="16"/></td>
                             <td>Agent license</td>
                             <td>
-                                <img style="margin: 0 auto;" alt="Valid" src="<%= LS.General.PathPrefix()%>images/<%= key ? "online" : "bug"%>.png" width="16" height="16"/>                                                                                                       
+                                <img style="margin: 0 auto;" alt="Valid" src="<%= GARTATRO.General.PathPrefix()%>images/<%= key ? "online" : "bug"%>.png" width="16" height="16"/>                                                                                                       
                             </td>
                             <td><%=HttpUtility.HtmlEncode(Dr["agentorderreference"])%></td>
                             <td><%=Dr["agentOrderedby"]%></td>
@@ -287,9 +279,9 @@ else
                                 <%=agenttrial ? "no": key ? Dr["assigned"].ToString() : "/" %>
                                 <%}%>
                             </td>
-                            <td><a href="<%= LS.General.PathPrefix()%>configuration/HelpdeskLicensesActions.aspx?action=editagentlicense&id=<%=Dr["licenseid"]%>" class="editagentlicense"><img alt="" src="<%= LS.General.PathPrefix()%>images/edit.png" width="16" height="16"/></a></td>
+                            <td><a href="<%= GARTATRO.General.PathPrefix()%>configuration/HelpdeskLicensesActions.aspx?action=editagentlicense&id=<%=Dr["licenseid"]%>" class="editagentlicense"><img alt="" src="<%= GARTATRO.General.PathPrefix()%>images/edit.png" width="16" height="16"/></a></td>
                             <td style="text-align: center;">        
-                                <a href="<%= LS.General.PathPrefix()%>configuration/HelpdeskLicensesActions.aspx?action=deletekey&id=<%=Dr["licenseid"]%>" class="table-action-deletelink deleteagentlicense"><img alt="" src="<%= LS.General.PathPrefix()%>images/delete16.png" width="16" height="16"/></a>
+                                <a href="<%= GARTATRO.General.PathPrefix()%>configuration/HelpdeskLicensesActions.aspx?action=deletekey&id=<%=Dr["licenseid"]%>" class="table-action-deletelink deleteagentlicense"><img alt="" src="<%= GARTATRO.General.PathPrefix()%>images/delete16.png" width="16" height="16"/></a>
                             </td>
                         </tr>  
                     <%}%>
@@ -345,6 +337,24 @@ This option retrieves version information using:<br />
    </tr>
 
 
+<div id="licensedialog"></div>
+<script type="text/javascript">
+    function licensedialog(url) {
+        $('#licensedialog').load(url, function () {
+            $('#licensedialog').append('<a href="#" class="btn" id="savelicense">Save</a>');
+            $('#savelicense').click(function () {
+                $.post(url, $('#licensedialog form').serialize(), function (ret) { if (ret.Error) alert(ret.Emsg); else location.reload(); }, 'json');
+                return false;
+            });
+        });
+    }
+    $(function () {
+        $('#showkey').click(function () { licensedialog('<%= GARTATRO.General.PathPrefix()%>configuration/LicenseSaveKey.aspx'); return false; });
+        $('#addagentlicense, .editagentlicense').click(function () { licensedialog(this.href); return false; });
+        $('.deleteagentlicense').click(function () { $.getJSON(this.href, function () { location.reload(); }); return false; });
+        $('input[data-description]').change(function () { $.get('<%= GARTATRO.General.PathPrefix()%>configuration/updateConfig.aspx', { action: 'update', value: this.checked, description: $(this).data('description') }); });
+    });
+</script>
 <script language="javascript" type="text/javascript">
      function activateorder_onclick() {
          alert("You may activate your order, please follow these instructions: \n\n   Step 1: Open the Lansweeper Suite 2008 Management Console.\n    Step 2: Go to Configuration - License Administration.\n    Step 3: Add your Attached License file. (Or import one you previously sent)\n\nCan't find the management console?\n- Start -> All Programs -> Lansweeper -> Help Desk -> Management Console.\n\n\nThank you for purchasing the Lansweeper Suite 2008!")

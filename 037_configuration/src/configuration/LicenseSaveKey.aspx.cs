@@ -12,7 +12,7 @@ public partial class configuration_LicenseSaveKey : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ModifyPermAccounts);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         GARTATRO.CF.LicenseSaveKey.Load(ref licensekey);
     }
 }

@@ -15,7 +15,7 @@ public partial class Configuration_updateConfig : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ModifyPermAccounts);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         GARTATRO.CF.UpdateConfig.Load(ref scanservers, ref multipleServers, ref customReports);
     }

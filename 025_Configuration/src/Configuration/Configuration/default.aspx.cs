@@ -28,7 +28,7 @@ public partial class Configuration_Default : NoViewStatePage
 
 	protected void Page_Load(object sender, EventArgs e)
 	{
-		User.Current().CheckRoleRedirect(Permission.Admin);
-		CF.Default.Load(ref FreeOrTrial, ref Dsservices, ref LicenseEdition, ref LicenseStatus, ref Serviceversion, ref Validuntil, ref Webversion, ref Updates, ref agentlicenses, ref standardlicense, ref standardused, ref apikeys, ref activeagents, ref agenttrial, ref agenttrialvalidto, ref trialleft);
+		GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
+		GARTATRO.CF.Default.Load(ref FreeOrTrial, ref Dsservices, ref LicenseEdition, ref LicenseStatus, ref Serviceversion, ref Validuntil, ref Webversion, ref Updates, ref agentlicenses, ref standardlicense, ref standardused, ref apikeys, ref activeagents, ref agenttrial, ref agenttrialvalidto, ref trialleft);
 	}
 }

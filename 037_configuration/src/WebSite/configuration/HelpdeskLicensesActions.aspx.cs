@@ -10,8 +10,8 @@ public partial class hdconfig_HelpdeskLicenses_HelpdeskLicensesActions : GARTATR
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Enums.Permission.ModifyGlobalConfiguration);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         
-        CF.HelpdeskLicensesActions.Load(sender, e);
+        GARTATRO.CF.HelpdeskLicensesActions.Load(sender, e);
     }
 }

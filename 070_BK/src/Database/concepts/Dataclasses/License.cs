@@ -28,7 +28,7 @@ namespace GARTATRO
 
         private int _ValidDays;
 
-        private DateTime _Validto;
+        private DateTime _Validto = new DateTime(2000, 1, 1); // no key: the free version, which doesn't expire (the licence page reads this date so)
 
         public License()
         {
