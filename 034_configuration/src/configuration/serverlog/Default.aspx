@@ -3,7 +3,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" Runat="Server">
     <title>System log (<%=Result.Rows.Count %>)</title>
     
-    <script src="<%= ResolveUrl("~/js/sorttable.js?" + LS.General.GetWebversion(false)) %>" type="text/javascript"></script>
+    <script src="<%= ResolveUrl("~/js/sorttable.js?" + GARTATRO.General.GetWebversion(false)) %>" type="text/javascript"></script>
     
     <script type="text/javascript">
 
@@ -45,11 +45,11 @@
         </script>
     <style>
     .sorting_asc {
-        background: url("<%=LS.General.PathPrefix() %>images/sort_desc.png") no-repeat scroll right center transparent;
+        background: url("<%=GARTATRO.General.PathPrefix() %>images/sort_desc.png") no-repeat scroll right center transparent;
     }
     .sorting_desc {
         
-         background: url("<%=LS.General.PathPrefix() %>images/sort_asc.png") no-repeat scroll right center transparent;
+         background: url("<%=GARTATRO.General.PathPrefix() %>images/sort_asc.png") no-repeat scroll right center transparent;
     }
 
 
@@ -58,7 +58,7 @@
             table-layout: fixed;
             cursor: pointer;
             margin-left: 175px;           
-            background: url("<%=LS.General.PathPrefix() %>images/table_header_gradient_1.png");
+            background: url("<%=GARTATRO.General.PathPrefix() %>images/table_header_gradient_1.png");
             top: <% if (Servers.Rows.Count > 1) { %>138px<% } else { %>98px<% } %>;
             border-right: 1px solid #7B8D8C;
             border-bottom: 1px solid #C5C9CA;
@@ -69,7 +69,7 @@
         }
 
         #reptablehead thead th {
-            background: url("<%=LS.General.PathPrefix() %>images/table_header_gradient_1.png");
+            background: url("<%=GARTATRO.General.PathPrefix() %>images/table_header_gradient_1.png");
         }
 
         #loading {
@@ -96,13 +96,13 @@
                               if(dataRow["Servername"].ToString() == Scanserver)
                               { %>
                                         <div style="float: left; margin-bottom: 2px;">
-                                                            <div style="float: left; margin-left: 4px;"><img src="<%=LS.General.PathPrefix() %>images/tablw.png" style="border-bottom: 1px solid #FFFFFF;" height="21" width="3"></div>
-                                            <div style="float:left;height:18px;background-image:url(<%=LS.General.PathPrefix() %>images/tabbackw.png);border-bottom:1px solid #FFFFFF;padding:3px 5px 0px 5px;">
+                                                            <div style="float: left; margin-left: 4px;"><img src="<%=GARTATRO.General.PathPrefix() %>images/tablw.png" style="border-bottom: 1px solid #FFFFFF;" height="21" width="3"></div>
+                                            <div style="float:left;height:18px;background-image:url(<%=GARTATRO.General.PathPrefix() %>images/tabbackw.png);border-bottom:1px solid #FFFFFF;padding:3px 5px 0px 5px;">
                                                 <a style="cursor: pointer; margin-left: 2px;margin-right:2px;" xml:lang="60" class="selected" href="Default.aspx?server=<%= HttpUtility.HtmlEncode(dataRow["Servername"])%>" rel="<%= HttpUtility.HtmlEncode(dataRow["Servername"])%>">
                                                             <span lang="default.aspx?tabID=60"><%= HttpUtility.HtmlEncode(dataRow["Servername"])%></span> </a>
                         
                                             </div>
-                                            <div style="float: left;"><img src="<%=LS.General.PathPrefix() %>images/tabrw.png" style="border-bottom: 1px solid #FFFFFF;"></div>
+                                            <div style="float: left;"><img src="<%=GARTATRO.General.PathPrefix() %>images/tabrw.png" style="border-bottom: 1px solid #FFFFFF;"></div>
               
                                         </div>
                                         <%
@@ -111,13 +111,13 @@
                               {%>
                                         <div style="float: left;margin-bottom: 2px;">
                 
-                                            <div style="float: left; margin-left: 4px;"><img src="<%=LS.General.PathPrefix() %>images/tabl.png" style="border-bottom: 1px solid #cccccc;" height="21" width="3"></div>
-                                            <div style="float:left;height:18px;background-image:url(<%=LS.General.PathPrefix() %>images/tabback.png);border-bottom:1px solid #cccccc;padding:3px 5px 0px 5px;">
+                                            <div style="float: left; margin-left: 4px;"><img src="<%=GARTATRO.General.PathPrefix() %>images/tabl.png" style="border-bottom: 1px solid #cccccc;" height="21" width="3"></div>
+                                            <div style="float:left;height:18px;background-image:url(<%=GARTATRO.General.PathPrefix() %>images/tabback.png);border-bottom:1px solid #cccccc;padding:3px 5px 0px 5px;">
                                                     <a style="cursor: pointer; margin-left: 2px;margin-right:2px;" xml:lang="63" class="mnu"  href="Default.aspx?server=<%= HttpUtility.HtmlEncode(dataRow["Servername"])%>" rel="<%= HttpUtility.HtmlEncode(dataRow["Servername"])%>">
                                                 <span lang="default.aspx?tabID=63"><%= HttpUtility.HtmlEncode(dataRow["Servername"])%></span> 
                                             </a>
                                             </div>
-                                            <div style="float: left;"><img src="<%=LS.General.PathPrefix() %>images/tabr.png" style="border-bottom: 1px solid #cccccc;"></div>
+                                            <div style="float: left;"><img src="<%=GARTATRO.General.PathPrefix() %>images/tabr.png" style="border-bottom: 1px solid #cccccc;"></div>
                                         </div>
                                         <%}%>
                                 <%}%>
@@ -236,9 +236,9 @@
                                   }
                               } %>
 
-                                <td><% if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Configuration_Manage))
+                                <td><% if (Request["det"] == "all" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
                                      { %>
-                                        <a href="#" title="delete report" class="delreport" id="<%= HttpUtility.HtmlEncode(dataRow["reportquery"]) %>"><img src="<%=LS.General.PathPrefix() %>images/delete.png"/></a><% }
+                                        <a href="#" title="delete report" class="delreport" id="<%= HttpUtility.HtmlEncode(dataRow["reportquery"]) %>"><img src="<%=GARTATRO.General.PathPrefix() %>images/delete.png"/></a><% }
                                      else if (Request["det"] == "all")
                                      { %><span class="delreport" id="<%= HttpUtility.HtmlEncode(dataRow["reportquery"]) %>"></span>
                                     <% } %></td>

@@ -11,7 +11,7 @@ public partial class configuration_Translations_Default : GARTATRO.NoViewStatePa
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ChangeConfiguration);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         
         Languages = GARTATRO.Controllers.TranslationController.GetAllLanguages();
     }

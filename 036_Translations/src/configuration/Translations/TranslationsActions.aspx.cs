@@ -13,7 +13,7 @@ public partial class configuration_Translations_TranslationsActions : System.Web
     protected void Page_Load(object sender, EventArgs e)
     {
 
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.ChangeConfiguration);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
         TranslationActions.Load(sender, e);
     }
     

@@ -11,8 +11,8 @@ public partial class Configuration_GetIcons : GARTATRO.NoViewStatePage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckUserWebsiteAccess();
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
 
-        CF.GetIcons.Load();
+        GARTATRO.CF.GetIcons.Load();
     }
 }

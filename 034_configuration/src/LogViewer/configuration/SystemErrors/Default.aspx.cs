@@ -20,7 +20,7 @@ public partial class configuration_SystemErrors_Default : GARTATRO.NoViewStatePa
 
     #region Page load funcions
     protected void Page_Load(object sender, EventArgs e) {
-        User.Current().CheckRoleRedirect(Permission.CanConfigureLansweeper);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
         GARTATRO.CF.ServerLog.Load(ref Servers, ref Scanserver, ref Result);
     }
     #endregion
