@@ -1019,7 +1019,7 @@ CREATE TABLE tblAssetGroupLink (
 CREATE TABLE tblAssetGroups (
     assetgroupid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetgroup nvarchar(250),
-    dynamic bit DEFAULT 0
+    dynamic bit DEFAULT 0, builtin bit DEFAULT 0
 );
 CREATE TABLE tblAssetMacAddress (
     assetid int,
@@ -1859,7 +1859,7 @@ CREATE TABLE tsysIPLocations (
     IPLocation nvarchar(300),
     StartIP nvarchar(50),
     EndIP nvarchar(50),
-    SharePassword nvarchar(500),
+    SharePassword nvarchar(500), PackageShare nvarchar(500), ShareUsername nvarchar(250),
     ShareKeyHash int
 );
 CREATE TABLE tsysIPRangeCredentials (

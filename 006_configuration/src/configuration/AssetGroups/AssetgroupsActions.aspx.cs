@@ -34,7 +34,7 @@ public partial class configuration_AssetGroups_AssetgroupsActions : GARTATRO.NoV
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ConfigurationEdit);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         GARTATRO.CF.AssetgroupsActions.Load(out Filters, out FilterTypes, out CurrentFilter, out AssetTypes, out DomainRoles, out Oss, out States,
             out ScanServers, out CustomFields, out CustomNames, out IPLocations, out Chassiss, out CurrentIPLocation, out hasherror, out count);

@@ -14,7 +14,7 @@
     }
     .sorting_asc
     {
-        background: url("<%=LS.General.PathPrefix()%>images/table_header_gradient_1.png") repeat scroll 0 0 transparent;
+        background: url("<%=GARTATRO.General.PathPrefix()%>images/table_header_gradient_1.png") repeat scroll 0 0 transparent;
         cursor: pointer;
         border-bottom: 1px solid #B6B6B6;
         text-align: left;
@@ -22,11 +22,11 @@
 
     .sorting_asc
     {
-        background: url("<%=LS.General.PathPrefix()%>images/sort_asc.png") no-repeat scroll right center transparent;
+        background: url("<%=GARTATRO.General.PathPrefix()%>images/sort_asc.png") no-repeat scroll right center transparent;
     }
     .sorting_desc
     {
-        background: url("<%=LS.General.PathPrefix()%>images/table_header_gradient_2.png") repeat scroll 0 0 transparent;
+        background: url("<%=GARTATRO.General.PathPrefix()%>images/table_header_gradient_2.png") repeat scroll 0 0 transparent;
         cursor: pointer;
         border-bottom: 1px solid #B6B6B6;
         text-align: left;
@@ -38,7 +38,7 @@
     <% if (AssetgroupsDynamic.Rows.Count != 0 && Request["dynGroupID"] == null)
        { %>
                 var id="<%=AssetgroupsDynamic.Rows[0]["AssetGroupID"]%>";
-                $("#filterBox").load("<%=LS.General.PathPrefix()%>configuration/AssetGroups/AssetGroupsActions.aspx?action=loadFilters&assetGroupID=" + id); 
+                $("#filterBox").load("<%=GARTATRO.General.PathPrefix()%>configuration/AssetGroups/AssetGroupsActions.aspx?action=loadFilters&assetGroupID=" + id); 
                 $("#dynAssetGroupTbl tbody tr:first").addClass("selectedrow");
                 <% } %>
     <% if (Request["dynGroupID"] != null)
@@ -50,23 +50,23 @@
            $("#ImportADBtn").on("click", function(e) {
              e.preventDefault();
              $("body").append("<div id='DialogLoader'></div>");
-             $("#DialogLoader").load("<%=LS.General.PathPrefix()%>configuration/AssetGroups/AssetgroupsActions.aspx?action=loadimportrangesADScreen&servername=<%: HttpUtility.UrlEncode(servername)%>"
+             $("#DialogLoader").load("<%=GARTATRO.General.PathPrefix()%>configuration/AssetGroups/AssetgroupsActions.aspx?action=loadimportrangesADScreen&servername=<%: HttpUtility.UrlEncode(servername)%>"
                 ,function(){
             $("#DialogLoader").remove();
-            $("body").append("<div id='DialogLoader' style='min-width: 350px;' ><img src='<%=LS.General.PathPrefix()%>images/loading.gif' \/><\/div>");
+            $("body").append("<div id='DialogLoader' style='min-width: 350px;' ><img src='<%=GARTATRO.General.PathPrefix()%>images/loading.gif' \/><\/div>");
 
             $("#DialogLoader").remove();
-            $("body").append("<div id='DialogLoader' style='min-width: 350px;' ><img src='<%=LS.General.PathPrefix()%>images/loading.gif' \/><\/div>");
+            $("body").append("<div id='DialogLoader' style='min-width: 350px;' ><img src='<%=GARTATRO.General.PathPrefix()%>images/loading.gif' \/><\/div>");
 
             });});
 
             $("#resolvesamples").on("click", function(e) {
              e.preventDefault();
              $("body").append("<div id='DialogLoader'></div>");
-             $("#DialogLoader").load("<%=LS.General.PathPrefix()%>configuration/AssetGroups/AssetgroupsActions.aspx?action=loadresolverules"
+             $("#DialogLoader").load("<%=GARTATRO.General.PathPrefix()%>configuration/AssetGroups/AssetgroupsActions.aspx?action=loadresolverules"
                 ,function(){
             $("#DialogLoader").remove();
-            $("body").append("<div id='DialogLoader' style='min-width: 350px;' ><img src='<%=LS.General.PathPrefix()%>images/loading.gif' \/><\/div>");
+            $("body").append("<div id='DialogLoader' style='min-width: 350px;' ><img src='<%=GARTATRO.General.PathPrefix()%>images/loading.gif' \/><\/div>");
 
             });});
         });
@@ -80,16 +80,16 @@
 
     <div class="configbartop">
         IP Address Range locations 
-        <a href="http://www.assetdocs.example/kb/117/grouping-assets.html" class="onlinehelp" target="_blank"><img src="<%=LS.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
-        <img src="<%=LS.General.PathPrefix()%>images/corner_left.png" style="float: left; width: 4px; height: 30px;"/>
+        <a href="http://www.assetdocs.example/kb/117/grouping-assets.html" class="onlinehelp" target="_blank"><img src="<%=GARTATRO.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+        <img src="<%=GARTATRO.General.PathPrefix()%>images/corner_left.png" style="float: left; width: 4px; height: 30px;"/>
         <div id="sectiontitle2" style="border-top:0px;">
-            <a href="<%=LS.General.PathPrefix()%>configuration/Assetgroups/AssetgroupsActions.aspx?action=frmaddiprangelocation" class="btn AddForm" title="Add IP range location" rel="iprangelocations" id="addiprange"><img src="<%=LS.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top: 2px" />&nbsp;Add IP range location</a> 
-        <a class="btn" title="Import From AD" href="#" id="ImportADBtn" style="margin-left: 5px"><img src="<%=LS.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import from AD</span></a>
-        <a class="btn" title="Import Package" href="#" id="importBtn" style="margin-left: 5px"><img src="<%=LS.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import</span></a>
-        &nbsp;&nbsp;<a href="<%=LS.General.PathPrefix()%>templates/IP Location Import.xlsx" target="_blank"><img alt="" src="<%=LS.General.PathPrefix()%>configuration/images/template.png" width="30" height="30" style="position:relative;top:5px;"/>
-                <img alt="" src="<%=LS.General.PathPrefix()%>configuration/images/xlsx.png" width="30" height="30" style="position:relative;top:5px;left:-20px"/>
+            <a href="<%=GARTATRO.General.PathPrefix()%>configuration/Assetgroups/AssetgroupsActions.aspx?action=frmaddiprangelocation" class="btn AddForm" title="Add IP range location" rel="iprangelocations" id="addiprange"><img src="<%=GARTATRO.General.PathPrefix()%>images/plus.png" width="10" height="10" style="padding-top: 2px" />&nbsp;Add IP range location</a> 
+        <a class="btn" title="Import From AD" href="#" id="ImportADBtn" style="margin-left: 5px"><img src="<%=GARTATRO.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import from AD</span></a>
+        <a class="btn" title="Import Package" href="#" id="importBtn" style="margin-left: 5px"><img src="<%=GARTATRO.General.PathPrefix()%>images/import.png" style="width: 13px"/><span>&nbsp;Import</span></a>
+        &nbsp;&nbsp;<a href="<%=GARTATRO.General.PathPrefix()%>templates/IP Location Import.xlsx" target="_blank"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>configuration/images/template.png" width="30" height="30" style="position:relative;top:5px;"/>
+                <img alt="" src="<%=GARTATRO.General.PathPrefix()%>configuration/images/xlsx.png" width="30" height="30" style="position:relative;top:5px;left:-20px"/>
         </a>
-        <a style="margin-left: 5px;" class="btn" id="showLogo" >Add Custom Logo<img src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+        <a style="margin-left: 5px;" class="btn" id="showLogo" >Add Custom Logo<img src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
             </a>
             <br class="clear"/>
             <br class="clear"/>
@@ -98,18 +98,18 @@
             <% Server.Execute(ResolveUrl("~/") + "configuration/Assetgroups/AssetgroupsActions.aspx?action=loadiplocations&order=s1"); %>
         </div>
         <div class="configbar2">
-        <img src="<%=LS.General.PathPrefix()%>images/corner_left.png" style="float: left; width: 4px; height: 30px;"/>
+        <img src="<%=GARTATRO.General.PathPrefix()%>images/corner_left.png" style="float: left; width: 4px; height: 30px;"/>
         <div id="sectiontitle">
-        <a class="btn" href="#" onclick="JavaScript:openhint('hiddenhint');" id="ipResolve"><img src="<%=LS.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
+        <a class="btn" href="#" onclick="JavaScript:openhint('hiddenhint');" id="ipResolve"><img src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
         </a>
       </div>
     <br class="clear" />
     <div class="configbar">
-        Static Asset Groups <a href="http://www.assetdocs.example/kb/117/grouping-assets.html" class="onlinehelp" target="_blank"><img src="<%=LS.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+        Static Asset Groups <a href="http://www.assetdocs.example/kb/117/grouping-assets.html" class="onlinehelp" target="_blank"><img src="<%=GARTATRO.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
     <div class="content">
-        <img src="<%=LS.General.PathPrefix()%>images/corner_left.png" style="float: left; width: 4px; height: 30px;"/>
+        <img src="<%=GARTATRO.General.PathPrefix()%>images/corner_left.png" style="float: left; width: 4px; height: 30px;"/>
         <div id="sectiontitle" style="float:right;padding-bottom:0px;">
-            <a href="<%=Page.ResolveUrl("~/") %>configuration/Assetgroups/AssetgroupsActions.aspx?action=frmaddassetgroup" class="btn AddForm" title="Add static asset group" rel="assetgroups">
+            <a href="<%=Page.ResolveUrl("~/") %>configuration/Assetgroups/AssetgroupsActions.aspx?action=frmAddGroup" class="btn AddForm" title="Add static asset group" rel="assetgroups">
             <img src="<%=Page.ResolveUrl("~/") %>images/plus.png" width="10" height="10" style="padding-top: 2px"/>Add static asset group</a>
         </div>
         <br class="clear" />
@@ -129,7 +129,7 @@
                        { %>
                             <tr class="disabled">
                                 <td class="lock">
-                                    <img src="<%=LS.General.PathPrefix()%>images/tag_green.png" width="16" height="16" />
+                                    <img src="<%=GARTATRO.General.PathPrefix()%>images/tag_green.png" width="16" height="16" />
                                 </td>
                                 <td class="lock assetgr"><%: r["AssetGroup"]%></td>
                                 <td class="dummy"><%: r["NumberOfAssets"]%></td>
@@ -142,7 +142,7 @@
                        { %>
                             <tr>
                                 <td>
-                                    <img src="<%=LS.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
+                                    <img src="<%=GARTATRO.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
                                         class="assetgrimg" />
                                 </td>
                                 <td class="assetgr"><%: r["AssetGroup"]%></td>
@@ -150,13 +150,13 @@
                                 <td class="dummy" axis="groupID"><%: r["AssetGroupID"]%></td>
                                 <td width="16">
                                     <a class="table-action-deletelink" rel="delassetgroup" href="#">
-                                        <img src="<%=LS.General.PathPrefix()%>images/delete16.png"></a>
+                                        <img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png"></a>
                                 </td>
                             </tr>
                             <% } %>
                             <tr class="dummy">
                                 <td>
-                                    <img src="<%=LS.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
+                                    <img src="<%=GARTATRO.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
                                         class="assetgrimg" />
                                 </td>
                                 <td>Import existing groups...</td>
@@ -181,11 +181,11 @@
         </table>
         <br />
     </div>
-    <div class="configbar">Dynamic Asset Groups <a href="http://www.assetdocs.example/kb/117/grouping-assets.html" class="onlinehelp" target="_blank"><img src="<%=LS.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
+    <div class="configbar">Dynamic Asset Groups <a href="http://www.assetdocs.example/kb/117/grouping-assets.html" class="onlinehelp" target="_blank"><img src="<%=GARTATRO.General.PathPrefix()%>images/linkext.png" width="15" height="10" style="padding-right:2px;"/>Online Help</a></div>
         <div id="dynAssetGroups" class="content">
         <img alt="" src="<%=Page.ResolveUrl("~/") %>images/corner_left.png" style="float: left; width: 4px; height: 30px;"/>
         <div id="sectiontitle" style="float:right;padding-bottom:0px;">
-            <a href="<%=Page.ResolveUrl("~/") %>configuration/Assetgroups/AssetgroupsActions.aspx?action=frmadddynamicassetgroup" class="btn AddForm" title="Add dynamic asset group" rel="dynassetgroups">
+            <a href="<%=Page.ResolveUrl("~/") %>configuration/Assetgroups/AssetgroupsActions.aspx?action=addDynamicGroup" class="btn AddForm" title="Add dynamic asset group" rel="dynassetgroups">
             <img src="<%=Page.ResolveUrl("~/") %>configuration/images/plus.png" width="10" height="10" style="padding-top: 2px"/>Add dynamic asset group</a>
         </div>
         <br class="clear" />
@@ -204,7 +204,7 @@
                        { %>
                             <tr>
                                 <td>
-                                    <img src="<%=LS.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
+                                    <img src="<%=GARTATRO.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
                                         class="assetgrimg" />
                                 </td>
                                 <td axis="groupName"><%: r["AssetGroup"]%></td>
@@ -214,13 +214,13 @@
                                 <td class="lock"><%=r["AssetGroupID"]%></td>
                                 <td>
                                     <a class="table-action-deletelink" rel="deldynassetgroup" href="#">
-                                        <img src="<%=LS.General.PathPrefix()%>images/delete16.png" /></a>
+                                        <img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" /></a>
                                 </td>
                             </tr>
                             <% } %>
                             <tr class="dummy">
                                 <td>
-                                    <img src="<%=LS.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
+                                    <img src="<%=GARTATRO.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
                                         class="assetgrimg" />
                                 </td>
                                 <td>Resolve from samples...</td>

@@ -19,7 +19,7 @@ public partial class configuration_Asset_Groups_Default : GARTATRO.NoViewStatePa
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ConfigurationEdit);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         Response.CacheControl = "no-cache";
         Response.AddHeader("Pragma", "no-cache");

@@ -14,7 +14,7 @@ namespace ASP
     using GARTATRO.CF;
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_assetgroups_assetgroupsactions_aspx : global::configuration_AssetGroups_AssetgroupsActions, System.Web.IHttpHandler {
+    public class configuration_assetgroups_assetgroupsactions_aspx : global::configuration_AssetGroups_AssetgroupsActions, System.Web.IHttpHandler, System.Web.SessionState.IRequiresSessionState {
         
         private static bool @__initialized;
         
@@ -27,7 +27,6 @@ namespace ASP
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/Assetgroups/AssetgroupsActions.aspx";
             if ((global::ASP.configuration_assetgroups_assetgroupsactions_aspx.@__initialized == false)) {
-                global::ASP.configuration_assetgroups_assetgroupsactions_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/configuration/Assetgroups/AssetgroupsActions.aspx";
                 dependencies[1] = "~/configuration/Assetgroups/AssetgroupsActions.aspx.cs";
@@ -93,28 +92,28 @@ namespace ASP
                 Response.Write("value='" + System.Web.HttpUtility.HtmlAttributeEncode(CurrentIPLocation["IPLocation"].ToString()) + "'");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 3453, 262, true});
-            WriteUTF8ResourceString(@__w, 57083, 262, true);
+            @__w.Write("/>\r\n            <br class=\"clear\" />\r\n            <label style=\"width: 110px;\">Start IP:</label>\r\n            <input type=\"text\" name=\"StartIP\" class=\"required stylish ipv4\" style=\"width: 240px;\" ");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 3715, 78, false});
             if (editLocation)
                 Response.Write("value='" + CurrentIPLocation["RealStart"] + "'");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 3793, 256, true});
-            WriteUTF8ResourceString(@__w, 57345, 256, true);
+            @__w.Write("/>\r\n            <br class=\"clear\" />\r\n            <label style=\"width: 110px;\">End IP:</label>\r\n            <input type=\"text\" name=\"EndIP\" class=\"required stylish ipv4\" style=\"width: 240px;\" ");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 4049, 76, false});
             if (editLocation)
                 Response.Write("value='" + CurrentIPLocation["RealEnd"] + "'");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 4125, 268, true});
-            WriteUTF8ResourceString(@__w, 57601, 268, true);
+            @__w.Write("/>\r\n            <br class=\"clear\" />\r\n            <label style=\"width: 110px;\">Package share:</label>\r\n            <input type=\"text\" id=\"txtpackageshare\" name=\"PackageShare\" class=\"stylish\" style=\"width: 240px;\" ");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 4393, 125, false});
             if (editLocation)
                 Response.Write("value='" + System.Web.HttpUtility.HtmlAttributeEncode(CurrentIPLocation["PackageShare"].ToString()) + "'");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 4518, 527, true});
-            WriteUTF8ResourceString(@__w, 57869, 527, true);
+            @__w.Write("/>\r\n            <br class=\"clear\" />\r\n            <label style=\"width: 110px;\">Share username:</label>\r\n            <input type=\"text\" id=\"txtshareusername\" name=\"ShareUsername\" class=\"stylish\" style=\"width: 240px;\" ");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 5045, 126, false});
             if (editLocation)
@@ -124,7 +123,7 @@ namespace ASP
             @__w.Write("> </input>\r\n            <br class=\"clear\" />\r\n            <label style=\"width: 110px;\">\r\n                Share Password:\r\n            </label>\r\n            ");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 5403, 517, true});
-            WriteUTF8ResourceString(@__w, 58396, 517, true);
+            @__w.Write("<input type=\"password\" id=\"txtsharepassword\" name=\"SharePassword\" class=\"stylish\" style=\"width: 240px;\" />\r\n        ");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 5920, 7, false});
         }
@@ -531,7 +530,7 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 1017, 1584, true});
-                WriteUTF8ResourceString(@__w, 58913, 1584, true);
+                @__w.Write("\r\n            });\r\n        </script>\r\n");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 parameterContainer.Controls[0].RenderControl(@__w);
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 5927, 2, true});
@@ -552,13 +551,13 @@ namespace ASP
             {
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 6467, 432, true});
-                WriteUTF8ResourceString(@__w, 60497, 432, true);
+                @__w.Write("\r\n<script type=\"text/javascript\">\r\n    var filterImages = \"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 6899, 25, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 6924, 507, true});
-                WriteUTF8ResourceString(@__w, 60929, 507, true);
+                @__w.Write("images/\";\r\n    var editFilterUrl = \"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 7431, 25, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -570,7 +569,7 @@ namespace ASP
                 @__w.Write(HttpUtility.HtmlEncode(Request["assetGroupID"]));
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 7566, 441, true});
-                WriteUTF8ResourceString(@__w, 61436, 441, true);
+                @__w.Write("&filterID=\";\r\n    var loadFiltersUrl = \"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 8007, 25, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -582,13 +581,13 @@ namespace ASP
                 @__w.Write(HttpUtility.HtmlEncode(Request["assetGroupID"]));
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 8143, 289, true});
-                WriteUTF8ResourceString(@__w, 61877, 289, true);
+                @__w.Write("\";\r\n</script>\r\n<div id=\"filters\">\r\n    <a class=\"btn AddForm\" rel=\"filterTbl\" title=\"Add filter\" href=\"AssetgroupsActions.aspx?action=addFilter&amp;assetGroupID=");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 8432, 29, false});
                 @__w.Write(HttpUtility.HtmlEncode(Request["assetGroupID"]));
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 8461, 614, true});
-                WriteUTF8ResourceString(@__w, 62166, 614, true);
+                @__w.Write("\">Add filter</a>\r\n    <table id=\"filterTbl\" cellspacing=\"0\" cellpadding=\"0\" class=\"tablelayout\">\r\n        <thead>\r\n            <tr>\r\n                <th width=\"16px\"></th>\r\n                <th class=\"dummy\">Filter ID</th>\r\n                <th class=\"dummy\">Type ID</th>\r\n                <th>Filter</th>\r\n                <th>Operator</th>\r\n                <th>Value</th>\r\n                <th></th>\r\n                <th width=\"16px\"></th>\r\n            </tr>\r\n        </thead>\r\n        <tbody>");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 9075, 41, false});
                 foreach (DataRow row in Filters.Rows)
@@ -691,7 +690,7 @@ namespace ASP
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 13196, 626, true});
-                WriteUTF8ResourceString(@__w, 62780, 626, true);
+                @__w.Write("images/filter.png\" width=\"16\" height=\"16\" class=\"assetgrimg\" /></td>\r\n                <td class=\"dummy\"></td>\r\n                <td class=\"lock dummy\"></td>\r\n                <td></td>\r\n                <td></td>\r\n                <td></td>\r\n                <td></td>\r\n                <td>\r\n                    <a class=\"table-action-deletelink\" href=\"#\" rel=\"delFilter\"><img src=\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 13822, 25, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -706,7 +705,7 @@ namespace ASP
                 bool editFilter = Request["action"] == "editFilter";
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 14168, 381, true});
-                WriteUTF8ResourceString(@__w, 63406, 381, true);
+                @__w.Write("\r\n<script type=\"text/javascript\">\r\n      $(document).ready(function () {\r\n          $(\"#filterTypeDrp\").change(function () { swapFilterType($(this).val()); });\r\n          ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 14549, 16, false});
                 if (editFilter)
@@ -733,7 +732,7 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 14701, 393, true});
-                WriteUTF8ResourceString(@__w, 63787, 393, true);
+                @__w.Write("\r\n      });\r\n      function swapFilterType(type) {\r\n          var input, option;\r\n          $(\"#versionRow\").remove();\r\n          if (parseInt(type) < 19) {\r\n              switch (type) {\r\n              case \"1\":\r\n                  input = $(\"<input/>\", { type: \"text\", name: \"filter\", id: \"filterInput\", value:\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 15094, 156, false});
                 if (editFilter && CurrentFilter["Compare"].ToString() == "1")
@@ -823,7 +822,7 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 18413, 578, true});
-                WriteUTF8ResourceString(@__w, 64180, 578, true);
+                @__w.Write("\"}).addClass(\"stylish\");\r\n                  td.append(versionInput);\r\n                  tr.append($(\"<td/>\").text(\"Version\")).append(td);\r\n                  $(\"#filterTable\").append(tr);\r\n                  break;\r\n              case \"5\":\r\n                  input = $(\"<select/>\", { name: \"filter\", id: \"filterInput\"}).addClass(\"stylish\");\r\n                  ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 18991, 85, false});
                 foreach (DataRow row in IPLocations.Rows)
@@ -979,7 +978,7 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 21715, 435, true});
-                WriteUTF8ResourceString(@__w, 64758, 435, true);
+                @__w.Write("\r\n                  break;\r\n              case \"11\":\r\n                  input = $(\"<select/>\", { name: \"filter\", id: \"filterInput\"}).addClass(\"stylish\");\r\n                  $.each([\"X86-based PC\", \"x64-based PC\"], function () { $(\"<option/>\", { value: this, text: this }).appendTo(input); });\r\n                  ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 22150, 62, false});
                 if (editFilter && CurrentFilter["Compare"].ToString() == "11")
@@ -1146,7 +1145,7 @@ namespace ASP
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 25240, 379, true});
-                WriteUTF8ResourceString(@__w, 65193, 379, true);
+                @__w.Write("configuration/Assetgroups/AssetgroupsActions.aspx?action=getcustomtype\", { compare: type }, function (custom) {\r\n                  var values = ($(\"#filterTypeDrp option:selected\").attr(\"data\") || \"\").split(\"\\n\");\r\n                  switch (custom.type) {\r\n                  case \"1\":\r\n                      input = $(\"<textarea/>\", { name: \"filter\", id: \"filterInput\" }).addClass(\"stylish\");\r\n                      ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 25619, 15, false});
                 if (editFilter)
@@ -1171,7 +1170,7 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 25879, 401, true});
-                WriteUTF8ResourceString(@__w, 65572, 401, true);
+                @__w.Write("\r\n                      break;\r\n                  case \"2\":\r\n                      input = $(\"<input/>\", { type: \"text\", name: \"filter\", id: \"filterInput\" }).addClass(\"stylish datepicker\");\r\n                      break;\r\n                  case \"3\":\r\n                      input = $(\"<input/>\", { type: \"checkbox\", name: \"filter\", id: \"filterInput\", value: \"Yes\" });\r\n                      ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 26280, 16, false});
                 if (editFilter)
@@ -1196,7 +1195,7 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 26731, 412, true});
-                WriteUTF8ResourceString(@__w, 65973, 412, true);
+                @__w.Write("\r\n                      break;\r\n                  case \"4\":\r\n                      input = $(\"<select/>\", { name: \"filter\", id: \"filterInput\" }).addClass(\"stylish\");\r\n                      $.each(values, function () { $(\"<option/>\", { value: this, text: this }).appendTo(input); });\r\n                      ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 27143, 15, false});
                 if (editFilter)
@@ -1221,7 +1220,7 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 27406, 361, true});
-                WriteUTF8ResourceString(@__w, 66385, 361, true);
+                @__w.Write("\r\n                      break;\r\n                  case \"5\":\r\n                      input = $(\"<span/>\");\r\n                      $.each(values, function () {\r\n                          var rbtn = $(\"<input/>\", { type: \"radio\", name: \"filter\", value: this });\r\n                          ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 27767, 75, false});
                 if (editFilter)
@@ -1246,7 +1245,7 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 28229, 546, true});
-                WriteUTF8ResourceString(@__w, 66746, 546, true);
+                @__w.Write("\r\n                          input.append(rbtn).append($(\"<span/>\").text(this));\r\n                      });\r\n                      break;\r\n                  case \"7\":\r\n                      var field = $(\"<input/>\", { type: \"text\", name: \"filter\", id: \"filterInput\" }).addClass(\"stylish numeric\");\r\n                      input = $(\"<span/>\").append(field);\r\n                      var currency = $(\"<span/>\", { text: \"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 28775, 99, false});
                 @__w.Write(HttpUtility.HtmlEncode(HttpContext.Current.Server.HtmlEncode(CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol)));
@@ -1409,31 +1408,31 @@ namespace ASP
                 }
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 34619, 499, true});
-                WriteUTF8ResourceString(@__w, 67292, 499, true);
+                @__w.Write("\r\n </style>\r\n    <div id=\"iprangelocations_list\">\r\n        <a class=\"btn AddForm\" rel=\"iprangelocations\" title=\"Add IP range location\" href=\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 35118, 25, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 35143, 550, true});
-                WriteUTF8ResourceString(@__w, 67791, 550, true);
+                @__w.Write("configuration/Assetgroups/AssetgroupsActions.aspx?action=frmaddiprangelocation\">Add IP range location</a>\r\n        <a class=\"btn\" id=\"importipranges\" href=\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 35693, 25, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 35718, 1325, true});
-                WriteUTF8ResourceString(@__w, 68341, 1325, true);
+                @__w.Write("configuration/Assetgroups/AssetgroupsActions.aspx?action=importipranges\">Import</a>\r\n        <table id=\"iprangelocations\" cellspacing=\"0\" cellpadding=\"0\" class=\"tablelayout\">\r\n            <thead>\r\n                <tr>\r\n                    <th width=\"16px\"><img src=\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 37043, 25, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 37068, 1524, true});
-                WriteUTF8ResourceString(@__w, 69666, 1524, true);
+                @__w.Write("images/network.gif\" width=\"16\" height=\"16\" /></th>\r\n                    <th>Location name</th>\r\n                    <th>Start IP</th>\r\n                    <th>End IP</th>\r\n                    <th>Package share</th>\r\n                    <th>Share username</th>\r\n                    <th class=\"iprangelocationsPasswordHash\"></th>\r\n                    <th width=\"16\"></th>\r\n                    <th width=\"16\"></th>\r\n                </tr>\r\n                <tr>\r\n                    <th><img src=\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 38592, 25, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 38617, 1250, true});
-                WriteUTF8ResourceString(@__w, 71190, 1250, true);
+                @__w.Write("images/filter.png\" width=\"16\" height=\"16\" /></th>\r\n                    <th><input type=\"text\" id=\"iplocfilter1\" value=\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 39867, 22, false});
                 @__w.Write(HttpUtility.HtmlAttributeEncode(Request["name"]));
@@ -1567,7 +1566,7 @@ namespace ASP
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 42463, 676, true});
-                WriteUTF8ResourceString(@__w, 72440, 676, true);
+                @__w.Write("images/network.gif\" width=\"16\" height=\"16\" /></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td></td>\r\n                    <td class=\"iprangelocationsPasswordHash\"></td>\r\n                    <td></td>\r\n                    <td><a href=\"#\" class=\"deliplocation\"><img src=\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 43139, 26, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -1587,19 +1586,19 @@ namespace ASP
             {
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 43428, 143, true});
-                @__w.Write("\r\n    \r\n        <script type=\"text/javascript\">\r\n            $(document).ready(function () {\r\n                $('#importForm').attr('action', '");
+                @__w.Write("\r\n    \r\n        <script type=\"text/javascript\">\r\n            $(document).ready(function () {\r\n                $(\"#importForm\").attr(\"action\", \"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 43571, 26, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 43597, 853, true});
-                WriteUTF8ResourceString(@__w, 73116, 853, true);
+                @__w.Write("configuration/Assetgroups/AssetgroupsActions.aspx?action=importiplocation\");\r\n                $(\"#upload_target\").on(\"load\", function () { $(\"#iprangelocations_wrapper\").load(\"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 44450, 27, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 44477, 836, true});
-                WriteUTF8ResourceString(@__w, 73969, 836, true);
+                @__w.Write("configuration/Assetgroups/AssetgroupsActions.aspx?action=loadiplocations\"); });\r\n            });\r\n        </script>\r\n    ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 parameterContainer.Controls[3].RenderControl(@__w);
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 45930, 15, true});
@@ -1611,13 +1610,13 @@ namespace ASP
             {
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 46043, 137, true});
-                @__w.Write("\r\n   \r\n     <script type=\"text/javascript\">\r\n     \r\n     $(document).ready(function () {\r\n\r\n        $('#ImportRangesAD').attr('action', '");
+                @__w.Write("\r\n   \r\n     <script type=\"text/javascript\">\r\n     \r\n     $(document).ready(function () {\r\n\r\n        $(\"#ImportRangesAD\").attr(\"action\", \"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 46180, 27, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 46207, 2472, true});
-                WriteUTF8ResourceString(@__w, 74805, 2472, true);
+                @__w.Write("configuration/AssetGroups/AssetgroupsActions.aspx?action=importiplocationAD\");\r\n        var adRangesUrl = \"");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 48679, 27, false});
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -1629,7 +1628,7 @@ namespace ASP
                 @__w.Write(HttpUtility.HtmlEncode(Request["servername"]));
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 48820, 4172, true});
-                WriteUTF8ResourceString(@__w, 77277, 4172, true);
+                @__w.Write("\";\r\n     });\r\n     </script>\r\n     ");
                 __PageInspector_EndRenderTracing(new object[] {@__w});
                 parameterContainer.Controls[4].RenderControl(@__w);
                 __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 54038, 13, true});
@@ -1643,7 +1642,6 @@ namespace ASP
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.configuration_assetgroups_assetgroupsactions_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.configuration_assetgroups_assetgroupsactions_aspx.@__fileDependencies);
         }

@@ -1,0 +1,232 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Web;
+using System.Web.UI;
+
+namespace GARTATRO.CF
+{
+    /// <summary>The asset groups' actions (~/configuration/Assetgroups/AssetgroupsActions.aspx): static and dynamic groups added,
+    /// renamed and deleted, a dynamic group's filters (tsysassetgroupfilter, read by DynamicGroup) and the IP range locations
+    /// (tsysIPLocations). Built-in groups are locked. Written from the page's render and the asset groups page's links.</summary>
+    public static class AssetgroupsActions
+    {
+        public static void Load(out DataTable filters, out Dictionary<int, string> filterTypes, out DataRow currentFilter, out DataTable assetTypes,
+            out DataTable domainRoles, out DataTable oss, out DataTable states, out DataTable scanServers, out DataTable customFields,
+            out Dictionary<int, string> customNames, out DataTable ipLocations, out DataTable chassiss, out DataRow currentIPLocation,
+            out bool hasherror, out int count)
+        {
+            HttpContext context = HttpContext.Current;
+            Page objPage = (Page)context.Handler;
+            string action = context.Request["action"] ?? "";
+
+            filterTypes = new Dictionary<int, string>();
+            customNames = new Dictionary<int, string>();
+            foreach (DynamicGroup.Compare c in Enum.GetValues(typeof(DynamicGroup.Compare)))
+            {
+                if ((int)c < 19) filterTypes[(int)c] = c.ToString();
+                else customNames[(int)c] = c.ToString();
+            }
+            filters = DB.ExecuteDataset("SELECT FilterID, Compare, Operator, Comparevalue, VersionCompareValue FROM tsysassetgroupfilter WHERE AssetGroupID = @id ORDER BY FilterID",
+                DB.NewDBParameter("@id", MakeInt(context.Request["assetGroupID"])));
+            DataRow[] filter = filters.Select("FilterID = " + MakeInt(context.Request["filterID"]));
+            currentFilter = filter.Length > 0 ? filter[0] : null;
+            assetTypes = DB.ExecuteDataset("SELECT AssetType, AssetTypeName FROM tsysAssetTypes ORDER BY AssetTypeName");
+            domainRoles = DB.ExecuteDataset("SELECT Domainrole, Domainrolename FROM tblDomainroles ORDER BY Domainrole");
+            oss = DB.ExecuteDataset("SELECT OSname FROM tsysOS ORDER BY Sortorder");
+            states = DB.ExecuteDataset("SELECT State, Statename AS StateName FROM tblState ORDER BY State");
+            scanServers = DB.ExecuteDataset("SELECT Servername FROM tsysASServers ORDER BY Servername");
+            customFields = DB.ExecuteDataset("SELECT Customname, Displayname, [Values], [Type] FROM tsysCustomNames WHERE Customname LIKE 'Custom%' AND Displayname <> ''");
+            chassiss = DB.ExecuteDataset("SELECT ChassisType, ChassisName FROM tsysChassisTypes ORDER BY ChassisName");
+            ipLocations = DB.ExecuteDataset("SELECT LocationID, IPLocation, StartIP AS RealStart, EndIP AS RealEnd, PackageShare, ShareUsername, SharePassword, ShareKeyHash FROM tsysIPLocations ORDER BY IPLocation");
+            DataRow[] location = ipLocations.Select("LocationID = " + MakeInt(context.Request["LocationID"]));
+            currentIPLocation = location.Length > 0 ? location[0] : null;
+            hasherror = false;
+            count = 0;
+            foreach (DataRow row in ipLocations.Rows)
+            {
+                if ((int)row["LocationID"] == -1) continue;
+                count++;
+                // a share password encrypted with another key than the website's can't be read
+                if (row["SharePassword"].ToString() != "" && row["ShareKeyHash"].ToString() != ((CredentialEncryption)context.Application["CredentialEncryption"]).credentialEncryptionHash.ToString())
+                    hasherror = true;
+                else
+                    row["SharePassword"] = "";
+            }
+
+            switch (action)
+            {
+                case "groupsTbl":
+                case "dynAssetGroupTbl":
+                    Answer(objPage, () => Rename(context.Request["groupID"], context.Request["value"]));
+                    return;
+                case "delassetgroup":
+                case "deldynassetgroup":
+                    Answer(objPage, () => Delete(context.Request["groupID"]));
+                    return;
+                case "delFilter":
+                    Answer(objPage, () => DB.ExecuteNonQuery("DELETE FROM tsysassetgroupfilter WHERE FilterID = @id", DB.NewDBParameter("@id", MakeInt(context.Request["filterID"]))));
+                    return;
+                case "deliplocation":
+                    Answer(objPage, () => DeleteLocation(context.Request["IPLocation"]));
+                    return;
+                case "getcustomtype":
+                    objPage.Response.Write("{\"type\":\"" + GetCustomType(MakeInt(context.Request["compare"])) + "\"}");
+                    return;
+            }
+            if (!objPage.IsPostBack) return;
+            DataRow filterRow = currentFilter, locationRow = currentIPLocation;
+            switch (action)
+            {
+                case "frmAddGroup":
+                case "addDynamicGroup":
+                    Answer(objPage, () => AddGroup(context.Request["groupname"], action == "addDynamicGroup"));
+                    break;
+                case "addFilter":
+                case "editFilter":
+                    Answer(objPage, () => SaveFilter(context.Request["assetGroupID"], filterRow));
+                    break;
+                case "frmaddiprangelocation":
+                case "editIPLocation":
+                    Answer(objPage, () => SaveLocation(context.Request, locationRow));
+                    break;
+            }
+        }
+
+        static void Answer(Page page, Func<string[]> job)
+        {
+            WS.Exclude.JsReturnObject jsreturnobject = new WS.Exclude.JsReturnObject();
+            try
+            {
+                jsreturnobject.AddedRows.Add(job());
+            }
+            catch (Exception ex)
+            {
+                if (ex.GetType() != typeof(Exceptions.CustomException))
+                {
+                    ErrorLogging.LogToFile(ex, "");
+                }
+                jsreturnobject.Error = true;
+                jsreturnobject.Emsg = ex.Message;
+                jsreturnobject.AddedRows.Add(new string[] { HttpContext.Current.Request["originalvalue"] });
+            }
+            page.Response.Write(jsreturnobject.GetJson());
+        }
+
+        static void Answer(Page page, Action job)
+        {
+            Answer(page, () => { job(); return new string[0]; });
+        }
+
+        static int MakeInt(string value)
+        {
+            int n;
+            return int.TryParse(value, out n) ? n : -2;
+        }
+
+        static DataRow Group(string groupID)
+        {
+            DataTable group = DB.ExecuteDataset("SELECT AssetGroupID, AssetGroup, Dynamic, Builtin FROM tblAssetGroups WHERE AssetGroupID = @id", DB.NewDBParameter("@id", MakeInt(groupID)));
+            if (group.Rows.Count == 0)
+                throw new Exceptions.CustomException("This asset group does not exist anymore.", "");
+            if (group.Rows[0]["Builtin"].ToString() == "True" || group.Rows[0]["Builtin"].ToString() == "1")
+                throw new Exceptions.CustomException("This item is locked!!!", "");
+            return group.Rows[0];
+        }
+
+        static void CheckName(string name)
+        {
+            // the dialog's field is required
+            if ((name ?? "").Trim() == "")
+                throw new Exceptions.CustomException("Please enter a group name.", "");
+        }
+
+        static string[] AddGroup(string name, bool dynamic)
+        {
+            CheckName(name);
+            DB.ExecuteNonQuery("INSERT INTO tblAssetGroups (AssetGroup, Dynamic, Builtin) VALUES (@name, @dynamic, 0)", DB.NewDBParameter("@name", name.Trim()), DB.NewDBParameter("@dynamic", dynamic));
+            string id = DB.ExecuteScalar("SELECT MAX(AssetGroupID) FROM tblAssetGroups").ToString();
+            AuditLog.Log(2, "Added " + (dynamic ? "dynamic" : "static") + " asset group: '" + name.Trim() + "'. (Asset groups)", User.Current());
+            return new string[] { "<img src='" + General.PathPrefix() + "images/tag_green.png' width='16' height='16' class='assetgrimg'/>", name.Trim(), "0", id };
+        }
+
+        static string[] Rename(string groupID, string name)
+        {
+            DataRow group = Group(groupID);
+            CheckName(name);
+            DB.ExecuteNonQuery("UPDATE tblAssetGroups SET AssetGroup = @name WHERE AssetGroupID = @id", DB.NewDBParameter("@name", name.Trim()), DB.NewDBParameter("@id", group["AssetGroupID"]));
+            AuditLog.Log(1, "Renamed asset group: '" + group["AssetGroup"] + "' to '" + name.Trim() + "'. (Asset groups)", User.Current());
+            return new string[] { name.Trim() };
+        }
+
+        static void Delete(string groupID)
+        {
+            DataRow group = Group(groupID);
+            foreach (string table in new[] { "tblAssetGroupLink", "tsysassetgroupfilter", "tsysAssetGroupScan", "tblAssetGroups" })
+                DB.ExecuteNonQuery("DELETE FROM " + table + " WHERE AssetGroupID = @id", DB.NewDBParameter("@id", group["AssetGroupID"]));
+            AuditLog.Log(3, "Deleted asset group: '" + group["AssetGroup"] + "'. (Asset groups)", User.Current());
+        }
+
+        static void SaveFilter(string groupID, DataRow currentFilter)
+        {
+            HttpRequest request = HttpContext.Current.Request;
+            if (MakeInt(request["filterType"]) < 1 || MakeInt(request["operator"]) < 1)
+                throw new Exceptions.CustomException("Please pick a filter and an operator.", "");
+            IDbDataParameter[] values = { DB.NewDBParameter("@group", MakeInt(groupID)), DB.NewDBParameter("@compare", request["filterType"]),
+                DB.NewDBParameter("@operator", request["operator"]), DB.NewDBParameter("@value", request["filter"] ?? ""),
+                DB.NewDBParameter("@version", request["version"] ?? ""), DB.NewDBParameter("@id", currentFilter == null ? -2 : currentFilter["FilterID"]) };
+            if (currentFilter == null)
+                DB.ExecuteNonQuery("INSERT INTO tsysassetgroupfilter (AssetGroupID, Compare, Operator, Comparevalue, VersionCompareValue) VALUES (@group, @compare, @operator, @value, @version)", values);
+            else
+                DB.ExecuteNonQuery("UPDATE tsysassetgroupfilter SET Compare = @compare, Operator = @operator, Comparevalue = @value, VersionCompareValue = @version WHERE FilterID = @id", values);
+            AuditLog.Log(currentFilter == null ? 2 : 1, "Saved a filter of asset group " + MakeInt(groupID) + ". (Asset groups)", User.Current());
+        }
+
+        static void SaveLocation(HttpRequest request, DataRow currentIPLocation)
+        {
+            string name = (request["IPLocation"] ?? "").Trim();
+            if (name == "" || !RegexValidation.IPs(request["StartIP"] ?? "") || !RegexValidation.IPs(request["EndIP"] ?? ""))
+                throw new Exceptions.CustomException("Please enter a name and a valid start and end IP address.", "");
+            string password = request["SharePassword"] ?? "";
+            CredentialEncryption encryption = (CredentialEncryption)HttpContext.Current.Application["CredentialEncryption"];
+            IDbDataParameter[] values = { DB.NewDBParameter("@name", name), DB.NewDBParameter("@start", request["StartIP"]), DB.NewDBParameter("@end", request["EndIP"]),
+                DB.NewDBParameter("@share", request["PackageShare"] ?? ""), DB.NewDBParameter("@user", request["ShareUsername"] ?? ""),
+                DB.NewDBParameter("@password", password == "" ? "" : encryption.GetCipher().Encrypt(password)), DB.NewDBParameter("@hash", (object)encryption.credentialEncryptionHash ?? DBNull.Value),
+                DB.NewDBParameter("@id", currentIPLocation == null ? -2 : currentIPLocation["LocationID"]) };
+            if (currentIPLocation == null)
+                DB.ExecuteNonQuery("INSERT INTO tsysIPLocations (LocationID, IPLocation, StartIP, EndIP, PackageShare, ShareUsername, SharePassword, ShareKeyHash) " +
+                    "SELECT CASE WHEN MAX(LocationID) > 0 THEN MAX(LocationID) + 1 ELSE 1 END, @name, @start, @end, @share, @user, @password, @hash FROM tsysIPLocations", values);
+            else
+                DB.ExecuteNonQuery("UPDATE tsysIPLocations SET IPLocation = @name, StartIP = @start, EndIP = @end, PackageShare = @share, ShareUsername = @user" +
+                    (password == "" ? "" : ", SharePassword = @password, ShareKeyHash = @hash") + " WHERE LocationID = @id", values);
+            AuditLog.Log(currentIPLocation == null ? 2 : 1, "Saved IP location: '" + name + "'. (Asset groups)", User.Current());
+        }
+
+        static void DeleteLocation(string name)
+        {
+            DB.ExecuteNonQuery("DELETE FROM tsysIPLocations WHERE IPLocation = @name AND LocationID <> -1", DB.NewDBParameter("@name", name ?? ""));
+            AuditLog.Log(3, "Deleted IP location: '" + name + "'. (Asset groups)", User.Current());
+        }
+
+        static string Name(string sql, int id)
+        {
+            object name = DB.ExecuteScalar(sql, DB.NewDBParameter("@id", id));
+            return name == null ? id.ToString() : name.ToString();
+        }
+
+        public static string GetAssetTypeByID(int id) => Name("SELECT AssetTypename FROM tsysAssetTypes WHERE AssetType = @id", id);
+
+        public static string GetStateByID(int id) => Name("SELECT Statename FROM tblState WHERE State = @id", id);
+
+        public static string GetDomainRoleByID(int id) => Name("SELECT Domainrolename FROM tblDomainroles WHERE Domainrole = @id", id);
+
+        public static string GetChassisByID(int id) => Name("SELECT ChassisName FROM tsysChassisTypes WHERE ChassisType = @id", id);
+
+        /// <summary>The type of the custom field a filter compares (19 is Custom1): 2 is a date.</summary>
+        public static int GetCustomType(int compare)
+        {
+            object type = DB.ExecuteScalar("SELECT [Type] FROM tsysCustomNames WHERE Customname = @name", DB.NewDBParameter("@name", "Custom" + (compare - 18)));
+            return type == null || type is DBNull ? 0 : Convert.ToInt32(type);
+        }
+    }
+}
