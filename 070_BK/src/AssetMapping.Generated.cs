@@ -65,7 +65,7 @@ namespace GARTATRO.CF
                 sb.Append("],");
             }
             //Remove last comma from loop
-            sb.Remove(sb.Length - 1, 1);
+            if (dt.Rows.Count > 0) sb.Remove(sb.Length - 1, 1);
             sb.Append("],");
 
             sb.Append("\"assettypes\": {");

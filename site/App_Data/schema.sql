@@ -1859,7 +1859,7 @@ CREATE TABLE tsysIPLocations (
     IPLocation nvarchar(300),
     StartIP nvarchar(50),
     EndIP nvarchar(50),
-    SharePassword nvarchar(500), PackageShare nvarchar(500), ShareUsername nvarchar(250),
+    SharePassword nvarchar(500), PackageShare nvarchar(500), ShareUsername nvarchar(250), RealStart nvarchar(50), RealEnd nvarchar(50),
     ShareKeyHash int
 );
 CREATE TABLE tsysIPRangeCredentials (

@@ -9,7 +9,7 @@ public partial class deployment_PackageShareActions : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, System.EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.DeploymentAdministration);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Deployment);
 
         CF.PackageShares.Load(
             ref PackageShare,

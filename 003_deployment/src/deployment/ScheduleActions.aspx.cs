@@ -30,7 +30,7 @@ public partial class deployment_ScheduleActions : NoViewStatePage
     protected void Page_Load(object sender, EventArgs e)
     {
         
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.DeploymentAdministration);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Deployment);
 
         CF.DeploymentSchedules.Load(
             ref Schedules,

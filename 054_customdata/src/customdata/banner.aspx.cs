@@ -8,6 +8,6 @@ public partial class customdata_banner : NoViewStatePage
 {
     protected void Page_Load(object sender, System.EventArgs e)
     {
-        User.Current().CheckUserWebsiteAccess();
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
     }
 }

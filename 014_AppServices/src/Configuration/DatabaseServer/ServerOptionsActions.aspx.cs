@@ -5,7 +5,7 @@ public class configuration_ServerOptions_ServerOptionsActions : GARTATRO.NoViewS
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.Configure);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
 
         GARTATRO.CF.ServerOptionsActions.Load(sender, e);
     }

@@ -14,6 +14,6 @@ public class configuration_DatabaseReplication_RemoteDatabaseActions : GARTATRO.
     {
         GARTATRO.User.Current().CheckUserWebsiteAccess();
 
-        GARTATRO.CF.DatabaseReplicationActions.Load(out this.timeschedules, out this.RemoteDatabase);
+        GARTATRO.CF.DatabaseReplicationActions.Load(ref this.timeschedules, ref this.RemoteDatabase);
     }
 }

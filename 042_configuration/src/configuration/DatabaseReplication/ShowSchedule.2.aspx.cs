@@ -14,7 +14,7 @@ public class configuration_DatabaseReplication_Default : GARTATRO.NoViewStatePag
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.User.Current().CheckUserWebsiteAccess();
-        CF.DatabaseReplication.Load(ref RemoteServers, ref Schedules);
+        GARTATRO.CF.DatabaseReplication.Load(ref RemoteServers, ref Schedules);
     }
 
     public string ConvertChecked(string s)

@@ -14,8 +14,8 @@ public partial class Configuration_Antivirus_AntivirusActions : GARTATRO.NoViewS
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Permission.ReportingRead);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
 
-        CF.AntivirusActions.Load(sender, e);
+        GARTATRO.CF.AntivirusActions.Load(sender, e);
     }        
 }

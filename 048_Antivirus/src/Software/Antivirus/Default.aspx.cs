@@ -16,7 +16,7 @@ public partial class Software_Antivirus_Default : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Permission.ReportingRead);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
 
         Antivirus = DB.ExecuteDataset("SELECT * FROM tsysantivirus order by software asc");
     }

@@ -8,15 +8,13 @@ using System.Web.UI.WebControls.WebParts;
 
 using GARTATRO;
 using CF = GARTATRO.CF;
-using LsSettings = Ralvorix.Data.Settings;
 
-using Resources;
 
 public partial class Configuration_AssetPages_AssetpagesActions : NoViewStatePage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Enums.Permission.ADMINISTRATOR);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         CF.AssetpagesActions.Load(sender, e); 
     }

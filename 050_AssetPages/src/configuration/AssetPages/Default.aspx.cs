@@ -14,7 +14,7 @@ public partial class Configuration_AssetPages_Default : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.Administrator);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
         GARTATRO.CF.AssetPages.Load(ref Tsysactions, ref TsysCustomNames, ref Tsysassetlinks, ref Iconlist, ref Tsysconfig, ref DsStates, ref CustomFieldTypes);
     }
 

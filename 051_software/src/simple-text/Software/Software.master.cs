@@ -1,4 +1,3 @@
-using LsExt;
 using System.Web;
 using System.Web.UI;
 using System.Data.SqlClient;

@@ -88,10 +88,11 @@
                 if ($("#" + id).val() != "") savelook(id, colorvalue(id));
             });
         }
-        // the header's example (HeaderExample.aspx) is not in the build: the page shows the saved look again
+        // the header's example, as the saved look draws it
         function refreshheader() {
-            location.reload();
+            $("#headerexample").load("HeaderExample.aspx");
         }
+        $(document).ready(refreshheader);
     </script>
 </asp:content>
 <asp:content contentplaceholderid="MainContent" id="mainbak" runat="Server">

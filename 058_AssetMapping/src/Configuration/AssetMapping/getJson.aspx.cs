@@ -6,7 +6,7 @@ public partial class Configuration_AssetMapping_getJson : GARTATRO.NoViewStatePa
     protected void Page_Load(object sender, EventArgs e)
     {
         // Permission Check
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ConfigurationAllowConfigurationChanges);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         GARTATRO.CF.AssetMapping.Load();
     }

@@ -30,7 +30,7 @@ public class software_ActiveX_ActivexActions : GARTATRO.NoViewStatePage, System.
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Authorization);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         GARTATRO.CF.ActiveX_ActivexActions.Load(sender, e);
     }
 }

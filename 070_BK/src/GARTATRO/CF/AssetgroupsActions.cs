@@ -38,7 +38,7 @@ namespace GARTATRO.CF
             scanServers = DB.ExecuteDataset("SELECT Servername FROM tsysASServers ORDER BY Servername");
             customFields = DB.ExecuteDataset("SELECT Customname, Displayname, [Values], [Type] FROM tsysCustomNames WHERE Customname LIKE 'Custom%' AND Displayname <> ''");
             chassiss = DB.ExecuteDataset("SELECT ChassisType, ChassisName FROM tsysChassisTypes ORDER BY ChassisName");
-            ipLocations = DB.ExecuteDataset("SELECT LocationID, IPLocation, StartIP AS RealStart, EndIP AS RealEnd, PackageShare, ShareUsername, SharePassword, ShareKeyHash FROM tsysIPLocations ORDER BY IPLocation");
+            ipLocations = DB.ExecuteDataset("SELECT LocationID, IPLocation, RealStart, RealEnd, PackageShare, ShareUsername, SharePassword, ShareKeyHash FROM tsysIPLocations ORDER BY IPLocation");
             DataRow[] location = ipLocations.Select("LocationID = " + MakeInt(context.Request["LocationID"]));
             currentIPLocation = location.Length > 0 ? location[0] : null;
             hasherror = false;
@@ -189,15 +189,17 @@ namespace GARTATRO.CF
                 throw new Exceptions.CustomException("Please enter a name and a valid start and end IP address.", "");
             string password = request["SharePassword"] ?? "";
             CredentialEncryption encryption = (CredentialEncryption)HttpContext.Current.Application["CredentialEncryption"];
+            // StartIP and EndIP hold the addresses as numbers (the assets' IPNumeric is compared with them), RealStart and RealEnd as written
             IDbDataParameter[] values = { DB.NewDBParameter("@name", name), DB.NewDBParameter("@start", request["StartIP"]), DB.NewDBParameter("@end", request["EndIP"]),
+                DB.NewDBParameter("@startnumeric", General.IPtoIPnumeric(request["StartIP"])), DB.NewDBParameter("@endnumeric", General.IPtoIPnumeric(request["EndIP"])),
                 DB.NewDBParameter("@share", request["PackageShare"] ?? ""), DB.NewDBParameter("@user", request["ShareUsername"] ?? ""),
                 DB.NewDBParameter("@password", password == "" ? "" : encryption.GetCipher().Encrypt(password)), DB.NewDBParameter("@hash", (object)encryption.credentialEncryptionHash ?? DBNull.Value),
                 DB.NewDBParameter("@id", currentIPLocation == null ? -2 : currentIPLocation["LocationID"]) };
             if (currentIPLocation == null)
-                DB.ExecuteNonQuery("INSERT INTO tsysIPLocations (LocationID, IPLocation, StartIP, EndIP, PackageShare, ShareUsername, SharePassword, ShareKeyHash) " +
-                    "SELECT CASE WHEN MAX(LocationID) > 0 THEN MAX(LocationID) + 1 ELSE 1 END, @name, @start, @end, @share, @user, @password, @hash FROM tsysIPLocations", values);
+                DB.ExecuteNonQuery("INSERT INTO tsysIPLocations (LocationID, IPLocation, RealStart, RealEnd, StartIP, EndIP, PackageShare, ShareUsername, SharePassword, ShareKeyHash) " +
+                    "SELECT CASE WHEN MAX(LocationID) > 0 THEN MAX(LocationID) + 1 ELSE 1 END, @name, @start, @end, @startnumeric, @endnumeric, @share, @user, @password, @hash FROM tsysIPLocations", values);
             else
-                DB.ExecuteNonQuery("UPDATE tsysIPLocations SET IPLocation = @name, StartIP = @start, EndIP = @end, PackageShare = @share, ShareUsername = @user" +
+                DB.ExecuteNonQuery("UPDATE tsysIPLocations SET IPLocation = @name, RealStart = @start, RealEnd = @end, StartIP = @startnumeric, EndIP = @endnumeric, PackageShare = @share, ShareUsername = @user" +
                     (password == "" ? "" : ", SharePassword = @password, ShareKeyHash = @hash") + " WHERE LocationID = @id", values);
             AuditLog.Log(currentIPLocation == null ? 2 : 1, "Saved IP location: '" + name + "'. (Asset groups)", User.Current());
         }

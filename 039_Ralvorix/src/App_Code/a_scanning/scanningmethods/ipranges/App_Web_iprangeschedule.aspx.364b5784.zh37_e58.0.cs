@@ -3,7 +3,7 @@ public class Scanning_ScanningMethods_IpRangeSchedule : global::GARTATRO.NoViewS
     protected global::System.Web.UI.HtmlControls.HtmlForm frmEditIpRangeSchedule;
     
     protected void Page_Load(object sender, System.EventArgs e) {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewScanTargets);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessScanningTargets);
         GARTATRO.CF.ScanningServerActions.LoadOptions(sender, e, ref OptionInformations, ref SiteInformation);
     }
     public System.Data.DataTable OptionInformations = new System.Data.DataTable();

@@ -21,8 +21,8 @@ public partial class configuration_HelpdeskLook_HeaderExample : GARTATRO.NoViewS
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.Configuration);
-        DirectoryInfo dir = new DirectoryInfo( FolderMethods.GetPath(LSFolder.HdLogo));
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
+        DirectoryInfo dir = new DirectoryInfo( FolderMethods.GetPath(LSFolder.HelpdeskLogo));
         try { 
             hdlogo = dir.GetFiles()[0].Name;
         }
