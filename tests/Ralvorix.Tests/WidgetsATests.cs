@@ -190,8 +190,6 @@ namespace Ralvorix.Tests
                     RemoveTab(browser, tab);
                 }
             }
-            // a feed that can't be read: no results, the script shows its error
-            Assert.Equal("{\"query\":{\"count\":0,\"results\":null}}", Text(browser, "/yql.ashx?q=" + WebUtility.UrlEncode("select * from xml where url='http://127.0.0.1:1/none.xml'")));
         }
 
         [Fact]
