@@ -2,7 +2,8 @@
 // (~/Widgets/RSS.aspx, securityadvisory.aspx) ask it from the browser for a feed as JSON with
 //   ?q=select * from xml where url='<feed address>' limit <n>&format=json
 // It answers {"query":{"count":1,"results":{<the feed's XML as JSON>}}}, or results null where the feed can't be read.
-// The site serves it itself at ~/yql.ashx (registered in web.config); appSetting "YqlUrl" names another address.
+// The site serves it itself at ~/yql.ashx (registered in web.config) to signed-in users (the session sends others to the login);
+// appSetting "YqlUrl" names another address.
 using System;
 using System.Configuration;
 using System.Net;
@@ -15,7 +16,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Yql
 {
-    public class YqlService : IHttpHandler
+    public class YqlService : IHttpHandler, System.Web.SessionState.IRequiresSessionState
     {
         /// <summary>The service's address (setting "YqlUrl", else this site's ~/yql.ashx).</summary>
         public static string Url

@@ -56,6 +56,8 @@ namespace Ralvorix.Tests
                 Assert.Contains("height: 220px;", shown);
                 Assert.DoesNotContain("WA Nothing", shown); // "show empty reports" unchecked
                 Assert.Contains("WA Servers", Text(browser, path));
+                saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["allReportsHeight"] = "tall", ["allReportsNoEmpty"] = "on" });
+                Assert.Contains("height: 150px;", saved.Content.ReadAsStringAsync().Result); // no number: the default height
             }
             finally
             {
