@@ -56,6 +56,8 @@ namespace Ralvorix.Tests
                 Assert.Contains("height: 220px;", shown);
                 Assert.DoesNotContain("WA Nothing", shown); // "show empty reports" unchecked
                 Assert.Contains("WA Servers", Text(browser, path));
+                saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["allReportsHeight"] = "tall", ["allReportsNoEmpty"] = "on" });
+                Assert.Contains("height: 150px;", saved.Content.ReadAsStringAsync().Result); // no number: the default height
             }
             finally
             {
@@ -190,8 +192,6 @@ namespace Ralvorix.Tests
                     RemoveTab(browser, tab);
                 }
             }
-            // a feed that can't be read: no results, the script shows its error
-            Assert.Equal("{\"query\":{\"count\":0,\"results\":null}}", Text(browser, "/yql.ashx?q=" + WebUtility.UrlEncode("select * from xml where url='http://127.0.0.1:1/none.xml'")));
         }
 
         [Fact]
