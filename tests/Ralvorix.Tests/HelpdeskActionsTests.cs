@@ -130,6 +130,20 @@ namespace Ralvorix.Tests
                 json = Save("edittickclient&tid=" + t, new Dictionary<string, string> { ["displayname"] = "Kim Doe", ["email"] = "" });
                 Assert.Contains("\"Error\":true,\"Emsg\":\"E-mail must be filled in.\"", json);
                 Assert.Equal("kim.doe@example.test", site.Scalar("SELECT email FROM htblusers WHERE userid = " + user));
+
+                // a template, then its edit dialog
+                string name = "Reboot " + t;
+                Assert.Contains("\"Error\":false", Save("addnewtemplate", new Dictionary<string, string> { ["name"] = name, ["text"] = "Please reboot.", ["category"] = "1" }));
+                string template = site.Scalar("SELECT templateid FROM htbltemplates WHERE name = '" + name + "'").ToString();
+                Assert.Contains(">Please reboot.</textarea>", site.Html(browser, Actions + "edittemplate&id=" + template));
+                site.Execute("DELETE FROM htbltemplates WHERE templateid = " + template);
+
+                // the custom fields of a ticket type, as the new ticket page asks for them (?action=getcustfields)
+                site.Execute("INSERT INTO htblcustomfields (name, type, labeltext, defvalue) VALUES ('Room " + t + "', 1, 'Room number', 'B12')");
+                string field = site.Scalar("SELECT fieldid FROM htblcustomfields WHERE name = 'Room " + t + "'").ToString();
+                site.Execute("INSERT INTO htbltickettypecustomfield (tickettypeid, fieldid, orderindex) VALUES (1, " + field + ", 1)");
+                try { Assert.Contains("<input type=\"text\" id=\"c_" + field + "\" name=\"c_" + field + "\" value=\"B12\" />", site.Html(browser, Actions + "getcustfields&typeid=1&ticketid=0")); }
+                finally { site.Execute("DELETE FROM htbltickettypecustomfield WHERE fieldid = " + field); site.Execute("DELETE FROM htblcustomfields WHERE fieldid = " + field); }
             });
         }
     }
