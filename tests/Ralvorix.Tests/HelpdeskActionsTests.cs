@@ -95,8 +95,8 @@ namespace Ralvorix.Tests
                 foreach (var d in dialogs)
                 {
                     string html = site.Html(browser, Actions + d[0]);
-                    // the action's form first (the ticket's edit form holds the custom fields' form, posted with it)
-                    Assert.True(Regex.Match(html, "<form[^>]*id=\"([^\"]*)\"").Groups[1].Value == d[1] && html.Contains(d[2]), d[0] + ": " + html);
+                    Assert.True(html.Contains("id=\"" + d[1] + "\"") && html.Contains(d[2]), d[0] + ": " + html);
+                    Assert.Single(Regex.Matches(html, "<form")); // only the action's form
                 }
             });
         }
@@ -142,7 +142,12 @@ namespace Ralvorix.Tests
                 site.Execute("INSERT INTO htblcustomfields (name, type, labeltext, defvalue) VALUES ('Room " + t + "', 1, 'Room number', 'B12')");
                 string field = site.Scalar("SELECT fieldid FROM htblcustomfields WHERE name = 'Room " + t + "'").ToString();
                 site.Execute("INSERT INTO htbltickettypecustomfield (tickettypeid, fieldid, orderindex) VALUES (1, " + field + ", 1)");
-                try { Assert.Contains("<input type=\"text\" id=\"c_" + field + "\" name=\"c_" + field + "\" value=\"B12\" />", site.Html(browser, Actions + "getcustfields&typeid=1&ticketid=0")); }
+                try
+                {
+                    string rows = site.Html(browser, Actions + "getcustfields&typeid=1&ticketid=0"); // rows, inside the new ticket page's form
+                    Assert.Contains("<input type=\"text\" id=\"c_" + field + "\" name=\"c_" + field + "\" value=\"B12\" />", rows);
+                    Assert.DoesNotContain("<form", rows);
+                }
                 finally { site.Execute("DELETE FROM htbltickettypecustomfield WHERE fieldid = " + field); site.Execute("DELETE FROM htblcustomfields WHERE fieldid = " + field); }
             });
         }

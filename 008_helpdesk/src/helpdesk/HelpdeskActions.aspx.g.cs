@@ -3,7 +3,8 @@
 // constructor, the form fields and strdata their builders and renders use, the tracing helpers' methods, the builders of
 // the forms whose render a piece holds (edittickfrm, editnotehistoryfrm, selecttemplatefrm), the forms that no piece holds
 // (frmAssignTicket: ?action=assigntickets, submitemailfrm: ?action=submitemail, the unnamed form __control2: the custom
-// fields of ?action=getcustfields) and the page's render, which draws the form of the action asked for.
+// fields' rows of ?action=getcustfields, which the new ticket page and the ticket's edit form execute inside their own form)
+// and the page's render, which draws the form of the action asked for.
 namespace ASP
 {
     using System.Data;
@@ -114,7 +115,9 @@ namespace ASP
             string action = (Request["action"] ?? "").ToLower();
             foreach (Control form in parameterContainer.Controls)
             {
-                if (form is HtmlForm && System.Array.IndexOf(FormActions(form.ID), action) > -1) form.RenderControl(__w);
+                if (!(form is HtmlForm) || System.Array.IndexOf(FormActions(form.ID), action) == -1) continue;
+                if (form.ID == null) __Render__control2(__w, form); // rows for the calling page's own form (Server.Execute)
+                else form.RenderControl(__w);
             }
         }
 
