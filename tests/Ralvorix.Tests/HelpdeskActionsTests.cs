@@ -131,6 +131,16 @@ namespace Ralvorix.Tests
                 Assert.Contains("\"Error\":true,\"Emsg\":\"E-mail must be filled in.\"", json);
                 Assert.Equal("kim.doe@example.test", site.Scalar("SELECT email FROM htblusers WHERE userid = " + user));
 
+                // the ticket assigned to the agent himself (the form holds his id), its priority changed in its edit form, a custom SLA
+                string ids = "{\"" + t + "\":\"" + t + "\"}";
+                Assert.Contains("\"Error\":false", Save("assigntickets&me=1&id=" + t, new Dictionary<string, string> { ["Assign"] = ids }));
+                Assert.Equal(site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString(), site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + t).ToString());
+                Assert.Contains("\"Error\":false", Save("savefrmticket&id=" + t, new Dictionary<string, string> { ["ttype"] = "1", ["state"] = "2", ["priority"] = "4", ["team"] = "1" }));
+                Assert.Equal("4", site.Scalar("SELECT priority FROM htblticket WHERE ticketid = " + t).ToString());
+                Assert.Contains("\"Error\":false", Save("customsla&id=" + t + "&one=1", new Dictionary<string, string> { ["slaname"] = "Rush", ["hours"] = "0", ["sladay1"] = "0",
+                    ["slahour1"] = "4", ["slaminute1"] = "0", ["sladay2"] = "1", ["slahour2"] = "0", ["slaminute2"] = "0", ["nowdate"] = "on", ["Ok"] = ids }));
+                Assert.Equal("Rush", site.Scalar("SELECT slaname FROM htblticket WHERE ticketid = " + t));
+
                 // a template, then its edit dialog
                 string name = "Reboot " + t;
                 Assert.Contains("\"Error\":false", Save("addnewtemplate", new Dictionary<string, string> { ["name"] = name, ["text"] = "Please reboot.", ["category"] = "1" }));
