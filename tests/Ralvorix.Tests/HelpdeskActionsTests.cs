@@ -95,8 +95,8 @@ namespace Ralvorix.Tests
                 foreach (var d in dialogs)
                 {
                     string html = site.Html(browser, Actions + d[0]);
-                    // the action's form first (the ticket's edit form holds the custom fields' form, posted with it)
-                    Assert.True(Regex.Match(html, "<form[^>]*id=\"([^\"]*)\"").Groups[1].Value == d[1] && html.Contains(d[2]), d[0] + ": " + html);
+                    Assert.True(html.Contains("id=\"" + d[1] + "\"") && html.Contains(d[2]), d[0] + ": " + html);
+                    Assert.Single(Regex.Matches(html, "<form")); // only the action's form
                 }
             });
         }
@@ -130,6 +130,35 @@ namespace Ralvorix.Tests
                 json = Save("edittickclient&tid=" + t, new Dictionary<string, string> { ["displayname"] = "Kim Doe", ["email"] = "" });
                 Assert.Contains("\"Error\":true,\"Emsg\":\"E-mail must be filled in.\"", json);
                 Assert.Equal("kim.doe@example.test", site.Scalar("SELECT email FROM htblusers WHERE userid = " + user));
+
+                // the ticket assigned to the agent himself (the form holds his id), its priority changed in its edit form, a custom SLA
+                string ids = "{\"" + t + "\":\"" + t + "\"}";
+                Assert.Contains("\"Error\":false", Save("assigntickets&me=1&id=" + t, new Dictionary<string, string> { ["Assign"] = ids }));
+                Assert.Equal(site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString(), site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + t).ToString());
+                Assert.Contains("\"Error\":false", Save("savefrmticket&id=" + t, new Dictionary<string, string> { ["ttype"] = "1", ["state"] = "2", ["priority"] = "4", ["team"] = "1" }));
+                Assert.Equal("4", site.Scalar("SELECT priority FROM htblticket WHERE ticketid = " + t).ToString());
+                Assert.Contains("\"Error\":false", Save("customsla&id=" + t + "&one=1", new Dictionary<string, string> { ["slaname"] = "Rush", ["hours"] = "0", ["sladay1"] = "0",
+                    ["slahour1"] = "4", ["slaminute1"] = "0", ["sladay2"] = "1", ["slahour2"] = "0", ["slaminute2"] = "0", ["nowdate"] = "on", ["Ok"] = ids }));
+                Assert.Equal("Rush", site.Scalar("SELECT slaname FROM htblticket WHERE ticketid = " + t));
+
+                // a template, then its edit dialog
+                string name = "Reboot " + t;
+                Assert.Contains("\"Error\":false", Save("addnewtemplate", new Dictionary<string, string> { ["name"] = name, ["text"] = "Please reboot.", ["category"] = "1" }));
+                string template = site.Scalar("SELECT templateid FROM htbltemplates WHERE name = '" + name + "'").ToString();
+                Assert.Contains(">Please reboot.</textarea>", site.Html(browser, Actions + "edittemplate&id=" + template));
+                site.Execute("DELETE FROM htbltemplates WHERE templateid = " + template);
+
+                // the custom fields of a ticket type, as the new ticket page asks for them (?action=getcustfields)
+                site.Execute("INSERT INTO htblcustomfields (name, type, labeltext, defvalue) VALUES ('Room " + t + "', 1, 'Room number', 'B12')");
+                string field = site.Scalar("SELECT fieldid FROM htblcustomfields WHERE name = 'Room " + t + "'").ToString();
+                site.Execute("INSERT INTO htbltickettypecustomfield (tickettypeid, fieldid, orderindex) VALUES (1, " + field + ", 1)");
+                try
+                {
+                    string rows = site.Html(browser, Actions + "getcustfields&typeid=1&ticketid=0"); // rows, inside the new ticket page's form
+                    Assert.Contains("<input type=\"text\" id=\"c_" + field + "\" name=\"c_" + field + "\" value=\"B12\" />", rows);
+                    Assert.DoesNotContain("<form", rows);
+                }
+                finally { site.Execute("DELETE FROM htbltickettypecustomfield WHERE fieldid = " + field); site.Execute("DELETE FROM htblcustomfields WHERE fieldid = " + field); }
             });
         }
     }
