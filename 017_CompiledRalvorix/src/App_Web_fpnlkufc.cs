@@ -41,7 +41,7 @@ namespace ASP {
             
             #line 61 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 907, 322, true}); 
-            WriteUTF8ResourceString(__w,54025,322,true);
+            __w.Write("\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $('#deleteevent').click(function () {\r\n            if (confirm('");
             
             #line default
             #line hidden
@@ -49,7 +49,7 @@ namespace ASP {
             
             #line 131 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 1229, 62, false}); 
-            __w.Write(Tr.Do("Are you sure", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Are you sure", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -57,7 +57,7 @@ namespace ASP {
             
             #line 131 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 1291, 444, true}); 
-            WriteUTF8ResourceString(__w,54347,444,true);
+            __w.Write("')) {\r\n                $.post('CalendarActions.aspx?action=deleteevent&id=' + $('#eventid').val(), function () { renderCalendar(); });\r\n            }\r\n            return false;\r\n        });\r\n        $('#allday').change(function () { $('#starttime, #endtime').toggle(!this.checked); });\r\n        $('#repeat').change(function () { $('#repeatoptions').toggle(this.checked); summary(); });\r\n        $('#repeatoptions :input').change(function () { repeattypeChange(); summary(); });\r\n        $(\"#startdate\").datepicker({ dateFormat: '");
             
             #line default
             #line hidden
@@ -89,7 +89,7 @@ namespace ASP {
             
             #line 196 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 1824, 573, true}); 
-            WriteUTF8ResourceString(__w,54791,573,true);
+            __w.Write("' });\r\n        $('#repeatenddate').datepicker({ dateFormat: $('#startdate').datepicker('option', 'dateFormat') });\r\n        $('#description').keyup(function () { $('#descriptionlimit').toggle($(this).val().length > 1000); });\r\n        repeattypeChange();\r\n        summary();\r\n");
             
             #line default
             #line hidden
@@ -117,7 +117,7 @@ namespace ASP {
             
             #line 212 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 2515, 52, false}); 
-            __w.Write(Tr.Do("Ok", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Ok", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -143,7 +143,7 @@ namespace ASP {
             
             #line 214 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 2585, 1305, true}); 
-            WriteUTF8ResourceString(__w,55364,1305,true);
+            __w.Write("    });\r\n\r\n    function repeatbyChange() {\r\n        var byweekday = $('#repeatby1').prop('checked');\r\n        $('#monthweekdaytr').toggle(byweekday);\r\n        $('#monthdaytr').toggle(!byweekday);\r\n    }\r\n\r\n    function repeattypeChange() {\r\n        var rt = '");
             
             #line default
             #line hidden
@@ -151,7 +151,7 @@ namespace ASP {
             
             #line 326 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 3890, 53, false}); 
-            __w.Write(Tr.Do("days", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("days", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -167,7 +167,7 @@ namespace ASP {
             
             #line 327 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 4014, 54, false}); 
-            __w.Write(Tr.Do("weeks", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("weeks", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -183,7 +183,7 @@ namespace ASP {
             
             #line 328 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 4238, 55, false}); 
-            __w.Write(Tr.Do("months", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("months", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -199,7 +199,7 @@ namespace ASP {
             
             #line 329 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 4427, 54, false}); 
-            __w.Write(Tr.Do("years", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("years", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -207,7 +207,7 @@ namespace ASP {
             
             #line 329 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 4481, 1353, true}); 
-            WriteUTF8ResourceString(__w,56669,1353,true);
+            __w.Write("'; $('#weekdayslist').hide(); $('#repeatbytr').hide(); $('#repeatamounttr').show(); $('#monthdaytr').hide(); $('#monthweekdaytr').hide(); break;\r\n        default: $('#weekdayslist').hide(); $('#repeatbytr').hide(); $('#repeatamounttr').show(); $('#monthdaytr').hide(); $('#monthweekdaytr').hide(); break;\r\n        }\r\n        $('#amountlabel').text(rt);\r\n    }\r\n\r\n    function summary() {\r\n        var summary;\r\n        if ($('#amount').val() == '1') {\r\n            switch ($('#repeattype').val()) {\r\n            case '2': summary = '");
             
             #line default
             #line hidden
@@ -215,7 +215,7 @@ namespace ASP {
             
             #line 337 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 5834, 59, false}); 
-            __w.Write(Tr.Do("Weekly on", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Weekly on", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -231,7 +231,7 @@ namespace ASP {
             
             #line 338 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 5938, 57, false}); 
-            __w.Write(Tr.Do("Monthly", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Monthly", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -247,7 +247,7 @@ namespace ASP {
             
             #line 339 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 6040, 56, false}); 
-            __w.Write(Tr.Do("Yearly", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Yearly", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -263,7 +263,7 @@ namespace ASP {
             
             #line 340 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 6140, 55, false}); 
-            __w.Write(Tr.Do("Daily", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Daily", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -279,7 +279,7 @@ namespace ASP {
             
             #line 345 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 6272, 55, false}); 
-            __w.Write(Tr.Do("Every", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Every", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -295,7 +295,7 @@ namespace ASP {
             
             #line 347 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 6440, 58, false}); 
-            __w.Write(Tr.Do("weeks on", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("weeks on", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -311,7 +311,7 @@ namespace ASP {
             
             #line 348 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 6544, 56, false}); 
-            __w.Write(Tr.Do("months", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("months", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -327,7 +327,7 @@ namespace ASP {
             
             #line 349 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 6646, 55, false}); 
-            __w.Write(Tr.Do("years", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("years", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -343,7 +343,7 @@ namespace ASP {
             
             #line 350 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 6746, 54, false}); 
-            __w.Write(Tr.Do("days", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("days", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -351,7 +351,7 @@ namespace ASP {
             
             #line 350 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 6800, 363, true}); 
-            WriteUTF8ResourceString(__w,58022,363,true);
+            __w.Write(" '; break;\r\n            }\r\n        }\r\n        if ($('#repeattype').val() == '2') {\r\n            var weekdays = '', dayscount = 0;\r\n            $('#weekdayslist input:checked').each(function () {\r\n                if (weekdays != '') weekdays += ', ';\r\n                switch (this.id) {\r\n                case 'weekday1': weekdays += '");
             
             #line default
             #line hidden
@@ -359,7 +359,7 @@ namespace ASP {
             
             #line 364 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 7163, 56, false}); 
-            __w.Write(Tr.Do("Monday", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Monday", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -375,7 +375,7 @@ namespace ASP {
             
             #line 365 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 7276, 57, false}); 
-            __w.Write(Tr.Do("Tuesday", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Tuesday", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -391,7 +391,7 @@ namespace ASP {
             
             #line 366 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 7390, 59, false}); 
-            __w.Write(Tr.Do("Wednesday", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Wednesday", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -407,7 +407,7 @@ namespace ASP {
             
             #line 367 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 7506, 58, false}); 
-            __w.Write(Tr.Do("Thursday", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Thursday", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -423,7 +423,7 @@ namespace ASP {
             
             #line 368 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 7621, 56, false}); 
-            __w.Write(Tr.Do("Friday", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Friday", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -439,7 +439,7 @@ namespace ASP {
             
             #line 369 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 7734, 58, false}); 
-            __w.Write(Tr.Do("Saturday", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Saturday", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -455,7 +455,7 @@ namespace ASP {
             
             #line 370 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 7849, 56, false}); 
-            __w.Write(Tr.Do("Sunday", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Sunday", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -471,7 +471,7 @@ namespace ASP {
             
             #line 374 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 8044, 58, false}); 
-            __w.Write(Tr.Do("all days", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("all days", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -487,7 +487,7 @@ namespace ASP {
             
             #line 379 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 8294, 57, false}); 
-            __w.Write(Tr.Do("on the ", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("on the ", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -503,7 +503,7 @@ namespace ASP {
             
             #line 382 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 8515, 56, false}); 
-            __w.Write(Tr.Do("on day", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("on day", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -519,7 +519,7 @@ namespace ASP {
             
             #line 386 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 8714, 55, false}); 
-            __w.Write(Tr.Do("times", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("times", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -535,7 +535,7 @@ namespace ASP {
             
             #line 387 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 8833, 55, false}); 
-            __w.Write(Tr.Do("until", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("until", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -543,7 +543,7 @@ namespace ASP {
             
             #line 387 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 8888, 272, true}); 
-            WriteUTF8ResourceString(__w,58385,272,true);
+            __w.Write(" ' + $('#repeatenddate').val();\r\n        $('#repeatsummary').text(summary);\r\n    }\r\n\r\n    $(document).on('click', '#selectticket, #changescheduleticket', function () {\r\n        StandardDialog('");
             
             #line default
             #line hidden
@@ -567,7 +567,7 @@ namespace ASP {
             
             #line 436 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 9247, 63, false}); 
-            __w.Write(Tr.Do("Select ticket", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Select ticket", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -613,7 +613,7 @@ namespace ASP {
             
             #line 445 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 9644, 260, true}); 
-            WriteUTF8ResourceString(__w,58657,260,true);
+            __w.Write(">#' + data.AddedRows[0][0] + '</a><input type=\"hidden\" id=\"ticketid\" name=\"ticketid\" value=\"' + data.AddedRows[0][0] + '\"/> ';\r\n                row += '<a href=\"#\" id=\"removescheduleticket\" class=\"btn\" style=\"margin-top: 5px;\"><img align=\"absbottom\" alt=\"\" src=\"");
             
             #line default
             #line hidden
@@ -645,7 +645,7 @@ namespace ASP {
             
             #line 460 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 10153, 491, true}); 
-            WriteUTF8ResourceString(__w,58917,491,true);
+            __w.Write("images/edit16.png\" width=\"16\" height=\"16\"/>&nbsp;Change</a>';\r\n                $('#scheduleticket').html(row);\r\n            }\r\n        });\r\n        return false;\r\n    });\r\n\r\n    $(document).on('click', '#removescheduleticket', function () {\r\n        $('#scheduleticket').html('<a href=\"#\" id=\"selectticket\" class=\"btn\"><img align=\"absbottom\" alt=\"\" src=\"");
             
             #line default
             #line hidden
@@ -661,7 +661,7 @@ namespace ASP {
             
             #line 470 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 10669, 1287, true}); 
-            WriteUTF8ResourceString(__w,59408,1287,true);
+            __w.Write("images/add16.png\" width=\"16\" height=\"16\"/>&nbsp;Select ticket</a>');\r\n        return false;\r\n    });\r\n\r\n    $(document).on('change', '#startdate', function () {\r\n        if (jQuery.datepicker.parseDate('");
             
             #line default
             #line hidden
@@ -725,7 +725,7 @@ namespace ASP {
             
             #line 575 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 12309, 8162, true}); 
-            WriteUTF8ResourceString(__w,60695,8162,true);
+            __w.Write("' });\r\n        }\r\n    });\r\n\r\n    $(document).on('click', '#makemecreator', function () {\r\n        var dit = $(this);\r\n        var eventid = $('#eventid').val();\r\n        $.get(\"");
             
             #line default
             #line hidden
@@ -765,7 +765,7 @@ namespace ASP {
             
             #line 737 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 20987, 56, false}); 
-            __w.Write(Tr.Do("Cancel", Tr.TranslationEncoding.JavaScript));
+            __w.Write(Tr.Do("Cancel", Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -773,7 +773,7 @@ namespace ASP {
             
             #line 737 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 21043, 1546, true}); 
-            WriteUTF8ResourceString(__w,68857,1546,true);
+            __w.Write("');\r\n    }\r\n</script>\r\n<div id=\"descriptionlimit\" class=\"error\" style=\"display: none;\">");
             
             #line default
             #line hidden
@@ -781,7 +781,7 @@ namespace ASP {
             
             #line 783 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 22589, 75, false}); 
-            __w.Write(Tr.Do("Description has reached its limit. (Maximum 1000 characters)", Tr.TranslationEncoding.HTML));
+            __w.Write(Tr.Do("Description has reached its limit. (Maximum 1000 characters)", Tr.TranslationEncoding.Html));
             
             #line default
             #line hidden
@@ -789,7 +789,7 @@ namespace ASP {
             
             #line 783 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 22664, 897, true}); 
-            WriteUTF8ResourceString(__w,70403,897,true);
+            __w.Write("</div>");
             
             #line default
             #line hidden

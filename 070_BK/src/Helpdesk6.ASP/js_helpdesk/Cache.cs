@@ -315,7 +315,7 @@ namespace GARTATRO.WS.Exclude
 
         public void RefreshReminders()
         {
-            var hashTable = EventController.GetCachedEvents();
+            var hashTable = EventController.GetClonedCachedEvents(); // a copy: the reminders move an occurrence's start, not the cached event's
 
             var eventDictionary = hashTable;
             List<EventNotification> reminderList = new List<EventNotification>();

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The calendar's actions /Calendar/CalendarActions.aspx (GARTATRO.WS.CalendarActions) on the running site, as the built-in
+    /// admin made an agent by the helpdesk's first run: the event dialog (?action=scheduleinfo), its save posted back, the events feed.</summary>
+    [Collection("site")]
+    public class CalendarActionsTests
+    {
+        readonly Site site;
+        public CalendarActionsTests(Site site) { this.site = site; }
+
+        string Save(HttpClient browser, Dictionary<string, string> fields)
+        {
+            var form = new MultipartFormDataContent();
+            form.Add(new StringContent(""), "__VIEWSTATE");
+            foreach (var f in fields) form.Add(new StringContent(f.Value), f.Key);
+            return browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=scheduleinfo"), form).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void AnAgentAddsAWeeklyEventThatTheFeedRepeatsAndAnEndBeforeTheStartIsRefused()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                browser = site.Admin(); // signed in again: now an agent
+                string agent = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString();
+                string dialog = site.Html(browser, "/Calendar/CalendarActions.aspx?action=scheduleinfo");
+                Assert.Contains("<form method=\"post\" action=\"CalendarActions.aspx?action=scheduleinfo\" enctype=\"multipart/form-data\" id=\"scheduleinfofrm\">", dialog);
+                Assert.Contains("<option value=\"1\">Appointment</option>", dialog);
+
+                var fields = new Dictionary<string, string> { ["title"] = "Weekly standup", ["typeid"] = "1", ["startdate"] = "03/04/2024", ["starttime"] = "09:00",
+                    ["enddate"] = "03/03/2024", ["endtime"] = "09:15", ["agents"] = agent, ["repeat"] = "on", ["repeattype"] = "2", ["amount"] = "1", ["weekday1"] = "on", ["ends"] = "1" };
+                Assert.Contains("\"Error\":true,\"Emsg\":\"The end date can not be before the start date.\"", Save(browser, fields));
+                Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblschedule WHERE title = 'Weekly standup'"));
+
+                fields["enddate"] = "03/04/2024";
+                Assert.Contains("\"Error\":false", Save(browser, fields));
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblschedule s JOIN htblschedulerepeat r ON r.scheduleid = s.scheduleid JOIN htblscheduleagents a ON a.scheduleid = s.scheduleid " +
+                    "WHERE s.title = 'Weekly standup' AND s.date = '2024-03-04 09:00:00' AND s.createdby = " + agent + " AND r.repeattype = 2 AND r.weekdays = '1000000' AND a.agentid = " + agent));
+
+                string feed = site.Html(browser, "/Calendar/CalendarActions.aspx?action=getevents&start=2024-03-01&end=2024-03-15");
+                Assert.Contains("\"start\": \"3/4/2024 9:00:00 AM\"", feed);
+                Assert.Contains("\"start\": \"3/11/2024 9:00:00 AM\"", feed);
+                Assert.Contains("\"agents\": \"Built-in admin\"", feed);
+                Assert.Contains("\"summary\": \"Weekly on Monday\"", feed);
+                Assert.Equal("[]", site.Html(browser, "/Calendar/CalendarActions.aspx?action=getevents&start=2024-02-01&end=2024-03-01"));
+            }
+            finally
+            {
+                long id = (long)(site.Scalar("SELECT MAX(scheduleid) FROM htblschedule WHERE title = 'Weekly standup'") ?? 0L);
+                browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait(); // out of the cache too
+                foreach (string table in new[] { "htblschedulerepeat", "htblscheduleagents", "htblschedule" })
+                    site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
+                TicketTransferTests.Unmake(site);
+            }
+        }
+    }
+}
