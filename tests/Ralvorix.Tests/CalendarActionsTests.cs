@@ -5,7 +5,8 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The calendar's actions /Calendar/CalendarActions.aspx (GARTATRO.WS.CalendarActions) on the running site, as the built-in
-    /// admin made an agent by the helpdesk's first run: the event dialog (?action=scheduleinfo), its save posted back, the events feed.</summary>
+    /// admin made an agent by the helpdesk's first run: the event dialog (?action=scheduleinfo), its save posted back, the events feed;
+    /// and the calendar's script /fullcalendar/fullcalendar.js.aspx.</summary>
     [Collection("site")]
     public class CalendarActionsTests
     {
@@ -18,6 +19,17 @@ namespace Ralvorix.Tests
             form.Add(new StringContent(""), "__VIEWSTATE");
             foreach (var f in fields) form.Add(new StringContent(f.Value), f.Key);
             return browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=scheduleinfo"), form).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void FullcalendarScriptIsTheLibraryWithTheHelpdesksTexts()
+        {
+            var page = site.Get(site.Admin(), "/fullcalendar/fullcalendar.js.aspx");
+            Assert.Equal("text/javascript", page.Content.Headers.ContentType.MediaType);
+            string script = page.Content.ReadAsStringAsync().Result;
+            Assert.StartsWith("/*!\n * FullCalendar v3.6.1\n", script);
+            Assert.Contains("_t.listYear={type:\"list\",duration:{year:1},defaults:{listDayAltFormat:\"dddd\"}},Wt});\r\n$.fullCalendar.views.list.defaults.buttonText = 'All upcoming / running events';", script);
+            Assert.Contains("if (event.teams) details.push(\"Teams: \" + event.teams);", script);
         }
 
         [Fact]

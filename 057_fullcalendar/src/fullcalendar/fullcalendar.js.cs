@@ -39,9 +39,7 @@ namespace ASP
     using System.Web.Compilation;
     using System.Web.Configuration;
     using System.Web.DynamicData;
-    using System.Web.DynamicData.ModelProviders;
     using System.Web.Hosting;
-    using System.Web.Mobile;
 
     using System.Web.Profile;
     using System.Web.Security;
@@ -52,7 +50,6 @@ namespace ASP
 using System.Web.UI;
     
     #line 195 "..\..\fullcalendar\fullcalendar.js.aspx"
-    using Resources;
     
     #line default
     #line hidden
@@ -78,7 +75,6 @@ using System.Web.UI;
             string[] dependencies;
             ((global::System.Web.UI.Page)(this)).AppRelativeVirtualPath = "~/fullcalendar/fullcalendar.js.aspx";
             if ((global::ASP.fullcalendar_fullcalendar_js_aspx.__initialized == false)) {
-                global::ASP.fullcalendar_fullcalendar_js_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/fullcalendar/fullcalendar.js.aspx";
                 global::ASP.fullcalendar_fullcalendar_js_aspx.__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -99,9 +95,9 @@ using System.Web.UI;
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -137,7 +133,7 @@ using System.Web.UI;
                         179907,
                         true});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-         WriteUTF8ResourceString(__w, 0, 179907, true);
+         __w.Write(System.IO.File.ReadAllText(this.Server.MapPath("~/fullcalendar/fullcalendar.min.js"))); __w.Write("\r\n$.fullCalendar.views.list.defaults.buttonText = '");
 
             #line default
             #line hidden
@@ -150,7 +146,7 @@ using System.Web.UI;
                         44,
                         false});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-                                            __w.Write(GARTATRO.Tr.Do("All upcoming / running events", GARTATRO.Tr.TranslationEncoding.default_line));
+                                            __w.Write(GARTATRO.Tr.Do("All upcoming / running events", GARTATRO.Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -163,7 +159,7 @@ using System.Web.UI;
                         3155,
                         true});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-                                                                WriteUTF8ResourceString(__w, 179907, 3155, true);
+                                                                __w.Write("';\r\n$.fullCalendar.views.list.defaults.visibleRange = function (now) { return { start: now.clone().startOf('day'), end: now.clone().add(1, 'years') }; };\r\n\r\n// an event's details (its agents, teams and ticket) and title, as the calendar shows them\r\n$.fullCalendar.eventDetails = function (event) {\r\n    var details = [];\r\n    if (event.agents) details.push(event.agents);\r\n    if (event.teams) details.push(\"");
 
             #line default
             #line hidden
@@ -176,7 +172,7 @@ using System.Web.UI;
                         54,
                         false});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-                                                                                                 __w.Write(GARTATRO.Tr.Do("Teams", GARTATRO.Tr.TranslationEncoding.json_string));
+                                                                                                 __w.Write(GARTATRO.Tr.Do("Teams", GARTATRO.Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -189,7 +185,7 @@ using System.Web.UI;
                         2826,
                         true});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-                                                                                                                 WriteUTF8ResourceString(__w, 183062, 2826, true);
+                                                                                                                 __w.Write(": \" + event.teams);\r\n    if (event.ticketid) details.push(\"");
 
             #line default
             #line hidden
@@ -202,7 +198,7 @@ using System.Web.UI;
                         55,
                         false});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-                                                                                                                                 __w.Write(GARTATRO.Tr.Do("Ticket", GARTATRO.Tr.TranslationEncoding.json_string));
+                                                                                                                                 __w.Write(GARTATRO.Tr.Do("Ticket", GARTATRO.Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -215,7 +211,7 @@ using System.Web.UI;
                         346,
                         true});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-                                                                                                                                     WriteUTF8ResourceString(__w, 185888, 346, true);
+                                                                                                                                     __w.Write(" #\" + event.ticketid + (event.subject ? \": \" + event.subject : \"\"));\r\n    return details.join(', ');\r\n};\r\n$.fullCalendar.eventTitle = function (event) {\r\n    return event.ticketid ? \"");
 
             #line default
             #line hidden
@@ -228,7 +224,7 @@ using System.Web.UI;
                         55,
                         false});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-                                                                                                                                                                           __w.Write(GARTATRO.Tr.Do("Ticket", GARTATRO.Tr.TranslationEncoding.json_string));
+                                                                                                                                                                           __w.Write(GARTATRO.Tr.Do("Ticket", GARTATRO.Tr.TranslationEncoding.Javascript));
             
             #line default
             #line hidden
@@ -241,7 +237,7 @@ using System.Web.UI;
                         2873,
                         true});
             #line 224 "..\..\fullcalendar\fullcalendar.js.aspx"
-                                                                                                                                                                                    WriteUTF8ResourceString(__w, 186234, 2873, true);
+                                                                                                                                                                                    __w.Write(" #\" + event.ticketid + \": \" + event.title : event.title;\r\n};\r\n");
 
             #line default
             #line hidden
@@ -278,7 +274,6 @@ using System.Web.UI;
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.fullcalendar_fullcalendar_js_aspx.__stringResource, 0);
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.fullcalendar_fullcalendar_js_aspx.__fileDependencies);
             this.Request.ValidateInput();
