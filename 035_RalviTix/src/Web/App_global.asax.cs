@@ -14,7 +14,7 @@ using GARTATRO.Enums;
 namespace ASP
 {
     [System.Runtime.CompilerServices.CompilerGlobalScope]
-    public class helpdesk_client_master : global::helpdesk_Client
+    public partial class helpdesk_client_master : global::helpdesk_Client
     {
         private void __RenderBody1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
             bool mailserverError;
@@ -139,7 +139,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 19333, 397, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 22911, 397, true);
+                    __w.Write("images/error.png\" align=\"absbottom\" width=\"16\" height=\"16\"/></a>\r\n                        </div>\r\n                        <div style=\"display: inline-block; margin-top: 8px; margin-right: 9px; width: 20px;\" id=\"unassignedtickets\">\r\n                            <a href=\"#\" class=\"unassignedtickets\" style=\"color: #ffffff;\"><img alt=\"unassigned\" src=\"");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 19730, 25, false };
@@ -189,7 +189,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 20016, 290, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 23308, 290, true);
+                    __w.Write("</span></a>\r\n                        </div>\r\n                        <div style=\"display: inline-block; margin-top: 8px; margin-right: 9px; width: 20px;\" id=\"notifications\">\r\n                            <a href=\"#\" class=\"notifications\" style=\"color: #ffffff;\"><img alt=\"notifications\" src=\"");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 20306, 25, false };
@@ -244,7 +244,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 20666, 87, false };
                     __PageInspector_BeginRenderTracing(args);
-                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CalendarAccess)) {
+                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar)) {
                         args = new object[] { __w };
                         __PageInspector_EndRenderTracing(args);
                         args = new object[] { __w, "/helpdesk/Client.master", 20753, 114, true };
@@ -366,7 +366,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 22332, 39, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("Inactive helpdesk agent", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Inactive helpdesk agent", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 22371, 7, true };
@@ -462,7 +462,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(args);
                 args = new object[] { __w, "/helpdesk/Client.master", 23395, 284, true };
                 __PageInspector_BeginRenderTracing(args);
-                this.WriteUTF8ResourceString(__w, 23598, 284, true);
+                __w.Write("images/ralvorix.png\" alt=\"\" height=\"30\" style=\"margin: 4px;\"/></a></div>\r\n            <div style=\"position: absolute; right: 5px; top: 0px; padding-top: 6px; padding-right: 5px;\">\r\n                <img src=\"");
                 args = new object[] { __w };
                 __PageInspector_EndRenderTracing(args);
                 args = new object[] { __w, "/helpdesk/Client.master", 23679, 25, false };
@@ -517,7 +517,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 24331, 30, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("Inactive agent", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Inactive agent", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 24361, 7, true };
@@ -568,7 +568,7 @@ namespace ASP
                 args = new object[] { __w, "/helpdesk/Client.master", 25017, 137, false };
                 __PageInspector_BeginRenderTracing(args);
                 if (GARTATRO.User.Current().IsAgent()) {
-                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CalendarAccess)) {
+                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar)) {
                         args = new object[] { __w };
                         __PageInspector_EndRenderTracing(args);
                         args = new object[] { __w, "/helpdesk/Client.master", 25154, 102, true };
@@ -589,7 +589,7 @@ namespace ASP
                             args = new object[] { __w, "/helpdesk/Client.master", 25320, 67, false };
                             __PageInspector_BeginRenderTracing(args);
                         }
-                        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CalendarAccess)) {
+                        if (!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar)) {
                             args = new object[] { __w };
                             __PageInspector_EndRenderTracing(args);
                             args = new object[] { __w, "/helpdesk/Client.master", 25387, 18, true };
@@ -645,7 +645,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 26011, 258, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 23882, 258, true);
+                    __w.Write("\r\n                        <div style=\"margin-top: 8px; margin-right: 9px; width: 20px; float: right;\" id=\"notifications\">\r\n                            <a href=\"#\" class=\"notifications\" style=\"color: #ffffff;\"><img alt=\"notifications\" src=\"");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 26269, 25, false };
@@ -695,7 +695,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 26563, 309, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 24140, 309, true);
+                    __w.Write("</span></a>\r\n                        </div>\r\n                        <div style=\"margin-top: 8px; margin-right: 9px; width: 20px; float: right;\" id=\"unassignedtickets\">\r\n                            <a href=\"#\" class=\"unassignedtickets\" style=\"color: #ffffff;\"><img alt=\"unassigned\" src=\"");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 26872, 25, false };
@@ -827,7 +827,7 @@ namespace ASP
             parameterContainer.Controls[0].RenderControl(__w);
             args = new object[] { __w, "/helpdesk/Client.master", 28601, 365, true };
             __PageInspector_BeginRenderTracing(args);
-            this.WriteUTF8ResourceString(__w, 24449, 365, true);
+            __w.Write("\r\n</div>\r\n");
             args = new object[] { __w };
             __PageInspector_EndRenderTracing(args);
             args = new object[] { __w, "/helpdesk/Client.master", 28966, 35, false };
@@ -853,7 +853,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 29391, 33, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("Unassigned tickets", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Unassigned tickets", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 29424, 141, true };
@@ -1035,7 +1035,7 @@ namespace ASP
                         __PageInspector_EndRenderTracing(args);
                         args = new object[] { __w, "/helpdesk/Client.master", 31457, 29, false };
                         __PageInspector_BeginRenderTracing(args);
-                        __w.Write(GARTATRO.Tr.Do("No new tickets", GARTATRO.Tr.TranslationEncoding.HTML));
+                        __w.Write(GARTATRO.Tr.Do("No new tickets", GARTATRO.Tr.TranslationEncoding.Html));
                         args = new object[] { __w };
                         __PageInspector_EndRenderTracing(args);
                         args = new object[] { __w, "/helpdesk/Client.master", 31486, 41, true };
@@ -1050,7 +1050,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 31534, 274, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 24814, 274, true);
+                    __w.Write("\r\n                    </tbody>\r\n                </table>\r\n            </div>\r\n        </div>\r\n        <div style=\"display: none; position: fixed; z-index: 999; border-radius: 5px\" id=\"notificationsdiv\">\r\n            <p class=\"rightmenuitemarrow\" style=\"background-image: url(");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 31808, 26, false };
@@ -1065,7 +1065,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32001, 28, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("Notifications", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Notifications", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32029, 146, true };
@@ -1075,7 +1075,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32175, 24, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("Clear all", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Clear all", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32199, 170, true };
@@ -1095,7 +1095,7 @@ namespace ASP
                         __PageInspector_EndRenderTracing(args);
                         args = new object[] { __w, "/helpdesk/Client.master", 32503, 31, false };
                         __PageInspector_BeginRenderTracing(args);
-                        __w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.HTML));
+                        __w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.Html));
                         args = new object[] { __w };
                         __PageInspector_EndRenderTracing(args);
                         args = new object[] { __w, "/helpdesk/Client.master", 32534, 38, true };
@@ -1110,7 +1110,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32579, 279, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 25088, 279, true);
+                    __w.Write("\r\n                    </tbody>\r\n                </table>\r\n            </div>\r\n        </div>\r\n        <div style=\"display: none; position: fixed; z-index: 999; border-radius: 5px\" id=\"mailservererrorsdiv\">\r\n            <p class=\"rightmenuitemarrow\" style=\"background-image: url(");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32858, 26, false };
@@ -1120,7 +1120,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32884, 432, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 25367, 432, true);
+                    __w.Write("images/tarrow.png); width: 16px; height: 16px; display: block; position: fixed; top:28px; right: 177px; padding: 0px; margin: 0px; border: none;\"></p>\r\n            <p>Mail servers:</p>\r\n            <div>\r\n                <table cellpadding=\"0\" style=\"width: 100%; border-collapse: collapse;\">\r\n                    <tbody>");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 33316, 198, false };
@@ -1355,7 +1355,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 36583, 293, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 25799, 293, true);
+                    __w.Write("\r\n                    </tbody>\r\n                </table>\r\n            </div>\r\n        </div>\r\n        <div style=\"display: none; position: fixed; z-index: 999; border-radius: 5px\" id=\"eventremindersdiv\">\r\n            <p class=\"rightmenuitemarrow\" style=\"background-image: url(");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 36876, 26, false };
@@ -1370,7 +1370,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 37081, 22, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("Events", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Events", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 37103, 141, true };
@@ -1404,7 +1404,7 @@ namespace ASP
                             __PageInspector_EndRenderTracing(args);
                             args = new object[] { __w, "/helpdesk/Client.master", 37667, 134, false };
                             __PageInspector_BeginRenderTracing(args);
-                            if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.Edit)) {
+                            if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.DateAltered)) {
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 37801, 22, true };
@@ -1495,7 +1495,7 @@ namespace ASP
                             __PageInspector_EndRenderTracing(args);
                             args = new object[] { __w, "/helpdesk/Client.master", 38532, 133, false };
                             __PageInspector_BeginRenderTracing(args);
-                            if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.Edit)) {
+                            if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.DateAltered)) {
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 38665, 144, true };
@@ -1531,7 +1531,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 39080, 345, true };
                                 __PageInspector_BeginRenderTracing(args);
-                                this.WriteUTF8ResourceString(__w, 26092, 345, true);
+                                __w.Write("\r\n                                            <div style=\"max-width: 307px; white-space: normal;\">\r\n                                                <b>");
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 39425, 25, false };
@@ -1546,7 +1546,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 39583, 264, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write((reminder.Event.IsAllDay ? reminder.Event.Start.ToString(GARTATRO.User.Current().DateFormat) + " (" + GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.HTML) + ")" : reminder.Event.Start.ToString(GARTATRO.User.Current().DateTimeFormat)) + (reminder.Event.IsRepeating ? ", " + reminder.Event.GetRepeatSummary() : ""));
+                                __w.Write((reminder.Event.IsAllDay ? reminder.Event.Start.ToString(GARTATRO.User.Current().DateFormat) + " (" + GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.Html) + ")" : reminder.Event.Start.ToString(GARTATRO.User.Current().DateTimeFormat)) + (reminder.Event.IsRepeating ? ", " + reminder.Event.GetRepeatSummary() : ""));
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 39847, 255, true };
@@ -1571,7 +1571,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 40229, 18, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+                                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Html));
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 40247, 1, true };
@@ -1581,7 +1581,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 40248, 67, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(System.Web.HttpUtility.HtmlEncode(reminder.User != null ? reminder.User.Name : GARTATRO.Tr.Do("unknown", GARTATRO.Tr.TranslationEncoding.HTML)));
+                                __w.Write(System.Web.HttpUtility.HtmlEncode(reminder.User != null ? reminder.User.Name : GARTATRO.Tr.Do("unknown", GARTATRO.Tr.TranslationEncoding.Html)));
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 40315, 8, true };
@@ -1606,7 +1606,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 40839, 136, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.Edit)) {
+                                if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.DateAltered)) {
                                     args = new object[] { __w };
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 40975, 92, true };
@@ -1677,7 +1677,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 41854, 264, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write((reminder.Event.IsAllDay ? reminder.Event.Start.ToString(GARTATRO.User.Current().DateFormat) + " (" + GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.HTML) + ")" : reminder.Event.Start.ToString(GARTATRO.User.Current().DateTimeFormat)) + (reminder.Event.IsRepeating ? ", " + reminder.Event.GetRepeatSummary() : ""));
+                                __w.Write((reminder.Event.IsAllDay ? reminder.Event.Start.ToString(GARTATRO.User.Current().DateFormat) + " (" + GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.Html) + ")" : reminder.Event.Start.ToString(GARTATRO.User.Current().DateTimeFormat)) + (reminder.Event.IsRepeating ? ", " + reminder.Event.GetRepeatSummary() : ""));
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 42118, 79, true };
@@ -1717,7 +1717,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 42337, 136, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.Edit)) {
+                                if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.DateAltered)) {
                                     args = new object[] { __w };
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 42473, 92, true };
@@ -1747,7 +1747,7 @@ namespace ASP
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 43078, 32, false };
                                     __PageInspector_BeginRenderTracing(args);
-                                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                     args = new object[] { __w };
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 43110, 1, true };
@@ -1757,7 +1757,7 @@ namespace ASP
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 43111, 28, false };
                                     __PageInspector_BeginRenderTracing(args);
-                                    __w.Write(GARTATRO.Tr.Do("before start", GARTATRO.Tr.TranslationEncoding.HTML));
+                                    __w.Write(GARTATRO.Tr.Do("before start", GARTATRO.Tr.TranslationEncoding.Html));
                                     args = new object[] { __w };
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 43139, 90, true };
@@ -1767,7 +1767,7 @@ namespace ASP
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 43229, 32, false };
                                     __PageInspector_BeginRenderTracing(args);
-                                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                     args = new object[] { __w };
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 43261, 1, true };
@@ -1777,7 +1777,7 @@ namespace ASP
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 43262, 28, false };
                                     __PageInspector_BeginRenderTracing(args);
-                                    __w.Write(GARTATRO.Tr.Do("before start", GARTATRO.Tr.TranslationEncoding.HTML));
+                                    __w.Write(GARTATRO.Tr.Do("before start", GARTATRO.Tr.TranslationEncoding.Html));
                                     args = new object[] { __w };
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 43290, 124, true };
@@ -1797,7 +1797,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 43584, 32, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 43616, 85, true };
@@ -1807,7 +1807,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 43701, 32, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 43733, 85, true };
@@ -1817,7 +1817,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 43818, 32, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 43850, 85, true };
@@ -1827,7 +1827,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 43935, 32, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 43967, 213, true };
@@ -1867,7 +1867,7 @@ namespace ASP
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 44370, 30, false };
                                     __PageInspector_BeginRenderTracing(args);
-                                    __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                    __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                     args = new object[] { __w };
                                     __PageInspector_EndRenderTracing(args);
                                     args = new object[] { __w, "/helpdesk/Client.master", 44400, 67, true };
@@ -1887,7 +1887,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 44552, 29, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 44581, 236, true };
@@ -1897,7 +1897,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 44817, 28, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("day", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("day", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 44845, 86, true };
@@ -1907,7 +1907,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 44931, 29, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 44960, 86, true };
@@ -1917,7 +1917,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45046, 29, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45075, 86, true };
@@ -1927,7 +1927,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45161, 29, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45190, 238, true };
@@ -1937,7 +1937,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45428, 29, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("week", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("week", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45457, 87, true };
@@ -1947,7 +1947,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45544, 30, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("weeks", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                                __w.Write(GARTATRO.Tr.Do("weeks", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45574, 229, true };
@@ -1967,7 +1967,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45888, 22, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("Snooze", GARTATRO.Tr.TranslationEncoding.HTML));
+                                __w.Write(GARTATRO.Tr.Do("Snooze", GARTATRO.Tr.TranslationEncoding.Html));
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 45910, 171, true };
@@ -1987,7 +1987,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 46221, 23, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(GARTATRO.Tr.Do("Dismiss", GARTATRO.Tr.TranslationEncoding.HTML));
+                                __w.Write(GARTATRO.Tr.Do("Dismiss", GARTATRO.Tr.TranslationEncoding.Html));
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 46244, 198, true };
@@ -1998,7 +1998,7 @@ namespace ASP
                                 args = new object[] { __w, "/helpdesk/Client.master", 46442, 179, false };
                                 __PageInspector_BeginRenderTracing(args);
                             }
-                            if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.Edit)) {
+                            if (!reminder.ReminderTypes.Contains(EventInfoType.Deleted) && !reminder.ReminderTypes.Contains(EventInfoType.DateAltered)) {
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 46621, 80, true };
@@ -2034,7 +2034,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47162, 32, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47194, 1, true };
@@ -2044,7 +2044,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47195, 28, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("before start", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("before start", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47223, 50, true };
@@ -2054,7 +2054,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47273, 32, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47305, 1, true };
@@ -2064,7 +2064,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47306, 28, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("before start", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("before start", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47334, 125, true };
@@ -2074,7 +2074,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47459, 32, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47491, 49, true };
@@ -2084,7 +2084,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47540, 32, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47572, 49, true };
@@ -2094,7 +2094,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47621, 32, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47653, 49, true };
@@ -2104,7 +2104,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47702, 32, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 47734, 105, true };
@@ -2144,7 +2144,7 @@ namespace ASP
                         __PageInspector_EndRenderTracing(args);
                         args = new object[] { __w, "/helpdesk/Client.master", 47953, 21, false };
                         __PageInspector_BeginRenderTracing(args);
-                        __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.HTML));
+                        __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.Html));
                         args = new object[] { __w };
                         __PageInspector_EndRenderTracing(args);
                         args = new object[] { __w, "/helpdesk/Client.master", 47974, 31, true };
@@ -2164,7 +2164,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48054, 29, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48083, 128, true };
@@ -2174,7 +2174,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48211, 29, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("day", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("day", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48240, 50, true };
@@ -2184,7 +2184,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48290, 29, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48319, 50, true };
@@ -2194,7 +2194,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48369, 29, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48398, 50, true };
@@ -2204,7 +2204,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48448, 29, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48477, 129, true };
@@ -2214,7 +2214,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48606, 29, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("week", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("week", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48635, 51, true };
@@ -2224,7 +2224,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48686, 30, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("weeks", GARTATRO.Tr.TranslationEncoding.HTML).ToLower());
+                    __w.Write(GARTATRO.Tr.Do("weeks", GARTATRO.Tr.TranslationEncoding.Html).ToLower());
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48716, 59, true };
@@ -2240,12 +2240,12 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 48951, 328, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 26437, 328, true);
+                    __w.Write("\r\n        <div id=\"inactiveagenterror\" class=\"error\">\r\n            <span>");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 49279, 60, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("You are currently an inactive helpdesk agent", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("You are currently an inactive helpdesk agent", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 49339, 129, true };
@@ -2260,12 +2260,12 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 49493, 289, true };
                     __PageInspector_BeginRenderTracing(args);
-                    this.WriteUTF8ResourceString(__w, 26765, 289, true);
+                    __w.Write("images/warning.png\" alt=\"\"/></td>\r\n                    <td><span><a href=\"#\" id=\"inactiveagenterrorlink\">");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 49782, 26, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("Click here", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Click here", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 49808, 5, true };
@@ -2275,7 +2275,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 49813, 44, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("to resolve this notification", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("to resolve this notification", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 49857, 155, true };
@@ -2285,7 +2285,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 50012, 18, false };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write(GARTATRO.Tr.Do("OK", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("OK", GARTATRO.Tr.TranslationEncoding.Html));
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 50030, 26, true };

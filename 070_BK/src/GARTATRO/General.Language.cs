@@ -1,5 +1,6 @@
 using System;
 using System.Web;
+using System.Web.UI;
 
 namespace GARTATRO
 {
@@ -20,6 +21,23 @@ namespace GARTATRO
             cookie["language"] = ((int)User.Current().Lang).ToString();
             cookie.Expires = DateTime.Now.AddYears(1);
             context.Response.Cookies.Set(cookie);
+        }
+
+        /// <summary>
+        /// Keeps a user without website access to the helpdesk's own pages (the helpdesk, its calendar and knowledgebase), which
+        /// the client master shows: any other page sends the user to the helpdesk's start page.
+        /// </summary>
+        public static void Whitelist(Page page)
+        {
+            if (User.Current().IsInRole(Enums.Permission.WebsiteAccess))
+            {
+                return;
+            }
+            string path = page.AppRelativeVirtualPath.ToLowerInvariant();
+            if (!path.StartsWith("~/helpdesk/") && !path.StartsWith("~/calendar/") && !path.StartsWith("~/knowledgebase/"))
+            {
+                page.Response.Redirect(PathPrefix() + "helpdesk/Default.aspx");
+            }
         }
     }
 }

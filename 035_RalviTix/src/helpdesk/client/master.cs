@@ -100,7 +100,7 @@ namespace ASP {
             __w.Write("\r\n        });\r\n\r\n        ");
             if (bool.Parse(hdSettings.Rows[0]["shortcuts"].ToString())) {
                 if (!GARTATRO.User.Current().IsAgent() || GARTATRO.User.Current().IsAgent() && bool.Parse(((DataTable)this.Session["agentconfig"]).Rows[0]["shortcuts"].ToString())) {
-                    this.WriteUTF8ResourceString(__w, 21254, 639, true);
+                    __w.Write("\r\n        var shorcutignore = false;\r\n        $(document).keyup(function (e) {\r\n            if (shorcutignore || $(e.target).is('input, textarea, select')) return;\r\n            shorcutignore = true;\r\n            {\r\n");
                     foreach (GARTATRO.Models.HDShortcut sh in hdshortcuts.Values) {
                         __w.Write("\r\n                        if (e.which == \'");
                         __w.Write(sh.Code);
@@ -147,18 +147,18 @@ namespace ASP {
                                 __w.Write("StandardDialog(\'");
                                 __w.Write(GARTATRO.General.PathPrefix());
                                 __w.Write("GlobalActions.aspx?action=shortcutinfo\', \'");
-                                __w.Write(GARTATRO.Tr.Do("Helpdesk shortcuts info", GARTATRO.Tr.TranslationEncoding.JavaScript));
+                                __w.Write(GARTATRO.Tr.Do("Helpdesk shortcuts info", GARTATRO.Tr.TranslationEncoding.Javascript));
                                 __w.Write("\');");
                                 break;
                             case 7:
-                                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.MANAGE_HELPDESK)) {
+                                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration)) {
                                     __w.Write("if($(\'.selectedtab\').parent().prev().find(\'.notselectedtab\').length > 0) { window.location = $(\'.selectedtab\').parent().prev().find(\'a:first-child\').attr(\'href\'); } ");
                                 } else {
                                     __w.Write("if($(\'.selectedtab\').prev().hasClass(\'notselectedtab\')) { window.location = $(\'.selectedtab\').prev().find(\'a:first-child\').attr(\'href\'); } ");
                                 }
                                 break;
                             case 8:
-                                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.MANAGE_HELPDESK)) {
+                                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration)) {
                                     __w.Write("if($(\'.selectedtab\').parent().next().find(\'.notselectedtab\').length > 0) { window.location = $(\'.selectedtab\').parent().next().find(\'a:first-child\').attr(\'href\'); } ");
                                 } else {
                                     __w.Write("if($(\'.selectedtab\').next().hasClass(\'notselectedtab\')) { window.location = $(\'.selectedtab\').next().find(\'a:first-child\').attr(\'href\'); } ");
@@ -174,10 +174,10 @@ namespace ASP {
                                 __w.Write("\r\n                                                StandardDialog(\'");
                                 __w.Write(GARTATRO.General.PathPrefix());
                                 __w.Write("helpdesk/HelpdeskActions.aspx?action=jumptoticket\', \'");
-                                __w.Write(GARTATRO.Tr.Do("Go to ticket nr", GARTATRO.Tr.TranslationEncoding.JavaScript));
+                                __w.Write(GARTATRO.Tr.Do("Go to ticket nr", GARTATRO.Tr.TranslationEncoding.Javascript));
                                 __w.Write("\', function (data) {\r\n                                                    var dat = JSON.parse(data);\r\n                                                    if (!dat.Error) {\r\n                                                        window.location = \'");
                                 __w.Write(GARTATRO.General.PathPrefix());
-                                this.WriteUTF8ResourceString(__w, 21893, 1018, true);
+                                __w.Write("helpdesk/Ticket.aspx?tid=' + dat.ReturnValue;\r\n                                                    }\r\n                                                });");
                                 break;
                         }
                         __w.Write("\r\n                        }\r\n                    ");
@@ -223,7 +223,7 @@ namespace ASP {
                                 __w.Write("<\\/div>\';            \r\n                        tr.append(text + \'<div>\' + ((");
                                 __w.Write(noti.TypeID);
                                 __w.Write(" == historyType.DispatcherRuleApplied ? \'\' : \' \' + htmlEncode(\'");
-                                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.JavaScript));
+                                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Javascript));
                                 __w.Write("\') + \' <b>");
                                 __w.Write(System.Web.HttpUtility.JavaScriptStringEncode(noti.Name));
                                 __w.Write("<\\/b>\') + \'<\\/div><div style=\"font-size: 11px;\">@");

@@ -50,7 +50,6 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(@__stringResource, 0);
             this.__BuildControlTree(this);
         }
         
