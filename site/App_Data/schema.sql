@@ -2628,3 +2628,12 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
+-- config-b: the settings store of LS.Configuration.Setting (namespace, section, key), read by the database options page
+-- ~/configuration/DatabaseOptions/Default.aspx; a fresh install holds the schema version.
+CREATE TABLE tsysSettings (
+    [Namespace] nvarchar(100),
+    Section nvarchar(100),
+    [Key] nvarchar(100),
+    [Value] nvarchar(4000)
+);
+INSERT INTO tsysSettings ([Namespace], Section, [Key], [Value]) VALUES ('SYSTEM', 'DB', 'VERSION', '134');

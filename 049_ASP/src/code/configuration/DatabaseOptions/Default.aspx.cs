@@ -10,7 +10,7 @@ using System.Web.Caching;
 using System.Data;
 using System.Linq;
 
-public partial class Configuration_DatabaseServer_Default : System.Web.UI.Page
+public partial class Configuration_DatabaseOptions_Default : System.Web.UI.Page
 {
 	public DataTable Dsspace;
 	public DataTable Dsname;
@@ -39,9 +39,9 @@ public partial class Configuration_DatabaseServer_Default : System.Web.UI.Page
     {
         if ((bool)(Application["IsSqlServer"]))
         {
-            Dsspace = DB.GetTopRecord("EXEC sp_spaceused @updateusage = 'True'");
-            Dsname = DB.GetTopRecord("select SERVERPROPERTY ('productversion') as productversion,SERVERPROPERTY ('productlevel') as productlevel,SERVERPROPERTY ('edition') as name, SERVERPROPERTY ('BuildClrVersion') as build ");
-            Dssql = DB.GetTopRecord("select @@version as theversion");
+            Dsspace = DB.ExecuteDataset("EXEC sp_spaceused @updateusage = 'True'");
+            Dsname = DB.ExecuteDataset("select SERVERPROPERTY ('productversion') as productversion,SERVERPROPERTY ('productlevel') as productlevel,SERVERPROPERTY ('edition') as name, SERVERPROPERTY ('BuildClrVersion') as build ");
+            Dssql = DB.ExecuteDataset("select @@version as theversion");
             Schemaversion = int.Parse(Setting.Get("SYSTEM", "DB", "VERSION"));
 
             //Total assets
