@@ -2637,3 +2637,22 @@ CREATE TABLE tsysSettings (
     [Value] nvarchar(4000)
 );
 INSERT INTO tsysSettings ([Namespace], Section, [Key], [Value]) VALUES ('SYSTEM', 'DB', 'VERSION', '134');
+-- config-b: the SQL Server licence compliance ~/Software/licenses/licensecalcsql.aspx runs the procedure Web1DcalculateNewSOFTlic
+-- (@id = 'SQLServerTab') through bvba_BvbaConnector: its statements are its result sets. Table1: the SQL Servers of active assets
+-- that no licence's servers (tblSqlSubServers: Name matched with LIKE against version and edition, AssetName against the asset, as
+-- LicenseActions matches them) cover; Table2: the licence types; Table3: per SQL licence, the servers it covers and their price.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('Web1DcalculateNewSOFTlic', 'License compliance of a tab',
+'SELECT @id AS Tab;
+SELECT DISTINCT tblAssets.AssetID, tblAssets.AssetName, tblSqlServers.displayVersion AS Version, tblSqlServers.skuName AS Edition FROM tblSqlServers
+ INNER JOIN tblAssets ON tblAssets.AssetID = tblSqlServers.AssetID INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+ WHERE tblAssetCustom.State = 1 AND NOT EXISTS (SELECT SubServerID FROM tblSqlSubServers WHERE (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name AND tblAssets.AssetName LIKE tblSqlSubServers.AssetName)
+ ORDER BY tblAssets.AssetName;
+SELECT LicenseType, LicenseTypeName FROM tsyslicensetype ORDER BY LicenseTypeName;
+SELECT tblSqlLicenses.LicenseID, tblSqlLicenses.Name AS License, tsyslicensetype.LicenseTypeName AS Type, COUNT(DISTINCT tblSqlServers.sqlServerId) AS Servers,
+ COALESCE(tblSqlLicenses.Priceperserver, 0) * COUNT(DISTINCT tblSqlServers.sqlServerId) AS Price
+ FROM tblSqlLicenses LEFT OUTER JOIN tsyslicensetype ON tsyslicensetype.LicenseType = tblSqlLicenses.LicenseType
+ LEFT OUTER JOIN tblSqlSubServers ON tblSqlSubServers.LicenseID = tblSqlLicenses.LicenseID
+ LEFT OUTER JOIN tblAssets ON tblAssets.AssetName LIKE tblSqlSubServers.AssetName
+ LEFT OUTER JOIN tblSqlServers ON tblSqlServers.AssetID = tblAssets.AssetID AND (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name
+ GROUP BY tblSqlLicenses.LicenseID, tblSqlLicenses.Name, tsyslicensetype.LicenseTypeName, tblSqlLicenses.Priceperserver ORDER BY tblSqlLicenses.Name');

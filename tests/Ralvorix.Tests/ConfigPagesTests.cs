@@ -20,7 +20,7 @@ namespace Ralvorix.Tests
         public void ARemoteDatabaseIsListedEditedScannedAndDeleted()
         {
             var browser = site.Admin();
-            site.Execute("INSERT INTO tsysSchedule (ScheduleName, ExecutionMode, StartTime) VALUES ('Replicate nightly', 'Daily', '2026-01-01 02:00:00')");
+            site.Execute("INSERT INTO tsysSchedule (ScheduleName, ExecutionMode, StartTime, Interval, WeekDays, MonthDays) VALUES ('Replicate nightly', 'Daily', '2026-01-01 02:00:00', 0, 0, 0)");
             long schedule = (long)site.Scalar("SELECT MAX(ScheduleID) FROM tsysSchedule");
             site.Execute("INSERT INTO tsysRemoteDatabases (Description, Enabled, [IP/DNS], Password, Port, ScheduleID) VALUES ('Branch office', 1, 'db.branch.example', 'x', 1433, " + schedule + ")");
             long id = (long)site.Scalar("SELECT MAX(RemoteDatabaseID) FROM tsysRemoteDatabases");

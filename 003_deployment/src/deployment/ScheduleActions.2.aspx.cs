@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.Web.UI;
 
 
-public partial class deployment_ScheduleActions : System.Web.UI.Page
+public partial class deployment_ScheduleActions
 {
 
-    private List<int> bitIntToNumbers(int bits)
+    protected List<int> bitIntToNumbers(int bits)
     {
         char[] bitChar = Convert.ToString(bits, 2).ToCharArray();
         List<int> bitList = new List<int>();
@@ -17,7 +17,7 @@ public partial class deployment_ScheduleActions : System.Web.UI.Page
             }
         return bitList;
     }
-    private string WeekIntToString(int bits)
+    protected string WeekIntToString(int bits)
     {
         System.Globalization.CultureInfo invariantCulture1 = new System.Globalization.CultureInfo("en-US");
 
@@ -35,7 +35,7 @@ public partial class deployment_ScheduleActions : System.Web.UI.Page
 
     }
 
-    private string MonthIntToString(int bits)
+    protected string MonthIntToString(int bits)
     {
         int bit = bits;
 
@@ -71,7 +71,7 @@ public partial class deployment_ScheduleActions : System.Web.UI.Page
     }
 
 
-    private string IntervalTicksToString(long ticks)
+    protected string IntervalTicksToString(long ticks)
     {
         TimeSpan time = new TimeSpan(ticks);
         double days = time.Days;

@@ -13,11 +13,11 @@ namespace ASP {
             if (Request["action"] == "loadSchedules")
             {
                 __w.Write("\r\n\r\n\r\n\r\n");
-                WriteUTF8ResourceString(__w,15292,436,true);
+                __w.Write("<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $(\"#scheduleTbl\").on(\"click\", \".table-action-deletelink\", function () {\r\n            var id = $(this).closest(\"tr\").find(\"td[axis=ScheduleID]\").text();\r\n            $.post(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,15728,653,true);
+                __w.Write("deployment/ScheduleActions.aspx?action=delSchedule&ScheduleID=\" + id, function () {\r\n                $(\"#scheduleBox\").load(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,16381,509,true);
+                __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            });\r\n            return false;\r\n        });\r\n        $(\".AddForm\").on(\"click\", function () {\r\n            $(\"#scheduleBox\").load(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            " +
                         "return true;\r\n        });\r\n        \r\n    });\r\n</script>\r\n    <div>" +
@@ -27,7 +27,7 @@ namespace ASP {
                 __w.Write("deployment/ScheduleActions.aspx?action=addSchedule\">\r\n            <img class=" +
                         "\"icon\" src=\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,16890,818,true);
+                __w.Write("images/plus.png\" />&nbsp;Add Schedule</a>\r\n    </div>\r\n    <table id=\"scheduleTbl\" cellspacing=\"0\" cellpadding=\"0\" class=\"tablelayout\">\r\n        <thead>\r\n            <tr><th width=\"16px\"></th><th>Name</th><th class=\"dummy\">ID</th><th>Start time</th><th>Mode</th><th>Execution</th><th>Interval</th><th></th><th width=\"16px\"></th></tr>\r\n        </thead>\r\n        <tbody>");
  
                 foreach (DataRow row in Schedules.Rows) { 
                     __w.Write("\r\n            <tr>\r\n                <td>\r\n                    <img src=\"");
@@ -99,7 +99,7 @@ namespace ASP {
                 __w.Write("\r\n            <tr class=\"dummy\">\r\n                <td>\r\n                    <img" +
                         " src=\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,17708,548,true);
+                __w.Write("images/clock_yellow.png\" />\r\n                </td>\r\n                <td></td><td class=\"dummy\"></td><td></td><td></td><td></td><td></td><td></td>\r\n                <td>\r\n                    <a href=\"#\" rel=\"delSchedule\" class=\"table-action-deletelink\">\r\n                        <img src=\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 __w.Write("images/delete16.png\" class=\"left icon2\" /></a>\r\n                </td>\r\n    " +
                         "        </tr>\r\n        </tbody>\r\n    </table>\r\n");
@@ -128,7 +128,7 @@ namespace ASP {
                                 "\"interval\"]\').prop(\'disabled\', true);\r\n            $(\'input[name=\"interval\"]" +
                                 "\').addClass(\"disabled\");\r\n            ");
                     }
-                    WriteUTF8ResourceString(__w,18256,1020,true);
+                    __w.Write("\r\n        });\r\n");
             
                     if(Request["action"] == "editSchedule") {
                         __w.Write("\r\n        function setStartTime() {\r\n            $(\'#datepicker\').datepicker({ d" +
@@ -139,9 +139,9 @@ namespace ASP {
                         __w.Write("\' });\r\n            var date = new moment(\"");
                         __w.Write(((DateTime)CurrentSchedule["StartTime"]).ToString(GARTATRO.User.Current().DateTimeFormat));
                         __w.Write("\", \"");
-                        __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LocalWithoutWeekdayWithSec, true, true, false).Replace("d", "D"));
+                        __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, true, true, false).Replace("d", "D"));
                         __w.Write("\");\r\n            $(\'#datepicker\').val(date.format(\"");
-                        __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LocalWithoutWeekdayWithSec, true, true, false).Replace("d", "D"));
+                        __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, true, true, false).Replace("d", "D"));
                         __w.Write("\"));\r\n            $(\"#ui-datepicker-div\").addClass(\"timepicker\");         //C" +
                                 "lass for styling \r\n        }\r\n\r\n        function setWeekdays() {\r\n            " +
                                 "");
@@ -207,87 +207,87 @@ namespace ASP {
                     } 
                     __w.Write("\r\n    \r\n        function initDatePicker() {\r\n            var format = \"");
                     __w.Write(GARTATRO.User.Current().DateTimeFormat);
-                    WriteUTF8ResourceString(__w,19276,413,true);
+                    __w.Write("\";\r\n            $(\"#datepicker\").datepicker({ dateFormat: format, firstDay: '");
                     __w.Write(GARTATRO.User.Current().Firstdayofweek);
                     __w.Write("\'\r\n            });\r\n            var date = new moment(\"");
                     __w.Write(DateTime.Now.AddDays(1).ToString(GARTATRO.User.Current().DateTimeFormat));
                     __w.Write("\", \"");
-                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LocalWithoutWeekdayWithSec, false, true, false));
+                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, false, true, false));
                     __w.Write("\");\r\n            $(\'#datepicker\').val(date.format(\"");
-                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LocalWithoutWeekdayWithSec, false, true, false));
-                    WriteUTF8ResourceString(__w,19689,1228,true);
+                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, false, true, false));
+                    __w.Write("\"));\r\n        }\r\n        function initMonthDayPicker() {\r\n            $(\"#dayPicker\").multiDatesPicker();\r\n        }\r\n    </script>\r\n<div id=\"scheduleDialog\">\r\n");
                     parameterContainer.Controls[0].RenderControl(__w);
                     __w.Write("\r\n</div>\r\n");
                 }
             }
             else if(Request["action"] == "loadConfigServers")
             {
-                WriteUTF8ResourceString(__w,20917,284,true);
+                __w.Write("\r\n    <div id=\"configServers\">\r\n");
                 Server.Execute("ScheduleActions.aspx?action=loadConfigs"); 
                 __w.Write("</div>\r\n    ");
             }
             else if(Request["action"] == "loadConfigs") {
-                WriteUTF8ResourceString(__w,21201,1475,true);
+                __w.Write("\r\n    <script type=\"text/javascript\">/* the configurations' script is lost with the string resource: \r\n");
                 __w.Write(GARTATRO.General.PathPrefix());
-                WriteUTF8ResourceString(__w,22676,749,true);
+                __w.Write(" ");
                 __w.Write(GARTATRO.General.PathPrefix());
-                WriteUTF8ResourceString(__w,23425,644,true);
+                __w.Write(" ");
                 __w.Write(GARTATRO.General.PathPrefix());
-                WriteUTF8ResourceString(__w,24069,375,true);
+                __w.Write(" ");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.CF.DeploymentActions.IsShareFilledIn()));
                 __w.Write("\".toLowerCase()\r\n                    },\"\",function() {\r\n                " +
                         "        $(\"#configBox\").load(\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                WriteUTF8ResourceString(__w,24444,352,true);
-                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.CF || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.trial_expired || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.expired) {
-                    WriteUTF8ResourceString(__w,24796,305,true);
+                __w.Write(" ");
+                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey) {
+                    __w.Write(" ");
                 }
                 else {
                     __w.Write("\r\n                            if (\"");
                     __w.Write(GARTATRO.CF.DeploymentActions.IsShareFilledIn());
-                    WriteUTF8ResourceString(__w,25101,688,true);
+                    __w.Write(" ");
                     __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                     __w.Write("deployment/packageshares.aspx'>here</a> to enter the details.\", \"Warning\", \"warning\");\r\n" +
                             "                            }\r\n                            ");
                 }
                 __w.Write("\r\n                        }\r\n                    });\r\n\r\n                  " +
                         "  ");
-                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.CF || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.trial_expired || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.expired) {
+                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey) {
                     __w.Write("$(\".addConfig\").off();");
                 }
                 __w.Write("\r\n                    $(document).on(\"click\", \".addConfig\", function (event) {\r\n" +
                         "                        event.preventDefault();\r\n                        ");
-                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.CF) {
-                    WriteUTF8ResourceString(__w,25789,377,true);
+                if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) {
+                    __w.Write(" ");
                 }
-                WriteUTF8ResourceString(__w,26166,277,true);
+                __w.Write(" ");
                 __w.Write(GARTATRO.General.PathPrefix());
-                WriteUTF8ResourceString(__w,26443,622,true);
+                __w.Write(" ");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,27065,811,true);
+                __w.Write(" ");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 __w.Write("images/stopwatch.png\");\r\n                            }else{\r\n" +
                         "                                img.attr(\"src\", \"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,27876,331,true);
+                __w.Write(" ");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 __w.Write("images/stopwatch_disabled.png\");\r\n                            }else{\r\n" +
                         "                                img.attr(\"src\", \"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,28207,369,true);
+                __w.Write(" ");
                 __w.Write(GARTATRO.General.PathPrefix());
-                WriteUTF8ResourceString(__w,28576,326,true);
+                __w.Write(" ");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.CF.DeploymentActions.IsShareFilledIn()));
                 __w.Write("\".toLowerCase() == \"true\"){\r\n                            StandardDialog(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,28902,1104,true);
+                __w.Write(" ");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                WriteUTF8ResourceString(__w,30006,315,true);
+                __w.Write(" */</script>\r\n    <div id=\"configBox\">\r\n        <a class=\"addConfig AddForm btn\" rel=\"configTbl\" title=\"Add Deployment\" href=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
                 __w.Write("deployment/ScheduleActions.aspx?action=addConfig\">\r\n                    <img " +
                         "class=\"icon\" src=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                WriteUTF8ResourceString(__w,30321,1216,true);
+                __w.Write("images/plus.png\" />&nbsp;Add Deployment</a>\r\n        <table id=\"configTbl\" cellspacing=\"0\" cellpadding=\"0\" class=\"tablelayout\">\r\n            <thead>\r\n                <tr><th></th><th class=\"dummy\">Package ID</th><th>Package</th><th class=\"dummy\">ID</th><th>Assets</th><th>Collection</th><th>Schedule</th><th>Wake on lan</th><th>Boot time</th><th>Last executed</th><th>Creator</th><th>Created</th><th>Modifier</th><th>Modified</th><th></th><th class=\"dummy\">Enabled</th><th class=\"dummy\">Run mode</th><th></th><th></th><th></th></tr>\r\n            </thead>\r\n            <tbody>");
             
                 foreach (DataRow row in Configs.Rows) { 
                     __w.Write("\r\n                    <tr ");
@@ -382,7 +382,7 @@ namespace ASP {
                             "                   <td></td>\r\n                    </tr>\r\n                  " +
                             "  ");
                 } 
-                WriteUTF8ResourceString(__w,31537,1287,true);
+                __w.Write("\r\n            </tbody>\r\n        </table>\r\n    </div>\r\n");
                 __w.Write("\r\n           ");
             }
             else if(Request["action"] == "addConfig" || Request["action"] == "editConfig")
@@ -421,11 +421,11 @@ namespace ASP {
                             "       var ready = true;\r\n            \r\n            $(\"#addAssetsBtn\").on(\'cl" +
                             "ick\', function () {\r\n                StandardAppendDialog(\"");
                     __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                    WriteUTF8ResourceString(__w,32824,841,true);
+                    __w.Write("deployment/ScheduleActions.aspx?action=addAssets\");\r\n            });\r\n            var prefix = \"");
                     __w.Write(GARTATRO.General.PathPrefix());
-                    WriteUTF8ResourceString(__w,33665,1267,true);
+                    __w.Write("\";\r\n            var root = \"");
                     __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                    WriteUTF8ResourceString(__w,34932,1967,true);
+                    __w.Write("\");\r\n            });\r\n        </script>\r\n        <div id=\"configDialog\">\r\n");
                     parameterContainer.Controls[1].RenderControl(__w);
                     __w.Write("\r\n        </div>  \r\n    ");
                 }
@@ -447,9 +447,9 @@ namespace ASP {
                 __w.Write("\r\n        </table>\r\n    </form>\r\n    ");
             } else if(Request["action"].ToLower() == "addassets") {
                 if(!IsPostBack) {
-                    WriteUTF8ResourceString(__w,36899,8675,true);
+                    __w.Write("\r\n    <div id=\"addAssetsDialog\">\r\n");
                     parameterContainer.Controls[2].RenderControl(__w);
-                    WriteUTF8ResourceString(__w,45574,661,true);
+                    __w.Write("\r\n    </div>\r\n");
                 }
             }
             __PageInspector_EndRenderTracing(new object[] { __w });

@@ -20,7 +20,7 @@ namespace ASP {
                 && Request["source"] != "config")
                 {
 
-WriteUTF8ResourceString(__w,10240,256,true);
+__w.Write("\r\n                        <tr>\r\n                            <td><label>Execution</label></td>\r\n                            <td colspan=\"3\">\r\n                                <input type=\"radio\" id=\"scheduleRbtn\" name=\"executionPlan\" value=\"0\" ");
                                                                                            if(!editConfig || !(bool)CurrentConfig["DeployAfterScan"]) { Response.Write("checked"); }
             __w.Write("/>\r\n                                <span><label for=\"scheduleRbtn\">Schedule</label></span>\r\n" +
                     "                                <select id=\"scheduleDrp\" name=\"schedule\" ref=\"scheduleRbtn\" style=\"width: 216px;\" class=\"stylish\" ");
@@ -35,18 +35,18 @@ WriteUTF8ResourceString(__w,10240,256,true);
                                                                                                                                                                                            __w.Write(HttpUtility.HtmlEncode(s["ScheduleName"]));
             __w.Write("</option>\r\n                                    ");
                                            } 
-                                                                WriteUTF8ResourceString(__w,10496,353,true);
+                                                                __w.Write("\r\n                                </select>\r\n                                <br/>\r\n                                <input type=\"radio\" id=\"afterScanningRbtn\" name=\"executionPlan\" value=\"1\" ");
                                                                                                  if(editConfig && (bool)CurrentConfig["DeployAfterScan"]) { Response.Write("checked"); }
             __w.Write("/>\r\n                                    <span><label for=\"afterScanningRbtn\">After Scanning</label></span><img class=\"info\" src=\"");
                                                                                                                                                                                         __w.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                                                                WriteUTF8ResourceString(__w,10849,347,true);
+                                                                __w.Write("images/info.png\" title=\"Deploy on the assets after each scan of them\"/>\r\n                            </td>\r\n                        </tr>\r\n                        ");
                     } else if(Request["source"] != "config"){ 
             __w.Write("\r\n                            <input type=\"hidden\" name=\"visible\" value=\"true\"/>\r\n " +
                     "                       ");
                     }
                 
                     if (Request["source"] != "package" && Request["source"] != "config") { 
-WriteUTF8ResourceString(__w,11196,312,true);
+__w.Write("\r\n                        <tr>\r\n                            <td><label for=\"packageDrp\">Package</label></td>\r\n                            <td colspan=\"3\">\r\n                                <select id=\"packageDrp\" name=\"package\" style=\"width: 300px;\" class=\"stylish\">");
                                        foreach (DataRow p in Packages.Rows) { 
             __w.Write(" \r\n                                    <option value=\"");
                                                  __w.Write(HttpUtility.HtmlEncode(p["PackageID"]));
@@ -73,12 +73,12 @@ WriteUTF8ResourceString(__w,11196,312,true);
                                     && Request["source"] != "config")
                                     {
 
-WriteUTF8ResourceString(__w,11508,434,true);
+__w.Write("\r\n                        <tr>\r\n                            <td><label>Assets</label></td>\r\n                            <td><input type=\"radio\" id=\"assetGroupRbtn\" name=\"assetType\" ref=\"assetGroupDrp\" value=\"1\" /><label for=\"assetGroupRbtn\" style=\"margin-right:50px;\">Asset group</label></td>\r\n                            <td><input type=\"radio\" id=\"reportRbtn\" name=\"assetType\" ref=\"reportDrp\" value=\"0\" ");
                                                                                                           if (editConfig && int.Parse(CurrentConfig["linkType"].ToString()) == 0) { Response.Write("checked"); }
             __w.Write("/><label for=\"reportRbtn\" style=\"margin-right:50px;\">Report</label></td>\r\n                            <td><input type=\"radio\" id=\"assetsRbtn\""+
                     " name=\"assetType\" ref=\"assetsbox\" value=\"2\" ");
                                                                                                                      if (editConfig && int.Parse(CurrentConfig["linkType"].ToString()) == 2) { Response.Write("checked"); }
-                                                                                                                                                                             WriteUTF8ResourceString(__w,11942,424,true);
+                                                                                                                                                                             __w.Write("/><label for=\"assetsRbtn\">Assets</label></td>\r\n                        </tr>\r\n                        <tr>\r\n                            <td></td>\r\n                            <td colspan=\"3\">\r\n                                <select id=\"assetGroupDrp\" name=\"assetGroup\" style=\"width: 300px; display: none; height:24px;margin-bottom:5px;\" class=\"assetSelector stylish\">");
                                        foreach(DataRow a in AssetGroups.Rows) {  
             __w.Write("      \r\n                                    <option value=\"");
                                                  __w.Write(HttpUtility.HtmlEncode(a["AssetGroupID"]));
@@ -130,7 +130,7 @@ WriteUTF8ResourceString(__w,11508,434,true);
             __w.Write(" />\r\n                                    <a class=\"btn\" id=\"addAssetsBtn\" styl" +
                     "e=\"margin-bottom: 5px;\"><img class=\"icon\" src=\"");
 __w.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                                                                                               WriteUTF8ResourceString(__w,12366,380,true);
+                                                                                               __w.Write("images/plus.png\"/>Add assets</a>\r\n                                    <div id=\"selectedAssetsBox\" style=\"display: none;\">\r\n                                        <table id=\"selectedAssetsTbl\">");
                                             if (editConfig && int.Parse(CurrentConfig["LinkType"].ToString()) == 2) {
                                                 foreach (System.Data.DataRow a in SelectedAsset.Rows) {
                                                     
@@ -176,13 +176,13 @@ __w.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                                                                                                                if (editConfig && bool.Parse(CurrentConfig["WOL"].ToString())) { Response.Write("checked"); }
             __w.Write("/><img class=\"info\" src=\"");
                                                                                                                                                               __w.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                                                            WriteUTF8ResourceString(__w,12746,367,true);
+                                                            __w.Write("images/info.png\" title=\"Wake the assets before the deployment\"/></td></tr>\r\n                        <tr><td><label for=\"bootTimeSpn\">Boot time</label></td><td colspan=\"3\"><input type=\"text\" id=\"bootTimeSpn\" name=\"WakeOnLanTime\" class=\"numeric\" style=\"width: 40px;\" ");
                                                                                                                                                                                           if (editConfig && CurrentConfig["WOLTime"] != DBNull.Value) { Response.Write("value='" + CurrentConfig["WOLTime"] + "'"); } else { Response.Write("value='5'"); }
             __w.Write(" />&nbsp;Minutes<img class=\"info\" src=\"");
                                                                                                                                                                                                                                                                    __w.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                                                            WriteUTF8ResourceString(__w,13113,444,true);
+                                                            __w.Write("images/info.png\" title=\"The time the assets get to boot after the wake on lan\"/></td></tr>\r\n                        <tr>\r\n                            <td><label>Retry</label></td>\r\n                            <td colspan=\"3\">\r\n                                <input type=\"radio\" id=\"retryNeverRbtn\" name=\"retry\" value=\"0\" ");
                                                                                                                        __w.Write(HttpUtility.HtmlEncode(!(editConfig && (CurrentConfig["RetryDate"] != DBNull.Value)) ? "checked" : ""));
-                                                                                                                                                  WriteUTF8ResourceString(__w,13557,375,true);
+                                                                                                                                                  __w.Write("/>\r\n                                <span><label for=\"retryNeverRbtn\">Never</label></span>\r\n                                <input type=\"radio\" id=\"retryDuringRbtn\" name=\"retry\" value=\"1\" ");
                                                                                                              __w.Write(HttpUtility.HtmlEncode(editConfig && (CurrentConfig["RetryDate"] != DBNull.Value) ? "checked" : ""));
             __w.Write("/>\r\n                                <span><label for=\"retryDuringRbtn\">Retry Duri" +
                     "ng </label></span>\r\n                                <select name=\"retryTime\" class=" +
@@ -204,14 +204,14 @@ __w.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
                                                  __w.Write(HttpUtility.HtmlEncode(editConfig && CurrentConfig["RetryTime"].ToString() == "72" ? "selected" : ""));
             __w.Write(">3 Days</option>\r\n                                    <option value=\"168\" ");
                                                  __w.Write(HttpUtility.HtmlEncode(editConfig && CurrentConfig["RetryTime"].ToString() == "168" ? "selected" : ""));
-            WriteUTF8ResourceString(__w,13932,328,true);
+            __w.Write(">1 Week</option>\r\n                                </select>\r\n                            </td>\r\n                        </tr>\r\n                        <tr class=\"runModeRow\">\r\n                            <td><label>Run mode</label></td>\r\n                            <td colspan=\"3\">\r\n                                <input type=\"radio\" id=\"runModenr1\" name=\"runMode\" value=\"1\" ");
                                                                                                                                                   if (editConfig) {if (int.Parse(CurrentConfig["RunMode"].ToString()) == 1) { Response.Write("checked"); }} else if (int.Parse(Settings["DeploymentRunMode"].ToString()) == 1) { Response.Write("checked"); }
             __w.Write("/>\r\n                                <span><label for=\"runModenr1\">System Account<" +
                     "/label></span>\r\n                                <img class=\"info\" src=\"");
                                             __w.Write(HttpUtility.HtmlEncode(ResolveUrl("~/")));
-            WriteUTF8ResourceString(__w,14260,636,true);
+            __w.Write("images/info.png\" title=\"Run as the scanning service's system account\"/>\r\n                                <input type=\"radio\" id=\"runModenr2\" name=\"runMode\" value=\"2\" ");
                                                                                                                                                    if (editConfig) {if (int.Parse(CurrentConfig["RunMode"].ToString()) == 2) { Response.Write("checked"); }} else if (int.Parse(Settings["DeploymentRunMode"].ToString()) == 2) { Response.Write("checked"); }
-                                                         WriteUTF8ResourceString(__w,14896,396,true);
+                                                         __w.Write("/>\r\n                                <span><label for=\"runModenr2\">Scanning Credentials</label></span>\r\n                                <input type=\"radio\" id=\"runModenr3\" name=\"runMode\" value=\"3\" ");
                                                                                                                                 if (editConfig) {if (int.Parse(CurrentConfig["RunMode"].ToString()) == 3) { Response.Write("checked"); }} else if (int.Parse(Settings["DeploymentRunMode"].ToString()) == 3) { Response.Write("checked"); }
             __w.Write("/>\r\n                                <span><label for=\"runModenr3\">Currently Log" +
                     "ged On</label></span>\r\n                            </td>\r\n                        " +

@@ -6,10 +6,9 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Lansweeper;
 using bvba.LansweeperWebService.Components;
 
-public partial class licensecalsSQL : GARTATRO.ls_page
+public partial class licensecalsSQL : GARTATRO.NoViewStatePage
 {
     protected DataTable licenseTypes;
     protected DataTable dscomputers;

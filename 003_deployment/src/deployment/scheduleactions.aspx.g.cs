@@ -1,0 +1,81 @@
+// ASP.deployment_scheduleactions_aspx, the generated class of ~/deployment/ScheduleActions.aspx: what none of its two pieces holds
+// (ASP/deployment/_deployment_scheduleactions_aspx.cs: the page's render; public/deployment/deployment_scheduleactions_aspx.cs: the
+// deployment configuration form's render). Written from them: the constructor, the control tree of the three forms the render
+// draws (the schedule dialog, whose fields are those DeploymentSchedules.SaveSchedule reads; the configuration dialog; the asset
+// picker, lost with the string resource), the page inspector's helpers, FrameworkInitialize and the session state the user needs.
+namespace ASP {
+    using System;
+    using System.Collections.Generic;
+    using System.Web;
+
+    public partial class deployment_scheduleactions_aspx : System.Web.SessionState.IRequiresSessionState {
+
+        public deployment_scheduleactions_aspx() {
+            this.AppRelativeVirtualPath = "~/deployment/ScheduleActions.aspx";
+        }
+
+        private void __PageInspector_BeginRenderTracing(object[] parameters) {
+        }
+
+        private void __PageInspector_EndRenderTracing(object[] parameters) {
+        }
+
+        private System.Web.UI.HtmlControls.HtmlForm __BuildForm(string id, System.Web.UI.RenderMethod render) {
+            System.Web.UI.HtmlControls.HtmlForm form = new System.Web.UI.HtmlControls.HtmlForm();
+            form.ID = id;
+            form.Attributes["class"] = "frmConfigPopup";
+            form.SetRenderMethodDelegate(render);
+            return form;
+        }
+
+        // the schedule dialog (addSchedule, editSchedule&scheduleID=)
+        private void __RenderscheduleForm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
+            bool edit = Request["action"] == "editSchedule";
+            string mode = edit ? CurrentSchedule["ExecutionMode"].ToString() : "Once";
+            List<int> weekDays = edit ? bitIntToNumbers(int.Parse(CurrentSchedule["WeekDays"].ToString())) : new List<int>();
+            __w.Write("\r\n    <label style=\"width: 100px;\">Name:</label><input type=\"text\" name=\"name\" class=\"required stylish\" style=\"width: 240px;\" value=\""
+                + HttpUtility.HtmlAttributeEncode(edit ? CurrentSchedule["ScheduleName"].ToString() : "") + "\"/><br class=\"clear\"/>");
+            __w.Write("\r\n    <label style=\"width: 100px;\">Start:</label><input type=\"text\" id=\"datepicker\" name=\"startTime\" class=\"required stylish\" style=\"width: 240px;\" value=\""
+                + HttpUtility.HtmlAttributeEncode((edit ? (DateTime)CurrentSchedule["StartTime"] : DateTime.Now.AddDays(1)).ToString(GARTATRO.User.Current().DateTimeFormat)) + "\"/><br class=\"clear\"/>");
+            __w.Write("\r\n    <label style=\"width: 100px;\">Mode:</label><select name=\"executionMode\" class=\"stylish\">");
+            foreach (string m in new[] { "Once", "Daily", "Weekly", "Monthly", "Interval" })
+                __w.Write("<option value=\"" + m + "\"" + (m == mode ? " selected" : "") + ">" + m + "</option>");
+            __w.Write("</select><br class=\"clear\"/>\r\n    <label style=\"width: 100px;\">Week days (1 is Sunday):</label><input type=\"text\" id=\"weekDaysHdn\" name=\"repeatWeekDays\" class=\"stylish\" value=\""
+                + string.Join(",", weekDays.ToArray()) + "\"/>");
+            __w.Write("<br class=\"clear\"/>\r\n    <label style=\"width: 100px;\">Days:</label><input type=\"text\" id=\"daysHdn\" name=\"repeatDays\" class=\"stylish\" value=\""
+                + HttpUtility.HtmlAttributeEncode(edit ? string.Join(",", bitIntToNumbers(int.Parse(CurrentSchedule["MonthDays"].ToString())).ToArray()) : "") + "\"/><br class=\"clear\"/>");
+            __w.Write("\r\n    <label style=\"width: 100px;\">Repeat every:</label><input type=\"text\" name=\"repeatHours\" class=\"numeric\" style=\"width: 40px;\" value=\"0\"/>h "
+                + "<input type=\"text\" name=\"repeatMins\" class=\"numeric\" style=\"width: 40px;\" value=\"0\"/>m<br class=\"clear\"/>");
+            __w.Write("\r\n    <label style=\"width: 100px;\">Runs:</label><label><input type=\"radio\" class=\"onceRbtn\" name=\"DayExecuteTimes\" value=\"once\" checked/>once a day</label> "
+                + "<label><input type=\"radio\" class=\"multiRbtn\" name=\"DayExecuteTimes\" value=\"multi\"/>every</label>");
+            foreach (string interval in new[] { "DayInterval", "WeekInterval", "MonthInterval" })
+            {
+                __w.Write(" <select name=\"" + interval + "\">");
+                foreach (int h in new[] { 1, 2, 3, 4, 6, 8, 12 })
+                    __w.Write("<option value=\"" + h + "\">" + h + "</option>");
+                __w.Write("</select>");
+            }
+            __w.Write(" hours\r\n");
+        }
+
+        // the asset picker of the configuration dialog: its table and script are lost with the string resource
+        private void __RenderaddAssetsForm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
+        }
+
+        private void __BuildControlTree(deployment_scheduleactions_aspx __ctrl) {
+            __ctrl.ResponseEncoding = "utf-8";
+            __ctrl.EnableViewState = false;
+            __ctrl.EnableEventValidation = false;
+            System.Web.UI.IParserAccessor __parser = ((System.Web.UI.IParserAccessor)(__ctrl));
+            __parser.AddParsedSubObject(this.__BuildForm("scheduleForm", this.__RenderscheduleForm));
+            __parser.AddParsedSubObject(this.__BuildForm("configForm", this.__Render__control2));
+            __parser.AddParsedSubObject(this.__BuildForm("addAssetsForm", this.__RenderaddAssetsForm));
+            __ctrl.SetRenderMethodDelegate(new System.Web.UI.RenderMethod(this.__Render__control1));
+        }
+
+        protected override void FrameworkInitialize() {
+            base.FrameworkInitialize();
+            this.__BuildControlTree(this);
+        }
+    }
+}

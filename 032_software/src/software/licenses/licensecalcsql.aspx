@@ -1,0 +1,25 @@
+<%@ Page Language="C#" MasterPageFile="~/Software/Software.master" AutoEventWireup="true" Inherits="licensecalsSQL" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Import Namespace="System.Data" %>
+<%-- Written plainly (no file of the first commit holds this page's markup): the three result sets the code-behind keeps of
+     Web1DcalculateNewSOFTlic for the SQL Server tab, each as a table of its columns. --%>
+<script runat="server">
+    void Table(string id, string title, DataTable table)
+    {
+        Response.Write("<div class=\"configbar\">" + title + "</div><table id=\"" + id + "\" class=\"tablelayout\"><thead><tr>");
+        foreach (DataColumn c in table.Columns) Response.Write("<th>" + HttpUtility.HtmlEncode(c.ColumnName) + "</th>");
+        Response.Write("</tr></thead><tbody>");
+        foreach (DataRow r in table.Rows)
+        {
+            Response.Write("<tr>");
+            foreach (DataColumn c in table.Columns) Response.Write("<td>" + HttpUtility.HtmlEncode(r[c].ToString()) + "</td>");
+            Response.Write("</tr>");
+        }
+        Response.Write("</tbody></table>");
+    }
+</script>
+<asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" Runat="Server">
+    <title>SQL Server license compliance | Software</title>
+</asp:Content>
+<asp:Content ID="Content2" ContentPlaceHolderID="MainContent" Runat="Server">
+    <% Table("sqllicenses", "SQL Server licenses", dscomputers); Table("sqlmissing", "SQL Servers without a license", missingLicenses); Table("sqllicensetypes", "License types", licenseTypes); %>
+</asp:Content>

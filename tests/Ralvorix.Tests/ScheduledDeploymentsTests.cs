@@ -1,0 +1,66 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>Scheduled deployments ~/deployment/ScheduleActions.aspx (GARTATRO.CF.DeploymentSchedules): schedules added through
+    /// the schedule dialog, renamed, listed and deleted; a deployment configuration of a package, an asset group and a schedule.</summary>
+    [Collection("site")]
+    public class ScheduledDeploymentsTests
+    {
+        const string Actions = "/deployment/ScheduleActions.aspx";
+        readonly Site site;
+        public ScheduledDeploymentsTests(Site site) { this.site = site; }
+
+        string AddSchedule(HttpClient browser, string name, string weekDays)
+        {
+            string form = site.Html(browser, Actions + "?action=addSchedule");
+            return site.PostBack(browser, Actions + "?action=addSchedule", form, new Dictionary<string, string>
+            {
+                ["name"] = name, ["startTime"] = "12/15/2026 03:00:00", ["executionMode"] = "Weekly", ["repeatWeekDays"] = weekDays, ["DayExecuteTimes"] = "once",
+            }).Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void AScheduleIsAddedRenamedAndGetsADeployment()
+        {
+            var browser = site.Admin();
+            Assert.Contains("\"Every Tue, Thu\"", AddSchedule(browser, "Patch nights", "3,5"));
+            long id = (long)site.Scalar("SELECT ScheduleID FROM tsysSchedule WHERE ScheduleName = 'Patch nights'");
+            Assert.Equal("20", site.Scalar("SELECT WeekDays FROM tsysSchedule WHERE ScheduleID = " + id).ToString());
+            Assert.Contains("value=\"3,5\"", site.Html(browser, Actions + "?action=editSchedule&scheduleID=" + id));
+
+            browser.PostAsync(site.Url(Actions + "?action=scheduleTbl"), new FormUrlEncodedContent(new Dictionary<string, string> { ["ScheduleID"] = id.ToString(), ["value"] = "Patch days" })).Wait();
+            string list = site.Html(browser, Actions + "?action=loadSchedules");
+            Assert.Contains("<td axis=\"Name\">Patch days</td>", list);
+            Assert.Matches("<td axis=\"Execution\" class=\"lock\">\\s*Every Tue, Thu", list);
+
+            site.Execute("INSERT INTO tsysPackages (PackageName, RunMode) VALUES ('7-Zip deploy', -1)");
+            site.Execute("INSERT INTO tblAssetGroups (AssetGroup, Dynamic) VALUES ('Deploy targets', 0)");
+            long package = (long)site.Scalar("SELECT MAX(PackageID) FROM tsysPackages"), group = (long)site.Scalar("SELECT MAX(AssetGroupID) FROM tblAssetGroups");
+            string form = site.Html(browser, Actions + "?action=addConfig");
+            Assert.Contains("<option value=\"" + id + "\" >Patch days</option>", form);
+            string answer = site.PostBack(browser, Actions + "?action=addConfig", form, new Dictionary<string, string>
+            {
+                ["executionPlan"] = "0", ["schedule"] = id.ToString(), ["package"] = package.ToString(), ["assetType"] = "1", ["assetGroup"] = group.ToString(), ["retry"] = "0", ["runMode"] = "1",
+            }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE PackageID = " + package + " AND ScheduleID = " + id + " AND AssetGroupID = " + group));
+            Assert.Contains("<span title=\"Deploy targets\">Deploy targets</span>", site.Html(browser, Actions + "?action=loadConfigs"));
+        }
+
+        [Fact]
+        public void AWeeklyScheduleNeedsDaysAndAScheduleIsDeleted()
+        {
+            var browser = site.Admin();
+            Assert.Contains("\"Emsg\":\"No days are selected!\"", AddSchedule(browser, "No days", ""));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysSchedule WHERE ScheduleName = 'No days'"));
+
+            AddSchedule(browser, "Short lived", "2");
+            long id = (long)site.Scalar("SELECT ScheduleID FROM tsysSchedule WHERE ScheduleName = 'Short lived'");
+            site.Html(browser, Actions + "?action=delSchedule&ScheduleID=" + id);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysSchedule WHERE ScheduleID = " + id));
+        }
+    }
+}
