@@ -2628,7 +2628,7 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
--- config-b: the settings store of LS.Configuration.Setting (namespace, section, key), read by the database options page
+-- config-b: the settings store and a licence procedure. The settings store of LS.Configuration.Setting (namespace, section, key), read by the database options page
 -- ~/configuration/DatabaseOptions/Default.aspx; a fresh install holds the schema version.
 CREATE TABLE tsysSettings (
     [Namespace] nvarchar(100),
@@ -2637,7 +2637,7 @@ CREATE TABLE tsysSettings (
     [Value] nvarchar(4000)
 );
 INSERT INTO tsysSettings ([Namespace], Section, [Key], [Value]) VALUES ('SYSTEM', 'DB', 'VERSION', '134');
--- config-b: the SQL Server licence compliance ~/Software/licenses/licensecalcsql.aspx runs the procedure Web1DcalculateNewSOFTlic
+-- The SQL Server licence compliance ~/Software/licenses/licensecalcsql.aspx runs the procedure Web1DcalculateNewSOFTlic
 -- (@id = 'SQLServerTab') through bvba_BvbaConnector: its statements are its result sets. Table1: the SQL Servers of active assets
 -- that no licence's servers (tblSqlSubServers: Name matched with LIKE against version and edition, AssetName against the asset, as
 -- LicenseActions matches them) cover; Table2: the licence types; Table3: per SQL licence, the servers it covers and their price.
