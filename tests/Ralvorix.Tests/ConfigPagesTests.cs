@@ -20,7 +20,7 @@ namespace Ralvorix.Tests
         public void ARemoteDatabaseIsListedEditedScannedAndDeleted()
         {
             var browser = site.Admin();
-            site.Execute("INSERT INTO tsysSchedule (ScheduleName, ExecutionMode, StartTime) VALUES ('Replicate nightly', 'Daily', '2026-01-01 02:00:00')");
+            site.Execute("INSERT INTO tsysSchedule (ScheduleName, ExecutionMode, StartTime, Interval, WeekDays, MonthDays) VALUES ('Replicate nightly', 'Daily', '2026-01-01 02:00:00', 0, 0, 0)");
             long schedule = (long)site.Scalar("SELECT MAX(ScheduleID) FROM tsysSchedule");
             site.Execute("INSERT INTO tsysRemoteDatabases (Description, Enabled, [IP/DNS], Password, Port, ScheduleID) VALUES ('Branch office', 1, 'db.branch.example', 'x', 1433, " + schedule + ")");
             long id = (long)site.Scalar("SELECT MAX(RemoteDatabaseID) FROM tsysRemoteDatabases");
@@ -86,6 +86,17 @@ namespace Ralvorix.Tests
             Assert.Contains("<input type=\"checkbox\" name=\"day2\" checked=\"checked\"/>Tuesday</label>", schedule);
             Assert.Contains("name=\"day2time\" class=\"stylish\" value=\"21:30\"", schedule);
             Assert.Contains("test", site.Html(browser, "/customdata/banner.aspx"));
+        }
+
+        [Fact]
+        public void TheDatabaseOptionsPageShowsTheSchemaVersionAndTheAssets()
+        {
+            var browser = site.Admin();
+            long assets = (long)site.Scalar("SELECT COUNT(*) FROM tblAssets");
+            string html = site.Html(browser, "/configuration/DatabaseOptions/Default.aspx");
+            Assert.Contains("<td id=\"schemaversion\">134</td>", html); // LS.Configuration.Setting: SYSTEM/DB/VERSION
+            Assert.Contains("<td id=\"totalassets\">" + assets + "</td>", html);
+            Assert.Contains("<td>tsysSettings</td>", html); // Options.aspx?action=getsizes, executed in the page
         }
     }
 }
