@@ -11,14 +11,15 @@ public partial class hdconfig_HdConfigActions : GARTATRO.NoViewStatePage
 {
     public Dictionary<int, string[]> langdata;
     public List<string> cols;
+    protected System.Web.UI.HtmlControls.HtmlForm alteritemlanguagesfrm, altertextlanguagesfrm;
 
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Request["type"] == "template")
-            User.Current().CheckOrRolesRedirect(new Enums.Permission[] { Enums.Permission.ModifyGlobalConfiguration, Enums.Permission.Helpdesk_CannedResponses });
+            GARTATRO.User.Current().CheckOrRolesRedirect(new GARTATRO.Enums.Permission[] { GARTATRO.Enums.Permission.EditConfiguration, GARTATRO.Enums.Permission.EditTemplates });
         else
-            User.Current().CheckRoleRedirect(Enums.Permission.ModifyGlobalConfiguration);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
-        CF.HdConfigActions.Load(sender, e, ref langdata, ref cols);
+        GARTATRO.CF.HdConfigActions.Load(sender, e, ref langdata, ref cols);
     }
 }

@@ -17,7 +17,7 @@ namespace ASP {
     /// configuration_hdconfigactions_aspx
     /// </summary>
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class configuration_hdconfigactions_aspx : global::hdconfig_HdConfigActions, System.Web.IHttpHandler {
+    public class configuration_hdconfigactions_aspx : global::hdconfig_HdConfigActions, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler {
         
         private static bool @__initialized;
         
@@ -40,8 +40,7 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/HdConfigActions.aspx";
             if ((global::ASP.configuration_hdconfigactions_aspx.@__initialized == false)) {
-                global::ASP.configuration_hdconfigactions_aspx.@__stringResource = this.ReadStringResource();
-                dependencies = new string[2];
+                                dependencies = new string[2];
                 dependencies[0] = "~/configuration/HdConfigActions.aspx";
                 dependencies[1] = "~/configuration/HdConfigActions.aspx.cs";
                 global::ASP.configuration_hdconfigactions_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -99,7 +98,7 @@ namespace ASP {
                             1639,
                             298,
                             true});
-                this.WriteUTF8ResourceString(__w, 1226, 298, true);
+                __w.Write("\r\n            <table>\r\n                <tr>\r\n                    <td><label for=\"languages\">Language:</label></td>\r\n                    <td>\r\n                        <select id=\"languages\" name=\"languages\">");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -108,7 +107,7 @@ namespace ASP {
                             1937,
                             170,
                             false});
-                foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDictionary)).Where(x => x.Value.Enabled)) {
+                foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Where(x => x.Value.Enabled)) {
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -346,7 +345,7 @@ namespace ASP {
                         193,
                         false});
             langcount = 0;
-            foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDictionary)).Where(x => x.Value.Enabled)) {
+            foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Where(x => x.Value.Enabled)) {
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -627,7 +626,7 @@ namespace ASP {
                                         4357,
                                         272,
                                         true});
-                            this.WriteUTF8ResourceString(__w, 1524, 272, true);
+                            __w.Write("<br/>");
                             this.__PageInspector_EndRenderTracing(new object[] {
                                         __w});
                             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -828,7 +827,7 @@ namespace ASP {
                                             5665,
                                             280,
                                             true});
-                                this.WriteUTF8ResourceString(__w, 1796, 280, true);
+                                __w.Write("<br/>");
                                 this.__PageInspector_EndRenderTracing(new object[] {
                                             __w});
                                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1066,7 +1065,7 @@ namespace ASP {
                         11716,
                         275,
                         true});
-            this.WriteUTF8ResourceString(__w, 2076, 275, true);
+            __w.Write("\r\n            <table>\r\n                <tr>\r\n                    <td><label for=\"languages\">Language:</label></td>\r\n                    <td>\r\n                        <select id=\"languages\" name=\"languages\">");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1075,7 +1074,7 @@ namespace ASP {
                         11991,
                         166,
                         false});
-            foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDictionary)).Where(x => x.Value.Enabled)) {
+            foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Where(x => x.Value.Enabled)) {
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1306,7 +1305,7 @@ namespace ASP {
                             167,
                             false});
             }
-            foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDictionary)).Where(x => x.Value.Enabled)) {
+            foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Where(x => x.Value.Enabled)) {
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1810,7 +1809,7 @@ namespace ASP {
                             664,
                             686,
                             true});
-                this.WriteUTF8ResourceString(__w, 2351, 686, true);
+                __w.Write("<script type=\"text/javascript\">\r\n        $(document).off('change', '#languages');\r\n        $(document).on('change', '#languages', function () {\r\n            $('#trlang' + $(this).val()).show();\r\n        });\r\n    </script>\r\n    ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 parameterContainer.Controls[0].RenderControl(__w);
@@ -1839,7 +1838,7 @@ namespace ASP {
                             6735,
                             317,
                             true});
-                this.WriteUTF8ResourceString(__w, 3037, 317, true);
+                __w.Write("<script type=\"text/javascript\">\r\n        var xxx = 'x';\r\n        ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1877,7 +1876,7 @@ namespace ASP {
                                 7154,
                                 477,
                                 true});
-                    this.WriteUTF8ResourceString(__w, 3354, 477, true);
+                    
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1887,7 +1886,7 @@ namespace ASP {
                                 247,
                                 false});
                 }
-                foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.LanguagesDictionary)).Where(x => x.Value.Enabled))
+                foreach (var l in ((Dictionary<int, GARTATRO.Models.LanguageModel>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.Languages)).Where(x => x.Value.Enabled))
                 {
                     if (l.Key == 1)
                     {
@@ -1919,7 +1918,7 @@ namespace ASP {
                                 7923,
                                 766,
                                 true});
-                    this.WriteUTF8ResourceString(__w, 3831, 766, true);
+                    __w.Write("').hide();");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1937,7 +1936,7 @@ namespace ASP {
                             8735,
                             567,
                             true});
-                this.WriteUTF8ResourceString(__w, 4597, 567, true);
+                __w.Write("\r\n        $('#item1').show();\r\n        function SetEditor(lang) {\r\n            $('.difflangtables').hide();\r\n            $('#item' + lang).show();");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1955,7 +1954,7 @@ namespace ASP {
                                 9348,
                                 2047,
                                 true});
-                    this.WriteUTF8ResourceString(__w, 5164, 2047, true);
+                    __w.Write("\r\n            $('#lang' + lang + xxx).focus();");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -2000,8 +1999,7 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.configuration_hdconfigactions_aspx.@__stringResource, 0);
-            this.@__BuildControlTree(this);
+                        this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.configuration_hdconfigactions_aspx.@__fileDependencies);
         }
         

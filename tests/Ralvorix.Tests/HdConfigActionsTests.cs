@@ -1,0 +1,41 @@
+using System.Collections.Generic;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The helpdesk's translation dialogs /configuration/HdConfigActions.aspx (GARTATRO.CF.HdConfigActions), on the running site.</summary>
+    [Collection("site")]
+    public class HdConfigActionsTests
+    {
+        const string Dialog = "/configuration/HdConfigActions.aspx?action=alteritemlanguages&type=ticketstate&id=";
+        readonly Site site;
+        public HdConfigActionsTests(Site site) { this.site = site; }
+
+        [Fact]
+        public void AdminTranslatesATicketStateName()
+        {
+            site.Execute("DELETE FROM htblticketstatesLang WHERE ticketstateid = 2");
+            object id = 2; // Open
+            var browser = site.Admin();
+            string form = site.Html(browser, Dialog + id);
+            Assert.Contains("<input type=\"text\" id=\"lang1\" name=\"lang1\" value=\"Open\"/>", form);
+
+            string answer = site.PostBack(browser, Dialog + id, form, new Dictionary<string, string> { ["lang1"] = "Open", ["lang24"] = "Geopend" }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal("Geopend", site.Scalar("SELECT statename FROM htblticketstatesLang WHERE ticketstateid = " + id + " AND [language] = 24"));
+            Assert.Equal("Open", site.Scalar("SELECT statename FROM htblticketstates WHERE ticketstateid = 2"));
+        }
+
+        [Fact]
+        public void ATooLongNameIsRefused()
+        {
+            object id = 2; // Open
+            var browser = site.Admin();
+            string form = site.Html(browser, Dialog + id);
+            string answer = site.PostBack(browser, Dialog + id, form, new Dictionary<string, string> { ["lang1"] = "Open", ["lang24"] = new string('x', 101) }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Contains("Please enter a shorter title. (Maximum 100 characters)", answer);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblticketstatesLang WHERE statename LIKE 'xxx%'"));
+        }
+    }
+}
