@@ -1832,7 +1832,7 @@ CREATE TABLE tsyserrortype (
     errortype int
 );
 CREATE TABLE tsysEventAlerts (
-    alertname nvarchar(250)
+    alertname nvarchar(250), eventcode int, sourcename nvarchar(250), sourcenameid int
 );
 CREATE TABLE tsyseventignore (
     ignoreid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1936,10 +1936,10 @@ CREATE TABLE tsyslogschedule (
 CREATE TABLE tsysMailConfig (
     servername nvarchar(250),
     smtppassword nvarchar(250),
-    smtppasswordkeyhash int
+    smtppasswordkeyhash int, smtpserver nvarchar(250), smtpport int, smtpfrom nvarchar(250), smtpfromdisplay nvarchar(250), smtpssl int DEFAULT 0, smtpauthenticate bit DEFAULT 0, smtpusername nvarchar(250), alertreports bit DEFAULT 0, eventalerts bit DEFAULT 0
 );
 CREATE TABLE tsysMailgroups (
-    mailgroup nvarchar(250)
+    mailgroup nvarchar(250), members nvarchar(4000)
 );
 CREATE TABLE tsysMemoryTypes (
     memoryname nvarchar(250),

@@ -15,7 +15,7 @@ public partial class Configuration_Emailalerts_Default : GARTATRO.NoViewStatePag
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.TrendManagement);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         GARTATRO.CF.EmailAlerts.Load(ref TsysEventAlerts, ref Reports, ref Mailgroups, ref Servers, ref Scanserver, ref ReportSchedules, ref MailConfig);
 

@@ -10,7 +10,7 @@ public partial class Configuration_Emailalerts_Mailreports : GARTATRO.NoViewStat
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.TrendManagement);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         if (!IsPostBack)
         {

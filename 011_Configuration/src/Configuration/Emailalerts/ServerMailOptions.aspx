@@ -11,12 +11,12 @@
         $('#sample-buttons').selectable({
             stop: function() {
                 $('.ui-selected', this).each(function() {
-                    $('#smtpinfo').html('<img src="<%=LS.General.PathPrefix()%>img/spinner.gif"/>');
+                    $('#smtpinfo').html('<img src="<%=GARTATRO.General.PathPrefix()%>img/spinner.gif"/>');
                     $.post('<%=GARTATRO.General.PathPrefix()%>configuration/Emailalerts/ServerMailOptions.aspx?action=savemailconfig&servername=<%:Request["servername"]%>&r='+<%=System.IO.Path.GetRandomFileName()%>, $('#frmEmailServeroptions').serialize(), function(data) {
                         if (data.AddedRows[0] != undefined && data.AddedRows[0].length >= 2) {
-                            if(data.AddedRows[0][0] == '1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=LS.General.PathPrefix()%>images/tick.png"/>&nbsp;<%=GARTATRO.Tools.getRes("lsstring.27318")%>&nbsp;(<%=GARTATRO.Tools.getRes("lsstring.27316")%>: ' + $('<div/>').text(data.AddedRows[0][1]).html() + ')</span>');
-                                 else if(data.AddedRows[0][0] == '-1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=LS.General.PathPrefix()%>images/warning.png"/>&nbsp;<%=GARTATRO.Tools.getRes("lsstring.15575")%>&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();"><%=GARTATRO.Tools.getRes("lsstring.17058")%></a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
-                                 else $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=LS.General.PathPrefix()%>images/error.png"/>&nbsp;<%=GARTATRO.Tools.getRes("lsstring.15575")%>&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();"><%=GARTATRO.Tools.getRes("lsstring.17058")%></a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
+                            if(data.AddedRows[0][0] == '1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/tick.png"/>&nbsp;Success!&nbsp;(Last tried: ' + $('<div/>').text(data.AddedRows[0][1]).html() + ')</span>');
+                                 else if(data.AddedRows[0][0] == '-1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/warning.png"/>&nbsp;Failed!&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();">Show details</a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
+                                 else $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/error.png"/>&nbsp;Failed!&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();">Show details</a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
                         }
                     }, 'json').error(function() {
                         $('#smtpinfo').html('');
@@ -27,9 +27,9 @@
         $('#testemailsettings').click(function() {
             $.post('<%=GARTATRO.General.PathPrefix()%>configuration/Emailalerts/Emailactions.aspx?action=testmailconfig&servername=<%:Request["servername"]%>', $('#frmEmailServeroptions').serialize(), function(data) {
                 if (data.AddedRows[0] != undefined && data.AddedRows[0].length >= 2) {
-                    if(data.AddedRows[0][0] == '1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=LS.General.PathPrefix()%>images/tick.png"/>&nbsp;Success!&nbsp;(Last tried: ' + $('<div/>').text(data.AddedRows[0][1]).html() + ')</span>');
-                 else if(data.AddedRows[0][0] == '-1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=LS.General.PathPrefix()%>images/warning.png"/>&nbsp;<%=GARTATRO.Tools.getRes("lsstring.15575")%>&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();"><%=GARTATRO.Tools.getRes("lsstring.17058")%></a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
-                 else $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=LS.General.PathPrefix()%>images/error.png"/>&nbsp;<%=GARTATRO.Tools.getRes("lsstring.15575")%>&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();"><%=GARTATRO.Tools.getRes("lsstring.17058")%></a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
+                    if(data.AddedRows[0][0] == '1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/tick.png"/>&nbsp;Success!&nbsp;(Last tried: ' + $('<div/>').text(data.AddedRows[0][1]).html() + ')</span>');
+                 else if(data.AddedRows[0][0] == '-1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/warning.png"/>&nbsp;Failed!&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();">Show details</a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
+                 else $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/error.png"/>&nbsp;Failed!&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();">Show details</a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
                 }
             }, 'json');
         });
@@ -38,21 +38,21 @@
 <form runat="server" id="frmEmailServeroptions">
     <div id="mailSettings">
         <input type="hidden" id="servername" name="servername" value="<%: Request["servername"] %>"/>
-        <a href="#" id="standardconfigparent" class="btn"><img alt="" src="<%=LS.General.PathPrefix()%>img/configuration-icon-62x62.png" align="absbottom" width="16" height="16"/>&nbsp;<% =GARTATRO.Tools.getRes("lsstring.1168")%></a>
+        <a href="#" id="standardconfigparent" class="btn"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>img/configuration-icon-62x62.png" align="absbottom" width="16" height="16"/>&nbsp;Mail server</a>
         <div id="standardconfig">
-            <% =GARTATRO.Tools.getRes("lsstring.13145")%> <a href="https://www.ralvorix.com/knowledgebase/how-to-setup-a-ralvorix-smtp-relay-server/" target="_blank">ralvorix.com</a>
+            Fill in the SMTP server that sends the e-mail, see <a href="https://www.ralvorix.com/knowledgebase/how-to-setup-a-ralvorix-smtp-relay-server/" target="_blank">ralvorix.com</a>
             <br/><br/>
             <div id="predefinedbtns">
                 <ul id="sample-buttons">
-                    <li data-id="1"><img alt="" src="<%=LS.General.PathPrefix()%>images/gmail.png" align="absbottom" width="16" height="16"/>&nbsp;Gmail</li>
-                    <li data-id="2"><img alt="" src="<%=LS.General.PathPrefix()%>images/outlook-icon.png" align="absbottom" width="16" height="16"/>&nbsp;Outlook.com</li>
-                    <li data-id="3"><img alt="" src="<%=LS.General.PathPrefix()%>images/yahoo.png" align="absbottom" width="16" height="16"/>&nbsp;Yahoo! Mail</li>
-                    <li data-id="4"><img alt="" src="<%=LS.General.PathPrefix()%>images/configuration-icon-62x62.png" align="absbottom" width="16" height="16"/>&nbsp;<% =GARTATRO.Tools.getRes("lsstring.15855")%></li>
+                    <li data-id="1"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/gmail.png" align="absbottom" width="16" height="16"/>&nbsp;Gmail</li>
+                    <li data-id="2"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/outlook-icon.png" align="absbottom" width="16" height="16"/>&nbsp;Outlook.com</li>
+                    <li data-id="3"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/yahoo.png" align="absbottom" width="16" height="16"/>&nbsp;Yahoo! Mail</li>
+                    <li data-id="4"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/configuration-icon-62x62.png" align="absbottom" width="16" height="16"/>&nbsp;Other</li>
                 </ul>
             </div>
             <table cellspacing="0" cellpadding="1">
                 <tr>
-                    <td><label><% =GARTATRO.Tools.getRes("lsstring.962")%>:</label></td>
+                    <td><label>SMTP server:</label></td>
                     <td><asp:TextBox runat="server" ID="SMTPserver" CssClass="required stylish" style="width:240px"></asp:TextBox><asp:TextBox runat="server" ID="SMTPport" CssClass="digits required stylish" width="60px"></asp:TextBox></td>
                 </tr>
                 <tr>
@@ -106,7 +106,7 @@
         <table cellspacing="0" cellpadding="1">
             <tr>
                 <td>
-                    <a href="#" id="testemailsettings" class="btn"><img alt="" src="<%=LS.General.PathPrefix()%>img/envelope-icon-62x62.png" align="absbottom" width="16" height="16"/>&nbsp;<% =GARTATRO.Tools.getRes("lsstring.1331")%></a>
+                    <a href="#" id="testemailsettings" class="btn"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>img/envelope-icon-62x62.png" align="absbottom" width="16" height="16"/>&nbsp;Send a test e-mail</a>
                 </td>
             </tr>
         </table>

@@ -6,7 +6,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Net.Mail;
-using Lansweeper;
 
 public class Configuration_Emailalerts_ServerMailOptions : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState, System.Web.SessionState.IRequiresSessionState
 {
@@ -28,7 +27,7 @@ public class Configuration_Emailalerts_ServerMailOptions : GARTATRO.NoViewStateP
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission._2011AdministratorRights);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
 
         GARTATRO.CF.Emailactions.ServerMailOptionsLoad(sender, e, ref alertReports, ref eventAlerts, ref scanserver);
 

@@ -56,7 +56,7 @@ mail@domain.com;mail2@domain.com
           Predefined Email Alerts
 
             <ul>
-                <a href="<% =LS.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=Critical">
+                <a href="<% =GARTATRO.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=Critical">
                     <li><img src="../../Images/decision.png" class="icon" alt="" /> 
                     Event Critical</li>
                 </a>
@@ -88,12 +88,16 @@ mail@domain.com;mail2@domain.com
         <input id="SourcenameID" name="SourcenameID" style="position: fixed; left: -9999px;" class="nospecialsigns"/>
     </form>
 
+    <div id="eventtypeswrap">
+            <table id="eventtypestable" class="selecttable configtable">
+                <thead><tr><th></th><th>Source</th><th>EventID</th><th>Total</th><th class="dummy"></th></tr></thead>
+                <tbody>
                 <% 
                 foreach (System.Data.DataRow row in Result.Rows)
                   {%>
     
         <tr title="<%: row["Sourcename"] %>" id="<%: row["Eventcode"] %>">
-            <td><img src="../../images/<%=LS.General.getEventIcon(row["Eventtype"])%>" /></td>
+            <td><img src="../../images/<%=GARTATRO.General.getEventIcon(row["Eventtype"])%>" /></td>
             <td><%: row["Sourcename"] %></td>
             <td><%: row["Eventcode"] %></td>
             <td style="text-align:right"><%=row["total"]%></td>
@@ -114,7 +118,7 @@ mail@domain.com;mail2@domain.com
     <fieldset>
     New Email Action
 				<ul>
-                    <li><a href="<% =LS.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addneweventfilter&alertid=<%=System.Web.HttpUtility.HtmlEncode(int.Parse(Request["AlertID"]))%><%: int.Parse(AlertID.ToString()) %>" class="btn"><img src="../../images/plus.png" width="11" height="11" style="padding-top:2px"/>&nbsp;Add Filter</a>
+                    <li><a href="<% =GARTATRO.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addneweventfilter&alertid=<%=System.Web.HttpUtility.HtmlEncode(int.Parse(Request["AlertID"]))%><%: int.Parse(AlertID.ToString()) %>" class="btn"><img src="../../images/plus.png" width="11" height="11" style="padding-top:2px"/>&nbsp;Add Filter</a>
      
      <br class="clear"/> <br/>
      <asp:ListView runat="server" ID="lstAlertDetails">
@@ -236,7 +240,7 @@ mail@domain.com;mail2@domain.com
 		<ul>
 			<li><a href="Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&reportquery=<%: Request["reportquery"] %>"> <img class="icon" src="../../images/decision.png"/> 
                 Add Event
-           </a><a title="<% =LS.Tr.Do("Add Event",LS.Tr.TranslationEncoding.HTML)%>" href="<% =LS.General.PathPrefix() %>deployment/deploymentSchedules.aspx"> <img class="icon" src="<% =LS.General.PathPrefix() %>Images\clock.png"/>
+           </a><a title="<% =GARTATRO.Tr.Do("Add Event",GARTATRO.Tr.TranslationEncoding.Html)%>" href="<% =GARTATRO.General.PathPrefix() %>deployment/deploymentSchedules.aspx"> <img class="icon" src="<% =GARTATRO.General.PathPrefix() %>Images\clock.png"/>
             Create smart time schedules!</a>
            </li>
 		</ul>
