@@ -251,10 +251,7 @@ System.Web.HttpUtility.HtmlEncode(i)
                         72076,
                         335,
                         true});
-            this.WriteUTF8ResourceString(__w,
-                        68752,
-                        335,
-                        true);
+            __w.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add value</a>\r\n        </div>\r\n        <p><input type=\"checkbox\" id=\"commadelimited\" name=\"commadelimited\"/><label for=\"commadelimited\">Comma delimited values:</label>\r\n            <input type=\"text\" id=\"delimitedfieldinput\" name=\"delimitedfieldinput\" style=\"width: 300px;\"/></p>\r\n        <input type=\"hidden\" id=\"nroffields\" name=\"nroffields\" value=\"5\"/>\r\n        <input type=\"hidden\" id=\"fieldtype\" name=\"fieldtype\" value=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -384,10 +381,7 @@ __PageInspector_SetTraceData(__pageInspector_out);
                         74280,
                         342,
                         true});
-            this.WriteUTF8ResourceString(__w,
-                        69087,
-                        342,
-                        true);
+            __w.Write("images/warning.png\" width=\"16\" height=\"16\"/></td>\r\n                    <td>Dispatching rules set this ticket type: they will set the type chosen below.</td>\r\n                </tr>\r\n            </table>\r\n        ");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -491,7 +485,7 @@ System.Web.HttpUtility.HtmlEncode(dr["tickettypeid"])
                         false});
             __w.Write(
 #line 97 "configuration\TicketContent\TicketContentActions.aspx"
-                                                                                                                    System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketTypes, GARTATRO.Enums.TranslationAttribute.Color, dr["tickettypeid"].ToString(), null))
+                                                                                                                    System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, dr["tickettypeid"].ToString(), null))
 
 #line default
 #line hidden
@@ -515,7 +509,7 @@ System.Web.HttpUtility.HtmlEncode(dr["tickettypeid"])
                         false});
             __w.Write(
 #line 97 "configuration\TicketContent\TicketContentActions.aspx"
-                                                                                                                                                                                    System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketTypes, GARTATRO.Enums.TranslationAttribute.Color, dr["tickettypeid"].ToString(), null))
+                                                                                                                                                                                    System.Web.HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, dr["tickettypeid"].ToString(), null))
 
 #line default
 #line hidden
@@ -754,10 +748,7 @@ __PageInspector_SetTraceData(__pageInspector_out);
                         90626,
                         440,
                         true});
-            this.WriteUTF8ResourceString(__w,
-                        69429,
-                        440,
-                        true);
+            __w.Write("\r\n        <table>\r\n            <tr>\r\n                <td><label for=\"name\">Name:</label></td>\r\n                <td><input type=\"text\" id=\"name\" name=\"name\" style=\"width: 250px;\" class=\"required\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label for=\"description\">Description:</label></td>\r\n                <td><input type=\"text\" id=\"description\" name=\"description\" style=\"width: 250px;\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label for=\"icon\">Icon:</label></td>\r\n                <td>\r\n                    <select id=\"icon\" name=\"icon\">\r\n                    ");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -898,10 +889,7 @@ __PageInspector_SetTraceData(__pageInspector_out);
                         91367,
                         278,
                         true});
-            this.WriteUTF8ResourceString(__w,
-                        69869,
-                        278,
-                        true);
+            __w.Write("\r\n                    </select>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n    ");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

@@ -14,7 +14,7 @@ namespace ASP {
             if (!IsPostBack && Request["action"] == "alterteamstypes") {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 647, 687, true });
-                WriteUTF8ResourceString(__w, 70147, 687, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[0].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 3332, 6, true });
@@ -25,7 +25,7 @@ namespace ASP {
             else if (Request["action"] == "addtickettype" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 3409, 1633, true });
-                WriteUTF8ResourceString(__w, 70834, 1633, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[1].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 9368, 6, true });
@@ -36,7 +36,7 @@ namespace ASP {
             else if (Request["action"] == "addticketstate" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 9446, 999, true });
-                WriteUTF8ResourceString(__w, 72467, 999, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[2].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 11403, 6, true });
@@ -47,7 +47,7 @@ namespace ASP {
             else if (Request["action"] == "addpriority" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 11478, 999, true });
-                WriteUTF8ResourceString(__w, 73466, 999, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[3].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 13108, 6, true });
@@ -58,25 +58,25 @@ namespace ASP {
             else if (Request["action"] == "addcustomfield" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 13186, 562, true });
-                WriteUTF8ResourceString(__w, 74465, 562, true);
+                __w.Write("<script type=\"text/javascript\">\r\n    var images = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 13748, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 13773, 933, true });
-                WriteUTF8ResourceString(__w, 75027, 933, true);
+                __w.Write("images/';\r\n    var actions = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 14706, 27, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 14733, 2282, true });
-                WriteUTF8ResourceString(__w, 75960, 2282, true);
+                __w.Write("configuration/TicketContent/TicketContentActions.aspx';\r\n    var icons = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 17015, 27, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 17042, 501, true });
-                WriteUTF8ResourceString(__w, 78242, 501, true);
+                __w.Write("helpdesk/icons/';\r\n</script>\r\n");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[4].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 20211, 6, true });
@@ -87,7 +87,7 @@ namespace ASP {
             else if (Request["action"] == "altertypecustomfields" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 20298, 262, true });
-                WriteUTF8ResourceString(__w, 78743, 262, true);
+                __w.Write("<style type=\"text/css\">\r\n    .draggable {\r\n        cursor: url(");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 20560, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
@@ -105,7 +105,7 @@ namespace ASP {
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 20773, 1113, true });
-                WriteUTF8ResourceString(__w, 79005, 1113, true);
+                __w.Write("images/closedhand.cur) , move;\r\n    }\r\n</style>\r\n<script src=\"");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 21886, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
@@ -205,44 +205,44 @@ namespace ASP {
                 __w.Write(HttpUtility.JavaScriptStringEncode(customFieldsJson));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 35295, 5959, true });
-                WriteUTF8ResourceString(__w, 80118, 5959, true);
+                __w.Write("\");\r\n    var images = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 41254, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 41279, 284, true });
-                WriteUTF8ResourceString(__w, 86077, 284, true);
+                __w.Write("images/';\r\n    var actions = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 41563, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 41588, 4120, true });
-                WriteUTF8ResourceString(__w, 86361, 4120, true);
+                __w.Write("configuration/TicketContent/TicketContentActions.aspx';\r\n    var icons = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 45708, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 45733, 6094, true });
-                WriteUTF8ResourceString(__w, 90481, 6094, true);
+                __w.Write("helpdesk/icons/';\r\n    var scripts = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 51827, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 51852, 399, true });
-                WriteUTF8ResourceString(__w, 96575, 399, true);
+                __w.Write("js/';\r\n    var root = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 52251, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 52276, 1768, true });
-                WriteUTF8ResourceString(__w, 96974, 1768, true);
+                __w.Write("';\r\n</script>\r\n");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 54044, 79, false });
             }
             else if (Request["action"] == "changetemplatetext" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 54123, 2529, true });
-                WriteUTF8ResourceString(__w, 98742, 2529, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[6].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 61759, 2, true });
@@ -253,7 +253,7 @@ namespace ASP {
             else if (Request["action"] == "addtemplate" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 61833, 2064, true });
-                WriteUTF8ResourceString(__w, 101271, 2064, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[7].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 66066, 2, true });
@@ -264,13 +264,13 @@ namespace ASP {
             else if (Request["action"] == "addvalues" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 66138, 1737, true });
-                WriteUTF8ResourceString(__w, 103335, 1737, true);
+                __w.Write("<script type=\"text/javascript\">\r\n    var images = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 67875, 27, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 67902, 1957, true });
-                WriteUTF8ResourceString(__w, 105072, 1957, true);
+                __w.Write("images/';\r\n    $(document).on('click', '#metrocolorselect a', function () {\r\n            var customcol = $('#' + $('#metrocolorselect').attr('rel'));\r\n            $.get('");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 69859, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
@@ -282,7 +282,7 @@ namespace ASP {
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 70159, 548, true });
-                WriteUTF8ResourceString(__w, 107029, 548, true);
+                __w.Write("images/dynamic/' + $(this).attr('data-color2').replace('#', '') + '.png');\r\n    });\r\n</script>\r\n");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[8].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 72559, 3, true });
@@ -293,7 +293,7 @@ namespace ASP {
             else if (Request["action"] == "deltickettype" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 72635, 1104, true });
-                WriteUTF8ResourceString(__w, 107577, 1104, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[9].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 75853, 3, true });
@@ -312,7 +312,7 @@ namespace ASP {
             else if (Request["action"] == "getcategory" && Request["id"] != "" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 76403, 340, true });
-                WriteUTF8ResourceString(__w, 108681, 340, true);
+                __w.Write("<script type=\"text/javascript\">\r\n    var templatecolumns = [\r\n                        {\r\n                            \"fnRender\": function (data) {\r\n                                return data.aData[3] != '' ? '<img src=\"");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 76743, 27, false });
                 __w.Write(GARTATRO.General.PathPrefix());
@@ -330,13 +330,13 @@ namespace ASP {
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 77186, 342, true });
-                WriteUTF8ResourceString(__w, 109021, 342, true);
+                __w.Write("images/edit.png\" width=\"16\" height=\"16\"/></a>';\r\n                            }, \"aTargets\": [4]\r\n                        },\r\n                        {\r\n                            \"fnRender\": function (data) {\r\n                                return '<a href=\"#\" class=\"table-action-deletelink\"><img src=\"");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 77528, 27, false });
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 77555, 312, true });
-                WriteUTF8ResourceString(__w, 109363, 312, true);
+                __w.Write("images/delete16.png\" width=\"16\" height=\"16\"/></a>';\r\n                            }, \"aTargets\": [6]\r\n                        }\r\n    ];\r\n</script>\r\n");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 77867, 156, false });
                 var oTemplates = GARTATRO.DB.ExecuteDataset(@"SELECT * FROM htbltemplates WHERE categoryid=@p1 ORDER BY name ASC", GARTATRO.DB.NewDBParameter("@p1", Request["id"]));
@@ -360,13 +360,13 @@ namespace ASP {
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 78262, 566, true });
-                WriteUTF8ResourceString(__w, 109675, 566, true);
+                __w.Write("images/plus.png\" width=\"10\" height=\"10\" style=\"padding-top:2px\"/>&nbsp;Add Template</a>\r\n    <table id=\"tbltemplates\" class=\"configtable\">\r\n        <thead>\r\n            <tr><th></th><th class=\"dummy\">templateid</th><th>Name</th><th>Attachments</th><th></th><th></th><th></th></tr>\r\n        </thead>\r\n        <tbody>\r\n            ");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 78828, 451, false });
                 foreach (DataRow row in oTemplates.Rows) {
                     var files = new System.IO.FileInfo[0];
-                    if (Directory.Exists(GARTATRO.Enums.FolderMethods.GetPath(GARTATRO.Enums.LSFolder.Templates))) {
-                        var d = new System.IO.DirectoryInfo(GARTATRO.Enums.FolderMethods.GetPath(GARTATRO.Enums.LSFolder.Templates));
+                    if (Directory.Exists(GARTATRO.Enums.FolderMethods.GetPath(GARTATRO.Enums.LSFolder.HelpdeskTemplateFiles))) {
+                        var d = new System.IO.DirectoryInfo(GARTATRO.Enums.FolderMethods.GetPath(GARTATRO.Enums.LSFolder.HelpdeskTemplateFiles));
                         files = d.GetFiles(row["templateid"] + "_*");
                     }
                     __PageInspector_EndRenderTracing(new object[] { __w });
@@ -449,7 +449,7 @@ namespace ASP {
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 80590, 291, true });
-                WriteUTF8ResourceString(__w, 110241, 291, true);
+                __w.Write("images/card-export.png\" width=\"16\" height=\"16\" /></td>\r\n                    <td axis=\"templateid\" class=\"dummy lock\"></td>\r\n                    <td axis=\"name\" style=\"border-right: none;\"></td>\r\n                    <td axis=\"attachments\" class=\"lock\"></td>\r\n                    <td><a href=\"");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 80881, 25, false });
                 __w.Write(GARTATRO.General.PathPrefix());
@@ -504,7 +504,7 @@ namespace ASP {
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 82172, 1280, true });
-                WriteUTF8ResourceString(__w, 110532, 1280, true);
+                __w.Write("images/information16.png\" width=\"16\" height=\"16\" balloontext=\"The custom fields that ticket types can show.\"/>\r\n                <table id=\"tblcustomfields\" class=\"configtable\">\r\n                    <thead>\r\n                        <tr><th></th><th class=\"dummy\">fieldid</th><th>Name</th><th>Label</th><th>Type</th><th>Linked</th><th>Values</th><th></th><th></th></tr>\r\n                    </thead>\r\n                    <tbody>");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 83452, 50, false });
                 foreach (DataRow row in DsCustomFields.Rows) {
@@ -704,7 +704,7 @@ namespace ASP {
                         __w.Write(HttpUtility.HtmlEncode(Srow["fieldvalueid"]));
                         __PageInspector_EndRenderTracing(new object[] { __w });
                         __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 86979, 391, true });
-                        WriteUTF8ResourceString(__w, 111812, 391, true);
+                        __w.Write("\">\r\n                                                <div>\r\n                                                    <div class=\"customfieldcolor\" style=\"float: left; ");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                         __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 87370, 64, false });
                         if ((int)row["type"] != 10) {
@@ -800,7 +800,7 @@ namespace ASP {
                 __w.Write(GARTATRO.General.PathPrefix());
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 89273, 591, true });
-                WriteUTF8ResourceString(__w, 112203, 591, true);
+                __w.Write("images/customfields.png\" width=\"16\" height=\"16\" /></td>\r\n                                <td axis=\"fieldid\" class=\"dummy lock\"></td>\r\n                                <td axis=\"name\"></td>\r\n                                <td axis=\"labeltext\"></td>\r\n                                <td></td>\r\n                                <td class=\"lock\">No</td>\r\n                                <td class=\"lock\"></td>\r\n                                <td class=\"lock\"></td>\r\n                                <td class=\"lock\"><a href=\"#\" class=\"delcustomfield\"><img src=\"");
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 89864, 26, false });
                 __w.Write(GARTATRO.General.PathPrefix());
@@ -813,7 +813,7 @@ namespace ASP {
             else if (Request["action"] == "addticketsource" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 90111, 409, true });
-                WriteUTF8ResourceString(__w, 112794, 409, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[11].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 91652, 6, true });
@@ -824,7 +824,7 @@ namespace ASP {
             else if (Request["action"] == "delsource" && !IsPostBack) {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 91728, 965, true });
-                WriteUTF8ResourceString(__w, 113203, 965, true);
+                
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 parameterContainer.Controls[12].RenderControl(__w);
                 __PageInspector_BeginRenderTracing(new object[] { __w, @"/configuration/TicketContent/TicketContentActions.aspx", 93635, 6, true });

@@ -63,7 +63,7 @@ namespace ASP
             __w.Write(GARTATRO.General.PathPrefix());
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 58601, 364, true});
-            WriteUTF8ResourceString(__w, 66537, 364, true);
+            __w.Write("images/information16.png\" width=\"16\" height=\"16\"/>&nbsp;Images can be pasted into the text.</td></tr>\r\n                <tr>\r\n                    <td valign=\"top\"><label for=\"templatecategory\">");
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 58965, 23, false});
             __w.Write(GARTATRO.Tr.Do("Category"));
@@ -129,11 +129,11 @@ namespace ASP
             __w.Write(GARTATRO.Tr.Do("Add attachment"));
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 60144, 317, true});
-            WriteUTF8ResourceString(__w, 66901, 317, true);
+            __w.Write("</a>\r\n                            <input type=\"file\" id=\"templatefiles\" name=\"templatefiles\" multiple=\"multiple\"/>\r\n                        </div>\r\n                    </td>\r\n                </tr>\r\n            </tbody>\r\n        </table>\r\n        ");
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 60461, 351, false});
-            if(Directory.Exists(FolderMethods.GetPath(LSFolder.TemplateFiles))) {
-                DirectoryInfo dir = new DirectoryInfo(FolderMethods.GetPath(LSFolder.TemplateFiles));
+            if(Directory.Exists(FolderMethods.GetPath(LSFolder.HelpdeskTemplateFiles))) {
+                DirectoryInfo dir = new DirectoryInfo(FolderMethods.GetPath(LSFolder.HelpdeskTemplateFiles));
                 FileInfo[] finfo = dir.GetFiles(int.Parse(Request["id"]) + "_*");
                 int stringlength = Request["id"].Length + 1;
                 __PageInspector_EndRenderTracing(new object[]{__w});
@@ -214,13 +214,13 @@ namespace ASP
         private void __Renderaddtemplatefrm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 64005, 692, true});
-            WriteUTF8ResourceString(__w, 67218, 692, true);
+            __w.Write("\r\n        <table cellpadding=\"2\">\r\n            <tbody>\r\n                <tr>\r\n                    <td>Name:</td>\r\n                    <td><input type=\"text\" id=\"name\" name=\"name\" style=\"width: 300px;\" class=\"required\"/></td>\r\n                </tr>\r\n                <tr>\r\n                    <td valign=\"top\">Text:</td>\r\n                    <td><textarea rows=\"10\" cols=\"170\" style=\"resize: none;\" id=\"templatetext\" name=\"templatetext\"></textarea></td>\r\n                </tr>\r\n                <tr><td></td><td><img src=\"");
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 64697, 25, false});
             __w.Write(GARTATRO.General.PathPrefix());
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 64722, 395, true});
-            WriteUTF8ResourceString(__w, 67910, 395, true);
+            __w.Write("images/information16.png\" width=\"16\" height=\"16\"/>&nbsp;Images can be pasted into the text.</td></tr>\r\n                <tr>\r\n                    <td valign=\"top\"><label for=\"templatefiles\">");
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 65117, 20, false});
             __w.Write(GARTATRO.Tr.Do("Files"));
@@ -245,7 +245,7 @@ namespace ASP
             __w.Write(GARTATRO.Tr.Do("Add attachment"));
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 65612, 447, true});
-            WriteUTF8ResourceString(__w, 68305, 447, true);
+            __w.Write("</a>\r\n                            <input type=\"file\" id=\"templatefiles\" name=\"templatefiles\" multiple=\"multiple\"/>\r\n                        </div>\r\n                    </td>\r\n                </tr>\r\n            </tbody>\r\n        </table>\r\n        <input type=\"hidden\" id=\"inlineattachments\" name=\"inlineattachments\" value=\"0\"/>\r\n        <input type=\"hidden\" id=\"chksm\" name=\"chksm\"/>\r\n    ");
             __PageInspector_EndRenderTracing(new object[]{__w});
             __PageInspector_BeginRenderTracing(new object[]{__w, "/configuration/TicketContent/TicketContentActions.aspx", 66059, 7, false});
         }
