@@ -1832,7 +1832,7 @@ CREATE TABLE tsyserrortype (
     errortype int
 );
 CREATE TABLE tsysEventAlerts (
-    alertname nvarchar(250), eventcode int, sourcename nvarchar(250), sourcenameid int
+    alertid INTEGER PRIMARY KEY AUTOINCREMENT, alertname nvarchar(250), eventcode int, sourcename nvarchar(250), sourcenameid int
 );
 CREATE TABLE tsyseventignore (
     ignoreid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2628,3 +2628,13 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
+-- config-a: the filters of an e-mail alert on the event log (~/configuration/Emailalerts/Emailactions.aspx?action=getalertdetails,
+-- addFilter, delalertdetails; GARTATRO.CF.Emailactions): what an event must (not) equal or be like (compare: 1 computer, 2 event
+-- ID, 3 event type, 4 log file, 5 source, 6 user, 7 domain, 8 message; operator: 1 equal, 2 not equal, 3 like, 4 not like).
+CREATE TABLE tsysEventAlertFilters (
+    filterid INTEGER PRIMARY KEY AUTOINCREMENT,
+    alertid int,
+    compare int,
+    operator int,
+    comparevalue nvarchar(500)
+);

@@ -113,6 +113,14 @@ namespace Ralvorix.Tests
             Assert.Contains("<td>Full disks 16</td>", html);
             Assert.Contains("<tr title=\"Disk16 7016\"><td>Disk16 7016</td>", html);
 
+            // a filter of the alert: its user must be like admin%
+            object alert = site.Scalar("SELECT alertid FROM tsysEventAlerts WHERE Sourcename = 'Disk16'");
+            form = site.Html(browser, Actions + "addFilter&alertid=" + alert);
+            site.PostBack(browser, Actions + "addFilter&alertid=" + alert, form, new Dictionary<string, string> { ["compare"] = "6", ["Operator"] = "3", ["Filter"] = "admin%" });
+            html = site.Html(browser, Actions + "getalertdetails&AlertID=" + alert);
+            Assert.Contains("<option value=\"6\" selected='selected'>User</option>", html);
+            Assert.Contains("<td>admin%</td>", html);
+
             site.Html(browser, Actions + "delmailgroup&Mailgroup=Admins16");
             site.Html(browser, Actions + "deltsysreports&Reportquery=web50rep16");
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysMailgroups WHERE Mailgroup = 'Admins16'"));

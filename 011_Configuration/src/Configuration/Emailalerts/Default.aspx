@@ -21,6 +21,7 @@
         $('#emaildialog').on('click', '#eventtypestable tbody tr', function () {
             $('#EventID').val($(this).attr('id')); $('#Sourcename').val($(this).attr('title')); $('#SourcenameID').val($(this).find('td.dummy').text());
         });
+        $('.alertdetails').click(function () { $('#emaildialog').load(emailactions + '?action=getalertdetails&AlertID=' + $(this).data('id')); return false; });
         $('.delemail').click(function () {
             var d = { action: $(this).attr('rel') };
             d[$(this).data('key')] = $(this).closest('tr').attr('title');
@@ -77,10 +78,11 @@
 
     <h3>Event log alerts</h3>
     <table id="eventalerts" class="configtable">
-        <thead><tr><th>Alert</th><th></th></tr></thead>
+        <thead><tr><th>Alert</th><th></th><th></th></tr></thead>
         <tbody>
         <% foreach (DataRow alert in TsysEventAlerts.Rows) { %>
             <tr title="<%: alert["Alertname"] %>"><td><%: alert["Alertname"] %></td>
+                <td><a href="#" class="alertdetails" data-id="<%: alert["Alertid"] %>">Filters</a></td>
                 <td><a href="#" class="delemail" rel="delEventAlert" data-key="Alertname">Delete</a></td></tr>
         <% } %>
         </tbody>

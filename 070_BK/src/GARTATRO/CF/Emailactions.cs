@@ -11,7 +11,8 @@ using GARTATRO.WS.Exclude;
 namespace GARTATRO.CF
 {
     /// <summary>The e-mail alerts' actions (~/Configuration/Emailalerts/Emailactions.aspx, Mailreports.aspx, ServerMailOptions.aspx):
-    /// the mail groups (tsysMailgroups), the reports sent by mail (tsysreports.Sendmail), the event log alerts (tsysEventAlerts)
+    /// the mail groups (tsysMailgroups), the reports sent by mail (tsysreports.Sendmail), the event log alerts (tsysEventAlerts) and their
+    /// filters (tsysEventAlertFilters),
     /// and each scanning server's mail server (tsysMailConfig), with a test mail sent through the server the settings name.</summary>
     public static class Emailactions
     {
@@ -61,6 +62,22 @@ namespace GARTATRO.CF
                         return;
                     case "delEventAlert":
                         DB.ExecuteNonQuery("DELETE FROM tsysEventAlerts WHERE Alertname = @p1", DB.NewDBParameter("@p1", context.Request["Alertname"]));
+                        break;
+                    case "getalertdetails":
+                        alertID = int.Parse(context.Request["AlertID"]);
+                        ListView filters = (ListView)page.FindControl("lstAlertDetails");
+                        filters.DataSource = DB.ExecuteDataset("SELECT tsysEventAlerts.Eventcode, tsysEventAlerts.Sourcename, tsysEventAlerts.SourcenameID, tsysEventAlertFilters.FilterID, tsysEventAlertFilters.Compare, tsysEventAlertFilters.Operator, tsysEventAlertFilters.Comparevalue FROM tsysEventAlerts INNER JOIN tsysEventAlertFilters ON tsysEventAlertFilters.AlertID = tsysEventAlerts.AlertID WHERE tsysEventAlerts.AlertID = @p1 ORDER BY tsysEventAlertFilters.FilterID",
+                            DB.NewDBParameter("@p1", alertID));
+                        filters.DataBind();
+                        return;
+                    case "addFilter":
+                        if (!page.IsPostBack) return;
+                        DB.ExecuteNonQuery("INSERT INTO tsysEventAlertFilters (AlertID, Compare, Operator, Comparevalue) VALUES (@p1, @p2, @p3, @p4)",
+                            DB.NewDBParameter("@p1", int.Parse(context.Request["alertid"])), DB.NewDBParameter("@p2", int.Parse(context.Request["compare"])),
+                            DB.NewDBParameter("@p3", int.Parse(context.Request["Operator"])), DB.NewDBParameter("@p4", context.Request["Filter"]));
+                        break;
+                    case "delalertdetails":
+                        DB.ExecuteNonQuery("DELETE FROM tsysEventAlertFilters WHERE FilterID = @p1", DB.NewDBParameter("@p1", int.Parse(context.Request["FilterID"])));
                         break;
                     case "testmailconfig":
                         ret.AddedRows.Add(SendTestMail(context.Request));

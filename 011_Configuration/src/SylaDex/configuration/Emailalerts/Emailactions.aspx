@@ -118,7 +118,7 @@ mail@domain.com;mail2@domain.com
     <fieldset>
     New Email Action
 				<ul>
-                    <li><a href="<% =GARTATRO.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addneweventfilter&alertid=<%=System.Web.HttpUtility.HtmlEncode(int.Parse(Request["AlertID"]))%><%: int.Parse(AlertID.ToString()) %>" class="btn"><img src="../../images/plus.png" width="11" height="11" style="padding-top:2px"/>&nbsp;Add Filter</a>
+                    <li><a href="<% =GARTATRO.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addFilter&alertid=<%: int.Parse(AlertID.ToString()) %>" class="btn"><img src="../../images/plus.png" width="11" height="11" style="padding-top:2px"/>&nbsp;Add Filter</a>
      
      <br class="clear"/> <br/>
      <asp:ListView runat="server" ID="lstAlertDetails">
