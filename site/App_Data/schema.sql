@@ -1832,7 +1832,7 @@ CREATE TABLE tsyserrortype (
     errortype int
 );
 CREATE TABLE tsysEventAlerts (
-    alertname nvarchar(250)
+    alertid INTEGER PRIMARY KEY AUTOINCREMENT, alertname nvarchar(250), eventcode int, sourcename nvarchar(250), sourcenameid int
 );
 CREATE TABLE tsyseventignore (
     ignoreid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1936,10 +1936,10 @@ CREATE TABLE tsyslogschedule (
 CREATE TABLE tsysMailConfig (
     servername nvarchar(250),
     smtppassword nvarchar(250),
-    smtppasswordkeyhash int
+    smtppasswordkeyhash int, smtpserver nvarchar(250), smtpport int, smtpfrom nvarchar(250), smtpfromdisplay nvarchar(250), smtpssl int DEFAULT 0, smtpauthenticate bit DEFAULT 0, smtpusername nvarchar(250), alertreports bit DEFAULT 0, eventalerts bit DEFAULT 0
 );
 CREATE TABLE tsysMailgroups (
-    mailgroup nvarchar(250)
+    mailgroup nvarchar(250), members nvarchar(4000)
 );
 CREATE TABLE tsysMemoryTypes (
     memoryname nvarchar(250),
@@ -2699,3 +2699,13 @@ SELECT tblSqlLicenses.LicenseID, tblSqlLicenses.Name AS License, tsyslicensetype
  LEFT OUTER JOIN tblAssets ON tblAssets.AssetName LIKE tblSqlSubServers.AssetName
  LEFT OUTER JOIN tblSqlServers ON tblSqlServers.AssetID = tblAssets.AssetID AND (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name
  GROUP BY tblSqlLicenses.LicenseID, tblSqlLicenses.Name, tsyslicensetype.LicenseTypeName, tblSqlLicenses.Priceperserver ORDER BY tblSqlLicenses.Name');
+-- config-a: the filters of an e-mail alert on the event log (~/configuration/Emailalerts/Emailactions.aspx?action=getalertdetails,
+-- addFilter, delalertdetails; GARTATRO.CF.Emailactions): what an event must (not) equal or be like (compare: 1 computer, 2 event
+-- ID, 3 event type, 4 log file, 5 source, 6 user, 7 domain, 8 message; operator: 1 equal, 2 not equal, 3 like, 4 not like).
+CREATE TABLE tsysEventAlertFilters (
+    filterid INTEGER PRIMARY KEY AUTOINCREMENT,
+    alertid int,
+    compare int,
+    operator int,
+    comparevalue nvarchar(500)
+);
