@@ -12,7 +12,6 @@ namespace ASP {
         public goto_aspx() {
             this.AppRelativeVirtualPath = "~/goto.aspx";
             if ((__initialized == false)) {
-                __stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[2];
                 dependencies[0] = "~/goto.aspx";

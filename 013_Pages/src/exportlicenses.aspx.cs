@@ -13,7 +13,7 @@ public class exportlicenses : System.Web.UI.Page {
     }
 
     protected override void Render(HtmlTextWriter writer) {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.CreateEditDeleteSettings);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         General.ExportLicense();
     }
 }

@@ -1,9 +1,11 @@
 <%@ Page Language="C#" MasterPageFile="~/main.master" AutoEventWireup="true" CodeFile="hduser.aspx.cs" Inherits="hduser" ResponseEncoding="utf-8" Title="" EnableViewState="false" EnableEventValidation="false" %>
+<%@ Import Namespace="System.Collections.Generic" %>
+<%@ Import Namespace="System.Data" %>
 
 <asp:Content ID="Content3" ContentPlaceHolderID="HeadContent" runat="Server">
     <link href="images/user.png" rel="icon" type="image/png" />
     <title><%=hduserdata.Rows[0]["name"]%></title>
-    <script src="<%=ResolveUrl("~/js/sorttable.js?" + LS.General.GetWebversion(false)) %>" type="text/javascript"></script>
+    <script src="<%=ResolveUrl("~/js/sorttable.js?" + GARTATRO.General.GetWebversion(false)) %>" type="text/javascript"></script>
     <script type="text/javascript">
         $(document).ready(function () {
             $("form").submit(function (e) {
@@ -48,7 +50,7 @@
 
 <asp:Content ID="Content4" ContentPlaceHolderID="MainContent" runat="Server">
     <table border="0" cellpadding="0" cellspacing="0" width="100%">
-        <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditHelpdeskUsers))
+        <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
            { %>
                     <tr>
                         <td class="twotd">
@@ -56,30 +58,30 @@
                                 <% if (editing)
                                    { %>
                                         <tr>
-                                            <td align="center" valign="middle"><img src="<%=LS.General.PathPrefix() %>images/save.png" width="16" height="16" style="padding-top:2px; float: left; margin-left: 2px;" hspace="1" /></td>
+                                            <td align="center" valign="middle"><img src="<%=GARTATRO.General.PathPrefix() %>images/save.png" width="16" height="16" style="padding-top:2px; float: left; margin-left: 2px;" hspace="1" /></td>
                                             <td width="100%" align="left" class="stippel"><a href="#" onclick="$('form').submit(); return false;" title="Save" class="clicklink">Save user</a></td>
                                         </tr>
                                         <tr>
-                                            <td align="center" valign="middle"><img src="<%=LS.General.PathPrefix() %>images/return.png" width="16" height="16" style="padding-top:2px; float: left; margin-left: 2px;" hspace="1" /></td>
-                                            <td width="100%" align="left" class="stippel"><a href="<%=LS.General.PathPrefix()%>hduser.aspx?uid=<%= hduserdata.Rows[0]["userid"] %>" title="Back" class="clicklink">Go back</a></td>
+                                            <td align="center" valign="middle"><img src="<%=GARTATRO.General.PathPrefix() %>images/return.png" width="16" height="16" style="padding-top:2px; float: left; margin-left: 2px;" hspace="1" /></td>
+                                            <td width="100%" align="left" class="stippel"><a href="<%=GARTATRO.General.PathPrefix()%>hduser.aspx?uid=<%= hduserdata.Rows[0]["userid"] %>" title="Back" class="clicklink">Go back</a></td>
                                         </tr>
                                     <% }
                                    else
                                    { %>
                                         <tr>
-                                            <td align="center" valign="middle"><img src="<%=LS.General.PathPrefix() %>images/edit.png" width="16" height="16" style="padding-top:2px; float: left; margin-left: 2px;" hspace="1" /></td>
-                                            <td width="100%" align="left" class="stippel"><a href="<%=LS.General.PathPrefix() %>hduser.aspx?uid=<%= hduserdata.Rows[0]["userid"] %>&amp;edit=1" title="Edit" class="clicklink">Edit user</a></td>
+                                            <td align="center" valign="middle"><img src="<%=GARTATRO.General.PathPrefix() %>images/edit.png" width="16" height="16" style="padding-top:2px; float: left; margin-left: 2px;" hspace="1" /></td>
+                                            <td width="100%" align="left" class="stippel"><a href="<%=GARTATRO.General.PathPrefix() %>hduser.aspx?uid=<%= hduserdata.Rows[0]["userid"] %>&amp;edit=1" title="Edit" class="clicklink">Edit user</a></td>
                                         </tr>
                                         <% if (GARTATRO.User.Current().IsAgent())
                                            { %>
                                             <tr>
-                                                <td align="center" valign="middle"><img src="<%=LS.General.PathPrefix() %>images/startnew16.png" width="16" height="16" style="padding-top:2px; float: left; margin-left: 2px;" hspace="1" /></td>
-                                                <td width="100%" align="left" class="stippel"><a href="<%=LS.General.PathPrefix() %>helpdesk/NewTicket.aspx?tid=<%=(int)((Dictionary<string, object>)LS.User.Current().SessionObjects)["newticket"] %>&uid=<%= hduserdata.Rows[0]["userid"] %>" title="Create new ticket for this user" class="clicklink">Create new ticket</a></td>
+                                                <td align="center" valign="middle"><img src="<%=GARTATRO.General.PathPrefix() %>images/startnew16.png" width="16" height="16" style="padding-top:2px; float: left; margin-left: 2px;" hspace="1" /></td>
+                                                <td width="100%" align="left" class="stippel"><a href="<%=GARTATRO.General.PathPrefix() %>helpdesk/NewTicket.aspx?tid=<%=(int)((Dictionary<string, object>)GARTATRO.User.Current().SessionObjects)["newticket"] %>&uid=<%= hduserdata.Rows[0]["userid"] %>" title="Create new ticket for this user" class="clicklink">Create new ticket</a></td>
                                             </tr> 
                                         <% } %>
                                         <tr>
-                                            <td width="16" align="center" valign="middle"><img src="<%=LS.General.PathPrefix() %>images/addtab.png" alt="" width="16" height="16" hspace="1"/></td>
-                                            <td align="left" class="stippel"><a href="<%=LS.General.PathPrefix() %>editasset.aspx?new=1" class="clicklink">New asset</a></td>
+                                            <td width="16" align="center" valign="middle"><img src="<%=GARTATRO.General.PathPrefix() %>images/addtab.png" alt="" width="16" height="16" hspace="1"/></td>
+                                            <td align="left" class="stippel"><a href="<%=GARTATRO.General.PathPrefix() %>editasset.aspx?new=1" class="clicklink">New asset</a></td>
                                             </tr>
                                         
                                     <% } %>
@@ -90,7 +92,7 @@
             <tr>
                 <td class="twotd">
                     <div class="framerounded">
-                        <h2 class="framerounded"><img src="<%=LS.General.PathPrefix() %>images/user.png" alt="" width="16" height="16" hspace="1" align="absbottom" />&nbsp;
+                        <h2 class="framerounded"><img src="<%=GARTATRO.General.PathPrefix() %>images/user.png" alt="" width="16" height="16" hspace="1" align="absbottom" />&nbsp;
                                     <% if (hduserdata.Rows[0]["name"].ToString() == "")
                                         { %>
                                          <%= HttpUtility.HtmlEncode(hduserdata.Rows[0]["userdomain"])%>\<%= HttpUtility.HtmlEncode(hduserdata.Rows[0]["username"])%>
@@ -102,7 +104,7 @@
                         </h2>
                     </div>
                     <div class="framerounded">
-                        <div class="cbar" style="margin-left: 0px; margin-bottom: 0px;"><img src="<%=LS.General.PathPrefix() %>images/vcard.png" alt="" width="16" height="16" hspace="1" align="absbottom" />&nbsp;Details</div>
+                        <div class="cbar" style="margin-left: 0px; margin-bottom: 0px;"><img src="<%=GARTATRO.General.PathPrefix() %>images/vcard.png" alt="" width="16" height="16" hspace="1" align="absbottom" />&nbsp;Details</div>
                         <table border="0" cellpadding="0" cellspacing="0" style="padding: 2px;" width="100%">
                             <% if (editing || hduserdata.Rows[0]["name"].ToString() != "")
                                { %>
@@ -272,7 +274,7 @@
                                 <td class="lunit" style="padding-left: 10px; font-weight: bold; width: 93px;">Picture</td>
                                 <td class="lunit" style="padding-left: 5px; width: 100%;">                      
                                     <div id="editunit"  style="margin-left: 4px;">                              
-                                        <img id="picture" class="thumb" src="<%=LS.General.PathPrefix() %>Thumbnail.aspx?user=<%= Server.UrlEncode(hduserdata.Rows[0]["name"].ToString()) %>&amp;uid=<%= HttpUtility.HtmlEncode(hduserdata.Rows[0]["userid"]) %>&amp;file=<%= HttpUtility.HtmlEncode(hduserdata.Rows[0]["img"]) %>&amp;size=100<%=LS.WS.HelpdeskActions.GetUserImageVersion(hduserdata.Rows[0]["userid"].ToString(),"","") %>" alt=""  hspace="6"width="100" height="100"/>
+                                        <img id="picture" class="thumb" src="<%=GARTATRO.General.PathPrefix() %>Thumbnail.aspx?user=<%= Server.UrlEncode(hduserdata.Rows[0]["name"].ToString()) %>&amp;uid=<%= HttpUtility.HtmlEncode(hduserdata.Rows[0]["userid"]) %>&amp;file=<%= HttpUtility.HtmlEncode(hduserdata.Rows[0]["img"]) %>&amp;size=100<%=GARTATRO.WS.HelpdeskActions.GetUserImageVersion(hduserdata.Rows[0]["userid"].ToString(),"","") %>" alt=""  hspace="6"width="100" height="100"/>
                                     <br class="clear"/>
                                     <%
                                     string newfilepath;
@@ -282,9 +284,9 @@
                                     %>
                                         <p id="imgInfo" <% if(!System.IO.File.Exists(Server.MapPath(newfilepath)))
                                                                 {  %>style="display: none;"<% } %>>
-                                            Image from Ralvorix folder <a id="imgDel" href="#"><img alt="delete" src="<%= LS.General.PathPrefix() %>images/delete.png"/></a>
+                                            Image from Ralvorix folder <a id="imgDel" href="#"><img alt="delete" src="<%= GARTATRO.General.PathPrefix() %>images/delete.png"/></a>
                                         </p>
-                                        <a id="newuserpic" href="<%= LS.General.PathPrefix() %>configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=uploadhduserimage" class="btn" style="margin-top: 5px;">Upload image</a>
+                                        <a id="newuserpic" href="<%= GARTATRO.General.PathPrefix() %>configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=uploadhduserimage" class="btn" style="margin-top: 5px;">Upload image</a>
                                         <% }%>                                     
                                     </div>
                                 </td>
@@ -293,7 +295,7 @@
                     </div>
 					<% if (tickets.Rows.Count > 0)
                     { %>
-                    <div class="cbar" style="margin-left: 0px; margin-bottom: 0px;"><img src="<%=LS.General.PathPrefix() %>images/layers-stack.png" alt="" width="16" height="16" hspace="1" align="absbottom" />&nbsp;Tickets <span style="font-weight: normal;">(<%= HttpUtility.HtmlEncode(tickets.Rows.Count) %>)</span></div>
+                    <div class="cbar" style="margin-left: 0px; margin-bottom: 0px;"><img src="<%=GARTATRO.General.PathPrefix() %>images/layers-stack.png" alt="" width="16" height="16" hspace="1" align="absbottom" />&nbsp;Tickets <span style="font-weight: normal;">(<%= HttpUtility.HtmlEncode(tickets.Rows.Count) %>)</span></div>
                         <div class="framerounded" style="margin-bottom: 10px;">
                             <table border="0" cellpadding="0" cellspacing="0" width="100%" class="grid sortable">                            
                                 <colgroup id="tablenosort1">
@@ -331,14 +333,14 @@
                                        {
                                     %>
                                         <tr>
-                                            <td class="lef"><img src="<%=LS.General.PathPrefix() %>images/startnew16.png"/></td>
+                                            <td class="lef"><img src="<%=GARTATRO.General.PathPrefix() %>images/startnew16.png"/></td>
                                             <td class="lef" style="white-space: nowrap;"><%=((DateTime)row["date"]).ToString(GARTATRO.User.Current().DateTimeFormat) %></td>
                                             <td class="lef" style="white-space: nowrap;"><%=row["ticketid"] %></td>
                                             <td class="lef" style="white-space: nowrap;">
-                                                <a class="popup" rel="hdi||<%=row["ticketid"] %>" href="<%=LS.General.PathPrefix() %>helpdesk/ticket.aspx?tid=<%=row["ticketid"] %>"><%=HttpUtility.HtmlEncode(row["subject"])%></a>
+                                                <a class="popup" rel="hdi||<%=row["ticketid"] %>" href="<%=GARTATRO.General.PathPrefix() %>helpdesk/ticket.aspx?tid=<%=row["ticketid"] %>"><%=HttpUtility.HtmlEncode(row["subject"])%></a>
                                             </td>
-                                            <td class="lef" style="white-space: nowrap; color:"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix() %>helpdesk/icons/<%=LS.Controllers.CacheController.GetItemFromCache(LS.Enums.CacheItem.TicketType, LS.Enums.TranslationAttribute.Description, row["tickettypeid"].ToString()) %>"/>&nbsp;<%=HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Meaning, row["tickettypeid"].ToString())) %></td>
-                                            <td class="lef" style="white-space: nowrap;"><span style="border-radius: 6px; padding: 2px 5px; background-color: <%=HttpUtility.HtmlEncode(LS.Controllers.CacheController.GetItemFromCache(LS.Enums.CacheItem.TicketState, LS.Enums.TranslationAttribute.Color, row["ticketstateid"].ToString()))%>; font-weight: bold; color: white; box-shadow: 2px 2px 6px #bbb; margin: 0px 6px 6px 0px;"><%= HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketState, GARTATRO.Enums.TranslationAttribute.Meaning, row["ticketstateid"].ToString()))%></span></td>
+                                            <td class="lef" style="white-space: nowrap; color:"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix() %>helpdesk/icons/<%=GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Icon, row["tickettypeid"].ToString()) %>"/>&nbsp;<%=HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Name, row["tickettypeid"].ToString())) %></td>
+                                            <td class="lef" style="white-space: nowrap;"><span style="border-radius: 6px; padding: 2px 5px; background-color: <%=HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketState, GARTATRO.Enums.TranslationAttribute.Color, row["ticketstateid"].ToString()))%>; font-weight: bold; color: white; box-shadow: 2px 2px 6px #bbb; margin: 0px 6px 6px 0px;"><%= HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketState, GARTATRO.Enums.TranslationAttribute.Name, row["ticketstateid"].ToString()))%></span></td>
                                             <td class="lef" style="width: 100%;"></td>
                                         </tr>    
                                     <% } %>

@@ -2628,3 +2628,29 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
+-- pages: the quick search (~/quicksearch.aspx; ~/goto.aspx opens a result through General.ProcessSearch): the assets (name, IP
+-- address, FQDN, description), tickets (subject, number), helpdesk users (name, e-mail) and users (account, display name) that
+-- match; @q is the text followed by %, @qf the text within %. type 1 asset (searchfield AssetID), 2 ticket (ticketid), 3 helpdesk
+-- user (userid), 4 user (domain\username, also its thumbnail). And the dashboard's report pages (~/Pages/AssetInDashboard.aspx).
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50fullsearch', 'Quick search',
+'SELECT searchfield, type, line1, line2, thumbnail FROM (
+ SELECT CAST(tblAssets.AssetID AS nvarchar(20)) AS searchfield, 1 AS type, tblAssets.AssetName AS line1,
+  COALESCE(tsysAssetTypes.AssetTypename, '''') + '' '' + COALESCE(tblAssets.IPAddress, '''') AS line2, tsysAssetTypes.AssetTypeIcon16 AS thumbnail
+ FROM tblAssets LEFT OUTER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype
+ WHERE tblAssets.AssetName LIKE @q OR tblAssets.IPAddress LIKE @q OR tblAssets.FQDN LIKE @q OR tblAssets.[Description] LIKE @qf
+ UNION ALL
+ SELECT CAST(htblticket.ticketid AS nvarchar(20)), 2, htblticket.subject, ''Ticket '' + CAST(htblticket.ticketid AS nvarchar(20)) + COALESCE('' - '' + htblticketstates.statename, ''''), ''''
+ FROM htblticket LEFT OUTER JOIN htblticketstates ON htblticketstates.ticketstateid = htblticket.ticketstateid
+ WHERE htblticket.spam <> 1 AND (htblticket.subject LIKE @qf OR CAST(htblticket.ticketid AS nvarchar(20)) + ''%'' = @q)
+ UNION ALL
+ SELECT CAST(htblusers.userid AS nvarchar(20)), 3, htblusers.[name], COALESCE(htblusers.email, ''''), ''''
+ FROM htblusers WHERE htblusers.[name] LIKE @qf OR htblusers.email LIKE @q
+ UNION ALL
+ SELECT tblADusers.userdomain + ''\'' + tblADusers.[username], 4,
+  CASE WHEN COALESCE(tblADusers.displayname, '''') = '''' THEN tblADusers.userdomain + ''\'' + tblADusers.[username] ELSE tblADusers.displayname END,
+  COALESCE(tblADusers.[description], ''''), tblADusers.userdomain + ''\'' + tblADusers.[username]
+ FROM tblADusers WHERE tblADusers.[username] LIKE @q OR tblADusers.displayname LIKE @qf
+) AS found ORDER BY type, line1'),
+('web50GetReportpages', 'Reports of the dashboard''s report pages',
+'SELECT tsysreportpages.homepagequery AS HomepageQuery, tsysreports.Reporttitle AS Homepagetitle FROM tsysreportpages INNER JOIN tsysreports ON tsysreports.Reportquery = tsysreportpages.homepagequery ORDER BY tsysreportpages.pageid, tsysreportpages.sortorder');

@@ -27,7 +27,6 @@ namespace ASP {
         public configureplugin_aspx() {
             this.AppRelativeVirtualPath = "~/ConfigurePlugin.aspx";
             if ((global::ASP.configureplugin_aspx.__initialized == false)) {
-                global::ASP.configureplugin_aspx.__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[1];
                 dependencies[0] = "~/ConfigurePlugin.aspx";
@@ -66,7 +65,7 @@ namespace ASP {
         
         private void @__Render__control1(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
             __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 224, 77, false);
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ActionViewPermission);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.BasicActions);
             __PageInspector_EndRenderTracing(__w);
 
             __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 301, 193, true);
@@ -79,7 +78,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 530, 368, true);
-                this.WriteUTF8ResourceString(@__w, 3610, 368, true);
+                __w.Write("\r\n<div>\r\n    <h2>Ralvorix actions in Microsoft Edge</h2>\r\n    <p>Asset actions start programs on your computer through the Ralvorix actions extension.</p>\r\n    <p><a href=\"http://www.ralvorix.com/actions.aspx?br=edge\">Install the extension from the Edge add-ons store</a>, enable it and restart your browser.</p>\r\n</div>\r\n");
                 __PageInspector_EndRenderTracing(__w);
 
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 898, 49, false);
@@ -96,7 +95,7 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__w);
 
                     __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 1014, 382, true);
-                    this.WriteUTF8ResourceString(@__w, 3978, 382, true);
+                    __w.Write("\r\n        <h2>Ralvorix actions in Firefox</h2>\r\n        <p>Asset actions start programs on your computer through the Ralvorix actions extension.</p>\r\n        <p><a href=\"http://www.ralvorix.com/actions.aspx?br=ff\"><img src=\"");
                     __PageInspector_EndRenderTracing(__w);
 
                     __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 1396, 27, false);
@@ -114,7 +113,7 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__w);
 
                     __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 1644, 342, true);
-                    this.WriteUTF8ResourceString(@__w, 4360, 342, true);
+                    __w.Write("img/ConfigurePlugin/firefoxExtensionInstaller.png\" height=\"300\" style=\"display: block\"/>\r\n        <p>Firefox asks whether to add the extension: click Add.</p>\r\n        <img src=\"");
                     __PageInspector_EndRenderTracing(__w);
 
                     __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 1986, 27, false);
@@ -142,7 +141,7 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__w);
 
                     __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 2447, 333, true);
-                    this.WriteUTF8ResourceString(@__w, 4702, 333, true);
+                    __w.Write("\r\n        <h2>Ralvorix actions in Firefox</h2>\r\n        <p>Asset actions start programs on your computer through the Ralvorix actions plugin.</p>\r\n        <p><a href=\"http://www.ralvorix.com/actions.aspx?br=ffplugin\"><img src=\"");
                     __PageInspector_EndRenderTracing(__w);
 
                     __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 2780, 25, false);
@@ -160,7 +159,7 @@ namespace ASP {
                     __PageInspector_EndRenderTracing(__w);
 
                     __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 3033, 325, true);
-                    this.WriteUTF8ResourceString(@__w, 5035, 325, true);
+                    __w.Write("img/ConfigurePlugin/firefoxPlugin1.png\" style=\"width: 75%; height: 75%;\"/>\r\n        <p>Click Install now and restart Firefox.</p>\r\n        <img src=\"");
                     __PageInspector_EndRenderTracing(__w);
 
                     __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 3358, 25, false);
@@ -185,7 +184,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 3526, 372, true);
-                this.WriteUTF8ResourceString(@__w, 5360, 372, true);
+                __w.Write("\r\n<div>\r\n    <h2>Ralvorix actions in Chrome</h2>\r\n    <p>Asset actions start programs on your computer through the Ralvorix actions extension and its installer.</p>\r\n    <p><a href=\"http://www.ralvorix.com/actions.aspx?br=chrome\"><img src=\"");
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 3898, 25, false);
@@ -224,7 +223,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 4627, 480, true);
-                this.WriteUTF8ResourceString(@__w, 5732, 480, true);
+                __w.Write("img/ConfigurePlugin/info.png\" width=\"16\" height=\"16\" align=\"absbottom\" /> If the message does not show, add the extension from the Chrome webstore:\r\n    </div>\r\n    <p><a href=\"http://www.ralvorix.com/actions.aspx?br=chromestore\"><img src=\"");
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 5107, 25, false);
@@ -252,7 +251,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 5544, 438, true);
-                this.WriteUTF8ResourceString(@__w, 6212, 438, true);
+                __w.Write("img/ConfigurePlugin/chromeExtensionConfirm.png\" height=\"150\" style=\"display: block\"/>\r\n    <p>To check that the extension is enabled, open the Chrome menu <img src=\"");
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 5982, 25, false);
@@ -269,7 +268,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 6154, 499, true);
-                this.WriteUTF8ResourceString(@__w, 6650, 499, true);
+                __w.Write("img/ConfigurePlugin/chromeExtensions.png\" width=\"500\" style=\"display: block\"/>\r\n    <p>The Ralvorix actions extension is listed and enabled.</p>\r\n    <img src=\"");
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 6653, 25, false);
@@ -277,7 +276,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 6678, 451, true);
-                this.WriteUTF8ResourceString(@__w, 7149, 451, true);
+                __w.Write("img/ConfigurePlugin/chromeExtensionEnabled.png\" width=\"500\" style=\"display: block\"/>\r\n    <p>You can disable or enable it later on in the same menu.</p>\r\n    <img src=\"");
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 7129, 25, false);
@@ -285,7 +284,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 7154, 982, true);
-                this.WriteUTF8ResourceString(@__w, 7600, 982, true);
+                __w.Write("img/ConfigurePlugin/chromeExtensionDetails.png\" width=\"500\" style=\"display: block\"/>\r\n    <br class=\"clear\"/>\r\n</div>\r\n    <!-- the plugin of older Chrome versions:\r\n    <p><a href=\"http://www.ralvorix.com/actions.aspx?br=chromeplugin\"><img src=\"");
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 8136, 25, false);
@@ -293,7 +292,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 8161, 686, true);
-                this.WriteUTF8ResourceString(@__w, 8582, 686, true);
+                __w.Write("img/ConfigurePlugin/Download-icon.png\" width=\"16\" height=\"16\" align=\"absbottom\" /> Download the plugin here</a></p>\r\n    <img src=\"");
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 8847, 25, false);
@@ -301,7 +300,7 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 8872, 297, true);
-                this.WriteUTF8ResourceString(@__w, 9268, 297, true);
+                __w.Write("img/ConfigurePlugin/chromePlugin1.png\" style=\"width: 75%; height: 75%; padding-left: 30px;\"/>\r\n    <img src=\"");
                 __PageInspector_EndRenderTracing(__w);
 				
                 __PageInspector_BeginRenderTracing(__w, "/ConfigurePlugin.aspx", 9169, 25, false);

@@ -7,12 +7,12 @@ using System.Web.UI.WebControls;
 using System.Net.Sockets;
 using System.Net.NetworkInformation;
 
-public partial class ping : LS.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState
+public partial class ping : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState
 {
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        LS.WS.Ping.Load(sender, e);
+        GARTATRO.WS.Ping.Load(sender, e);
     }
 
 }

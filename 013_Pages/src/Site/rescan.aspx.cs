@@ -1,10 +1,10 @@
 using System;
 
-public partial class Rescan : LS.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState
+public partial class Rescan : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOnlySessionState
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        LS.User.Current().CheckRoleRedirect(LS.Enums.Permission.RescanAsset);
-        LS.WS.Rescan.Load(sender, e);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Rescan);
+        GARTATRO.WS.Rescan.Load(sender, e);
     }
 }

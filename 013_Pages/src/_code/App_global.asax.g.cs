@@ -21,7 +21,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configrep.aspx";
             if ((global::ASP.configrep_aspx.@__initialized == false)) {
-                global::ASP.configrep_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/configrep.aspx";
                 global::ASP.configrep_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -65,7 +64,7 @@ namespace ASP {
                 223,
                 77,
                 false});
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Asset);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
             this.__PageInspector_EndRenderTracing(new object[] {
                 @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -74,7 +73,7 @@ namespace ASP {
                 300,
                 413,
                 true});
-            this.WriteUTF8ResourceString(@__w, 2124, 413, true);
+            @__w.Write("\n<table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"4\" class=\"boxg\">\n    <tr>\n        <td class=\"mhead\"><img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                 @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -92,7 +91,7 @@ namespace ASP {
                 738,
                 462,
                 true});
-            this.WriteUTF8ResourceString(@__w, 2537, 462, true);
+            @__w.Write("images/report.png\" width=\"16\" height=\"16\" align=\"absbottom\" /> Configuration report</td>\n    </tr>\n    <tr>\n        <td id=\"configdescription\">Asset ");
             this.__PageInspector_EndRenderTracing(new object[] {
                 @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -128,7 +127,7 @@ namespace ASP {
                 1379,
                 611,
                 true});
-            this.WriteUTF8ResourceString(@__w, 2999, 611, true);
+            @__w.Write("</td>\n    </tr>\n    <tr>\n        <td id=\"configtitle\">");
             this.__PageInspector_EndRenderTracing(new object[] {
                 @__w});
             this.__PageInspector_BeginRenderTracing(new object[] {

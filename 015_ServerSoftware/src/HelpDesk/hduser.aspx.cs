@@ -30,7 +30,7 @@ public partial class hduser : NoViewStatePage
         }
         else if (GARTATRO.User.Current().IsAgent())
         {
-            bool showSpam = !GARTATRO.User.Current().IsInRole(Enums.Permission.TicketManagementDashboard);
+            bool showSpam = !GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAllTickets);
 
             tickets = DB.ExecuteDataset("SELECT htblticket.* FROM htblticket " +
                 (showSpam ? "INNER JOIN htblticketteam ON htblticketteam.ticketid = htblticket.ticketid " : "") +

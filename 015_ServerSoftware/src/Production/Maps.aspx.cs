@@ -14,7 +14,7 @@ public partial class Maps : NoViewStatePage
     public string description = "";
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Enums.Permission.Maps);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 
         try
         {

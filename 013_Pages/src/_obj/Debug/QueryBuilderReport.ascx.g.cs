@@ -20,7 +20,6 @@ namespace ASP {
         public querybuilderreport_ascx() {
             this.AppRelativeVirtualPath = "~/QueryBuilderReport.ascx";
             if ((global::ASP.querybuilderreport_ascx.@__initialized == false)) {
-                global::ASP.querybuilderreport_ascx.@__stringResource = this.ReadStringResource();
                 global::ASP.querybuilderreport_ascx.@__initialized = true;
             }
         }

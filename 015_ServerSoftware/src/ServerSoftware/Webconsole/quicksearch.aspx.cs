@@ -10,8 +10,13 @@ using GARTATRO;
 
 namespace ASP
 {
-    public class quicksearch_aspx : System.Web.UI.Page
+    public class quicksearch_aspx : System.Web.UI.Page, System.Web.SessionState.IRequiresSessionState
     {
+        public quicksearch_aspx()
+        {
+            AppRelativeVirtualPath = "~/quicksearch.aspx";
+        }
+
         protected override void FrameworkInitialize()
         {
             base.FrameworkInitialize();
@@ -44,7 +49,7 @@ namespace ASP
 
         private void RenderMainContent(HtmlTextWriter writer, Control container)
         {
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ManageLoggedInUsers);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 
             DataTable ds = new DataTable();
             if (Request["q"] != null && Request["q"] != "")

@@ -1,0 +1,1 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Rescan" EnableViewState="false" EnableSessionState="ReadOnly" %>
