@@ -1,7 +1,9 @@
 // Stand-in for ActiveQueryBuilder's web controls (Active Database Software, not to be had): see QueryBuilder.cs.
 // QueryBuilderControl holds a QueryBuilder; SqlEditor is a plain text box (id "sql-code") for the query's SQL,
 // posted back into the QueryBuilder of the QueryBuilderControl it names (QueryBuilderControlID, else the first
-// one beside it); StatusBar shows a message (id "qb-ui-editor-statusbar-message"). Only the members Ralvorix calls.
+// one beside it), which then raises SQLUpdated (sender: its QueryBuilder); StatusBar shows a message (id
+// "qb-ui-editor-statusbar-message"). The visual parts (SubQueryNavigationBar, Canvas, Grid, ObjectTree) draw nothing:
+// the stand-in builds no query visually and parses none, so SqlError is never raised. Only the members Ralvorix calls.
 using System;
 using System.Collections.Specialized;
 using System.Web;
@@ -18,6 +20,22 @@ namespace ActiveDatabaseSoftware.ActiveQueryBuilder.Web.Control
         public QueryBuilder QueryBuilder
         {
             get { return queryBuilder; }
+        }
+
+        public string Language { get; set; }
+        public bool MultipleQueriesPerSession { get; set; }
+
+        /// <summary>Raised when the query's SQL was changed (by the SqlEditor's post), with the QueryBuilder as sender.</summary>
+        public event EventHandler SQLUpdated;
+
+        public event SqlErrorEvenHandler SqlError;
+
+        internal void OnSQLUpdated()
+        {
+            if (SQLUpdated != null)
+            {
+                SQLUpdated(queryBuilder, EventArgs.Empty);
+            }
         }
 
         protected override void Render(HtmlTextWriter writer)
@@ -100,6 +118,11 @@ namespace ActiveDatabaseSoftware.ActiveQueryBuilder.Web.Control
 
         public void RaisePostDataChangedEvent()
         {
+            QueryBuilderControl qb = FindQueryBuilderControl(NamingContainer);
+            if (qb != null)
+            {
+                qb.OnSQLUpdated();
+            }
         }
 
         protected override void Render(HtmlTextWriter writer)
@@ -125,5 +148,29 @@ namespace ActiveDatabaseSoftware.ActiveQueryBuilder.Web.Control
             writer.Write(HttpUtility.HtmlEncode(message.Text));
             writer.Write("</div>");
         }
+    }
+
+    /// <summary>The real builder's visual parts: the stand-in builds no query visually, so they draw nothing.</summary>
+    public class SubQueryNavigationBar : WebControl
+    {
+        protected override void Render(HtmlTextWriter writer)
+        {
+        }
+    }
+
+    public class Canvas : SubQueryNavigationBar
+    {
+    }
+
+    public class Grid : SubQueryNavigationBar
+    {
+    }
+
+    public class ObjectTree : SubQueryNavigationBar
+    {
+        public int ItemsPerPage { get; set; }
+        public int PreloadedPagesCount { get; set; }
+        public ObjectsGroupingType GroupingType { get; set; }
+        public ObjectsSortingType SortingType { get; set; }
     }
 }

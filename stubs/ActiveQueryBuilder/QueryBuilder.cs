@@ -83,6 +83,7 @@ namespace ActiveDatabaseSoftware.ActiveQueryBuilder
         public BaseSyntaxProvider SyntaxProvider { get; set; }
         public BaseMetadataProvider MetadataProvider { get; set; }
         public MetadataFilter MetadataFilter { get; private set; }
+        public QueryStructureTreeOptions QueryStructureTreeOptions { get; } = new QueryStructureTreeOptions();
         public bool ParsingErrorOnUnknownObjects { get; set; }
 
         /// <summary>The SQL of the query being built.</summary>
@@ -102,6 +103,24 @@ namespace ActiveDatabaseSoftware.ActiveQueryBuilder
         {
         }
     }
+
+    public class QueryStructureTreeOptions
+    {
+        public bool TreeVisible { get; set; }
+    }
+
+    public enum ObjectsGroupingType
+    {
+        ByCategory
+    }
+
+    public enum ObjectsSortingType
+    {
+        Alphabetical
+    }
+
+    /// <summary>A parse error of the SQL text (the stand-in parses none, so it never raises one).</summary>
+    public delegate void SqlErrorEvenHandler(object sender, string sql, string error, string errorToken, Pos errorTokenPos);
 
     /// <summary>Place of a token in the SQL text (reported with a parse error).</summary>
     public struct Pos

@@ -7,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using ActiveDatabaseSoftware.ActiveQueryBuilder.Web.Control;
-using ActiveDatabaseSoftware.ActiveQueryBuilder.Web.ServerSide;
 using GARTATRO.WS;
 using GARTATRO.Enums;
 
@@ -53,7 +52,7 @@ public class QueryBuilderReport : System.Web.UI.UserControl
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.View);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditReports);
         QuerybuilderReport.Page_Load(sender, e, ref this.QueryBuilderControl1, ref this.SQLEditor1);
     }
 
