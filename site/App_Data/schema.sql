@@ -406,7 +406,7 @@ CREATE TABLE htblnewsLang (
     [text] ntext
 );
 CREATE TABLE htblnotehistory (
-    [note] ntext,
+    [date] datetime DEFAULT (datetime('now','localtime')), [note] ntext,
     noteid int,
     userid int
 );
@@ -729,7 +729,7 @@ CREATE TABLE htblticket (
     ispersonal bit DEFAULT 0,
     ipaddress nvarchar(50),
     resolvecalc bit DEFAULT 0,
-    slaname nvarchar(250),
+    slaname nvarchar(250) DEFAULT '',
     slainitial datetime,
     slaresolved datetime,
     slabusiness bit DEFAULT 0,
@@ -1019,7 +1019,7 @@ CREATE TABLE tblAssetGroupLink (
 CREATE TABLE tblAssetGroups (
     assetgroupid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetgroup nvarchar(250),
-    dynamic bit DEFAULT 0
+    dynamic bit DEFAULT 0, builtin bit DEFAULT 0
 );
 CREATE TABLE tblAssetMacAddress (
     assetid int,
@@ -1859,7 +1859,7 @@ CREATE TABLE tsysIPLocations (
     IPLocation nvarchar(300),
     StartIP nvarchar(50),
     EndIP nvarchar(50),
-    SharePassword nvarchar(500),
+    SharePassword nvarchar(500), PackageShare nvarchar(500), ShareUsername nvarchar(250), RealStart nvarchar(50), RealEnd nvarchar(50),
     ShareKeyHash int
 );
 CREATE TABLE tsysIPRangeCredentials (
@@ -2628,6 +2628,49 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
+-- helpdesk actions (13a): a ticket's former subjects, which the subject history dialog (HelpdeskActions.aspx?action=editsubjecthistory) lists
+CREATE TABLE htbloldticketsubjects (
+    oldsubjectid INTEGER PRIMARY KEY AUTOINCREMENT,
+    ticketid int,
+    userid int,
+    subject nvarchar(500),
+    changed datetime DEFAULT (datetime('now','localtime'))
+);
+-- widgets-a: the catalogue's rows of the widgets with their own settings (~/Widgets/RSS.aspx: feedurl, feedcount, layout, refresh;
+-- Iframe.aspx: url, height, title, daily urls; MonthlyTickets.aspx: report, year; an agents' widget, so among the helpdesk's 32-45), and the computers of each domain and OU
+-- (~/Widgets/CompOUOverview.aspx: the active Windows assets, their OU of tblADComputers).
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(46, 'RSS feed', '/Widgets/RSS.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(47, 'Site', '/Widgets/Iframe.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(44, 'Monthly tickets', '/Widgets/MonthlyTickets.aspx', '/images/widget.png', 1, 1, 0, 0, 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50getdomains', 'Active Windows assets per domain',
+'SELECT tblAssets.Domain AS domain, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tblAssets.Domain ORDER BY tblAssets.Domain'),
+('web50GetOUsbydomain', 'Active Windows assets per OU of a domain',
+'SELECT tblAssets.Domain AS domain, tblADComputers.OU AS ou, COUNT(tblAssets.AssetID) AS total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tblADComputers ON tblADComputers.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND tblAssets.Domain = @domain GROUP BY tblAssets.Domain, tblADComputers.OU ORDER BY tblADComputers.OU');
+-- widgets-b: the widgets of parts 005 and 028 (build/site.widgetsb.props). Catalogue rows of the widgets that the default
+-- tabs don't name (their names as the pages title them), and the named queries the widget pages read, columns as they read them:
+-- the publishers of the software installed on active assets, the computer manufacturers of active assets and a
+-- manufacturer's models, the users last seen logged on to an asset.
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(151, 'Active users', '/Widgets/ActiveClients.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(152, 'New ticket', '/Widgets/NewTicket.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(153, 'Ticket info meter', '/Widgets/Gauge.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(154, 'Agent tracker', '/Widgets/AgentTracker.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(155, 'Time chart', '/Widgets/TimeChart.aspx', '/images/widget.png', 1, 1, 0, 0, 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50publisheroverview', 'Software publishers',
+'SELECT COALESCE(tblSoftwareUni.SoftwarePublisher, '''') AS Softwarepublisher, COUNT(*) AS Total FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.SoftID
+ INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblSoftware.AssetID WHERE tblAssetCustom.State = 1 GROUP BY COALESCE(tblSoftwareUni.SoftwarePublisher, '''') ORDER BY Total DESC'),
+('web50computervendortotal', 'Computers per manufacturer',
+'SELECT COALESCE(tblAssetCustom.Manufacturer, '''') AS Vendor, COUNT(*) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+ WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY COALESCE(tblAssetCustom.Manufacturer, '''') ORDER BY Total DESC'),
+('web50Getmodels', 'Computer models of a manufacturer',
+'SELECT COALESCE(tblAssetCustom.Model, '''') AS themodel, COUNT(*) AS total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+ WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tblAssetCustom.Manufacturer, '''') = @manufacturer GROUP BY COALESCE(tblAssetCustom.Model, '''') ORDER BY total DESC'),
+('Web50LastSeenUsers', 'Users last seen',
+'SELECT TOP 15 tblAssets.Username, tblAssets.Userdomain, MAX(tblAssets.Lastseen) AS Lastseen FROM tblAssets WHERE COALESCE(tblAssets.Username, '''') <> ''''
+ GROUP BY tblAssets.Username, tblAssets.Userdomain ORDER BY MAX(tblAssets.Lastseen) DESC');
 -- pages: the quick search (~/quicksearch.aspx; ~/goto.aspx opens a result through General.ProcessSearch): the assets (name, IP
 -- address, FQDN, description), tickets (subject, number), helpdesk users (name, e-mail) and users (account, display name) that
 -- match; @q is the text followed by %, @qf the text within %. type 1 asset (searchfield AssetID), 2 ticket (ticketid), 3 helpdesk
