@@ -123,6 +123,11 @@ namespace Ralvorix.Tests
 
             answer = site.Html(browser, "/rescan.aspx?scantarget=" + asset + "&type=2&scanserver=farawayscanner");
             Assert.Contains("\"Emsg\":\"Scanserver is unavailable...\"", answer);
+
+            // a report's assets (?det=), each for its own scanning server; full=1 is a full scan (type 2)
+            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, Query) VALUES ('pgrescan', 'pages', 'SELECT AssetID, AssetName FROM tblAssets WHERE AssetName = ''RESCANPC''')");
+            Assert.Contains("[\"1\",\"Asset(s) Added\",\"\"]", site.Html(browser, "/rescan.aspx?det=pgrescan&full=1"));
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysscanqueue WHERE scantarget = '" + asset + "' AND servername = 'localhost' AND type = 2"));
         }
 
         [Fact]
