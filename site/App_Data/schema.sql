@@ -2631,7 +2631,8 @@ ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
 -- widgets-b: the widgets of parts 005 and 028 (build/site.widgetsb.props). Catalogue rows of the widgets that the default
 -- tabs don't name (their names as the pages title them), and the named queries the widget pages read, columns as they read them:
 -- the publishers of the software installed on active assets, the computer manufacturers of active assets and a
--- manufacturer's models, the users last seen logged on to an asset.
+-- manufacturer's models, the users last seen logged on to an asset; a time chart (TimeChart.aspx: the named queries whose name
+-- holds 'timechart', 'timechartHD' for agents; titled 'Timechart: ...'; one column Date is counted per hour, day, month or year).
 INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
 (151, 'Active users', '/Widgets/ActiveClients.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
 (152, 'New ticket', '/Widgets/NewTicket.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
@@ -2648,6 +2649,7 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50Getmodels', 'Computer models of a manufacturer',
 'SELECT COALESCE(tblAssetCustom.Model, '''') AS themodel, COUNT(*) AS total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
  WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tblAssetCustom.Manufacturer, '''') = @manufacturer GROUP BY COALESCE(tblAssetCustom.Model, '''') ORDER BY total DESC'),
+('web50timechartHDtickets', 'Timechart: Tickets created', 'SELECT htblticket.[date] AS Date FROM htblticket WHERE htblticket.spam <> 1'),
 ('Web50LastSeenUsers', 'Users last seen',
 'SELECT TOP 15 tblAssets.Username, tblAssets.Userdomain, MAX(tblAssets.Lastseen) AS Lastseen FROM tblAssets WHERE COALESCE(tblAssets.Username, '''') <> ''''
  GROUP BY tblAssets.Username, tblAssets.Userdomain ORDER BY MAX(tblAssets.Lastseen) DESC');

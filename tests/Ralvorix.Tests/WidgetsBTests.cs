@@ -106,6 +106,63 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void EventFilterShowsTheEventsOfItsFiltersAndTheReportWidgetsKeepTheirReports()
+        {
+            site.Execute("INSERT INTO tblAssets (AssetName, Assettype) VALUES ('wb-ev1', -1)");
+            site.Execute("INSERT INTO tblComputersystem (assetid, domainrole) SELECT AssetID, 1 FROM tblAssets WHERE AssetName = 'wb-ev1'");
+            site.Execute("INSERT INTO tblNtlogSource (sourcename) VALUES ('WB Source'), ('WB Other')");
+            site.Execute("INSERT INTO tblNtlogMessage ([message]) VALUES ('WB disk is full'), ('WB other message')");
+            site.Execute("INSERT INTO tblNtlog (assetid, eventcode, eventtype, sourcenameid, messageid, timegenerated) SELECT tblAssets.AssetID, 7, 1, tblNtlogSource.sourcenameid, tblNtlogMessage.messageid, datetime('now', 'localtime', '-1 days') " +
+                "FROM tblAssets, tblNtlogSource, tblNtlogMessage WHERE tblAssets.AssetName = 'wb-ev1' AND ((tblNtlogSource.sourcename = 'WB Source' AND tblNtlogMessage.[message] = 'WB disk is full') OR (tblNtlogSource.sourcename = 'WB Other' AND tblNtlogMessage.[message] = 'WB other message'))");
+            long source = (long)site.Scalar("SELECT sourcenameid FROM tblNtlogSource WHERE sourcename = 'WB Source'");
+            try
+            {
+                var browser = site.Admin();
+                long id = Row(25);
+                string path = "/Widgets/EventFilter.aspx?TabControlID=" + id;
+                string form = site.Html(browser, path);
+                // the source filter (selector 5) equal (operator 1) to WB Source
+                var saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["txttitle"] = "WB events", ["txtdays"] = "7",
+                    ["txttop"] = "50", ["txtheight"] = "300", ["nrFilters"] = "1", ["selec1"] = "5", ["oper1"] = "1", ["filter1"] = source.ToString() });
+                Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
+                Assert.Contains("<selector>5</selector>", (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + id));
+                string events = site.Html(browser, path);
+                Assert.Contains("text(\" WB events\")", events);
+                Assert.Matches(@"wb-ev1</a> - WB Source\s*</div>[\s\S]*title=""WB disk is full""", events);
+                Assert.DoesNotContain("WB other message", events);
+
+                // one report: the report chosen is kept, its rows come from ReportJson.aspx
+                site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle) VALUES ('wbreport', 'WB Report')");
+                string report = "wbreport";
+                long one = Row(20);
+                string onePath = "/Widgets/onereport.aspx?TabControlID=" + one;
+                site.PostBack(browser, onePath + "&savestate=1", site.Html(browser, onePath), new Dictionary<string, string> { ["report"] = report, ["txtheight"] = "250", ["txtTop"] = "10" });
+                Assert.Contains("<report>" + report + "</report>", (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + one));
+                Assert.Contains("ReportJson.aspx?det=" + report + "&top=10&page=1", site.Html(browser, onePath));
+
+                // the totals of a report page's reports (DashBoard.aspx's script asks widgetactions.aspx)
+                site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('wbreport', 'WB Report', 'SELECT AssetID FROM tblAssets WHERE AssetName = ''wb-ev1''')");
+                site.Execute("INSERT INTO tsyspages ([image], pagename) VALUES ('page.png', 'WB page')");
+                long page = (long)site.Scalar("SELECT MAX(pageid) FROM tsyspages");
+                site.Execute("INSERT INTO tsysreportpages (homepagequery, pageid, priority, showcolor, sortorder) VALUES ('wbreport', " + page + ", 2, 1, 1)");
+                Assert.Contains("\"AddedRows\":[[\"wbreport\",\"1\",\"WB Report\",\"2\",", site.Html(browser, "/Widgets/widgetactions.aspx?action=getreporttotal&page=" + page));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                site.Execute("DELETE FROM tblNtlog WHERE sourcenameid IN (SELECT sourcenameid FROM tblNtlogSource WHERE sourcename LIKE 'WB %')");
+                site.Execute("DELETE FROM tblNtlogMessage WHERE [message] LIKE 'WB %'");
+                site.Execute("DELETE FROM tblNtlogSource WHERE sourcename LIKE 'WB %'");
+                site.Execute("DELETE FROM tblComputersystem WHERE assetid IN (SELECT AssetID FROM tblAssets WHERE AssetName = 'wb-ev1')");
+                site.Execute("DELETE FROM tblAssets WHERE AssetName = 'wb-ev1'");
+                site.Execute("DELETE FROM tsysreportpages WHERE homepagequery = 'wbreport'");
+                site.Execute("DELETE FROM tsyspages WHERE pagename = 'WB page'");
+                site.Execute("DELETE FROM tsysDBObjects WHERE DBobjName = 'wbreport'");
+                site.Execute("DELETE FROM tsysreports WHERE Reportquery = 'wbreport'");
+            }
+        }
+
+        [Fact]
         public void HelpdeskWidgetsSendAUserThatIsNoAgentAway()
         {
             try
@@ -149,11 +206,12 @@ namespace Ralvorix.Tests
                     "('wb ticket late', 2, 2, 1, 1, (SELECT agentid FROM htblagents WHERE userid = 1), 1, 0, 'WB SLA', 0, datetime('now', 'localtime', '-1 days')), " +
                     "('wb ticket in time', 3, 3, 1, 1, NULL, 1, 0, 'WB SLA', 0, datetime('now', 'localtime', '+2 days'))");
                 site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid) VALUES ('wb ticket without sla', 1, 4, 1, 1, 1)");
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, agentid, sourceid) VALUES ('wb ticket closed', 1, 1, 1, 1, (SELECT agentid FROM htblagents WHERE userid = 1), 1)");
                 site.Execute("INSERT INTO htblticketteam (teamid, ticketid) SELECT " + team + ", ticketid FROM htblticket WHERE subject LIKE 'wb ticket%'");
                 // the state summary: per agent (the default) the tickets per state, then saved per priority without the state Open
                 string summary = site.Html(agent, path);
                 Assert.Equal(Count(before, @"tst=3&uid=0"">(\d+)</a>") + 1, Count(summary, @"tst=3&uid=0"">(\d+)</a>"));
-                Assert.Equal(Count(before, @"tsts=[0-9x]+"">(\d+)</a>") + 3, Count(summary, @"tsts=[0-9x]+"">(\d+)</a>"));
+                Assert.Equal(Count(before, @"tsts=[0-9x]+"">(\d+)</a>") + 4, Count(summary, @"tsts=[0-9x]+"">(\d+)</a>"));
                 var saved = site.PostBack(agent, path + "&savestate=1", summary, new Dictionary<string, string> { ["report"] = "2", ["excludestates"] = "2" });
                 Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
                 Assert.Contains("<report>2</report>", (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + id));
@@ -175,12 +233,50 @@ namespace Ralvorix.Tests
                 Assert.Contains("wb ticket late", unresolved);
                 Assert.DoesNotContain("wb ticket in time", unresolved);
                 Assert.Contains("helpdesk/NewTicket.aspx?tid=-5", Widget(agent, 152));
+
+                // the agent tracker: the agent's closed tickets of today per type, with the data table
+                long tracker = Row(154);
+                string trackerPath = "/Widgets/AgentTracker.aspx?TabControlID=" + tracker;
+                string trackerForm = site.Html(agent, trackerPath);
+                Assert.Contains("<option selected=\"selected\" value=\"1\">", trackerForm); // the agent's own user
+                site.PostBack(agent, trackerPath + "&savestate=1", trackerForm, new Dictionary<string, string> { ["selectteams"] = "0", ["selectagent"] = "1",
+                    ["selectagent2"] = "0", ["selectreport"] = "2", ["txtrange1"] = "-1", ["txtrange2"] = "-1", ["rangeTypeAT"] = "0", ["rangeselect"] = "2",
+                    ["charttype"] = "Pie", ["chkdatatable"] = "on", ["drplegendposition"] = "ne", ["chkagentdata"] = "on" });
+                string tracked = site.Html(agent, trackerPath);
+                Assert.Contains("text('Closed tickets per type (' +", tracked);
+                Assert.Contains("var data = [[[\"General\",1]]];", tracked);
+                Assert.Matches(@"<th>Ticket type</th>[\s\S]*<td>General</td>\s*<td>1</td>", tracked);
+
+                // the time chart: the tickets created per day of the last 30 days, today's the last
+                long chart = Row(155);
+                string chartPath = "/Widgets/TimeChart.aspx?TabControlID=" + chart;
+                Assert.Contains("Please select a report to show.", site.Html(agent, chartPath));
+                site.PostBack(agent, chartPath + "&savestate=1", "<input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />", new Dictionary<string, string> {
+                    ["report"] = "web50timechartHDtickets", ["charttype"] = "Column", ["txtheight"] = "auto", ["standardTimeRange"] = "7", ["chkShowlegend"] = "on", ["drplegendposition"] = "ne" });
+                long today = (long)site.Scalar("SELECT COUNT(*) FROM htblticket WHERE spam <> 1 AND date([date]) = date('now', 'localtime')");
+                string timechart = site.Html(agent, chartPath);
+                Assert.Contains("TimeChart: Tickets created", timechart);
+                Assert.Matches(@"\$\.jqplot\('timeChart" + chart + @"', \[\[(\d+,){29}" + today + @"\]\]", timechart);
+
+                // the helpdesk report: a report of the helpdesk's reports kept, its rows from ReportJson.aspx
+                long hdreport = Row(37);
+                string hdreportPath = "/Widgets/HelpdeskReport.aspx?TabControlID=" + hdreport;
+                string hdreportForm = site.Html(agent, hdreportPath);
+                Assert.Contains(">My teammates</option>", hdreportForm);
+                site.PostBack(agent, hdreportPath + "&savestate=1", hdreportForm, new Dictionary<string, string> { ["report"] = "1", ["txtheight"] = "200", ["txtTop"] = "25" });
+                Assert.Contains("<report>1</report>", (string)site.Scalar("SELECT State FROM tsysWebTabControls WHERE TabControlID = " + hdreport));
+                Assert.Contains("ReportJson.aspx?hd=1&det=1&top=25&HDReportWidget=true&page=1", site.Html(agent, hdreportPath));
+
+                // the active users: the helpdesk users, no agents, whose account is signed in now
+                site.Execute("INSERT INTO htblusers (username, userdomain, name) VALUES ('Unauthenticated', '..', 'WB Client')");
+                Assert.Contains("WB Client</span>", Widget(agent, 151));
             }
             finally
             {
                 site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
                 site.Execute("DELETE FROM htblticketteam WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'wb ticket%')");
                 site.Execute("DELETE FROM htblticket WHERE subject LIKE 'wb ticket%'");
+                site.Execute("DELETE FROM htblusers WHERE name = 'WB Client'");
                 // leave the helpdesk as a fresh install has it: no agent, no mail account, the first run to do
                 site.Execute("DELETE FROM htblagentteam");
                 site.Execute("DELETE FROM htblagentconfig");

@@ -3,8 +3,53 @@ using System.Web.UI.HtmlControls;
 
 namespace ASP
 {
-    public partial class widgets_agenttracker_aspx : global::Widgets_AgentTracker, System.Web.IHttpHandler
+    public partial class widgets_agenttracker_aspx : global::Widgets_AgentTracker, System.Web.SessionState.IRequiresSessionState, System.Web.IHttpHandler
     {
+        // The constructor, the form's controls and FrameworkInitialize stand in no piece of the first commit: written as the
+        // generated classes beside it have them, the controls in the order __RenderWidgetForm renders them.
+        public widgets_agenttracker_aspx()
+        {
+            AppRelativeVirtualPath = "~/Widgets/AgentTracker.aspx";
+        }
+
+        protected override void FrameworkInitialize()
+        {
+            base.FrameworkInitialize();
+            __BuildControlTree(this);
+            Request.ValidateInput();
+        }
+
+        private HtmlForm __BuildControlWidgetForm()
+        {
+            HtmlForm form = new HtmlForm();
+            WidgetForm = form;
+            form.ID = "WidgetForm";
+            form.Target = "frmwidget";
+            selectteams = new System.Web.UI.WebControls.DropDownList { ID = "selectteams" };
+            selectagent = new System.Web.UI.WebControls.DropDownList { ID = "selectagent" };
+            selectagent2 = new System.Web.UI.WebControls.DropDownList { ID = "selectagent2" };
+            selectreport = new System.Web.UI.WebControls.DropDownList { ID = "selectreport" };
+            selectreport.Items.Add(new System.Web.UI.WebControls.ListItem(GARTATRO.Tr.Do("None"), "0")); // the reports GARTATRO.Widgets.AgentTracker draws
+            selectreport.Items.Add(new System.Web.UI.WebControls.ListItem(GARTATRO.Tr.Do("Notes per closed ticket"), "1"));
+            selectreport.Items.Add(new System.Web.UI.WebControls.ListItem(GARTATRO.Tr.Do("Closed tickets per type"), "2"));
+            txtrange1 = new System.Web.UI.WebControls.TextBox { ID = "txtrange1", Width = 40 };
+            txtrange2 = new System.Web.UI.WebControls.TextBox { ID = "txtrange2", Width = 40 };
+            rangeTypeAT1 = new HtmlInputRadioButton { ID = "rangeTypeAT1", Name = "rangeTypeAT", Value = "0" };
+            rangeselect = new HtmlSelect { ID = "rangeselect" };
+            rangeTypeAT2 = new HtmlInputRadioButton { ID = "rangeTypeAT2", Name = "rangeTypeAT", Value = "1" };
+            charttype = new System.Web.UI.WebControls.RadioButtonList { ID = "charttype", RepeatDirection = System.Web.UI.WebControls.RepeatDirection.Horizontal, RepeatColumns = 2 };
+            chkdatatable = new System.Web.UI.WebControls.CheckBox { ID = "chkdatatable" };
+            chkShowlegend = new System.Web.UI.WebControls.CheckBox { ID = "chkShowlegend" };
+            drplegendposition = new System.Web.UI.WebControls.DropDownList { ID = "drplegendposition" };
+            chkagentdata = new System.Web.UI.WebControls.CheckBox { ID = "chkagentdata" };
+            save = new System.Web.UI.WebControls.Button { ID = "save", CssClass = "widgetssavebutton" };
+            IParserAccessor parser = form;
+            foreach (Control control in new Control[] { selectteams, selectagent, selectagent2, selectreport, txtrange1, txtrange2, rangeTypeAT1, rangeselect, rangeTypeAT2, charttype, chkdatatable, chkShowlegend, drplegendposition, chkagentdata, save })
+                parser.AddParsedSubObject(control);
+            form.SetRenderMethodDelegate(new RenderMethod(__RenderWidgetForm));
+            return form;
+        }
+
         private void __RenderWidgetForm(HtmlTextWriter writer, Control parameterContainer)
         {
             writer.Write("\r\n        <div class=\"editpanel\" style=\"display: none\">\r\n            <table border=\"0\" cellspacing=\"2\" cellpadding=\"2\">\r\n                <tr>\r\n                    <td>");

@@ -12,7 +12,7 @@ namespace ASP
             #region Style and script
             writer.Write("\r\n<style type=\"text/css\">\r\n    .trackerpart");
             writer.Write(TabControlID);
-            WriteUTF8ResourceString(writer, 6170, 345, true);
+            writer.Write(" {\r\n        float: left;\r\n        width: 48%;\r\n        margin: 0 1%;\r\n    }\r\n</style>\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $('#WTitle");
             writer.Write(TabControlID);
             writer.Write("', window.top.document).text('");
             writer.Write(selectreport.SelectedValue == "0" ? GARTATRO.Tr.Do("Agent tracker", GARTATRO.Tr.TranslationEncoding.Javascript) : selectreport.SelectedItem.Text);
@@ -44,7 +44,7 @@ namespace ASP
             writer.Write(TabControlID);
             writer.Write("\").datepicker(\"option\", \"maxDate\", selected);\r\n            },\r\n            firstDay: '");
             writer.Write(GARTATRO.User.Current().Firstdayofweek);
-            WriteUTF8ResourceString(writer, 6515, 307, true);
+            writer.Write("'\r\n        });\r\n");
 
             for (int chartIndex = 0; chartIndex < data.Count; chartIndex++)
             {
@@ -62,7 +62,7 @@ namespace ASP
                     writer.Write(HttpUtility.HtmlEncode(drplegendposition.SelectedValue));
                     writer.Write("\";\r\n                // if($('#chart");
                     writer.Write(TabControlID);
-                    WriteUTF8ResourceString(writer, 6822, 593, true);
+                    writer.Write("').width() < 400) showlegend = 's';\r\n\r\n                var data = [");
                     writer.Write(chartdata[chartIndex].First());
                     writer.Write("]; \r\n                ");
                     if (chartType != "pie")
@@ -81,19 +81,19 @@ namespace ASP
                     writer.Write("', data,\r\n                    {\r\n                        ");
                     if (chartType == "pie")
                         writer.Write("\r\n                        gridPadding: { top: 0, right: 0, bottom: 0, left: 0 },\r\n                        ");
-                    WriteUTF8ResourceString(writer, 7415, 1205, true);
+                    writer.Write("\r\n                        seriesDefaults: {\r\n                            rendererOptions: {\r\n                                showDataLabels: true,\r\n                                fillToZero: true");
                     if (chartType == "bar")
                         writer.Write(",\r\n                                barDirection: 'horizontal'\r\n                                ");
                     writer.Write("\r\n                            },\r\n                            pointLabels: { show: false }\r\n                            ");
                     writer.Write(chartoptions);
                     writer.Write("\r\n                        ");
                     if (chartType == "pie")
-                        WriteUTF8ResourceString(writer, 8620, 316, true);
+                        writer.Write(",\r\n                            shadow: false");
                     writer.Write("\r\n                        },\r\n                        ");
                     if (chartType != "pie" && chartType != "bar")
-                        WriteUTF8ResourceString(writer, 8936, 911, true);
+                        writer.Write("axes: {\r\n                            xaxis: {\r\n                                renderer: $.jqplot.CategoryAxisRenderer,\r\n                                ticks: ticks\r\n                            },\r\n                            yaxis: { min: 0 }\r\n                        },");
                     else if (chartType == "bar")
-                        WriteUTF8ResourceString(writer, 9847, 432, true);
+                        writer.Write("axes: {\r\n                            yaxis: {\r\n                                renderer: $.jqplot.CategoryAxisRenderer,\r\n                                ticks: ticks\r\n                            },\r\n                            xaxis: { min: 0 }\r\n                        },");
                     writer.Write("\r\n                        legend: {\r\n                            show: ");
                     writer.Write(chkShowlegend.Checked ? "true" : "false");
                     writer.Write(",\r\n                            placement: \"insideGrid\",\r\n                            location: showlegend \r\n                            ");
@@ -105,17 +105,17 @@ namespace ASP
                     writer.Write("\").off(\"mousemove\");\r\n                $(\"#chart");
                     writer.Write(chartIndex);
                     writer.Write(TabControlID);
-                    WriteUTF8ResourceString(writer, 10279, 381, true);
+                    writer.Write("\").on(\"jqplotDataHighlight\", function (ev, seriesIndex, pointIndex, data) {\r\n                    $(this).attr(\"title\", data[0] + \": \" + data[1]);\r\n                });\r\n                $(\"#chart");
                     writer.Write(chartIndex);
                     writer.Write(TabControlID);
-                    WriteUTF8ResourceString(writer, 10660, 577, true);
+                    writer.Write("\").on(\"jqplotDataUnhighlight\", function () {\r\n                    $(this).removeAttr(\"title\");\r\n                });\r\n                $(\"#widget");
                     writer.Write(TabControlID);
                     writer.Write("\").closest('.drbox').resize(function(event) {\r\n                    plot");
                     writer.Write(TabControlID);
-                    WriteUTF8ResourceString(writer, 11237, 405, true);
+                    writer.Write(".replot({ resetAxes: true });\r\n                });\r\n                $(\"#dataTable");
                     writer.Write(chartIndex);
                     writer.Write(TabControlID);
-                    WriteUTF8ResourceString(writer, 11642, 547, true);
+                    writer.Write("\").show();\r\n");
                 }
             }
 
@@ -183,7 +183,7 @@ namespace ASP
             writer.Write(TabControlID);
             writer.Write(" #rangeTypeAT2', function() {\r\n        rangeEnabling('");
             writer.Write(TabControlID);
-            WriteUTF8ResourceString(writer, 12189, 1090, true);
+            writer.Write("');\r\n    });\r\n\r\n    function rangeEnabling(id) {\r\n        var standard = $('#widget' + id + ' #rangeTypeAT1').prop('checked');\r\n        $('#widget' + id + ' #rangeselect').prop('disabled', !standard);\r\n        $('#widget' + id + ' #txtstartdate' + id + ', #widget' + id + ' #txtenddate' + id + ', #widget' + id + ' #chktoday' + id).prop('disabled', standard);\r\n    }\r\n</script>\r\n<div class=\"dragbox-content\" id=\"widget");
             writer.Write(TabControlID);
             writer.Write("\">\r\n    ");
             #endregion
@@ -260,7 +260,7 @@ namespace ASP
                         #region Ticket counts and SLA
                         writer.Write("\r\n                        <table class=\"agentticketstbl");
                         writer.Write(TabControlID);
-                        WriteUTF8ResourceString(writer, 13279, 257, true);
+                        writer.Write("\" style=\"margin: 10px 15px;\">\r\n                            <tr>\r\n                                <td>\r\n                                    <span style=\"font-weight: bold; font-size: 24px; margin-right: 5px; color: #000000;\">");
                         writer.Write(agentdata[agentIndex].Rows[1]["cnt"]);
                         writer.Write("</span>\r\n                                    ");
                         if (agentdata[agentIndex].Rows[1]["cnt"].ToString() != "0")

@@ -1,14 +1,17 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="TimeChart.aspx.cs" Inherits="Widgets_TimeChart" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 <%@ Import Namespace="System.Linq" %>
 <%@ Import Namespace="System.Text" %>
-<%@ Import Namespace="LS" %>
-<%@ Import Namespace="GARTATRO.Widgets.TimeChart" %>
+<%@ Import Namespace="GARTATRO" %>
+<%@ Import Namespace="GARTATRO.Widgets" %>
 <%
     Response.CacheControl = "no-cache";
     Response.AddHeader("Pragma", "no-cache");
     Response.Expires = -1;
 %>
-<script type="text/javascript" src="<%=General.PathPrefix()%>js/jquery.ui.datepicker-variable.js.aspx?<%: General.GetWebversion(false) %><%= TabControlID %>', window.top.document).text("<%=Tr.Do("Time Chart", Tr.TranslationEncoding.JavaScript)%>");
+<script type="text/javascript" src="<%=General.PathPrefix()%>js/jquery.ui.datepicker-variable.js.aspx?<%: General.GetWebversion(false) %>"></script>
+<script type="text/javascript">
+    $(document).ready(function () {
+        $('#WTitle<%= TabControlID %>', window.top.document).text("<%=Tr.Do("Time Chart", Tr.TranslationEncoding.Javascript)%>");
         
         $("#widget<%=TabControlID %> .txtstartdate").datepicker({
             maxDate: 0,
@@ -34,7 +37,7 @@
             $(this).prev().trigger('focus');
         });  
         
-        <% if (timeRange != TimeRange.CUSTOM) { %>
+        <% if (timeRange != TimeChart.TimeRange.Custom) { %>
             $("#standardRangeSelect<%=TabControlID%>").val("<%=(int)timeRange%>");
             $("#startdate<%=TabControlID%>").prop("disabled",true);
             $("#enddate<%=TabControlID%>").prop("disabled",true);
@@ -43,12 +46,13 @@
             $("#customRange<%=TabControlID%>").prop("checked",true);
             $("#standardRangeSelect<%=TabControlID%>").prop("disabled",true);
             <% if (startdate != DateTime.MinValue) { %>
-               $("#startdate<%=TabControlID%>").val("<%=startdate.ToString(LS.User.Current().DateFormat)%>");   
+               $("#startdate<%=TabControlID%>").val("<%=startdate.ToString(GARTATRO.User.Current().DateFormat)%>");   
             <% }
                if (enddate != DateTime.MinValue) { %>
-               $("#enddate<%=TabControlID%>").val("<%=enddate.ToString(LS.User.Current().DateFormat)%>");  
+               $("#enddate<%=TabControlID%>").val("<%=enddate.ToString(GARTATRO.User.Current().DateFormat)%>");  
             <% }
-           } %><%=TabControlID%>, #standardRange<%=TabControlID%>", function(parameters) {
+           } %>
+        $(document).on("change", "#customRange<%=TabControlID%>, #standardRange<%=TabControlID%>", function(parameters) {
             $("#startdate<%=TabControlID%>").prop("disabled",true);
             $("#enddate<%=TabControlID%>").prop("disabled",true);
             $("#standardRangeSelect<%=TabControlID%>").prop("disabled",true);
@@ -64,7 +68,7 @@
     });
     
   <% if (string.IsNullOrEmpty(Error)) { %>
-    $('#WTitle<%= TabControlID %>', window.top.document).text(" <%=Tr.Do("TimeChart", Tr.TranslationEncoding.JavaScript)%>: <%=HttpUtility.JavaScriptStringEncode(Title)%>");
+    $('#WTitle<%= TabControlID %>', window.top.document).text(" <%=Tr.Do("TimeChart", Tr.TranslationEncoding.Javascript)%>: <%=HttpUtility.JavaScriptStringEncode(Title)%>");
 
         //CHECK height > window
         var winhei = $(window).height() - 70;
@@ -123,7 +127,9 @@
 
     var ticks<%= TabControlID %> = <%=ticks.ToString()%>;
     $(document).ready(function () {
-    var plot<%= TabControlID %> = $.jqplot('timeChart<%= TabControlID %>', <%=values.ToString()%><%=Chartoptions%>
+    var plot<%= TabControlID %> = $.jqplot('timeChart<%= TabControlID %>', <%=values.ToString()%>, {
+            seriesDefaults: {
+                pointLabels: { show: false }<%=Chartoptions%>
             },
             axes: {
             // Use a category axis on the x axis and use our custom ticks.
@@ -142,13 +148,25 @@
             legend: {
                 show: true,
                 placement: 'insideGrid',
-                show: <% if (Showlegend) { %>true<% } else { %>false<% } %><%= Data.Count == 1 ? "$.jqplot.CategoryAxisTickRenderer" : "$.jqplot.CanvasAxisTickRenderer" %>,
-                    ticks: ticks<%= TabControlID %><%= TabControlID %>").closest('.drbox').resize(function(event) {
+                show: <% if (Showlegend) { %>true<% } else { %>false<% } %>
+            },
+            axesDefaults: {
+                tickRenderer: <%= Data.Count == 1 ? "$.jqplot.CategoryAxisTickRenderer" : "$.jqplot.CanvasAxisTickRenderer" %>,
+                    ticks: ticks<%= TabControlID %>,
+                    tickOptions: { angle: <%= LabelAngle %> }
+            }
+        });
+
+        $("#timeChart<%= TabControlID %>").closest('.drbox').resize(function(event) {
             plot<%= TabControlID %>.replot({ resetAxes: true });
         });
 
         $("#timeChart<%= TabControlID %>").off("mousemove");
-        $("#timeChart<%= TabControlID %><%= TabControlID %><%= TabControlID %><% } %>
+        $("#timeChart<%= TabControlID %>").on("jqplotDataHighlight", function (ev, seriesIndex, pointIndex, data) {
+            $(this).attr("title", ticks<%= TabControlID %>[pointIndex] + ": " + data[1]);
+        });
+    });
+  <% } %>
 
 </script>
 
