@@ -85,10 +85,34 @@ namespace Ralvorix.Tests
             {
                 var browser = site.Admin();
                 long id = Row(14);
-                site.Execute("UPDATE tsysWebTabControls SET State = '<state><url>" + site.Url("/feed.xml") + "</url></state>' WHERE TabControlID = " + id);
-                string news = site.Html(browser, "/Widgets/Ralvorixnews.aspx?TabControlID=" + id);
-                Assert.Contains("url%3D'" + WebUtility.UrlEncode(site.Url("/feed.xml")).Replace("%3A", "%3a").Replace("%2F", "%2f") + "'%20limit%205", news);
-                Assert.DoesNotContain("newsvendor.example", news);
+                Assert.Contains("url%3D'http%3a%2f%2fwww.newsvendor.example%2fblog-rss.aspx'", site.Html(browser, "/Widgets/Ralvorixnews.aspx?TabControlID=" + id)); // no setting: the vendor's feed
+                // a feed served from this machine, named by the widget's setting, read through the feed service the script asks
+                var listener = new HttpListener();
+                var probe = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                string feed = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+                probe.Stop();
+                listener.Prefixes.Add(feed);
+                listener.Start();
+                listener.BeginGetContext(r =>
+                {
+                    var c = listener.EndGetContext(r);
+                    byte[] rss = System.Text.Encoding.UTF8.GetBytes("<rss version=\"2.0\"><channel><title>WB News</title><item><title>WB story</title><link>http://127.0.0.1/wb</link></item></channel></rss>");
+                    c.Response.OutputStream.Write(rss, 0, rss.Length);
+                    c.Response.Close();
+                }, null);
+                try
+                {
+                    site.Execute("UPDATE tsysWebTabControls SET State = '<state><feedurl>" + feed + "</feedurl></state>' WHERE TabControlID = " + id);
+                    string news = site.Html(browser, "/Widgets/Ralvorixnews.aspx?TabControlID=" + id);
+                    string gurl = WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(news, "var gurl = \"([^\"]*)\"").Groups[1].Value);
+                    Assert.Contains("url%3D'" + WebUtility.UrlEncode(feed).Replace("%3A", "%3a").Replace("%2F", "%2f") + "'%20limit%205", gurl);
+                    Assert.Contains("\"item\":{\"title\":\"WB story\"", site.Html(browser, gurl));
+                }
+                finally
+                {
+                    listener.Close();
+                }
 
                 Assert.Contains("value=\"news\"", site.Html(browser, "/Widgets/RSS_search.aspx?s=news"));
                 string chosen = site.PostBack(browser, "/Widgets/RSS_search.aspx", "<input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />",

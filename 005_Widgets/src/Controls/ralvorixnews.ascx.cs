@@ -22,7 +22,7 @@ public class Controls_ralvorixnews : GARTATRO.BaseControl, System.Web.SessionSta
     private void ShowWidget()
     {
         LoadState();
-        MyUrl = HttpUtility.UrlEncode(State != null && State.Element("url") != null ? State.Element("url").Value : "http://www.newsvendor.example/blog-rss.aspx");
+        MyUrl = HttpUtility.UrlEncode(State != null && State.Element("feedurl") != null ? State.Element("feedurl").Value : "http://www.newsvendor.example/blog-rss.aspx");
         MyCount = "5";
         llayout = "2";        
     }

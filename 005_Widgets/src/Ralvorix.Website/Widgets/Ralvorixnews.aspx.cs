@@ -343,7 +343,9 @@ namespace ASP
                     ((int)(695)),
                     true};
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_37);
-            @__w.Write("images/twitter.png\" width=\"16\" height=\"16\" border=\"0\" /></a></td>\r\n  </tr>\r\n</table>\r\n</div>\r\n<script type=\"text/javascript\">\r\n      var gurl = \"https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20xml%20where%20url%3D'");
+            @__w.Write("images/twitter.png\" width=\"16\" height=\"16\" border=\"0\" /></a></td>\r\n  </tr>\r\n</table>\r\n</div>\r\n<script type=\"text/javascript\">\r\n      var gurl = \"");
+            @__w.Write(global::Yql.YqlService.Url);
+            @__w.Write("?q=select%20*%20from%20xml%20where%20url%3D'");
             var __PageInspector_local_History_38 = new System.Object[] {
                     @__w};
             __PageInspector_EndRenderTracing(__PageInspector_local_History_38);
