@@ -5,18 +5,34 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>The widgets of parts 005 and 028 (~/Widgets/*.aspx?TabControlID=n), each on a row of the admin's dashboard, on the running site.</summary>
+    /// <summary>The widgets of parts 005 and 028 (~/Widgets/*.aspx?TabControlID=n), each added to a tab of the admin's dashboard through
+    /// AddTabs.aspx and WidgetHandler.ashx, on the running site.</summary>
     [Collection("site")]
     public class WidgetsBTests
     {
         readonly Site site;
         public WidgetsBTests(Site site) { this.site = site; }
 
-        /// <summary>A new row of the admin's first tab that names the widget (catalogue tsysWebControls): its TabControlID.</summary>
-        long Row(int controlID)
+        HttpClient admin;
+        string tab;
+
+        /// <summary>The admin signed in, with a new tab of its dashboard as the start page's "Add New Tab" makes it.</summary>
+        HttpClient Admin()
         {
-            site.Execute("INSERT INTO tsysWebTabControls (TabID, ControlID, RowID, ColumnID) SELECT MIN(TabID), " + controlID + ", 98, 1 FROM tsysWebTabs WHERE PageID = 1");
-            return (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 98 AND ControlID = " + controlID);
+            admin = site.Admin();
+            string form = site.Html(admin, "/AddTabs.aspx");
+            tab = site.PostBack(admin, "/AddTabs.aspx", form, new Dictionary<string, string> { ["txtTabs"] = "Widgets B", ["chksm"] = Site.Checksum("Widgets B") })
+                .Content.ReadAsStringAsync().Result.Trim();
+            return admin;
+        }
+
+        /// <summary>The widget added to the tab as the dashboard's script adds it: its TabControlID.</summary>
+        long Row(int controlID) =>
+            long.Parse(site.Html(admin, "/WidgetHandler.ashx?MethodName=GetWidgets&ID=" + controlID + "&tabID=" + tab + "&column=1").Split('|')[0]);
+
+        void RemoveTab()
+        {
+            if (tab != null) admin.PostAsync(site.Url("/RemoveTab.aspx"), new FormUrlEncodedContent(new Dictionary<string, string> { ["tabID"] = tab })).Wait();
         }
 
         static int Count(string html, string pattern)
@@ -37,7 +53,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tblSoftware (assetid, softid, softwareversion) SELECT AssetID, (SELECT MAX(softid) FROM tblSoftwareUni), '1.0' FROM tblAssets WHERE AssetName LIKE 'wb-pc%'");
             try
             {
-                var browser = site.Admin();
+                var browser = Admin();
                 // only the two active assets (state 1) count
                 Assert.Matches(@"@publisher=WB\+Publisher[^>]*"">WB Publisher\s*</a></td>\s*<td align=""right"" class=""stippel"">2</td>", Widget(browser, 4));
                 string models = Widget(browser, 16);
@@ -49,7 +65,7 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                RemoveTab();
                 site.Execute("DELETE FROM tblSoftware WHERE softid IN (SELECT softid FROM tblSoftwareUni WHERE softwarename = 'WB Soft')");
                 site.Execute("DELETE FROM tblSoftwareUni WHERE softwarename = 'WB Soft'");
                 site.Execute("DELETE FROM tblAssetCustom WHERE AssetID IN (SELECT AssetID FROM tblAssets WHERE AssetName LIKE 'wb-pc%')");
@@ -62,10 +78,10 @@ namespace Ralvorix.Tests
         {
             try
             {
-                var browser = site.Admin();
-                string form = Widget(browser, 34);
-                long id = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls WHERE RowID = 98 AND ControlID = 34");
+                var browser = Admin();
+                long id = Row(34);
                 string path = "/Widgets/note.aspx?TabControlID=" + id;
+                string form = site.Html(browser, path);
                 Assert.Contains("action=\"" + path + "&amp;savestate=1\"", form);
                 var saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["txtnote"] = "Call the vendor & order toner" });
                 Assert.Equal(HttpStatusCode.OK, saved.StatusCode);
@@ -74,7 +90,7 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                RemoveTab();
             }
         }
 
@@ -83,7 +99,7 @@ namespace Ralvorix.Tests
         {
             try
             {
-                var browser = site.Admin();
+                var browser = Admin();
                 long id = Row(14);
                 Assert.Contains("url%3D'http%3a%2f%2fwww.newsvendor.example%2fblog-rss.aspx'", site.Html(browser, "/Widgets/Ralvorixnews.aspx?TabControlID=" + id)); // no setting: the vendor's feed
                 // a feed served from this machine, named by the widget's setting, read through the feed service the script asks
@@ -125,7 +141,7 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                RemoveTab();
             }
         }
 
@@ -141,7 +157,7 @@ namespace Ralvorix.Tests
             long source = (long)site.Scalar("SELECT sourcenameid FROM tblNtlogSource WHERE sourcename = 'WB Source'");
             try
             {
-                var browser = site.Admin();
+                var browser = Admin();
                 long id = Row(25);
                 string path = "/Widgets/EventFilter.aspx?TabControlID=" + id;
                 string form = site.Html(browser, path);
@@ -173,7 +189,7 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                RemoveTab();
                 site.Execute("DELETE FROM tblNtlog WHERE sourcenameid IN (SELECT sourcenameid FROM tblNtlogSource WHERE sourcename LIKE 'WB %')");
                 site.Execute("DELETE FROM tblNtlogMessage WHERE [message] LIKE 'WB %'");
                 site.Execute("DELETE FROM tblNtlogSource WHERE sourcename LIKE 'WB %'");
@@ -191,7 +207,7 @@ namespace Ralvorix.Tests
         {
             try
             {
-                var browser = site.Admin();
+                var browser = Admin();
                 foreach (int control in new[] { 39, 153, 36 })
                 {
                     var answer = site.Get(browser, (string)site.Scalar("SELECT [path] FROM tsysWebControls WHERE ControlID = " + control) + "?TabControlID=" + Row(control));
@@ -201,14 +217,14 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                RemoveTab();
             }
         }
 
         [Fact]
         public void HelpdeskWidgetsCountTheTicketsOfTheAgentsTeams()
         {
-            var admin = site.Admin();
+            Admin();
             long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
             // the helpdesk's first run makes the admin an agent of the teams
             var firstrun = site.PostBack(admin, "/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun", "<input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />", new Dictionary<string, string> {
@@ -297,7 +313,7 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("DELETE FROM tsysWebTabControls WHERE RowID = 98");
+                RemoveTab();
                 site.Execute("DELETE FROM htblticketteam WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'wb ticket%')");
                 site.Execute("DELETE FROM htblticket WHERE subject LIKE 'wb ticket%'");
                 site.Execute("DELETE FROM htblusers WHERE name = 'WB Client'");
