@@ -223,7 +223,8 @@ namespace Ralvorix.Tests
             var browser = site.Admin();
             string tab = Tab(browser);
             long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
-            site.Execute("INSERT INTO htblpriorities ([name], color, sortorder) VALUES ('WA priority', '#123456', 99)");
+            // a priority id no ticket holds (another test's ticket may keep the id of a priority it deleted)
+            site.Execute("INSERT INTO htblpriorities (priority, [name], color, sortorder) SELECT MAX(id) + 1, 'WA priority', '#123456', 99 FROM (SELECT MAX(priority) AS id FROM htblpriorities UNION SELECT MAX(priority) FROM htblticket)");
             long prio = (long)site.Scalar("SELECT MAX(priority) FROM htblpriorities");
             site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, agentid, sourceid, spam, flagged, flaggeddate) VALUES " +
                 "('WA soon', " + prio + ", 2, 1, 1, 1, 1, 0, 1, datetime('now', 'localtime', '+2 days')), ('WA overdue', " + prio + ", 2, 1, 1, NULL, 1, 0, 1, datetime('now', 'localtime', '-3 days')), " +
