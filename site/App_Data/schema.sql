@@ -1857,8 +1857,8 @@ CREATE TABLE tsysIPExclude (
 CREATE TABLE tsysIPLocations (
     LocationID int,
     IPLocation nvarchar(300),
-    StartIP nvarchar(50),
-    EndIP nvarchar(50),
+    StartIP bigint,
+    EndIP bigint,
     SharePassword nvarchar(500), PackageShare nvarchar(500), ShareUsername nvarchar(250), RealStart nvarchar(50), RealEnd nvarchar(50),
     ShareKeyHash int
 );

@@ -22,9 +22,9 @@ namespace GARTATRO.WS
         public static void Set24RulesDictionary()
         {
             var rules = new Dictionary<string, string>();
-            foreach (System.Data.DataRow row in DB.ExecuteDataset("SELECT IPLocation, StartIP, EndIP FROM tsysIPLocations").Rows)
+            foreach (System.Data.DataRow row in DB.ExecuteDataset("SELECT IPLocation, RealStart, RealEnd FROM tsysIPLocations").Rows)
             {
-                string start = row["StartIP"].ToString(), end = row["EndIP"].ToString();
+                string start = row["RealStart"].ToString(), end = row["RealEnd"].ToString();
                 int cut = start.LastIndexOf('.');
                 if (cut > 0 && end.StartsWith(start.Substring(0, cut + 1)) && !rules.ContainsKey(start.Substring(0, cut)))
                 {
