@@ -2674,14 +2674,10 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT TOP 15 tblAssets.Username, tblAssets.Userdomain, MAX(tblAssets.Lastseen) AS Lastseen FROM tblAssets WHERE COALESCE(tblAssets.Username, '''') <> ''''
  GROUP BY tblAssets.Username, tblAssets.Userdomain ORDER BY MAX(tblAssets.Lastseen) DESC');
 -- config-b: the settings store and a licence procedure. The settings store of LS.Configuration.Setting (namespace, section, key), read by the database options page
--- ~/configuration/DatabaseOptions/Default.aspx; a fresh install holds the schema version.
-CREATE TABLE tsysSettings (
-    [Namespace] nvarchar(100),
-    Section nvarchar(100),
-    [Key] nvarchar(100),
-    [Value] nvarchar(4000)
-);
-INSERT INTO tsysSettings ([Namespace], Section, [Key], [Value]) VALUES ('SYSTEM', 'DB', 'VERSION', '134');
+-- ~/configuration/DatabaseOptions/Default.aspx; a fresh install holds the schema version. The page's ShrinkLog option (1: the log files are
+-- shrunk) is tsysconfig.DoNotShrinkLogFiles, which its Options.aspx?action=shrinkLog saves.
+CREATE VIEW tsysSettings ([Namespace], Section, [Key], [Value]) AS SELECT 'SYSTEM', 'DB', 'VERSION', '134'
+UNION ALL SELECT 'ASSETS', 'DatabaseOptions', 'ShrinkLog', CASE WHEN DoNotShrinkLogFiles = 1 THEN '0' ELSE '1' END FROM tsysconfig;
 -- The SQL Server licence compliance ~/Software/licenses/licensecalcsql.aspx runs the procedure Web1DcalculateNewSOFTlic
 -- (@id = 'SQLServerTab') through bvba_BvbaConnector: its statements are its result sets. Table1: the SQL Servers of active assets
 -- that no licence's servers (tblSqlSubServers: Name matched with LIKE against version and edition, AssetName against the asset, as

@@ -96,7 +96,7 @@ namespace Ralvorix.Tests
             string html = site.Html(browser, "/configuration/DatabaseOptions/Default.aspx");
             Assert.Contains("<td id=\"schemaversion\">134</td>", html); // LS.Configuration.Setting: SYSTEM/DB/VERSION
             Assert.Contains("<td id=\"totalassets\">" + assets + "</td>", html);
-            Assert.Contains("<td>tsysSettings</td>", html); // Options.aspx?action=getsizes, executed in the page
+            Assert.Contains("<td>tsysconfig</td>", html); // Options.aspx?action=getsizes, executed in the page
         }
     }
 }

@@ -14,6 +14,6 @@
         <tr><td>Database size</td><td><%: Dsspace.Rows[0]["database_size"] %></td></tr>
         <% } %>
     </table>
-    <label><input type="checkbox" id="shrinklog" <%= ShrinkLog ? "checked=\"checked\"" : "" %>/>Shrink the log files</label>
+    <label><input type="checkbox" id="shrinklog" <%= ShrinkLog ? "checked=\"checked\"" : "" %> onclick="$.get('Options.aspx', { action: 'shrinkLog', shrink: this.checked, description: 'Shrink the log files' });"/>Shrink the log files</label>
     <div id="tablesizes"><% Server.Execute(ResolveUrl("~/") + "configuration/DatabaseOptions/Options.aspx?action=getsizes"); %></div>
 </asp:Content>
