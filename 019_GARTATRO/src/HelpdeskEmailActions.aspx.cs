@@ -8,7 +8,6 @@ using GARTATRO.Controllers;
 
 namespace ASP
 {
-[System.Runtime.CompilerServices.CompilerGlobalScope]
 public partial class configuration_helpdeskemail_helpdeskemailactions_aspx : global::configuration_HelpdeskEmail_HelpdeskEmailActions, System.Web.IHttpHandler
 {
     private void __Rendereditrulefrm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer)
@@ -33,19 +32,19 @@ public partial class configuration_helpdeskemail_helpdeskemailactions_aspx : glo
         Dictionary<int, Team> teams = TeamController.GetClonedCachedTeams().OrderBy(team => team.Value.Name).ToDictionary(team => team.Key, team => team.Value);
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 184065, 286, true });
-        WriteUTF8ResourceString(__w, 51512, 286, true);
+        __w.Write("\r\n        <table>\r\n            <tr><td><label for=\"name\">Name:</label></td><td><input type=\"text\" id=\"name\" name=\"name\" class=\"required\" style=\"width: 400px;\" value=\"");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 184351, 17, false });
         __w.Write(System.Web.HttpUtility.HtmlEncode((rule["name"])));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 184368, 274, true });
-        WriteUTF8ResourceString(__w, 51798, 274, true);
+        __w.Write("\"/></td></tr>\r\n            <tr><td><label for=\"description\">Description:</label></td><td><input type=\"text\" id=\"description\" name=\"description\" style=\"width: 400px;\" value=\"");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 184642, 24, false });
         __w.Write(System.Web.HttpUtility.HtmlEncode((rule["description"])));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 184666, 262, true });
-        WriteUTF8ResourceString(__w, 52072, 262, true);
+        __w.Write("\"/></td></tr>\r\n            <tr><td><label for=\"stopdispatching\">Stop processing other rules:</label></td><td><input type=\"checkbox\" id=\"stopdispatching\" name=\"stopdispatching\" ");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 184928, 38, false });
         if ((Boolean)rule["stopdispatching"])
@@ -58,7 +57,7 @@ public partial class configuration_helpdeskemail_helpdeskemailactions_aspx : glo
         } 
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 184989, 503, true });
-        WriteUTF8ResourceString(__w, 52334, 503, true);
+        __w.Write("/></td></tr>\r\n        </table>\r\n        <input type=\"hidden\" id=\"chksm\" name=\"chksm\" value=\"\"/>\r\n        <fieldset>\r\n            <legend>Conditions</legend>\r\n            <table>");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 185492, 71, false });
         for (int i = 0; i < conds.Rows.Count; i++)
@@ -249,7 +248,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(GARTATRO.General.PathPrefix());
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 188194, 335, true });
-WriteUTF8ResourceString(__w, 52837, 335, true);
+__w.Write("images/minus.png\" alt=\"remove condition\" width=\"10\" height=\"10\"/></a>\r\n                        </td>\r\n                    </tr>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 188529, 7, false });
 }
@@ -261,7 +260,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(GARTATRO.General.PathPrefix());
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 188784, 3479, true });
-WriteUTF8ResourceString(__w, 53172, 3479, true);
+__w.Write("images/plus.png\" alt=\"add condition\" width=\"10\" height=\"10\"/></a>\r\n            </div>\r\n        </fieldset>\r\n        <fieldset>\r\n            <legend>Actions</legend>\r\n            <table>\r\n                <tr id=\"actiontemplate\" style=\"display: none;\">\r\n                    <td>\r\n                        <select class=\"actiontype\" name=\"actiontype0\" id=\"actiontype0\" style=\"float: left;\"><option value=\"1\">Set Ticket Type</option><option value=\"2\">Set State</option><option value=\"3\">Set Priority</option><option value=\"4\">Assign to Team</option><option value=\"5\">Assign to Agent</option><option value=\"6\">Add Event</option><option value=\"7\">Set follow up</option><option value=\"8\">Ignore E-mail</option></select>\r\n                        <select class=\"actionaction\" name=\"actionaction0\" id=\"actionaction0\" style=\"float: left; width: 227px; margin-left: 10px;\" data-selected=\"\"></select>\r\n                        <div class=\"taskconstruction\" style=\"margin-left: 10px; float: left; margin-top: -5px; display: none;\">\r\n                            <table>\r\n                                <tr><td><label for=\"tasktitle0\"><strong>Title</strong></label></td><td><input type=\"text\" class=\"tasktitle\" id=\"tasktitle0\" name=\"tasktitle0\" style=\"width: 250px;\"/></td></tr>\r\n                                <tr><td><label for=\"taskdescription0\"><strong>Description</strong></label></td><td><textarea class=\"taskdescription\" id=\"taskdescription0\" name=\"taskdescription0\" style=\"width: 250px\"></textarea></td></tr>\r\n                                <tr><td><label for=\"tasktypeselect0\"><strong>Event type</strong></label></td><td><select class=\"tasktypeselect\" id=\"tasktypeselect0\" name=\"tasktypeselect0\" style=\"width: 250px\">");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 192263, 53, false });
                                                         foreach (var et in eventTypes.Values)
@@ -292,13 +291,13 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 192554, 3517, true });
-WriteUTF8ResourceString(__w, 56651, 3517, true);
+__w.Write("\r\n                                </select></td></tr>\r\n                                <tr><td><label for=\"allday0\"><strong>All day</strong></label></td><td><input type=\"checkbox\" class=\"allday\" id=\"allday0\" name=\"allday0\"/></td></tr>\r\n                                <tr><td><label for=\"showtoteam0\"><strong>Show to team</strong></label></td><td><input type=\"checkbox\" class=\"showtoteam\" id=\"showtoteam0\" name=\"showtoteam0\"/></td></tr>\r\n                                <tr><td><label for=\"taskrequired0\"><strong>Minutes required</strong></label></td><td><input type=\"text\" class=\"number taskrequired\" id=\"taskrequired0\" name=\"taskrequired0\" style=\"width: 60px;\" value=\"15\"/></td></tr>\r\n                                <tr><td><label for=\"taskdelay0\"><strong>Minutes delay</strong></label></td><td><input type=\"text\" class=\"number taskdelay\" id=\"taskdelay0\" name=\"taskdelay0\" style=\"width: 60px;\" value=\"60\"/></td></tr>\r\n                            </table>\r\n                            <table class=\"agentselect\">\r\n                                <tr>\r\n                                    <td valign=\"top\"><table class=\"available\"><thead><tr><th>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 196071, 20, false });
 __w.Write(GARTATRO.Tr.Do("Agent"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 196091, 299, true });
-WriteUTF8ResourceString(__w, 60168, 299, true);
+__w.Write("</th></tr></thead><tbody>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 196390, 194, false });
                                                                 foreach (var agent in agents.Values)
@@ -323,19 +322,19 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 196992, 358, true });
-WriteUTF8ResourceString(__w, 60467, 358, true);
+__w.Write("\r\n                                    </tbody></table></td>\r\n                                    <td valign=\"top\"><a href=\"#\" class=\"btn selectitem\"><img src=\"");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 197350, 25, false });
 __w.Write(GARTATRO.General.PathPrefix());
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 197375, 304, true });
-WriteUTF8ResourceString(__w, 60825, 304, true);
+__w.Write("images/plus.png\" alt=\"\" width=\"10\" height=\"10\"/></a></td>\r\n                                    <td valign=\"top\"><table class=\"selected\"><thead><tr><th colspan=\"2\">");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 197679, 23, false });
 __w.Write(GARTATRO.Tr.Do("Selected"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 197702, 491, true });
-WriteUTF8ResourceString(__w, 61129, 491, true);
+__w.Write("</th></tr><tr><th>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 198193, 19, false });
 __w.Write(GARTATRO.Tr.Do("Name"));
@@ -347,13 +346,13 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(GARTATRO.Tr.Do("Allow Edit"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 198316, 1409, true });
-WriteUTF8ResourceString(__w, 61620, 1409, true);
+__w.Write("</th></tr></thead><tbody></tbody></table></td>\r\n                                </tr>\r\n                            </table>\r\n                            <input type=\"hidden\" class=\"agents\" name=\"agents0\" value=\"\"/>\r\n                            <table class=\"teamselect\">\r\n                                <tr>\r\n                                    <td valign=\"top\"><table class=\"available\"><thead><tr><th>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 199725, 19, false });
 __w.Write(GARTATRO.Tr.Do("Team"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 199744, 295, true });
-WriteUTF8ResourceString(__w, 63029, 295, true);
+__w.Write("</th></tr></thead><tbody>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 200039, 259, false });
                                                                 foreach (var team in teams.Values)
@@ -384,13 +383,13 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 }
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 200788, 358, true });
-WriteUTF8ResourceString(__w, 63324, 358, true);
+__w.Write("\r\n                                    </tbody></table></td>\r\n                                    <td valign=\"top\"><a href=\"#\" class=\"btn selectitem\"><img src=\"");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 201146, 25, false });
 __w.Write(GARTATRO.General.PathPrefix());
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 201171, 557, true });
-WriteUTF8ResourceString(__w, 63682, 557, true);
+__w.Write("images/plus.png\" alt=\"\" width=\"10\" height=\"10\"/></a></td>\r\n                                    <td valign=\"top\"><table class=\"selected\"><thead><tr><th>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 201728, 19, false });
 __w.Write(GARTATRO.Tr.Do("Team"));
@@ -402,13 +401,13 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(GARTATRO.Tr.Do("Allow Edit"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 201851, 2716, true });
-WriteUTF8ResourceString(__w, 64239, 2716, true);
+__w.Write("</th></tr></thead><tbody></tbody></table></td>\r\n                                </tr>\r\n                            </table>\r\n                            <input type=\"hidden\" class=\"teams\" name=\"teams0\" value=\"\"/>\r\n                        </div>\r\n                        <div class=\"followupconstruction\" style=\"margin-left: 10px; float: left; display: none;\">\r\n                            <input class=\"followuptypex\" type=\"radio\" name=\"followuptype0\" id=\"followuptypex0\" value=\"0\" checked=\"checked\"/><label for=\"followuptypex0\">Instant</label>\r\n                            <input class=\"followuptypey\" type=\"radio\" name=\"followuptype0\" id=\"followuptypey0\" value=\"1\"/><label for=\"followuptypey0\">Delayed</label>\r\n                            <input class=\"number followupdays\" id=\"followupdays0\" name=\"followupdays0\" style=\"width: 50px;\" value=\"15\"/>&nbsp;days\r\n                        </div>\r\n                        <a style=\"margin-left: 10px; display: none;\" href=\"#\" class=\"removeAction btn\" title=\"remove action\"><img src=\"");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 204567, 25, false });
 __w.Write(GARTATRO.General.PathPrefix());
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 204592, 257, true });
-WriteUTF8ResourceString(__w, 66955, 257, true);
+__w.Write("images/minus.png\" alt=\"remove action\" width=\"10\" height=\"10\"/></a>\r\n                    </td>\r\n                </tr>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 204849, 73, false });
 {
@@ -416,7 +415,7 @@ for (int i = 0; i < actions.Rows.Count; i++)
                     {
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 204922, 354, true });
-WriteUTF8ResourceString(__w, 67212, 354, true);
+__w.Write("\r\n                <tr>\r\n                    <td>\r\n                        <select class=\"actiontype\" name=\"actiontype");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 205276, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -532,7 +531,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 206575, 260, true });
-WriteUTF8ResourceString(__w, 67566, 260, true);
+__w.Write(">Ignore E-mail</option>\r\n                        </select>\r\n                        <select class=\"actionaction\" name=\"actionaction");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 206835, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -574,7 +573,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 207325, 384, true });
-WriteUTF8ResourceString(__w, 67826, 384, true);
+__w.Write("\">\r\n                            <table>\r\n                                <tr><td><label><strong>Title</strong></label></td><td><input type=\"text\" class=\"tasktitle\" id=\"tasktitle");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 207709, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -592,7 +591,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(System.Web.HttpUtility.HtmlEncode((int)actions.Rows[i]["type"] == 6 ? actions.Rows[i]["title"] : ""));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 207852, 479, true });
-WriteUTF8ResourceString(__w, 68210, 479, true);
+__w.Write("\"/></td></tr>\r\n                                <tr><td><label><strong>Description</strong></label></td><td><textarea class=\"taskdescription\" id=\"taskdescription");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 208331, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -610,7 +609,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(System.Web.HttpUtility.HtmlEncode((int)actions.Rows[i]["type"] == 6 ? actions.Rows[i]["description"] : ""));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 208479, 443, true });
-WriteUTF8ResourceString(__w, 68689, 443, true);
+__w.Write("</textarea></td></tr>\r\n                                <tr><td><label><strong>Event type</strong></label></td><td><select class=\"tasktypeselect\" id=\"tasktypeselect");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 208922, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -666,7 +665,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 209473, 340, true });
-WriteUTF8ResourceString(__w, 69132, 340, true);
+__w.Write("\r\n                                </select></td></tr>\r\n                                <tr><td><label for=\"allday");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 209813, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -697,7 +696,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 210199, 329, true });
-WriteUTF8ResourceString(__w, 69472, 329, true);
+__w.Write("/></td></tr>\r\n                                <tr><td><label for=\"showtoteam");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 210528, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -728,7 +727,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 210935, 569, true });
-WriteUTF8ResourceString(__w, 69801, 569, true);
+__w.Write("/></td></tr>\r\n                                <tr><td><label><strong>Minutes required</strong></label></td><td><input type=\"text\" class=\"number taskrequired\" id=\"taskrequired");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 211504, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -746,7 +745,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(System.Web.HttpUtility.HtmlEncode(actions.Rows[i]["minutesrequired"] != System.DBNull.Value ? actions.Rows[i]["minutesrequired"] : 15));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 211677, 532, true });
-WriteUTF8ResourceString(__w, 70370, 532, true);
+__w.Write("\"/></td></tr>\r\n                                <tr><td><label><strong>Minutes delay</strong></label></td><td><input type=\"text\" class=\"number taskdelay\" id=\"taskdelay");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 212209, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -764,13 +763,13 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(System.Web.HttpUtility.HtmlEncode(actions.Rows[i]["minutesdelay"] != System.DBNull.Value ? actions.Rows[i]["minutesdelay"] : 60));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 212372, 1084, true });
-WriteUTF8ResourceString(__w, 70902, 1084, true);
+__w.Write("\"/></td></tr>\r\n                            </table>\r\n                            <table class=\"agentselect\">\r\n                                <tr>\r\n                                    <td valign=\"top\"><table class=\"available\"><thead><tr><th>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 213456, 20, false });
 __w.Write(GARTATRO.Tr.Do("Agent"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 213476, 299, true });
-WriteUTF8ResourceString(__w, 71986, 299, true);
+__w.Write("</th></tr></thead><tbody>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 213775, 1507, false });
  
@@ -809,19 +808,19 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 215765, 358, true });
-WriteUTF8ResourceString(__w, 72285, 358, true);
+__w.Write("\r\n                                    </tbody></table></td>\r\n                                    <td valign=\"top\"><a href=\"#\" class=\"btn selectitem\"><img src=\"");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 216123, 25, false });
 __w.Write(GARTATRO.General.PathPrefix());
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 216148, 304, true });
-WriteUTF8ResourceString(__w, 72643, 304, true);
+__w.Write("images/plus.png\" alt=\"\" width=\"10\" height=\"10\"/></a></td>\r\n                                    <td valign=\"top\"><table class=\"selected\"><thead><tr><th colspan=\"2\">");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 216452, 23, false });
 __w.Write(GARTATRO.Tr.Do("Selected"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 216475, 491, true });
-WriteUTF8ResourceString(__w, 72947, 491, true);
+__w.Write("</th></tr><tr><th>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 216966, 19, false });
 __w.Write(GARTATRO.Tr.Do("Name"));
@@ -833,7 +832,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(GARTATRO.Tr.Do("Allow Edit"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 217089, 295, true });
-WriteUTF8ResourceString(__w, 73438, 295, true);
+__w.Write("</th></tr></thead><tbody>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 217384, 123, false });
                                                                         foreach (DataRow agent in selectedAgents.Rows)
@@ -876,19 +875,19 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 218128, 398, true });
-WriteUTF8ResourceString(__w, 73733, 398, true);
+__w.Write("\r\n                                    </tbody></table></td>\r\n                                </tr>\r\n                            </table>\r\n                            <input type=\"hidden\" class=\"agents\" name=\"agents");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 218526, 11, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 218537, 777, true });
-WriteUTF8ResourceString(__w, 74131, 777, true);
+__w.Write("\" value=\"\"/>\r\n                            <table class=\"teamselect\">\r\n                                <tr>\r\n                                    <td valign=\"top\"><table class=\"available\"><thead><tr><th>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 219314, 19, false });
 __w.Write(GARTATRO.Tr.Do("Team"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 219333, 295, true });
-WriteUTF8ResourceString(__w, 74908, 295, true);
+__w.Write("</th></tr></thead><tbody>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 219628, 1314, false });
  
@@ -931,13 +930,13 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
                                                                     }
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 221433, 358, true });
-WriteUTF8ResourceString(__w, 75203, 358, true);
+__w.Write("\r\n                                    </tbody></table></td>\r\n                                    <td valign=\"top\"><a href=\"#\" class=\"btn selectitem\"><img src=\"");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 221791, 25, false });
 __w.Write(GARTATRO.General.PathPrefix());
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 221816, 557, true });
-WriteUTF8ResourceString(__w, 75561, 557, true);
+__w.Write("images/plus.png\" alt=\"\" width=\"10\" height=\"10\"/></a></td>\r\n                                    <td valign=\"top\"><table class=\"selected\"><thead><tr><th>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 222373, 19, false });
 __w.Write(GARTATRO.Tr.Do("Team"));
@@ -949,7 +948,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(GARTATRO.Tr.Do("Allow Edit"));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 222496, 303, true });
-WriteUTF8ResourceString(__w, 76118, 303, true);
+__w.Write("</th></tr></thead><tbody>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 222799, 50, false });
                                                                         foreach (DataRow team in selectedTeams.Rows)
@@ -986,13 +985,13 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 } 
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 223450, 396, true });
-WriteUTF8ResourceString(__w, 76421, 396, true);
+__w.Write("\r\n                                    </tbody></table></td>\r\n                                </tr>\r\n                            </table>\r\n                            <input type=\"hidden\" class=\"teams\" name=\"teams");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 223846, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 223858, 399, true });
-WriteUTF8ResourceString(__w, 76817, 399, true);
+__w.Write("\" value=\"\"/>\r\n                        </div>\r\n                        <div class=\"followupconstruction\" style=\"margin-left: 10px; float: left; ");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 224257, 44, false });
 if((int)actions.Rows[i]["type"] != 7){ 
@@ -1035,7 +1034,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 224915, 346, true });
-WriteUTF8ResourceString(__w, 77216, 346, true);
+__w.Write("\">Instant</label></td>\r\n                                    <td><input class=\"followuptypey\" style=\"margin: 0px;\" type=\"radio\" name=\"followuptype");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 225261, 12, false });
 __w.Write(System.Web.HttpUtility.HtmlEncode(i + 1));
@@ -1096,13 +1095,13 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskE
 __w.Write((int)actions.Rows[i]["type"] != 7 ? 15 : (int)actions.Rows[i]["typeid"] == -99999 ? "" : actions.Rows[i]["typeid"]);
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 226120, 525, true });
-WriteUTF8ResourceString(__w, 77562, 525, true);
+__w.Write("\"/>&nbsp;days</td>\r\n                                </tr>\r\n                            </table>\r\n                        </div>\r\n                        <a style=\"margin-left: 10px;\" href=\"#\" class=\"removeAction btn\" title=\"remove action\"><img src=\"");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 226645, 25, false });
 __w.Write(GARTATRO.General.PathPrefix());
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 226670, 265, true });
-WriteUTF8ResourceString(__w, 78087, 265, true);
+__w.Write("images/minus.png\" alt=\"remove action\" width=\"10\" height=\"10\"/></a>\r\n                    </td>\r\n                </tr>");
 __PageInspector_EndRenderTracing(new object[] { __w });
 __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx", 226935, 7, false });
                     }

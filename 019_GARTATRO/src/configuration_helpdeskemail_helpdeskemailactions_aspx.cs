@@ -165,7 +165,7 @@ namespace ASP {
                         243844,
                         1338,
                         true});
-            this.WriteUTF8ResourceString(@__w, 78352, 1338, true);
+            __w.Write("\r\n        <table cellpadding=\"2\">\r\n            <tr>\r\n                <td valign=\"top\">Ticket states:</td>\r\n                <td valign=\"top\"><table id=\"tstates\"></table></td>\r\n                <td valign=\"top\" class=\"autoclosetypes\">Ticket types:</td>\r\n                <td valign=\"top\" class=\"autoclosetypes\"><table id=\"ttypes\"></table></td>\r\n            </tr>\r\n            <tr>\r\n                <td>&nbsp;</td>\r\n                <td><a class=\"btn\" id=\"selectallstates\">Select all available states</a></td>\r\n                <td class=\"autoclosetypes\">&nbsp;</td>\r\n                <td class=\"autoclosetypes\"><a class=\"btn\" id=\"selectalltypes\">Select all available types</a></td>\r\n            </tr>\r\n        </table>");
             this.@__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.@__PageInspector_BeginRenderTracing(new object[] {

@@ -193,6 +193,7 @@ CREATE TABLE htblemailaccounts (
     displayname nvarchar(250),
     inboxfolders nvarchar(250),
     incomingmailserver nvarchar(250),
+    lastchanged datetime,
     lasttried datetime,
     noincoming bit DEFAULT 0,
     nooutgoing bit DEFAULT 0,
@@ -656,7 +657,7 @@ CREATE TABLE htblspecialrulestaskagents (
     ruletaskid int
 );
 CREATE TABLE htblspecialrulestasks (
-    ruletaskid INTEGER PRIMARY KEY AUTOINCREMENT,
+    taskid INTEGER PRIMARY KEY AUTOINCREMENT,
     allday bit DEFAULT 0,
     [description] nvarchar(500),
     minutesdelay int,

@@ -28,7 +28,7 @@ namespace ASP {
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,34313,1727,true);
+__w.Write("\r\n        <table>\r\n            <tr><td><label for=\"name\">Name:</label></td><td><input type=\"text\" id=\"name\" name=\"name\" class=\"required\" style=\"width: 400px;\" value=\"\"/></td></tr>\r\n            <tr><td><label for=\"description\">Description:</label></td><td><input type=\"text\" id=\"description\" name=\"description\" style=\"width: 400px;\" value=\"\"/></td></tr>\r\n            <tr><td><label for=\"stopdispatching\">Stop processing other rules:</label></td><td><input type=\"checkbox\" id=\"stopdispatching\" name=\"stopdispatching\" /></td></tr>\r\n        </table>\r\n        <input type=\"hidden\" id=\"chksm\" name=\"chksm\" value=\"\"/>\r\n        <fieldset>\r\n            <legend>Conditions</legend>\r\n            <table>\r\n                <tr id=\"conditiontr\">\r\n                    <td class=\"conditiontd\" style=\"position: relative;\">");
 
 #line 140
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -59,7 +59,7 @@ WriteUTF8ResourceString(__w,34313,1727,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,36040,923,true);
+__w.Write("<select class=\"conditiontype\" name=\"conditiontype1\" id=\"conditiontype1\" style=\"width: 100px; float: left;\"><option value=\"1\">Subject</option><option value=\"2\">Description</option><option value=\"5\">From E-mail</option><option value=\"6\">To E-mail</option></select>\r\n                            <select class=\"conditioncondition\" name=\"conditioncondition1\" id=\"conditioncondition1\" style=\"width: 90px; float: left; margin-left: 10px;\"><option value=\"1\">Equal</option><option value=\"2\">Not Equal</option><option value=\"3\">Like</option><option value=\"4\">Not Like</option></select>\r\n                            <input type=\"text\" class=\"conditiontext required\" name=\"conditiontext1\" id=\"conditiontext1\" style=\"margin-left: 10px;width:400px\" value=\"\"/>\r\n                            <a style=\"margin-left: 10px; display: none;\" href=\"#\" class=\"removeCondition btn\" title=\"remove condition\"><img src=\"");
 
 #line 141
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -90,7 +90,7 @@ WriteUTF8ResourceString(__w,36040,923,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,36963,520,true);
+__w.Write("images/minus.png\" alt=\"remove condition\" width=\"10\" height=\"10\"/></a>\r\n                        </td>\r\n                    </tr>\r\n            </table>\r\n            <div style=\"margin-top: 10px; margin-bottom: 5px;\">\r\n                <a style=\"margin-left: 4px; margin-top: -4px;\" href=\"#\" id=\"addCondition\" class=\"btn\" title=\"add condition\"><img src=\"");
 
 #line 141
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -121,7 +121,7 @@ WriteUTF8ResourceString(__w,36963,520,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,37483,3385,true);
+__w.Write("images/plus.png\" alt=\"add condition\" width=\"10\" height=\"10\"/></a>\r\n            </div>\r\n        </fieldset>\r\n        <fieldset>\r\n            <legend>Actions</legend>\r\n            <table>\r\n                <tr id=\"actiontr\">\r\n                    <td>\r\n                        <select class=\"actiontype\" name=\"actiontype1\" id=\"actiontype1\" style=\"float: left;\"><option value=\"1\">Set Ticket Type</option><option value=\"2\">Set State</option><option value=\"3\">Set Priority</option><option value=\"4\">Assign to Team</option><option value=\"5\">Assign to Agent</option><option value=\"6\">Add Event</option><option value=\"7\">Set follow up</option><option value=\"8\">Ignore E-mail</option></select>\r\n                        <select class=\"actionaction\" name=\"actionaction1\" id=\"actionaction1\" style=\"float: left; width: 227px; margin-left: 10px;\" data-selected=\"\"></select>\r\n                        <div class=\"taskconstruction\" style=\"margin-left: 10px; float: left; margin-top: -5px; display: none;\">\r\n                            <table>\r\n                                <tr><td><label for=\"tasktitle1\"><strong>Title</strong></label></td><td><input type=\"text\" class=\"tasktitle\" id=\"tasktitle1\" name=\"tasktitle1\" style=\"width: 250px;\"/></td></tr>\r\n                                <tr><td><label for=\"taskdescription1\"><strong>Description</strong></label></td><td><textarea class=\"taskdescription\" id=\"taskdescription1\" name=\"taskdescription1\" style=\"width: 250px\"></textarea></td></tr>\r\n                                <tr><td><label for=\"tasktypeselect1\"><strong>Event type</strong></label></td><td><select class=\"tasktypeselect\" id=\"tasktypeselect1\" name=\"tasktypeselect1\" style=\"width: 250px\">");
 
 #line 141
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -287,7 +287,7 @@ WriteUTF8ResourceString(__w,37483,3385,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,40868,3325,true);
+__w.Write("\r\n                                </select></td></tr>\r\n                                <tr><td><label for=\"allday1\"><strong>All day</strong></label></td><td><input type=\"checkbox\" class=\"allday\" id=\"allday1\" name=\"allday1\"/></td></tr>\r\n                                <tr><td><label for=\"showtoteam1\"><strong>Show to team</strong></label></td><td><input type=\"checkbox\" class=\"showtoteam\" id=\"showtoteam1\" name=\"showtoteam1\"/></td></tr>\r\n                                <tr><td><label for=\"taskrequired1\"><strong>Minutes required</strong></label></td><td><input type=\"text\" class=\"number taskrequired\" id=\"taskrequired1\" name=\"taskrequired1\" style=\"width: 60px;\" value=\"15\"/></td></tr>\r\n                                <tr><td><label for=\"taskdelay1\"><strong>Minutes delay</strong></label></td><td><input type=\"text\" class=\"number taskdelay\" id=\"taskdelay1\" name=\"taskdelay1\" style=\"width: 60px;\" value=\"60\"/></td></tr>\r\n                            </table>\r\n                            <table class=\"agentselect\">\r\n                                <tr>\r\n                                    <td valign=\"top\"><table class=\"available\"><thead><tr><th>");
 
 #line 155
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -318,7 +318,7 @@ WriteUTF8ResourceString(__w,40868,3325,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,44193,281,true);
+__w.Write("</th></tr></thead><tbody>");
 
 #line 155
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -453,7 +453,7 @@ WriteUTF8ResourceString(__w,44193,281,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,44474,338,true);
+__w.Write("\r\n                                    </tbody></table></td>\r\n                                    <td valign=\"top\"><a href=\"#\" class=\"btn selectitem\"><img src=\"");
 
 #line 169
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -484,7 +484,7 @@ WriteUTF8ResourceString(__w,44474,338,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,44812,292,true);
+__w.Write("images/plus.png\" alt=\"\" width=\"10\" height=\"10\"/></a></td>\r\n                                    <td valign=\"top\"><table class=\"selected\"><thead><tr><th colspan=\"2\">");
 
 #line 169
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -515,7 +515,7 @@ WriteUTF8ResourceString(__w,44812,292,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,45104,467,true);
+__w.Write("</th></tr><tr><th>");
 
 #line 169
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -580,7 +580,7 @@ WriteUTF8ResourceString(__w,45104,467,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,45571,1370,true);
+__w.Write("</th></tr></thead><tbody></tbody></table></td>\r\n                                </tr>\r\n                            </table>\r\n                            <input type=\"hidden\" class=\"agents\" name=\"agents1\" value=\"\"/>\r\n                            <table class=\"teamselect\">\r\n                                <tr>\r\n                                    <td valign=\"top\"><table class=\"available\"><thead><tr><th>");
 
 #line 169
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -611,7 +611,7 @@ WriteUTF8ResourceString(__w,45571,1370,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,46941,281,true);
+__w.Write("</th></tr></thead><tbody>");
 
 #line 169
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -779,7 +779,7 @@ WriteUTF8ResourceString(__w,46941,281,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,47222,338,true);
+__w.Write("\r\n                                    </tbody></table></td>\r\n                                    <td valign=\"top\"><a href=\"#\" class=\"btn selectitem\"><img src=\"");
 
 #line 184
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -810,7 +810,7 @@ WriteUTF8ResourceString(__w,47222,338,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,47560,533,true);
+__w.Write("images/plus.png\" alt=\"\" width=\"10\" height=\"10\"/></a></td>\r\n                                    <td valign=\"top\"><table class=\"selected\"><thead><tr><th>");
 
 #line 184
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -875,7 +875,7 @@ WriteUTF8ResourceString(__w,47560,533,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,48093,2684,true);
+__w.Write("</th></tr></thead><tbody></tbody></table></td>\r\n                                </tr>\r\n                            </table>\r\n                            <input type=\"hidden\" class=\"teams\" name=\"teams1\" value=\"\"/>\r\n                        </div>\r\n                        <div class=\"followupconstruction\" style=\"margin-left: 10px; float: left; display: none;\">\r\n                            <input class=\"followuptypex\" type=\"radio\" name=\"followuptype1\" id=\"followuptypex1\" value=\"0\" checked=\"checked\"/><label for=\"followuptypex1\">Instant</label>\r\n                            <input class=\"followuptypey\" type=\"radio\" name=\"followuptype1\" id=\"followuptypey1\" value=\"1\"/><label for=\"followuptypey1\">Delayed</label>\r\n                            <input class=\"number followupdays\" id=\"followupdays1\" name=\"followupdays1\" style=\"width: 50px;\" value=\"15\"/>&nbsp;days\r\n                        </div>\r\n                        <a style=\"margin-left: 10px; display: none;\" href=\"#\" class=\"removeAction btn\" title=\"remove action\"><img src=\"");
 
 #line 184
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -906,7 +906,7 @@ WriteUTF8ResourceString(__w,48093,2684,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,50777,444,true);
+__w.Write("images/minus.png\" alt=\"remove action\" width=\"10\" height=\"10\"/></a>\r\n                    </td>\r\n                </tr>\r\n            </table>\r\n            <div style=\"margin-top: 10px; margin-bottom: 5px;\">\r\n                <a style=\"margin-left: 4px; margin-top: -4px;\" href=\"#\" id=\"addAction\" class=\"btn\" title=\"add action\"><img src=\"");
 
 #line 184
              __PageInspector_EndRenderTracing(new object[] {__w});
@@ -937,7 +937,7 @@ WriteUTF8ResourceString(__w,50777,444,true);
 
 #line default
 #line hidden
-WriteUTF8ResourceString(__w,51221,291,true);
+__w.Write("images/plus.png\" alt=\"add action\" width=\"10\" height=\"10\"/></a>\r\n            </div>\r\n        </fieldset>\r\n        <input id=\"nrofconditions\" name=\"nrofconditions\" value=\"1\" style=\"display: none;\"/>\r\n        <input id=\"nrofactions\" name=\"nrofactions\" value=\"1\" style=\"display: none;\"/>\r\n    ");
 
 #line 184
              __PageInspector_EndRenderTracing(new object[] {__w});

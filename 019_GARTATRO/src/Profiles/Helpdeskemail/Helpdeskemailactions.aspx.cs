@@ -15,7 +15,7 @@ namespace ASP
                         18775,
                         620,
                         true});
-            WriteUTF8ResourceString(@__w, 0, 620, true);
+            __w.Write("\r\n<div class=\"selectedtab\" style=\"float: left;\">\r\n    <div style=\"float: left;\">\r\n        <img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -95,7 +95,7 @@ namespace ASP
                         20085,
                         346,
                         true});
-            WriteUTF8ResourceString(@__w, 620, 346, true);
+            __w.Write("images/tabrw.png\" style=\"border-bottom: 1px solid #FFFFFF;\" height=\"21\" width=\"3\"></div>\r\n</div>\r\n<div class=\"unselectedtab\" style=\"float: left;\">\r\n    <div style=\"float: left;\">\r\n        <img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -175,7 +175,7 @@ namespace ASP
                         21070,
                         346,
                         true});
-            WriteUTF8ResourceString(@__w, 966, 346, true);
+            __w.Write("images/tabr.png\" style=\"border-bottom: 1px solid #cccccc;\" height=\"21\" width=\"3\"></div>\r\n</div>\r\n<div class=\"unselectedtab\" style=\"float: left;\">\r\n    <div style=\"float: left;\">\r\n        <img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -255,7 +255,7 @@ namespace ASP
                         22053,
                         307,
                         true});
-            WriteUTF8ResourceString(@__w, 1312, 307, true);
+            __w.Write("images/tabr.png\" style=\"border-bottom: 1px solid #cccccc;\" height=\"21\" width=\"3\"></div>\r\n</div>\r\n<br class=\"clear\"/>\r\n<table class=\"formview280table\">\r\n    <tr>\r\n        <td colspan=\"2\"><img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -275,7 +275,7 @@ namespace ASP
                         22385,
                         972,
                         true});
-            WriteUTF8ResourceString(@__w, 1619, 972, true);
+            __w.Write("images/email_edit.png\" align=\"absbottom\"/>&nbsp;<b>General settings</b></td>\r\n    </tr>\r\n    <tr>\r\n        <td valign=\"top\"><label>Display name:&nbsp;</label></td>\r\n        <td valign=\"top\">");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -299,7 +299,7 @@ namespace ASP
                         23710,
                         624,
                         true});
-            WriteUTF8ResourceString(@__w, 2591, 624, true);
+            __w.Write("</td>\r\n    </tr>\r\n    <tr>\r\n        <td valign=\"top\"><label>Alias:&nbsp;</label></td>\r\n        <td valign=\"top\"><input type=\"text\" id=\"aliasemailname0\" name=\"aliasemailname0\"/><input type=\"text\" class=\"email\" id=\"aliasemail0\" name=\"aliasemail0\"/><input type=\"hidden\" id=\"aliasteller\" name=\"aliasteller\" value=\"0\"/></td>\r\n    </tr>\r\n</table>\r\n<br/>\r\n<label><input type=\"checkbox\" id=\"noincomingmail\" name=\"noincomingmail\"/>&nbsp;No incoming mailserver</label>\r\n<table id=\"noincomingmailmsg\" style=\"display: none; padding: 7px;\" class=\"ui-state-highlight ui-corner-all\">\r\n    <tr>\r\n        <td><img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -319,7 +319,7 @@ namespace ASP
                         24359,
                         294,
                         true});
-            WriteUTF8ResourceString(@__w, 3215, 294, true);
+            __w.Write("images/warning.gif\" width=\"16\" height=\"16\"/></td>\r\n        <td>Mails to this E-mail account won't be processed.</td>\r\n    </tr>\r\n</table>\r\n<div id=\"incomingmaildata\">\r\n    <a href=\"#\" id=\"standardconfigparent\" class=\"btn\"><img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -339,7 +339,7 @@ namespace ASP
                         24678,
                         268,
                         true});
-            WriteUTF8ResourceString(@__w, 3509, 268, true);
+            __w.Write("images/computer2_small.png\" align=\"absbottom\"/>&nbsp;Standard configuration&nbsp;<img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -359,7 +359,7 @@ namespace ASP
                         24971,
                         351,
                         true});
-            WriteUTF8ResourceString(@__w, 3777, 351, true);
+            __w.Write("images/computer1.png\" align=\"absbottom\" height=\"20\"/></a>\r\n    <table class=\"formview280table\">\r\n        <tr class=\"standardconfig\" style=\"display: none;\">\r\n            <td colspan=\"2\"><label style=\"margin: 0px; padding: 8px;\"><img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -379,7 +379,7 @@ namespace ASP
                         25347,
                         490,
                         true});
-            WriteUTF8ResourceString(@__w, 4128, 490, true);
+            __w.Write("images/computer2_small.png\" align=\"absbottom\"/>&nbsp;Mail provider:</label>\r\n                <ul>\r\n                    <li data-id=\"1\"><img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -479,7 +479,7 @@ namespace ASP
                         26542,
                         840,
                         true});
-            WriteUTF8ResourceString(@__w, 4618, 840, true);
+            __w.Write("images/yahoo.png\" align=\"absbottom\" width=\"16\" height=\"16\"/>&nbsp;Yahoo! Mail</li>\r\n                </ul>\r\n            </td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>Protocol:&nbsp;</label></td>\r\n            <td><select id=\"protocol\" name=\"protocol\"><option value=\"1\">POP3</option><option value=\"2\" selected=\"selected\">IMAP</option><option value=\"3\">Exchange Web Services (EWS)</option></select></td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>Server:&nbsp;</label></td>\r\n            <td>");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -492,7 +492,7 @@ namespace ASP
                         27576,
                         631,
                         true});
-            WriteUTF8ResourceString(@__w, 5458, 631, true);
+            __w.Write("</td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>SSL:&nbsp;</label></td>\r\n            <td><select id=\"ssl\" name=\"ssl\"><option value=\"0\">No security</option><option value=\"1\">Explicit TLS/SSL</option><option value=\"2\">True TLS/SSL</option></select></td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>Authentication:&nbsp;</label></td>\r\n            <td>");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -504,7 +504,7 @@ namespace ASP
                         28311,
                         304,
                         true});
-            WriteUTF8ResourceString(@__w, 6089, 304, true);
+            __w.Write("</td>\r\n        </tr>\r\n        <tr>\r\n            <td>Username:&nbsp;</td>\r\n            <td>");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -528,7 +528,7 @@ namespace ASP
                         29045,
                         615,
                         true});
-            WriteUTF8ResourceString(@__w, 6393, 615, true);
+            __w.Write("</td>\r\n            <td>&nbsp;</td>\r\n        </tr>\r\n        <tr class=\"extraimapconfig\">\r\n            <td><label>Inbox folders&nbsp;<br/>(separated with ';')</label></td>\r\n            <td>\r\n                ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -564,7 +564,7 @@ namespace ASP
                         30507,
                         322,
                         true});
-            WriteUTF8ResourceString(@__w, 7008, 322, true);
+            __w.Write("\r\n            </td>\r\n        </tr>\r\n    </table>\r\n</div>\r\n<br/>\r\n<label><input type=\"checkbox\" id=\"nooutgoingmail\" name=\"nooutgoingmail\"/>&nbsp;No outgoing mailserver</label>\r\n<table id=\"nooutgoingmailmsg\" style=\"display: none; padding: 7px;\" class=\"ui-state-highlight ui-corner-all\">\r\n    <tr>\r\n        <td><img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -584,7 +584,7 @@ namespace ASP
                         30854,
                         1960,
                         true});
-            WriteUTF8ResourceString(@__w, 7330, 1960, true);
+            __w.Write("images/warning.gif\" width=\"16\" height=\"16\"/></td>\r\n        <td>No mails will be sent from this E-mail account.</td>\r\n    </tr>\r\n</table>\r\n<div id=\"outgoingmaildata\">\r\n    <a href=\"#\" id=\"standardconfigparent2\" class=\"btn\"><img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -604,7 +604,7 @@ namespace ASP
                         32839,
                         294,
                         true});
-            WriteUTF8ResourceString(@__w, 9290, 294, true);
+            __w.Write("images/computer2_small.png\" align=\"absbottom\"/>&nbsp;Standard configuration&nbsp;<img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -624,7 +624,7 @@ namespace ASP
                         33158,
                         566,
                         true});
-            WriteUTF8ResourceString(@__w, 9584, 566, true);
+            __w.Write("images/computer1.png\" align=\"absbottom\" height=\"20\"/></a>\r\n    <table class=\"formview280table\">\r\n        <tr class=\"standardconfig\" style=\"display: none;\">\r\n            <td colspan=\"2\">\r\n                <ul>\r\n                    <li data-id=\"1\"><img alt=\"\" src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -724,7 +724,7 @@ namespace ASP
                         34429,
                         752,
                         true});
-            WriteUTF8ResourceString(@__w, 10150, 752, true);
+            __w.Write("images/yahoo.png\" align=\"absbottom\" width=\"16\" height=\"16\"/>&nbsp;Yahoo! Mail</li>\r\n                </ul>\r\n            </td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>Protocol:&nbsp;</label></td>\r\n            <td><select id=\"protocol2\" name=\"protocol2\"><option value=\"1\" selected=\"selected\">SMTP</option><option value=\"2\">Exchange Web Services (EWS)</option></select></td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>Server:&nbsp;</label></td>\r\n            <td>");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -737,7 +737,7 @@ namespace ASP
                         35372,
                         634,
                         true});
-            WriteUTF8ResourceString(@__w, 10902, 634, true);
+            __w.Write("</td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>SSL:&nbsp;</label></td>\r\n            <td><select id=\"ssl2\" name=\"ssl2\"><option value=\"0\">No security</option><option value=\"1\">Explicit TLS/SSL</option><option value=\"2\">True TLS/SSL</option></select></td>\r\n        </tr>\r\n        <tr>\r\n            <td><label>Authentication:&nbsp;</label></td>\r\n            <td>");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -749,7 +749,7 @@ namespace ASP
                         36111,
                         305,
                         true});
-            WriteUTF8ResourceString(@__w, 11536, 305, true);
+            __w.Write("</td>\r\n        </tr>\r\n        <tr>\r\n            <td>Username:&nbsp;</td>\r\n            <td>");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 
@@ -773,7 +773,7 @@ namespace ASP
                         36848,
                         514,
                         true});
-            WriteUTF8ResourceString(@__w, 11841, 514, true);
+            __w.Write("</td>\r\n            <td>&nbsp;</td>\r\n        </tr>\r\n    </table>\r\n</div>\r\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
 

@@ -44,7 +44,7 @@ namespace ASP {
                         93271,
                         1460,
                         true});
-            base.WriteUTF8ResourceString(__w, 23123, 1460, true);
+            __w.Write("\r\n        <table cellpadding=\"2\" style=\"font-family:Arial, Helvetica, sans-serif;font-size:12px\">\r\n            <tr>\r\n                <td>Name:</td>\r\n                <td><input type=\"text\" id=\"name\" name=\"name\" class=\"required\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label for=\"enabled\">Enabled:</label></td>\r\n                <td><input type=\"checkbox\" id=\"enabled\" name=\"enabled\" /></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label for=\"addnotehistory\">Add note to history:</label></td>\r\n                <td><input type=\"checkbox\" id=\"addnotehistory\" name=\"addnotehistory\" /></td>\r\n            </tr>\r\n            <tr>\r\n                <td>Reply type:</td>\r\n                <td>\r\n                    <select id=\"autoreplyoptions\" name=\"autoreplyoptions\">");
             this.__PageInspector_EndRenderTracing(new Object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new Object[] {
@@ -54,7 +54,7 @@ namespace ASP {
                         165,
                         false});
             foreach (GARTATRO.Enums.ReplyType type in System.Enum.GetValues(typeof(GARTATRO.Enums.ReplyType))) {
-                if ((type != GARTATRO.Enums.ReplyType.None)) {
+                if ((type != GARTATRO.Enums.ReplyType.Undefined)) {
                     this.__PageInspector_EndRenderTracing(new Object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new Object[] {
@@ -138,7 +138,7 @@ namespace ASP {
                         95252,
                         4573,
                         true});
-            base.WriteUTF8ResourceString(__w, 24583, 4573, true);
+            __w.Write("images/information16.png\" width=\"16\" height=\"16\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">States:</td>\r\n                <td><table id=\"tstates\"></table></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Types:</td>\r\n                <td><table id=\"ttypes\"></table></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Priorities:</td>\r\n                <td><table id=\"tpriorities\"></table></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Text:</td>\r\n                <td><textarea id=\"templatetext\" name=\"templatetext\" rows=\"10\" cols=\"60\"></textarea></td>\r\n            </tr>\r\n        </table>\r\n        <input type=\"hidden\" id=\"shownstates\" name=\"shownstates\" value=\"\"/>\r\n        <input type=\"hidden\" id=\"showntypes\" name=\"showntypes\" value=\"\"/>\r\n        <input type=\"hidden\" id=\"shownpriorities\" name=\"shownpriorities\" value=\"\"/>\r\n    ");
             this.__PageInspector_EndRenderTracing(new Object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new Object[] {
@@ -264,7 +264,7 @@ namespace ASP {
                         114865,
                         336,
                         true});
-            base.WriteUTF8ResourceString(__w, 29156, 336, true);
+            __w.Write("\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label for=\"enabled\">Enabled:</label></td>\r\n                <td><input type=\"checkbox\" id=\"enabled\" name=\"enabled\" ");
             this.__PageInspector_EndRenderTracing(new Object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new Object[] {
@@ -300,7 +300,7 @@ namespace ASP {
                         115281,
                         443,
                         true});
-            base.WriteUTF8ResourceString(__w, 29492, 443, true);
+            __w.Write("/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label for=\"addnotehistory\">Add note to history:</label></td>\r\n                <td><input type=\"checkbox\" id=\"addnotehistory\" name=\"addnotehistory\" ");
             this.__PageInspector_EndRenderTracing(new Object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new Object[] {
@@ -336,7 +336,7 @@ namespace ASP {
                         115811,
                         437,
                         true});
-            base.WriteUTF8ResourceString(__w, 29935, 437, true);
+            __w.Write("/></td>\r\n            </tr>\r\n            <tr>\r\n                <td>Reply type:</td>\r\n                <td>\r\n                    <select id=\"autoreplyoptions\" name=\"autoreplyoptions\">");
             this.__PageInspector_EndRenderTracing(new Object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new Object[] {
@@ -346,7 +346,7 @@ namespace ASP {
                         166,
                         false});
             foreach (GARTATRO.Enums.ReplyType type in System.Enum.GetValues(typeof(GARTATRO.Enums.ReplyType))) {
-                if ((type != GARTATRO.Enums.ReplyType.None)) {
+                if ((type != GARTATRO.Enums.ReplyType.Undefined)) {
                     this.__PageInspector_EndRenderTracing(new Object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new Object[] {
@@ -466,7 +466,7 @@ namespace ASP {
                         116847,
                         2334,
                         true});
-            base.WriteUTF8ResourceString(__w, 30372, 2334, true);
+            __w.Write("images/information16.png\" width=\"16\" height=\"16\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">States:</td>\r\n                <td><table id=\"tstates\"></table></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Types:</td>\r\n                <td><table id=\"ttypes\"></table></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Priorities:</td>\r\n                <td><table id=\"tpriorities\"></table></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Text:</td>\r\n                <td><textarea id=\"templatetext\" name=\"templatetext\" rows=\"10\" cols=\"60\">");
             this.__PageInspector_EndRenderTracing(new Object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new Object[] {
@@ -484,7 +484,7 @@ namespace ASP {
                         119194,
                         1607,
                         true});
-            base.WriteUTF8ResourceString(__w, 32706, 1607, true);
+            __w.Write("</textarea></td>\r\n            </tr>\r\n        </table>\r\n        <input type=\"hidden\" id=\"chksm\" name=\"chksm\" value=\"\"/>\r\n        <span id=\"replytype\" style=\"display: none;\">");
             this.__PageInspector_EndRenderTracing(new Object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new Object[] {

@@ -63,7 +63,7 @@ public partial class configuration_HelpdeskEmail_HelpdeskEmailActions : System.W
             GARTATRO.DB.NewDBParameter("@p12", DateTime.Now),
             GARTATRO.DB.NewDBParameter("@p13", GARTATRO.Security.LoggedOnUser),
             GARTATRO.DB.NewDBParameter("@p14", incomingmailserver2.Value),
-            GARTATRO.DB.NewDBParameter("@p15", GARTATRO.Mailer.EncryptString(password2.Value)),
+            GARTATRO.DB.NewDBParameter("@p15", GARTATRO.Mailer.EncryptString(password2.Text)),
             GARTATRO.DB.NewDBParameter("@p16", Request["id"]));
         Response.Redirect("HelpdeskEmailActions.aspx?id=" + Request["id"] + "&tab=2");
     }
@@ -79,8 +79,8 @@ public partial class configuration_HelpdeskEmail_HelpdeskEmailActions : System.W
             GARTATRO.DB.NewDBParameter("@p1", displayname3.Value),
             GARTATRO.DB.NewDBParameter("@p2", address3.Value),
             GARTATRO.DB.NewDBParameter("@p3", nooutgoing3.Checked),
-            GARTATRO.DB.NewDBParameter("@p4", SMTPserver.Value),
-            GARTATRO.DB.NewDBParameter("@p5", SMTPport.Value),
+            GARTATRO.DB.NewDBParameter("@p4", SMTPserver.Text),
+            GARTATRO.DB.NewDBParameter("@p5", SMTPport.Text),
             GARTATRO.DB.NewDBParameter("@p6", authenticationoutgoing3.Checked),
             GARTATRO.DB.NewDBParameter("@p7", usernameoutgoing3.Value),
             GARTATRO.DB.NewDBParameter("@p8", ssloutgoing3.Value),

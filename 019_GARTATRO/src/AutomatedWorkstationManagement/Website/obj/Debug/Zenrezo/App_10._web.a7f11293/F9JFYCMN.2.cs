@@ -1,9 +1,5 @@
 namespace ASP
 {
-    using Lansweeper.LsUtil;
-    using Lansweeper.LsUtil.Encryption;
-    using Lansweeper.Licensing;
-    using Lansweeper.LsUtil.Serialization;
     using System.CodeDom.Compiler;
     using System.Diagnostics;
     using System.IO.Compression;

@@ -24,7 +24,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx";
             if ((global::ASP.configuration_helpdeskemail_helpdeskemailactions_aspx.@__initialized == false)) {
-                global::ASP.configuration_helpdeskemail_helpdeskemailactions_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx";
                 dependencies[1] = "~/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx.cs";
