@@ -1,22 +1,21 @@
-<%@Page Language="C#" Inherits="configuration_HelpdeskEmail_HelpdeskEmailActions" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
-<% if (!IsPostBack && Request["action"] == "editemailaccount") { %>
+<%@Page Language="C#" Inherits="configuration_HelpdeskEmail_HelpdeskEmailActions" %>
 <form id="Form2" runat="server" action="HelpdeskEmailActions.aspx?id=" method="POST" class="niceform" onsubmit="return _superform__submit(this,event);">    
 <%=GARTATRO.General.PathPrefix()%>images/tablw.png" style="border-bottom: 1px solid #FFFFFF;" height="21" width="3"></div>
-                                <div style="float: left; height: 18px; background-image: url(<%=GARTATRO.General.PathPrefix()%>images/tabbackw.png); border-bottom: 1px solid #FFFFFF; padding: 3px 5px 0px 5px;">
-                                    <a href="#"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/email_edit.png" align="absbottom"/>&nbsp;General settings</a>
+                                <div style="float: left; height: 18px; background-image: url(<%=LS.General.PathPrefix()%>images/tabbackw.png); border-bottom: 1px solid #FFFFFF; padding: 3px 5px 0px 5px;">
+                                    <a href="#"><img alt="" src="<%=LS.General.PathPrefix()%>images/email_edit.png" align="absbottom"/>&nbsp;General settings</a>
                                 </div>
                                 <div style="float: left;">
-                                    <img src="<%=GARTATRO.General.PathPrefix()%><%=GARTATRO.General.PathPrefix()%>images/tabl.png" style="border-bottom: 1px solid #cccccc;" height="21" width="3"></div>
-                                <div style="float: left; height: 18px; background-image: url(<%=GARTATRO.General.PathPrefix()%>images/tabback.png); border-bottom: 1px solid #cccccc; padding: 3px 5px 0px 5px;">
-                                    <a href="#"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/email_come.png" align="absbottom"/>&nbsp;Incoming</a>
+                                    <img src="<%=LS.General.PathPrefix()%><%=LS.General.PathPrefix()%>images/tabl.png" style="border-bottom: 1px solid #cccccc;" height="21" width="3"></div>
+                                <div style="float: left; height: 18px; background-image: url(<%=LS.General.PathPrefix()%>images/tabback.png); border-bottom: 1px solid #cccccc; padding: 3px 5px 0px 5px;">
+                                    <a href="#"><img alt="" src="<%=LS.General.PathPrefix()%>images/email_come.png" align="absbottom"/>&nbsp;Incoming</a>
                                 </div>
                                 <div style="float: left;">
-                                    <img src="<%=GARTATRO.General.PathPrefix()%><%=GARTATRO.General.PathPrefix()%>images/tabl.png" style="border-bottom: 1px solid #cccccc;" height="21" width="3"></div>
-                                <div style="float: left; height: 18px; background-image: url(<%=GARTATRO.General.PathPrefix()%>images/tabback.png); border-bottom: 1px solid #cccccc; padding: 3px 5px 0px 5px;">
-                                    <a href="#"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/email_go.png" align="absbottom"/>&nbsp;Outgoing</a>
+                                    <img src="<%=LS.General.PathPrefix()%><%=LS.General.PathPrefix()%>images/tabl.png" style="border-bottom: 1px solid #cccccc;" height="21" width="3"></div>
+                                <div style="float: left; height: 18px; background-image: url(<%=LS.General.PathPrefix()%>images/tabback.png); border-bottom: 1px solid #cccccc; padding: 3px 5px 0px 5px;">
+                                    <a href="#"><img alt="" src="<%=LS.General.PathPrefix()%>images/email_go.png" align="absbottom"/>&nbsp;Outgoing</a>
                                 </div>
                                 <div style="float: left;">
-                                    <img src="<%=GARTATRO.General.PathPrefix()%><%=GARTATRO.General.PathPrefix()%>
+                                    <img src="<%=LS.General.PathPrefix()%><%=LS.General.PathPrefix()%>
 
         <%
             System.Data.DataRow dr = GARTATRO.DB.ExecuteDataset("SELECT * FROM htblemailaccounts WHERE accountid = @p1",
@@ -41,24 +40,24 @@
         </table>
         <table id="noincomingmailmsg" style="<% if (!((bool)dr["noincoming"])) { %>display: none;<% } %> padding: 7px;" class="ui-state-highlight ui-corner-all">
             <tr>
-                <td><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/warning.gif" width="16" height="16"/></td>
+                <td><img alt="" src="<%=LS.General.PathPrefix()%>images/warning.gif" width="16" height="16"/></td>
                 <td>Mails to this E-mail account won't be processed.</td>
             </tr>
         </table>
         <br/>
         <div id="incomingmaildata" <% if ((bool)dr["noincoming"]) { %>style="display: none;"<% } %>>
-            <a href="#" id="standardconfigparent" class="btn"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/computer2_small.png" align="absbottom"/>&nbsp;Standard configuration&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/computer1.png" align="absbottom" height="20"/></a>
+            <a href="#" id="standardconfigparent" class="btn"><img alt="" src="<%=LS.General.PathPrefix()%>images/computer2_small.png" align="absbottom"/>&nbsp;Standard configuration&nbsp;&nbsp;&nbsp;&nbsp;&nbsp;<img alt="" src="<%=LS.General.PathPrefix()%>images/computer1.png" align="absbottom" height="20"/></a>
             <br/>
             
                 <table class="formview280table">
 
                     <tr class="standardconfig">
                         <td><label style="margin: 0px; padding: 8px;">
-                        <img alt="" src="<%=GARTATRO.General.PathPrefix()%><%=GARTATRO.General.PathPrefix()%>images/gmail.png" align="absbottom" width="16" height="16"/>&nbsp;Gmail</li>
-                        <li data-id="5"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/Exchange.jpg" align="absbottom" width="16" height="16"/>&nbsp;Local Exchange (EWS)</li>
-                        <li data-id="2"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/outlook-icon.png" align="absbottom" width="16" height="16"/>&nbsp;Outlook.com</li>
-                        <li data-id="3"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/yahoo.png" align="absbottom" width="16" height="16"/>&nbsp;Yahoo! Mail</li>
-                        <li data-id="4"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>
+                        <img alt="" src="<%=LS.General.PathPrefix()%><%=LS.General.PathPrefix()%>images/gmail.png" align="absbottom" width="16" height="16"/>&nbsp;Gmail</li>
+                        <li data-id="5"><img alt="" src="<%=LS.General.PathPrefix()%>images/Exchange.jpg" align="absbottom" width="16" height="16"/>&nbsp;Local Exchange (EWS)</li>
+                        <li data-id="2"><img alt="" src="<%=LS.General.PathPrefix()%>images/outlook-icon.png" align="absbottom" width="16" height="16"/>&nbsp;Outlook.com</li>
+                        <li data-id="3"><img alt="" src="<%=LS.General.PathPrefix()%>images/yahoo.png" align="absbottom" width="16" height="16"/>&nbsp;Yahoo! Mail</li>
+                        <li data-id="4"><img alt="" src="<%=LS.General.PathPrefix()%>
                         
                         </label></td>
                         <td></td>
@@ -129,7 +128,7 @@
                     </td>
                 </tr>
                 <tr>
-                    <td><label style="margin: 0px; padding: 0px;">Address aliases:&nbsp;<br/><a href="#" onclick="addalias(); return false;"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/plus.png" align="absbottom" width="10" height="10"/></a></label></td>
+                    <td><label style="margin: 0px; padding: 0px;">Address aliases:&nbsp;<br/><a href="#" onclick="addalias(); return false;"><img alt="" src="<%=LS.General.PathPrefix()%>images/plus.png" align="absbottom" width="10" height="10"/></a></label></td>
                     <td><label class="block" style="float: left; width: 180px; ">Name</label><label class="block" style="float: left; width: 180px; ">E-mail</label>
                     
                     <br class="clear"/>
@@ -153,7 +152,7 @@
 				                            <input class="email" type="text" style="width: 160px; float: left;" name="aliasemail<%=i %>" id="aliasemail<%=i %>" value="<%: dt.Rows[i]["email"].ToString() %>"/>
 			                            </td>
                                         <td>
-                                            <a href="#" class="delalias"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/minus.png" align="absbottom" width="10" height="10"/></a>
+                                            <a href="#" class="delalias"><img alt="" src="<%=LS.General.PathPrefix()%>images/minus.png" align="absbottom" width="10" height="10"/></a>
                                         </td>
 		                            </tr>
                                 <% } %>
@@ -171,17 +170,17 @@
         </table>
         <table id="nooutgoingmailmsg" style="<% if (!((bool)dr["nooutgoing"])) { %>display: none;<% } %> padding: 7px;" class="ui-state-highlight ui-corner-all">
             <tr>
-                <td><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/warning.gif" width="16" height="16"/></td>
+                <td><img alt="" src="<%=LS.General.PathPrefix()%>images/warning.gif" width="16" height="16"/></td>
                 <td>No mails will be sent from this E-mail account.</td>
             </tr>
         </table>
         <br/>
         <div id="outgoingmaildata" <% if ((bool)dr["nooutgoing"]) { %>style="display: none;"<% } %>>
-            <a href="#" id="standardconfigparent2" class="btn"><img alt="" src="<%=GARTATRO.General.PathPrefix()%><%=GARTATRO.General.PathPrefix()%>images/gmail.png" align="absbottom" width="16" height="16"/>&nbsp;Gmail</li>
-                        <li data-id="5"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/Exchange.jpg" align="absbottom" width="16" height="16"/>&nbsp;Local Exchange (EWS)</li>
-                        <li data-id="2"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/outlook-icon.png" align="absbottom" width="16" height="16"/>&nbsp;Outlook.com</li>
-                        <li data-id="3"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/yahoo.png" align="absbottom" width="16" height="16"/>&nbsp;Yahoo! Mail</li>
-                        <li data-id="4"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>
+            <a href="#" id="standardconfigparent2" class="btn"><img alt="" src="<%=LS.General.PathPrefix()%><%=LS.General.PathPrefix()%>images/gmail.png" align="absbottom" width="16" height="16"/>&nbsp;Gmail</li>
+                        <li data-id="5"><img alt="" src="<%=LS.General.PathPrefix()%>images/Exchange.jpg" align="absbottom" width="16" height="16"/>&nbsp;Local Exchange (EWS)</li>
+                        <li data-id="2"><img alt="" src="<%=LS.General.PathPrefix()%>images/outlook-icon.png" align="absbottom" width="16" height="16"/>&nbsp;Outlook.com</li>
+                        <li data-id="3"><img alt="" src="<%=LS.General.PathPrefix()%>images/yahoo.png" align="absbottom" width="16" height="16"/>&nbsp;Yahoo! Mail</li>
+                        <li data-id="4"><img alt="" src="<%=LS.General.PathPrefix()%>
 <% if (dr["protocoloutgoing"].ToString() == "1") { %>selected="selected"<% } %>>SMTP</option>
                             <option value="2" <% if (dr["protocoloutgoing"].ToString() == "2") { %>selected="selected"<% } %>
 <%: dr["SMTPserver"] %>" class="required"/><input type="text" id="SMTPport2" name="SMTPport2" class="digits required" style="width: 60px; margin-left: 5px;" value="<%: dr["SMTPport"] %>
@@ -194,31 +193,3 @@
                             <td class="frmerrorcontainer" <% if (dr["authenticationoutgoing"].ToString() != "1" && dr["authenticationoutgoing"].ToString() != "True") { %>style="display: none;"<% } %>
         <input type="hidden" id="teams" name="teams"/>  
 </form>
-<% } else if (!IsPostBack && Request["action"] == "addemailaccount") { %>
-<form id="addemailaccountfrm" runat="server" method="post" class="frmConfigPopup">
-    <table class="formview280table">
-        <tr><td><label for="displayname">Display name:</label></td><td><input type="text" id="displayname" name="displayname" class="required"/></td></tr>
-        <tr><td><label for="address">E-mail address:</label></td><td><input type="text" id="address" name="address" class="required email"/></td></tr>
-        <tr><td colspan="2"><label><input type="checkbox" id="noincomingmail" name="noincomingmail"/>&nbsp;No incoming mailserver</label></td></tr>
-        <tr><td><label for="protocol">Protocol:</label></td><td><select id="protocol" name="protocol"><option value="1">POP3</option><option value="2" selected="selected">IMAP</option><option value="3">Exchange Web Services (EWS)</option></select></td></tr>
-        <tr><td><label for="mailserver">Incoming mail server:</label></td><td><input type="text" id="mailserver" name="mailserver"/><input type="text" id="serverport" name="serverport" class="digits" style="width: 60px;" value="143"/></td></tr>
-        <tr><td><label for="ssl">Security:</label></td><td><select id="ssl" name="ssl"><option value="0">No security</option><option value="1">Explicit TLS/SSL</option><option value="2">True TLS/SSL</option></select></td></tr>
-        <tr><td colspan="2"><label><input type="checkbox" id="authentication" name="authentication"/>&nbsp;Authentication</label></td></tr>
-        <tr><td><label for="username">User name:</label></td><td><input type="text" id="username" name="username"/></td></tr>
-        <tr><td><label for="password">Password:</label></td><td><input type="password" id="password" name="password"/></td></tr>
-        <tr><td><label for="inboxfolders">Inbox folder(s):</label></td><td><input type="text" id="inboxfolders" name="inboxfolders" value="INBOX"/></td></tr>
-        <tr><td><label for="archivefolder">Archive folder:</label></td><td><input type="text" id="archivefolder" name="archivefolder" value="Archive"/></td></tr>
-        <tr><td><label for="ignoredfolder">Ignored folder:</label></td><td><input type="text" id="ignoredfolder" name="ignoredfolder" value="Ignored"/></td></tr>
-        <tr><td colspan="2"><label><input type="checkbox" id="nooutgoingmail" name="nooutgoingmail"/>&nbsp;No outgoing mailserver</label></td></tr>
-        <tr><td><label for="protocol2">Protocol:</label></td><td><select id="protocol2" name="protocol2"><option value="1" selected="selected">SMTP</option><option value="2">Exchange Web Services (EWS)</option></select></td></tr>
-        <tr><td><label for="SMTPserver">Outgoing mail server:</label></td><td><input type="text" id="SMTPserver" name="SMTPserver"/><input type="text" id="SMTPport" name="SMTPport" class="digits" style="width: 60px;" value="25"/></td></tr>
-        <tr><td><label for="ssl2">Security:</label></td><td><select id="ssl2" name="ssl2"><option value="0">No security</option><option value="1">Explicit TLS/SSL</option><option value="2">True TLS/SSL</option></select></td></tr>
-        <tr><td colspan="2"><label><input type="checkbox" id="authentication2" name="authentication2"/>&nbsp;Authentication</label></td></tr>
-        <tr><td><label for="username2">User name:</label></td><td><input type="text" id="username2" name="username2"/></td></tr>
-        <tr><td><label for="password2">Password:</label></td><td><input type="password" id="password2" name="password2"/></td></tr>
-        <tr><td><label for="aliasemailname0">Alias:</label></td><td><input type="text" id="aliasemailname0" name="aliasemailname0"/><input type="text" class="email" id="aliasemail0" name="aliasemail0"/></td></tr>
-    </table>
-    <input type="hidden" id="aliasteller" name="aliasteller" value="0"/>
-    <input type="submit" class="btn" value="Add E-mail account"/>
-</form>
-<% } %>
