@@ -31,7 +31,6 @@ namespace ASP {
         public det_aspx() {
             this.AppRelativeVirtualPath = "~/det.aspx";
             if ((det_aspx.@__initialized == false)) {
-                det_aspx.@__stringResource = this.ReadStringResource();
                 det_aspx.@__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                             "~/det.aspx"});
                 det_aspx.@__initialized = true;
@@ -75,7 +74,7 @@ namespace ASP {
         private void @__Render__control1(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
             
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/det.aspx", 260, 207, false });
-GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Audit);
+GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 string subdet = Regex.Replace(Request["subdet"] ?? "", "[^A-Za-z0-9_]", "");
 System.Data.DataTable dt = GARTATRO.DB.ExecuteObject("Web50hw" + subdet, true, GARTATRO.DB.NewDBParameter("@assetid", Request["assetid"]));
             __PageInspector_EndRenderTracing(new object[] { @__w });
@@ -409,7 +408,6 @@ System.Data.DataTable dt = GARTATRO.DB.ExecuteObject("Web50hw" + subdet, true, G
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(det_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(det_aspx.@__fileDependencies);
             this.Request.ValidateInput();

@@ -1,5 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" CodeFile="BrowserUpgrade.aspx.cs" Inherits="BrowserUpgrade" ResponseEncoding="utf-8" EnableEventValidation="false" EnableViewState="false" %>
-<%@ Import Namespace="LS" %>
+<%@ Import Namespace="GARTATRO" %>
 
 <%General.CheckWebsiteAccess();%><br />
 <script type="text/javascript">

@@ -83,7 +83,7 @@ public partial class CredentialCheck : NoViewStatePage
         else
         {
             string domain_username = "";
-            CredentialStatus stt = UserValidator.ValidateCredentials(username, passwd, out domain_username);
+            CredentialStatus stt = UserValidator.ValidateCredentials(username, passwd, ref domain_username);
             Response.Write(JSONHelper.ToJSON(stt));
         }
     }

@@ -5,7 +5,7 @@ public partial class Incfreeware : NoViewStatePage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckUserWebsiteAccess();
+        GARTATRO.User.Current().CheckUserWebsiteAccess();
         General.Include(Request["file"],Response);
     }
 }

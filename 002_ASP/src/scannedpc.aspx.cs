@@ -17,7 +17,7 @@ public partial class scannedpc : NoViewStatePage
         }
         else
         {
-            User.Current().CheckUserWebsiteAccess();
+            GARTATRO.User.Current().CheckUserWebsiteAccess();
         }
     }
 }

@@ -5,12 +5,12 @@ public partial class totalreport : NoViewStatePage
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        if (User.Current() == null)
+        if (GARTATRO.User.Current() == null)
         {
             Response.Clear();
             Response.End();
             return;
         }
-        GARTATRO.WS.Report.Totalreportaspx.Load(sender, e);
+        GARTATRO.WS.TotalReport.Load(sender, e);
     }
 }

@@ -25,7 +25,6 @@ namespace ASP
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/hardware.aspx";
             if ((global::ASP.hardware_aspx.@__initialized == false)) {
-                global::ASP.hardware_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[5];
                 dependencies[0] = "~/hardware.aspx";
                 dependencies[1] = "~/asset.master";
@@ -101,7 +100,7 @@ namespace ASP
                         77,
                         false});
 #line 426 "/hardware.aspx"
-Ralvorix.LS.User.Current().CheckRoleRedirect(Ralvorix.LS.Enums.Permission.Assets);
+GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 
 #line default
 #line hidden
@@ -113,7 +112,7 @@ Ralvorix.LS.User.Current().CheckRoleRedirect(Ralvorix.LS.Enums.Permission.Assets
                         503,
                         286,
                         true});
-            this.WriteUTF8ResourceString(@__w, 2234, 286, true);
+            @__w.Write("\r\n    <title>Hardware</title>\r\n    <style type=\"text/css\">\r\n        .hwsection { margin-bottom: 10px; }\r\n    </style>\r\n");
             this.@__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }

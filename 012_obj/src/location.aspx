@@ -1,10 +1,10 @@
 <%@ Page Title="" Language="C#" MasterPageFile="~/asset.master" AutoEventWireup="true" CodeFile="location.aspx.cs" Inherits="location" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 
 <asp:Content ID="Content1" ContentPlaceHolderID="assethead" runat="server">
-    <% GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Reports); %>
+    <% GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement); %>
     <meta http-equiv="X-UA-Compatible" content="IE=EmulateIE7" />
     <style type="text/css">
-         <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAssets)) { %>
+         <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData)) { %>
             .draggable:hover, .draggable a:hover, .draggable img:hover
             {
                 cursor: move;   
@@ -18,20 +18,20 @@
                        if (int.TryParse(row["posX"].ToString(), out parsed) && int.TryParse(row["posY"].ToString(), out parsed) && int.Parse(row["posX"].ToString()) > -1)
                        { %>
                         var selectedclass = '<% try { %><%= row["AssetID"].ToString() == Request["AssetID"] ? "positionedasset" : "" %><% } catch { } %>';
-                        var childhtml = '<div data-left="<%: row["posX"] %>" data-top="<%: row["posY"] %>" style="position: absolute; left: <%: row["posX"] %>px; top: <%: row["posY"] %>px;" class="ui-draggable ui-widget-content draggable stippel assetpin ' + selectedclass + '" data-relation="<%: row["RelationID"] %>" title="<%: row["AssetName"] %>"><img class="dragimg" src="<%= LS.General.PathPrefix() %>images/<%: row["Icon"] %>" width="16" height="16"/><span><a class="popup" href="asset.aspx?AssetID=<%: row["AssetID"] %>" rel="<%: row["AssetID"] %>"><%: row["AssetName"] %></a><% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAssets)) { %><a class="delmapasset" title="delete" href="#"><img src="/images/delete.png" alt="del" width="10" height="10"></a><% } %></span>';
+                        var childhtml = '<div data-left="<%: row["posX"] %>" data-top="<%: row["posY"] %>" style="position: absolute; left: <%: row["posX"] %>px; top: <%: row["posY"] %>px;" class="ui-draggable ui-widget-content draggable stippel assetpin ' + selectedclass + '" data-relation="<%: row["RelationID"] %>" title="<%: row["AssetName"] %>"><img class="dragimg" src="<%= GARTATRO.General.PathPrefix() %>images/<%: row["Icon"] %>" width="16" height="16"/><span><a class="popup" href="asset.aspx?AssetID=<%: row["AssetID"] %>" rel="<%: row["AssetID"] %>"><%: row["AssetName"] %></a><% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData)) { %><a class="delmapasset" title="delete" href="#"><img src="/images/delete.png" alt="del" width="10" height="10"></a><% } %></span>';
                         <% if (row["userdomain"].ToString() != "" && row["username"].ToString() != "") { %>
-                            childhtml += '<br class="clear"/><div class="lastlogon" style="margin-top: 2px;"><img src="<%= LS.General.PathPrefix() %>thumbnail.aspx?user=<%: row["username"].ToString().Replace("#", "").Replace(":", "") %>&domain=<%: row["userdomain"] %>&size=16<%= LS.WS.HelpdeskActions.GetUserImageVersion("", row["userdomain"].ToString(), row["username"].ToString()) %>" alt="" width="16" height="16" style="float: left; border-radius: 2px;"/>';
+                            childhtml += '<br class="clear"/><div class="lastlogon" style="margin-top: 2px;"><img src="<%= GARTATRO.General.PathPrefix() %>thumbnail.aspx?user=<%: row["username"].ToString().Replace("#", "").Replace(":", "") %>&domain=<%: row["userdomain"] %>&size=16<%= GARTATRO.WS.HelpdeskActions.GetUserImageVersion("", row["userdomain"].ToString(), row["username"].ToString()) %>" alt="" width="16" height="16" style="float: left; border-radius: 2px;"/>';
                             <% if (row["userdomain"].ToString() != ".." || row["username"].ToString() != "Unauthenticated") { %>
-                                childhtml += '<a style="float: left;" href="<%= LS.General.PathPrefix() %>user.aspx?username=<%: row["username"].ToString() %>&userdomain=<%: row["userdomain"].ToString() %>" class="popup" rel="u||<%: row["userdomain"].ToString() %>||<%: row["username"].ToString() %>"><%: row["Displayname"] %></a></div>';
+                                childhtml += '<a style="float: left;" href="<%= GARTATRO.General.PathPrefix() %>user.aspx?username=<%: row["username"].ToString() %>&userdomain=<%: row["userdomain"].ToString() %>" class="popup" rel="u||<%: row["userdomain"].ToString() %>||<%: row["username"].ToString() %>"><%: row["Displayname"] %></a></div>';
                             <% } else { %>
                                 childhtml += '<span>Built-in Admin</span></div>';
                             <% }
                            }
                            foreach (System.Data.DataRow relation in ((System.Data.DataTable)row["relations"]).Rows)
                            { %>
-                            childhtml += '<br class="clear"/><div class="locrelation" style="margin-top: 2px;"><img src="<%= LS.General.PathPrefix() %>thumbnail.aspx?user=<%: relation["username"].ToString().Replace("#", "").Replace(":", "") %>&domain=<%: relation["userdomain"] %>&size=16<%= LS.WS.HelpdeskActions.GetUserImageVersion("", relation["userdomain"].ToString(), relation["username"].ToString()) %>" alt="" width="16" height="16" style="float: left; border-radius: 2px;"/>';
+                            childhtml += '<br class="clear"/><div class="locrelation" style="margin-top: 2px;"><img src="<%= GARTATRO.General.PathPrefix() %>thumbnail.aspx?user=<%: relation["username"].ToString().Replace("#", "").Replace(":", "") %>&domain=<%: relation["userdomain"] %>&size=16<%= GARTATRO.WS.HelpdeskActions.GetUserImageVersion("", relation["userdomain"].ToString(), relation["username"].ToString()) %>" alt="" width="16" height="16" style="float: left; border-radius: 2px;"/>';
                             <% if (relation["userdomain"].ToString() != ".." || relation["username"].ToString() != "Unauthenticated") { %>
-                                childhtml += '<a style="float: left;" href="<%= LS.General.PathPrefix() %>user.aspx?username=<%: relation["username"].ToString() %>&userdomain=<%: relation["userdomain"].ToString() %>" class="popup" rel="u||<%: relation["userdomain"].ToString() %>||<%: relation["username"].ToString() %>"><%: relation["Displayname"] %></a></div>';  
+                                childhtml += '<a style="float: left;" href="<%= GARTATRO.General.PathPrefix() %>user.aspx?username=<%: relation["username"].ToString() %>&userdomain=<%: relation["userdomain"].ToString() %>" class="popup" rel="u||<%: relation["userdomain"].ToString() %>||<%: relation["username"].ToString() %>"><%: relation["Displayname"] %></a></div>';  
                             <% } else { %>
                                 childhtml += '<span>Built-in Admin</span></div>';
                             <% }

@@ -47,14 +47,8 @@ namespace ASP {
     #line default
     #line hidden
     
-    #line 215 "/editasset.aspx"
-    using Lansweeper;
-
-    #line default
-    #line hidden
-    
     #line 1 "/editasset.aspx"
-    using LS = Lansweeper;
+    using LS = GARTATRO;
 
     #line default
     #line hidden

@@ -1,6 +1,6 @@
 <%@ Page Title="" Language="C#" MasterPageFile="~/asset.master" AutoEventWireup="true" CodeFile="AssetTickets.cs" Inherits="AssetTickets" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="assethead" runat="Server">
-    <script src="<%=ResolveUrl("~/js/sorttable.js?" + LS.General.GetWebversion(false))%>" type="text/javascript"></script>
+    <script src="<%=ResolveUrl("~/js/sorttable.js?" + GARTATRO.General.GetWebversion(false))%>" type="text/javascript"></script>
 </asp:Content>
 
 <asp:Content ID="Content2" ContentPlaceHolderID="assetdetail" runat="Server">
@@ -22,16 +22,16 @@
         <tbody>
             <% foreach (System.Data.DataRow dr in DsTickets.Rows) { %>
                 <tr>
-                    <td class="lef"><img src="<%=LS.General.PathPrefix()%>images/startnew16.png"/></td>
+                    <td class="lef"><img src="<%=GARTATRO.General.PathPrefix()%>images/startnew16.png"/></td>
                     <td class="lef" style="white-space: nowrap;"><%= ((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateTimeFormat) %></td>
                     <td class="lef" style="white-space: nowrap;">
-                        <a class="popup" rel="hdi||<%: dr["ticketid"] %>" href="<%=LS.General.PathPrefix()%>helpdesk/ticket.aspx?tid=<%: dr["ticketid"] %>"><%: dr["subject"] %></a>
+                        <a class="popup" rel="hdi||<%: dr["ticketid"] %>" href="<%=GARTATRO.General.PathPrefix()%>helpdesk/ticket.aspx?tid=<%: dr["ticketid"] %>"><%: dr["subject"] %></a>
                     </td>
-                    <td class="lef" style="white-space: nowrap; color:"><img align="absbottom" alt="" src="<%=LS.General.PathPrefix()%>helpdesk/icons/<%: dr["icon"] %>"/>&nbsp;<%: dr["typename"] %></td>
+                    <td class="lef" style="white-space: nowrap; color:"><img align="absbottom" alt="" src="<%=GARTATRO.General.PathPrefix()%>helpdesk/icons/<%: dr["icon"] %>"/>&nbsp;<%: dr["typename"] %></td>
                     <td class="lef" style="white-space: nowrap;"><span style="border-radius: 6px; padding: 2px 5px; background-color: <%:dr["color"]%>; font-weight: bold; color: white; box-shadow: 2px 2px 6px #bbb; margin: 0px 6px 6px 0px;"><%: dr["statename"] %></span></td>
                     <td class="lef" style="white-space: nowrap;">
                     <% if (!(dr["hduserdomain"].ToString() == ".." && dr["hdusername"].ToString() == "Unauthenticated")) { %>
-                        <a style="color: #0084B4;" class="popup" rel="u||<%: HttpUtility.UrlEncode(dr["hduserdomain"].ToString()) %>||<%: HttpUtility.UrlEncode(dr["hdusername"].ToString()) %>" href="<%=LS.General.PathPrefix()%>user.aspx?username=<%: dr["hdusername"] %>&amp;userdomain=<%: dr["hduserdomain"] %>"><%: dr["name"] %></a>
+                        <a style="color: #0084B4;" class="popup" rel="u||<%: HttpUtility.UrlEncode(dr["hduserdomain"].ToString()) %>||<%: HttpUtility.UrlEncode(dr["hdusername"].ToString()) %>" href="<%=GARTATRO.General.PathPrefix()%>user.aspx?username=<%: dr["hdusername"] %>&amp;userdomain=<%: dr["hduserdomain"] %>"><%: dr["name"] %></a>
                     <% } else { %>
                         <span>Built-in Admin</span>
                     <%}%>

@@ -21,7 +21,7 @@ public partial class editasset : GARTATRO.NoViewStatePage
     public int asid;
     protected void Page_Load(Object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Enums.Permission.View_Asset_Details);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
         EditAsset.Load(
             sender,
             e,

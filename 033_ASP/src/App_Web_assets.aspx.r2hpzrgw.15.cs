@@ -3,7 +3,6 @@ namespace ASP {
     using System.Web;
     using System.Web.Caching;
     using System.Web.DynamicData;
-    using System.Web.HtmlControls;
     using System.Web.Profile;
     using System.Web.Security;
     using System.Web.SessionState;
@@ -106,7 +105,7 @@ namespace ASP {
                 @__w.Write("AssetActions.aspx?action=masseditinfo\', \"Mass edit info\", function (data) {});\r\n        ");
             }
             this.WriteUTF8ResourceString(@__w, 74781, 1721, true);
-            @__w.Write(HttpUtility.HtmlEncode((object)(Request["edit"] != null && Request["edit"].ToString() == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))));
+            @__w.Write(HttpUtility.HtmlEncode((object)(Request["edit"] != null && Request["edit"].ToString() == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))));
             this.WriteUTF8ResourceString(@__w, 76502, 826, true);
             @__w.Write(GARTATRO.General.PathPrefix());
             this.WriteUTF8ResourceString(@__w, 77328, 1061, true);
@@ -145,7 +144,7 @@ namespace ASP {
             this.WriteUTF8ResourceString(@__w, 84505, 559, true);
             @__w.Write(HttpUtility.HtmlEncode(base.Request["edit"] == "1" ? "?edit=1" : ""));
             @__w.Write("\">here</a> to remove filters.</td></tr>\');\r\n\r\n                ");
-            if (Request["edit"] != null && Request["edit"] == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            if (Request["edit"] != null && Request["edit"] == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
             { 
                 @__w.Write("\r\n                    $(\'.editCustom\').click(editCustom);\r\n                    $(\'.editCustom\').attr(\'title\', \'Click to edit\');\r\n                ");
             }
@@ -215,7 +214,7 @@ namespace ASP {
             this.WriteUTF8ResourceString(@__w, 109615, 2270, true);
             @__w.Write(GARTATRO.General.PathPrefix());
             this.WriteUTF8ResourceString(@__w, 111885, 858, true);
-            if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Express || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Expired || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Disabled)
+            if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned)
             {
                 this.WriteUTF8ResourceString(@__w, 112743, 281, true);
             }
@@ -263,7 +262,7 @@ namespace ASP {
             this.WriteUTF8ResourceString(@__w, 118369, 2533, true);
             @__w.Write(GARTATRO.General.PathPrefix());
             this.WriteUTF8ResourceString(@__w, 120902, 813, true);
-            if (Request["edit"] != null && Request["edit"].ToString() == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            if (Request["edit"] != null && Request["edit"].ToString() == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
             { 
                 @__w.Write("\r\n        .editCustom \r\n        {\r\n            cursor: pointer;   \r\n            background: url(");
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -280,7 +279,7 @@ namespace ASP {
         private void @__RenderContent2(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
             int i, j;
             this.WriteUTF8ResourceString(@__w, 124258, 660, true);
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
             {
                 @__w.Write("\r\n            <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -296,7 +295,7 @@ namespace ASP {
                 @__w.Write("Map.aspx?new=1\" class=\"clicklink\">New Location</a></td>\r\n                </tr>\r\n     " +
                         "       ");
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ChangePermissions))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Rescan))
             {
                 @__w.Write("\r\n                <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -306,7 +305,7 @@ namespace ASP {
                 @__w.Write("AssetActions.aspx?action=rescans\" target=\"frmrescan\" data-action=\"rescan\">Rescan</a" +
                         "></td>\r\n                </tr>\r\n            ");
             }
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Wol))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WakeOnLan))
             {
                 @__w.Write("\r\n            <tr > \r\n                <td width=\"16\" align=\"left\"><img src=\"");
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -322,7 +321,7 @@ namespace ASP {
             @__w.Write("actions/tester.png\" width=\"16\" height=\"16\" /></td>\r\n                <td class=\"st" +
                     "ippel\"><a class=\"clicklink\" id=\"pinglink\" href=\"javascript:pingassets()\">Ping Asset" +
                     "s </a></td>\r\n            </tr>\r\n            ");
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
             {
                 @__w.Write("\r\n            <tr>\r\n                <td width=\"16\"><img src=\"");
                 @__w.Write(GARTATRO.General.PathPrefix());
@@ -356,7 +355,7 @@ namespace ASP {
             }
             @__w.Write("\r\n        <tr>\r\n            <td colspan=\"2\" class=\"tabheader\">Options</td" +
                     ">\r\n        </tr>\r\n        \r\n\r\n        ");
-            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditFields))
+            if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
             {
                 if (Request["edit"] != null && Request["edit"] == "1") { 
                     @__w.Write("\r\n                <tr>\r\n                    <td width=\"16\"><img src=\"");

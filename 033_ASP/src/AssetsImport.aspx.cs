@@ -24,7 +24,7 @@ public class AssetsImport : NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        User.Current().CheckRoleRedirect(Permission.Audit);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditData);
 
         Response.CacheControl = "no-cache";
         Response.AddHeader("Pragma", "no-cache");

@@ -97,7 +97,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Report/Thumbnail.aspx";
             if ((global::ASP.report_thumbnail_aspx.@__initialized == false)) {
-                global::ASP.report_thumbnail_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/Report/Thumbnail.aspx";
                 global::ASP.report_thumbnail_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -185,7 +184,6 @@ Response.Redirect(GARTATRO.General.PathPrefix() + "Thumbnail.aspx" + Request.Url
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.report_thumbnail_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.report_thumbnail_aspx.@__fileDependencies);
             this.Request.ValidateInput();

@@ -1735,7 +1735,7 @@ CREATE TABLE tsysconfig (
     Licensekey nvarchar(4000) DEFAULT '',
     Trialmode bit DEFAULT 0,
     Trialdateto datetime,
-    MassEditInfo bit DEFAULT 1,
+    MassEditInfo bit DEFAULT 1, LatestLspushVersion nvarchar(50),
     UseFileEncryption bit DEFAULT 0,
     DoNotShrinkLogFiles bit DEFAULT 0,
     DeploymentRunMode int DEFAULT 0,
@@ -1793,7 +1793,7 @@ CREATE TABLE tsysCustomNames (
     [values] nvarchar(4000)
 );
 CREATE TABLE tsysDBObjects (
-    DBobjName nvarchar(300) PRIMARY KEY,
+    DBobjName nvarchar(300) COLLATE NOCASE PRIMARY KEY,
     Displayname nvarchar(300),
     [Query] ntext
 );
@@ -2628,3 +2628,33 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
+-- assets: the history of all assets (~/history.aspx: web50fullhistory, newest first, grouped by hour; an asset's first scan
+-- is its history here) and an asset's scan times (~/AssetScanTime.aspx: web50scantime, the last scan per scan method).
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50fullhistory', 'History of all assets',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, ''First added'' AS item, tblAssets.Firstseen AS lastchanged FROM tblAssets ORDER BY tblAssets.Firstseen DESC, tblAssets.AssetID DESC'),
+('web50scantime', 'Scan times of an asset',
+'SELECT tsysWaittime.CFGname, tsysWaittime.Waitdays, tsysLastScan.Lasttime, NULL AS Scantime FROM tsysWaittime LEFT OUTER JOIN tsysLastScan ON tsysLastScan.CFGcode = tsysWaittime.CFGcode AND tsysLastScan.AssetID = @assetid ORDER BY tsysWaittime.CFGname');
+-- assets: the 20 custom fields of an asset that a fresh install holds, unnamed and of text type (tsysCustomNames, read by the
+-- asset import, the edit asset page and the assets list).
+INSERT INTO tsysCustomNames (customname, displayname, info, [type], [values]) VALUES
+('Custom1', '', '', 0, ''),
+('Custom2', '', '', 0, ''),
+('Custom3', '', '', 0, ''),
+('Custom4', '', '', 0, ''),
+('Custom5', '', '', 0, ''),
+('Custom6', '', '', 0, ''),
+('Custom7', '', '', 0, ''),
+('Custom8', '', '', 0, ''),
+('Custom9', '', '', 0, ''),
+('Custom10', '', '', 0, ''),
+('Custom11', '', '', 0, ''),
+('Custom12', '', '', 0, ''),
+('Custom13', '', '', 0, ''),
+('Custom14', '', '', 0, ''),
+('Custom15', '', '', 0, ''),
+('Custom16', '', '', 0, ''),
+('Custom17', '', '', 0, ''),
+('Custom18', '', '', 0, ''),
+('Custom19', '', '', 0, ''),
+('Custom20', '', '', 0, '');

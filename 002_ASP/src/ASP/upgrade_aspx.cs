@@ -12,7 +12,7 @@ namespace ASP {
     
     
     [System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class upgrade_aspx : global::Upgrade, System.Web.IHttpHandler {
+    public class upgrade_aspx : global::Upgrade, System.Web.IHttpHandler, System.Web.SessionState.IRequiresSessionState {
         
         private static bool @__initialized;
         
@@ -25,7 +25,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Upgrade.aspx";
             if ((ASP.upgrade_aspx.@__initialized == false)) {
-                ASP.upgrade_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[2];
                 dependencies[0] = "~/Upgrade.aspx";
                 dependencies[1] = "~/Upgrade.aspx.cs";
@@ -97,7 +96,7 @@ namespace ASP {
                 tracedata6[3] = 553;
                 tracedata6[4] = true;
                 this.@__PageInspector_BeginRenderTracing(tracedata6);
-                this.WriteUTF8ResourceString(@__w, 316, 553, true);
+                @__w.Write("images/upgrade.png\" alt=\"\"/> A new version is available</strong>\n<br class=\"clear\"/>\n<table class=\"paddingTable\">\n        <tr><th></th><th></th><th>Installed</th><th>Available</th><th></th></tr>\n        <tr>\n            <td><strong>Website:&nbsp;</strong></td>\n            <td><img src=\"");
                 object[] tracedata7;
                 tracedata7 = new object[1];
                 tracedata7[0] = @__w;
@@ -203,7 +202,7 @@ namespace ASP {
                 tracedata22[3] = 381;
                 tracedata22[4] = true;
                 this.@__PageInspector_BeginRenderTracing(tracedata22);
-                this.WriteUTF8ResourceString(@__w, 869, 381, true);
+                @__w.Write("</td>\n        </tr>");
                 object[] tracedata23;
                 tracedata23 = new object[1];
                 tracedata23[0] = @__w;
@@ -548,7 +547,7 @@ namespace ASP {
                 tracedata74[3] = 282;
                 tracedata74[4] = true;
                 this.@__PageInspector_BeginRenderTracing(tracedata74);
-                this.WriteUTF8ResourceString(@__w, 1250, 282, true);
+                @__w.Write("\n</table>\n");
                 object[] tracedata75;
                 tracedata75 = new object[1];
                 tracedata75[0] = @__w;
@@ -594,7 +593,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(ASP.upgrade_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.upgrade_aspx.@__fileDependencies);
             this.Request.ValidateInput();

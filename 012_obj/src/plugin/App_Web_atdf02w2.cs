@@ -48,15 +48,15 @@ namespace ASP {
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
-        public new global::asset_master Master {
+        public new global::ASP.asset_master Master {
             get {
-                return ((global::asset_master)(base.Master));
+                return ((global::ASP.asset_master)(base.Master));
             }
         }
         
@@ -112,7 +112,7 @@ namespace ASP {
                         507,
                         268,
                         false});
-            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewAssets);
+            GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
             string subdet = Request["subdet"];
             if (((subdet != null) && !Regex.IsMatch(subdet, "^[A-Za-z0-9_]+$"))) {
                 subdet = "";

@@ -17,13 +17,13 @@ public partial class location : GARTATRO.NoViewStatePage
 
     new protected System.Web.Profile.DefaultProfile Profile
     {
-        get { return (System.Web.Profile.DefaultProfile)base.Profile; }
+        get { return (System.Web.Profile.DefaultProfile)Context.Profile; }
     }
     protected new ASP.global_asax ApplicationInstance
     {
         get
         {
-            return (ASP.global_asax)base.ApplicationInstance;
+            return (ASP.global_asax)Context.ApplicationInstance;
         }
     }
     new public ASP.asset_master Master

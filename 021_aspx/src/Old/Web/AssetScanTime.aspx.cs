@@ -45,7 +45,7 @@ public class AssetScanTime : System.Web.UI.Page
     protected void assetdetail_Page_On_Load(HtmlTextWriter w, Control container)
     {
         w.Write("\n");
-        GARTATRO.User.Current().CheckRoleRedirect(Permission.Login);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.WebsiteAccess);
         DataTable dt = GARTATRO.DB.ExecuteDataset("select * from tblassets where assetid=@assetid", true, GARTATRO.DB.NewDBParameter("@assetid", Request["AssetID"]));
         DataTable dt2 = GARTATRO.DB.ExecuteObject("web50scantime", true, GARTATRO.DB.NewDBParameter("@assetid", Request["AssetID"]));
         DataTable dtconfig = GARTATRO.DB.ExecuteDataset("select LatestLspushVersion from tsysconfig", true);

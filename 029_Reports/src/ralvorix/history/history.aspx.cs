@@ -25,7 +25,7 @@ public partial class history : GARTATRO.NoViewStatePage
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.View);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 
         if (Request["start"] != null)
         {

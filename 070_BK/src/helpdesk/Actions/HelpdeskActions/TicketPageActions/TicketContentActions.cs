@@ -1791,8 +1791,8 @@ namespace GARTATRO.CF
                     pars.Add(TextAttachments.FileCollection, context.Request.Files);
                     pars.Add(TextAttachments.Inline, int.Parse(context.Request["inlineattachments"]));
                     
-                    GlobalActions.SaveTextAttachments((TextType) teId, pars, id);
-                    GlobalActions.ModifyLinks(ref templatetext, GARTATRO.Enums.TextType.Template, id);
+                    GARTATRO.WS.GlobalActions.SaveTextAttachments((TextType) teId, pars, id);
+                    GARTATRO.WS.GlobalActions.ModifyLinks(ref templatetext, GARTATRO.Enums.TextType.Template, id);
 
                     const string query4 = "select name from htbltemplates where templateid = @p2";
                     IDbDataParameter[] parameters3 = { DB.NewDBParameter("@p2", id) };
@@ -1881,8 +1881,8 @@ namespace GARTATRO.CF
                     pars.Add(TextAttachments.FileCollection, context.Request.Files);
                     pars.Add(TextAttachments.Inline, int.Parse(context.Request["inlineattachments"]));
                     
-                    GlobalActions.SaveTextAttachments((TextType) teId, pars, newid);
-                    GlobalActions.ModifyLinks(ref templatetext, GARTATRO.Enums.TextType.Template, newid);
+                    GARTATRO.WS.GlobalActions.SaveTextAttachments((TextType) teId, pars, newid);
+                    GARTATRO.WS.GlobalActions.ModifyLinks(ref templatetext, GARTATRO.Enums.TextType.Template, newid);
 
                     const string query1234 =
                         "UPDATE htbltemplates SET text = @p1 WHERE templateid = @p2";

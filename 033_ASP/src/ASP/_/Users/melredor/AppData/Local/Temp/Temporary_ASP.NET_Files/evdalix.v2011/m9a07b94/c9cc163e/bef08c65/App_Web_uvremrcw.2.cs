@@ -27,7 +27,7 @@ public class Assets : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOnl
     public System.Data.DataTable scanservers = new System.Data.DataTable();
     
     protected void Page_Load(object sender, System.EventArgs e) {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.ViewAssets);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
         GARTATRO.WS.Assets.Load(ref CustomTypesTable, ref states, ref showMassEditInfo, ref multipleScanservers, ref assettypes, ref scanservers, ref licensedAssets);
     }
 }

@@ -1,0 +1,112 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The asset and report pages of build/site.assets.props on the running site: an asset's hardware, scan times,
+    /// tickets and place on its location's map, the history, the database documentation, the upgrade notice, the report
+    /// thumbnail and the CSV asset import.</summary>
+    [Collection("site")]
+    public class AssetPagesTests
+    {
+        readonly Site site;
+        public AssetPagesTests(Site site) { this.site = site; }
+
+        long NewAsset(string name, int type)
+        {
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain, Uptime) VALUES ('" + name + "', '" + name + "', " + type + ", '192.0.2.60', -1, 'PAGESDOM', 93784)");
+            long id = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = '" + name + "'"));
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) VALUES (" + id + ", 1)");
+            return id;
+        }
+
+        [Fact]
+        public void AdminSeesAnAssetsHardwareScanTimesTicketsAndLocation()
+        {
+            var browser = site.Admin();
+            long pc = NewAsset("PC-HWPAGE", -1), room = NewAsset("Room 12", 66);
+            site.Execute("INSERT INTO tblOperatingsystem (assetid, caption) VALUES (" + pc + ", 'Windows 11 Enterprise')");
+            string html = site.Html(browser, "/hardware.aspx?AssetID=" + pc);
+            Assert.Contains("Operating System</div>", html);
+            Assert.Contains("Windows 11 Enterprise", html);
+
+            site.Execute("INSERT INTO tsysWaittime (cfgcode, cfgname, waitdays) VALUES ('PAGESWMI', 'Pages wmi scan', 2)");
+            site.Execute("INSERT INTO tsysLastScan (assetid, cfgcode, lasttime) VALUES (" + pc + ", 'PAGESWMI', '2026-11-20 08:00:00')");
+            html = site.Html(browser, "/AssetScanTime.aspx?AssetID=" + pc);
+            Assert.Contains("1 days 2 h 3 m", html);
+            Assert.Contains("pages wmi scan", html);
+
+            site.Execute("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, fromuserid, assetid) VALUES ('Printer jams in room 12', (SELECT MIN(ticketstateid) FROM htblticketstates), (SELECT MIN(tickettypeid) FROM htbltickettypes), (SELECT MIN(userid) FROM htblusers), " + pc + ")");
+            site.Execute("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, fromuserid, assetid) VALUES ('Another asset', (SELECT MIN(ticketstateid) FROM htblticketstates), (SELECT MIN(tickettypeid) FROM htbltickettypes), (SELECT MIN(userid) FROM htblusers), " + room + ")");
+            html = site.Html(browser, "/AssetTickets.aspx?AssetID=" + pc);
+            Assert.Contains(">Printer jams in room 12</a>", html);
+            Assert.DoesNotContain("Another asset", html);
+
+            // an asset in no location is sent to its asset page; one placed on a map shows the map with its pin
+            var page = site.Get(browser, "/location.aspx?AssetID=" + pc);
+            Assert.Equal(HttpStatusCode.Found, page.StatusCode);
+            site.Execute("INSERT INTO tblAssetRelations (parentassetid, childassetid, [type], posx, posy) VALUES (" + room + ", " + pc + ", 14, 40, 70)");
+            html = site.Html(browser, "/location.aspx?AssetID=" + pc);
+            Assert.Contains("left: 40px; top: 70px;", html);
+            Assert.Contains("title=\"PC-HWPAGE\"", html);
+        }
+
+        [Fact]
+        public void AdminSeesTheHistoryTheDatabaseDocumentationAndTheUpgradeNotice()
+        {
+            var browser = site.Admin();
+            NewAsset("PC-HISTORY", -1);
+            string html = site.Html(browser, "/history.aspx");
+            Assert.Matches("PC-HISTORY</a></td>\\s*<td>First added</td>", html);
+
+            html = site.Html(browser, "/Reports/DatabaseDocumentation.aspx");
+            Assert.Contains("<h3 id=\"tblAssets\">", html);
+            Assert.Contains("<td>AssetName</td>", html);
+
+            html = site.Html(browser, "/Upgrade.aspx?action=upgrade&w=1.0&nw=1.1&ns=2.0&s=" + WebUtility.UrlEncode("[{\"ServerName\":\"SCAN-01\",\"Version\":\"1.5\"}]"));
+            Assert.Contains("<td>SCAN-01</td>", html);
+            Assert.Contains("images/nok.png", html);
+            site.Execute("UPDATE tsysconfig SET Lastupdatecheck = NULL");
+            site.Html(browser, "/Upgrade.aspx?action=lastupdatecheck");
+            Assert.NotEqual(System.DBNull.Value, site.Scalar("SELECT Lastupdatecheck FROM tsysconfig"));
+
+            var thumb = site.Get(browser, "/Report/Thumbnail.aspx?user=admin&size=16");
+            Assert.Equal(HttpStatusCode.Found, thumb.StatusCode);
+            Assert.Equal("/Thumbnail.aspx?user=admin&size=16", thumb.Headers.Location.OriginalString);
+        }
+
+        HttpResponseMessage Upload(HttpClient browser, string csv)
+        {
+            string page = site.Html(browser, "/AssetsImport.aspx");
+            var form = new MultipartFormDataContent();
+            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
+                form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+            form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(csv)), "FileImportAssets", "assets.csv");
+            return browser.PostAsync(site.Url("/AssetsImport.aspx"), form).Result;
+        }
+
+        [Fact]
+        public void AdminImportsAssetsFromACsvFile()
+        {
+            var browser = site.Admin();
+            var heads = new List<string> { "domain", "ipaddress", "oscode", "sp", "description", "assettype", "assetname", "fqdn", "mac", "memory (mb)", "nrprocessors", "processor", "state" };
+            foreach (string h in "purchasedate,warrantydate,lastpatched,lastfullbackup,lastfullimage,ordernumber,comments,location,building,department,branchoffice,barcode,manufacturer,contact,model,serialnumber,scanserver".Split(',')) heads.Add(h);
+            for (int i = 1; i <= 20; i++) heads.Add("custom" + i);
+            var row = new List<string> { "IMPDOM", "192.0.2.77", "", "", "Imported printer", "Printer", "IMP-PRN1", "", "", "", "", "", "Active" };
+            while (row.Count < heads.Count) row.Add("");
+            Assert.Equal(HttpStatusCode.OK, Upload(browser, string.Join(",", heads) + "\r\n" + string.Join(",", row) + "\r\n").StatusCode);
+            Assert.Contains("Everything checked out.", site.Html(browser, "/configuration/DatabaseOptions/Options.aspx?action=assetimports&type=validate"));
+            Assert.Contains("Everything imported.", site.Html(browser, "/configuration/DatabaseOptions/Options.aspx?action=assetimports&type=import"));
+            Assert.Equal(16L, System.Convert.ToInt64(site.Scalar("SELECT Assettype FROM tblAssets WHERE AssetName = 'IMP-PRN1' AND Domain = 'IMPDOM'")));
+
+            // a file without the import's columns is refused and nothing is imported
+            Upload(browser, "name,ip\r\nIMP-BAD,192.0.2.78\r\n");
+            Assert.Contains("wrong format", site.Html(browser, "/configuration/DatabaseOptions/Options.aspx?action=assetimports&type=validate"));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssets WHERE AssetName = 'IMP-BAD'"));
+        }
+    }
+}
