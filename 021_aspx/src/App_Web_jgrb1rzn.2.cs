@@ -112,7 +112,7 @@ __w.Write("js/globalize.js?");
 __w.Write(System.Web.HttpUtility.HtmlEncode(LS.General.GetWebversion(false)));
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 1214, 1312, true);
-WriteUTF8ResourceString(__w,5480,1312,true);
+__w.Write("\" type=\"text/javascript\"></script>\r\n    <script type=\"text/javascript\">\r\n    /* The page's script was lost (its literal chunks): what is left of it stands in this comment; the form posts without it.\r\n");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 2526, 31, false);
  if(Request["new"] != "1"){ 
@@ -131,7 +131,7 @@ __w.Write("';");
  }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 2615, 332, true);
-WriteUTF8ResourceString(__w,6792,332,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 2947, 39, false);
 if (DsScanservers.Rows.Count == 1) {
@@ -144,13 +144,13 @@ __w.Write("\r\n            $(\"#scanserver\").closest(\"tr\").hide();\r\n       
                 } if(Request["new"] != "1") { 
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 3099, 576, true);
-WriteUTF8ResourceString(__w,7124,576,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 3675, 40, false);
 __w.Write(System.Web.HttpUtility.HtmlEncode(((assetmaster)Master).DsAsset.Rows[0]["AssetID"]));
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 3715, 588, true);
-WriteUTF8ResourceString(__w,7700,588,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 4303, 26, false);
 __w.Write(LS.General.PathPrefix());
@@ -163,13 +163,13 @@ __w.Write("images/loading.gif\' /><div style=\'float:left;\'>Removing asset from
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 4482, 550, true);
-WriteUTF8ResourceString(__w,8288,550,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5032, 26, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5058, 454, true);
-WriteUTF8ResourceString(__w,8838,454,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5512, 21, false);
  } else{ 
@@ -182,19 +182,19 @@ __w.Write("\r\n            $(\'#imgUpload\').attr(\'href\', $(\'#imgUpload\').at
  }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5632, 287, true);
-WriteUTF8ResourceString(__w,9292,287,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5919, 24, false);
 __w.Write(this.Page.Form.ClientID);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5943, 1279, true);
-WriteUTF8ResourceString(__w,9579,1279,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 7222, 51, false);
  if(Request["new"] != "1") {
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 7273, 649, true);
-WriteUTF8ResourceString(__w,10858,649,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 7922, 26, false);
 __w.Write(LS.General.PathPrefix());
@@ -207,7 +207,7 @@ __w.Write("AssetActions.aspx?action=checkAssetValidity\", {assettype: assetType,
 __w.Write(System.Web.HttpUtility.HtmlEncode(((assetmaster)Master).DsAsset.Rows[0]["AssetID"]));
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 8092, 773, true);
-WriteUTF8ResourceString(__w,11507,773,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 8865, 26, false);
 __w.Write(LS.General.PathPrefix());
@@ -233,19 +233,19 @@ __w.Write("\r\n                             //Validate on server\r\n            
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 9318, 1197, true);
-WriteUTF8ResourceString(__w,12280,1197,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 10515, 7, false);
  }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 10522, 1015, true);
-WriteUTF8ResourceString(__w,13477,1015,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 11537, 27, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 11564, 911, true);
-WriteUTF8ResourceString(__w,14492,911,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 12475, 27, false);
 __w.Write(LS.General.PathPrefix());
@@ -259,13 +259,13 @@ __w.Write("asset.aspx?AssetID=\" + data.ReturnValue + \"\'>already in use</a>\")
 __w.Write(this.Page.Form.ClientID);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 12701, 428, true);
-WriteUTF8ResourceString(__w,15403,428,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 13129, 24, false);
 __w.Write(this.Page.Form.ClientID);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 13153, 307, true);
-WriteUTF8ResourceString(__w,15831,307,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 13460, 24, false);
 __w.Write(this.Page.Form.ClientID);
@@ -299,13 +299,13 @@ __w.Write("\',\r\n                  firstDay: \'");
 __w.Write(LS.User.Current().Firstdayofweek);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 14165, 4299, true);
-WriteUTF8ResourceString(__w,16138,4299,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 18464, 35, false);
 __w.Write(LS.User.Current().JDateFormat);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 18499, 304, true);
-WriteUTF8ResourceString(__w,20437,304,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 18803, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
@@ -317,7 +317,7 @@ __w.Write("\',\r\n                  firstDay: \'");
 __w.Write(LS.User.Current().Firstdayofweek);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 18911, 1061, true);
-WriteUTF8ResourceString(__w,20741,1061,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 19972, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
@@ -329,7 +329,7 @@ __w.Write("\',\r\n                  firstDay: \'");
 __w.Write(LS.User.Current().Firstdayofweek);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 20080, 1628, true);
-WriteUTF8ResourceString(__w,21802,1628,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 21708, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -342,19 +342,19 @@ __w.Write("images/hand-point.png\"/>\' : (\'<img width=\"16\" height=\"16\" vali
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 21857, 544, true);
-WriteUTF8ResourceString(__w,23430,544,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22401, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22426, 487, true);
-WriteUTF8ResourceString(__w,23974,487,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22913, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22938, 600, true);
-WriteUTF8ResourceString(__w,24461,600,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 23538, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -375,43 +375,43 @@ __w.Write("images/hand-point.png\"/>\') + \'<\\/td>\';\r\n                tr += 
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 23945, 666, true);
-WriteUTF8ResourceString(__w,25061,666,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 24611, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 24636, 1386, true);
-WriteUTF8ResourceString(__w,25727,1386,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26022, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26058, 565, true);
-WriteUTF8ResourceString(__w,27113,565,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26623, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26648, 903, true);
-WriteUTF8ResourceString(__w,27678,903,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 27551, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 27576, 471, true);
-WriteUTF8ResourceString(__w,28581,471,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 28047, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 28072, 893, true);
-WriteUTF8ResourceString(__w,29052,893,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 28965, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 28990, 1107, true);
-WriteUTF8ResourceString(__w,29945,1107,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 30097, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -431,7 +431,7 @@ __w.Write(((assetmaster)Master).DsAsset.Rows[0]["AssetID"]);
 } catch { }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 30372, 1130, true);
-WriteUTF8ResourceString(__w,31052,1130,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 31502, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -451,13 +451,13 @@ __w.Write(((assetmaster)Master).DsAsset.Rows[0]["AssetID"]);
 } catch { }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 31777, 943, true);
-WriteUTF8ResourceString(__w,32182,943,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 32720, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 32745, 4824, true);
-WriteUTF8ResourceString(__w,33125,4824,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 37569, 59, false);
 foreach (string m in DsManufacturers) { 
@@ -495,13 +495,13 @@ __w.Write("\');\r\n            ");
                 } 
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 38068, 317, true);
-WriteUTF8ResourceString(__w,37949,317,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 38385, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 38421, 3986, true);
-WriteUTF8ResourceString(__w,38266,3986,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 42407, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -522,25 +522,25 @@ __w.Write("images/loading.gif\');\r\n                $(\'#assetPicture\').attr(\
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 42785, 593, true);
-WriteUTF8ResourceString(__w,42252,593,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 43378, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 43403, 1598, true);
-WriteUTF8ResourceString(__w,42845,1598,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 45001, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 45026, 306, true);
-WriteUTF8ResourceString(__w,44443,306,true);
+
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 45332, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 45357, 3004, true);
-WriteUTF8ResourceString(__w,44749,3004,true);
+__w.Write("\r\n    */\r\n    </script>\r\n");
             __PageInspector_EndRenderTracing(__w);
         }
     }

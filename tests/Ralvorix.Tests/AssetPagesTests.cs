@@ -79,6 +79,32 @@ namespace Ralvorix.Tests
             Assert.Equal("/Thumbnail.aspx?user=admin&size=16", thumb.Headers.Location.OriginalString);
         }
 
+        [Fact]
+        public void AdminAddsAnAssetByHandAndEditsIt()
+        {
+            var browser = site.Admin();
+            string page = site.Html(browser, "/editasset.aspx?new=1");
+            var fields = new Dictionary<string, string> { ["AssetName"] = "HAND-PC1", ["Assettype"] = "-1", ["IPAddress"] = "192.0.2.90", ["macaddress"] = "", ["domain"] = "HANDDOM", ["description"] = "Added by hand", ["scanserver"] = "", ["state"] = "1", ["manufacturer"] = "Contoso", ["chksm"] = "0" };
+            foreach (string f in "model,serial,location,building,department,branchoffice,contact,comments,barcode,order,purchased,warranty,lastpatched,lastbackup,lastimage".Split(',')) fields[f] = "";
+            // the checksum of the asset's unique name (domain\\name\\1 for a Windows asset) is checked: a wrong one adds nothing
+            Assert.Contains("Invalid checksum", site.PostBack(browser, "/editasset.aspx?new=1", page, fields).Content.ReadAsStringAsync().Result);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssets WHERE AssetName = 'HAND-PC1'"));
+            fields["chksm"] = Site.Checksum("HANDDOM\\HAND-PC1\\1");
+            var answer = site.PostBack(browser, "/editasset.aspx?new=1", page, fields);
+            long id = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = 'HANDDOM\\HAND-PC1\\1'"));
+            Assert.Equal("/asset.aspx?AssetID=" + id, answer.Headers.Location.OriginalString);
+            Assert.Equal("Contoso", site.Scalar("SELECT Manufacturer FROM tblAssetCustom WHERE AssetID = " + id));
+
+            page = site.Html(browser, "/editasset.aspx?AssetID=" + id);
+            Assert.Contains("name=\"manufacturer\" value=\"Contoso\"", page);
+            fields["manufacturer"] = "Fabrikam";
+            fields["state"] = "2";
+            answer = site.PostBack(browser, "/editasset.aspx?AssetID=" + id, page, fields);
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            Assert.Equal("Fabrikam", site.Scalar("SELECT Manufacturer FROM tblAssetCustom WHERE AssetID = " + id));
+            Assert.Equal(2L, System.Convert.ToInt64(site.Scalar("SELECT State FROM tblAssetCustom WHERE AssetID = " + id)));
+        }
+
         HttpResponseMessage Upload(HttpClient browser, string csv)
         {
             string page = site.Html(browser, "/AssetsImport.aspx");
