@@ -26,7 +26,6 @@ namespace ASP {
         public assets_aspx() {
             this.AppRelativeVirtualPath = "~/Assets.aspx";
             if ((@__initialized == false)) {
-                @__stringResource = this.ReadStringResource();
                 @__fileDependencies = this.GetWrappedFileDependencies(new string[] {
                         "~/Assets.aspx",
                         "~/main.master",
@@ -49,81 +48,81 @@ namespace ASP {
             @__w.Write("\" type=\"text/javascript\" language=\"javascript\"></script>\r\n<script src=\"js/jquery" +
                     ".maskedinput-1.3.min.js?");
             @__w.Write(HttpUtility.HtmlEncode(GARTATRO.General.GetWebversion(false)));
-            this.WriteUTF8ResourceString(@__w, 49694, 604, true);
+            @__w.Write("\" type=\"text/javascript\"></script>\r\n<script type=\"text/javascript\">\r\n/* The page's script was lost (its literal chunks): what is left of it stands in this comment; the list's rows are loaded by the script below it.\r\n");
             if (GARTATRO.User.Current().License.AboveAssetLimit(licensedAssets))
             {
                 @__w.Write("\r\n            window.proceed = 0;\r\n        ");
             }
-            this.WriteUTF8ResourceString(@__w, 50298, 3823, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 54121, 1285, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 55406, 6167, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 61573, 2340, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 63913, 2101, true);
+            
             if (Request["edit"] != null && Request["edit"] == "1") 
             { 
                 @__w.Write("\r\n                                    getReport(\"Mass change completed.\");\r\n                                ");
             }
             else
             {
-                this.WriteUTF8ResourceString(@__w, 66014, 1680, true);
+                
                 @__w.Write(GARTATRO.General.PathPrefix());
-                this.WriteUTF8ResourceString(@__w, 67694, 476, true);
+                
                 @__w.Write(GARTATRO.General.PathPrefix());
-                this.WriteUTF8ResourceString(@__w, 68170, 487, true);
+                
                 @__w.Write(GARTATRO.General.PathPrefix());
-                this.WriteUTF8ResourceString(@__w, 68657, 492, true);
+                
                 @__w.Write(GARTATRO.General.PathPrefix());
-                this.WriteUTF8ResourceString(@__w, 69149, 1087, true);
+                
                 @__w.Write(GARTATRO.General.PathPrefix());
-                this.WriteUTF8ResourceString(@__w, 70236, 859, true);
+                
             }
-            this.WriteUTF8ResourceString(@__w, 71095, 2080, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("AssetActions.aspx?action=selectasset&append=1&type=relation\', \"Select asset\", function (data) {\r\n" +
                     "                var dat = JSON.parse(data);\r\n                $(\'#selectedForRelation\').html(\'<img width=\"10\" height=\"10\" src=\"");
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("images/\' + dat[2] + \'\" alt=\"\"/>\' + \'&nbsp;<a style=\"color: #003399;\" class=\"popup\" rel=\"\' + dat[0] + \'\" href=\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 73175, 523, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("AssetActions.aspx?action=selectuser&append=1\', \"Select user\", function (data) {\r\n" +
                     "                var dat = JSON.parse(data);\r\n                $(\'#selectedForRelation\').html(\'<img width=\"10\" height=\"10\" src=\"");
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("images/users.png\" alt=\"\"/>\' +\r\n                \'&nbsp;<a style=\"color: #0084B4;\" href=\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 73698, 601, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 74299, 482, true);
+            
             if (Request["edit"] != null && Request["edit"] == "1" && showMassEditInfo)
             {
                 @__w.Write("\r\n            StandardDialog(\'");
                 @__w.Write(GARTATRO.General.PathPrefix());
                 @__w.Write("AssetActions.aspx?action=masseditinfo\', \"Mass edit info\", function (data) {});\r\n        ");
             }
-            this.WriteUTF8ResourceString(@__w, 74781, 1721, true);
+            
             @__w.Write(HttpUtility.HtmlEncode((object)(Request["edit"] != null && Request["edit"].ToString() == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))));
-            this.WriteUTF8ResourceString(@__w, 76502, 826, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 77328, 1061, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("Report/report.aspx?det=Web50getdevicebytype&title=All%20\" + val[3] + \"%20assets%20&@devicetype=\" + val[57] + \"\\\">\" + val[3] + \"</a></td>\";\r\n" +
                     "                            row += \"<td><a href=\\\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 78389, 1020, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 79409, 309, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 79718, 372, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 80090, 1692, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 81782, 763, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 82545, 1516, true);
+            
             for (i = 0; i < 20; i++)
             {
                 @__w.Write("\r\n                            row += \"<td id=\\\"editField\" + teller + \"ee\" + ");
@@ -139,20 +138,20 @@ namespace ASP {
             {
                 @__w.Write("\r\n                            if (editing == \'False\') {\r\n                                row += \"<td><a href=\\\"");
                 @__w.Write(GARTATRO.General.PathPrefix());
-                this.WriteUTF8ResourceString(@__w, 84061, 444, true);
+                
             }
-            this.WriteUTF8ResourceString(@__w, 84505, 559, true);
+            
             @__w.Write(HttpUtility.HtmlEncode(base.Request["edit"] == "1" ? "?edit=1" : ""));
             @__w.Write("\">here</a> to remove filters.</td></tr>\');\r\n\r\n                ");
             if (Request["edit"] != null && Request["edit"] == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
             { 
                 @__w.Write("\r\n                    $(\'.editCustom\').click(editCustom);\r\n                    $(\'.editCustom\').attr(\'title\', \'Click to edit\');\r\n                ");
             }
-            this.WriteUTF8ResourceString(@__w, 85064, 9816, true);
+            
             @__w.Write(GARTATRO.User.Current().JDateFormat);
             @__w.Write("\', firstDay: \'");
             @__w.Write(GARTATRO.User.Current().Firstdayofweek);
-            this.WriteUTF8ResourceString(@__w, 94880, 2255, true);
+            
             foreach (System.Data.DataRow f in states.Rows)
             {
                 if (f["State"].ToString() == "") continue;
@@ -164,7 +163,7 @@ namespace ASP {
                 @__w.Write(HttpUtility.HtmlEncode(f["Statename"].ToString().Replace("\r\n", "").Replace("\n", "").Replace("\r", "")));
                 @__w.Write("</option>\';\r\n                ");
             }
-            this.WriteUTF8ResourceString(@__w, 97135, 349, true);
+            
             foreach (System.Data.DataRow g in assettypes.Rows)
             {
                 if (g["AssetTypename"].ToString() == "") continue;
@@ -176,7 +175,7 @@ namespace ASP {
                 @__w.Write(HttpUtility.HtmlEncode(g["Assettypename"].ToString().Replace("\r\n", "").Replace("\n", "").Replace("\r", "")));
                 @__w.Write("</option>\';\r\n                ");
             }
-            this.WriteUTF8ResourceString(@__w, 97484, 350, true);
+            
             foreach (System.Data.DataRow h in scanservers.Rows)
             {
                 @__w.Write("\r\n                items += \'<option value=\"");
@@ -187,20 +186,20 @@ namespace ASP {
                 @__w.Write(HttpUtility.HtmlEncode(h["Servername"]));
                 @__w.Write("</option>\';\r\n                ");
             }
-            this.WriteUTF8ResourceString(@__w, 97834, 5265, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 103099, 1452, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 104551, 2971, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 107522, 694, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("images/indicator.gif\' name=\'indi\'></td>\");\r\n                    }\r\n" +
                     "                    else $(this).find(\'.colping\').html(\"<img width=\'10\' height=\'10\' align=\'absbottom\' class=\'pinger\' rel=\'\" + $(this).attr(\"id\") + \"\' src=\'");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 108216, 1136, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 109352, 263, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("images/ok.png\");\r\n                            break;\r\n                        case 2: //offline\r\n" +
                     "                            $($asset).attr(\"src\", \"");
@@ -211,25 +210,25 @@ namespace ASP {
             @__w.Write("images/orange.png\");\r\n                            break;\r\n                        default: //neutral response\r\n" +
                     "                        $($asset).attr(\"src\", \"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 109615, 2270, true);
+            
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 111885, 858, true);
+            
             if (GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned)
             {
-                this.WriteUTF8ResourceString(@__w, 112743, 281, true);
+                
             }
             else
             {
                 @__w.Write("\r\n                if (\"");
                 @__w.Write(GARTATRO.CF.DeploymentActions.IsShareFilledIn());
-                this.WriteUTF8ResourceString(@__w, 113024, 391, true);
+                
                 @__w.Write(GARTATRO.General.PathPrefix());
-                this.WriteUTF8ResourceString(@__w, 113415, 1222, true);
+                
                 @__w.Write(HttpUtility.HtmlEncode(base.ResolveUrl("~/")));
                 @__w.Write("deployment/packageshares.aspx\'>here</a> to enter the details.\", \"Warning\", \"warning\");\r\n" +
                         "                }\r\n                ");
             }
-            this.WriteUTF8ResourceString(@__w, 114637, 879, true);
+            @__w.Write("\r\n*/\r\n    // the list's rows: AssetActions.aspx?action=getallassets with the filters of the head's inputs s1-s53, 100 a page\r\n    var assetsPage = 1, assetsOrder = 1, assetsDir = 'asc';\r\n    function loadAssets() {\r\n        $.getJSON(getAssetsUrl(), function (data) {\r\n            $('#totalassets').text('(' + data.Emsg + ')');\r\n            var rows = '';\r\n            $.each(data.AddedRows, function (n, val) {\r\n                var row = '<tr id=\"' + val[0] + '\"><td><img src=\"images/' + val[1] + '\" width=\"16\" height=\"16\" alt=\"\"/> <a class=\"popup\" rel=\"' + val[0] + '\" href=\"asset.aspx?AssetID=' + val[0] + '\">' + val[2] + '</a></td>';\r\n                for (var k = 2; k < 52; k++) row += '<td>' + val[k == 2 ? 3 : k == 3 ? 4 : k == 4 ? 70 : k == 31 ? 67 : k] + '</td>';\r\n                row += '<td>' + val[65] + '</td>' + (document.getElementById('ColScanserver') ? '<td>' + val[66] + '</td>' : '');\r\n                rows += row + '<td></td></tr>';\r\n            });\r\n            $('#assetsbody').html(rows);\r\n            $('#assetsnext').toggle(data.AddedRows.length == 100);\r\n            $('#assetsprev').toggle(assetsPage > 1);\r\n        });\r\n    }\r\n    $(function () {\r\n        loadAssets();\r\n        $('.filtercol').on('change', function () { assetsPage = 1; loadAssets(); });\r\n        $('#reptablehead th[data-col]').on('click', function () {\r\n            var col = $(this).attr('data-col');\r\n            assetsDir = assetsOrder == col && assetsDir == 'asc' ? 'desc' : 'asc';\r\n            assetsOrder = col;\r\n            loadAssets();\r\n        });\r\n        $('#assetsnext').on('click', function () { assetsPage++; loadAssets(); return false; });\r\n        $('#assetsprev').on('click', function () { assetsPage--; loadAssets(); return false; });\r\n    });\r\n    function getAssetsUrl() {\r\n        var url = 'AssetActions.aspx?action=getallassets&top=100&page=' + assetsPage + '&orderby=' + assetsOrder + '&order=' + assetsDir;\r\n        for (var j = 1; j < 52; j++) url += '&s' + j + '=' + encodeURIComponent($('#s' + j).val() || '');\r\n        url += '&s52=' + ($('#s52').val() || '-1');\r\n        ");
             if (multipleScanservers)
             { 
                 @__w.Write("\r\n        if ($(\"#newhead2\").length == 0) url += \"&s53=\" + encodeURIComponent($(\"#reptablehead2 input#s53\").val());\r\n" +
@@ -252,23 +251,23 @@ namespace ASP {
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("images/table_header_gradient_1.png);          \r\n            background: url(");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 115516, 630, true);
+            @__w.Write("images/table_header_gradient_1.png) repeat-x;\r\n        }\r\n        .reportsearchfield {\r\n            width: 100%;\r\n            background: #fff url(\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 116146, 2223, true);
+            @__w.Write("images/search.png\") no-repeat right;\r\n        }\r\n        #reptablehead th, #reptablehead td {\r\n            white-space: nowrap;\r\n            padding: 2px 4px;\r\n        }\r\n        #assetactions {\r\n            float: left;\r\n            width: 130px;\r\n        }\r\n        .filtercol {\r\n            padding-right: 16px;\r\n            background: #fff url(\"");
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("images/search.png\") no-repeat right;\r\n        }\r\n        #reptitle {\r\n            \r\n" +
                     "            width: 900%;\r\n            position: fixed;\r\n             background-image: url(\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 118369, 2533, true);
+            @__w.Write("images/table_header_gradient_1.png\");\r\n        }\r\n        .pinger {\r\n            background: url(\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 120902, 813, true);
+            @__w.Write("images/indicator.gif\") no-repeat;\r\n        }\r\n");
             if (Request["edit"] != null && Request["edit"].ToString() == "1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
             { 
                 @__w.Write("\r\n        .editCustom \r\n        {\r\n            cursor: pointer;   \r\n            background: url(");
                 @__w.Write(GARTATRO.General.PathPrefix());
                 @__w.Write("images/editArrow.png) no-repeat bottom right;\r\n        }\r\n    ");
             }
-            this.WriteUTF8ResourceString(@__w, 121715, 2543, true);
+            @__w.Write("\r\n</style>\r\n");
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -278,7 +277,7 @@ namespace ASP {
         
         private void @__RenderContent2(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
             int i, j;
-            this.WriteUTF8ResourceString(@__w, 124258, 660, true);
+            @__w.Write("\r\n<div id=\"assetactions\">\r\n    <table width=\"130\" border=\"0\" cellspacing=\"0\" cellpadding=\"2\">\r\n        <tr>\r\n            <td colspan=\"2\" class=\"tabheader\">Actions</td>\r\n        </tr>");
             if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData))
             {
                 @__w.Write("\r\n            <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
@@ -390,11 +389,11 @@ namespace ASP {
             @__w.Write("AssetActions.aspx?action=qrcodes\">QR Codes (PDF)</a></td>\r\n            </tr>\r\n        " +
                     "    <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 124918, 328, true);
+            @__w.Write("images/table_import.png\" width=\"16\" height=\"16\" /></td>\r\n                <td width=\"100%\" class=\"stippel\"><a class=\"clicklink\" href=\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 125246, 318, true);
+            @__w.Write("AssetsImport.aspx\">Import Assets</a></td>\r\n            </tr>\r\n            <tr>\r\n                <td width=\"16\" align=\"left\"><img src=\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 125564, 258, true);
+            @__w.Write("images/history.png\" width=\"16\" height=\"16\" /></td>\r\n                <td width=\"100%\" class=\"stippel\"><a class=\"clicklink\" href=\"history.aspx\">History</a></td>\r\n            </tr>\r\n");
             if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Deployment))
             {
                 @__w.Write("\r\n            <tr>\r\n                <td class=\"tabheader\" colspan=\"2\">\r\n                  " +
@@ -409,7 +408,7 @@ namespace ASP {
                     " \r\n    \r\n    \r\n\r\n        <div id=\"reptitle\">All Assets <span id=\"totalassets\"></s" +
                     "pan>\r\n        <a style=\"margin-left: 15px;\"href=\"Assets.aspx");
             @__w.Write(HttpUtility.HtmlEncode(base.Request["edit"] == "1" ? "?edit=1" : ""));
-            this.WriteUTF8ResourceString(@__w, 125822, 5621, true);
+            @__w.Write("\">Reset filters</a></div>\r\n    <table id=\"reptablehead\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n        <thead>\r\n            <tr>\r\n                    <th data-col=\"1\" rowspan=\"2\"><span style=\"white-space: nowrap;\">Name</span><br /><input class='filtercol reportsearchfield' type='text' id=\"s1\" /></th>\r\n                    <th data-col=\"2\"><span style=\"white-space: nowrap;\">Type</span></th>\r\n                    <th data-col=\"3\"><span style=\"white-space: nowrap;\">Domain</span></th>\r\n                    <th data-col=\"4\"><span style=\"white-space: nowrap;\">Last user</span></th>\r\n                    <th data-col=\"5\"><span style=\"white-space: nowrap;\">OS</span></th>\r\n                    <th data-col=\"6\"><span style=\"white-space: nowrap;\">Model</span></th>\r\n                    <th data-col=\"7\"><span style=\"white-space: nowrap;\">Manufacturer</span></th>\r\n                    <th data-col=\"8\"><span style=\"white-space: nowrap;\">IP Address</span></th>\r\n                    <th data-col=\"9\"><span style=\"white-space: nowrap;\">IP Location</span></th>\r\n                    <th data-col=\"10\"><span style=\"white-space: nowrap;\">MAC Address</span></th>\r\n                    <th data-col=\"11\"><span style=\"white-space: nowrap;\">OU</span></th>\r\n                    <th data-col=\"12\"><span style=\"white-space: nowrap;\">State</span></th>\r\n                    <th data-col=\"13\"><span style=\"white-space: nowrap;\">First seen</span></th>\r\n                    <th data-col=\"14\"><span style=\"white-space: nowrap;\">Last seen</span></th>\r\n                    <th data-col=\"15\"><span style=\"white-space: nowrap;\">Last tried</span></th>\r\n                    <th data-col=\"16\"><span style=\"white-space: nowrap;\">Description</span></th>\r\n                    <th data-col=\"17\"><span style=\"white-space: nowrap;\">Purchase date</span></th>\r\n                    <th data-col=\"18\"><span style=\"white-space: nowrap;\">Warranty date</span></th>\r\n                    <th data-col=\"19\"><span style=\"white-space: nowrap;\">FQDN</span></th>\r\n                    <th data-col=\"20\"><span style=\"white-space: nowrap;\">DNS name</span></th>\r\n                    <th data-col=\"21\"><span style=\"white-space: nowrap;\">Last patched</span></th>\r\n                    <th data-col=\"22\"><span style=\"white-space: nowrap;\">Last full backup</span></th>\r\n                    <th data-col=\"23\"><span style=\"white-space: nowrap;\">Last full image</span></th>\r\n                    <th data-col=\"24\"><span style=\"white-space: nowrap;\">Location</span></th>\r\n                    <th data-col=\"25\"><span style=\"white-space: nowrap;\">Building</span></th>\r\n                    <th data-col=\"26\"><span style=\"white-space: nowrap;\">Department</span></th>\r\n                    <th data-col=\"27\"><span style=\"white-space: nowrap;\">Branch office</span></th>\r\n                    <th data-col=\"28\"><span style=\"white-space: nowrap;\">Barcode</span></th>\r\n                    <th data-col=\"29\"><span style=\"white-space: nowrap;\">Contact</span></th>\r\n                    <th data-col=\"30\"><span style=\"white-space: nowrap;\">Serial number</span></th>\r\n                    <th data-col=\"31\"><span style=\"white-space: nowrap;\">Order number</span></th>\r\n                    ");
             for (i = 0; i < 20; i++)
             {
                 @__w.Write("\r\n                        <th id=\"col");
@@ -440,12 +439,12 @@ namespace ASP {
                 @__w.Write(HttpUtility.HtmlEncode((object)j));
                 @__w.Write("\" /></th>\r\n                    ");
             } 
-            this.WriteUTF8ResourceString(@__w, 131443, 392, true);
+            @__w.Write("\r\n                    <th><select class=\"filtercol reportsearchfield\" id=\"s52\"><option value=\"-1\"></option><option value=\"1\">yes</option><option value=\"0\">no</option></select></th>\r\n                    ");
             if (multipleScanservers) 
             {
                 @__w.Write("<th><input class=\'filtercol reportsearchfield\' type=\'text\' id=\"s53\" /></th>");
             }
-            this.WriteUTF8ResourceString(@__w, 131835, 442, true);
+            @__w.Write("\r\n                    <th></th>\r\n                </tr>\r\n        </thead>\r\n        <tbody id=\"assetsbody\"></tbody>\r\n    </table>\r\n    <a href=\"#\" id=\"assetsprev\" style=\"display: none;\">Previous</a> <a href=\"#\" id=\"assetsnext\" style=\"display: none;\">Next</a>\r\n");
         }
         
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
@@ -466,7 +465,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(@__fileDependencies);
             this.Request.ValidateInput();

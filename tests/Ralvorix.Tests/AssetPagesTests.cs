@@ -56,6 +56,26 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AdminListsTheAssetsFilteredByName()
+        {
+            var browser = site.Admin();
+            NewAsset("LIST-PC1", -1);
+            NewAsset("OTHER-PC2", -1);
+            site.Execute("UPDATE tsysCustomNames SET displayname = 'Cost centre' WHERE customname = 'Custom2'");
+            string html = site.Html(browser, "/Assets.aspx");
+            Assert.Matches("id=\"colCustom1\"[^>]*><span[^>]*>Custom1</span>\\s*</th>\\s*<th id=\"colCustom2\"[^>]*><span[^>]*>Cost centre</span>", html);
+            Assert.Contains("id=\"s51\"", html);
+            Assert.Contains("<tbody id=\"assetsbody\"></tbody>", html);
+
+            // the rows the page's script loads: the name filter s1
+            string url = "/AssetActions.aspx?action=getallassets&top=100&page=1&orderby=1&order=asc";
+            for (int j = 1; j < 52; j++) url += "&s" + j + "=" + (j == 1 ? "LIST-PC" : "");
+            string json = site.Html(browser, url + "&s52=-1&s53=");
+            Assert.Contains("\"LIST-PC1\",\"Windows\",\"PAGESDOM\"", json);
+            Assert.DoesNotContain("OTHER-PC2", json);
+        }
+
+        [Fact]
         public void AdminSeesTheHistoryTheDatabaseDocumentationAndTheUpgradeNotice()
         {
             var browser = site.Admin();
