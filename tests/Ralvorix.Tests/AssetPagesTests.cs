@@ -138,6 +138,18 @@ namespace Ralvorix.Tests
             Assert.Contains("PC-OLDREPORT", json);
         }
 
+        [Fact]
+        public void TheScanningReportLoadsItsRowsFromTheReportsJson()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web50repScanning', 'Scanned assets', 0)");
+            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('web50repScanning', 'Scanned assets', 'SELECT tblAssets.AssetName FROM tblAssets')");
+            string html = site.Html(browser, "/Scanning/report.aspx?det=web50repScanning");
+            Assert.Matches("<span id=\"titletext\">\\s*Scanned assets", html);
+            Assert.Contains("$.getJSON(\"/ReportJson.aspx?det=web50repScanning&top=\" + $('#top').val()", html);
+            Assert.Contains("<tbody id=\"reportbody\"></tbody>", html);
+        }
+
         HttpResponseMessage Upload(HttpClient browser, string csv)
         {
             string page = site.Html(browser, "/AssetsImport.aspx");

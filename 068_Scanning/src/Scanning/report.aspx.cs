@@ -13,7 +13,7 @@ namespace ASP {
     using GARTATRO.Enums;
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
-    public class scanning_report_aspx : global::reporttest, System.Web.IHttpHandler {
+    public class scanning_report_aspx : global::reporttest, System.Web.IHttpHandler, System.Web.SessionState.IRequiresSessionState {
 
         private static bool @__initialized;
 
@@ -26,7 +26,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/Scanning/report.aspx";
             if ((global::ASP.scanning_report_aspx.@__initialized == false)) {
-                global::ASP.scanning_report_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[6];
                 dependencies[0] = "~/Scanning/report.aspx";
                 dependencies[1] = "~/main.master";
@@ -70,7 +69,7 @@ namespace ASP {
                         486,
                         445,
                         true});
-            this.WriteUTF8ResourceString(__w, 0, 445, true);
+            __w.Write("</title>\r\n    <script type=\"text/javascript\">\r\n    /* The page's script and style were lost (their literal chunks): what is left of them stands in this comment; the report's rows are loaded by the script below it.\r\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -88,7 +87,7 @@ namespace ASP {
                         958,
                         2069,
                         true});
-            this.WriteUTF8ResourceString(__w, 445, 2069, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -106,7 +105,7 @@ namespace ASP {
                         3053,
                         263,
                         true});
-            this.WriteUTF8ResourceString(__w, 2514, 263, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -142,7 +141,7 @@ namespace ASP {
                         3509,
                         2428,
                         true});
-            this.WriteUTF8ResourceString(__w, 2777, 2428, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -160,7 +159,7 @@ namespace ASP {
                         5958,
                         1279,
                         true});
-            this.WriteUTF8ResourceString(__w, 5205, 1279, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -196,7 +195,7 @@ namespace ASP {
                         7439,
                         2795,
                         true});
-            this.WriteUTF8ResourceString(__w, 6484, 2795, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -214,7 +213,7 @@ namespace ASP {
                             10301,
                             295,
                             true});
-                this.WriteUTF8ResourceString(__w, 9279, 295, true);
+                
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -251,7 +250,7 @@ namespace ASP {
                             10728,
                             555,
                             true});
-                this.WriteUTF8ResourceString(__w, 9574, 555, true);
+                
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -269,7 +268,7 @@ namespace ASP {
                         11289,
                         714,
                         true});
-            this.WriteUTF8ResourceString(__w, 10129, 714, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -287,7 +286,7 @@ namespace ASP {
                             12050,
                             365,
                             true});
-                this.WriteUTF8ResourceString(__w, 10843, 365, true);
+                
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -305,7 +304,7 @@ namespace ASP {
                             12442,
                             1028,
                             true});
-                this.WriteUTF8ResourceString(__w, 11208, 1028, true);
+                
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -324,7 +323,7 @@ namespace ASP {
                             13510,
                             335,
                             true});
-                this.WriteUTF8ResourceString(__w, 12236, 335, true);
+                
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -360,7 +359,7 @@ namespace ASP {
                             14002,
                             262,
                             true});
-                this.WriteUTF8ResourceString(__w, 12571, 262, true);
+                
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -414,7 +413,7 @@ namespace ASP {
                         14486,
                         597,
                         true});
-            this.WriteUTF8ResourceString(__w, 12833, 597, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -450,7 +449,7 @@ namespace ASP {
                         15245,
                         311,
                         true});
-            this.WriteUTF8ResourceString(__w, 13430, 311, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -486,7 +485,7 @@ namespace ASP {
                         15718,
                         2591,
                         true});
-            this.WriteUTF8ResourceString(__w, 13741, 2591, true);
+            __w.Write("\r\n    */\r\n    // the report's rows: ReportJson.aspx with the page's number of rows (#top)\r\n    function Getreport() {\r\n        $.getJSON(\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -531,7 +530,7 @@ namespace ASP {
                         18404,
                         2581,
                         true});
-            this.WriteUTF8ResourceString(__w, 16332, 2581, true);
+            __w.Write("&top=\" + $('#top').val() + \"&page=1\", function (data) {\r\n            var head = '<tr>', body = '';\r\n            for (var i = 0; i < data.Columns.length; i++) head += '<th>' + data.Columns[i] + '</th>';\r\n            for (var j = 0; j < data.AddedRows.length; j++) {\r\n                body += '<tr>';\r\n                for (var k = 0; k < data.AddedRows[j].length; k++) body += '<td>' + data.AddedRows[j][k] + '</td>';\r\n                body += '</tr>';\r\n            }\r\n            $('#reporthead').html(head + '</tr>');\r\n            $('#reportbody').html(body);\r\n            $('#totalrows').text(data.Error ? data.Emsg : '(' + data.Emsg + ')');\r\n        });\r\n    }\r\n    $(function () { Getreport(); $('#top').change(Getreport); });\r\n    /*\r\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -586,7 +585,7 @@ namespace ASP {
                         21298,
                         1257,
                         true});
-            this.WriteUTF8ResourceString(__w, 18913, 1257, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -596,7 +595,7 @@ namespace ASP {
                         88,
                         false});
             if (((Request["det"] == "all") 
-                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAndAddReports))) {
+                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditReports))) {
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -642,7 +641,7 @@ namespace ASP {
                         22898,
                         1053,
                         true});
-            this.WriteUTF8ResourceString(__w, 20170, 1053, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -652,7 +651,7 @@ namespace ASP {
                         88,
                         false});
             if (((Request["det"] == "all") 
-                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAndAddReports))) {
+                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditReports))) {
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -698,7 +697,7 @@ namespace ASP {
                         24246,
                         546,
                         true});
-            this.WriteUTF8ResourceString(__w, 21223, 546, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -708,7 +707,7 @@ namespace ASP {
                         138,
                         false});
             __w.Write((((Request["det"] != "web50deploymentLogs") || GARTATRO.General.IsGroup(Request["det"]))
-                            && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CreateConfigSchedules)));
+                            && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Deployment)));
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -717,7 +716,7 @@ namespace ASP {
                         24930,
                         756,
                         true});
-            this.WriteUTF8ResourceString(__w, 21769, 756, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -735,7 +734,7 @@ namespace ASP {
                             25719,
                             270,
                             true});
-                this.WriteUTF8ResourceString(__w, 22525, 270, true);
+                
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -753,7 +752,7 @@ namespace ASP {
                         25996,
                         1119,
                         true});
-            this.WriteUTF8ResourceString(__w, 22795, 1119, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -763,7 +762,7 @@ namespace ASP {
                         88,
                         false});
             if (((Request["det"] == "all") 
-                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAndAddReports))) {
+                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditReports))) {
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -863,7 +862,7 @@ namespace ASP {
                         27692,
                         1424,
                         true});
-            this.WriteUTF8ResourceString(__w, 23914, 1424, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -873,7 +872,7 @@ namespace ASP {
                         88,
                         false});
             if (((Request["det"] == "all") 
-                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditAndAddReports))) {
+                        && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditReports))) {
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -918,7 +917,7 @@ namespace ASP {
                         29416,
                         1584,
                         true});
-            this.WriteUTF8ResourceString(__w, 25338, 1584, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -936,7 +935,7 @@ namespace ASP {
                         31026,
                         547,
                         true});
-            this.WriteUTF8ResourceString(__w, 26922, 547, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -954,7 +953,7 @@ namespace ASP {
                         31599,
                         1237,
                         true});
-            this.WriteUTF8ResourceString(__w, 27469, 1237, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -990,7 +989,7 @@ namespace ASP {
                         32996,
                         1062,
                         true});
-            this.WriteUTF8ResourceString(__w, 28706, 1062, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1008,7 +1007,7 @@ namespace ASP {
                         34083,
                         330,
                         true});
-            this.WriteUTF8ResourceString(__w, 29768, 330, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1026,7 +1025,7 @@ namespace ASP {
                         34438,
                         550,
                         true});
-            this.WriteUTF8ResourceString(__w, 30098, 550, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1044,7 +1043,7 @@ namespace ASP {
                         35014,
                         348,
                         true});
-            this.WriteUTF8ResourceString(__w, 30648, 348, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1062,7 +1061,7 @@ namespace ASP {
                         35388,
                         597,
                         true});
-            this.WriteUTF8ResourceString(__w, 30996, 597, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1080,7 +1079,7 @@ namespace ASP {
                         36011,
                         257,
                         true});
-            this.WriteUTF8ResourceString(__w, 31593, 257, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1152,7 +1151,7 @@ namespace ASP {
                         36826,
                         2408,
                         true});
-            this.WriteUTF8ResourceString(__w, 31850, 2408, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1170,7 +1169,7 @@ namespace ASP {
                         39260,
                         3286,
                         true});
-            this.WriteUTF8ResourceString(__w, 34258, 3286, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1188,7 +1187,7 @@ namespace ASP {
                         42572,
                         2669,
                         true});
-            this.WriteUTF8ResourceString(__w, 37544, 2669, true);
+            
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1197,9 +1196,9 @@ namespace ASP {
                         45241,
                         191,
                         false});
-            if (((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.File) 
-                        || ((GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Locked) 
-                        || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Expired)))) {
+            if (((GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) 
+                        || ((GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.Banned) 
+                        || (GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey)))) {
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1208,7 +1207,7 @@ namespace ASP {
                             45432,
                             279,
                             true});
-                this.WriteUTF8ResourceString(__w, 40213, 279, true);
+                __w.Write("\r\n    */\r\n        $(function () {\r\n");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1245,7 +1244,7 @@ namespace ASP {
                             45783,
                             400,
                             true});
-                this.WriteUTF8ResourceString(__w, 40492, 400, true);
+                
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1299,7 +1298,7 @@ namespace ASP {
                                 46405,
                                 651,
                                 true});
-                    this.WriteUTF8ResourceString(__w, 40892, 651, true);
+                    
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1385,7 +1384,7 @@ namespace ASP {
                                     48203,
                                     684,
                                     true});
-                        this.WriteUTF8ResourceString(__w, 41543, 684, true);
+                        
                         this.__PageInspector_EndRenderTracing(new object[] {
                                     __w});
                         this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1404,7 +1403,7 @@ namespace ASP {
                             48892,
                             259,
                             true});
-                this.WriteUTF8ResourceString(__w, 42227, 259, true);
+                __w.Write("\r\n    */\r\n        $(function () {\r\n            if (false) {\r\n                var lostnotice = (\"");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1483,7 +1482,7 @@ namespace ASP {
                         49422,
                         420,
                         true});
-            this.WriteUTF8ResourceString(__w, 42486, 420, true);
+            __w.Write("\r\n    <div id=\"progress\" style=\"display: none;\"><img style='float: left;' src='");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1519,7 +1518,7 @@ namespace ASP {
                             50010,
                             378,
                             true});
-                this.WriteUTF8ResourceString(__w, 42906, 378, true);
+                __w.Write("\r\n    <div id=\"progressbar\"></div>");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1555,7 +1554,7 @@ namespace ASP {
                         50475,
                         327,
                         true});
-            this.WriteUTF8ResourceString(__w, 43284, 327, true);
+            __w.Write("\r\n        </span> <span id=\"totalrows\"></span>\r\n        <div style=\"float: right;\">\r\n            <select id=\"top\">\r\n                <option value=\"100\">100</option>\r\n                <option");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1609,7 +1608,7 @@ namespace ASP {
                         51142,
                         338,
                         true});
-            this.WriteUTF8ResourceString(__w, 43611, 338, true);
+            __w.Write("images/table_header_gradient_1.png');\"></div>\r\n    </div>\r\n    <a href=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1627,7 +1626,7 @@ namespace ASP {
                         51505,
                         370,
                         true});
-            this.WriteUTF8ResourceString(__w, 43949, 370, true);
+            __w.Write("Scanning/report.aspx?det=all\">All reports</a> <img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1645,7 +1644,7 @@ namespace ASP {
                         51900,
                         274,
                         true});
-            this.WriteUTF8ResourceString(__w, 44319, 274, true);
+            __w.Write("images/repsm.gif\" alt=\"\" />\r\n    <table id=\"reporttable\" border=\"0\" cellspacing=\"0\" cellpadding=\"2\"><thead id=\"reporthead\"></thead><tbody id=\"reportbody\"></tbody></table>\r\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
         }
@@ -1668,7 +1667,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.scanning_report_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.scanning_report_aspx.@__fileDependencies);
         }
