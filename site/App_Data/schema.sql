@@ -2658,3 +2658,9 @@ INSERT INTO tsysCustomNames (customname, displayname, info, [type], [values]) VA
 ('Custom18', '', '', 0, ''),
 ('Custom19', '', '', 0, ''),
 ('Custom20', '', '', 0, '');
+-- assets: a Mac's hardware (~/hardwaremac.aspx?AssetID=<id>[&subdet=<category>]: web50hwmac<category>, the columns shown as
+-- they come) for the categories whose scanned tables the schema holds: the overview, macOS and network.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50hwmac', 'Mac hardware', 'SELECT tblAssets.AssetName, tblAssets.Processor, tblAssets.Memory, tblMacOSInfo.SystemVersion FROM tblAssets LEFT OUTER JOIN tblMacOSInfo ON tblMacOSInfo.AssetID = tblAssets.AssetID WHERE tblAssets.AssetID = @assetid'),
+('web50hwmacMacOS', 'Mac hardware: macOS', 'SELECT tblMacOSInfo.SystemVersion FROM tblMacOSInfo WHERE tblMacOSInfo.AssetID = @assetid'),
+('web50hwmacNetwork', 'Mac hardware: network', 'SELECT tblMacNetwork.Name, tblMacNetwork.IPv4, tblMacNetwork.IPv4mask, tblMacNetwork.Gateway, tblMacNetwork.Mac FROM tblMacNetwork WHERE tblMacNetwork.AssetID = @assetid ORDER BY tblMacNetwork.Name');

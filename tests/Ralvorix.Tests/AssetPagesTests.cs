@@ -34,6 +34,13 @@ namespace Ralvorix.Tests
             Assert.Contains("Operating System</div>", html);
             Assert.Contains("Windows 11 Enterprise", html);
 
+            // a Mac's hardware: the overview and a category (long=1) from web50hwmac<category>
+            long mac = NewAsset("MAC-HWPAGE", 13);
+            site.Execute("INSERT INTO tblMacOSInfo (assetid, systemversion) VALUES (" + mac + ", 'macOS 14.5')");
+            site.Execute("INSERT INTO tblMacNetwork (assetid, name, ipv4, mac) VALUES (" + mac + ", 'en0', '192.0.2.61', 'AA:BB:CC:DD:EE:01')");
+            Assert.Contains("macOS 14.5", site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac));
+            Assert.Contains("AA:BB:CC:DD:EE:01", site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac + "&subdet=Network&long=1"));
+
             site.Execute("INSERT INTO tsysWaittime (cfgcode, cfgname, waitdays) VALUES ('PAGESWMI', 'Pages wmi scan', 2)");
             site.Execute("INSERT INTO tsysLastScan (assetid, cfgcode, lasttime) VALUES (" + pc + ", 'PAGESWMI', '2026-11-20 08:00:00')");
             html = site.Html(browser, "/AssetScanTime.aspx?AssetID=" + pc);
