@@ -8,7 +8,7 @@ public partial class autosuggest : System.Web.UI.Page, System.Web.SessionState.I
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Read);
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
 
         Response.Clear();
         if (!string.IsNullOrEmpty(Request["q"]))

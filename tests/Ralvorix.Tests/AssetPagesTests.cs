@@ -157,6 +157,16 @@ namespace Ralvorix.Tests
             Assert.Contains("<tbody id=\"reportbody\"></tbody>", html);
         }
 
+        [Fact]
+        public void TheSearchWindowSuggestsAssetsByNameAndMac()
+        {
+            var browser = site.Admin();
+            long id = NewAsset("SUGGEST-PC1", -1);
+            site.Execute("UPDATE tblAssets SET Mac = '0A:1B:2C:3D:4E:5F' WHERE AssetID = " + id);
+            Assert.Contains("<rs id=\"" + id + "\" info=\"Asset\">SUGGEST-PC1</rs>", site.Html(browser, "/autosuggest.aspx?q=SUGGEST-"));
+            Assert.Contains("<rs id=\"" + id + "\" info=\"MAC\">0A:1B:2C:3D:4E:5F</rs>", site.Html(browser, "/autosuggest.aspx?q=0A:1B"));
+        }
+
         HttpResponseMessage Upload(HttpClient browser, string csv)
         {
             string page = site.Html(browser, "/AssetsImport.aspx");
