@@ -3,16 +3,16 @@
     if (Request["action"] == "shortcutinfo")
     { %>
 <%
-    WriteUTF8ResourceString(Response.Output, 1026); %>
+    %>
 <b><%
-            Response.Write(GARTATRO.Tr.Do("Keyboard shortcuts", GARTATRO.Tr.TranslationEncoding.HTML)); %>:</b><br class="clear"/>
+            Response.Write(GARTATRO.Tr.Do("Keyboard shortcuts", GARTATRO.Tr.TranslationEncoding.Html)); %>:</b><br class="clear"/>
         <table class="configtable" style="margin-left: 50px;">
             <thead><tr><th><%
-            Response.Write(GARTATRO.Tr.Do("Key", GARTATRO.Tr.TranslationEncoding.HTML)); %></th><th><%
-            Response.Write(GARTATRO.Tr.Do("Purpose", GARTATRO.Tr.TranslationEncoding.HTML)); %></th></tr></thead>
+            Response.Write(GARTATRO.Tr.Do("Key", GARTATRO.Tr.TranslationEncoding.Html)); %></th><th><%
+            Response.Write(GARTATRO.Tr.Do("Purpose", GARTATRO.Tr.TranslationEncoding.Html)); %></th></tr></thead>
             <tbody>
                 <%
-                        lock (GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.ClonedShortcuts))
+                        lock (GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.HDShortcuts_lock))
                         {
                             foreach (GARTATRO.Models.HDShortcut shortcut in GARTATRO.Controllers.HDShortcutController.GetClonedCachedShortcuts().Values)
                             {
@@ -29,16 +29,16 @@
                     <%
                         }}} %>
                 <tr><td style="text-align: center;">Ctrl + Enter</td><td><%
-                      Response.Write(GARTATRO.Tr.Do("Send note", GARTATRO.Tr.TranslationEncoding.HTML)); %> **</td></tr>
+                      Response.Write(GARTATRO.Tr.Do("Send note", GARTATRO.Tr.TranslationEncoding.Html)); %> **</td></tr>
             </tbody>
         </table>
         <br class="clear"/>
         <br />
         <i style="font-size: 11px; margin-left: 50px;">* <%
-                      Response.Write(GARTATRO.Tr.Do("Only work on single ticket page", GARTATRO.Tr.TranslationEncoding.HTML)); %></i>
+                      Response.Write(GARTATRO.Tr.Do("Only work on single ticket page", GARTATRO.Tr.TranslationEncoding.Html)); %></i>
         <br/>
         <i style="font-size: 11px; margin-left: 50px;">** <%
-                      Response.Write(GARTATRO.Tr.Do("Only works on single ticket and new ticket pages", GARTATRO.Tr.TranslationEncoding.HTML)); %></i>
+                      Response.Write(GARTATRO.Tr.Do("Only works on single ticket and new ticket pages", GARTATRO.Tr.TranslationEncoding.Html)); %></i>
     </form>
 <%
     } %>

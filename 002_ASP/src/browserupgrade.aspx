@@ -6,7 +6,7 @@
     
     $("#ieversion").text($.browser.version);
 </script>
-<strong><img src="<% =General.PathPrefix() %>img/browserupgrade/changed.png"/> <% =Resources.GetUTF8ResourceString(31718)%> <%=Server.HtmlEncode(General.GetIEBrowserMode())%>
+<strong><img src="<% =General.PathPrefix() %>img/browserupgrade/changed.png"/> Your browser runs in a mode this site does not support: <%=Server.HtmlEncode(General.GetIEBrowserMode())%>
 <br />
 <br class="clear"/>
 

@@ -167,6 +167,18 @@ namespace Ralvorix.Tests
             Assert.Contains("<rs id=\"" + id + "\" info=\"MAC\">0A:1B:2C:3D:4E:5F</rs>", site.Html(browser, "/autosuggest.aspx?q=0A:1B"));
         }
 
+        [Fact]
+        public void TheSmallHandlersAnswer()
+        {
+            var browser = site.Admin();
+            string html = site.Html(browser, "/GlobalActions.aspx?action=shortcutinfo");
+            Assert.Contains("<b>Keyboard shortcuts:</b>", html);
+            Assert.Contains("<td style=\"text-align: center;\">Ctrl + Enter</td><td>Send note **</td>", html);
+            Assert.Contains("Do not notify me again.", site.Html(browser, "/browserupgrade.aspx"));
+            // a local account can't be checked on this machine (no Windows accounts): CannotValidateLocal
+            Assert.Equal("4", site.Html(browser, "/credentialcheck.aspx?Username=admin&Password=wrong").Trim());
+        }
+
         HttpResponseMessage Upload(HttpClient browser, string csv)
         {
             string page = site.Html(browser, "/AssetsImport.aspx");
