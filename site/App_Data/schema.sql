@@ -406,7 +406,7 @@ CREATE TABLE htblnewsLang (
     [text] ntext
 );
 CREATE TABLE htblnotehistory (
-    [note] ntext,
+    [date] datetime DEFAULT (datetime('now','localtime')), [note] ntext,
     noteid int,
     userid int
 );
@@ -729,7 +729,7 @@ CREATE TABLE htblticket (
     ispersonal bit DEFAULT 0,
     ipaddress nvarchar(50),
     resolvecalc bit DEFAULT 0,
-    slaname nvarchar(250),
+    slaname nvarchar(250) DEFAULT '',
     slainitial datetime,
     slaresolved datetime,
     slabusiness bit DEFAULT 0,
@@ -1019,7 +1019,7 @@ CREATE TABLE tblAssetGroupLink (
 CREATE TABLE tblAssetGroups (
     assetgroupid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetgroup nvarchar(250),
-    dynamic bit DEFAULT 0
+    dynamic bit DEFAULT 0, builtin bit DEFAULT 0
 );
 CREATE TABLE tblAssetMacAddress (
     assetid int,
@@ -1832,7 +1832,7 @@ CREATE TABLE tsyserrortype (
     errortype int
 );
 CREATE TABLE tsysEventAlerts (
-    alertname nvarchar(250)
+    alertid INTEGER PRIMARY KEY AUTOINCREMENT, alertname nvarchar(250), eventcode int, sourcename nvarchar(250), sourcenameid int
 );
 CREATE TABLE tsyseventignore (
     ignoreid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1859,7 +1859,7 @@ CREATE TABLE tsysIPLocations (
     IPLocation nvarchar(300),
     StartIP nvarchar(50),
     EndIP nvarchar(50),
-    SharePassword nvarchar(500),
+    SharePassword nvarchar(500), PackageShare nvarchar(500), ShareUsername nvarchar(250), RealStart nvarchar(50), RealEnd nvarchar(50),
     ShareKeyHash int
 );
 CREATE TABLE tsysIPRangeCredentials (
@@ -1936,10 +1936,10 @@ CREATE TABLE tsyslogschedule (
 CREATE TABLE tsysMailConfig (
     servername nvarchar(250),
     smtppassword nvarchar(250),
-    smtppasswordkeyhash int
+    smtppasswordkeyhash int, smtpserver nvarchar(250), smtpport int, smtpfrom nvarchar(250), smtpfromdisplay nvarchar(250), smtpssl int DEFAULT 0, smtpauthenticate bit DEFAULT 0, smtpusername nvarchar(250), alertreports bit DEFAULT 0, eventalerts bit DEFAULT 0
 );
 CREATE TABLE tsysMailgroups (
-    mailgroup nvarchar(250)
+    mailgroup nvarchar(250), members nvarchar(4000)
 );
 CREATE TABLE tsysMemoryTypes (
     memoryname nvarchar(250),
@@ -2664,3 +2664,112 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50hwmac', 'Mac hardware', 'SELECT tblAssets.AssetName, tblAssets.Processor, tblAssets.Memory, tblMacOSInfo.SystemVersion FROM tblAssets LEFT OUTER JOIN tblMacOSInfo ON tblMacOSInfo.AssetID = tblAssets.AssetID WHERE tblAssets.AssetID = @assetid'),
 ('web50hwmacMacOS', 'Mac hardware: macOS', 'SELECT tblMacOSInfo.SystemVersion FROM tblMacOSInfo WHERE tblMacOSInfo.AssetID = @assetid'),
 ('web50hwmacNetwork', 'Mac hardware: network', 'SELECT tblMacNetwork.Name, tblMacNetwork.IPv4, tblMacNetwork.IPv4mask, tblMacNetwork.Gateway, tblMacNetwork.Mac FROM tblMacNetwork WHERE tblMacNetwork.AssetID = @assetid ORDER BY tblMacNetwork.Name');
+-- helpdesk actions (13a): a ticket's former subjects, which the subject history dialog (HelpdeskActions.aspx?action=editsubjecthistory) lists
+CREATE TABLE htbloldticketsubjects (
+    oldsubjectid INTEGER PRIMARY KEY AUTOINCREMENT,
+    ticketid int,
+    userid int,
+    subject nvarchar(500),
+    changed datetime DEFAULT (datetime('now','localtime'))
+);
+-- widgets-a: the catalogue's rows of the widgets with their own settings (~/Widgets/RSS.aspx: feedurl, feedcount, layout, refresh;
+-- Iframe.aspx: url, height, title, daily urls; MonthlyTickets.aspx: report, year; an agents' widget, so among the helpdesk's 32-45), and the computers of each domain and OU
+-- (~/Widgets/CompOUOverview.aspx: the active Windows assets, their OU of tblADComputers).
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(46, 'RSS feed', '/Widgets/RSS.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(47, 'Site', '/Widgets/Iframe.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(44, 'Monthly tickets', '/Widgets/MonthlyTickets.aspx', '/images/widget.png', 1, 1, 0, 0, 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50getdomains', 'Active Windows assets per domain',
+'SELECT tblAssets.Domain AS domain, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tblAssets.Domain ORDER BY tblAssets.Domain'),
+('web50GetOUsbydomain', 'Active Windows assets per OU of a domain',
+'SELECT tblAssets.Domain AS domain, tblADComputers.OU AS ou, COUNT(tblAssets.AssetID) AS total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tblADComputers ON tblADComputers.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND tblAssets.Domain = @domain GROUP BY tblAssets.Domain, tblADComputers.OU ORDER BY tblADComputers.OU');
+-- widgets-b: the widgets of parts 005 and 028 (build/site.widgetsb.props). Catalogue rows of the widgets that the default
+-- tabs don't name (their names as the pages title them), and the named queries the widget pages read, columns as they read them:
+-- the publishers of the software installed on active assets, the computer manufacturers of active assets and a
+-- manufacturer's models, the users last seen logged on to an asset; a time chart (TimeChart.aspx: the named queries whose name
+-- holds 'timechart', 'timechartHD' for agents; titled 'Timechart: ...'; one column Date is counted per hour, day, month or year).
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(151, 'Active users', '/Widgets/ActiveClients.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(152, 'New ticket', '/Widgets/NewTicket.aspx', '/images/widget.png', 0, 1, 0, 0, 0),
+(153, 'Ticket info meter', '/Widgets/Gauge.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(154, 'Agent tracker', '/Widgets/AgentTracker.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
+(155, 'Time chart', '/Widgets/TimeChart.aspx', '/images/widget.png', 1, 1, 0, 0, 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50publisheroverview', 'Software publishers',
+'SELECT COALESCE(tblSoftwareUni.SoftwarePublisher, '''') AS Softwarepublisher, COUNT(*) AS Total FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.SoftID
+ INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblSoftware.AssetID WHERE tblAssetCustom.State = 1 GROUP BY COALESCE(tblSoftwareUni.SoftwarePublisher, '''') ORDER BY Total DESC'),
+('web50computervendortotal', 'Computers per manufacturer',
+'SELECT COALESCE(tblAssetCustom.Manufacturer, '''') AS Vendor, COUNT(*) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+ WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY COALESCE(tblAssetCustom.Manufacturer, '''') ORDER BY Total DESC'),
+('web50Getmodels', 'Computer models of a manufacturer',
+'SELECT COALESCE(tblAssetCustom.Model, '''') AS themodel, COUNT(*) AS total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+ WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tblAssetCustom.Manufacturer, '''') = @manufacturer GROUP BY COALESCE(tblAssetCustom.Model, '''') ORDER BY total DESC'),
+('web50timechartHDtickets', 'Timechart: Tickets created', 'SELECT htblticket.[date] AS Date FROM htblticket WHERE htblticket.spam <> 1'),
+('Web50LastSeenUsers', 'Users last seen',
+'SELECT TOP 15 tblAssets.Username, tblAssets.Userdomain, MAX(tblAssets.Lastseen) AS Lastseen FROM tblAssets WHERE COALESCE(tblAssets.Username, '''') <> ''''
+ GROUP BY tblAssets.Username, tblAssets.Userdomain ORDER BY MAX(tblAssets.Lastseen) DESC');
+-- config-b: the settings store and a licence procedure. The settings store of LS.Configuration.Setting (namespace, section, key), read by the database options page
+-- ~/configuration/DatabaseOptions/Default.aspx; a fresh install holds the schema version.
+CREATE TABLE tsysSettings (
+    [Namespace] nvarchar(100),
+    Section nvarchar(100),
+    [Key] nvarchar(100),
+    [Value] nvarchar(4000)
+);
+INSERT INTO tsysSettings ([Namespace], Section, [Key], [Value]) VALUES ('SYSTEM', 'DB', 'VERSION', '134');
+-- The SQL Server licence compliance ~/Software/licenses/licensecalcsql.aspx runs the procedure Web1DcalculateNewSOFTlic
+-- (@id = 'SQLServerTab') through bvba_BvbaConnector: its statements are its result sets. Table1: the SQL Servers of active assets
+-- that no licence's servers (tblSqlSubServers: Name matched with LIKE against version and edition, AssetName against the asset, as
+-- LicenseActions matches them) cover; Table2: the licence types; Table3: per SQL licence, the servers it covers and their price.
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('Web1DcalculateNewSOFTlic', 'License compliance of a tab',
+'SELECT @id AS Tab;
+SELECT DISTINCT tblAssets.AssetID, tblAssets.AssetName, tblSqlServers.displayVersion AS Version, tblSqlServers.skuName AS Edition FROM tblSqlServers
+ INNER JOIN tblAssets ON tblAssets.AssetID = tblSqlServers.AssetID INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
+ WHERE tblAssetCustom.State = 1 AND NOT EXISTS (SELECT SubServerID FROM tblSqlSubServers WHERE (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name AND tblAssets.AssetName LIKE tblSqlSubServers.AssetName)
+ ORDER BY tblAssets.AssetName;
+SELECT LicenseType, LicenseTypeName FROM tsyslicensetype ORDER BY LicenseTypeName;
+SELECT tblSqlLicenses.LicenseID, tblSqlLicenses.Name AS License, tsyslicensetype.LicenseTypeName AS Type, COUNT(DISTINCT tblSqlServers.sqlServerId) AS Servers,
+ COALESCE(tblSqlLicenses.Priceperserver, 0) * COUNT(DISTINCT tblSqlServers.sqlServerId) AS Price
+ FROM tblSqlLicenses LEFT OUTER JOIN tsyslicensetype ON tsyslicensetype.LicenseType = tblSqlLicenses.LicenseType
+ LEFT OUTER JOIN tblSqlSubServers ON tblSqlSubServers.LicenseID = tblSqlLicenses.LicenseID
+ LEFT OUTER JOIN tblAssets ON tblAssets.AssetName LIKE tblSqlSubServers.AssetName
+ LEFT OUTER JOIN tblSqlServers ON tblSqlServers.AssetID = tblAssets.AssetID AND (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name
+ GROUP BY tblSqlLicenses.LicenseID, tblSqlLicenses.Name, tsyslicensetype.LicenseTypeName, tblSqlLicenses.Priceperserver ORDER BY tblSqlLicenses.Name');
+-- config-a: the filters of an e-mail alert on the event log (~/configuration/Emailalerts/Emailactions.aspx?action=getalertdetails,
+-- addFilter, delalertdetails; GARTATRO.CF.Emailactions): what an event must (not) equal or be like (compare: 1 computer, 2 event
+-- ID, 3 event type, 4 log file, 5 source, 6 user, 7 domain, 8 message; operator: 1 equal, 2 not equal, 3 like, 4 not like).
+CREATE TABLE tsysEventAlertFilters (
+    filterid INTEGER PRIMARY KEY AUTOINCREMENT,
+    alertid int,
+    compare int,
+    operator int,
+    comparevalue nvarchar(500)
+);
+-- pages: the quick search (~/quicksearch.aspx; ~/goto.aspx opens a result through General.ProcessSearch): the assets (name, IP
+-- address, FQDN, description), tickets (subject, number), helpdesk users (name, e-mail) and users (account, display name) that
+-- match; @q is the text followed by %, @qf the text within %. type 1 asset (searchfield AssetID), 2 ticket (ticketid), 3 helpdesk
+-- user (userid), 4 user (domain\username, also its thumbnail). And the dashboard's report pages (~/Pages/AssetInDashboard.aspx).
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50fullsearch', 'Quick search',
+'SELECT searchfield, type, line1, line2, thumbnail FROM (
+ SELECT CAST(tblAssets.AssetID AS nvarchar(20)) AS searchfield, 1 AS type, tblAssets.AssetName AS line1,
+  COALESCE(tsysAssetTypes.AssetTypename, '''') + '' '' + COALESCE(tblAssets.IPAddress, '''') AS line2, tsysAssetTypes.AssetTypeIcon16 AS thumbnail
+ FROM tblAssets LEFT OUTER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype
+ WHERE tblAssets.AssetName LIKE @q OR tblAssets.IPAddress LIKE @q OR tblAssets.FQDN LIKE @q OR tblAssets.[Description] LIKE @qf
+ UNION ALL
+ SELECT CAST(htblticket.ticketid AS nvarchar(20)), 2, htblticket.subject, ''Ticket '' + CAST(htblticket.ticketid AS nvarchar(20)) + COALESCE('' - '' + htblticketstates.statename, ''''), ''''
+ FROM htblticket LEFT OUTER JOIN htblticketstates ON htblticketstates.ticketstateid = htblticket.ticketstateid
+ WHERE htblticket.spam <> 1 AND (htblticket.subject LIKE @qf OR CAST(htblticket.ticketid AS nvarchar(20)) + ''%'' = @q)
+ UNION ALL
+ SELECT CAST(htblusers.userid AS nvarchar(20)), 3, htblusers.[name], COALESCE(htblusers.email, ''''), ''''
+ FROM htblusers WHERE htblusers.[name] LIKE @qf OR htblusers.email LIKE @q
+ UNION ALL
+ SELECT tblADusers.userdomain + ''\'' + tblADusers.[username], 4,
+  CASE WHEN COALESCE(tblADusers.displayname, '''') = '''' THEN tblADusers.userdomain + ''\'' + tblADusers.[username] ELSE tblADusers.displayname END,
+  COALESCE(tblADusers.[description], ''''), tblADusers.userdomain + ''\'' + tblADusers.[username]
+ FROM tblADusers WHERE tblADusers.[username] LIKE @q OR tblADusers.displayname LIKE @qf
+) AS found ORDER BY type, line1'),
+('web50GetReportpages', 'Reports of the dashboard''s report pages',
+'SELECT tsysreportpages.homepagequery AS HomepageQuery, tsysreports.Reporttitle AS Homepagetitle FROM tsysreportpages INNER JOIN tsysreports ON tsysreports.Reportquery = tsysreportpages.homepagequery ORDER BY tsysreportpages.pageid, tsysreportpages.sortorder');
