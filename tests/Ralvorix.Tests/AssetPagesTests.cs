@@ -1,0 +1,212 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The asset and report pages of build/site.assets.props on the running site: an asset's hardware, scan times,
+    /// tickets and place on its location's map, the history, the database documentation, the upgrade notice, the report
+    /// thumbnail and the CSV asset import.</summary>
+    [Collection("site")]
+    public class AssetPagesTests
+    {
+        readonly Site site;
+        public AssetPagesTests(Site site) { this.site = site; }
+
+        long NewAsset(string name, int type)
+        {
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain, Uptime) VALUES ('" + name + "', '" + name + "', " + type + ", '192.0.2.60', -1, 'PAGESDOM', 93784)");
+            long id = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = '" + name + "'"));
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) VALUES (" + id + ", 1)");
+            return id;
+        }
+
+        [Fact]
+        public void AdminSeesAnAssetsHardwareScanTimesTicketsAndLocation()
+        {
+            var browser = site.Admin();
+            long pc = NewAsset("PC-HWPAGE", -1), room = NewAsset("Room 12", 66);
+            site.Execute("INSERT INTO tblOperatingsystem (assetid, caption) VALUES (" + pc + ", 'Windows 11 Enterprise')");
+            string html = site.Html(browser, "/hardware.aspx?AssetID=" + pc);
+            Assert.Contains("Operating System</div>", html);
+            Assert.Contains("Windows 11 Enterprise", html);
+
+            // a Mac's hardware: the overview and a category (long=1) from web50hwmac<category>
+            long mac = NewAsset("MAC-HWPAGE", 13);
+            site.Execute("INSERT INTO tblMacOSInfo (assetid, systemversion) VALUES (" + mac + ", 'macOS 14.5')");
+            site.Execute("INSERT INTO tblMacNetwork (assetid, name, ipv4, mac) VALUES (" + mac + ", 'en0', '192.0.2.61', 'AA:BB:CC:DD:EE:01')");
+            Assert.Contains("macOS 14.5", site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac));
+            Assert.Contains("AA:BB:CC:DD:EE:01", site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac + "&subdet=Network&long=1"));
+
+            site.Execute("INSERT INTO tsysWaittime (cfgcode, cfgname, waitdays) VALUES ('PAGESWMI', 'Pages wmi scan', 2)");
+            site.Execute("INSERT INTO tsysLastScan (assetid, cfgcode, lasttime) VALUES (" + pc + ", 'PAGESWMI', '2026-11-20 08:00:00')");
+            html = site.Html(browser, "/AssetScanTime.aspx?AssetID=" + pc);
+            Assert.Contains("1 days 2 h 3 m", html);
+            Assert.Contains("pages wmi scan", html);
+
+            site.Execute("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, fromuserid, assetid) VALUES ('Printer jams in room 12', (SELECT MIN(ticketstateid) FROM htblticketstates), (SELECT MIN(tickettypeid) FROM htbltickettypes), (SELECT MIN(userid) FROM htblusers), " + pc + ")");
+            site.Execute("INSERT INTO htblticket (subject, ticketstateid, tickettypeid, fromuserid, assetid) VALUES ('Another asset', (SELECT MIN(ticketstateid) FROM htblticketstates), (SELECT MIN(tickettypeid) FROM htbltickettypes), (SELECT MIN(userid) FROM htblusers), " + room + ")");
+            html = site.Html(browser, "/AssetTickets.aspx?AssetID=" + pc);
+            Assert.Contains(">Printer jams in room 12</a>", html);
+            Assert.DoesNotContain("Another asset", html);
+
+            // an asset in no location is sent to its asset page; one placed on a map shows the map with its pin
+            var page = site.Get(browser, "/location.aspx?AssetID=" + pc);
+            Assert.Equal(HttpStatusCode.Found, page.StatusCode);
+            site.Execute("INSERT INTO tblAssetRelations (parentassetid, childassetid, [type], posx, posy) VALUES (" + room + ", " + pc + ", 14, 40, 70)");
+            html = site.Html(browser, "/location.aspx?AssetID=" + pc);
+            Assert.Contains("left: 40px; top: 70px;", html);
+            Assert.Contains("title=\"PC-HWPAGE\"", html);
+        }
+
+        [Fact]
+        public void AdminListsTheAssetsFilteredByName()
+        {
+            var browser = site.Admin();
+            NewAsset("LIST-PC1", -1);
+            NewAsset("OTHER-PC2", -1);
+            site.Execute("UPDATE tsysCustomNames SET displayname = 'Cost centre' WHERE customname = 'Custom2'");
+            string html = site.Html(browser, "/Assets.aspx");
+            Assert.Matches("id=\"colCustom1\"[^>]*><span[^>]*>Custom1</span>\\s*</th>\\s*<th id=\"colCustom2\"[^>]*><span[^>]*>Cost centre</span>", html);
+            Assert.Contains("id=\"s51\"", html);
+            Assert.Contains("<tbody id=\"assetsbody\"></tbody>", html);
+
+            // the rows the page's script loads: the name filter s1
+            string url = "/AssetActions.aspx?action=getallassets&top=100&page=1&orderby=1&order=asc";
+            for (int j = 1; j < 52; j++) url += "&s" + j + "=" + (j == 1 ? "LIST-PC" : "");
+            string json = site.Html(browser, url + "&s52=-1&s53=");
+            Assert.Contains("\"LIST-PC1\",\"Windows\",\"PAGESDOM\"", json);
+            Assert.DoesNotContain("OTHER-PC2", json);
+        }
+
+        [Fact]
+        public void AdminSeesTheHistoryTheDatabaseDocumentationAndTheUpgradeNotice()
+        {
+            var browser = site.Admin();
+            NewAsset("PC-HISTORY", -1);
+            string html = site.Html(browser, "/history.aspx");
+            Assert.Matches("PC-HISTORY</a></td>\\s*<td>First added</td>", html);
+
+            html = site.Html(browser, "/Reports/DatabaseDocumentation.aspx");
+            Assert.Contains("<h3 id=\"tblAssets\">", html);
+            Assert.Contains("<td>AssetName</td>", html);
+
+            html = site.Html(browser, "/Upgrade.aspx?action=upgrade&w=1.0&nw=1.1&ns=2.0&s=" + WebUtility.UrlEncode("[{\"ServerName\":\"SCAN-01\",\"Version\":\"1.5\"}]"));
+            Assert.Contains("<td>SCAN-01</td>", html);
+            Assert.Contains("images/nok.png", html);
+            site.Execute("UPDATE tsysconfig SET Lastupdatecheck = NULL");
+            site.Html(browser, "/Upgrade.aspx?action=lastupdatecheck");
+            Assert.NotEqual(System.DBNull.Value, site.Scalar("SELECT Lastupdatecheck FROM tsysconfig"));
+
+            var thumb = site.Get(browser, "/Report/Thumbnail.aspx?user=admin&size=16");
+            Assert.Equal(HttpStatusCode.Found, thumb.StatusCode);
+            Assert.Equal("/Thumbnail.aspx?user=admin&size=16", thumb.Headers.Location.OriginalString);
+        }
+
+        [Fact]
+        public void AdminAddsAnAssetByHandAndEditsIt()
+        {
+            var browser = site.Admin();
+            string page = site.Html(browser, "/editasset.aspx?new=1");
+            var fields = new Dictionary<string, string> { ["AssetName"] = "HAND-PC1", ["Assettype"] = "-1", ["IPAddress"] = "192.0.2.90", ["macaddress"] = "", ["domain"] = "HANDDOM", ["description"] = "Added by hand", ["scanserver"] = "", ["state"] = "1", ["manufacturer"] = "Contoso", ["chksm"] = "0" };
+            foreach (string f in "model,serial,location,building,department,branchoffice,contact,comments,barcode,order,purchased,warranty,lastpatched,lastbackup,lastimage".Split(',')) fields[f] = "";
+            // the checksum of the asset's unique name (domain\\name\\1 for a Windows asset) is checked: a wrong one adds nothing
+            Assert.Contains("Invalid checksum", site.PostBack(browser, "/editasset.aspx?new=1", page, fields).Content.ReadAsStringAsync().Result);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssets WHERE AssetName = 'HAND-PC1'"));
+            fields["chksm"] = Site.Checksum("HANDDOM\\HAND-PC1\\1");
+            var answer = site.PostBack(browser, "/editasset.aspx?new=1", page, fields);
+            long id = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = 'HANDDOM\\HAND-PC1\\1'"));
+            Assert.Equal("/asset.aspx?AssetID=" + id, answer.Headers.Location.OriginalString);
+            Assert.Equal("Contoso", site.Scalar("SELECT Manufacturer FROM tblAssetCustom WHERE AssetID = " + id));
+
+            page = site.Html(browser, "/editasset.aspx?AssetID=" + id);
+            Assert.Contains("name=\"manufacturer\" value=\"Contoso\"", page);
+            fields["manufacturer"] = "Fabrikam";
+            fields["state"] = "2";
+            answer = site.PostBack(browser, "/editasset.aspx?AssetID=" + id, page, fields);
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            Assert.Equal("Fabrikam", site.Scalar("SELECT Manufacturer FROM tblAssetCustom WHERE AssetID = " + id));
+            Assert.Equal(2L, System.Convert.ToInt64(site.Scalar("SELECT State FROM tblAssetCustom WHERE AssetID = " + id)));
+        }
+
+        [Fact]
+        public void TheOldReportAddressAnswersTheReportsRows()
+        {
+            var browser = site.Admin();
+            NewAsset("PC-OLDREPORT", -1);
+            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web50repOldAddress', 'Old address', 0)");
+            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('web50repOldAddress', 'Old address', 'SELECT tblAssets.AssetName, tblAssets.Domain FROM tblAssets WHERE tblAssets.AssetName = ''PC-OLDREPORT''')");
+            string json = site.Html(browser, "/report.aspx?det=web50repOldAddress&top=100&page=1");
+            Assert.Contains("\"Columns\":[\"AssetName\",\"Domain\"]", json);
+            Assert.Contains("\"Emsg\":\"1\"", json);
+            Assert.Contains("PC-OLDREPORT", json);
+        }
+
+        [Fact]
+        public void TheScanningReportLoadsItsRowsFromTheReportsJson()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web50repScanning', 'Scanned assets', 0)");
+            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('web50repScanning', 'Scanned assets', 'SELECT tblAssets.AssetName FROM tblAssets')");
+            string html = site.Html(browser, "/Scanning/report.aspx?det=web50repScanning");
+            Assert.Matches("<span id=\"titletext\">\\s*Scanned assets", html);
+            Assert.Contains("$.getJSON(\"/ReportJson.aspx?det=web50repScanning&top=\" + $('#top').val()", html);
+            Assert.Contains("<tbody id=\"reportbody\"></tbody>", html);
+        }
+
+        [Fact]
+        public void TheSearchWindowSuggestsAssetsByNameAndMac()
+        {
+            var browser = site.Admin();
+            long id = NewAsset("SUGGEST-PC1", -1);
+            site.Execute("UPDATE tblAssets SET Mac = '0A:1B:2C:3D:4E:5F' WHERE AssetID = " + id);
+            Assert.Contains("<rs id=\"" + id + "\" info=\"Asset\">SUGGEST-PC1</rs>", site.Html(browser, "/autosuggest.aspx?q=SUGGEST-"));
+            Assert.Contains("<rs id=\"" + id + "\" info=\"MAC\">0A:1B:2C:3D:4E:5F</rs>", site.Html(browser, "/autosuggest.aspx?q=0A:1B"));
+        }
+
+        [Fact]
+        public void TheSmallHandlersAnswer()
+        {
+            var browser = site.Admin();
+            string html = site.Html(browser, "/GlobalActions.aspx?action=shortcutinfo");
+            Assert.Contains("<b>Keyboard shortcuts:</b>", html);
+            Assert.Contains("<td style=\"text-align: center;\">Ctrl + Enter</td><td>Send note **</td>", html);
+            Assert.Contains("Do not notify me again.", site.Html(browser, "/browserupgrade.aspx"));
+            // a local account can't be checked on this machine (no Windows accounts): CannotValidateLocal
+            Assert.Equal("4", site.Html(browser, "/credentialcheck.aspx?Username=admin&Password=wrong").Trim());
+        }
+
+        HttpResponseMessage Upload(HttpClient browser, string csv)
+        {
+            string page = site.Html(browser, "/AssetsImport.aspx");
+            var form = new MultipartFormDataContent();
+            foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
+                form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+            form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(csv)), "FileImportAssets", "assets.csv");
+            return browser.PostAsync(site.Url("/AssetsImport.aspx"), form).Result;
+        }
+
+        [Fact]
+        public void AdminImportsAssetsFromACsvFile()
+        {
+            var browser = site.Admin();
+            var heads = new List<string> { "domain", "ipaddress", "oscode", "sp", "description", "assettype", "assetname", "fqdn", "mac", "memory (mb)", "nrprocessors", "processor", "state" };
+            foreach (string h in "purchasedate,warrantydate,lastpatched,lastfullbackup,lastfullimage,ordernumber,comments,location,building,department,branchoffice,barcode,manufacturer,contact,model,serialnumber,scanserver".Split(',')) heads.Add(h);
+            for (int i = 1; i <= 20; i++) heads.Add("custom" + i);
+            var row = new List<string> { "IMPDOM", "192.0.2.77", "", "", "Imported printer", "Printer", "IMP-PRN1", "", "", "", "", "", "Active" };
+            while (row.Count < heads.Count) row.Add("");
+            Assert.Equal(HttpStatusCode.OK, Upload(browser, string.Join(",", heads) + "\r\n" + string.Join(",", row) + "\r\n").StatusCode);
+            Assert.Contains("Everything checked out.", site.Html(browser, "/configuration/DatabaseOptions/Options.aspx?action=assetimports&type=validate"));
+            Assert.Contains("Everything imported.", site.Html(browser, "/configuration/DatabaseOptions/Options.aspx?action=assetimports&type=import"));
+            Assert.Equal(16L, System.Convert.ToInt64(site.Scalar("SELECT Assettype FROM tblAssets WHERE AssetName = 'IMP-PRN1' AND Domain = 'IMPDOM'")));
+
+            // a file without the import's columns is refused and nothing is imported
+            Upload(browser, "name,ip\r\nIMP-BAD,192.0.2.78\r\n");
+            Assert.Contains("wrong format", site.Html(browser, "/configuration/DatabaseOptions/Options.aspx?action=assetimports&type=validate"));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssets WHERE AssetName = 'IMP-BAD'"));
+        }
+    }
+}
