@@ -25,7 +25,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/css/Knowledgebase.css.aspx";
             if ((global::ASP.css_knowledgebase_css_aspx.@__initialized == false)) {
-                global::ASP.css_knowledgebase_css_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/css/Knowledgebase.css.aspx";
                 global::ASP.css_knowledgebase_css_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -46,9 +45,9 @@ namespace ASP {
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -82,7 +81,7 @@ namespace ASP {
             @__tracingData[3] = 3647;
             @__tracingData[4] = true;
             this.@__PageInspector_BeginRenderTracing(@__tracingData);
-            this.WriteUTF8ResourceString(@__w, 105222, 3647, true);
+            @__w.Write("/* The knowledgebase's style */\r\n.kbCategories {\r\n    padding: 5px;\r\n}\r\n.kbCategoriesItem {\r\n    margin-bottom: 10px;\r\n}\r\n.kbCategoriesItem h3 {\r\n    margin: 0 0 5px 0;\r\n    font-size: 14px;\r\n}\r\n.kbPost {\r\n    background: url(\"");
             @__tracingData = new object[1];
             @__tracingData[0] = @__w;
             this.@__PageInspector_EndRenderTracing(@__tracingData);
@@ -151,7 +150,7 @@ namespace ASP {
             @__tracingData[3] = 2669;
             @__tracingData[4] = true;
             this.@__PageInspector_BeginRenderTracing(@__tracingData);
-            this.WriteUTF8ResourceString(@__w, 108869, 2669, true);
+            @__w.Write("images/file.gif\") no-repeat scroll 8px 12px transparent;\r\n    font-weight: bold;\r\n}\r\n.kbArticle {\r\n    padding: 10px;\r\n}\r\n.kbArticle .kbContent {\r\n    margin-top: 10px;\r\n    line-height: 1.5em;\r\n}");
             @__tracingData = new object[1];
             @__tracingData[0] = @__w;
             this.@__PageInspector_EndRenderTracing(@__tracingData);
@@ -183,7 +182,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.css_knowledgebase_css_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.css_knowledgebase_css_aspx.@__fileDependencies);
         }

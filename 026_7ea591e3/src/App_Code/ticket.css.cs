@@ -25,7 +25,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/css/ticket.css.aspx";
             if ((global::ASP.css_ticket_css_aspx.@__initialized == false)) {
-                global::ASP.css_ticket_css_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/css/ticket.css.aspx";
                 global::ASP.css_ticket_css_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -46,9 +45,9 @@ namespace ASP {
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -82,7 +81,7 @@ namespace ASP {
             @__tracingData[3] = 700;
             @__tracingData[4] = true;
             this.@__PageInspector_BeginRenderTracing(@__tracingData);
-            this.WriteUTF8ResourceString(@__w, 111538, 700, true);
+            @__w.Write("/* The ticket page's style */\r\n#ticketcontent {\r\n    padding: 10px;\r\n}\r\n.ticketnote {\r\n    margin-bottom: 10px;\r\n    padding: 8px;\r\n    border: 1px solid #dddddd;\r\n}\r\n.ticketnote.internal {\r\n    background-color: #fffbe6;\r\n}\r\na.refresh {\r\n    background: url('");
             @__tracingData = new object[1];
             @__tracingData[0] = @__w;
             this.@__PageInspector_EndRenderTracing(@__tracingData);
@@ -127,7 +126,7 @@ namespace ASP {
             @__tracingData[3] = 17528;
             @__tracingData[4] = true;
             this.@__PageInspector_BeginRenderTracing(@__tracingData);
-            this.WriteUTF8ResourceString(@__w, 112238, 17528, true);
+            @__w.Write("images/add.png') no-repeat left;\r\n    padding-left: 16px;\r\n}\r\n.ticketproperties td {\r\n    padding: 3px 6px;\r\n}");
             @__tracingData = new object[1];
             @__tracingData[0] = @__w;
             this.@__PageInspector_EndRenderTracing(@__tracingData);
@@ -138,7 +137,7 @@ namespace ASP {
             @__tracingData[3] = 448;
             @__tracingData[4] = true;
             this.@__PageInspector_BeginRenderTracing(@__tracingData);
-            this.WriteUTF8ResourceString(@__w, 129766, 448, true);
+            @__w.Write(".ticketattachment {\r\n    display: inline-block;\r\n    margin-right: 8px;\r\n}");
             @__tracingData = new object[1];
             @__tracingData[0] = @__w;
             this.@__PageInspector_EndRenderTracing(@__tracingData);
@@ -170,7 +169,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.css_ticket_css_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.css_ticket_css_aspx.@__fileDependencies);
         }

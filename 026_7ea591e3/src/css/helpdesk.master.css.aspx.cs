@@ -32,7 +32,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/css/helpdesk.master.css.aspx";
             if ((global::ASP.css_helpdesk_master_css_aspx.@__initialized == false)) {
-                global::ASP.css_helpdesk_master_css_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/css/helpdesk.master.css.aspx";
                 global::ASP.css_helpdesk_master_css_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -189,7 +188,7 @@ namespace ASP {
             
             #line default
             #line hidden
-            this.WriteUTF8ResourceString(@__w, 92113, 2419, true);
+            @__w.Write("\r\n}\r\n\r\n.hdmenuitem\r\n{\r\n    display: block;\r\n    padding: 6px 10px;\r\n}\r\n\r\n.hdmenuitem.selected\r\n{\r\n    background-color: #e8eef5;\r\n}\r\n\r\n#hdtopbar\r\n{\r\n    position: fixed;\r\n    width: 100%;");
             if (Request["aa"] == "1") {
                 __w.Write("\r\n        background-color: #ffffff;\r\n        z-index: 90;\r\n        height: 41px;\r\n    ");
             } else {
@@ -216,9 +215,9 @@ namespace ASP {
             
             #line default
             #line hidden
-            this.WriteUTF8ResourceString(@__w, 94532, 791, true);
+            @__w.Write("}\r\n\r\n.newmessagesdiv span\r\n{\r\n    display: inline-block;\r\n    min-width: 14px;\r\n    padding: 0 3px;\r\n    border-radius: 7px;\r\n    background-color: #cc0000;\r\n    color: #ffffff;\r\n    text-align: center;\r\n}\r\n\r\n.refreshtickets\r\n{\r\n    padding-left: 18px;\r\n    background: url(\"");
             __w.Write(GARTATRO.General.PathPrefix());
-            this.WriteUTF8ResourceString(@__w, 95323, 1356, true);
+            @__w.Write("images/arrow_refresh.png\") no-repeat left center;\r\n}\r\n\r\n#selectcustomfilter\r\n{\r\n    position: relative;");
             
             #line 334 "~/css/helpdesk.master.css.aspx"
         if (Request["agent"] == "1") { 
@@ -260,7 +259,7 @@ namespace ASP {
             
             #line default
             #line hidden
-            this.WriteUTF8ResourceString(@__w, 96679, 6772, true);
+            @__w.Write("\r\n.ticketlist\r\n{\r\n    width: 100%;\r\n    border-collapse: collapse;\r\n}\r\n\r\n.ticketlist td\r\n{\r\n    padding: 4px;\r\n    border-bottom: 1px solid #eeeeee;\r\n}");
         }
         #endregion
         
@@ -289,7 +288,6 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.css_helpdesk_master_css_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.css_helpdesk_master_css_aspx.@__fileDependencies);
         }

@@ -30,7 +30,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/css/main.master.css.aspx";
             if ((global::ASP.css_main_master_css_aspx.@__initialized == false)) {
-                global::ASP.css_main_master_css_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/css/main.master.css.aspx";
                 global::ASP.css_main_master_css_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -105,14 +104,14 @@ namespace ASP {
             
             #line default
             #line hidden
-            this.WriteUTF8ResourceString(@__w, 103451, 1194, true);
+            @__w.Write("/* The main master's style: the top bar and its menus */\r\n#topbar {\r\n    height: 38px;\r\n    background-color: #3a3a3a;\r\n    color: #ffffff;\r\n}\r\n#userdetailsdiv {\r\n    display: none;\r\n    position: absolute;\r\n    right: 0;\r\n    background-color: #ffffff;\r\n    border: 1px solid #b6b6b6;\r\n    z-index: 100;\r\n}\r\n#notifications > a {\r\n    display: inline-block;\r\n    padding: 0 8px;\r\n}\r\n.buildingindex {\r\n    display: none;\r\n    padding-left: 20px;\r\n    background: url(\"");
             
             #line 12 "~/css/main.master.css.aspx"
             __w.Write(GARTATRO.General.PathPrefix());
             
             #line default
             #line hidden
-            this.WriteUTF8ResourceString(@__w, 104645, 577, true);
+            @__w.Write("images/loading.gif\") no-repeat left center;\r\n}\r\n.rightmenuitemarrow {\r\n    position: absolute;\r\n}");
         }
         #endregion
         
@@ -141,7 +140,6 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.css_main_master_css_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.css_main_master_css_aspx.@__fileDependencies);
         }

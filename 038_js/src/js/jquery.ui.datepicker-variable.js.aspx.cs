@@ -10,7 +10,6 @@ namespace ASP {
     using System.Web.UI.WebControls.WebParts;
     using System.Web.UI.HtmlControls;
     using GARTATRO;
-    using Ralvorix;
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
@@ -30,7 +29,6 @@ namespace ASP {
         public js_jquery_ui_datepicker_variable_js_aspx() {
             this.AppRelativeVirtualPath = "~/js/jquery.ui.datepicker-variable.js.aspx";
             if ((global::ASP.js_jquery_ui_datepicker_variable_js_aspx.@__initialized == false)) {
-                global::ASP.js_jquery_ui_datepicker_variable_js_aspx.@__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[] {
                         "~/js/jquery.ui.datepicker-variable.js.aspx"};
@@ -52,9 +50,9 @@ namespace ASP {
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -81,7 +79,7 @@ namespace ASP {
             #line (5,1)-(8,53) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 225, 441, true });
             
-            WriteUTF8ResourceString(@__w, 448698, 441, true);
+            @__w.Write("/* The jQuery UI date picker's texts in the signed-in user's language and date format (\"variable\"). */\r\n( function( factory ) {\r\n\tif ( typeof define === \"function\" && define.amd ) {\r\n\t\tdefine( [ \"../widgets/datepicker\" ], factory );\r\n\t} else {\r\n\t\tfactory( jQuery.datepicker );\r\n\t}\r\n}( function( datepicker ) {\r\n\r\ndatepicker.regional[ \"variable\" ] = {\r\n\tcloseText: htmlEncode('");
             
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
@@ -90,7 +88,7 @@ namespace ASP {
             
             #line (8,55)-(8,60) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 666, 54, false });
-            @__w.Write(GARTATRO.Tr.Do("Done", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Done", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -106,7 +104,7 @@ namespace ASP {
             
             #line (10,57)-(10,61) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 748, 54, false });
-            @__w.Write(GARTATRO.Tr.Do("Prev", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Prev", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -122,7 +120,7 @@ namespace ASP {
             
             #line (11,57)-(11,61) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 830, 54, false });
-            @__w.Write(GARTATRO.Tr.Do("Next", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Next", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -138,7 +136,7 @@ namespace ASP {
             
             #line (12,34)-(12,41) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 915, 55, false });
-            @__w.Write(GARTATRO.Tr.Do("Today", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Today", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -154,7 +152,7 @@ namespace ASP {
             
             #line (13,35)-(13,42) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1002, 57, false });
-            @__w.Write(GARTATRO.Tr.Do("January", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("January", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -170,7 +168,7 @@ namespace ASP {
             
             #line (13,64)-(13,72) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1075, 58, false });
-            @__w.Write(GARTATRO.Tr.Do("February", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("February", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -186,7 +184,7 @@ namespace ASP {
             
             #line (13,90)-(13,97) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1149, 55, false });
-            @__w.Write(GARTATRO.Tr.Do("March", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("March", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -202,7 +200,7 @@ namespace ASP {
             
             #line (13,115)-(13,122) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1220, 55, false });
-            @__w.Write(GARTATRO.Tr.Do("April", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("April", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -218,7 +216,7 @@ namespace ASP {
             
             #line (13,140)-(13,145) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1291, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("May", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("May", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -234,7 +232,7 @@ namespace ASP {
             
             #line (13,163)-(13,169) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1360, 54, false });
-            @__w.Write(GARTATRO.Tr.Do("June", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("June", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -250,7 +248,7 @@ namespace ASP {
             
             #line (14,20)-(14,26) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1432, 54, false });
-            @__w.Write(GARTATRO.Tr.Do("July", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("July", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -266,7 +264,7 @@ namespace ASP {
             
             #line (14,46)-(14,54) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1502, 56, false });
-            @__w.Write(GARTATRO.Tr.Do("August", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("August", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -282,7 +280,7 @@ namespace ASP {
             
             #line (14,74)-(14,85) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1574, 59, false });
-            @__w.Write(GARTATRO.Tr.Do("September", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("September", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -298,7 +296,7 @@ namespace ASP {
             
             #line (14,105)-(14,112) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1649, 57, false });
-            @__w.Write(GARTATRO.Tr.Do("October", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("October", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -314,7 +312,7 @@ namespace ASP {
             
             #line (14,132)-(14,140) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1722, 58, false });
-            @__w.Write(GARTATRO.Tr.Do("November", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("November", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -330,7 +328,7 @@ namespace ASP {
             
             #line (14,160)-(14,160) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1796, 58, false });
-            @__w.Write(GARTATRO.Tr.Do("December", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("December", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -346,7 +344,7 @@ namespace ASP {
             
             #line (15,55)-(15,58) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1893, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Jan", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Jan", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -362,7 +360,7 @@ namespace ASP {
             
             #line (15,80)-(15,83) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 1962, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Feb", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Feb", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -378,7 +376,7 @@ namespace ASP {
             
             #line (15,101)-(15,104) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2031, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Mar", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Mar", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -394,7 +392,7 @@ namespace ASP {
             
             #line (15,122)-(15,125) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2100, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Apr", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Apr", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -410,7 +408,7 @@ namespace ASP {
             
             #line (15,143)-(15,146) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2169, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("May", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("May", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -426,7 +424,7 @@ namespace ASP {
             
             #line (15,164)-(15,167) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2238, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Jun", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Jun", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -442,7 +440,7 @@ namespace ASP {
             
             #line (16,20)-(16,23) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2309, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Jul", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Jul", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -458,7 +456,7 @@ namespace ASP {
             
             #line (16,41)-(16,44) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2378, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Aug", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Aug", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -474,7 +472,7 @@ namespace ASP {
             
             #line (16,62)-(16,65) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2447, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Sep", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Sep", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -490,7 +488,7 @@ namespace ASP {
             
             #line (16,83)-(16,86) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2516, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Oct", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Oct", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -506,7 +504,7 @@ namespace ASP {
             
             #line (16,104)-(16,104) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2585, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Nov", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Nov", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -522,7 +520,7 @@ namespace ASP {
             
             #line (16,120)-(16,120) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2654, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Dec", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Dec", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -538,7 +536,7 @@ namespace ASP {
             
             #line (17,34)-(17,40) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2739, 56, false });
-            @__w.Write(GARTATRO.Tr.Do("Sunday", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Sunday", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -554,7 +552,7 @@ namespace ASP {
             
             #line (17,62)-(17,68) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2811, 56, false });
-            @__w.Write(GARTATRO.Tr.Do("Monday", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Monday", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -570,7 +568,7 @@ namespace ASP {
             
             #line (17,89)-(17,96) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2883, 57, false });
-            @__w.Write(GARTATRO.Tr.Do("Tuesday", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Tuesday", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -586,7 +584,7 @@ namespace ASP {
             
             #line (17,117)-(17,125) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 2956, 59, false });
-            @__w.Write(GARTATRO.Tr.Do("Wednesday", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Wednesday", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -602,7 +600,7 @@ namespace ASP {
             
             #line (17,147)-(17,155) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3031, 58, false });
-            @__w.Write(GARTATRO.Tr.Do("Thursday", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Thursday", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -618,7 +616,7 @@ namespace ASP {
             
             #line (17,177)-(17,184) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3105, 56, false });
-            @__w.Write(GARTATRO.Tr.Do("Friday", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Friday", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -634,7 +632,7 @@ namespace ASP {
             
             #line (17,206)-(17,214) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3177, 58, false });
-            @__w.Write(GARTATRO.Tr.Do("Saturday", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Saturday", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -650,7 +648,7 @@ namespace ASP {
             
             #line (18,37)-(18,40) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3272, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Sun", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Sun", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -666,7 +664,7 @@ namespace ASP {
             
             #line (18,62)-(18,65) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3341, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Mon", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Mon", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -682,7 +680,7 @@ namespace ASP {
             
             #line (18,86)-(18,89) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3410, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Tue", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Tue", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -698,7 +696,7 @@ namespace ASP {
             
             #line (18,110)-(18,113) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3479, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Wed", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Wed", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -714,7 +712,7 @@ namespace ASP {
             
             #line (18,134)-(18,137) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3548, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Thu", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Thu", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -730,7 +728,7 @@ namespace ASP {
             
             #line (18,158)-(18,161) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3617, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Fri", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Fri", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -746,7 +744,7 @@ namespace ASP {
             
             #line (18,182)-(19,37) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3686, 53, false });
-            @__w.Write(GARTATRO.Tr.Do("Sat", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Sat", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -762,7 +760,7 @@ namespace ASP {
             
             #line (19,51)-(19,54) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3774, 52, false });
-            @__w.Write(GARTATRO.Tr.Do("Su", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Su", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -778,7 +776,7 @@ namespace ASP {
             
             #line (19,76)-(19,79) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3842, 52, false });
-            @__w.Write(GARTATRO.Tr.Do("Mo", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Mo", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -794,7 +792,7 @@ namespace ASP {
             
             #line (19,100)-(19,103) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3910, 52, false });
-            @__w.Write(GARTATRO.Tr.Do("Tu", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Tu", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -810,7 +808,7 @@ namespace ASP {
             
             #line (19,124)-(19,127) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 3978, 52, false });
-            @__w.Write(GARTATRO.Tr.Do("We", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("We", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -826,7 +824,7 @@ namespace ASP {
             
             #line (19,148)-(19,151) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 4046, 52, false });
-            @__w.Write(GARTATRO.Tr.Do("Th", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Th", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -842,7 +840,7 @@ namespace ASP {
             
             #line (19,172)-(19,175) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 4114, 52, false });
-            @__w.Write(GARTATRO.Tr.Do("Fr", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Fr", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -858,7 +856,7 @@ namespace ASP {
             
             #line (19,196)-(20,30) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 4182, 52, false });
-            @__w.Write(GARTATRO.Tr.Do("Sa", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Sa", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -874,7 +872,7 @@ namespace ASP {
             
             #line (21,60)-(21,64) "/js/jquery.ui.datepicker-variable.js.aspx"
             @__PageInspector_BeginRenderTracing(new object[] { @__w, "/js/jquery.ui.datepicker-variable.js.aspx", 4266, 52, false });
-            @__w.Write(GARTATRO.Tr.Do("Wk", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            @__w.Write(GARTATRO.Tr.Do("Wk", GARTATRO.Tr.TranslationEncoding.Javascript));
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             
             #line default
@@ -930,7 +928,6 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.js_jquery_ui_datepicker_variable_js_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.js_jquery_ui_datepicker_variable_js_aspx.@__fileDependencies);
             this.Request.ValidateInput();

@@ -29,7 +29,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/css/Client.master.css.aspx";
             if ((ASP.css_client_master_css_aspx.@__initialized == false)) {
-                ASP.css_client_master_css_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/css/Client.master.css.aspx";
                 ASP.css_client_master_css_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -50,9 +49,9 @@ namespace ASP {
             }
         }
 
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
 
@@ -82,7 +81,7 @@ Response.Expires = 7 * 24 * 60; //7 days
             #line hidden
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/Client.master.css.aspx", 285, 444, true });
-            this.WriteUTF8ResourceString(@__w, 87805, 444, true);
+            @__w.Write("/* The client (help desk portal) master's style */\r\nbody {\r\n    margin: 0;\r\n    font-family: Arial, Helvetica, sans-serif;\r\n    font-size: 12px;\r\n    color: #333333;\r\n    background-color: #f4f4f4;\r\n}\r\na {\r\n    color: #2b6ca3;\r\n    text-decoration: none;\r\n}\r\n#clientcontent {\r\n    margin: 10px auto;\r\n    padding: 10px;\r\n    max-width: 1000px;\r\n    background-color: #ffffff;\r\n}\r\n.grtop {\r\n    height: 70px;\r\n    background-color: #3a3a3a;\r\n    color: #ffffff;\r\n}");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/Client.master.css.aspx", 729, 42, false });
             
@@ -93,7 +92,7 @@ Response.Expires = 7 * 24 * 60; //7 days
             #line hidden
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/Client.master.css.aspx", 771, 338, true });
-            this.WriteUTF8ResourceString(@__w, 88249, 338, true);
+            @__w.Write("    /* a custom header stands above the menu bar */\r\n    #customheader {\r\n        display: block;\r\n        height: 32px;\r\n        overflow: hidden;\r\n    }");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/Client.master.css.aspx", 1109, 14, false });
             
@@ -137,8 +136,6 @@ Response.Expires = 7 * 24 * 60; //7 days
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            System.Object stringResources = ASP.css_client_master_css_aspx.@__stringResource;
-            this.SetStringResourcePointer(stringResources, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.css_client_master_css_aspx.@__fileDependencies);
         }

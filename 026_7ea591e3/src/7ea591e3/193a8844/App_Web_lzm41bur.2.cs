@@ -29,7 +29,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/css/NewTicket.css.aspx";
             if ((ASP.css_newticket_css_aspx.@__initialized == false)) {
-                ASP.css_newticket_css_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/css/NewTicket.css.aspx";
                 ASP.css_newticket_css_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -50,9 +49,9 @@ namespace ASP {
             }
         }
 
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
 
@@ -82,13 +81,13 @@ Response.Expires = 7 * 24 * 60; //7 days
             #line hidden
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/NewTicket.css.aspx", 317, 950, true });
-            this.WriteUTF8ResourceString(@__w, 88587, 950, true);
+            @__w.Write("/* The new ticket form's style */\r\n#newticketform {\r\n    padding: 10px;\r\n}\r\n#newticketform table {\r\n    width: 100%;\r\n    border-collapse: collapse;\r\n}\r\n#newticketform td {\r\n    padding: 4px;\r\n    vertical-align: top;\r\n}\r\n#newticketform input[type=\"text\"],\r\n#newticketform select,\r\n#newticketform textarea {\r\n    width: 100%;\r\n    box-sizing: border-box;\r\n}\r\n.newticketloading {\r\n    padding-left: 20px;\r\n    background: url(\"");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/NewTicket.css.aspx", 1267, 25, false });
             @__w.Write(global::GARTATRO.General.PathPrefix());
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/NewTicket.css.aspx", 1292, 2576, true });
-            this.WriteUTF8ResourceString(@__w, 89537, 2576, true);
+            @__w.Write("images/loading.gif\") no-repeat left center;\r\n}\r\n.newticketsubmit {\r\n    margin-top: 10px;\r\n}\r\n.required {\r\n    color: #cc0000;\r\n}");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
         }
 
@@ -113,8 +112,6 @@ Response.Expires = 7 * 24 * 60; //7 days
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            System.Object stringResources = ASP.css_newticket_css_aspx.@__stringResource;
-            this.SetStringResourcePointer(stringResources, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.css_newticket_css_aspx.@__fileDependencies);
         }

@@ -29,7 +29,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/css/style.aspx";
             if ((ASP.css_style_aspx.@__initialized == false)) {
-                ASP.css_style_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/css/style.aspx";
                 ASP.css_style_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -50,9 +49,9 @@ namespace ASP {
             }
         }
 
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
 
@@ -82,13 +81,13 @@ Response.Expires = 7 * 24 * 60; //7 days
             #line hidden
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 316, 25303, true });
-            this.WriteUTF8ResourceString(@__w, 0, 25303, true);
+            @__w.Write("/* The site's general style */\r\nbody {\r\n    margin: 0;\r\n    font-family: Arial, Helvetica, sans-serif;\r\n    font-size: 12px;\r\n    color: #333333;\r\n}\r\na, a:visited {\r\n    color: #2b6ca3;\r\n    text-decoration: none;\r\n}\r\na:hover {\r\n    text-decoration: underline;\r\n}\r\nimg {\r\n    border: none;\r\n}\r\n.hidden {\r\n    display: none;\r\n}\r\n.btn {\r\n    cursor: pointer;\r\n}");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 26083, 4594, true });
-            this.WriteUTF8ResourceString(@__w, 25303, 4594, true);
+            @__w.Write("/* tables of lists and configuration screens */\r\ntable.configtable, table.list {\r\n    width: 100%;\r\n    border-collapse: collapse;\r\n}\r\ntable.configtable th, table.list th {\r\n    text-align: left;\r\n    padding: 4px 6px;\r\n    background-color: #eeeeee;\r\n    border-bottom: 1px solid #cccccc;\r\n}\r\ntable.configtable td, table.list td {\r\n    padding: 4px 6px;\r\n    border-bottom: 1px solid #eeeeee;\r\n}\r\n.configbar, .configbartop {\r\n    padding: 6px 0;\r\n}");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 30783, 20460, true });
-            this.WriteUTF8ResourceString(@__w, 29897, 20460, true);
+            @__w.Write("/* the credential types' icons */\r\n.credentialType {\r\n    display: inline-block;\r\n    width: 16px;\r\n    height: 16px;\r\n}\r\n.credentialType[title=\"Windows\"]{background: url(\"");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 51243, 27, false });
             @__w.Write(global::GARTATRO.General.PathPrefix());
@@ -118,7 +117,7 @@ Response.Expires = 7 * 24 * 60; //7 days
             @__w.Write(global::GARTATRO.General.PathPrefix());
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 51741, 22318, true });
-            this.WriteUTF8ResourceString(@__w, 50357, 22318, true);
+            @__w.Write("images/SSHCertificate16.png\") no-repeat center;}\r\n\r\n/* the notifications and reminders of the top menu */\r\n.notificationcheck {\r\n    cursor: pointer;\r\n}\r\n.snoozeevent {\r\n    margin-top: 4px;\r\n}\r\n.dismissevent {\r\n    padding-left: 14px;\r\n    background: url('");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 74059, 25, false });
             @__w.Write(global::GARTATRO.General.PathPrefix());
@@ -130,13 +129,13 @@ Response.Expires = 7 * 24 * 60; //7 days
             @__w.Write(global::GARTATRO.General.PathPrefix());
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 74260, 10975, true });
-            this.WriteUTF8ResourceString(@__w, 72675, 10975, true);
+            @__w.Write("images/cross.png') no-repeat;\r\n        background-size: 12px;\r\n    }");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 85339, 346, true });
-            this.WriteUTF8ResourceString(@__w, 83650, 346, true);
+            @__w.Write("/* dialogs */\r\n.ui-dialog {\r\n    font-size: 12px;\r\n}");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
             this.@__PageInspector_BeginRenderTracing(new object[] { @__w, "/css/style.aspx", 85700, 3809, true });
-            this.WriteUTF8ResourceString(@__w, 83996, 3809, true);
+            @__w.Write("/* messages */\r\n.message {\r\n    padding: 8px;\r\n    border: 1px solid #cccccc;\r\n    background-color: #ffffee;\r\n}\r\n.error {\r\n    color: #cc0000;\r\n}");
             this.@__PageInspector_EndRenderTracing(new object[] { @__w });
         }
 
@@ -161,8 +160,6 @@ Response.Expires = 7 * 24 * 60; //7 days
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            System.Object stringResources = ASP.css_style_aspx.@__stringResource;
-            this.SetStringResourcePointer(stringResources, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.css_style_aspx.@__fileDependencies);
         }

@@ -1,0 +1,8 @@
+<%@ Page Language="C#" ContentType="text/javascript" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" AutoEventWireup="false" %>
+<%-- The general script that ~/main.master links first (?<webversion>&lang=&dateformat=), held by no file of the first commit: written
+     plainly with what the script pages call as they load. --%>
+
+// the text as HTML (the translations the scripts show are written into the page as markup)
+function htmlEncode(value) {
+    return $("<div/>").text(value).html();
+}

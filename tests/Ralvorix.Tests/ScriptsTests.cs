@@ -1,0 +1,68 @@
+using System.Net;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The script and style pages that the masters link (~/js/*.js.aspx, ~/css/*.css.aspx, ~/css/style.aspx,
+    /// ~/cleditor/jquery.cleditor.min.js.aspx): each answers with its type and holds what the pages call, in the user's language.</summary>
+    [Collection("site")]
+    public class ScriptsTests
+    {
+        readonly Site site;
+        public ScriptsTests(Site site) { this.site = site; }
+
+        string Fetch(HttpClient browser, string path, string type)
+        {
+            var answer = site.Get(browser, path);
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            Assert.Equal(type, answer.Content.Headers.ContentType.MediaType);
+            return answer.Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void PluginsAnswerWithTheirTextsTranslated()
+        {
+            var browser = site.Admin();
+            // htmlEncode, which the plugins call as they load, comes first (~/js/lansweeper.js.aspx)
+            Assert.Contains("function htmlEncode(", Fetch(browser, "/js/lansweeper.js.aspx?0&lang=1", "text/javascript"));
+            string validate = Fetch(browser, "/js/jquery.validate_1-11-1.js.aspx", "text/javascript");
+            Assert.Contains("$.validator = function( options, form ) {", validate);
+            Assert.Contains("required: htmlEncode(\"This field is required.\"),", validate);
+            Assert.Contains("min: $.validator.format(htmlEncode(\"Please enter a value greater than or equal to {0}.\"))", validate);
+            Assert.Contains("message:  '<h1>Please wait...</h1>'", Fetch(browser, "/js/jquery.blockUI.js.aspx", "text/javascript"));
+            Assert.Contains("$.fn.selectpicker = Plugin", Fetch(browser, "/js/bootstrap-select.js.aspx", "text/javascript"));
+            Assert.Contains("$.timepicker = new Timepicker();", Fetch(browser, "/js/jquery-ui-timepicker-addon.js.aspx", "text/javascript"));
+            string datepicker = Fetch(browser, "/js/jquery.ui.datepicker-variable.js.aspx", "text/javascript");
+            Assert.Contains("datepicker.regional[ \"variable\" ] = {\r\n\tcloseText: htmlEncode('Done'),", datepicker);
+            string multifile = Fetch(browser, "/js/jquery.MultiFile.js.aspx", "text/javascript");
+            Assert.Contains("$.fn.MultiFile = function", multifile);
+            Assert.Contains("remove: '<img src=\"/images/delete.png\"", multifile);
+        }
+
+        [Fact]
+        public void ConfigurationTablesScriptHoldsItsDialogs()
+        {
+            string script = Fetch(site.Admin(), "/js/ConfigTable.js.aspx", "text/javascript");
+            foreach (string name in new[] { "MakeConfigtablesArray", "popEditForm", "popAlertQuestion", "popAlertInfo", "popAlertError" })
+                Assert.Contains("function " + name + "(", script);
+            Assert.Contains("title: \"Confirmation\",", script);
+            Assert.Contains("\"Cancel\": function () {", script);
+        }
+
+        [Fact]
+        public void StylesAnswerWithImagesUnderThePathPrefix()
+        {
+            var browser = site.Admin();
+            Assert.Contains("url(\"/images/Windows16.png\")", Fetch(browser, "/css/style.aspx?0", "text/css"));
+            Assert.Contains("url(\"/images/loading.gif\")", Fetch(browser, "/css/main.master.css.aspx?webversion=0", "text/css"));
+            // the helpdesk master's places move down below a custom header
+            Assert.DoesNotContain("margin-top: 134px;", Fetch(browser, "/css/helpdesk.master.css.aspx", "text/css"));
+            Assert.Contains("margin-top: 134px;", Fetch(browser, "/css/helpdesk.master.css.aspx?customheader=1", "text/css"));
+            Assert.Contains(".grtop", Fetch(browser, "/css/Client.master.css.aspx", "text/css"));
+            Assert.Contains("url(\"/images/loading.gif\")", Fetch(browser, "/css/NewTicket.css.aspx", "text/css"));
+            Assert.Contains("url(\"/images/file.gif\")", Fetch(browser, "/css/Knowledgebase.css.aspx", "text/css"));
+            Assert.Contains("url('/images/arrow_refresh.png')", Fetch(browser, "/css/ticket.css.aspx", "text/css"));
+        }
+    }
+}
