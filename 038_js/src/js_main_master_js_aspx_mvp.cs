@@ -4,7 +4,6 @@ namespace ASP {
     #line default
     #line hidden
     
-    using Ralvorix;
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
@@ -25,7 +24,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/js/main.master.js.aspx";
             if ((global::ASP.js_main_master_js_aspx.@__initialized == false)) {
-                global::ASP.js_main_master_js_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/js/main.master.js.aspx";
                 global::ASP.js_main_master_js_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -79,7 +77,7 @@ namespace ASP {
                         262,
                         631,
                         true});
-            this.WriteUTF8ResourceString(@__w, 216750, 631, true);
+            @__w.Write("// The main master's script: the dialogs that the pages open (StandardDialog, Standardpopup, CustomAlert, CustomConfirm,\r\n// CustomConfirmdialog), the site's cookies, the scanning services' version check, the user menu, the banner, the helpdesk's\r\n// cache (helpdesk/RefreshCache.aspx: notifications, new tickets, event reminders, the servers' errors), the menu's searches and\r\n// the jump to a ticket.\r\n\r\n// a dialog holding the page at url; the answer to its form goes to callback, and the dialog closes\r\nfunction StandardDialog(url, title, callback, width) {\r\n    var dialog = $(\"<div/>\").load(url, function () {\r\n        dialog.find(\"form\").on(\"submit\", function (e) {\r\n            e.preventDefault();\r\n            $.post($(this).attr(\"action\") || url, $(this).serialize(), function (data) {\r\n                dialog.dialog(\"close\");\r\n                if (callback) callback(data);\r\n            });\r\n        });\r\n    }).dialog({ modal: true, title: title, width: width || 600, close: function () { $(this).remove(); } });\r\n    return dialog;\r\n}\r\n\r\n// a dialog that only shows the page at url\r\nfunction Standardpopup(url, title) {\r\n    return $(\"<div/>\").load(url).dialog({ modal: true, title: title, width: 600, close: function () { $(this).remove(); } });\r\n}\r\n\r\nfunction CustomAlert(message, title, type) {\r\n    $(\"<div/>\").html(message).dialog({ modal: true, title: title, dialogClass: type, close: function () { $(this).remove(); },\r\n        buttons: { \"Ok\": function () { $(this).dialog(\"close\"); } } });\r\n}\r\n\r\n// asks message; callback gets true (Ok) or false\r\nfunction CustomConfirmdialog(message, callback) {\r\n    var answered = false;\r\n    $(\"<div/>\").html(message).dialog({ modal: true, close: function () { $(this).remove(); if (!answered) callback(false); },\r\n        buttons: {\r\n            \"Ok\": function () { answered = true; $(this).dialog(\"close\"); callback(true); },\r\n            \"Cancel\": function () { $(this).dialog(\"close\"); }\r\n        } });\r\n}\r\n\r\nfunction CustomConfirm(message, callback) {\r\n    CustomConfirmdialog(message, callback);\r\n}\r\n\r\nfunction getCookie(name) {\r\n    var cookies = document.cookie.split(\"; \");\r\n    for (var i = 0; i < cookies.length; i++) {\r\n        var pair = cookies[i].split(\"=\");\r\n        if (pair[0] == name) return decodeURIComponent(pair[1] || \"\");\r\n    }\r\n    return null;\r\n}\r\n\r\n// the count of the notifications beside the bell\r\nfunction notificationsListDisplay() {\r\n    var count = $(\"#notificationsdiv tbody tr.notification\").length;\r\n    $(\"#notifications .count\").text(count).toggle(count > 0);\r\n}\r\n\r\n$(document).ready(function () {\r\n    var website = \"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -97,7 +95,7 @@ namespace ASP {
                         920,
                         311,
                         true});
-            this.WriteUTF8ResourceString(@__w, 217381, 311, true);
+            @__w.Write("\";\r\n    if (window.updatecheck) {\r\n        // once the page is there: the scanning services' versions against this website's\r\n        $(window).on(\"load\", function () {\r\n            if (window.serviceversions) {\r\n                var current = \"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -134,7 +132,7 @@ namespace ASP {
                             1460,
                             380,
                             true});
-                this.WriteUTF8ResourceString(@__w, 217692, 380, true);
+                @__w.Write("                var service = current;\r\n                for (var i = 0; i < thiss.length; i++) {\r\n                    if (thiss[i].Version != current) {\r\n                        serviceOutDated = true;\r\n                        service = thiss[i].Version;\r\n                    }\r\n                }\r\n                if (serviceOutDated) {\r\n                    if (getCookie(\"updatefound\") != service) {\r\n                        setCookie(\"updatefound\", service, 1);\r\n                        StandardDialog(\"");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -229,7 +227,7 @@ namespace ASP {
                         2489,
                         401,
                         true});
-            this.WriteUTF8ResourceString(@__w, 218072, 401, true);
+            @__w.Write("UserSettings.aspx\", \"Browser\");\r\n            }\r\n        }\r\n    }\r\n\r\n    // the web roles that changed since the last visit\r\n    if (window.showrolechanges) {\r\n        Standardpopup(\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -268,7 +266,7 @@ namespace ASP {
                         3189,
                         8718,
                         true});
-            this.WriteUTF8ResourceString(@__w, 218473, 8718, true);
+            @__w.Write("UserSettings.aspx #userdetails\", function () {\r\n                $(\"#userdetailsdiv\").show();\r\n            });\r\n        }\r\n        else $(\"#userdetailsdiv\").hide();\r\n    });\r\n\r\n    // the customer's banner, once a session, before the site is used\r\n    if (window.banner != \"\" && !window.bannershown) {\r\n        $.get('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -343,7 +341,7 @@ namespace ASP {
                         12308,
                         1633,
                         true});
-            this.WriteUTF8ResourceString(@__w, 227191, 1633, true);
+            @__w.Write("');\r\n        });\r\n    }\r\n\r\n    // a cookie of the site (secure on https)\r\n    window.setCookie = function (name, value, days) {\r\n        var expires = new Date();\r\n        expires.setDate(expires.getDate() + (days || 3650));\r\n        document.cookie = name + \"=\" + encodeURIComponent(value) + \"; expires=\" + expires.toUTCString() + \"; path=/");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -362,7 +360,7 @@ namespace ASP {
             args[3] = 1483;
             args[4] = true;
             @__PageInspector_BeginRenderTracing(args);
-            this.WriteUTF8ResourceString(@__w, 228824, 1483, true);
+            @__w.Write("\";\r\n    };\r\n\r\n    // the helpdesk's cache, every 30 seconds while the page is seen\r\n    function refreshcache() {\r\n        if (!document.hidden) {");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -417,7 +415,7 @@ namespace ASP {
                                 15707,
                                 307,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 230307, 307, true);
+                    @__w.Write("                    // the notifications of the tickets this agent follows\r\n                    $('#notificationsdiv tbody').empty();\r\n                    var lastdate = '';\r\n                    $.each(data.Notifications, function (id) {\r\n                        if (this.UserID && this.UserID != ");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -435,7 +433,7 @@ namespace ASP {
                                 16045,
                                 1131,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 230614, 1131, true);
+                    @__w.Write(") return;\r\n                        var text, row = $('<tr class=\"notification\" data-id=\"' + id + '\"><td><img alt=\"\" src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -493,7 +491,7 @@ namespace ASP {
                                 17616,
                                 553,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 231745, 553, true);
+                    @__w.Write("helpdesk/Ticket.aspx?tid=' + this.TicketID + '\"><b>#' + this.TicketID + '<\\/b> ' + htmlEncode(this.Text || '') + '<div>' + (htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -502,7 +500,7 @@ namespace ASP {
                                 18169,
                                 52,
                                 false});
-                    @__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Raw));
+                    @__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.None));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -530,7 +528,7 @@ namespace ASP {
                                 18386,
                                 718,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 232298, 718, true);
+                    @__w.Write("\") : lastdate) + '<\\/div><\\/a><\\/td>';\r\n                        $('#notificationsdiv tbody').append(row.append(text));\r\n                    });\r\n                    if (data.NotificationCount == 0) {\r\n                        $('#notificationsdiv tbody').append('<tr><td>' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -539,7 +537,7 @@ namespace ASP {
                                 19104,
                                 67,
                                 false});
-                    @__w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.Raw));
+                    @__w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.None));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -567,7 +565,7 @@ namespace ASP {
                                 19326,
                                 437,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 233016, 437, true);
+                    @__w.Write("images/bell' + (data.NotificationCount > 0 ? '' : '_grey') + '.png');\r\n\r\n                    // the new tickets that no agent has\r\n                    var table = '';\r\n                    $.each(data.Unassigned, function () {\r\n                        table += '<tr><td><img src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -646,7 +644,7 @@ namespace ASP {
                                 20491,
                                 802,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 233453, 802, true);
+                    @__w.Write("\") + '<\\/div><\\/a><\\/td><\\/tr>';\r\n                    });\r\n                    $('#newtickets tbody').html(table || '<tr><td>' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -655,7 +653,7 @@ namespace ASP {
                                 21293,
                                 63,
                                 false});
-                    @__w.Write(GARTATRO.Tr.Do("No new tickets", GARTATRO.Tr.TranslationEncoding.Raw));
+                    @__w.Write(GARTATRO.Tr.Do("No new tickets", GARTATRO.Tr.TranslationEncoding.None));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -664,7 +662,7 @@ namespace ASP {
                                 21356,
                                 293,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 234255, 293, true);
+                    @__w.Write("') + '.<\\/td><\\/tr>');\r\n                    $('#newtickets > a img').attr('src', '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -682,7 +680,7 @@ namespace ASP {
                                 21674,
                                 1845,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 234548, 1845, true);
+                    @__w.Write("images/star' + (data.UnassignedCount > 0 ? '' : '_grey') + '.png');\r\n\r\n                    // the event reminders\r\n                    var events = '';\r\n                    for (var j = 0; j < data.EventReminders.length; j++) {\r\n                        var nextDateFormat;\r\n                        if (data.EventReminders[j].AllDay) {\r\n                            nextDateFormat = '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -691,7 +689,7 @@ namespace ASP {
                                 23519,
                                 56,
                                 false});
-                    @__w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateOnly, false, true, false));
+                    @__w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.Date, false, true, false));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -710,7 +708,7 @@ namespace ASP {
                                 23666,
                                 65,
                                 false});
-                    @__w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateAndTime, false, true, false));
+                    @__w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, false, true, false));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -719,7 +717,7 @@ namespace ASP {
                                 23731,
                                 828,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 236393, 828, true);
+                    @__w.Write("';\r\n                        }\r\n                        var event = '<tr class=\"eventreminder\" data-id=\"' + data.EventReminders[j].EventID + '\"><td><img alt=\"\" src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -737,7 +735,7 @@ namespace ASP {
                                 24584,
                                 689,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 237221, 689, true);
+                    @__w.Write("images/calendar.png\"\\/><\\/td><td width=\"100%\"><a class=\"stoppropagation\" style=\"display: block;\" href=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -755,7 +753,7 @@ namespace ASP {
                                 25298,
                                 739,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 237910, 739, true);
+                    @__w.Write("calendar/Calendar.aspx\"><b>' + htmlEncode(data.EventReminders[j].Title) + '<\\/b><\\/a>';\r\n                        event += '<div>' + (data.EventReminders[j].AllDay ? htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -764,7 +762,7 @@ namespace ASP {
                                 26037,
                                 57,
                                 false});
-                    @__w.Write(GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.Raw));
+                    @__w.Write(GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.None));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -773,7 +771,7 @@ namespace ASP {
                                 26094,
                                 437,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 238649, 437, true);
+                    @__w.Write("') : new moment(data.EventReminders[j].Start).format(nextDateFormat)) + '<\\/div>';\r\n                        event += '<div style=\"font-size: 11px;\"><b>' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -782,7 +780,7 @@ namespace ASP {
                                 26531,
                                 52,
                                 false});
-                    @__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Raw));
+                    @__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.None));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -803,7 +801,7 @@ namespace ASP {
                                 26811,
                                 64,
                                 false});
-                    @__w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateAndTime, false, true, false));
+                    @__w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, false, true, false));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -812,7 +810,7 @@ namespace ASP {
                                 26875,
                                 684,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 239086, 684, true);
+                    @__w.Write("\") + '<\\/b><\\/div>';\r\n                        event += '<div class=\"snoozeevent\"><img alt=\"\" src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -830,7 +828,7 @@ namespace ASP {
                                 27584,
                                 540,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 239770, 540, true);
+                    @__w.Write("images/clock.png\"\\/> <select class=\"snoozeselect\"><option value=\"5\">5<\\/option><option value=\"15\">15<\\/option><option value=\"60\">60<\\/option>' + (data.EventReminders[j].AllDay ? '<option value=\"1440\">' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -839,7 +837,7 @@ namespace ASP {
                                 28124,
                                 57,
                                 false});
-                    @__w.Write(GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.Raw));
+                    @__w.Write(GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.None));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -848,7 +846,7 @@ namespace ASP {
                                 28181,
                                 1027,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 240310, 1027, true);
+                    @__w.Write("') + '<\\/option>' : '') + '<\\/select> <a href=\"#\" class=\"snooze\">' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -857,7 +855,7 @@ namespace ASP {
                                 29208,
                                 56,
                                 false});
-                    @__w.Write(GARTATRO.Tr.Do("Snooze", GARTATRO.Tr.TranslationEncoding.Raw));
+                    @__w.Write(GARTATRO.Tr.Do("Snooze", GARTATRO.Tr.TranslationEncoding.None));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -866,7 +864,7 @@ namespace ASP {
                                 29264,
                                 318,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 241337, 318, true);
+                    @__w.Write("') + '<\\/a> <a href=\"#\" class=\"dismiss\">' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -875,7 +873,7 @@ namespace ASP {
                                 29582,
                                 57,
                                 false});
-                    @__w.Write(GARTATRO.Tr.Do("Dismiss", GARTATRO.Tr.TranslationEncoding.Raw));
+                    @__w.Write(GARTATRO.Tr.Do("Dismiss", GARTATRO.Tr.TranslationEncoding.None));
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -884,7 +882,7 @@ namespace ASP {
                                 29639,
                                 1238,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 241655, 1238, true);
+                    @__w.Write("') + '<\\/a><\\/div><\\/td><\\/tr>';\r\n                        events += event;\r\n                    }\r\n                    $('#eventreminders tbody').html(events);\r\n                    $('#eventreminders').toggle(data.EventReminders.length > 0);");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -902,7 +900,7 @@ namespace ASP {
                             30883,
                             427,
                             true});
-                this.WriteUTF8ResourceString(@__w, 242893, 427, true);
+                @__w.Write("\r\n                    // the mail servers that can't be reached\r\n                    var icons = {\r\n                        mail: '");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -920,7 +918,7 @@ namespace ASP {
                             31335,
                             478,
                             true});
-                this.WriteUTF8ResourceString(@__w, 243320, 478, true);
+                @__w.Write("images/mail.png',\r\n                        mailerror: '");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -938,7 +936,7 @@ namespace ASP {
                             31838,
                             396,
                             true});
-                this.WriteUTF8ResourceString(@__w, 243798, 396, true);
+                @__w.Write("images/mail--exclamation.png',\r\n                        server: '");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -956,7 +954,7 @@ namespace ASP {
                             32259,
                             396,
                             true});
-                this.WriteUTF8ResourceString(@__w, 244194, 396, true);
+                @__w.Write("images/server.png',\r\n                        servererror: '");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -974,7 +972,7 @@ namespace ASP {
                             32680,
                             279,
                             true});
-                this.WriteUTF8ResourceString(@__w, 244590, 279, true);
+                @__w.Write("images/server--exclamation.png',\r\n                        ok: '");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -992,7 +990,7 @@ namespace ASP {
                             32984,
                             268,
                             true});
-                this.WriteUTF8ResourceString(@__w, 244869, 268, true);
+                @__w.Write("images/tick.png',\r\n                        error: '");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -1010,7 +1008,7 @@ namespace ASP {
                             33277,
                             567,
                             true});
-                this.WriteUTF8ResourceString(@__w, 245137, 567, true);
+                @__w.Write("images/cross.png'\r\n                    };\r\n                    var mailerrors = '';\r\n                    $.each(data.Mailservers, function () {\r\n                        mailerrors += '<div><img alt=\"\" src=\"' + icons.mailerror + '\"\\/> ' + htmlEncode(this[0]) + '<\\/div>';\r\n                    });\r\n                    $('#mailservererrorsdiv span').html(mailerrors);\r\n                    if (mailerrors != '') {\r\n                        $('#mailservererrors').show().find('img').attr('src', '");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -1048,7 +1046,7 @@ namespace ASP {
                                 34082,
                                 560,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 245704, 560, true);
+                    @__w.Write("                    // the scanning servers, each with its state's icon (0 offline, 1 online, 2 scanning ...)\r\n                    var stateicons = [\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1066,7 +1064,7 @@ namespace ASP {
                                 34667,
                                 326,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 246264, 326, true);
+                    @__w.Write("images/server--exclamation.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1084,7 +1082,7 @@ namespace ASP {
                                 35018,
                                 414,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 246590, 414, true);
+                    @__w.Write("images/server.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1102,7 +1100,7 @@ namespace ASP {
                                 35457,
                                 347,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 247004, 347, true);
+                    @__w.Write("images/server--arrow.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1120,7 +1118,7 @@ namespace ASP {
                                 35829,
                                 351,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 247351, 351, true);
+                    @__w.Write("images/server--pencil.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1138,7 +1136,7 @@ namespace ASP {
                                 36205,
                                 353,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 247702, 353, true);
+                    @__w.Write("images/server--minus.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1156,7 +1154,7 @@ namespace ASP {
                                 36583,
                                 358,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 248055, 358, true);
+                    @__w.Write("images/server--plus.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1174,7 +1172,7 @@ namespace ASP {
                                 36966,
                                 349,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 248413, 349, true);
+                    @__w.Write("images/server--clock.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1192,7 +1190,7 @@ namespace ASP {
                                 37340,
                                 353,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 248762, 353, true);
+                    @__w.Write("images/server--lightning.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1210,7 +1208,7 @@ namespace ASP {
                                 37718,
                                 366,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 249115, 366, true);
+                    @__w.Write("images/server--cross.png',\r\n                        '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1228,7 +1226,7 @@ namespace ASP {
                                 38109,
                                 757,
                                 true});
-                    this.WriteUTF8ResourceString(@__w, 249481, 757, true);
+                    @__w.Write("images/server--tick.png'\r\n                    ];\r\n                    var scanerrors = '';\r\n                    $.each(data.ScanServers, function () {\r\n                        var state = parseInt(this[1], 10) || 0;\r\n                        if (state == 0) scanerrors += '<div><img alt=\"\" src=\"' + stateicons[state] + '\"\\/> ' + htmlEncode(this[0]) + '<\\/div>';\r\n                    });\r\n                    $('#scanservererrorsdiv span').html(scanerrors);\r\n                    $('#scanservererrors').toggle(scanerrors != '');\r\n                    var userwidth = $('#userdetails').outerWidth() || 0;");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1363,7 +1361,7 @@ namespace ASP {
                         39747,
                         482,
                         true});
-            this.WriteUTF8ResourceString(@__w, 250238, 482, true);
+            @__w.Write("helpdesk/SessionHeartbeat.ashx');\r\n    }\r\n    refreshcache();\r\n    setInterval(refreshcache, 30000);\r\n\r\n    // a notification seen: the helpdesk forgets it\r\n    $(document).on('click', '.notificationcheck', function (e) {\r\n        e.stopPropagation();\r\n        var row = $(this).closest('tr');\r\n        $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1381,7 +1379,7 @@ namespace ASP {
                         40254,
                         655,
                         true});
-            this.WriteUTF8ResourceString(@__w, 250720, 655, true);
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=checknotification', { ids: row.attr('data-id') }, function () {\r\n            row.remove();\r\n            notificationsListDisplay();\r\n        });\r\n    });\r\n\r\n    // an event reminder snoozed or dismissed\r\n    $(document).on('click', '.eventreminder .snooze', function (e) {\r\n        e.preventDefault();\r\n        var row = $(this).closest('tr');\r\n        $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1399,7 +1397,7 @@ namespace ASP {
                         40934,
                         1044,
                         true});
-            this.WriteUTF8ResourceString(@__w, 251375, 1044, true);
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=snoozeevent', { id: row.attr('data-id'), minutes: row.find('.snoozeselect').val() }, function () {\r\n            row.remove();\r\n        });\r\n    });");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1408,7 +1406,7 @@ namespace ASP {
                         42800,
                         922,
                         true});
-            this.WriteUTF8ResourceString(@__w, 252419, 922, true);
+            @__w.Write("    $(document).on('click', '.eventreminder .dismiss', function (e) {\r\n        e.preventDefault();\r\n        var row = $(this).closest('tr');\r\n        $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1426,7 +1424,7 @@ namespace ASP {
                         43747,
                         507,
                         true});
-            this.WriteUTF8ResourceString(@__w, 253341, 507, true);
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=checkevent', { id: row.attr('data-id') }, function () {\r\n            row.remove();\r\n        });\r\n    });\r\n\r\n    // the menu's searches: assets, tickets, knowledgebase articles\r\n    $('#searchinmenu').on('keypress', function (e) {\r\n        if (e.which == 13) {\r\n            e.preventDefault();\r\n            window.location = '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1444,7 +1442,7 @@ namespace ASP {
                         44279,
                         589,
                         true});
-            this.WriteUTF8ResourceString(@__w, 253848, 589, true);
+            @__w.Write("Search.aspx?q=' + encodeURIComponent($(this).val());\r\n        }\r\n    });\r\n    $('#ticketsearchinmenu').on('keypress', function (e) {\r\n        if (e.which == 13) {\r\n            e.preventDefault();\r\n            var search = $.trim($(this).val());\r\n            if (search.length > 2) {\r\n                $('#ticketsearcherrinmenu').html('<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1462,7 +1460,7 @@ namespace ASP {
                         44893,
                         258,
                         true});
-            this.WriteUTF8ResourceString(@__w, 254437, 258, true);
+            @__w.Write("img/spinnerSmall.gif\"/>');\r\n                window.location = '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1480,7 +1478,7 @@ namespace ASP {
                         45176,
                         268,
                         true});
-            this.WriteUTF8ResourceString(@__w, 254695, 268, true);
+            @__w.Write("helpdesk/Tickets.aspx?search=' + encodeURIComponent(search);\r\n            } else if (search.length > 0) {\r\n                $('#ticketsearcherrinmenu').text('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1489,7 +1487,7 @@ namespace ASP {
                         45444,
                         71,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Not enough characters", GARTATRO.Tr.TranslationEncoding.Raw));
+            @__w.Write(GARTATRO.Tr.Do("Not enough characters", GARTATRO.Tr.TranslationEncoding.None));
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1507,7 +1505,7 @@ namespace ASP {
                         45585,
                         55,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Empty", GARTATRO.Tr.TranslationEncoding.Raw));
+            @__w.Write(GARTATRO.Tr.Do("Empty", GARTATRO.Tr.TranslationEncoding.None));
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1516,7 +1514,7 @@ namespace ASP {
                         45640,
                         982,
                         true});
-            this.WriteUTF8ResourceString(@__w, 254963, 982, true);
+            @__w.Write("');\r\n            }\r\n        }\r\n    });\r\n    $('#kbsearchinmenu').on('keypress', function (e) {\r\n        if (e.which == 13) {\r\n            e.preventDefault();\r\n            $('#kbsearchinmenuerr').html('<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1574,7 +1572,7 @@ namespace ASP {
                         47023,
                         1683,
                         true});
-            this.WriteUTF8ResourceString(@__w, 255945, 1683, true);
+            @__w.Write("Knowledgebase/Default.aspx';\r\n            });\r\n        }\r\n    });\r\n\r\n    // logging off\r\n    $('#logout').on('click', function (e) {\r\n        e.preventDefault();\r\n        $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1592,7 +1590,7 @@ namespace ASP {
                         48731,
                         412,
                         true});
-            this.WriteUTF8ResourceString(@__w, 257628, 412, true);
+            @__w.Write("UserActions.aspx?action=logout', function () {\r\n            window.location = '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1610,7 +1608,7 @@ namespace ASP {
                         49168,
                         1152,
                         true});
-            this.WriteUTF8ResourceString(@__w, 258040, 1152, true);
+            @__w.Write("login.aspx?lo=1';\r\n        });\r\n    });\r\n});");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1628,7 +1626,7 @@ namespace ASP {
                             50367,
                             8563,
                             true});
-                this.WriteUTF8ResourceString(@__w, 259192, 8563, true);
+                @__w.Write("\r\n// more than one scanning server: the servers' menu opens their list\r\n$(document).on('click', '#scanservererrors', function (e) {\r\n    e.preventDefault();\r\n    $('#scanservererrorsdiv').toggle();\r\n});");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -1674,7 +1672,7 @@ namespace ASP {
                         59127,
                         62,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("Go to ticket", GARTATRO.Tr.TranslationEncoding.Raw));
+            @__w.Write(GARTATRO.Tr.Do("Go to ticket", GARTATRO.Tr.TranslationEncoding.None));
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1721,7 +1719,7 @@ namespace ASP {
                         59454,
                         1002,
                         true});
-            this.WriteUTF8ResourceString(@__w, 267755, 1002, true);
+            @__w.Write("helpdesk/ticket.aspx?tid=' + dat.Emsg;\r\n        }\r\n        else CustomAlert(dat.Emsg, '', 'error');\r\n    });\r\n});\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1739,7 +1737,7 @@ namespace ASP {
                             60496,
                             410,
                             true});
-                this.WriteUTF8ResourceString(@__w, 268757, 410, true);
+                @__w.Write("// the bell opens the notifications (agents)\r\n$(document).on('click', '#notifications > a', function (e) {\r\n    e.preventDefault();\r\n    $('#notificationsdiv').toggle();\r\n});");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -1758,7 +1756,7 @@ namespace ASP {
                             60918,
                             409,
                             true});
-                this.WriteUTF8ResourceString(@__w, 269167, 409, true);
+                @__w.Write("// no notifications but for agents\r\n$(document).on('click', '#notifications > a', function (e) {\r\n    e.preventDefault();\r\n});");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -1776,7 +1774,7 @@ namespace ASP {
                         61332,
                         471,
                         true});
-            this.WriteUTF8ResourceString(@__w, 269576, 471, true);
+            @__w.Write("\r\n// all notifications seen\r\n$(document).on('click', '#clearnotifications', function (e) {\r\n    e.preventDefault();\r\n    $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1794,7 +1792,7 @@ namespace ASP {
                         61828,
                         400,
                         true});
-            this.WriteUTF8ResourceString(@__w, 270047, 400, true);
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=clearallnotifications', function () {\r\n        $('#notificationsdiv tbody').html('<tr><td><div>");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1803,7 +1801,7 @@ namespace ASP {
                         62228,
                         67,
                         false});
-            @__w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.Raw));
+            @__w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.None));
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1831,7 +1829,7 @@ namespace ASP {
                         62399,
                         821,
                         true});
-            this.WriteUTF8ResourceString(@__w, 270447, 821, true);
+            @__w.Write("images/bell_grey.png');\r\n    });\r\n});\r\n\r\n// the pictures the pages show while they load\r\nwindow.loadingimg = '<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1849,7 +1847,7 @@ namespace ASP {
                         63245,
                         366,
                         true});
-            this.WriteUTF8ResourceString(@__w, 271268, 366, true);
+            @__w.Write("images/loading.gif\" />';\r\nwindow.smallloadingimg = '<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1867,7 +1865,7 @@ namespace ASP {
                         63636,
                         838,
                         true});
-            this.WriteUTF8ResourceString(@__w, 271634, 838, true);
+            @__w.Write("img/spinnerSmall.gif\" />';\r\n\r\n// a session that ended: the login\r\n$(document).ajaxError(function (e, xhr) {\r\n    if (xhr.status == 401) window.location = '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1885,7 +1883,7 @@ namespace ASP {
                         64499,
                         471,
                         true});
-            this.WriteUTF8ResourceString(@__w, 272472, 471, true);
+            @__w.Write("login.aspx';\r\n});\r\n$(document).ajaxStart(function () { $('#load').html('<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1903,7 +1901,7 @@ namespace ASP {
                         64995,
                         936,
                         true});
-            this.WriteUTF8ResourceString(@__w, 272943, 936, true);
+            @__w.Write("images/loading.gif\" />').show(); }).ajaxStop(function () { $('#load').hide(); });");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }
@@ -1932,7 +1930,6 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.js_main_master_js_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.js_main_master_js_aspx.@__fileDependencies);
             this.Request.ValidateInput();

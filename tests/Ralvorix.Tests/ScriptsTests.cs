@@ -51,6 +51,22 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void MainMasterScriptHoldsTheDialogsAndTheAgentsNotifications()
+        {
+            var browser = site.Admin();
+            string script = Fetch(browser, "/js/main.master.js.aspx?canconfigure=1&agent=0&uid=1&servers=1&webversion=1.0", "text/javascript");
+            foreach (string name in new[] { "StandardDialog", "Standardpopup", "CustomAlert", "CustomConfirmdialog", "CustomConfirm", "getCookie", "notificationsListDisplay" })
+                Assert.Contains("function " + name + "(", script);
+            Assert.Contains("Upgrade.aspx?action=upgrade&w=1.0&s=", script);
+            Assert.DoesNotContain("data.EventReminders.length", script);
+            // an agent's: the notifications and reminders of the helpdesk's cache, no upgrade
+            string agent = Fetch(browser, "/js/main.master.js.aspx?canconfigure=0&agent=1&uid=1&servers=1&webversion=1.0", "text/javascript");
+            Assert.Contains("$.getJSON('/helpdesk/RefreshCache.aspx'", agent);
+            Assert.Contains("data.EventReminders.length", agent);
+            Assert.DoesNotContain("?action=upgrade", agent);
+        }
+
+        [Fact]
         public void StylesAnswerWithImagesUnderThePathPrefix()
         {
             var browser = site.Admin();
