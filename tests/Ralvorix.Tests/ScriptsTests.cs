@@ -67,6 +67,28 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void HtmlEditorHoldsItsButtonsAndTheImageUpload()
+        {
+            string editor = Fetch(site.Admin(), "/cleditor/jquery.cleditor.min.js.aspx?0", "text/javascript");
+            Assert.Contains("$.fn.cleditor = function (options) {", editor);
+            Assert.Contains("\"bold,Bold,|\" +\r\n            \"italic,Italic,|\" +", editor);
+            Assert.Contains("popupContent: \"Paste the code:<br />", editor);
+            Assert.Contains("url: '/helpdesk/HelpdeskActions.aspx?action=cleditorimgupload'", editor);
+        }
+
+        [Fact]
+        public void HelpdeskScriptsAnswerForAgentsAndUsers()
+        {
+            var browser = site.Admin();
+            Assert.Contains("htmlEncode('is already assigned to this ticket')", Fetch(browser, "/js/Tickets.js.aspx?otheragentstates=0&agent=1", "text/javascript"));
+            // the ticket page's script: the editing parts for a user with access to the ticket only (one who may not edit it is
+            // told that an agent must close it)
+            Assert.Contains("Additional agent actions are required before this ticket can be closed.", Fetch(browser, "/js/ticket.js.aspx?access=1&tid=1", "text/javascript"));
+            Assert.DoesNotContain("Edit Ticket", Fetch(browser, "/js/ticket.js.aspx?access=0&tid=1", "text/javascript"));
+            Assert.Contains("unassignedticketsdiv", Fetch(browser, "/js/Client.master.js.aspx", "text/javascript"));
+        }
+
+        [Fact]
         public void StylesAnswerWithImagesUnderThePathPrefix()
         {
             var browser = site.Admin();

@@ -12,7 +12,6 @@ namespace ASP {
     using System.Web.SessionState;
     using System.Web.UI;
     using System.Web.UI.HtmlControls;
-    using System.Web.UI.MobileControls;
     using System.Web.UI.WebControls;
     using System.Web.UI.WebControls.WebParts;
     using System.Web.UI.WebControls.Adapters;
@@ -22,7 +21,6 @@ namespace ASP {
     #line default
     
     #line 2 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-    using Ralvorix;
     
     #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
     
@@ -31,7 +29,6 @@ namespace ASP {
     using System.ComponentModel.DataAnnotations;
     using System.Web.ModelBinding;
     using System.Data;
-    using System.Web.UI.DataVisualization.Charting;
     
     
     [global::System.Runtime.CompilerServices.CompilerGlobalScopeAttribute()]
@@ -55,7 +52,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/cleditor/jquery.cleditor.min.js.aspx";
             if ((ASP.cleditor_jquery_cleditor_min_js_aspx.@__initialized == false)) {
-                ASP.cleditor_jquery_cleditor_min_js_aspx.@__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/cleditor/jquery.cleditor.min.js.aspx";
                 ASP.cleditor_jquery_cleditor_min_js_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -76,9 +72,9 @@ namespace ASP {
             }
         }
         
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -130,7 +126,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 225, 3273, true });
-            this.WriteUTF8ResourceString(@__w, 0, 3273, true);
+            @__w.Write("/* The site's HTML editor, with CLEditor's calls ($(textarea).cleditor(options), $.cleditor.buttons): a toolbar over an editable\r\n   frame that keeps its textarea's value. CLEditor is served by no package registry here: this is a plain one of the site's own. */\r\n(function ($) {\r\n\r\n    $.cleditor = {\r\n        defaultOptions: {\r\n            width: \"100%\",\r\n            height: 250,\r\n            controls: \"bold italic underline strikethrough subscript superscript | font size style | color highlight removeformat | \" +\r\n                      \"bullets numbering | outdent indent | alignleft center alignright justify | undo redo | rule image link unlink | \" +\r\n                      \"cut copy paste pastetext | print source\",\r\n            fonts: \"Arial,Courier New,Georgia,Tahoma,Times New Roman,Verdana\",\r\n            sizes: \"1,2,3,4,5,6,7\",\r\n            styles: [[\"Paragraph\", \"<p>\"], [\"Header 1\", \"<h1>\"], [\"Header 2\", \"<h2>\"], [\"Header 3\", \"<h3>\"]],\r\n            colors: \"000000 666666 cccccc ffffff ff0000 ff9900 ffff00 00ff00 00ffff 0000ff 9900ff ff00ff\",\r\n            bodyStyle: \"margin: 4px; font: 10pt Arial, Verdana; cursor: text\"\r\n        },\r\n        // name,title,command,popup|... (an empty command is the name; an empty popup is the name, none is no popup)\r\n        buttons: {\r\n            init:\r\n            \"bold,");
             
             #line default
             
@@ -145,7 +141,7 @@ namespace ASP {
             #line default
             
             #line 3498 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Bold",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Bold",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -175,7 +171,7 @@ namespace ASP {
             #line default
             
             #line 3578 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Italic",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Italic",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -205,7 +201,7 @@ namespace ASP {
             #line default
             
             #line 3663 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Underline",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Underline",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -235,7 +231,7 @@ namespace ASP {
             #line default
             
             #line 3755 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Strikethrough",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Strikethrough",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -265,7 +261,7 @@ namespace ASP {
             #line default
             
             #line 3847 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Subscript",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Subscript",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -295,7 +291,7 @@ namespace ASP {
             #line default
             
             #line 3937 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Superscript",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Superscript",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -325,7 +321,7 @@ namespace ASP {
             #line default
             
             #line 4022 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Font",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Font",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -355,7 +351,7 @@ namespace ASP {
             #line default
             
             #line 4109 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Font Size",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Font Size",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -385,7 +381,7 @@ namespace ASP {
             #line default
             
             #line 4202 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Style",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Style",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -415,7 +411,7 @@ namespace ASP {
             #line default
             
             #line 4294 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Font Color",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Font Color",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -445,7 +441,7 @@ namespace ASP {
             #line default
             
             #line 4393 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Text Highlight Color",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Text Highlight Color",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -475,7 +471,7 @@ namespace ASP {
             #line default
             
             #line 4512 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Remove Formatting",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Remove Formatting",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -505,7 +501,7 @@ namespace ASP {
             #line default
             
             #line 4606 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Bullets",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Bullets",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -535,7 +531,7 @@ namespace ASP {
             #line default
             
             #line 4711 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Numbering",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Numbering",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -565,7 +561,7 @@ namespace ASP {
             #line default
             
             #line 4814 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Outdent",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Outdent",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -595,7 +591,7 @@ namespace ASP {
             #line default
             
             #line 4897 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Indent",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Indent",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -625,7 +621,7 @@ namespace ASP {
             #line default
             
             #line 4982 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Align Text Left",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Align Text Left",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -655,7 +651,7 @@ namespace ASP {
             #line default
             
             #line 5084 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Center",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Center",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -685,7 +681,7 @@ namespace ASP {
             #line default
             
             #line 5183 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Align Text Right",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Align Text Right",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -715,7 +711,7 @@ namespace ASP {
             #line default
             
             #line 5288 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Justify",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Justify",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -745,7 +741,7 @@ namespace ASP {
             #line default
             
             #line 5380 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Undo",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Undo",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -775,7 +771,7 @@ namespace ASP {
             #line default
             
             #line 5458 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Redo",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Redo",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -805,7 +801,7 @@ namespace ASP {
             #line default
             
             #line 5536 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Insert Horizontal Rule",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Insert Horizontal Rule",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -835,7 +831,7 @@ namespace ASP {
             #line default
             
             #line 5653 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Insert Image",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Insert Image",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -865,7 +861,7 @@ namespace ASP {
             #line default
             
             #line 5754 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Insert Hyperlink",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Insert Hyperlink",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -895,7 +891,7 @@ namespace ASP {
             #line default
             
             #line 5860 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Remove Hyperlink",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Remove Hyperlink",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -925,7 +921,7 @@ namespace ASP {
             #line default
             
             #line 5949 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Cut",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Cut",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -955,7 +951,7 @@ namespace ASP {
             #line default
             
             #line 6026 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Copy",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Copy",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -985,7 +981,7 @@ namespace ASP {
             #line default
             
             #line 6105 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Paste",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Paste",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -1015,7 +1011,7 @@ namespace ASP {
             #line default
             
             #line 6189 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Paste as Text",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Paste as Text",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -1045,7 +1041,7 @@ namespace ASP {
             #line default
             
             #line 6288 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Print",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Print",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -1075,7 +1071,7 @@ namespace ASP {
             #line default
             
             #line 6369 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Show Source",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Show Source",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -1086,7 +1082,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 6429, 13066, true });
-            this.WriteUTF8ResourceString(@__w, 3273, 13066, true);
+            @__w.Write("\"\r\n        }\r\n    };\r\n\r\n    $.each($.cleditor.buttons.init.split(\"|\"), function (idx, item) {\r\n        var parts = item.split(\",\"), name = parts[0];\r\n        $.cleditor.buttons[name] = { name: name, title: parts[1] || name, command: parts[2] || name,\r\n            popupName: parts.length > 3 ? (parts[3] || name) : \"\" };\r\n    });\r\n    delete $.cleditor.buttons.init;\r\n\r\n    $.fn.cleditor = function (options) {\r\n        var editors = [];\r\n        this.each(function () {\r\n            if (!this.editor) this.editor = new cleditor(this, options);\r\n            editors.push(this.editor);\r\n        });\r\n        return $(editors);\r\n    };\r\n\r\n    function cleditor(area, options) {\r\n        var editor = this;\r\n        editor.options = options = $.extend({}, $.cleditor.defaultOptions, options);\r\n        editor.$area = $(area);\r\n        editor.$main = $('<div class=\"cleditorMain\"/>').insertBefore(area).append(editor.$area.hide());\r\n        var $toolbar = $('<div class=\"cleditorToolbar\"/>').prependTo(editor.$main), $group = $('<div class=\"cleditorGroup\"/>').appendTo($toolbar);\r\n        $.each(options.controls.split(\" \"), function (idx, name) {\r\n            var button = $.cleditor.buttons[name];\r\n            if (name == \"|\") $group = $('<div class=\"cleditorGroup\"/>').appendTo($toolbar);\r\n            else if (button) $('<div class=\"cleditorButton\"/>').attr(\"title\", button.title).text(button.title).appendTo($group)\r\n                .on(\"click\", function (e) { buttonClick(editor, button, $(this), e); });\r\n        });\r\n        editor.$frame = $('<iframe frameborder=\"0\"/>').css({ width: options.width, height: options.height }).appendTo(editor.$main);\r\n        editor.doc = editor.$frame[0].contentWindow.document;\r\n        editor.doc.open();\r\n        editor.doc.write('<!DOCTYPE html><html><head></head><body style=\"' + options.bodyStyle + '\"></body></html>');\r\n        editor.doc.close();\r\n        editor.doc.designMode = \"on\";\r\n        editor.updateFrame();\r\n        $(editor.doc).on(\"keyup mouseup\", function () { editor.updateTextArea(); });\r\n        editor.$area.closest(\"form\").on(\"submit\", function () { editor.updateTextArea(); });\r\n    }\r\n\r\n    cleditor.prototype.updateFrame = function () { $(this.doc.body).html(this.$area.val()); return this; };\r\n    cleditor.prototype.updateTextArea = function () { if (!this.sourceMode) this.$area.val($(this.doc.body).html()); return this; };\r\n    cleditor.prototype.clear = function () { this.$area.val(\"\"); return this.updateFrame(); };\r\n    cleditor.prototype.focus = function () { (this.sourceMode ? this.$area : $(this.$frame[0].contentWindow)).focus(); return this; };\r\n    cleditor.prototype.hidePopups = function () { this.$main.find(\".cleditorPopup\").remove(); return this; };\r\n    cleditor.prototype.execCommand = function (command, value) {\r\n        this.doc.execCommand(command, false, value || null);\r\n        return this.updateTextArea();\r\n    };\r\n    cleditor.prototype.selectedText = function () { return String(this.$frame[0].contentWindow.getSelection()); };\r\n\r\n    function buttonClick(editor, button, $button, e) {\r\n        e.preventDefault();\r\n        editor.hidePopups();\r\n        if (button.name == \"source\") {\r\n            editor.sourceMode = !editor.sourceMode;\r\n            if (editor.sourceMode) { editor.$frame.hide(); editor.$area.show(); }\r\n            else { editor.updateFrame(); editor.$area.hide(); editor.$frame.show(); }\r\n        }\r\n        else if (button.name == \"print\") editor.$frame[0].contentWindow.print();\r\n        else if (button.popupName) showPopup(editor, button, $button);\r\n        else editor.execCommand(button.command);\r\n    }\r\n\r\n    var PROMPT_CLASS = \"cleditorPrompt\", LIST_CLASS = \"cleditorList\";\r\n\r\n    // a button's popup: a list to pick from (font, size, style, color) or a prompt (url, pastetext, the added buttons' own)\r\n    function showPopup(editor, button, $button) {\r\n        var popupName = button.popupName, $popup = $('<div class=\"cleditorPopup\"/>'), popupTypeClass = LIST_CLASS;\r\n        if (popupName == \"url\" && button.name == \"link\" && editor.selectedText() == \"\") {\r\n            var $message = $('<div class=\"cleditorMessage\"/>').text(\"");
             
             #line default
             
@@ -1101,7 +1097,7 @@ namespace ASP {
             #line default
             
             #line 19495 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("A selection is required when inserting a link",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("A selection is required when inserting a link",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -1112,7 +1108,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 19589, 7686, true });
-            this.WriteUTF8ResourceString(@__w, 16339, 7686, true);
+            @__w.Write("\").insertAfter($button);\r\n            setTimeout(function () { $message.remove(); }, 2000);\r\n            return;\r\n        }\r\n        if (button.popupContent) {\r\n            $popup.html(button.popupContent);\r\n            popupTypeClass = button.popupClass || PROMPT_CLASS;\r\n        }\r\n        else if (popupName == \"font\" || popupName == \"size\") {\r\n            $.each(editor.options[popupName == \"font\" ? \"fonts\" : \"sizes\"].split(\",\"), function (idx, value) {\r\n                $('<div/>').text(value).css(popupName == \"font\" ? \"font-family\" : \"font-size\", popupName == \"font\" ? value : \"\").attr(\"data-value\", value).appendTo($popup);\r\n            });\r\n        }\r\n        else if (popupName == \"style\") {\r\n            $.each(editor.options.styles, function (idx, style) {\r\n                $('<div/>').text(style[0]).attr(\"data-value\", style[1]).appendTo($popup);\r\n            });\r\n        }\r\n        else if (popupName == \"color\") {\r\n            $.each(editor.options.colors.split(\" \"), function (idx, color) {\r\n                $('<div style=\"display: inline-block; width: 14px; height: 14px; margin: 1px;\"/>').css(\"background-color\", \"#\" + color).attr(\"data-value\", \"#\" + color).appendTo($popup);\r\n            });\r\n        }\r\n        else if (popupName === \"url\") {\r\n            $popup.html('<label>' + htmlEncode('");
             
             #line default
             
@@ -1127,7 +1123,7 @@ namespace ASP {
             #line default
             
             #line 27275 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Enter URL", global::GARTATRO.Tr.TranslationEncoding.JavaScript, new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Enter URL", global::GARTATRO.Tr.TranslationEncoding.Javascript, new object[0]));
             
             #line default
             
@@ -1157,7 +1153,7 @@ namespace ASP {
             #line default
             
             #line 27461 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Submit",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Submit",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -1187,7 +1183,7 @@ namespace ASP {
             #line default
             
             #line 27710 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Paste your content here", global::GARTATRO.Tr.TranslationEncoding.JavaScript, new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Paste your content here", global::GARTATRO.Tr.TranslationEncoding.Javascript, new object[0]));
             
             #line default
             
@@ -1217,7 +1213,7 @@ namespace ASP {
             #line default
             
             #line 27903 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
-            __w.Write(global::GARTATRO.Tr.Do("Submit",global::GARTATRO.Tr.TranslationEncoding.JavaScript,new object[0]));
+            __w.Write(global::GARTATRO.Tr.Do("Submit",global::GARTATRO.Tr.TranslationEncoding.Javascript,new object[0]));
             
             #line default
             
@@ -1228,7 +1224,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 27959, 19249, true });
-            this.WriteUTF8ResourceString(@__w, 24025, 19249, true);
+            @__w.Write("') + '\" />');\r\n            popupTypeClass = PROMPT_CLASS;\r\n        }\r\n        $popup.addClass(popupTypeClass).insertAfter($button);\r\n        if (button.buttonClick && button.buttonClick({ target: $button[0] }, { editor: editor, button: $button[0], command: button.command, popup: $popup[0] }) === false) return;\r\n        if (popupTypeClass == LIST_CLASS) {\r\n            $popup.children().on(\"click\", function () {\r\n                editor.hidePopups().execCommand(button.command, $(this).attr(\"data-value\")).focus();\r\n            });\r\n        }\r\n        else {\r\n            $popup.find(\":button\").on(\"click\", function () {\r\n                var value = $popup.find(\":text, textarea\").val();\r\n                if (popupName == \"pastetext\") value = $(\"<div/>\").text(value).html().replace(/\\n/g, \"<br />\");\r\n                editor.hidePopups();\r\n                if (value) editor.execCommand(button.command, value).focus();\r\n            });\r\n        }\r\n    }\r\n\r\n})(jQuery);\r\n\r\n// the code button: the pasted code as a block\r\n$.cleditor.buttons.code = {\r\n    name: \"code\",\r\n    title: \"");
             
             #line default
             
@@ -1314,7 +1310,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 47484, 2560, true });
-            this.WriteUTF8ResourceString(@__w, 43274, 2560, true);
+            @__w.Write("'>\",\r\n    buttonClick: function (e, data) {\r\n        $(data.popup).find(\":button\").on(\"click\", function () {\r\n            var text = $(data.popup).find(\"textarea\").val();\r\n            data.editor.hidePopups();\r\n            if (text) data.editor.execCommand(data.command, \"<pre>\" + $(\"<div/>\").text(text).html() + \"</pre>\").focus();\r\n        });\r\n        return false;\r\n    }\r\n};\r\n\r\n// the image button: a picture uploaded (written into the text) or an url\r\n$.cleditor.buttons.image = {\r\n    name: \"image\",\r\n    title: \"");
             
             #line default
             
@@ -1340,7 +1336,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 50077, 389, true });
-            this.WriteUTF8ResourceString(@__w, 45834, 389, true);
+            @__w.Write("\",\r\n    command: \"insertimage\",\r\n    popupName: \"uploadimage\",\r\n    popupClass: \"cleditorPrompt\",\r\n    popupContent: '<table><tr><td>");
             
             #line default
             
@@ -1366,7 +1362,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 50495, 274, true });
-            this.WriteUTF8ResourceString(@__w, 46223, 274, true);
+            @__w.Write(":</td></tr>' +\r\n        '<tr><td><input type=\"file\" accept=\"image/*\" style=\"margin-bottom: 3px;\"/></td></tr>' +\r\n        '<tr><td>");
             
             #line default
             
@@ -1422,7 +1418,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 50989, 2289, true });
-            this.WriteUTF8ResourceString(@__w, 46497, 2289, true);
+            @__w.Write("\" />',\r\n    buttonClick: function (e, data) {\r\n        $(data.popup).find(\":button\").on(\"click\", function () {\r\n            var file = $(data.popup).find(\":file\")[0].files[0], url = $(data.popup).find(\":text\").val();\r\n            data.editor.hidePopups();\r\n            if (url) data.editor.execCommand(data.command, url).focus();\r\n            else if (file) {\r\n                var form = new FormData();\r\n                form.append(\"file\", file);\r\n                $.ajax({ url: '");
             
             #line default
             
@@ -1448,7 +1444,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 53303, 2783, true });
-            this.WriteUTF8ResourceString(@__w, 48786, 2783, true);
+            @__w.Write("helpdesk/HelpdeskActions.aspx?action=cleditorimgupload', type: \"POST\", data: form, processData: false, contentType: false,\r\n                    success: function (answer) {\r\n                        // the picture's name|||its data url; 0: not a picture\r\n                        if (answer != \"0\") data.editor.execCommand(data.command, answer.split(\"|||\")[1]).focus();\r\n                    } });\r\n            }\r\n        });\r\n        return false;\r\n    }\r\n};\r\n$.cleditor.defaultOptions.controls = $.cleditor.defaultOptions.controls.replace(\"image\", \"image code\");");
             
             #line default
             
@@ -1486,7 +1482,6 @@ namespace ASP {
         [global::System.Diagnostics.CodeAnalysis.SuppressMessageAttribute("Microsoft.Maintainability", "CA1505:AvoidUnmaintainableCode", Justification="Machine generated view code")]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(ASP.cleditor_jquery_cleditor_min_js_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.cleditor_jquery_cleditor_min_js_aspx.@__fileDependencies);
             this.Request.ValidateInput();

@@ -15,7 +15,6 @@ namespace ASP {
             string[] dependencies;
             this.AppRelativeVirtualPath = "~/js/Client.master.js.aspx";
             if ((ASP.js_client_master_js_aspx.__initialized == false)) {
-                ASP.js_client_master_js_aspx.__stringResource = this.ReadStringResource();
                 dependencies = new string[1];
                 dependencies[0] = "~/js/Client.master.js.aspx";
                 ASP.js_client_master_js_aspx.__fileDependencies = this.GetWrappedFileDependencies(dependencies);
@@ -90,11 +89,7 @@ namespace ASP {
             #line hidden
             
             #line 262 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    469606,
-                    269,
-                    true);
+            @__w.Write("if (0) {void '");
             
             #line 262 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject1 = new object[] {
@@ -134,11 +129,7 @@ namespace ASP {
             #line hidden
             
             #line 268 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    469875,
-                    738,
-                    true);
+            @__w.Write("'};\r\nif (0) {void (function () {void (");
             
             #line 268 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject3 = new object[] {
@@ -256,11 +247,7 @@ namespace ASP {
             #line hidden
             
             #line 383 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    470613,
-                    801,
-                    true);
+            @__w.Write(")});\r\nif (0) if (1) {\r\n");
             
             #line 383 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject7 = new object[] {
@@ -338,11 +325,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 598 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        471414,
-                        278,
-                        true);
+                @__w.Write("')}};\r\nif (0) {");
                 
                 #line 598 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject10 = new object[] {
@@ -382,11 +365,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 598 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        471692,
-                        1102,
-                        true);
+                @__w.Write("};\r\nif (0) {void ('");
                 
                 #line 598 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject12 = new object[] {
@@ -506,11 +485,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 600 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        472794,
-                        551,
-                        true);
+                @__w.Write("'};\r\nif (0) {void (('");
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject18 = new object[] {
@@ -530,7 +505,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 600 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+                @__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Html));
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject19 = new object[] {
@@ -589,11 +564,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 600 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        473345,
-                        661,
-                        true);
+                @__w.Write("\") : 0)};\r\nif (0) {{void (('");
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject22 = new object[] {
@@ -613,7 +584,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 600 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.HTML));
+                @__w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.Html));
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject23 = new object[] {
@@ -672,11 +643,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 600 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        474006,
-                        464,
-                        true);
+                @__w.Write("')};\r\nif (0) {void '");
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject26 = new object[] {
@@ -838,11 +805,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        474470,
-                        776,
-                        true);
+                @__w.Write("\")};\r\nif (0) {{void ('");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject34 = new object[] {
@@ -862,7 +825,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.Tr.Do("No new tickets", GARTATRO.Tr.TranslationEncoding.HTML));
+                @__w.Write(GARTATRO.Tr.Do("No new tickets", GARTATRO.Tr.TranslationEncoding.Html));
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject35 = new object[] {
@@ -922,11 +885,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        475246,
-                        493,
-                        true);
+                @__w.Write("')};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject38 = new object[] {
@@ -966,11 +925,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        475739,
-                        527,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject40 = new object[] {
@@ -1010,11 +965,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        476266,
-                        416,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject42 = new object[] {
@@ -1054,11 +1005,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        476682,
-                        442,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject44 = new object[] {
@@ -1098,11 +1045,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        477124,
-                        329,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject46 = new object[] {
@@ -1142,11 +1085,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        477453,
-                        318,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject48 = new object[] {
@@ -1186,11 +1125,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        477771,
-                        509,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject50 = new object[] {
@@ -1230,11 +1165,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        478280,
-                        1870,
-                        true);
+                @__w.Write("'};\r\nif (0) {if (1) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject52 = new object[] {
@@ -1254,7 +1185,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.ShortDate, false, true, false));
+                @__w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.Date, false, true, false));
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject53 = new object[] {
@@ -1313,11 +1244,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        480150,
-                        798,
-                        true);
+                @__w.Write("'}};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject56 = new object[] {
@@ -1357,11 +1284,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        480948,
-                        691,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject58 = new object[] {
@@ -1401,11 +1324,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        481639,
-                        738,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject60 = new object[] {
@@ -1425,7 +1344,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.HTML));
+                @__w.Write(GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.Html));
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject61 = new object[] {
@@ -1445,11 +1364,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        482377,
-                        436,
-                        true);
+                @__w.Write("'};\r\nif (0) {void ('");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject62 = new object[] {
@@ -1469,7 +1384,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+                @__w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Html));
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject63 = new object[] {
@@ -1529,11 +1444,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        482813,
-                        684,
-                        true);
+                @__w.Write("\")};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject66 = new object[] {
@@ -1573,11 +1484,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        483497,
-                        540,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject68 = new object[] {
@@ -1597,7 +1504,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.HTML));
+                @__w.Write(GARTATRO.Tr.Do("all day", GARTATRO.Tr.TranslationEncoding.Html));
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject69 = new object[] {
@@ -1617,11 +1524,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        484037,
-                        1026,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject70 = new object[] {
@@ -1641,7 +1544,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.Tr.Do("Snooze", GARTATRO.Tr.TranslationEncoding.HTML));
+                @__w.Write(GARTATRO.Tr.Do("Snooze", GARTATRO.Tr.TranslationEncoding.Html));
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject71 = new object[] {
@@ -1661,11 +1564,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        485063,
-                        305,
-                        true);
+                @__w.Write("'};\r\nif (0) {void '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject72 = new object[] {
@@ -1685,7 +1584,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write(GARTATRO.Tr.Do("Dismiss", GARTATRO.Tr.TranslationEncoding.HTML));
+                @__w.Write(GARTATRO.Tr.Do("Dismiss", GARTATRO.Tr.TranslationEncoding.Html));
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject73 = new object[] {
@@ -1705,11 +1604,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                this.WriteUTF8ResourceString(
-                        @__w,
-                        485368,
-                        1420,
-                        true);
+                @__w.Write("'};\r\nif (0) {if (1) {");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject74 = new object[] {
@@ -1860,11 +1755,7 @@ namespace ASP {
             #line hidden
             
             #line 603 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    486788,
-                    426,
-                    true);
+            @__w.Write("')};\r\nif (0) {void '");
             
             #line 603 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject84 = new object[] {
@@ -1904,11 +1795,7 @@ namespace ASP {
             #line hidden
             
             #line 710 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    487214,
-                    655,
-                    true);
+            @__w.Write("'};\r\nif (0) {void '");
             
             #line 710 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject86 = new object[] {
@@ -1948,11 +1835,7 @@ namespace ASP {
             #line hidden
             
             #line 717 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    487869,
-                    1365,
-                    true);
+            @__w.Write("'};\r\n");
             
             #line 717 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject88 = new object[] {
@@ -1972,11 +1855,7 @@ namespace ASP {
             #line hidden
             
             #line 753 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    489234,
-                    1018,
-                    true);
+            @__w.Write("if (0) {void '");
             
             #line 753 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject89 = new object[] {
@@ -2016,11 +1895,7 @@ namespace ASP {
             #line hidden
             
             #line 755 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    490252,
-                    543,
-                    true);
+            @__w.Write("'};\r\nif (0) {void '");
             
             #line 755 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject91 = new object[] {
@@ -2060,11 +1935,7 @@ namespace ASP {
             #line hidden
             
             #line 760 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    490795,
-                    355,
-                    true);
+            @__w.Write("'};\r\n");
             
             #line 760 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject93 = new object[] {
@@ -2084,11 +1955,7 @@ namespace ASP {
             #line hidden
             
             #line 769 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    491150,
-                    320,
-                    true);
+            @__w.Write("if (0) {void '");
             
             #line 769 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject94 = new object[] {
@@ -2128,11 +1995,7 @@ namespace ASP {
             #line hidden
             
             #line 792 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    491470,
-                    398,
-                    true);
+            @__w.Write("'};\r\nif (0) {void '");
             
             #line 792 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject96 = new object[] {
@@ -2172,11 +2035,7 @@ namespace ASP {
             #line hidden
             
             #line 815 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    491868,
-                    865,
-                    true);
+            @__w.Write("'};\r\nif (0) {void '");
             
             #line 815 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject98 = new object[] {
@@ -2234,7 +2093,7 @@ namespace ASP {
             #line hidden
             
             #line 1122 "/js/Client.master.js.aspx"
-            @__w.Write(GARTATRO.Tr.Do("Go to ticket nr", GARTATRO.Tr.TranslationEncoding.HTML));
+            @__w.Write(GARTATRO.Tr.Do("Go to ticket nr", GARTATRO.Tr.TranslationEncoding.Html));
             
             #line 1122 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject101 = new object[] {
@@ -2293,11 +2152,7 @@ namespace ASP {
             #line hidden
             
             #line 1123 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    492733,
-                    883,
-                    true);
+            @__w.Write("'}}};\r\nif (0) {void '");
             
             #line 1123 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject104 = new object[] {
@@ -2337,11 +2192,7 @@ namespace ASP {
             #line hidden
             
             #line 1124 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    493616,
-                    380,
-                    true);
+            @__w.Write("'};\r\nif (0) {void ('");
             
             #line 1124 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject106 = new object[] {
@@ -2361,7 +2212,7 @@ namespace ASP {
             #line hidden
             
             #line 1129 "/js/Client.master.js.aspx"
-            @__w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.HTML));
+            @__w.Write(GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.Html));
             
             #line 1129 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject107 = new object[] {
@@ -2419,11 +2270,7 @@ namespace ASP {
             #line hidden
             
             #line 1129 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    493996,
-                    776,
-                    true);
+            @__w.Write("')};\r\nif (0) {void '");
             
             #line 1129 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject110 = new object[] {
@@ -2463,11 +2310,7 @@ namespace ASP {
             #line hidden
             
             #line 1141 "/js/Client.master.js.aspx"
-            this.WriteUTF8ResourceString(
-                    @__w,
-                    494772,
-                    366,
-                    true);
+            @__w.Write("'};\r\nvoid (function () {void ('");
             
             #line 1141 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject112 = new object[] {
@@ -2547,7 +2390,6 @@ namespace ASP {
         [System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(ASP.js_client_master_js_aspx.__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(ASP.js_client_master_js_aspx.__fileDependencies);
             this.Request.ValidateInput();

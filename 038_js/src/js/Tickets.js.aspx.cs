@@ -25,7 +25,6 @@ namespace ASP
         public js_tickets_js_aspx() {
             this.AppRelativeVirtualPath = "~/js/Tickets.js.aspx";
             if ((global::ASP.js_tickets_js_aspx.__initialized == false)) {
-                global::ASP.js_tickets_js_aspx.__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[1];
                 dependencies[0] = "~/js/Tickets.js.aspx";
@@ -47,9 +46,9 @@ namespace ASP
         /// <summary>
         ///返回类型化的页面应用程序对象。
         ///</summary>
-        protected global::global_asax ApplicationInstance {
+        protected global::ASP.global_asax ApplicationInstance {
             get {
-                return ((global::global_asax)(this.Context.ApplicationInstance));
+                return ((global::ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
         
@@ -118,7 +117,7 @@ namespace ASP
                         226,
                         1577,
                         true});
-            this.WriteUTF8ResourceString(__w, 10042, 1577, true);
+            __w.Write("if (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -136,7 +135,7 @@ namespace ASP
                         1828,
                         2050,
                         true});
-            this.WriteUTF8ResourceString(__w, 11619, 2050, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -154,7 +153,7 @@ namespace ASP
                         3903,
                         270,
                         true});
-            this.WriteUTF8ResourceString(__w, 13669, 270, true);
+            __w.Write("'};\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -199,7 +198,7 @@ namespace ASP
                         4564,
                         84,
                         false});
-            __w.Write(GARTATRO.Tr.Do("is already assigned to this ticket", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("is already assigned to this ticket", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -217,7 +216,7 @@ namespace ASP
                         4672,
                         73,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Assign yourself instead", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Assign yourself instead", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -244,7 +243,7 @@ namespace ASP
                         4876,
                         269,
                         true});
-            this.WriteUTF8ResourceString(__w, 13939, 269, true);
+            __w.Write("')}})})};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -253,7 +252,7 @@ namespace ASP
                         5145,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Assigned to", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Assigned to", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -271,7 +270,7 @@ namespace ASP
                         5218,
                         52,
                         false});
-            __w.Write(GARTATRO.Tr.Do("me", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("me", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -280,7 +279,7 @@ namespace ASP
                         5270,
                         470,
                         true});
-            this.WriteUTF8ResourceString(__w, 14208, 470, true);
+            __w.Write("';\r\nif (0) {\r\n");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -298,7 +297,7 @@ namespace ASP
                             5772,
                             542,
                             true});
-                this.WriteUTF8ResourceString(__w, 14678, 542, true);
+                __w.Write("");
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -334,7 +333,7 @@ namespace ASP
                         6456,
                         791,
                         true});
-            this.WriteUTF8ResourceString(__w, 15220, 791, true);
+            __w.Write("}};\r\n");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -353,7 +352,7 @@ namespace ASP
                             7287,
                             928,
                             true});
-                this.WriteUTF8ResourceString(__w, 16011, 928, true);
+                __w.Write("");
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -371,7 +370,7 @@ namespace ASP
                         8221,
                         4779,
                         true});
-            this.WriteUTF8ResourceString(__w, 16939, 4779, true);
+            __w.Write("if (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -398,7 +397,7 @@ namespace ASP
                         13079,
                         56,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -416,7 +415,7 @@ namespace ASP
                         13151,
                         59,
                         false});
-            __w.Write(GARTATRO.Tr.Do("ticket(s)", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("ticket(s)", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -425,7 +424,7 @@ namespace ASP
                         13210,
                         605,
                         true});
-            this.WriteUTF8ResourceString(__w, 21718, 605, true);
+            __w.Write("'};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -434,7 +433,7 @@ namespace ASP
                         13815,
                         56,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -452,7 +451,7 @@ namespace ASP
                         14007,
                         74,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Only one ticket selected", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Only one ticket selected", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -470,7 +469,7 @@ namespace ASP
                         14086,
                         55,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -488,7 +487,7 @@ namespace ASP
                         14206,
                         103,
                         false});
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Please select 100 tickets or less", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Please select 100 tickets or less", GARTATRO.Tr.TranslationEncoding.Javascript)));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -506,7 +505,7 @@ namespace ASP
                         14314,
                         55,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -515,7 +514,7 @@ namespace ASP
                         14369,
                         314,
                         true});
-            this.WriteUTF8ResourceString(__w, 22323, 314, true);
+            __w.Write("')}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -542,7 +541,7 @@ namespace ASP
                         14775,
                         55,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -560,7 +559,7 @@ namespace ASP
                         14846,
                         57,
                         false});
-            __w.Write(GARTATRO.Tr.Do("tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -569,7 +568,7 @@ namespace ASP
                         14903,
                         1081,
                         true});
-            this.WriteUTF8ResourceString(__w, 22637, 1081, true);
+            __w.Write("'};\r\nif (0) {if (1) {{void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -578,7 +577,7 @@ namespace ASP
                         15984,
                         55,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -623,7 +622,7 @@ namespace ASP
                         16455,
                         629,
                         true});
-            this.WriteUTF8ResourceString(__w, 23718, 629, true);
+            __w.Write("\"})}}};\r\nif (0) {if (1) {void (\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -632,7 +631,7 @@ namespace ASP
                         17084,
                         113,
                         false});
-            __w.Write(GARTATRO.Tr.Do("These tickets have required fields which must be filled in first", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("These tickets have required fields which must be filled in first", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -677,7 +676,7 @@ namespace ASP
                         17403,
                         1948,
                         true});
-            this.WriteUTF8ResourceString(__w, 24347, 1948, true);
+            __w.Write("')}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -713,7 +712,7 @@ namespace ASP
                         19452,
                         1607,
                         true});
-            this.WriteUTF8ResourceString(__w, 26295, 1607, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -740,7 +739,7 @@ namespace ASP
                         21136,
                         75,
                         false});
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Javascript)));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -758,7 +757,7 @@ namespace ASP
                         21227,
                         62,
                         false});
-            __w.Write(GARTATRO.Tr.Do("tickets type", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("tickets type", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -767,7 +766,7 @@ namespace ASP
                         21289,
                         608,
                         true});
-            this.WriteUTF8ResourceString(__w, 27902, 608, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -785,7 +784,7 @@ namespace ASP
                         21922,
                         1775,
                         true});
-            this.WriteUTF8ResourceString(__w, 28510, 1775, true);
+            __w.Write("'};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -794,7 +793,7 @@ namespace ASP
                         23697,
                         75,
                         false});
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Javascript)));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -830,7 +829,7 @@ namespace ASP
                         23980,
                         75,
                         false});
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Javascript)));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -848,7 +847,7 @@ namespace ASP
                         24071,
                         68,
                         false});
-            __w.Write(GARTATRO.Tr.Do("tickets priorities", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("tickets priorities", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -857,7 +856,7 @@ namespace ASP
                         24139,
                         1169,
                         true});
-            this.WriteUTF8ResourceString(__w, 30285, 1169, true);
+            __w.Write("')}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -866,7 +865,7 @@ namespace ASP
                         25308,
                         75,
                         false});
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Javascript)));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -875,7 +874,7 @@ namespace ASP
                         25383,
                         461,
                         true});
-            this.WriteUTF8ResourceString(__w, 31454, 461, true);
+            __w.Write("'};\r\nif (0) {if (1) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -911,7 +910,7 @@ namespace ASP
                         26103,
                         333,
                         true});
-            this.WriteUTF8ResourceString(__w, 31915, 333, true);
+            __w.Write("')}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -938,7 +937,7 @@ namespace ASP
                         26513,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Change team", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Change team", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -947,7 +946,7 @@ namespace ASP
                         26574,
                         374,
                         true});
-            this.WriteUTF8ResourceString(__w, 32248, 374, true);
+            __w.Write("'};\r\nif (0) {if (1) {void (function () {{void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -956,7 +955,7 @@ namespace ASP
                         26948,
                         52,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -974,7 +973,7 @@ namespace ASP
                         27171,
                         75,
                         false});
-            __w.Write(GARTATRO.Tr.Do("You are about to ignore ", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("You are about to ignore ", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -992,7 +991,7 @@ namespace ASP
                         27302,
                         60,
                         false});
-            __w.Write(GARTATRO.Tr.Do("ticket(s)", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("ticket(s)", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1037,7 +1036,7 @@ namespace ASP
                         27572,
                         740,
                         true});
-            this.WriteUTF8ResourceString(__w, 32622, 740, true);
+            __w.Write("')}})}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1055,7 +1054,7 @@ namespace ASP
                         28337,
                         695,
                         true});
-            this.WriteUTF8ResourceString(__w, 33362, 695, true);
+            __w.Write("'};\r\nif (0) {if (1) void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1064,7 +1063,7 @@ namespace ASP
                         29032,
                         65,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1082,7 +1081,7 @@ namespace ASP
                         29173,
                         75,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Limited to internal notes", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Limited to internal notes", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1100,7 +1099,7 @@ namespace ASP
                         29286,
                         71,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Can only view tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Can only view tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1136,7 +1135,7 @@ namespace ASP
                         29525,
                         76,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Subscribe agent to tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Subscribe agent to tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1145,7 +1144,7 @@ namespace ASP
                         29601,
                         459,
                         true});
-            this.WriteUTF8ResourceString(__w, 34057, 459, true);
+            __w.Write("')};\r\nif (0) {if (1) {{void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1154,7 +1153,7 @@ namespace ASP
                         30060,
                         52,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1190,7 +1189,7 @@ namespace ASP
                         30454,
                         70,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Add custom follow up", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Add custom follow up", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1199,7 +1198,7 @@ namespace ASP
                         30524,
                         1037,
                         true});
-            this.WriteUTF8ResourceString(__w, 34516, 1037, true);
+            __w.Write("')}}};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1208,7 +1207,7 @@ namespace ASP
                         31561,
                         52,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1235,7 +1234,7 @@ namespace ASP
                         31722,
                         1338,
                         true});
-            this.WriteUTF8ResourceString(__w, 35553, 1338, true);
+            __w.Write("')}};\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1244,7 +1243,7 @@ namespace ASP
                         33060,
                         79,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Are you sure you want to open", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to open", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1262,7 +1261,7 @@ namespace ASP
                         33193,
                         62,
                         false});
-            __w.Write(GARTATRO.Tr.Do("tabs at once", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("tabs at once", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1289,7 +1288,7 @@ namespace ASP
                         33494,
                         278,
                         true});
-            this.WriteUTF8ResourceString(__w, 36891, 278, true);
+            __w.Write("')})}})};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1307,7 +1306,7 @@ namespace ASP
                         33797,
                         651,
                         true});
-            this.WriteUTF8ResourceString(__w, 37169, 651, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1334,7 +1333,7 @@ namespace ASP
                         34532,
                         56,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1370,7 +1369,7 @@ namespace ASP
                         34630,
                         55,
                         false});
-            __w.Write(GARTATRO.Tr.Do("to me", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("to me", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1379,7 +1378,7 @@ namespace ASP
                         34685,
                         605,
                         true});
-            this.WriteUTF8ResourceString(__w, 37820, 605, true);
+            __w.Write("'};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1388,7 +1387,7 @@ namespace ASP
                         35290,
                         56,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1424,7 +1423,7 @@ namespace ASP
                         35546,
                         59,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Alter SLA", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Alter SLA", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1433,7 +1432,7 @@ namespace ASP
                         35605,
                         306,
                         true});
-            this.WriteUTF8ResourceString(__w, 38425, 306, true);
+            __w.Write("')}};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1442,7 +1441,7 @@ namespace ASP
                         35911,
                         75,
                         false});
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Javascript)));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1478,7 +1477,7 @@ namespace ASP
                         36183,
                         60,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Custom SLA", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Custom SLA", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1487,7 +1486,7 @@ namespace ASP
                         36243,
                         257,
                         true});
-            this.WriteUTF8ResourceString(__w, 38731, 257, true);
+            __w.Write("')}};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1496,7 +1495,7 @@ namespace ASP
                         36500,
                         52,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1514,7 +1513,7 @@ namespace ASP
                         36687,
                         108,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove the SLA from these tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove the SLA from these tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1541,7 +1540,7 @@ namespace ASP
                         36908,
                         559,
                         true});
-            this.WriteUTF8ResourceString(__w, 38988, 559, true);
+            __w.Write("')}})}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1568,7 +1567,7 @@ namespace ASP
                         37548,
                         59,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Add asset", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Add asset", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1577,7 +1576,7 @@ namespace ASP
                         37607,
                         257,
                         true});
-            this.WriteUTF8ResourceString(__w, 39547, 257, true);
+            __w.Write("'};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1586,7 +1585,7 @@ namespace ASP
                         37864,
                         73,
                         false});
-            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.JavaScript)));
+            __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.Javascript)));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1604,7 +1603,7 @@ namespace ASP
                         38154,
                         139,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Users will be able to see agent's names in E-mails. Are you sure you want to change this", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Users will be able to see agent's names in E-mails. Are you sure you want to change this", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1631,7 +1630,7 @@ namespace ASP
                         38493,
                         729,
                         true});
-            this.WriteUTF8ResourceString(__w, 39804, 729, true);
+            __w.Write("')}})}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1658,7 +1657,7 @@ namespace ASP
                         39323,
                         58,
                         false});
-            __w.Write(GARTATRO.Tr.Do("personal", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("personal", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1667,7 +1666,7 @@ namespace ASP
                         39381,
                         909,
                         true});
-            this.WriteUTF8ResourceString(__w, 40533, 909, true);
+            __w.Write("'};\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1676,7 +1675,7 @@ namespace ASP
                         40290,
                         95,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete these tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete these tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1694,7 +1693,7 @@ namespace ASP
                         40409,
                         77,
                         false});
-            __w.Write(GARTATRO.Tr.Do("This action is irreversible", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("This action is irreversible", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1721,7 +1720,7 @@ namespace ASP
                         40686,
                         897,
                         true});
-            this.WriteUTF8ResourceString(__w, 41442, 897, true);
+            __w.Write("')}}};\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1730,7 +1729,7 @@ namespace ASP
                         41583,
                         123,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove all your subscriptions from these tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove all your subscriptions from these tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1757,7 +1756,7 @@ namespace ASP
                         41820,
                         451,
                         true});
-            this.WriteUTF8ResourceString(__w, 42339, 451, true);
+            __w.Write("')}}};\r\nif (0) {void (function () {void (('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1766,7 +1765,7 @@ namespace ASP
                         42271,
                         69,
                         false});
-            __w.Write(GARTATRO.Tr.Do("No tickets selected", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("No tickets selected", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1784,7 +1783,7 @@ namespace ASP
                         42346,
                         55,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Alert", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1811,7 +1810,7 @@ namespace ASP
                         42580,
                         2849,
                         true});
-            this.WriteUTF8ResourceString(__w, 42790, 2849, true);
+            __w.Write("')}};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1838,7 +1837,7 @@ namespace ASP
                         45526,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Sort Z to A", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Sort Z to A", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1874,7 +1873,7 @@ namespace ASP
                         45809,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Sort A to Z", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Sort A to Z", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1883,7 +1882,7 @@ namespace ASP
                         45870,
                         492,
                         true});
-            this.WriteUTF8ResourceString(__w, 45639, 492, true);
+            __w.Write("'))}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1892,7 +1891,7 @@ namespace ASP
                         46362,
                         54,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Sort", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Sort", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1901,7 +1900,7 @@ namespace ASP
                         46416,
                         373,
                         true});
-            this.WriteUTF8ResourceString(__w, 46131, 373, true);
+            __w.Write("'};\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1937,7 +1936,7 @@ namespace ASP
                         46877,
                         475,
                         true});
-            this.WriteUTF8ResourceString(__w, 46504, 475, true);
+            __w.Write("')};\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1973,7 +1972,7 @@ namespace ASP
                         47439,
                         780,
                         true});
-            this.WriteUTF8ResourceString(__w, 46979, 780, true);
+            __w.Write("')};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1991,7 +1990,7 @@ namespace ASP
                         48244,
                         3086,
                         true});
-            this.WriteUTF8ResourceString(__w, 47759, 3086, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2009,7 +2008,7 @@ namespace ASP
                         51355,
                         1064,
                         true});
-            this.WriteUTF8ResourceString(__w, 50845, 1064, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2027,7 +2026,7 @@ namespace ASP
                         52444,
                         1173,
                         true});
-            this.WriteUTF8ResourceString(__w, 51909, 1173, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2045,7 +2044,7 @@ namespace ASP
                         53642,
                         3120,
                         true});
-            this.WriteUTF8ResourceString(__w, 53082, 3120, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2063,7 +2062,7 @@ namespace ASP
                         56787,
                         1068,
                         true});
-            this.WriteUTF8ResourceString(__w, 56202, 1068, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2081,7 +2080,7 @@ namespace ASP
                         57880,
                         3009,
                         true});
-            this.WriteUTF8ResourceString(__w, 57270, 3009, true);
+            __w.Write("'};\r\nif (0) {if (1) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2108,7 +2107,7 @@ namespace ASP
                         60973,
                         60,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2144,7 +2143,7 @@ namespace ASP
                         61340,
                         62,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2180,7 +2179,7 @@ namespace ASP
                         61714,
                         60,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2216,7 +2215,7 @@ namespace ASP
                         62087,
                         62,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2225,7 +2224,7 @@ namespace ASP
                         62149,
                         475,
                         true});
-            this.WriteUTF8ResourceString(__w, 60279, 475, true);
+            __w.Write("')}}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2252,7 +2251,7 @@ namespace ASP
                         62743,
                         66,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Rename filter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Rename filter", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2261,7 +2260,7 @@ namespace ASP
                         62809,
                         595,
                         true});
-            this.WriteUTF8ResourceString(__w, 60754, 595, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2288,7 +2287,7 @@ namespace ASP
                         63537,
                         78,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Add custom tickets filter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Add custom tickets filter", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2297,7 +2296,7 @@ namespace ASP
                         63615,
                         532,
                         true});
-            this.WriteUTF8ResourceString(__w, 61349, 532, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2333,7 +2332,7 @@ namespace ASP
                         64280,
                         702,
                         true});
-            this.WriteUTF8ResourceString(__w, 61881, 702, true);
+            __w.Write("'};\r\nif (0) {void (function () {{void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2360,7 +2359,7 @@ namespace ASP
                         65192,
                         54,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2369,7 +2368,7 @@ namespace ASP
                         65246,
                         489,
                         true});
-            this.WriteUTF8ResourceString(__w, 62583, 489, true);
+            __w.Write("')};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2387,7 +2386,7 @@ namespace ASP
                         65760,
                         603,
                         true});
-            this.WriteUTF8ResourceString(__w, 63072, 603, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2405,7 +2404,7 @@ namespace ASP
                         66388,
                         488,
                         true});
-            this.WriteUTF8ResourceString(__w, 63675, 488, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2423,7 +2422,7 @@ namespace ASP
                         66901,
                         6040,
                         true});
-            this.WriteUTF8ResourceString(__w, 64163, 6040, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2441,7 +2440,7 @@ namespace ASP
                         72966,
                         905,
                         true});
-            this.WriteUTF8ResourceString(__w, 70203, 905, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2459,7 +2458,7 @@ namespace ASP
                         73896,
                         3438,
                         true});
-            this.WriteUTF8ResourceString(__w, 71108, 3438, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2495,7 +2494,7 @@ namespace ASP
                         77481,
                         825,
                         true});
-            this.WriteUTF8ResourceString(__w, 74546, 825, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2504,7 +2503,7 @@ namespace ASP
                         78306,
                         54,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Sort", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Sort", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2513,7 +2512,7 @@ namespace ASP
                         78360,
                         381,
                         true});
-            this.WriteUTF8ResourceString(__w, 75371, 381, true);
+            __w.Write("'};\r\nif (0) {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2540,7 +2539,7 @@ namespace ASP
                         78834,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Sort A to Z", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Sort A to Z", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2576,7 +2575,7 @@ namespace ASP
                         79155,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Sort Z to A", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Sort Z to A", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2585,7 +2584,7 @@ namespace ASP
                         79216,
                         4898,
                         true});
-            this.WriteUTF8ResourceString(__w, 75752, 4898, true);
+            __w.Write("'))}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2603,7 +2602,7 @@ namespace ASP
                         84139,
                         1572,
                         true});
-            this.WriteUTF8ResourceString(__w, 80650, 1572, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2639,7 +2638,7 @@ namespace ASP
                         85858,
                         636,
                         true});
-            this.WriteUTF8ResourceString(__w, 82222, 636, true);
+            __w.Write("'};\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2648,7 +2647,7 @@ namespace ASP
                         86494,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("All tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("All tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2666,7 +2665,7 @@ namespace ASP
                         86557,
                         58,
                         false});
-            __w.Write(GARTATRO.Tr.Do("filtered", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("filtered", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2684,7 +2683,7 @@ namespace ASP
                         86663,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("All tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("All tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2702,7 +2701,7 @@ namespace ASP
                         86726,
                         58,
                         false});
-            __w.Write(GARTATRO.Tr.Do("filtered", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("filtered", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2711,7 +2710,7 @@ namespace ASP
                         86784,
                         324,
                         true});
-            this.WriteUTF8ResourceString(__w, 82858, 324, true);
+            __w.Write("')};\r\nif (0) {void (function () {if (1) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2738,7 +2737,7 @@ namespace ASP
                         87196,
                         61,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Unselect all", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2774,7 +2773,7 @@ namespace ASP
                         87515,
                         59,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Select all", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2837,7 +2836,7 @@ namespace ASP
                         88038,
                         2473,
                         true});
-            this.WriteUTF8ResourceString(__w, 83182, 2473, true);
+            __w.Write("}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2855,7 +2854,7 @@ namespace ASP
                         90536,
                         620,
                         true});
-            this.WriteUTF8ResourceString(__w, 85655, 620, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2873,7 +2872,7 @@ namespace ASP
                         91181,
                         541,
                         true});
-            this.WriteUTF8ResourceString(__w, 86275, 541, true);
+            __w.Write("'};\r\nif (0) {if (((('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2918,7 +2917,7 @@ namespace ASP
                         91929,
                         68,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Invalid start date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Invalid start date", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2972,7 +2971,7 @@ namespace ASP
                         92442,
                         66,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Invalid end date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Invalid end date", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2981,7 +2980,7 @@ namespace ASP
                         92508,
                         258,
                         true});
-            this.WriteUTF8ResourceString(__w, 86816, 258, true);
+            __w.Write("')}};\r\nif (0) {if ((('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3026,7 +3025,7 @@ namespace ASP
                         92955,
                         90,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Start date should be lower than end date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Start date should be lower than end date", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3044,7 +3043,7 @@ namespace ASP
                         93241,
                         71,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Not enough characters", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Not enough characters", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3053,7 +3052,7 @@ namespace ASP
                         93312,
                         1226,
                         true});
-            this.WriteUTF8ResourceString(__w, 87074, 1226, true);
+            __w.Write("')}}};\r\nif (0) {if (((('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3098,7 +3097,7 @@ namespace ASP
                         94723,
                         62,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Invalid date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Invalid date", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3152,7 +3151,7 @@ namespace ASP
                         95191,
                         90,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Start date should be lower than end date", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Start date should be lower than end date", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3161,7 +3160,7 @@ namespace ASP
                         95281,
                         1431,
                         true});
-            this.WriteUTF8ResourceString(__w, 88300, 1431, true);
+            __w.Write("')}}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3188,7 +3187,7 @@ namespace ASP
                         96825,
                         69,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Select columns shown", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Select columns shown", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3197,7 +3196,7 @@ namespace ASP
                         96894,
                         2373,
                         true});
-            this.WriteUTF8ResourceString(__w, 89731, 2373, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3215,7 +3214,7 @@ namespace ASP
                         99292,
                         987,
                         true});
-            this.WriteUTF8ResourceString(__w, 92104, 987, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3233,7 +3232,7 @@ namespace ASP
                         100313,
                         2515,
                         true});
-            this.WriteUTF8ResourceString(__w, 93091, 2515, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3251,7 +3250,7 @@ namespace ASP
                         102853,
                         712,
                         true});
-            this.WriteUTF8ResourceString(__w, 95606, 712, true);
+            __w.Write("'};\r\nif (0) {");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3332,7 +3331,7 @@ namespace ASP
                             104024,
                             60,
                             false});
-                __w.Write(GARTATRO.Tr.Do("My tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+                __w.Write(GARTATRO.Tr.Do("My tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -3350,7 +3349,7 @@ namespace ASP
                             104147,
                             60,
                             false});
-                __w.Write(GARTATRO.Tr.Do("My tickets", GARTATRO.Tr.TranslationEncoding.JavaScript));
+                __w.Write(GARTATRO.Tr.Do("My tickets", GARTATRO.Tr.TranslationEncoding.Javascript));
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -3377,7 +3376,7 @@ namespace ASP
                         104216,
                         321,
                         true});
-            this.WriteUTF8ResourceString(__w, 96318, 321, true);
+            __w.Write("};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3386,7 +3385,7 @@ namespace ASP
                         104537,
                         99,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Something went wrong while refreshing your filter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Something went wrong while refreshing your filter", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3395,7 +3394,7 @@ namespace ASP
                         104636,
                         260,
                         true});
-            this.WriteUTF8ResourceString(__w, 96639, 260, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3404,7 +3403,7 @@ namespace ASP
                         104896,
                         108,
                         false});
-            __w.Write(GARTATRO.Tr.Do("An error occurred while getting the data from the database", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("An error occurred while getting the data from the database", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3413,7 +3412,7 @@ namespace ASP
                         105004,
                         1459,
                         true});
-            this.WriteUTF8ResourceString(__w, 96899, 1459, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3431,7 +3430,7 @@ namespace ASP
                         106488,
                         2236,
                         true});
-            this.WriteUTF8ResourceString(__w, 98358, 2236, true);
+            __w.Write("'};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3449,7 +3448,7 @@ namespace ASP
                         108758,
                         1591,
                         true});
-            this.WriteUTF8ResourceString(__w, 100594, 1591, true);
+            __w.Write("'};\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3458,7 +3457,7 @@ namespace ASP
                         110349,
                         93,
                         false});
-            __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete this filter", GARTATRO.Tr.TranslationEncoding.JavaScript));
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete this filter", GARTATRO.Tr.TranslationEncoding.Javascript));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3485,7 +3484,7 @@ namespace ASP
                         110531,
                         371,
                         true});
-            this.WriteUTF8ResourceString(__w, 102185, 371, true);
+            __w.Write("')}}};\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3503,7 +3502,7 @@ namespace ASP
                         110927,
                         1464,
                         true});
-            this.WriteUTF8ResourceString(__w, 102556, 1464, true);
+            __w.Write("'};\r\n");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
         }
@@ -3511,7 +3510,6 @@ namespace ASP
         [global::System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.js_tickets_js_aspx.__stringResource, 0);
             this.__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.js_tickets_js_aspx.__fileDependencies);
             this.Request.ValidateInput();

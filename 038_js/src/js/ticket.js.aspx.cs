@@ -18,7 +18,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 432, 702, true });
-                    this.WriteUTF8ResourceString(__w, 273879, 702, true);
+                    __w.Write("if (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1134, 25, false });
@@ -26,31 +26,31 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1159, 5731, true });
-                    this.WriteUTF8ResourceString(__w, 274581, 5731, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 6890, 76, false });
-                __w.Write(GARTATRO.Tr.Do("Unexpected error occurred", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Unexpected error occurred", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 6966, 1397, true });
-                    this.WriteUTF8ResourceString(__w, 280312, 1397, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 8363, 92, false });
-                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this event", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this event", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 8455, 988, true });
-                    this.WriteUTF8ResourceString(__w, 281709, 988, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 9443, 109, false });
-                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this asset from this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this asset from this ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 9552, 1422, true });
-                    this.WriteUTF8ResourceString(__w, 282697, 1422, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 10974, 25, false });
@@ -58,19 +58,19 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 10999, 434, true });
-                    this.WriteUTF8ResourceString(__w, 284119, 434, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 11433, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Add event", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Add event", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 11492, 1135, true });
-                    this.WriteUTF8ResourceString(__w, 284553, 1135, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12627, 73, false });
-                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.Html)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12700, 228, true });
@@ -82,11 +82,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12953, 1050, true });
-                    this.WriteUTF8ResourceString(__w, 285688, 1050, true);
+                    __w.Write("\"})}}}};\r\nif (0) {void function () {void (function () {void (function () {void function () {void (\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14003, 64, false });
-                __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LONG, false, true, false));
+                __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LongDateTime, false, true, false));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14067, 112, true });
@@ -94,7 +94,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14179, 64, false });
-                __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LONG, false, true, false));
+                __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.LongDateTime, false, true, false));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14243, 187, true });
@@ -102,7 +102,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14430, 86, false });
-                __w.Write(GARTATRO.Tr.Do("The event's duration is larger than a day. Are you sure this is correct?", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __w.Write(GARTATRO.Tr.Do("The event's duration is larger than a day. Are you sure this is correct?", GARTATRO.Tr.TranslationEncoding.None));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14516, 236, true });
@@ -122,7 +122,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14880, 2014, true });
-                    this.WriteUTF8ResourceString(__w, 286738, 2014, true);
+                    __w.Write("'})}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 16894, 25, false });
@@ -134,15 +134,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 17009, 62, false });
-                __w.Write(GARTATRO.Tr.Do("Change user", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Change user", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 17071, 1470, true });
-                    this.WriteUTF8ResourceString(__w, 288752, 1470, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18541, 61, false });
-                __w.Write(GARTATRO.Tr.Do("The file is too big to upload to the webserver", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __w.Write(GARTATRO.Tr.Do("The file is too big to upload to the webserver", GARTATRO.Tr.TranslationEncoding.None));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18602, 2, true });
@@ -150,23 +150,23 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18604, 36, false });
-                __w.Write(GARTATRO.Tr.Do("Maximum file size is", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __w.Write(GARTATRO.Tr.Do("Maximum file size is", GARTATRO.Tr.TranslationEncoding.None));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18640, 1757, true });
-                    this.WriteUTF8ResourceString(__w, 290222, 1757, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20397, 86, false });
-                __w.Write(GARTATRO.Tr.Do("These files can no longer be found:", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("These files can no longer be found:", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20483, 427, true });
-                    this.WriteUTF8ResourceString(__w, 291979, 427, true);
+                    __w.Write("'};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20910, 104, false });
-                __w.Write(GARTATRO.Tr.Do("This message appears to contain no attachments or text", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("This message appears to contain no attachments or text", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 21014, 28, true });
@@ -174,15 +174,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 21042, 82, false });
-                __w.Write(GARTATRO.Tr.Do("Are you sure you want to send it", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to send it", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 21124, 1294, true });
-                    this.WriteUTF8ResourceString(__w, 292406, 1294, true);
+                    __w.Write("')};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22418, 58, false });
-                __w.Write(GARTATRO.Tr.Do("Template", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Template", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22476, 85, true });
@@ -190,11 +190,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22561, 57, false });
-                __w.Write(GARTATRO.Tr.Do("KB link", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("KB link", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22618, 816, true });
-                    this.WriteUTF8ResourceString(__w, 293700, 816, true);
+                    __w.Write("')};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 23434, 25, false });
@@ -202,7 +202,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 23459, 1008, true });
-                    this.WriteUTF8ResourceString(__w, 294516, 1008, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 24467, 25, false });
@@ -210,7 +210,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 24492, 5715, true });
-                    this.WriteUTF8ResourceString(__w, 295524, 5715, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30207, 25, false });
@@ -222,11 +222,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30309, 61, false });
-                __w.Write(GARTATRO.Tr.Do("Add CC user", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Add CC user", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30370, 1008, true });
-                    this.WriteUTF8ResourceString(__w, 301239, 1008, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31378, 25, false });
@@ -234,7 +234,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31403, 424, true });
-                    this.WriteUTF8ResourceString(__w, 302247, 424, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31827, 25, false });
@@ -246,11 +246,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31962, 62, false });
-                __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 32024, 1461, true });
-                    this.WriteUTF8ResourceString(__w, 302671, 1461, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33485, 25, false });
@@ -262,11 +262,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33586, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Go to top", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Go to top", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33645, 568, true });
-                    this.WriteUTF8ResourceString(__w, 304132, 568, true);
+                    __w.Write("')};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 34213, 25, false });
@@ -278,11 +278,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 34314, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Go to top", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Go to top", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 34373, 731, true });
-                    this.WriteUTF8ResourceString(__w, 304700, 731, true);
+                    __w.Write("')};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35104, 25, false });
@@ -290,7 +290,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35129, 281, true });
-                    this.WriteUTF8ResourceString(__w, 305431, 281, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35410, 25, false });
@@ -298,7 +298,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35435, 390, true });
-                    this.WriteUTF8ResourceString(__w, 305712, 390, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35825, 25, false });
@@ -306,15 +306,15 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35850, 2299, true });
-                    this.WriteUTF8ResourceString(__w, 306102, 2299, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 38149, 80, false });
-                __w.Write(GARTATRO.Tr.Do("This ticket is being edited by", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("This ticket is being edited by", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 38229, 3157, true });
-                    this.WriteUTF8ResourceString(__w, 308401, 3157, true);
+                    __w.Write("'};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41386, 26, false });
@@ -326,11 +326,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41535, 55, false });
-                __w.Write(HttpUtility.HtmlEncode(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __w.Write(HttpUtility.HtmlEncode(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.Html)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41590, 298, true });
-                    this.WriteUTF8ResourceString(__w, 311558, 298, true);
+                    __w.Write("'))};\r\nif (0) {if (1) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41888, 26, false });
@@ -342,7 +342,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42002, 57, false });
-                __w.Write(GARTATRO.Tr.Do("Pick up", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Pick up", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42059, 96, true });
@@ -350,11 +350,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42155, 58, false });
-                __w.Write(GARTATRO.Tr.Do("Unassigned", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Unassigned", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42213, 452, true });
-                    this.WriteUTF8ResourceString(__w, 311856, 452, true);
+                    __w.Write("')}};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42665, 26, false });
@@ -370,7 +370,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42849, 346, true });
-                    this.WriteUTF8ResourceString(__w, 312308, 346, true);
+                    __w.Write("')};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43195, 26, false });
@@ -378,11 +378,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43221, 303, true });
-                    this.WriteUTF8ResourceString(__w, 312654, 303, true);
+                    __w.Write("'};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43524, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43583, 91, true });
@@ -390,15 +390,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43674, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43733, 617, true });
-                    this.WriteUTF8ResourceString(__w, 312957, 617, true);
+                    __w.Write("'))};\r\nif (0) {if (1) void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44350, 79, false });
-                __w.Write(GARTATRO.Tr.Do("other users are adding a note", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("other users are adding a note", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44429, 142, true });
@@ -406,15 +406,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44571, 79, false });
-                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("other user is adding a note", GARTATRO.Tr.TranslationEncoding.ASCII)));
+                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("other user is adding a note", GARTATRO.Tr.TranslationEncoding.None)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44650, 1002, true });
-                    this.WriteUTF8ResourceString(__w, 313574, 1002, true);
+                    __w.Write("')};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45652, 73, false });
-                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.ASCII)));
+                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.None)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45725, 19, true });
@@ -426,7 +426,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45770, 2227, true });
-                    this.WriteUTF8ResourceString(__w, 314576, 2227, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 47997, 25, false });
@@ -450,7 +450,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48565, 273, true });
-                    this.WriteUTF8ResourceString(__w, 316803, 273, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48838, 25, false });
@@ -458,7 +458,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48863, 954, true });
-                    this.WriteUTF8ResourceString(__w, 317076, 954, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 49817, 25, false });
@@ -470,7 +470,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 49944, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Follow up", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Follow up", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50003, 106, true });
@@ -478,7 +478,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50109, 55, false });
-                __w.Write(GARTATRO.Tr.Do("today", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("today", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50164, 50, true });
@@ -486,19 +486,19 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50214, 54, false });
-                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50268, 1137, true });
-                    this.WriteUTF8ResourceString(__w, 318030, 1137, true);
+                    __w.Write("'))))};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51405, 68, false });
-                __w.Write(GARTATRO.Tr.Do("Try resending note", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Try resending note", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51473, 7565, true });
-                    this.WriteUTF8ResourceString(__w, 319167, 7565, true);
+                    __w.Write("'};\r\nif (0) {if (1) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59038, 25, false });
@@ -514,7 +514,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59254, 742, true });
-                    this.WriteUTF8ResourceString(__w, 326732, 742, true);
+                    __w.Write("'}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59996, 25, false });
@@ -522,7 +522,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60021, 604, true });
-                    this.WriteUTF8ResourceString(__w, 327474, 604, true);
+                    __w.Write("'};\r\nif (0) {if (1) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60625, 25, false });
@@ -538,7 +538,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60919, 1141, true });
-                    this.WriteUTF8ResourceString(__w, 328078, 1141, true);
+                    __w.Write("'}};\r\nif (0) {{void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62060, 25, false });
@@ -558,7 +558,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62592, 23, false });
-                __w.Write(GARTATRO.Tr.Do("tickets", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __w.Write(GARTATRO.Tr.Do("tickets", GARTATRO.Tr.TranslationEncoding.None));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62615, 116, true });
@@ -566,7 +566,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62731, 21, false });
-                __w.Write(GARTATRO.Tr.Do("First", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __w.Write(GARTATRO.Tr.Do("First", GARTATRO.Tr.TranslationEncoding.None));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62752, 116, true });
@@ -574,7 +574,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62868, 20, false });
-                __w.Write(GARTATRO.Tr.Do("Last", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __w.Write(GARTATRO.Tr.Do("Last", GARTATRO.Tr.TranslationEncoding.None));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62888, 204, true });
@@ -582,11 +582,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63092, 20, false });
-                __w.Write(GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.ASCII));
+                __w.Write(GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.None));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63112, 526, true });
-                    this.WriteUTF8ResourceString(__w, 329219, 526, true);
+                    __w.Write("'}};\r\nif (0) {{void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63638, 25, false });
@@ -610,7 +610,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64024, 268, true });
-                    this.WriteUTF8ResourceString(__w, 329745, 268, true);
+                    __w.Write("'}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64292, 25, false });
@@ -618,7 +618,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64317, 597, true });
-                    this.WriteUTF8ResourceString(__w, 330013, 597, true);
+                    __w.Write("'};\r\nif (0) {if (1) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64914, 25, false });
@@ -634,7 +634,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 65182, 1091, true });
-                    this.WriteUTF8ResourceString(__w, 330610, 1091, true);
+                    __w.Write("'}};\r\nif (0) {{void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66273, 25, false });
@@ -650,7 +650,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66521, 427, true });
-                    this.WriteUTF8ResourceString(__w, 331701, 427, true);
+                    __w.Write("'}};\r\nif (0) {if (1) {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66948, 25, false });
@@ -662,7 +662,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67060, 64, false });
-                __w.Write(GARTATRO.Tr.Do("Unset personal", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Unset personal", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67124, 131, true });
@@ -670,7 +670,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67255, 79, false });
-                __w.Write(GARTATRO.Tr.Do("Ticket has been made personal", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Ticket has been made personal", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67334, 128, true });
@@ -678,7 +678,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67462, 64, false });
-                __w.Write(GARTATRO.Tr.Do("Personal reply", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Personal reply", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67526, 125, true });
@@ -694,7 +694,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67756, 62, false });
-                __w.Write(GARTATRO.Tr.Do("Set personal", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Set personal", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67818, 119, true });
@@ -702,11 +702,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67937, 62, false });
-                __w.Write(GARTATRO.Tr.Do("Public reply", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Public reply", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67999, 663, true });
-                    this.WriteUTF8ResourceString(__w, 332128, 663, true);
+                    __w.Write("')}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 68662, 26, false });
@@ -714,7 +714,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 68688, 364, true });
-                    this.WriteUTF8ResourceString(__w, 332791, 364, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69052, 26, false });
@@ -722,7 +722,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69078, 493, true });
-                    this.WriteUTF8ResourceString(__w, 333155, 493, true);
+                    __w.Write("'};\r\nif (0) {void \"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69571, 26, false });
@@ -734,11 +734,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69704, 68, false });
-                __w.Write(GARTATRO.Tr.Do("Ticket is personal", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Ticket is personal", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69772, 425, true });
-                    this.WriteUTF8ResourceString(__w, 333648, 425, true);
+                    __w.Write("')};\r\nif (0) {if (1) {void \"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70197, 25, false });
@@ -754,11 +754,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70483, 638, true });
-                    this.WriteUTF8ResourceString(__w, 334073, 638, true);
+                    __w.Write("\"}};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71121, 68, false });
-                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71189, 32, true });
@@ -770,7 +770,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71246, 312, true });
-                    this.WriteUTF8ResourceString(__w, 334711, 312, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71558, 26, false });
@@ -778,7 +778,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71584, 2198, true });
-                    this.WriteUTF8ResourceString(__w, 335023, 2198, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 73782, 26, false });
@@ -786,7 +786,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 73808, 542, true });
-                    this.WriteUTF8ResourceString(__w, 337221, 542, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74350, 26, false });
@@ -798,11 +798,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74461, 70, false });
-                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Ticket is personal", GARTATRO.Tr.TranslationEncoding.ASCII)));
+                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Ticket is personal", GARTATRO.Tr.TranslationEncoding.None)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74531, 403, true });
-                    this.WriteUTF8ResourceString(__w, 337763, 403, true);
+                    __w.Write("'};\r\nif (0) {if (1) {void \"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74934, 25, false });
@@ -818,11 +818,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75220, 628, true });
-                    this.WriteUTF8ResourceString(__w, 338166, 628, true);
+                    __w.Write("\"}};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75848, 68, false });
-                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75916, 25, true });
@@ -834,7 +834,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75966, 313, true });
-                    this.WriteUTF8ResourceString(__w, 338794, 313, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 76279, 26, false });
@@ -842,7 +842,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 76305, 2295, true });
-                    this.WriteUTF8ResourceString(__w, 339107, 2295, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 78600, 25, false });
@@ -850,7 +850,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 78625, 289, true });
-                    this.WriteUTF8ResourceString(__w, 341402, 289, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 78914, 25, false });
@@ -858,7 +858,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 78939, 277, true });
-                    this.WriteUTF8ResourceString(__w, 341691, 277, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79216, 26, false });
@@ -866,7 +866,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79242, 693, true });
-                    this.WriteUTF8ResourceString(__w, 341968, 693, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79935, 25, false });
@@ -882,7 +882,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80136, 465, true });
-                    this.WriteUTF8ResourceString(__w, 342661, 465, true);
+                    __w.Write("\"};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80601, 25, false });
@@ -890,7 +890,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80626, 946, true });
-                    this.WriteUTF8ResourceString(__w, 343126, 946, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 81572, 25, false });
@@ -906,15 +906,15 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 81833, 653, true });
-                    this.WriteUTF8ResourceString(__w, 344072, 653, true);
+                    __w.Write("'}}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 82486, 55, false });
-                __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 82541, 1186, true });
-                    this.WriteUTF8ResourceString(__w, 344725, 1186, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 83727, 25, false });
@@ -922,11 +922,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 83752, 1567, true });
-                    this.WriteUTF8ResourceString(__w, 345911, 1567, true);
+                    __w.Write("'};\r\nif (0) {void (('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85319, 52, false });
-                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85371, 84, true });
@@ -934,15 +934,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85455, 56, false });
-                __w.Write(GARTATRO.Tr.Do("Reason", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Reason", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85511, 715, true });
-                    this.WriteUTF8ResourceString(__w, 347478, 715, true);
+                    __w.Write("'))};\r\nif (0) {if (1) {void (('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86226, 68, false });
-                __w.Write(GARTATRO.Tr.Do("Try resending note", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Try resending note", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86294, 246, true });
@@ -950,7 +950,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86540, 58, false });
-                __w.Write(GARTATRO.Tr.Do("resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("resolved", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86598, 17, true });
@@ -958,7 +958,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86615, 62, false });
-                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86677, 52, true });
@@ -966,7 +966,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86729, 58, false });
-                __w.Write(GARTATRO.Tr.Do("resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("resolved", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86787, 17, true });
@@ -974,7 +974,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86804, 62, false });
-                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86866, 14, true });
@@ -986,11 +986,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86905, 719, true });
-                    this.WriteUTF8ResourceString(__w, 348193, 719, true);
+                    __w.Write("'))};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87624, 64, false });
-                __w.Write(GARTATRO.Tr.Do("Time worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Time worked on", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87688, 29, true });
@@ -998,7 +998,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87717, 56, false });
-                __w.Write(GARTATRO.Tr.Do("states", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("states", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87773, 51, true });
@@ -1006,7 +1006,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87824, 54, false });
-                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87878, 47, true });
@@ -1014,7 +1014,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87925, 55, false });
-                __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87980, 49, true });
@@ -1022,11 +1022,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 88029, 57, false });
-                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 88086, 1357, true });
-                    this.WriteUTF8ResourceString(__w, 348912, 1357, true);
+                    __w.Write("')};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 89443, 26, false });
@@ -1034,11 +1034,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 89469, 1857, true });
-                    this.WriteUTF8ResourceString(__w, 350269, 1857, true);
+                    __w.Write("'};\r\nif (0) {switch (0) { default:void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91326, 109, false });
-                __w.Write(GARTATRO.Tr.Do("The ticket is being edited, do you want to continue anyway", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("The ticket is being edited, do you want to continue anyway", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91435, 136, true });
@@ -1046,7 +1046,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91571, 92, false });
-                __w.Write(GARTATRO.Tr.Do("The ticket is being edited by someone else", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("The ticket is being edited by someone else", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91663, 240, true });
@@ -1062,11 +1062,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 92004, 60, false });
-                __w.Write(GARTATRO.Tr.Do("Edit Ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Edit Ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 92064, 1596, true });
-                    this.WriteUTF8ResourceString(__w, 352126, 1596, true);
+                    __w.Write("')}})}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 93660, 25, false });
@@ -1074,7 +1074,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 93685, 404, true });
-                    this.WriteUTF8ResourceString(__w, 353722, 404, true);
+                    __w.Write("';\r\nif (0) if (1) {\r\n");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94089, 98, false });
@@ -1087,7 +1087,7 @@ namespace ASP
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94296, 171, false });
-                    __w.Write(GARTATRO.Tr.Do("Some required fields need to be filled in first and the ticket is being edited by someone else. Try closing again later.", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Some required fields need to be filled in first and the ticket is being edited by someone else. Try closing again later.", GARTATRO.Tr.TranslationEncoding.Html));
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94467, 173, true });
@@ -1095,11 +1095,11 @@ namespace ASP
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94640, 162, false });
-                    __w.Write(GARTATRO.Tr.Do("The ticket is being edited and some required fields need to be filled in first, do you want to continue anyway?", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("The ticket is being edited and some required fields need to be filled in first, do you want to continue anyway?", GARTATRO.Tr.TranslationEncoding.Html));
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94802, 448, true });
-                        this.WriteUTF8ResourceString(__w, 354126, 448, true);
+                        __w.Write("')}}};\r\nif (0) {void '");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95250, 27, false });
@@ -1111,11 +1111,11 @@ namespace ASP
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95368, 64, false });
-                    __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.Html));
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95432, 1912, true });
-                        this.WriteUTF8ResourceString(__w, 354574, 1912, true);
+                        __w.Write("'};\r\nif (0) {if (1) {");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97344, 13, false });
@@ -1141,7 +1141,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97611, 335, true });
-                    this.WriteUTF8ResourceString(__w, 356486, 335, true);
+                    __w.Write("')}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97946, 25, false });
@@ -1149,7 +1149,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97971, 957, true });
-                    this.WriteUTF8ResourceString(__w, 356821, 957, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 98928, 25, false });
@@ -1157,11 +1157,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 98953, 318, true });
-                    this.WriteUTF8ResourceString(__w, 357778, 318, true);
+                    __w.Write("'};\r\nif (0) {switch (0) { default:void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 99271, 161, false });
-                __w.Write(GARTATRO.Tr.Do("The ticket is being edited and some required fields need to be filled in first, do you want to continue anyway", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("The ticket is being edited and some required fields need to be filled in first, do you want to continue anyway", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 99432, 228, true });
@@ -1169,11 +1169,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 99660, 171, false });
-                __w.Write(GARTATRO.Tr.Do("Some required fields need to be filled in first and the ticket is being edited by someone else. Try closing again later.", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Some required fields need to be filled in first and the ticket is being edited by someone else. Try closing again later.", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 99831, 350, true });
-                    this.WriteUTF8ResourceString(__w, 358096, 350, true);
+                    __w.Write("')};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 100181, 25, false });
@@ -1185,11 +1185,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 100297, 62, false });
-                __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Custom Fields", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 100359, 1694, true });
-                    this.WriteUTF8ResourceString(__w, 358446, 1694, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102053, 25, false });
@@ -1197,7 +1197,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102078, 398, true });
-                    this.WriteUTF8ResourceString(__w, 360140, 398, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102476, 25, false });
@@ -1209,7 +1209,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102748, 87, false });
-                __w.Write(GARTATRO.Tr.Do("is already assigned to this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("is already assigned to this ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102835, 24, true });
@@ -1217,7 +1217,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102859, 76, false });
-                __w.Write(GARTATRO.Tr.Do("Assign yourself instead", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Assign yourself instead", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102935, 118, true });
@@ -1229,11 +1229,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 103078, 1633, true });
-                    this.WriteUTF8ResourceString(__w, 360538, 1633, true);
+                    __w.Write("')}})}};\r\nif (0) {{void ((('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104711, 62, false });
-                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("not resolved", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104773, 13, true });
@@ -1249,7 +1249,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104891, 65, false });
-                __w.Write(GARTATRO.Tr.Do("last updated on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("last updated on", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104956, 31, true });
@@ -1265,7 +1265,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105106, 52, false });
-                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105158, 155, true });
@@ -1281,11 +1281,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105440, 65, false });
-                __w.Write(GARTATRO.Tr.Do("Insert template", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Insert template", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105505, 959, true });
-                    this.WriteUTF8ResourceString(__w, 362171, 959, true);
+                    __w.Write("'))})};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 106464, 25, false });
@@ -1293,7 +1293,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 106489, 718, true });
-                    this.WriteUTF8ResourceString(__w, 363130, 718, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107207, 25, false });
@@ -1305,15 +1305,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107305, 64, false });
-                __w.Write(GARTATRO.Tr.Do("Insert KB link", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Insert KB link", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107369, 778, true });
-                    this.WriteUTF8ResourceString(__w, 363848, 778, true);
+                    __w.Write("')};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108147, 86, false });
-                __w.Write(GARTATRO.Tr.Do("You are about to ignore this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("You are about to ignore this ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108233, 2, true });
@@ -1321,7 +1321,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108235, 66, false });
-                __w.Write(GARTATRO.Tr.Do("Is this correct", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Is this correct", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108301, 106, true });
@@ -1341,7 +1341,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108682, 369, true });
-                    this.WriteUTF8ResourceString(__w, 364626, 369, true);
+                    __w.Write("'}})}})};\r\nif (0) {void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109051, 25, false });
@@ -1361,15 +1361,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109400, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Edit note", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Edit note", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109459, 609, true });
-                    this.WriteUTF8ResourceString(__w, 364995, 609, true);
+                    __w.Write("')})};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110068, 73, false });
-                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.ASCII)));
+                __w.Write(HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.None)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110141, 19, true });
@@ -1381,7 +1381,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110186, 614, true });
-                    this.WriteUTF8ResourceString(__w, 365604, 614, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110800, 25, false });
@@ -1389,11 +1389,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110825, 1850, true });
-                    this.WriteUTF8ResourceString(__w, 366218, 1850, true);
+                    __w.Write("'};\r\nif (0) {if (1) {void (function () {void (('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112675, 75, false });
-                __w.Write(GARTATRO.Tr.Do("Image cannot be displayed", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Image cannot be displayed", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112750, 103, true });
@@ -1405,7 +1405,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112878, 1117, true });
-                    this.WriteUTF8ResourceString(__w, 368068, 1117, true);
+                    __w.Write("')}};\r\nif (0) {void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 113995, 25, false });
@@ -1429,7 +1429,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 114513, 3026, true });
-                    this.WriteUTF8ResourceString(__w, 369185, 3026, true);
+                    __w.Write("')})};\r\nif (0) {void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117539, 25, false });
@@ -1441,7 +1441,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117725, 57, false });
-                __w.Write(GARTATRO.Tr.Do("Add asset", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Add asset", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117782, 233, true });
@@ -1449,7 +1449,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118015, 74, false });
-                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Add", GARTATRO.Tr.TranslationEncoding.Html)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118089, 178, true });
@@ -1461,7 +1461,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118292, 617, true });
-                    this.WriteUTF8ResourceString(__w, 372211, 617, true);
+                    __w.Write("')})}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118909, 25, false });
@@ -1473,11 +1473,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119012, 65, false });
-                __w.Write(GARTATRO.Tr.Do("Edit user data", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Edit user data", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119077, 733, true });
-                    this.WriteUTF8ResourceString(__w, 372828, 733, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119810, 25, false });
@@ -1489,11 +1489,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119932, 71, false });
-                __w.Write(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 120003, 827, true });
-                    this.WriteUTF8ResourceString(__w, 373561, 827, true);
+                    __w.Write("')};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 120830, 25, false });
@@ -1501,7 +1501,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 120855, 352, true });
-                    this.WriteUTF8ResourceString(__w, 374388, 352, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121207, 25, false });
@@ -1509,7 +1509,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121232, 276, true });
-                    this.WriteUTF8ResourceString(__w, 374740, 276, true);
+                    __w.Write("'};\r\nif (0) {void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121508, 25, false });
@@ -1521,7 +1521,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121616, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Alter SLA", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Alter SLA", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121675, 236, true });
@@ -1529,7 +1529,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121911, 75, false });
-                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Html)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121986, 186, true });
@@ -1545,7 +1545,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122280, 60, false });
-                __w.Write(GARTATRO.Tr.Do("Custom SLA", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Custom SLA", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122340, 236, true });
@@ -1553,7 +1553,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122576, 52, false });
-                __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122628, 124, true });
@@ -1561,7 +1561,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122752, 106, false });
-                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this SLA from the ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this SLA from the ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 122858, 254, true });
@@ -1573,7 +1573,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123137, 651, true });
-                    this.WriteUTF8ResourceString(__w, 375016, 651, true);
+                    __w.Write("')}})})};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123788, 25, false });
@@ -1581,7 +1581,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123813, 376, true });
-                    this.WriteUTF8ResourceString(__w, 375667, 376, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124189, 25, false });
@@ -1593,15 +1593,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124289, 60, false });
-                __w.Write(GARTATRO.Tr.Do("Alter team", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Alter team", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124349, 505, true });
-                    this.WriteUTF8ResourceString(__w, 376043, 505, true);
+                    __w.Write("'};\r\nif (0) {void (function () {void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124854, 52, false });
-                __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124906, 208, true });
@@ -1617,11 +1617,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125214, 67, false });
-                __w.Write(GARTATRO.Tr.Do("Alter ticket type", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Alter ticket type", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125281, 274, true });
-                    this.WriteUTF8ResourceString(__w, 376548, 274, true);
+                    __w.Write("')})};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125555, 25, false });
@@ -1629,11 +1629,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125580, 1073, true });
-                    this.WriteUTF8ResourceString(__w, 376822, 1073, true);
+                    __w.Write("'};\r\nif (0) {void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 126653, 75, false });
-                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Html)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 126728, 188, true });
@@ -1649,15 +1649,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127021, 71, false });
-                __w.Write(GARTATRO.Tr.Do("Alter ticket priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Alter ticket priority", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127092, 311, true });
-                    this.WriteUTF8ResourceString(__w, 377895, 311, true);
+                    __w.Write("')})};\r\nif (0) {void (function () {void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127403, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127462, 88, true });
@@ -1665,7 +1665,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127550, 59, false });
-                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Priority", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127609, 161, true });
@@ -1673,7 +1673,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127770, 75, false });
-                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.HTML)));
+                __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Html)));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127845, 193, true });
@@ -1685,11 +1685,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128063, 514, true });
-                    this.WriteUTF8ResourceString(__w, 378206, 514, true);
+                    __w.Write("')}})};\r\nif (0) {if (1) void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128577, 65, false });
-                __w.Write(GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128642, 67, true });
@@ -1697,7 +1697,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128709, 69, false });
-                __w.Write(GARTATRO.Tr.Do("Internal notes only", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Internal notes only", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128778, 30, true });
@@ -1705,7 +1705,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128808, 60, false });
-                __w.Write(GARTATRO.Tr.Do("Watch Only", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Watch Only", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128868, 32, true });
@@ -1721,26 +1721,26 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129031, 75, false });
-                __w.Write(GARTATRO.Tr.Do("Subscribe agent to ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Subscribe agent to ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129106, 398, true });
-                    this.WriteUTF8ResourceString(__w, 378720, 398, true);
+                    __w.Write("');\r\n");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129504, 162, false });
-                if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.ManageSubscriptions) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.RemoveSubscriber))
+                if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSubscribers) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSubscribers))
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129666, 313, true });
-                    this.WriteUTF8ResourceString(__w, 379118, 313, true);
+                    __w.Write("};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129979, 97, false });
-                    __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this subscriber", GARTATRO.Tr.TranslationEncoding.HTML));
+                    __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this subscriber", GARTATRO.Tr.TranslationEncoding.Html));
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 130076, 1125, true });
-                        this.WriteUTF8ResourceString(__w, 379431, 1125, true);
+                        __w.Write("'};\r\nif (0) {void '");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131201, 25, false });
@@ -1748,7 +1748,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131226, 667, true });
-                        this.WriteUTF8ResourceString(__w, 380556, 667, true);
+                        __w.Write("'};\r\nif (0) {");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131893, 7, false });
@@ -1768,11 +1768,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132209, 70, false });
-                __w.Write(GARTATRO.Tr.Do("Add custom follow up", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Add custom follow up", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132279, 352, true });
-                    this.WriteUTF8ResourceString(__w, 381223, 352, true);
+                    __w.Write("')}})};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132631, 25, false });
@@ -1780,11 +1780,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132656, 712, true });
-                    this.WriteUTF8ResourceString(__w, 381575, 712, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133368, 62, false });
-                __w.Write(GARTATRO.Tr.Do("Assign Ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Assign Ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133430, 134, true });
@@ -1792,19 +1792,19 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133564, 55, false });
-                __w.Write(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Agent", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133619, 271, true });
-                    this.WriteUTF8ResourceString(__w, 382287, 271, true);
+                    __w.Write("')}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133890, 56, false });
-                __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133946, 597, true });
-                    this.WriteUTF8ResourceString(__w, 382558, 597, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 134543, 25, false });
@@ -1812,7 +1812,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 134568, 576, true });
-                    this.WriteUTF8ResourceString(__w, 383155, 576, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 135144, 25, false });
@@ -1820,7 +1820,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 135169, 1398, true });
-                    this.WriteUTF8ResourceString(__w, 383731, 1398, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136567, 25, false });
@@ -1832,7 +1832,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136670, 66, false });
-                __w.Write(GARTATRO.Tr.Do("Duplicate ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Duplicate ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136736, 246, true });
@@ -1844,15 +1844,15 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137007, 723, true });
-                    this.WriteUTF8ResourceString(__w, 385129, 723, true);
+                    __w.Write("'}}};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137730, 94, false });
-                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this CC user", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this CC user", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137824, 1004, true });
-                    this.WriteUTF8ResourceString(__w, 385852, 1004, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 138828, 25, false });
@@ -1860,7 +1860,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 138853, 602, true });
-                    this.WriteUTF8ResourceString(__w, 386856, 602, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139455, 25, false });
@@ -1872,15 +1872,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139555, 61, false });
-                __w.Write(GARTATRO.Tr.Do("Add CC user", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Add CC user", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139616, 298, true });
-                    this.WriteUTF8ResourceString(__w, 387458, 298, true);
+                    __w.Write("'};\r\nif (0) {void (function () {void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139914, 92, false });
-                __w.Write(GARTATRO.Tr.Do("You are not allowed to perform this action", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("You are not allowed to perform this action", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140006, 164, true });
@@ -1896,11 +1896,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140273, 68, false });
-                __w.Write(GARTATRO.Tr.Do("Remove CC user(s)", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Remove CC user(s)", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140341, 1021, true });
-                    this.WriteUTF8ResourceString(__w, 387756, 1021, true);
+                    __w.Write("')})};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141362, 25, false });
@@ -1908,11 +1908,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141387, 370, true });
-                    this.WriteUTF8ResourceString(__w, 388777, 370, true);
+                    __w.Write("'};\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141757, 137, false });
-                __w.Write(GARTATRO.Tr.Do("Users will be able to see agent\'s names in E-mails. Are you sure you want to change this", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Users will be able to see agent\'s names in E-mails. Are you sure you want to change this", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141894, 143, true });
@@ -1924,7 +1924,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142062, 769, true });
-                    this.WriteUTF8ResourceString(__w, 389147, 769, true);
+                    __w.Write("')}})};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142831, 25, false });
@@ -1932,7 +1932,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142856, 616, true });
-                    this.WriteUTF8ResourceString(__w, 389916, 616, true);
+                    __w.Write("'};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143472, 25, false });
@@ -1944,15 +1944,15 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143578, 62, false });
-                __w.Write(GARTATRO.Tr.Do("Assign to me", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Assign to me", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143640, 466, true });
-                    this.WriteUTF8ResourceString(__w, 390532, 466, true);
+                    __w.Write("'};\r\nif (0) {void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144106, 56, false });
-                __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Assign", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144162, 169, true });
@@ -1960,7 +1960,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144331, 93, false });
-                __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Are you sure you want to delete this ticket", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144424, 2, true });
@@ -1968,7 +1968,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144426, 77, false });
-                __w.Write(GARTATRO.Tr.Do("This action is irreversible", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("This action is irreversible", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144503, 73, true });
@@ -1980,7 +1980,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144601, 573, true });
-                    this.WriteUTF8ResourceString(__w, 390998, 573, true);
+                    __w.Write("')}})})};\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145174, 25, false });
@@ -1992,11 +1992,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145277, 82, false });
-                __w.Write(GARTATRO.Tr.Do("Edit ticket subject/description", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Edit ticket subject/description", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145359, 509, true });
-                    this.WriteUTF8ResourceString(__w, 391571, 509, true);
+                    __w.Write("'};\r\nif (0) {void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145868, 25, false });
@@ -2016,11 +2016,11 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146275, 68, false });
-                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.HTML));
+                __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.Html));
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146343, 415, true });
-                    this.WriteUTF8ResourceString(__w, 392080, 415, true);
+                    __w.Write("'))})};\r\n");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146758, 15, false });
@@ -2030,7 +2030,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146773, 262, true });
-                    this.WriteUTF8ResourceString(__w, 392495, 262, true);
+                    __w.Write("");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147035, 5, false });
@@ -2038,11 +2038,11 @@ namespace ASP
             {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147040, 262, true });
-                this.WriteUTF8ResourceString(__w, 392757, 262, true);
+                __w.Write("if (0) {void function () {if (1) {void ('");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147302, 71, false });
-            __w.Write(GARTATRO.Tr.Do("Not enough characters", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("Not enough characters", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147373, 85, true });
@@ -2050,11 +2050,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147458, 55, false });
-            __w.Write(GARTATRO.Tr.Do("Empty", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("Empty", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147513, 345, true });
-                this.WriteUTF8ResourceString(__w, 393019, 345, true);
+                __w.Write("')}}};\r\nif (0) {if (1) {void '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147858, 25, false });
@@ -2070,7 +2070,7 @@ namespace ASP
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148140, 409, true });
-                this.WriteUTF8ResourceString(__w, 393364, 409, true);
+                __w.Write("'}};\r\nif (0) {void '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148549, 25, false });
@@ -2082,11 +2082,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148762, 127, false });
-            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this attachment from all notes of this ticket", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this attachment from all notes of this ticket", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148889, 748, true });
-                this.WriteUTF8ResourceString(__w, 393773, 748, true);
+                __w.Write("'))};\r\nif (0) {void '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149637, 25, false });
@@ -2098,11 +2098,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149808, 97, false });
-            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this attachment", GARTATRO.Tr.TranslationEncoding.HTML));
+            __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this attachment", GARTATRO.Tr.TranslationEncoding.Html));
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149905, 1353, true });
-                this.WriteUTF8ResourceString(__w, 394521, 1353, true);
+                __w.Write("'))};\r\n");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
         }

@@ -17,7 +17,6 @@ namespace ASP
         public js_ticket_js_aspx() {
             this.AppRelativeVirtualPath = "~/js/ticket.js.aspx";
             if ((ASP.js_ticket_js_aspx.@__initialized == false)) {
-                ASP.js_ticket_js_aspx.@__stringResource = this.ReadStringResource();
                 string[] dependencies = new string[1];
                 dependencies[0] = "~/js/ticket.js.aspx";
                 ASP.js_ticket_js_aspx.@__fileDependencies = this.GetWrappedFileDependencies(dependencies);
