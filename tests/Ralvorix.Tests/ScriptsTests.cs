@@ -64,6 +64,10 @@ namespace Ralvorix.Tests
             Assert.Contains("$.getJSON('/helpdesk/RefreshCache.aspx'", agent);
             Assert.Contains("data.EventReminders.length", agent);
             Assert.DoesNotContain("?action=upgrade", agent);
+            // the others' script keeps their session through the heartbeat, which asks for a login
+            Assert.Contains("$.get('/helpdesk/SessionHeartbeat.ashx');", script);
+            Assert.Equal("1", site.Html(browser, "/helpdesk/SessionHeartbeat.ashx"));
+            Assert.Equal(HttpStatusCode.Found, site.Get(site.Browser(), "/helpdesk/SessionHeartbeat.ashx").StatusCode);
         }
 
         [Fact]
