@@ -753,7 +753,7 @@ namespace ASP {
                                 25298,
                                 739,
                                 true});
-                    @__w.Write("calendar/Calendar.aspx\"><b>' + htmlEncode(data.EventReminders[j].Title) + '<\\/b><\\/a>';\r\n                        event += '<div>' + (data.EventReminders[j].AllDay ? htmlEncode('");
+                    @__w.Write("Calendar/Default.aspx\"><b>' + htmlEncode(data.EventReminders[j].Title) + '<\\/b><\\/a>';\r\n                        event += '<div>' + (data.EventReminders[j].AllDay ? htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1442,7 +1442,7 @@ namespace ASP {
                         44279,
                         589,
                         true});
-            @__w.Write("Search.aspx?q=' + encodeURIComponent($(this).val());\r\n        }\r\n    });\r\n    $('#ticketsearchinmenu').on('keypress', function (e) {\r\n        if (e.which == 13) {\r\n            e.preventDefault();\r\n            var search = $.trim($(this).val());\r\n            if (search.length > 2) {\r\n                $('#ticketsearcherrinmenu').html('<img alt=\"\" src=\"");
+            @__w.Write("goto.aspx?s=' + encodeURIComponent($(this).val());\r\n        }\r\n    });\r\n    $('#ticketsearchinmenu').on('keypress', function (e) {\r\n        if (e.which == 13) {\r\n            e.preventDefault();\r\n            var search = $.trim($(this).val());\r\n            if (search.length > 2) {\r\n                $('#ticketsearcherrinmenu').html('<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
