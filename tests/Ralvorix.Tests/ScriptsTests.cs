@@ -71,13 +71,25 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
-        public void HtmlEditorHoldsItsButtonsAndTheImageUpload()
+        public void HtmlEditorHoldsItsButtonsAndUploadsPictures()
         {
             string editor = Fetch(site.Admin(), "/cleditor/jquery.cleditor.min.js.aspx?0", "text/javascript");
             Assert.Contains("$.fn.cleditor = function (options) {", editor);
             Assert.Contains("\"bold,Bold,|\" +\r\n            \"italic,Italic,|\" +", editor);
             Assert.Contains("popupContent: \"Paste the code:<br />", editor);
             Assert.Contains("url: '/helpdesk/HelpdeskActions.aspx?action=cleditorimgupload'", editor);
+            // the image button's upload: a picture comes back as its data url, another file is refused
+            Assert.Equal("<div id=\"image\">dot.png|||data:image/png;base64,iVBORw0KGgo=</div>", Upload("dot.png", new byte[] { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A }));
+            Assert.Equal("<div id=\"image\">0</div>", Upload("notes.txt", new byte[] { 0x68, 0x69 }));
+        }
+
+        string Upload(string name, byte[] data)
+        {
+            var form = new MultipartFormDataContent();
+            form.Add(new ByteArrayContent(data), "file", name);
+            var answer = site.Admin().PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=cleditorimgupload"), form).Result;
+            Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+            return answer.Content.ReadAsStringAsync().Result.Trim();
         }
 
         [Fact]

@@ -1444,7 +1444,7 @@ namespace ASP {
             
             #line 1 "d:\web\cleditor\jquery.cleditor.min.js.aspx"
             __PageInspector_BeginRenderTracing(new object[] { __w, "/cleditor/jquery.cleditor.min.js.aspx", 53303, 2783, true });
-            @__w.Write("helpdesk/HelpdeskActions.aspx?action=cleditorimgupload', type: \"POST\", data: form, processData: false, contentType: false,\r\n                    success: function (answer) {\r\n                        // the picture's name|||its data url; 0: not a picture\r\n                        if (answer != \"0\") data.editor.execCommand(data.command, answer.split(\"|||\")[1]).focus();\r\n                    } });\r\n            }\r\n        });\r\n        return false;\r\n    }\r\n};\r\n$.cleditor.defaultOptions.controls = $.cleditor.defaultOptions.controls.replace(\"image\", \"image code\");");
+            @__w.Write("helpdesk/HelpdeskActions.aspx?action=cleditorimgupload', type: \"POST\", data: form, processData: false, contentType: false,\r\n                    success: function (answer) {\r\n                        // <div id=\"image\">the picture's name|||its data url</div>; 0: not a picture\r\n                        answer = $(\"<div/>\").html(answer).text();\r\n                        if (answer != \"0\") data.editor.execCommand(data.command, answer.split(\"|||\")[1]).focus();\r\n                    } });\r\n            }\r\n        });\r\n        return false;\r\n    }\r\n};\r\n$.cleditor.defaultOptions.controls = $.cleditor.defaultOptions.controls.replace(\"image\", \"image code\");");
             
             #line default
             
