@@ -3,10 +3,10 @@
   <tr>
     <td><table border="0" cellspacing="0" cellpadding="0">
       <tr>
-        <td width="34" valign="top"><img src="<%=LS.General.PathPrefix() %>images/information.gif" border="0" hspace="3" /></td>
+        <td width="34" valign="top"><img src="<%=GARTATRO.General.PathPrefix() %>images/information.gif" border="0" hspace="3" /></td>
         <td valign="top"><font style="font-size: 11px">
         
-<LS:Resource id="33300" runat="server" ResourceFile="Standard"/>
+This information is not available in the standard edition.
 
    
         </font>

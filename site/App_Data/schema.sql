@@ -2671,3 +2671,161 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('Web50LastSeenUsers', 'Users last seen',
 'SELECT TOP 15 tblAssets.Username, tblAssets.Userdomain, MAX(tblAssets.Lastseen) AS Lastseen FROM tblAssets WHERE COALESCE(tblAssets.Username, '''') <> ''''
  GROUP BY tblAssets.Username, tblAssets.Userdomain ORDER BY MAX(tblAssets.Lastseen) DESC');
+-- 21: the markup pages with inline code. An asset's history ~/hist.aspx?AssetID= (web50comphistory: the asset's first scan
+-- and each change that its history tables hold, newest first, grouped by hour; the page reads the change's details from its
+-- table by trackercode), a Mac asset's software ~/softmac.aspx?AssetID= (web50softwaremac), and the Active Directory users
+-- per company and per department of a company (~/Widgets/UserDepartments.aspx, catalogue row 23).
+CREATE TABLE tblSoftwareHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    SoftID int,
+    softwareVersion nvarchar(250),
+    Installdate datetime,
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblUsersInGroupHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    Domainname nvarchar(250),
+    Username nvarchar(250),
+    Groupname nvarchar(250),
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblQuickFixEngineeringUni (
+    QFEID INTEGER PRIMARY KEY AUTOINCREMENT,
+    [Description] nvarchar(500),
+    HotFixID nvarchar(250)
+);
+CREATE TABLE tblQuickFixEngineeringHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    QFEID int,
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblIEActiveXHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    Codebase nvarchar(500),
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblIEExtensionsHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    Control nvarchar(250),
+    ButtonText nvarchar(250),
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblAutorunUni (
+    AutorunUNI INTEGER PRIMARY KEY AUTOINCREMENT,
+    Caption nvarchar(250),
+    Command nvarchar(500)
+);
+CREATE TABLE tblAutorunHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    AutorunUNI int,
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblSharesUni (
+    ShareUniqueID INTEGER PRIMARY KEY AUTOINCREMENT,
+    Caption nvarchar(250),
+    [Name] nvarchar(250),
+    [Path] nvarchar(500),
+    [Type] int
+);
+CREATE TABLE tblSharesHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    ShareUniqueID int,
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblGroupUni (
+    GroupID INTEGER PRIMARY KEY AUTOINCREMENT,
+    [Name] nvarchar(250)
+);
+CREATE TABLE tblGroupsHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    GroupID int,
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblMonitorHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    MonitorModel nvarchar(250),
+    MonitorManufacturer nvarchar(250),
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblIDEControllerHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    Caption nvarchar(250),
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblPhysicalMemoryHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    DeviceLocator nvarchar(250),
+    Capacity float,
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblPhysicalMemoryArrayHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    MemoryDevices int,
+    MaxCapacity decimal(18,0),
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblIEBHOHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    Control nvarchar(250),
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblIEBarsHist (
+    Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
+    AssetID int,
+    Control nvarchar(250),
+    [Action] int,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(23, 'User departments', '/Widgets/UserDepartments.aspx', '/images/widget.png', 0, 1, 0, 0, 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50comphistory', 'History of an asset',
+'SELECT DATEADD(hh, DATEDIFF(hh, 0, h.Lastchanged), 0) AS byhour, h.item, h.trackercode, h.[action], h.Lastchanged AS lastchanged FROM (
+ SELECT ''firstseen'' AS item, 0 AS trackercode, 1 AS [action], Firstseen AS Lastchanged FROM tblAssets WHERE AssetID = @comp
+ UNION ALL SELECT ''software'', Trackercode, [Action], Lastchanged FROM tblSoftwareHist WHERE AssetID = @comp
+ UNION ALL SELECT ''usersingroup'', Trackercode, [Action], Lastchanged FROM tblUsersInGroupHist WHERE AssetID = @comp
+ UNION ALL SELECT ''quickfixengineering'', Trackercode, [Action], Lastchanged FROM tblQuickFixEngineeringHist WHERE AssetID = @comp
+ UNION ALL SELECT ''ieactivex'', Trackercode, [Action], Lastchanged FROM tblIEActiveXHist WHERE AssetID = @comp
+ UNION ALL SELECT ''ieextensions'', Trackercode, [Action], Lastchanged FROM tblIEExtensionsHist WHERE AssetID = @comp
+ UNION ALL SELECT ''autorun'', Trackercode, [Action], Lastchanged FROM tblAutorunHist WHERE AssetID = @comp
+ UNION ALL SELECT ''shares'', Trackercode, [Action], Lastchanged FROM tblSharesHist WHERE AssetID = @comp
+ UNION ALL SELECT ''groups'', Trackercode, [Action], Lastchanged FROM tblGroupsHist WHERE AssetID = @comp
+ UNION ALL SELECT ''monitor'', Trackercode, [Action], Lastchanged FROM tblMonitorHist WHERE AssetID = @comp
+ UNION ALL SELECT ''idecontroller'', Trackercode, [Action], Lastchanged FROM tblIDEControllerHist WHERE AssetID = @comp
+ UNION ALL SELECT ''physicalmemory'', Trackercode, [Action], Lastchanged FROM tblPhysicalMemoryHist WHERE AssetID = @comp
+ UNION ALL SELECT ''physicalmemoryarray'', Trackercode, [Action], Lastchanged FROM tblPhysicalMemoryArrayHist WHERE AssetID = @comp
+ UNION ALL SELECT ''iebho'', Trackercode, [Action], Lastchanged FROM tblIEBHOHist WHERE AssetID = @comp
+ UNION ALL SELECT ''iebars'', Trackercode, [Action], Lastchanged FROM tblIEBarsHist WHERE AssetID = @comp) h
+ ORDER BY h.Lastchanged DESC, h.trackercode DESC'),
+('web50softwaremac', 'Software of a Mac computer',
+'SELECT tblSoftwareUni.Approved, tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftware.Installdate FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftware.AssetID = @assetid ORDER BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion'),
+('web50companytotal', 'Active Directory users per company',
+'SELECT COALESCE(tblADusers.Company, '''') AS company, COUNT(tblADusers.ADUserID) AS total FROM tblADusers GROUP BY COALESCE(tblADusers.Company, '''') ORDER BY company'),
+('web50getdepartments', 'Active Directory users per department of a company',
+'SELECT COALESCE(tblADusers.Department, '''') AS department, COUNT(tblADusers.ADUserID) AS total FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company GROUP BY COALESCE(tblADusers.Department, '''') ORDER BY department');

@@ -1,12 +1,12 @@
 <%@ Page language="C#" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" Inherits="GARTATRO.BaseControl" %>
 <%@ Import Namespace="System.Data" %>
-<%@ Import Namespace="LS" %>
+<%@ Import Namespace="GARTATRO" %>
 <%
     Response.CacheControl = "no-cache";
     Response.AddHeader("Pragma", "no-cache");
     Response.Expires = -1;
 
-    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AddRead);    
+    GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.WebsiteAccess);    
 
     int row = 0;
 
@@ -68,12 +68,12 @@
             <% } %>
             <td width="10" align="left" valign="top">
                 <div class="userdepwidgetexpander" style="width: 35px;">
-                    <img height="9" width="9" style="padding-top:4px" src="<%=LS.General.PathPrefix()%>images/expand.gif" align="top"> 
-                    <img src="<%=LS.General.PathPrefix()%>images/company.png" width="16" height="16" />
+                    <img height="9" width="9" style="padding-top:4px" src="<%=GARTATRO.General.PathPrefix()%>images/expand.gif" align="top"> 
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/company.png" width="16" height="16" />
                 </div> 
             </td>
             <td align="left" valign="top">
-                <span class="bigt"><a href="<%=LS.General.PathPrefix()%>Report/report.aspx?det=web50findbycompany&amp;title=Users in company <%=HttpUtility.UrlEncode(rowttf["company"].ToString())%>&amp;@company=<%=HttpUtility.UrlEncode(rowttf["company"].ToString())%>">
+                <span class="bigt"><a href="<%=GARTATRO.General.PathPrefix()%>Report/report.aspx?det=web50findbycompany&amp;title=Users in company <%=HttpUtility.UrlEncode(rowttf["company"].ToString())%>&amp;@company=<%=HttpUtility.UrlEncode(rowttf["company"].ToString())%>">
                     <% if (rowttf["company"].ToString() == "") { %>
                     Blank company
                     <% } else { %>
@@ -88,10 +88,10 @@
                        { %>
                     <tr>
                         <td>
-                            <img src="<%=LS.General.PathPrefix()%>images/department.png" width="16" height="16" />
+                            <img src="<%=GARTATRO.General.PathPrefix()%>images/department.png" width="16" height="16" />
                         </td>
                         <td>
-                            <a href="<%=LS.General.PathPrefix()%>Report/report.aspx?det=web50findbycompanyanddepartment&amp;title=Users in <%=HttpUtility.UrlEncode(rowttf["company"].ToString())%> <%=HttpUtility.UrlEncode(dep["department"].ToString())%>&amp;@company=<%=HttpUtility.UrlEncode(rowttf["company"].ToString())%>&amp;@department=<%=HttpUtility.UrlEncode(dep["department"].ToString())%>">
+                            <a href="<%=GARTATRO.General.PathPrefix()%>Report/report.aspx?det=web50findbycompanyanddepartment&amp;title=Users in <%=HttpUtility.UrlEncode(rowttf["company"].ToString())%> <%=HttpUtility.UrlEncode(dep["department"].ToString())%>&amp;@company=<%=HttpUtility.UrlEncode(rowttf["company"].ToString())%>&amp;@department=<%=HttpUtility.UrlEncode(dep["department"].ToString())%>">
                                 <% if (dep["department"].ToString() == "") { %>
                                 Blank department
                                 <% } else { %>

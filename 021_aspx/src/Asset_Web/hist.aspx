@@ -3,7 +3,7 @@
 <asp:Content ID="Content1" ContentPlaceholderID="assethead" runat="server">
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceholderID="assetdetail" runat="server">
- <%GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.Assets_and_Software_History_Read_Access);
+ <%GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.AccessAssetManagement);
  System.Data.DataTable Data = GARTATRO.DB.ExecuteObject("web50comphistory", true, GARTATRO.DB.NewDBParameter("@comp", Request["AssetID"]));
  System.Data.DataTable Item = new System.Data.DataTable();
  DateTime currenthour = DateTime.Now.AddYears(-50);
@@ -16,7 +16,7 @@
   <tr>
     <td><table width="100%" border="0" cellspacing="0" cellpadding="0" class="compmenu" style="border-bottom:1px solid #CCCCCC;margin-bottom:2px;">
       <tr>
-        <td><img src="<%=LS.General.PathPrefix()%>images/history10.png" width="10" height="10" vspace="2"  align="absbottom"/> <%try
+        <td><img src="<%=GARTATRO.General.PathPrefix()%>images/history10.png" width="10" height="10" vspace="2"  align="absbottom"/> <%try
         {%><%=((DateTime)row["byhour"]).ToString(GARTATRO.User.Current().DateFormat)%> <%=((DateTime)row["byhour"]).ToString("HH")%>h<%}catch{;}%></td>
       </tr>
     </table></td>
@@ -30,7 +30,7 @@
       {
           case "firstseen":
               %>
-              <img src="<%=LS.General.PathPrefix()%>images/history.png" width="16" height="16" hspace="2" align="absbottom" /> First added
+              <img src="<%=GARTATRO.General.PathPrefix()%>images/history.png" width="16" height="16" hspace="2" align="absbottom" /> First added
               <%break;
           case "software":
               Item=GARTATRO.DB.ExecuteDataset(@"SELECT tblSoftwareHist.AssetID, tblSoftwareHist.softwareVersion, tblSoftwareHist.Installdate, tblSoftwareHist.Action,tblSoftwareuni.softwarename, tblSoftwareuni.SoftwarePublisher
@@ -39,12 +39,12 @@ FROM tblSoftwareHist INNER JOIN
 WHERE(tblSoftwareHist.Trackercode = @trackercode)",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
               if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/software.png" hspace="2"  align="absbottom" title="software"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/software.png" hspace="2"  align="absbottom" title="software"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["Softwarename"].ToString())%>
                   <%if (Item.Rows[0]["softwareversion"].ToString() != ""){ %>
@@ -62,12 +62,12 @@ WHERE(tblSoftwareHist.Trackercode = @trackercode)",true,GARTATRO.DB.NewDBParamet
               Item=GARTATRO.DB.ExecuteDataset("select * from tblusersingrouphist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/useringroups.png" hspace="2"  align="absbottom" title="users in groups"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/useringroups.png" hspace="2"  align="absbottom" title="users in groups"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["domainname"].ToString())%>\<%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["username"].ToString())%> from group <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["groupname"].ToString())%>
               <%}
@@ -86,12 +86,12 @@ tblQuickFixEngineeringhist.Trackercode =
 @trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/quickfix.png" hspace="2"  align="absbottom" title="Updates"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/quickfix.png" hspace="2"  align="absbottom" title="Updates"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["description"].ToString())%>
                   <%if (GARTATRO.Strings.InStr(Item.Rows[0]["description"].ToString(),Item.Rows[0]["hotfixid"].ToString())==-1){ %>
@@ -103,12 +103,12 @@ tblQuickFixEngineeringhist.Trackercode =
               Item=GARTATRO.DB.ExecuteDataset("select * from tblieactivexhist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/ieextensions.png" hspace="2"  align="absbottom" title="Active-x controls"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/ieextensions.png" hspace="2"  align="absbottom" title="Active-x controls"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["codebase"].ToString())%>
               <%}break;
@@ -116,12 +116,12 @@ tblQuickFixEngineeringhist.Trackercode =
               Item=GARTATRO.DB.ExecuteDataset("select * from tblIEExtensionshist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-                <img src="<%=LS.General.PathPrefix()%>images/ieextensions.png" hspace="2"  align="absbottom" title="IE Extensions"/>
+                <img src="<%=GARTATRO.General.PathPrefix()%>images/ieextensions.png" hspace="2"  align="absbottom" title="IE Extensions"/>
                 <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                 <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                 <%} %>
                 <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["control"].ToString())%> <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["Buttontext"].ToString())%>
               <%}break;
@@ -132,12 +132,12 @@ WHERE  (tblAutorunhist.Trackercode = @trackercode)", true, GARTATRO.DB.NewDBPara
               if (Item.Rows.Count > 0)
               {
                   %>
-                <img src="<%=LS.General.PathPrefix()%>images/autorun.png" hspace="2"  align="absbottom" title="Autorun"/>
+                <img src="<%=GARTATRO.General.PathPrefix()%>images/autorun.png" hspace="2"  align="absbottom" title="Autorun"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["caption"].ToString())%> <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["Command"].ToString())%>
               <%}
@@ -151,12 +151,12 @@ FROM            tblSharesHist INNER JOIN
 WHERE        (tblSharesHist.Trackercode = @trackercode)",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/shares.png" hspace="2"  align="absbottom" title="Shares"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/shares.png" hspace="2"  align="absbottom" title="Shares"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["name"].ToString())%> <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["path"].ToString())%>
               <%}
@@ -169,12 +169,12 @@ WHERE        (tblGroupsHist.Trackercode = @trackercode)", true, GARTATRO.DB.NewD
             if (Item.Rows.Count > 0)
             {
                   %>
-                  <img src="<%=LS.General.PathPrefix()%>images/groups.png" hspace="2"  align="absbottom" title="Groups"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/groups.png" hspace="2"  align="absbottom" title="Groups"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["Username"].ToString())%>
               <%}
@@ -183,12 +183,12 @@ WHERE        (tblGroupsHist.Trackercode = @trackercode)", true, GARTATRO.DB.NewD
               Item=GARTATRO.DB.ExecuteDataset("select * from tblmonitorhist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/monitor.png" hspace="2"  align="absbottom" title="Monitor"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/monitor.png" hspace="2"  align="absbottom" title="Monitor"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["monitormodel"].ToString())%> <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["monitormanufacturer"].ToString())%>
               <%}
@@ -197,12 +197,12 @@ WHERE        (tblGroupsHist.Trackercode = @trackercode)", true, GARTATRO.DB.NewD
               Item=GARTATRO.DB.ExecuteDataset("select * from tblidecontrollerhist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/ide.png" hspace="2"  align="absbottom" title="IDE Controller"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/ide.png" hspace="2"  align="absbottom" title="IDE Controller"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["caption"].ToString())%>
               <%}
@@ -211,12 +211,12 @@ WHERE        (tblGroupsHist.Trackercode = @trackercode)", true, GARTATRO.DB.NewD
               Item=GARTATRO.DB.ExecuteDataset("select * from tblphysicalmemoryhist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
               if(Item.Rows.Count > 0){
               %>
-              <img src="<%=LS.General.PathPrefix()%>images/memory.png" hspace="2"  align="absbottom" title="Memory"/>
+              <img src="<%=GARTATRO.General.PathPrefix()%>images/memory.png" hspace="2"  align="absbottom" title="Memory"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["DeviceLocator"].ToString())%> <%try{%><%=Math.Truncate((double)Item.Rows[0]["Capacity"]/(double)1024/(double)1024)%> MB<%}catch{;}%>
               <%}
@@ -225,12 +225,12 @@ WHERE        (tblGroupsHist.Trackercode = @trackercode)", true, GARTATRO.DB.NewD
               Item=GARTATRO.DB.ExecuteDataset("select * from tblphysicalmemoryarrayhist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
               if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/memory.png" hspace="2"  align="absbottom" title="Memory array"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/memory.png" hspace="2"  align="absbottom" title="Memory array"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
                   <%}else{ %>
-                  <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   Devices: <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["Memorydevices"].ToString())%> <%try
                   {
@@ -242,12 +242,12 @@ WHERE        (tblGroupsHist.Trackercode = @trackercode)", true, GARTATRO.DB.NewD
               Item=GARTATRO.DB.ExecuteDataset("select * from tblIEbhohist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-              <img src="<%=LS.General.PathPrefix()%>images/activex.png" hspace="2"  align="absbottom" title="BHO"/>
+              <img src="<%=GARTATRO.General.PathPrefix()%>images/activex.png" hspace="2"  align="absbottom" title="BHO"/>
               <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
               <%}else{ %>
-                <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
               <%} %>
                 <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["control"].ToString())%>
               <%}break;
@@ -255,31 +255,31 @@ WHERE        (tblGroupsHist.Trackercode = @trackercode)", true, GARTATRO.DB.NewD
               Item=GARTATRO.DB.ExecuteDataset("select * from tblIEbarshist where trackercode=@trackercode",true,GARTATRO.DB.NewDBParameter("@trackercode",row["trackercode"]));
                   if(Item.Rows.Count > 0){
               %>
-                  <img src="<%=LS.General.PathPrefix()%>images/activex.png" hspace="2"  align="absbottom" title="IEBAR"/>
+                  <img src="<%=GARTATRO.General.PathPrefix()%>images/activex.png" hspace="2"  align="absbottom" title="IEBAR"/>
                   <%if (Item.Rows[0]["action"].ToString() == "1")
                     { %>
-                    <img src="<%=LS.General.PathPrefix()%>images/add.png" /> 
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" /> 
                   <%}else{ %>
-                    <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                    <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
                   <%} %>
                   <%=System.Web.HttpUtility.HtmlEncode(Item.Rows[0]["control"].ToString())%>
                 <%}break;
           case "processor":%>
-              <img src="<%=LS.General.PathPrefix()%>images/processor.png" hspace="2"  align="absbottom" title="Processor"/>
+              <img src="<%=GARTATRO.General.PathPrefix()%>images/processor.png" hspace="2"  align="absbottom" title="Processor"/>
               <%if (row["action"].ToString() == "1")
                 { %>
-                <img src="<%=LS.General.PathPrefix()%>images/add.png" /> Added
+                <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" /> Added
               <%}else{ %>
-                <img src="<%=LS.General.PathPrefix()%>images/delete.png" /> Removed
+                <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" /> Removed
               <%} %>
               <%=System.Web.HttpUtility.HtmlEncode(row["item"].ToString().ToLowerInvariant())%> <%=System.Web.HttpUtility.HtmlEncode(row["lastchanged"])%>
            <%break;
            default:
                if (row["action"].ToString() == "1")
                     { %>
-                <img src="<%=LS.General.PathPrefix()%>images/add.png" />
+                <img src="<%=GARTATRO.General.PathPrefix()%>images/add.png" />
               <%}else{ %>
-                <img src="<%=LS.General.PathPrefix()%>images/delete.png" />
+                <img src="<%=GARTATRO.General.PathPrefix()%>images/delete.png" />
               <%} %>
                 <%=System.Web.HttpUtility.HtmlEncode(row["item"])%> <%=System.Web.HttpUtility.HtmlEncode(row["lastchanged"])%>
               <%break;

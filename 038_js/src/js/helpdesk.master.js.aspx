@@ -10,19 +10,19 @@ $(document).ready(function() {
 
     if(window.askforemail) 
     {
-        StandardDialog('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=submitemail','<%= GARTATRO.Tr.Do("Getting Started", GARTATRO.Tr.TranslationEncoding.both) %>',function(data){
+        StandardDialog('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=submitemail','<%= GARTATRO.Tr.Do("Getting Started", GARTATRO.Tr.TranslationEncoding.Javascript) %>',function(data){
             data = JSON.parse(data);
             if (data.AddedRows[0][0] == '-1') {
                 var test;
-                CustomConfirmdialog('<%=GARTATRO.Tr.Do("This email-address is already found in the database", GARTATRO.Tr.TranslationEncoding.text) %>. <%=GARTATRO.Tr.Do("Do you want to ask an administrator to assign it to you", GARTATRO.Tr.TranslationEncoding.both) %>?', function(conf2) {
+                CustomConfirmdialog('<%=GARTATRO.Tr.Do("This email-address is already found in the database", GARTATRO.Tr.TranslationEncoding.None) %>. <%=GARTATRO.Tr.Do("Do you want to ask an administrator to assign it to you", GARTATRO.Tr.TranslationEncoding.Javascript) %>?', function(conf2) {
                     test = conf2;
                     if (conf2) {
                         $.post('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions2.aspx?action=asksubmitemail', { email: data.AddedRows[0][1] }, function() {
-                            CustomAlert('<%=GARTATRO.Tr.Do("A request has been sent", GARTATRO.Tr.TranslationEncoding.both) %>.', '<%=GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.both) %>');
+                            CustomAlert('<%=GARTATRO.Tr.Do("A request has been sent", GARTATRO.Tr.TranslationEncoding.Javascript) %>.', '<%=GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.Javascript) %>');
                         });
                     }
                 });
-                <%=GARTATRO.Tr.Do("This email-address is already assigned to another user! Please enter another email-address", GARTATRO.Tr.TranslationEncoding.text) %>!', '<%= GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.both) %>', 'info');
+                <%=GARTATRO.Tr.Do("This email-address is already assigned to another user! Please enter another email-address", GARTATRO.Tr.TranslationEncoding.None) %>!', '<%= GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.Javascript) %>', 'info');
                 return false;
             }
             else window.location.reload();
@@ -103,29 +103,29 @@ $(document).ready(function() {
     $('#hdMenuLeft').css('height', $(window).height() - '<%=Request["aa"] != "1" && Request["customheader"] == "1" ? "136" : "104" %>' + 'px');
     $('#filtersdiv').css('height', $(window).height() - '<%=Request["aa"] != "1" && Request["customheader"] == "1" ? "135" : "102" %>');
         
-    if (field.NameTranslations["<%=HttpUtility.HtmlEncode(LS.User.Current().Lang)%>"]) {
-        fieldName = field.NameTranslations["<%=HttpUtility.HtmlEncode(LS.User.Current().Lang)%>"];
+    if (field.NameTranslations["<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().Lang)%>"]) {
+        fieldName = field.NameTranslations["<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().Lang)%>"];
     } else {
         fieldName = field.Name;
     }
 
     var labelText;
 
-    if (field.LabelTextTranslations["<%=HttpUtility.HtmlEncode(LS.User.Current().Lang)%>"]) {
-        labelText = field.LabelTextTranslations["<%=HttpUtility.HtmlEncode(LS.User.Current().Lang)%>"];
+    if (field.LabelTextTranslations["<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().Lang)%>"]) {
+        labelText = field.LabelTextTranslations["<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().Lang)%>"];
     } else {
         labelText = field.LabelText;
     }
 
     switch(data[i].TicketsGridFieldValues[j].CatGlobalInfoSID.toLowerCase()) {
         case '@none':
-            data[i].TicketsGridFieldValues[j].SelValue = '<%=GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.both) %>';
+            data[i].TicketsGridFieldValues[j].SelValue = '<%=GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.Javascript) %>';
             data[i].TicketsGridFieldValues[j].DataType = 1;
             data[i].TicketsGridFieldValues[j].bImageName = false;
             result = false;
             break;
     }
-    <%=GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.both) %>
+    <%=GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.Javascript) %>
     <%=GARTATRO.General.PathPrefix() %>
     <%=GARTATRO.General.PathPrefix() %>
     <%=GARTATRO.User.Current().JDateFormat %>
@@ -167,15 +167,15 @@ $(document).ready(function() {
                 }
                 break;
             case customFieldTypes.Date:
-                var date = new moment(value, "<%=HttpUtility.HtmlEncode(LS.User.Current().GetJMoment(LS.Enums.DateTimeFormats.DateOnly, false, false, false))%>", true);
+                var date = new moment(value, "<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.Date, false, false, false))%>", true);
                 if(!date.isValid()) valid = false;
                 break;
             case customFieldTypes.DateTime:
-                var date = new moment(value, "<%=HttpUtility.HtmlEncode(LS.User.Current().GetJMoment(LS.Enums.DateTimeFormats.Date, false, false, false))%>", true);
+                var date = new moment(value, "<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.Date, false, false, false))%>", true);
                 if(!date.isValid()) valid = false;
                 break;
             case customFieldTypes.Time:
-                var date = new moment(value, "<%=HttpUtility.HtmlEncode(LS.User.Current().GetJMoment(LS.Enums.DateTimeFormats.ShortTime, false, true, false))%>", true);
+                var date = new moment(value, "<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.ShortTime, false, true, false))%>", true);
                 if(!date.isValid()) valid = false;
                 break;
         }
@@ -230,12 +230,12 @@ $(document).on('mouseout', '.closefiltertab, .closetab, .closingtab', function()
 		}
 	}
 <% } %>
-<%=GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.both) %>.</div><\/td><\/tr>');
+<%=GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.Javascript) %>.</div><\/td><\/tr>');
     $('#notifications a img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/bell_grey.png');
 }
         
 function disableUnassinged() {
     $('#unassignedtickets span').hide();
-    $('#unassignedticketsdiv table tbody').append('<tr><td style="padding-left:5px"><%=HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("No Unassigned Tickets", GARTATRO.Tr.TranslationEncoding.text)) %>.<\/td><\/tr>');
+    $('#unassignedticketsdiv table tbody').append('<tr><td style="padding-left:5px"><%=HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("No Unassigned Tickets", GARTATRO.Tr.TranslationEncoding.None)) %>.<\/td><\/tr>');
     $('#unassignedtickets a img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/ticketoverview_history.png');
 }
