@@ -6,9 +6,9 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The markup pages with inline code that Mono compiles at the first request: an asset's history /hist.aspx, a Mac
-    /// asset's software /softmac.aspx, the users' departments widget /Widgets/UserDepartments.aspx, the custom actions' setup
-    /// /configurecustomactions.aspx, the standard edition's notice /incstandard.aspx and the helpdesk master's script
-    /// /js/helpdesk.master.js.aspx, on the running site.</summary>
+    /// asset's software /softmac.aspx, the widgets /Widgets/UserDepartments.aspx and /Widgets/ActiveAgents.aspx, the custom
+    /// actions' setup /configurecustomactions.aspx, the standard edition's notice /incstandard.aspx and the helpdesk master's
+    /// script /js/helpdesk.master.js.aspx, on the running site.</summary>
     [Collection("site")]
     public class InlinePagesTests
     {
@@ -84,6 +84,28 @@ namespace Ralvorix.Tests
             {
                 browser.PostAsync(site.Url("/RemoveTab.aspx"), new FormUrlEncodedContent(new Dictionary<string, string> { ["tabID"] = tab })).Wait();
                 site.Execute("DELETE FROM tblADusers WHERE userdomain = 'UDDOM'");
+            }
+        }
+
+        [Fact]
+        public void ActiveAgentsWidgetListsOnlyTheSignedInAgentsOfMyTeams()
+        {
+            bool wasAgent = System.Convert.ToInt64(site.Scalar("SELECT COUNT(*) FROM htblagents WHERE userid = 1")) > 0;
+            if (!wasAgent) site.Execute("INSERT INTO htblagents (userid, active) VALUES (1, 1)");
+            site.Execute("INSERT INTO htblusers (name, username, userdomain) VALUES ('AA Teammate', 'aamate', 'AADOM')");
+            site.Execute("INSERT INTO htblagents (userid, active) SELECT userid, 1 FROM htblusers WHERE userdomain = 'AADOM'");
+            site.Execute("INSERT INTO htblagentteam (agentid, teamid) SELECT agentid, 9021 FROM htblagents WHERE userid IN (1, (SELECT userid FROM htblusers WHERE userdomain = 'AADOM'))");
+            try
+            {
+                string html = site.Html(site.Admin(), "/Widgets/ActiveAgents.aspx?TabControlID=77");
+                Assert.Contains("$('#agentsTbl77').append('<tr><td>No other agents in your team(s) active.", html);
+                Assert.DoesNotContain("AA Teammate", html); // in my team, but not signed in
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblagentteam WHERE teamid = 9021");
+                site.Execute("DELETE FROM htblagents WHERE userid IN (SELECT userid FROM htblusers WHERE userdomain = 'AADOM')" + (wasAgent ? "" : " OR userid = 1"));
+                site.Execute("DELETE FROM htblusers WHERE userdomain = 'AADOM'");
             }
         }
 

@@ -6,7 +6,7 @@
 
             if ($('#agentsTbl<%=TabControlID%>').children().length == 0) {
                 $("#agentsearch<%=TabControlID%>").parent().hide();
-                $('#agentsTbl<%=TabControlID%>').append('<tr><td><%=GARTATRO.Tr.Do("No other agents in your team(s) active", GARTATRO.Tr.TranslationEncoding.JsEncode)%>.<\/td><\/tr>');
+                $('#agentsTbl<%=TabControlID%>').append('<tr><td><%=GARTATRO.Tr.Do("No other agents in your team(s) active", GARTATRO.Tr.TranslationEncoding.Javascript)%>.<\/td><\/tr>');
             }
 
             $("#agentsearch<%=TabControlID%>").on("keyup", function() {
@@ -19,7 +19,7 @@
                 }
             });
 
-            $('#WTitle<%=TabControlID%>', window.top.document).text('<%=GARTATRO.Tr.Do("Active agents", GARTATRO.Tr.TranslationEncoding.JsEncode)%>');
+            $('#WTitle<%=TabControlID%>', window.top.document).text('<%=GARTATRO.Tr.Do("Active agents", GARTATRO.Tr.TranslationEncoding.Javascript)%>');
         });
         
     </script>
@@ -30,9 +30,9 @@
     <table id="agentsTbl<%=TabControlID%>" style="width: 100%; margin-top:5px;">
         <% foreach (System.Data.DataRow row in ActiveAgents.Rows){ %>
             <tr>
-                <td><img src="<%=LS.General.PathPrefix()%>Thumbnail.aspx?user=<%=HttpUtility.UrlEncode(row["username"].ToString()) %>&amp;domain=<%=HttpUtility.UrlEncode(row["userdomain"].ToString()) %>&amp;size=20&amp;file=<%=HttpUtility.HtmlAttributeEncode(row["img"].ToString())%><%=LS.WS.HelpdeskActions.GetUserImageVersion("", row["userdomain"].ToString(), row["username"].ToString()) %>" alt="" width="20" height="20" hspace="6" style="margin: 0px;" class="avatar"></td>
+                <td><img src="<%=GARTATRO.General.PathPrefix()%>Thumbnail.aspx?user=<%=HttpUtility.UrlEncode(row["username"].ToString()) %>&amp;domain=<%=HttpUtility.UrlEncode(row["userdomain"].ToString()) %>&amp;size=20&amp;file=<%=HttpUtility.HtmlAttributeEncode(row["img"].ToString())%><%=GARTATRO.WS.HelpdeskActions.GetUserImageVersion("", row["userdomain"].ToString(), row["username"].ToString()) %>" alt="" width="20" height="20" hspace="6" style="margin: 0px;" class="avatar"></td>
                 <td class="stippel" style="width: 100%;">
-                    <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Assets) && !(row["username"].ToString()=="Unauthenticated" && row["userdomain"].ToString()==".."))
+                    <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) && !(row["username"].ToString()=="Unauthenticated" && row["userdomain"].ToString()==".."))
                         { %>
                         <a class="popup clientname" rel="u||<%=HttpUtility.HtmlAttributeEncode(row["userdomain"].ToString()) %>||<%=HttpUtility.HtmlAttributeEncode(row["username"].ToString()) %>" style="margin-left: 10px; color: #0084B4;" href="/user.aspx?username=<%=HttpUtility.UrlEncode(row["username"].ToString()) %>&amp;userdomain=<%=HttpUtility.UrlEncode(row["userdomain"].ToString()) %>"><%=HttpUtility.HtmlEncode(row["name"].ToString())%></a>
                     <% }else{%>
