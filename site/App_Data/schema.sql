@@ -2674,7 +2674,9 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 -- 21: the markup pages with inline code. An asset's history ~/hist.aspx?AssetID= (web50comphistory: the asset's first scan
 -- and each change that its history tables hold, newest first, grouped by hour; the page reads the change's details from its
 -- table by trackercode), a Mac asset's software ~/softmac.aspx?AssetID= (web50softwaremac), and the Active Directory users
--- per company and per department of a company (~/Widgets/UserDepartments.aspx, catalogue row 23).
+-- per company and per department of a company (~/Widgets/UserDepartments.aspx, catalogue row 23); the reports that the Mac
+-- software's and the widget's links open (~/Report/report.aspx?det=...: the Mac assets with a software, of a version; the users
+-- of a company, of its department).
 CREATE TABLE tblSoftwareHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
@@ -2828,4 +2830,12 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50companytotal', 'Active Directory users per company',
 'SELECT COALESCE(tblADusers.Company, '''') AS company, COUNT(tblADusers.ADUserID) AS total FROM tblADusers GROUP BY COALESCE(tblADusers.Company, '''') ORDER BY company'),
 ('web50getdepartments', 'Active Directory users per department of a company',
-'SELECT COALESCE(tblADusers.Department, '''') AS department, COUNT(tblADusers.ADUserID) AS total FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company GROUP BY COALESCE(tblADusers.Department, '''') ORDER BY department');
+'SELECT COALESCE(tblADusers.Department, '''') AS department, COUNT(tblADusers.ADUserID) AS total FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company GROUP BY COALESCE(tblADusers.Department, '''') ORDER BY department'),
+('Web50FindsoftwareFullMac', 'Mac assets with a software',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblAssets INNER JOIN tblSoftware ON tblSoftware.AssetID = tblAssets.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblAssets.Assettype = 13 AND tblSoftwareUni.softwareName = @soft ORDER BY tblAssets.AssetName'),
+('Web50FindsoftwareFullMacVersion', 'Mac assets with a version of a software',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblAssets INNER JOIN tblSoftware ON tblSoftware.AssetID = tblAssets.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblAssets.Assettype = 13 AND tblSoftwareUni.softwareName = @soft AND COALESCE(tblSoftware.softwareVersion, '''') = @v ORDER BY tblAssets.AssetName'),
+('web50findbycompany', 'Users in a company',
+'SELECT tblADusers.Userdomain, tblADusers.Username, tblADusers.Displayname, tblADusers.Department, tblADusers.Email FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company ORDER BY tblADusers.Username'),
+('web50findbycompanyanddepartment', 'Users in a department of a company',
+'SELECT tblADusers.Userdomain, tblADusers.Username, tblADusers.Displayname, tblADusers.Email FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company AND COALESCE(tblADusers.Department, '''') = @department ORDER BY tblADusers.Username');

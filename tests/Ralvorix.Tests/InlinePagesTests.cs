@@ -59,6 +59,10 @@ namespace Ralvorix.Tests
             Assert.Matches(@"images/ok.png"" title=""Approved""[\s\S]*class=""clicklink"">Mac Safari</a>[\s\S]*class=""clicklink"">17.1</a></td>\s*<td class=""lef"" style=""white-space: nowrap"">10/05/2026" +
                 @"[\s\S]*images/nok.png"" title=""Not approved""[\s\S]*>Mac Tool</a>", html);
 
+            // the version's link: the report of the Mac assets that have it
+            string rows = site.Html(browser, "/ReportJson.aspx?det=Web50FindsoftwareFullMacVersion&top=100&page=1&@soft=Mac+Safari&@v=17.1");
+            Assert.Contains("'>MAC-SOFTWARE</a>\"", rows);
+            Assert.Contains("\"Emsg\":\"1\"", rows);
             Assert.Contains("No information found", site.Html(browser, "/softmac.aspx?AssetID=" + NewAsset("MAC-EMPTY2", 13)));
         }
 
@@ -79,6 +83,11 @@ namespace Ralvorix.Tests
                 Assert.Matches(@"@company=UD\+Acme"">\s*UD Acme\s*</a><span class=""lg"">\(3\)</span>", html);
                 Assert.Matches(@"@company=UD\+Acme&amp;@department=IT"">\s*IT\s*</a><span class=""lg"">\(1\)</span>[\s\S]*@department=Sales"">\s*Sales\s*</a><span class=""lg"">\(2\)</span>", html);
                 Assert.Matches(@"@company=UD\+Globex&amp;@department="">\s*Blank department\s*</a><span class=""lg"">\(1\)</span>", html);
+                // a department's link: the report of its users
+                string rows = site.Html(browser, "/ReportJson.aspx?det=web50findbycompanyanddepartment&top=100&page=1&@company=UD+Acme&@department=Sales");
+                Assert.Contains("\"ud1\"", rows);
+                Assert.Contains("\"ud2\"", rows);
+                Assert.DoesNotContain("\"ud3\"", rows);
             }
             finally
             {
