@@ -2737,3 +2737,6 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ) AS found ORDER BY type, line1'),
 ('web50GetReportpages', 'Reports of the dashboard''s report pages',
 'SELECT tsysreportpages.homepagequery AS HomepageQuery, tsysreports.Reporttitle AS Homepagetitle FROM tsysreportpages INNER JOIN tsysreports ON tsysreports.Reportquery = tsysreportpages.homepagequery ORDER BY tsysreportpages.pageid, tsysreportpages.sortorder');
+-- 14b: the catalogue's row of the calendar events widget (~/Widgets/Tasks.aspx: the agent's event reminders; an agents' widget, among the helpdesk's 32-45).
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(38, 'Calendar events', '/Widgets/Tasks.aspx', '/images/widget.png', 0, 1, 0, 0, 0);

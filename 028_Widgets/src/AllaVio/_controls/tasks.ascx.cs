@@ -18,6 +18,7 @@ public class Widgets_Tasks : GARTATRO.BaseControl, System.Web.SessionState.IRead
     public double overtime = 0;
     public double unassigned = 0;
     public ArrayList allGauges;
+    public GARTATRO.WS.Exclude.JsHelpdeskCache hdcache;
 
     protected HiddenField hfShowGauges;
     protected HiddenField widgetId;
@@ -27,6 +28,8 @@ public class Widgets_Tasks : GARTATRO.BaseControl, System.Web.SessionState.IRead
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.User.Current().CheckAgentRedirect();
+        hdcache = GARTATRO.User.Current().Cache;
+        if (WidgetForm == null) return; // ~/Widgets/Tasks.aspx (the calendar events) builds no gauges' form
 
         GARTATRO.Widgets.Gauges.Load(sender, e, ref WidgetForm, ref this.angle, ref this.angleChartTwo, ref this.assigned, ref this.intime, ref this.overtime, ref this.unassigned, ref allGauges, ref hfShowGauges, ref widgetId);
 

@@ -19,7 +19,6 @@ namespace ASP {
         public widgets_tasks_aspx() {
             this.AppRelativeVirtualPath = "~/Widgets/Tasks.aspx";
             if ((global::ASP.widgets_tasks_aspx.@__initialized == false)) {
-                global::ASP.widgets_tasks_aspx.@__stringResource = this.ReadStringResource();
                 string[] dependencies;
                 dependencies = new string[2];
                 dependencies[0] = "~/Widgets/Tasks.aspx";
@@ -62,7 +61,7 @@ namespace ASP {
  __w.Write("\', window.top.document).text(\'");
             __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  610,  65,  false });
- __w.Write(GARTATRO.Tr.Do("Calendar events", GARTATRO.Tr.TranslationEncoding.XssToQuotActual) );
+ __w.Write(GARTATRO.Tr.Do("Calendar events", GARTATRO.Tr.TranslationEncoding.Javascript) );
             __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  675,  60,  true });
  __w.Write("\');\r\n    });\r\n\r\n    $(document).on(\'click\', \'#widgettasksdiv");
@@ -119,7 +118,7 @@ namespace ASP {
  __w.Write(TabControlID);
             __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  1908,  345,  true });
- this.WriteUTF8ResourceString(@__w, 0, 345, true); 
+ __w.Write(" .snoozeevent', function (e) {\r\n        e.preventDefault();\r\n        e.stopPropagation();\r\n        var id = $(this).attr('rel');\r\n        var min = $(this).prevAll('select').val();\r\n        $(this).closest('tr.eventRow').remove();\r\n        setEventsAmount();\r\n        $.post('"); 
             __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  2253,  25,  false });
  __w.Write(GARTATRO.General.PathPrefix());
@@ -131,7 +130,7 @@ namespace ASP {
  __w.Write(TabControlID);
             __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  2449,  278,  true });
- this.WriteUTF8ResourceString(@__w, 345, 278, true); 
+ __w.Write(" .dismissevent', function (e) {\r\n        e.preventDefault();\r\n        e.stopPropagation();\r\n        var id = $(this).attr('rel');\r\n        $(this).closest('tr.eventRow').remove();\r\n        $.post('"); 
             __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  2727,  25,  false });
  __w.Write(GARTATRO.General.PathPrefix());
@@ -161,7 +160,7 @@ namespace ASP {
  __w.Write(GARTATRO.General.PathPrefix());
             __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  3326,  327,  true });
- this.WriteUTF8ResourceString(@__w, 623, 327, true); 
+ __w.Write("helpdesk/HelpdeskActions2.aspx?action=checkevent', { eid: id });\r\n        $(this).closest('tr.eventRow').remove();\r\n        setEventsAmount();\r\n    });\r\n\r\n    function setEventsAmount() {\r\n        $('#eventreminders span', window.top.document).text($('.eventRow').length || '');\r\n    }\r\n\r\n    $(document).on('click', '#widgettasksdiv"); 
             __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  3653,  18,  false });
  __w.Write(TabControlID);
@@ -203,7 +202,7 @@ namespace ASP {
 
             
         #line 354 "Widgets/Tasks.aspx"
-        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Helpdesk))
+        if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar))
         {
             
         
@@ -237,7 +236,7 @@ namespace ASP {
 
                         
         #line 363 "Widgets/Tasks.aspx"
-                        if (!e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Removed) && !e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Cleared))
+                        if (!e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Deleted) && !e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.DateAltered))
                         {
                         
         
@@ -295,7 +294,7 @@ namespace ASP {
  __w.Write("images/date");
  __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  5283,  191,  false });
- __w.Write(!e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Show) ? e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Removed) ? "_delete" : "_edit" : e.Event.IsRepeating ? "_repeat" : "");
+ __w.Write(!e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Reminder) ? e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Deleted) ? "_delete" : "_edit" : e.Event.IsRepeating ? "_repeat" : "");
  __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  5474,  139,  true });
  __w.Write(".png\" align=\"absbottom\" width=\"16\" height=\"16\" style=\"padding-top: 1px;\"/></td>\r\n                        <td>\r\n                            ");
@@ -304,7 +303,7 @@ namespace ASP {
 
                             
         #line 370 "Widgets/Tasks.aspx"
-                            if (!e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Show))
+                            if (!e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Reminder))
                             {
                                 
         
@@ -318,7 +317,7 @@ namespace ASP {
 
                                         
         #line 373 "Widgets/Tasks.aspx"
-                                        if (e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Removed) || e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Cleared))
+                                        if (e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Deleted) || e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.DateAltered))
                                         {
                                         
         
@@ -340,13 +339,13 @@ namespace ASP {
         #line hidden
                __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  6003,  326,  true });
- this.WriteUTF8ResourceString(@__w, 950, 326, true); 
+ __w.Write(">\r\n                                        <td>\r\n                                            <div style=\"max-width: 307px; white-space: normal;\"><b>"); 
                __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  6329,  25,  false });
  __w.Write(System.Web.HttpUtility.HtmlEncode(e.Event.Title));
                __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  6354,  259,  true });
- this.WriteUTF8ResourceString(@__w, 1276, 259, true); 
+ __w.Write("</b></div>\r\n                                            <div style=\"max-width: 307px; white-space: normal;\">\r\n                                                <b style=\"color: #334499; font-weight: normal;\">"); 
                __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  6613,  40,  false });
  e.TranslateReminderTypes(); 
@@ -370,13 +369,13 @@ namespace ASP {
  __w.Write(".       ");
  __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  6866,  279,  true });
- this.WriteUTF8ResourceString(@__w, 1535, 279, true); 
+ __w.Write("</b>\r\n                                                <b style=\"color: #334499; font-weight: normal; font-size: 11px;\">@"); 
                __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  7145,  68,  false });
  __w.Write(e.Event.Start.ToString(GARTATRO.User.Current().DateTimeFormat));
  __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  7213,  399,  true });
- this.WriteUTF8ResourceString(@__w, 1814, 399, true); 
+ __w.Write("</b>\r\n                                            </div>\r\n                                        </td>\r\n                                        <td style=\"text-align: right; vertical-align: middle;\">\r\n                                            <b class=\"btn checkevent\" style=\"display: inline-block;\" data-id=\""); 
                __PageInspector_EndRenderTracing(new object[1] { @__w});
  __PageInspector_BeginRenderTracing(new object[5] { @__w,  "/Widgets/Tasks.aspx",  7612,  27,  false });
  __w.Write(e.Event.EventID);
@@ -667,7 +666,7 @@ namespace ASP {
 
                            
         #line 462 "Widgets/Tasks.aspx"
-                            if (e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Show))
+                            if (e.ReminderTypes.Contains(GARTATRO.Enums.EventInfoType.Reminder))
                             {
                                 
         
@@ -774,7 +773,6 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCode()]
         protected override void FrameworkInitialize() {
             base.FrameworkInitialize();
-            this.SetStringResourcePointer(global::ASP.widgets_tasks_aspx.@__stringResource, 0);
             this.@__BuildControlTree(this);
             this.AddWrappedFileDependencies(global::ASP.widgets_tasks_aspx.@__fileDependencies);
 			this.Request.ValidateInput();
