@@ -2938,3 +2938,6 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblADusers.Userdomain, tblADusers.Username, tblADusers.Displayname, tblADusers.Department, tblADusers.Email FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company ORDER BY tblADusers.Username'),
 ('web50findbycompanyanddepartment', 'Users in a department of a company',
 'SELECT tblADusers.Userdomain, tblADusers.Username, tblADusers.Displayname, tblADusers.Email FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company AND COALESCE(tblADusers.Department, '''') = @department ORDER BY tblADusers.Username');
+-- 14b: the catalogue's row of the calendar events widget (~/Widgets/Tasks.aspx: the agent's event reminders; an agents' widget, among the helpdesk's 32-45).
+INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
+(38, 'Calendar events', '/Widgets/Tasks.aspx', '/images/widget.png', 0, 1, 0, 0, 0);
