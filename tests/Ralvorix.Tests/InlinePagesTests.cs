@@ -27,7 +27,7 @@ namespace Ralvorix.Tests
         public void AssetHistoryShowsEachChangeNewestFirstUnderItsHour()
         {
             var browser = site.Admin();
-            long pc = NewAsset("PC-HISTORY", -1), other = NewAsset("PC-OTHERHIST", -1);
+            long pc = NewAsset("PC-ASSETHIST", -1), other = NewAsset("PC-OTHERHIST", -1);
             site.Execute("INSERT INTO tblSoftwareUni (softwarename, softwarepublisher) VALUES ('Hist Zip', 'Hist Publisher')");
             site.Execute("INSERT INTO tblSoftwareHist (AssetID, SoftID, softwareVersion, Installdate, [Action], Lastchanged) VALUES (" + pc
                 + ", (SELECT MAX(softid) FROM tblSoftwareUni), '24.08', '2026-11-02 00:00:00', 1, '2026-11-03 14:20:00')");
@@ -36,7 +36,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tblMonitorHist (AssetID, MonitorModel, MonitorManufacturer, [Action], Lastchanged) VALUES (" + other + ", 'Other screen', 'Nobody', 1, '2026-11-05 10:00:00')");
 
             string html = site.Html(browser, "/hist.aspx?AssetID=" + pc).Replace("\r", "");
-            Assert.Contains("<h1 id=\"assetname\">PC-HISTORY</h1>", html);
+            Assert.Contains("<h1 id=\"assetname\">PC-ASSETHIST</h1>", html);
             Assert.Matches(@"11/03/2026 14h</td>[\s\S]*images/delete.png"" />\s*HISTDATA D:\\Data\s*- 11/03/2026 14:40:00</td>" +
                 @"[\s\S]*images/add.png"" />\s*Hist Zip\s*- 24.08\s*- Hist Publisher\s*- Installed on 11/02/2026\s*- 11/03/2026 14:20:00</td>" +
                 @"[\s\S]*11/01/2026 09h</td>[\s\S]*First added\s*- 11/01/2026 09:15:00</td>", html);
