@@ -179,6 +179,23 @@ namespace Ralvorix.Tests
             Assert.Equal("4", site.Html(browser, "/credentialcheck.aspx?Username=admin&Password=wrong").Trim());
         }
 
+        [Fact]
+        public void AdminEditsAReportsQuery()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web50repEditor', 'Editor report', 0)");
+            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('web50repEditor', 'Editor report', 'SELECT tblAssets.AssetName FROM tblAssets')");
+            string page = site.Html(browser, "/editreport.aspx?det=web50repEditor");
+            Assert.Contains(">SELECT tblAssets.AssetName FROM tblAssets</textarea>", page);
+            var fields = new Dictionary<string, string> { ["QueryBuilder1$SQLEditor1"] = "SELECT tblAssets.AssetName FROM tblAssets WHERE tblAssets.Domain = 'EDITDOM'", ["QueryBuilder1$Save"] = "Save", ["reporttitle"] = "Editor report", ["chksm"] = "0" };
+            // the title's checksum is checked: a wrong one saves nothing
+            Assert.Contains("Invalid checksum.", site.PostBack(browser, "/editreport.aspx?det=web50repEditor", page, fields).Content.ReadAsStringAsync().Result);
+            Assert.DoesNotContain("EDITDOM", (string)site.Scalar("SELECT [Query] FROM tsysDBObjects WHERE DBobjName = 'web50repEditor'"));
+            fields["chksm"] = Site.Checksum("Editor report");
+            Assert.Contains("Report saved...", site.PostBack(browser, "/editreport.aspx?det=web50repEditor", page, fields).Content.ReadAsStringAsync().Result);
+            Assert.Contains("WHERE tblAssets.Domain = 'EDITDOM'", (string)site.Scalar("SELECT [Query] FROM tsysDBObjects WHERE DBobjName = 'web50repEditor'"));
+        }
+
         HttpResponseMessage Upload(HttpClient browser, string csv)
         {
             string page = site.Html(browser, "/AssetsImport.aspx");
