@@ -86,9 +86,9 @@ namespace Ralvorix.Tests
         public void AdminSeesTheHistoryTheDatabaseDocumentationAndTheUpgradeNotice()
         {
             var browser = site.Admin();
-            NewAsset("PC-HISTORY", -1);
+            NewAsset("PC-FULLHISTORY", -1);
             string html = site.Html(browser, "/history.aspx");
-            Assert.Matches("PC-HISTORY</a></td>\\s*<td>First added</td>", html);
+            Assert.Matches("PC-FULLHISTORY</a></td>\\s*<td>First added</td>", html);
 
             html = site.Html(browser, "/Reports/DatabaseDocumentation.aspx");
             Assert.Contains("<h3 id=\"tblAssets\">", html);
