@@ -10,7 +10,7 @@
 <%     } rowtel++; %>
   <tr<%=rowtel % 2 == 0 ? " class=\"ne\"" : ""%>>
     <td><a href="<%=GARTATRO.General.PathPrefix()%>asset.aspx?AssetID=<%=row["AssetID"]%>"><%=Server.HtmlEncode(row["AssetName"].ToString())%></a></td>
-    <td><%=Server.HtmlEncode(row["item"].ToString())%></td>
+    <td><%=Server.HtmlEncode(row["item"].ToString())%><%=row["item"].ToString() == "First added" ? "" : row["action"].ToString() == "1" ? " added" : " removed"%></td>
     <td><%=changed.ToString(GARTATRO.User.Current().DateFormat + " HH:mm")%></td>
   </tr>
 <% } %>

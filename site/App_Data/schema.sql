@@ -2629,11 +2629,28 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
--- assets: the history of all assets (~/history.aspx: web50fullhistory, newest first, grouped by hour; an asset's first scan
--- is its history here) and an asset's scan times (~/AssetScanTime.aspx: web50scantime, the last scan per scan method).
+-- assets: the history of all assets (~/history.aspx: web50fullhistory, newest first, grouped by hour: each asset's first scan
+-- and the changes of the history tables that the asset's own history, web50comphistory, reads) and an asset's scan times
+-- (~/AssetScanTime.aspx: web50scantime, the last scan per scan method).
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50fullhistory', 'History of all assets',
-'SELECT tblAssets.AssetID, tblAssets.AssetName, ''First added'' AS item, tblAssets.Firstseen AS lastchanged FROM tblAssets ORDER BY tblAssets.Firstseen DESC, tblAssets.AssetID DESC'),
+'SELECT h.AssetID, tblAssets.AssetName, h.item, h.[action], h.Lastchanged AS lastchanged FROM (
+ SELECT AssetID, ''First added'' AS item, 1 AS [action], Firstseen AS Lastchanged FROM tblAssets
+ UNION ALL SELECT AssetID, ''Software'', [Action], Lastchanged FROM tblSoftwareHist
+ UNION ALL SELECT AssetID, ''Users in group'', [Action], Lastchanged FROM tblUsersInGroupHist
+ UNION ALL SELECT AssetID, ''Hotfix'', [Action], Lastchanged FROM tblQuickFixEngineeringHist
+ UNION ALL SELECT AssetID, ''IE ActiveX'', [Action], Lastchanged FROM tblIEActiveXHist
+ UNION ALL SELECT AssetID, ''IE extension'', [Action], Lastchanged FROM tblIEExtensionsHist
+ UNION ALL SELECT AssetID, ''Autorun'', [Action], Lastchanged FROM tblAutorunHist
+ UNION ALL SELECT AssetID, ''Share'', [Action], Lastchanged FROM tblSharesHist
+ UNION ALL SELECT AssetID, ''Group'', [Action], Lastchanged FROM tblGroupsHist
+ UNION ALL SELECT AssetID, ''Monitor'', [Action], Lastchanged FROM tblMonitorHist
+ UNION ALL SELECT AssetID, ''IDE controller'', [Action], Lastchanged FROM tblIDEControllerHist
+ UNION ALL SELECT AssetID, ''Memory'', [Action], Lastchanged FROM tblPhysicalMemoryHist
+ UNION ALL SELECT AssetID, ''Memory array'', [Action], Lastchanged FROM tblPhysicalMemoryArrayHist
+ UNION ALL SELECT AssetID, ''IE BHO'', [Action], Lastchanged FROM tblIEBHOHist
+ UNION ALL SELECT AssetID, ''IE bar'', [Action], Lastchanged FROM tblIEBarsHist
+) h INNER JOIN tblAssets ON tblAssets.AssetID = h.AssetID ORDER BY h.Lastchanged DESC, h.AssetID DESC'),
 ('web50scantime', 'Scan times of an asset',
 'SELECT tsysWaittime.CFGname, tsysWaittime.Waitdays, tsysLastScan.Lasttime, NULL AS Scantime FROM tsysWaittime LEFT OUTER JOIN tsysLastScan ON tsysLastScan.CFGcode = tsysWaittime.CFGcode AND tsysLastScan.AssetID = @assetid ORDER BY tsysWaittime.CFGname');
 -- assets: the 20 custom fields of an asset that a fresh install holds, unnamed and of text type (tsysCustomNames, read by the

@@ -86,8 +86,11 @@ namespace Ralvorix.Tests
         public void AdminSeesTheHistoryTheDatabaseDocumentationAndTheUpgradeNotice()
         {
             var browser = site.Admin();
-            NewAsset("PC-FULLHISTORY", -1);
+            long pc = NewAsset("PC-FULLHISTORY", -1);
+            site.Execute("INSERT INTO tblSoftwareUni (softwarename) VALUES ('Full history zip')");
+            site.Execute("INSERT INTO tblSoftwareHist (AssetID, SoftID, [Action], Lastchanged) VALUES (" + pc + ", (SELECT MAX(softid) FROM tblSoftwareUni), 2, '2030-01-01 10:20:00')");
             string html = site.Html(browser, "/history.aspx");
+            Assert.Matches("01/01/2030 10h</td></tr>\\s*<tr>\\s*<td><a[^>]*>PC-FULLHISTORY</a></td>\\s*<td>Software removed</td>", html);
             Assert.Matches("PC-FULLHISTORY</a></td>\\s*<td>First added</td>", html);
 
             html = site.Html(browser, "/Reports/DatabaseDocumentation.aspx");
