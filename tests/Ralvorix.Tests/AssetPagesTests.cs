@@ -86,9 +86,12 @@ namespace Ralvorix.Tests
         public void AdminSeesTheHistoryTheDatabaseDocumentationAndTheUpgradeNotice()
         {
             var browser = site.Admin();
-            NewAsset("PC-HISTORY", -1);
+            long pc = NewAsset("PC-FULLHISTORY", -1);
+            site.Execute("INSERT INTO tblSoftwareUni (softwarename) VALUES ('Full history zip')");
+            site.Execute("INSERT INTO tblSoftwareHist (AssetID, SoftID, [Action], Lastchanged) VALUES (" + pc + ", (SELECT MAX(softid) FROM tblSoftwareUni), 2, '2030-01-01 10:20:00')");
             string html = site.Html(browser, "/history.aspx");
-            Assert.Matches("PC-HISTORY</a></td>\\s*<td>First added</td>", html);
+            Assert.Matches("01/01/2030 10h</td></tr>\\s*<tr>\\s*<td><a[^>]*>PC-FULLHISTORY</a></td>\\s*<td>Software removed</td>", html);
+            Assert.Matches("PC-FULLHISTORY</a></td>\\s*<td>First added</td>", html);
 
             html = site.Html(browser, "/Reports/DatabaseDocumentation.aspx");
             Assert.Contains("<h3 id=\"tblAssets\">", html);
@@ -177,6 +180,23 @@ namespace Ralvorix.Tests
             Assert.Contains("Do not notify me again.", site.Html(browser, "/browserupgrade.aspx"));
             // a local account can't be checked on this machine (no Windows accounts): CannotValidateLocal
             Assert.Equal("4", site.Html(browser, "/credentialcheck.aspx?Username=admin&Password=wrong").Trim());
+        }
+
+        [Fact]
+        public void AdminEditsAReportsQuery()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web50repEditor', 'Editor report', 0)");
+            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('web50repEditor', 'Editor report', 'SELECT tblAssets.AssetName FROM tblAssets')");
+            string page = site.Html(browser, "/editreport.aspx?det=web50repEditor");
+            Assert.Contains(">SELECT tblAssets.AssetName FROM tblAssets</textarea>", page);
+            var fields = new Dictionary<string, string> { ["QueryBuilder1$SQLEditor1"] = "SELECT tblAssets.AssetName FROM tblAssets WHERE tblAssets.Domain = 'EDITDOM'", ["QueryBuilder1$Save"] = "Save", ["reporttitle"] = "Editor report", ["chksm"] = "0" };
+            // the title's checksum is checked: a wrong one saves nothing
+            Assert.Contains("Invalid checksum.", site.PostBack(browser, "/editreport.aspx?det=web50repEditor", page, fields).Content.ReadAsStringAsync().Result);
+            Assert.DoesNotContain("EDITDOM", (string)site.Scalar("SELECT [Query] FROM tsysDBObjects WHERE DBobjName = 'web50repEditor'"));
+            fields["chksm"] = Site.Checksum("Editor report");
+            Assert.Contains("Report saved...", site.PostBack(browser, "/editreport.aspx?det=web50repEditor", page, fields).Content.ReadAsStringAsync().Result);
+            Assert.Contains("WHERE tblAssets.Domain = 'EDITDOM'", (string)site.Scalar("SELECT [Query] FROM tsysDBObjects WHERE DBobjName = 'web50repEditor'"));
         }
 
         HttpResponseMessage Upload(HttpClient browser, string csv)
