@@ -12,7 +12,7 @@ namespace GARTATRO.CF
             tsysCustomNames = DB.ExecuteDataset("SELECT * FROM tsysCustomNames");
             tsysassetlinks = DB.ExecuteDataset("SELECT * FROM tsysassetlinks ORDER BY Vendor");
             DirectoryInfo folder = new DirectoryInfo(HttpContext.Current.Server.MapPath("~/actions"));
-            iconlist = folder.Exists ? folder.GetFiles() : new FileInfo[0];
+            iconlist = folder.GetFiles();
             tsysconfig = DB.ExecuteDataset("SELECT wolport,Actionpath,Qrcodehostname FROM tsysconfig");
             dsStates = DB.ExecuteDataset("SELECT * FROM tblState ORDER BY Statename ASC");
             customTypes = DB.ExecuteDataset("SELECT * FROM tsysCustomFieldTypes WHERE typeid < 10 ORDER BY typename ASC");

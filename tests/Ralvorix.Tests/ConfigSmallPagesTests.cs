@@ -51,14 +51,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void GetIconsListsTheActionIcons()
         {
-            string folder = Path.Combine(Site.Root, "out", "site", "actions");
-            Directory.CreateDirectory(folder);
-            File.WriteAllBytes(Path.Combine(folder, "ping16.png"), new byte[] { 137, 80, 78, 71 });
-            try
-            {
-                Assert.Equal("\"{'ping16.png':'ping16.png'}\"", site.Html(site.Admin(), "/configuration/GetIcons.aspx").Trim());
-            }
-            finally { Directory.Delete(folder, true); }
+            Assert.Equal("\"{'ping16.png':'ping16.png'}\"", site.Html(site.Admin(), "/configuration/GetIcons.aspx").Trim());
         }
 
         [Fact]

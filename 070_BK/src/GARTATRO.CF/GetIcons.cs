@@ -13,7 +13,7 @@ namespace GARTATRO.CF
             User.Current().CheckRoleRedirect(Permission.EditConfiguration);
 
             DirectoryInfo dir = new DirectoryInfo(context.Server.MapPath("~/actions"));
-            FileInfo[] fi = dir.Exists ? dir.GetFiles() : new FileInfo[0];
+            FileInfo[] fi = dir.GetFiles();
 
             string data = "{";
             foreach (FileInfo file in fi)

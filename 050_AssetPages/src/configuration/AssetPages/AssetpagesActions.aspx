@@ -29,7 +29,7 @@
      <label  style="width:80px;">Icon: </label>
     <select title="Icon" name="Icon" style="width:320px;" ><%
         System.IO.DirectoryInfo actionFolder = new System.IO.DirectoryInfo(Server.MapPath("~/actions"));
-        System.IO.FileInfo[] actionFiles = actionFolder.Exists ? actionFolder.GetFiles() : new System.IO.FileInfo[0];
+        System.IO.FileInfo[] actionFiles = actionFolder.GetFiles();
         foreach (System.IO.FileInfo actionFile in actionFiles)
         {
             if (actionFile.Name == "Thumbs.db")
