@@ -544,30 +544,27 @@ namespace GARTATRO
         }
 
         /// <summary>
-        /// The tree of a domain's user OUs (ou's children, sorted by name) for ~/Widgets/UserOUOverview.aspx: one div per OU,
-        /// hidden until its parent is expanded (the page's script shows a div's own divs), each a branch image (images/ar1.gif;
-        /// the page turns the last into ar3.gif), an expander where it has children, and its users' report with their count.
+        /// The tree of a domain's user OUs for ~/Widgets/UserOUOverview.aspx, each OU with its users' report and count.
         /// </summary>
         public static void GenerateUserOU(OU ou, ref string h)
         {
-            foreach (OU child in ou.Children.Values)
-            {
-                h += "<div style=\"display: none; margin-left: " + (child.Level > 1 ? 16 : 0) + "px;\">";
-                if (child.Children.Count > 0) h += "<img class=\"ouexpander\" data-collapsed=\"1\" src=\"" + PathPrefix() + "images/expand.gif\" width=\"9\" height=\"9\" /> ";
-                h += "<img src=\"" + PathPrefix() + "images/ar1.gif\" width=\"16\" height=\"16\" /> ";
-                if (child.Fullpath == null) h += HttpUtility.HtmlEncode(child.Displayname);
-                else h += "<a href=\"" + PathPrefix() + "Report/report.aspx?det=web50findusersbyou&amp;title=Users in OU " + HttpUtility.UrlEncode(child.Displayname)
-                    + "&amp;@ou=" + HttpUtility.UrlEncode(child.Fullpath) + "\">" + HttpUtility.HtmlEncode(child.Displayname) + "</a> <span class=\"lg\">(" + HttpUtility.HtmlEncode(child.Total) + ")</span>";
-                GenerateUserOU(child, ref h);
-                h += "</div>";
-            }
+            GenerateOU(ou, ref h, "web50findusersbyou", "Users in OU ");
         }
 
         /// <summary>
-        /// The tree of a domain's computer OUs for ~/Widgets/CompOUOverview.aspx, drawn as GenerateUserOU draws the users' (the
-        /// page turns the last branch image into ar3.gif), each OU with its computers' report and count.
+        /// The tree of a domain's computer OUs for ~/Widgets/CompOUOverview.aspx, each OU with its computers' report and count.
         /// </summary>
         public static void GenerateComputerOU(OU ou, ref string h)
+        {
+            GenerateOU(ou, ref h, "web50findcompbyou", "Computers in OU ");
+        }
+
+        /// <summary>
+        /// The tree of ou's children, sorted by name: one div per OU, hidden until its parent is expanded (the page's script
+        /// shows a div's own divs), each a branch image (images/ar1.gif; the page turns the last into ar3.gif), an expander
+        /// where it has children, and the report of its members with their count.
+        /// </summary>
+        static void GenerateOU(OU ou, ref string h, string report, string title)
         {
             foreach (OU child in ou.Children.Values)
             {
@@ -575,9 +572,9 @@ namespace GARTATRO
                 if (child.Children.Count > 0) h += "<img class=\"ouexpander\" data-collapsed=\"1\" src=\"" + PathPrefix() + "images/expand.gif\" width=\"9\" height=\"9\" /> ";
                 h += "<img src=\"" + PathPrefix() + "images/ar1.gif\" width=\"16\" height=\"16\" /> ";
                 if (child.Fullpath == null) h += HttpUtility.HtmlEncode(child.Displayname);
-                else h += "<a href=\"" + PathPrefix() + "Report/report.aspx?det=web50findcompbyou&amp;title=Computers in OU " + HttpUtility.UrlEncode(child.Displayname)
+                else h += "<a href=\"" + PathPrefix() + "Report/report.aspx?det=" + report + "&amp;title=" + title + HttpUtility.UrlEncode(child.Displayname)
                     + "&amp;@ou=" + HttpUtility.UrlEncode(child.Fullpath) + "\">" + HttpUtility.HtmlEncode(child.Displayname) + "</a> <span class=\"lg\">(" + HttpUtility.HtmlEncode(child.Total) + ")</span>";
-                GenerateComputerOU(child, ref h);
+                GenerateOU(child, ref h, report, title);
                 h += "</div>";
             }
         }

@@ -16,7 +16,7 @@ namespace GARTATRO.CF
             string action = context.Request["action"];
             if (action == "deltblSafeguid")
             {
-                Answer(objPage, () =>
+                AssetgroupsActions.Answer(objPage, () =>
                 {
                     DB.ExecuteNonQuery("DELETE FROM tblSafeguids WHERE guid = @guid", DB.NewDBParameter("@guid", context.Request["guid"] ?? ""));
                     AuditLog.Log(3, "Deleted safe ActiveX GUID: '" + context.Request["guid"] + "'. (Software authorization)", User.Current());
@@ -29,7 +29,7 @@ namespace GARTATRO.CF
                 string guid = context.Request["guid"] ?? context.Request["originalvalue"];
                 string newGuid = context.Request["guid"] ?? context.Request["value"];
                 string remark = context.Request["Remark"] ?? context.Request["value"];
-                Answer(objPage, () =>
+                AssetgroupsActions.Answer(objPage, () =>
                 {
                     Required(newGuid);
                     DB.ExecuteNonQuery("UPDATE tblSafeguids SET guid = @new, remark = @remark WHERE guid = @guid",
@@ -41,7 +41,7 @@ namespace GARTATRO.CF
             else if (objPage.IsPostBack && action == "frmaddactivex")
             {
                 string guid = context.Request["guid"], remark = context.Request["remark"] ?? "";
-                Answer(objPage, () =>
+                AssetgroupsActions.Answer(objPage, () =>
                 {
                     Required(guid);
                     DB.ExecuteNonQuery("INSERT INTO tblSafeguids (guid, remark) VALUES (@guid, @remark)", DB.NewDBParameter("@guid", guid.Trim()), DB.NewDBParameter("@remark", remark));
@@ -56,26 +56,6 @@ namespace GARTATRO.CF
         {
             if ((guid ?? "").Trim() == "")
                 throw new Exceptions.CustomException("Please enter the ActiveX GUID.", "");
-        }
-
-        static void Answer(Page page, Func<string[]> job)
-        {
-            WS.Exclude.JsReturnObject jsreturnobject = new WS.Exclude.JsReturnObject();
-            try
-            {
-                jsreturnobject.AddedRows.Add(job());
-            }
-            catch (Exception ex)
-            {
-                if (ex.GetType() != typeof(Exceptions.CustomException))
-                {
-                    ErrorLogging.LogToFile(ex, "");
-                }
-                jsreturnobject.Error = true;
-                jsreturnobject.Emsg = ex.Message;
-                jsreturnobject.AddedRows.Add(new string[] { HttpContext.Current.Request["originalvalue"] });
-            }
-            page.Response.Write(jsreturnobject.GetJson());
         }
     }
 }

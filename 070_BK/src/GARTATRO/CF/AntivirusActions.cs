@@ -16,7 +16,7 @@ namespace GARTATRO.CF
             string action = context.Request["action"];
             if (action == "deltsysantivirus")
             {
-                Answer(objPage, () =>
+                AssetgroupsActions.Answer(objPage, () =>
                 {
                     DB.ExecuteNonQuery("DELETE FROM tsysantivirus WHERE software = @name", DB.NewDBParameter("@name", context.Request["Software"] ?? ""));
                     AuditLog.Log(3, "Deleted anti-virus software: '" + context.Request["Software"] + "'. (Anti-virus software)", User.Current());
@@ -26,7 +26,7 @@ namespace GARTATRO.CF
             else if (action == "tsysantivirus")
             {
                 string name = context.Request["value"];
-                Answer(objPage, () =>
+                AssetgroupsActions.Answer(objPage, () =>
                 {
                     Required(name);
                     DB.ExecuteNonQuery("UPDATE tsysantivirus SET software = @name WHERE software = @old", DB.NewDBParameter("@name", name.Trim()), DB.NewDBParameter("@old", context.Request["originalvalue"] ?? ""));
@@ -37,7 +37,7 @@ namespace GARTATRO.CF
             else if (objPage.IsPostBack && action == "frmaddantivirus")
             {
                 string name = context.Request["name"];
-                Answer(objPage, () =>
+                AssetgroupsActions.Answer(objPage, () =>
                 {
                     Required(name);
                     DB.ExecuteNonQuery("INSERT INTO tsysantivirus (software) VALUES (@name)", DB.NewDBParameter("@name", name.Trim()));
@@ -52,26 +52,6 @@ namespace GARTATRO.CF
         {
             if ((name ?? "").Trim() == "")
                 throw new Exceptions.CustomException("Please enter the anti-virus software's name.", "");
-        }
-
-        static void Answer(Page page, Func<string[]> job)
-        {
-            WS.Exclude.JsReturnObject jsreturnobject = new WS.Exclude.JsReturnObject();
-            try
-            {
-                jsreturnobject.AddedRows.Add(job());
-            }
-            catch (Exception ex)
-            {
-                if (ex.GetType() != typeof(Exceptions.CustomException))
-                {
-                    ErrorLogging.LogToFile(ex, "");
-                }
-                jsreturnobject.Error = true;
-                jsreturnobject.Emsg = ex.Message;
-                jsreturnobject.AddedRows.Add(new string[] { HttpContext.Current.Request["originalvalue"] });
-            }
-            page.Response.Write(jsreturnobject.GetJson());
         }
     }
 }

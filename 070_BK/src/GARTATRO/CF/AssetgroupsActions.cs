@@ -28,8 +28,8 @@ namespace GARTATRO.CF
                 else customNames[(int)c] = c.ToString();
             }
             filters = DB.ExecuteDataset("SELECT FilterID, Compare, Operator, Comparevalue, VersionCompareValue FROM tsysassetgroupfilter WHERE AssetGroupID = @id ORDER BY FilterID",
-                DB.NewDBParameter("@id", MakeInt(context.Request["assetGroupID"])));
-            DataRow[] filter = filters.Select("FilterID = " + MakeInt(context.Request["filterID"]));
+                DB.NewDBParameter("@id", Utils.MakeInt(context.Request["assetGroupID"])));
+            DataRow[] filter = filters.Select("FilterID = " + Utils.MakeInt(context.Request["filterID"]));
             currentFilter = filter.Length > 0 ? filter[0] : null;
             assetTypes = DB.ExecuteDataset("SELECT AssetType, AssetTypeName FROM tsysAssetTypes ORDER BY AssetTypeName");
             domainRoles = DB.ExecuteDataset("SELECT Domainrole, Domainrolename FROM tblDomainroles ORDER BY Domainrole");
@@ -39,7 +39,7 @@ namespace GARTATRO.CF
             customFields = DB.ExecuteDataset("SELECT Customname, Displayname, [Values], [Type] FROM tsysCustomNames WHERE Customname LIKE 'Custom%' AND Displayname <> ''");
             chassiss = DB.ExecuteDataset("SELECT ChassisType, ChassisName FROM tsysChassisTypes ORDER BY ChassisName");
             ipLocations = DB.ExecuteDataset("SELECT LocationID, IPLocation, RealStart, RealEnd, PackageShare, ShareUsername, SharePassword, ShareKeyHash FROM tsysIPLocations ORDER BY IPLocation");
-            DataRow[] location = ipLocations.Select("LocationID = " + MakeInt(context.Request["LocationID"]));
+            DataRow[] location = ipLocations.Select("LocationID = " + Utils.MakeInt(context.Request["LocationID"]));
             currentIPLocation = location.Length > 0 ? location[0] : null;
             hasherror = false;
             count = 0;
@@ -65,13 +65,13 @@ namespace GARTATRO.CF
                     Answer(objPage, () => Delete(context.Request["groupID"]));
                     return;
                 case "delFilter":
-                    Answer(objPage, () => DB.ExecuteNonQuery("DELETE FROM tsysassetgroupfilter WHERE FilterID = @id", DB.NewDBParameter("@id", MakeInt(context.Request["filterID"]))));
+                    Answer(objPage, () => DB.ExecuteNonQuery("DELETE FROM tsysassetgroupfilter WHERE FilterID = @id", DB.NewDBParameter("@id", Utils.MakeInt(context.Request["filterID"]))));
                     return;
                 case "deliplocation":
                     Answer(objPage, () => DeleteLocation(context.Request["IPLocation"]));
                     return;
                 case "getcustomtype":
-                    objPage.Response.Write("{\"type\":\"" + GetCustomType(MakeInt(context.Request["compare"])) + "\"}");
+                    objPage.Response.Write("{\"type\":\"" + GetCustomType(Utils.MakeInt(context.Request["compare"])) + "\"}");
                     return;
             }
             if (!objPage.IsPostBack) return;
@@ -93,7 +93,7 @@ namespace GARTATRO.CF
             }
         }
 
-        static void Answer(Page page, Func<string[]> job)
+        internal static void Answer(Page page, Func<string[]> job)
         {
             WS.Exclude.JsReturnObject jsreturnobject = new WS.Exclude.JsReturnObject();
             try
@@ -118,15 +118,9 @@ namespace GARTATRO.CF
             Answer(page, () => { job(); return new string[0]; });
         }
 
-        static int MakeInt(string value)
-        {
-            int n;
-            return int.TryParse(value, out n) ? n : -2;
-        }
-
         static DataRow Group(string groupID)
         {
-            DataTable group = DB.ExecuteDataset("SELECT AssetGroupID, AssetGroup, Dynamic, Builtin FROM tblAssetGroups WHERE AssetGroupID = @id", DB.NewDBParameter("@id", MakeInt(groupID)));
+            DataTable group = DB.ExecuteDataset("SELECT AssetGroupID, AssetGroup, Dynamic, Builtin FROM tblAssetGroups WHERE AssetGroupID = @id", DB.NewDBParameter("@id", Utils.MakeInt(groupID)));
             if (group.Rows.Count == 0)
                 throw new Exceptions.CustomException("This asset group does not exist anymore.", "");
             if (group.Rows[0]["Builtin"].ToString() == "True" || group.Rows[0]["Builtin"].ToString() == "1")
@@ -170,16 +164,16 @@ namespace GARTATRO.CF
         static void SaveFilter(string groupID, DataRow currentFilter)
         {
             HttpRequest request = HttpContext.Current.Request;
-            if (MakeInt(request["filterType"]) < 1 || MakeInt(request["operator"]) < 1)
+            if (Utils.MakeInt(request["filterType"]) < 1 || Utils.MakeInt(request["operator"]) < 1)
                 throw new Exceptions.CustomException("Please pick a filter and an operator.", "");
-            IDbDataParameter[] values = { DB.NewDBParameter("@group", MakeInt(groupID)), DB.NewDBParameter("@compare", request["filterType"]),
+            IDbDataParameter[] values = { DB.NewDBParameter("@group", Utils.MakeInt(groupID)), DB.NewDBParameter("@compare", request["filterType"]),
                 DB.NewDBParameter("@operator", request["operator"]), DB.NewDBParameter("@value", request["filter"] ?? ""),
                 DB.NewDBParameter("@version", request["version"] ?? ""), DB.NewDBParameter("@id", currentFilter == null ? -2 : currentFilter["FilterID"]) };
             if (currentFilter == null)
                 DB.ExecuteNonQuery("INSERT INTO tsysassetgroupfilter (AssetGroupID, Compare, Operator, Comparevalue, VersionCompareValue) VALUES (@group, @compare, @operator, @value, @version)", values);
             else
                 DB.ExecuteNonQuery("UPDATE tsysassetgroupfilter SET Compare = @compare, Operator = @operator, Comparevalue = @value, VersionCompareValue = @version WHERE FilterID = @id", values);
-            AuditLog.Log(currentFilter == null ? 2 : 1, "Saved a filter of asset group " + MakeInt(groupID) + ". (Asset groups)", User.Current());
+            AuditLog.Log(currentFilter == null ? 2 : 1, "Saved a filter of asset group " + Utils.MakeInt(groupID) + ". (Asset groups)", User.Current());
         }
 
         static void SaveLocation(HttpRequest request, DataRow currentIPLocation)
