@@ -2713,7 +2713,7 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 -- config-b: the settings store and a licence procedure. The settings store of LS.Configuration.Setting (namespace, section, key), read by the database options page
 -- ~/configuration/DatabaseOptions/Default.aspx; a fresh install holds the schema version. The page's ShrinkLog option (1: the log files are
 -- shrunk) is tsysconfig.DoNotShrinkLogFiles, which its Options.aspx?action=shrinkLog saves.
-CREATE VIEW tsysSettings ([Namespace], Section, [Key], [Value]) AS SELECT 'SYSTEM', 'DB', 'VERSION', '134'
+CREATE VIEW tsysSettings ([Namespace], Section, [Key], [Value]) AS SELECT 'SYSTEM', 'DB', 'VERSION', CAST(SchemaVersion AS TEXT) FROM tsysconfig
 UNION ALL SELECT 'ASSETS', 'DatabaseOptions', 'ShrinkLog', CASE WHEN DoNotShrinkLogFiles = 1 THEN '0' ELSE '1' END FROM tsysconfig;
 -- The SQL Server licence compliance ~/Software/licenses/licensecalcsql.aspx runs the procedure Web1DcalculateNewSOFTlic
 -- (@id = 'SQLServerTab') through bvba_BvbaConnector: its statements are its result sets. Table1: the SQL Servers of active assets

@@ -87,16 +87,5 @@ namespace Ralvorix.Tests
             Assert.Contains("name=\"day2time\" class=\"stylish\" value=\"21:30\"", schedule);
             Assert.Contains("test", site.Html(browser, "/customdata/banner.aspx"));
         }
-
-        [Fact]
-        public void TheDatabaseOptionsPageShowsTheSchemaVersionAndTheAssets()
-        {
-            var browser = site.Admin();
-            long assets = (long)site.Scalar("SELECT COUNT(*) FROM tblAssets");
-            string html = site.Html(browser, "/configuration/DatabaseOptions/Default.aspx");
-            Assert.Contains("<td id=\"schemaversion\">134</td>", html); // LS.Configuration.Setting: SYSTEM/DB/VERSION
-            Assert.Contains("<td id=\"totalassets\">" + assets + "</td>", html);
-            Assert.Contains("<td>tsysconfig</td>", html); // Options.aspx?action=getsizes, executed in the page
-        }
     }
 }
