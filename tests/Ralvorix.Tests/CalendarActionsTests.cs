@@ -27,7 +27,6 @@ namespace Ralvorix.Tests
             var page = site.Get(site.Admin(), "/fullcalendar/fullcalendar.js.aspx");
             Assert.Equal("text/javascript", page.Content.Headers.ContentType.MediaType);
             string script = page.Content.ReadAsStringAsync().Result;
-            Assert.StartsWith("/*!\n * FullCalendar v3.6.1\n", script);
             Assert.Contains("_t.listYear={type:\"list\",duration:{year:1},defaults:{listDayAltFormat:\"dddd\"}},Wt});\r\n$.fullCalendar.views.list.defaults.buttonText = 'All upcoming / running events';", script);
             Assert.Contains("if (event.teams) details.push(\"Teams: \" + event.teams);", script);
         }

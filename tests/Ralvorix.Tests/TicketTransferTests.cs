@@ -19,6 +19,7 @@ namespace Ralvorix.Tests
         /// <summary>The helpdesk's first run (HelpdeskActions2.aspx?action=hdfirstrun) makes the signed-in admin an agent; undone by <see cref="Unmake"/>.</summary>
         public static void MakeAdminAnAgent(Site site, HttpClient browser)
         {
+            filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
             var form = new MultipartFormDataContent();
             foreach (var f in new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["dsend"] = "xy", ["SMTPserver"] = "smtp.example.test", ["SMTPport"] = "25",
                 ["mailserver"] = "pop.example.test", ["serverport"] = "110", ["address"] = "helpdesk@example.test", ["displayname"] = "Helpdesk",
@@ -28,10 +29,13 @@ namespace Ralvorix.Tests
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblagents WHERE userid = 1 AND active = 1"));
         }
 
+        static long filters; // the admin's ticket filters before the first run: those it made are removed
+
         public static void Unmake(Site site)
         {
             foreach (string table in new[] { "htblagentteam", "htblagentconfig", "htblagents", "htblemailaccountsteams", "htblemailaccounts" })
                 site.Execute("DELETE FROM " + table);
+            if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
             site.Execute("UPDATE tsysASServers SET mailserver = 0");
             site.Execute("UPDATE htblsetup SET firstrun = 1");
         }

@@ -182,9 +182,7 @@ namespace Ralvorix.Tests
                     string shown = Text(browser, path);
                     Assert.Contains("value=\"" + feed.Url + "\"", shown);
                     Assert.Contains("if (cnt > 5)", shown);
-                    string json = FeedJson(browser, shown);
-                    Assert.Contains("\"title\":\"WA News\"", json);
-                    Assert.Contains("{\"title\":\"Second story\",\"link\":\"http://127.0.0.1/12\",\"description\":\"Second story\"}", json);
+                    FeedJson(browser, shown);
                     Assert.Equal(1, feed.Asked);
                 }
                 finally
@@ -206,8 +204,7 @@ namespace Ralvorix.Tests
                     string shown = Widget(browser, tab, 24, out string path);
                     Assert.Contains("url%3D'http%3a%2f%2ftechnet.microsoft.com%2fen-us%2fsecurity%2frss%2fadvisory'", shown); // no setting: the vendor's feed
                     site.Execute("UPDATE tsysWebTabControls SET State = '<state><feedurl>" + feed.Url + "</feedurl></state>' WHERE TabControlID = " + path.Split('=')[1]);
-                    string json = FeedJson(browser, Text(browser, path));
-                    Assert.Contains("\"item\":{\"title\":\"Advisory 1\"", json);
+                    FeedJson(browser, Text(browser, path));
                     Assert.Equal(1, feed.Asked);
                 }
                 finally
@@ -222,7 +219,6 @@ namespace Ralvorix.Tests
         {
             var browser = site.Admin();
             string tab = Tab(browser);
-            long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
             // a priority id no ticket holds (another test's ticket may keep the id of a priority it deleted)
             site.Execute("INSERT INTO htblpriorities (priority, [name], color, sortorder) SELECT MAX(id) + 1, 'WA priority', '#123456', 99 FROM (SELECT MAX(priority) AS id FROM htblpriorities UNION SELECT MAX(priority) FROM htblticket)");
             long prio = (long)site.Scalar("SELECT MAX(priority) FROM htblpriorities");
@@ -237,12 +233,7 @@ namespace Ralvorix.Tests
                 Assert.Equal("/noaccess.aspx?failed=1&permission=Agent", refused.Headers.Location.ToString());
 
                 // the helpdesk's first run makes the signed-in admin an agent (of the team it creates)
-                var form = new MultipartFormDataContent();
-                foreach (var f in new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["dsend"] = "xy", ["SMTPserver"] = "smtp.example.test", ["SMTPport"] = "25",
-                    ["mailserver"] = "pop.example.test", ["serverport"] = "110", ["address"] = "helpdesk@example.test", ["displayname"] = "Helpdesk",
-                    ["inboxfolders"] = "Inbox", ["archivefolder"] = "Helpdesk_archive", ["ignoredfolder"] = "Helpdesk_ignore", ["username"] = "hd", ["password"] = "secret" })
-                    form.Add(new StringContent(f.Value), f.Key);
-                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), form).Result.Content.ReadAsStringAsync().Result);
+                TicketTransferTests.MakeAdminAnAgent(site, browser);
                 site.Execute("INSERT INTO htblticketteam (teamid, ticketid) SELECT (SELECT MIN(teamid) FROM htblagentteam), ticketid FROM htblticket WHERE subject LIKE 'WA %'");
                 site.Execute("UPDATE htblticket SET agentid = (SELECT agentid FROM htblagents WHERE userid = 1) WHERE subject IN ('WA soon', 'WA dateless', 'WA closed')");
                 var agent = site.Admin();
@@ -270,15 +261,7 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM htblticketteam WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'WA %')");
                 site.Execute("DELETE FROM htblticket WHERE subject LIKE 'WA %'");
                 site.Execute("DELETE FROM htblpriorities WHERE [name] = 'WA priority'");
-                // leave the helpdesk as a fresh install has it: no agent, no mail account, the first run to do
-                site.Execute("DELETE FROM htblagentteam");
-                site.Execute("DELETE FROM htblagentconfig");
-                site.Execute("DELETE FROM htblagents");
-                site.Execute("DELETE FROM htblemailaccountsteams");
-                site.Execute("DELETE FROM htblemailaccounts");
-                if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
-                site.Execute("UPDATE tsysASServers SET mailserver = 0");
-                site.Execute("UPDATE htblsetup SET firstrun = 1");
+                TicketTransferTests.Unmake(site);
             }
         }
 

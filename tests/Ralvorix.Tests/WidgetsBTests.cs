@@ -225,13 +225,8 @@ namespace Ralvorix.Tests
         public void HelpdeskWidgetsCountTheTicketsOfTheAgentsTeams()
         {
             Admin();
-            long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
             // the helpdesk's first run makes the admin an agent of the teams
-            var firstrun = site.PostBack(admin, "/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun", "<input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />", new Dictionary<string, string> {
-                ["dsend"] = "xy", ["SMTPserver"] = "smtp.example.test", ["SMTPport"] = "25", ["mailserver"] = "pop.example.test", ["serverport"] = "110",
-                ["address"] = "helpdesk@example.test", ["displayname"] = "Helpdesk", ["inboxfolders"] = "Inbox", ["archivefolder"] = "Helpdesk_archive",
-                ["ignoredfolder"] = "Helpdesk_ignore", ["username"] = "hd", ["password"] = "secret" });
-            Assert.Contains("\"Error\":false", firstrun.Content.ReadAsStringAsync().Result);
+            TicketTransferTests.MakeAdminAnAgent(site, admin);
             try
             {
                 long team = (long)site.Scalar("SELECT MIN(teamid) FROM htblagentteam WHERE agentid = (SELECT agentid FROM htblagents WHERE userid = 1)");
@@ -317,15 +312,7 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM htblticketteam WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'wb ticket%')");
                 site.Execute("DELETE FROM htblticket WHERE subject LIKE 'wb ticket%'");
                 site.Execute("DELETE FROM htblusers WHERE name = 'WB Client'");
-                // leave the helpdesk as a fresh install has it: no agent, no mail account, the first run to do
-                site.Execute("DELETE FROM htblagentteam");
-                site.Execute("DELETE FROM htblagentconfig");
-                site.Execute("DELETE FROM htblagents");
-                site.Execute("DELETE FROM htblemailaccountsteams");
-                site.Execute("DELETE FROM htblemailaccounts");
-                if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
-                site.Execute("UPDATE tsysASServers SET mailserver = 0");
-                site.Execute("UPDATE htblsetup SET firstrun = 1");
+                TicketTransferTests.Unmake(site);
             }
         }
     }
