@@ -9,8 +9,8 @@ public class Widgets_Gauge : Widgets_Tasks
     // Rest of the style rules and the opening of the ready handler, up to the title selector.
     private const string StyleAndReadyScript = " td\r\n    {\r\n        padding: 2px;\r\n    }\r\n    .chart\r\n    {\r\n        display: none;\r\n        position: relative;\r\n        float: left;\r\n        width: 160px;\r\n        margin: 5px;\r\n        text-align: center;\r\n    }\r\n    .coaClass, .coaChartTwoClass\r\n    {\r\n        position: absolute;\r\n        left: 75px;\r\n        top: 20px;\r\n    }\r\n</style>\r\n<script type=\"text/javascript\">\r\n    function rotate(el, deg) {\r\n        el.css('transform', 'rotate(' + deg + 'deg)');\r\n    }\r\n\r\n    $(document).ready(function () {\r\n        $('#WTitle";
 
-    // Body of the completed-task post, up to the gauge selection handler selector.
-    private const string TaskCompletedScript = "Calendar/CalendarActions.aspx?action=completed', { id: dit.attr('data-id') }, function () {\r\n            dit.closest('tr').remove();\r\n        });\r\n    });\r\n\r\n    $(document).on('change', '#";
+    // End of the completed-task post (nothing names the address it went to), up to the gauge selection handler selector.
+    private const string TaskCompletedScript = "');\r\n    });\r\n\r\n    $(document).on('change', '#";
 
     protected override void FrameworkInitialize()
     {

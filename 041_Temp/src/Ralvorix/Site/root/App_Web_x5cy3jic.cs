@@ -130,71 +130,70 @@ namespace ASP {
             @__w.Write("\r\n");
         }
 
-        // The menu: the pages of the site in the groups of its folders, each shown where its class is in the build and the
-        // user's permissions allow it (the permission the page itself checks; the knowledgebase where the master's kbenabled
-        // says so, the calendar to agents, as the master's shortcuts decide). A page is added with one line.
+        // The menu: the pages of the site that are built, in the groups of its folders, each shown where the user's permissions
+        // allow it (the permission the page itself checks; the knowledgebase where the master's kbenabled says so, the calendar
+        // to agents, as the master's shortcuts decide). A page is added with one line.
         private sealed class MenuLink {
-            public string Group, Title, Url, Class;
+            public string Group, Title, Url;
             public Permission Permission;
             public System.Func<main_master, bool> Shown;
 
-            public MenuLink(string group, string title, string url, string pageClass, Permission permission, System.Func<main_master, bool> shown = null) {
-                Group = group; Title = title; Url = url; Class = pageClass; Permission = permission; Shown = shown;
+            public MenuLink(string group, string title, string url, Permission permission, System.Func<main_master, bool> shown = null) {
+                Group = group; Title = title; Url = url; Permission = permission; Shown = shown;
             }
         }
 
         private static readonly MenuLink[] @__Menu = {
-            new MenuLink("Dashboard", "Dashboard", "Default.aspx", "ViewPage", Permission.AccessAssetManagement),
-            new MenuLink("Assets and reports", "Assets", "Assets.aspx", "ASP.assets_aspx", Permission.AccessAssetManagement),
-            new MenuLink("Assets and reports", "Reports", "Report/report.aspx?det=all", "ASP.report_report_aspx", Permission.AccessAssetManagement),
-            new MenuLink("Assets and reports", "New location", "Map.aspx?new=1", "Maps", Permission.AccessAssetManagement),
-            new MenuLink("Software", "Software authorization", "Software/Authorization/Default.aspx", "ASP.software_authorization_default_aspx", Permission.EditLicenseCompliance),
-            new MenuLink("Software", "Software licenses", "Software/licenses/SoftwareLicenses.aspx", "Software_licenses_SoftwareLicenses", Permission.EditLicenseCompliance),
-            new MenuLink("Software", "License compliance", "Software/licenses/licensecalc.aspx", "ASP.software_licenses_licensecalc_aspx", Permission.ViewLicenseCompliance),
-            new MenuLink("Software", "OS licenses", "Software/licenses/WindowsLicenses.aspx", "Software_licenses_WindowsLicenses", Permission.ViewLicenseCompliance),
-            new MenuLink("Software", "OS license compliance", "Software/licenses/licensecalcOS.aspx", "licensecalcos", Permission.ViewLicenseCompliance),
-            new MenuLink("Software", "Product keys", "Software/ProductKeys/Default.aspx", "Software_ProductKeys_Default", Permission.EditLicenseKeySettings),
-            new MenuLink("Software", "Antivirus", "Software/Antivirus/Default.aspx", "Software_Antivirus_Default", Permission.EditConfiguration),
-            new MenuLink("Scanning", "Scanning targets", "Scanning/ScanningMethods/Default.aspx", "Scanning_ScanningMethods_ScanServer", Permission.AccessScanningTargets),
-            new MenuLink("Scanning", "Scanning credentials", "Scanning/Credentials/Default.aspx", "scanning_Credentials_Default", Permission.AccessScanningCredentials),
-            new MenuLink("Scanning", "Custom scanning", "Scanning/CustomScanning/Default.aspx", "ASP.scanning_customscanning_default_aspx", Permission.AccessScanningTargets),
-            new MenuLink("Scanning", "Scanning queue", "Scanning/ScanningQueue/Default.aspx", "Scanning_ScanningQueue_Default", Permission.AccessScanningTargets),
-            new MenuLink("Deployment", "Deployment packages", "deployment/", "ASP.deployment_deployment_master", Permission.Deployment),
-            new MenuLink("Deployment", "Package shares", "deployment/PackageShares.aspx", "deployment_PackageShares", Permission.Deployment),
-            new MenuLink("Helpdesk", "Helpdesk start page", "helpdesk/Default.aspx", "ASP.helpdesk_default_aspx", Permission.WebsiteAccess),
-            new MenuLink("Helpdesk", "Tickets", "helpdesk/Tickets.aspx", "helpdesk_Tickets", Permission.WebsiteAccess),
-            new MenuLink("Helpdesk", "New ticket", "helpdesk/NewTicket.aspx", "ASP.helpdesk_newticket_aspx", Permission.WebsiteAccess),
-            new MenuLink("Helpdesk", "Calendar", "Calendar/Default.aspx", "calendar_calendar", Permission.AccessCalendar, m => User.Current().IsAgent()),
-            new MenuLink("Knowledgebase", "Knowledgebase", "Knowledgebase/Default.aspx", "Knowledgebase", Permission.WebsiteAccess, m => m.kbenabled),
-            new MenuLink("Knowledgebase", "Knowledgebase options", "Knowledgebase/KnowledgebaseOptions/Default.aspx", "Knowledgebase_Knowledgebase_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "News page", "configuration/MainPage/Default.aspx", "ASP.configuration_mainpage_default_aspx", Permission.EditConfiguration),
-            new MenuLink("Configuration", "License", "configuration/Default.aspx", "Configuration_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Widgets", "configuration/Widgets/Default.aspx", "configuration_Widgets_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Dashboard reports", "configuration/Dashboard/Default.aspx", "ASP.configuration_dashboard_default_aspx", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Asset types", "configuration/AssetMapping/Default.aspx", "Configuration_AssetMapping_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Asset groups", "configuration/Assetgroups/default.aspx", "configuration_Asset_Groups_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Asset pages", "configuration/AssetPages/Default.aspx", "Configuration_AssetPages_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Relation types", "configuration/RelationalMapping/Default.aspx", "ASP.configuration_relationalmapping_default_aspx", Permission.EditConfiguration),
-            new MenuLink("Configuration", "User pages", "configuration/UserPages/Default.aspx", "Configuration_UserPages_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Server options", "Configuration/ServerOptions/Default.aspx", "Configuration_DatabaseServer_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Server log", "configuration/serverlog/Default.aspx", "configuration_SystemErrors_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Database replication", "configuration/DatabaseReplication/Default.aspx", "configuration_DatabaseReplication_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Website users and roles", "configuration/WebUsers/Default.aspx", "configuration_WebUsers_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Helpdesk users", "configuration/HelpdeskUsers/Default.aspx", "ASP.configuration_helpdeskusers_default_aspx", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Helpdesk setup", "configuration/HelpdeskSetup/Default.aspx", "configuration_HelpdeskSetup_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Helpdesk look", "configuration/HelpdeskLook/Default.aspx", "configuration_HelpdeskLook_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Helpdesk e-mail", "configuration/HelpdeskEmail/Default.aspx", "ASP.configuration_helpdeskemail_default_aspx", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Ticket content", "configuration/TicketContent/Default.aspx", "ASP.configuration_ticketcontent_default_aspx", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Import tickets", "configuration/TicketTransfer/TicketTransfer.aspx", "configuration_TicketTransfer_TicketTransfer", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Helpdesk API", "configuration/Api/HelpdeskApi.aspx", "ASP.configuration_api_helpdeskapi_aspx", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Translations", "configuration/Translations/Translations.aspx", "configuration_Translations_Default", Permission.EditConfiguration),
-            new MenuLink("Configuration", "Browser plug-in", "ConfigurePlugin.aspx", "ASP.configureplugin_aspx", Permission.BasicActions),
-            new MenuLink("Configuration", "Your settings", "usersettings.aspx", "ASP.usersettings_aspx", Permission.WebsiteAccess),
+            new MenuLink("Dashboard", "Dashboard", "Default.aspx", Permission.AccessAssetManagement),
+            new MenuLink("Assets and reports", "Assets", "Assets.aspx", Permission.AccessAssetManagement),
+            new MenuLink("Assets and reports", "Reports", "Report/report.aspx?det=all", Permission.AccessAssetManagement),
+            new MenuLink("Assets and reports", "New location", "Map.aspx?new=1", Permission.AccessAssetManagement),
+            new MenuLink("Software", "Software authorization", "Software/Authorization/Default.aspx", Permission.EditLicenseCompliance),
+            new MenuLink("Software", "Software licenses", "Software/licenses/SoftwareLicenses.aspx", Permission.EditLicenseCompliance),
+            new MenuLink("Software", "License compliance", "Software/licenses/licensecalc.aspx", Permission.ViewLicenseCompliance),
+            new MenuLink("Software", "OS licenses", "Software/licenses/WindowsLicenses.aspx", Permission.ViewLicenseCompliance),
+            new MenuLink("Software", "OS license compliance", "Software/licenses/licensecalcOS.aspx", Permission.ViewLicenseCompliance),
+            new MenuLink("Software", "Product keys", "Software/ProductKeys/Default.aspx", Permission.EditLicenseKeySettings),
+            new MenuLink("Software", "Antivirus", "Software/Antivirus/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Scanning", "Scanning targets", "Scanning/ScanningMethods/Default.aspx", Permission.AccessScanningTargets),
+            new MenuLink("Scanning", "Scanning credentials", "Scanning/Credentials/Default.aspx", Permission.AccessScanningCredentials),
+            new MenuLink("Scanning", "Custom scanning", "Scanning/CustomScanning/Default.aspx", Permission.AccessScanningTargets),
+            new MenuLink("Scanning", "Scanning queue", "Scanning/ScanningQueue/Default.aspx", Permission.AccessScanningTargets),
+            new MenuLink("Deployment", "Deployment packages", "deployment/", Permission.Deployment),
+            new MenuLink("Deployment", "Package shares", "deployment/PackageShares.aspx", Permission.Deployment),
+            new MenuLink("Helpdesk", "Helpdesk start page", "helpdesk/Default.aspx", Permission.WebsiteAccess),
+            new MenuLink("Helpdesk", "Tickets", "helpdesk/Tickets.aspx", Permission.WebsiteAccess),
+            new MenuLink("Helpdesk", "New ticket", "helpdesk/NewTicket.aspx", Permission.WebsiteAccess),
+            new MenuLink("Helpdesk", "Calendar", "Calendar/Default.aspx", Permission.AccessCalendar, m => User.Current().IsAgent()),
+            new MenuLink("Knowledgebase", "Knowledgebase", "Knowledgebase/Default.aspx", Permission.WebsiteAccess, m => m.kbenabled),
+            new MenuLink("Knowledgebase", "Knowledgebase options", "Knowledgebase/KnowledgebaseOptions/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "News page", "configuration/MainPage/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "License", "configuration/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Widgets", "configuration/Widgets/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Dashboard reports", "configuration/Dashboard/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Asset types", "configuration/AssetMapping/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Asset groups", "configuration/Assetgroups/default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Asset pages", "configuration/AssetPages/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Relation types", "configuration/RelationalMapping/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "User pages", "configuration/UserPages/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Server options", "Configuration/ServerOptions/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Server log", "configuration/serverlog/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Database replication", "configuration/DatabaseReplication/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Website users and roles", "configuration/WebUsers/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Helpdesk users", "configuration/HelpdeskUsers/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Helpdesk setup", "configuration/HelpdeskSetup/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Helpdesk look", "configuration/HelpdeskLook/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Helpdesk e-mail", "configuration/HelpdeskEmail/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Ticket content", "configuration/TicketContent/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Import tickets", "configuration/TicketTransfer/TicketTransfer.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Helpdesk API", "configuration/Api/HelpdeskApi.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Translations", "configuration/Translations/Translations.aspx", Permission.EditConfiguration),
+            new MenuLink("Configuration", "Browser plug-in", "ConfigurePlugin.aspx", Permission.BasicActions),
+            new MenuLink("Configuration", "Your settings", "usersettings.aspx", Permission.WebsiteAccess),
         };
 
         private void @__RenderMenu(HtmlTextWriter @__w) {
             WebUser user = User.Current();
-            System.Reflection.Assembly site = typeof(main_master).Assembly;
             @__w.Write("\r\n    <div id=\"menu\">\r\n");
             if (user.IsInRole(Permission.AccessAssetManagement)) {
                 @__w.Write("        <form id=\"quicksearchform\" action=\"" + General.PathPrefix() + "quicksearch.aspx\" method=\"get\"><input type=\"text\" name=\"q\" id=\"quicksearch\" /> <input type=\"submit\" value=\"Search\" /></form>\r\n");
@@ -202,7 +201,7 @@ namespace ASP {
             @__w.Write("        <ul class=\"menu\">");
             string group = null;
             foreach (MenuLink link in @__Menu) {
-                if (site.GetType(link.Class) == null || !user.IsInRole(link.Permission) || (link.Shown != null && !link.Shown(this))) {
+                if (!user.IsInRole(link.Permission) || (link.Shown != null && !link.Shown(this))) {
                     continue;
                 }
                 if (link.Group != group) {
