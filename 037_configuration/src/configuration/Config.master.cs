@@ -91,8 +91,7 @@ namespace ASP
             writer.Write(prefix);
             writer.Write("js/JSON2.js?");
             writer.Write(version);
-            writer.Write(prefix);
-            writer.Write("\r\n    </script>\r\n    ");
+            writer.Write("\" type=\"text/javascript\"></script>\r\n    ");
             container.Controls[0].RenderControl(writer);
             writer.Write("\r\n    \r\n\r\n    \r\n\r\n");
         }
