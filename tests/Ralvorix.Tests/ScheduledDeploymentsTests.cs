@@ -1,11 +1,13 @@
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
 {
     /// <summary>Scheduled deployments ~/deployment/ScheduleActions.aspx (GARTATRO.CF.DeploymentSchedules): schedules added through
-    /// the schedule dialog, renamed, listed and deleted; a deployment configuration of a package, an asset group and a schedule.</summary>
+    /// the schedule dialog, renamed, listed and deleted; a deployment configuration of a package, an asset group and a schedule; the
+    /// configurations' list script (the free version's add link refused), the asset picker and a deployment to selected assets.</summary>
     [Collection("site")]
     public class ScheduledDeploymentsTests
     {
@@ -48,6 +50,43 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE PackageID = " + package + " AND ScheduleID = " + id + " AND AssetGroupID = " + group));
             Assert.Contains("<span title=\"Deploy targets\">Deploy targets</span>", site.Html(browser, Actions + "?action=loadConfigs"));
+        }
+
+        [Fact]
+        public void TheFreeVersionsAddLinkIsRefusedInTheListsScript()
+        {
+            string list = site.Html(site.Admin(), Actions + "?action=loadConfigs");
+            string script = Regex.Match(list, "<script type=\"text/javascript\">(.*?)</script>", RegexOptions.Singleline).Groups[1].Value;
+            Assert.DoesNotContain("/*", script);
+            Assert.Matches("\\$\\(\".addConfig\"\\).off\\(\\);\\s*\\$\\(document\\).on\\(\"click\", \".addConfig\", function \\(event\\) \\{\\s*event.preventDefault\\(\\);\\s*CustomAlert\\(\"Deployment is not available in the freeware edition.\"", script);
+            Assert.Contains("action: \"delConfig\"", script);
+            Assert.Contains("action: \"chkconfigTbl\"", script);
+        }
+
+        [Fact]
+        public void TheAssetPickerListsAssetsAndADeploymentToThemStoresThem()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain) VALUES ('PICKED-PC', 'PICKED-PC', -1, '192.0.2.71', -1, 'PICKDOM')");
+            long asset = (long)site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'PICKED-PC'");
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) VALUES (" + asset + ", 1)");
+            Assert.Contains("getassetslist", site.Html(browser, Actions + "?action=addAssets"));
+            Assert.Contains("{\"DT_RowId\":\"asset_" + asset + "\",\"0\":\"<input type=\\\"checkbox\\\" class=\\\"chksoft\\\"/>\",\"1\":\"PICKED-PC\"}",
+                site.Html(browser, Actions + "?action=getassetslist&sEcho=1&iDisplayStart=0&iDisplayLength=10&sSearch=PICKED&sSortDir_0=asc"));
+
+            // first in the form's package list by name: the form reads the first package's run mode
+            site.Execute("INSERT INTO tsysPackages (PackageName, RunMode) VALUES ('1-Click deploy', 1)");
+            long package = (long)site.Scalar("SELECT MAX(PackageID) FROM tsysPackages");
+            string form = site.Html(browser, Actions + "?action=addConfig");
+            Assert.Contains("name=\"assets\" id=\"selectedAssetIds\"", form);
+            string answer = site.PostBack(browser, Actions + "?action=addConfig", form, new Dictionary<string, string>
+            {
+                ["executionPlan"] = "1", ["package"] = package.ToString(), ["assetType"] = "2", ["assets"] = asset.ToString(), ["retry"] = "0",
+            }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            long config = (long)site.Scalar("SELECT PackageScheduleID FROM tsysPackageSchedule WHERE PackageID = " + package);
+            Assert.Equal(asset.ToString(), site.Scalar("SELECT assetid FROM tsysPackageScheduleAsset WHERE scheduleid = " + config).ToString());
+            Assert.Contains("<span title=\"PICKED-PC\">PICKED-PC</span>", site.Html(browser, Actions + "?action=loadConfigs"));
         }
 
         [Fact]

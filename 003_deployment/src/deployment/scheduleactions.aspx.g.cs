@@ -2,7 +2,7 @@
 // (ASP/deployment/_deployment_scheduleactions_aspx.cs: the page's render; public/deployment/deployment_scheduleactions_aspx.cs: the
 // deployment configuration form's render). Written from them: the constructor, the control tree of the three forms the render
 // draws (the schedule dialog, whose fields are those DeploymentSchedules.SaveSchedule reads; the configuration dialog; the asset
-// picker, lost with the string resource), the page inspector's helpers, FrameworkInitialize and the session state the user needs.
+// picker), the page inspector's helpers, FrameworkInitialize and the session state the user needs.
 namespace ASP {
     using System;
     using System.Collections.Generic;
@@ -58,8 +58,38 @@ namespace ASP {
             __w.Write(" hours\r\n");
         }
 
-        // the asset picker of the configuration dialog: its table and script are lost with the string resource
+        // the asset picker of the configuration dialog (addAssets): the assets of ?action=getassetslist (a row: "asset_" + AssetID, a
+        // check box, the name); the checked ones go to the configuration's form: its assets field (the AssetIDs that SaveConfig reads)
+        // and the selected assets' table
         private void __RenderaddAssetsForm(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Control parameterContainer) {
+            __w.Write("\r\n    <input type=\"text\" id=\"assetSearch\" class=\"stylish\" placeholder=\"Search\"/>"
+                + "\r\n    <table id=\"assetsTbl\" class=\"tablelayout\"><thead><tr><th></th><th>Asset</th></tr></thead><tbody></tbody></table>"
+                + "\r\n    <input type=\"submit\" class=\"btn\" value=\"Add\"/>\r\n    <script type=\"text/javascript\">"
+                + "\r\n        $(function () {"
+                + "\r\n            var list = function () {"
+                + "\r\n                $.getJSON(\"" + GARTATRO.General.PathPrefix() + "deployment/ScheduleActions.aspx\", { action: \"getassetslist\", sEcho: 1, iDisplayStart: 0, iDisplayLength: 1000, sSearch: $(\"#assetSearch\").val(), sSortDir_0: \"asc\" }, function (data) {"
+                + "\r\n                    var body = $(\"#assetsTbl tbody\").empty();"
+                + "\r\n                    $.each(data.aaData, function (i, a) { $(\"<tr/>\").attr(\"id\", a.DT_RowId).append($(\"<td/>\").html(a[0]), $(\"<td/>\").html(a[1])).appendTo(body); });"
+                + "\r\n                });"
+                + "\r\n            };"
+                + "\r\n            list();"
+                + "\r\n            $(\"#assetSearch\").on(\"keyup\", list);"
+                + "\r\n            $(\"#addAssetsForm\").on(\"submit\", function () {"
+                + "\r\n                var ids = $(\"#selectedAssetIds\").val() ? $(\"#selectedAssetIds\").val().split(\",\") : [];"
+                + "\r\n                $(\"#assetsTbl input.chksoft:checked\").each(function () {"
+                + "\r\n                    var tr = $(this).closest(\"tr\"), id = tr.attr(\"id\").substring(6);"
+                + "\r\n                    if ($.inArray(id, ids) < 0) {"
+                + "\r\n                        ids.push(id);"
+                + "\r\n                        $(\"#selectedAssetsTbl\").append($(\"<tr class='selected'/>\").append($(\"<td style='display:none'/>\").text(id), $(\"<td/>\").text(tr.children().eq(1).text())));"
+                + "\r\n                    }"
+                + "\r\n                });"
+                + "\r\n                $(\"#selectedAssetIds\").val(ids.join(\",\"));"
+                + "\r\n                $(\"#selectedAssetsBox\").show();"
+                + "\r\n                $(this).closest(\".ui-dialog-content\").dialog(\"close\");"
+                + "\r\n                return false;"
+                + "\r\n            });"
+                + "\r\n        });"
+                + "\r\n    </script>\r\n");
         }
 
         private void __BuildControlTree(deployment_scheduleactions_aspx __ctrl) {

@@ -227,25 +227,68 @@ namespace ASP {
                 __w.Write("</div>\r\n    ");
             }
             else if(Request["action"] == "loadConfigs") {
-                __w.Write("\r\n    <script type=\"text/javascript\">/* the configurations' script is lost with the string resource: \r\n");
+                __w.Write("\r\n" +
+                        "    <script type=\"text/javascript\">\r\n" +
+                        "        // a configuration's row: its ID, package, schedule and run mode (its cells), which each action sends\r\n" +
+                        "        function configRow(el) {\r\n" +
+                        "            var tr = $(el).closest(\"tr\"), td = tr.children(\"td\");\r\n" +
+                        "            return { tr: tr, ID: td.eq(3).text(), PackageID: td.eq(1).text(), package: td.eq(2).text(), schedule: td.eq(6).text(), RunMode: td.eq(16).text() };\r\n" +
+                        "        }\r\n" +
+                        "        // the rows' empty cells: the enabled box (from the Enabled cell), run now, edit and delete\r\n" +
+                        "        function configCells() {\r\n" +
+                        "            $(\"#configTbl tbody tr\").each(function () {\r\n" +
+                        "                var td = $(this).children(\"td\");\r\n" +
+                        "                td.eq(14).html('<input type=\"checkbox\" class=\"enabledChk\"' + (td.eq(15).text() == \"True\" ? ' checked=\"checked\"' : '') + '/>');\r\n" +
+                        "                td.eq(17).html('<a href=\"#\" class=\"runConfig\">Run now</a>');\r\n" +
+                        "                td.eq(18).html('<a href=\"#\" class=\"editConfig\">Edit</a>');\r\n" +
+                        "                td.eq(19).html('<a href=\"#\" class=\"table-action-deletelink\">Delete</a>');\r\n" +
+                        "            });\r\n" +
+                        "        }\r\n" +
+                        "        // the list: the add link opens the add form where the deployment share is filled in; a row is deleted (delConfig) after\r\n" +
+                        "        // question, where there is one; changed runs after each change\r\n" +
+                        "        function configList(settings, question, changed) {\r\n" +
+                        "            configList.changed = changed;\r\n" +
+                        "            configCells();\r\n" +
+                        "            $(\".addConfig\").on(\"click\", function () {\r\n" +
+                        "                if (settings.shareFilled == \"true\") StandardDialog(settings.add, \"Add Deployment\", changed);\r\n" +
+                        "                else CustomAlert(\"Click <a href='\" + settings.shares + \"'>here</a> to enter the details.\", \"Warning\", \"warning\");\r\n" +
+                        "                return false;\r\n" +
+                        "            });\r\n" +
+                        "            $(\"#configBox\").on(\"click\", \".table-action-deletelink\", function () {\r\n" +
+                        "                var r = configRow(this);\r\n" +
+                        "                if (!question || confirm(question)) $.get(settings.actions, { action: \"delConfig\", ID: r.ID, package: r.package, schedule: r.schedule }, changed);\r\n" +
+                        "                return false;\r\n" +
+                        "            });\r\n" +
+                        "        }\r\n" +
+                        "        $(document).ready(function () {\r\n" +
+                        "            configList({\r\n" +
+                        "                actions: \"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                __w.Write(" ");
+                __w.Write("deployment/ScheduleActions.aspx\",\r\n" +
+                        "                add: \"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                __w.Write(" ");
+                __w.Write("deployment/ScheduleActions.aspx?action=addConfig\",\r\n" +
+                        "                shares: \"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                __w.Write(" ");
+                __w.Write("deployment/packageshares.aspx\",\r\n" +
+                        "                shareFilled: \"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.CF.DeploymentActions.IsShareFilledIn()));
                 __w.Write("\".toLowerCase()\r\n                    },\"\",function() {\r\n                " +
                         "        $(\"#configBox\").load(\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                __w.Write(" ");
+                __w.Write("deployment/ScheduleActions.aspx?action=loadConfigs #configBox > *\", configCells);\r\n" +
+                        "                        var answer = arguments[0];\r\n" +
+                        "                        if (typeof answer == \"string\" && answer.indexOf('\"Error\":true') >= 0) {\r\n" +
+                        "                            CustomAlert($.parseJSON(answer).Emsg, \"Warning\", \"warning\");\r\n" +
+                        "                        } else {");
                 if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey || GARTATRO.User.Current().License.Status == GARTATRO.LicenseStatus.ExpiredKey) {
-                    __w.Write(" ");
+                    __w.Write("\r\n                            // no deployment share is asked for without a licence\r\n");
                 }
                 else {
                     __w.Write("\r\n                            if (\"");
                     __w.Write(GARTATRO.CF.DeploymentActions.IsShareFilledIn());
-                    __w.Write(" ");
+                    __w.Write("\".toLowerCase() != \"true\") {\r\n" +
+                            "                                CustomAlert(\"Click <a href='");
                     __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                     __w.Write("deployment/packageshares.aspx'>here</a> to enter the details.\", \"Warning\", \"warning\");\r\n" +
                             "                            }\r\n                            ");
@@ -258,36 +301,77 @@ namespace ASP {
                 __w.Write("\r\n                    $(document).on(\"click\", \".addConfig\", function (event) {\r\n" +
                         "                        event.preventDefault();\r\n                        ");
                 if(GARTATRO.User.Current().License.Edition == GARTATRO.LicenseType.Freeware) {
-                    __w.Write(" ");
+                    __w.Write("CustomAlert(\"Deployment is not available in the freeware edition.\", \"License required\", \"warning\");\r\n" +
+                            "                        return;\r\n");
                 }
-                __w.Write(" ");
+                __w.Write("                        CustomAlert(\"The licence has expired: deployments can't be added.\", \"License required\", \"warning\");\r\n" +
+                        "                    });\r\n" +
+                        "                    // the enabled box (chkconfigTbl) and the row's icon: a schedule's stopwatch or the after-scanning magnifier\r\n" +
+                        "                    $(\"#configBox\").on(\"change\", \".enabledChk\", function () {\r\n" +
+                        "                        var r = configRow(this), enabled = this.checked, scan = r.schedule == \"After Scanning\";\r\n" +
+                        "                        $.get(\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                __w.Write(" ");
+                __w.Write("deployment/ScheduleActions.aspx\", { action: \"chkconfigTbl\", ID: r.ID, enabled: enabled ? 1 : 0, package: r.package, schedule: r.schedule });\r\n" +
+                        "                        r.tr.toggleClass(\"disabledRow\", !enabled).children(\"td\").eq(15).text(enabled ? \"True\" : \"False\");\r\n" +
+                        "                        var img = r.tr.find(\"img[src^='");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                __w.Write(" ");
+                __w.Write("images/']\").first();\r\n" +
+                        "                        if (enabled) {\r\n" +
+                        "                            if (!scan) {\r\n" +
+                        "                                img.attr(\"src\", \"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 __w.Write("images/stopwatch.png\");\r\n                            }else{\r\n" +
                         "                                img.attr(\"src\", \"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                __w.Write(" ");
+                __w.Write("images/magnifier.png\");\r\n" +
+                        "                            }\r\n" +
+                        "                        } else {\r\n" +
+                        "                            if (!scan) {\r\n" +
+                        "                                img.attr(\"src\", \"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 __w.Write("images/stopwatch_disabled.png\");\r\n                            }else{\r\n" +
                         "                                img.attr(\"src\", \"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                __w.Write(" ");
+                __w.Write("images/noMagnifier.png\");\r\n" +
+                        "                            }\r\n" +
+                        "                        }\r\n" +
+                        "                    });\r\n" +
+                        "                    // the last executions of each scanning server (showLastExecuted)\r\n" +
+                        "                    $(\"#configBox\").on(\"click\", \".showLastExecuted\", function () {\r\n" +
+                        "                        Standardpopup(\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                __w.Write(" ");
+                __w.Write("deployment/ScheduleActions.aspx?action=showLastExecuted&ConfigID=\" + configRow(this).ID, \"Last executed\");\r\n" +
+                        "                        return false;\r\n" +
+                        "                    });\r\n" +
+                        "                    // edit (editConfig) and run now (the add form of source=config) where the deployment share is filled in\r\n" +
+                        "                    $(\"#configBox\").on(\"click\", \".editConfig, .runConfig\", function () {\r\n" +
+                        "                        var r = configRow(this), edit = $(this).is(\".editConfig\");\r\n" +
+                        "                        if (\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(GARTATRO.CF.DeploymentActions.IsShareFilledIn()));
                 __w.Write("\".toLowerCase() == \"true\"){\r\n                            StandardDialog(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                __w.Write(" ");
+                __w.Write("deployment/ScheduleActions.aspx?action=\" + (edit ? \"editConfig&configID=\" + r.ID : \"addConfig&source=config&configID=\" + r.ID + \"&packageID=\" + r.PackageID + \"&RunMod=\" + r.RunMode), edit ? \"Edit Deployment\" : \"Run now\", configList.changed);\r\n" +
+                        "                        } else {\r\n" +
+                        "                            CustomAlert(\"Click <a href='");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                __w.Write(" */</script>\r\n    <div id=\"configBox\">\r\n        <a class=\"addConfig AddForm btn\" rel=\"configTbl\" title=\"Add Deployment\" href=\"");
+                __w.Write("deployment/packageshares.aspx'>here</a> to enter the details.\", \"Warning\", \"warning\");\r\n" +
+                        "                        }\r\n" +
+                        "                        return false;\r\n" +
+                        "                    });\r\n" +
+                        "                });\r\n" +
+                        "    </script>\r\n" +
+                        "    <a class=\"addConfig AddForm btn\" rel=\"configTbl\" title=\"Add Deployment\" href=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
                 __w.Write("deployment/ScheduleActions.aspx?action=addConfig\">\r\n                    <img " +
                         "class=\"icon\" src=\"");
                 __w.Write(GARTATRO.General.PathPrefix());
-                __w.Write("images/plus.png\" />&nbsp;Add Deployment</a>\r\n        <table id=\"configTbl\" cellspacing=\"0\" cellpadding=\"0\" class=\"tablelayout\">\r\n            <thead>\r\n                <tr><th></th><th class=\"dummy\">Package ID</th><th>Package</th><th class=\"dummy\">ID</th><th>Assets</th><th>Collection</th><th>Schedule</th><th>Wake on lan</th><th>Boot time</th><th>Last executed</th><th>Creator</th><th>Created</th><th>Modifier</th><th>Modified</th><th></th><th class=\"dummy\">Enabled</th><th class=\"dummy\">Run mode</th><th></th><th></th><th></th></tr>\r\n            </thead>\r\n            <tbody>");
+                __w.Write("images/plus.png\" />&nbsp;Add Deployment</a>\r\n" +
+                        "    <div id=\"configBox\">\r\n" +
+                        "        <table id=\"configTbl\" cellspacing=\"0\" cellpadding=\"0\" class=\"tablelayout\">\r\n" +
+                        "            <thead>\r\n" +
+                        "                <tr><th></th><th class=\"dummy\">Package ID</th><th>Package</th><th class=\"dummy\">ID</th><th>Assets</th><th>Collection</th><th>Schedule</th><th>Wake on lan</th><th>Boot time</th><th>Last executed</th><th>Creator</th><th>Created</th><th>Modifier</th><th>Modified</th><th></th><th class=\"dummy\">Enabled</th><th class=\"dummy\">Run mode</th><th></th><th></th><th></th></tr>\r\n" +
+                        "            </thead>\r\n" +
+                        "            <tbody>");
             
                 foreach (DataRow row in Configs.Rows) { 
                     __w.Write("\r\n                    <tr ");
@@ -425,7 +509,20 @@ namespace ASP {
                     __w.Write(GARTATRO.General.PathPrefix());
                     __w.Write("\";\r\n            var root = \"");
                     __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                    __w.Write("\");\r\n            });\r\n        </script>\r\n        <div id=\"configDialog\">\r\n");
+                    __w.Write("\";\r\n" +
+                            "            // the assets' radio buttons show the selector they name (ref), the selected assets their table\r\n" +
+                            "            $(function () {\r\n" +
+                            "                $(\"input[name=assetType]\").on(\"change\", function () {\r\n" +
+                            "                    $(\".assetSelector\").hide();\r\n" +
+                            "                    $(\"#\" + $(this).attr(\"ref\")).show();\r\n" +
+                            "                    $(\"#selectedAssetsBox\").toggle(this.value == \"2\");\r\n" +
+                            "                });\r\n" +
+                            "            });\r\n" +
+                            "            // a dialog over the configuration's dialog, which stays open (the asset picker)\r\n" +
+                            "            function StandardAppendDialog(url) {\r\n" +
+                            "                return Standardpopup(url, \"Add assets\");\r\n" +
+                            "            }\r\n" +
+                            "        </script>\r\n        <div id=\"configDialog\">\r\n");
                     parameterContainer.Controls[1].RenderControl(__w);
                     __w.Write("\r\n        </div>  \r\n    ");
                 }
