@@ -99,7 +99,14 @@ namespace Ralvorix.Tests
             Assert.Contains("htmlEncode('is already assigned to this ticket')", Fetch(browser, "/js/Tickets.js.aspx?otheragentstates=0&agent=1", "text/javascript"));
             // the ticket page's script: the editing parts for a user with access to the ticket only (one who may not edit it is
             // told that an agent must close it)
-            Assert.Contains("Additional agent actions are required before this ticket can be closed.", Fetch(browser, "/js/ticket.js.aspx?access=1&tid=1", "text/javascript"));
+            string ticket = Fetch(browser, "/js/ticket.js.aspx?access=1&tid=1", "text/javascript");
+            Assert.Contains("Additional agent actions are required before this ticket can be closed.", ticket);
+            // its handlers live, outside the code that never runs (if (0) ...): adding a note, the dialogs' posts show the ticket anew
+            Assert.StartsWith("// the ticket page", ticket);
+            Assert.Contains("$(document).on('click', '#sendnote'", ticket);
+            Assert.Contains("'_blank');\r\n    });\r\n\r\n    $(document).on('click', '.editnote'", ticket);
+            Assert.Contains("'Edit note', reloadTicket);\r\n    });\r\nif (0)", ticket);
+            Assert.Contains("'Alter ticket priority', reloadTicket);\r\n    });\r\nif (0)", ticket);
             Assert.DoesNotContain("Edit Ticket", Fetch(browser, "/js/ticket.js.aspx?access=0&tid=1", "text/javascript"));
             Assert.Contains("unassignedticketsdiv", Fetch(browser, "/js/Client.master.js.aspx", "text/javascript"));
         }

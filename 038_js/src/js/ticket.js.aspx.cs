@@ -18,7 +18,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 432, 702, true });
-                    __w.Write("if (0) {void '");
+                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    $.ajax({ url: $(this).attr('formaction'), type: 'POST', data: new FormData($(this).closest('form')[0]), processData: false, contentType: false,\r\n        success: function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n        } });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1134, 25, false });
@@ -1341,7 +1341,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108682, 369, true });
-                    __w.Write("'}})}})};\r\nif (0) {void (function () {void ('");
+                    __w.Write("'}})}})};\r\nif (0) void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109051, 25, false });
@@ -1365,7 +1365,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109459, 609, true });
-                    __w.Write("')})};\r\nif (0) {void '");
+                    __w.Write("', reloadTicket);\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110068, 73, false });
@@ -1597,7 +1597,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124349, 505, true });
-                    __w.Write("'};\r\nif (0) {void (function () {void (function () {{void ('");
+                    __w.Write("'};\r\nif (0) void (function () {void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124854, 52, false });
@@ -1621,7 +1621,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125281, 274, true });
-                    __w.Write("')})};\r\nif (0) {void '");
+                    __w.Write("', reloadTicket);\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125555, 25, false });
@@ -1629,7 +1629,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125580, 1073, true });
-                    __w.Write("'};\r\nif (0) {void (function () {void ('");
+                    __w.Write("'};\r\nif (0) void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 126653, 75, false });
@@ -1653,7 +1653,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127092, 311, true });
-                    __w.Write("')})};\r\nif (0) {void (function () {void (function () {{void ('");
+                    __w.Write("', reloadTicket);\r\n    });\r\nif (0) {void (function () {void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127403, 59, false });
