@@ -108,7 +108,11 @@ namespace Ralvorix.Tests
             Assert.Contains("'Edit note', reloadTicket).dialog('option', 'buttons', postButton('Save'));\r\n    });\r\nif (0)", ticket);
             Assert.Contains("'Alter ticket priority', reloadTicket).dialog('option', 'buttons', postButton('Alter', tmprow));\r\n    });\r\nif (0)", ticket);
             Assert.DoesNotContain("Edit Ticket", Fetch(browser, "/js/ticket.js.aspx?access=0&tid=1", "text/javascript"));
-            Assert.Contains("unassignedticketsdiv", Fetch(browser, "/js/Client.master.js.aspx", "text/javascript"));
+            string client = Fetch(browser, "/js/Client.master.js.aspx", "text/javascript");
+            Assert.Contains("unassignedticketsdiv", client);
+            // the client master keeps the session open, live
+            Assert.Contains("}\r\n// the helpdesk's cache: an agent's or a user's session kept open every 30 seconds\r\nfunction refreshcache() {", client);
+            Assert.Contains("\r\nrefreshcache();\r\nsetInterval(refreshcache, 30000);\r\nif (0)", client);
         }
 
         [Fact]

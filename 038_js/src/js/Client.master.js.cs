@@ -247,7 +247,7 @@ namespace ASP {
             #line hidden
             
             #line 383 "/js/Client.master.js.aspx"
-            @__w.Write(")});\r\nif (0) if (1) {\r\n");
+            @__w.Write(")});\r\n}\r\n// the helpdesk's cache: an agent's or a user's session kept open every 30 seconds\r\nfunction refreshcache() {\r\n    if (!document.hidden) {\r\n");
             
             #line 383 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject7 = new object[] {
@@ -325,7 +325,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 598 "/js/Client.master.js.aspx"
-                @__w.Write("')}};\r\nif (0) {");
+                @__w.Write("helpdesk/SessionHeartbeat.ashx');\r\n    }\r\n}\r\nif (0) {");
                 
                 #line 598 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject10 = new object[] {
@@ -1755,7 +1755,7 @@ namespace ASP {
             #line hidden
             
             #line 603 "/js/Client.master.js.aspx"
-            @__w.Write("')};\r\nif (0) {void '");
+            @__w.Write("helpdesk/SessionHeartbeat.ashx');\r\n}\r\n// the session stays open while the page is open\r\nrefreshcache();\r\nsetInterval(refreshcache, 30000);\r\nif (0) {void '");
             
             #line 603 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject84 = new object[] {
