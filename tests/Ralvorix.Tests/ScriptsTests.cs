@@ -99,9 +99,20 @@ namespace Ralvorix.Tests
             Assert.Contains("htmlEncode('is already assigned to this ticket')", Fetch(browser, "/js/Tickets.js.aspx?otheragentstates=0&agent=1", "text/javascript"));
             // the ticket page's script: the editing parts for a user with access to the ticket only (one who may not edit it is
             // told that an agent must close it)
-            Assert.Contains("Additional agent actions are required before this ticket can be closed.", Fetch(browser, "/js/ticket.js.aspx?access=1&tid=1", "text/javascript"));
+            string ticket = Fetch(browser, "/js/ticket.js.aspx?access=1&tid=1", "text/javascript");
+            Assert.Contains("Additional agent actions are required before this ticket can be closed.", ticket);
+            // its handlers live, outside the code that never runs (if (0) ...): adding a note, the dialogs' posts show the ticket anew
+            Assert.StartsWith("// the ticket page", ticket);
+            Assert.Contains("$(document).on('click', '#sendnote'", ticket);
+            Assert.Contains("'_blank');\r\n    });\r\n\r\n    $(document).on('click', '.editnote'", ticket);
+            Assert.Contains("'Edit note', reloadTicket).dialog('option', 'buttons', postButton('Save'));\r\n    });\r\nif (0)", ticket);
+            Assert.Contains("'Alter ticket priority', reloadTicket).dialog('option', 'buttons', postButton('Alter', tmprow));\r\n    });\r\nif (0)", ticket);
             Assert.DoesNotContain("Edit Ticket", Fetch(browser, "/js/ticket.js.aspx?access=0&tid=1", "text/javascript"));
-            Assert.Contains("unassignedticketsdiv", Fetch(browser, "/js/Client.master.js.aspx", "text/javascript"));
+            string client = Fetch(browser, "/js/Client.master.js.aspx", "text/javascript");
+            Assert.Contains("unassignedticketsdiv", client);
+            // the client master keeps the session open, live
+            Assert.Contains("}\r\n// the helpdesk's cache: an agent's or a user's session kept open every 30 seconds\r\nfunction refreshcache() {", client);
+            Assert.Contains("\r\nrefreshcache();\r\nsetInterval(refreshcache, 30000);\r\nif (0)", client);
         }
 
         [Fact]
