@@ -105,8 +105,8 @@ namespace Ralvorix.Tests
             Assert.StartsWith("// the ticket page", ticket);
             Assert.Contains("$(document).on('click', '#sendnote'", ticket);
             Assert.Contains("'_blank');\r\n    });\r\n\r\n    $(document).on('click', '.editnote'", ticket);
-            Assert.Contains("'Edit note', reloadTicket).dialog('option', 'buttons', postButton('Save'));\r\n    });\r\nif (0)", ticket);
-            Assert.Contains("'Alter ticket priority', reloadTicket).dialog('option', 'buttons', postButton('Alter', tmprow));\r\n    });\r\nif (0)", ticket);
+            Assert.Contains("'Edit note', reloadTicket, 'Save');\r\n    });\r\nif (0)", ticket);
+            Assert.Contains("'Alter ticket priority', reloadTicket, 'Alter', tmprow);\r\n    });\r\nif (0)", ticket);
             Assert.DoesNotContain("Edit Ticket", Fetch(browser, "/js/ticket.js.aspx?access=0&tid=1", "text/javascript"));
             string client = Fetch(browser, "/js/Client.master.js.aspx", "text/javascript");
             Assert.Contains("unassignedticketsdiv", client);

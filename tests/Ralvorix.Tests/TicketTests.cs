@@ -60,6 +60,38 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnAgentGetsTheLinksThatOpenTheNoteTypeAndPriorityDialogs()
+        {
+            var browser = site.Admin();
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            long tid = NewTicket("Monitor flickers", "Cable loose", userid);
+            Assert.Contains("\"Error\":false", AddNote(browser, tid, "Replaced the cable"));
+            string note = site.Scalar("SELECT noteid FROM htblnotes WHERE notetype = 1 AND ticketid = " + tid).ToString();
+            // the user edits his own note; only an agent alters the type and priority
+            string html = site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid);
+            Assert.Contains("class=\"editnote\" data-id=\"" + note + "\"", html);
+            Assert.DoesNotContain("id=\"changepriority\"", html);
+            long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
+            try
+            {
+                var first = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("x"), "dsend" } };
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), first).Result.Content.ReadAsStringAsync().Result);
+                html = site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid);
+                Assert.Contains("class=\"editnote\" data-id=\"" + note + "\"", html);
+                Assert.Contains("<a href=\"#\" id=\"changetype\">", html);
+                Assert.Contains("<a href=\"#\" id=\"changepriority\">", html);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblagentteam");
+                site.Execute("DELETE FROM htblagentconfig");
+                site.Execute("DELETE FROM htblagents");
+                if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
+                site.Execute("UPDATE htblsetup SET firstrun = 1");
+            }
+        }
+
+        [Fact]
         public void AnotherUsersTicketAndAnUnknownIdAreRefused()
         {
             var browser = site.Admin();

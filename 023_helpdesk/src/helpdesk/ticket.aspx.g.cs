@@ -2,7 +2,8 @@
 // the head, __RenderContent1) does not hold. Written from that piece, the code-behind helpdesk_ticket and the notes' markup
 // (035_RalviTix/src/helpdesk/TicketNotes.aspx): the constructor, the control tree in ~/helpdesk/helpdesk.master (helpdeskhead,
 // helpdeskcontent), the tracing helpers and the page's body in its plainest form: the ticket's subject, state, description and
-// notes, and the form that adds a note (HelpdeskActions2.aspx?action=sendmessage reads tid, txtmail, notetype,
+// notes (each with its .editnote link where TicketNotes.aspx shows it), an agent's #changetype and #changepriority (ticket.js's
+// handlers open their dialogs), and the form that adds a note (HelpdeskActions2.aspx?action=sendmessage reads tid, txtmail, notetype,
 // inlineattachments and templateattachments; the page stands in ~/main.master's form, so the button posts there itself).
 namespace ASP {
     using System;
@@ -64,13 +65,19 @@ namespace ASP {
             @__w.Write("\r\n<div id=\"innerticket\" data-tid=\"" + t["ticketid"] + "\">\r\n    <h2 id=\"ticketsubject\">#" + t["ticketid"] + ": " + HttpUtility.HtmlEncode(t["subject"]) + "</h2>");
             @__w.Write("\r\n    <span id=\"ticketstate\" style=\"color: " + HttpUtility.HtmlEncode(t["statecolor"]) + ";\">" + HttpUtility.HtmlEncode(t["statename"]) + "</span>");
             @__w.Write(" <span id=\"tickettype\">" + HttpUtility.HtmlEncode(t["typename"]) + "</span> <span id=\"ticketpriority\">" + HttpUtility.HtmlEncode(t["priorityname"]) + "</span>");
+            if (GARTATRO.User.Current().IsAgent())
+                @__w.Write(" <a href=\"#\" id=\"changetype\">" + GARTATRO.Tr.Do("Alter ticket type", GARTATRO.Tr.TranslationEncoding.Html) + "</a> <a href=\"#\" id=\"changepriority\">" + GARTATRO.Tr.Do("Alter ticket priority", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
             @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>\r\n</div>\r\n<div id=\"notes\">");
             foreach (DataRow dr in notes.Rows) {
                 if ((int)dr["notetype"] == 2 && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())
                     continue;
                 string cls = (int)dr["notetype"] == 2 ? "internalnote" : notes.Columns.Contains("dtype") && dr["dtype"].ToString() == "-2" ? "outsidenote" : "publicnote";
                 @__w.Write("\r\n    <div id=\"notenr" + dr["noteid"] + "\" class=\"noteblock\" data-nid=\"" + dr["noteid"] + "\"><div class=\"" + cls + "\">");
-                @__w.Write("<div class=\"noteheader\"><b>" + HttpUtility.HtmlEncode(dr["Displayname"]) + "</b> <span>" + HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) + "</span></div>");
+                @__w.Write("<div class=\"noteheader\"><b>" + HttpUtility.HtmlEncode(dr["Displayname"]) + "</b> <span>" + HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) + "</span>");
+                bool isagent = GARTATRO.User.Current().IsAgent();
+                if ((isagent && dr["agentid"].ToString() == "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditClientNotes)) || (isagent && dr["agentid"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditOtherAgentsNotes)) || (((isagent && dr["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString()) || dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString()) && subtype < 3))
+                    @__w.Write(" <a href=\"#\" class=\"editnote\" data-id=\"" + dr["noteid"] + "\">" + GARTATRO.Tr.Do("Edit note", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+                @__w.Write("</div>");
                 @__w.Write("<div class=\"notetext\" data-noteid=\"" + dr["noteid"] + "\">" + (notes.Columns.Contains("calendar") ? dr["calendar"] : "") + dr["note"] + (notes.Columns.Contains("appendage") ? dr["appendage"] : "") + "</div></div></div>");
             }
             @__w.Write("\r\n</div>\r\n");

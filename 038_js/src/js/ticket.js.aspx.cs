@@ -18,7 +18,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 432, 702, true });
-                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    $.ajax({ url: $(this).attr('formaction'), type: 'POST', data: new FormData($(this).closest('form')[0]), processData: false, contentType: false,\r\n        success: function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n        } });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// a dialog's button: it posts the dialog's form, with the tickets it is for (tmprow) under the button's name, as the actions read them\r\nfunction postButton(text, tmprow) {\r\n    var buttons = {};\r\n    buttons[text] = function () {\r\n        var form = $(this).find('form');\r\n        if (tmprow) $('<input type=\"hidden\"/>').attr('name', text).val(JSON.stringify(tmprow)).appendTo(form);\r\n        form.submit();\r\n    };\r\n    return buttons;\r\n}\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
+                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    $.ajax({ url: $(this).attr('formaction'), type: 'POST', data: new FormData($(this).closest('form')[0]), processData: false, contentType: false,\r\n        success: function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n        } });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1134, 25, false });
@@ -1365,9 +1365,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109459, 609, true });
-                    __w.Write("', reloadTicket).dialog('option', 'buttons', postButton('");
+                    __w.Write("', reloadTicket, '");
                     __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
-                    __w.Write("'));\r\n    });\r\nif (0) {void '");
+                    __w.Write("');\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110068, 73, false });
@@ -1623,9 +1623,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125281, 274, true });
-                    __w.Write("', reloadTicket).dialog('option', 'buttons', postButton('");
+                    __w.Write("', reloadTicket, '");
                     __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Html)));
-                    __w.Write("', tmprow));\r\n    });\r\nif (0) {void '");
+                    __w.Write("', tmprow);\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125555, 25, false });
@@ -1657,9 +1657,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127092, 311, true });
-                    __w.Write("', reloadTicket).dialog('option', 'buttons', postButton('");
+                    __w.Write("', reloadTicket, '");
                     __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Html)));
-                    __w.Write("', tmprow));\r\n    });\r\nif (0) {void (function () {void (function () {{void ('");
+                    __w.Write("', tmprow);\r\n    });\r\nif (0) {void (function () {void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127403, 59, false });
