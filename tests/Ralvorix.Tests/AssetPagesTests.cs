@@ -83,6 +83,24 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void TheAssetsListsActionsAreLiveAndItsRescanQueuesTheSelectedAssets()
+        {
+            var browser = site.Admin();
+            long pc = NewAsset("ACTION-PC1", -1);
+            site.Execute("UPDATE tblAssets SET Scanserver = 'localhost' WHERE AssetID = " + pc);
+            // the page's script runs as a whole, no part of it in a comment: the actions menu's handlers, Deploy Package
+            // answering this install's licence with its notice
+            string html = site.Html(browser, "/Assets.aspx");
+            Assert.DoesNotContain("/*", html);
+            Assert.Contains("$(document).on('click', '.assetaction', function (e) {", html);
+            Assert.Matches("(?s)\\$\\(document\\).on\\('click', '\\.executeNow', function \\(e\\) \\{.{0,400}?\\}\\s*CustomAlert\\(\"Deployment is not part of this licence\\.\"", html);
+            // Rescan: the selected rows' assets, {AssetID: scanning server}, posted to the menu's link as the script does
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["AssetIDS"] = "{\"" + pc + "\":\"localhost\"}" });
+            Assert.Equal(HttpStatusCode.OK, browser.PostAsync(site.Url("/AssetActions.aspx?action=rescans"), form).Result.StatusCode);
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysscanqueue WHERE scantarget = '" + pc + "' AND servername = 'localhost' AND type = 2"));
+        }
+
+        [Fact]
         public void AdminSeesTheHistoryTheDatabaseDocumentationAndTheUpgradeNotice()
         {
             var browser = site.Admin();
