@@ -112,7 +112,7 @@ __w.Write("js/globalize.js?");
 __w.Write(System.Web.HttpUtility.HtmlEncode(LS.General.GetWebversion(false)));
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 1214, 1312, true);
-__w.Write("\" type=\"text/javascript\"></script>\r\n    <script type=\"text/javascript\">\r\n    /* The page's script was lost (its literal chunks): what is left of it stands in this comment; the form posts without it.\r\n");
+__w.Write("\" type=\"text/javascript\"></script>\r\n    <script type=\"text/javascript\">\r\n    var tempid = '';\r\n   ");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 2526, 31, false);
  if(Request["new"] != "1"){ 
@@ -131,7 +131,7 @@ __w.Write("';");
  }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 2615, 332, true);
-
+__w.Write("\r\n    $(function () {\r\n        if (tempid == '') tempid = $('input[name=\"tempid\"]').val();\r\n            ");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 2947, 39, false);
 if (DsScanservers.Rows.Count == 1) {
@@ -144,13 +144,13 @@ __w.Write("\r\n            $(\"#scanserver\").closest(\"tr\").hide();\r\n       
                 } if(Request["new"] != "1") { 
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 3099, 576, true);
-
+__w.Write("\r\n        // Delete: the asset is removed (AssetActions.aspx?action=delete) and the assets list opens\r\n        $('#deleteasset').click(function (e) {\r\n            e.preventDefault();\r\n            CustomConfirm('Delete this asset?', function (ok) {\r\n                if (!ok) return;\r\n                var id = '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 3675, 40, false);
 __w.Write(System.Web.HttpUtility.HtmlEncode(((assetmaster)Master).DsAsset.Rows[0]["AssetID"]));
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 3715, 588, true);
-
+__w.Write("';\r\n                $('#editassettable').before(\"<div><img style='float:left;' src='");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 4303, 26, false);
 __w.Write(LS.General.PathPrefix());
@@ -163,13 +163,13 @@ __w.Write("images/loading.gif\' /><div style=\'float:left;\'>Removing asset from
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 4482, 550, true);
-
+__w.Write("AssetActions.aspx?action=delete\", { assetid: id }, function () {\r\n                    window.location.href = \"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5032, 26, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5058, 454, true);
-
+__w.Write("Assets.aspx\";\r\n                });\r\n            });\r\n        });\r\n        ");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5512, 21, false);
  } else{ 
@@ -182,19 +182,19 @@ __w.Write("\r\n            $(\'#imgUpload\').attr(\'href\', $(\'#imgUpload\').at
  }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5632, 287, true);
-
+__w.Write("\r\n        // Save: the asset's unique name is checked on the server (AssetActions.aspx?action=checkAssetValidity), which\r\n        // answers its checksum, before the form is sent\r\n        $(\"#");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5919, 24, false);
 __w.Write(this.Page.Form.ClientID);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 5943, 1279, true);
-
+__w.Write("\").submit(function (e) {\r\n            var form = this, assetType = $('#Assettype').val(), mac = $('#macaddress').val();\r\n            var assetunique = $('#editassettable').attr('data-assetunique');\r\n            if (assetunique == '') assetunique = assetType == '-1' ? $('#domain').val() + '\\\\' + $('#AssetName').val() + '\\\\1' : mac != '' ? mac.toUpperCase() : $('#IPAddress').val() + '\\\\1';\r\n            if (assetunique == '') assetunique = '$$$$';\r\n            e.preventDefault();\r\n            ");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 7222, 51, false);
  if(Request["new"] != "1") {
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 7273, 649, true);
-
+__w.Write("\r\n                $.post(\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 7922, 26, false);
 __w.Write(LS.General.PathPrefix());
@@ -207,7 +207,7 @@ __w.Write("AssetActions.aspx?action=checkAssetValidity\", {assettype: assetType,
 __w.Write(System.Web.HttpUtility.HtmlEncode(((assetmaster)Master).DsAsset.Rows[0]["AssetID"]));
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 8092, 773, true);
-
+__w.Write(", mac: mac }, function (data) {\r\n                        data = JSON.parse(data);\r\n                        if (!data.Error) {\r\n                            $('#chksm').val(data.ReturnValues.Checksum);\r\n                            $.post(window.location.href, $(form).serialize(), function () {\r\n                                window.location.href = \"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 8865, 26, false);
 __w.Write(LS.General.PathPrefix());
@@ -233,19 +233,19 @@ __w.Write("\r\n                             //Validate on server\r\n            
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 9318, 1197, true);
-
+__w.Write("AssetActions.aspx?action=checkAssetValidity\", { assettype: assetType, assetunique: assetunique, mac: mac }, function (data) {\r\n                    data = JSON.parse(data);\r\n                    if (!data.Error) {\r\n                        $('#chksm').val(data.ReturnValues.Checksum);\r\n                        form.submit();\r\n                    }\r\n                    else setErrors(data);\r\n                });\r\n            ");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 10515, 7, false);
  }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 10522, 1015, true);
-
+__w.Write("\r\n        });\r\n        function setErrors(data) {\r\n            $('#errors').remove();\r\n            if (data.ErrorType == 'MacExisting') $('#editassettable').before('<label id=\"errors\" class=\"error\">This MAC address is <a href=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 11537, 27, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 11564, 911, true);
-
+__w.Write("asset.aspx?AssetID=' + data.ReturnValue + '\">already in use</a>.</label>');\r\n            else {\r\n                $('#editassettable').before(\"<label id=\\\"errors\\\" class=\\\"error\\\">\" + ($('#AssetName').val() + \" is \" + (\"<a href='");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 12475, 27, false);
 __w.Write(LS.General.PathPrefix());
@@ -259,13 +259,13 @@ __w.Write("asset.aspx?AssetID=\" + data.ReturnValue + \"\'>already in use</a>\")
 __w.Write(this.Page.Form.ClientID);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 12701, 428, true);
-
+__w.Write("\").find(\"input:text, textarea, select\").on(\"change\", function () {\r\n                $(this).parent().find(\"input:checkbox\").prop(\"checked\", true);\r\n            });\r\n            $(\"#");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 13129, 24, false);
 __w.Write(this.Page.Form.ClientID);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 13153, 307, true);
-
+__w.Write("\").find(\"input:text, textarea\").on(\"blur\", function () {\r\n                if ($(this).val() != $(this).attr('data-lastval')) $(this).parent().find(\"input:checkbox\").prop(\"checked\", true);\r\n            });\r\n            $(\"#");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 13460, 24, false);
 __w.Write(this.Page.Form.ClientID);
@@ -299,13 +299,13 @@ __w.Write("\',\r\n                  firstDay: \'");
 __w.Write(LS.User.Current().Firstdayofweek);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 14165, 4299, true);
-
+__w.Write("' });\r\n              $(\".enddateinput\").datepicker({ dateFormat: '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 18464, 35, false);
 __w.Write(LS.User.Current().JDateFormat);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 18499, 304, true);
-
+__w.Write("' });\r\n              $(\".relationstartdate\").datepicker({\r\n                  dateFormat: '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 18803, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
@@ -317,7 +317,7 @@ __w.Write("\',\r\n                  firstDay: \'");
 __w.Write(LS.User.Current().Firstdayofweek);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 18911, 1061, true);
-
+__w.Write("' });\r\n              $(\".relationenddate\").datepicker({\r\n                  dateFormat: '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 19972, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
@@ -329,7 +329,7 @@ __w.Write("\',\r\n                  firstDay: \'");
 __w.Write(LS.User.Current().Firstdayofweek);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 20080, 1628, true);
-
+__w.Write("' });\r\n    });\r\n    // a relation added in the form: a row of the relations' table (child: this asset is the relation's child)\r\n    function addRelationRow(child) {\r\n        var tr = '<tr><td>' + (child ? '<img width=\"16\" height=\"16\" valign=\"top\" style=\"margin-top:2px\" src=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 21708, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -342,19 +342,19 @@ __w.Write("images/hand-point.png\"/>\' : (\'<img width=\"16\" height=\"16\" vali
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 21857, 544, true);
-
+__w.Write("images/' + $('#addAssetRelationHiddenIcon').val() + '\"/>')) + '<\\/td>';\r\n        tr += '<td>' + $('#addAssetRelationTypeSelect option:selected').text() + '<\\/td>';\r\n        tr += '<td>' + (child ? '<img width=\"16\" height=\"16\" valign=\"top\" style=\"margin-top:2px\" src=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22401, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22426, 487, true);
-
+__w.Write("images/hand-point.png\"/>' : '') + '<\\/td>';\r\n        tr += '<td><img width=\"16\" height=\"16\" src=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22913, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22938, 600, true);
-
+__w.Write("images/relationalmapping.png\"/><\\/td>';\r\n        tr += '<td>' + (!child ? ('<img width=\"16\" height=\"16\" valign=\"top\" style=\"margin-top:2px\" src=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 23538, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -375,43 +375,43 @@ __w.Write("images/hand-point.png\"/>\') + \'<\\/td>\';\r\n                tr += 
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 23945, 666, true);
-
+__w.Write("asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('#addAssetRelationParentName').val() + '</a>') : ('<a href=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 24611, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 24636, 1386, true);
-
+__w.Write("asset.aspx?AssetID=' + tempid + '\">' + $('#AssetName').val() + '</a>')) + '<\\/td>';\r\n        tr += '<td>' + $.datepicker.formatDate('");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26022, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26058, 565, true);
-
+__w.Write("', new Date()) + '<\\/td>';\r\n        tr += '<td><a href=\"#\" class=\"removeRelation\"><img src=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26623, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26648, 903, true);
-
+__w.Write("images/delete.png\"/></a><\\/td></tr>';\r\n        $('#relationsTable').append(tr);\r\n    }\r\n    $(document).on('click', '.removeRelation', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('tr').remove();\r\n    });\r\n    $(document).on('change', '#addAssetRelationTypeSelect', function () {\r\n        $('#addAssetRelationTypeIcon').attr('src', '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 27551, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 27576, 471, true);
-
+__w.Write("images/relationalmapping.png');\r\n    });\r\n    $(document).on('click', '#addAssetRelationClear', function (e) {\r\n        e.preventDefault();\r\n        $('#addAssetRelationParentName').val('');\r\n        $('#addAssetRelationIcon').attr('src', '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 28047, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 28072, 893, true);
-
+__w.Write("images/hand-point.png');\r\n    });\r\n    $(document).on('click', '#addAssetRelationUserSelect', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 28965, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 28990, 1107, true);
-
+__w.Write("AssetActions.aspx?action=selectuser', 'Select user', function (data) {\r\n            var dat = JSON.parse(data);\r\n            $('#addAssetRelationParentName').val(dat[0]);\r\n        });\r\n    });\r\n    $(document).on('click', '#addParentRelation', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 30097, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -431,7 +431,7 @@ __w.Write(((assetmaster)Master).DsAsset.Rows[0]["AssetID"]);
 } catch { }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 30372, 1130, true);
-
+__w.Write("') { CustomAlert('An asset can not be related to itself.', 'Relation', 'warning'); return; }\r\n                            $('#addAssetRelationParentSelect').val(dat[0]);\r\n                            $('#addAssetRelationParentName').val(dat[1]);\r\n                            $('#addAssetRelationHiddenIcon').val(dat[2]);\r\n                            addRelationRow(true);\r\n        });\r\n    });\r\n    $(document).on('click', '#addChildRelation', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 31502, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -451,13 +451,13 @@ __w.Write(((assetmaster)Master).DsAsset.Rows[0]["AssetID"]);
 } catch { }
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 31777, 943, true);
-
+__w.Write("') { CustomAlert('An asset can not be related to itself.', 'Relation', 'warning'); return; }\r\n                            $('#addAssetRelationParentSelect').val(dat[0]);\r\n                            $('#addAssetRelationParentName').val(dat[1]);\r\n                            $('#addAssetRelationHiddenIcon').val(dat[2]);\r\n                            addRelationRow(false);\r\n        });\r\n    });\r\n    var loadingImage = '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 32720, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 32745, 4824, true);
-
+__w.Write("images/loading.gif';\r\n        function setManufacturerSuggestions() {\r\n            var list = new Array();\r\n            ");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 37569, 59, false);
 foreach (string m in DsManufacturers) { 
@@ -495,13 +495,13 @@ __w.Write("\');\r\n            ");
                 } 
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 38068, 317, true);
-
+__w.Write("\r\n            $(\"#model\").autocomplete({\r\n              source: list\r\n            });\r\n        }\r\n    $(function () {\r\n        setManufacturerSuggestions();\r\n        setModelSuggestions();\r\n        $(\".lastdate\").datepicker({ dateFormat: '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 38385, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 38421, 3986, true);
-
+__w.Write("' });\r\n    });\r\n    // the asset's picture: uploaded in the dialog of #imgUpload, shown, deleted\r\n    function pictureUploaded() {\r\n                $('#assetPictureDelete').html('<a href=\"#\" class=\"deletePicture\"><img src=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 42407, 25, false);
 __w.Write(LS.General.PathPrefix());
@@ -522,25 +522,25 @@ __w.Write("images/loading.gif\');\r\n                $(\'#assetPicture\').attr(\
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 42785, 593, true);
-
+__w.Write("Thumbnail.aspx?assetid=' + tempid + '&size=400&temp=1');\r\n    }\r\n    $(document).on('click', '#imgUpload', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog($(this).attr('href'), 'Picture', pictureUploaded);\r\n    });\r\n    $(document).on('click', '.deletePicture', function (e) {\r\n        e.preventDefault();\r\n        $('#assetPicture').attr('src', '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 43378, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 43403, 1598, true);
-
+__w.Write("images/nopicture.png');\r\n        $('#assetPictureDelete').html('<input type=\"hidden\" name=\"deletepicture\" value=\"1\"/>');\r\n        $('#assetPicture').parent().attr('href', '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 45001, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 45026, 306, true);
-
+__w.Write("images/nopicture.png');\r\n    });\r\n    $(function () {\r\n        if ($('#assetPicture').attr('src') == '') $('#assetPicture').attr('src', '");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 45332, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 45357, 3004, true);
-__w.Write("\r\n    */\r\n    </script>\r\n");
+__w.Write("images/nopicture.png');\r\n    });\r\n    </script>\r\n");
             __PageInspector_EndRenderTracing(__w);
         }
     }

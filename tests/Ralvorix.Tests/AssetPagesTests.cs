@@ -154,6 +154,22 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void TheEditFormsScriptChecksTheUniqueNameOnTheServerBeforeItSaves()
+        {
+            var browser = site.Admin();
+            // the page's script runs as a whole, no part of it in a comment: Save asks the server first
+            string page = site.Html(browser, "/editasset.aspx?new=1");
+            Assert.DoesNotContain("/*", page);
+            Assert.Contains("AssetActions.aspx?action=checkAssetValidity\", { assettype: assetType, assetunique: assetunique, mac: mac }", page);
+            // its answer: the checksum the form is sent with, or the asset that already holds the name
+            string check = "/AssetActions.aspx?action=checkAssetValidity&assettype=-1&mac=&assetunique=" + WebUtility.UrlEncode("CHKDOM\\CHK-PC1\\1");
+            Assert.Contains("\"Checksum\":\"" + Site.Checksum("CHKDOM\\CHK-PC1\\1") + "\"", site.Html(browser, check));
+            long id = NewAsset("CHKDOM\\CHK-PC1\\1", -1);
+            Assert.Contains("\"ErrorType\":\"AssetUniqueExisting\",\"Error\":true,\"Emsg\":\"\"", site.Html(browser, check));
+            Assert.Contains("\"ReturnValue\":\"" + id + "\"", site.Html(browser, check));
+        }
+
+        [Fact]
         public void TheOldReportAddressAnswersTheReportsRows()
         {
             var browser = site.Admin();
