@@ -108,7 +108,7 @@ public partial class AssetActions
             // Do not show dynamic built in assetgroups. These groups are built by the system.
             DataTable dtb1 = GARTATRO.DB.ExecuteDataset(@"SELECT AssetGroupID, AssetGroup FROM tblAssetGroups WHERE Builtin=0 AND Dynamic = 0 OR Dynamic IS NULL ORDER BY AssetGroup");
 
-            WriteUTF8ResourceString(w, 9565, 263, true);
+            w.Write("\r\n        <label>Add the selected assets to:</label>\r\n        <select class=\"required\" name=\"AddToGroupSelect\" id=\"AddToGroupSelect\" multiple=\"multiple\" size=\"10\" style=\"float: left; width: 250px; margin-left: 10px;\">\r\n            ");
 
             foreach (DataRow dtrow in dtb1.Rows)
             {
@@ -145,7 +145,7 @@ public partial class AssetActions
             if (hostname != "") { baseurl = hostname; }
 
             w.Write("\r\n                    <input class=\"required\" id=\"hostname\" name=\"hostname\" type=\"text\" value=\"" + HttpUtility.HtmlEncode(baseurl));
-            WriteUTF8ResourceString(w, 9828, 2640, true);
+            w.Write("\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>QR code:</label></td>\r\n                <td>\r\n                    <select id=\"typeselect\" name=\"typeselect\">\r\n                        <option value=\"1\">Asset page</option>\r\n                        <option value=\"2\">Asset name</option>\r\n                        <option value=\"3\">Serial number</option>\r\n                    </select>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Text:</label></td>\r\n                <td><input id=\"ToAppend\" name=\"ToAppend\" type=\"text\" value=\"\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Color:</label></td>\r\n                <td><input id=\"color\" name=\"color\" type=\"text\" value=\"000000\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Orientation:</label></td>\r\n                <td>\r\n                    <select id=\"orientation\" name=\"orientation\">\r\n                        <option value=\"0\">Portrait</option>\r\n                        <option value=\"1\">Landscape</option>\r\n                    </select>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Labels:</label></td>\r\n                <td><input id=\"papertype\" name=\"papertype\" type=\"text\" value=\"3x8\"/></td>\r\n            </tr>\r\n        </table>\r\n    ");
         });
 
         Controls.Add(getqrcodes);
@@ -207,12 +207,12 @@ public partial class AssetActions
 
         frmAssetfieldschange.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
         {
-            WriteUTF8ResourceString(w, 13811, 433, true);
+            w.Write("\r\n        <table id=\"fieldstable\" width=\"100%\">\r\n            <tr>\r\n                <td>\r\n                    <select name=\"fieldselect\" class=\"fieldselect\">\r\n                        ");
             foreach (DataRow dtrow in CustomFieldValues.Rows)
             {
                 w.Write("\r\n                            <option data-custom=\"1\" data-type=\"" + HttpUtility.HtmlEncode(dtrow["Type"]) + "\" data-info=\"" + HttpUtility.HtmlEncode(dtrow["Info"]) + "\" value=\"" + HttpUtility.HtmlEncode(dtrow["Customname"]) + "\">" + HttpUtility.HtmlEncode(dtrow["Displayname"]) + "</option>\r\n                        ");
             }
-            WriteUTF8ResourceString(w, 14244, 259, true);
+            w.Write("\r\n                    </select>\r\n                </td>\r\n                <td class=\"fieldvalue\"><input type=\"text\" name=\"xxAssetName\"/></td>\r\n                <td>\r\n                    <a href=\"#\" class=\"removefield btn\" title=\"remove field\"><img src=\"");
             w.Write(GARTATRO.General.PathPrefix() + "images/minus.png\" alt=\"remove field\"/></a>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n    ");
         });
 
@@ -266,20 +266,20 @@ public partial class AssetActions
 
         frmAddRelation.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
         {
-            WriteUTF8ResourceString(w, 15698, 260, true);
+            w.Write("\r\n        <table width=\"100%\">\r\n            <tr>\r\n                <td><label>Relation:</label></td>\r\n                <td>\r\n");
             DataTable relationtypes = GARTATRO.DB.ExecuteDataset("SELECT RelationtypeID, Name FROM tsysAssetRelationTypes WHERE RelationtypeID <> 14 ORDER BY Name ASC");
             w.Write("\r\n                        <select id=\"typeSelect\" name=\"typeSelect\">\r\n                        ");
             foreach (DataRow dtrow in relationtypes.Rows)
             {
                 w.Write("\r\n                            <option value=\"" + HttpUtility.HtmlEncode(dtrow["RelationTypeID"]) + "\">" + HttpUtility.HtmlEncode(dtrow["Name"]) + "</option>  \r\n                        ");
             }
-            WriteUTF8ResourceString(w, 15958, 295, true);
+            w.Write("\r\n                        </select>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Start date:</label></td>\r\n                <td><input type=\"text\" class=\"datepicker\" name=\"startdate\" id=\"startdate\" value=\"");
             w.Write(HttpUtility.HtmlEncode(DateTime.Now.ToString(GARTATRO.User.Current().DateFormat)));
-            WriteUTF8ResourceString(w, 16253, 370, true);
+            w.Write("\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Comments:</label></td>\r\n                <td><textarea name=\"comments\" id=\"comments\" rows=\"3\" cols=\"30\"></textarea></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>To:</label></td>\r\n                <td>\r\n                        <span id=\"selectedForRelation\"></span><br/>\r\n                        <a href=\"#\" id=\"selectAssetForRelation\" class=\"btn\"><img width=\"10\" height=\"10\" src=\"");
             w.Write(GARTATRO.General.PathPrefix() + "images/block.png\" alt=\"\"/>&nbsp;Select Asset</a>\r\n                        &nbsp;\r\n                        <a href=\"#\" id=\"selectUserForRelation\" class=\"btn\"><img width=\"10\" height=\"10\"src=\"" + GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 16623, 285, true);
+            w.Write("images/users.png\" alt=\"\"/>&nbsp;Select User</a>\r\n                        &nbsp;\r\n                        <a href=\"#\" id=\"lastUserForRelation\" class=\"btn\"><img width=\"10\" height=\"10\" src=\"");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 16908, 527, true);
+            w.Write("images/users.png\" alt=\"\"/>&nbsp;Last logged on user</a>\r\n                        <input type=\"hidden\" name=\"assetOrUser\" id=\"assetOrUser\" value=\"\"/>\r\n                        <input type=\"hidden\" name=\"assetOrUserData\" id=\"assetOrUserData\" value=\"\"/>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n        <script type=\"text/javascript\">\r\n            $('#lastUserForRelation').click(function (e) {\r\n                e.preventDefault();\r\n                $('#assetOrUser').val('-1');\r\n                $('#selectedForRelation').text('The last logged on user of each asset');\r\n            });\r\n            $('#selectAssetForRelation, #selectUserForRelation, #lastUserForRelation').click(function () {\r\n                $('#frmAddRelation').parent().parent().find('.ui-dialog-buttonset button:first-child').button('enable');\r\n            });\r\n        </script>\r\n    ");
         });
 
         Controls.Add(frmAddRelation);
@@ -389,12 +389,12 @@ public partial class AssetActions
         else if (!IsPostBack && Request["action"] == "qrcodes")
         {
             w.Write("\r\n   \r\n   <link rel=\"stylesheet\" media=\"screen\" type=\"text/css\" href=\"" + GARTATRO.General.PathPrefix() + "css/colorpicker/colorpicker.css\" />\r\n   <script type=\"text/javascript\" src=\"" + GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 21674, 985, true);
+            w.Write("js/colorpicker/colorpicker.js\"></script>\r\n   <script type=\"text/javascript\">\r\n       var qrPreview = '");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 22659, 7554, true);
+            w.Write("images/';\r\n       $(function () { $('#typeselect').focus(); });\r\n   </script>\r\n\r\n    ");
             parameterContainer.Controls[4].RenderControl(w);
             w.Write("\r\n    \r\n    <div id=\"previewLabel\" class=\"lblSideways\" style=\"border: solid 1px grey; position: absolute; bottom: 50px; left: 180px;\">\r\n        <img id=\"miniCode\" src=\"" + GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 30213, 395, true);
+            w.Write("images/qrcode.png\" alt=\"\"/>\r\n    </div>\r\n");
         }
         else if (!IsPostBack && Request["action"] == "labeldocs")
         {
@@ -419,24 +419,24 @@ public partial class AssetActions
         }
         else if (!IsPostBack && Request["action"] == "assetfieldschange")
         {
-            WriteUTF8ResourceString(w, 32039, 938, true);
+            w.Write("\r\n<script type=\"text/javascript\">\r\n    $(function () {\r\n        var removeImg = '");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 32977, 1158, true);
+            w.Write("images/minus.png';\r\n        var nrfields = 1;\r\n        var fieldValues = {};\r\n        ");
             foreach (DataRow dtrow in CustomFieldValues.Rows)
             {
                 w.Write("\r\n        fieldValues['" + HttpUtility.HtmlEncode(dtrow["Customname"]) + "'] = '" + HttpUtility.HtmlEncode(dtrow["Values"]) + "' ;\r\n        ");
             }
             w.Write("\r\n\r\n        $('#addCustomField').click(function (e) {\r\n            e.preventDefault();\r\n            if(nrfields < '" + HttpUtility.HtmlEncode(CustomFieldValues.Rows.Count));
-            WriteUTF8ResourceString(w, 34135, 4383, true);
+            w.Write("' * 1 + 12) {\r\n                nrfields++;\r\n                var row = $('#fieldstable tr:first').clone();\r\n                $('#fieldstable').append(row);\r\n                setType(row.find('select')[0]);\r\n            }\r\n        });\r\n        $('#fieldstable').on('click', '.removefield', function (e) {\r\n            e.preventDefault();\r\n            if (nrfields > 1) { nrfields--; $(this).closest('tr').remove(); }\r\n        });\r\n        $('#fieldstable').on('change', 'select.fieldselect', function () { setType(this); });\r\n        setType($('#fieldstable select.fieldselect')[0]);\r\n\r\n        // the value's field of a row: xx<field>, as its type asks (1 a text, 2 a date, 3 a check, 4 a list, state the states)\r\n        function setType(sel) {\r\n            if (sel) {\r\n                var field = $(sel).val(), type = $(sel).find('option:selected').attr('data-type'), cell = $(sel).closest('tr').find('.fieldvalue');\r\n                var typeHtml = '<input type=\"text\" name=\"xx' + field + '\"/>';\r\n                if (type == '1') typeHtml = '<textarea name=\"xx' + field + '\" rows=\"3\" cols=\"30\"></textarea>';\r\n                if (type == '3') typeHtml = '<input type=\"checkbox\" name=\"xx' + field + '\"/>';\r\n                if (type == '4' || fieldValues[field]) {\r\n                    typeHtml = '<select name=\"xx' + field + '\">';\r\n                    $.each(fieldValues[field].split(','), function (n, v) { typeHtml += '<option value=\"' + v + '\">' + v + '</option>'; });\r\n                    typeHtml += '</select>';\r\n                }\r\n                var currency = '");
             w.Write(HttpUtility.HtmlEncode(HttpContext.Current.Server.HtmlEncode(CultureInfo.CurrentCulture.NumberFormat.CurrencySymbol)));
-            WriteUTF8ResourceString(w, 38518, 440, true);
+            w.Write("';\r\n                if (type == 'state') {\r\n                    typeHtml = '<select name=\"xxState\">';\r\n                    ");
 
             DataTable states = GARTATRO.DB.ExecuteDataset("SELECT State, Statename FROM tblState ORDER BY Statename ASC");
             foreach (DataRow staterow in states.Rows)
             {
                 w.Write("\r\n                        typeHtml += '<option value=\"" + HttpUtility.HtmlEncode(staterow["State"]) + "\">" + HttpUtility.HtmlEncode(staterow["Statename"]) + "</option>';\r\n                        ");
             }
-            WriteUTF8ResourceString(w, 38958, 583, true);
+            w.Write("\r\n                    typeHtml += '</select>';\r\n                }\r\n                cell.html(typeHtml);\r\n                if (type == '2') {\r\n                    cell.find('input').datepicker({ dateFormat: '");
             w.Write(GARTATRO.User.Current().JDateFormat);
             w.Write("', firstDay: '");
             w.Write(GARTATRO.User.Current().Firstdayofweek);
