@@ -186,13 +186,13 @@ public partial class AssetActions
             if (hostname != "") { baseurl = hostname; }
 
             w.Write("\r\n                    <input class=\"required\" id=\"hostname\" name=\"hostname\" type=\"text\" value=\"" + HttpUtility.HtmlEncode(baseurl));
-            WriteUTF8ResourceString(w, 12468, 712, true);
+            w.Write("\"/>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>QR code:</label></td>\r\n                <td>\r\n                    <select id=\"typeselect\" name=\"typeselect\">\r\n                        <option value=\"1\">Asset page</option>\r\n                        <option value=\"2\">Asset name</option>\r\n                        <option value=\"3\">Serial number</option>\r\n                    </select>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Color:</label></td>\r\n                <td><input id=\"color\" name=\"color\" type=\"text\" value=\"000000\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Size:</label></td>\r\n                <td>\r\n                        <select id=\"sizeselect\" name=\"sizeselect\">");
 
             for (int i = 1; i < 23; i++)
             {
                 w.Write("\r\n                            <option value=\"" + HttpUtility.HtmlEncode(i + 2) + "\">" + HttpUtility.HtmlEncode((i * 37) + 75) + "</option>\r\n                        ");
             }
-            WriteUTF8ResourceString(w, 13180, 631, true);
+            w.Write("\r\n                        </select>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Show name:</label></td>\r\n                <td><input id=\"showname\" name=\"showname\" type=\"checkbox\"/></td>\r\n            </tr>\r\n        </table>\r\n    ");
         });
 
         Controls.Add(getqrcodessingle);
@@ -413,7 +413,7 @@ public partial class AssetActions
         else if (!IsPostBack && Request["action"] == "qrcodesingle")
         {
             w.Write("\r\n\r\n<style type=\"text/css\">\r\n    .colorpicker {\r\n        z-index: 10005;\r\n    }\r\n    #colorSelect:hover {\r\n        cursor: pointer;\r\n    }\r\n</style>\r\n\r\n<link rel=\"stylesheet\" media=\"screen\" type=\"text/css\" href=\"" + GARTATRO.General.PathPrefix() + "css/colorpicker/colorpicker.css\" />\r\n<script type=\"text/javascript\" src=\"" + GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 31268, 771, true);
+            w.Write("js/colorpicker/colorpicker.js\"></script>\r\n");
             parameterContainer.Controls[6].RenderControl(w);
             w.Write("\r\n");
         }
