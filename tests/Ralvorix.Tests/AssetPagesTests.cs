@@ -192,6 +192,9 @@ namespace Ralvorix.Tests
             Assert.Matches("<span id=\"titletext\">\\s*Scanned assets", html);
             Assert.Contains("$.getJSON(\"/ReportJson.aspx?det=web50repScanning&top=\" + $('#top').val()", html);
             Assert.Contains("<tbody id=\"reportbody\"></tbody>", html);
+            // the head's script runs as a whole, no part of it in a comment: Deploy Package answers this install's licence
+            Assert.DoesNotContain("/*", html);
+            Assert.Matches("(?s)\\$\\(document\\).on\\('click', '#deploylink', function \\(e\\) \\{.{0,100}?CustomAlert\\(\"Deployment is not part of this licence\\.\"", html);
         }
 
         [Fact]

@@ -69,7 +69,7 @@ namespace ASP {
                         486,
                         445,
                         true});
-            __w.Write("</title>\r\n    <script type=\"text/javascript\">\r\n    /* The page's script and style were lost (their literal chunks): what is left of them stands in this comment; the report's rows are loaded by the script below it.\r\n");
+            __w.Write("</title>\r\n    <style type=\"text/css\">\r\n        .sorting\r\n        {\r\n            background: url(\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -87,7 +87,7 @@ namespace ASP {
                         958,
                         2069,
                         true});
-            
+            __w.Write("images/sort_both.png\") no-repeat scroll right center transparent;\r\n        }\r\n        .sorting_asc\r\n        {\r\n            background: url(\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -105,7 +105,7 @@ namespace ASP {
                         3053,
                         263,
                         true});
-            
+            __w.Write("images/sort_asc.png\") no-repeat scroll right center transparent;\r\n        }\r\n        .sorting_desc_disabled\r\n        {\r\n            background: url(\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -141,7 +141,7 @@ namespace ASP {
                         3509,
                         2428,
                         true});
-            
+            __w.Write("images/sort_desc.png\") no-repeat scroll right center transparent;\r\n        }\r\n    </style>\r\n    <script type=\"text/javascript\">\r\n    var reportname = \"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -159,7 +159,7 @@ namespace ASP {
                         5958,
                         1279,
                         true});
-            
+            __w.Write("\";\r\n    $(function () {\r\n            ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -195,7 +195,7 @@ namespace ASP {
                         7439,
                         2795,
                         true});
-            
+            __w.Write("\r\n        // the title bar's actions: Ping (the rows' assets) and Deploy Package (shown where the user may deploy)\r\n        $('#totalrows').after(' <a href=\"#\" id=\"pinglink\">Ping</a> <a href=\"#\" id=\"deploylink\" style=\"display: none;\">Deploy Package</a>');\r\n        $('#top').change(function () { Getreport(); });\r\n        $('#reporthead').on('keyup', '.filtercol', filterRows);\r\n        $('#reporthead').on('click', 'tr:first th:last', sortByPing);\r\n        ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -213,7 +213,7 @@ namespace ASP {
                             10301,
                             295,
                             true});
-                
+                __w.Write("\r\n                CustomAlert(\"<div>You have more assets than your licence allows. Click <a href='");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -250,7 +250,7 @@ namespace ASP {
                             10728,
                             555,
                             true});
-                
+                __w.Write("\r\n        ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -268,7 +268,7 @@ namespace ASP {
                         11289,
                         714,
                         true});
-            
+            __w.Write("\r\n        Getreport();\r\n        ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -286,7 +286,7 @@ namespace ASP {
                             12050,
                             365,
                             true});
-                
+                __w.Write("\r\n        // a report's delete link in the list of all reports\r\n        $(document).on('click', '.delreport', function () {\r\n            var element = this;\r\n            CustomConfirm('Delete this report?', function (ok) {\r\n                if (ok) $.post(\"");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -304,7 +304,7 @@ namespace ASP {
                             12442,
                             1028,
                             true});
-                
+                __w.Write("totalreport.aspx?remove=\" + encodeURIComponent(element.id), '', function () { Getreport(); });\r\n            });\r\n            return false;\r\n        });\r\n        ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -323,7 +323,7 @@ namespace ASP {
                             13510,
                             335,
                             true});
-                
+                __w.Write("\r\n        // this report's delete link: back to the list of all reports\r\n        $('#titletext').append(' <a href=\"#\" class=\"delreport\" title=\"delete report\" id=\"' + encodeURIComponent(reportname) + '\">Delete</a>');\r\n        $(document).on('click', '.delreport', function () {\r\n            var element = this;\r\n            CustomConfirm('Delete this report?', function (ok) {\r\n                if (ok) $.post(\"");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -359,7 +359,7 @@ namespace ASP {
                             14002,
                             262,
                             true});
-                
+                __w.Write("Scanning/report.aspx?det=all\";\r\n                        });\r\n            });\r\n            return false;\r\n        });\r\n        ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -413,7 +413,7 @@ namespace ASP {
                         14486,
                         597,
                         true});
-            
+            __w.Write("\r\n    });\r\n    // the order of the rows' ping answers: online, offline, vPro, none\r\n    function pingOrder(x, y) {\r\n        var a = 0, b = 0;\r\n        switch (x) {\r\n                    case \"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -449,7 +449,7 @@ namespace ASP {
                         15245,
                         311,
                         true});
-            
+            __w.Write("images/ok.png\":\r\n                        a = 1;\r\n                        break;\r\n        }\r\n        switch (y) {\r\n                    case \"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -485,7 +485,7 @@ namespace ASP {
                         15718,
                         2591,
                         true});
-            __w.Write("\r\n    */\r\n    // the report's rows: ReportJson.aspx with the page's number of rows (#top)\r\n    function Getreport() {\r\n        $.getJSON(\"");
+            __w.Write("images/ok.png\":\r\n                        b = 1;\r\n                        break;\r\n        }\r\n        return a - b;\r\n    }\r\n    function sortByPing() {\r\n        $('#reportbody').append($('#reportbody tr').get().sort(function (r1, r2) { return pingOrder($(r1).find('.pinger').attr('src'), $(r2).find('.pinger').attr('src')); }));\r\n    }\r\n    // the report's rows: ReportJson.aspx with the page's number of rows (#top)\r\n    function Getreport() {\r\n        $('#progress').show();\r\n        $.getJSON(\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -530,7 +530,7 @@ namespace ASP {
                         18404,
                         2581,
                         true});
-            __w.Write("&top=\" + $('#top').val() + \"&page=1\", function (data) {\r\n            var head = '<tr>', body = '';\r\n            for (var i = 0; i < data.Columns.length; i++) head += '<th>' + data.Columns[i] + '</th>';\r\n            for (var j = 0; j < data.AddedRows.length; j++) {\r\n                body += '<tr>';\r\n                for (var k = 0; k < data.AddedRows[j].length; k++) body += '<td>' + data.AddedRows[j][k] + '</td>';\r\n                body += '</tr>';\r\n            }\r\n            $('#reporthead').html(head + '</tr>');\r\n            $('#reportbody').html(body);\r\n            $('#totalrows').text(data.Error ? data.Emsg : '(' + data.Emsg + ')');\r\n        });\r\n    }\r\n    $(function () { Getreport(); $('#top').change(Getreport); });\r\n    /*\r\n");
+            __w.Write("&top=\" + $('#top').val() + \"&page=1\", function (data) {\r\n            $('#progress').hide();\r\n            if (data.Error) { $('#totalrows').text(data.Emsg); return; }\r\n            $('#totalrows').text('(' + data.Emsg + ')');\r\n            var head = \"<tr><th></th>\", body = \"\", assetcol = $.inArray('AssetID', data.Columns);\r\n            for (var i = 0; i < data.Columns.length; i++) {\r\n                            ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -585,7 +585,7 @@ namespace ASP {
                         21298,
                         1257,
                         true});
-            
+            __w.Write("\r\n            }\r\n            ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -641,7 +641,7 @@ namespace ASP {
                         22898,
                         1053,
                         true});
-            
+            __w.Write("\r\n            for (var i = 0; i < data.Columns.length; i++) head += \"<th><input type='text' class='filtercol' size='8'/></th>\";\r\n            ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -697,7 +697,7 @@ namespace ASP {
                         24246,
                         546,
                         true});
-            
+            __w.Write("\r\n            window.candeploy = \"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -716,7 +716,7 @@ namespace ASP {
                         24930,
                         756,
                         true});
-            
+            __w.Write("\" == \"True\";\r\n            ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -734,7 +734,7 @@ namespace ASP {
                             25719,
                             270,
                             true});
-                
+                __w.Write("\r\n            window.reportdata = data;\r\n            window.totalss = undefined;\r\n            ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -752,7 +752,7 @@ namespace ASP {
                         25996,
                         1119,
                         true});
-            
+            __w.Write("\r\n            for (var j = 0; j < data.AddedRows.length; j++) {\r\n                body += \"<tr\" + (assetcol >= 0 ? \" data-assetid='\" + data.AddedRows[j][assetcol] + \"'\" : \"\") + \">\";\r\n                    ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -862,7 +862,7 @@ namespace ASP {
                         27692,
                         1424,
                         true});
-            
+            __w.Write("\r\n                for (var k = 0; k < data.AddedRows[j].length; k++) body += \"<td>\" + data.AddedRows[j][k] + \"</td>\";\r\n                    ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -917,7 +917,7 @@ namespace ASP {
                         29416,
                         1584,
                         true});
-            
+            __w.Write("\r\n                body += \"<td class='total'></td></tr>\";\r\n            }\r\n            $('#reporthead').html(head);\r\n            $('#reportbody').html(body);\r\n            $('#deploylink').toggle(window.candeploy);\r\n            $('#pinglink').toggle(assetcol >= 0);\r\n            $('#reportbody tr[data-assetid]').each(function () { $(this).find('td:last').html(\"<img class='pinger' width='10' height='10' alt='' src='");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -935,7 +935,7 @@ namespace ASP {
                         31026,
                         547,
                         true});
-            
+            __w.Write("images/neutral.png'/>\"); });\r\n            $('#reporthead tr:first th:last').attr('title', 'Sort by the ping').css('background-image', \"url('");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -953,7 +953,7 @@ namespace ASP {
                         31599,
                         1237,
                         true});
-            
+            __w.Write("images/sort_both.png')\");\r\n            ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -989,7 +989,7 @@ namespace ASP {
                         32996,
                         1062,
                         true});
-            
+            __w.Write("\r\n        });\r\n    }\r\n    // the filter row's inputs: the rows that hold their texts\r\n    function filterRows() {\r\n        var texts = $('.filtercol').map(function () { return $(this).val().toLowerCase(); }).get();\r\n        $('#reportbody tr').each(function () {\r\n            var row = $(this), show = true;\r\n            row.find('td').slice(1).each(function (i) { if (texts[i] && $(this).text().toLowerCase().indexOf(texts[i]) < 0) show = false; });\r\n            row.toggle(show);\r\n        });\r\n    }\r\n    // Ping: each row's asset's answer to a ping (ping.aspx)\r\n    function pingassets() {\r\n        $('#pinglink').html('<img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1007,7 +1007,7 @@ namespace ASP {
                         34083,
                         330,
                         true});
-            
+            __w.Write("images/indicator.gif\" alt=\"\"/>');\r\n        $('.pinger').each(function () {\r\n            var $asset = this;\r\n            $($asset).attr(\"src\", \"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1025,7 +1025,7 @@ namespace ASP {
                         34438,
                         550,
                         true});
-            
+            __w.Write("images/indicator.gif\");\r\n            $.getJSON(\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1043,7 +1043,7 @@ namespace ASP {
                         35014,
                         348,
                         true});
-            
+            __w.Write("ping.aspx?AssetID=\" + $(this).closest('tr').attr('data-assetid'), function (answer) {\r\n                    $('#pinglink').html('<img src=\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1061,7 +1061,7 @@ namespace ASP {
                         35388,
                         597,
                         true});
-            
+            __w.Write("actions/tester.png\" alt=\"\"/> Ping');\r\n                    switch (answer.Status) {\r\n                        case 0: //no answer yet\r\n                            $($asset).attr(\"src\", \"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1079,7 +1079,7 @@ namespace ASP {
                         36011,
                         257,
                         true});
-            
+            __w.Write("images/indicator.gif\");\r\n                            break;\r\n                        case 1: //online\r\n                            $($asset).attr(\"src\", \"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1151,7 +1151,7 @@ namespace ASP {
                         36826,
                         2408,
                         true});
-            
+            __w.Write("images/neutral.png\");\r\n                    }\r\n                });\r\n        });\r\n    }\r\n    $(document).on('click', '#pinglink', function () { pingassets(); return false; });\r\n    // the totals of the reports (det=all): each report's count from totalreport.aspx\r\n    function gettotals() {\r\n        window.totalss = 0;\r\n        var rows = window.reportdata.AddedRows;\r\n        $.each(rows, function (j, row) {\r\n            $.getJSON(\"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1169,7 +1169,7 @@ namespace ASP {
                         39260,
                         3286,
                         true});
-            
+            __w.Write("totalreport.aspx?report=\" + encodeURIComponent(row[1]), function (answer) {\r\n                $('#reportbody tr').eq(j).find('td.total').text(answer.Status);\r\n                window.totalss++;\r\n                if (window.progressbar) window.progressbar.progressbar('value', window.totalss * 100 / rows.length);\r\n            });\r\n        });\r\n    }\r\n    // Deploy Package: a deployment schedule of this report's or group's assets\r\n    var deploymentPage = \"");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1187,7 +1187,7 @@ namespace ASP {
                         42572,
                         2669,
                         true});
-            
+            __w.Write("deployment/ScheduleActions.aspx\";\r\n        $(document).on('click', '#deploylink', function (e) {\r\n            e.preventDefault();\r\n            ");
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1207,7 +1207,7 @@ namespace ASP {
                             45432,
                             279,
                             true});
-                __w.Write("\r\n    */\r\n        $(function () {\r\n");
+                __w.Write("\r\n                CustomAlert(\"Deployment is not part of this licence.\", \"Deployment\", \"warning\");\r\n            ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1244,7 +1244,7 @@ namespace ASP {
                             45783,
                             400,
                             true});
-                
+                __w.Write("\".toLowerCase() == \"true\") {\r\n            ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1298,7 +1298,7 @@ namespace ASP {
                                 46405,
                                 651,
                                 true});
-                    
+                    __w.Write("\", \"Deploy Package\", function () {});\r\n            ");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1384,7 +1384,7 @@ namespace ASP {
                                     48203,
                                     684,
                                     true});
-                        
+                        __w.Write("\", \"Deploy Package\", function () {});\r\n            ");
                         this.__PageInspector_EndRenderTracing(new object[] {
                                     __w});
                         this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1403,7 +1403,7 @@ namespace ASP {
                             48892,
                             259,
                             true});
-                __w.Write("\r\n    */\r\n        $(function () {\r\n            if (false) {\r\n                var lostnotice = (\"");
+                __w.Write("\r\n                } else {\r\n                    CustomAlert(\"No package share is set up. Click <a href='");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             __w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
