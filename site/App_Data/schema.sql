@@ -2958,3 +2958,12 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 -- 14b: the catalogue's row of the calendar events widget (~/Widgets/Tasks.aspx: the agent's event reminders; an agents' widget, among the helpdesk's 32-45).
 INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
 (38, 'Calendar events', '/Widgets/Tasks.aspx', '/images/widget.png', 0, 1, 0, 0, 0);
+-- 24: the tables the last assets widget (~/Widgets/LastAssets.aspx) reads, over the tables that hold the same facts: an asset
+-- (tblAssets: id, name, last seen, OS), its type and image (a Windows computer's is its OS's, tsysOS, else its type's), the
+-- types' icons (tsysAssetTypes) and a user's asset type filter (no table keeps one: every type for every web user).
+CREATE VIEW assets AS SELECT AssetID AS ID, AssetName, Lastseen AS lasttime, OScode AS OS FROM tblAssets;
+CREATE VIEW dat_assets_temp AS SELECT tblAssets.AssetID, tblAssets.Assettype AS AssetType, tblAssets.OScode AS OS,
+COALESCE(tsysOS.[Image], tsysAssetTypes.AssetTypeIcon10) AS compimage FROM tblAssets LEFT OUTER JOIN tsysOS ON tsysOS.oscode = tblAssets.OScode
+LEFT OUTER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype;
+CREATE VIEW assettypes AS SELECT AssetType AS AssetTypeID, AssetTypeIcon10 FROM tsysAssetTypes;
+CREATE VIEW userfilter AS SELECT tsysWebUsers.PageID AS userid, 'AssetType' AS filtertype, tsysAssetTypes.AssetType AS [Value] FROM tsysWebUsers, tsysAssetTypes;

@@ -14,6 +14,7 @@
 //   ISNULL -> IFNULL, LEN -> LENGTH(RTRIM()), CHARINDEX -> INSTR, SUBSTRING -> SUBSTR, LEFT/RIGHT -> SUBSTR,
 //   @@IDENTITY / SCOPE_IDENTITY() -> last_insert_rowid(), INSERT t -> INSERT INTO t, DELETE t -> DELETE FROM t,
 //   N'..' -> '..', '... 00:00:00.000' -> '... 00:00:00', WITH (NOLOCK ...) table hints dropped,
+//   MySQL's COLLATE x_ci (the last assets widget's utf8_unicode_ci) -> COLLATE NOCASE, SQLite's case-insensitive one,
 //   UPDATE t SET t.col = .. -> SET col = .., and nested joins (A JOIN B JOIN C ON c1 ON c2, whose ON binds to
 //   the nearest open JOIN) -> A JOIN (B JOIN C ON c1) ON c2.
 // String +: a chain a + b + c becomes a || b || c when one of its operands is text: a string literal, a
@@ -338,6 +339,7 @@ namespace System.Data.SqlServerCe
                         continue;
                     }
                     else if (Views.TryGetValue(x.S.Replace("\"", ""), out string view)) s = view;
+                    else if (W(i - 1, "COLLATE") && x.S.EndsWith("_ci", StringComparison.OrdinalIgnoreCase)) s = "NOCASE";
                 }
                 else if (x.K == 'p' && s.Equals("@@IDENTITY", StringComparison.OrdinalIgnoreCase)) s = "last_insert_rowid()";
                 Emit(sb, x.Pre + s + x.Post);

@@ -48,6 +48,29 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void LastAssetsListsTheAssetsLastSeenNewestFirst()
+        {
+            site.Execute("INSERT INTO tblAssets (AssetName, Assettype, Lastseen) VALUES ('la-pc1', -1, '2090-05-01 08:30:00'), ('la-linux', 11, '2090-05-02 17:45:00')");
+            string format = (string)site.Scalar("SELECT DateFormat FROM tsysWebUsers WHERE PageID = 1");
+            site.Execute("UPDATE tsysWebUsers SET DateFormat = 'yyyy-MM-dd' WHERE PageID = 1");
+            try
+            {
+                var browser = site.Admin();
+                // the main tab loads the widget (control 11) as $.get('Widgets/LastAssets.aspx', { TabControlID : n })
+                string id = System.Text.RegularExpressions.Regex.Match(site.Html(browser, "/Default.aspx"), @"\$\.get\('Widgets/LastAssets\.aspx', \{ TabControlID : (\d+)").Groups[1].Value;
+                string html = site.Html(browser, "/Widgets/LastAssets.aspx?TabControlID=" + id);
+                object pc = site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'la-pc1'"), linux = site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'la-linux'");
+                Assert.Matches(@"<img src=""images/linux10.png""[^>]*></td>\s*<td[^>]*><a class=""popup"" rel=""" + linux + @""" href=""/Asset.aspx\?AssetID=" + linux + @""">la-linux</a><br />\s*</td>\s*"
+                    + @"<td[^>]*>&nbsp;<span class=""sml"">2090-05-02 17:45:00</span>[\s\S]*<img src=""images/windows10.png""[\s\S]*AssetID=" + pc + @""">la-pc1</a>[\s\S]*2090-05-01 08:30:00", html);
+            }
+            finally
+            {
+                site.Execute("UPDATE tsysWebUsers SET DateFormat = '" + format + "' WHERE PageID = 1");
+                site.Execute("DELETE FROM tblAssets WHERE AssetName LIKE 'la-%'");
+            }
+        }
+
+        [Fact]
         public void BookmarksWidgetSavesItsSettingsInItsRow()
         {
             var browser = site.Admin();

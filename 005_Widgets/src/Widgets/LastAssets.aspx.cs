@@ -30,22 +30,22 @@ public partial class LastAssets : System.Web.UI.Page
 
         if (GARTATRO.User.Current().AccountMode)
         {
-            dt = DBconn.Fill("SELECT lasttime, AssetName, AssetType, compimage, AssetID, AssetTypeIcon10" +
+            dt = DB.ExecuteDataset("SELECT lasttime, AssetName, AssetType, compimage, AssetID, AssetTypeIcon10" +
               " FROM assets, dat_assets_temp" +
               " LEFT OUTER JOIN assettypes ON dat_assets_temp.AssetType = assettypes.AssetTypeID" +
               " LEFT OUTER JOIN userfilter ON userfilter.Value = dat_assets_temp.AssetType" +
               " WHERE dat_assets_temp.AssetID = assets.ID AND userfilter.filtertype = 'AssetType'" +
-              " AND userfilter.userid = " + GARTATRO.User.Current().XiVOUserID +
+              " AND userfilter.userid = " + GARTATRO.User.Current().PageID +
               " ORDER BY lasttime DESC LIMIT 15");
         }
         else
         {
-            dt = DBconn.Fill("SELECT lasttime, AssetName, AssetType, AssetID, compimage, AssetTypeIcon10" +
+            dt = DB.ExecuteDataset("SELECT lasttime, AssetName, AssetType, AssetID, compimage, AssetTypeIcon10" +
               " FROM assets, dat_assets_temp" +
               " LEFT OUTER JOIN assettypes ON dat_assets_temp.AssetType = assettypes.AssetTypeID" +
               " LEFT OUTER JOIN userfilter on userfilter.Value = dat_assets_temp.AssetType" +
               " WHERE dat_assets_temp.AssetID = assets.ID AND userfilter.filtertype = 'AssetType'" +
-              " AND userfilter.userid = " + GARTATRO.User.Current().XiVOUserID +
+              " AND userfilter.userid = " + GARTATRO.User.Current().PageID +
               " AND (dat_assets_temp.OS COLLATE utf8_unicode_ci LIKE assets.OS OR (assets.OS IS NULL AND dat_assets_temp.OS IS NULL))" +
               " ORDER BY lasttime DESC LIMIT 15");
         }

@@ -44,6 +44,8 @@ namespace GARTATRO {
         public bool IsAuthenticated = false;
 
         public bool CustomAuth = false;
+        // the last assets widget (~/Widgets/LastAssets.aspx): true lists each asset whatever its OS, false only where its OS matches
+        public bool AccountMode = false;
         private string _Password;
         public int UserID;
         public int AgentID;
