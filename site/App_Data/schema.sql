@@ -1985,7 +1985,7 @@ CREATE TABLE tsysPackages (
     lastchanged datetime,
     packagename nvarchar(250),
     rescan bit DEFAULT 0,
-    runmode int,
+    runmode int DEFAULT -1,
     shutdownoption int,
     shutdowntime int,
     timeout int

@@ -6,7 +6,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>Scheduled deployments ~/deployment/ScheduleActions.aspx (GARTATRO.CF.DeploymentSchedules): schedules added through
-    /// the schedule dialog, renamed, listed and deleted; a deployment configuration of a package, an asset group and a schedule; the
+    /// the schedule dialog, renamed, listed and deleted; a deployment configuration of a package (a duplicated one too), an asset group and a schedule; the
     /// configurations' list script (the free version's add link refused), the asset picker and a deployment to selected assets.</summary>
     [Collection("site")]
     public class ScheduledDeploymentsTests
@@ -50,6 +50,29 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE PackageID = " + package + " AND ScheduleID = " + id + " AND AssetGroupID = " + group));
             Assert.Contains("<span title=\"Deploy targets\">Deploy targets</span>", site.Html(browser, Actions + "?action=loadConfigs"));
+        }
+
+        [Fact]
+        public void ADuplicatedPackageIsAddedToASchedule()
+        {
+            var browser = site.Admin();
+            AddSchedule(browser, "Copy nights", "4");
+            long schedule = (long)site.Scalar("SELECT ScheduleID FROM tsysSchedule WHERE ScheduleName = 'Copy nights'");
+            site.Execute("INSERT INTO tsysPackages (PackageName, RunMode) VALUES ('Agent setup', -1)");
+            site.Execute("INSERT INTO tblAssetGroups (AssetGroup, Dynamic) VALUES ('Copy targets', 0)");
+            long original = (long)site.Scalar("SELECT MAX(PackageID) FROM tsysPackages"), group = (long)site.Scalar("SELECT MAX(AssetGroupID) FROM tblAssetGroups");
+
+            // the package list's copy link; the copy asks for its run mode on deployment (-1)
+            Assert.Contains("\"Copy - Agent setup\"", site.Html(browser, "/deployment/DeploymentActions.aspx?action=duplicatePackage&packageid=" + original));
+            long copy = (long)site.Scalar("SELECT PackageID FROM tsysPackages WHERE PackageName = 'Copy - Agent setup'");
+            string form = site.Html(browser, Actions + "?action=addConfig");
+            string answer = site.PostBack(browser, Actions + "?action=addConfig", form, new Dictionary<string, string>
+            {
+                ["executionPlan"] = "0", ["schedule"] = schedule.ToString(), ["package"] = copy.ToString(), ["assetType"] = "1", ["assetGroup"] = group.ToString(), ["retry"] = "0", ["runMode"] = "3",
+            }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal("3", site.Scalar("SELECT RunMode FROM tsysPackageSchedule WHERE PackageID = " + copy + " AND ScheduleID = " + schedule + " AND AssetGroupID = " + group).ToString());
+            Assert.Contains(">Copy - Agent setup</td>", site.Html(browser, Actions + "?action=loadConfigs"));
         }
 
         [Fact]
