@@ -1979,6 +1979,7 @@ CREATE TABLE tsysPackageLogs (
 CREATE TABLE tsysPackages (
     packageid INTEGER PRIMARY KEY AUTOINCREMENT,
     changedby nvarchar(250),
+    created datetime DEFAULT (datetime('now','localtime')),
     createdby nvarchar(250),
     [description] nvarchar(500),
     enabled bit DEFAULT 1,
