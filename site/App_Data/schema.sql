@@ -1979,13 +1979,14 @@ CREATE TABLE tsysPackageLogs (
 CREATE TABLE tsysPackages (
     packageid INTEGER PRIMARY KEY AUTOINCREMENT,
     changedby nvarchar(250),
+    created datetime DEFAULT (datetime('now','localtime')),
     createdby nvarchar(250),
     [description] nvarchar(500),
     enabled bit DEFAULT 1,
     lastchanged datetime,
     packagename nvarchar(250),
     rescan bit DEFAULT 0,
-    runmode int,
+    runmode int DEFAULT -1,
     shutdownoption int,
     shutdowntime int,
     timeout int
