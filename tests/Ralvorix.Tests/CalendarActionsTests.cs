@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Net;
 using System.Net.Http;
 using Xunit;
 
@@ -6,6 +7,7 @@ namespace Ralvorix.Tests
 {
     /// <summary>The calendar's actions /Calendar/CalendarActions.aspx (GARTATRO.WS.CalendarActions) on the running site, as the built-in
     /// admin made an agent by the helpdesk's first run: the event dialog (?action=scheduleinfo), its save posted back, the events feed;
+    /// a filter of the calendar saved through its action (?action=changeteamfilter), which the feed follows;
     /// and the calendar's script /fullcalendar/fullcalendar.js.aspx.</summary>
     [Collection("site")]
     public class CalendarActionsTests
@@ -67,6 +69,47 @@ namespace Ralvorix.Tests
                 browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait(); // out of the cache too
                 foreach (string table in new[] { "htblschedulerepeat", "htblscheduleagents", "htblschedule" })
                     site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
+        public void ATeamFilterSavedThroughItsActionLeavesOutTheOtherEventsAndHoldsAfterSigningInAgain()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                browser = site.Admin();
+                var fields = new Dictionary<string, string> { ["title"] = "Standup of the agent", ["typeid"] = "1", ["startdate"] = "03/04/2024", ["starttime"] = "09:00",
+                    ["enddate"] = "03/04/2024", ["endtime"] = "10:00", ["agents"] = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString() };
+                Assert.Contains("\"Error\":false", Save(browser, fields));
+                fields["title"] = "Meeting of the team"; fields["agents"] = ""; fields["teams"] = "1";
+                Assert.Contains("\"Error\":false", Save(browser, fields));
+                const string feed = "/Calendar/CalendarActions.aspx?action=getevents&start=2024-03-01&end=2024-03-08";
+                Assert.Contains("Standup of the agent", site.Html(browser, feed));
+
+                var filter = new FormUrlEncodedContent(new Dictionary<string, string> { ["teamIDs"] = "1" });
+                Assert.Equal(HttpStatusCode.OK, browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=changeteamfilter"), filter).Result.StatusCode);
+                Assert.Equal("1", site.Scalar("SELECT TeamFilter FROM htblcalendarsettings WHERE userid = 1"));
+                Assert.DoesNotContain("Standup of the agent", site.Html(browser, feed));
+
+                browser = site.Admin(); // signed in again: the filter is read from htblcalendarsettings
+                string events = site.Html(browser, feed);
+                Assert.Contains("Meeting of the team", events);
+                Assert.DoesNotContain("Standup of the agent", events);
+                Assert.Contains("<input type=\"checkbox\" class=\"teamfilter\" value=\"1\" checked=\"checked\" /> Helpdesk", site.Html(browser, "/Calendar/Default.aspx"));
+            }
+            finally
+            {
+                foreach (string title in new[] { "Standup of the agent", "Meeting of the team" })
+                {
+                    object id = site.Scalar("SELECT IFNULL(MAX(scheduleid), 0) FROM htblschedule WHERE title = '" + title + "'");
+                    browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait();
+                    foreach (string table in new[] { "htblscheduleagents", "htblscheduleteams", "htblschedule" })
+                        site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
+                }
+                site.Execute("DELETE FROM htblcalendarsettings");
                 TicketTransferTests.Unmake(site);
             }
         }

@@ -26,6 +26,13 @@ public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.Se
     
     public global::System.Collections.Generic.Dictionary<int, GARTATRO.Models.EventType> eventtypes;
     
+    // the calendar's filters: the agents and teams of the helpdesk's cache, and the user's saved choices (htblcalendarsettings)
+    public global::System.Collections.Generic.List<GARTATRO.Models.Agent> agents;
+    
+    public global::System.Collections.Generic.List<GARTATRO.Models.Team> teams;
+    
+    public GARTATRO.Models.CalendarSettings settings;
+    
     public bool websiteaccess;
     
     public global::System.Data.DataRow hdlook;
@@ -81,6 +88,9 @@ public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.Se
             base.Response.Redirect((GARTATRO.General.PathPrefix() + "helpdesk/Default.aspx"));
         }
         eventtypes = GARTATRO.Controllers.EventTypeController.GetClonedCachedEventTypes().OrderBy(key => key.Value.Name).ToDictionary(key => key.Key, key => key.Value);
+        agents = GARTATRO.Controllers.AgentController.GetClonedCachedAgents().Values.Where(a => a.Active).OrderBy(a => a.Client.Name).ToList();
+        teams = GARTATRO.Controllers.TeamController.GetClonedCachedTeams().Values.OrderBy(t => t.Name).ToList();
+        settings = GARTATRO.User.Current().CalendarSettings;
         hdlook = ((DataTable)(current.Application["hdlook"])).Rows[0];
         websiteaccess = (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess) || (!bool.Parse(hdlook["customheader"].ToString())));
         int eventid;

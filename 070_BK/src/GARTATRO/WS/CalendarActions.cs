@@ -17,7 +17,9 @@ namespace GARTATRO.WS
     /// The calendar's actions ~/Calendar/CalendarActions.aspx, which no file of the first commit holds. Written from their callers:
     /// the calendar's events feed (?action=getevents&amp;start=&amp;end=, the JSON array of EventController.ConvertEventToJSON that
     /// fullcalendar reads), the event dialog's save (?action=scheduleinfo[&amp;id=] or cloneevent posted back: the dialog's fields
-    /// into htblschedule, htblscheduleagents, htblscheduleteams, htblschedulerepeat), its delete (?action=deleteevent&amp;id=) and its "make me creator" (?action=makemecreator&amp;eventid=).
+    /// into htblschedule, htblscheduleagents, htblscheduleteams, htblschedulerepeat), its delete (?action=deleteevent&amp;id=) and its "make me creator" (?action=makemecreator&amp;eventid=);
+    /// the calendar page's filters, saved through CalendarController's Change*Filter for the user (?action=changeeventtypefilter&amp;disabledIDs=,
+    /// changeagentfilter&amp;agentIDs=, changeteamfilter&amp;teamIDs=: ids joined by commas; changemyeventsfilter&amp;myEventsOnly=true|false).
     /// The dialog itself is the page's render (ASP.calendar_calendaractions_aspx).
     /// </summary>
     public static class CalendarActions
@@ -55,19 +57,37 @@ namespace GARTATRO.WS
                         EventController.SetCreator(int.Parse(context.Request["eventid"]), User.Current().AgentID);
                     }
                     break;
+                case "changeeventtypefilter":
+                    CalendarController.ChangeEventTypeFilter(User.Current().UserID, context.Request["disabledIDs"]);
+                    break;
+                case "changeagentfilter":
+                    CalendarController.ChangeAgentFilter(User.Current().UserID, context.Request["agentIDs"]);
+                    break;
+                case "changeteamfilter":
+                    CalendarController.ChangeTeamFilter(User.Current().UserID, context.Request["teamIDs"]);
+                    break;
+                case "changemyeventsfilter":
+                    CalendarController.ChangeMyEventsFilter(User.Current().UserID, bool.Parse(context.Request["myEventsOnly"]));
+                    break;
             }
         }
 
-        /// <summary>The events the user may see between start and end (repeating events once for each time), event types the user filtered out left out.</summary>
+        /// <summary>The events the user may see between start and end (repeating events once for each time), what the user's calendar
+        /// filters leave out left out: event types turned off, events of none of the chosen agents or teams where such a filter is set,
+        /// and where "my events" is on, events the user's agent is not among the agents of and did not create.</summary>
         private static void GetEvents(HttpContext context)
         {
             DateTime start = DateTime.Parse(context.Request["start"], CultureInfo.InvariantCulture);
             DateTime end = DateTime.Parse(context.Request["end"], CultureInfo.InvariantCulture);
-            List<int> disabled = User.Current().CalendarSettings.DisabledEventTypes;
+            CalendarSettings filters = User.Current().CalendarSettings;
+            int agentid = User.Current().AgentID;
             List<string> events = new List<string>();
             foreach (Event ev in EventController.GetClonedCachedEvents().Values.OrderBy(ev => ev.Start))
             {
-                if (ev.Deleted || disabled.Contains(ev.EventType.EventTypeID) || !EventController.IsEventVisible(ev))
+                if (ev.Deleted || filters.DisabledEventTypes.Contains(ev.EventType.EventTypeID) || !EventController.IsEventVisible(ev)
+                    || (filters.FilteredAgents.Count > 0 && !filters.FilteredAgents.Any(ev.Agents.ContainsKey))
+                    || (filters.FilteredTeams.Count > 0 && !filters.FilteredTeams.Any(ev.Teams.ContainsKey))
+                    || (filters.MyEventsOnly && !ev.Agents.ContainsKey(agentid) && (ev.Creator == null || ev.Creator.AgentID != agentid)))
                 {
                     continue;
                 }
