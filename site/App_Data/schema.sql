@@ -165,7 +165,7 @@ CREATE TABLE htblcustomticketfilters (
     spam bit DEFAULT 0,
     subscribed bit DEFAULT 0,
     [title] nvarchar(250),
-    [top] int,
+    [top] int DEFAULT 100,
     unanswered bit DEFAULT 0,
     unassigned bit DEFAULT 0,
     userid int

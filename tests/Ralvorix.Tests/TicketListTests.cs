@@ -7,7 +7,8 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The helpdesk's ticket list /helpdesk/Tickets.aspx?fid=&lt;tab&gt; (HelpdeskActions.AllTickets for the master's filter
-    /// tab) and the start page's links ?tst=&lt;state&gt;, on the running site, as the built-in admin (a portal user, no agent).</summary>
+    /// tab) and the start page's links ?tst=&lt;state&gt;, on the running site, as the built-in admin (a portal user, no agent, or an
+    /// agent by the helpdesk's first run).</summary>
     [Collection("site")]
     public class TicketListTests
     {
@@ -86,6 +87,30 @@ namespace Ralvorix.Tests
             string html = List(LoggedIn(), "/helpdesk/Tickets.aspx?fid=0");
             Assert.Contains("id=\"ticketstable\"", html);
             Assert.Equal("", Row(html, closed));
+        }
+
+        [Fact]
+        public void AnAgentsDefaultTabsListTheirTickets()
+        {
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            long open = NewTicket("Keyboard sticks", 2, userid);
+            var browser = LoggedIn();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                // the first run's tabs (HelpdeskUsersActions.AddDefaultCustomerFilters), 100 tickets a page: each lists its tickets
+                bool all = false;
+                foreach (Match tab in Regex.Matches(List(browser, "/helpdesk/Tickets.aspx?fid=0"), "href=\"(/helpdesk/Tickets.aspx\\?fid=\\d+)\" title=\"([^\"]*)\""))
+                {
+                    string html = List(browser, tab.Groups[1].Value);
+                    Assert.True(html.Contains("id=\"ticketstable\""), tab.Groups[2].Value + ": " + html);
+                    if (tab.Groups[2].Value != "All tickets") continue;
+                    all = true;
+                    Assert.Contains("class=\"subject\" title=\"Keyboard sticks\">Keyboard sticks</a>", Row(html, open));
+                }
+                Assert.True(all);
+            }
+            finally { TicketTransferTests.Unmake(site); }
         }
     }
 }
