@@ -135,8 +135,8 @@ namespace Ralvorix.Tests
                 string ids = "{\"" + t + "\":\"" + t + "\"}";
                 Assert.Contains("\"Error\":false", Save("assigntickets&me=1&id=" + t, new Dictionary<string, string> { ["Assign"] = ids }));
                 Assert.Equal(site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString(), site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + t).ToString());
-                Assert.Contains("\"Error\":false", Save("savefrmticket&id=" + t, new Dictionary<string, string> { ["ttype"] = "1", ["state"] = "2", ["priority"] = "4", ["team"] = "1" }));
-                Assert.Equal("4", site.Scalar("SELECT priority FROM htblticket WHERE ticketid = " + t).ToString());
+                Assert.Contains("\"Error\":false", Save("savefrmticket&id=" + t, new Dictionary<string, string> { ["ttype"] = "1", ["state"] = "2", ["priority"] = "1", ["team"] = "1" }));
+                Assert.Equal("1", site.Scalar("SELECT priority FROM htblticket WHERE ticketid = " + t).ToString());
                 Assert.Contains("\"Error\":false", Save("customsla&id=" + t + "&one=1", new Dictionary<string, string> { ["slaname"] = "Rush", ["hours"] = "0", ["sladay1"] = "0",
                     ["slahour1"] = "4", ["slaminute1"] = "0", ["sladay2"] = "1", ["slahour2"] = "0", ["slaminute2"] = "0", ["nowdate"] = "on", ["Ok"] = ids }));
                 Assert.Equal("Rush", site.Scalar("SELECT slaname FROM htblticket WHERE ticketid = " + t));
