@@ -2044,7 +2044,7 @@ CREATE TABLE tsysPackageStepConditionTypes (
 CREATE TABLE tsysPackageSteps (
     packagestepid INTEGER PRIMARY KEY AUTOINCREMENT,
     commandline nvarchar(250),
-    editmode int,
+    editmode bit DEFAULT 0,
     exitcodes nvarchar(250),
     msiname nvarchar(250),
     msiparameters nvarchar(250),
@@ -2334,6 +2334,11 @@ INSERT INTO htbltickettypes (tickettypeid, typename, icon, agentid, replacementi
 VALUES (1, 'General', '', NULL, NULL, 1, 0, 0, 0, 0, 0, 0, 1);
 INSERT INTO htbltickettypeteams (tickettypeid, teamid) VALUES (1, 1);
 INSERT INTO htblsource (sourceid, name, description, icon) VALUES (1, 'Portal', 'Tickets made in the web console.', '');
+-- a package's step types (GARTATRO.CF.DeploymentActions.AddStep's cases 1-6, named as the package details' script keys their icons) and
+-- the condition step's condition types (GARTATRO.Enums.DeploymentConditionType)
+INSERT INTO tsysPackageStepTypes (steptype, steptypename) VALUES (1, 'Installer'), (2, 'Command'), (3, 'KillProcess'), (4, 'Script'), (5, 'Condition'),
+(6, 'MSIUninstaller');
+INSERT INTO tsysPackageStepConditionTypes (conditiontypeid, typename) VALUES (1, 'File'), (2, 'Registry'), (3, 'OSArchitecture'), (4, 'OS');
 INSERT INTO htblscheduletypes (typeid, name, color, agentavailable, [default]) VALUES (1, 'Appointment', '#3c78b4', 0, 1);
 INSERT INTO htblreports (reportid, title, builtin, query) VALUES (1, 'My teammates', 1,
 'SELECT DISTINCT htblusers.name AS Agent, htblteams.teamname AS Team FROM htblagentteam INNER JOIN htblagentteam AS mine ON mine.teamid = htblagentteam.teamid INNER JOIN htblagents ON htblagents.agentid = htblagentteam.agentid INNER JOIN htblusers ON htblusers.userid = htblagents.userid INNER JOIN htblteams ON htblteams.teamid = htblagentteam.teamid WHERE mine.agentid = @agentid ORDER BY htblteams.teamname, htblusers.name');
