@@ -65,6 +65,43 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AdminAddsAndEditsAStepThroughTheStepDialogAndSeesThePackageDetails()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysPackages (PackageName, Description, Timeout, RunMode, ShutdownOption, ShutdownTime, Createdby) VALUES ('Office config', 'script', 5400, 2, 2, 90, 'test')");
+            long id = (long)site.Scalar("SELECT PackageID FROM tsysPackages WHERE PackageName = 'Office config'");
+
+            // the step dialog's form, posted back as its Save button posts it
+            string add = Actions + "?action=addStep&id=" + id;
+            string form = site.Html(browser, add);
+            Assert.Contains("<option value=\"4\">Script</option>", form);
+            var fields = new Dictionary<string, string> { ["stepName"] = "Configure", ["type"] = "4", ["success"] = "-1", ["fail"] = "-3", ["succesCodes"] = "0",
+                ["path"] = @"\\srv\share\conf.ps1", ["parameters"] = "-Quiet", ["command"] = @"powershell.exe -File ""\\srv\share\conf.ps1"" -Quiet" };
+            string answer = site.PostBack(browser, add, form, fields).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            long step = (long)site.Scalar("SELECT PackageStepID FROM tsysPackageSteps WHERE PackageID = " + id);
+
+            // the details show the step and the package's settings
+            string details = site.Html(browser, Actions + "?action=getSteps&id=" + id);
+            Assert.Contains("<td axis=\"name\">Configure</td>\r\n                                <td axis=\"type\" class=\"leftColumn lock\">Script</td>", details);
+            Assert.Contains("<textarea id=\"packageDescription\" class=\"stylish\" spellcheck=\"false\">script</textarea>", details);
+            Assert.Contains("id=\"rebootChk\" class=\"shutdownOption\" type=\"checkbox\" name=\"shutdownOption\" value=\"2\" style=\"margin: 0px; vertical-align: middle;\" checked/>", details);
+            Assert.Contains("id=\"shutdownSecSpn\" min=\"0\" value=\"30\"", details);
+            Assert.Contains("id=\"runModeCredentials\" value=\"2\" checked/>", details);
+
+            // edited through the dialog, which shows the step
+            string edit = Actions + "?action=editStep&id=" + id + "&stepId=" + step;
+            form = site.Html(browser, edit);
+            Assert.Contains("id=\"stepNameTxt\" name=\"stepName\" class=\"stylish required\" value=\"Configure\"", form);
+            fields["stepName"] = "Configure all";
+            fields["fail"] = "-2";
+            fields["editMode"] = "on";
+            answer = site.PostBack(browser, edit, form, fields).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal("Configure all|4|-2|1|-Quiet", site.Scalar("SELECT StepName || '|' || StepType || '|' || OnFailure || '|' || EditMode || '|' || Parameters FROM tsysPackageSteps WHERE PackageStepID = " + step));
+        }
+
+        [Fact]
         public void APackageWithoutDurationIsRefused()
         {
             var browser = site.Admin();
