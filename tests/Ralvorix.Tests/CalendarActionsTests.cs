@@ -81,8 +81,11 @@ namespace Ralvorix.Tests
             try
             {
                 browser = site.Admin();
+                string agent = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString();
+                // the agent the first run made is in the agents' cache at once: the page lists it
+                Assert.Contains("<input type=\"checkbox\" class=\"agentfilter\" value=\"" + agent + "\" />", site.Html(browser, "/Calendar/Default.aspx"));
                 var fields = new Dictionary<string, string> { ["title"] = "Standup of the agent", ["typeid"] = "1", ["startdate"] = "03/04/2024", ["starttime"] = "09:00",
-                    ["enddate"] = "03/04/2024", ["endtime"] = "10:00", ["agents"] = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString() };
+                    ["enddate"] = "03/04/2024", ["endtime"] = "10:00", ["agents"] = agent };
                 Assert.Contains("\"Error\":false", Save(browser, fields));
                 fields["title"] = "Meeting of the team"; fields["agents"] = ""; fields["teams"] = "1";
                 Assert.Contains("\"Error\":false", Save(browser, fields));

@@ -316,6 +316,8 @@ namespace GARTATRO.WS {
 						DB.ExecuteNonQuery(insertAgentTeamsQuery, insertAgentTeamsParameters);
 					}
 					User.Current().AgentID = agentid;
+					AgentController.UpdateAgent(agentid);
+					TeamController.UpdateAllTeams();
 					context.Session["opentabs"] = null;
 					
 					string sqlQuery = "SELECT * FROM htblagentconfig WHERE agentid = @p1";
