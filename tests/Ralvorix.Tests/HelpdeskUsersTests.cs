@@ -62,6 +62,20 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AdminAddsAUserThroughTheAddUserDialog()
+        {
+            string name = "Lee" + Guid.NewGuid().ToString("N").Substring(0, 8), email = name.ToLowerInvariant() + "@example.test";
+            var browser = site.Admin();
+            string form = Page(browser, Actions + "?action=addclient");
+            Assert.Contains("name=\"company\"", form);
+            var answer = site.PostBack(browser, Actions + "?action=addclient", form, new Dictionary<string, string> { ["name"] = name, ["email"] = email,
+                ["company"] = "Acme", ["telephone"] = "555 0100", ["chksm"] = Site.Checksum(name + email) });
+            Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
+            Assert.Equal("Acme", site.Scalar("SELECT company FROM htblusers WHERE name = '" + name + "' AND email = '" + email + "' AND telephone = '555 0100'"));
+            Assert.Contains("<td axis=\"name\">" + name + "</td>", Page(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+        }
+
+        [Fact]
         public void PromotingAUserToAgentIsRefusedByTheLicence()
         {
             long id = NewUser("Poe" + Guid.NewGuid().ToString("N").Substring(0, 8));

@@ -37,6 +37,11 @@ namespace ASP
             switch (Request["action"])
             {
                 case "editclientdata": form = "frmeditclientdata"; break;
+                case "addteam": form = "frmaddteam"; frmaddteam.Controls.Add(new LiteralControl(ChecksumScript("frmaddteam", "teamname"))); break;
+                case "addclient": form = "addclientfrm"; break;
+                case "addadclients": form = "selectuserfrm"; break;
+                case "addlocalclients": form = "Form3"; break;
+                case "uploadhduserimage": form = "frmUploadImg"; break;
                 // the web role dialogs (job webusers): their renders stand in no piece (frmaddpermission's is lost chunks)
                 case "addpermission": form = "frmaddpermission"; frmaddpermission.SetRenderMethodDelegate(__Renderfrmchangepermission); break;
                 case "changepermission": form = "frmchangepermission"; break;
@@ -55,7 +60,7 @@ namespace ASP
             GARTATRO.Models.WebRole role = Request["action"] == "changepermission" ? GARTATRO.Controllers.WebroleController.GetCachedWebRole(int.Parse(Request["id"])) : null;
             __w.Write("<label for=\"rolename\">Name: </label>\n<input type=\"text\" id=\"rolename\" name=\"name\" class=\"required\" value=\"");
             __w.Write(role == null ? "" : HttpUtility.HtmlEncode(role.Name));
-            __w.Write("\" />\n<input type=\"hidden\" id=\"chksm\" name=\"chksm\" />\n<input type=\"hidden\" name=\"id\" value=\"");
+            __w.Write("\" />\n<input type=\"hidden\" name=\"id\" value=\"");
             __w.Write(role == null ? "" : role.RoleID.ToString());
             __w.Write("\" />\n<ul id=\"permissions\">\n");
             foreach (DataRow permission in GARTATRO.DB.ExecuteDataset("SELECT PermissionID FROM tsysPermissions ORDER BY PermissionID").Rows)
@@ -66,13 +71,18 @@ namespace ASP
                     __w.Write(" checked=\"checked\"");
                 __w.Write(" /> <label for=\"permission_" + (int)p + "\">" + HttpUtility.HtmlEncode(GARTATRO.WebUser.GetPermissionDescription(p)) + "</label></li>\n");
             }
-            // the checksum of the name, as General.ValidChecksum makes it
-            __w.Write("</ul>\n<script type=\"text/javascript\">\n$(\"#" + parameterContainer.ClientID + "\").submit(function () {\n"
-                + "    var name = $('#rolename').val(), digits = '';\n"
-                + "    for (var i = 0; i < name.length; i++) digits += name.charCodeAt(i);\n"
-                + "    var number = parseFloat(digits) / 15;\n"
-                + "    var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');\n"
-                + "    $('#chksm').val(sum.length > 10 ? sum.substring(0, 10) : sum);\n});\n</script>\n");
+            __w.Write("</ul>\n" + ChecksumScript(parameterContainer.ClientID, "name"));
+        }
+
+        // The checksum of the fields named, as General.ValidChecksum makes it, in the form's field chksm, at its start and as they are typed in
+        // (the pages' scripts that sent it are lost).
+        static string ChecksumScript(string form, params string[] fields)
+        {
+            return "<input type=\"hidden\" name=\"chksm\" />\n<script type=\"text/javascript\">\n(document.getElementById('" + form + "').oninput = function () {\n"
+                + "    var value = this.elements['" + string.Join("'].value + this.elements['", fields) + "'].value, digits = '';\n"
+                + "    for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);\n"
+                + "    var number = parseFloat(digits) / 15, sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');\n"
+                + "    this.elements['chksm'].value = sum.length > 10 ? sum.substring(0, 10) : sum;\n}).call(document.getElementById('" + form + "'));\n</script>\n";
         }
 
         // The web role's members dialog, written plainly: its members (Windows accounts or groups, from the code-behind's data),

@@ -63,13 +63,13 @@ namespace ASP
 
         private void __Renderaddclientfrm(HtmlTextWriter __w, Control parameterContainer)
         {
-            base.WriteUTF8ResourceString(__w, 0, 577, true);
+            __w.Write("\r\n        <table style=\"float: left;\">\r\n            <tr>\r\n                <td valign=\"top\">Name:</td>\r\n                <td><input type=\"text\" class=\"required\" id=\"name\" name=\"name\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">E-mail:</td>\r\n                <td><input type=\"text\" class=\"required email\" id=\"email\" name=\"email\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Picture:</td>\r\n                <td>\r\n                    <img id=\"picture\" width=\"100\" height=\"100\" alt=\"\" src=\"");
             __w.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(__w, 577, 267, true);
+            __w.Write("images/user.png\"/>\r\n                    <a class=\"btn\" id=\"uploadpicture\" href=\"");
             __w.Write(GARTATRO.General.PathPrefix());
             __w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=uploadhduserimage\"><img width=\"16\" height=\"16\" src=\"");
             __w.Write(GARTATRO.General.PathPrefix());
-            base.WriteUTF8ResourceString(__w, 844, 1489, true);
+            __w.Write("images/photo_add.png\" alt=\"\"/>&nbsp;Select a new image</a>\r\n                </td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Description:</td>\r\n                <td><textarea rows=\"3\" cols=\"40\" id=\"description\" name=\"description\"></textarea></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Address:</td>\r\n                <td><textarea rows=\"3\" cols=\"40\" id=\"address\" name=\"address\"></textarea></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Telephone:</td>\r\n                <td><input type=\"text\" id=\"telephone\" name=\"telephone\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Mobile:</td>\r\n                <td><input type=\"text\" id=\"mobile\" name=\"mobile\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Fax:</td>\r\n                <td><input type=\"text\" id=\"fax\" name=\"fax\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Company:</td>\r\n                <td><input type=\"text\" id=\"company\" name=\"company\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Department:</td>\r\n                <td><textarea rows=\"2\" cols=\"40\" id=\"department\" name=\"department\"></textarea></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Additional info:</td>\r\n                <td><textarea rows=\"2\" cols=\"40\" id=\"info\" name=\"info\"></textarea></td>\r\n            </tr>\r\n        </table>\r\n    " + ChecksumScript("addclientfrm", "name", "email"));
         }
 
         private HtmlForm __BuildControlselectuserfrm()
@@ -98,7 +98,7 @@ namespace ASP
             }
             __w.Write("/");
             __w.Write(HttpUtility.HtmlEncode((object)data.Rows.Count));
-            base.WriteUTF8ResourceString(__w, 2333, 755, true);
+            __w.Write(")</span>\r\n            </div>\r\n            <div style=\"float: right;\">");
 
             double pageCount = Math.Ceiling(data.Rows.Count / 250d);
             __w.Write("\r\n                previous - <b>1/");
@@ -115,7 +115,7 @@ namespace ASP
                 __w.Write(HttpUtility.HtmlEncode(domainRow["Userdomain"]));
                 __w.Write("</option>\r\n                    ");
             }
-            base.WriteUTF8ResourceString(__w, 3088, 429, true);
+            __w.Write("\r\n                </select>\r\n            </div>\r\n            <select multiple=\"multiple\" class=\"required\" name=\"userSelect\" id=\"userSelect\" size=\"15\" style=\"width: 360px; margin-top: 5px;\">");
 
             int count = 0;
             foreach (DataRow userRow in data.Rows)

@@ -246,7 +246,7 @@ namespace ASP
                                 128545,
                                 294,
                                 true});
-            this.WriteUTF8ResourceString(__w, 41138, 294, true);
+            __w.Write(")</span>\r\n            </div>\r\n        </div>\r\n        <div style=\"clear: both;\">\r\n            <select multiple=\"multiple\" class=\"required\" name=\"userSelect\" id=\"userSelect\" size=\"15\" style=\"width: 360px;\">");
             __PageInspector_EndRenderTracing(new object[] {
                                 __w});
             __PageInspector_BeginRenderTracing(new object[] {

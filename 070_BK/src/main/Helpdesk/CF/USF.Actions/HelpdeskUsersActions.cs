@@ -72,7 +72,7 @@ namespace GARTATRO.CF
                     break;
                 case "addlocalclients":
                     if (!p.IsPostBack)
-                        LocalUsersFilter(ref data);
+                        try { LocalUsersFilter(ref data); } catch (NotImplementedException) { } // Mono's WMI (System.Management) lists no Windows accounts
                     else
                         AddUsers();
                     break;
