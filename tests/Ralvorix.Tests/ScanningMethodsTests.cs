@@ -8,7 +8,7 @@ namespace Ralvorix.Tests
 {
     /// <summary>The scanning targets /Scanning/ScanningMethods/Default.aspx (in ~/Scanning/Scanning.master), the list it executes
     /// (ScanningTargets.aspx, GARTATRO.CF.ScanningTargets) and the add dialog of its actions ScanningServerActions.aspx
-    /// (GARTATRO.CF.ScanningServerActions: an IP range), on the running site.</summary>
+    /// (GARTATRO.CF.ScanningServerActions: an IP range) and its add exclusion dialog, on the running site.</summary>
     [Collection("site")]
     public class ScanningMethodsTests
     {
@@ -71,6 +71,24 @@ namespace Ralvorix.Tests
             answer = AddIpRange(browser, "172.16.9.1", "172.16.9.20", "120", "Mon");
             Assert.Contains("\"Emsg\":\"Ping Time-out is too big. Please enter a smaller number.\"", answer);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysIPScanRanges WHERE ipstart = '172.16.9.1'"));
+        }
+
+        [Fact]
+        public void AddExclusionDialogExcludesAnIpRangeAndTheListShowsIt()
+        {
+            var browser = site.Admin();
+            const string dialog = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&Servername=localhost";
+            string form = site.Html(browser, dialog);
+            Assert.Contains("<select id=\"exclusions\" name=\"exclusions\">", form);
+            Assert.Contains("name=\"IPaddress\"", form);
+            string answer = site.PostBack(browser, dialog, form, new Dictionary<string, string>
+            {
+                ["exclusions"] = "4", ["IPaddress"] = "10.20.0.1-10.20.0.50", ["comment"] = "Test lab", ["isGlobal"] = "on",
+                ["chksm"] = Site.Checksum("10.20.0.1-10.20.0.50"),
+            }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal("Test lab", site.Scalar("SELECT comment FROM tsysIPExclude WHERE servername = 'localhost' AND ipaddress = '10.20.0.1-10.20.0.50'"));
+            Assert.Contains(">10.20.0.1-10.20.0.50</a></td><td>Test lab</td>", site.Html(browser, "/Scanning/ScanningMethods/ScanningExclusions.aspx?server=localhost"));
         }
     }
 }
