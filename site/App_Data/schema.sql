@@ -2016,6 +2016,13 @@ CREATE TABLE tsysPackageSchedule (
     wol bit DEFAULT 0,
     woltime datetime
 );
+-- a package that a deployment configuration names is not deleted (the database's foreign key: DeploymentActions.DeletePackage
+-- answers then that the package's configurations go with it through cascadePackage)
+CREATE TRIGGER tsysPackages_delete BEFORE DELETE ON tsysPackages
+WHEN EXISTS (SELECT 1 FROM tsysPackageSchedule WHERE packageid = old.packageid)
+BEGIN
+    SELECT RAISE(ABORT, 'FOREIGN KEY constraint failed');
+END;
 CREATE TABLE tsysPackageScheduleAsset (
     assetid int,
     scheduleid int

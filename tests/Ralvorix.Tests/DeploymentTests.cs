@@ -102,6 +102,36 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AdminCopiesAndDeletesPackagesAsTheListAsks()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysPackages (PackageName, Description, Timeout, RunMode, ShutdownOption, ShutdownTime, Createdby, Enabled) VALUES ('Viewer', 'pdf', 3600, -1, 0, 0, 'test', 0)");
+            long id = (long)site.Scalar("SELECT PackageID FROM tsysPackages WHERE PackageName = 'Viewer'");
+            site.Execute("INSERT INTO tsysPackageSteps (PackageID, StepNr, StepType, StepName, OnSuccess, OnFailure, Exitcodes, Commandline) VALUES (" + id + ", 1, 2, 'Install', -1, -3, '0', 'viewer.exe /S')");
+            Assert.Contains("action: \"delPackage\"", site.Html(browser, "/deployment/"));
+
+            // the copy link's answer: the row the list adds (enabled, "", name, ID, ""), the copy holding the package's steps
+            string answer = site.Html(browser, Actions + "?action=duplicatePackage&packageid=" + id);
+            long copy = (long)site.Scalar("SELECT PackageID FROM tsysPackages WHERE PackageName = 'Copy - Viewer'");
+            Assert.Contains("[\"False\",\"\",\"Copy - Viewer\",\"" + copy + "\",\"\"]", answer);
+            Assert.Equal("Install|viewer.exe /S", site.Scalar("SELECT StepName || '|' || Commandline FROM tsysPackageSteps WHERE PackageID = " + copy));
+
+            // a package that a deployment configuration names: refused, then deleted with it (cascadePackage) as the list asks again
+            site.Execute("INSERT INTO tsysPackageSchedule (PackageID, ScheduleID, Enabled) VALUES (" + copy + ", 1, 1)");
+            answer = site.Html(browser, Actions + "?action=delPackage&packageID=" + copy + "&packagename=Copy");
+            Assert.Contains("\"ErrorType\":\"Cascade\"", answer);
+            Assert.Contains("\"Action\":\"cascadePackage\"", answer);
+            Assert.Equal(1L, (long)site.Scalar("SELECT COUNT(*) FROM tsysPackages WHERE PackageID = " + copy));
+            site.Html(browser, Actions + "?action=cascadePackage&id=" + copy);
+            Assert.Equal(0L, (long)site.Scalar("SELECT COUNT(*) FROM tsysPackages WHERE PackageID = " + copy));
+            Assert.Equal(0L, (long)site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE PackageID = " + copy));
+
+            answer = site.Html(browser, Actions + "?action=delPackage&packageID=" + id + "&packagename=Viewer");
+            Assert.Contains("\"Error\":false", answer);
+            Assert.DoesNotContain("<tr id=\"" + id + "\"", site.Html(browser, "/deployment/"));
+        }
+
+        [Fact]
         public void APackageWithoutDurationIsRefused()
         {
             var browser = site.Admin();
