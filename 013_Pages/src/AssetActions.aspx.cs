@@ -242,14 +242,14 @@ public partial class AssetActions
 
         selectuserfrm.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
         {
-            WriteUTF8ResourceString(w, 14503, 930, true);
+            w.Write("\r\n        <table width=\"100%\">\r\n            <tr>\r\n                <td><label>Search:</label></td>\r\n                <td><input id=\"usertxt\" type=\"text\" class=\"stylish\" style=\"margin-left: 5px; width: 240px;\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td><label>Show:</label></td>\r\n                <td>\r\n                    <select id=\"displayUsersSelect\" class=\"stylish\" style=\"margin-left: 5px;\">\r\n                        <option value=\"10\">10</option>\r\n                        <option value=\"25\" selected=\"selected\">25</option>\r\n                        <option value=\"50\">50</option>\r\n                        <option value=\"100\">100</option>\r\n                    </select>\r\n                </td>\r\n            </tr>\r\n        </table>\r\n        <label>Domain:</label>\r\n        ");
             DataTable domains = GARTATRO.DB.ExecuteDataset("SELECT DISTINCT Userdomain FROM tblADusers");
             w.Write("\r\n            <select id=\"domselect\" class=\"stylish\" style=\"margin-left: 5px;width: 245px;float:none\">\r\n                ");
             foreach (DataRow dtrow in domains.Rows)
             {
                 w.Write("\r\n                       <option value=\"" + HttpUtility.HtmlEncode(dtrow["Userdomain"]) + "\">" + HttpUtility.HtmlEncode(dtrow["Userdomain"]) + "</option>\r\n                ");
             }
-            WriteUTF8ResourceString(w, 15433, 265, true);
+            w.Write("\r\n            </select>\r\n        <div id=\"userpaging\" style=\"margin: 5px;\"></div>\r\n        <select name=\"userSelect\" id=\"userSelect\" class=\"required\" size=\"10\" style=\"width: 100%;\" ");
             if (Request["multiple"] == "1") { w.Write("multiple = \"multiple\""); }
             w.Write(">\r\n        </select>\r\n        <br/>\r\n        ");
         });
@@ -309,7 +309,7 @@ public partial class AssetActions
 
         frmUploadImg.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
         {
-            WriteUTF8ResourceString(w, 17435, 423, true);
+            w.Write("\r\n        <table>\r\n             <tr>\r\n                <td><label>Image:</label></td>\r\n                <td>");
             parameterContainer.Controls[0].RenderControl(w);
             w.Write("</td>\r\n           \r\n             </tr>\r\n        </table>\r\n        \r\n        <span style=\"color: red;\">" + Server.HtmlEncode(Request["error"]) + "</span>\r\n   \r\n        <div style=\"visibility: hidden\">\r\n            ");
             parameterContainer.Controls[1].RenderControl(w);
@@ -350,9 +350,9 @@ public partial class AssetActions
         masseditinfoform.SetRenderMethodDelegate(delegate(HtmlTextWriter w, Control parameterContainer)
         {
             w.Write("\r\n        <p>\r\n            This page can be used to edit the data of all your assets quickly and easily, just like an excel document.\r\n        </p>\r\n        <p style=\"margin-bottom: 5px;\"><img width=\"298\" height=\"165\" alt=\"\" src=\"" + GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 17858, 259, true);
+            w.Write("images/masseditinfo1.png\"/></p>\r\n        <p>Click a cell to edit its value.</p>\r\n        <p style=\"margin-bottom: 5px;\"><img width=\"298\" height=\"165\" alt=\"\" src=\"");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 18117, 283, true);
+            w.Write("images/masseditinfo2.png\"/></p>\r\n        <p>The new value is saved as soon as you leave the cell.</p>\r\n        <p style=\"margin-bottom: 5px;\"><img width=\"298\" height=\"165\" alt=\"\" src=\"");
             w.Write(GARTATRO.General.PathPrefix() + "images/masseditinfo3.png\"/></p>\r\n        <br class=\"clear\"/>\r\n        <label style=\"margin-bottom: 5px;\"><input type=\"checkbox\" id=\"seenit\" name=\"seenit\"/>&nbsp;Do not show this in the future.</label>\r\n    ");
         });
 
@@ -377,7 +377,7 @@ public partial class AssetActions
         }
         else if (!IsPostBack && Request["action"] == "addtogroup")
         {
-            WriteUTF8ResourceString(w, 18400, 3274, true);
+            w.Write("\r\n<script type=\"text/javascript\">\r\n    // a new static group, added through the asset groups' dialog, is listed and chosen\r\n    $(function () {\r\n        $('#addAssetGroup').click(function (e) {\r\n            e.preventDefault();\r\n            StandardDialog($(this).attr('href'), 'Add new group', function (data) {\r\n                var answer = JSON.parse(data);\r\n                if (answer.Error) CustomAlert(answer.Emsg, 'Add new group', 'warning');\r\n                else $('<option selected=\"selected\"/>').val(answer.AddedRows[0][3]).text(answer.AddedRows[0][1]).appendTo('#AddToGroupSelect');\r\n            });\r\n        });\r\n    });\r\n</script>\r\n");
             parameterContainer.Controls[2].RenderControl(w);
             w.Write("\r\n");
         }
@@ -401,12 +401,12 @@ public partial class AssetActions
             w.Write("\r\n      \r\n      <style type=\"text/css\">\r\n          ");
             if (Request["orientation"] == "1")
             {
-                WriteUTF8ResourceString(w, 30608, 349, true);
+                w.Write("\r\n          #exampleIMG { transform: rotate(90deg); }\r\n");
             }
             w.Write("\r\n             </style>\r\n      \r\n      <script type=\"text/javascript\">\r\n          $(document).ready(function () {\r\n              $('#LabelDocSelect').find('option[value=\"" + HttpUtility.HtmlEncode(Request["current"]) + "\"]').attr('selected', 'selected');\r\n              $('#exampleIMG').attr('src', '" + GARTATRO.General.PathPrefix() + "' + 'images\\/labeldocs\\/' + $('#LabelDocSelect').find('option[value=\"" + HttpUtility.HtmlEncode(Request["current"]) + "\"]').val() + '.png');\r\n              $('#assetsPerSheet').html(");
             w.Write(HttpUtility.HtmlEncode(int.Parse(Request["current"].ToString().Substring(0, 1)) * int.Parse(Request["current"].ToString().Substring(2, 1))));
             w.Write(");\r\n              $('#LabelDocSelect').focus();\r\n              $(document).on('change', '#LabelDocSelect', function () {\r\n                  $('#exampleIMG').attr('src', '" + HttpUtility.HtmlEncode(ResolveUrl("~/")));
-            WriteUTF8ResourceString(w, 30957, 311, true);
+            w.Write("images/labeldocs/' + $(this).val() + '.png');\r\n                  $('#assetsPerSheet').html($(this).val().substring(0, 1) * $(this).val().substring(2, 3));\r\n              });\r\n          });\r\n      </script>\r\n\r\n      ");
             parameterContainer.Controls[5].RenderControl(w);
             w.Write("\r\n\r\n        <img id=\"exampleIMG\" alt=\"exampleIMG\" style=\"margin-left: 30px; margin-top: 15px; *position: absolute; *top: 0px; *left: 190px;\"/>\r\n        <p id=\"assetsPerSheet\" style=\"font-size: 24px; position: absolute; top: 110px; left: 335px;\"></p>\r\n");
         }
@@ -446,27 +446,27 @@ public partial class AssetActions
         }
         else if (!IsPostBack && Request["action"] == "selectasset")
         {
-            WriteUTF8ResourceString(w, 39541, 5941, true);
+            w.Write("\r\n<script type=\"text/javascript\">\r\n    // the asset picker: the assets of getassets (the first 5000), filtered by the head's boxes .filtercol (s0-s8); the ids of\r\n    // the checked rows go to the form's addingassets, which the dialog's button posts\r\n    var assetsTimer;\r\n    function getAssets() {\r\n        var url = '");
             w.Write(GARTATRO.General.PathPrefix() + "AssetActions.aspx?action=getassets&type=" + HttpUtility.HtmlEncode(Request["type"]));
-            WriteUTF8ResourceString(w, 45482, 1158, true);
+            w.Write("&top=5000&page=1&orderby=2&dir=asc';\r\n        $('#selectassethead .filtercol').each(function (i) { url += '&s' + i + '=' + encodeURIComponent($(this).val()); });\r\n        $.getJSON(url, function (data) {\r\n            if (data.Error) { CustomAlert(data.Emsg, 'Select asset', 'warning'); return; }\r\n            var rows = '';\r\n            $.each(data.AddedRows, function (n, val) {\r\n                rows += '<tr><td><input type=\"checkbox\" class=\"chkadd\" value=\"' + val[0] + '\"/></td><td><img width=\"16\" height=\"16\" alt=\"\" src=\"");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 46640, 7025, true);
+            w.Write("images/' + val[1] + '\"/> ' + val[2] + '</td>';\r\n                for (var k = 3; k < 11; k++) rows += '<td>' + val[k] + '</td>';\r\n                rows += '</tr>';\r\n            });\r\n            $('#selectassetbody').html(rows);\r\n            $('#selectassettotal').text(data.Emsg + ' assets');\r\n            setAddingAssets();\r\n        });\r\n    }\r\n    function setAddingAssets() {\r\n        $('#addingassets').val($('.chkadd:checked').map(function () { return this.value; }).get().join(','));\r\n    }\r\n    $(function () {\r\n        getAssets();\r\n        $('#selectassethead .filtercol').on('keyup change', function () {\r\n            clearTimeout(assetsTimer);\r\n            assetsTimer = setTimeout(getAssets, 300);\r\n        });\r\n        $('#selectAllInGroup').click(function () {\r\n            $('.chkadd').prop('checked', this.checked).parent().parent().toggleClass('selectedrow', this.checked);\r\n            setAddingAssets();\r\n        });\r\n        $('#selectassetbody').on('click', '.chkadd', function () {\r\n            if (this.checked) {\r\n                ");
             if (Request["multiple"] != "1")
             {
                 w.Write("\r\n                $('.chkadd').prop('checked', false);\r\n                $('.chkadd').parent().parent().removeClass('selectedrow');\r\n                ");
             }
-            WriteUTF8ResourceString(w, 53665, 1210, true);
+            w.Write("$(this).prop('checked', true).parent().parent().addClass('selectedrow');\r\n            }\r\n            else $(this).parent().parent().removeClass('selectedrow');\r\n            setAddingAssets();\r\n        });\r\n    });\r\n</script>\r\n<style type=\"text/css\">\r\n    #selectassettable th {\r\n        background: url(\"");
             w.Write(GARTATRO.General.PathPrefix() + "images/table_header_gradient_1.png\") repeat scroll 0 0 transparent;\r\n        \r\n    }\r\n    \r\n    #assetsnotingrouptitle {\r\n         background-image: url(\"" + GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 54875, 2076, true);
+            w.Write("images/table_header_gradient_1.png\");\r\n    }\r\n    #selectassettable tr.selectedrow td {\r\n        background-color: #d9e8fb;\r\n    }\r\n    #selectassethead .filtercol {\r\n        width: 90%;\r\n    }\r\n    .sorting {\r\n        background: url(\"");
             w.Write(GARTATRO.General.PathPrefix() + "images/sort_desc.png\") no-repeat scroll right center transparent;\r\n    }\r\n    .sorting_desc {\r\n        background: url(\"" + GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 56951, 535, true);
+            w.Write("images/sort_desc.png\") no-repeat scroll right center transparent;\r\n    }\r\n</style>\r\n");
             parameterContainer.Controls[8].RenderControl(w);
-            WriteUTF8ResourceString(w, 57486, 2097, true);
+            w.Write("\r\n<div style=\"max-height: 350px; overflow: auto;\">\r\n    <table id=\"selectassettable\" class=\"tablelayout\" width=\"100%\">\r\n        <thead id=\"selectassethead\">\r\n            <tr><th></th><th>Name</th><th>Domain</th><th>Type</th><th>State</th><th>OU</th><th>IP address</th><th>Model</th><th>Manufacturer</th><th>OS</th></tr>\r\n            <tr>\r\n                ");
 
             if (Request["multiple"] == "1") { w.Write("<th><input type=\"checkbox\" class=\"headerCheckbox\" id=\"selectAllInGroup\"></th> "); }
             else { w.Write("<th>&nbsp;</th>"); }
 
-            WriteUTF8ResourceString(w, 59583, 326, true);
+            w.Write("\r\n                        <th><input type=\"text\" class=\"filtercol\"/></th>\r\n                        <th><input type=\"text\" class=\"filtercol\"/></th>\r\n                        <th><select class=\"filtercol\">\r\n                                <option value=\"\">All</option>\r\n                            ");
 
             DataTable dt = GARTATRO.DB.ExecuteDataset("SELECT AssetTypename FROM tsysAssetTypes ORDER BY AssetTypename ASC");
 
@@ -484,15 +484,15 @@ public partial class AssetActions
             {
                 w.Write("\r\n                                <option value=\"" + HttpUtility.HtmlEncode(dt2row["State"]) + "\" " + ((dt2row["State"].ToString() == "1") ? "selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(dt2row["Statename"]) + "</option>\r\n                            ");
             }
-            WriteUTF8ResourceString(w, 59909, 584, true);
+            w.Write("\r\n                            </select>\r\n                        </th>\r\n                        <th><input type=\"text\" class=\"filtercol\"/></th>\r\n                        <th><input type=\"text\" class=\"filtercol\"/></th>\r\n                        <th><input type=\"text\" class=\"filtercol\"/></th>\r\n                        <th><input type=\"text\" class=\"filtercol\"/></th>\r\n                        <th><input type=\"text\" class=\"filtercol\"/></th>\r\n            </tr>\r\n        </thead>\r\n        <tbody id=\"selectassetbody\"></tbody>\r\n    </table>\r\n</div>\r\n<span id=\"selectassettotal\"></span>\r\n");
         }
         else if (!IsPostBack && Request["action"] == "selectuser")
         {
-            WriteUTF8ResourceString(w, 60493, 2769, true);
+            w.Write("\r\n        <script type=\"text/javascript\">\r\n            // the user picker: the users of showusers whose name holds #usertxt, in the domain of #domselect, #displayUsersSelect a\r\n            // page; the chosen ones are the options of userSelect (username|||domain|||||), which the dialog's button posts\r\n            var page = 1, pages = 1, busy = false, again = false;\r\n            $(function () {\r\n                getUsers();\r\n                $('#usertxt').on('keyup', function () { page = 1; getUsers(); });\r\n                $('#displayUsersSelect, #domselect').on('change', function () { page = 1; getUsers(); });\r\n                $('#userpaging').on('click', 'a', function (e) {\r\n                    e.preventDefault();\r\n                    var next = $(this).hasClass('nextpage');\r\n                    if (next ? page < pages : page > 1) { page += next ? 1 : -1; getUsers(); }\r\n                });\r\n            });\r\n            function disableAll() { $('#displayUsersSelect, #domselect, #userSelect').prop('disabled', true); }\r\n            function enableAll() {\r\n                $('#displayUsersSelect, #domselect, #userSelect').prop('disabled', false);\r\n                if (again) { again = false; setTimeout(getUsers, 0); }\r\n            }\r\n            function getUsers() {\r\n                if (busy) again = true;\r\n                else {\r\n                    busy = true;\r\n                    disableAll();\r\n                    $.getJSON('");
             w.Write(GARTATRO.General.PathPrefix() + "AssetActions.aspx?action=showusers&username=' + $(\"#usertxt\").val().toLowerCase() + '&page=' + page + '&display=' + $('#displayUsersSelect').val() + '&dom=' + $('#domselect').val() + '&type=" + HttpUtility.HtmlEncode(Request["type"]));
-            WriteUTF8ResourceString(w, 63262, 1520, true);
+            w.Write("', function (data) {\r\n                        pages = Math.max(1, Math.ceil(data[0] / $('#displayUsersSelect').val()));\r\n                        var options = '';\r\n                        for (var i = data.length - 1; i > 0; i--)\r\n                            options += '<option value=\"' + data[i][0] + '|||' + data[i][2] + '|||||\">' + (data[i][3] || data[i][1]) + ' (' + data[i][2] + '\\\\' + data[i][0] + ')</option>';\r\n                        $('#userSelect').html(options);\r\n                        $('#userpaging').empty().append($('<a href=\"#\" class=\"prevpage\" title=\"Previous page\">&lt; <img src=\"");
             w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(w, 64782, 409, true);
+            w.Write("css/images/back_enabled.png\"></a>')).append(' ' + page + ' / ' + pages + ' ').append($('<a href=\"#\" class=\"nextpage\" title=\"Next page\">&gt; <img src=\"");
             w.Write(GARTATRO.General.PathPrefix() + "css/images/forward_enabled.png\"></a>'));\r\n\r\n                        enableAll();\r\n                        busy = false;\r\n                    });\r\n                }\r\n            }\r\n\r\n        </script>\r\n\r\n       ");
             parameterContainer.Controls[9].RenderControl(w);
             w.Write("\r\n  ");
@@ -517,7 +517,7 @@ public partial class AssetActions
             w.Write("\r\n    <script type=\"text/javascript\">\r\n        ");
             if (GARTATRO.DB.ExecuteDataset(@"SELECT RelationID FROM tblAssetRelations WHERE ChildAssetID = @p1 AND Type = 14", GARTATRO.DB.NewDBParameter("@p1", Request["assetid"])).Rows.Count > 0)
             {
-                WriteUTF8ResourceString(w, 65191, 271, true);
+                w.Write("\r\n        $(function () {\r\n            $('#selectmap').before('<p>This asset already has a location: remove it from there first.</p>');\r\n            $('#frmaddtolocation').parent().parent().find('.ui-dialog-buttonset button:first-child').button('disable');\r\n        });\r\n        ");
             }
             w.Write("\r\n    </script>\r\n    ");
             parameterContainer.Controls[12].RenderControl(w);
@@ -525,7 +525,6 @@ public partial class AssetActions
         }
         else if (!IsPostBack && Request["action"] == "masseditinfo")
         {
-            WriteUTF8ResourceString(w, 65462, 366, true);
             parameterContainer.Controls[13].RenderControl(w);
             w.Write("\r\n");
         }

@@ -33,5 +33,31 @@ namespace Ralvorix.Tests
             Assert.Contains("<select name=\"fieldselect\"", site.Html(browser, "/AssetActions.aspx?action=assetfieldschange"));
             Assert.Contains("name=\"assetOrUserData\"", site.Html(browser, "/AssetActions.aspx?action=addrelation"));
         }
+
+        [Fact]
+        public void PickersListTheirRowsAndAnswerTheChosenOne()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, LocationID, Domain) VALUES ('PICK-PC1', 'PICK-PC1', -1, -1, 'PICKDOM')");
+            long id = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = 'PICK-PC1'"));
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) VALUES (" + id + ", 2)");
+            site.Execute("INSERT INTO tblADusers (username, userdomain, name, displayname) VALUES ('pickme', 'pickdom', 'Pick Me', 'Pick Me')");
+
+            string assets = site.Html(browser, "/AssetActions.aspx?action=selectasset&append=1&type=relation");
+            Assert.Contains("var url = '/AssetActions.aspx?action=getassets&type=relation&top=5000&page=1&orderby=2&dir=asc';", assets);
+            Assert.Equal(9, System.Text.RegularExpressions.Regex.Matches(assets, "class=\"filtercol\"").Count);
+            // the state filter's "All" (s3 empty) lists a non-active asset too
+            Assert.Contains("[\"" + id + "\",\"windows16.png\",\"PICK-PC1\",\"PICKDOM\"", site.Html(browser,
+                "/AssetActions.aspx?action=getassets&type=relation&top=5000&page=1&orderby=2&dir=asc&s0=PICK&s1=&s2=&s3=&s4=&s5=&s6=&s7=&s8="));
+            Assert.Equal("[\"" + id + "\",\"PICK-PC1\",\"windows16.png\"]", site.PostBack(browser, "/AssetActions.aspx?action=selectasset&append=1&type=relation",
+                assets, new Dictionary<string, string> { ["addingassets"] = id.ToString() }).Content.ReadAsStringAsync().Result);
+
+            string users = site.Html(browser, "/AssetActions.aspx?action=selectuser&append=1");
+            Assert.Contains("<option value=\"pickdom\">pickdom</option>", users);
+            Assert.Contains("<select name=\"userSelect\" id=\"userSelect\"", users);
+            Assert.Contains("[\"pickme\",\"Pick Me\",\"pickdom\",\"Pick Me\"]", site.Html(browser, "/AssetActions.aspx?action=showusers&username=pick&page=1&display=25&dom=pickdom&type="));
+            Assert.Equal("[\"pickme\",\"Pick Me\",\"pickdom\"]", site.PostBack(browser, "/AssetActions.aspx?action=selectuser&append=1",
+                users, new Dictionary<string, string> { ["userSelect"] = "pickme|||pickdom|||||" }).Content.ReadAsStringAsync().Result);
+        }
     }
 }

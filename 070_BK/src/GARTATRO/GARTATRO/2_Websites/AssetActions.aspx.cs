@@ -1409,7 +1409,7 @@ namespace GARTATRO.WS
                         tsysOS ON s.OScode = tsysOS.OScode
                         WHERE (COALESCE (s.AssetName, '') LIKE @s1) AND (COALESCE (s.Domain, '') LIKE @s2) AND (COALESCE (tsysAssetTypes.AssetTypename, '') LIKE @s3) AND 
                         (COALESCE (tblADComputers.OU, '') LIKE @s5) AND (COALESCE (s.IPAddress, '') LIKE @s6) AND (COALESCE (tblAssetCustom.Model, '') LIKE @s7) AND 
-                        (COALESCE (tblAssetCustom.Manufacturer, '') LIKE @s8) AND (COALESCE (tsysOS.OSname, '') LIKE @s9) AND tblstate.State = @s4 ";
+                        (COALESCE (tblAssetCustom.Manufacturer, '') LIKE @s8) AND (COALESCE (tsysOS.OSname, '') LIKE @s9) AND (@s4 = '' OR tblstate.State = @s4) ";
 
 					if (HttpContext.Request["type"] == "location")
 					{
