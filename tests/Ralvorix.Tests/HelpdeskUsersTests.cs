@@ -76,6 +76,21 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AUsersRequestedEmailIsListedWithItsLinksAndRefused()
+        {
+            string name = "Ask" + Guid.NewGuid().ToString("N").Substring(0, 8), email = "asked." + name.ToLowerInvariant() + "@example.test";
+            long id = NewUser(name);
+            site.Execute("INSERT INTO htblemailverification (userid, email) VALUES (" + id + ", '" + email + "')");
+            var browser = site.Admin();
+            string list = "/configuration/HelpdeskUsers/CurrentUsers.aspx?page=0&name=" + name;
+            // the list's row carries the address asked for, which the page's script posts on accept or refuse
+            Assert.Contains("<a href=\"#\" class=\"emailrequest\" data-accept=\"0\" data-email=\"" + email + "\">refuse</a>", Page(browser, list));
+            Post(browser, "action=deleteemailrequest", new Dictionary<string, string> { ["userid"] = id.ToString(), ["email"] = email });
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblemailverification WHERE userid = " + id));
+            Assert.DoesNotContain(email, Page(browser, list));
+        }
+
+        [Fact]
         public void PromotingAUserToAgentIsRefusedByTheLicence()
         {
             long id = NewUser("Poe" + Guid.NewGuid().ToString("N").Substring(0, 8));

@@ -85,7 +85,7 @@ namespace ASP {
                         764,
                         470,
                         true});
-            @__w.Write("js/ConfigTable.js\"></script>\r\n    <script type=\"text/plain\">");
+            @__w.Write("js/ConfigTable.js\"></script>\r\n    <script type=\"text/javascript\">\r\n    // The page's dialogs: a link's form (HelpdeskUsersActions.aspx) opens in a dialog whose Ok posts it to the action it names\r\n    // (StandardDialog); an answer {\"Error\":..,\"Emsg\":..} with an error is shown, else done() reloads the page or the users list.\r\n    function openDialog(url, title, done) {\r\n        StandardDialog(url, title, function (data) { answered(data, done); }, 'Ok');\r\n    }\r\n    function answered(data, done) {\r\n        data = JSON.parse(data);\r\n        if (data.Error) popAlertError(data.Emsg);\r\n        else done();\r\n    }\r\n    function reload() {\r\n        $('#helpdeskusers').html(\"<img src='");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -103,7 +103,7 @@ namespace ASP {
                         1260,
                         3659,
                         true});
-            /* lost literal chunk 77560: inside the text/plain script above */
+            @__w.Write("images/loading.gif' alt='' />\");\r\n        location.reload();\r\n    }\r\n    // the users list (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -121,7 +121,7 @@ namespace ASP {
                         4945,
                         474,
                         true});
-            /* lost literal chunk 81219: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx), as the name and function above it filter it\r\n    function RefreshUsers() {\r\n        $('#currentusers').html(\"<img src='");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -139,7 +139,7 @@ namespace ASP {
                         5445,
                         1059,
                         true});
-            /* lost literal chunk 81693: inside the text/plain script above */
+            @__w.Write("images/loading.gif' alt='' />\").load('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -157,7 +157,7 @@ namespace ASP {
                         6530,
                         1551,
                         true});
-            /* lost literal chunk 82752: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx?page=0&sort=0&order=asc&' + $('#helpdeskusers').find('input[name=name], select[name=function]').serialize());\r\n    }\r\n    $(document).ready(function () {\r\n        $('#helpdeskusers').on('change', 'input[name=name], select[name=function]', RefreshUsers);\r\n        // Add Team (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -175,7 +175,7 @@ namespace ASP {
                         8106,
                         1020,
                         true});
-            /* lost literal chunk 84303: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addteam) and Add Role\r\n        // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -193,7 +193,7 @@ namespace ASP {
                         9152,
                         4732,
                         true});
-            /* lost literal chunk 85323: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addpermission) reload the page; Add User\r\n        // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -211,7 +211,7 @@ namespace ASP {
                         13909,
                         3324,
                         true});
-            /* lost literal chunk 90055: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addclient), Add AD User\r\n        // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -229,7 +229,7 @@ namespace ASP {
                         17258,
                         1297,
                         true});
-            /* lost literal chunk 93379: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addadclients) and Add Local User\r\n        // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -247,7 +247,7 @@ namespace ASP {
                         18580,
                         1080,
                         true});
-            /* lost literal chunk 94676: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addlocalclients) the users list\r\n        $('a.AddForm').click(function (e) {\r\n            e.preventDefault();\r\n            openDialog(this.href, this.title, $(this).attr('rel') == 'tblusers' ? RefreshUsers : reload);\r\n        });\r\n        // a role's permissions and members\r\n        $('#tblpermissions').on('click', 'a.changepermission', function (e) {\r\n            e.preventDefault();\r\n            openDialog('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -265,7 +265,7 @@ namespace ASP {
                         19685,
                         505,
                         true});
-            /* lost literal chunk 95756: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=changepermission&id=' + $(this).closest('tr').find('.permissionid').text(), this.title, reload);\r\n        });\r\n        $('#tblpermissions').on('click', 'a.changemembers', function (e) {\r\n            e.preventDefault();\r\n            openDialog('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -283,7 +283,7 @@ namespace ASP {
                         20215,
                         476,
                         true});
-            /* lost literal chunk 96261: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=changemembers&id=' + $(this).closest('tr').find('.permissionid').text(), this.title, reload);\r\n        });\r\n        // a user of the list\r\n        $('#currentusers').on('click', 'a.editclientdata', function (e) {\r\n            e.preventDefault();\r\n            openDialog('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -301,7 +301,7 @@ namespace ASP {
                         20716,
                         761,
                         true});
-            /* lost literal chunk 96737: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=editclientdata&id=' + $(this).closest('tr').attr('data-userid'), 'Edit user', RefreshUsers);\r\n        });\r\n        // an e-mail address that a user asked for (the list's links): accepted or refused\r\n        $('#currentusers').on('click', 'a.emailrequest', function (e) {\r\n            e.preventDefault();\r\n            var uid = $(this).closest('tr').attr('data-userid'), email = $(this).attr('data-email');\r\n            if ($(this).attr('data-accept') == '1') {\r\n                $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -340,7 +340,7 @@ namespace ASP {
                         21774,
                         383,
                         true});
-            /* lost literal chunk 97498: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=deleteemailrequest', { userid: uid, email: email }, function () {\r\n                    RefreshUsers();\r\n                });\r\n            }\r\n        });\r\n        // delete a team, a role: asked, then its action posted with the row's id\r\n        $('#tblteams').on('click', 'a.table-action-deletelink', function (e) {\r\n            e.preventDefault();\r\n            var row = $(this).closest('tr');\r\n            popAlertQuestion('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -358,7 +358,7 @@ namespace ASP {
                         22182,
                         879,
                         true});
-            /* lost literal chunk 97881: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=delteam&teamid=' + row.find('td[axis=teamid]').text(), 'Delete team ' + row.find('td[axis=teamname]').text(), function (data) {\r\n                answered(data, function () { row.remove(); });\r\n            });\r\n        });\r\n        $('#tblpermissions').on('click', 'a.table-action-deletelink', function (e) {\r\n            e.preventDefault();\r\n            var row = $(this).closest('tr');\r\n            popAlertQuestion('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -376,7 +376,7 @@ namespace ASP {
                         23086,
                         598,
                         true});
-            /* lost literal chunk 98760: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=delpermission&permissionid=' + row.find('td[axis=permissionid]').text(), 'Delete role ' + row.find('td[axis=name]').text(), function (data) {\r\n                answered(data, function () { row.remove(); });\r\n            });\r\n        });\r\n        // a new user's picture (the Add User dialog's link): its form uploads in a frame, whose answer calls closeIframex\r\n        $(document).on('click', '#uploadpicture', function (e) {\r\n            e.preventDefault();\r\n            $('<iframe frameborder=\"0\" style=\"width: 100%;\" />').attr('src', '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -394,7 +394,7 @@ namespace ASP {
                         23709,
                         2112,
                         true});
-            /* lost literal chunk 99358: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=uploadhduserimage').dialog({ modal: true, width: 450, title: 'Picture',\r\n                buttons: { 'Ok': function () { $(this).contents().find('form').submit(); } }, close: function () { $(this).remove(); } });\r\n        });\r\n    });\r\n    // the picture uploaded, shown from ");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -412,7 +412,7 @@ namespace ASP {
                         25846,
                         490,
                         true});
-            /* lost literal chunk 101470: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tempuserpic\r\n    function closeIframex(uploaded) {\r\n        $('iframe').dialog('close');\r\n        $('#picture').attr('src', '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -430,7 +430,7 @@ namespace ASP {
                         26361,
                         1345,
                         true});
-            /* lost literal chunk 101960: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tempuserpic&' + new Date().getTime());\r\n    }\r\n    // Not written: the rest of the lost script, which no dialog here needs: renaming in the tables\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -448,7 +448,7 @@ namespace ASP {
                         27731,
                         291,
                         true});
-            /* lost literal chunk 103305: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tblteams, tblpermissions, tblusers), the teams' colours\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -466,7 +466,7 @@ namespace ASP {
                         28047,
                         1831,
                         true});
-            /* lost literal chunk 103596: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=teamcolor; the colour picker is not shipped), their translations\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -484,7 +484,7 @@ namespace ASP {
                         29903,
                         797,
                         true});
-            /* lost literal chunk 105427: inside the text/plain script above */
+            @__w.Write("configuration/HdConfigActions.aspx?action=alteritemlanguages), the version 5.x roles\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -502,7 +502,7 @@ namespace ASP {
                         30725,
                         642,
                         true});
-            /* lost literal chunk 106224: inside the text/plain script above */
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=oldwebroles) and the agents' teams and state\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -520,7 +520,7 @@ namespace ASP {
                         31392,
                         2244,
                         true});
-            @__w.Write("</script>\r\n");
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=changeteams, delagent, agentactivity).\r\n    </script>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }
