@@ -29,14 +29,16 @@ namespace Ralvorix.Tests
             var browser = site.Admin();
             var linked = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
             foreach (string page in new[] { "/default.aspx", "/helpdesk/Default.aspx", "/Knowledgebase/Default.aspx", "/Assets.aspx",
-                "/configuration/Api/HelpdeskApi.aspx", "/configuration/HelpdeskEmail/Default.aspx", "/Widgets/Chart.aspx", "/noaccess.aspx" })
+                "/configuration/Api/HelpdeskApi.aspx", "/configuration/HelpdeskEmail/Default.aspx", "/Widgets/Chart.aspx", "/noaccess.aspx",
+                "/Software/licenses/WindowsLicenses.aspx" })
             {
                 foreach (Match m in Regex.Matches(site.Html(browser, page), "(?:src|href)=\"([^\"?]+\\.(?:js|css))(?:\\?[^\"]*)?\""))
                     linked.Add(new Uri(new Uri(site.Url(page)), m.Groups[1].Value).AbsolutePath);
             }
             foreach (string library in new[] { "/js/jquery-1.9.1.min.js", "/js/jquery-ui-1.10.1.custom.min.js", "/css/lansweeper/jquery-ui-1.10.1.custom.css",
                 "/css/ralvorix/jquery-ui-1.10.1.custom.css", "/js/jquery.dataTables.js", "/js/moment.min.js", "/js/jquery.jqplot.min.js",
-                "/Widgets/jqplot/plugins/jqplot.pieRenderer.min.js", "/js/select2.js", "/js/codemirror.js", "/css/multi-select.css" })
+                "/Widgets/jqplot/plugins/jqplot.pieRenderer.min.js", "/js/select2.js", "/js/codemirror.js", "/css/multi-select.css",
+                "/js/jquery-migrate-1.4.1.min.js", "/js/jquery.datepick.min.js" })
                 Assert.Contains(library, linked);
             foreach (string path in linked)
             {

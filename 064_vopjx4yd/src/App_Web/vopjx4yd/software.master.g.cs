@@ -32,6 +32,9 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void @__BuildControlContent1(Control @__ctrl) {
+            // what its pages call beyond the main master's scripts: Keith Wood's datepick (WindowsLicenses.aspx), on its plugin base
+            ((IParserAccessor)(@__ctrl)).AddParsedSubObject(new LiteralControl("<script src=\"" + GARTATRO.General.PathPrefix() + "js/jquery.plugin.min.js\" type=\"text/javascript\"></script>\r\n    <script src=\""
+                + GARTATRO.General.PathPrefix() + "js/jquery.datepick.min.js\" type=\"text/javascript\"></script>\r\n    "));
             this.HeadContent = this.@__BuildControlPlaceHolder("HeadContent");
             ((IParserAccessor)(@__ctrl)).AddParsedSubObject(this.HeadContent);
         }

@@ -146,7 +146,7 @@
                                 popAlertError(json.Error);
                             }
                         },420);
-                        
+                        return false;
                     });
 
                     $('#exclusionsWrapper a').click(function (e) {
@@ -233,22 +233,18 @@
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="MainContent" runat="Server">
     <script  type="text/javascript" language="javascript">
+        // the loading box shown and hidden plainly (jQuery Tools' overlay, which these called, is served nowhere)
         function ShowLoading() {
-            $("#loading-popup").overlay({
-                mask: { opacity: 0.6 },
-                attr: { style: "border: none;" },
-                target: '#loading-popup',
-                close: false,
-                load: true
-            });
-
+            $("#loading-popup").show();
         };
 
         function HideLoading() {
-            $("#loading-popup").overlay({
-                load: false,
-                close: true
-            })
+            $("#loading-popup").hide();
+        };
+
+        // updateForm (defined nowhere): called when the scanning targets list is (re)loaded into #scanningtargetsdiv, to set up
+        // its form; the plain list (ScanningTargets.aspx) holds no controls to set up
+        function updateForm() {
         };
     </script>
   <div id="loading-popup" style="text-align: left; width: 100px; height: 34px; border: none; display: none"><img src="<%=GARTATRO.General.PathPrefix() %>images/loading.gif' width="24" height="24"/><div style='float:left;'>Processing ...</div></div>

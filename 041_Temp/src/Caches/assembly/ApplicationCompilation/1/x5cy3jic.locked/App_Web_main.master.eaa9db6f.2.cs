@@ -112,6 +112,9 @@ namespace ASP {
             __PageInspector_BeginRenderTracing(__w, "/main.master", 1989, 75, true);
             __w.Write("\" type=\"text/javascript\" language=\"javascript\"></script>\r\n    <script src=\"");
             __PageInspector_EndRenderTracing(__w);
+            // jQuery Migrate, after jQuery: .live and the other calls that jQuery 1.9 dropped, which the scanning and licence pages make
+            __w.Write(GARTATRO.General.PathPrefix());
+            __w.Write("js/jquery-migrate-1.4.1.min.js\" type=\"text/javascript\"></script>\r\n    <script src=\"");
             
             __PageInspector_BeginRenderTracing(__w, "/main.master", 2064, 26, false);
             __w.Write(GARTATRO.General.PathPrefix());
