@@ -93,6 +93,15 @@
                 return false;
            });
 
+           // the list's add and edit links: their forms (credentialsactions.aspx) in ConfigTable.js's dialog, the page reloaded after a save
+           $(document).on("click", "a.addcred, a.editGlobalCred", function () {
+                popEditForm($(this).attr("href"), $(this).attr("title"), function (data) {
+                    var json = $.parseJSON(data);
+                    if (!json.Error) location.reload(); else popAlertError(json.Emsg);
+                });
+                return false;
+           });
+
            $("#newmapping").click(function(){
                 urlJQ("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/SelectCredential.aspx?action=view&type=credential&new=1",true);
                 return false;
