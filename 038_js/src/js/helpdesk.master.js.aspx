@@ -22,7 +22,8 @@ $(document).ready(function() {
                         });
                     }
                 });
-                <%=GARTATRO.Tr.Do("This email-address is already assigned to another user! Please enter another email-address", GARTATRO.Tr.TranslationEncoding.None) %>!', '<%= GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.Javascript) %>', 'info');
+            } else if (data.AddedRows[0][0] == '-2') {
+                CustomAlert('<%=GARTATRO.Tr.Do("This email-address is already assigned to another user! Please enter another email-address", GARTATRO.Tr.TranslationEncoding.None) %>!', '<%= GARTATRO.Tr.Do("Info", GARTATRO.Tr.TranslationEncoding.Javascript) %>', 'info');
                 return false;
             }
             else window.location.reload();
@@ -59,8 +60,8 @@ $(document).ready(function() {
 	                    	$('#upqloaddivsmall' + (--uploadTeller)).find('td').html(data);
 	                    	$.get('<%=GARTATRO.General.PathPrefix() %>helpdesk/Tickets.aspx?fid=' + (teller++));
 	                    });
-	                }
-	            });
+	                });
+	            }
                 window.isActive = true;
 	        }
         });
@@ -103,6 +104,7 @@ $(document).ready(function() {
     $('#hdMenuLeft').css('height', $(window).height() - '<%=Request["aa"] != "1" && Request["customheader"] == "1" ? "136" : "104" %>' + 'px');
     $('#filtersdiv').css('height', $(window).height() - '<%=Request["aa"] != "1" && Request["customheader"] == "1" ? "135" : "102" %>');
         
+    function ticketFields(field) { // head lost (custom fields, tickets grid, categories): nothing calls it
     if (field.NameTranslations["<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().Lang)%>"]) {
         fieldName = field.NameTranslations["<%=HttpUtility.HtmlEncode(GARTATRO.User.Current().Lang)%>"];
     } else {
@@ -125,7 +127,7 @@ $(document).ready(function() {
             result = false;
             break;
     }
-    <%=GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.Javascript) %>
+    /* lost text: <%=GARTATRO.Tr.Do("None selected", GARTATRO.Tr.TranslationEncoding.Javascript) %>
     <%=GARTATRO.General.PathPrefix() %>
     <%=GARTATRO.General.PathPrefix() %>
     <%=GARTATRO.User.Current().JDateFormat %>
@@ -133,7 +135,7 @@ $(document).ready(function() {
     <%=GARTATRO.General.PathPrefix() %>
     <%=GARTATRO.User.Current().IsAgent() %>
     <%=GARTATRO.General.PathPrefix() %>
-    <%=GARTATRO.General.PathPrefix() %>
+    <%=GARTATRO.General.PathPrefix() %> */
 
         switch (field.DataType) {
             case customFieldTypes.Text:
@@ -179,7 +181,7 @@ $(document).ready(function() {
                 if(!date.isValid()) valid = false;
                 break;
         }
-    <%=GARTATRO.General.PathPrefix() %>
+    /* lost text: <%=GARTATRO.General.PathPrefix() %> */
 
     // Fix for #46063 is > 0 (Unassigned category)
 
@@ -197,6 +199,7 @@ $(document).ready(function() {
 
     $('#btndel').attr('disabled',true);
     disableUnassinged();
+    }
 });
 $(document).on('mouseout', '.closefiltertab, .closetab, .closingtab', function() {
     $(this).find('img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/closesmall.png'); 
@@ -230,7 +233,8 @@ $(document).on('mouseout', '.closefiltertab, .closetab, .closingtab', function()
 		}
 	}
 <% } %>
-<%=GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.Javascript) %>.</div><\/td><\/tr>');
+function clearNotifications() {
+    $('#notificationsdiv tbody').html('<tr><td><div><%=GARTATRO.Tr.Do("No notifications", GARTATRO.Tr.TranslationEncoding.Javascript) %>.</div><\/td><\/tr>');
     $('#notifications a img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/bell_grey.png');
 }
         
