@@ -83,5 +83,25 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Emsg\":\"Password must be at least 8 bytes\"", answer);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysCredentials WHERE credname = 'Core switches'"));
         }
+
+        [Fact]
+        public void ImportButtonsFormRefusesAFileWithABadRowAndImportsTwoCredentials()
+        {
+            var browser = site.Admin();
+            const string dialog = Folder + "credentialsactions.aspx?action=loadimportcredentials";
+            Assert.Contains("popEditForm(\"" + dialog + "\"", site.Html(browser, Folder + "Default.aspx"));
+            string form = site.Html(browser, dialog);
+            const string head = "Credential Name,Username,Password,Credential Type,Authentication type (SNMPv3),Privacy type (SNMPv3),Encryption (SNMPv3),SSH Key (SSH Certificate)";
+            Assert.Contains(head.Replace(",", ", "), form);
+            string answer = site.PostFile(browser, dialog, form, "FileText", "credentials.csv", head + "\r\nImported A,admin,Pw123456,Windows,,,,\r\nImported B,root,Pw123456,Telnet,,,,\r\n");
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Contains("<br/>3: Invalid credential type.", answer);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysCredentials WHERE credname LIKE 'Imported %'"));
+            answer = site.PostFile(browser, dialog, form, "FileText", "credentials.csv", head + "\r\nImported A,admin,Pw123456,Windows,,,,\r\nImported B,root,Pw654321,SSH,,,,\r\n");
+            Assert.Contains("\"Error\":false", answer);
+            string html = site.Html(browser, Folder + "Default.aspx");
+            Assert.Contains("<td width=\"120\" class=\"lock\">Imported A</td>", html);
+            Assert.Contains("<td width=\"120\" class=\"lock\">Imported B</td>", html);
+        }
     }
 }

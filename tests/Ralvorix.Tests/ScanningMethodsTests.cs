@@ -90,5 +90,24 @@ namespace Ralvorix.Tests
             Assert.Equal("Test lab", site.Scalar("SELECT comment FROM tsysIPExclude WHERE servername = 'localhost' AND ipaddress = '10.20.0.1-10.20.0.50'"));
             Assert.Contains(">10.20.0.1-10.20.0.50</a></td><td>Test lab</td>", site.Html(browser, "/Scanning/ScanningMethods/ScanningExclusions.aspx?server=localhost"));
         }
+
+        [Fact]
+        public void ImportIpRangesButtonsFormRefusesATextFileAndImportsTheRangesOfACsv()
+        {
+            var browser = site.Admin();
+            const string dialog = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=loadimportranges&Servername=localhost";
+            Assert.Contains("popEditForm(\"" + dialog + "\"", site.Html(browser, Page));
+            string form = site.Html(browser, dialog);
+            string answer = site.PostFile(browser, dialog, form, "FileUpload", "ranges.txt", "10.30.0.1,10.30.0.50");
+            Assert.Contains("\"Error\":true", answer);
+            Assert.Contains("Only file extensions .csv are allowed.", answer);
+            answer = site.PostFile(browser, dialog, form, "FileUpload", "ranges.csv",
+                "Start IP,End IP,Description,Ping timeout,Don't ping,Ignore Windows,No SSH,Save pinged IP,Ignore known Windows,SSH port,SIP port\r\n" +
+                "10.30.0.1,10.30.0.50,Floor one,2,0,0,0,1,0,22,5060\r\n10.31.0.1,10.31.0.9,Floor two,2,0,0,0,1,0,22,5060\r\n");
+            Assert.Contains("\"Error\":false", answer);
+            string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost");
+            Assert.Contains(">10.30.0.1-10.30.0.50</td>", list);
+            Assert.Contains("<td class=\"lock\" axis=\"description\">Floor two</td>", list);
+        }
     }
 }

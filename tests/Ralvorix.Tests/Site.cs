@@ -54,6 +54,17 @@ namespace Ralvorix.Tests
             return browser.PostAsync(Url(path), new FormUrlEncodedContent(form)).Result;
         }
 
+        /// <summary>Posts a dialog's file form (served at formPath) as its upload frame gets it: its hidden fields and the file, to its action.</summary>
+        public string PostFile(HttpClient browser, string formPath, string form, string field, string fileName, string content)
+        {
+            var data = new MultipartFormDataContent();
+            foreach (Match m in Regex.Matches(form, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
+                data.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+            data.Add(new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes(content)), field, fileName);
+            string action = WebUtility.HtmlDecode(Regex.Match(form, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
+            return browser.PostAsync(new Uri(new Uri(Url(formPath)), action), data).Result.Content.ReadAsStringAsync().Result;
+        }
+
         /// <summary>A browser in which the built-in admin has logged in (the first run done).</summary>
         public HttpClient Admin()
         {

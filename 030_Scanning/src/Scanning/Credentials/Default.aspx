@@ -43,49 +43,13 @@
                }
            });
 
+           // the import that stands: its form (credentialsactions.aspx) in ConfigTable.js's dialog, the file posted into its frame
            $("#importBtn").click(function(){
-                $.ajax({
-                   type: "POST",
-                   url: "<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/ImportCredentialsJSServer.aspx?action=getImportCredentials",
-                   datatype: "json",
-                    data: "",
-                   success: function(data)
-                   {
-                        if(data.indexOf("ERROR:") > -1 ){
-                            alert(data);
-                        } else{
-                            data=$.trim(data);
-                                try {
-                                    $.arcticmodal({
-                                        url: "<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/ImportCredentials.aspx",
-                                        type: 'ajax',
-                                        ajax: {
-                                            type: 'POST',
-                                            cache: false,
-                                            dataType: "html",
-                                            success: function(data, el) {
-                                                ArcticModalIsOpened = true;
-                                                $(el.body).find('div.box-modal_close').arcticmodal('close');
-
-                                                $("#arcticmodal .box-modal_close").bind("click", function(){
-                                                    urlJQ("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/Default.aspx");
-                                                });
-
-                                                $("#arcticmodal .box-modal_close,#arcticmodal input[type='button']").live("click",function(){
-                                                    /* <![CDATA[ */
-                                                        urlJQ("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/Default.aspx");
-                                                        /* ]]> */
-                                                });
-                                            }
-                                        }
-                                    });
-                                } catch (ex) {
-                                   
-                                }
-                        }
-                   }
-                 });
-                 return false;
+                popEditForm("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/credentialsactions.aspx?action=loadimportcredentials", $(this).attr("title"), function (data) {
+                    var json = $.parseJSON(data);
+                    if (!json.Error) location.reload(); else popAlertError(json.Emsg);
+                });
+                return false;
            });
 
            $("#newcredential").click(function(){
@@ -132,6 +96,18 @@
                     cList.slideToggle();
                     return false;
                 }
+                // the mapping dialog, made for #DialogLoader: its script relabels and enables the first button and gives SelectCredentialData()
+                var url = $(this).attr("href");
+                $("body").append("<div id='DialogLoader'></div>");
+                $("#DialogLoader").dialog({ modal: true, width: 500, title: $(this).attr("title"),
+                    close: function () { $(document).off("click", ".popupselect li"); $(this).remove(); },
+                    buttons: { "Add": function () {
+                        $.post(url, SelectCredentialData(), function (data) {
+                            var json = $.parseJSON(data);
+                            if (!json.Error) location.reload(); else popAlertError(json.Emsg);
+                        });
+                    } } }).load(url);
+                return false;
            });
            $("#wizard").submit(function(){
                 $("#aAssets").click();

@@ -149,6 +149,20 @@
                         return false;
                     });
 
+                    $("#importBtn").click(function () {
+                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=loadimportranges&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>", "Import IP Ranges", function (data) {
+                            var json = $.parseJSON(data);
+                            if (!json.Error) {
+                                $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", function () {
+                                    updateForm();
+                                });
+                            } else {
+                                popAlertError(json.Emsg);
+                            }
+                        });
+                        return false;
+                    });
+
                     $('#exclusionsWrapper a').click(function (e) {
                         e.preventDefault();
                     

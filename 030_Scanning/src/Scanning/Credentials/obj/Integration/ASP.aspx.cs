@@ -2038,7 +2038,7 @@ namespace ASP {
                                 21586,
                                 1377,
                                 true});
-                    @__w.Write("\r\n<p>Import credentials from a CSV file: Type, Name, Login, Password.</p>\r\n");
+                    @__w.Write("\r\n<p>Import credentials from a CSV file whose first row is the header: Credential Name, Username, Password, Credential Type, Authentication type (SNMPv3), Privacy type (SNMPv3), Encryption (SNMPv3), SSH Key (SSH Certificate).</p>\r\n");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     parameterContainer.Controls[3].RenderControl(@__w);
