@@ -2615,6 +2615,12 @@ INSERT INTO tsysAssetRelationTypes (relationtypeid, [name], reversename, relatio
 -- The user pages configuration (job userpages): a user action's description is its key (UserpagesActions: "This Description
 -- already exists!" on SQL Server Compact's unique violation 25016).
 CREATE UNIQUE INDEX ix_tsysuseractions_description ON tsysuseractions ([description]);
+-- The scanning credentials' mappings (Credentialsactions.SelectLoad): each mapping of a credential is a key (the save answers
+-- "This IP address + credential already exists!" ... on the unique violation).
+CREATE UNIQUE INDEX ix_tsysuniqueipcredentials ON tsysUniqueIPCredentials (ipaddress, credid);
+CREATE UNIQUE INDEX ix_tsysiprangecredentials ON tsysIPRangeCredentials (iprangeid, credid);
+CREATE UNIQUE INDEX ix_tsysdomaincredentials ON tsysDomainCredentials (domainname COLLATE NOCASE, credid);
+CREATE UNIQUE INDEX ix_tsysuniquewindowscredentials ON tsysUniqueWindowsCredentials (assetunique COLLATE NOCASE, credid);
 -- The non-Windows asset pages (linuxmac): a Linux asset's software (~/softlinux.aspx) and an asset's last scan per scan
 -- method (~/scannedpc.aspx), columns as the pages read them.
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES

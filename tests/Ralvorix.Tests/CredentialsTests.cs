@@ -61,6 +61,10 @@ namespace Ralvorix.Tests
                 .Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal("500", site.Scalar("SELECT priority FROM tsysUniqueIPCredentials WHERE ipaddress = '10.0.0.5' AND credid = " + id).ToString());
+            // the same mapping again is refused (the mapping is a key)
+            answer = site.PostBack(browser, select, dialog, new Dictionary<string, string> { ["selected"] = "[\"" + id + "\"]", ["mtype"] = "ip", ["newID"] = "10.0.0.5" })
+                .Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Emsg\":\"This IP address + credential already exists! \\n Please enter a unique IP address + credential.\"", answer);
 
             string mappings = site.Html(browser, Folder + "CredentialsMappings.aspx");
             Assert.Contains("<td valign=\"top\" class=\"lock\" axis=\"type\">IP Address</td>\r\n                <td valign=\"top\" class=\"lock\" axis=\"DomainName\">10.0.0.5</td>", mappings);
