@@ -2,8 +2,9 @@
 // QueryBuilderControl holds a QueryBuilder; SqlEditor is a plain text box (id "sql-code") for the query's SQL,
 // posted back into the QueryBuilder of the QueryBuilderControl it names (QueryBuilderControlID, else the first
 // one beside it), which then raises SQLUpdated (sender: its QueryBuilder); StatusBar shows a message (id
-// "qb-ui-editor-statusbar-message"). The visual parts (SubQueryNavigationBar, Canvas, Grid, ObjectTree) draw nothing:
-// the stand-in builds no query visually and parses none, so SqlError is never raised. Only the members Ralvorix calls.
+// "qb-ui-editor-statusbar-message"); QueryBuilderControl writes the client object QB, whose refreshSql has nothing
+// to redraw. The visual parts (SubQueryNavigationBar, Canvas, Grid, ObjectTree) draw nothing: the stand-in builds
+// no query visually and parses none, so SqlError is never raised. Only the members Ralvorix calls.
 using System;
 using System.Collections.Specialized;
 using System.Web;
@@ -38,8 +39,11 @@ namespace ActiveDatabaseSoftware.ActiveQueryBuilder.Web.Control
             }
         }
 
+        /// <summary>The builder's client object that the page's scripts call (QB.Web.Application.refreshSql, after the SQL
+        /// editor's text was set): the real builder redraws its visual parts from that text; the stand-in has none to redraw.</summary>
         protected override void Render(HtmlTextWriter writer)
         {
+            writer.Write("<script type=\"text/javascript\">var QB = { Web: { Application: { refreshSql: function () { } } } };</script>");
         }
     }
 

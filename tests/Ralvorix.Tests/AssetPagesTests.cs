@@ -236,6 +236,49 @@ namespace Ralvorix.Tests
             Assert.Contains("WHERE tblAssets.Domain = 'EDITDOM'", (string)site.Scalar("SELECT [Query] FROM tsysDBObjects WHERE DBobjName = 'web50repEditor'"));
         }
 
+        [Fact]
+        public void AdminMakesANewReportExecutesSavesAndCopiesIt()
+        {
+            var browser = site.Admin();
+            const string sql = "SELECT tblAssets.AssetName FROM tblAssets WHERE tblAssets.Domain = 'NEWREPDOM'";
+            string page = site.Html(browser, "/editreport.aspx");
+            Assert.Contains("<script src=\"js/jquery-1.9.1.min.js\"", page); // the saves' answers call jQuery
+            Assert.Contains("<a href=\"Report/report.aspx?det=all\">Back</a>", page); // GARTATRO.WS.EditReport
+            var fields = new Dictionary<string, string> { ["QueryBuilder1$SQLEditor1"] = sql, ["QueryBuilder1$Execute"] = "Execute", ["reporttitle"] = "", ["chksm"] = "" };
+            // the title is required: nothing is stored
+            Assert.Contains("Report title is required...", site.PostBack(browser, "/editreport.aspx", page, fields).Content.ReadAsStringAsync().Result);
+            Assert.Equal(0L, (long)site.Scalar("SELECT COUNT(*) FROM tsysreports WHERE Reporttitle = 'New domain report'"));
+
+            // Execute stores the new report and shows it; the reports list has it
+            fields["reporttitle"] = "New domain report";
+            fields["chksm"] = Site.Checksum("New domain report");
+            var executed = site.PostBack(browser, "/editreport.aspx", page, fields);
+            string name = (string)site.Scalar("SELECT Reportquery FROM tsysreports WHERE Reporttitle = 'New domain report'");
+            Assert.Equal("/Report/report.aspx?det=" + name, executed.Headers.Location.OriginalString);
+            Assert.StartsWith("SELECT TOP 1000000 ", (string)site.Scalar("SELECT [Query] FROM tsysDBObjects WHERE DBobjName = '" + name + "'"));
+            Assert.Contains(">New domain report</a>\",\"" + name + "\"", site.Html(browser, "/ReportJson.aspx?det=all&top=500&page=1"));
+
+            // Save of a new report opens it in the editor, with its title and who saved it
+            fields.Remove("QueryBuilder1$Execute");
+            fields["QueryBuilder1$Save"] = "Save";
+            fields["reporttitle"] = "Saved domain report";
+            fields["chksm"] = Site.Checksum("Saved domain report");
+            string saved = site.PostBack(browser, "/editreport.aspx", page, fields).Headers.Location.OriginalString;
+            Assert.StartsWith("/editreport.aspx?det=web50rep", saved);
+            string editor = site.Html(browser, saved);
+            Assert.Contains("name=\"reporttitle\" value=\"Saved domain report\"", editor);
+            Assert.Contains("<span id=\"lastsavedby\">Built-in admin</span>", editor);
+
+            // Save As copies it under another title
+            fields.Remove("QueryBuilder1$Save");
+            fields["QueryBuilder1$SaveAs"] = "Execute";
+            fields["reporttitle"] = "Copied domain report";
+            fields["chksm"] = Site.Checksum("Copied domain report");
+            Assert.Contains("&title=Copied+domain+report", site.PostBack(browser, saved, editor, fields).Headers.Location.OriginalString);
+            string copy = (string)site.Scalar("SELECT Reportquery FROM tsysreports WHERE Reporttitle = 'Copied domain report'");
+            Assert.Contains("NEWREPDOM", (string)site.Scalar("SELECT [Query] FROM tsysDBObjects WHERE DBobjName = '" + copy + "'"));
+        }
+
         HttpResponseMessage Upload(HttpClient browser, string csv)
         {
             string page = site.Html(browser, "/AssetsImport.aspx");

@@ -70,6 +70,10 @@ namespace Ralvorix.Tests
 
             html = site.Html(browser, "/Knowledgebase/Default.aspx");
             Assert.Contains("<span class=\"kbCategoryAmount\">(1)</span>", html);
+            // the controls and the category rows that the page's script looks up (#addknowledge, #kbsearch, #kbcategoriesleft tr)
+            Assert.Contains("id=\"addknowledge\"", html);
+            Assert.Contains("<input type=\"text\" id=\"kbsearch\"", html);
+            Assert.Contains("<tr data-catid=\"" + catid + "\"><td>Network <span class=\"kbCategoryAmount\">(1)</span></td></tr>", html);
             Assert.Contains("<a href=\"/Knowledgebase/Default.aspx?kbid=" + kbid + "\" class=\"kblink\">Reset a VPN token</a>", html);
             html = site.Html(browser, "/Knowledgebase/Default.aspx?catid=" + catid);
             Assert.Contains("<strong style=\"white-space: nowrap;\">Reset a VPN token</strong>", html);
@@ -92,10 +96,22 @@ namespace Ralvorix.Tests
             Assert.Contains("<p>No articles matched your search.</p>", html);
             Assert.DoesNotContain("kbid=" + kbid + "\"", html);
 
-            // the page's delete link, as its script posts it
+            // the page's edit link: the article's form (by its kbid), posted back renames it
+            string edit = Actions + "?action=editkbarticle&kbid=" + kbid;
+            string form = site.Html(browser, edit);
+            Assert.Contains("<input name=\"name\" id=\"name\" type=\"text\" class=\"required\" value=\"Reset a VPN token\"", form);
+            answer = site.PostBack(browser, edit, form, new Dictionary<string, string> { ["name"] = "Renew a VPN token", ["category"] = catid.ToString(), ["text"] = "<p>Open the <b>" + word + "</b> portal.</p>" })
+                .Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Contains("id=\"kbheader\">Renew a VPN token</h1>", site.Html(browser, "/Knowledgebase/Default.aspx?kbid=" + kbid));
+
+            // the page's delete link, as its script posts it: the article leaves its category's count and the search
             string deleted = browser.PostAsync(site.Url(Actions + "?action=delkbarticle&kbid=" + kbid), new FormUrlEncodedContent(new Dictionary<string, string>())).Result.Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", deleted);
             Assert.Equal(0L, (long)site.Scalar("SELECT COUNT(*) FROM htblknowledgebase WHERE kbid = " + kbid));
+            Assert.Contains("[\"" + catid + "\",\"Network\",\"0\"]", site.Html(browser, Actions + "?action=getkbcatamounts")); // refreshKBAmounts
+            browser.PostAsync(site.Url(Actions + "?action=setkbsearch"), new FormUrlEncodedContent(new Dictionary<string, string> { ["search"] = word })).Wait();
+            Assert.Contains("<p>No articles matched your search.</p>", site.Html(browser, "/Knowledgebase/Default.aspx?srch=" + word));
         }
 
         [Fact]

@@ -77,7 +77,7 @@
                         refreshKBAmounts();
                         window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?kbid=' + dat.AddedRows[0][1];
                     }
-                    else CustomAlert(dat.Message, 'Error', 'error');
+                    else CustomAlert(dat.Emsg, 'Error', 'error');
                 });
             }
             <% }%>
@@ -167,6 +167,21 @@
             $('#fastactionsbar').css('width', $('#hdContainer').width() + 229);
         });
 
+        // the script's own translation call (GARTATRO.Tr is the server's) stands in no file; the site's dialogs (main.master.js)
+        // show their words untranslated, so the words it names need nothing here
+        function Tr() {
+        }
+
+        // the categories' article counts, as the page's actions count them (getkbcatamounts: rows of id, name, count)
+        function refreshKBAmounts() {
+            $.post('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=getkbcatamounts', function (result) {
+                var dat = JSON.parse(result);
+                if (dat.Error == false) $.each(dat.AddedRows, function (i, row) {
+                    $('#kbcategoriesleft tr[data-catid="' + row[0] + '"] .kbCategoryAmount').text('(' + row[2] + ')');
+                });
+            });
+        }
+
         function getUnicodeStringParam(text) {
             if (typeof text == 'undefined') return text;
             var newstr = '';
@@ -187,7 +202,9 @@
                 return false;
             }
             if (text.length == 0) window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx';
-            else window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?srch=' + encodeURIComponent(getUnicodeStringParam(text));
+            else $.post('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=setkbsearch', { search: getUnicodeStringParam(text) }, function () { // the words the page's search reads
+                window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?srch=' + encodeURIComponent(getUnicodeStringParam(text));
+            });
             return false;
         });
 
@@ -202,7 +219,7 @@
                         refreshKBAmounts();
                         window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?kbid=' + dat.AddedRows[0][1];
                     }
-                    else CustomAlert(dat.Message, 'Error', 'error');
+                    else CustomAlert(dat.Emsg, 'Error', 'error');
                 });
             }
         });
@@ -212,20 +229,20 @@
             StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=editkblang&id=' + $(this).attr('data-id'), '<%= Tr.Do("Alter language data", Tr.TranslationEncoding.Javascript)%>', function (data) {
                 var dat = JSON.parse(data);
                 if (dat.Error == false) window.location.reload();
-                else CustomAlert(dat.Message, 'Error', 'error');
+                else CustomAlert(dat.Emsg, 'Error', 'error');
             });
             return false;
         });
 
         $(document).on('click', '#editkbarticle', function () {
             $.ui.dialog.prototype._focusTabbable = function () { };
-            StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=editkbarticle&id=' + $(this).attr('data-id'), htmlEncode($('#kbheader').text()), function (data) {
+            StandardDialog('<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=editkbarticle&kbid=' + $(this).attr('data-id'), htmlEncode($('#kbheader').text()), function (data) {
                 var dat = JSON.parse(data);
                 if (dat.Error == false) {
                     refreshKBAmounts();
                     window.location.reload();
                 }
-                else CustomAlert(dat.Message, 'Error', 'error');
+                else CustomAlert(dat.Emsg, 'Error', 'error');
             });
             return false;
         });
@@ -238,9 +255,9 @@
                         var dat = JSON.parse(result);
                         if (dat.Error == false) {
                             refreshKBAmounts();
-                            window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?catid=' + dat.Message;
+                            window.location = '<%=GARTATRO.General.PathPrefix()%>Knowledgebase/Default.aspx?catid=<%=Request["kbid"] != null ? kbData.Values.First().Category.KBCatergoryID.ToString() : ""%>';
                         }
-                        else CustomAlert(dat.Message, 'Error', 'error');
+                        else CustomAlert(dat.Emsg, 'Error', 'error');
                     });
                 }
             });
@@ -328,6 +345,19 @@
     <div id="processingdiv" style="position: fixed; display: none; border: 1px solid #ddd; background-color: #fff; margin-top: -4px; padding: 5px;"><img src='<%=GARTATRO.General.PathPrefix()%>images/loading.gif' width="24" height="24"/><div style='float:left;'>Processing ...</div></div>
 
 
+    <%-- the knowledgebase's title (#kbtitle), its Add article button and search box, and the categories the script lists
+         (#kbcategoriesleft, a row each, 0 for all categories) stand in no file: written plainly --%>
+    <div id="kbbar">
+        <span id="kbtitle"></span>
+        <% if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterKnowledgebaseArticles) || GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration)) { %><a href="#" id="addknowledge" class="btn"><%=Tr.Do("Add article")%></a><% } %>
+        <input type="text" id="kbsearch" placeholder="<%=Tr.Do("Search")%>" />
+    </div>
+    <table id="kbcategoriesleft">
+        <tr data-catid="0"><td><%=Tr.Do("All categories")%></td></tr>
+        <% foreach (GARTATRO.Models.KBCategory category in kbcategories.Values) { %>
+        <tr data-catid="<%=category.KBCatergoryID%>"><td><%=HttpUtility.HtmlEncode(category.GetNameTranslation())%> <span class="kbCategoryAmount">(<%=category.ArticleCount%>)</span></td></tr>
+        <% } %>
+    </table>
     <div id="kbcontent" style="margin: <%if(!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) && GARTATRO.Utils.FixDbNull<bool>(((DataTable)Application["hdlook"]).Rows[0]["customheader"]))
                                      {  %>50<% }
                                      else
@@ -454,7 +484,7 @@
             <table cellspacing="0" cellpadding="0">
               <tr>
                 <td>
-                    <div id="kbcategoriesleft">
+                    <div class="kbCategories">
                     <%if(kbcategories.Count == 0)//Als er geen cats zijn
                     { %>
                     <div>

@@ -543,7 +543,7 @@ __w.Write((Request["det"] != "web50deploymentLogs" || GARTATRO.General.IsGroup(R
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 41668, 281, true});
 
-                @__w.Write("\r\n                StandardDialog(\"Deployment is not part of this licence.\", \"Deployment\", \"warning\");\r\n            ");
+                @__w.Write("\r\n                CustomAlert(\"Deployment is not part of this licence.\", \"Deployment\", \"warning\");\r\n            ");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 41949, 10, false});

@@ -9,6 +9,17 @@
                 if (data.Error) alert(data.Emsg); else after();
             };
         }
+        // a new category: the actions' form in a dialog, sent with the checksum of its title that the save checks (General.ValidChecksum)
+        $(document).on('click', '#addcat', function (e) {
+            e.preventDefault();
+            var dialog = StandardDialog(actions + 'addkbcategory', $(this).text(), answer(null, function () { location.reload(); }));
+            dialog[0].addEventListener('submit', function (e) {
+                var v = $(e.target).find('[name=title]').val(), d = '';
+                for (var i = 0; i < v.length; i++) d += v.charCodeAt(i);
+                var s = String(parseFloat(d) / 15).toUpperCase().replace(/[.,]/g, '');
+                $('<input type="hidden" name="chksm"/>').val(s.length > 10 ? s.substring(0, 10) : s).appendTo(e.target);
+            }, true);
+        });
         $(document).on('click', '.renamecat', function (e) {
             e.preventDefault();
             var row = $(this).closest('tr'), cell = row.find('.catname'), name = prompt('Name', cell.text());
@@ -29,6 +40,7 @@
 <asp:Content ID="Main" ContentPlaceHolderID="MainContent" runat="server">
     <h1>Knowledgebase categories</h1>
     <p>Articles shown per category: <%= maxkbarticles %></p>
+    <p><a href="#" id="addcat">Add category</a></p>
     <table class="tablesorter" id="kbcategories">
         <thead><tr><th>Category</th><th>Color</th><th>Articles</th><th>User access</th><th>Teams</th><th></th></tr></thead>
         <tbody>

@@ -210,8 +210,10 @@ namespace GARTATRO.WS
 
                 DB.ExecuteDataset(q, p);
                 GlobalActions.CleanKBAttachments(kbid.ToString());
+                KBLucene.RemoveFromIndex(kbid.ToString());
                 jsRet.AddedRows.Add(new string[] { "ok" });
                 KBArticleController.DeleteKBArticle(kbid);
+                KBCategoryController.UpdateKBCategory(catId);
             }
             catch (Exception ex)
             {

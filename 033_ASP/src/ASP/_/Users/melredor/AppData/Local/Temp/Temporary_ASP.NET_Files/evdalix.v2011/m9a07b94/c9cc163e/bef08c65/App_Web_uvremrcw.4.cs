@@ -28,4 +28,9 @@ public class editreport : System.Web.UI.Page, System.Web.SessionState.IReadOnlyS
     public string reporttitle = "";
     
     public bool showTitle = true;
+
+    // the report's title, when and by whom it was last saved, and the way back (GARTATRO.WS.EditReport, which nothing else starts)
+    protected void Page_Load(object sender, System.EventArgs e) {
+        GARTATRO.WS.EditReport.Load(sender, e, ref reporttitle, ref lastsaved, ref lastsavedby, out prevlink, ref showTitle, ref QueryBuilder1.SQL);
+    }
 }
