@@ -16,6 +16,7 @@
 <script type="text/javascript" src="js/xml2json.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
 <script type="text/javascript" src="js/ConfigTable.js.aspx?<%: GARTATRO.General.GetWebversion(false) %>"></script>
 <script type="text/javascript" src="js/JSON2.js?<%= GARTATRO.General.GetWebversion(false) %>"></script>
+<style type="text/css">#menuheader li { float: left; } /* the tab bar, whose style is lost: its tabs side by side, to be dragged along it */</style>
     <script type="text/javascript">
         NumberOfWidgets = <%= NumberOfWidgets %>;
         document.page = {pageID: '<%= GARTATRO.User.Current().PageID %>', tabID: <%= tabID %>};

@@ -17,7 +17,7 @@ namespace Ralvorix.Tests
         // linked, but served by no registry or the product's own and lost (build/site.static.props)
         static readonly HashSet<string> LeftOut = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
-            "/js/enums.js", "/js/TabsV.min.js", "/js/DragUpload.js", "/js/CustomControls.js", "/js/ConfigTable.js",
+            "/js/enums.js", "/js/DragUpload.js", "/js/CustomControls.js", "/js/ConfigTable.js",
             "/js/jquery.ui.datepicker-eng.js", "/js/Validate-additional-methods-v6.js", "/js/jquery.dataTables.Tomextensions.js",
             "/js/jquery.textarea-expander.js", "/js/xml2json.js", "/js/colorpicker/colorpicker.js", "/css/colorpicker/colorpicker.css",
             "/cleditor/jquery.cleditor.css", "/css/tableMultiselect.css", "/css/error.css",

@@ -1,7 +1,9 @@
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -58,6 +60,35 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysWebTabs WHERE TabID = " + tab));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysWebTabControls WHERE TabID = " + tab));
             Assert.DoesNotContain("Server room</a>", Text(browser, "/Default.aspx"));
+        }
+
+        [Fact]
+        public void ANewTabsPageRunsTheDashboardScriptAndADraggedTabBarIsSaved()
+        {
+            var browser = site.Admin();
+            string tab = AddTab(browser, "Racks", Site.Checksum("Racks"));
+            try
+            {
+                // a tab without widgets: the page's script parses (its loader stands there as a string) and sets ~/js/TabsV.min.js going
+                string page = Text(browser, "/Default.aspx?tabID=" + tab);
+                Assert.Contains("window.Loadertext = '<img", page);
+                Assert.Contains("initTabButtons();", page);
+                string script = site.Html(browser, "/js/TabsV.min.js");
+                foreach (string member in new[] { "initTabButtons", "AddWidgetsToggle", "WidgetLoaded", "DeleteWidget", "EditWidget", "DeleteTab", "ConfigTable" })
+                    Assert.Contains("function " + member + "(", script);
+
+                // the new tab dragged to the front: ConfigTable posts the tab bar's ids (li#tabidN) in their new order
+                var ids = Regex.Matches(page, "<li id=\"tabid(\\d+)\">").Cast<Match>().Select(m => m.Groups[1].Value).Where(id => id != tab).ToList();
+                ids.Insert(0, tab);
+                var saved = browser.PostAsync(site.Url("/WidgetHandler.ashx?MethodName=ChangeTabOrder"),
+                    new FormUrlEncodedContent(new Dictionary<string, string> { ["order"] = string.Join(",", ids) })).Result;
+                Assert.Contains("\"Error\":false", saved.Content.ReadAsStringAsync().Result);
+                Assert.Equal(tab, Regex.Match(Text(browser, "/Default.aspx"), "<li id=\"tabid(\\d+)\">").Groups[1].Value);
+            }
+            finally
+            {
+                browser.PostAsync(site.Url("/RemoveTab.aspx"), new FormUrlEncodedContent(new Dictionary<string, string> { ["tabID"] = tab })).Wait();
+            }
         }
 
         [Fact]

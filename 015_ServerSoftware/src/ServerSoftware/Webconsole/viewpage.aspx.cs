@@ -25,8 +25,9 @@ public class ViewPage : GARTATRO.NoViewStatePage
     protected void Page_Load(object sender, EventArgs e)
     {
         // the logic is GARTATRO.WS.Default.Load (the page's tabs come from the master); the text resource 203 of
-        // the loader is not in the first commit: the loader shows its image only, until Load puts the widgets' loading script there
-        Loadertext = "<img src=\"images/icons/loader_small.gif\"> ";
+        // the loader is not in the first commit: the loader shows its image only, until Load puts the widgets' loading script there.
+        // The page writes it into its script (window.Loadertext = ...): on a tab without widgets it stands there as a string
+        Loadertext = "'<img src=\"images/icons/loader_small.gif\"> '";
         GARTATRO.WS.Default.Load(sender, e, ref tabID, ref TemplateID, out NumberOfWidgets, ref Loadertext, ref Master.dsTabs, template, pageHeader, mainWidgets, listDiv, ref isGlobal);
     }
 
