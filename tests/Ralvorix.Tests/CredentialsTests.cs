@@ -72,6 +72,42 @@ namespace Ralvorix.Tests
             row = site.Html(browser, Folder + "Default.aspx");
             row = row.Substring(row.IndexOf("<tr id=\"" + id + "\">"));
             Assert.DoesNotContain("Not mapped", row.Substring(0, row.IndexOf("</tr>")));
+
+            // the row opens its credential (the edit link with the row's id); the mapping's Credential button opens the dialog with the row's type and id
+            Assert.Contains("value=\"Linux servers\"", site.Html(browser, Folder + "credentialsactions.aspx?action=editcred&id=" + id));
+            Assert.Contains("href=\"/Scanning/Credentials/SelectCredential.aspx?action=select&type=mapping\"", mappings);
+            answer = AddCredential(browser, new Dictionary<string, string> { ["type"] = "3", ["name"] = "Backup servers", ["login"] = "backup", ["password"] = "S3cret!pw" });
+            long second = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = 'Backup servers'");
+            string mapped = Folder + "SelectCredential.aspx?action=select&type=mapping&mtype=ip&id=10.0.0.5&currentCred=" + id;
+            dialog = site.Html(browser, mapped);
+            Assert.DoesNotContain("<li id=\"" + id + "\"", dialog);
+            answer = site.PostBack(browser, mapped, dialog, new Dictionary<string, string> { ["selected"] = "[\"" + second + "\"]" }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Contains("class=\"liText credname" + second + "\">Backup servers</div>", site.Html(browser, Folder + "CredentialsMappings.aspx"));
+        }
+
+        [Fact]
+        public void ListsSortByTheClickedColumnEachWayAsThePageAsks()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysCredentials (Credname, Username, Credtype, GlobalKey) VALUES ('Sort A', 'zed', 3, 0), ('Sort B', 'amy', 3, 0)");
+            long a = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = 'Sort A'"), b = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = 'Sort B'");
+            string page = site.Html(browser, Folder + "Default.aspx");
+            Assert.Contains("credentialssort: field == \"user\" ? 4 : 3", page);
+            Assert.Contains("mappingssort: field == \"tag\" ? 0 : 1", page);
+            Func<string, long, long, bool> before = (html, x, y) => html.IndexOf("<tr id=\"" + x + "\">") < html.IndexOf("<tr id=\"" + y + "\">");
+            Assert.True(before(site.Html(browser, Folder + "CurrentCredentials.aspx?page=0&credentialssort=3&credentialsorder=desc"), b, a));
+            Assert.True(before(site.Html(browser, Folder + "CurrentCredentials.aspx?page=0&credentialssort=4&credentialsorder=asc"), b, a));
+            Assert.True(before(site.Html(browser, Folder + "CurrentCredentials.aspx?page=0&credentialssort=4&credentialsorder=desc"), a, b));
+            // the mappings by their network location, as IP numbers (9 before 10)
+            const string select = Folder + "SelectCredential.aspx?action=select&type=mapping&new=1";
+            foreach (var map in new[] { Tuple.Create("10.0.0.1", a), Tuple.Create("9.0.0.1", b) })
+                site.PostBack(browser, select, site.Html(browser, select), new Dictionary<string, string> { ["selected"] = "[\"" + map.Item2 + "\"]", ["mtype"] = "ip", ["newID"] = map.Item1 });
+            string mappings = site.Html(browser, Folder + "CredentialsMappings.aspx?page=0&mappingssort=1&mappingsorder=asc");
+            Assert.True(mappings.IndexOf(">9.0.0.1<") > 0 && mappings.IndexOf(">9.0.0.1<") < mappings.IndexOf(">10.0.0.1<"));
+            foreach (string ip in new[] { "10.0.0.1", "9.0.0.1" })
+                site.Get(browser, Folder + "credentialsactions.aspx?action=delMapping&type=IP%20Address&DomainName=" + ip);
+            site.Execute("DELETE FROM tsysCredentials WHERE credname LIKE 'Sort %'");
         }
 
         [Fact]
@@ -93,7 +129,7 @@ namespace Ralvorix.Tests
         {
             var browser = site.Admin();
             const string dialog = Folder + "credentialsactions.aspx?action=loadimportcredentials";
-            Assert.Contains("popEditForm(\"" + dialog + "\"", site.Html(browser, Folder + "Default.aspx"));
+            Assert.Contains("urlJQ(\"" + dialog + "\"", site.Html(browser, Folder + "Default.aspx"));
             string form = site.Html(browser, dialog);
             const string head = "Credential Name,Username,Password,Credential Type,Authentication type (SNMPv3),Privacy type (SNMPv3),Encryption (SNMPv3),SSH Key (SSH Certificate)";
             Assert.Contains(head.Replace(",", ", "), form);

@@ -58,7 +58,7 @@ namespace Ralvorix.Tests
         public void AdminSeesTheScanningQueueAndClearsIt()
         {
             var browser = site.Admin();
-            site.Execute("UPDATE tsysASServers SET servicestarted = '2024-01-01 08:00:00', servicelastpolled = '2024-01-01 09:00:00', computerscanned = 'PC-LAST', clearqueue = 0 WHERE servername = 'localhost'");
+            site.Execute("UPDATE tsysASServers SET computerscanned = 'PC-LAST', clearqueue = 0 WHERE servername = 'localhost'");
             site.Execute("DELETE FROM tsysCurrentScans");
             site.Execute("INSERT INTO tsysCurrentScans (scanid, scanserver, target, priority, scantype) VALUES " +
                 "(1, 'localhost', 'PC-QUEUED', 0, 1), (2, 'localhost', 'PC-BUSY', 1, 2), (3, 'localhost', 'Office range', 0, 3), (4, 'other', 'PC-ELSEWHERE', 0, 1)");

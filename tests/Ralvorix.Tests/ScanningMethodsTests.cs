@@ -59,6 +59,13 @@ namespace Ralvorix.Tests
             html = site.Html(browser, Page);
             Assert.Contains(">172.16.7.1-172.16.7.20</td>", html);
             Assert.Contains("<td class=\"lock\" axis=\"description\">Branch office 172.16.7.1</td>", html);
+
+            // Scan Now's list: its IP Ranges item posts scaniprange, and the service is asked to scan the enabled ranges now
+            Assert.Contains("source=\"ScanningServerActions.aspx?action=scaniprange&Servername=localhost\";", html);
+            var scan = browser.PostAsync(site.Url("/Scanning/ScanningMethods/ScanningServerActions.aspx?action=scaniprange&Servername=localhost"),
+                new FormUrlEncodedContent(new Dictionary<string, string> { ["popup"] = "true" })).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", scan);
+            Assert.Equal(true, site.Scalar("SELECT scannow FROM tsysIPScanRanges WHERE ipstart = '172.16.7.1' AND ipend = '172.16.7.20'"));
         }
 
         [Fact]

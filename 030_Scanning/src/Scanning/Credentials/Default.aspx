@@ -3,6 +3,39 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" Runat="Server">
 <% Response.CacheControl = "no-cache"; Response.AddHeader("Pragma", "no-cache"); Response.Expires = -1; %>
      <script type="text/javascript">
+        // opens a credential's or a mapping's form from url in a dialog: rel true or "mapcredentials" the mapping dialog (SelectCredential.aspx,
+        // made for #DialogLoader: its own script relabels the first button and defines SelectCredentialData()), else the form in ConfigTable.js's
+        // popEditForm; the page is reloaded after a save, an error is shown
+        function urlJQ(url, rel, title) {
+            var saved = function (data) {
+                var json = $.parseJSON(data);
+                if (!json.Error) location.reload(); else popAlertError(json.Emsg);
+            };
+            if (rel !== true && rel != "mapcredentials") return popEditForm(url, title || "", saved);
+            $("body").append("<div id='DialogLoader'></div>");
+            $("#DialogLoader").dialog({ modal: true, width: 500, title: title,
+                close: function () { $(document).off("click", ".popupselect li"); $(this).remove(); },
+                buttons: { "Add": function () { $.post(url, window.SelectCredentialData(), saved); } } }).load(url);
+        }
+
+        // the lists reloaded sorted by the clicked column, a second click the other way: the credentials (CurrentCredentials.aspx: 3 name, 4 login)
+        // and the mappings (CredentialsMappings.aspx: 0 type, 1 mapping as IP; by their credentials the rows shown are sorted here)
+        var credentialsOrder = { name: "asc" }, mappingsOrder = { mapping: "asc" };
+        function sortCredentialsJQ(field, page) {
+            credentialsOrder[field] = credentialsOrder[field] == "asc" ? "desc" : "asc";
+            $("#credentialsholder").load("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/CurrentCredentials.aspx?" + $.param({ page: page, credentialssort: field == "user" ? 4 : 3, credentialsorder: credentialsOrder[field] }));
+        }
+        function sortMappingsJQ(field, page) {
+            var order = mappingsOrder[field] = mappingsOrder[field] == "asc" ? "desc" : "asc";
+            $("#mappingsholder").load("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/CredentialsMappings.aspx?" + $.param({ page: page, mappingssort: field == "tag" ? 0 : 1, mappingsorder: order }), function () {
+                if (field != "credential") return;
+                var credentials = function (row) { return $(row).find(".liText").first().text().toLowerCase(); };
+                $("#mapcredentials tbody").append($("#mapcredentials tbody tr").get().sort(function (a, b) {
+                    return (credentials(a) > credentials(b) ? 1 : credentials(a) < credentials(b) ? -1 : 0) * (order == "asc" ? 1 : -1);
+                }));
+            });
+        }
+
         $(document).ready(function() {
              $(document).on("click", ".listCred p:not(:nth-child(2), :nth-child(3))", function (e) {
                 urlJQ($(this).parent(".listCred").attr("href"), $(this).parent(".listCred").attr("rel"));
@@ -45,10 +78,7 @@
 
            // the import that stands: its form (credentialsactions.aspx) in ConfigTable.js's dialog, the file posted into its frame
            $("#importBtn").click(function(){
-                popEditForm("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/credentialsactions.aspx?action=loadimportcredentials", $(this).attr("title"), function (data) {
-                    var json = $.parseJSON(data);
-                    if (!json.Error) location.reload(); else popAlertError(json.Emsg);
-                });
+                urlJQ("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/credentialsactions.aspx?action=loadimportcredentials", false, $(this).attr("title"));
                 return false;
            });
 
@@ -59,10 +89,22 @@
 
            // the list's add and edit links: their forms (credentialsactions.aspx) in ConfigTable.js's dialog, the page reloaded after a save
            $(document).on("click", "a.addcred, a.editGlobalCred", function () {
-                popEditForm($(this).attr("href"), $(this).attr("title"), function (data) {
-                    var json = $.parseJSON(data);
-                    if (!json.Error) location.reload(); else popAlertError(json.Emsg);
-                });
+                urlJQ($(this).attr("href"), $(this).attr("rel"), $(this).attr("title"));
+                return false;
+           });
+
+           // a credential's row and its edit link: its form, for the row's id
+           $(document).on("click", "#CredentialsTable tr[id] td.lock, a.editcred", function () {
+                var row = $(this).closest("tr");
+                urlJQ(row.find("a.editcred").attr("href") + "&id=" + row.attr("id"), "CredentialsTable", row.find("a.editcred").attr("title"));
+                return false;
+           });
+
+           // a mapping's Credential button: the mapping dialog for that mapping, its type, id and (a Windows computer's) credential from the row
+           $(document).on("click", "a.addcredmapping", function () {
+                var row = $(this).closest("tr"), types = { "IP Range": "ipr", "Workgroup or Domain": "dom", "Windows Computer": "windows" };
+                urlJQ($(this).attr("href") + "&" + $.param({ mtype: types[row.find("td[axis='type']").text()] || "ip", id: row.find("td[axis='id']").text(),
+                    currentCred: (row.find("li[id]").attr("id") || "_").split("_")[1] }), true, $(this).attr("title"));
                 return false;
            });
 
@@ -96,17 +138,7 @@
                     cList.slideToggle();
                     return false;
                 }
-                // the mapping dialog, made for #DialogLoader: its script relabels and enables the first button and gives SelectCredentialData()
-                var url = $(this).attr("href");
-                $("body").append("<div id='DialogLoader'></div>");
-                $("#DialogLoader").dialog({ modal: true, width: 500, title: $(this).attr("title"),
-                    close: function () { $(document).off("click", ".popupselect li"); $(this).remove(); },
-                    buttons: { "Add": function () {
-                        $.post(url, SelectCredentialData(), function (data) {
-                            var json = $.parseJSON(data);
-                            if (!json.Error) location.reload(); else popAlertError(json.Emsg);
-                        });
-                    } } }).load(url);
+                urlJQ($(this).attr("href"), $(this).attr("rel"), $(this).attr("title"));
                 return false;
            });
            $("#wizard").submit(function(){

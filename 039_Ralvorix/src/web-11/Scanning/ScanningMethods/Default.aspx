@@ -111,6 +111,16 @@
                             }
                         });                
         <% } %>
+                        return false; // the item's click ends here, not at the Scan Now link around the list
+                    });
+
+                    // Scan Now's own click: the add scanning target dialog of its href, the targets reloaded after a save
+                    $("#addnewscanningtarget").click(function () {
+                        popEditForm($(this).attr("href"), $(this).attr("rel"), function (data) {
+                            var json = $.parseJSON(data);
+                            if (!json.Error) $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", updateForm); else popAlertError(json.Emsg);
+                        });
+                        return false;
                     });
         
                     updateForm();
