@@ -51,6 +51,34 @@ namespace Ralvorix.Tests
             Assert.DoesNotContain(">Acrobat<", site.Get(browser, Page).Content.ReadAsStringAsync().Result);
         }
 
+        /// <summary>The page's MakeConfigtablesArray (ConfigTable.js, which the Software master links): Add Product Key opens
+        /// ?action=addTsysSerials, whose form posts to actproductkeyadd with its checksum; a cell's edit posts the table's action
+        /// (editTsysSerials), a checkbox CHK + the table's, with the row's axis cells.</summary>
+        [Fact]
+        public void AProductKeyIsAddedThroughItsDialogAndEditedInTheTable()
+        {
+            var browser = site.Admin();
+            Assert.Contains("js/ConfigTable.js.aspx", site.Html(browser, Page));
+            const string add = Actions + "?action=addTsysSerials";
+            string form = site.Html(browser, add);
+            Assert.Contains("action=\"ProductKeysActions.aspx?action=actproductkeyadd\"", form);
+            const string post = Actions + "?action=actproductkeyadd";
+            var fields = new Dictionary<string, string> { ["Product"] = "", ["Regkey"] = "SOFTWARE\\Visio", ["value"] = "DigitalProductId", ["Type"] = "3", ["Enabled"] = "on" };
+            fields["chksm"] = Site.Checksum("SOFTWARE\\VisioDigitalProductId");
+            site.PostBack(browser, post, form, fields);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysSerials WHERE regkey = 'SOFTWARE\\Visio'"));
+            fields["Product"] = "Visio";
+            fields["chksm"] = Site.Checksum("VisioSOFTWARE\\VisioDigitalProductId");
+            Assert.Contains("\"Error\":false", site.PostBack(browser, post, form, fields).Content.ReadAsStringAsync().Result);
+            Assert.Equal("1|0|3|DigitalProductId", site.Scalar("SELECT enabled || '|' || variations || '|' || serialid || '|' || [value] FROM tsysSerials WHERE product = 'Visio'"));
+
+            string answer = site.Get(browser, Actions + "?action=editTsysSerials&Product=Visio&TValue=DigitalProductId&value=SOFTWARE%5CVisio2&originalvalue=SOFTWARE%5CVisio").Content.ReadAsStringAsync().Result;
+            Assert.Contains("[\"SOFTWARE\\\\Visio2\"]", answer);
+            site.Get(browser, Actions + "?action=CHKeditTsysSerials&Product=Visio&Regkey=SOFTWARE%5CVisio2&TValue=DigitalProductId&Variations=1");
+            Assert.Equal("SOFTWARE\\Visio2|1", site.Scalar("SELECT regkey || '|' || variations FROM tsysSerials WHERE product = 'Visio'"));
+            site.Execute("DELETE FROM tsysSerials WHERE product = 'Visio'");
+        }
+
         /// <summary>The scanning queue /Scanning/ScanningQueue/Default.aspx (GARTATRO.CF.ScanningQueue) lists the scanning
         /// server's current scans; its actions ScanningQueueActions.aspx (GARTATRO.CF.ScanningQueueActions) answer the queue as
         /// JSON and, as the page posts clearQueue, flag the server's queue for clearing.</summary>

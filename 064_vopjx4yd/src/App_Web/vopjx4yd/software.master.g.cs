@@ -32,9 +32,11 @@ namespace ASP {
 
         [System.Diagnostics.DebuggerNonUserCodeAttribute()]
         private void @__BuildControlContent1(Control @__ctrl) {
-            // what its pages call beyond the main master's scripts: Keith Wood's datepick (WindowsLicenses.aspx), on its plugin base
+            // what its pages call beyond the main master's scripts: Keith Wood's datepick (WindowsLicenses.aspx), on its plugin base, and
+            // ConfigTable.js (MakeConfigtablesArray, popEditForm, popAlert*: Antivirus, ProductKeys, WindowsLicenses), as Config.master and Scanning.master link it
             ((IParserAccessor)(@__ctrl)).AddParsedSubObject(new LiteralControl("<script src=\"" + GARTATRO.General.PathPrefix() + "js/jquery.plugin.min.js\" type=\"text/javascript\"></script>\r\n    <script src=\""
-                + GARTATRO.General.PathPrefix() + "js/jquery.datepick.min.js\" type=\"text/javascript\"></script>\r\n    "));
+                + GARTATRO.General.PathPrefix() + "js/jquery.datepick.min.js\" type=\"text/javascript\"></script>\r\n    <script src=\""
+                + GARTATRO.General.PathPrefix() + "js/ConfigTable.js.aspx\" type=\"text/javascript\"></script>\r\n    "));
             this.HeadContent = this.@__BuildControlPlaceHolder("HeadContent");
             ((IParserAccessor)(@__ctrl)).AddParsedSubObject(this.HeadContent);
         }

@@ -21,14 +21,15 @@ namespace GARTATRO.CF
                 string action;
                 if ((action = context.Request["action"]) != null)
                 {
+                    // a cell's edit is the table's action, a checkbox's CHK + the table's, as for the other configuration tables
                     if (action == "editTsysSerials")
                     {
-                        editTsysSerials();
+                        CHKeditTsysSerials();
                         return;
                     }
                     else if (action == "CHKeditTsysSerials")
                     {
-                        CHKeditTsysSerials();
+                        editTsysSerials();
                         return;
                     }
                     else if (action == "SELECTeditTsysSerials")
