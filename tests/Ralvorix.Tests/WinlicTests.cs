@@ -44,5 +44,22 @@ namespace Ralvorix.Tests
             Assert.Equal("1", row.Groups[3].Value);
             Assert.Contains("Windows Seeded 11 Pro (3)", report);
         }
+
+        /// <summary>Add new License opens LicenseActions.aspx?action=addos&amp;id=-1 in the page's dialog, which posts the checked
+        /// operating systems as the JSON list selected; none checked is refused.</summary>
+        [Fact]
+        public void AWindowsLicenceIsAddedThroughTheAddDialog()
+        {
+            var browser = site.Admin();
+            Assert.Contains("$(\"a.addlicenses\").click(function () {", site.Html(browser, "/Software/licenses/WindowsLicenses.aspx"));
+            const string add = "/Software/licenses/LicenseActions.aspx?action=addos&id=-1";
+            string form = site.Html(browser, add);
+            Assert.Contains("<input type=\"hidden\" name=\"selected\" id=\"selected\" />", form);
+            Assert.Contains("\"Error\":true", site.PostBack(browser, add, form, new Dictionary<string, string> { ["selected"] = "[]" }).Content.ReadAsStringAsync().Result);
+            string answer = site.PostBack(browser, add, form, new Dictionary<string, string> { ["selected"] = "[\"Windows Added 12 Pro\"]" }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Contains(">Windows Added 12 Pro</td>", site.Html(browser, "/Software/licenses/WindowsLicenses.aspx"));
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tblOssubLicenses WHERE OS = 'Windows Added 12 Pro'"));
+        }
     }
 }

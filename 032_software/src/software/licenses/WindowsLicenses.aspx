@@ -16,7 +16,31 @@
                     deleteArr.splice(index, 1);
                 }
             });
-           
+
+            // Add new License: the operating systems dialog of its href (LicenseActions.aspx?action=addos) in ConfigTable.js's popEditForm,
+            // its checked rows posted as the JSON list selected; the page reloaded after the save
+            $("a.addlicenses").click(function () {
+                popEditForm($(this).attr("href"), $(this).attr("title"), function (data) {
+                    var json = $.parseJSON(data);
+                    if (!json.Error) location.reload(); else popAlertError(json.Emsg);
+                });
+                return false;
+            });
+            $(document).on("change", "#oslist .chkos", function () {
+                $("#selected").val(JSON.stringify($("#oslist .chkos:checked").map(function () { return $.trim($(this).closest("tr").children().eq(1).text()); }).get()));
+            });
+            // the dialog's Add Operating system to list: the name typed in its addnewos form (required), listed checked
+            $(document).on("click", "#customlicenses", function () {
+                var box = $("<div/>").load("<%= GARTATRO.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=addnewos").dialog({ modal: true, width: 450, title: $(this).text(),
+                    close: function () { $(this).remove(); },
+                    buttons: { "Ok": function () {
+                        if (!box.find("form").valid()) return;
+                        var row = $("<tr><td><input type='checkbox' class='chkos' checked='checked'/></td><td></td><td></td></tr>").appendTo("#oslist tbody");
+                        row.children().eq(1).text(box.find("[name=addOS]").val());
+                        row.find(".chkos").change();
+                        box.dialog("close");
+                    } } });
+            });
         });
     </script>
   
