@@ -29,6 +29,13 @@ namespace Ralvorix.Tests
             Assert.Contains("<label id=\"shareLbl\">\\\\files\\deploy</label>", html);
             Assert.Contains("<td axis=\"Realstart\" class=\"ipv4 required startip lock\">198.51.100.1</td>", html);
             Assert.Equal("198051100050", site.Scalar("SELECT EndIP FROM tsysIPLocations WHERE IPLocation = 'Warehouse'").ToString()); // the number the assets' IPNumeric is compared with
+
+            // the page's script (scripts/deployment_packageshares.js) saves the default run mode as its radio button is chosen
+            Assert.Contains("action: \"changerunmode\", runMode: this.value", site.Html(browser, "/scripts/deployment_packageshares.js"));
+            object runMode = site.Scalar("SELECT DeploymentRunMode FROM tsysConfig");
+            site.Get(browser, "/deployment/DeploymentActions.aspx?action=changerunmode&runMode=3");
+            Assert.Contains("id=\"systemRbtn\" value=\"3\" style=\"margin-left: 10px\" checked/>", site.Html(browser, "/deployment/PackageShares.aspx"));
+            site.Execute("UPDATE tsysConfig SET DeploymentRunMode = " + runMode);
         }
     }
 }

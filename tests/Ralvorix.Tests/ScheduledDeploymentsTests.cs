@@ -37,6 +37,9 @@ namespace Ralvorix.Tests
             string list = site.Html(browser, Actions + "?action=loadSchedules");
             Assert.Contains("<td axis=\"Name\">Patch days</td>", list);
             Assert.Matches("<td axis=\"Execution\" class=\"lock\">\\s*Every Tue, Thu", list);
+            // the master's Scheduled Deployments page lists the schedules and the deployments in the boxes their scripts reload
+            string page = site.Html(browser, "/deployment/deploymentSchedules.aspx");
+            Assert.Matches("<div id=\"scheduleBox\">[\\s\\S]*<td axis=\"Name\">Patch days</td>[\\s\\S]*<div id=\"configBox\">", page);
 
             site.Execute("INSERT INTO tsysPackages (PackageName, RunMode) VALUES ('7-Zip deploy', -1)");
             site.Execute("INSERT INTO tblAssetGroups (AssetGroup, Dynamic) VALUES ('Deploy targets', 0)");
