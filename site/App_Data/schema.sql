@@ -2986,6 +2986,7 @@ COALESCE(tsysOS.[Image], tsysAssetTypes.AssetTypeIcon10) AS compimage FROM tblAs
 LEFT OUTER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype;
 CREATE VIEW assettypes AS SELECT AssetType AS AssetTypeID, AssetTypeIcon10 FROM tsysAssetTypes;
 CREATE VIEW userfilter AS SELECT tsysWebUsers.PageID AS userid, 'AssetType' AS filtertype, tsysAssetTypes.AssetType AS [Value] FROM tsysWebUsers, tsysAssetTypes;
--- scanning queue (issue 34): the fresh install's scanning server has started and polled, as the service that registers it writes (the
--- stand-in service is up); the queue's actions (GARTATRO.CF.ScanningQueueActions, also on "Clear queue") read both as dates
-UPDATE tsysASServers SET servicestarted = datetime('now', 'localtime'), servicelastpolled = datetime('now', 'localtime') WHERE servicestarted IS NULL;
+-- scanning queue (issue 34): the fresh install's scanning server has started and polled, as the service that registers it writes; the
+-- queue's actions (GARTATRO.CF.ScanningQueueActions, also on "Clear queue") read both as dates. Dated a day before the database: the
+-- stand-in service polls nothing, so the helpdesk's server check (polled in the last 90 s) sees it not polling, as before
+UPDATE tsysASServers SET servicestarted = datetime('now', 'localtime', '-1 day'), servicelastpolled = datetime('now', 'localtime', '-1 day') WHERE servicestarted IS NULL;
