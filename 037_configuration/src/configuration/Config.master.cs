@@ -84,6 +84,7 @@ namespace ASP
 
             string prefix = General.PathPrefix();
             string version = HttpUtility.HtmlEncode(General.GetWebversion(false));
+            writer.Write("<script src=\"");
             WriteScript(writer, prefix, "js/globalize.js?", version);
             WriteScript(writer, prefix, "js/jquery.jeditable.js?", version);
             WriteScript(writer, prefix, "js/ConfigTable.js.aspx?", version);
