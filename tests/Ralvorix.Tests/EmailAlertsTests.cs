@@ -61,6 +61,7 @@ namespace Ralvorix.Tests
             var browser = site.Admin();
             var mail = SmtpListener(out int port);
             string form = site.Html(browser, Options);
+            Assert.Matches("action=savemailconfig&servername=localhost&r=\\w{8}\\.\\w{3}', \\$\\('#frmEmailServeroptions'\\)", form); // the script's url parses
             string saved = site.PostBack(browser, Options + "&action=savemailconfig", form, Server(port)).Content.ReadAsStringAsync().Result;
             Assert.Contains("\"AddedRows\":[[\"1\",", saved);
             Assert.Equal("127.0.0.1", site.Scalar("SELECT SMTPserver FROM tsysMailConfig WHERE Servername = 'localhost'"));

@@ -12,7 +12,7 @@
             stop: function() {
                 $('.ui-selected', this).each(function() {
                     $('#smtpinfo').html('<img src="<%=GARTATRO.General.PathPrefix()%>img/spinner.gif"/>');
-                    $.post('<%=GARTATRO.General.PathPrefix()%>configuration/Emailalerts/ServerMailOptions.aspx?action=savemailconfig&servername=<%:Request["servername"]%>&r='+<%=System.IO.Path.GetRandomFileName()%>, $('#frmEmailServeroptions').serialize(), function(data) {
+                    $.post('<%=GARTATRO.General.PathPrefix()%>configuration/Emailalerts/ServerMailOptions.aspx?action=savemailconfig&servername=<%:Request["servername"]%>&r=<%=System.IO.Path.GetRandomFileName()%>', $('#frmEmailServeroptions').serialize(), function(data) {
                         if (data.AddedRows[0] != undefined && data.AddedRows[0].length >= 2) {
                             if(data.AddedRows[0][0] == '1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/tick.png"/>&nbsp;Success!&nbsp;(Last tried: ' + $('<div/>').text(data.AddedRows[0][1]).html() + ')</span>');
                                  else if(data.AddedRows[0][0] == '-1') $('#emailinfo').html('<img alt="" width="16" height="16" src="<%=GARTATRO.General.PathPrefix()%>images/warning.png"/>&nbsp;Failed!&nbsp;<a href="javascript:void(0);" onclick="$(\'#errordetails\').show();">Show details</a><div id="errordetails"><br/><textarea class="resizeble" style="width:450px;height:150px">' + $('<div/>').text(data.AddedRows[0][1]).html() + '</textarea></div>');
