@@ -56,6 +56,8 @@ namespace Ralvorix.Tests
             site.Execute("UPDATE tsysASServers SET delhist = 0, delhistdays = 60, deleventdays = 45");
             string html = Page(browser);
             Assert.Contains("<title>Server Options | Configuration</title>", html);
+            Assert.Contains("<script src=\"/js/globalize.js?", html); // Config.master's first script tag
+            Assert.Contains("<input type=\"submit\" class=\"btn\" value=\"Save\" />", html);
             Assert.Equal("60", Value(html, "DELHISTDAYS"));
             Assert.Equal("45", Value(html, "DELEVENTDAYS"));
             Assert.DoesNotMatch("name=\"" + Regex.Escape(Field + "DELHIST") + "\"[^>]*checked", html);

@@ -11,7 +11,7 @@
         form.addField("<%= this.Page.Form.ClientID %>");
         form.validate({ errorLabelContainer: "#FrmValError" });
 
-        $("#<%= this.Page.Form.ClientID %>").submit(function (event) {
+        $(document).on("submit", "#<%= this.Page.Form.ClientID %>", function (event) {
             form.addField("<%= this.Page.Form.ClientID %>");
             form.validate({ errorLabelContainer: "#FrmValError" });
             var isValid = form.valid();
@@ -40,6 +40,13 @@
             var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');
             $("#chksm").val(sum.length > 10 ? sum.substring(0, 10) : sum);
         }
+        // the proxy's name and port, and its authorization, are saved only while enabled (GARTATRO.CF.DatabaseServer): else disabled, so not checked
+        function proxyFields() {
+            var proxy = $("#<%= enableProxy.ClientID %>").is(":checked"), auth = proxy && $("#<%= enableProxyAuth.ClientID %>").is(":checked");
+            $("#<%= proxyName.ClientID %>, #<%= proxyPort.ClientID %>").prop("disabled", !proxy);
+            $("#<%= proxyLogin.ClientID %>, #<%= proxyPassword.ClientID %>, #<%= proxyDomain.ClientID %>").prop("disabled", !auth);
+        }
+        $(function () { proxyFields(); $("#<%= enableProxy.ClientID %>, #<%= enableProxyAuth.ClientID %>").change(proxyFields); });
         var pathPrefix = "<%= GARTATRO.General.PathPrefix() %>";
         var randomName = "<%= System.IO.Path.GetRandomFileName() %>";
     </script>
@@ -351,6 +358,7 @@
         <asp:CheckBox ID="fallbackScanning" runat="server" Text="Enable fallback scanning" />
         <br class="clear" />
     </div>
+    <input type="submit" class="btn" value="Save" />
     <input type="hidden" id="chkr" name="chkr" value=""/>
     <input type="hidden" id="chksm" name="chksm" value=""/>
 </asp:Content>
