@@ -84,5 +84,25 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", Post(browser, "deliplocation", new Dictionary<string, string> { ["IPLocation"] = "Second floor" }));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysIPLocations WHERE IPLocation = 'Second floor'"));
         }
+
+        [Fact]
+        public void TheImportButtonsFormRefusesABadRowAndAddsTheLocationsOfACsv()
+        {
+            var browser = site.Admin();
+            Assert.Contains("$(document).on(\"click\", \"a.AddForm, #importipranges\", function (e) {", site.Html(browser, Page));
+            const string dialog = Actions + "?action=importipranges";
+            string form = site.Html(browser, dialog);
+            string answer = site.PostFile(browser, dialog, form, "FileText", "locations.csv", "Annex,10.9.0.1,10.9.0.20\r\nAnnex 2,10.9.1.1,10.9.1.400\r\n");
+            Assert.Contains("\"Emsg\":\"2: Please enter a name and a valid start and end IP address.\"", answer);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysIPLocations WHERE IPLocation LIKE 'Annex%'"));
+
+            answer = site.PostFile(browser, dialog, form, "FileText", "locations.csv", "Location name,Start IP,End IP,Package share,Share username\r\nAnnex,10.9.0.1,10.9.0.20,,\r\nAnnex 2,10.9.1.1,10.9.1.40,\\\\fs\\annex,svc\r\n");
+            Assert.Contains("\"Error\":false", answer);
+            string list = site.Html(browser, Actions + "?action=loadiplocations");
+            Assert.Contains("<td axis=\"IPLocation\">Annex</td>", list);
+            Assert.Contains("<td axis=\"Realend\" class=\"ipv4 required endip lock\">10.9.1.40</td>", list);
+            Assert.Contains("<td axis=\"ShareUsername\" class=\"lock\">svc</td>", list);
+            site.Execute("DELETE FROM tsysIPLocations WHERE IPLocation LIKE 'Annex%'");
+        }
     }
 }

@@ -60,6 +60,20 @@
 
             });});
 
+            // the add links and the IP locations' import open their AssetgroupsActions.aspx form in ConfigTable.js's dialog; Ok saves it, an
+            // error answer is shown, else the list it adds to is loaded again (the import's own script reloads the IP locations)
+            $(document).on("click", "a.AddForm, #importipranges", function (e) {
+                e.preventDefault();
+                var rel = $(this).attr("rel");
+                popEditForm(this.href, $(this).attr("title") || $(this).text(), function (data) {
+                    var json = $.parseJSON(data);
+                    if (json.Error) popAlertError(json.Emsg);
+                    else if (rel == "iprangelocations") $("#iprangelocations_wrapper").load("<%=GARTATRO.General.PathPrefix()%>configuration/Assetgroups/AssetgroupsActions.aspx?action=loadiplocations");
+                    else if (rel == "filterTbl") $("#filterBox").load(loadFiltersUrl);
+                    else if (rel) location.reload();
+                });
+            });
+
             $("#resolvesamples").on("click", function(e) {
              e.preventDefault();
              $("body").append("<div id='DialogLoader'></div>");
@@ -70,6 +84,11 @@
 
             });});
         });
+
+        // shows or hides the hint of this id (the page's .hint elements start hidden)
+        function openhint(id) {
+            $("#" + id).toggle();
+        }
         </script>
 
 </asp:Content>
@@ -102,6 +121,7 @@
         <div id="sectiontitle">
         <a class="btn" href="#" onclick="JavaScript:openhint('hiddenhint');" id="ipResolve"><img src="<%=GARTATRO.General.PathPrefix()%>css/images/forward_enabled.png" style="margin-right: -1px; margin-left: 5px;"/>
         </a>
+        <div id="hiddenhint" class="hint">An asset is in the IP range location whose start and end IP hold its IP address.</div>
       </div>
     <br class="clear" />
     <div class="configbar">

@@ -1,8 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Data;
+using System.IO;
 using System.Web;
 using System.Web.UI;
+using System.Web.UI.WebControls;
 
 namespace GARTATRO.CF
 {
@@ -88,7 +91,10 @@ namespace GARTATRO.CF
                     break;
                 case "frmaddiprangelocation":
                 case "editIPLocation":
-                    Answer(objPage, () => SaveLocation(context.Request, locationRow));
+                    Answer(objPage, () => SaveLocation(context.Request.Params, locationRow));
+                    break;
+                case "importiplocation":
+                    Answer(objPage, () => ImportLocations(objPage));
                     break;
             }
         }
@@ -176,11 +182,17 @@ namespace GARTATRO.CF
             AuditLog.Log(currentFilter == null ? 2 : 1, "Saved a filter of asset group " + Utils.MakeInt(groupID) + ". (Asset groups)", User.Current());
         }
 
-        static void SaveLocation(HttpRequest request, DataRow currentIPLocation)
+        static string LocationName(NameValueCollection request)
         {
             string name = (request["IPLocation"] ?? "").Trim();
             if (name == "" || !RegexValidation.IPs(request["StartIP"] ?? "") || !RegexValidation.IPs(request["EndIP"] ?? ""))
                 throw new Exceptions.CustomException("Please enter a name and a valid start and end IP address.", "");
+            return name;
+        }
+
+        static void SaveLocation(NameValueCollection request, DataRow currentIPLocation)
+        {
+            string name = LocationName(request);
             string password = request["SharePassword"] ?? "";
             CredentialEncryption encryption = (CredentialEncryption)HttpContext.Current.Application["CredentialEncryption"];
             // StartIP and EndIP hold the addresses as numbers (the assets' IPNumeric is compared with them), RealStart and RealEnd as written
@@ -196,6 +208,33 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery("UPDATE tsysIPLocations SET IPLocation = @name, RealStart = @start, RealEnd = @end, StartIP = @startnumeric, EndIP = @endnumeric, PackageShare = @share, ShareUsername = @user" +
                     (password == "" ? "" : ", SharePassword = @password, ShareKeyHash = @hash") + " WHERE LocationID = @id", values);
             AuditLog.Log(currentIPLocation == null ? 2 : 1, "Saved IP location: '" + name + "'. (Asset groups)", User.Current());
+        }
+
+        /// <summary>The IP locations of the .csv that the import form (importipranges) posts in FileText: a row holds the name, start IP,
+        /// end IP and, where given, the package share and its username; a first row whose start IP is no address is the header.
+        /// A bad row stores none.</summary>
+        static void ImportLocations(Page page)
+        {
+            FileUpload file = (FileUpload)page.FindControl("FileText");
+            if (file == null || file.PostedFile == null || file.PostedFile.ContentLength == 0)
+                throw new Exceptions.CustomException("No file selected.", "");
+            if (Path.GetExtension(file.FileName).ToLower() != ".csv")
+                throw new Exceptions.CustomException("Only file extensions .csv are allowed.", "");
+            List<string[]> lines = General.ParseCSV(file.PostedFile.InputStream);
+            var locations = new List<NameValueCollection>();
+            string[] fields = { "IPLocation", "StartIP", "EndIP", "PackageShare", "ShareUsername" };
+            for (int i = 0; i < lines.Count; i++)
+            {
+                if (i == 0 && (lines[i].Length < 2 || !RegexValidation.IPs(lines[i][1]))) continue;
+                var location = new NameValueCollection();
+                for (int f = 0; f < fields.Length && f < lines[i].Length; f++)
+                    location[fields[f]] = lines[i][f].Trim();
+                try { LocationName(location); }
+                catch (Exceptions.CustomException ex) { throw new Exceptions.CustomException((i + 1) + ": " + ex.Message, ""); }
+                locations.Add(location);
+            }
+            foreach (NameValueCollection location in locations)
+                SaveLocation(location, null);
         }
 
         static void DeleteLocation(string name)
