@@ -67,6 +67,11 @@ namespace Ralvorix.Tests
             }));
             object id = site.Scalar("SELECT templateid FROM htblemailtemplates WHERE name = 'Welcome16b' AND replytype = 9 AND enabled = 1");
             Assert.Equal(2L, site.Scalar("SELECT COUNT(*) FROM htblemailtemplatespriorities WHERE templateid = " + id));
+            // the page's add links and a template row's edit link (with the row's templateid) open their form in ConfigTable.js's dialog
+            string page = site.Html(browser, "/configuration/HelpdeskEmail/Default.aspx");
+            Assert.Contains("<td axis=\"templateid\" class=\"dummy lock\">" + id + "</td>", page);
+            Assert.Contains("$('#tbltemplates').on('click', 'a.changetemplate', function () { edit(this.href + '&id=' + $(this).closest('tr').find('td[axis=templateid]').text()", page);
+            Assert.Contains("$('a.AddForm').click(function () { edit(this.href, this.title); return false; });", page);
 
             dialog = site.Html(browser, Actions + "changetemplatetext&id=" + id);
             Assert.Contains("<input type=\"text\" id=\"name\" name=\"name\" value=\"Welcome16b\"/>", dialog);

@@ -47,6 +47,7 @@ namespace Ralvorix.Tests
             foreach (string name in new[] { "MakeConfigtablesArray", "popEditForm", "popAlertQuestion", "popAlertInfo", "popAlertError" })
                 Assert.Contains("function " + name + "(", script);
             Assert.Contains("title: \"Confirmation\",", script);
+            Assert.Contains("if (form.length && !form.valid()) return;", script); // Ok refuses a form that its own classes (required ...) refuse
             Assert.Contains("\"Cancel\": function () {", script);
         }
 
