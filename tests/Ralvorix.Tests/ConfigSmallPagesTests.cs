@@ -30,6 +30,8 @@ namespace Ralvorix.Tests
             File.Delete(Path.Combine(Site.Root, "out", "site", "lang", "lang_NLD.cfg"));
             var browser = site.Admin();
             Assert.Contains("<tr rel=\"NLD\"><td>Nederlands</td>", site.Html(browser, "/configuration/Translations/Translations.aspx"));
+            // English lists the texts the site translated (appSetting AddLanguage writes them to its file), the login page's among them
+            Assert.Contains("{\"Key\":\"login\",\"Value\":\"Login\",\"Translation\":\"Login\"}", site.Html(browser, Translations + "action=getTranslation&selectedLanguageCode=ENG"));
 
             site.Html(browser, Translations + "action=enableLanguage&selectedLanguageCode=NLD&languageEnabled=true");
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysLanguages WHERE LanguageCode = 'NLD' AND Enabled = 1"));

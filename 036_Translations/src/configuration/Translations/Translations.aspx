@@ -4,6 +4,7 @@
     var translationactions = '<%=GARTATRO.General.PathPrefix()%>configuration/Translations/TranslationsActions.aspx';
     function showtranslations(code) {
         $.getJSON(translationactions, { action: 'getTranslation', selectedLanguageCode: code }, function (rows) {
+            if (!$.isArray(rows)) { popAlertError(rows.Value); return; } // the action's error answer: {"Key":"Error","Value":message}
             var body = $('#tbltranslations tbody').empty();
             $('#tbltranslations').attr('rel', code);
             $.each(rows, function (i, r) { body.append($('<tr/>').attr('rel', r.Key).append($('<td/>').text(decodeURIComponent(r.Key.replace(/\+/g, ' '))), $('<td/>').html(r.Value), $('<td class="translation"/>').html(r.Translation))); });
