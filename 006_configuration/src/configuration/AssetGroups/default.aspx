@@ -85,6 +85,9 @@
             });});
         });
 
+        // the product's time picker (its script is lost), which a dynamic group's filter form calls: jQuery UI's timepicker add-on
+        $.fn.LSTimePicker = function () { return this.timepicker(); };
+
         // shows or hides the hint of this id (the page's .hint elements start hidden)
         function openhint(id) {
             $("#" + id).toggle();
