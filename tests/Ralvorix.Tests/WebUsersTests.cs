@@ -92,5 +92,26 @@ namespace Ralvorix.Tests
             // and nobody signed in is sent to the login
             Assert.Equal(HttpStatusCode.Found, site.Get(site.Browser(), "/configuration/WebUsers/Default.aspx").StatusCode);
         }
+
+        [Fact]
+        public void AdminGivesTheWebsiteAccessToAGroupAndResetsIt()
+        {
+            var browser = site.Admin();
+            const string Actions = "/configuration/WebUsers/WebUserActions.aspx?action=";
+            // the page's Edit asks the website access form (accessroles.aspx?userslist stands nowhere) and shows it in fancybox
+            Assert.Contains("$.get('WebUserActions.aspx', 'action=changewebsiteaccess', function(data) {", Page(browser, "/configuration/WebUsers/Default.aspx"));
+            string form = Page(browser, Actions + "changewebsiteaccess");
+            Assert.Contains("<select multiple=\"multiple\" id=\"currentgroups\">", form);
+            Assert.Contains("<input type=\"hidden\" id=\"selectedgroups\" name=\"selectedgroups\" />", form);
+            string answer = site.PostBack(browser, Actions + "changewebsiteaccess", form, new Dictionary<string, string> { ["selectedgroups"] = "CONTOSO\\IT staff,CONTOSO\\jdoe" })
+                .Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"AddedRows\":[[\"CONTOSO\\\\IT staff\"],[\"CONTOSO\\\\jdoe\"]]", answer);
+            string html = Page(browser, "/configuration/WebUsers/Default.aspx");
+            Assert.Contains("<li title=\"CONTOSO\\jdoe\">CONTOSO\\jdoe</li>", html);
+            Assert.Contains("<option title=\"CONTOSO\\IT staff\" value=\"CONTOSO\\IT staff\"", Page(browser, Actions + "changewebsiteaccess"));
+
+            Assert.Contains("\"Error\":false", Page(browser, Actions + "clearwebsiteaccess"));
+            Assert.DoesNotContain("<li title=\"CONTOSO\\jdoe\">", Page(browser, "/configuration/WebUsers/Default.aspx"));
+        }
     }
 }

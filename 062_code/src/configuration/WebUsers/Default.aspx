@@ -5,6 +5,9 @@
 <asp:Content ContentPlaceHolderID="HeadContent" runat="server"> 
   <link rel="stylesheet" media="screen" type="text/css" href="<%=GARTATRO.General.PathPrefix()%>css/colorpicker/colorpicker.css" />
   <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/colorpicker/colorpicker.js"></script>
+  <link rel="stylesheet" type="text/css" href="<%=GARTATRO.General.PathPrefix()%>css/jquery.fancybox.css" />
+  <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/jquery.fancybox.pack.js"></script>
+  <style type="text/css">body .ui-front { z-index: 8100; } /* the jQuery UI dialogs that the website access box opens, above it (fancybox: 8010) */</style>
 
   <script type='text/javascript'>
       $('body').css('background-image', '');
@@ -12,7 +15,7 @@
     $(document).ready(function() {
 
         $("#editwebsiteaccess").click(function () {
-            $.get('accessroles.aspx', 'userslist', function(data) {
+            $.get('WebUserActions.aspx', 'action=changewebsiteaccess', function(data) {
                 $.fancybox({
                     'type': 'ajax',
                     'content': data,
@@ -24,6 +27,7 @@
 
         $("#clearwebsiteaccess").click(function () {
             document.getElementById("websiteaccesslist").value = '';
+            $.post('WebUserActions.aspx?action=clearwebsiteaccess');
             $('#accessuserslist').empty();
             $('#accessuserslist').after('<span id="webaccesseveryone" style="color: #009900; width: 500px; float: left;">Access to everyone</span>')
             $('#clearwebsiteaccess').hide();
@@ -60,6 +64,38 @@
                 });
 
     });
+
+    // the website access dialog (WebUserActions.aspx?action=changewebsiteaccess): groups moved between its lists or typed in; Save
+    // posts the current ones (selectedgroups, comma separated) and the page lists them
+    $(document).on('click', '#addgroups', function () {
+        $('#possiblegroups option:selected').appendTo('#currentgroups');
+        if ($('#newgroup').val() != '') $('<option/>').val($('#newgroup').val()).text($('#newgroup').val()).appendTo('#currentgroups');
+        $('#newgroup').val('');
+        return false;
+    });
+    $(document).on('click', '#removegroups', function () { $('#currentgroups option:selected').appendTo('#possiblegroups'); return false; });
+    $(document).on('click', '#savewebsiteaccess', function () {
+        $('#selectedgroups').val($('#currentgroups option').map(function () { return this.value; }).get().join(','));
+        $.post('WebUserActions.aspx?action=changewebsiteaccess', $('#changewebsiteaccessfrm').serialize(), function (data) {
+            if (data.Error) { popAlertError(data.Emsg); return; }
+            $('#accessuserslist').empty();
+            $.each(data.AddedRows, function (i, row) { $('<li/>').html(row[0]).attr('title', $('<div/>').html(row[0]).text()).appendTo('#accessuserslist'); });
+            $('#websiteaccesslist').val($('#selectedgroups').val());
+            $('#webaccesseveryone').toggle(data.AddedRows.length == 0);
+            $('#clearwebsiteaccess').toggle(data.AddedRows.length > 0);
+            $.fancybox.close();
+        }, 'json');
+        return false;
+    });
+    // the dialog's refresh: the Windows/AD groups scanned again, then the dialog again
+    function reloadGroups() {
+        $('#refreshinggroups').show();
+        $.post('WebUserActions.aspx?action=refreshadgroups', function () { $('#editwebsiteaccess').click(); });
+    }
+    // the dialog's help on its warnings (the groups marked data-uac: administrator groups, SetADDomains)
+    function createResolutionSetupDialog() {
+        CustomAlert('Administrator groups (Administrators, Domain Admins, Enterprise Admins, Schema Admins) are marked: with User Account Control on, their members are not seen as members of the group; give access to another group.', 'Warnings');
+    }
 
     function showloginheaderpreview(row){
         $('#loginheadercustomizationcontainer').replaceWith('<div id="loginheadercustomizationcontainer" style="width: 350px; height: ' + row[1] + 'px; margin-top: 5px; background: ' + (row[2] != '' ? ('url(<%=GARTATRO.General.PathPrefix()%>customdata/' + row[2] + ') repeat') : row[3]) + ';"><img id="loginlogoexample" height="' + row[1] + '" alt="" src="<%=GARTATRO.General.PathPrefix()%>customdata/' + row[0] + '" /></div>');
@@ -155,6 +191,7 @@
                         <li title="<%=HttpUtility.HtmlEncode(user)%>"><%=HttpUtility.HtmlEncode(user)%></li>
                     <% } %>
                 </ul>
+                <input type="hidden" id="websiteaccesslist" value="<%: WebsiteAccess %>" />
                 <a href="" class="btn" style="float: left; margin-left: 10px;" id="editwebsiteaccess"><img width="14" height="14" src="<%= GARTATRO.General.PathPrefix() %>images/page_white_world.png">&nbsp;Edit</a>
                 <a href="" class="btn" style="float: left; margin-left: 10px; <% if (Access.Length == 0) { %>display: none;<% } %>" id="clearwebsiteaccess"><img width="14" height="14" src="<%=GARTATRO.General.PathPrefix()%>images/resetSecuritySettings.png">&nbsp;Reset</a>
             <span id="warningcontainer" style="float: left; width: 100%; margin-top: 5px; color: #ff3300; font-weight: normal; font-size: 14px;"><img width="16" height="16" align="absbottom" border="0" src="<%= GARTATRO.General.PathPrefix() %>images/warning.png">&nbsp;It is normal to lose your website access.<br/>Only users with login details or users that have been given explicit access by the administrator can access this website.</span>

@@ -64,6 +64,7 @@ public class configuration_WebUsers_WebUserActions : NoViewStatePage, IReadOnlyS
         }
         else if (mode == "changewebsiteaccess" && !IsPostBack)
         {
+            writer.Write("<div id=\"refreshinggroups\" style=\"display: none;\"><img src='");
             writer.Write(General.PathPrefix());
             writer.Write("images/loading.gif' /><div style='float:left;'>Refreshing ...</div></div>\r\n    ");
             container.Controls[1].RenderControl(writer);
@@ -141,6 +142,10 @@ public class configuration_WebUsers_WebUserActions : NoViewStatePage, IReadOnlyS
         writer.Write(@"images/group_error.png""/>&nbsp;Warnings</b><a href=""javascript:void(0);"" onclick=""createResolutionSetupDialog();""><img width=""12"" hspace=""1"" align=""absbottom"" height=""13"" alt="""" src=""" + General.PathPrefix() + @"images/question.png""/></a><a href=""javascript:void(0);"" onclick=""reloadGroups();return void(0);""><img width=""12"" hspace=""1"" align=""absbottom"" height=""13"" alt="""" src=""");
         writer.Write(General.PathPrefix());
         writer.Write("images/arrow_refresh.png\"/></a>\r\n    ");
+        // the lost rest of the form, written plainly: a group typed in, the lists' moves, the current groups posted as selectedgroups
+        writer.Write("</div>\r\n        <div style=\"margin-top: 10px;\"><label for=\"newgroup\">Add a Windows account or group (DOMAIN\\name): </label><input type=\"text\" id=\"newgroup\" />\r\n"
+            + "            <a href=\"#\" class=\"btn\" id=\"addgroups\">Add</a> <a href=\"#\" class=\"btn\" id=\"removegroups\">Remove</a></div>\r\n"
+            + "        <input type=\"hidden\" id=\"selectedgroups\" name=\"selectedgroups\" />\r\n        <a href=\"#\" class=\"btn\" id=\"savewebsiteaccess\">Save</a>\r\n    ");
     }
 
     private static void WriteGroupOption(HtmlTextWriter writer, string group, List<string> problemGroups)
