@@ -58,6 +58,16 @@ namespace Ralvorix.Tests
             Assert.Contains("<title>Server Options | Configuration</title>", html);
             Assert.Contains("<script src=\"/js/globalize.js?", html); // Config.master's first script tag
             Assert.Contains("<input type=\"submit\" class=\"btn\" value=\"Save\" />", html);
+            // its "scan all failed serials again" queues the active assets whose warranty scan failed (ScanAllFailedWarranties/ stands nowhere)
+            const string rescan = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=rescanfailedwarranties";
+            Assert.Contains("<a class=\"POST btn\" rel=\"All failed warranties are added to the scanqueue.\" href=\"" + rescan + "\">", html);
+            site.Execute("DELETE FROM tsysWarrantyQueue; INSERT INTO tblAssets (AssetUnique, AssetName, Assettype) VALUES ('WARRANTY-PC', 'WARRANTY-PC', -1);" +
+                "INSERT INTO tblAssetCustom (AssetID, State) SELECT AssetID, 1 FROM tblAssets WHERE AssetUnique = 'WARRANTY-PC';" +
+                "INSERT INTO tblWarranty (assetid) SELECT AssetID FROM tblAssets WHERE AssetUnique = 'WARRANTY-PC'");
+            Assert.Equal(HttpStatusCode.OK, browser.PostAsync(site.Url(rescan), new StringContent("")).Result.StatusCode);
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysWarrantyQueue WHERE AssetID = (SELECT AssetID FROM tblAssets WHERE AssetUnique = 'WARRANTY-PC')"));
+            site.Execute("DELETE FROM tsysWarrantyQueue; DELETE FROM tblWarranty; DELETE FROM tblAssetCustom WHERE AssetID IN (SELECT AssetID FROM tblAssets WHERE AssetUnique = 'WARRANTY-PC');" +
+                "DELETE FROM tblAssets WHERE AssetUnique = 'WARRANTY-PC'");
             Assert.Equal("60", Value(html, "DELHISTDAYS"));
             Assert.Equal("45", Value(html, "DELEVENTDAYS"));
             Assert.DoesNotMatch("name=\"" + Regex.Escape(Field + "DELHIST") + "\"[^>]*checked", html);

@@ -47,6 +47,8 @@
             $("#<%= proxyLogin.ClientID %>, #<%= proxyPassword.ClientID %>, #<%= proxyDomain.ClientID %>").prop("disabled", !auth);
         }
         $(function () { proxyFields(); $("#<%= enableProxy.ClientID %>, #<%= enableProxyAuth.ClientID %>").change(proxyFields); });
+        // a.POST: posted where it points, then its rel told (their binding was in a lost script)
+        $(document).on("click", "a.POST", function () { var done = $(this).attr("rel"); $.post(this.href, function () { popAlertInfo(done); }); return false; });
         var pathPrefix = "<%= GARTATRO.General.PathPrefix() %>";
         var randomName = "<%= System.IO.Path.GetRandomFileName() %>";
     </script>
@@ -261,7 +263,7 @@
             
             <br class="clear"/>
             <br />
-             <a class="POST btn" rel="All failed warranties are added to the scanqueue." href="<%= GARTATRO.General.PathPrefix()%>Configuration/ScanAllFailedWarranties/Default.aspx">Click here
+             <a class="POST btn" rel="All failed warranties are added to the scanqueue." href="<%= GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=rescanfailedwarranties">Click here
                 to scan all failed serials again (for example after setting the right proxy)</a>
             <div style="width: 100%" class="stippel"></div>
             <a class="POST btn" rel="All serial information is deleted from history" href="<%= GARTATRO.General.PathPrefix()%>Configuration/ScanAllFailedWarranties/Default.aspx?clearhistory=true">Click here
