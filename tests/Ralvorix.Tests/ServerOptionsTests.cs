@@ -57,6 +57,8 @@ namespace Ralvorix.Tests
             string html = Page(browser);
             Assert.Contains("<title>Server Options | Configuration</title>", html);
             Assert.Contains("<script src=\"/js/globalize.js?", html); // Config.master's first script tag
+            Assert.Contains("<a href=\"/configuration/WebUsers/\" id=\"webusers\">", html); // and its menu's entries whose link was lost
+            Assert.Contains("<a href=\"/configuration/Widgets/\" id=\"widgets\">", html);
             Assert.Contains("<input type=\"submit\" class=\"btn\" value=\"Save\" />", html);
             // its "scan all failed serials again" queues the active assets whose warranty scan failed (ScanAllFailedWarranties/ stands nowhere)
             const string rescan = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=rescanfailedwarranties";

@@ -8,6 +8,8 @@ namespace ASP
 {
     public class configuration_config_master : System.Web.UI.MasterPage
     {
+        // a menu section's head, lost before each section's first entry: its row, its table and the first entry's image
+        private const string SectionStart = "\r\n            <tr>\r\n                <td><table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"0\">\r\n                    <tr>\r\n                      <td width=\"16\"><img src=\"";
         private const string ScriptTail = "\" type=\"text/javascript\"></script>\r\n    <script src=\"";
         private const string ServerArrowImage = "images/arrow_right.png\" style=\"float: right; font-size: 16px; opacity: 0.7;\"/>";
         private const string ServerTableBreak = "\r\n                                        </table>\r\n                                        <table style=\"background-color: #ffffff; float: left;\">\r\n                                    ";
@@ -106,6 +108,7 @@ namespace ASP
 
             if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
+                writer.Write(SectionStart);
                 WriteEntry(writer, prefix,
                     "images/license_key.png\" width=\"16\" height=\"16\" align=\"absbottom\" /></td>\r\n                    <td class=\"stippel\"><a href=\"",
                     "Configuration/\" id=\"license\">Your Ralvorix License</a></td>\r\n                </tr>\r\n                </table></td>\r\n            </tr>\r\n            ");
@@ -113,6 +116,7 @@ namespace ASP
 
             if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
+                writer.Write(SectionStart);
                 WriteEntry(writer, prefix,
                     "images/bank--pencil.png\" width=\"16\" height=\"16\" alt=\"\"/></td>\r\n                      <td class=\"stippel\"><a href=\"",
                     "configuration/MainPage\" id=\"hdmainpage\">News Page</a></td>\r\n                    </tr>\r\n                    <tr>\r\n                      <td width=\"16\"><img src=\"");
@@ -141,12 +145,14 @@ namespace ASP
 
             if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration))
             {
+                writer.Write(SectionStart);
                 WriteEntry(writer, prefix,
                     "images/user2.png\"/></td>\r\n                          <td class=\"stippel\"><a href=\"",
                     "configuration/HelpdeskUsers\" id=\"hdusers\">User Access &amp; Roles</a></td>\r\n                        </tr>\r\n                        <tr>\r\n                            <td width=\"16\"><img src=\"");
                 writer.Write(prefix);
                 writer.Write("images/page_white_world.png\" width=\"16\" height=\"16\"/></td>\r\n                            <td class=\"stippel\"><a href=\"");
                 writer.Write(prefix);
+                writer.Write("configuration/WebUsers/\" id=\"webusers\">Website Users &amp; Roles</a></td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td width=\"16\"><img src=\"");
                 WriteEntry(writer, prefix,
                     "images/server.png\" width=\"16\" height=\"16\" /></td>\r\n                        <td class=\"stippel\"><a style=\"float: left;\" href=\"",
                     "Configuration/ServerOptions/\" id=\"serveroptions\">Server Options</a>");
@@ -170,6 +176,7 @@ namespace ASP
                         "images/database.png\" width=\"16\" height=\"16\" /></td>\r\n                        <td><a href=\"",
                         "Configuration/DatabaseOptions/\" id=\"scripts\">Database Tables</a></td>\r\n                    </tr>\r\n                    ");
                 }
+                writer.Write("<tr>\r\n                        <td width=\"16\"><img src=\"");
                 WriteEntry(writer, prefix,
                     "images/tag_green.png\" width=\"16\" height=\"16\"/></td>\r\n                        <td class=\"stippel\"><a href=\"",
                     "configuration/AssetGroups/\" id=\"assetgroups\">Asset Groups</a></td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td width=\"16\"><img src=\"");
@@ -188,6 +195,7 @@ namespace ASP
                 writer.Write(prefix);
                 writer.Write("images/widget.png\" width=\"16\" height=\"16\"/></td>\r\n                        <td ><a href=\"");
                 writer.Write(prefix);
+                writer.Write("configuration/Widgets/\" id=\"widgets\">Widgets</a></td>\r\n                    </tr>\r\n                    <tr>\r\n                        <td width=\"16\"><img src=\"");
                 WriteEntry(writer, prefix,
                     "images/alertreport.png\" width=\"16\" height=\"16\"/></td>\r\n                        <td class=\"stippel\"><a href=\"",
                     "configuration/Dashboard/\" id=\"dashboardrep\">Dashboard Reports</a></td>\r\n                    </tr>\r\n                    <tr class=\"Emailalertsmenuleft\">\r\n                        <td width=\"16\"><img src=\"");
