@@ -11,7 +11,7 @@
         form.addField("<%= this.Page.Form.ClientID %>");
         form.validate({ errorLabelContainer: "#FrmValError" });
 
-        $("#<%= this.Page.Form.ClientID %>").submit(function (event) {
+        $(document).on("submit", "#<%= this.Page.Form.ClientID %>", function (event) {
             form.addField("<%= this.Page.Form.ClientID %>");
             form.validate({ errorLabelContainer: "#FrmValError" });
             var isValid = form.valid();
@@ -40,6 +40,15 @@
             var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');
             $("#chksm").val(sum.length > 10 ? sum.substring(0, 10) : sum);
         }
+        // the proxy's name and port, and its authorization, are saved only while enabled (GARTATRO.CF.DatabaseServer): else disabled, so not checked
+        function proxyFields() {
+            var proxy = $("#<%= enableProxy.ClientID %>").is(":checked"), auth = proxy && $("#<%= enableProxyAuth.ClientID %>").is(":checked");
+            $("#<%= proxyName.ClientID %>, #<%= proxyPort.ClientID %>").prop("disabled", !proxy);
+            $("#<%= proxyLogin.ClientID %>, #<%= proxyPassword.ClientID %>, #<%= proxyDomain.ClientID %>").prop("disabled", !auth);
+        }
+        $(function () { proxyFields(); $("#<%= enableProxy.ClientID %>, #<%= enableProxyAuth.ClientID %>").change(proxyFields); });
+        // a.POST: posted where it points, then its rel told (their binding was in a lost script)
+        $(document).on("click", "a.POST", function () { var done = $(this).attr("rel"); $.post(this.href, function () { popAlertInfo(done); }); return false; });
         var pathPrefix = "<%= GARTATRO.General.PathPrefix() %>";
         var randomName = "<%= System.IO.Path.GetRandomFileName() %>";
     </script>
@@ -254,7 +263,7 @@
             
             <br class="clear"/>
             <br />
-             <a class="POST btn" rel="All failed warranties are added to the scanqueue." href="<%= GARTATRO.General.PathPrefix()%>Configuration/ScanAllFailedWarranties/Default.aspx">Click here
+             <a class="POST btn" rel="All failed warranties are added to the scanqueue." href="<%= GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=rescanfailedwarranties">Click here
                 to scan all failed serials again (for example after setting the right proxy)</a>
             <div style="width: 100%" class="stippel"></div>
             <a class="POST btn" rel="All serial information is deleted from history" href="<%= GARTATRO.General.PathPrefix()%>Configuration/ScanAllFailedWarranties/Default.aspx?clearhistory=true">Click here
@@ -351,6 +360,7 @@
         <asp:CheckBox ID="fallbackScanning" runat="server" Text="Enable fallback scanning" />
         <br class="clear" />
     </div>
+    <input type="submit" class="btn" value="Save" />
     <input type="hidden" id="chkr" name="chkr" value=""/>
     <input type="hidden" id="chksm" name="chksm" value=""/>
 </asp:Content>
