@@ -48,7 +48,7 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
-        public void ImportTicketsCreatesTheTicketsOfACsvFileAndRefusesAWrongDate()
+        public void ImportTicketsCreatesTheTicketsOfACsvFileAndRefusesAWrongDateOrNoFile()
         {
             var browser = site.Admin();
             string page = site.Html(browser, "/configuration/TicketTransfer/TicketTransfer.aspx");
@@ -56,6 +56,8 @@ namespace Ralvorix.Tests
             MakeAdminAnAgent(site, browser);
             try
             {
+                // nothing chosen: the page posts an empty file, the import answers its own error (not a 500)
+                Assert.Contains("\"error\":true, \"rowerrors\" : [] , \"message\":\"Filesize has to be between 0MB and", Import(browser, ""));
                 // a mistake the import checks for: the date in the user's format (MM/dd/yyyy), nothing imported
                 string answer = Import(browser, Header + "7001,Imported scanner fault,Scanner on floor 2 stops,2024-03-01 10:00,Jane Doe,CORP,jdoe,jdoe@example.test,,,,Low,Open,General,-,\n");
                 Assert.Contains("\"error\":true, \"rowerrors\" : [{\"rowNumber\": 2,\"message\": \"Incorrect date format (2024-03-01 10:00).\"}]", answer);

@@ -7,7 +7,7 @@
     $(document).ready(function () {
       $('#importbutton').click(function () {
         var form = new FormData();
-        form.append('importfile', $('#importfile')[0].files[0]);
+        form.append('importfile', $('#importfile')[0].files[0] || new File([], '')); // none chosen: an empty file, as a form posts it
         $.ajax({ url: $('#importfrm').data('url'), type: 'POST', data: form, processData: false, contentType: false, success: function (data) {
           data = JSON.parse(data);
           var text = data.error ? data.message : data.success + ' <%=GARTATRO.Tr.Do("ticket(s) imported", GARTATRO.Tr.TranslationEncoding.Javascript)%>';
