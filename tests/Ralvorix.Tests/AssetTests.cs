@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
 {
     /// <summary>An asset's page /asset.aspx (GARTATRO.WS.Asset in ~/asset.master, GARTATRO.WS.AssetMaster) and its action
-    /// AssetActions.aspx?action=editcustomfield (GARTATRO.WS.AssetActions), on the running site.</summary>
+    /// AssetActions.aspx?action=editcustomfield (GARTATRO.WS.AssetActions) and its header's Rescan, on the running site.</summary>
     [Collection("site")]
     public class AssetTests
     {
@@ -63,6 +64,22 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":true", json);
             Assert.Contains("Invalid field name.", json);
             Assert.Equal("LaserJet 9", (string)site.Scalar("SELECT Model FROM tblAssetCustom WHERE AssetID = " + id));
+        }
+
+        [Fact]
+        public void TheHeadersRescanQueuesTheAssetForItsScanningServer()
+        {
+            var browser = site.Admin();
+            long id = NewPrinter("PRN-RESCAN");
+            site.Execute("UPDATE tblAssets SET Scanserver = 'localhost' WHERE AssetID = " + id);
+            string html = site.Html(browser, "/asset.aspx?AssetID=" + id);
+
+            // the head's script sends the header's Rescan link through askrescan, which follows its href once asked
+            Assert.Contains("function askrescan(link)", html);
+            var link = Regex.Match(html, "<a class=\"rescan\" href=\"([^\"]+)\">Rescan</a>");
+            Assert.True(link.Success);
+            Assert.Contains("\"Error\":false", site.Html(browser, WebUtility.HtmlDecode(link.Groups[1].Value)));
+            Assert.Equal("localhost|2", site.Scalar("SELECT servername || '|' || [type] FROM tsysscanqueue WHERE scantarget = '" + id + "'"));
         }
     }
 }

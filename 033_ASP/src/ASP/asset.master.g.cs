@@ -1,7 +1,7 @@
 // ASP.asset_master, the generated class of ~/asset.master: what none of its pieces holds (ASP/asset.master.cs: the
 // constructor and the head's placeholder assethead; Books/App_Web_r2hpzrgw.cs: the head; Global.asax.cs: the page's
 // placeholder assetdetail). Written from them: the control tree (the head and the page in ~/main.master's HeadContent
-// and MainContent) and the page's frame (__RenderContent2): the asset's header, then assetdetail.
+// and MainContent) and the page's frame (__RenderContent2): the asset's header (with its Rescan), then assetdetail.
 namespace ASP {
     using System.Web;
     using System.Web.UI;
@@ -33,6 +33,9 @@ namespace ASP {
                 __w.Write("\r\n        <span id=\"assetlocation\">" + (location.Rows.Count > 0
                     ? "<a href=\"" + GARTATRO.General.PathPrefix() + "asset.aspx?AssetID=" + HttpUtility.HtmlEncode(location.Rows[0]["AssetID"]) + "\">" + HttpUtility.HtmlEncode(location.Rows[0]["AssetName"]) + "</a>"
                     : "Undefined") + "</span>");
+                // the asset's Rescan (a full scan queued for its scanning server through rescan.aspx), sent by the head's script (askrescan)
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Rescan))
+                    __w.Write("\r\n        <a class=\"rescan\" href=\"" + HttpUtility.HtmlAttributeEncode(GARTATRO.General.PathPrefix() + "rescan.aspx?scantarget=" + a["AssetID"] + "&type=2&scanserver=" + HttpUtility.UrlEncode(a["Scanserver"].ToString())) + "\">Rescan</a>");
                 __w.Write("\r\n    </div>\r\n    <div id=\"assetdetaildiv\">\r\n        ");
             }
             parameterContainer.Controls[0].RenderControl(__w);

@@ -416,6 +416,8 @@ __w.Write("\r\n                }\r\n            });\r\n\r\n            ");
  } 
 #line default
 #line hidden
+// askrescan (lost with the product's scripts, its only caller is below): asks, then queues the asset through the Rescan link (rescan.aspx) and shows the answer
+__w.Write("\r\n            function askrescan(link) {\r\n                CustomConfirm('Rescan this asset?', function (ok) {\r\n                    if (ok) $.getJSON(link.attr('href'), function (r) { CustomAlert(r.Emsg || 'The asset is queued for a rescan.', 'Rescan', r.Emsg ? 'warning' : ''); });\r\n                });\r\n                return false;\r\n            }");
 #line 16903 "asset.master"
 __w.Write("\r\n\r\n\r\n            \r\n            $(document).on(\'click\',\'.rescan\',function(event){\r\n                event.preventDefault();\r\n                ");
 #line default
