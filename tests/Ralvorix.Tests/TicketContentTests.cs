@@ -35,6 +35,8 @@ namespace Ralvorix.Tests
             foreach (string name in new[] { "Closed", "Open", "In progress", "Awaiting user" })
                 Assert.Contains("<td axis=\"statename\">" + name + "</td>", html);
             Assert.Contains("<td axis=\"name\">Medium</td>", html);
+            // the configuration tables' script at the name the page links (site/web.config's urlMappings)
+            Assert.Contains("function popEditForm(", Page(browser, "/js/ConfigTable.js"));
 
             // the add box, as the page posts it (a postback, with the checksum of name and description)
             string answer = Post(browser, "addticketstate", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["statename"] = "On hold",
