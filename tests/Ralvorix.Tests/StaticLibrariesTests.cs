@@ -18,7 +18,7 @@ namespace Ralvorix.Tests
         static readonly HashSet<string> LeftOut = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
             "/js/enums.js", "/js/DragUpload.js", "/js/CustomControls.js", "/js/ConfigTable.js",
-            "/js/jquery.ui.datepicker-eng.js", "/js/Validate-additional-methods-v6.js", "/js/jquery.dataTables.Tomextensions.js",
+            "/js/jquery.ui.datepicker-eng.js", "/js/jquery.dataTables.Tomextensions.js",
             "/js/jquery.textarea-expander.js", "/js/xml2json.js", "/js/colorpicker/colorpicker.js", "/css/colorpicker/colorpicker.css",
             "/cleditor/jquery.cleditor.css", "/css/tableMultiselect.css", "/css/error.css",
         };
