@@ -203,7 +203,8 @@ namespace System.Data.SqlServerCe
 
     // Reads through SQLite's reader. A column that SQLite gives no declared type (an expression) is typed from its
     // first value, read ahead, or where that is NULL from the first that is not (the rows between are kept and served
-    // in turn): whole numbers as int, 'yyyy-MM-dd HH:mm:ss' text as DateTime; INTEGER (an identity column) as int, as
+    // in turn): whole numbers as int (long, as SQL Server's bigint arithmetic, where a value passes int's range: read
+    // ahead until one does), 'yyyy-MM-dd HH:mm:ss' text as DateTime; INTEGER (an identity column) as int, as
     // SQL Server Compact's int IDENTITY. A column left typed object (all NULL) is converted value by value.
     sealed class SqlCeDataReader : DbDataReader
     {
@@ -228,18 +229,20 @@ namespace System.Data.SqlServerCe
             peeked = true;
             types = new Type[r.FieldCount];
             var open = new List<int>(); // computed columns whose first value is NULL
+            var whole = new List<int>(); // computed whole-number columns, int until a value passes int's range
             for (int i = 0; i < types.Length; i++)
             {
                 Type type = r.GetFieldType(i);
                 string decl = r.GetDataTypeName(i) ?? "";
                 if (typed.TryGetValue(i, out Type t)) type = t;
-                else if (type == typeof(long) && (decl == "" || decl.Equals("INTEGER", StringComparison.OrdinalIgnoreCase))) type = typeof(int);
+                else if (type == typeof(long) && (decl == "" || decl.Equals("INTEGER", StringComparison.OrdinalIgnoreCase))) { type = typeof(int); if (decl == "" && hasRow) whole.Add(i); }
                 else if (type == typeof(string) && decl == "" && hasRow && r.GetValue(i) is string s && DateText.IsMatch(s)) type = typeof(DateTime);
                 types[i] = type;
                 if (type == typeof(object) && decl == "" && hasRow && r.IsDBNull(i)) open.Add(i);
             }
-            row = open.Count > 0 ? Values() : null;
-            while (open.Count > 0 && SqlCeCommand.Run(() => r.Read()))
+            row = open.Count + whole.Count > 0 ? Values() : null;
+            Widen(row, whole);
+            while (open.Count + whole.Count > 0 && SqlCeCommand.Run(() => r.Read()))
             {
                 object[] v = Values();
                 ahead.Enqueue(v);
@@ -249,7 +252,14 @@ namespace System.Data.SqlServerCe
                     types[i] = v[i] is long ? typeof(int) : v[i] is string s && DateText.IsMatch(s) ? typeof(DateTime) : v[i].GetType();
                     open.Remove(i);
                 }
+                Widen(v, whole);
             }
+        }
+
+        void Widen(object[] v, List<int> whole)
+        {
+            foreach (int i in whole.ToArray())
+                if (v[i] is long l && (l > int.MaxValue || l < int.MinValue)) { types[i] = typeof(long); whole.Remove(i); }
         }
 
         object[] Values()

@@ -54,6 +54,17 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AComputerWhoseDiskHasMoreThan2GBUsedIsShown()
+        {
+            var browser = site.Admin();
+            long id = NewPrinter("PC-BIGDISK");
+            site.Execute("UPDATE tblAssets SET Assettype = -1 WHERE AssetID = " + id);
+            // web50getdiskspace's Used (Size - Freespace) is bigint: past int's range on the second disk
+            site.Execute("INSERT INTO tblDiskdrives (assetid, caption, drivetype, freespace, size) VALUES (" + id + ", 'C:', 3, 1073741824, 2147483648), (" + id + ", 'D:', 3, 1073741824, 536870912000)");
+            Assert.Contains("<h1 id=\"assetname\">PC-BIGDISK</h1>", site.Html(browser, "/asset.aspx?AssetID=" + id));
+        }
+
+        [Fact]
         public void AFieldThatIsNoColumnNameIsRefused()
         {
             var browser = site.Admin();
