@@ -1184,7 +1184,54 @@ CREATE TABLE tblMacOSInfo (
     systemversion nvarchar(250)
 );
 CREATE TABLE tblMacPartitions (
-    assetid int
+    assetid int,
+    [Name] nvarchar(250),
+    MountPoint nvarchar(250),
+    FileSystem nvarchar(250),
+    Size nvarchar(250),
+    FreeSpace nvarchar(250)
+);
+CREATE TABLE tblMacHardware (
+    assetid int,
+    MachineModel nvarchar(250),
+    CpuType nvarchar(250),
+    CpuSpeed nvarchar(250),
+    PhysicalMemory nvarchar(250),
+    SerialNumber nvarchar(250)
+);
+CREATE TABLE tblMacDisplays (
+    assetid int,
+    [Name] nvarchar(250),
+    Resolution nvarchar(250),
+    PixelDepth nvarchar(250)
+);
+CREATE TABLE tblMacFirewire (
+    assetid int,
+    [Name] nvarchar(250),
+    Speed nvarchar(250)
+);
+CREATE TABLE tblMacCdrom (
+    assetid int,
+    [Name] nvarchar(250),
+    Firmware nvarchar(250)
+);
+CREATE TABLE tblMacMemory (
+    assetid int,
+    [Name] nvarchar(250),
+    Size nvarchar(250),
+    [Type] nvarchar(250),
+    Speed nvarchar(250)
+);
+CREATE TABLE tblMacModem (
+    assetid int,
+    [Name] nvarchar(250),
+    Model nvarchar(250)
+);
+CREATE TABLE tblMacNetworkVolumes (
+    assetid int,
+    [Name] nvarchar(250),
+    MountPoint nvarchar(250),
+    FileSystem nvarchar(250)
 );
 CREATE TABLE tblNetwork (
     assetid int,
@@ -2696,11 +2743,20 @@ INSERT INTO tsysCustomNames (customname, displayname, info, [type], [values]) VA
 ('Custom19', '', '', 0, ''),
 ('Custom20', '', '', 0, '');
 -- assets: a Mac's hardware (~/hardwaremac.aspx?AssetID=<id>[&subdet=<category>]: web50hwmac<category>, the columns shown as
--- they come) for the categories whose scanned tables the schema holds: the overview, macOS and network.
+-- they come) for each category the page links: the overview, system, display, partitions, FireWire, network, macOS, CD/DVD,
+-- memory, modem and network volumes.
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50hwmac', 'Mac hardware', 'SELECT tblAssets.AssetName, tblAssets.Processor, tblAssets.Memory, tblMacOSInfo.SystemVersion FROM tblAssets LEFT OUTER JOIN tblMacOSInfo ON tblMacOSInfo.AssetID = tblAssets.AssetID WHERE tblAssets.AssetID = @assetid'),
 ('web50hwmacMacOS', 'Mac hardware: macOS', 'SELECT tblMacOSInfo.SystemVersion FROM tblMacOSInfo WHERE tblMacOSInfo.AssetID = @assetid'),
-('web50hwmacNetwork', 'Mac hardware: network', 'SELECT tblMacNetwork.Name, tblMacNetwork.IPv4, tblMacNetwork.IPv4mask, tblMacNetwork.Gateway, tblMacNetwork.Mac FROM tblMacNetwork WHERE tblMacNetwork.AssetID = @assetid ORDER BY tblMacNetwork.Name');
+('web50hwmacNetwork', 'Mac hardware: network', 'SELECT tblMacNetwork.Name, tblMacNetwork.IPv4, tblMacNetwork.IPv4mask, tblMacNetwork.Gateway, tblMacNetwork.Mac FROM tblMacNetwork WHERE tblMacNetwork.AssetID = @assetid ORDER BY tblMacNetwork.Name'),
+('web50hwmacSystem', 'Mac hardware: system', 'SELECT MachineModel, CpuType, CpuSpeed, PhysicalMemory, SerialNumber FROM tblMacHardware WHERE AssetID = @assetid'),
+('web50hwmacDisplay', 'Mac hardware: displays', 'SELECT Name, Resolution, PixelDepth FROM tblMacDisplays WHERE AssetID = @assetid ORDER BY Name'),
+('web50hwmacDiskpartition', 'Mac hardware: partitions', 'SELECT Name, MountPoint, FileSystem, Size, FreeSpace FROM tblMacPartitions WHERE AssetID = @assetid ORDER BY Name'),
+('web50hwmacFirewire', 'Mac hardware: FireWire', 'SELECT Name, Speed FROM tblMacFirewire WHERE AssetID = @assetid ORDER BY Name'),
+('web50hwmacCdrom', 'Mac hardware: CD/DVD drives', 'SELECT Name, Firmware FROM tblMacCdrom WHERE AssetID = @assetid ORDER BY Name'),
+('web50hwmacMemorydevices', 'Mac hardware: memory', 'SELECT Name, Size, [Type], Speed FROM tblMacMemory WHERE AssetID = @assetid ORDER BY Name'),
+('web50hwmacModem', 'Mac hardware: modems', 'SELECT Name, Model FROM tblMacModem WHERE AssetID = @assetid ORDER BY Name'),
+('web50hwmacNetworkVolumes', 'Mac hardware: network volumes', 'SELECT Name, MountPoint, FileSystem FROM tblMacNetworkVolumes WHERE AssetID = @assetid ORDER BY Name');
 -- helpdesk actions (13a): a ticket's former subjects, which the subject history dialog (HelpdeskActions.aspx?action=editsubjecthistory) lists
 CREATE TABLE htbloldticketsubjects (
     oldsubjectid INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -38,8 +38,16 @@ namespace Ralvorix.Tests
             long mac = NewAsset("MAC-HWPAGE", 13);
             site.Execute("INSERT INTO tblMacOSInfo (assetid, systemversion) VALUES (" + mac + ", 'macOS 14.5')");
             site.Execute("INSERT INTO tblMacNetwork (assetid, name, ipv4, mac) VALUES (" + mac + ", 'en0', '192.0.2.61', 'AA:BB:CC:DD:EE:01')");
-            Assert.Contains("macOS 14.5", site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac));
+            html = site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac);
+            Assert.Contains("macOS 14.5", html);
             Assert.Contains("AA:BB:CC:DD:EE:01", site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac + "&subdet=Network&long=1"));
+            // each category the page links answers, an empty one as empty; a memory module is listed
+            site.Execute("INSERT INTO tblMacMemory (assetid, name, size) VALUES (" + mac + ", 'DIMM0/0', '8 GB')");
+            var links = Regex.Matches(html, "href=\"(hardwaremac\\.aspx\\?[^\"]*subdet=[^\"]*)\"");
+            Assert.Equal(10, links.Count);
+            foreach (Match link in links) site.Html(browser, "/" + WebUtility.HtmlDecode(link.Groups[1].Value));
+            Assert.Contains("No information found", site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac + "&subdet=Modem&long=1"));
+            Assert.Contains("DIMM0/0", site.Html(browser, "/hardwaremac.aspx?AssetID=" + mac + "&subdet=Memorydevices&long=0"));
 
             site.Execute("INSERT INTO tsysWaittime (cfgcode, cfgname, waitdays) VALUES ('PAGESWMI', 'Pages wmi scan', 2)");
             site.Execute("INSERT INTO tsysLastScan (assetid, cfgcode, lasttime) VALUES (" + pc + ", 'PAGESWMI', '2026-11-20 08:00:00')");
