@@ -206,15 +206,18 @@ namespace ASP {
                                 "    \r\n        ");
                     } 
                     __w.Write("\r\n    \r\n        function initDatePicker() {\r\n            var format = \"");
-                    __w.Write(GARTATRO.User.Current().DateTimeFormat);
-                    __w.Write("\";\r\n            $(\"#datepicker\").datepicker({ dateFormat: format, firstDay: '");
+                    // the user's DateTimeFormat (its date, then HH:mm:ss), which the save parses, in the pickers' tokens: the date part as
+                    // jQuery UI's (JDateFormat), the time part by the timepicker add-on this dialog links (issue 40: the .NET pattern was handed on);
+                    // the default start with a two-digit day (DD, as setStartTime's), which the save's dd needs
+                    __w.Write(GARTATRO.User.Current().JDateFormat);
+                    __w.Write("\";\r\n            $(\"#datepicker\").datetimepicker({ dateFormat: format, timeFormat: \"HH:mm:ss\", firstDay: '");
                     __w.Write(GARTATRO.User.Current().Firstdayofweek);
                     __w.Write("\'\r\n            });\r\n            var date = new moment(\"");
                     __w.Write(DateTime.Now.AddDays(1).ToString(GARTATRO.User.Current().DateTimeFormat));
                     __w.Write("\", \"");
-                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, false, true, false));
+                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, true, true, false).Replace("d", "D"));
                     __w.Write("\");\r\n            $(\'#datepicker\').val(date.format(\"");
-                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, false, true, false));
+                    __w.Write(GARTATRO.User.Current().GetJMoment(GARTATRO.Enums.DateTimeFormats.DateTime, true, true, false).Replace("d", "D"));
                     __w.Write("\"));\r\n        }\r\n        function initMonthDayPicker() {\r\n            $(\"#dayPicker\").multiDatesPicker();\r\n        }\r\n    </script>\r\n<div id=\"scheduleDialog\">\r\n");
                     parameterContainer.Controls[0].RenderControl(__w);
                     __w.Write("\r\n</div>\r\n");

@@ -623,6 +623,25 @@ namespace ASP {
     parameterContainer.Controls[1].RenderControl(__w);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 26961, 1063, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
+    // the list's script, lost with this chunk (issue 40), written plainly: the installed software that the table's title lists for the
+    // licence #licenseid (getsoftwarelist's rows: check box, software, publisher, version, installations), the checked rows' software
+    // and version kept in the form's selected as JSON, as AddSoftware reads it
+    __w.Write(@"
+<script type=""text/javascript"">
+    $.getJSON($(""#softwarelist"").attr(""title""), { id: $(""#licenseid"").val(), sEcho: 1, iDisplayStart: 0, iDisplayLength: 100000 }, function (data) {
+        var body = $(""#softwarelist tbody"").empty();
+        $.each(data.aaData, function (i, row) {
+            var tr = $(""<tr/>"").appendTo(body);
+            for (var c = 0; c < 6; c++) $(""<td/>"").html(row[c]).appendTo(tr);
+        });
+    });
+    $(""#softwarelist"").on(""change"", "".chksoft"", function () {
+        $(""#selected"").val(JSON.stringify($(""#softwarelist .chksoft:checked"").map(function () {
+            var td = $(this).closest(""tr"").children();
+            return [[td.eq(1).text(), td.eq(3).text()]];
+        }).get()));
+    });
+</script>");
     __w.Write("\r\n</div>\r\n");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);

@@ -1,6 +1,21 @@
 <%@ Page MasterPageFile="~/Software/Software.master" Language="C#" Inherits="Software_licenses_SoftwareLicenses" AutoEventWireup="true" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 <%-- Software licenses: no markup of this page stands in the first commit; written in its plainest form, as its twin
      WindowsLicenses.aspx is, from its code-behind (TblLicenses: tblLicenses with its licence type) --%>
+<asp:Content ID="Content3" ContentPlaceHolderID="HeadContent" runat="server">
+    <script type="text/javascript">
+        // Add new License: the installed software dialog of its href (LicenseActions.aspx?action=addsoftware, its list's script in it)
+        // in ConfigTable.js's popEditForm, as WindowsLicenses.aspx's; the page reloaded after the save, an error shown
+        $(document).ready(function () {
+            $("a.addlicenses").click(function () {
+                popEditForm($(this).attr("href"), $(this).attr("title"), function (data) {
+                    var json = $.parseJSON(data);
+                    if (!json.Error) location.reload(); else popAlertError(json.Emsg);
+                });
+                return false;
+            });
+        });
+    </script>
+</asp:Content>
 <asp:Content ID="Content1" runat="server" ContentPlaceHolderID="MainContent">
 <div style="padding-left: 10px;">
     <div class="configbar" style="height: 21px;">Software Licenses</div>
