@@ -5,7 +5,7 @@
     var emailactions = '<%=GARTATRO.General.PathPrefix()%>configuration/Emailalerts/Emailactions.aspx';
     var servermail = '<%=GARTATRO.General.PathPrefix()%>configuration/Emailalerts/ServerMailOptions.aspx?servername=<%=HttpUtility.UrlEncode(Scanserver)%>';
     function emaildialog(url, save) {
-        $('#emaildialog').load(url, function () {
+        $('#emaildialog').html('').dialog('open').load(url, function () {
             $('#emaildialog').append('<a href="#" class="btn" id="emailsave">Save</a>');
             $('#emailsave').click(function () {
                 $.post(save || url, $('#emaildialog form').serialize(), function (ret) { if (ret.Error) alert(ret.Emsg); else location.reload(); }, 'json');
@@ -14,14 +14,22 @@
         });
     }
     $(document).ready(function () {
+        // a dialog, moved out of the master's form (aspnetForm): the browser drops a form loaded into another form
+        $('#emaildialog').dialog({ autoOpen: false, modal: true, width: 650 });
         $('#editmailserver').click(function () { emaildialog(servermail, servermail + '&action=savemailconfig'); return false; });
         $('#addmailgroup').click(function () { emaildialog(emailactions + '?action=addmailgroup'); return false; });
         $('#addmailreport').click(function () { emaildialog('<%=GARTATRO.General.PathPrefix()%>configuration/Emailalerts/Mailreports.aspx'); return false; });
         $('#addeventalert').click(function () { emaildialog(emailactions + '?action=addeventalert'); return false; });
         $('#emaildialog').on('click', '#eventtypestable tbody tr', function () {
             $('#EventID').val($(this).attr('id')); $('#Sourcename').val($(this).attr('title')); $('#SourcenameID').val($(this).find('td.dummy').text());
+            $(this).addClass('selectedrow').siblings().removeClass('selectedrow');
         });
-        $('.alertdetails').click(function () { $('#emaildialog').load(emailactions + '?action=getalertdetails&AlertID=' + $(this).data('id')); return false; });
+        // a predefined alert (Emailactions.aspx?action=addeventalert&Alert=...) is added by posting the form to its link
+        $('#emaildialog').on('click', '#persondd a', function () {
+            $.post(this.href, $('#frmAddeventlogalert').serialize(), function (ret) { if (ret.Error) alert(ret.Emsg); else location.reload(); }, 'json');
+            return false;
+        });
+        $('.alertdetails').click(function () { $('#emaildialog').html('').dialog('open').load(emailactions + '?action=getalertdetails&AlertID=' + $(this).data('id')); return false; });
         $('.delemail').click(function () {
             var d = { action: $(this).attr('rel') };
             d[$(this).data('key')] = $(this).closest('tr').attr('title');

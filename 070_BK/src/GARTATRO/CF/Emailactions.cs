@@ -51,6 +51,11 @@ namespace GARTATRO.CF
                         DB.ExecuteNonQuery("UPDATE tsysreports SET Sendmail = 0 WHERE Reportquery = @p1", DB.NewDBParameter("@p1", context.Request["Reportquery"]));
                         break;
                     case "addeventalert":
+                        if (page.IsPostBack && Predefined.ContainsKey(context.Request.QueryString["Alert"] ?? ""))
+                        {
+                            AddPredefined(context.Request.QueryString["Alert"]);
+                            break;
+                        }
                         if (page.IsPostBack)
                         {
                             DB.ExecuteNonQuery("INSERT INTO tsysEventAlerts (Alertname, Eventcode, Sourcename, SourcenameID) VALUES (@p1, @p2, @p3, @p4)",
@@ -93,6 +98,28 @@ namespace GARTATRO.CF
                 ret.Emsg = ex.Message;
             }
             page.Response.Write(ret.GetJson());
+        }
+
+        /// <summary>The predefined alerts of the event alert form's list (its links' Alert=): the alert's name, event code and source, and
+        /// the event type its filter asks for (Eventtype Equal; none where the event itself is the alert). "None" picks no predefined alert.</summary>
+        static readonly System.Collections.Generic.Dictionary<string, object[]> Predefined = new System.Collections.Generic.Dictionary<string, object[]>
+        {
+            { "Critical", new object[] { "Event Critical", 41, "Microsoft-Windows-Kernel-Power", null } },
+            { "Error", new object[] { "Event Error", 0, "", "1" } },
+            { "Warning", new object[] { "Event Warning", 0, "", "2" } },
+            { "PowerState", new object[] { "Asset PowerState", 1074, "USER32", null } },
+        };
+
+        static void AddPredefined(string alert)
+        {
+            object[] preset = Predefined[alert];
+            if ((int)DB.ExecuteScalar("SELECT COUNT(*) FROM tsysEventAlerts WHERE Alertname = @p1", DB.NewDBParameter("@p1", preset[0])) > 0)
+                throw new Exceptions.CustomException("This alert already exists!", "");
+            DB.ExecuteNonQuery("INSERT INTO tsysEventAlerts (Alertname, Eventcode, Sourcename) VALUES (@p1, @p2, @p3)",
+                DB.NewDBParameter("@p1", preset[0]), DB.NewDBParameter("@p2", preset[1]), DB.NewDBParameter("@p3", preset[2]));
+            if (preset[3] != null)
+                DB.ExecuteNonQuery("INSERT INTO tsysEventAlertFilters (AlertID, Compare, Operator, Comparevalue) SELECT MAX(AlertID), 3, 1, @p1 FROM tsysEventAlerts",
+                    DB.NewDBParameter("@p1", preset[3]));
         }
 
         /// <summary>Sends the posted report (Reportquery) by mail: Mailreports.aspx's post back, and the add dialog's report.</summary>

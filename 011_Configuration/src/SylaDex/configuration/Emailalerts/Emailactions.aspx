@@ -60,19 +60,19 @@ mail@domain.com;mail2@domain.com
                     <li><img src="../../Images/decision.png" class="icon" alt="" /> 
                     Event Critical</li>
                 </a>
-                <a href="Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=Error">
+                <a href="<% =GARTATRO.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=Error">
                     <li><img src="../../Images/decision.png" class="icon" alt="" /> 
                      Event Error</li>
                 </a>
-                <a href="Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=Warning">
+                <a href="<% =GARTATRO.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=Warning">
                     <li><img src="../../Images/decision.png" class="icon" alt="" /> 
                     Event Warning</li>
                 </a>
-                <a href="Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=PowerState">
+                <a href="<% =GARTATRO.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=PowerState">
                     <li><img src="../../Images/decision.png" class="icon" alt="" /> 
                      Asset PowerState</li>
                 </a>
-                <a href="Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=None">
+                <a href="<% =GARTATRO.General.PathPrefix() %>Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=None">
                     <li> <img src="../../Images/decision.png" class="icon" alt=""  />
                     None</li>
                 </a>
