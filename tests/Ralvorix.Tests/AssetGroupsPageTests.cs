@@ -28,11 +28,11 @@ namespace Ralvorix.Tests
             var browser = site.Admin();
             Assert.Contains("\"Error\":false", Dialog(browser, "frmAddGroup", new Dictionary<string, string> { ["groupname"] = "Meeting rooms" }));
             long id = (long)site.Scalar("SELECT AssetGroupID FROM tblAssetGroups WHERE AssetGroup = 'Meeting rooms' AND Dynamic = 0");
-            Assert.Contains("<td class=\"assetgr\">Meeting rooms</td>", site.Html(browser, Page));
+            Assert.Contains("<td class=\"assetgr\" axis=\"groupName\">Meeting rooms</td>", site.Html(browser, Page));
 
             string answer = Post(browser, "groupsTbl", new Dictionary<string, string> { ["groupID"] = id.ToString(), ["value"] = "Board rooms", ["originalvalue"] = "Meeting rooms" });
             Assert.Contains("[\"Board rooms\"]", answer);
-            Assert.Contains("<td class=\"assetgr\">Board rooms</td>", site.Html(browser, Page));
+            Assert.Contains("<td class=\"assetgr\" axis=\"groupName\">Board rooms</td>", site.Html(browser, Page));
 
             site.Execute("INSERT INTO tblAssetGroupLink (AssetID, AssetGroupID) VALUES (1, " + id + ")");
             Assert.Contains("\"Error\":false", Post(browser, "delassetgroup", new Dictionary<string, string> { ["groupID"] = id.ToString() }));

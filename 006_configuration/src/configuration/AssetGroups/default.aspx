@@ -64,6 +64,7 @@
             // error answer is shown, else the list it adds to is loaded again (the import's own script reloads the IP locations)
             $(document).on("click", "a.AddForm, #importipranges", function (e) {
                 e.preventDefault();
+                e.stopImmediatePropagation(); // these lists are loaded again, not the page (MakeConfigtablesArray's own add binding)
                 var rel = $(this).attr("rel");
                 popEditForm(this.href, $(this).attr("title") || $(this).text(), function (data) {
                     var json = $.parseJSON(data);
@@ -73,6 +74,13 @@
                     else if (rel) location.reload();
                 });
             });
+
+            // the groups' tables and a dynamic group's filters: a name renamed in place (groupsTbl, dynAssetGroupTbl), a group or a filter
+            // deleted (delassetgroup, deldynassetgroup, delFilter); a dynamic group's row shows its filters
+            window.tables = $.map(["#groupsTbl", "#dynAssetGroupTbl", "#filterBox"], function (table) {
+                return MakeConfigtablesArray(table, "<%=GARTATRO.General.PathPrefix()%>configuration/Assetgroups/AssetgroupsActions.aspx");
+            });
+            $("#dynAssetGroupTbl").on("click", "tbody tr:not(.dummy)", function () { swapDynamicGroup($(this)); });
 
             $("#resolvesamples").on("click", function(e) {
              e.preventDefault();
@@ -87,6 +95,18 @@
 
         // the product's time picker (its script is lost), which a dynamic group's filter form calls: jQuery UI's timepicker add-on
         $.fn.LSTimePicker = function () { return this.timepicker(); };
+
+        // the rows whose text holds the given text, in any case (the page picks ?dynGroupID='s row with it)
+        $.expr[":"].Contains = $.expr.createPseudo(function (text) {
+            return function (el) { return $(el).text().toUpperCase().indexOf(text.toUpperCase()) >= 0; };
+        });
+
+        // selects a dynamic group's row and shows its filters
+        function swapDynamicGroup(row) {
+            $("#dynAssetGroupTbl tbody tr.selectedrow").removeClass("selectedrow");
+            var id = $.trim(row.first().addClass("selectedrow").find("td[axis='groupID']").text());
+            $("#filterBox").load("<%=GARTATRO.General.PathPrefix()%>configuration/AssetGroups/AssetGroupsActions.aspx?action=loadFilters&assetGroupID=" + id);
+        }
 
         // shows or hides the hint of this id (the page's .hint elements start hidden)
         function openhint(id) {
@@ -156,7 +176,7 @@
                                 </td>
                                 <td class="lock assetgr"><%: r["AssetGroup"]%></td>
                                 <td class="dummy"><%: r["NumberOfAssets"]%></td>
-                                <td class="dummy" axis="groupID"><%: r["AssetGroupID"]%></td>
+                                <td class="dummy lock" axis="groupID"><%: r["AssetGroupID"]%></td>
                                 <td class="lock" width="16">
                                 </td>
                             </tr>
@@ -168,9 +188,9 @@
                                     <img src="<%=GARTATRO.General.PathPrefix()%>images/tag_green.png" width="16" height="16"
                                         class="assetgrimg" />
                                 </td>
-                                <td class="assetgr"><%: r["AssetGroup"]%></td>
+                                <td class="assetgr" axis="groupName"><%: r["AssetGroup"]%></td>
                                 <td class="dummy"><%: r["NumberOfAssets"]%></td>
-                                <td class="dummy" axis="groupID"><%: r["AssetGroupID"]%></td>
+                                <td class="dummy lock" axis="groupID"><%: r["AssetGroupID"]%></td>
                                 <td width="16">
                                     <a class="table-action-deletelink" rel="delassetgroup" href="#">
                                         <img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png"></a>
@@ -231,7 +251,7 @@
                                         class="assetgrimg" />
                                 </td>
                                 <td axis="groupName"><%: r["AssetGroup"]%></td>
-                                <td class="dummy" axis="groupID">
+                                <td class="dummy lock" axis="groupID">
                                     <%=r["AssetGroupID"]%>
                                 </td>
                                 <td class="lock"><%=r["AssetGroupID"]%></td>
