@@ -29,7 +29,7 @@
             document.getElementById("websiteaccesslist").value = '';
             $.post('WebUserActions.aspx?action=clearwebsiteaccess');
             $('#accessuserslist').empty();
-            $('#accessuserslist').after('<span id="webaccesseveryone" style="color: #009900; width: 500px; float: left;">Access to everyone</span>')
+            $('#webaccesseveryone').show();
             $('#clearwebsiteaccess').hide();
             return false;
         });
