@@ -29,6 +29,12 @@
             $.post(this.href, $('#frmAddeventlogalert').serialize(), function (ret) { if (ret.Error) alert(ret.Emsg); else location.reload(); }, 'json');
             return false;
         });
+        // an alert's filters: Add Filter opens its form in the dialog, a filter's delete link deletes it
+        $('#emaildialog').on('click', 'a[href*="action=addFilter"]', function () { emaildialog(this.href); return false; });
+        $('#emaildialog').on('click', 'a[rel=delalertdetails]', function () {
+            $.getJSON(emailactions, { action: 'delalertdetails', FilterID: $(this).closest('tr').find('td[axis=FilterID]').text() }, function () { location.reload(); });
+            return false;
+        });
         $('.alertdetails').click(function () { $('#emaildialog').html('').dialog('open').load(emailactions + '?action=getalertdetails&AlertID=' + $(this).data('id')); return false; });
         $('.delemail').click(function () {
             var d = { action: $(this).attr('rel') };
