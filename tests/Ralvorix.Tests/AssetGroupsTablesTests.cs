@@ -31,6 +31,7 @@ namespace Ralvorix.Tests
             Assert.Contains("return MakeConfigtablesArray(table, \"/configuration/Assetgroups/AssetgroupsActions.aspx\");", html);
             Assert.Contains("function swapDynamicGroup(row) {", html);
             Assert.Contains("swapDynamicGroup(row);", html);
+            Assert.Contains("$(\"#iprangelocations_wrapper\").on(\"click\", \"a.deliplocation\"", html);
             Assert.Contains("<td axis=\"groupName\">Kiosks</td>", html);
             Assert.Contains("<td class=\"dummy lock\" axis=\"groupID\">", html); // the id is posted, not edited
 

@@ -81,6 +81,14 @@
                 return MakeConfigtablesArray(table, "<%=GARTATRO.General.PathPrefix()%>configuration/Assetgroups/AssetgroupsActions.aspx");
             });
             $("#dynAssetGroupTbl").on("click", "tbody tr:not(.dummy)", function () { swapDynamicGroup($(this)); });
+            // an IP range location's delete link (a.deliplocation: its second class attribute, table-action-deletelink, is dropped)
+            $("#iprangelocations_wrapper").on("click", "a.deliplocation", function (e) {
+                e.preventDefault();
+                var row = $(this).closest("tr");
+                popAlertQuestion("<%=GARTATRO.General.PathPrefix()%>configuration/Assetgroups/AssetgroupsActions.aspx?action=deliplocation&" + $.param({ IPLocation: row.find("td[axis=IPLocation]").text() }), "Delete", function (data) {
+                    if ($.parseJSON(data).Error) popAlertError($.parseJSON(data).Emsg); else row.remove();
+                });
+            });
 
             $("#resolvesamples").on("click", function(e) {
              e.preventDefault();
