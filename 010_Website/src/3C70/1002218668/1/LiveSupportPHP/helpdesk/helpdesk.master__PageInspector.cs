@@ -816,6 +816,14 @@ namespace ASP {
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, @"/helpdesk/helpdesk.master", 17892, 18, true);
             __w.Write("\r\n</ul>\r\n         ");
+            // lost with the rest: the start page's way to its widget list, as the dashboard's menu bar has it (its page binds #addc: initTabButtons)
+            if (GARTATRO.User.Current().IsAgent() && Page is global::helpdesk_Default) {
+                __w.Write("<div style=\"float: left;padding-top:3px;\">&nbsp;&nbsp;<span class=\"sml\"><a href=\"#\" id=\"addc\" style=\"cursor: pointer;\"><img src=\"");
+                __w.Write(GARTATRO.General.PathPrefix());
+                __w.Write("images/plus.png\" width=\"11\" height=\"11\" /> ");
+                __w.Write(GARTATRO.Tr.Do("Add Widgets"));
+                __w.Write("</a></span></div>");
+            }
             __w.Write("\r\n        </div>\r\n    </div>\r\n");  // the rest of the markup is not in the first commit: the menu header's end
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, @"/helpdesk/helpdesk.master", 17910, 6, false);
