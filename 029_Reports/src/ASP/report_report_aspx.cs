@@ -123,7 +123,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 6372, 365, true});
 
-            @__w.Write("\r\n        $(document).on('click', '.delreport', function () {\r\n            var element = this;\r\n            window.location = \"");
+            @__w.Write("\r\n        $(document).on('click', '.delreport', function () {\r\n            var element = this;\r\n            CustomConfirm('Delete this report?', function (ok) {\r\n                if (ok) $.post(\"");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 6737, 27, false});
@@ -131,7 +131,7 @@ namespace ASP {
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 6764, 1028, true});
 
-            @__w.Write("editreport.aspx?det=\" + element.id;\r\n        });\r\n");
+            @__w.Write("totalreport.aspx?remove=\" + encodeURIComponent(element.id), '', function () { Getreport(false, true); });\r\n            });\r\n            return false;\r\n        });\r\n");
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Report/report.aspx", 7792, 40, false});

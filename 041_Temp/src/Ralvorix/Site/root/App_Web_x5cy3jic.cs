@@ -147,6 +147,7 @@ namespace ASP {
             new MenuLink("Dashboard", "Dashboard", "Default.aspx", Permission.AccessAssetManagement),
             new MenuLink("Assets and reports", "Assets", "Assets.aspx", Permission.AccessAssetManagement),
             new MenuLink("Assets and reports", "Reports", "Report/report.aspx?det=all", Permission.AccessAssetManagement),
+            new MenuLink("Assets and reports", "New report", "editreport.aspx", Permission.EditReports),
             new MenuLink("Assets and reports", "New location", "Map.aspx?new=1", Permission.AccessAssetManagement),
             new MenuLink("Software", "Software authorization", "Software/Authorization/Default.aspx", Permission.EditLicenseCompliance),
             new MenuLink("Software", "Software licenses", "Software/licenses/SoftwareLicenses.aspx", Permission.EditLicenseCompliance),
