@@ -2345,7 +2345,7 @@ INSERT INTO tsysUpdate (Config) VALUES (1);
 INSERT INTO tsysASServers (servername, dnsname, domainname, isdomain, currentuser, startip, endip, computerscanned) VALUES ('localhost', '', 'WORKGROUP', 0, '', '', '', '0');
 -- the global scanning credentials (Windows, SNMP, SSH, VMware) the first-run wizard fills in
 INSERT INTO tsysCredentials (credname, credtype, globalkey, username, [password]) VALUES ('Global Windows', 1, 1, '', ''), ('Global SNMP', 2, 1, '', ''),
-('Global SSH', 3, 1, '', ''), ('Global VMware', 4, 1, '', '');
+('Global SSH', 3, 1, '', ''), ('Global VMWare', 4, 1, '', '');
 INSERT INTO TsysCustomLayout (loginlogo, showloginheader, showloginmessage, showloginfooter) VALUES ('', 0, 0, 0);
 INSERT INTO tsysLanguages (LanguageId, Name, EnglishName, LanguageCode, Supported, Enabled) VALUES (1, 'English', 'English', 'ENG', 1, 1);
 INSERT INTO tblState (State, Statename) VALUES (1, 'Active'), (2, 'Non-active');

@@ -32,7 +32,7 @@ namespace Ralvorix.Tests
         {
             var browser = site.Admin();
             string html = site.Html(browser, Folder + "Default.aspx");
-            foreach (string global in new[] { "Global Windows", "Global SNMP", "Global SSH", "Global VMware" })
+            foreach (string global in new[] { "Global Windows", "Global SNMP", "Global SSH", "Global VMWare" })
                 Assert.Contains("<td width=\"120\" class=\"lock\">" + global + "</td>", html);
             Assert.Contains("<p style=\"display: none;\" id=\"countcredentials\">" + site.Scalar("SELECT COUNT(*) FROM tsysCredentials") + "</p>", html);
 

@@ -100,6 +100,16 @@
                 return false;
            });
 
+           // a credential's delete icon deletes the row's credential (its id), a global one's Clear credential link clears it: asked first, then
+           // the page is reloaded, an error is shown
+           $(document).on("click", "#CredentialsTable a.table-action-deletelink, #CredentialsTable a.clearglob", function () {
+                var link = $(this);
+                popAlertQuestion(link.attr("href") + (link.hasClass("clearglob") ? "" : "&id=" + link.closest("tr").attr("id")), link.attr("title"), function (data) {
+                    if ($.trim(data) && $.parseJSON(data).Error) popAlertError(data); else location.reload();
+                });
+                return false;
+           });
+
            // a mapping's Credential button: the mapping dialog for that mapping, its type, id and (a Windows computer's) credential from the row
            $(document).on("click", "a.addcredmapping", function () {
                 var row = $(this).closest("tr"), types = { "IP Range": "ipr", "Workgroup or Domain": "dom", "Windows Computer": "windows" };
