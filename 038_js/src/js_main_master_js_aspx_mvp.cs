@@ -415,7 +415,7 @@ namespace ASP {
                                 15707,
                                 307,
                                 true});
-                    @__w.Write("                    // the notifications of the tickets this agent follows\r\n                    $('#notificationsdiv tbody').empty();\r\n                    var lastdate = '';\r\n                    $.each(data.Notifications, function (id) {\r\n                        if (this.UserID && this.UserID != ");
+                    @__w.Write("                    // the notifications of the tickets this agent follows\r\n                    $('#notificationsdiv tbody').empty();\r\n                    var lastdate = '';\r\n                    $.each(data.Notifications, function (id) {\r\n                        if (this.UserID == ");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -491,7 +491,7 @@ namespace ASP {
                                 17616,
                                 553,
                                 true});
-                    @__w.Write("helpdesk/Ticket.aspx?tid=' + this.TicketID + '\"><b>#' + this.TicketID + '<\\/b> ' + htmlEncode(this.Text || '') + '<div>' + (htmlEncode('");
+                    @__w.Write("helpdesk/Ticket.aspx?tid=' + this.TicketID + '\"><b>#' + this.TicketID + '<\\/b> ' + this.Subject + '<div>' + (htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -510,7 +510,7 @@ namespace ASP {
                                 128,
                                 true});
                     @__w.Write("\') + \' <b>\' + this.Name + \'<\\/b>\') + \'<\\/div><div style=\"font-size: 11" +
-                            "px;\">@\' + (lastdate == \'\' ? $.dateFormat.date(this.Date, \"");
+                            "px;\">@\' + (lastdate == \'\' ? $.format.date(this.Date, \"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -626,7 +626,7 @@ namespace ASP {
                                 true});
                     @__w.Write("helpdesk/icons/\' + this.Icon + \'\"\\/>&nbsp;\' + $(\'<div/>\').text(this.Typ" +
                             "eName).html() + \'<\\/div>\';\r\n                        table += \'<div styl" +
-                            "e=\"font-size: 11px; margin-top: 5px;\">@\' + $.dateFormat.date(this.Date, \"");
+                            "e=\"font-size: 11px; margin-top: 5px;\">@\' + $.format.date(this.Date, \"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1737,7 +1737,7 @@ namespace ASP {
                             60496,
                             410,
                             true});
-                @__w.Write("// the bell opens the notifications (agents)\r\n$(document).on('click', '#notifications > a', function (e) {\r\n    e.preventDefault();\r\n    $('#notificationsdiv').toggle();\r\n});");
+                @__w.Write("// the bell opens the notifications (agents)\r\n$(document).on('click', '#notifications > a', function (e) {\r\n    e.preventDefault();\r\n    $('#notificationsdiv').toggle();\r\n});\r\n// the star opens the new tickets (agents)\r\n$(document).on('click', '#newtickets > a', function (e) {\r\n    e.preventDefault();\r\n    $('#newtickets table').toggle();\r\n});");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {

@@ -63,7 +63,7 @@
 
          //search fields
         var search = new Object();
-        $("#fixedhead<%=TabControlID%> thead tr:first th").filter(":not(:last-child)").find("input").each(function(key, obj) {
+        $("#fixedhead<%=TabControlID%> thead th").filter(":not(:last-child)").find("input").each(function(key, obj) {
             var input = $(obj);
             var haskey = input.data("filtercol");
             if (haskey) {
@@ -77,7 +77,7 @@
         var order = $("#fixedhead<%=TabControlID%> tr:first-child th").filter(function(key, obj) { return ($(obj).hasClass("sorting_asc") || $(obj).hasClass("sorting_desc")); }),
         n = order.length;
         if (n>0) {
-            sort += "&sort="+order.eq(0).data("column")+","+ ((order.eq(0).hasClass("sorting_desc")) ? "0" : "1");
+            sort += "&orderby="+encodeURIComponent(order.eq(0).data("column"))+"&order="+ ((order.eq(0).hasClass("sorting_desc")) ? "desc" : "asc");
         }
         $('#fixedhead<%=TabControlID%> tr:first-child th').off("click");
 
@@ -92,9 +92,16 @@
             }else {
                 
                 if(<%=HttpUtility.HtmlEncode(top)%> < data.Emsg) $('#WTitle<%=TabControlID%>', window.top.document).html("<%=title%> (<%=HttpUtility.HtmlEncode(top)%>/"+data.Emsg+")");
-                else $('#WTitle<%=TabControlID%>', window.top.document).html("<%=title%>"+"</p><p style='color: red'>Preconfigured report has been deleted or moved, edit this widget or select another preconfigured report</p>");
-                $("#fixedhead<%=TabControlID%>").remove();
-                $("#reptablewrapper<%=TabControlID%>").before("<table id=\"fixedhead<%=TabControlID%>\" style=\"position:absolute; margin-top:-29px;\" class=\"reporttable dataTable\" cellpadding=\"0\" cellspacing=\"0\"><thead><tr>"+data.HDHtml+"</tr><tr>"+data.SearchFiledHtml+"</tr></thead></table>");
+                else $('#WTitle<%=TabControlID%>', window.top.document).html("<%=title%>"+("<%=title%>" ? "" : "</p><p style='color: red'>Preconfigured report has been deleted or moved, edit this widget or select another preconfigured report</p>"));
+                if (!$("#fixedhead<%=TabControlID%>").length) { // the header once, from the report's columns: its filter boxes keep what is typed
+                var HDHtml = "", SearchFiledHtml = "";
+                $.each(data.Columns, function(key, val) {
+                    HDHtml += "<th data-column=\"" + val + "\">" + val + "</th>";
+                    SearchFiledHtml += "<th class=\"filtercol\"><input type=\"text\" style=\"width: 90%;\" data-filtercol=\"" + val + "\" placeholder=\"" + val + "\" autocomplete=\"off\" /></th>";
+                });
+                $("#reptablewrapper<%=TabControlID%>").before("<table id=\"fixedhead<%=TabControlID%>\" class=\"reporttable dataTable\" cellpadding=\"0\" cellspacing=\"0\"><thead><tr>"+HDHtml+"<th></th></tr><tr>"+SearchFiledHtml+"<th></th></tr></thead></table>");
+                }
+                $("tbody", table).html($.map(data.AddedRows, function(row) { return "<tr><td>" + row.join("</td><td>") + "</td></tr>"; }).join(""));
             changeCulumnNames('reptable<%=TabControlID%>');
             changeCulumnNames('fixedhead<%=TabControlID%>');
 
@@ -129,6 +136,9 @@
             table-layout: fixed;
             cursor: pointer;                   
             background: url(<%=GARTATRO.General.PathPrefix() %>images/bg_table_head.png) repeat-x left top transparent;
+        }
+        #reptablewrapper<%=TabControlID%> {
+            clear: left;
         }
         #fixedhead<%=TabControlID%> {
             float: left;

@@ -67,7 +67,7 @@
         var search = new Object();
         $("#fixedhead<%= TabControlID %> thead tr input").each(function() {
             if(this.value != "") {
-                search[this.id] = this.value;
+                search[this.name] = this.value;
             }
         });
         //get sort
@@ -86,20 +86,24 @@
             } else {
                 if ( <%: top %> < data.Emsg) $('#WTitle<%= TabControlID %>', window.top.document).text("<%: title %> (<%: top %>/" + data.Emsg + ")");
                 else $('#WTitle<%= TabControlID %>', window.top.document).text("<%: title %>");
-                $("#fixedhead<%= TabControlID %>").remove();
+                if (!$("#fixedhead<%= TabControlID %>").length) { // the header once, from the report's columns: its boxes keep what is typed
                 $("#reptablewrapper<%= TabControlID %>").before("<table id=\"fixedhead<%= TabControlID %>\" class=\"reporttable\" >" +
                     "<thead><tr></tr></thead></table>");
-                $.each(data.Hcol, function(key, val) {
-                    table.parent().prev().find("thead tr").append("<th class=\"filtercol\"><input type=\"text\" value=\"\" id=\"col"+ key + "\" placeholder=\"" + val + "\" autocomplete=\"off\" /></th>");
+                $.each(data.Columns, function(key, val) {
+                    table.parent().prev().find("thead tr").append("<th class=\"filtercol\">" + val + "<br /><input type=\"text\" value=\"\" id=\"col"+ key + "\" size=\"8\" name=\"" + val + "\" placeholder=\"" + val + "\" autocomplete=\"off\" /></th>");
                 });
+                table.parent().prev().find("thead tr").append("<th></th>");
+                }
+                $("tbody", table).html($.map(data.AddedRows, function(row) { return "<tr><td>" + row.join("</td><td>") + "</td></tr>"; }).join(""));
                 changeCulumnNames('reptable<%= TabControlID %>');
                 changeCulumnNames('fixedhead<%= TabControlID %>');
 
                 //calc colmn width
                 $("#fixedhead<%= TabControlID %> thead tr:first th:not(:last-child)").each(function(key, obj) {
                     var w = $("tbody tr:first td:nth-child(" + (key + 1) + ")", table).width();
-                    var minw = $("#fixedhead<%= TabControlID %> thead tr input:eq(" + key + ")").css("min-width");
+                    var minw = $(this).width(); // the column's name and filter box
                     if (w < minw) {
+                        $("tbody tr:first td:nth-child(" + (key + 1) + ")", table).css("min-width", minw);
                         $(this).width(minw);
                         $(this).css("width", minw);
 
@@ -127,6 +131,10 @@
     {
         float: left;
         border-left: none;         
+    }
+    #reptablewrapper<%= TabControlID %>
+    {
+        clear: left;
     }
     
     #reptable<%= TabControlID %> tbody tr:nth-child(even)
