@@ -41,7 +41,8 @@ namespace Ralvorix.Tests
                 ["name"] = "Powered by", ["reversename"] = "Powers", ["icon10"] = "power10.png", ["icon16"] = "power16.png",
                 ["chksm"] = Site.Checksum("Powered byPowerspower10.pngpower16.png"),
             }).Content.ReadAsStringAsync().Result;
-            Assert.Contains("\"Error\":false", answer);
+            Assert.StartsWith("{\"ErrorType\":\"\",\"Error\":false", answer);
+            Assert.DoesNotContain("<form", answer);
             long id = (long)site.Scalar("SELECT relationtypeid FROM tsysAssetRelationTypes WHERE [name] = 'Powered by' AND reversename = 'Powers' AND standard = 0");
             Assert.True(id >= 200);
 
