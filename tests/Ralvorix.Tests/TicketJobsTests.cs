@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -34,6 +36,65 @@ namespace Ralvorix.Tests
             Assert.NotEqual("", id);
             Assert.Equal("Scanner offline", site.Scalar("SELECT subject FROM htblticket WHERE ticketid = " + id));
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblattachements a JOIN htblnotes n ON a.noteid = n.noteid WHERE n.ticketid = " + id + " AND a.filename = 'scanner.txt'"));
+        }
+
+        /// <summary>Runs a job as an agent: the built-in admin made one through the helpdesk's first run, undone after.</summary>
+        void AsAgent(Action<HttpClient> job)
+        {
+            var browser = site.Admin();
+            long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
+            try
+            {
+                var first = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("x"), "dsend" } };
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), first).Result.Content.ReadAsStringAsync().Result);
+                job(browser);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblagentteam");
+                site.Execute("DELETE FROM htblagentconfig");
+                site.Execute("DELETE FROM htblagents");
+                if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
+                site.Execute("UPDATE htblsetup SET firstrun = 1");
+            }
+        }
+
+        [Fact]
+        public void AnAgentsNoteSetsTheTicketsNewState()
+        {
+            AsAgent(browser =>
+            {
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('Fan loud', 1, 2, 1, 1, 1, 0)");
+                long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
+                site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Very loud', 3)");
+                site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
+                site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
+
+                string page = site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid);
+                Assert.Contains("<select id=\"notestatechange\" name=\"notestatechange\"><option value=\"-1\"></option>", page);
+                Assert.Contains("<option value=\"3\">In progress</option>", page);
+                var form = new MultipartFormDataContent();
+                foreach (var f in new Dictionary<string, string> { ["tid"] = tid.ToString(), ["notetype"] = "1", ["notestatechange"] = "3", ["inlineattachments"] = "0", ["templateattachments"] = "0", ["txtmail"] = "Cleaning it" })
+                    form.Add(new StringContent(f.Value), f.Key);
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=sendmessage"), form).Result.Content.ReadAsStringAsync().Result);
+                Assert.Equal("3", site.Scalar("SELECT ticketstateid FROM htblticket WHERE ticketid = " + tid).ToString());
+            });
+        }
+
+        [Fact]
+        public void AFilterTabsCloseIconClosesItsTab()
+        {
+            AsAgent(browser =>
+            {
+                Assert.Contains("<a class=\"closefiltertab\" rel=\"close tab\" href=\"#\" data-id=\"4\">", site.Html(browser, "/helpdesk/Tickets.aspx?fid=1"));
+                string script = site.Html(browser, "/js/helpdesk.master.js.aspx?agent=1");
+                Assert.Contains("$(document).on('click', '.closefiltertab', function(e) {", script);
+                Assert.Contains("$.post('/helpdesk/HelpdeskActions2.aspx?action=closetab&id=' + $(this).data('id')", script);
+                browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=closetab&id=4"), new StringContent("")).Wait();
+                string list = site.Html(browser, "/helpdesk/Tickets.aspx?fid=1");
+                Assert.Contains("id=\"filtertab3\"", list);
+                Assert.DoesNotContain("id=\"filtertab4\"", list);
+            });
         }
     }
 }

@@ -87,7 +87,16 @@ namespace ASP {
                 @__w.Write("    <select id=\"notetype\" name=\"notetype\"><option value=\"1\">" + GARTATRO.Tr.Do("Public note", GARTATRO.Tr.TranslationEncoding.Html) + "</option>");
                 if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.CreateInternalNotes))
                     @__w.Write("<option value=\"2\">" + GARTATRO.Tr.Do("Internal note", GARTATRO.Tr.TranslationEncoding.Html) + "</option>");
-                @__w.Write("</select>\r\n    <textarea id=\"txtmail\" name=\"txtmail\" rows=\"6\" cols=\"80\"></textarea>\r\n    <input type=\"file\" name=\"attachment\" />\r\n");
+                @__w.Write("</select>\r\n");
+                if (GARTATRO.User.Current().IsAgent() && mayChangeState) {
+                    // the ticket's new state, which AddNote sets with the note (notestatechange; -1 leaves it)
+                    @__w.Write("    <label for=\"notestatechange\">" + GARTATRO.Tr.Do("New ticket state", GARTATRO.Tr.TranslationEncoding.Html) + "</label> <select id=\"notestatechange\" name=\"notestatechange\"><option value=\"-1\"></option>");
+                    foreach (GARTATRO.Models.State state in GARTATRO.Controllers.StateController.GetCachedStates().Values)
+                        if (state.ReplacementID == 0 || state.ReplacementID == state.StateID)
+                            @__w.Write("<option value=\"" + state.StateID + "\">" + HttpUtility.HtmlEncode(state.GetNameTranslation(GARTATRO.User.Current().Lang)) + "</option>");
+                    @__w.Write("</select>\r\n");
+                }
+                @__w.Write("    <textarea id=\"txtmail\" name=\"txtmail\" rows=\"6\" cols=\"80\"></textarea>\r\n    <input type=\"file\" name=\"attachment\" />\r\n");
                 @__w.Write("    <input type=\"submit\" id=\"sendnote\" class=\"btn\" value=\"" + GARTATRO.Tr.Do("Add note", GARTATRO.Tr.TranslationEncoding.Html) + "\" formmethod=\"post\" formenctype=\"multipart/form-data\" formaction=\"" + GARTATRO.General.PathPrefix() + "helpdesk/HelpdeskActions2.aspx?action=sendmessage\" />\r\n</div>\r\n");
             }
         }
