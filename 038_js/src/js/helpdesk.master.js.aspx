@@ -207,6 +207,11 @@ $(document).on('mouseout', '.closefiltertab, .closetab, .closingtab', function()
 $(document).on('mouseout', '.closefiltertab, .closetab, .closingtab', function() {
     $(this).find('img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/close.png'); 
 });
+// a filter tab's close icon (a.closefiltertab, data-id the tab; the shown tab's own is a link): the tab is closed, the tabs left shown
+$(document).on('click', '.closefiltertab', function(e) {
+    e.preventDefault();
+    $.post('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions2.aspx?action=closetab&id=' + $(this).data('id'), function() { location.reload(); });
+});
             
 <% if (Request["agent"] == "1") { %>
 	function preSelectedRowChanged() {
