@@ -161,13 +161,17 @@ namespace ASP {
             @__w.Write("configuration/Api/ApiActions.aspx';\r\n" +
                     "    $(function () {\r\n" +
                     "        function answer(text) { var result = JSON.parse(text); if (result.Error) alert(result.Emsg); return result; }\r\n" +
-                    "        $('#addapikey').click(function (e) {\r\n" +
+                    "        var saveurl;\r\n" +
+                    "        function keyDialog(e, query) {\r\n" +
                     "            e.preventDefault();\r\n" +
-                    "            $('#apikeydialog .dialogform').load(apiactions + '?action=addapikey', function () { $('#apikeydialog').show(); });\r\n" +
-                    "        });\r\n" +
+                    "            saveurl = apiactions + query;\r\n" +
+                    "            $('#apikeydialog .dialogform').load(saveurl, function () { $('#apikeydialog').show(); });\r\n" +
+                    "        }\r\n" +
+                    "        $('#addapikey').click(function (e) { keyDialog(e, '?action=addapikey'); });\r\n" +
+                    "        $('#tblapikeys').on('click', 'a.editapikey', function (e) { keyDialog(e, '?action=editapikey&id=' + $(this).closest('tr').find('td[axis=keyid]').text()); });\r\n" +
                     "        $('#saveapikey').click(function () {\r\n" +
-                    "            var form = $('#apikeydialog form');\r\n" +
-                    "            $.post(apiactions + '?action=addapikey', form.serialize(), function (text) { if (!answer(text).Error) location.reload(); });\r\n" +
+                    "            // the loaded form stands in the master's form, which drops it: its fields are posted\r\n" +
+                    "            $.post(saveurl, $('#apikeydialog .dialogform :input').serialize(), function (text) { if (!answer(text).Error) location.reload(); });\r\n" +
                     "        });\r\n" +
                     "        $('#tblapikeys').on('click', 'a.table-action-deletelink', function (e) {\r\n" +
                     "            e.preventDefault();\r\n" +
