@@ -142,6 +142,10 @@ namespace ASP {
                     "        }\r\n" +
                     "        rename('#tblticketstates', 'ticketstateid', 'statename', function (row, fields) { fields.description = row.find('td[axis=description]').text(); });\r\n" +
                     "        rename('#tblpriorities', 'priority', 'name');\r\n" +
+                    "        // the Default radio posts as ConfigTable.js's checkboxes do: CHK<table id>, the row's id and its title field\r\n" +
+                    "        $(document).on('change', '#tblticketstates .statedefault', function () {\r\n" +
+                    "            $.post(actions + '?action=CHKtblticketstates', { ticketstateid: $(this).closest('tr').find('td[axis=ticketstateid]').text(), statedefault: 1 }, answer);\r\n" +
+                    "        });\r\n" +
                     "        $(document).on('click', 'a.delitem', function (e) {\r\n" +
                     "            e.preventDefault();\r\n" +
                     "            var row = $(this).closest('tr'), fields = {};\r\n" +
