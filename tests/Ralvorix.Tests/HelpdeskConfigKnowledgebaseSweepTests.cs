@@ -81,5 +81,19 @@ namespace Ralvorix.Tests
             Assert.Equal("use version 5", site.Html(browser, link));
             Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/Knowledgebase/KnowledgebasePageActions.aspx?action=delkbarticle&kbid=" + kbid), new StringContent("")).Result.Content.ReadAsStringAsync().Result);
         }
+
+        [Fact]
+        public void TheLooksSelectLogoUploadsTheLogoInItsFrame()
+        {
+            const string upload = "/configuration/HelpdeskLook/HelpdeskLookActions.aspx?action=hdlogo";
+            var browser = site.Admin();
+            Assert.Contains("$('<iframe frameborder=\"0\" style=\"width: 100%;\" />').attr(\"src\", this.href)", site.Html(browser, "/configuration/HelpdeskLook/Default.aspx"));
+            string form = site.Html(browser, upload);
+            Assert.Contains("name=\"FileLogo\"", form);
+            string answer = site.PostFile(browser, upload, form, "FileLogo", "acme.png", "png");
+            Assert.StartsWith("<script>window.parent.closeIframe(", answer);
+            try { Assert.Matches("<img id=\"hdlogo\"[^>]*src=\"/helpdesk/logo/[0-9a-f-]{36}_acme.png", site.Html(browser, "/configuration/HelpdeskLook/HeaderExample.aspx")); }
+            finally { browser.PostAsync(site.Url("/configuration/HelpdeskLook/HelpdeskLookActions.aspx?action=deletelogo"), new StringContent("")).Wait(); }
+        }
     }
 }

@@ -69,6 +69,16 @@
             $(".colorSelect").not("#colorbg, #colorgradient2, #colortext").change(function () { savelook(this.id, colorvalue(this.id)); });
 
         });
+        // the logo: its form (HelpdeskLookActions.aspx?action=hdlogo) uploads in a frame, whose answer calls closeIframe
+        $(document).on("click", "#uploadlogo", function (e) {
+            e.preventDefault();
+            $('<iframe frameborder="0" style="width: 100%;" />').attr("src", this.href).dialog({ modal: true, width: 450, title: $(this).text(),
+                buttons: { "Ok": function () { $(this).contents().find("form").submit(); } }, close: function () { $(this).remove(); } });
+        });
+        function closeIframe() {
+            $("iframe").dialog("close");
+            refreshheader();
+        }
         function savecustomheader(checked) {
             savelook("customheader", checked, "Use custom header");
         }
