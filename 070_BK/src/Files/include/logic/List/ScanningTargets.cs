@@ -88,8 +88,8 @@ namespace GARTATRO.CF
             //Windows Computer = 6
             sqlfunions[6] = @"SELECT 6 AS Targettype, [Enabled], ScanNow, '' AS Domainname, Netbiosdomain AS Netbiosname, Description, LastScanned, ErrorText, '' AS Workgroup, 
                         '' AS Ipstart, '' AS Ipend, '' AS IprangeID, '' AS AssetGroupScanID, '' AS AssetGroup, '' AS Dynamic, Scantype, ScheduleID, '' AS AssetGroupID, Scantarget, 
-                        '' AS AssetType, '' AS AssetTypename, '' AS Icon, '' AS Report, '' AS ReportTitle, 'Windows Computer' AS stnm, Netbiosdomain + ' (' +Netbiosdomain + ')' AS Target
-                        FROM tsysAdsischedule WHERE Scantype = 1 AND Servername=@p1" + (target == "" ? "" : " AND Netbiosdomain + ' (' +Netbiosdomain + ')' LIKE @target");
+                        '' AS AssetType, '' AS AssetTypename, '' AS Icon, '' AS Report, '' AS ReportTitle, 'Windows Computer' AS stnm, Scantarget + ' (' +Netbiosdomain + ')' AS Target
+                        FROM tsysAdsischedule WHERE Scantype = 1 AND Servername=@p1" + (target == "" ? "" : " AND Scantarget + ' (' +Netbiosdomain + ')' LIKE @target");
 
             //Active Directory Computer Path = 7
             sqlfunions[7] = @"SELECT  7 AS Targettype, [Enabled], ScanNow, '' AS Domainname, Netbiosdomain AS Netbiosname, Description, LastScanned, ErrorText, '' AS Workgroup, 

@@ -1,0 +1,63 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>Scanning targets carried to their end: an Active Directory domain added with the OU and site filters its save reads,
+    /// a Windows computer listed by its name.</summary>
+    [Collection("site")]
+    public class ScanningTargetsSweepTests
+    {
+        const string Add = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=actaddscanningtarget&Servername=localhost&Type=windows";
+        readonly Site site;
+        public ScanningTargetsSweepTests(Site site) { this.site = site; }
+
+        string Post(HttpClient browser, string form, Dictionary<string, string> typed)
+        {
+            var fields = new Dictionary<string, string>
+            {
+                ["Target"] = "", ["DomDNS"] = "", ["ous"] = "", ["sites"] = "", ["Adsi"] = "", ["DomNetbios"] = "", ["WorkgroupTxt"] = "", ["txtIpStart"] = "",
+                ["txtIpend"] = "", ["txtPingTimeout"] = "2", ["SSHPort"] = "22", ["SIPPort"] = "5060", ["txtRecurr"] = "", ["enabledcheck"] = "on", ["description"] = "",
+            };
+            foreach (string day in new[] { "Mon", "Tue", "Wed", "Thu", "Fri", "Sat", "Sun" }) fields["txt" + day] = "12:00";
+            foreach (var f in typed) fields[f.Key] = f.Value;
+            return site.PostBack(browser, Add, form, fields).Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void ActiveDirectoryDomainIsAddedWithItsOuAndSiteFilters()
+        {
+            var browser = site.Admin();
+            string form = site.Html(browser, Add);
+            Assert.Contains("<textarea id=\"ous\" name=\"ous\"", form);
+            Assert.Contains("<textarea id=\"sites\" name=\"sites\"", form);
+            Assert.Contains("form.find('#ous, #sites').val(function (i, list) { return $.trim(list).split(/\\s*\\n\\s*/).join('$'); });", form);
+            Assert.Contains(".schedule, tr.dns').hide();", form); // the domain's DNS name field (class dns) stays shown
+            string answer = Post(browser, form, new Dictionary<string, string>
+            {
+                ["ScanningTarget"] = "1", ["DomDNS"] = "sweep.example.com", ["DomNetbios"] = "SWEEP", ["description"] = "Sweep domain",
+                ["ous"] = "OU=Sales, DC=sweep,DC=example,DC=com$OU=Lab,DC=sweep,DC=example,DC=com", ["sites"] = "Brussels$Ghent",
+                ["chksm"] = Site.Checksum("sweep.example.com" + "SWEEP"),
+            });
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal(2L, site.Scalar("SELECT COUNT(*) FROM tsysASOU WHERE OU IN ('ou=sales,dc=sweep,dc=example,dc=com', 'ou=lab,dc=sweep,dc=example,dc=com')"));
+            Assert.Equal(2L, site.Scalar("SELECT COUNT(*) FROM tsysASSites WHERE NetbiosName = 'SWEEP' AND Sitename IN ('Brussels', 'Ghent')"));
+            Assert.Contains(">sweep.example.com</td>", site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost"));
+        }
+
+        [Fact]
+        public void WindowsComputerIsListedByItsNameAndDomain()
+        {
+            var browser = site.Admin();
+            string form = site.Html(browser, Add);
+            Assert.Contains("\"Error\":false", Post(browser, form, new Dictionary<string, string>
+            {
+                ["ScanningTarget"] = "7", ["Target"] = "PC-SWEEP7", ["DomNetbios"] = "LAB", ["chMon"] = "on",
+                ["chksm"] = Site.Checksum("PC-SWEEP7" + "LAB" + "12:0012:0012:0012:0012:0012:0012:00"),
+            }));
+            string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost&f3=SWEEP7");
+            Assert.Contains(">PC-SWEEP7 (LAB)</td>", list);
+        }
+    }
+}
