@@ -59,5 +59,24 @@ namespace Ralvorix.Tests
             string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost&f3=SWEEP7");
             Assert.Contains(">PC-SWEEP7 (LAB)</td>", list);
         }
+
+        [Fact]
+        public void DeleteServerAsksAndShowsTheAnswersMessage()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASServers(Servername, Mailserver) VALUES('zz-sweep', 1)");
+            try
+            {
+                string page = site.Html(browser, "/Scanning/ScanningMethods/Default.aspx?Server=zz-sweep");
+                Assert.Contains("class=\"delserver\" rel=\"Delete Server\" href=\"ScanningServerActions.aspx?action=delserver&amp;server=zz-sweep\"", page);
+                Assert.Contains("popAlertError(json.Emsg);\n                            }\n                        },'auto');\n                        return false;", page);
+                Assert.DoesNotContain("popAlertError(json.Error)", page); // a boolean: the box said 'true'
+                string answer = browser.PostAsync(site.Url("/Scanning/ScanningMethods/ScanningServerActions.aspx?action=delserver&server=zz-sweep"), new StringContent(""))
+                    .Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":true,\"Emsg\":\"Cannot remove the helpdesk mailserver.", answer);
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysASServers WHERE Servername = 'zz-sweep'"));
+            }
+            finally { site.Execute("DELETE FROM tsysASServers WHERE Servername = 'zz-sweep'"); }
+        }
     }
 }

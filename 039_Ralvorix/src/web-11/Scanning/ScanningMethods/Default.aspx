@@ -46,9 +46,10 @@
                                 $("#ScanServerBlock").triggerHandler('reload');
                                 HideLoading();        
                             } else {
-                                popAlertError(json.Error);
+                                popAlertError(json.Emsg);
                             }
                         },'auto');
+                        return false; // asked first, not followed
                     });
                     
 
@@ -138,7 +139,7 @@
                                 });
                                 HideLoading();
                             } else {
-                                popAlertError(json.Error);
+                                popAlertError(json.Emsg);
                             }
                         },400);
                     });
@@ -153,7 +154,7 @@
                                 });
                                 HideLoading();
                             } else {
-                                popAlertError(json.Error);
+                                popAlertError(json.Emsg);
                             }
                         },420);
                         return false;
@@ -185,7 +186,7 @@
                                 });
                                 HideLoading();
                             } else {
-                                popAlertError(json.Error);
+                                popAlertError(json.Emsg);
                             }
                         },420);
                     });
