@@ -1541,7 +1541,7 @@ namespace ASP
                         }
                         __PageInspector_EndRenderTracing(new object[] {@__w});
                         __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 41889, 122, true});
-                        @__w.Write("</td>\r\n                    <td style=\"text-align: center;\" class=\"lock\"><a href=\"#\" class=\"editLocation\"><img alt=\"\" src=\"");
+                        @__w.Write("</td>\r\n                    <td style=\"text-align: center;\" class=\"lock\"><a href=\"" + GARTATRO.General.PathPrefix() + "configuration/Assetgroups/AssetgroupsActions.aspx?action=editIPLocation&amp;LocationID=" + row["LocationID"] + "\" class=\"editLocation AddForm\" rel=\"iprangelocations\" title=\"Edit IP range location\"><img alt=\"\" src=\"");
                         __PageInspector_EndRenderTracing(new object[] {@__w});
                         __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 42011, 25, false});
                         @__w.Write(GARTATRO.General.PathPrefix());
