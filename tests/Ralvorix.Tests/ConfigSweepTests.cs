@@ -4,7 +4,8 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>General configuration pages carried to their end: an IP range location edited from its row's edit link.</summary>
+    /// <summary>General configuration pages carried to their end: an IP range location edited from its row's edit link; an e-mail alert
+    /// filter's Compare and Operator changed in its list.</summary>
     [Collection("site")]
     public class ConfigSweepTests
     {
@@ -28,6 +29,23 @@ namespace Ralvorix.Tests
                 { ["LocationID"] = id.ToString(), ["IPLocation"] = "Sweep office 2", ["StartIP"] = "10.9.0.1", ["EndIP"] = "10.9.0.200" }).Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal("Sweep office 2|10.9.0.200", site.Scalar("SELECT IPLocation || '|' || RealEnd FROM tsysIPLocations WHERE LocationID = " + id));
+        }
+
+        [Fact]
+        public void AnAlertFiltersCompareAndOperatorAreSavedFromItsSelects()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysEventAlerts (Alertname, Eventcode, Sourcename) VALUES ('Sweep alert', 0, '')");
+            long alert = System.Convert.ToInt64(site.Scalar("SELECT AlertID FROM tsysEventAlerts WHERE Alertname = 'Sweep alert'"));
+            site.Execute("INSERT INTO tsysEventAlertFilters (AlertID, Compare, Operator, Comparevalue) VALUES (" + alert + ", 3, 1, '1')");
+            long filter = System.Convert.ToInt64(site.Scalar("SELECT FilterID FROM tsysEventAlertFilters WHERE AlertID = " + alert));
+            Assert.Contains("$('#emaildialog').on('change', '#tblAlertDetails select[title]', function () {", site.Html(browser, "/Configuration/Emailalerts/Default.aspx"));
+            string details = site.Html(browser, "/Configuration/Emailalerts/Emailactions.aspx?action=getalertdetails&AlertID=" + alert);
+            Assert.Contains("<td axis=\"FilterID\" class=\"dummy\">" + filter + "</td>", details);
+            Assert.Contains("<select title=\"Operator\">", details);
+            Assert.Contains("\"Error\":false", site.Html(browser, "/Configuration/Emailalerts/Emailactions.aspx?action=SELECTtblAlertDetails&FilterID=" + filter + "&Operator=2"));
+            Assert.Contains("\"Error\":false", site.Html(browser, "/Configuration/Emailalerts/Emailactions.aspx?action=SELECTtblAlertDetails&FilterID=" + filter + "&Compare=5"));
+            Assert.Equal("5|2|1", site.Scalar("SELECT Compare || '|' || Operator || '|' || Comparevalue FROM tsysEventAlertFilters WHERE FilterID = " + filter));
         }
     }
 }

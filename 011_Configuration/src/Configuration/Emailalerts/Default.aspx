@@ -35,6 +35,12 @@
             $.getJSON(emailactions, { action: 'delalertdetails', FilterID: $(this).closest('tr').find('td[axis=FilterID]').text() }, function () { location.reload(); });
             return false;
         });
+        // a filter's Compare and Operator selects save their value, as ConfigTable.js's tables post a select: SELECT<table id>, its title, the row's FilterID
+        $('#emaildialog').on('change', '#tblAlertDetails select[title]', function () {
+            var d = { action: 'SELECTtblAlertDetails', FilterID: $(this).closest('tr').find('td[axis=FilterID]').text() };
+            d[$(this).attr('title')] = $(this).val();
+            $.getJSON(emailactions, d, function (ret) { if (ret.Error) alert(ret.Emsg); });
+        });
         $('.alertdetails').click(function () { $('#emaildialog').html('').dialog('open').load(emailactions + '?action=getalertdetails&AlertID=' + $(this).data('id')); return false; });
         $('.delemail').click(function () {
             var d = { action: $(this).attr('rel') };

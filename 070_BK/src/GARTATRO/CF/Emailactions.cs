@@ -84,6 +84,11 @@ namespace GARTATRO.CF
                     case "delalertdetails":
                         DB.ExecuteNonQuery("DELETE FROM tsysEventAlertFilters WHERE FilterID = @p1", DB.NewDBParameter("@p1", int.Parse(context.Request["FilterID"])));
                         break;
+                    case "SELECTtblAlertDetails":
+                        string column = context.Request["Compare"] != null ? "Compare" : "Operator";
+                        DB.ExecuteNonQuery("UPDATE tsysEventAlertFilters SET " + column + " = @p2 WHERE FilterID = @p1",
+                            DB.NewDBParameter("@p1", int.Parse(context.Request["FilterID"])), DB.NewDBParameter("@p2", int.Parse(context.Request[column])));
+                        break;
                     case "testmailconfig":
                         ret.AddedRows.Add(SendTestMail(context.Request));
                         break;
