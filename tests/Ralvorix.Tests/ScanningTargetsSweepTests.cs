@@ -5,7 +5,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>Scanning targets carried to their end: an Active Directory domain added with the OU and site filters its save reads,
-    /// a Windows computer listed by its name.</summary>
+    /// a Windows computer listed by its name; Delete Server's answer shown; an exclusion deleted from its list.</summary>
     [Collection("site")]
     public class ScanningTargetsSweepTests
     {
@@ -77,6 +77,25 @@ namespace Ralvorix.Tests
                 Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysASServers WHERE Servername = 'zz-sweep'"));
             }
             finally { site.Execute("DELETE FROM tsysASServers WHERE Servername = 'zz-sweep'"); }
+        }
+
+        [Fact]
+        public void AnExclusionIsDeletedFromItsListForOneServerOrAll()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASServers(Servername) VALUES('zz-sweep2')");
+            try
+            {
+                site.Execute("INSERT INTO TsysDonotscan(AssetName, Comment, ServerName) VALUES('PC-SWEEPX', '', 'localhost'), ('PC-SWEEPX', '', 'zz-sweep2')");
+                Assert.Contains("$(\"#exclusionsWrapper\").on(\"click\", \"img.delExclude\", function () {", site.Html(browser, "/Scanning/ScanningMethods/Default.aspx?Server=localhost"));
+                Assert.Contains("class=\"delExclude\" data-type=\"1\"", site.Html(browser, "/Scanning/ScanningMethods/ScanningExclusions.aspx?Server=localhost"));
+                string delete = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=localhost&type=1&target=PC-SWEEPX";
+                string form = site.Html(browser, delete); // two servers exclude it: the choice, its lost text written
+                Assert.Contains("<input type=\"radio\" name=\"excludeOption\" value=\"all\"", form);
+                Assert.Contains("\"Error\":false", site.PostBack(browser, delete, form, new Dictionary<string, string> { ["excludeOption"] = "one" }).Content.ReadAsStringAsync().Result);
+                Assert.Equal("zz-sweep2", site.Scalar("SELECT group_concat(ServerName) FROM TsysDonotscan WHERE AssetName = 'PC-SWEEPX'"));
+            }
+            finally { site.Execute("DELETE FROM TsysDonotscan WHERE AssetName = 'PC-SWEEPX'; DELETE FROM tsysASServers WHERE Servername = 'zz-sweep2'"); }
         }
     }
 }

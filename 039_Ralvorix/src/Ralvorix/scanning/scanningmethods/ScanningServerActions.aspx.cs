@@ -267,7 +267,7 @@ namespace ASP
                     @__w.Write(HttpUtility.HtmlEncode(Request["Servername"]));
                     __PageInspector_EndRenderTracing(new object[] {@__w});
                     __PageInspector_BeginRenderTracing(new object[] {@__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 89417, 526, true});
-                    WriteUTF8ResourceString(@__w, 100073, 526, true);
+                    @__w.Write("?\r\n                    <table>\r\n                        <tr>\r\n                            <td><input type=\"radio\" name=\"excludeOption\" value=\"all\" id=\"excludeall\"/><label for=\"excludeall\">All scanservers</label></td>\r\n                        </tr>\r\n                        <tr>\r\n                            <td><input type=\"radio\" name=\"excludeOption\" value=\"one\" id=\"excludeone\" checked=\"checked\"/><label for=\"excludeone\">"); // lost chunk: the choice DeleteExclusion reads (excludeOption all, else this server)
                     __PageInspector_EndRenderTracing(new object[] {@__w});
                     __PageInspector_BeginRenderTracing(new object[] {@__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 89943, 28, false});
                     @__w.Write(HttpUtility.HtmlEncode(Request["Servername"]));

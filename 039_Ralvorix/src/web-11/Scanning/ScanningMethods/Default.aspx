@@ -191,6 +191,14 @@
                         },420);
                     });
 
+                    // an exclusion's delete icon: the delete form (delExclude) for its type and target, whose Ok deletes it
+                    $("#exclusionsWrapper").on("click", "img.delExclude", function () {
+                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&type=" + $(this).data("type") + "&target=" + encodeURIComponent($(this).closest("tr").find("a[rel]").attr("rel")), "Delete exclusion", function (data) {
+                            var json = $.parseJSON(data);
+                            if (json.Error) popAlertError(json.Emsg); else $("#exclusionsWrapper").load("<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>");
+                        });
+                    });
+
                     $("#delPrefDomainController").live('click',function () {
                 
                         var index = $(this).parent().parent().children().filter('[class*="dummy"]').html();

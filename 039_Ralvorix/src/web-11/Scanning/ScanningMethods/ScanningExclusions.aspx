@@ -13,14 +13,14 @@
     }
 </script>
 <table id="scanningexclusions" width="90%" border="0" cellpadding="4" style="border-collapse: collapse">
-    <tr class="dummy"><td>Type</td><td>Exclusion</td><td>Comment</td></tr>
+    <tr class="dummy"><td>Type</td><td>Exclusion</td><td>Comment</td><td></td></tr>
 <% foreach (DataRow row in IpExclude.Rows) { %>
-    <tr><td>IP Address / Range</td><td><a href="#" rel="<%: row["IPaddress"] %>"><%: row["IPaddress"] %></a></td><td><%: row["Comment"] %></td></tr>
+    <tr><td>IP Address / Range</td><td><a href="#" rel="<%: row["IPaddress"] %>"><%: row["IPaddress"] %></a></td><td><%: row["Comment"] %></td><td><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" class="delExclude" data-type="4" title="Delete" style="cursor: pointer;"/></td></tr>
 <% } foreach (DataRow row in Donotscan.Rows) { %>
-    <tr><td>Windows Computer</td><td><a href="#" rel="<%: row["AssetName"] %>"><%: row["AssetName"] %></a></td><td><%: row["Comment"] %></td></tr>
+    <tr><td>Windows Computer</td><td><a href="#" rel="<%: row["AssetName"] %>"><%: row["AssetName"] %></a></td><td><%: row["Comment"] %></td><td><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" class="delExclude" data-type="1" title="Delete" style="cursor: pointer;"/></td></tr>
 <% } foreach (DataRow row in ExcludeDomain.Rows) { %>
-    <tr><td>Domain</td><td><a href="#" rel="<%: row["DomainName"] %>"><%: row["DomainName"] %></a></td><td><%: row["Comment"] %></td></tr>
+    <tr><td>Domain</td><td><a href="#" rel="<%: row["DomainName"] %>"><%: row["DomainName"] %></a></td><td><%: row["Comment"] %></td><td><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" class="delExclude" data-type="2" title="Delete" style="cursor: pointer;"/></td></tr>
 <% } foreach (DataRow row in ExcludeType.Rows) { %>
-    <tr><td>Asset Type</td><td><a href="#" rel="<%: row["AssetTypename"] %>"><%: row["AssetTypename"] %></a></td><td><%: row["Comment"] %></td></tr>
+    <tr><td>Asset Type</td><td><a href="#" rel="<%: row["AssetTypename"] %>"><%: row["AssetTypename"] %></a></td><td><%: row["Comment"] %></td><td><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" class="delExclude" data-type="3" title="Delete" style="cursor: pointer;"/></td></tr>
 <% } %>
 </table>
