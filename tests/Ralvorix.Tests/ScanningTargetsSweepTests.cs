@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>Scanning targets carried to their end: an Active Directory domain added with the OU and site filters its save reads,
+    /// a Windows computer listed by its name; Delete Server's answer shown; an exclusion deleted from its list.</summary>
+    [Collection("site")]
+    public class ScanningTargetsSweepTests
+    {
+        const string Add = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=actaddscanningtarget&Servername=localhost&Type=windows";
+        readonly Site site;
+        public ScanningTargetsSweepTests(Site site) { this.site = site; }
+
+        string Post(HttpClient browser, string form, Dictionary<string, string> typed)
+        {
+            var fields = new Dictionary<string, string>
+            {
+                ["Target"] = "", ["DomDNS"] = "", ["ous"] = "", ["sites"] = "", ["Adsi"] = "", ["DomNetbios"] = "", ["WorkgroupTxt"] = "", ["txtIpStart"] = "",
+                ["txtIpend"] = "", ["txtPingTimeout"] = "2", ["SSHPort"] = "22", ["SIPPort"] = "5060", ["txtRecurr"] = "", ["enabledcheck"] = "on", ["description"] = "",
+            };
+            foreach (string day in new[] { "Mon", "Tue", "Wed", "Thu", "Fri", "Sat", "Sun" }) fields["txt" + day] = "12:00";
+            foreach (var f in typed) fields[f.Key] = f.Value;
+            return site.PostBack(browser, Add, form, fields).Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void ActiveDirectoryDomainIsAddedWithItsOuAndSiteFilters()
+        {
+            var browser = site.Admin();
+            string form = site.Html(browser, Add);
+            Assert.Contains("<textarea id=\"ous\" name=\"ous\"", form);
+            Assert.Contains("<textarea id=\"sites\" name=\"sites\"", form);
+            Assert.Contains("form.find('#ous, #sites').val(function (i, list) { return $.trim(list).split(/\\s*\\n\\s*/).join('$'); });", form);
+            Assert.Contains(".schedule, tr.dns').hide();", form); // the domain's DNS name field (class dns) stays shown
+            string answer = Post(browser, form, new Dictionary<string, string>
+            {
+                ["ScanningTarget"] = "1", ["DomDNS"] = "sweep.example.com", ["DomNetbios"] = "SWEEP", ["description"] = "Sweep domain",
+                ["ous"] = "OU=Sales, DC=sweep,DC=example,DC=com$OU=Lab,DC=sweep,DC=example,DC=com", ["sites"] = "Brussels$Ghent",
+                ["chksm"] = Site.Checksum("sweep.example.com" + "SWEEP"),
+            });
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal(2L, site.Scalar("SELECT COUNT(*) FROM tsysASOU WHERE OU IN ('ou=sales,dc=sweep,dc=example,dc=com', 'ou=lab,dc=sweep,dc=example,dc=com')"));
+            Assert.Equal(2L, site.Scalar("SELECT COUNT(*) FROM tsysASSites WHERE NetbiosName = 'SWEEP' AND Sitename IN ('Brussels', 'Ghent')"));
+            Assert.Contains(">sweep.example.com</td>", site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost"));
+        }
+
+        [Fact]
+        public void WindowsComputerIsListedByItsNameAndDomain()
+        {
+            var browser = site.Admin();
+            string form = site.Html(browser, Add);
+            Assert.Contains("\"Error\":false", Post(browser, form, new Dictionary<string, string>
+            {
+                ["ScanningTarget"] = "7", ["Target"] = "PC-SWEEP7", ["DomNetbios"] = "LAB", ["chMon"] = "on",
+                ["chksm"] = Site.Checksum("PC-SWEEP7" + "LAB" + "12:0012:0012:0012:0012:0012:0012:00"),
+            }));
+            string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost&f3=SWEEP7");
+            Assert.Contains(">PC-SWEEP7 (LAB)</td>", list);
+        }
+
+        [Fact]
+        public void DeleteServerAsksAndShowsTheAnswersMessage()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASServers(Servername, Mailserver) VALUES('zz-sweep', 1)");
+            try
+            {
+                string page = site.Html(browser, "/Scanning/ScanningMethods/Default.aspx?Server=zz-sweep");
+                Assert.Contains("class=\"delserver\" rel=\"Delete Server\" href=\"ScanningServerActions.aspx?action=delserver&amp;server=zz-sweep\"", page);
+                Assert.Contains("popAlertError(json.Emsg);\n                            }\n                        },'auto');\n                        return false;", page);
+                Assert.DoesNotContain("popAlertError(json.Error)", page); // a boolean: the box said 'true'
+                string answer = browser.PostAsync(site.Url("/Scanning/ScanningMethods/ScanningServerActions.aspx?action=delserver&server=zz-sweep"), new StringContent(""))
+                    .Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":true,\"Emsg\":\"Cannot remove the helpdesk mailserver.", answer);
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysASServers WHERE Servername = 'zz-sweep'"));
+            }
+            finally { site.Execute("DELETE FROM tsysASServers WHERE Servername = 'zz-sweep'"); }
+        }
+
+        [Fact]
+        public void AnExclusionIsDeletedFromItsListForOneServerOrAll()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASServers(Servername) VALUES('zz-sweep2')");
+            try
+            {
+                site.Execute("INSERT INTO TsysDonotscan(AssetName, Comment, ServerName) VALUES('PC-SWEEPX', '', 'localhost'), ('PC-SWEEPX', '', 'zz-sweep2')");
+                Assert.Contains("$(\"#exclusionsWrapper\").on(\"click\", \"img.delExclude\", function () {", site.Html(browser, "/Scanning/ScanningMethods/Default.aspx?Server=localhost"));
+                Assert.Contains("class=\"delExclude\" data-type=\"1\"", site.Html(browser, "/Scanning/ScanningMethods/ScanningExclusions.aspx?Server=localhost"));
+                string delete = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=localhost&type=1&target=PC-SWEEPX";
+                string form = site.Html(browser, delete); // two servers exclude it: the choice, its lost text written
+                Assert.Contains("<input type=\"radio\" name=\"excludeOption\" value=\"all\"", form);
+                Assert.Contains("\"Error\":false", site.PostBack(browser, delete, form, new Dictionary<string, string> { ["excludeOption"] = "one" }).Content.ReadAsStringAsync().Result);
+                Assert.Equal("zz-sweep2", site.Scalar("SELECT group_concat(ServerName) FROM TsysDonotscan WHERE AssetName = 'PC-SWEEPX'"));
+            }
+            finally { site.Execute("DELETE FROM TsysDonotscan WHERE AssetName = 'PC-SWEEPX'; DELETE FROM tsysASServers WHERE Servername = 'zz-sweep2'"); }
+        }
+    }
+}
