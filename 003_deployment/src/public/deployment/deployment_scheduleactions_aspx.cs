@@ -73,7 +73,7 @@ __w.Write("\r\n                        <tr>\r\n                            <td><
                                     && Request["source"] != "config")
                                     {
 
-__w.Write("\r\n                        <tr>\r\n                            <td><label>Assets</label></td>\r\n                            <td><input type=\"radio\" id=\"assetGroupRbtn\" name=\"assetType\" ref=\"assetGroupDrp\" value=\"1\" /><label for=\"assetGroupRbtn\" style=\"margin-right:50px;\">Asset group</label></td>\r\n                            <td><input type=\"radio\" id=\"reportRbtn\" name=\"assetType\" ref=\"reportDrp\" value=\"0\" ");
+__w.Write("\r\n                        <tr>\r\n                            <td><label>Assets</label></td>\r\n                            <td><input type=\"radio\" id=\"assetGroupRbtn\" name=\"assetType\" ref=\"assetGroupDrp\" value=\"1\" checked=\"checked\" /><label for=\"assetGroupRbtn\" style=\"margin-right:50px;\">Asset group</label></td>\r\n                            <td><input type=\"radio\" id=\"reportRbtn\" name=\"assetType\" ref=\"reportDrp\" value=\"0\" ");
                                                                                                           if (editConfig && int.Parse(CurrentConfig["linkType"].ToString()) == 0) { Response.Write("checked"); }
             __w.Write("/><label for=\"reportRbtn\" style=\"margin-right:50px;\">Report</label></td>\r\n                            <td><input type=\"radio\" id=\"assetsRbtn\""+
                     " name=\"assetType\" ref=\"assetsbox\" value=\"2\" ");

@@ -1,0 +1,57 @@
+using System.Collections.Generic;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>Jobs of the deployment, asset, user and software pages carried to their end as a browser posts them.</summary>
+    [Collection("site")]
+    public class DeploymentAssetPagesSweepTests
+    {
+        readonly Site site;
+        public DeploymentAssetPagesSweepTests(Site site) { this.site = site; }
+
+        /// <summary>The fields a browser posts from a served form: its inputs not disabled (radio buttons and check boxes only when checked)
+        /// and each select's selected option.</summary>
+        static Dictionary<string, string> Posted(string form)
+        {
+            var fields = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(form, "<input[^>]*>"))
+            {
+                string input = m.Value, name = Regex.Match(input, "name=\"([^\"]*)\"").Groups[1].Value;
+                if (name == "" || input.Contains("disabled") || Regex.IsMatch(input, "type=\"(radio|checkbox)\"") && !input.Contains("checked")) continue;
+                fields[name] = Regex.Match(input, "value=\"([^\"]*)\"").Groups[1].Value;
+            }
+            foreach (Match m in Regex.Matches(form, "<select[^>]*name=\"([^\"]*)\"[^>]*>([\\s\\S]*?)</select>"))
+            {
+                var option = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\"[^>]*selected");
+                if (!option.Success) option = Regex.Match(m.Groups[2].Value, "<option value=\"([^\"]*)\"");
+                if (option.Success) fields[m.Groups[1].Value] = option.Groups[1].Value;
+            }
+            return fields;
+        }
+
+        [Fact]
+        public void ADeploymentToAnAssetGroupIsEditedAsItsFormIsServed()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysPackages (PackageName, Timeout, RunMode, ShutdownOption, ShutdownTime) VALUES ('Edit me deploy', 3600, 1, 0, 0)");
+            site.Execute("INSERT INTO tsysSchedule (ScheduleName, StartTime, WeekDays, Interval, ExecutionMode) VALUES ('Edit me nights', '2026-12-15 03:00:00', 4, 0, 'Weekly')");
+            site.Execute("INSERT INTO tblAssetGroups (AssetGroup, Dynamic) VALUES ('Edit me group', 0)");
+            object package = site.Scalar("SELECT MAX(PackageID) FROM tsysPackages"), schedule = site.Scalar("SELECT MAX(ScheduleID) FROM tsysSchedule"),
+                group = site.Scalar("SELECT MAX(AssetGroupID) FROM tblAssetGroups");
+            site.Execute("INSERT INTO tsysPackageSchedule (PackageID, ScheduleID, AssetGroupID, LinkType, DeployAfterScan, WOL, RunMode, Enabled) VALUES (" + package + ", " + schedule + ", " + group + ", 1, 0, 0, 1, 1)");
+            object config = site.Scalar("SELECT MAX(PackageScheduleID) FROM tsysPackageSchedule");
+
+            string edit = "/deployment/ScheduleActions.aspx?action=editConfig&configID=" + config;
+            string form = site.Html(browser, edit);
+            var fields = Posted(form);
+            Assert.Equal("1", fields["assetType"]); // the asset group's radio button, checked as its list is shown
+            fields.Remove("WakeOnLanTime"); // its spinner is disabled by the form's script while wake on lan is off
+            fields["retry"] = "1"; fields["retryTime"] = "6";
+            string answer = site.PostBack(browser, edit, form, fields).Content.ReadAsStringAsync().Result;
+            Assert.True(answer.Contains("\"Error\":false"), answer);
+            Assert.Equal("6|" + group, site.Scalar("SELECT RetryTime || '|' || AssetGroupID FROM tsysPackageSchedule WHERE PackageScheduleID = " + config));
+        }
+    }
+}
