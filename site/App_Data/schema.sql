@@ -2191,6 +2191,12 @@ CREATE TABLE tsysSchedule (
     starttime datetime,
     weekdays nvarchar(50)
 );
+-- a schedule that a deployment configuration names is not deleted (DeploymentSchedules.DeleteSchedule answers then that they go with it through cascadeSchedules)
+CREATE TRIGGER tsysSchedule_delete BEFORE DELETE ON tsysSchedule
+WHEN EXISTS (SELECT 1 FROM tsysPackageSchedule WHERE scheduleid = old.scheduleid)
+BEGIN
+    SELECT RAISE(ABORT, 'FOREIGN KEY constraint failed');
+END;
 CREATE TABLE tsysSerials (
     serialid int DEFAULT 1,
     enabled bit DEFAULT 0,

@@ -53,5 +53,24 @@ namespace Ralvorix.Tests
             Assert.True(answer.Contains("\"Error\":false"), answer);
             Assert.Equal("6|" + group, site.Scalar("SELECT RetryTime || '|' || AssetGroupID FROM tsysPackageSchedule WHERE PackageScheduleID = " + config));
         }
+            [Fact]
+        public void AScheduleThatADeploymentUsesIsDeletedWithItOnlyAfterTheQuestion()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysSchedule (ScheduleName, StartTime, WeekDays, Interval, ExecutionMode) VALUES ('Used nights', '2026-12-15 03:00:00', 4, 0, 'Weekly')");
+            object schedule = site.Scalar("SELECT MAX(ScheduleID) FROM tsysSchedule");
+            site.Execute("INSERT INTO tsysPackageSchedule (PackageID, ScheduleID, LinkType, RunMode, Enabled) VALUES (1, " + schedule + ", 1, 1, 1)");
+            const string actions = "/deployment/ScheduleActions.aspx";
+            Assert.Contains("if (answer.ErrorType == \"Cascade\") CustomConfirm(answer.Emsg", site.Html(browser, actions + "?action=loadSchedules"));
+
+            string answer = browser.PostAsync(site.Url(actions + "?action=delSchedule&ScheduleID=" + schedule), null).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"ErrorType\":\"Cascade\"", answer);
+            Assert.Contains("\"Action\":\"cascadeSchedules\"", answer);
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE ScheduleID = " + schedule));
+
+            site.Html(browser, actions + "?action=cascadeSchedules&id=" + schedule);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysSchedule WHERE ScheduleID = " + schedule));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE ScheduleID = " + schedule));
+        }
     }
 }

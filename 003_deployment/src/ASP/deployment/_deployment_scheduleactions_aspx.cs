@@ -15,9 +15,15 @@ namespace ASP {
                 __w.Write("\r\n\r\n\r\n\r\n");
                 __w.Write("<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $(\"#scheduleTbl\").on(\"click\", \".table-action-deletelink\", function () {\r\n            var id = $(this).closest(\"tr\").find(\"td[axis=ScheduleID]\").text();\r\n            $.post(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                __w.Write("deployment/ScheduleActions.aspx?action=delSchedule&ScheduleID=\" + id, function () {\r\n                $(\"#scheduleBox\").load(\"");
+                __w.Write("deployment/ScheduleActions.aspx?action=delSchedule&ScheduleID=\" + id, function (data) {\r\n" +
+                        "                // a schedule that deployments use: the answer asks whether they go with it (cascadeSchedules)\r\n" +
+                        "                var answer = $.parseJSON(data);\r\n" +
+                        "                if (answer.ErrorType == \"Cascade\") CustomConfirm(answer.Emsg, function (ok) {\r\n" +
+                        "                    if (ok) $.get(\"ScheduleActions.aspx\", { action: answer.Action, id: id }, function () { location.reload(); });\r\n" +
+                        "                });\r\n" +
+                        "                else $(\"#scheduleBox\").load(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            });\r\n            return false;\r\n        });\r\n        $(\".AddForm\").on(\"click\", function () {\r\n            $(\"#scheduleBox\").load(\"");
+                __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            }, \"text\");\r\n            return false;\r\n        });\r\n        $(\".AddForm\").on(\"click\", function () {\r\n            $(\"#scheduleBox\").load(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            " +
                         "return true;\r\n        });\r\n        \r\n    });\r\n</script>\r\n    <div>" +
