@@ -1786,7 +1786,7 @@ CREATE TABLE tsysconfig (
     MassEditInfo bit DEFAULT 1, LatestLspushVersion nvarchar(50),
     UseFileEncryption bit DEFAULT 0,
     DoNotShrinkLogFiles bit DEFAULT 0,
-    DeploymentRunMode int DEFAULT 0,
+    DeploymentRunMode int DEFAULT 1,
     DefaultPackageShare nvarchar(250) DEFAULT '',
     DefaultShareUsername nvarchar(250) DEFAULT '',
     DefaultSharePassword nvarchar(500) DEFAULT '',

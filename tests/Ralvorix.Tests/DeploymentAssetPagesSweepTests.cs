@@ -72,5 +72,14 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysSchedule WHERE ScheduleID = " + schedule));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE ScheduleID = " + schedule));
         }
+            [Fact]
+        public void AFreshInstallsRunNowFormHasItsDefaultRunModeChecked()
+        {
+            var browser = site.Admin();
+            // a package whose run mode is chosen per deployment (-1) takes the Security Options' default, which a fresh install sets
+            string form = site.Html(browser, "/deployment/ScheduleActions.aspx?action=addConfig&source=config&configID=1&packageID=1&RunMod=-1");
+            Assert.Equal("1", Posted(form)["runMode"]);
+            Assert.Matches("id=\"localRbtn\" value=\"1\" checked", site.Html(browser, "/deployment/packageShares.aspx"));
+        }
     }
 }
