@@ -52,7 +52,7 @@ namespace ASP
             }
             writer.Write("\r\n        });\r\n        var assetId = ");
             writer.Write(HttpUtility.HtmlEncode(assetId));
-            writer.Write(";\r\n        // the upload form (AssetActions.aspx?action=addDoc) opens in the frame and calls closeIframe when saved; delete asks first; the list then reloads\r\n        $(document).on('click', '#addDoc', function (e) {\r\n            e.preventDefault();\r\n            $('#frfileupload iframe').attr('src', this.href);\r\n        });\r\n        function closeIframe(values) { location.reload(); }\r\n        $(document).on('click', '.deldoc', function (e) {\r\n            e.preventDefault();\r\n            if (confirm('Delete this document?')) $.post(this.href, function () { location.reload(); });\r\n        });\r\n    </script>\r\n");
+            writer.Write(";\r\n        // the upload form (AssetActions.aspx?action=addDoc) opens in the frame, shown as a dialog whose Upload presses the form's hidden\r\n        // button; the saved upload calls closeIframe; delete asks first; the list then reloads\r\n        $(document).on('click', '#addDoc', function (e) {\r\n            e.preventDefault();\r\n            var frame = $('#frfileupload').dialog({ modal: true, title: this.title, width: 460, buttons: { Upload: function () {\r\n                frame.find('iframe')[0].contentDocument.getElementById('btnOK').click();\r\n            } } });\r\n            frame.find('iframe').css({ width: '100%', height: '120px' }).attr('src', this.href);\r\n        });\r\n        function closeIframe(values) { location.reload(); }\r\n        $(document).on('click', '.deldoc', function (e) {\r\n            e.preventDefault();\r\n            if (confirm('Delete this document?')) $.post(this.href, function () { location.reload(); });\r\n        });\r\n    </script>\r\n");
 
             if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AddDocs))
             {
@@ -60,7 +60,7 @@ namespace ASP
                 writer.Write(HttpUtility.HtmlEncode(assetId));
                 writer.Write("\"><img src=\"");
                 writer.Write(GARTATRO.General.PathPrefix());
-                writer.Write("images/page.png\" width=\"16\" height=\"16\" align=\"absbottom\" /> Add document</a>\r\n    </div>\r\n    <div id=\"frfileupload\"><iframe name=\"frmact\" src=\"#\" frameborder=\"0\" scrolling=\"no\" ></iframe></div>\r\n");
+                writer.Write("images/page.png\" width=\"16\" height=\"16\" align=\"absbottom\" /> Add document</a>\r\n    </div>\r\n    <div id=\"frfileupload\" style=\"display: none\"><iframe name=\"frmact\" src=\"#\" frameborder=\"0\" scrolling=\"no\" ></iframe></div>\r\n");
             }
 
             writer.Write("\r\n<table id=\"assetdocs\" width=\"100%\" border=\"0\" cellpadding=\"2\" cellspacing=\"0\">\r\n  <tr>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">&nbsp;</td>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">Date</td>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">Document</td>\r\n    <td class=\"tblcell\" style=\"white-space: nowrap\">Added by</td>\r\n");

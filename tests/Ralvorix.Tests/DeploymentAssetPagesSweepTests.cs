@@ -81,5 +81,19 @@ namespace Ralvorix.Tests
             Assert.Equal("1", Posted(form)["runMode"]);
             Assert.Matches("id=\"localRbtn\" value=\"1\" checked", site.Html(browser, "/deployment/packageShares.aspx"));
         }
+            [Fact]
+        public void TheDocumentsUploadFormIsShownInADialogWhoseUploadPressesItsButton()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain) VALUES ('DOCS-DIALOG-PC', 'DOCS-DIALOG-PC', -1, '192.0.2.31', -1, 'SWEEPDOM')");
+            object asset = site.Scalar("SELECT MAX(AssetID) FROM tblAssets");
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) VALUES (" + asset + ", 1)");
+            string page = site.Html(browser, "/AssetDocs.aspx?AssetID=" + asset);
+            Assert.Contains("<div id=\"frfileupload\" style=\"display: none\"><iframe name=\"frmact\"", page);
+            Assert.Contains("$('#frfileupload').dialog({ modal: true, title: this.title, width: 460, buttons: { Upload: function () {", page);
+            Assert.Contains("contentDocument.getElementById('btnOK').click();", page);
+            // the button it presses: the upload form's own, hidden in its markup
+            Assert.Contains("<input type=\"submit\" name=\"btnOK\" value=\"Upload\" id=\"btnOK\" />", site.Html(browser, "/AssetActions.aspx?action=addDoc&assetId=" + asset));
+        }
     }
 }
