@@ -38,6 +38,18 @@ namespace Ralvorix.Tests
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblattachements a JOIN htblnotes n ON a.noteid = n.noteid WHERE n.ticketid = " + id + " AND a.filename = 'scanner.txt'"));
         }
 
+        // a ticket of the built-in admin as the helpdesk makes one: its description (the first note), its creation in the history, its team
+        long NewTicket(string subject, int priority)
+        {
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', " + priority + ", 2, 1, 1, 1, 0)");
+            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
+            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Text', 3)");
+            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
+            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
+            site.Execute("INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
+            return tid;
+        }
+
         /// <summary>Runs a job as an agent: the built-in admin made one through the helpdesk's first run, undone after.</summary>
         void AsAgent(Action<HttpClient> job)
         {
@@ -64,11 +76,7 @@ namespace Ralvorix.Tests
         {
             AsAgent(browser =>
             {
-                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('Fan loud', 1, 2, 1, 1, 1, 0)");
-                long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
-                site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Very loud', 3)");
-                site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
-                site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
+                long tid = NewTicket("Fan loud", 1);
 
                 string page = site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid);
                 Assert.Contains("<select id=\"notestatechange\" name=\"notestatechange\"><option value=\"-1\"></option>", page);
@@ -95,6 +103,20 @@ namespace Ralvorix.Tests
                 Assert.Contains("id=\"filtertab3\"", list);
                 Assert.DoesNotContain("id=\"filtertab4\"", list);
             });
+        }
+
+        [Fact]
+        public void APriorityLinkOpensATabOfThatPriority()
+        {
+            NewTicket("Urgent badge", 3);
+            NewTicket("Calm badge", 1);
+            var browser = site.Admin();
+            browser.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:115.0) Gecko/20100101 Firefox/115.0"); // the list's styles read it
+            var tab = site.Get(browser, "/helpdesk/Tickets.aspx?prio=3");
+            Assert.Equal(HttpStatusCode.Found, tab.StatusCode);
+            string list = site.Html(browser, tab.Headers.Location.ToString());
+            Assert.Contains("class=\"subject\" title=\"Urgent badge\"", list);
+            Assert.DoesNotContain("title=\"Calm badge\"", list);
         }
     }
 }
