@@ -95,5 +95,30 @@ namespace Ralvorix.Tests
             // the button it presses: the upload form's own, hidden in its markup
             Assert.Contains("<input type=\"submit\" name=\"btnOK\" value=\"Upload\" id=\"btnOK\" />", site.Html(browser, "/AssetActions.aspx?action=addDoc&assetId=" + asset));
         }
+            [Fact]
+        public void AUsersRelationAddedAndDeletedOnItsPageIsStoredAsSaveuserReadsIt()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblADusers (username, userdomain, name, displayname) VALUES ('reluser', 'RELDOM', 'Rel User', 'Rel User')");
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain) VALUES ('REL-USER-PC', 'REL-USER-PC', -1, '192.0.2.31', -1, 'RELDOM')");
+            object asset = site.Scalar("SELECT MAX(AssetID) FROM tblAssets");
+            string page = site.Html(browser, "/user.aspx?username=reluser&userdomain=RELDOM&edit=1");
+            Assert.Contains("$('<input type=\"hidden\" name=\"newUserRelations\"/>').val([key, $('#addUserRelationAssetSelect').val(), type.val()].join(';'))", page);
+            Assert.Contains("$('<input type=\"hidden\" name=\"removeUserRelations\"/>').val(relation)", page);
+
+            // Add, then Save, as the page posts them
+            const string save = "/UserActions.aspx?action=saveuser&username=reluser&userdomain=RELDOM";
+            browser.PostAsync(site.Url(save), new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                ["newUserRelations"] = "new1;" + asset + ";4", ["usercommentsnew1"] = "her laptop", ["startdatenew1"] = "12/20/2026",
+            })).Wait();
+            object relation = site.Scalar("SELECT RelationID FROM tblAssetUserRelations WHERE Username = 'reluser' AND AssetID = " + asset + " AND Comments = 'her laptop'");
+            Assert.NotNull(relation);
+            Assert.Contains("her laptop", site.Html(browser, "/user.aspx?username=reluser&userdomain=RELDOM"));
+
+            // its delete icon, then Save
+            browser.PostAsync(site.Url(save), new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string> { ["removeUserRelations"] = relation.ToString() })).Wait();
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetUserRelations WHERE Username = 'reluser'"));
+        }
     }
 }

@@ -108,10 +108,12 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 3420, 948, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"
-            // edit mode: adds a relation row (posted with the user, as newrelation = asset|type|date|comment)
+            // edit mode: adds a relation row, posted with the user as saveuser reads it: newUserRelations = key;asset;type, its comment
+            // and start date in usercomments<key> and startdate<key>; a deleted row's relation in removeUserRelations
+            var newRelations = 0;
             $('#addUserRelationButton').click(function (e) {
                 e.preventDefault();
-                var type = $('#addUserRelationTypeSelect option:selected');
+                var type = $('#addUserRelationTypeSelect option:selected'), key = 'new' + (++newRelations);
                 var tr = '<tr><td><img src=""");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
@@ -177,10 +179,17 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 7718, 819, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    __w.Write(@"images/delete.png""/><input type=""hidden"" name=""newrelation"" value=""' + [$('#addUserRelationAssetSelect').val(), type.val(), $('#addUserRelationDate').val(), $('#addUserRelationComment').val()].join('|') + '""/><\/td><\/tr>';
-                $('#assetUserRelations').append(tr);
+                    __w.Write(@"images/delete.png""/><\/td><\/tr>';
+                $(tr).appendTo('#assetUserRelations').children('td:last').append(
+                    $('<input type=""hidden"" name=""newUserRelations""/>').val([key, $('#addUserRelationAssetSelect').val(), type.val()].join(';')),
+                    $('<input type=""hidden""/>').attr('name', 'usercomments' + key).val($('#addUserRelationComment').val()),
+                    $('<input type=""hidden""/>').attr('name', 'startdate' + key).val($('#addUserRelationDate').val()));
             });
-            $(document).on('click', '.deleteRelation', function () { $(this).closest('tr').remove(); });
+            $(document).on('click', '.deleteRelation', function () {
+                var relation = $(this).siblings('input[name=relation]').val();
+                if (relation) $('<input type=""hidden"" name=""removeUserRelations""/>').val(relation).appendTo('#assetUserRelations');
+                $(this).closest('tr').remove();
+            });
             // save: posts the form to the user actions, then shows the user again
             $('#saveUser').click(function (e) {
                 e.preventDefault();
