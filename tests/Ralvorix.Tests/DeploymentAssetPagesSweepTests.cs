@@ -120,5 +120,21 @@ namespace Ralvorix.Tests
             browser.PostAsync(site.Url(save), new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string> { ["removeUserRelations"] = relation.ToString() })).Wait();
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetUserRelations WHERE Username = 'reluser'"));
         }
+            [Fact]
+        public void ASoftwareLicenceIsDeletedFromItsRowWithItsSoftware()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblLicenses (softwareName, Priceperlicense) VALUES ('Delete Me Suite', 12)");
+            object licence = site.Scalar("SELECT MAX(LicenseidID) FROM tblLicenses");
+            site.Execute("INSERT INTO tblSublicenses (LicenseidID, softwareName) VALUES (" + licence + ", 'Delete Me Suite 1.0')");
+            string page = site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx");
+            Assert.Matches("<tr id=\"license" + licence + "\">[\\s\\S]*?<a href=\"#\" class=\"dellicense\"", page);
+            Assert.Contains("$.get(\"LicenseActions.aspx\", { action: \"dellicense\", LicenseidID: row.attr(\"id\").replace(\"license\", \"\") }", page);
+
+            site.Html(browser, "/Software/licenses/LicenseActions.aspx?action=dellicense&LicenseidID=" + licence);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblLicenses WHERE LicenseidID = " + licence));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblSublicenses WHERE LicenseidID = " + licence));
+            Assert.DoesNotContain("Delete Me Suite", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
+        }
     }
 }

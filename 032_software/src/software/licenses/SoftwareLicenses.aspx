@@ -13,6 +13,14 @@
                 });
                 return false;
             });
+            // a licence's delete icon: asked, then LicenseActions' dellicense (the licence, its software, orders and documents)
+            $("a.dellicense").click(function () {
+                var row = $(this).closest("tr");
+                CustomConfirm("Delete license '" + htmlEncode(row.find("td[axis=softwareName]").text()) + "'?", function (ok) {
+                    if (ok) $.get("LicenseActions.aspx", { action: "dellicense", LicenseidID: row.attr("id").replace("license", "") }, function () { location.reload(); });
+                });
+                return false;
+            });
         });
     </script>
 </asp:Content>
@@ -32,6 +40,7 @@
                 <th>Owner</th>
                 <th>Contact</th>
                 <th>Expiration</th>
+                <th></th>
             </tr>
         </thead>
         <tbody>
@@ -43,6 +52,7 @@
                 <td><%= HttpUtility.HtmlEncode(drs["LicenseOwner"]) %></td>
                 <td><%= HttpUtility.HtmlEncode(drs["LicenseContact"]) %></td>
                 <td><%= HttpUtility.HtmlEncode(drs["LicenseExpiration"]) %></td>
+                <td><a href="#" class="dellicense" title="Delete license"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" alt="Delete" /></a></td>
             </tr>
         <% } %>
         </tbody>
