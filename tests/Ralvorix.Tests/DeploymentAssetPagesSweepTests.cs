@@ -136,5 +136,13 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblSublicenses WHERE LicenseidID = " + licence));
             Assert.DoesNotContain("Delete Me Suite", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
         }
+            [Fact]
+        public void EachListedPackageGetsItsCopyLink()
+        {
+            var browser = site.Admin();
+            string page = site.Html(browser, "/deployment/");
+            Assert.Contains("$(\"#packageTbl tbody tr:not(.dummy)\").each(function () {", page);
+            Assert.Contains("$(\"<a />\", { href: \"DeploymentActions.aspx?action=duplicatePackage&packageid=\" + this.id, rel: \"packageTbl\" })", page);
+        }
     }
 }

@@ -36,6 +36,11 @@
             selectPackage(row);
         }
         $(document).ready(function () {
+            // each listed package's copy link, as the list's rowadded handler gives an added one (loadPackages writes only the delete link)
+            $("#packageTbl tbody tr:not(.dummy)").each(function () {
+                $("<a />", { href: "DeploymentActions.aspx?action=duplicatePackage&packageid=" + this.id, rel: "packageTbl" })
+                    .append($("<img />", { src: "<%= GARTATRO.General.PathPrefix() %>images/copy.png", "class": "left icon2" })).prependTo($("td:last", this));
+            });
             $("#packageTbl").on("click", "tbody tr", function (e) {
                 if (!$(e.target).closest("a").length) selectPackage($(this));
             });
