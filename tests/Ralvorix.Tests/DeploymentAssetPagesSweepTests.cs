@@ -53,7 +53,8 @@ namespace Ralvorix.Tests
             Assert.True(answer.Contains("\"Error\":false"), answer);
             Assert.Equal("6|" + group, site.Scalar("SELECT RetryTime || '|' || AssetGroupID FROM tsysPackageSchedule WHERE PackageScheduleID = " + config));
         }
-            [Fact]
+
+        [Fact]
         public void AScheduleThatADeploymentUsesIsDeletedWithItOnlyAfterTheQuestion()
         {
             var browser = site.Admin();
@@ -72,7 +73,8 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysSchedule WHERE ScheduleID = " + schedule));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE ScheduleID = " + schedule));
         }
-            [Fact]
+
+        [Fact]
         public void AFreshInstallsRunNowFormHasItsDefaultRunModeChecked()
         {
             var browser = site.Admin();
@@ -81,7 +83,8 @@ namespace Ralvorix.Tests
             Assert.Equal("1", Posted(form)["runMode"]);
             Assert.Matches("id=\"localRbtn\" value=\"1\" checked", site.Html(browser, "/deployment/packageShares.aspx"));
         }
-            [Fact]
+
+        [Fact]
         public void TheDocumentsUploadFormIsShownInADialogWhoseUploadPressesItsButton()
         {
             var browser = site.Admin();
@@ -95,7 +98,8 @@ namespace Ralvorix.Tests
             // the button it presses: the upload form's own, hidden in its markup
             Assert.Contains("<input type=\"submit\" name=\"btnOK\" value=\"Upload\" id=\"btnOK\" />", site.Html(browser, "/AssetActions.aspx?action=addDoc&assetId=" + asset));
         }
-            [Fact]
+
+        [Fact]
         public void AUsersRelationAddedAndDeletedOnItsPageIsStoredAsSaveuserReadsIt()
         {
             var browser = site.Admin();
@@ -120,7 +124,8 @@ namespace Ralvorix.Tests
             browser.PostAsync(site.Url(save), new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string> { ["removeUserRelations"] = relation.ToString() })).Wait();
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetUserRelations WHERE Username = 'reluser'"));
         }
-            [Fact]
+
+        [Fact]
         public void ASoftwareLicenceIsDeletedFromItsRowWithItsSoftware()
         {
             var browser = site.Admin();
@@ -136,7 +141,8 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblSublicenses WHERE LicenseidID = " + licence));
             Assert.DoesNotContain("Delete Me Suite", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
         }
-            [Fact]
+
+        [Fact]
         public void EachListedPackageGetsItsCopyLink()
         {
             var browser = site.Admin();
