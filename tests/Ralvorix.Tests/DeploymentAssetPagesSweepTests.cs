@@ -150,5 +150,15 @@ namespace Ralvorix.Tests
             Assert.Contains("$(\"#packageTbl tbody tr:not(.dummy)\").each(function () {", page);
             Assert.Contains("$(\"<a />\", { href: \"DeploymentActions.aspx?action=duplicatePackage&packageid=\" + this.id, rel: \"packageTbl\" })", page);
         }
+
+        [Fact]
+        public void TheSafeActiveXTableIsBoundAndItsAddLinkOpensItsForm()
+        {
+            var browser = site.Admin();
+            string page = site.Html(browser, "/Software/Authorization/Default.aspx");
+            Assert.Contains("<a href=\"#\" class=\"table-action-addlink\" rel=\"ActivexActions.aspx\">", page);
+            Assert.Contains("MakeConfigtablesArray(\"#tblSafeguids\", \"ActivexActions.aspx\");", page);
+            Assert.Contains("popEditForm($(this).attr(\"rel\") + \"?action=frmaddactivex\", \"Add\"", page);
+        }
     }
 }

@@ -180,7 +180,16 @@ __w.Write(GARTATRO.General.PathPrefix());
             @__renderParameters7[3] = 6166;
             @__renderParameters7[4] = true;
             __PageInspector_BeginRenderTracing(@__renderParameters7);
-__w.Write("css/images/forward_enabled.png\">');\r\n                }\r\n            });\r\n            $(\"#tblsoftware tfoot input\").keyup(function () { table.fnFilter(this.value, $(this).attr(\"rel\")); });\r\n            $(\"#tblsoftware tfoot select\").change(function () { table.fnFilter(this.value, 4); });\r\n            $(\"a.authorizeall\").click(function (e) {\r\n                e.preventDefault();\r\n                save = $(this).attr(\"rel\");\r\n                table.fnDraw(false);\r\n            });\r\n            $(\"#tblsoftware\").on(\"click\", \"a.approvedaction\", function (e) {\r\n                e.preventDefault();\r\n                var cell = $(this).parent();\r\n                $.post($(this).attr(\"href\"), { rowid: $(this).closest(\"tr\").attr(\"id\"), val: $(this).attr(\"rel\") }, function (data) {\r\n                    cell.html(data);\r\n                }, \"json\");\r\n            });\r\n        });\r\n    </script>\r\n");
+__w.Write("css/images/forward_enabled.png\">');\r\n                }\r\n            });\r\n            $(\"#tblsoftware tfoot input\").keyup(function () { table.fnFilter(this.value, $(this).attr(\"rel\")); });\r\n            $(\"#tblsoftware tfoot select\").change(function () { table.fnFilter(this.value, 4); });\r\n            $(\"a.authorizeall\").click(function (e) {\r\n                e.preventDefault();\r\n                save = $(this).attr(\"rel\");\r\n                table.fnDraw(false);\r\n            });\r\n            $(\"#tblsoftware\").on(\"click\", \"a.approvedaction\", function (e) {\r\n                e.preventDefault();\r\n                var cell = $(this).parent();\r\n                $.post($(this).attr(\"href\"), { rowid: $(this).closest(\"tr\").attr(\"id\"), val: $(this).attr(\"rel\") }, function (data) {\r\n                    cell.html(data);\r\n                }, \"json\");\r\n            });\r\n" +
+"            // the safe ActiveX GUIDs (ActivexActions.aspx): cells edited in place and rows deleted through ConfigTable.js; Add opens its form\r\n" +
+"            MakeConfigtablesArray(\"#tblSafeguids\", \"ActivexActions.aspx\");\r\n" +
+"            $(\"a.table-action-addlink\").click(function (e) {\r\n" +
+"                e.preventDefault();\r\n" +
+"                popEditForm($(this).attr(\"rel\") + \"?action=frmaddactivex\", \"Add\", function (data) {\r\n" +
+"                    var json = $.parseJSON(data);\r\n" +
+"                    if (!json.Error) location.reload(); else popAlertError(json.Emsg);\r\n" +
+"                });\r\n" +
+"            });\r\n        });\r\n    </script>\r\n");
 
             global::System.Object[] @__parameters7 = new object[1];
             @__parameters7[0] = __w;
