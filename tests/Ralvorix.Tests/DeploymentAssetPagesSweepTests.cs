@@ -160,5 +160,19 @@ namespace Ralvorix.Tests
             Assert.Contains("MakeConfigtablesArray(\"#tblSafeguids\", \"ActivexActions.aspx\");", page);
             Assert.Contains("popEditForm($(this).attr(\"rel\") + \"?action=frmaddactivex\", \"Add\"", page);
         }
+
+        [Fact]
+        public void AnOSLicenceIsDeletedAsItsRowsLinkSendsIt()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblOslicenses (OS) VALUES ('Windows Delete Me')");
+            object licence = site.Scalar("SELECT MAX(OSLicenseidID) FROM tblOslicenses");
+            string page = site.Html(browser, "/Software/licenses/WindowsLicenses.aspx");
+            Assert.Contains("$.get(\"LicenseActions.aspx\", { action: rel, LicenseidID: row.find(\"td[axis=LicenseidID]\").text() }", page);
+            Assert.Contains("<a href=\"#\" rel=\"delosLicense\" class=\"table-action-deletelink\">", page);
+
+            site.Html(browser, "/Software/licenses/LicenseActions.aspx?action=delosLicense&LicenseidID=" + licence);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblOslicenses WHERE OSLicenseidID = " + licence));
+        }
     }
 }

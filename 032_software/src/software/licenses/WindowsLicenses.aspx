@@ -17,6 +17,14 @@
                 }
             });
 
+            // a licence's delete link (its rel, delosLicense): asked, then sent with the row's licence; the page reloaded
+            $("table.tableList").on("click", "a.table-action-deletelink", function () {
+                var row = $(this).closest("tr"), rel = $(this).attr("rel");
+                CustomConfirm("Delete license '" + htmlEncode(row.find("td[axis=softwareName]").text()) + "'?", function (ok) {
+                    if (ok) $.get("LicenseActions.aspx", { action: rel, LicenseidID: row.find("td[axis=LicenseidID]").text() }, function () { location.reload(); });
+                });
+                return false;
+            });
             // Add new License: the operating systems dialog of its href (LicenseActions.aspx?action=addos) in ConfigTable.js's popEditForm,
             // its checked rows posted as the JSON list selected; the page reloaded after the save
             $("a.addlicenses").click(function () {
