@@ -53,7 +53,8 @@ namespace Ralvorix.Tests
             Assert.True(answer.Contains("\"Error\":false"), answer);
             Assert.Equal("6|" + group, site.Scalar("SELECT RetryTime || '|' || AssetGroupID FROM tsysPackageSchedule WHERE PackageScheduleID = " + config));
         }
-            [Fact]
+
+        [Fact]
         public void AScheduleThatADeploymentUsesIsDeletedWithItOnlyAfterTheQuestion()
         {
             var browser = site.Admin();
@@ -72,7 +73,8 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysSchedule WHERE ScheduleID = " + schedule));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysPackageSchedule WHERE ScheduleID = " + schedule));
         }
-            [Fact]
+
+        [Fact]
         public void AFreshInstallsRunNowFormHasItsDefaultRunModeChecked()
         {
             var browser = site.Admin();
@@ -81,7 +83,8 @@ namespace Ralvorix.Tests
             Assert.Equal("1", Posted(form)["runMode"]);
             Assert.Matches("id=\"localRbtn\" value=\"1\" checked", site.Html(browser, "/deployment/packageShares.aspx"));
         }
-            [Fact]
+
+        [Fact]
         public void TheDocumentsUploadFormIsShownInADialogWhoseUploadPressesItsButton()
         {
             var browser = site.Admin();
@@ -94,6 +97,82 @@ namespace Ralvorix.Tests
             Assert.Contains("contentDocument.getElementById('btnOK').click();", page);
             // the button it presses: the upload form's own, hidden in its markup
             Assert.Contains("<input type=\"submit\" name=\"btnOK\" value=\"Upload\" id=\"btnOK\" />", site.Html(browser, "/AssetActions.aspx?action=addDoc&assetId=" + asset));
+        }
+
+        [Fact]
+        public void AUsersRelationAddedAndDeletedOnItsPageIsStoredAsSaveuserReadsIt()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblADusers (username, userdomain, name, displayname) VALUES ('reluser', 'RELDOM', 'Rel User', 'Rel User')");
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain) VALUES ('REL-USER-PC', 'REL-USER-PC', -1, '192.0.2.31', -1, 'RELDOM')");
+            object asset = site.Scalar("SELECT MAX(AssetID) FROM tblAssets");
+            string page = site.Html(browser, "/user.aspx?username=reluser&userdomain=RELDOM&edit=1");
+            Assert.Contains("$('<input type=\"hidden\" name=\"newUserRelations\"/>').val([key, $('#addUserRelationAssetSelect').val(), type.val()].join(';'))", page);
+            Assert.Contains("$('<input type=\"hidden\" name=\"removeUserRelations\"/>').val(relation)", page);
+
+            // Add, then Save, as the page posts them
+            const string save = "/UserActions.aspx?action=saveuser&username=reluser&userdomain=RELDOM";
+            browser.PostAsync(site.Url(save), new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                ["newUserRelations"] = "new1;" + asset + ";4", ["usercommentsnew1"] = "her laptop", ["startdatenew1"] = "12/20/2026",
+            })).Wait();
+            object relation = site.Scalar("SELECT RelationID FROM tblAssetUserRelations WHERE Username = 'reluser' AND AssetID = " + asset + " AND Comments = 'her laptop'");
+            Assert.NotNull(relation);
+            Assert.Contains("her laptop", site.Html(browser, "/user.aspx?username=reluser&userdomain=RELDOM"));
+
+            // its delete icon, then Save
+            browser.PostAsync(site.Url(save), new System.Net.Http.FormUrlEncodedContent(new Dictionary<string, string> { ["removeUserRelations"] = relation.ToString() })).Wait();
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetUserRelations WHERE Username = 'reluser'"));
+        }
+
+        [Fact]
+        public void ASoftwareLicenceIsDeletedFromItsRowWithItsSoftware()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblLicenses (softwareName, Priceperlicense) VALUES ('Delete Me Suite', 12)");
+            object licence = site.Scalar("SELECT MAX(LicenseidID) FROM tblLicenses");
+            site.Execute("INSERT INTO tblSublicenses (LicenseidID, softwareName) VALUES (" + licence + ", 'Delete Me Suite 1.0')");
+            string page = site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx");
+            Assert.Matches("<tr id=\"license" + licence + "\">[\\s\\S]*?<a href=\"#\" class=\"dellicense\"", page);
+            Assert.Contains("$.get(\"LicenseActions.aspx\", { action: \"dellicense\", LicenseidID: row.attr(\"id\").replace(\"license\", \"\") }", page);
+
+            site.Html(browser, "/Software/licenses/LicenseActions.aspx?action=dellicense&LicenseidID=" + licence);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblLicenses WHERE LicenseidID = " + licence));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblSublicenses WHERE LicenseidID = " + licence));
+            Assert.DoesNotContain("Delete Me Suite", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
+        }
+
+        [Fact]
+        public void EachListedPackageGetsItsCopyLink()
+        {
+            var browser = site.Admin();
+            string page = site.Html(browser, "/deployment/");
+            Assert.Contains("$(\"#packageTbl tbody tr:not(.dummy)\").each(function () {", page);
+            Assert.Contains("$(\"<a />\", { href: \"DeploymentActions.aspx?action=duplicatePackage&packageid=\" + this.id, rel: \"packageTbl\" })", page);
+        }
+
+        [Fact]
+        public void TheSafeActiveXTableIsBoundAndItsAddLinkOpensItsForm()
+        {
+            var browser = site.Admin();
+            string page = site.Html(browser, "/Software/Authorization/Default.aspx");
+            Assert.Contains("<a href=\"#\" class=\"table-action-addlink\" rel=\"ActivexActions.aspx\">", page);
+            Assert.Contains("MakeConfigtablesArray(\"#tblSafeguids\", \"ActivexActions.aspx\");", page);
+            Assert.Contains("popEditForm($(this).attr(\"rel\") + \"?action=frmaddactivex\", \"Add\"", page);
+        }
+
+        [Fact]
+        public void AnOSLicenceIsDeletedAsItsRowsLinkSendsIt()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblOslicenses (OS) VALUES ('Windows Delete Me')");
+            object licence = site.Scalar("SELECT MAX(OSLicenseidID) FROM tblOslicenses");
+            string page = site.Html(browser, "/Software/licenses/WindowsLicenses.aspx");
+            Assert.Contains("$.get(\"LicenseActions.aspx\", { action: rel, LicenseidID: row.find(\"td[axis=LicenseidID]\").text() }", page);
+            Assert.Contains("<a href=\"#\" rel=\"delosLicense\" class=\"table-action-deletelink\">", page);
+
+            site.Html(browser, "/Software/licenses/LicenseActions.aspx?action=delosLicense&LicenseidID=" + licence);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblOslicenses WHERE OSLicenseidID = " + licence));
         }
     }
 }
