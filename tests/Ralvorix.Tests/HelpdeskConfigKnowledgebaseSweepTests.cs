@@ -95,5 +95,26 @@ namespace Ralvorix.Tests
             try { Assert.Matches("<img id=\"hdlogo\"[^>]*src=\"/helpdesk/logo/[0-9a-f-]{36}_acme.png", site.Html(browser, "/configuration/HelpdeskLook/HeaderExample.aspx")); }
             finally { browser.PostAsync(site.Url("/configuration/HelpdeskLook/HelpdeskLookActions.aspx?action=deletelogo"), new StringContent("")).Wait(); }
         }
+
+        [Fact]
+        public void ATeamsNameEditedInPlaceIsSaved()
+        {
+            var browser = site.Admin();
+            Assert.Contains("$.post('HelpdeskUsersActions.aspx?action=' + cell.closest('table').attr('id'), data", site.Html(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+            string name = site.Scalar("SELECT teamname FROM htblteams WHERE teamid = 1").ToString();
+            try
+            {
+                // the cell's post: its table's id, the row's other cells, the new and the original value
+                var answer = browser.PostAsync(site.Url("/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tblteams"),
+                    new FormUrlEncodedContent(new Dictionary<string, string> { ["value"] = "Service desk", ["originalvalue"] = name, ["teamid"] = "1" })).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"AddedRows\":[[\"Service desk\"]]", answer);
+                Assert.Contains("<td axis=\"teamname\">Service desk</td>", site.Html(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+            }
+            finally
+            {
+                browser.PostAsync(site.Url("/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tblteams"),
+                    new FormUrlEncodedContent(new Dictionary<string, string> { ["value"] = name, ["originalvalue"] = "Service desk", ["teamid"] = "1" })).Wait();
+            }
+        }
     }
 }
