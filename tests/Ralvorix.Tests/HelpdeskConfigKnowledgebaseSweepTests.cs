@@ -116,5 +116,25 @@ namespace Ralvorix.Tests
                     new FormUrlEncodedContent(new Dictionary<string, string> { ["value"] = name, ["originalvalue"] = "Service desk", ["teamid"] = "1" })).Wait();
             }
         }
+
+        [Fact]
+        public void ANewEventsDialogStartsWhereTheCalendarsSelectionStarts()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                browser = site.Admin(); // signed in again: now an agent (the calendar is an agents' page)
+                Assert.Contains("select: function (start, end) { eventDialog('&start=' + start.format() + '&end=' + end.format()); }", site.Html(browser, "/Calendar/Default.aspx"));
+                const string dialog = "/Calendar/CalendarActions.aspx?action=scheduleinfo";
+                // a time picked in the week view: its start and end
+                string form = site.Html(browser, dialog + "&start=2024-05-08T14:00:00&end=2024-05-08T15:30:00");
+                Assert.Contains("name=\"startdate\" value=\"05/08/2024\"/> <input type=\"text\" id=\"starttime\" name=\"starttime\" value=\"14:00\"", form);
+                Assert.Contains("name=\"enddate\" value=\"05/08/2024\"/> <input type=\"text\" id=\"endtime\" name=\"endtime\" value=\"15:30\"", form);
+                // a day picked in the month view: that day
+                Assert.Contains("name=\"startdate\" value=\"05/09/2024\"", site.Html(browser, dialog + "&start=2024-05-09&end=2024-05-10"));
+            }
+            finally { TicketTransferTests.Unmake(site); }
+        }
     }
 }

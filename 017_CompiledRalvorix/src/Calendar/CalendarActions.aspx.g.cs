@@ -57,8 +57,12 @@ namespace ASP {
             int.TryParse(Request["id"], out id);
             Event ev = id != 0 ? EventController.GetCachedEvent(id) : null;
             bool clone = Request["action"] == "cloneevent";
-            DateTime start = ev != null ? ev.Start : DateTime.Today.AddHours(DateTime.Now.Hour + 1);
-            DateTime end = ev != null ? ev.End : start.AddHours(1);
+            // a new event starts where the calendar's selection starts (?start=, ?end=: a day, or a time in the week and day views)
+            DateTime picked, pickedend = DateTime.MinValue;
+            bool picks = DateTime.TryParse(Request["start"], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out picked);
+            bool timed = picks && picked.TimeOfDay != TimeSpan.Zero && DateTime.TryParse(Request["end"], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out pickedend);
+            DateTime start = ev != null ? ev.Start : timed ? picked : (picks ? picked.Date : DateTime.Today).AddHours(DateTime.Now.Hour + 1);
+            DateTime end = ev != null ? ev.End : timed ? pickedend : start.AddHours(1);
             Func<string, string> h = HttpUtility.HtmlEncode;
             Func<bool, string> check = b => b ? " checked=\"checked\"" : "";
             __w.Write("<input type=\"hidden\" id=\"eventid\" name=\"eventid\" value=\"" + (ev != null && !clone ? id : 0) + "\"/>\r\n<table class=\"dialogtable\">");

@@ -25,7 +25,7 @@
                 events: function (start, end, timezone, callback) {
                     $.getJSON('<%= GARTATRO.General.PathPrefix() %>Calendar/CalendarActions.aspx', { action: 'getevents', start: start.format('YYYY-MM-DD'), end: end.format('YYYY-MM-DD') }, callback);
                 },
-                select: function () { eventDialog(''); },
+                select: function (start, end) { eventDialog('&start=' + start.format() + '&end=' + end.format()); },
                 eventRender: function (e, el) { el.attr('title', $.fullCalendar.eventDetails(e)); el.find('.fc-title').text($.fullCalendar.eventTitle(e)); },
                 eventClick: function (e) { eventDialog('&id=' + e.id); return false; }
             });
