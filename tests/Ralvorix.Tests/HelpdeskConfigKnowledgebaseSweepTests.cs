@@ -95,5 +95,46 @@ namespace Ralvorix.Tests
             try { Assert.Matches("<img id=\"hdlogo\"[^>]*src=\"/helpdesk/logo/[0-9a-f-]{36}_acme.png", site.Html(browser, "/configuration/HelpdeskLook/HeaderExample.aspx")); }
             finally { browser.PostAsync(site.Url("/configuration/HelpdeskLook/HelpdeskLookActions.aspx?action=deletelogo"), new StringContent("")).Wait(); }
         }
+
+        [Fact]
+        public void ATeamsNameEditedInPlaceIsSaved()
+        {
+            var browser = site.Admin();
+            Assert.Contains("$.post('HelpdeskUsersActions.aspx?action=' + cell.closest('table').attr('id'), data", site.Html(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+            string name = site.Scalar("SELECT teamname FROM htblteams WHERE teamid = 1").ToString();
+            try
+            {
+                // the cell's post: its table's id, the row's other cells, the new and the original value
+                var answer = browser.PostAsync(site.Url("/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tblteams"),
+                    new FormUrlEncodedContent(new Dictionary<string, string> { ["value"] = "Service desk", ["originalvalue"] = name, ["teamid"] = "1" })).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"AddedRows\":[[\"Service desk\"]]", answer);
+                Assert.Contains("<td axis=\"teamname\">Service desk</td>", site.Html(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+            }
+            finally
+            {
+                browser.PostAsync(site.Url("/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tblteams"),
+                    new FormUrlEncodedContent(new Dictionary<string, string> { ["value"] = name, ["originalvalue"] = "Service desk", ["teamid"] = "1" })).Wait();
+            }
+        }
+
+        [Fact]
+        public void ANewEventsDialogStartsWhereTheCalendarsSelectionStarts()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                browser = site.Admin(); // signed in again: now an agent (the calendar is an agents' page)
+                Assert.Contains("select: function (start, end) { eventDialog('&start=' + start.format() + '&end=' + end.format()); }", site.Html(browser, "/Calendar/Default.aspx"));
+                const string dialog = "/Calendar/CalendarActions.aspx?action=scheduleinfo";
+                // a time picked in the week view: its start and end
+                string form = site.Html(browser, dialog + "&start=2024-05-08T14:00:00&end=2024-05-08T15:30:00");
+                Assert.Contains("name=\"startdate\" value=\"05/08/2024\"/> <input type=\"text\" id=\"starttime\" name=\"starttime\" value=\"14:00\"", form);
+                Assert.Contains("name=\"enddate\" value=\"05/08/2024\"/> <input type=\"text\" id=\"endtime\" name=\"endtime\" value=\"15:30\"", form);
+                // a day picked in the month view: that day
+                Assert.Contains("name=\"startdate\" value=\"05/09/2024\"", site.Html(browser, dialog + "&start=2024-05-09&end=2024-05-10"));
+            }
+            finally { TicketTransferTests.Unmake(site); }
+        }
     }
 }
