@@ -25,7 +25,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tsysRemoteDatabases (Description, Enabled, [IP/DNS], Password, Port, ScheduleID) VALUES ('Branch office', 1, 'db.branch.example', 'x', 1433, " + schedule + ")");
             long id = (long)site.Scalar("SELECT MAX(RemoteDatabaseID) FROM tsysRemoteDatabases");
             string html = site.Html(browser, Replication + "Default.aspx");
-            Assert.Contains("<td axis=\"IPDNS\">db.branch.example</td>", html);
+            Assert.Contains("<td class=\"lock\" axis=\"IPDNS\">db.branch.example</td>", html);
             Assert.Contains(">Replicate nightly</a>", html);
             Assert.Contains("<span>Replicate nightly</span>", site.Html(browser, Replication + "ShowSchedule.aspx?id=" + schedule));
 

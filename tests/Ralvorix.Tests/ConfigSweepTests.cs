@@ -5,7 +5,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>General configuration pages carried to their end: an IP range location edited from its row's edit link; an e-mail alert
-    /// filter's Compare and Operator changed in its list.</summary>
+    /// filter's Compare and Operator changed in its list; a remote database disabled and deleted from its table.</summary>
     [Collection("site")]
     public class ConfigSweepTests
     {
@@ -46,6 +46,23 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", site.Html(browser, "/Configuration/Emailalerts/Emailactions.aspx?action=SELECTtblAlertDetails&FilterID=" + filter + "&Operator=2"));
             Assert.Contains("\"Error\":false", site.Html(browser, "/Configuration/Emailalerts/Emailactions.aspx?action=SELECTtblAlertDetails&FilterID=" + filter + "&Compare=5"));
             Assert.Equal("5|2|1", site.Scalar("SELECT Compare || '|' || Operator || '|' || Comparevalue FROM tsysEventAlertFilters WHERE FilterID = " + filter));
+        }
+
+        [Fact]
+        public void ARemoteDatabaseIsDisabledAndDeletedFromItsTable()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysRemoteDatabases ([IP/DNS], Port, Password, RunNow, Enabled, Description) VALUES ('db9.example.com', 1433, '', 0, 1, 'Sweep')");
+            long id = System.Convert.ToInt64(site.Scalar("SELECT RemoteDatabaseID FROM tsysRemoteDatabases WHERE [IP/DNS] = 'db9.example.com'"));
+            string page = site.Html(browser, "/configuration/DatabaseReplication/Default.aspx");
+            Assert.Contains("MakeConfigtablesArray(\"#actDatabaseReplication\", \"RemoteDatabaseActions.aspx\");", page);
+            Assert.Contains("<td class=\"dummy\" axis=\"id\">" + id + "</td>", page);
+            string actions = "/configuration/DatabaseReplication/RemoteDatabaseActions.aspx?action=";
+            // the row's checkbox and delete link, as ConfigTable.js posts them: CHK<table id> and the link's rel, with the row's axis cells
+            browser.PostAsync(site.Url(actions + "CHKactDatabaseReplication"), new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = id.ToString(), ["Enabled"] = "0" })).Wait();
+            Assert.Equal(0L, System.Convert.ToInt64(site.Scalar("SELECT Enabled FROM tsysRemoteDatabases WHERE RemoteDatabaseID = " + id)));
+            browser.PostAsync(site.Url(actions + "actDelRemoteDatabase&id=" + id), new StringContent("")).Wait();
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysRemoteDatabases WHERE RemoteDatabaseID = " + id));
         }
     }
 }
