@@ -5,7 +5,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>General configuration pages carried to their end: an IP range location edited from its row's edit link; an e-mail alert
-    /// filter's Compare and Operator changed in its list; a remote database disabled and deleted from its table.</summary>
+    /// filter's Compare and Operator changed in its list; a remote database disabled and deleted from its table; the asset pages' add forms send their checksum, an asset state renamed in place.</summary>
     [Collection("site")]
     public class ConfigSweepTests
     {
@@ -63,6 +63,22 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, System.Convert.ToInt64(site.Scalar("SELECT Enabled FROM tsysRemoteDatabases WHERE RemoteDatabaseID = " + id)));
             browser.PostAsync(site.Url(actions + "actDelRemoteDatabase&id=" + id), new StringContent("")).Wait();
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysRemoteDatabases WHERE RemoteDatabaseID = " + id));
+        }
+
+        [Fact]
+        public void AssetPagesAddFormsSendTheirChecksumAndAStateIsRenamedInPlace()
+        {
+            var browser = site.Admin();
+            string page = site.Html(browser, "/configuration/AssetPages/Default.aspx");
+            Assert.Contains("MakeConfigtablesArray(table, \"AssetpagesActions.aspx\"); });", page);
+            Assert.Contains("checksum(v(\"statename\") + v(\"vendor\") + v(\"assetlink\") + v(\"description\") + v(\"action\") + v(\"sortorder\"))", page);
+            Assert.Contains("<table id=\"edittsysactions\"", page);
+            site.Execute("INSERT INTO tblState (State, Statename) SELECT MAX(State) + 1, 'Sweep loaned' FROM tblState");
+            long state = System.Convert.ToInt64(site.Scalar("SELECT State FROM tblState WHERE Statename = 'Sweep loaned'"));
+            Assert.Contains("<td class=\"dummy\" axis=\"State\">" + state + "</td>", site.Html(browser, "/configuration/AssetPages/Default.aspx"));
+            browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=tblstates"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["State"] = state.ToString(), ["value"] = "Sweep loaned out", ["originalvalue"] = "Sweep loaned" })).Wait();
+            Assert.Equal("Sweep loaned out", site.Scalar("SELECT Statename FROM tblState WHERE State = " + state));
         }
     }
 }

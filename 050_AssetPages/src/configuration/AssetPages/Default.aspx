@@ -1,22 +1,50 @@
 <%@ Page Title="Asset Pages | Configuration" Language="C#" MasterPageFile="~/configuration/Config.master" AutoEventWireup="true" Inherits="Configuration_AssetPages_Default" ResponseEncoding="utf-8" EnableViewState="false" EnableEventValidation="false" %>
 <%-- Written plainly (no file of the first commit holds this page's markup): the asset actions, the custom fields, the
      support links and the asset states that CF.AssetPages loads, edited through AssetpagesActions.aspx, and its settings. --%>
-<asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" runat="Server"></asp:Content>
+<asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" runat="Server">
+    <script type="text/javascript">
+        // the tables bound by ConfigTable.js as AssetpagesActions.aspx reads them: a cell edited in place posts its table's id (edittsysactions,
+        // tsysCustomNames, tsysassetlinks, tblstates) with the row's axis cells, a checkbox CHKedittsysactions, the type SELECTtsysCustomNames,
+        // a delete link its rel; an add link opens its form (once) and the page is reloaded after the save
+        function checksum(value) {
+            var digits = '';
+            for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);
+            var number = parseFloat(digits) / 15;
+            var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');
+            return sum.length > 10 ? sum.substring(0, 10) : sum;
+        }
+        // the checksum the add forms' saves check (a state's name; a link's vendor and link; an action's description, action and
+        // sortorder), kept as they are typed
+        $(document).on("input change keyup", "form.frmConfigPopup :input", function () {
+            var form = $(this).closest("form"), v = function (name) { return form.find("[name=" + name + "]").val() || ""; };
+            if (!form.find("[name=chksm]").length) form.append("<input type='hidden' name='chksm'/>");
+            form.find("[name=chksm]").val(checksum(v("statename") + v("vendor") + v("assetlink") + v("description") + v("action") + v("sortorder")));
+        });
+        $(function () {
+            $(document).on("click", "a.AddForm", function (e) { // one dialog: each MakeConfigtablesArray call below binds the add links again
+                e.preventDefault();
+                e.stopImmediatePropagation();
+                popEditForm(this.href, this.title, function (data) { var json = $.parseJSON(data); if (json.Error) popAlertError(json.Emsg); else location.reload(); });
+            });
+            $.each(["#edittsysactions", "#tsysCustomNames", "#tsysassetlinks", "#tblstates"], function (i, table) { MakeConfigtablesArray(table, "AssetpagesActions.aspx"); });
+        });
+    </script>
+</asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="MainContent" runat="Server">
     <div class="configbartop">Asset actions</div>
     <a class="btn AddForm" rel="tsysactions" title="Add asset action" href="AssetpagesActions.aspx?action=addassetaction">Add asset action</a>
-    <table id="tsysactions" cellspacing="0" cellpadding="0" class="tablelayout">
+    <table id="edittsysactions" cellspacing="0" cellpadding="0" class="tablelayout">
         <thead><tr><th></th><th>Description</th><th>Action</th><th>Sortorder</th><th>Enabled</th><th>Confirmation</th><th>Advanced</th><th class="dummy"></th><th width="16px"></th></tr></thead>
         <tbody>
         <% foreach (System.Data.DataRow r in Tsysactions.Rows) { %>
             <tr>
                 <td><img src="<%=GARTATRO.General.PathPrefix()%>actions/<%: r["Icon"] %>" width="16" height="16"/></td>
                 <td axis="Description"><%: r["Description"] %></td>
-                <td axis="Action"><%: r["Action"] %></td>
+                <td axis="aAction"><%: r["Action"] %></td>
                 <td axis="Sortorder"><%: r["Sortorder"] %></td>
-                <td><input type="checkbox" name="enabled" <%= ConvertChecked(r["Enabled"].ToString()) %>/></td>
-                <td><input type="checkbox" name="confirmation" <%= ConvertChecked(r["Confirmation"].ToString()) %>/></td>
-                <td><input type="checkbox" name="advanced" <%= ConvertChecked(r["Advanced"].ToString()) %>/></td>
+                <td><input type="checkbox" name="enabled" title="enabled" <%= ConvertChecked(r["Enabled"].ToString()) %>/></td>
+                <td><input type="checkbox" name="confirmation" title="confirmation" <%= ConvertChecked(r["Confirmation"].ToString()) %>/></td>
+                <td><input type="checkbox" name="advanced" title="advanced" <%= ConvertChecked(r["Advanced"].ToString()) %>/></td>
                 <td class="dummy" axis="actionid"><%: r["ActionID"] %></td>
                 <td><a class="table-action-deletelink" rel="deltsysactions" href="#"><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png"/></a></td>
             </tr>
@@ -34,7 +62,7 @@
             <tr>
                 <td axis="Customname" class="lock"><%: r["Customname"] %></td>
                 <td axis="Displayname"><%: r["Displayname"] %></td>
-                <td axis="Type"><select name="Type"><% foreach (System.Data.DataRow t in CustomFieldTypes.Rows) { %><option value="<%: t["typeid"] %>" <%= t["typeid"].ToString() == r["Type"].ToString() ? "selected" : "" %>><%: t["typename"] %></option><% } %></select></td>
+                <td class="lock" axis="Type"><select name="Type" title="Type"><% foreach (System.Data.DataRow t in CustomFieldTypes.Rows) { %><option value="<%: t["typeid"] %>" <%= t["typeid"].ToString() == r["Type"].ToString() ? "selected" : "" %>><%: t["typename"] %></option><% } %></select></td>
                 <td axis="Values"><%: r["Values"] %></td>
                 <td axis="Info"><%: r["Info"] %></td>
             </tr>
