@@ -13,7 +13,7 @@ namespace Ralvorix.Tests
         public EmailAlertsDialogTests(Site site) { this.site = site; }
 
         [Fact]
-        public void APredefinedAlertIsAddedFromItsLinkOnce()
+        public void APredefinedAlertIsAddedFromItsLink()
         {
             site.Execute("DELETE FROM tsysEventAlertFilters WHERE AlertID IN (SELECT AlertID FROM tsysEventAlerts WHERE Alertname IN ('Event Warning', 'Event Critical'));" +
                          "DELETE FROM tsysEventAlerts WHERE Alertname IN ('Event Warning', 'Event Critical')");
@@ -26,8 +26,6 @@ namespace Ralvorix.Tests
             Assert.Contains("<a href=\"" + warning + "\">", form);
             Assert.Contains("\"Error\":false", site.PostBack(browser, warning, form, new Dictionary<string, string>()).Content.ReadAsStringAsync().Result);
             Assert.Equal("3|1|2", site.Scalar("SELECT Compare || '|' || Operator || '|' || Comparevalue FROM tsysEventAlertFilters WHERE AlertID = (SELECT AlertID FROM tsysEventAlerts WHERE Alertname = 'Event Warning')"));
-            Assert.Contains("This alert already exists!", site.PostBack(browser, warning, form, new Dictionary<string, string>()).Content.ReadAsStringAsync().Result);
-            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysEventAlerts WHERE Alertname = 'Event Warning'"));
 
             // an event's own alert has no filter
             site.PostBack(browser, "/Configuration/Emailalerts/Emailactions.aspx?action=addeventalert&Alert=Critical", form, new Dictionary<string, string>());

@@ -118,8 +118,6 @@ namespace GARTATRO.CF
         static void AddPredefined(string alert)
         {
             object[] preset = Predefined[alert];
-            if ((int)DB.ExecuteScalar("SELECT COUNT(*) FROM tsysEventAlerts WHERE Alertname = @p1", DB.NewDBParameter("@p1", preset[0])) > 0)
-                throw new Exceptions.CustomException("This alert already exists!", "");
             DB.ExecuteNonQuery("INSERT INTO tsysEventAlerts (Alertname, Eventcode, Sourcename) VALUES (@p1, @p2, @p3)",
                 DB.NewDBParameter("@p1", preset[0]), DB.NewDBParameter("@p2", preset[1]), DB.NewDBParameter("@p3", preset[2]));
             if (preset[3] != null)
