@@ -21,7 +21,7 @@ namespace ASP {
                 {
                     __w.Write("\r\n                <table style=\"background: #ffffd5; padding: 3px; color: #262626; line-height: 20px; border-radius: 3px; margin: 0px 0px 5px 5px;\">\r\n                    <tr>\r\n                        <td valign=\"top\"><img alt=\"\" src=\"");
                     __w.Write(GARTATRO.General.PathPrefix());
-                    WriteUTF8ResourceString(__w, 3517, 357, true);
+                    __w.Write("css/images/help.png\" /></td>\r\n                        <td width=\"86%\" style=\"font-size: 11px; border: none;\">All agent licenses are in use: this user becomes an inactive agent.</td>\r\n                    </tr>\r\n                </table>\r\n"); // lost chunk 3517, mended
                 }
             }
             __w.Write("\r\n        <table cellpadding=\"2\" style=\"font-family:Arial, Helvetica, sans-serif;font-size:12px\">\r\n            <tr>\r\n                <td style=\"vertical-align: text-top;\">Teams:</td>\r\n                <td style=\"max-width: 350px;\">\r\n                    ");
@@ -85,7 +85,7 @@ namespace ASP {
             {
                 DataTable roledr = GARTATRO.DB.ExecuteDataset("SELECT Roleid, email, username, userdomain FROM htblusers WHERE userid = @p1", GARTATRO.DB.NewDBParameter("@p1", Request["uid"]));
                 Dictionary<int, GARTATRO.Models.WebRole> webroles = GARTATRO.Controllers.WebroleController.GetCachedWebRoles();
-                WriteUTF8ResourceString(__w, 3874, 313, true);
+                __w.Write("\r\n            <tr>\r\n                <td style=\"vertical-align: text-top;\">Role:</td>\r\n                <td>\r\n                    <select id=\"agentrole\" name=\"agentrole\" class=\"stylish\">\r\n                        <option value=\"0\">Select a role</option>"); // lost chunk 3874, mended: the role that PromoteToAgent reads
                 foreach(KeyValuePair<int, GARTATRO.Models.WebRole> webrole in webroles)
                 {
                     __w.Write("\r\n                                <option value=\"");
