@@ -55,5 +55,35 @@ namespace Ralvorix.Tests
                 site.Execute("UPDATE htblusers SET email = " + (email is string ? "'" + email + "'" : "NULL") + " WHERE userid = 1");
             }
         }
+
+        [Fact]
+        public void ADomainControllerIsEditedAndDeletedAsItsRowsLinksSendIt()
+        {
+            const string actions = "/Scanning/ScanningMethods/ScanningServerActions.aspx";
+            site.Execute("INSERT INTO tsysDomainControllers (DomainControllerDns, DomainNetbios, ServerName) VALUES ('dc1.corp.example', 'CORP46', 'localhost')");
+            long id = (long)site.Scalar("SELECT MAX(DomainControllerID) FROM tsysDomainControllers");
+            try
+            {
+                var browser = site.Admin();
+                string page = site.Html(browser, "/Scanning/ScanningMethods/Default.aspx");
+                Assert.Contains("ScanningServerActions.aspx?action=EditPreferredDomainController&id=\" + escape(index);", page);
+                Assert.Contains("$(\"a[rel=delPrefDomainController]\").live('click',function () {", page);
+                Assert.Contains("ScanningServerActions.aspx?action=delPrefDomainController&id=\" + escape(index)", page);
+
+                // the edit dialog holds the row's id (not its DNS name), and its Ok saves under that id
+                string path = actions + "?action=EditPreferredDomainController&id=" + id, form = site.Html(browser, path);
+                Assert.Contains("<input type=\"hidden\" name=\"id\" value=\"" + id + "\"/>", form);
+                string answer = site.PostBack(browser, path, form, new Dictionary<string, string> { ["dns"] = "dc1.corpnet.example", ["netbios"] = "CORPNET46" }).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"AddedRows\":[[\"" + id + "\",\"dc1.corpnet.example\",\"CORPNET46\"", answer);
+                Assert.Equal("dc1.corpnet.example|CORPNET46", site.Scalar("SELECT DomainControllerDns || '|' || DomainNetbios FROM tsysDomainControllers WHERE DomainControllerID = " + id));
+
+                browser.PostAsync(site.Url(actions + "?action=delPrefDomainController&id=" + id + "&dns=dc1.corpnet.example"), null).Wait();
+                Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysDomainControllers WHERE DomainControllerID = " + id));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysDomainControllers WHERE DomainControllerID = " + id);
+            }
+        }
     }
 }

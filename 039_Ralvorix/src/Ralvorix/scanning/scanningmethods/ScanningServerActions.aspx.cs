@@ -38,7 +38,7 @@ namespace ASP
             @__w.Write("\"/>\r\n    <input type=\"hidden\" name=\"id\" value=\"");
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 81089, 104, false});
-            if (editing) { Response.Write(HttpUtility.HtmlEncode(CurrentDomainController["DomainControllerDns"]));} else { Response.Write(0); }
+            if (editing) { Response.Write(HttpUtility.HtmlEncode(CurrentDomainController["DomainControllerID"]));} else { Response.Write(0); }
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 81193, 224, true});
             @__w.Write("\"/>\r\n        <table>\r\n            <tr>\r\n                <td>Domain Controller DNS name</td>\r\n                <td style=\"padding-left: 10px\"><input type=\"text\" name=\"dns\" style=\"width: 200px;\" class=\"stylish required\" value=\"");

@@ -127,12 +127,13 @@
                     updateForm();
                     
                     $(".editPrefDomainController").click(function () {
-                
+                        var row = $(this).closest("tr");
                         var index = $(this).parent().parent().children().filter('[class*="dummy"]').html();
-                        var url = "<%= GARTATRO.General.PathPrefix() %>Scanning/ScanningMethods/ScanningServerActions.aspx?action=editprefdomain&index=" + escape(index) + "&domaindns=" + escape($(this).parent().parent().children().filter('[axis=dns]').html()) + "&netbios=" + escape($(this).parent().parent().children().filter('[axis=netbios]').html());
+                        var url = "<%= GARTATRO.General.PathPrefix() %>Scanning/ScanningMethods/ScanningServerActions.aspx?action=EditPreferredDomainController&id=" + escape(index);
                         popEditForm(url, "Edit domain controller", function(data) {
                             var json = $.parseJSON(data);
                             if(!json.Error) {
+                                row.children("[axis=dns]").html(json.AddedRows[0][1]).next().html(json.AddedRows[0][2]); // the saved DNS and NetBIOS
                                 ShowLoading();
                                 $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>" , function () {
                                     updateForm();    
@@ -199,17 +200,14 @@
                         });
                     });
 
-                    $("#delPrefDomainController").live('click',function () {
-                
+                    $("a[rel=delPrefDomainController]").live('click',function () {
+                        var row = $(this).closest("tr");
                         var index = $(this).parent().parent().children().filter('[class*="dummy"]').html();
-                        var url = "<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&IDN=" + escape(index);
-                        popAlertQuestion(url, "Delete exclusion", function () {
-                            ShowLoading();
-                            $("#exclusionsWrapper").load("<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>", function () {
-                           
-                            });
-                            HideLoading();
+                        var url = "<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delPrefDomainController&id=" + escape(index) + "&dns=" + escape(row.children("[axis=dns]").text());
+                        popAlertQuestion(url, "Delete domain controller", function () {
+                            row.remove();
                         },'auto');
+                        return false;
                     });
 
                 }) 
