@@ -85,5 +85,31 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM tsysDomainControllers WHERE DomainControllerID = " + id);
             }
         }
+
+        [Fact]
+        public void YourSettingsOpensInADialogAndItsDateFormatIsUsedOnTheNextPage()
+        {
+            site.Execute("INSERT INTO tblAssets (AssetName, Assettype, Lastseen) VALUES ('us46-pc', -1, '2090-05-01 08:30:00')");
+            site.Execute("UPDATE tsysWebUsers SET DateFormat = 'MM/dd/yyyy' WHERE PageID = 1");
+            try
+            {
+                var browser = site.Admin();
+                string start = site.Html(browser, "/Default.aspx");
+                Assert.Contains("<a href=\"/usersettings.aspx\" onclick=\"Standardpopup(this.href, this.textContent); return false;\">Your settings</a>", start);
+                string widget = "/Widgets/LastAssets.aspx?TabControlID=" + System.Text.RegularExpressions.Regex.Match(start, @"\$\.get\('Widgets/LastAssets\.aspx', \{ TabControlID : (\d+)").Groups[1].Value;
+                Assert.Contains("05/01/2090 08:30:00", site.Html(browser, widget));
+
+                // a select changed in the dialog: its script posts the form, then the page reloads
+                string form = site.Html(browser, "/usersettings.aspx");
+                site.PostBack(browser, "/usersettings.aspx", form, new Dictionary<string, string> { ["dateformat"] = "3", ["firstdayoftheweek"] = "0", ["language"] = "1", ["sortascending"] = "0" });
+                Assert.Contains("2090-05-01 08:30:00", site.Html(browser, widget));
+            }
+            finally
+            {
+                site.Execute("UPDATE tsysWebUsers SET DateFormat = 'MM/dd/yyyy', sortascending = 0 WHERE PageID = 1");
+                site.Execute("UPDATE htblusers SET firstdayofweek = 1 WHERE userid = 1");
+                site.Execute("DELETE FROM tblAssets WHERE AssetName = 'us46-pc'");
+            }
+        }
     }
 }

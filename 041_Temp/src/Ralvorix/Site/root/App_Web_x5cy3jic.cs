@@ -214,7 +214,9 @@ namespace ASP {
                     @__w.Write((group == null ? "" : "</ul></li>") + "\r\n            <li class=\"menugroup\"><span>" + HttpUtility.HtmlEncode(link.Group) + "</span><ul>");
                     group = link.Group;
                 }
-                @__w.Write("<li><a href=\"" + General.PathPrefix() + link.Url + "\">" + HttpUtility.HtmlEncode(link.Title) + "</a></li>");
+                // "Your settings" (usersettings.aspx, a form without a head of its own) opens in a dialog of the page, whose scripts it uses
+                string popup = link.Url == "usersettings.aspx" ? " onclick=\"Standardpopup(this.href, this.textContent); return false;\"" : "";
+                @__w.Write("<li><a href=\"" + General.PathPrefix() + link.Url + "\"" + popup + ">" + HttpUtility.HtmlEncode(link.Title) + "</a></li>");
             }
             @__w.Write((group == null ? "" : "</ul></li>") + "\r\n        </ul>\r\n    </div>");
         }
