@@ -156,7 +156,7 @@ CREATE TABLE htblcustomticketfilters (
     clients nvarchar(250),
     datefrom datetime,
     dateto datetime,
-    flagged bit DEFAULT 0,
+    flagged int DEFAULT 0, -- 0 any, 1 flagged, 2 flagged and overdue, 3 not flagged (HelpdeskActions.AllTickets)
     [order] nvarchar(4),
     related bit DEFAULT 0,
     search nvarchar(250),
@@ -2394,6 +2394,7 @@ INSERT INTO htbltickettypes (tickettypeid, typename, icon, agentid, replacementi
 VALUES (1, 'General', '', NULL, NULL, 1, 0, 0, 0, 0, 0, 0, 1);
 INSERT INTO htbltickettypeteams (tickettypeid, teamid) VALUES (1, 1);
 INSERT INTO htblsource (sourceid, name, description, icon) VALUES (1, 'Portal', 'Tickets made in the web console.', '');
+INSERT INTO htblsource (sourceid, name, description, icon) VALUES (2, 'E-mail', 'Tickets made from e-mails.', ''), (3, 'API', 'Tickets made through the API or imported.', ''), (4, 'Phone', '', ''), (5, 'In person', '', ''); -- GARTATRO.Enums.TicketSource; Import tickets writes 3
 -- a package's step types (GARTATRO.CF.DeploymentActions.AddStep's cases 1-6, named as the package details' script keys their icons) and
 -- the condition step's condition types (GARTATRO.Enums.DeploymentConditionType)
 INSERT INTO tsysPackageStepTypes (steptype, steptypename) VALUES (1, 'Installer'), (2, 'Command'), (3, 'KillProcess'), (4, 'Script'), (5, 'Condition'),

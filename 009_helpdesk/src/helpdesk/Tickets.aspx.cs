@@ -28,19 +28,21 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
     {
         GARTATRO.User.Current().CheckUserWebsiteAccess();
         // the links that open a tab of their own: the start page's and widgets' state, type, priority, source, agent, month
-        int state, uid, src, prio, type, year, month;
+        int state, uid, src, prio, type, year, month, ff;
         int.TryParse(Request["tst"], out state); int.TryParse(Request["uid"], out uid); int.TryParse(Request["src"], out src); int.TryParse(Request["prio"], out prio);
         int.TryParse(Request["type"], out type); int.TryParse(Request["year"], out year); int.TryParse(Request["month"], out month);
-        if (Request["fid"] == null && new[] { "tst", "uid", "src", "prio", "type", "year" }.Any(k => Request[k] != null))
+        int.TryParse(Request["ff"], out ff); // a saved filter's link (?ff=<filterid>) opens it in a tab; the master's New Tab (?newtab=1) a new tab, whose custom filter form Tickets.js opens
+        if (Request["fid"] == null && new[] { "tst", "uid", "src", "prio", "type", "year", "ff", "newtab" }.Any(k => Request[k] != null))
         {
             int tab;
             lock (GARTATRO.User.Current().TabsLock)
             {
                 Dictionary<int, DataRow> tabs = GARTATRO.User.Current().Tabs;
                 tab = tabs.Count > 0 ? tabs.Keys.Max() + 1 : 1;
-                tabs.Add(tab, HelpdeskActions2.AddSessionFilter(-2, state, uid, Request["all"] == "1", src, prio, type, year, month));
+                tabs.Add(tab, Request["newtab"] != null ? HelpdeskActions2.AddSessionFilter(-10) : ff > 0 ? HelpdeskActions2.AddSessionFilter(ff)
+                    : HelpdeskActions2.AddSessionFilter(-2, state, uid, Request["all"] == "1", src, prio, type, year, month));
             }
-            Response.Redirect(General.PathPrefix() + "helpdesk/Tickets.aspx?fid=" + tab);
+            Response.Redirect(General.PathPrefix() + "helpdesk/Tickets.aspx?fid=" + tab + (Request["newtab"] != null ? "&newtab=1" : ""));
         }
     }
 
@@ -48,5 +50,36 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
     {
         filterid = Master.filterid < 0 ? 0 : Master.filterid;
         tickets = HelpdeskActions.AllTickets(false, true, filterid);
+    }
+
+    // the tab's title; a new tab's is "0" (as the master shows it)
+    public string TabTitle { get { string title = Master.filtertabs.ContainsKey(filterid) ? Master.filtertabs[filterid]["title"].ToString() : Tr.Do("Tickets"); return title == "0" ? Tr.Do("New tab") : title; } }
+
+    // the tab's filter as Tickets.js posts it (HelpdeskActions2's refreshsessionfilter, addcustomfilter's "Save" field): its lists
+    // as JSON, each item by its FilterType (a saved filter keeps its sources as 6), the shown columns joined with |
+    public string FilterJson()
+    {
+        DataRow tab = Master.filtertabs[filterid];
+        string[] names = { "statusfilters", "typefilters", "priorityfilters", "teamfilters", "sourcefilters", "clientfilters", "sourcefilters", "customfields" };
+        var lists = names.Distinct().Concat(new[] { "agentfilters" }).ToDictionary(n => n, n => new Dictionary<string, string>());
+        var shown = new List<string>();
+        foreach (DataRow item in ((DataTable)tab["filters"]).Rows)
+        {
+            string[] id = item["itemid"].ToString().Split(new[] { "|||" }, StringSplitOptions.None);
+            if (item["type"].ToString() == "8") // the columns the list shows: a field (1) of no FilterType shows none
+                shown.AddRange(id[0].Split(new[] { '|' }, StringSplitOptions.RemoveEmptyEntries).Where(c => c[0] != '1' || Enum.IsDefined(typeof(GARTATRO.Enums.FilterType), int.Parse(c.Substring(1)))));
+            else lists[names[int.Parse(item["type"].ToString())]][id[0]] = id.Length > 1 ? id[1] : "0";
+        }
+        foreach (string agent in tab["agents"].ToString().Split(new[] { "//" }, StringSplitOptions.RemoveEmptyEntries)) lists["agentfilters"][agent] = "0";
+        foreach (string client in tab["clients"].ToString().Split(new[] { "//" }, StringSplitOptions.RemoveEmptyEntries)) lists["clientfilters"][client] = "0";
+        var filter = lists.ToDictionary(l => l.Key, l => Newtonsoft.Json.JsonConvert.SerializeObject(l.Value));
+        foreach (string flag in new[] { "flagged", "assigned", "unassigned", "related", "slaovertime", "subscribed", "agentinit", "unanswered", "spam" })
+            filter[flag == "spam" ? "isspam" : flag] = tab[flag].ToString() == "True" ? "1" : tab[flag].ToString() == "False" || tab[flag].ToString() == "" ? "0" : tab[flag].ToString();
+        foreach (string date in new[] { "datefrom", "dateto" })
+            filter[date] = tab[date] is DateTime ? ((DateTime)tab[date]).ToString(GARTATRO.User.Current().DateFormat, System.Globalization.CultureInfo.InvariantCulture) : "";
+        foreach (string key in new[] { "search", "sort", "order", "top" }) filter[key] = tab[key].ToString();
+        filter["customfieldsshown"] = string.Join("|", shown);
+        filter["page"] = "1";
+        return Newtonsoft.Json.JsonConvert.SerializeObject(filter);
     }
 }

@@ -2224,7 +2224,7 @@ namespace ASP
                         62149,
                         475,
                         true});
-            __w.Write("')}}};\r\nif (0) {void '");
+            __w.Write("')}}};\r\n$(document).on('click', '#renamefilter', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2260,7 +2260,7 @@ namespace ASP
                         62809,
                         595,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("', function (data) {\r\n        data = JSON.parse(data);\r\n        if (data.Error) CustomAlert(data.Emsg, 'Alert', 'alert');\r\n        else location.reload();\r\n    });\r\n});\r\n\r\n$(document).on('click', '#addcustomfilter', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2296,7 +2296,7 @@ namespace ASP
                         63615,
                         532,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("', function (data) {\r\n        data = JSON.parse(data);\r\n        if (data.Error) CustomAlert(data.Emsg, 'Alert', 'alert');\r\n        else {\r\n            $('#ticketstitle').attr('data-id', data.AddedRows[0][0]).text(data.AddedRows[0][1]).append(' <a href=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2332,7 +2332,7 @@ namespace ASP
                         64280,
                         702,
                         true});
-            __w.Write("'};\r\nif (0) {void (function () {{void ('");
+            __w.Write("images/link.png\" alt=\"\"/></a>');\r\n            location.href = location.pathname + '?fid=' + $('.selectedtab').parent().attr('data-fid');\r\n            $('.selectedtab a:first-child').html('<img width=\"16\" height=\"16\" align=\"absbottom\" alt=\"\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2368,7 +2368,7 @@ namespace ASP
                         65246,
                         489,
                         true});
-            __w.Write("')};\r\nif (0) {void '");
+            __w.Write("', JSON.parse($('#filterlinks').attr('data-filter')));\r\n});\r\n\r\n// the master's New Tab opens the new tab's custom filter form\r\n$(function () {\r\n    if (/[?&]newtab=1/.test(location.search)) $('#addcustomfilter').click();\r\n});\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3160,7 +3160,7 @@ namespace ASP
                         95281,
                         1431,
                         true});
-            __w.Write("')}}};\r\nif (0) {void '");
+            __w.Write("')}}};\r\n$(document).on('click', '#selectcolumns', function (e) {\r\n    e.preventDefault();\r\n    var customfieldsshown = JSON.parse($('#filterlinks').attr('data-filter')).customfieldsshown;\r\n    StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3196,7 +3196,7 @@ namespace ASP
                         96894,
                         2373,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("', function (data) {\r\n        data = JSON.parse(data);\r\n        if (data.Error) CustomAlert(data.Emsg, 'Alert', 'alert');\r\n        else refreshFilter({ customfieldsshown: data.AddedRows[0][0] });\r\n    });\r\n});\r\n\r\n// the columns dialog: > and < move the selected fields between its lists, the arrows up and down; its hidden field holds the shown ones\r\n$(document).on('click', '#addshownfield, #removeshownfield, #shownfieldup, #shownfielddown', function (e) {\r\n    e.preventDefault();\r\n    var selected = $(this.id == 'addshownfield' ? '#availableticketfields, #availablecustomfields' : '#shownfields').find('option:selected');\r\n    if (this.id == 'addshownfield') selected.appendTo('#shownfields');\r\n    else if (this.id == 'removeshownfield') selected.each(function () { $(this).appendTo($(this).attr('rel') == '1' ? '#availableticketfields' : '#availablecustomfields'); });\r\n    else if (this.id == 'shownfieldup') selected.first().prev().insertAfter(selected.last());\r\n    else selected.last().next().insertBefore(selected.first());\r\n    $('#selectedcustomfields').val($('#shownfields option').map(function () { return $(this).attr('rel') + $(this).val(); }).get().join('|'));\r\n});\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3250,7 +3250,7 @@ namespace ASP
                         102853,
                         712,
                         true});
-            __w.Write("'};\r\nif (0) {");
+            __w.Write("'};\r\n\r\n// the tab's filter anew with its changes (HelpdeskActions2's refreshsessionfilter: a saved filter of the same items gives the tab its id and title); the list shows it\r\nfunction refreshFilter(changes) {\r\n    $.post('" + GARTATRO.General.PathPrefix() + "helpdesk/HelpdeskActions2.aspx?action=refreshsessionfilter&fid=' + $('.selectedtab').parent().attr('data-fid'), $.extend(JSON.parse($('#filterlinks').attr('data-filter')), changes), function (sfdata) {\r\n        sfdata = JSON.parse(sfdata);\r\n        var img = sfdata.AddedRows[0][0] > 0 ? 'book-open-bookmark.png' : 'bookmark.png';\r\n        ");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3376,7 +3376,7 @@ namespace ASP
                         104216,
                         321,
                         true});
-            __w.Write("};\r\nif (0) {void '");
+            __w.Write("\r\n        location.href = location.pathname + '?fid=' + $('.selectedtab').parent().attr('data-fid');\r\n    }).fail(function () {\r\n        CustomAlert('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3394,7 +3394,7 @@ namespace ASP
                         104636,
                         260,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write(".', 'Alert', 'alert');\r\n    });\r\n}\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

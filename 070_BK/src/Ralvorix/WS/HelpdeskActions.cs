@@ -469,6 +469,7 @@ namespace GARTATRO.WS
                     throw new Exception(Tr.Do("This title is already used", Tr.TranslationEncoding.Html) + "!");
                 }
                 DB.ExecuteNonQuery("UPDATE htblcustomticketfilters SET title = @p1 WHERE filterid = @p2", DB.NewDBParameter("@p1", NewTitle), DB.NewDBParameter("@p2", FID));
+                lock (User.Current().TabsLock) foreach (DataRow tab in User.Current().Tabs.Values.Where(t => t["filterid"].ToString() == FID.ToString())) tab["title"] = NewTitle; // its tabs show the new title
                 jsreturnobject.Emsg = NewTitle;
             }
             catch (Exception ex)

@@ -432,6 +432,7 @@ namespace GARTATRO.WS
                                 }
 
                                 List<string> shownlist = new List<string>();
+                                if (!filtertable.AsEnumerable().Any(a => a["type"] + "" == "8")) // the tab's own shown columns stand: the defaults only where it has none
                                 HelpdeskActions.ReviewShownFields(ref shownlist, int.Parse(retobj.AddedRows[0][0]));
 
                                 foreach (string s in shownlist)
