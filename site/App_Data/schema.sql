@@ -156,7 +156,7 @@ CREATE TABLE htblcustomticketfilters (
     clients nvarchar(250),
     datefrom datetime,
     dateto datetime,
-    flagged bit DEFAULT 0,
+    flagged int DEFAULT 0,
     [order] nvarchar(4),
     related bit DEFAULT 0,
     search nvarchar(250),
@@ -799,7 +799,7 @@ CREATE TABLE htblticketstatesLang (
 );
 CREATE TABLE htblticketsubscribers (
     agentid int,
-    subscriberid int,
+    subscriberid INTEGER PRIMARY KEY AUTOINCREMENT,
     ticketid int,
     [type] int
 );

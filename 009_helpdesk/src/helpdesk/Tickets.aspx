@@ -10,10 +10,20 @@
 <% if (tickets.Error) { %>
     <div class="error"><%=System.Web.HttpUtility.HtmlEncode(tickets.Emsg)%></div>
 <% } else { %>
-    <table id="ticketstable" class="ticketstable" data-amount="<%=tickets.Emsg.Split(',')[0]%>">
+    <div id="ticketslist"><%-- Tickets.js: select all, the bulk actions on the ticked rows (agents), the sort order, the pages, the tab's filter it posts back --%>
+    <div id="ticketsbar"><a class="filterselectall" data-sel="0" href="#" title="<%=GARTATRO.Tr.Do("Select all")%>"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/tick.png" width="14" height="14"/></a>
+<% if (GARTATRO.User.Current().IsAgent()) { %>
+        <span id="ticketactions"><% foreach (string[] a in new[] { new[] { "assigntickets", "Assign" }, new[] { "unassigntickets", "Unassign" }, new[] { "mergetickets", "Merge" }, new[] { "changetypes", "Type" }, new[] { "changepriorities", "Priority" }, new[] { "changeteams", "Agent team" }, new[] { "spamtickets", "Spam" }, new[] { "subscribeself", "Subscribe" }, new[] { "removesubscriptions", "Unsubscribe" }, new[] { "increaseslatime", "Alter SLA" }, new[] { "setpersonalon", "Personal" }, new[] { "setpersonaloff", "Not personal" }, new[] { "deletetickets", "Delete" } }) { %><a id="<%=a[0]%>" href="#"><%=GARTATRO.Tr.Do(a[1])%></a> <% } %>
+        <% foreach (var st in GARTATRO.Controllers.StateController.GetCachedStates().Values) { %><a class="closeticketsli" data-id="<%=st.StateID%>" href="#" style="color: <%=st.Color%>;"><%=System.Web.HttpUtility.HtmlEncode(st.GetNameTranslation(null))%></a> <% } %></span>
+<% } %>
+        <a id="sortorder" href="#" data-sortorder="<%=desc ? "desc" : "asc"%>"><img alt="" align="absbottom" src="<%=GARTATRO.General.PathPrefix()%>images/<%=desc ? "sort_decrease" : "sort_incr"%>.png" width="16" height="16"/>&nbsp;<%=GARTATRO.Tr.Do(desc ? "Sort Z to A" : "Sort A to Z")%></a>
+        <span id="ticketspages"><% for (int p = 1; pages > 1 && p <= pages; p++) { %><a class="ticketspage" data-page="<%=p%>" href="#"><%=p == page ? "<b>" + p + "</b>" : p.ToString()%></a> <% } %></span></div>
+    <div><table id="ticketstable" class="ticketstable" data-amount="<%=tickets.Emsg.Split(',')[0]%>">
 <% foreach (string[] row in tickets.AddedRows) { %>
         <%=row[0]%>
 <% } %>
-    </table>
+    </table></div>
+    <div id="tabfilter" style="display: none;"><% foreach (var f in tabfilter) { %><input type="hidden" name="<%=f.Key%>" value="<%=System.Web.HttpUtility.HtmlAttributeEncode(f.Value)%>"/><% } %></div></div>
+    <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/Tickets.js.aspx?otheragentstates=<%=GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterOtherAgentsStates) ? 1 : 0%>"></script>
 <% } %>
 </asp:Content>

@@ -370,7 +370,7 @@ namespace ASP
                         8221,
                         4779,
                         true});
-            __w.Write("if (0) {void '");
+            __w.Write("// the bulk actions on the ticked tickets (#ticketactions): each sends the tickets to its action (a dialog's form where it has one),\r\n// then the list is shown anew (checkedAdjusted)\r\nfunction ticketsdone(data) {\r\n    if (data && JSON.parse(data).Error) CustomAlert(JSON.parse(data).Emsg, 'Error', 'error');\r\n    else checkedAdjusted();\r\n}\r\nfunction ShowLoading() {\r\n    $('#ticketstable').css('opacity', 0.5);\r\n}\r\n// the dialogs' lists (agents, types, priorities, teams, the subscriber type): the chosen row goes into the form's field\r\n$(document).on('click', '#selectagent dd, #ttype dd, #selectteam li', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#agentid, #typeid, #priority, #teamid').val($(this).attr('data-aid') || $(this).attr('data-tid'));\r\n});\r\n$(document).on('click', '.subscriptionitempop', function () {\r\n    $(this).closest('table').find('.subscriptionitempop').css('background-color', '');\r\n    $(this).css('background-color', '#39F').closest('form').find('#subscr').val($(this).attr('data-type'));\r\n});\r\n$(document).on('click', '#ticketactions a', function (e) {\r\n    e.preventDefault();\r\n    var ids = $('.checkticket:checked').map(function () { return $(this).attr('data-id'); }).get();\r\n    var teller = ids.length, strids = ids.join('|'), idstr = ids.join('-'), tmprow = {};\r\n    $.each(ids, function (i, id) { tmprow[id] = id; });\r\n    if (teller > 0) {\r\n        if ($(this).attr('id') == 'assigntickets') {\r\n            StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -424,7 +424,7 @@ namespace ASP
                         13210,
                         605,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {void ('");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -514,7 +514,7 @@ namespace ASP
                         14369,
                         314,
                         true});
-            __w.Write("')}};\r\nif (0) {void '");
+            __w.Write("', 'alert');\r\n                else {\r\n                    StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -568,7 +568,7 @@ namespace ASP
                         14903,
                         1081,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {{void ('");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -622,7 +622,7 @@ namespace ASP
                         16455,
                         629,
                         true});
-            __w.Write("\"})}}};\r\nif (0) {if (1) {void (\"");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=openrequiredfields\", type: \"POST\", data: { ticketids: JSON.stringify(tmprow) }, async: false,\r\n                            success: function (data) { openRequiredFields = data == \"True\"; } });\r\n                        if (openRequiredFields) {\r\n                                    CustomAlert(\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -676,7 +676,7 @@ namespace ASP
                         17403,
                         1948,
                         true});
-            __w.Write("')}};\r\nif (0) {void '");
+            __w.Write("', { Change: JSON.stringify(tmprow), state: state }, ticketsdone);\r\n                        }\r\n                }\r\n                else $.post('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -712,7 +712,7 @@ namespace ASP
                         19452,
                         1607,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("', { Change: JSON.stringify(tmprow), state: state }, ticketsdone);\r\n            }\r\n            else if ($(this).attr('id') == 'changetypes') {\r\n                StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -766,7 +766,7 @@ namespace ASP
                         21289,
                         608,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("', function (data) {\r\n                    if (data && JSON.parse(data).Error) CustomAlert(JSON.parse(data).Emsg, 'Error', 'error');\r\n                    else location.href = '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -784,7 +784,7 @@ namespace ASP
                         21922,
                         1775,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {void ('");
+            __w.Write("helpdesk/Tickets.aspx?fid=' + $('#ticketstitle').attr('data-id');\r\n                }, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -856,7 +856,7 @@ namespace ASP
                         24139,
                         1169,
                         true});
-            __w.Write("')}};\r\nif (0) {void '");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -874,7 +874,7 @@ namespace ASP
                         25383,
                         461,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {void '");
+            __w.Write("', tmprow);\r\n            }\r\n            else if ($(this).attr('id') == 'exporttickets') {\r\n                window.location = '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -910,7 +910,7 @@ namespace ASP
                         26103,
                         333,
                         true});
-            __w.Write("')}};\r\nif (0) {void '");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=maychangeteam', { ids: strids }, function (data) {\r\n                    if (data && JSON.parse(data).Error) CustomAlert(JSON.parse(data).Emsg, 'Error', 'error');\r\n                    else {\r\n                        StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -946,7 +946,7 @@ namespace ASP
                         26574,
                         374,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {void (function () {{void ('");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1036,7 +1036,7 @@ namespace ASP
                         27572,
                         740,
                         true});
-            __w.Write("')}})}};\r\nif (0) {void '");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=spamtickets', { ids: strids }, ticketsdone);\r\n                    }\r\n                });\r\n            }\r\n            else if ($(this).attr('id') == 'unassigntickets') {\r\n                $.post('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1054,7 +1054,7 @@ namespace ASP
                         28337,
                         695,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) void '");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=unassignall', { ticks: strids }, ticketsdone);\r\n            }\r\n            else if ($(this).hasClass('subscribeagents')) {\r\n                if ($(this).attr('data-type') > 0) {\r\n                    var title;\r\n                    if ($(this).attr('data-type') == '1') title = '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1144,7 +1144,7 @@ namespace ASP
                         29601,
                         459,
                         true});
-            __w.Write("')};\r\nif (0) {if (1) {{void ('");
+            __w.Write(": ' + title, ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1198,7 +1198,7 @@ namespace ASP
                         30524,
                         1037,
                         true});
-            __w.Write("')}}};\r\nif (0) {if (1) {void ('");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1234,7 +1234,7 @@ namespace ASP
                         31722,
                         1338,
                         true});
-            __w.Write("')}};\r\nif (0) {void ('");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=addmultifollowup', { ids: strids, length: element.attr('data-length') }, ticketsdone);\r\n                }\r\n            }\r\n            else if ($(this).attr('id') == 'opentickets') {\r\n                var conf = htmlEncode('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1288,7 +1288,7 @@ namespace ASP
                         33494,
                         278,
                         true});
-            __w.Write("')})}})};\r\nif (0) {void '");
+            __w.Write("helpdesk/Ticket.aspx?tid=' + $(this).attr('data-id'));\r\n                        });\r\n                    }\r\n                });\r\n            }\r\n            else if ($(this).attr('id') == 'subscribeself') {\r\n                $.post('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1306,7 +1306,7 @@ namespace ASP
                         33797,
                         651,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=subscribeself', { ticks: strids }, ticketsdone);\r\n            }\r\n            else if ($(this).attr('id') == 'assigntome') {\r\n                StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1378,7 +1378,7 @@ namespace ASP
                         34685,
                         605,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {void ('");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1432,7 +1432,7 @@ namespace ASP
                         35605,
                         306,
                         true});
-            __w.Write("')}};\r\nif (0) {if (1) {void ('");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1486,7 +1486,7 @@ namespace ASP
                         36243,
                         257,
                         true});
-            __w.Write("')}};\r\nif (0) {if (1) {void ('");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1540,7 +1540,7 @@ namespace ASP
                         36908,
                         559,
                         true});
-            __w.Write("')}})}};\r\nif (0) {void '");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=removesla', { ticks: strids }, ticketsdone);\r\n                    }\r\n                });\r\n            }\r\n            else if ($(this).attr('id') == 'addasset') {\r\n                StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1576,7 +1576,7 @@ namespace ASP
                         37607,
                         257,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {void ('");
+            __w.Write("', ticketsdone, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1630,7 +1630,7 @@ namespace ASP
                         38493,
                         729,
                         true});
-            __w.Write("')}})}};\r\nif (0) {void '");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=setpersonal', { ids: strids, type: element.attr('id') == 'setpersonalon' ? 1 : 0 }, ticketsdone);\r\n                    }\r\n                });\r\n            }\r\n            else if (0) {\r\n                void '<img alt=\"\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1666,7 +1666,7 @@ namespace ASP
                         39381,
                         909,
                         true});
-            __w.Write("'};\r\nif (0) {void ('");
+            __w.Write("</b>';\r\n            }\r\n            else if ($(this).attr('id') == 'deletetickets') {\r\n                CustomConfirmdialog(htmlEncode('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1720,7 +1720,7 @@ namespace ASP
                         40686,
                         897,
                         true});
-            __w.Write("')}}};\r\nif (0) {void ('");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=deletetickets', { ids: strids }, ticketsdone);\r\n                    }\r\n                });\r\n            }\r\n            else if ($(this).attr('id') == 'removesubscriptions') {\r\n                CustomConfirmdialog(htmlEncode('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1756,7 +1756,7 @@ namespace ASP
                         41820,
                         451,
                         true});
-            __w.Write("')}}};\r\nif (0) {void (function () {void (('");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=removesubscriptions', { ids: strids }, ticketsdone);\r\n                    }\r\n                });\r\n            }\r\n        }\r\n        else CustomAlert(htmlEncode('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1810,7 +1810,9 @@ namespace ASP
                         42580,
                         2849,
                         true});
-            __w.Write("')}};\r\nif (0) {if (1) {void ('");
+            __w.Write("helpdesk/Tickets.aspx?fid=' + $('#ticketstitle').attr('data-id'), function (data) {\r\n        $('#ticketslist').html($($.parseHTML(data)).find('#ticketslist').html());\r\n    });\r\n}\r\n\r\n// the sort: a column's header sorts the tab's list by it, or again the other way (#sortorder); the pages (.ticketspage); the tab keeps\r\n// its sort, order and page (HelpdeskActions2's refreshsessionfilter, which reads the tab's filter as the page holds it in #tabfilter)\r\nfunction savetab(changes) {\r\n    $.each(changes, function (name, value) { $('#tabfilter input[name=' + name + ']').val(value); });\r\n    $.post('");
+            __w.Write(GARTATRO.General.PathPrefix());
+            __w.Write("helpdesk/HelpdeskActions2.aspx?action=refreshsessionfilter', $('#tabfilter input').serialize(), function () { location.reload(); });\r\n}\r\n$(document).on('click', '.ticketspage', function (e) {\r\n    e.preventDefault();\r\n    savetab({ page: $(this).attr('data-page') });\r\n});\r\n$(document).on('click', '#ticketstable th[data-sort]', function () {\r\n    if ($(this).attr('data-sort') == $('#tabfilter input[name=sort]').val()) $('#sortorder').click();\r\n    else savetab({ sort: $(this).attr('data-sort'), order: 'ASC', page: 1 });\r\n});\r\n$(document).on('click', '#sortorder', function (e) {\r\n    e.preventDefault();\r\n    if ($(this).attr('data-sortorder') == 'asc') {\r\n        $(this).attr('data-sortorder', 'desc');\r\n        $(this).html('<img alt=\"\" align=\"absbottom\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1882,7 +1884,7 @@ namespace ASP
                         45870,
                         492,
                         true});
-            __w.Write("'))}};\r\nif (0) {void '");
+            __w.Write("'));\r\n    }\r\n    savetab({ order: $(this).attr('data-sortorder').toUpperCase(), page: 1 });\r\n});\r\n$(document).on('mouseenter', '#ticketstable th[data-sort]', function () {\r\n    $(this).css('cursor', 'pointer').attr('title', '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1900,7 +1902,7 @@ namespace ASP
                         46416,
                         373,
                         true});
-            __w.Write("'};\r\nif (0) {void ('");
+            __w.Write("');\r\n});\r\nif (0) {void ('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2080,7 +2082,7 @@ namespace ASP
                         57880,
                         3009,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {if (1) {void ('");
+            __w.Write("'};\r\n// select all: a ticked or unticked box sets its list's Select all / Unselect all\r\n$(document).on('change', '.checkticket', function () {\r\n    if ($(this).closest('ul').length > 0) {\r\n        if ($(this).closest('ul').find('input:checked').length == 0) {\r\n            $(this).closest('ul').parent().prev().find('.filterselectall').html('<img alt=\"\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2224,7 +2226,7 @@ namespace ASP
                         62149,
                         475,
                         true});
-            __w.Write("')}}};\r\nif (0) {void '");
+            __w.Write("').attr('data-sel', '1');\r\n        }\r\n    }\r\n});\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2710,7 +2712,7 @@ namespace ASP
                         86784,
                         324,
                         true});
-            __w.Write("')};\r\nif (0) {void (function () {if (1) {void ('");
+            __w.Write("')};\r\n$(document).on('click', '.filterselectall', function (e) {\r\n    e.preventDefault();\r\n    if ($(this).attr('data-sel') == '0') {\r\n        $(this).parent().next().find('input').prop('checked', true);\r\n        $(this).attr('data-sel', '1');\r\n        $(this).html('<img alt=\"\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2836,7 +2838,7 @@ namespace ASP
                         88038,
                         2473,
                         true});
-            __w.Write("}};\r\nif (0) {void '");
+            __w.Write("}\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

@@ -1084,6 +1084,7 @@ namespace GARTATRO.WS
                             ReviewShownFields(ref addedCustomFields, 0);
 
                             StringBuilder s = new StringBuilder("<tr><th width=\"20\">&nbsp;</th>"); // So you can select cols>
+                            var sorts = new Dictionary<int, int> { {10, 1}, {20, 1}, {24, 2}, {5, 3}, {14, 3}, {9, 4}, {19, 4}, {1, 5}, {6, 6}, {15, 6}, {0, 7}, {2, 8}, {11, 9}, {18, 10} }; // a column's sort (1 to 11 below)
                             for (int i1 = 0; i1 < addedCustomFields.Count; ++i1)
                             {
                                 int id = int.Parse(addedCustomFields[i1].Substring(1));
@@ -1120,6 +1121,7 @@ namespace GARTATRO.WS
                                             s.Append("<th>" + Tr.Do(FilterTypeMethods.GetDescription((FilterType)id)) + "</th>");
                                             break;
                                     }          
+                                    if (sorts.ContainsKey(id)) s.Insert(s.ToString().LastIndexOf("<th") + 3, " data-sort=\"" + sorts[id] + "\"");
                                              
                                 }
                             }

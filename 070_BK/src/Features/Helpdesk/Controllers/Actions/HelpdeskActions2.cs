@@ -24,8 +24,8 @@ namespace GARTATRO.WS
             HttpContext context = HttpContext.Current;
             try
             {
-                int mergeparent = int.Parse(context.Request["mergeparent"]);
-                char[] separator = new char[] { '|' };
+                int mergeparent = int.Parse(context.Request["mergeparent"] ?? "-1");
+                char[] separator = new char[] { '|', '-' };
                 List<int> ids = context.Request["ids"].Split(separator).Select(int.Parse).ToList();
                 int parentid = int.Parse(context.Request["parentid"]);
                 if (mergeparent == -1)
