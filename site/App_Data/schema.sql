@@ -156,7 +156,7 @@ CREATE TABLE htblcustomticketfilters (
     clients nvarchar(250),
     datefrom datetime,
     dateto datetime,
-    flagged int DEFAULT 0,
+    flagged int DEFAULT 0, -- 0 any, 1 flagged, 2 flagged and overdue, 3 not flagged (HelpdeskActions.AllTickets)
     [order] nvarchar(4),
     related bit DEFAULT 0,
     search nvarchar(250),

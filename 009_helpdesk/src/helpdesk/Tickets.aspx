@@ -4,6 +4,7 @@
      it) and the list HelpdeskActions.AllTickets renders for the tab (#ticketstable, data-amount the tickets it found). --%>
 <asp:Content ID="Content1" ContentPlaceHolderID="helpdeskhead" runat="Server">
     <title><%=System.Web.HttpUtility.HtmlEncode(Master.filtertabs.ContainsKey(filterid) ? Master.filtertabs[filterid]["title"].ToString() : GARTATRO.Tr.Do("Tickets"))%></title>
+    <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/Tickets.js.aspx?agent=<%=GARTATRO.User.Current().IsAgent() ? 1 : 0%>&otheragentstates=<%=GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterOtherAgentsStates) ? 0 : 1%>"></script>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="helpdeskcontent" runat="Server">
     <h2 id="ticketstitle" data-id="<%=filterid%>"><%=System.Web.HttpUtility.HtmlEncode(Master.filtertabs.ContainsKey(filterid) ? Master.filtertabs[filterid]["title"].ToString() : GARTATRO.Tr.Do("Tickets"))%></h2>
@@ -24,6 +25,5 @@
 <% } %>
     </table></div>
     <div id="tabfilter" style="display: none;"><% foreach (var f in tabfilter) { %><input type="hidden" name="<%=f.Key%>" value="<%=System.Web.HttpUtility.HtmlAttributeEncode(f.Value)%>"/><% } %></div></div>
-    <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/Tickets.js.aspx?otheragentstates=<%=GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterOtherAgentsStates) ? 1 : 0%>"></script>
 <% } %>
 </asp:Content>

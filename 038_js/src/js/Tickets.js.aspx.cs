@@ -784,7 +784,7 @@ namespace ASP
                         21922,
                         1775,
                         true});
-            __w.Write("helpdesk/Tickets.aspx?fid=' + $('#ticketstitle').attr('data-id');\r\n                }, '");
+            __w.Write("helpdesk/Tickets.aspx?fid=' + $('.selectedtab').parent().attr('data-fid');\r\n                }, '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1810,7 +1810,7 @@ namespace ASP
                         42580,
                         2849,
                         true});
-            __w.Write("helpdesk/Tickets.aspx?fid=' + $('#ticketstitle').attr('data-id'), function (data) {\r\n        $('#ticketslist').html($($.parseHTML(data)).find('#ticketslist').html());\r\n    });\r\n}\r\n\r\n// the sort: a column's header sorts the tab's list by it, or again the other way (#sortorder); the pages (.ticketspage); the tab keeps\r\n// its sort, order and page (HelpdeskActions2's refreshsessionfilter, which reads the tab's filter as the page holds it in #tabfilter)\r\nfunction savetab(changes) {\r\n    $.each(changes, function (name, value) { $('#tabfilter input[name=' + name + ']').val(value); });\r\n    $.post('");
+            __w.Write("helpdesk/Tickets.aspx?fid=' + $('.selectedtab').parent().attr('data-fid'), function (data) {\r\n        $('#ticketslist').html($($.parseHTML(data)).find('#ticketslist').html());\r\n    });\r\n}\r\n\r\n// the sort: a column's header sorts the tab's list by it, or again the other way (#sortorder); the pages (.ticketspage); the tab keeps\r\n// its sort, order and page (HelpdeskActions2's refreshsessionfilter, which reads the tab's filter as the page holds it in #tabfilter)\r\nfunction savetab(changes) {\r\n    $.each(changes, function (name, value) { $('#tabfilter input[name=' + name + ']').val(value); });\r\n    $.post('");
             __w.Write(GARTATRO.General.PathPrefix());
             __w.Write("helpdesk/HelpdeskActions2.aspx?action=refreshsessionfilter', $('#tabfilter input').serialize(), function () { location.reload(); });\r\n}\r\n$(document).on('click', '.ticketspage', function (e) {\r\n    e.preventDefault();\r\n    savetab({ page: $(this).attr('data-page') });\r\n});\r\n$(document).on('click', '#ticketstable th[data-sort]', function () {\r\n    if ($(this).attr('data-sort') == $('#tabfilter input[name=sort]').val()) $('#sortorder').click();\r\n    else savetab({ sort: $(this).attr('data-sort'), order: 'ASC', page: 1 });\r\n});\r\n$(document).on('click', '#sortorder', function (e) {\r\n    e.preventDefault();\r\n    if ($(this).attr('data-sortorder') == 'asc') {\r\n        $(this).attr('data-sortorder', 'desc');\r\n        $(this).html('<img alt=\"\" align=\"absbottom\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
