@@ -799,7 +799,7 @@ CREATE TABLE htblticketstatesLang (
 );
 CREATE TABLE htblticketsubscribers (
     agentid int,
-    subscriberid int,
+    subscriberid INTEGER PRIMARY KEY AUTOINCREMENT,
     ticketid int,
     [type] int
 );

@@ -69,7 +69,7 @@ namespace Ralvorix.Tests
                 foreach (Match f in Regex.Matches(Filter(page), "\"(\\w+)\":\"((?:[^\"\\\\]|\\\\.)*)\"")) fields[f.Groups[1].Value] = Regex.Unescape(f.Groups[2].Value);
                 fields["customfieldsshown"] = "124|14";
                 Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=refreshsessionfilter&fid=" + tab), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result);
-                Assert.Contains("<tr><th width=\"20\">&nbsp;</th><th>Subject</th><th>Source</th>", site.Html(browser, "/helpdesk/Tickets.aspx?fid=" + tab));
+                Assert.Contains("<tr><th width=\"20\">&nbsp;</th><th data-sort=\"2\">Subject</th><th>Source</th>", site.Html(browser, "/helpdesk/Tickets.aspx?fid=" + tab));
             }
             finally { TicketTransferTests.Unmake(site); }
         }
