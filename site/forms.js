@@ -1,5 +1,5 @@
 // ~/forms.js, the product's own form helpers, which no file of the first commit holds (lost): written plainly with the members
-// that its pages call, the licence compliance reports (Software/licenses/licensecalc.aspx, licensecalcOS.aspx).
+// that its pages call, the licence compliance reports (Software/licenses/licensecalc.aspx, licensecalcOS.aspx) and the licence lists.
 
 // the filter box (onkeyup): shows the rows of class rowClass in the box's page whose text (or, given a column, that cell's text)
 // holds the typed text, whatever its case, and hides the others
@@ -16,5 +16,32 @@ function deleteCookies() {
     $.each(document.cookie.split(";"), function (i, cookie) {
         var name = $.trim(cookie.split("=")[0]);
         if (name) document.cookie = name + "=; expires=Thu, 01 Jan 1970 00:00:00 GMT; path=/";
+    });
+}
+
+// a licence's tabs (tabs: name -> LicenseActions.aspx's action answering its fragment for the licence id) in a dialog of the
+// licence lists (Software/licenses/): a tab's Save posts its form (rel) to its href, Cancel reloads it; its tables edited and
+// deleted from as the configuration tables are; an add link (a.AddForm, a document's) opens its form and reloads the tab after
+// the save; the list reloaded when the dialog closes
+function licenseTabs(title, id, tabs) {
+    window.tables = window.tables || [];
+    var dialog = $("<div><ul></ul></div>"), reload = function (data) {
+        if (data && $.parseJSON(data).Error) popAlertError(data); else dialog.tabs("load", dialog.tabs("option", "active"));
+    };
+    $.each(tabs, function (name, action) {
+        $("<li><a></a></li>").appendTo(dialog.children("ul")).children("a").text(name).attr("href", "LicenseActions.aspx?action=" + action + "&id=" + id);
+    });
+    dialog.tabs({ load: function (e, ui) {
+        ui.panel.find("table.tableList[id]").not(".dataTable").each(function () { MakeConfigtablesArray("#" + this.id, "LicenseActions.aspx"); });
+    } }).dialog({ modal: true, width: 900, title: title, close: function () { $(this).remove(); location.reload(); } });
+    dialog.on("click", "a.savetab, a.canceltab", function (e) {
+        e.preventDefault();
+        var form = $("#" + $(this).attr("rel"));
+        if ($(this).hasClass("canceltab")) reload();
+        else if (form.valid()) $.post($(this).attr("href"), form.serialize(), reload);
+    }).on("click", "a.AddForm, a[rel^='docstable']", function (e) {
+        e.preventDefault();
+        e.stopPropagation(); // not the configuration tables' own add, which reloads the page
+        ($(this).hasClass("AddForm") ? popEditForm : StandardDialog)($(this).attr("href"), $(this).attr("title"), reload);
     });
 }

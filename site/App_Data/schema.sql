@@ -2493,6 +2493,9 @@ LEFT OUTER JOIN (SELECT tblSoftwareUni.softwareName, tblSoftware.softwareVersion
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblSoftware.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion) AS installed ON installed.softwareName = tblSublicenses.softwareName AND installed.softwareVersion = tblSublicenses.softwareVersion
 ORDER BY tblLicenses.softwareName, tblLicenses.LicenseidID, tblSublicenses.softwareName, tblSublicenses.softwareVersion');
+-- the licence type that LicenseActions gives every licence it adds (11): a licence's info tab saves the type its select
+-- posts, which lists these (no file of the first commit names the others); one licence a device, as licensecalc counts
+INSERT INTO tsyslicensetype (licensetype, licensetypename) VALUES (11, 'Per device');
 -- scanning methods (site.scanningmethods.props): the fresh install's scanning server scans IP ranges with the service options' default 50 threads (the scan time estimate of an IP range divides by them)
 UPDATE tsysASServers SET ipscanthreads = 50 WHERE ipscanthreads IS NULL;
 -- The asset's other pages (assetsub): a Windows asset's logical disks, and the named queries of a Windows asset's page

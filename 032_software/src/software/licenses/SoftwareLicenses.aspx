@@ -2,6 +2,7 @@
 <%-- Software licenses: no markup of this page stands in the first commit; written in its plainest form, as its twin
      WindowsLicenses.aspx is, from its code-behind (TblLicenses: tblLicenses with its licence type) --%>
 <asp:Content ID="Content3" ContentPlaceHolderID="HeadContent" runat="server">
+    <script src="<%= GARTATRO.General.PathPrefix() %>forms.js" type="text/javascript"></script>
     <script type="text/javascript">
         // Add new License: the installed software dialog of its href (LicenseActions.aspx?action=addsoftware, its list's script in it)
         // in ConfigTable.js's popEditForm, as WindowsLicenses.aspx's; the page reloaded after the save, an error shown
@@ -11,6 +12,11 @@
                     var json = $.parseJSON(data);
                     if (!json.Error) location.reload(); else popAlertError(json.Emsg);
                 });
+                return false;
+            });
+            // a licence's name: its tabs (forms.js)
+            $("#softwarelicenses td[axis=softwareName] a").click(function () {
+                licenseTabs($(this).text(), $(this).closest("tr").attr("id").replace("license", ""), { "License info": "getinfo", "Software": "getsoftware", "Orders": "getorders", "Documents": "getdocs" });
                 return false;
             });
             // a licence's delete icon: asked, then LicenseActions' dellicense (the licence, its software, orders and documents)

@@ -4,6 +4,7 @@
    
     <asp:Content ID="Content3" ContentPlaceHolderID="HeadContent" runat="server">
     
+    <script src="<%= GARTATRO.General.PathPrefix() %>forms.js" type="text/javascript"></script>
     <script type="text/javascript">          
         $(document).ready(function () {           
             $(".calendar-container").datepick({ dateFormat: '<%= GARTATRO.User.Current().JDateFormat %>', onSelect: function () { element.find('input').submit(); }, firstDay: '<%= GARTATRO.User.Current().Firstdayofweek %>' });
@@ -23,6 +24,11 @@
                 CustomConfirm("Delete license '" + htmlEncode(row.find("td[axis=softwareName]").text()) + "'?", function (ok) {
                     if (ok) $.get("LicenseActions.aspx", { action: rel, LicenseidID: row.find("td[axis=LicenseidID]").text() }, function () { location.reload(); });
                 });
+                return false;
+            });
+            // a licence's name: its tabs (forms.js)
+            $("table.tableList a.ostabs").click(function () {
+                licenseTabs($(this).text(), $(this).closest("tr").find("td[axis=LicenseidID]").text(), { "License info": "getosinfo", "Operating systems": "getossoftware", "Orders": "getosorders", "Documents": "getosdocs" });
                 return false;
             });
             // Add new License: the operating systems dialog of its href (LicenseActions.aspx?action=addos) in ConfigTable.js's popEditForm,
@@ -77,7 +83,7 @@
 	   {    %>
             <tr>
                 <td><img src="<%= GARTATRO.General.PathPrefix() %>images/license.png"/></td>
-                <td class="required" axis="softwareName"><%= HttpUtility.HtmlEncode(drs["OS"]) %></td>
+                <td class="required" axis="softwareName"><a href="#" class="ostabs"><%= HttpUtility.HtmlEncode(drs["OS"]) %></a></td>
                 <td class="dummy" axis="LicenseidID"><%= HttpUtility.HtmlEncode(drs["OSLicenseidID"]) %></td>
                 <td style="text-align: center;"><a href="#" rel="delosLicense" class="table-action-deletelink"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" /></a></td>
             </tr>

@@ -19,6 +19,16 @@
 </script>
 <asp:Content ID="Content1" ContentPlaceHolderID="HeadContent" Runat="Server">
     <title>SQL Server license compliance | Software</title>
+    <script src="<%= GARTATRO.General.PathPrefix() %>forms.js" type="text/javascript"></script>
+    <script type="text/javascript">
+        // a licence's name (its row: LicenseID, License ...): its tabs (forms.js)
+        $(function () {
+            $("#sqllicenses tbody td:nth-child(2)").wrapInner("<a href='#'></a>").children("a").click(function () {
+                licenseTabs($(this).text(), $(this).closest("tr").children().first().text(), { "License info": "getsqlinfo", "Orders": "getsqlorders", "Documents": "getsqldocs", "Servers": "getsqlservers" });
+                return false;
+            });
+        });
+    </script>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="MainContent" Runat="Server">
     <% Table("sqllicenses", "SQL Server licenses", dscomputers); Table("sqlmissing", "SQL Servers without a license", missingLicenses); Table("sqllicensetypes", "License types", licenseTypes); %>

@@ -15,7 +15,7 @@ namespace GARTATRO.Enums {
         [System.ComponentModel.Description("\\helpdesk\\logo\\")]
         HelpdeskLogo = 4,
         
-        [System.ComponentModel.Description("\\DOCS\\LICENSES\\")]
+        [System.ComponentModel.Description("\\DOCS\\Licenses\\")] // as LicenseActions.AddDoc writes it (Linux: case counts)
         LicenseDocs = 5,
     }
 }

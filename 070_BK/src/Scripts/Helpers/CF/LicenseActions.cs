@@ -1408,6 +1408,7 @@ namespace GARTATRO.CF
                 context.Response.StatusCode = 500;
                 context.Response.Write("Error while getting file");
             }
+            context.Response.End(); // Mono's TransmitFile has sent the headers: the page renders nothing after the file
         }
         //END OF DOWNLOAD DOC
 
@@ -1438,6 +1439,7 @@ namespace GARTATRO.CF
                 context.Response.StatusCode = 500;
                 context.Response.Write("Error while getting file");
             }
+            context.Response.End(); // Mono's TransmitFile has sent the headers: the page renders nothing after the file
         }
         //END OF DOWNLOAD DOC
 
@@ -2150,6 +2152,7 @@ namespace GARTATRO.CF
                 context.Response.StatusCode = 500;
                 context.Response.Write("Error during getting file");
             }
+            context.Response.End(); // Mono's TransmitFile has sent the headers: the page renders nothing after the file
         }
         //END OF DOWNLOAD DOC
 
