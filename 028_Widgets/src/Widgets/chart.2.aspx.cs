@@ -961,7 +961,7 @@ namespace ASP {
                         ((int)(348)), 
                         ((bool)(true))});
             #line 23 "/Widgets/chart.aspx.cs"
-            __w.Write("\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.pieRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.barRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.categoryAxisRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.pointLabels.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.highlighter.min.js\"></script>\r\n");
+            __w.Write("\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.pieRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.barRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.categoryAxisRenderer.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.pointLabels.min.js\"></script>\r\n<script type=\"text/javascript\" src=\"jqplot/plugins/jqplot.highlighter.min.js\"></script>\r\n".Replace("src=\"jqplot/", "src=\"" + GARTATRO.General.PathPrefix() + "Widgets/jqplot/")); // the widget stands in the main page: its plugins asked from the site's root
             
             #line default
             #line hidden
