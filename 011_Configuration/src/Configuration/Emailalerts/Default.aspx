@@ -8,7 +8,8 @@
         $('#emaildialog').html('').dialog('open').load(url, function () {
             $('#emaildialog').append('<a href="#" class="btn" id="emailsave">Save</a>');
             $('#emailsave').click(function () {
-                $.post(save || url, $('#emaildialog form').serialize(), function (ret) { if (ret.Error) alert(ret.Emsg); else location.reload(); }, 'json');
+                if ($('#emaildialog form').valid()) // the form's own required fields (jQuery Validate's classes)
+                    $.post(save || url, $('#emaildialog form').serialize(), function (ret) { if (ret.Error) alert(ret.Emsg); else location.reload(); }, 'json');
                 return false;
             });
         });
