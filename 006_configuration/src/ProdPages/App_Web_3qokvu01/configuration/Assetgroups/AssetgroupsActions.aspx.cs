@@ -726,6 +726,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] {@__w});
                     __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 14647, 49, true});
+                    @__w.Write("\r\n          $(\"#filterTypeDrp\").val(\"11\"); // the type select shows the type the form is swapped to");
                     @__w.Write("\r\n          swapFilterType(\"11\");    \r\n          ");
                     __PageInspector_EndRenderTracing(new object[] {@__w});
                     __PageInspector_BeginRenderTracing(new object[] {@__w, "/configuration/Assetgroups/AssetgroupsActions.aspx", 14696, 5, false});
