@@ -58,7 +58,7 @@ namespace Ralvorix.Tests
             int at = calc.IndexOf("<span class=\"rred\">Licenced Office</span>");
             Assert.True(at > 0, "no row of the licence");
             string row = calc.Substring(at, calc.IndexOf("</tr>", at) - at);
-            Assert.StartsWith("Licenced Office 3 2 ", Cells(row));
+            Assert.StartsWith("Licenced Office Per device 3 2 ", Cells(row));
             Assert.Contains("<font color=\"#FF0000\">1</font>", row);
             Assert.Contains("Licenced Office 7.0</a> - ", calc);
             Assert.Contains(">Contoso</a> (3)", calc);

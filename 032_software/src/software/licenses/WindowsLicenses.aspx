@@ -27,7 +27,7 @@
                 return false;
             });
             // a licence's name: its tabs (forms.js)
-            $("table.tableList a.ostabs").click(function () {
+            $("table.tableList tr:not(.dummy) td[axis=softwareName]").wrapInner("<a href='#' class='ostabs'></a>").children("a").click(function () {
                 licenseTabs($(this).text(), $(this).closest("tr").find("td[axis=LicenseidID]").text(), { "License info": "getosinfo", "Operating systems": "getossoftware", "Orders": "getosorders", "Documents": "getosdocs" });
                 return false;
             });
@@ -83,7 +83,7 @@
 	   {    %>
             <tr>
                 <td><img src="<%= GARTATRO.General.PathPrefix() %>images/license.png"/></td>
-                <td class="required" axis="softwareName"><a href="#" class="ostabs"><%= HttpUtility.HtmlEncode(drs["OS"]) %></a></td>
+                <td class="required" axis="softwareName"><%= HttpUtility.HtmlEncode(drs["OS"]) %></td>
                 <td class="dummy" axis="LicenseidID"><%= HttpUtility.HtmlEncode(drs["OSLicenseidID"]) %></td>
                 <td style="text-align: center;"><a href="#" rel="delosLicense" class="table-action-deletelink"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" /></a></td>
             </tr>
