@@ -430,7 +430,7 @@ CREATE TABLE htblnotificationschecked (
     userid int
 );
 CREATE TABLE htbloldticketdata (
-    changed datetime,
+    changed datetime DEFAULT (datetime('now','localtime')),
     [description] nvarchar(500),
     oldid int,
     subject nvarchar(250),
@@ -799,7 +799,7 @@ CREATE TABLE htblticketstatesLang (
 );
 CREATE TABLE htblticketsubscribers (
     agentid int,
-    subscriberid int,
+    subscriberid INTEGER PRIMARY KEY AUTOINCREMENT,
     ticketid int,
     [type] int
 );

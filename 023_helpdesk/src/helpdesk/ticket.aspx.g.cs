@@ -67,6 +67,21 @@ namespace ASP {
             @__w.Write(" <span id=\"tickettype\">" + HttpUtility.HtmlEncode(t["typename"]) + "</span> <span id=\"ticketpriority\">" + HttpUtility.HtmlEncode(t["priorityname"]) + "</span>");
             if (GARTATRO.User.Current().IsAgent())
                 @__w.Write(" <a href=\"#\" id=\"changetype\">" + GARTATRO.Tr.Do("Alter ticket type", GARTATRO.Tr.TranslationEncoding.Html) + "</a> <a href=\"#\" id=\"changepriority\">" + GARTATRO.Tr.Do("Alter ticket priority", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+            if (GARTATRO.User.Current().IsAgent()) {
+                // the agent's controls, which ticket.js binds: the agent (pick up, assign, unassign), the team, Edit Ticket, the subject and
+                // description, merge, and the subscribers (each row's type and remove cells, .subscriptionitem; add by type, .addsubscriber)
+                Func<string, string> tr = s => GARTATRO.Tr.Do(s, GARTATRO.Tr.TranslationEncoding.Html);
+                @__w.Write("\r\n    <div id=\"ticketagent\"><span class=\"Cagent\">" + (t["agentid"].ToString() == "" ? tr("Unassigned") : HttpUtility.HtmlEncode(t["agentname"])) + "</span>" + (t["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString() ? "" : " <a href=\"#\" id=\"pickup\">" + tr("Pick up") + "</a>") + " <a href=\"#\" id=\"assignticket\">" + tr("Assign Ticket") + "</a>" + (t["agentid"].ToString() == "" ? "" : " <a href=\"#\" id=\"unassign\">" + tr("Unassign") + "</a>"));
+                @__w.Write(" <span class=\"Cteam\">" + HttpUtility.HtmlEncode(t["teamname"]) + "</span> <a href=\"#\" id=\"changeteam\">" + tr("Alter team") + "</a> <a href=\"#\" id=\"editticketdetails\">" + tr("Edit Ticket") + "</a> <a href=\"#\" id=\"editdescription\">" + tr("Edit ticket subject/description") + "</a> <a href=\"#\" id=\"mergeticket\">" + tr("Merge") + "</a></div>\r\n    <table id=\"ticketsubscribers\">");
+                string[] types = { tr("Secondary agent"), tr("Internal notes only"), tr("Watch Only"), "x" };
+                foreach (DataRow s in subscribed.Rows) {
+                    @__w.Write("<tr data-id=\"" + s["subscriberid"] + "\"><td>" + HttpUtility.HtmlEncode(s["name"]) + "</td>");
+                    for (int i = 0; i < 4; i++)
+                        @__w.Write("<td>" + (s["type"].ToString() == (i + 1).ToString() ? "<b>" + types[i] + "</b>" : "<a href=\"#\" class=\"subscriptionitem\" data-type=\"" + (i + 1) % 4 + "\">" + types[i] + "</a>") + "</td>");
+                    @__w.Write("</tr>");
+                }
+                @__w.Write("</table>" + tr("Subscribe agent to ticket") + ": <a href=\"#\" class=\"addsubscriber\" data-type=\"1\">" + types[0] + "</a> <a href=\"#\" class=\"addsubscriber\" data-type=\"2\">" + types[1] + "</a> <a href=\"#\" class=\"addsubscriber\" data-type=\"3\">" + types[2] + "</a>");
+            }
             @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>\r\n</div>\r\n<div id=\"notes\">");
             foreach (DataRow dr in notes.Rows) {
                 if ((int)dr["notetype"] == 2 && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())

@@ -890,7 +890,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80626, 946, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n$(document).on('click', '#mergeticket', function (e) {\r\n    e.preventDefault();\r\n    var tmprow = new Object();\r\n    tmprow[window.ticketid] = '';\r\n    StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 81572, 25, false });
@@ -906,7 +906,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 81833, 653, true });
-                    __w.Write("'}}};\r\nif (0) {void '");
+                    __w.Write("helpdesk/ticket.aspx?tid=' + window.ticketid;\r\n        }\r\n        else CustomAlert(ret.Emsg, 'Error', 'error');\r\n    }, '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 82486, 55, false });
@@ -914,7 +914,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 82541, 1186, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("', tmprow);\r\n});\r\n// the tickets picked in the merge dialog's list (li.selectedticket) go under Merge, with this one\r\n$(document).on('click', '#mergefrm', function () {\r\n    var tickets = new Object();\r\n    tickets[window.ticketid] = '';\r\n    $(this).find('li.selectedticket').each(function () { tickets[$(this).attr('data-tid')] = ''; });\r\n    $(this).find('input[name=\"");
+                    __w.Write(GARTATRO.Tr.Do("Merge", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("\"]').val(JSON.stringify(tickets));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 83727, 25, false });
@@ -1034,7 +1036,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 89469, 1857, true });
-                    __w.Write("'};\r\nif (0) {switch (0) { default:void ('");
+                    __w.Write("'};\r\n$(document).on('click', '#editticketdetails', function (e) {\r\n    e.preventDefault();\r\n    var msg = '';\r\n    switch (window.editrestriction) {\r\n        case 1:\r\n            msg = htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 91326, 109, false });
@@ -1066,7 +1068,17 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 92064, 1596, true });
-                    __w.Write("')}})}};\r\nif (0) {void '");
+                    __w.Write("', reloadTicket, '");
+                    __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("');\r\n            }\r\n        });\r\n    }\r\n});\r\n// the Edit Ticket form: its agent (Set self, Select agent, x: -1 unassigns) and its subscribers (a row's type, its removal, an added\r\n// row's agent) go into its fields agent, editfrmsubscribers (agent|type, ...) and editfrmsubscribersremove (agents)\r\nfunction editfrmAgent(id, name) {\r\n    $('#edittickfrm #agent').val(id);\r\n    $('#agentselecteddiv').html(id == -1 ? '' : '<a class=\"delassigned\" href=\"#\">x</a><span></span>').find('span').text(name);\r\n    $('#agentselectdiv').toggle(id == -1);\r\n}\r\nfunction editfrmPickedAgent(data) {\r\n    var row = JSON.parse(data).AddedRows[0];\r\n    if (row) editfrmAgent(row[0], row[1]);\r\n}\r\n$(document).on('click', '#edittickfrm .delassigned', function (e) {\r\n    e.preventDefault();\r\n    editfrmAgent(-1);\r\n});\r\n$(document).on('click', '#assigntoselfeddit', function () {\r\n    $.post('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=assignnewticket', { __VIEWSTATE: '', agentid: '");
+                    __w.Write(GARTATRO.User.Current().AgentID);
+                    __w.Write("' }, editfrmPickedAgent);\r\n});\r\n$(document).on('click', '#agentassignbtn', function () {\r\n    StandardDialog('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=assignnewticket', '");
+                    __w.Write(GARTATRO.Tr.Do("Select agent", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("', editfrmPickedAgent);\r\n});\r\nfunction editfrmSubscribers() {\r\n    var rows = $('#editfrmsubscriberstable tbody tr[data-aid]');\r\n    $('#editfrmsubscribers').val(rows.filter(':visible').map(function () { return $(this).attr('data-aid') + '|' + ($(this).attr('data-type') || 1); }).get().join(','));\r\n    $('#editfrmsubscribersremove').val(rows.filter(':hidden').map(function () { return $(this).attr('data-aid'); }).get().join(','));\r\n}\r\n$(document).on('click', '#editfrmsubscriberstable .editfrmsubscriptionitem, #editfrmsubscriberstable .remeditfrmsubscriber', function () {\r\n    var tr = $(this).closest('tr');\r\n    if ($(this).hasClass('remeditfrmsubscriber')) tr.hide();\r\n    else tr.attr('data-type', $(this).attr('data-type'));\r\n    tr.children('.editfrmsubscriptionitem').css('opacity', 0.25).filter('[data-type=\"' + tr.attr('data-type') + '\"]').css('opacity', 1);\r\n    editfrmSubscribers();\r\n});\r\n$(document).on('click', '#addeditfrmsubscriber', function (e) {\r\n    e.preventDefault();\r\n    $('#neweditfrmsubscriber').show();\r\n});\r\n$(document).on('change', '#editfrmnewsubscriber', function () {\r\n    $('#neweditfrmsubscriber').attr('data-aid', $(this).val());\r\n    editfrmSubscribers();\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 93660, 25, false });
@@ -1197,7 +1209,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102078, 398, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n$(document).on('click', '#pickup', function (e) {\r\n    e.preventDefault();\r\n    $.post('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 102476, 25, false });
@@ -1229,7 +1241,11 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 103078, 1633, true });
-                    __w.Write("')}})}};\r\nif (0) {{void ((('");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=assigntickets', '__VIEWSTATE=&subscr=0&subscr2=0&agentid=");
+                    __w.Write(GARTATRO.User.Current().AgentID);
+                    __w.Write("&");
+                    __w.Write(HttpUtility.UrlEncode(GARTATRO.Tr.Do("Assign")));
+                    __w.Write("=' + encodeURIComponent('{\"' + window.ticketid + '\":\"\"}'), reloadTicket);\r\n            }\r\n        });\r\n    });\r\n});\r\nif (0) {{void ((('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104711, 62, false });
@@ -1583,7 +1599,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123813, 376, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// the team and the subscriber type picked in the Alter team dialog go into its teamid and subscr\r\n$(document).on('click', '#selectteam li', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $('#teamid').val($(this).attr('data-tid'));\r\n});\r\n$(document).on('click', '.subscriptionitempop', function () {\r\n    $(this).closest('table').find('.subscriptionitempop').css({ color: '#000', backgroundColor: '' });\r\n    $(this).css({ color: '#fff', backgroundColor: '#39F' });\r\n    $('#subscr').val($(this).attr('data-type'));\r\n});\r\n$(document).on('click', '#changeteam', function (e) {\r\n    e.preventDefault();\r\n    var tmprow = new Object();\r\n    tmprow[window.ticketid] = '';\r\n    $.post('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=maychangeteam&ids=' + window.ticketid, function (data) {\r\n        data = JSON.parse(data);\r\n        if (data.Error) CustomAlert(data.Emsg, 'Error', 'error');\r\n        else {\r\n            StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124189, 25, false });
@@ -1599,7 +1617,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124349, 505, true });
-                    __w.Write("'};\r\nif (0) void (function () {void (function () {{void ('");
+                    __w.Write("', reloadTicket, '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 124854, 52, false });
@@ -1659,7 +1677,7 @@ namespace ASP
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127092, 311, true });
                     __w.Write("', reloadTicket, '");
                     __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Html)));
-                    __w.Write("', tmprow);\r\n    });\r\nif (0) {void (function () {void (function () {{void ('");
+                    __w.Write("', tmprow);\r\n    });\r\nif (0) void (function () {void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127403, 59, false });
@@ -1691,7 +1709,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128063, 514, true });
-                    __w.Write("')}})};\r\nif (0) {if (1) void '");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=subscribeself', { ticks: strids }, reloadTicket);\r\n        return;\r\n    }\r\n    var title;\r\n    if ($(this).attr('data-type') == '1') title = '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 128577, 65, false });
@@ -1731,7 +1749,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129106, 398, true });
-                    __w.Write("');\r\n");
+                    __w.Write(": ' + title, reloadTicket);\r\n});\r\nif (0) {\r\n");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129504, 162, false });
@@ -1739,14 +1757,14 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129666, 313, true });
-                    __w.Write("};\r\nif (0) {void '");
+                    __w.Write("}\r\n// a subscriber's type (data-type) or its removal (0, asked first) goes to altersubscription with its row (id)\r\n$(document).on('click', '.subscriptionitem', function (e) {\r\n    e.preventDefault();\r\n    var fields = { id: $(this).closest('tr').attr('data-id'), type: $(this).attr('data-type') };\r\n    CustomConfirmdialog(fields.type == '0' ? '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129979, 97, false });
                     __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this subscriber", GARTATRO.Tr.TranslationEncoding.Html));
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 130076, 1125, true });
-                        __w.Write("'};\r\nif (0) {void '");
+                        __w.Write("?' : '', function (data) {\r\n        if (data) $.post('");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131201, 25, false });
@@ -1754,7 +1772,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131226, 667, true });
-                        __w.Write("'};\r\nif (0) {");
+                        __w.Write("helpdesk/HelpdeskActions.aspx?action=altersubscription', fields, reloadTicket);\r\n    });\r\n});\r\nif (0) {");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131893, 7, false });
@@ -1786,7 +1804,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132656, 712, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n$(document).on('click', '#assignticket', function (e) {\r\n    e.preventDefault();\r\n    var tmprow = new Object();\r\n    tmprow[window.ticketid] = '';\r\n    StandardDialog('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=assigntickets&id=' + window.ticketid, '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133368, 62, false });
@@ -1802,7 +1822,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133619, 271, true });
-                    __w.Write("')}};\r\nif (0) {void '");
+                    __w.Write("');\r\n        reloadTicket();\r\n    }, '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133890, 56, false });
@@ -1810,7 +1830,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133946, 597, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("', tmprow);\r\n});\r\n$(document).on('click', '#unassign', function (e) {\r\n    e.preventDefault();\r\n    $.post('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=unassign&id=' + window.ticketid, reloadTicket);\r\n});\r\n// an agent picked in a dialog's list goes into its agentid field (several agents where subscribers are added)\r\n$(document).on('click', '#frmAssignTicket dd, #frmSelectSubscriber dd, #frmAddSubscription dd', function () {\r\n    var form = $(this).closest('form');\r\n    if (!form.is('#frmAddSubscription')) form.find('dd').not(this).removeClass('selectedteam');\r\n    $(this).toggleClass('selectedteam');\r\n    form.find('#agentid').val(form.find('dd.selectedteam').map(function () { return $(this).attr('data-aid'); }).get().join(','));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 134543, 25, false });
@@ -2002,7 +2024,13 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145359, 509, true });
-                    __w.Write("'};\r\nif (0) {void (function () {void ('");
+                    __w.Write("'};\r\n$(document).on('click', '#editdescription', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=editdescription&id=' + window.ticketid, '");
+                    __w.Write(GARTATRO.Tr.Do("Edit ticket subject/description", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("', reloadTicket, '");
+                    __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("');\r\n});\r\nif (0) {void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145868, 25, false });
