@@ -430,7 +430,7 @@ CREATE TABLE htblnotificationschecked (
     userid int
 );
 CREATE TABLE htbloldticketdata (
-    changed datetime,
+    changed datetime DEFAULT (datetime('now','localtime')),
     [description] nvarchar(500),
     oldid int,
     subject nvarchar(250),
