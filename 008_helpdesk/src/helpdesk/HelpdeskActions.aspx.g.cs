@@ -142,7 +142,7 @@ namespace ASP
                 case "duplicateticketfrm": return new[] { "duplicateticket" };
                 case "addfromoutsidefrm": return new[] { "addfromoutside" };
                 case "addassetnewticketfrm": return new[] { "addassetnewticket" };
-                case "selectclientfrm": return new[] { "selectclient", "mergewithaduser", "transferfromuser" };
+                case "selectclientfrm": return new[] { "selectclient", "addccclient", "mergewithaduser", "transferfromuser" };
                 case "removeccclientfrm": return new[] { "removeccclient" };
                 case "frmSelectSubscriber": return new[] { "selectsubscriber", "selectsubscribers", "assignnewticket" };
                 case "submitemailfrm": return new[] { "submitemail" };
@@ -151,7 +151,7 @@ namespace ASP
                 case "frmAddSubscription": return new[] { "addsubscription", "addmultiplesubscription" };
                 case "frmAddCustomFollowup": return new[] { "addcustomfollowup", "addmulticustomfollowup" };
                 case "addtemplatefrm": return new[] { "addnewtemplate" };
-                case "addclientfrm": return new[] { "addclient", "addccclient" };
+                case "addclientfrm": return new[] { "addclient" };
                 case "frmChangeteams": return new[] { "changeteams" };
                 case "frmEditDescription": return new[] { "editdescription" };
                 case "editsubjecthistoryfrm": return new[] { "editsubjecthistory" };

@@ -67,6 +67,21 @@ namespace ASP {
             @__w.Write(" <span id=\"tickettype\">" + HttpUtility.HtmlEncode(t["typename"]) + "</span> <span id=\"ticketpriority\">" + HttpUtility.HtmlEncode(t["priorityname"]) + "</span>");
             if (GARTATRO.User.Current().IsAgent())
                 @__w.Write(" <a href=\"#\" id=\"changetype\">" + GARTATRO.Tr.Do("Alter ticket type", GARTATRO.Tr.TranslationEncoding.Html) + "</a> <a href=\"#\" id=\"changepriority\">" + GARTATRO.Tr.Do("Alter ticket priority", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+            if (GARTATRO.User.Current().IsAgent()) {
+                // the ticket's user, CC users, assets, SLA and follow up, and the links that ticket.js binds to their dialogs
+                Func<string, string> tr = s => GARTATRO.Tr.Do(s, GARTATRO.Tr.TranslationEncoding.Html);
+                object followup = GARTATRO.DB.ExecuteScalar("SELECT flaggeddate FROM htblticket WHERE ticketid = @p1", GARTATRO.DB.NewDBParameter("@p1", t["ticketid"]));
+                string lengths = "";
+                foreach (string[] l in new[] { new[] { "0", "Today" }, new[] { "7", "7 days" }, new[] { "15", "15 days" }, new[] { "30", "30 days" }, new[] { "-1", "No date" }, new[] { "-2", "Custom..." }, new[] { "-3", "None" } })
+                    lengths += " <a href=\"#\" class=\"followupedit\" data-length=\"" + l[0] + "\">" + tr(l[1]) + "</a>";
+                @__w.Write("\r\n    <div id=\"ticketproperties\"><div>" + tr("User") + ": <b>" + HttpUtility.HtmlEncode(t["fromname"]) + "</b> " + HttpUtility.HtmlEncode(t["fromemail"]) +
+                    " <a href=\"#\" id=\"changeuser\">" + tr("Change user") + "</a> <a href=\"#\" id=\"edittickclient\">" + tr("Edit user data") + "</a></div>" +
+                    "<div>" + tr("CC users") + ": <span id=\"ccusers\">" + string.Join(", ", ccusers.ConvertAll(c => HttpUtility.HtmlEncode(c.Name))) + "</span> <a href=\"#\" id=\"addccclient\">" + tr("Add CC user") + "</a> <a href=\"#\" id=\"removeccclient\">" + tr("Remove CC user(s)") + "</a></div>" +
+                    "<div>" + tr("Assets") + ": <span id=\"ticketassets\">" + string.Join(" ", assets.ConvertAll(a => "<a href=\"../asset.aspx?AssetID=" + a[0] + "\">" + HttpUtility.HtmlEncode(a[1]) + "</a>")) + "</span> <a href=\"#\" id=\"addasset\">" + tr("Add asset") + "</a></div>" +
+                    "<div>SLA: <span id=\"singleslastatus\">" + t["slaname"] + "</span> <a href=\"#\" id=\"increaseslatime\">" + tr("Alter SLA") + "</a> <a href=\"#\" id=\"addcustomsla\">" + tr("Custom SLA") + "</a> <a href=\"#\" id=\"removesla\">" + tr("Remove SLA") + "</a></div>" +
+                    "<div>" + tr("Follow up") + ": <b id=\"followup\">" + (!(t["flagged"] is DBNull) && Convert.ToBoolean(t["flagged"]) ? (((DateTime)followup).Year == 1900 ? tr("No date") : ((DateTime)followup).ToString(GARTATRO.User.Current().DateFormat)) : tr("None")) + "</b>" + lengths + "</div>" +
+                    "<a href=\"#\" id=\"duplicateticket\">" + tr("Duplicate ticket") + "</a></div>");
+            }
             @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>\r\n</div>\r\n<div id=\"notes\">");
             foreach (DataRow dr in notes.Rows) {
                 if ((int)dr["notetype"] == 2 && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())

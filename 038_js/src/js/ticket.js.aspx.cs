@@ -18,7 +18,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 432, 702, true });
-                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    $.ajax({ url: $(this).attr('formaction'), type: 'POST', data: new FormData($(this).closest('form')[0]), processData: false, contentType: false,\r\n        success: function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n        } });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
+                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    if (!e.isTrigger && askEmptyNote($(this))) return;\r\n    $.ajax({ url: $(this).attr('formaction'), type: 'POST', data: new FormData($(this).closest('form')[0]), processData: false, contentType: false,\r\n        success: function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n        } });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1134, 25, false });
@@ -122,7 +122,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14880, 2014, true });
-                    __w.Write("'})}};\r\nif (0) {void '");
+                    __w.Write("'})}};\r\n// the ticket's user: the user picked (selectclient) becomes the ticket's (changeuser)\r\n$(document).on('click', '#changeuser', function (e) {\r\n    e.preventDefault();\r\n    $(document).one('ajaxStop', function () { pickList($('#selectthclient'), 1); });\r\n    StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 16894, 25, false });
@@ -138,7 +138,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 17071, 1470, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("', function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.AddedRows.length) $.post('HelpdeskActions.aspx?action=changeuser&tid=' + window.ticketid + '&uid=' + ret.AddedRows[0][0], savedTicket);\r\n    }, 'Ok');\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18541, 61, false });
@@ -162,7 +162,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20483, 427, true });
-                    __w.Write("'};\r\nif (0) {void ('");
+                    __w.Write("'};\r\n// a note with neither text nor file is sent only once the user agrees\r\nfunction askEmptyNote(button) {\r\n    var text = $('#txtmail').val();\r\n    if ($.trim($('<div/>').html(text).text()) != '' || /<img/i.test(text) || $('#frmaddnote :file').val()) return false;\r\n    CustomConfirmdialog(htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20910, 104, false });
@@ -178,7 +178,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 21124, 1294, true });
-                    __w.Write("')};\r\nif (0) {void ('");
+                    __w.Write("?'), function (data) { if (data) button.trigger('click'); });\r\n    return true;\r\n}\r\n// the note's editor; an agent's toolbar inserts a template and a knowledgebase link\r\n$(function () {\r\n    $('#txtmail').cleditor();\r\n    if (!window.isagent) return;\r\n    $('.cleditorToolbar').append('<div class=\"cleditorGroup\"><a href=\"#\" id=\"inserttemplate\"></a>' + (window.interfacelinks ? ' <a href=\"#\" id=\"insertkblink\"></a>' : '') + '</div>');\r\n    $('.cleditorToolbar #inserttemplate').text('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22418, 58, false });
@@ -194,7 +194,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 22618, 816, true });
-                    __w.Write("')};\r\nif (0) {void '");
+                    __w.Write("');\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 23434, 25, false });
@@ -1229,7 +1229,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 103078, 1633, true });
-                    __w.Write("')}})}};\r\nif (0) {{void ((('");
+                    __w.Write("')}})}};\r\nif (0) {void ((('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 104711, 62, false });
@@ -1285,7 +1285,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 105505, 959, true });
-                    __w.Write("'))})};\r\nif (0) {void '");
+                    __w.Write("'), function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else insertNote(ret.AddedRows[0][0]);\r\n        }, 'Ok');\r\n        $(document).one('ajaxStop', function () { $('#templatecategoryselect').trigger('change'); });\r\n    });\r\n\r\n    // the template and knowledgebase dialogs: a category (and the text searched) shows its rows; the row picked goes into the form\r\n    $(document).on('change keyup', '#templatecategoryselect, #templatefilter, #selectkbcat, #kbfilter', function () {\r\n        var form = $(this).closest('form'), filter = form.find(':text').val().toLowerCase();\r\n        form.find('#templatelist li').hide().filter('.selectatemplate' + $('#templatecategoryselect').val()).show();\r\n        form.find('#allcatslist ul').hide().filter('[data-catlistid=\"' + $('#selectkbcat').val() + '\"]').show();\r\n        form.find('li').filter(function () { return $(this).text().toLowerCase().indexOf(filter) == -1; }).hide();\r\n    });\r\n    $(document).on('click', '#templatelist li, #allcatslist li', function () {\r\n        $(this).closest('form').find('li').removeClass('ui-state-highlight');\r\n        $('#templateid, #kbid').val($(this).addClass('ui-state-highlight').attr('data-templateid') || $(this).attr('data-kbid'));\r\n    });\r\n    // a template's text or a link added to the note\r\n    function insertNote(html) {\r\n        var editor = $('#txtmail').cleditor()[0];\r\n        editor.$area.val(editor.$area.val() + html);\r\n        editor.updateFrame();\r\n    }\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 106464, 25, false });
@@ -1293,7 +1293,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 106489, 718, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n    $(document).on('click', '#insertkblink', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107207, 25, false });
@@ -1309,7 +1309,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107369, 778, true });
-                    __w.Write("')};\r\nif (0) {void ('");
+                    __w.Write("'), function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error');\r\n            else insertNote('<a href=\"' + ret.AddedRows[0][2] + 'Knowledgebase/Default.aspx?kbid=' + ret.AddedRows[0][0] + '\">' + htmlEncode(ret.AddedRows[0][1]) + '</a>');\r\n        }, 'Ok');\r\n    });\r\nif (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108147, 86, false });
@@ -1431,7 +1431,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 114513, 3026, true });
-                    __w.Write("')})};\r\nif (0) {void (function () {void ('");
+                    __w.Write("')})};\r\n    $(document).on('click', '#addasset', function (e) {\r\n        e.preventDefault();\r\n        var tmprow = new Object();\r\n        tmprow[window.ticketid] = '';\r\n        $(document).one('ajaxStop', function () { pickList($('#selectagent'), 1); });\r\n        StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117539, 25, false });
@@ -1463,7 +1463,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118292, 617, true });
-                    __w.Write("')})}};\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=addassettoticket&tid=' + window.ticketid + '&id=' + window.assetid, Getnewnotes);\r\n        });\r\n    }\r\n    // an asset added to the ticket's list\r\n    function Addasset(id, name, icon) {\r\n        $('#ticketassets').append(' <a href=\"' + '../asset.aspx?AssetID=' + id + '\">' + name + '</a>');\r\n    }\r\n\r\n    $(document).on('click', '#edittickclient', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 118909, 25, false });
@@ -1479,7 +1479,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119077, 733, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("', savedTicket, 'Save');\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119810, 25, false });
@@ -1511,7 +1511,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121232, 276, true });
-                    __w.Write("'};\r\nif (0) {void (function () {void ('");
+                    __w.Write("'};\r\n    // the ticket shown anew once a dialog saved; an error is shown\r\n    function Getnewnotes() { location.reload(); }\r\n    function savedTicket(data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else Getnewnotes();\r\n    }\r\n\r\n    $(document).on('click', '#increaseslatime', function() {\r\n        var tmprow = new Object();\r\n        tmprow[window.ticketid] = '';\r\n        StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 121508, 25, false });
@@ -1575,7 +1575,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123137, 651, true });
-                    __w.Write("')}})})};\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=removesla&ticks=' + strids, savedTicket);\r\n            }\r\n        });\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 123788, 25, false });
@@ -1731,7 +1731,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129106, 398, true });
-                    __w.Write("');\r\n");
+                    __w.Write("');\r\n};\r\n");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129504, 162, false });
@@ -1739,7 +1739,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129666, 313, true });
-                    __w.Write("};\r\nif (0) {void '");
+                    __w.Write("if (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 129979, 97, false });
                     __w.Write(GARTATRO.Tr.Do("Are you sure you want to remove this subscriber", GARTATRO.Tr.TranslationEncoding.Html));
@@ -1754,7 +1754,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131226, 667, true });
-                        __w.Write("'};\r\nif (0) {");
+                        __w.Write("'};\r\n");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 131893, 7, false });
@@ -1778,7 +1778,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132279, 352, true });
-                    __w.Write("')}})};\r\nif (0) {void '");
+                    __w.Write("', savedTicket, 'Ok');\r\n        }\r\n        else $.post('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132631, 25, false });
@@ -1786,7 +1786,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 132656, 712, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=addfollowup&id=' + window.ticketid + '&length=' + element.attr('data-length'), savedTicket);\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 133368, 62, false });
@@ -1826,7 +1826,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 135169, 1398, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n    $(document).on('click', '#duplicateticket', function (e) {\r\n        e.preventDefault();\r\n        var win = window;\r\n        StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 136567, 25, false });
@@ -1850,7 +1850,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137007, 723, true });
-                    __w.Write("'}}};\r\nif (0) {void '");
+                    __w.Write("helpdesk/ticket.aspx?tid=' + ret.Emsg;\r\n            }\r\n        }, 'Ok');\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137730, 94, false });
@@ -1858,7 +1858,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137824, 1004, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// the user, asset and CC user pickers of the dialogs (selectclient, addccclient, addasset, removeccclient): a page of the users\r\n// (getclients) or assets (getassets) found in the dialog's list; the rows picked go into the form (clientid, agentid as JSON, clients)\r\nfunction pickList(dl, page) {\r\n    var assets = dl.is('#selectagent'), search = $('#txtsearchclient'), s = search.val() == search.attr('rel') ? '' : search.val();\r\n    if (dl.data('xhr')) dl.data('xhr').abort(); // the answer to the text typed before is not listed\r\n    dl.data('page', page).data('xhr', $.post('HelpdeskActions.aspx?action=' + (assets ? 'getassets&tid=' + window.ticketid : 'getclients'), { s: s, page: page, length: 15 }, function (data) {\r\n        dl.empty();\r\n        $.each($.parseJSON(data).AddedRows, function (i, r) { $('<dd/>').attr('data-id', r[0]).html(assets ? r[4] + ' (' + r[1] + ')' : r[2] + ' ' + r[5]).appendTo(dl); });\r\n    }));\r\n}\r\n$(document).on('focus', '#txtsearchclient', function () { if ($(this).val() == $(this).attr('rel')) $(this).val(''); });\r\n$(document).on('keyup', '#txtsearchclient', function () { pickList($('#selectthclient'), 1); });\r\n$(document).on('click', '#nextpa, #prepa, .previousbtn', function (e) {\r\n    e.preventDefault();\r\n    var dl = $(this).closest('form').find('dl');\r\n    pickList(dl, Math.max(1, dl.data('page') + ($(this).is('#nextpa') ? 1 : -1)));\r\n});\r\n$(document).on('click', '#selectthclient dd, #selectagent dd, #removeccclientfrm li', function () {\r\n    var form = $(this).toggleClass('ui-state-highlight').closest('form'), ids = form.find('.ui-state-highlight').map(function () { return $(this).attr('data-id'); }).get();\r\n    form.find('#clientid, #clients').val(ids.join(','));\r\n    form.find('#agentid').val(JSON.stringify(ids));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 138828, 25, false });
@@ -1866,7 +1866,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 138853, 602, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n$(function () {\r\n    $(document).on('click', '#addccclient', function (e) {\r\n        e.preventDefault();\r\n        if (window.alterclient || window.addccusers) {\r\n            $(document).one('ajaxStop', function () { pickList($('#selectthclient'), 1); });\r\n            StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139455, 25, false });
@@ -1882,7 +1882,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139616, 298, true });
-                    __w.Write("'};\r\nif (0) {void (function () {void (function () {{void ('");
+                    __w.Write("', savedTicket, 'Ok');\r\n        } else {\r\n            CustomAlert('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 139914, 92, false });
@@ -1906,7 +1906,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 140341, 1021, true });
-                    __w.Write("')})};\r\nif (0) {void '");
+                    __w.Write("', savedTicket, 'Ok');\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141362, 25, false });
