@@ -67,6 +67,24 @@ namespace ASP {
             @__w.Write(" <span id=\"tickettype\">" + HttpUtility.HtmlEncode(t["typename"]) + "</span> <span id=\"ticketpriority\">" + HttpUtility.HtmlEncode(t["priorityname"]) + "</span>");
             if (GARTATRO.User.Current().IsAgent())
                 @__w.Write(" <a href=\"#\" id=\"changetype\">" + GARTATRO.Tr.Do("Alter ticket type", GARTATRO.Tr.TranslationEncoding.Html) + "</a> <a href=\"#\" id=\"changepriority\">" + GARTATRO.Tr.Do("Alter ticket priority", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+            var u = GARTATRO.User.Current();
+            if (u.IsAgent()) {
+                // the ticket's actions, which ticket.js binds: spam (HelpdeskActions2 declarespam, HelpdeskActions despamify), close with a reason
+                // (closeticket) or reopen in the default state (changestates), delete, personal (setpersonal), the history (gettickethistory)
+                @__w.Write("\r\n    <div id=\"ticketactions\">");
+                if (u.IsInRole(GARTATRO.Enums.Permission.SetSpam))
+                    @__w.Write(spam ? " <a href=\"#\" id=\"notspam\">" + GARTATRO.Tr.Do("Not spam", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : " <a href=\"#\" id=\"declarespam\">" + GARTATRO.Tr.Do("Mark as spam", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+                if (mayChangeState && u.IsInRole(GARTATRO.Enums.Permission.AlterStates))
+                    foreach (GARTATRO.Models.State state in GARTATRO.Controllers.StateController.GetCachedStates().Values)
+                        if (t["ticketstateid"].ToString() != "1" ? state.StateID == 1 : state.IsDefault)
+                            @__w.Write(state.StateID == 1 ? " <input type=\"text\" id=\"closereason\" placeholder=\"" + GARTATRO.Tr.Do("Reason", GARTATRO.Tr.TranslationEncoding.Html) + "\" /> <a href=\"#\" id=\"closeticket\">" + GARTATRO.Tr.Do("Close ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : " <a href=\"#\" id=\"reopenticket\" data-state=\"" + state.StateID + "\">" + GARTATRO.Tr.Do("Reopen ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+                if (u.IsInRole(GARTATRO.Enums.Permission.SetPersonal) && HasEditRights)
+                    @__w.Write(" <a href=\"#\" id=\"setpersonal" + (Convert.ToBoolean(t["ispersonal"]) ? "off\"><span>" + GARTATRO.Tr.Do("Unset personal", GARTATRO.Tr.TranslationEncoding.Html) : "on\"><span>" + GARTATRO.Tr.Do("Set personal", GARTATRO.Tr.TranslationEncoding.Html)) + "</span></a>");
+                if (u.IsInRole(GARTATRO.Enums.Permission.DeleteTickets))
+                    @__w.Write(" <a href=\"#\" id=\"deleteticket\">" + GARTATRO.Tr.Do("Delete ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+                @__w.Write(" <a href=\"#\" id=\"showhistory\">" + GARTATRO.Tr.Do("History", GARTATRO.Tr.TranslationEncoding.Html) + " (" + historycnt + ")</a>" + (timeworkedon == "" ? "" : " <b>" + GARTATRO.Tr.Do("Time worked on", GARTATRO.Tr.TranslationEncoding.Html) + ":</b> " + timeworkedon));
+                @__w.Write("\r\n    <table id=\"tickethistory\"></table></div>");
+            }
             @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>\r\n</div>\r\n<div id=\"notes\">");
             foreach (DataRow dr in notes.Rows) {
                 if ((int)dr["notetype"] == 2 && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())
@@ -77,8 +95,20 @@ namespace ASP {
                 bool isagent = GARTATRO.User.Current().IsAgent();
                 if ((isagent && dr["agentid"].ToString() == "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditClientNotes)) || (isagent && dr["agentid"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditOtherAgentsNotes)) || (((isagent && dr["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString()) || dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString()) && subtype < 3))
                     @__w.Write(" <a href=\"#\" class=\"editnote\" data-id=\"" + dr["noteid"] + "\">" + GARTATRO.Tr.Do("Edit note", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+                if (isagent && subtype < 3) // the time worked on the note (ticket.js's .settimeworked), where its ticket type counts it
+                    @__w.Write(" <a href=\"#\" class=\"settimeworked\" data-nid=\"" + dr["noteid"] + "\"" + (Convert.ToBoolean(t["timeworked"]) ? "" : " style=\"display: none;\"") + ">" + GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
                 @__w.Write("</div>");
-                @__w.Write("<div class=\"notetext\" data-noteid=\"" + dr["noteid"] + "\">" + (notes.Columns.Contains("calendar") ? dr["calendar"] : "") + dr["note"] + (notes.Columns.Contains("appendage") ? dr["appendage"] : "") + "</div></div></div>");
+                @__w.Write("<div class=\"notetext\" data-noteid=\"" + dr["noteid"] + "\">" + (notes.Columns.Contains("calendar") ? dr["calendar"] : "") + dr["note"] + (notes.Columns.Contains("appendage") ? dr["appendage"] : "") + "</div>");
+                if (isagent && dr["timeworked"].ToString() != "") {
+                    int worked = int.Parse(dr["timeworked"].ToString());
+                    @__w.Write("<div class=\"notetimeworked\"><b>" + GARTATRO.Tr.Do("Worked on", GARTATRO.Tr.TranslationEncoding.Html) + ":</b> " + (worked / 1440 != 0 ? worked / 1440 + "&nbsp;" + GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html) + " " : "") + (worked / 60 % 24 != 0 ? worked / 60 % 24 + "&nbsp;" + GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.Html) + " " : "") + (worked % 60 != 0 ? worked % 60 + "&nbsp;" + GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html) + " " : "") + "(" + HttpUtility.HtmlEncode(dr["timeworkedname"]) + ")</div>");
+                }
+                // the note's files (TicketNotes.aspx): each downloaded through getattachement, deleted by ticket.js's .delAttachment
+                @__w.Write("<div class=\"notefiles\">");
+                foreach (DataRow attach in (notes.Columns.Contains("files") ? ((DataTable)dr["files"]).Rows : new DataTable().Rows))
+                    if (!Convert.ToBoolean(attach["deleted"]))
+                        @__w.Write("<div class=\"attach\"><a data-fid=\"" + attach["fileid"] + "\" href=\"HelpdeskActions.aspx?action=getattachement&amp;fileuid=" + HttpUtility.UrlEncode(attach["uid"].ToString()) + "&amp;nid=" + dr["noteid"] + "\">" + HttpUtility.HtmlEncode(attach["filename"]) + "</a>" + (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.DeleteAttachments) ? " <a class=\"delAttachment\" href=\"#\" data-id=\"" + attach["attachmentid"] + "\" data-fileid=\"" + attach["fileid"] + "\">" + GARTATRO.Tr.Do("Delete", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : "") + "</div>");
+                @__w.Write("</div></div></div>");
             }
             @__w.Write("\r\n</div>\r\n");
             if (mayaddnote) {

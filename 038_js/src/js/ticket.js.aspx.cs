@@ -650,7 +650,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66521, 427, true });
-                    __w.Write("'}};\r\nif (0) {if (1) {{void ('");
+                    __w.Write("'}};\r\n// the page once the ticket is made personal or not (HelpdeskActions.aspx?action=setpersonal)\r\nfunction setPersonal(personal) {\r\n    if (personal) {\r\n        $('.ticketispersonal').show();\r\n        if ($('#setpersonalon').length) {\r\n            $('#setpersonalon').find('img').attr('src', '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66948, 25, false });
@@ -706,7 +706,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 67999, 663, true });
-                    __w.Write("')}};\r\nif (0) {void '");
+                    __w.Write("');\r\n    }\r\n}\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 68662, 26, false });
@@ -922,7 +922,12 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 83752, 1567, true });
-                    __w.Write("'};\r\nif (0) {void (('");
+                    __w.Write("'};\r\n// the ticket's history (HelpdeskActions.aspx?action=gettickethistory): each change with its date, user and reason, then the time worked on\r\nvar historytypes = { ");
+                    foreach (GARTATRO.Enums.HistoryType type in Enum.GetValues(typeof(GARTATRO.Enums.HistoryType)))
+                        __w.Write((int)type + ": '" + GARTATRO.Tr.Do(System.Text.RegularExpressions.Regex.Replace(type.ToString(), "\\B([A-Z])", " $1"), GARTATRO.Tr.TranslationEncoding.Javascript) + "', ");
+                    __w.Write("};\r\nfunction updateHistory() {\r\n    $.post('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=gettickethistory&tid=' + window.ticketid, function (data) {\r\n        var ret = $.parseJSON(data), dat = ret.AddedRows;\r\n        $('#tickethistory').empty();\r\n        for (var i = 0; i < dat.length; i++) {\r\n            var tr = $('<tr/>');\r\n            tr.append('<td>' + dat[i][2] + '<\\/td><td>' + historytypes[dat[i][0]] + (dat[i][3] + dat[i][7] == '' ? '' : ': ' + dat[i][3] + ' ' + dat[i][7]) + '<br\\/>' + (dat[i][1] == '' ? '' : htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85319, 52, false });
@@ -938,7 +943,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85511, 715, true });
-                    __w.Write("'))};\r\nif (0) {if (1) {void (('");
+                    __w.Write("') + ': ' + dat[i][5]) + '<\\/td>');\r\n            if (dat[i][6] == '2') {\r\n                tr.append('<td><a href=\"#\" class=\"tryresendingnote\" data-nid=\"' + dat[i][7] + '\">' + htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86226, 68, false });
@@ -986,7 +991,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86905, 719, true });
-                    __w.Write("'))};\r\nif (0) {void ('");
+                    __w.Write("images/s' + dat[i][6] + '.png\" width=\"10\" height=\"10\"\\/>') + '<\\/td>');\r\n            $('#tickethistory').append(tr);\r\n        }\r\n        var minutes = Math.round(ret.Emsg), days = Math.floor(minutes / 1440), hours = Math.floor(minutes / 60) % 24;\r\n        minutes = minutes % 60;\r\n        $('#tickethistory').append('<tr><td colspan=\"3\"><b>' + htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 87624, 64, false });
@@ -1026,7 +1031,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 88086, 1357, true });
-                    __w.Write("')};\r\nif (0) {void '");
+                    __w.Write("') + '<\\/td><\\/tr>');\r\n    });\r\n}\r\n$(document).on('click', '#showhistory', function (e) {\r\n    e.preventDefault();\r\n    updateHistory();\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 89443, 26, false });
@@ -1074,7 +1079,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 93685, 404, true });
-                    __w.Write("';\r\nif (0) if (1) {\r\n");
+                    __w.Write("'};\r\n// closing the ticket with a reason (HelpdeskActions2.aspx?action=closeticket), through its form (closing=1) while required fields are open\r\n$(document).on('click', '#closeticket', function (e) {\r\n    e.preventDefault();\r\n    var msg = '';\r\n    if (window.requiredfields) {");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94089, 98, false });
@@ -1099,7 +1104,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94802, 448, true });
-                        __w.Write("')}}};\r\nif (0) {void '");
+                        __w.Write("');\r\n                                CustomConfirmdialog(msg, function (data) {\r\n                                    if (data) StandardDialog('");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95250, 27, false });
@@ -1115,7 +1120,9 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95432, 1912, true });
-                        __w.Write("'};\r\nif (0) {if (1) {");
+                        __w.Write("', reloadTicket, '");
+                        __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
+                        __w.Write("');\r\n                                });\r\n                            }");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97344, 13, false });
@@ -1141,7 +1148,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97611, 335, true });
-                    __w.Write("')}};\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions2.aspx?action=closeticket', { id: window.ticketid, reason: $('#closereason').val() == '' ? '' : ': ' + htmlEncode($('#closereason').val()) }, ticketAnswer);\r\n    }\r\n});\r\n// a closed ticket is reopened in the default state (HelpdeskActions2.aspx?action=changestates)\r\n$(document).on('click', '#reopenticket', function (e) {\r\n    e.preventDefault();\r\n    var tmprow = new Object();\r\n    tmprow[window.ticketid] = '';\r\n    $.post('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions2.aspx?action=changestates', { Change: JSON.stringify(tmprow), state: $(this).attr('data-state') }, ticketAnswer);\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97946, 25, false });
@@ -1309,7 +1318,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 107369, 778, true });
-                    __w.Write("')};\r\nif (0) {void ('");
+                    __w.Write("')};\r\n$(document).on('click', '#declarespam', function (e) {\r\n        e.preventDefault();\r\n        var msg = htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108147, 86, false });
@@ -1341,7 +1350,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108682, 369, true });
-                    __w.Write("'}})}})};\r\nif (0) void (function () {void ('");
+                    __w.Write("helpdesk/Tickets.aspx';\r\n                    } else CustomAlert(ret.Emsg, 'Error', 'error');\r\n                });\r\n            }\r\n        });\r\n    });\r\n$(document).on('click', '#notspam', function (e) {\r\n    e.preventDefault();\r\n    $.post('");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=despamify&tid=' + window.ticketid, ticketAnswer);\r\n});\r\nif (0) void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109051, 25, false });
@@ -1914,7 +1925,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141387, 370, true });
-                    __w.Write("'};\r\nif (0) {void ('");
+                    __w.Write("'};\r\n$(document).on('click', '#setpersonalon, #setpersonaloff', function (e) {\r\n        e.preventDefault();\r\n        var msg = $(this).attr('id') == 'setpersonaloff' ? '' : htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141757, 137, false });
@@ -1930,7 +1941,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142062, 769, true });
-                    __w.Write("')}})};\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=setpersonal&ids=' + window.ticketid + '&type=' + (element.attr('id') == 'setpersonalon' ? 1 : 0), function (data) {\r\n                    var ret = $.parseJSON(data);\r\n                    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else setPersonal(element.attr('id') == 'setpersonalon');\r\n                });\r\n            }\r\n        });\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142831, 25, false });
@@ -1954,7 +1965,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143640, 466, true });
-                    __w.Write("'};\r\nif (0) {void (function () {{void ('");
+                    __w.Write("'};\r\nif (0) void (function () {{void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144106, 56, false });
@@ -1986,7 +1997,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144601, 573, true });
-                    __w.Write("')}})})};\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=deletetickets&ids=' + window.ticketid, function (data) {\r\n                    var ret = $.parseJSON(data);\r\n                    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else window.location = '");
+                    __w.Write(GARTATRO.General.PathPrefix());
+                    __w.Write("helpdesk/Tickets.aspx';\r\n                });\r\n            }\r\n        });\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145174, 25, false });
@@ -2002,7 +2015,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145359, 509, true });
-                    __w.Write("'};\r\nif (0) {void (function () {void ('");
+                    __w.Write("'};\r\nif (0) void (function () {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145868, 25, false });
@@ -2026,7 +2039,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146343, 415, true });
-                    __w.Write("'))})};\r\n");
+                    __w.Write("'), reloadTicket, '");
+                    __w.Write(GARTATRO.Tr.Do("Ok", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("');\r\n    });\r\n");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 146758, 15, false });
@@ -2076,7 +2091,7 @@ namespace ASP
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148140, 409, true });
-                __w.Write("'}};\r\nif (0) {void '");
+                __w.Write("'}};\r\n$(document).on('click', '.delAttachment', function (e) {\r\n    e.preventDefault();\r\n    if ($('.delAttachment[data-fileid=\"' + $(this).data('fileid') + '\"]').length > 1) deleteAttachment($(this)); else deleteSingleAttachment($(this));\r\n});\r\nfunction deleteAttachment(attachmentElement) {\r\n    var url = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148549, 25, false });
@@ -2092,7 +2107,7 @@ namespace ASP
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148889, 748, true });
-                __w.Write("'))};\r\nif (0) {void '");
+                __w.Write("?'), function (data) {\r\n        if (data) $.post(url, ticketAnswer);\r\n    });\r\n}\r\nfunction deleteSingleAttachment(attachmentElement) {\r\n    var url = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149637, 25, false });
@@ -2108,7 +2123,7 @@ namespace ASP
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149905, 1353, true });
-                __w.Write("'))};\r\n");
+                __w.Write("?'), function (data) {\r\n        if (data) $.post(url, ticketAnswer);\r\n    });\r\n}\r\n// an action's answer: its error, else the ticket shown anew\r\nfunction ticketAnswer(data) {\r\n    var ret = $.parseJSON(data);\r\n    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n}\r\n");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
         }
