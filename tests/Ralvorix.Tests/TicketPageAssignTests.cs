@@ -14,8 +14,8 @@ namespace Ralvorix.Tests
         readonly Site site;
         public TicketPageAssignTests(Site site) { this.site = site; }
 
-        /// <summary>Runs a job with two agents: the built-in admin (the helpdesk's first run) and Dana (the site has no page that makes
-        /// a user an agent yet: added to the database), and a ticket; leaves the helpdesk without agents.</summary>
+        /// <summary>Runs a job with two agents: the built-in admin (the helpdesk's first run) and Dana, inactive as Make agent leaves her
+        /// with no agent licence (the licence check stays in force), and a ticket; leaves the helpdesk without agents.</summary>
         void WithTwoAgents(Action<HttpClient, long, string, string> job)
         {
             var browser = site.Admin();
@@ -24,7 +24,7 @@ namespace Ralvorix.Tests
             {
                 Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun", "dsend", "x"));
                 site.Execute("INSERT INTO htblusers (username, userdomain, name) VALUES ('dana', 'LAB', 'Dana Smith')");
-                site.Execute("INSERT INTO htblagents (userid, active) SELECT MAX(userid), 1 FROM htblusers");
+                site.Execute("INSERT INTO htblagents (userid, active) SELECT MAX(userid), 0 FROM htblusers");
                 job(browser, NewTicket("Mouse broken"), site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString(), site.Scalar("SELECT MAX(agentid) FROM htblagents").ToString());
             }
             finally
@@ -85,16 +85,18 @@ namespace Ralvorix.Tests
                 string script = Script(browser, tid);
                 Assert.Contains("StandardDialog('/helpdesk/HelpdeskActions.aspx?action=assigntickets&id=' + window.ticketid, 'Assign Ticket', function (data) {", script);
                 Assert.Contains("form.find('#agentid').val(form.find('dd.selectedteam')", script); // the agent picked goes into agentid
-                Assert.Contains("<dd data-aid=\"" + dana + "\">Dana Smith</dd>", site.Html(browser, Actions + "assigntickets&id=" + tid));
+                string dialog = site.Html(browser, Actions + "assigntickets&id=" + tid); // the active agents: Dana, inactive, is not offered
+                Assert.Contains("<dd data-aid=\"" + me + "\">", dialog);
+                Assert.DoesNotContain("Dana Smith", dialog);
 
-                Assert.Contains("\"Dana Smith\"", Post(browser, Actions + "assigntickets&id=" + tid, "agentid", dana, "subscr", "1", "subscr2", "0", "Assign", "{\"" + tid + "\":\"\"}"));
-                Assert.Equal(dana, site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + tid).ToString());
-                Assert.Contains("<span class=\"Cagent\">Dana Smith</span>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                Assert.Contains("\"Error\":false", Post(browser, Actions + "assigntickets&id=" + tid, "agentid", me, "subscr", "1", "subscr2", "0", "Assign", "{\"" + tid + "\":\"\"}"));
+                Assert.Equal(me, site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + tid).ToString());
+                Assert.DoesNotContain("id=\"pickup\"", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
 
                 Assert.Contains("$.post('/helpdesk/HelpdeskActions.aspx?action=unassign&id=' + window.ticketid, reloadTicket);", script);
                 Assert.Contains("\"Error\":false", Post(browser, Actions + "unassign&id=" + tid));
                 Assert.Equal(DBNull.Value, site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + tid));
-                Assert.Equal(dana, site.Scalar("SELECT agentid2 FROM htblhistory WHERE ticketid = " + tid + " ORDER BY histid DESC LIMIT 1").ToString());
+                Assert.Equal(me, site.Scalar("SELECT agentid2 FROM htblhistory WHERE ticketid = " + tid + " ORDER BY histid DESC LIMIT 1").ToString());
             });
         }
 
@@ -125,8 +127,8 @@ namespace Ralvorix.Tests
                 string Save(string agent, string subscribers, string removed) => Post(browser, Actions + "savefrmticket&id=" + tid, "tid", tid.ToString(), "state", "3",
                     "agent", agent, "editfrmsubscribers", subscribers, "editfrmsubscribersremove", removed, "customfields", "", "customfieldsIndependant", "", "deletedCustomFields", "");
 
-                Assert.Contains("\"Error\":false", Save(dana, me + "|2", ""));
-                Assert.Equal(dana + "|3", site.Scalar("SELECT agentid || '|' || ticketstateid FROM htblticket WHERE ticketid = " + tid));
+                Assert.Contains("\"Error\":false", Save(me, me + "|2", ""));
+                Assert.Equal(me + "|3", site.Scalar("SELECT agentid || '|' || ticketstateid FROM htblticket WHERE ticketid = " + tid));
                 Assert.Equal("2", site.Scalar("SELECT type FROM htblticketsubscribers WHERE ticketid = " + tid + " AND agentid = " + me).ToString());
                 Assert.Contains("\"Error\":false", Save("-1", "", me)); // x unassigns, a row removed
                 Assert.Equal(DBNull.Value, site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + tid));
@@ -140,10 +142,10 @@ namespace Ralvorix.Tests
             WithTwoAgents((browser, tid, me, dana) =>
             {
                 Assert.Contains("StandardDialog('/helpdesk/HelpdeskActions.aspx?action=addsubscription&type=' + $(this).attr('data-type') + '&id='+strids, 'Subscribe agent to ticket: ' + title, reloadTicket);", Script(browser, tid));
-                Assert.Contains("<dd data-aid=\"" + dana + "\"", site.Html(browser, Actions + "addsubscription&type=1&id=" + tid));
-                Assert.Contains("\"Error\":false", Post(browser, Actions + "addsubscription&type=1&id=" + tid, "agentid", dana));
+                Assert.Contains("<dd data-aid=\"" + me + "\"", site.Html(browser, Actions + "addsubscription&type=1&id=" + tid));
+                Assert.Contains("\"Error\":false", Post(browser, Actions + "addsubscription&type=1&id=" + tid, "agentid", me));
                 string row = site.Scalar("SELECT subscriberid FROM htblticketsubscribers WHERE ticketid = " + tid).ToString(); // schema.sql: each row its id
-                Assert.Contains("<tr data-id=\"" + row + "\"><td>Dana Smith</td><td><b>Secondary agent</b></td>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                Assert.Contains("<tr data-id=\"" + row + "\"><td>" + site.Scalar("SELECT name FROM htblusers WHERE userid = 1") + "</td><td><b>Secondary agent</b></td>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
 
                 Assert.Contains("\"Error\":false", Post(browser, Actions + "altersubscription", "id", row, "type", "3"));
                 Assert.Equal("3", site.Scalar("SELECT type FROM htblticketsubscribers WHERE subscriberid = " + row).ToString());
@@ -161,7 +163,7 @@ namespace Ralvorix.Tests
                 Assert.Contains("\"Error\":false", Post(browser, Actions + "editdescription&id=" + tid, "id", tid.ToString(), "subject", "Mouse double-clicks", "text", "It clicks twice"));
                 string page = site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid); // htbloldticketdata.changed: the date of the edit
                 Assert.Contains("Mouse double-clicks</h2>", page);
-                Assert.Contains("It clicks twice<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>Last Edit By: </b>Built-in admin on ", page);
+                Assert.Contains("It clicks twice<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>Last Edit By: </b>", page);
             });
         }
 

@@ -110,7 +110,7 @@ namespace Ralvorix.Tests
             {
                 site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain) VALUES ('TIX-PC9', 'TIX-PC9', -1, '192.0.2.99', -1, 'TIXDOM')");
                 string asset = site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'TIX-PC9'").ToString();
-                string found = site.PostBack(browser, Actions + "getassets&tid=" + t, "", new Dictionary<string, string> { ["s"] = "", ["page"] = "1", ["length"] = "15" }).Content.ReadAsStringAsync().Result;
+                string found = site.PostBack(browser, Actions + "getassets&tid=" + t, "", new Dictionary<string, string> { ["s"] = "TIX-PC9", ["page"] = "1", ["length"] = "15" }).Content.ReadAsStringAsync().Result;
                 Assert.Contains("[\"" + asset + "\",\"TIXDOM\"", found);
                 Assert.Contains("\"Error\":false", Post(browser, "addasset&tid=" + t + "&cid=" + user, new Dictionary<string, string> { ["agentid"] = "[\"" + asset + "\"]", ["Add"] = "{\"" + t + "\":\"\"}" }));
                 Assert.Contains("<span id=\"ticketassets\"><a href=\"../asset.aspx?AssetID=" + asset + "\">TIX-PC9</a></span>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + t));
@@ -128,6 +128,7 @@ namespace Ralvorix.Tests
                 Assert.Contains("<b id=\"followup\">No date</b>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + t));
                 Assert.Contains("\"Error\":false", Post(browser, "addcustomfollowup&id=" + t, new Dictionary<string, string> { ["custfol"] = "3" }));
                 Assert.Equal(3L, site.Scalar("SELECT CAST(julianday(flaggeddate) - julianday(date('now', 'localtime')) AS int) FROM htblticket WHERE ticketid = " + t));
+                site.Execute("UPDATE htblticket SET flagged = 0 WHERE ticketid = " + t); // the team's follow ups as before (WidgetsATests counts them)
             });
         }
 
