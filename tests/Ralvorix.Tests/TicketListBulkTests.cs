@@ -39,13 +39,13 @@ namespace Ralvorix.Tests
         string Post(HttpClient browser, string path, Dictionary<string, string> fields) =>
             browser.PostAsync(site.Url(path), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
 
-        // what the script posts to save the tab: the tab's filter (#tabfilter) with the new sort, order or page
-        string SaveTab(HttpClient browser, string list, Dictionary<string, string> changes)
+        // what the script posts to save the tab: the tab's filter (#filterlinks' data-filter) with the new sort, order or page
+        string SaveTab(HttpClient browser, string path, Dictionary<string, string> changes)
         {
-            var fields = Regex.Matches(Regex.Match(list, "<div id=\"tabfilter\".*?</div>").Value, "name=\"([^\"]*)\" value=\"([^\"]*)\"")
-                .Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => WebUtility.HtmlDecode(m.Groups[2].Value));
+            string filter = WebUtility.HtmlDecode(Regex.Match(site.Html(browser, path), "id=\"filterlinks\" data-filter=\"([^\"]*)\"").Groups[1].Value);
+            var fields = Regex.Matches(filter, "\"(\\w+)\":\"((?:[^\"\\\\]|\\\\.)*)\"").Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => Regex.Unescape(m.Groups[2].Value));
             foreach (var c in changes) fields[c.Key] = c.Value;
-            return Post(browser, "/helpdesk/HelpdeskActions2.aspx?action=refreshsessionfilter", fields);
+            return Post(browser, "/helpdesk/HelpdeskActions2.aspx?action=refreshsessionfilter&fid=" + Regex.Match(path, "fid=(\\d+)").Groups[1].Value, fields);
         }
 
         // the admin's saved tabs as they were before a test that saves its tab (each login restores them)
@@ -72,11 +72,11 @@ namespace Ralvorix.Tests
             Assert.Contains("<th data-sort=\"2\">Subject</th>", list);
             Assert.Contains("$(document).on('click', '#ticketstable th[data-sort]', function () {", site.Html(browser, "/js/Tickets.js.aspx?otheragentstates=0"));
             // the tab's filter posted back with the subject's sort (refreshsessionfilter answered 500: a Boolean parse of its flag)
-            Assert.Contains("\"Error\":false", SaveTab(browser, list, new Dictionary<string, string> { ["sort"] = "2", ["order"] = "DESC" }));
+            Assert.Contains("\"Error\":false", SaveTab(browser, "/helpdesk/Tickets.aspx?fid=0", new Dictionary<string, string> { ["sort"] = "2", ["order"] = "DESC" }));
             list = site.Html(browser, "/helpdesk/Tickets.aspx?fid=0");
             Assert.Equal(last.ToString(), Listed(list)[0]);
             Assert.Contains("data-sortorder=\"desc\"", list);
-            SaveTab(browser, list, new Dictionary<string, string> { ["order"] = "ASC" });
+            SaveTab(browser, "/helpdesk/Tickets.aspx?fid=0", new Dictionary<string, string> { ["order"] = "ASC" });
             Assert.Equal(first.ToString(), Listed(site.Html(browser, "/helpdesk/Tickets.aspx?fid=0"))[0]);
             Assert.Equal(first.ToString(), Listed(site.Html(browser, "/helpdesk/Tickets.aspx?fid=0"))[0]);
         });
@@ -92,7 +92,7 @@ namespace Ralvorix.Tests
                 string list = site.Html(browser, tab.Headers.Location.ToString());
                 Assert.Equal(100, Listed(list).Length);
                 Assert.Contains("<a class=\"ticketspage\" data-page=\"2\" href=\"#\">2</a>", list);
-                SaveTab(browser, list, new Dictionary<string, string> { ["page"] = "2" });
+                SaveTab(browser, tab.Headers.Location.ToString(), new Dictionary<string, string> { ["page"] = "2" });
                 list = site.Html(browser, tab.Headers.Location.ToString());
                 Assert.Single(Listed(list));
                 Assert.Contains("data-page=\"2\" href=\"#\"><b>2</b></a>", list);

@@ -25,7 +25,6 @@
 <% foreach (string[] row in tickets.AddedRows) { %>
         <%=row[0]%>
 <% } %>
-    </table></div>
-    <div id="tabfilter" style="display: none;"><% foreach (var f in tabfilter) { %><input type="hidden" name="<%=f.Key%>" value="<%=System.Web.HttpUtility.HtmlAttributeEncode(f.Value)%>"/><% } %></div></div>
+    </table></div></div>
 <% } %>
 </asp:Content>

@@ -18,7 +18,6 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
     public JsReturnObject tickets = new JsReturnObject();
     public int page = 1, pages = 1; // the tab's page of its list (top tickets a page), as AllTickets reads them
     public bool desc; // the tab's sort order
-    public Dictionary<string, string> tabfilter = new Dictionary<string, string>(); // the tab's filter as refreshsessionfilter reads it
     public new ASP.helpdesk_helpdesk_master Master { get { return (ASP.helpdesk_helpdesk_master)base.Master; } }
 
     protected void Page_PreInit(object sender, EventArgs e)
@@ -53,21 +52,9 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
     {
         filterid = Master.filterid < 0 ? 0 : Master.filterid;
         tickets = HelpdeskActions.AllTickets(false, true, filterid);
-        // the tab's filter, which the list's script posts back to HelpdeskActions2's refreshsessionfilter with a new sort, order or page
+        // the tab's pages and sort order
         if (!Master.filtertabs.ContainsKey(filterid) || tickets.Error) return;
         DataRow n = Master.filtertabs[filterid];
-        var js = new System.Web.Script.Serialization.JavaScriptSerializer();
-        var items = ((DataTable)n["filters"]).Rows.Cast<DataRow>().Select(r => new[] { r["type"].ToString() }.Concat(r["itemid"].ToString().Split(new[] { "|||" }, StringSplitOptions.None)).ToArray()).ToList();
-        Func<string, string> list = t => js.Serialize(items.Where(i => i[0] == t).GroupBy(i => i[1]).ToDictionary(g => g.Key, g => g.First().Length > 2 ? g.First()[2] : "0"));
-        Func<string, string> names = c => js.Serialize(n[c].ToString().Split(new[] { "//" }, StringSplitOptions.RemoveEmptyEntries).Distinct().ToDictionary(a => a, a => "0"));
-        Func<string, string> on = c => n.Table.Columns.Contains(c) && (n[c].ToString() == "True" || n[c].ToString() == "1") ? "1" : "0";
-        Func<string, string> date = c => n[c] is DateTime ? ((DateTime)n[c]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm") : "";
-        tabfilter = new Dictionary<string, string> { { "fid", filterid.ToString() }, { "statusfilters", list("0") }, { "typefilters", list("1") }, { "priorityfilters", list("2") },
-            { "teamfilters", list("3") }, { "sourcefilters", list("4") }, { "customfields", list("7") }, { "agentfilters", names("agents") }, { "clientfilters", names("clients") },
-            { "customfieldsshown", string.Join("|", items.Where(i => i[0] == "8").SelectMany(i => i[1].Split('|')).Distinct()) }, { "datefrom", date("datefrom") }, { "dateto", date("dateto") },
-            { "flagged", n["flagged"].ToString() }, { "isspam", on("spam") }, { "slaovertime", on("slaovertime") }, { "assigned", on("assigned") }, { "unassigned", on("unassigned") },
-            { "related", on("related") }, { "subscribed", on("subscribed") }, { "unanswered", on("unanswered") }, { "agentinit", on("agentinit") }, { "ignorefilters", on("ignorefilters") },
-            { "search", n["search"].ToString() }, { "top", n["top"].ToString() }, { "page", n["page"].ToString() }, { "order", n["order"].ToString() }, { "sort", n["sort"].ToString() } };
         int top, amount;
         int.TryParse(n["page"].ToString(), out page); int.TryParse(n["top"].ToString(), out top); int.TryParse(tickets.Emsg.Split(',')[0], out amount);
         pages = top > 0 ? (amount + top - 1) / top : 1;
