@@ -80,7 +80,7 @@ namespace ASP {
                         @__w.Write("<td>" + (s["type"].ToString() == (i + 1).ToString() ? "<b>" + types[i] + "</b>" : "<a href=\"#\" class=\"subscriptionitem\" data-type=\"" + (i + 1) % 4 + "\">" + types[i] + "</a>") + "</td>");
                     @__w.Write("</tr>");
                 }
-                @__w.Write("</table>" + tr("Subscribe agent to ticket") + ": <a href=\"#\" class=\"addsubscriber\" data-type=\"1\">" + types[0] + "</a> <a href=\"#\" class=\"addsubscriber\" data-type=\"2\">" + types[1] + "</a> <a href=\"#\" class=\"addsubscriber\" data-type=\"3\">" + types[2] + "</a>");
+                @__w.Write("</table>" + tr("Subscribe agent to ticket") + ": <a href=\"#\" class=\"addsubscriber\" data-type=\"1\">" + types[0] + "</a> <a href=\"#\" class=\"addsubscriber\" data-type=\"2\">" + types[1] + "</a> <a href=\"#\" class=\"addsubscriber\" data-type=\"3\">" + types[2] + "</a> <a href=\"#\" class=\"addsubscriber\" data-type=\"-1\">" + tr("Set self") + "</a>");
                 // the ticket's user, CC users, assets, SLA and follow up, and the links that ticket.js binds to their dialogs
                 object followup = GARTATRO.DB.ExecuteScalar("SELECT flaggeddate FROM htblticket WHERE ticketid = @p1", GARTATRO.DB.NewDBParameter("@p1", t["ticketid"]));
                 string lengths = "";
