@@ -266,6 +266,7 @@ namespace GARTATRO.WS
                         itemlist.Columns.Add("itemid2");
                         foreach (DataRow dr in itemlist.Rows)
                         {
+                            if ((int)dr["type"] == (int)Enums.FilterType.Agent) dr["type"] = (int)Enums.FilterType.Source; // SaveFilter keeps a filter's sources under 6 (RefreshSessionFilter matches them there); the list reads them as Source
                             if ((int)dr["type"] == (int)Enums.FilterType.CustomField)
                             {
                                 dr["itemid2"] = dr["itemid"] + "|||" + dr["value"];
