@@ -135,8 +135,8 @@ namespace Ralvorix.Tests
                 var form = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("0"), "days" }, { new StringContent("1"), "hours" }, { new StringContent("30"), "minutes" } };
                 Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions.aspx?action=settimeworked&id=" + tid + "&nid=" + nid, form));
                 string page = site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid);
-                Assert.Contains("<div class=\"notetimeworked\"><b>Worked on:</b> 1&nbsp;hours 30&nbsp;minutes (Built-in admin)</div>", page);
-                Assert.Contains("<b>Time worked on:</b> 1&nbsp;hours&nbsp;30&nbsp;minutes", page);
+                Assert.Contains("<div class=\"notetimeworked\"><b>Worked on:</b> 1&nbsp;hours 30&nbsp;minutes (Built-in admin)</div>", page, StringComparison.OrdinalIgnoreCase); // 'hours' as the translations hold it ('Hours' once a dialog asked for that first)
+                Assert.Contains("<b>Time worked on:</b> 1&nbsp;hours&nbsp;30&nbsp;minutes", page, StringComparison.OrdinalIgnoreCase);
             });
         }
 

@@ -200,6 +200,7 @@ namespace GARTATRO.WS
                         DB.ExecuteNonQuery("INSERT INTO htblticketasset(ticketid,assetid) VALUES(@tid,@assetid)",
                                        DB.NewDBParameter("@assetid", assetid),
                                        DB.NewDBParameter("@tid", tid));
+                        GetTicketAssets(tid, true); // the ticket's assets as the page lists them (cached)
 
                         var values = new Dictionary<HistoryItem, object> {
                                                                              {HistoryItem.AssetID, assetid},
