@@ -42,6 +42,27 @@ namespace GARTATRO.WS
             }
             page.Response.Write(jsReturnObject.GetJson());
         }
+
+        // action=exporttickets&tickets=1,2 (the tickets list's Export): the ticked tickets the agent may open, one CSV row each.
+        private static void ExportTickets()
+        {
+            HttpContext context = HttpContext.Current;
+            List<int> ids = (context.Request["tickets"] ?? "").Split(',').Select(int.Parse).Where(id => TicketController.GetTicketAccess(id, null, null) == Enums.TicketAccessType.AgentAccess).ToList();
+            DataTable tickets = DB.ExecuteDataset("SELECT t.ticketid AS ID, t.subject AS Subject, t.[date] AS [Date], u.[name] AS [User], au.[name] AS Agent, s.statename AS State, " +
+                "y.typename AS [Type], p.[name] AS Priority FROM htblticket t LEFT JOIN htblusers u ON u.userid = t.fromuserid LEFT JOIN htblagents a ON a.agentid = t.agentid " +
+                "LEFT JOIN htblusers au ON au.userid = a.userid LEFT JOIN htblticketstates s ON s.ticketstateid = t.ticketstateid LEFT JOIN htbltickettypes y ON y.tickettypeid = t.tickettypeid " +
+                "LEFT JOIN htblpriorities p ON p.priority = t.priority WHERE t.ticketid IN (0" + string.Concat(ids.Select(id => "," + id)) + ") ORDER BY t.ticketid");
+            System.Text.StringBuilder csv = new System.Text.StringBuilder(string.Join(",", tickets.Columns.Cast<DataColumn>().Select(c => Tr.Do(c.ColumnName))) + "\r\n");
+            foreach (DataRow row in tickets.Rows)
+            {
+                csv.Append(string.Join(",", row.ItemArray.Select(v => "\"" + v.ToString().Replace("\"", "\"\"") + "\"")) + "\r\n");
+            }
+            context.Response.Clear();
+            context.Response.ContentType = "text/csv";
+            context.Response.AddHeader("Content-Disposition", "attachment; filename=Tickets.csv");
+            context.Response.Write(csv.ToString());
+            context.Response.End();
+        }
     }
 
     public partial class HelpdeskActions2

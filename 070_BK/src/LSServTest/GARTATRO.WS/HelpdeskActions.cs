@@ -637,6 +637,13 @@ namespace GARTATRO.WS
                     agentAvailability();
                     return;
 
+                case "exporttickets":
+                    if (User.Current().IsAgent())
+                    {
+                        ExportTickets();
+                    }
+                    return;
+
                 case "cleditorimgupload":
                     getattachementbase64();
                     return;
