@@ -353,6 +353,7 @@ namespace ASP {
                         125,
                         true});
             __w.Write(@"js/jquery.form.min.js"" type=""text/javascript""></script>
+<script src=""" + GARTATRO.General.PathPrefix() + @"js/main.master.js.aspx?servers=0"" type=""text/javascript""></script>
 <script>
     $(document).ready(function () {
         StandardDialog('");

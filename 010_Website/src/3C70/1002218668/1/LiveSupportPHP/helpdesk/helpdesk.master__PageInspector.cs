@@ -812,6 +812,9 @@ namespace ASP {
                 __PageInspector_EndRenderTracing(__w);
                 __PageInspector_BeginRenderTracing(__w, @"/helpdesk/helpdesk.master", 17887, 5, false);
             }
+            // while no agent exists: the helpdesk's first run (HDFirstrun.aspx, whose dialog makes the configuring user the first agent, then goes back to ret)
+            else if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditConfiguration) && GARTATRO.DB.ExecuteDataset("SELECT TOP 1 agentid FROM htblagents").Rows.Count == 0)
+                __w.Write("\r\n        <li><a id=\"hdfirstrun\" href=\"" + GARTATRO.General.PathPrefix() + "helpdesk/HDFirstrun.aspx?ret=" + System.Web.HttpUtility.UrlEncode(Request.RawUrl) + "\">" + GARTATRO.Tr.Do("Helpdesk first run") + "</a></li>");
 
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, @"/helpdesk/helpdesk.master", 17892, 18, true);
