@@ -1,6 +1,6 @@
 // The part of ASP.configuration_ticketcontent_default_aspx that its only copy
 // (App_Web_ticketcontent_default.aspx.cs.dc24b328.jtvjskok.0.cs) lacks: the page inspector's methods, the control tree
-// in ~/configuration/Config.master and the main content (the ticket states and the priorities, with their add boxes),
+// in ~/configuration/Config.master and the main content (the ticket states and the priorities, with their add boxes, the ticket types and the templates),
 // written from the code-behind's tables and the actions of GARTATRO.CF.TicketContentActions.
 namespace ASP {
     using System.Data;
@@ -39,7 +39,37 @@ namespace ASP {
                     "    <td class=\"lock\"><a href=\"#\" class=\"delitem\" data-action=\"delpriority\" data-name=\"" + HttpUtility.HtmlAttributeEncode(row["name"].ToString()) + "\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
             @__w.Write("</tbody>\r\n</table>\r\n<div class=\"addbox\" data-action=\"addpriority\">Name <input type=\"text\" name=\"priority\"/> Color <input type=\"text\" name=\"color\" value=\"#3c78b4\"/> " +
-                "<a href=\"#\" class=\"btn additem\">Add priority</a></div>\r\n</div>\r\n");
+                "<a href=\"#\" class=\"btn additem\">Add priority</a></div>\r\n");
+            // the ticket types (renamed, their options ticked and deleted as ConfigTable.js's tables are) and the templates' categories,
+            // a category's templates (getcategory), each add, edit and delete opening the actions' dialog
+            string actions = prefix + "configuration/TicketContent/TicketContentActions.aspx";
+            @__w.Write("<div id=\"typesandtemplates\">\r\n<h2>Ticket types</h2>\r\n<a href=\"" + actions + "?action=addtickettype\" class=\"btn AddForm\" title=\"Add ticket type\">Add ticket type</a>\r\n" +
+                "<table id=\"tbltickettypes\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th class=\"dummy\">ID</th><th>Name</th><th>Enabled</th><th>Ignore default state</th>" +
+                "<th>Input worktime</th><th>User sets initial priority</th><th>User may add CC users</th><th></th></tr></thead>\r\n<tbody>\r\n");
+            foreach (DataRow row in DsTypes.Rows) {
+                @__w.Write("<tr>\r\n    <td class=\"dummy lock\" axis=\"tickettypeid\">" + row["tickettypeid"] + "</td>\r\n    <td axis=\"typename\">" + HttpUtility.HtmlEncode(row["typename"]) + "</td>\r\n");
+                foreach (string option in new[] { "enabled", "ignoredefaultstate", "timeworked", "initialpriority", "addccusers" })
+                    @__w.Write("    <td class=\"lock\"><input type=\"checkbox\" title=\"" + option + "\"" + (global::GARTATRO.Utils.FixDbNull<bool>(row[option]) ? " checked=\"checked\"" : "") + "/></td>\r\n");
+                @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=deltickettype&amp;id=" + row["tickettypeid"] + "\" class=\"AddForm\" title=\"Delete ticket type\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
+            }
+            @__w.Write("</tbody>\r\n</table>\r\n<h2>Templates</h2>\r\n<a href=\"" + actions + "?action=addtemplatecategory\" class=\"btn AddForm\" title=\"Add category\">Add category</a>\r\n" +
+                "<table id=\"editcategories\" class=\"configtable\" width=\"100%\">\r\n<tbody>\r\n");
+            foreach (DataRow row in DsTemplateCategories.Rows)
+                @__w.Write("<tr>\r\n    <td class=\"dummy lock\" axis=\"categoryid\">" + row["categoryid"] + "</td>\r\n    <td axis=\"name\">" + HttpUtility.HtmlEncode(row["name"]) + "</td>\r\n" +
+                    "    <td class=\"lock\"><a href=\"" + actions + "?action=getcategory&amp;id=" + row["categoryid"] + "\" class=\"templates\">Templates</a></td>\r\n" +
+                    "    <td class=\"lock\"><a href=\"#\" rel=\"delCat\" class=\"table-action-deletelink\" title=\"Delete category\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
+            @__w.Write("</tbody>\r\n</table>\r\n<div id=\"templatelist\"></div>\r\n</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
+                "    MakeConfigtablesArray('#typesandtemplates', $('#ticketcontent').data('actions'));\r\n" +
+                "    // the add forms' chksm: the checksum (the page's checksum()) of the name that addtickettype and addtemplate check\r\n" +
+                "    $(document).on('input change', '#addtickettypefrm [name=typename], #addtemplatefrm [name=name]', function () {\r\n" +
+                "        $(this.form).find('[name=chksm]').val(checksum(this.name == 'name' ? $.trim(this.value) : this.value));\r\n    });\r\n" +
+                "    // the deleted type's replacement (deltickettype's newid): the row clicked in its dialog\r\n" +
+                "    $(document).on('click', '#deltickettypefrm tr[data-id]', function () { $('#newid').val($(this).data('id')); $(this).css('background', '#3c78b4').siblings().css('background', ''); });\r\n" +
+                "    $('#editcategories').on('click', 'a.templates', function (e) { e.preventDefault(); location.hash = $(this).closest('tr').children('td[axis=categoryid]').text(); $('#templatelist').load(this.href); });\r\n" +
+                "    $('#templatelist').on('click', 'a.changetemplate', function (e) {\r\n        e.preventDefault();\r\n" +
+                "        popEditForm(this.href + '&id=' + $(this).closest('tr').children('td[axis=templateid]').text(), 'Edit template', function () { location.reload(); });\r\n    });\r\n" +
+                "    $('#editcategories td[axis=categoryid]').filter(function () { return '#' + $(this).text() == location.hash || !location.hash; }).first().closest('tr').find('a.templates').click();\r\n" +
+                "});\r\n</script>\r\n");
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
