@@ -66,7 +66,7 @@ namespace ASP {
                 "    // the deleted type's replacement (deltickettype's newid): the row clicked in its dialog\r\n" +
                 "    $(document).on('click', '#deltickettypefrm tr[data-id]', function () { $('#newid').val($(this).data('id')); $(this).css('background', '#3c78b4').siblings().css('background', ''); });\r\n" +
                 "    $('#editcategories').on('click', 'a.templates', function (e) { e.preventDefault(); location.hash = $(this).closest('tr').children('td[axis=categoryid]').text(); $('#templatelist').load(this.href); });\r\n" +
-                "    $('#templatelist').on('click', 'a.changetemplate', function (e) {\r\n        e.preventDefault();\r\n" +
+                "    $('#templatelist').on('click', 'a.changetemplate', function (e) {\r\n        e.preventDefault();\r\n        if ($(this).closest('tr').hasClass('dummy')) return;\r\n" +
                 "        popEditForm(this.href + '&id=' + $(this).closest('tr').children('td[axis=templateid]').text(), 'Edit template', function () { location.reload(); });\r\n    });\r\n" +
                 "    $('#editcategories td[axis=categoryid]').filter(function () { return '#' + $(this).text() == location.hash || !location.hash; }).first().closest('tr').find('a.templates').click();\r\n" +
                 "});\r\n</script>\r\n");
