@@ -811,7 +811,7 @@ CREATE TABLE htbltickettypecustomfield (
     tickettypecustomfieldid INTEGER PRIMARY KEY AUTOINCREMENT,
     tickettypeid int,
     fieldid int,
-    orderindex int,
+    orderindex tinyint,
     linked bit DEFAULT 0,
     requiredoncreation bit DEFAULT 0,
     requiredonclosing bit DEFAULT 0,

@@ -1,6 +1,6 @@
 // The part of ASP.configuration_ticketcontent_default_aspx that its only copy
 // (App_Web_ticketcontent_default.aspx.cs.dc24b328.jtvjskok.0.cs) lacks: the page inspector's methods, the control tree
-// in ~/configuration/Config.master and the main content (the ticket states and the priorities, with their add boxes, the ticket types and the templates),
+// in ~/configuration/Config.master and the main content (the ticket states and the priorities, with their add boxes, the ticket types and the templates, the custom fields),
 // written from the code-behind's tables and the actions of GARTATRO.CF.TicketContentActions.
 namespace ASP {
     using System.Data;
@@ -45,11 +45,12 @@ namespace ASP {
             string actions = prefix + "configuration/TicketContent/TicketContentActions.aspx";
             @__w.Write("<div id=\"typesandtemplates\">\r\n<h2>Ticket types</h2>\r\n<a href=\"" + actions + "?action=addtickettype\" class=\"btn AddForm\" title=\"Add ticket type\">Add ticket type</a>\r\n" +
                 "<table id=\"tbltickettypes\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th class=\"dummy\">ID</th><th>Name</th><th>Enabled</th><th>Ignore default state</th>" +
-                "<th>Input worktime</th><th>User sets initial priority</th><th>User may add CC users</th><th></th></tr></thead>\r\n<tbody>\r\n");
+                "<th>Input worktime</th><th>User sets initial priority</th><th>User may add CC users</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
             foreach (DataRow row in DsTypes.Rows) {
                 @__w.Write("<tr>\r\n    <td class=\"dummy lock\" axis=\"tickettypeid\">" + row["tickettypeid"] + "</td>\r\n    <td axis=\"typename\">" + HttpUtility.HtmlEncode(row["typename"]) + "</td>\r\n");
                 foreach (string option in new[] { "enabled", "ignoredefaultstate", "timeworked", "initialpriority", "addccusers" })
                     @__w.Write("    <td class=\"lock\"><input type=\"checkbox\" title=\"" + option + "\"" + (global::GARTATRO.Utils.FixDbNull<bool>(row[option]) ? " checked=\"checked\"" : "") + "/></td>\r\n");
+                @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=altertypecustomfields&amp;id=" + row["tickettypeid"] + "\" class=\"typefields\">Custom fields</a></td>\r\n");
                 @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=deltickettype&amp;id=" + row["tickettypeid"] + "\" class=\"AddForm\" title=\"Delete ticket type\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
             @__w.Write("</tbody>\r\n</table>\r\n<h2>Templates</h2>\r\n<a href=\"" + actions + "?action=addtemplatecategory\" class=\"btn AddForm\" title=\"Add category\">Add category</a>\r\n" +
@@ -58,7 +59,7 @@ namespace ASP {
                 @__w.Write("<tr>\r\n    <td class=\"dummy lock\" axis=\"categoryid\">" + row["categoryid"] + "</td>\r\n    <td axis=\"name\">" + HttpUtility.HtmlEncode(row["name"]) + "</td>\r\n" +
                     "    <td class=\"lock\"><a href=\"" + actions + "?action=getcategory&amp;id=" + row["categoryid"] + "\" class=\"templates\">Templates</a></td>\r\n" +
                     "    <td class=\"lock\"><a href=\"#\" rel=\"delCat\" class=\"table-action-deletelink\" title=\"Delete category\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
-            @__w.Write("</tbody>\r\n</table>\r\n<div id=\"templatelist\"></div>\r\n</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
+            @__w.Write("</tbody>\r\n</table>\r\n<div id=\"templatelist\"></div>\r\n<h2>Custom fields</h2>\r\n<div id=\"customfieldlist\"></div>\r\n</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
                 "    MakeConfigtablesArray('#typesandtemplates', $('#ticketcontent').data('actions'));\r\n" +
                 "    // the add forms' chksm: the checksum (the page's checksum()) of the name that addtickettype and addtemplate check\r\n" +
                 "    $(document).on('input change', '#addtickettypefrm [name=typename], #addtemplatefrm [name=name]', function () {\r\n" +
@@ -69,6 +70,20 @@ namespace ASP {
                 "    $('#templatelist').on('click', 'a.changetemplate', function (e) {\r\n        e.preventDefault();\r\n        if ($(this).closest('tr').hasClass('dummy')) return;\r\n" +
                 "        popEditForm(this.href + '&id=' + $(this).closest('tr').children('td[axis=templateid]').text(), 'Edit template', function () { location.reload(); });\r\n    });\r\n" +
                 "    $('#editcategories td[axis=categoryid]').filter(function () { return '#' + $(this).text() == location.hash || !location.hash; }).first().closest('tr').find('a.templates').click();\r\n" +
+                "    // the custom fields (getCustomFields: add, rename, delete) and a type's fields (altertypecustomfields: its fieldsJSON from the dialog's customFields, ticked)\r\n" +
+                "    $('#customfieldlist').load($('#ticketcontent').data('actions') + '?action=getCustomFields');\r\n" +
+                "    $(document).on('input change', '#addcustomfieldfrm input', function () {\r\n        var form = $(this.form);\r\n" +
+                "        form.find('[name=chksm]').val(checksum(form.find('[name=name]').val() + form.find('[name^=val]').map(function () { return this.value; }).get().join('')));\r\n    });\r\n" +
+                "    $('#customfieldlist').on('click', 'a.delcustomfield', function (e) {\r\n        e.preventDefault();\r\n        var id = $(this).closest('tr').children('td[axis=fieldid]').text();\r\n" +
+                "        if (id) popAlertQuestion($('#ticketcontent').data('actions') + '?action=delcustomfield&fieldid=' + id, 'Delete custom field', function () { location.reload(); });\r\n    });\r\n" +
+                "    $('#tbltickettypes').on('click', 'a.typefields', function (e) { e.preventDefault(); popEditForm(this.href, 'Custom fields', function () { location.reload(); }); });\r\n" +
+                "    $(document).ajaxComplete(function (e, xhr, settings) {\r\n        var list = $('#typecustomfields');\r\n" +
+                "        if (!/action=altertypecustomfields/.test(settings.url) || !list.length || list.children().length || !window.customFields) return;\r\n" +
+                "        var json = $('<input type=\"hidden\" name=\"fieldsJSON\"/>').appendTo(list);\r\n" +
+                "        $.each(customFields, function (key, field) { list.append($('<label style=\"display: block;\"/>').html(' ' + field.name).prepend($('<input type=\"checkbox\"/>').val(key).prop('checked', field.selected))); });\r\n" +
+                "        var save = function () {\r\n            var order = 0;\r\n" +
+                "            $.each(customFields, function (key, field) { field.selected = list.find('input[value=' + key + ']').prop('checked'); delete field.typefieldid; field.order = ++order; });\r\n" +
+                "            json.val(JSON.stringify(customFields));\r\n        };\r\n        list.on('change', 'input', save);\r\n        save();\r\n    });\r\n" +
                 "});\r\n</script>\r\n");
         }
 

@@ -1,0 +1,44 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>Ticket content's custom fields and sources (/configuration/TicketContent/Default.aspx): the page's lists and links, and
+    /// what its dialogs (TicketContentActions.aspx) post, on the running site.</summary>
+    [Collection("site")]
+    public class TicketContentFieldsSourcesTests
+    {
+        const string Actions = "/configuration/TicketContent/TicketContentActions.aspx";
+        readonly Site site;
+        public TicketContentFieldsSourcesTests(Site site) { this.site = site; }
+
+        string Post(HttpClient browser, string action, Dictionary<string, string> fields) =>
+            browser.PostAsync(site.Url(Actions + "?action=" + action), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+
+        [Fact]
+        public void AdminGivesATicketTypeACustomFieldAndTakesItAway()
+        {
+            var browser = site.Admin();
+            string html = site.Html(browser, "/configuration/TicketContent/Default.aspx");
+            Assert.Contains("?action=altertypecustomfields&amp;id=1\" class=\"typefields\"", html);
+            Assert.Contains("$('#customfieldlist').load(", html);
+            Assert.Contains("\"Error\":false", Post(browser, "addcustomfield", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["name"] = "Floor49", ["labeltext"] = "", ["type"] = "4",
+                ["val1"] = "Ground", ["color1"] = "", ["color21"] = "", ["val2"] = "", ["val3"] = "", ["val4"] = "", ["val5"] = "", ["nroffields"] = "5", ["chksm"] = Site.Checksum("Floor49Ground") }));
+            long id = (long)site.Scalar("SELECT fieldid FROM htblcustomfields WHERE name = 'Floor49'");
+
+            // the type's dialog ticked as the page's script sends it (fieldsJSON: the dialog's customFields, without typefieldid)
+            string fields = "{\"custom_" + id + "\":{\"id\":" + id + ",\"selected\":true,\"required\":false,\"requiredOnClosing\":false,\"agentsOnly\":false," +
+                "\"parentid\":null,\"parentvalueid\":null,\"collapsed\":false,\"linked\":false,\"order\":1}}";
+            Post(browser, "altertypecustomfields&id=1", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["id"] = "1", ["fieldsJSON"] = fields });
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htbltickettypecustomfield WHERE tickettypeid = 1 AND fieldid = " + id));
+            Assert.Contains("\\\"typefieldid\\\":", site.Html(browser, Actions + "?action=altertypecustomfields&id=1")); // the dialog reopened: its order read (tinyint)
+            Assert.Contains("\\\"Name\\\":\\\"Floor49\\\",\\\"Type\\\":4,", site.Html(browser, "/helpdesk/NewTicket.aspx")); // the types' data New ticket shows them from
+
+            Post(browser, "altertypecustomfields&id=1", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["id"] = "1", ["fieldsJSON"] = fields.Replace("\"selected\":true", "\"selected\":false") });
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htbltickettypecustomfield WHERE fieldid = " + id));
+            Assert.Contains("\"Error\":false", Post(browser, "delcustomfield&fieldid=" + id, new Dictionary<string, string>()));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblcustomfields WHERE fieldid = " + id));
+        }
+    }
+}
