@@ -40,5 +40,26 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", Post(browser, "delcustomfield&fieldid=" + id, new Dictionary<string, string>()));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblcustomfields WHERE fieldid = " + id));
         }
+
+        [Fact]
+        public void AdminAddsRenamesAndDeletesASourceFromThePage()
+        {
+            var browser = site.Admin();
+            Assert.Contains("?action=addticketsource\" class=\"btn AddForm\"", site.Html(browser, "/configuration/TicketContent/Default.aspx"));
+            Assert.Contains("\"Error\":false", Post(browser, "addticketsource", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["name"] = "Chat49", ["description"] = "By chat" }));
+            object sid = site.Scalar("SELECT sourceid FROM htblsource WHERE name = 'Chat49'");
+            string html = site.Html(browser, "/configuration/TicketContent/Default.aspx");
+            Assert.Contains("<td axis=\"name\">Chat49</td>", html);
+            Assert.Contains("?action=delsource&amp;sid=" + sid + "\" class=\"AddForm\"", html);
+
+            // the name edited in place (ConfigTable.js: action=<table id>, the row's other axis cells, value and originalvalue)
+            Assert.Contains("\"Error\":false", Post(browser, "tblticketsources", new Dictionary<string, string> { ["sourceid"] = sid.ToString(), ["description"] = "By chat",
+                ["value"] = "Live chat49", ["originalvalue"] = "Chat49" }));
+            Assert.Contains("<td axis=\"name\">Live chat49</td>", site.Html(browser, "/configuration/TicketContent/Default.aspx"));
+
+            string dialog = site.Html(browser, Actions + "?action=delsource&sid=" + sid);
+            Assert.Contains("\"Error\":false", site.PostBack(browser, Actions + "?action=delsource&sid=" + sid, dialog, new Dictionary<string, string> { ["repl"] = "1" }).Content.ReadAsStringAsync().Result);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblsource WHERE sourceid = " + sid));
+        }
     }
 }

@@ -1,6 +1,6 @@
 // The part of ASP.configuration_ticketcontent_default_aspx that its only copy
 // (App_Web_ticketcontent_default.aspx.cs.dc24b328.jtvjskok.0.cs) lacks: the page inspector's methods, the control tree
-// in ~/configuration/Config.master and the main content (the ticket states and the priorities, with their add boxes, the ticket types and the templates, the custom fields),
+// in ~/configuration/Config.master and the main content (the ticket states and the priorities, with their add boxes, the ticket types and the templates, the custom fields and the sources),
 // written from the code-behind's tables and the actions of GARTATRO.CF.TicketContentActions.
 namespace ASP {
     using System.Data;
@@ -59,13 +59,22 @@ namespace ASP {
                 @__w.Write("<tr>\r\n    <td class=\"dummy lock\" axis=\"categoryid\">" + row["categoryid"] + "</td>\r\n    <td axis=\"name\">" + HttpUtility.HtmlEncode(row["name"]) + "</td>\r\n" +
                     "    <td class=\"lock\"><a href=\"" + actions + "?action=getcategory&amp;id=" + row["categoryid"] + "\" class=\"templates\">Templates</a></td>\r\n" +
                     "    <td class=\"lock\"><a href=\"#\" rel=\"delCat\" class=\"table-action-deletelink\" title=\"Delete category\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
-            @__w.Write("</tbody>\r\n</table>\r\n<div id=\"templatelist\"></div>\r\n<h2>Custom fields</h2>\r\n<div id=\"customfieldlist\"></div>\r\n</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
+            @__w.Write("</tbody>\r\n</table>\r\n<div id=\"templatelist\"></div>\r\n<h2>Custom fields</h2>\r\n<div id=\"customfieldlist\"></div>\r\n");
+            // the sources (renamed as ConfigTable.js's tables are: tblticketsources; added: addticketsource; deleted: delsource, a row clicked sets repl)
+            @__w.Write("<h2>Sources</h2>\r\n<a href=\"" + actions + "?action=addticketsource\" class=\"btn AddForm\" title=\"Add source\">Add source</a>\r\n" +
+                "<table id=\"tblticketsources\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Description</th><th></th></tr></thead>\r\n<tbody>\r\n");
+            foreach (global::GARTATRO.Models.HDSource source in global::GARTATRO.Controllers.HDSourceController.GetClonedCachedSources().Values)
+                @__w.Write("<tr>\r\n    <td>" + (string.IsNullOrEmpty(source.Icon) ? "" : "<img alt=\"\" src=\"" + prefix + "helpdesk/icons/" + HttpUtility.HtmlAttributeEncode(source.Icon) + "\" width=\"16\" height=\"16\"/>") + "</td>\r\n" +
+                    "    <td class=\"dummy lock\" axis=\"sourceid\">" + source.SourceID + "</td>\r\n    <td axis=\"name\">" + HttpUtility.HtmlEncode(source.Name) + "</td>\r\n" +
+                    "    <td axis=\"description\">" + HttpUtility.HtmlEncode(source.Description) + "</td>\r\n" +
+                    "    <td class=\"lock\"><a href=\"" + actions + "?action=delsource&amp;sid=" + source.SourceID + "\" class=\"AddForm\" title=\"Delete source\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
+            @__w.Write("</tbody>\r\n</table>\r\n</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
                 "    MakeConfigtablesArray('#typesandtemplates', $('#ticketcontent').data('actions'));\r\n" +
                 "    // the add forms' chksm: the checksum (the page's checksum()) of the name that addtickettype and addtemplate check\r\n" +
                 "    $(document).on('input change', '#addtickettypefrm [name=typename], #addtemplatefrm [name=name]', function () {\r\n" +
                 "        $(this.form).find('[name=chksm]').val(checksum(this.name == 'name' ? $.trim(this.value) : this.value));\r\n    });\r\n" +
                 "    // the deleted type's replacement (deltickettype's newid): the row clicked in its dialog\r\n" +
-                "    $(document).on('click', '#deltickettypefrm tr[data-id]', function () { $('#newid').val($(this).data('id')); $(this).css('background', '#3c78b4').siblings().css('background', ''); });\r\n" +
+                "    $(document).on('click', '#deltickettypefrm tr[data-id], #delsourcefrm tr[data-sid]', function () { $('#newid, #repl').val($(this).data('id') || $(this).data('sid')); $(this).css('background', '#3c78b4').siblings().css('background', ''); });\r\n" +
                 "    $('#editcategories').on('click', 'a.templates', function (e) { e.preventDefault(); location.hash = $(this).closest('tr').children('td[axis=categoryid]').text(); $('#templatelist').load(this.href); });\r\n" +
                 "    $('#templatelist').on('click', 'a.changetemplate', function (e) {\r\n        e.preventDefault();\r\n        if ($(this).closest('tr').hasClass('dummy')) return;\r\n" +
                 "        popEditForm(this.href + '&id=' + $(this).closest('tr').children('td[axis=templateid]').text(), 'Edit template', function () { location.reload(); });\r\n    });\r\n" +
