@@ -80,18 +80,57 @@ namespace ASP {
                 "        popEditForm(this.href + '&id=' + $(this).closest('tr').children('td[axis=templateid]').text(), 'Edit template', function () { location.reload(); });\r\n    });\r\n" +
                 "    $('#editcategories td[axis=categoryid]').filter(function () { return '#' + $(this).text() == location.hash || !location.hash; }).first().closest('tr').find('a.templates').click();\r\n" +
                 "    // the custom fields (getCustomFields: add, rename, delete) and a type's fields (altertypecustomfields: its fieldsJSON from the dialog's customFields, ticked)\r\n" +
-                "    $('#customfieldlist').load($('#ticketcontent').data('actions') + '?action=getCustomFields');\r\n" +
+                "    $('#customfieldlist').load($('#ticketcontent').data('actions') + '?action=getCustomFields', function () { $(this).find('span.editcustomvalue').before(removevalue); });\r\n" +
+                "    // a field's values: shown and hidden (a.showdetails, #expandcustomvalues), added (the addvalues dialog, its answer's rows listed), a value's text\r\n" +
+                "    // edited (editcustomfieldvaluetxt: fid, fvid, text) and a value removed (removevalue: id)\r\n" +
+                "    var removevalue = '<a href=\"#\" style=\"float: right; margin-right: 10px;\" class=\"removevalue\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a>';\r\n" +
+                "    function answered(data, done) { var json = $.parseJSON(data); if (json.Error) popAlertError(json.Emsg); else done(json); }\r\n" +
+                "    $('#customfieldlist').on('click', 'a.showdetails', function (e) {\r\n        e.preventDefault();\r\n        if ($(this).next().next().is(':hidden')) {\r\n" +
+                "            $(this).html('<img src=\"" + prefix + "images/collapse.gif\" alt=\"\" width=\"9\" height=\"9\"/>&nbsp; Hide values');\r\n            $(this).next().next().show();\r\n        }\r\n        else {\r\n" +
+                "            $(this).html('<img src=\"" + prefix + "images/expand.gif\" alt=\"\" width=\"9\" height=\"9\"/>&nbsp; Show values');\r\n            $(this).next().next().hide();\r\n        }\r\n    });\r\n" +
+                "    $('#customfieldlist').on('click', '#expandcustomvalues', function (e) {\r\n        e.preventDefault();\r\n        var expand = $(this).attr('data-expanded') == '0';\r\n" +
+                "        $(this).attr('data-expanded', expand ? 1 : 0).html('<img width=\"9\" height=\"9\" style=\"padding-top:1px;\" src=\"" + prefix + "images/' + (expand ? 'collapse' : 'expand') + '.gif\">&nbsp;' + (expand ? 'Collapse all values' : 'Expand all values'));\r\n" +
+                "        $('#customfieldlist a.showdetails:visible').filter(function () { return $(this).next().next().is(':hidden') == expand; }).click();\r\n    });\r\n" +
+                "    $('#customfieldlist').on('click', 'a.addvalues', function (e) {\r\n        e.preventDefault();\r\n" +
+                "        var box = $(this).parent(), color = $(this).closest('tr').find('select.customtypeselect').val() == 10 ? '' : ' display: none;';\r\n" +
+                "        popEditForm($('#ticketcontent').data('actions') + '?action=addvalues&id=' + $(this).data('fid'), 'Values', function (text) {\r\n            answered(text, function (data) {\r\n" +
+                "                for (var i = 0; i < data.AddedRows.length; i++) {\r\n" +
+                "                    var div = '<div style=\"width: 100%; *float: left;\" data-fvid=\"' + data.AddedRows[i][0] + '\"><div><div class=\"customfieldcolor\" style=\"float: left;' + color + '\">';\r\n" +
+                "                    div += '<img alt=\"\" width=\"16\" height=\"16\" src=\"" + prefix + "images/dynamic/' + (data.AddedRows[i][3] || '').replace('#', '') + '.png\"/></div>' + removevalue;\r\n" +
+                "                    box.append(div + '<span class=\"grr editcustomvalue\" title=\"' + data.AddedRows[i][1] + '\">' + data.AddedRows[i][1] + '</span></div></div>');\r\n" +
+                "                }\r\n            });\r\n        });\r\n    });\r\n" +
+                "    // the dialog's Add value (one more val<n>, color<n>, color2<n>: nroffields) and its comma delimited values (the value rows hidden)\r\n" +
+                "    $(document).on('click', '#addvaluefrm #addvaluefield', function (e) {\r\n        e.preventDefault();\r\n" +
+                "        var n = +$('#addvaluefrm #nroffields').val() + 1, row = $('#valuestable tr:last').clone(), " +
+                "        last = new RegExp((n - 1) + '$');\r\n        row.find('[name]').val('').attr('name', function (i, name) { return name.replace(last, n); }).attr('id', function (i, id) { return id.replace(last, n); });\r\n" +
+                "        $('#valuestable').append(row);\r\n        $('#addvaluefrm #nroffields').val(n);\r\n    });\r\n" +
+                "    $(document).on('change', '#addvaluefrm #commadelimited', function () { $('#manualfieldinput').toggle(!this.checked); });\r\n" +
+                "    $('#customfieldlist').on('click', 'span.editcustomvalue', function () {\r\n        var span = $(this), value = span.closest('div[data-fvid]'), text = prompt('Value', span.text());\r\n" +
+                "        if (text === null || text === span.text()) return;\r\n" +
+                "        $.post($('#ticketcontent').data('actions') + '?action=editcustomfieldvaluetxt', { fid: value.parent().children('a.addvalues').data('fid'), fvid: value.data('fvid'), text: text }, function (data) {\r\n" +
+                "            answered(data, function () { span.text(text).attr('title', text); });\r\n        });\r\n    });\r\n" +
+                "    $('#customfieldlist').on('click', 'a.removevalue', function (e) {\r\n        e.preventDefault();\r\n        var value = $(this).closest('div[data-fvid]');\r\n" +
+                "        popAlertQuestion($('#ticketcontent').data('actions') + '?action=removevalue&id=' + value.data('fvid'), 'Remove value ' + value.find('span.editcustomvalue').text(), function (data) {\r\n" +
+                "            answered(data, function () { value.remove(); });\r\n        });\r\n    });\r\n" +
                 "    $(document).on('input change', '#addcustomfieldfrm input', function () {\r\n        var form = $(this.form);\r\n" +
                 "        form.find('[name=chksm]').val(checksum(form.find('[name=name]').val() + form.find('[name^=val]').map(function () { return this.value; }).get().join('')));\r\n    });\r\n" +
                 "    $('#customfieldlist').on('click', 'a.delcustomfield', function (e) {\r\n        e.preventDefault();\r\n        var id = $(this).closest('tr').children('td[axis=fieldid]').text();\r\n" +
-                "        if (id) popAlertQuestion($('#ticketcontent').data('actions') + '?action=delcustomfield&fieldid=' + id, 'Delete custom field', function () { location.reload(); });\r\n    });\r\n" +
+                "        // the question says how many tickets hold a value of the field and how many type fields nest under its values (testcustomfieldusage)\r\n" +
+                "        if (id) $.post($('#ticketcontent').data('actions') + '?action=testcustomfieldusage', { cfid: id }, function (data) {\r\n            answered(data, function (json) {\r\n" +
+                "                var used = json.ReturnValues.relatedTicketCount != '0' || json.ReturnValues.relatedFieldsCount != '0' ? ' (used by tickets: ' + json.ReturnValues.relatedTicketCount + ', nested fields: ' + json.ReturnValues.relatedFieldsCount + ')' : '';\r\n" +
+                "                popAlertQuestion($('#ticketcontent').data('actions') + '?action=delcustomfield&fieldid=' + id, 'Delete custom field' + used, function () { location.reload(); });\r\n            });\r\n        });\r\n    });\r\n" +
                 "    $('#tbltickettypes').on('click', 'a.typefields', function (e) { e.preventDefault(); popEditForm(this.href, 'Custom fields', function () { location.reload(); }); });\r\n" +
                 "    $(document).ajaxComplete(function (e, xhr, settings) {\r\n        var list = $('#typecustomfields');\r\n" +
                 "        if (!/action=altertypecustomfields/.test(settings.url) || !list.length || list.children().length || !window.customFields) return;\r\n" +
                 "        var json = $('<input type=\"hidden\" name=\"fieldsJSON\"/>').appendTo(list);\r\n" +
-                "        $.each(customFields, function (key, field) { list.append($('<label style=\"display: block;\"/>').html(' ' + field.name).prepend($('<input type=\"checkbox\"/>').val(key).prop('checked', field.selected))); });\r\n" +
+                "        // each field's options (the type dialog's Agents Only, Required and Required for Closing: agentsOnly, required, requiredOnClosing)\r\n" +
+                "        var options = { agentsOnly: 'Agents Only', required: 'Required', requiredOnClosing: 'Required for Closing' };\r\n" +
+                "        $.each(customFields, function (key, field) {\r\n            var box = $('<div style=\"margin: 0 0 5px 25px;\"/>').attr('data-key', key);\r\n" +
+                "            $.each(options, function (option, text) { box.append($('<label/>').text(' ' + text + ' ').prepend($('<input type=\"checkbox\"/>').attr('data-option', option).prop('checked', field[option]))); });\r\n" +
+                "            list.append($('<label style=\"display: block;\"/>').html(' ' + field.name).prepend($('<input type=\"checkbox\"/>').val(key).prop('checked', field.selected)), box);\r\n        });\r\n" +
                 "        var save = function () {\r\n            var order = 0;\r\n" +
-                "            $.each(customFields, function (key, field) { field.selected = list.find('input[value=' + key + ']').prop('checked'); delete field.typefieldid; field.order = ++order; });\r\n" +
+                "            $.each(customFields, function (key, field) { field.selected = list.find('input[value=' + key + ']').prop('checked'); delete field.typefieldid; field.order = ++order;\r\n" +
+                "                $.each(options, function (option) { field[option] = list.find('div[data-key=' + key + '] input[data-option=' + option + ']').prop('checked'); });\r\n            });\r\n" +
                 "            json.val(JSON.stringify(customFields));\r\n        };\r\n        list.on('change', 'input', save);\r\n        save();\r\n    });\r\n" +
                 "});\r\n</script>\r\n");
         }
