@@ -111,7 +111,7 @@ namespace ASP {
                 @__w.Write(" <a href=\"#\" id=\"showhistory\">" + GARTATRO.Tr.Do("History", GARTATRO.Tr.TranslationEncoding.Html) + " (" + historycnt + ")</a>" + (timeworkedon == "" ? "" : " <b>" + GARTATRO.Tr.Do("Time worked on", GARTATRO.Tr.TranslationEncoding.Html) + ":</b> " + timeworkedon));
                 @__w.Write("\r\n    <table id=\"tickethistory\"></table></div>");
             }
-            @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>\r\n</div>\r\n<div id=\"notes\">");
+            @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>" + NoteFiles(files.Select("noteid = " + t["noteid"]), t["noteid"]) + "\r\n</div>\r\n<div id=\"notes\">");
             foreach (DataRow dr in notes.Rows) {
                 if ((int)dr["notetype"] == 2 && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())
                     continue;
@@ -129,12 +129,7 @@ namespace ASP {
                     int worked = int.Parse(dr["timeworked"].ToString());
                     @__w.Write("<div class=\"notetimeworked\"><b>" + GARTATRO.Tr.Do("Worked on", GARTATRO.Tr.TranslationEncoding.Html) + ":</b> " + (worked / 1440 != 0 ? worked / 1440 + "&nbsp;" + GARTATRO.Tr.Do("days", GARTATRO.Tr.TranslationEncoding.Html) + " " : "") + (worked / 60 % 24 != 0 ? worked / 60 % 24 + "&nbsp;" + GARTATRO.Tr.Do("hours", GARTATRO.Tr.TranslationEncoding.Html) + " " : "") + (worked % 60 != 0 ? worked % 60 + "&nbsp;" + GARTATRO.Tr.Do("minutes", GARTATRO.Tr.TranslationEncoding.Html) + " " : "") + "(" + HttpUtility.HtmlEncode(dr["timeworkedname"]) + ")</div>");
                 }
-                // the note's files (TicketNotes.aspx): each downloaded through getattachement, deleted by ticket.js's .delAttachment
-                @__w.Write("<div class=\"notefiles\">");
-                foreach (DataRow attach in (notes.Columns.Contains("files") ? ((DataTable)dr["files"]).Rows : new DataTable().Rows))
-                    if (!Convert.ToBoolean(attach["deleted"]))
-                        @__w.Write("<div class=\"attach\"><a data-fid=\"" + attach["fileid"] + "\" href=\"HelpdeskActions.aspx?action=getattachement&amp;fileuid=" + HttpUtility.UrlEncode(attach["uid"].ToString()) + "&amp;nid=" + dr["noteid"] + "\">" + HttpUtility.HtmlEncode(attach["filename"]) + "</a>" + (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.DeleteAttachments) ? " <a class=\"delAttachment\" href=\"#\" data-id=\"" + attach["attachmentid"] + "\" data-fileid=\"" + attach["fileid"] + "\">" + GARTATRO.Tr.Do("Delete", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : "") + "</div>");
-                @__w.Write("</div></div></div>");
+                @__w.Write(NoteFiles(notes.Columns.Contains("files") ? ((DataTable)dr["files"]).Select() : new DataRow[0], dr["noteid"]) + "</div></div>");
             }
             @__w.Write("\r\n</div>\r\n");
             if (mayaddnote) {
@@ -155,6 +150,16 @@ namespace ASP {
                 @__w.Write("    <textarea id=\"txtmail\" name=\"txtmail\" rows=\"6\" cols=\"80\"></textarea>\r\n    <input type=\"file\" name=\"attachment\" />\r\n");
                 @__w.Write("    <input type=\"submit\" id=\"sendnote\" class=\"btn\" value=\"" + GARTATRO.Tr.Do("Add note", GARTATRO.Tr.TranslationEncoding.Html) + "\" formmethod=\"post\" formenctype=\"multipart/form-data\" formaction=\"" + GARTATRO.General.PathPrefix() + "helpdesk/HelpdeskActions2.aspx?action=sendmessage\" />\r\n</div>\r\n");
             }
+        }
+
+        // a note's files (TicketNotes.aspx), or the ticket's own (its description's note: New ticket's files, a duplicate's copied
+        // files): each downloaded through getattachement, deleted by ticket.js's .delAttachment
+        private string NoteFiles(DataRow[] files, object noteid) {
+            string html = "<div class=\"notefiles\">";
+            foreach (DataRow attach in files)
+                if (!Convert.ToBoolean(attach["deleted"]))
+                    html += "<div class=\"attach\"><a data-fid=\"" + attach["fileid"] + "\" href=\"HelpdeskActions.aspx?action=getattachement&amp;fileuid=" + HttpUtility.UrlEncode(attach["uid"].ToString()) + "&amp;nid=" + noteid + "\">" + HttpUtility.HtmlEncode(attach["filename"]) + "</a>" + (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.DeleteAttachments) ? " <a class=\"delAttachment\" href=\"#\" data-id=\"" + attach["attachmentid"] + "\" data-fileid=\"" + attach["fileid"] + "\">" + GARTATRO.Tr.Do("Delete", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : "") + "</div>";
+            return html + "</div>";
         }
 
         private void @__BuildControlTree(global::ASP.helpdesk_ticket_aspx @__ctrl) {
