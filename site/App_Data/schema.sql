@@ -157,11 +157,11 @@ CREATE TABLE htblcustomticketfilters (
     datefrom datetime,
     dateto datetime,
     flagged int DEFAULT 0, -- 0 any, 1 flagged, 2 flagged and overdue, 3 not flagged (HelpdeskActions.AllTickets)
-    [order] nvarchar(4),
+    [order] nvarchar(4) DEFAULT 'asc' COLLATE NOCASE, -- the built-in tabs' (AddDefaultCustomerFilters answers 1, asc); NOCASE: Tickets.js posts ASC/DESC
     related bit DEFAULT 0,
     search nvarchar(250),
     slaovertime bit DEFAULT 0,
-    [sort] int,
+    [sort] int DEFAULT 1,
     spam bit DEFAULT 0,
     subscribed bit DEFAULT 0,
     [title] nvarchar(250),

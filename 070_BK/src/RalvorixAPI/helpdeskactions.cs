@@ -194,6 +194,9 @@ namespace GARTATRO.WS
                     }
                 }
             }
+            // the known fields of no FilterType (KnownTicketCustomFields 40-45) have no column here: the list's header and a tab's
+            // refreshed filter leave them out, so its rows and the built-in tabs' saved columns do too
+            customfieldsshown.RemoveAll(c => c.StartsWith("1") && int.TryParse(c.Substring(1), out int id) && !Enum.IsDefined(typeof(GARTATRO.Enums.FilterType), id));
             // every list shows the subject (FilterType.Subject) or the ticket details (FilterType.TicketDetails)
             if( !( customfieldsshown.Contains("124") ||  customfieldsshown.Contains("117") )   )
                 customfieldsshown.Add("124");

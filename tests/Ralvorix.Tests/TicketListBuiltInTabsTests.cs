@@ -1,0 +1,81 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The ticket list's built-in tabs (the saved filters the helpdesk's first run gives an agent): each keeps its name when
+    /// Tickets.js saves its page (refreshsessionfilter matches the saved filter), and its header stands over its cells.</summary>
+    [Collection("site")]
+    public class TicketListBuiltInTabsTests
+    {
+        readonly Site site;
+        public TicketListBuiltInTabsTests(Site site) { this.site = site; }
+
+        // as an agent, the admin's saved tabs kept as they were (each login restores them)
+        void AsAgent(System.Action<HttpClient> job)
+        {
+            var browser = site.Admin();
+            browser.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64; rv:115.0) Gecko/20100101 Firefox/115.0"); // the list's styles read it
+            site.Execute("CREATE TABLE savedtabs52 AS SELECT * FROM htblsavedcustomfilters WHERE userid = 1");
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try { job(browser); }
+            finally
+            {
+                TicketTransferTests.Unmake(site);
+                site.Execute("DELETE FROM htblsavedcustomfilters WHERE userid = 1");
+                site.Execute("INSERT INTO htblsavedcustomfilters SELECT * FROM savedtabs52");
+                site.Execute("DROP TABLE savedtabs52");
+            }
+        }
+
+        // a built-in tab opened from its saved filter's link (?ff=), as the page it redirects to
+        string Tab(HttpClient browser, string title) =>
+            site.Get(browser, "/helpdesk/Tickets.aspx?ff=" + site.Scalar("SELECT filterid FROM htblcustomticketfilters WHERE userid = 1 AND title = '" + title + "'")).Headers.Location.ToString();
+
+        [Fact]
+        public void UnassignedKeepsItsNameOnItsSecondPage() => AsAgent(browser =>
+        {
+            string path = Tab(browser, "Unassigned");
+            Assert.Contains(">Unassigned</h2>", site.Html(browser, path));
+            // what Tickets.js posts for page 2: the tab's filter as the page holds it, with the page
+            string filter = WebUtility.HtmlDecode(Regex.Match(site.Html(browser, path), "id=\"filterlinks\" data-filter=\"([^\"]*)\"").Groups[1].Value);
+            var fields = Regex.Matches(filter, "\"(\\w+)\":\"((?:[^\"\\\\]|\\\\.)*)\"").Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => Regex.Unescape(m.Groups[2].Value));
+            fields["page"] = "2";
+            string answer = browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=refreshsessionfilter&fid=" + Regex.Match(path, "fid=(\\d+)").Groups[1].Value), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\",\"Unassigned\"]]", answer);
+            Assert.Contains(">Unassigned</h2>", site.Html(browser, path));
+        });
+
+        [Fact]
+        public void EachBuiltInTabsHeaderStandsOverItsCells() => AsAgent(browser =>
+        {
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('Column check', 1, 2, 1, 1, 1, 0)");
+            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
+            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Text', 3)");
+            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
+            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
+            site.Execute("INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
+            try
+            {
+                foreach (string title in new[] { "All tickets", "Unassigned", "Related to me" })
+                {
+                    string list = site.Html(browser, Tab(browser, title));
+                    var heads = Regex.Split(Regex.Match(list, "<tr><th.*?</tr>").Value, "<th").Skip(1).ToList();
+                    string row = Regex.Match(list, "<tr data-descr=\"\" data-id=\"\\d+\".*?</td></tr>\r?\n").Value; // the first ticket's row
+                    var cells = Regex.Split(Regex.Replace(row, "<table>.*?</table>", ""), "<td").Skip(1).ToList(); // its assets' own table aside
+                    Assert.Equal(heads.Count, cells.Count);
+                    Assert.Equal(heads.FindIndex(h => h.Contains(">Subject</th>")), cells.FindIndex(c => c.Contains("class=\"ticketTitle\"")));
+                }
+            }
+            finally
+            {
+                foreach (string table in new[] { "htblticketteam", "htblhistory", "htblnotes", "htblticket" })
+                    site.Execute("DELETE FROM " + table + " WHERE ticketid = " + tid);
+            }
+        });
+    }
+}
