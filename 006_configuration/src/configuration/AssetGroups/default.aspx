@@ -81,6 +81,13 @@
                 return MakeConfigtablesArray(table, "<%=GARTATRO.General.PathPrefix()%>configuration/Assetgroups/AssetgroupsActions.aspx");
             });
             $("#dynAssetGroupTbl").on("click", "tbody tr:not(.dummy)", function () { swapDynamicGroup($(this)); });
+            // a dynamic group's saved filter (its locked cells, but the delete link's) opens its edit form (editFilterUrl, written by
+            // the filters' list, with the row's filter ID); Ok saves it and the filters are loaded again
+            $("#filterBox").on("click", "#filterTbl tbody tr:not(.dummy) td.lock:not(:last-child)", function () {
+                popEditForm(editFilterUrl + $.trim($(this).parent().find("td[axis='filterID']").text()), "Edit filter", function (data) {
+                    if ($.parseJSON(data).Error) popAlertError($.parseJSON(data).Emsg); else $("#filterBox").load(loadFiltersUrl);
+                });
+            });
             // an IP range location's delete link (a.deliplocation: its second class attribute, table-action-deletelink, is dropped)
             $("#iprangelocations_wrapper").on("click", "a.deliplocation", function (e) {
                 e.preventDefault();

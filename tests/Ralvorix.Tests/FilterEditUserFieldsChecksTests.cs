@@ -1,0 +1,41 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>Issue 53 (1-3): a dynamic asset group's saved filter opened from its row and changed; Helpdesk users' Edit posting every
+    /// field it shows; Add User and the e-mail alerts' mail group members checked before they are posted.</summary>
+    [Collection("site")]
+    public class FilterEditUserFieldsChecksTests
+    {
+        const string Filters = "/configuration/Assetgroups/AssetgroupsActions.aspx";
+        const string Users = "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx";
+        readonly Site site;
+        public FilterEditUserFieldsChecksTests(Site site) { this.site = site; }
+
+        [Fact]
+        public void ADynamicGroupsFilterRowOpensItsEditFormWhoseOkStoresTheChange()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssetGroups (AssetGroup, Dynamic, Builtin) VALUES ('Lab PCs', 1, 0)");
+            long id = (long)site.Scalar("SELECT AssetGroupID FROM tblAssetGroups WHERE AssetGroup = 'Lab PCs'");
+            site.Execute("INSERT INTO tsysassetgroupfilter (AssetGroupID, Compare, Operator, Comparevalue) VALUES (" + id + ", 11, 1, 'X86-based PC')");
+            long filter = (long)site.Scalar("SELECT FilterID FROM tsysassetgroupfilter WHERE AssetGroupID = " + id);
+
+            Assert.Contains("$(\"#filterBox\").on(\"click\", \"#filterTbl tbody tr:not(.dummy) td.lock:not(:last-child)\", function () {\n" +
+                "                popEditForm(editFilterUrl + $.trim($(this).parent().find(\"td[axis='filterID']\").text()), \"Edit filter\"",
+                site.Html(browser, "/configuration/AssetGroups/Default.aspx").Replace("\r", ""));
+            Assert.Contains("var editFilterUrl = \"" + Filters + "?action=editFilter&assetGroupID=" + id + "&filterID=\"",
+                site.Html(browser, Filters + "?action=loadFilters&assetGroupID=" + id));
+
+            string edit = Filters + "?action=editFilter&assetGroupID=" + id + "&filterID=" + filter, form = site.Html(browser, edit);
+            Assert.Contains("swapFilterType(\"11\")", form);
+            Assert.Contains("\"Error\":false", site.PostBack(browser, edit, form, new Dictionary<string, string> { ["filterType"] = "11", ["operator"] = "2", ["filter"] = "x64-based PC" })
+                .Content.ReadAsStringAsync().Result);
+            Assert.Equal("11|2|x64-based PC|1", site.Scalar("SELECT Compare || '|' || Operator || '|' || Comparevalue || '|' || COUNT(*) FROM tsysassetgroupfilter WHERE AssetGroupID = " + id));
+        }
+    }
+}
