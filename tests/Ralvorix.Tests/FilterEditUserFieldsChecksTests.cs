@@ -37,5 +37,25 @@ namespace Ralvorix.Tests
                 .Content.ReadAsStringAsync().Result);
             Assert.Equal("11|2|x64-based PC|1", site.Scalar("SELECT Compare || '|' || Operator || '|' || Comparevalue || '|' || COUNT(*) FROM tsysassetgroupfilter WHERE AssetGroupID = " + id));
         }
+
+        [Fact]
+        public void EditUserPostsTheTelephoneMobileFaxAndCompanyItShows()
+        {
+            string name = "Ann" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            site.Execute("INSERT INTO htblusers (name, email, telephone, mobile, fax, company) VALUES ('" + name + "', '" + name + "@example.test', '555-0101', '555-0102', '555-0103', 'Acme')");
+            long id = (long)site.Scalar("SELECT userid FROM htblusers WHERE name = '" + name + "'");
+            var browser = site.Admin();
+
+            // the dialog's form as the browser posts it: each named field with what it shows, the name changed
+            string query = Users + "?action=editclientdata&id=" + id, form = site.Html(browser, query);
+            var fields = new Dictionary<string, string>();
+            foreach (Match m in Regex.Matches(form, "<input type=\"text\" value=\"([^\"]*)\"[^>]* name=\"([^\"]*)\"/>"))
+                fields[m.Groups[2].Value] = WebUtility.HtmlDecode(m.Groups[1].Value);
+            foreach (Match m in Regex.Matches(form, "<textarea[^>]* name=\"([^\"]*)\">([^<]*)</textarea>"))
+                fields[m.Groups[1].Value] = WebUtility.HtmlDecode(m.Groups[2].Value);
+            fields["displayname"] = "Ann Lee";
+            Assert.Contains("\"Error\":false", site.PostBack(browser, query, form, fields).Content.ReadAsStringAsync().Result);
+            Assert.Equal("Ann Lee|555-0101|555-0102|555-0103|Acme", site.Scalar("SELECT name || '|' || telephone || '|' || mobile || '|' || fax || '|' || company FROM htblusers WHERE userid = " + id));
+        }
     }
 }

@@ -321,7 +321,7 @@ namespace ASP {
             
             #line default
             #line hidden
-            __w.Write("\"/></td>\r\n                    <td valign=\"top\">\r\n                        <div style=\"width: 50px;\">\r\n                            <input name=\"telephonelock\" id=\"telephonelock\" type=\"checkbox\" style=\"float: left;\" ");
+            __w.Write("\" id=\"telephone\" name=\"telephone\"/></td>\r\n                    <td valign=\"top\">\r\n                        <div style=\"width: 50px;\">\r\n                            <input name=\"telephonelock\" id=\"telephonelock\" type=\"checkbox\" style=\"float: left;\" ");
             
             #line 239 "C:\vs\RalvorixDev\src\config\HelpdeskUsers\HelpdeskUsersActions.aspx"
                                                                                                     try{ if((bool)dt_agentinfo.Rows[0]["telephoneLock"]){
@@ -352,7 +352,7 @@ namespace ASP {
             
             #line default
             #line hidden
-            __w.Write("\"/></td>\r\n                    <td valign=\"top\">\r\n                        <div style=\"width: 50px;\">\r\n                            <input name=\"mobilelock\" id=\"mobilelock\" type=\"checkbox\" style=\"float: left;\" ");
+            __w.Write("\" id=\"mobile\" name=\"mobile\"/></td>\r\n                    <td valign=\"top\">\r\n                        <div style=\"width: 50px;\">\r\n                            <input name=\"mobilelock\" id=\"mobilelock\" type=\"checkbox\" style=\"float: left;\" ");
             
             #line 249 "C:\vs\RalvorixDev\src\config\HelpdeskUsers\HelpdeskUsersActions.aspx"
                                                                                                  try{ if((bool)dt_agentinfo.Rows[0]["mobileLock"]){
@@ -383,7 +383,7 @@ namespace ASP {
             
             #line default
             #line hidden
-            __w.Write("\"/></td>\r\n                    <td valign=\"top\">\r\n                        <div style=\"width: 50px;\">\r\n                            <input name=\"faxlock\" id=\"faxlock\" type=\"checkbox\" style=\"float: left;\" ");
+            __w.Write("\" id=\"fax\" name=\"fax\"/></td>\r\n                    <td valign=\"top\">\r\n                        <div style=\"width: 50px;\">\r\n                            <input name=\"faxlock\" id=\"faxlock\" type=\"checkbox\" style=\"float: left;\" ");
             
             #line 259 "C:\vs\RalvorixDev\src\config\HelpdeskUsers\HelpdeskUsersActions.aspx"
                                                                                               try{ if((bool)dt_agentinfo.Rows[0]["faxLock"]){
@@ -414,7 +414,7 @@ namespace ASP {
             
             #line default
             #line hidden
-            __w.Write("\"/></td>\r\n                    <td valign=\"top\">\r\n                        <div style=\"width: 50px;\">\r\n                            <input name=\"companylock\" id=\"companylock\" type=\"checkbox\" style=\"float: left;\" ");
+            __w.Write("\" id=\"company\" name=\"company\"/></td>\r\n                    <td valign=\"top\">\r\n                        <div style=\"width: 50px;\">\r\n                            <input name=\"companylock\" id=\"companylock\" type=\"checkbox\" style=\"float: left;\" ");
             
             #line 269 "C:\vs\RalvorixDev\src\config\HelpdeskUsers\HelpdeskUsersActions.aspx"
                                                                                                    try{ if((bool)dt_agentinfo.Rows[0]["companyLock"]){
