@@ -1,5 +1,5 @@
 // The product's own Validate-additional-methods-v6.js (linked by the main master) is lost; written plainly with what the pages call:
-// form, the forms that a page checks with jQuery Validate (js/jquery.validate_1-11-1.js.aspx) before it posts them.
+// form, the forms that a page checks with jQuery Validate (js/jquery.validate_1-11-1.js.aspx) before it posts them, and the check "emailgroup" that a form's field names in its class.
 var form = {
     ids: [],
     // adds the form of this id (once)
@@ -17,3 +17,11 @@ var form = {
         return valid;
     }
 };
+
+// "emailgroup" (a mail group's members, the e-mail alerts' Emailactions.aspx): e-mail addresses separated by ";", each one jQuery Validate's email
+$.validator.addMethod("emailgroup", function (value, element) {
+    var validator = this;
+    return this.optional(element) || $.grep(value.split(";"), function (address) {
+        return !$.validator.methods.email.call(validator, $.trim(address), element);
+    }).length == 0;
+}, "Please enter valid e-mail addresses.");

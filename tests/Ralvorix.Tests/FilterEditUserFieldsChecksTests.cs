@@ -57,5 +57,21 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", site.PostBack(browser, query, form, fields).Content.ReadAsStringAsync().Result);
             Assert.Equal("Ann Lee|555-0101|555-0102|555-0103|Acme", site.Scalar("SELECT name || '|' || telephone || '|' || mobile || '|' || fax || '|' || company FROM htblusers WHERE userid = " + id));
         }
+
+        [Fact]
+        public void AddUserAndMailGroupMembersAreCheckedBeforeTheyArePosted()
+        {
+            var browser = site.Admin();
+            // the helpdesk users page's dialogs post a form only where its jQuery Validate classes pass it (Add User's e-mail: "required email")
+            Assert.Contains("StandardDialog(url, title, function (data) { answered(data, done); }, 'Ok')[0].addEventListener('submit', function (e) {\r\n" +
+                "            if (!$(e.target).valid()) { e.preventDefault(); e.stopPropagation(); }", site.Html(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+            Assert.Contains("class=\"required email\" id=\"email\" name=\"email\"", site.Html(browser, Users + "?action=addclient"));
+
+            // a mail group's members ("required emailgroup") are checked by the main master's Validate-additional-methods-v6.js
+            Assert.Contains("class=\"required emailgroup\"", site.Html(browser, "/configuration/Emailalerts/Emailactions.aspx?action=addmailgroup"));
+            string script = site.Html(browser, "/js/Validate-additional-methods-v6.js");
+            Assert.Contains("$.validator.addMethod(\"emailgroup\", function (value, element) {", script);
+            Assert.Contains("value.split(\";\")", script);
+        }
     }
 }
