@@ -1403,12 +1403,22 @@ CREATE TABLE tblSqlLicenses (
     sharedcal bit DEFAULT 0
 );
 CREATE TABLE tblSqlLicensesOrders (
+    licenseorderid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
     licenseid int,
-    licenseorderid int
+    nrlicenses int,
+    orderdate datetime,
+    ordernumber nvarchar(300),
+    priceperlicense decimal(18,2)
 );
 CREATE TABLE tblSqlLicensesServerOrders (
+    licenseorderid INTEGER PRIMARY KEY AUTOINCREMENT,
+    comments nvarchar(4000),
     licenseid int,
-    licenseorderid int
+    nrlicenses int,
+    orderdate datetime,
+    ordernumber nvarchar(300),
+    priceperlicense decimal(18,2)
 );
 CREATE TABLE tblSqlServers (
     sqlserverid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2206,7 +2216,8 @@ CREATE TABLE tsysSerials (
     variations bit DEFAULT 0
 );
 CREATE TABLE tsysSqlLicenseTypes (
-    licensetype int
+    licensetype int,
+    licensetypename nvarchar(250)
 );
 CREATE TABLE tsysUniqueIPCredentials (
     credid int,
@@ -2497,6 +2508,12 @@ ORDER BY tblLicenses.softwareName, tblLicenses.LicenseidID, tblSublicenses.softw
 -- the licence type that LicenseActions gives every licence it adds (11): a licence's info tab saves the type its select
 -- posts, which lists these (no file of the first commit names the others); one licence a device, as licensecalc counts
 INSERT INTO tsyslicensetype (licensetype, licensetypename) VALUES (11, 'Per device');
+-- the SQL Server licence types that a SQL licence's info tab lists (LicenseActions.GetSQLInfo) and its Save parses (UpdateSQLLicense):
+-- no file of the first commit names them; named for what the info and orders tabs count for each: 1 priced per server alone (its
+-- orders: servers), 2 per processor, 3 per core, 4 per server and per CAL (shared or per server), 5 per month (an expiration), and
+-- the tabs' other type, per developer
+INSERT INTO tsysSqlLicenseTypes (licensetype, licensetypename) VALUES (1, 'Per server'), (2, 'Per processor'), (3, 'Per core'),
+(4, 'Server + CAL'), (5, 'Per month'), (6, 'Per developer');
 -- scanning methods (site.scanningmethods.props): the fresh install's scanning server scans IP ranges with the service options' default 50 threads (the scan time estimate of an IP range divides by them)
 UPDATE tsysASServers SET ipscanthreads = 50 WHERE ipscanthreads IS NULL;
 -- The asset's other pages (assetsub): a Windows asset's logical disks, and the named queries of a Windows asset's page
@@ -2828,14 +2845,14 @@ SELECT DISTINCT tblAssets.AssetID, tblAssets.AssetName, tblSqlServers.displayVer
  INNER JOIN tblAssets ON tblAssets.AssetID = tblSqlServers.AssetID INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID
  WHERE tblAssetCustom.State = 1 AND NOT EXISTS (SELECT SubServerID FROM tblSqlSubServers WHERE (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name AND tblAssets.AssetName LIKE tblSqlSubServers.AssetName)
  ORDER BY tblAssets.AssetName;
-SELECT LicenseType, LicenseTypeName FROM tsyslicensetype ORDER BY LicenseTypeName;
-SELECT tblSqlLicenses.LicenseID, tblSqlLicenses.Name AS License, tsyslicensetype.LicenseTypeName AS Type, COUNT(DISTINCT tblSqlServers.sqlServerId) AS Servers,
+SELECT LicenseType, LicenseTypeName FROM tsysSqlLicenseTypes ORDER BY LicenseType;
+SELECT tblSqlLicenses.LicenseID, tblSqlLicenses.Name AS License, tsysSqlLicenseTypes.LicenseTypeName AS Type, COUNT(DISTINCT tblSqlServers.sqlServerId) AS Servers,
  COALESCE(tblSqlLicenses.Priceperserver, 0) * COUNT(DISTINCT tblSqlServers.sqlServerId) AS Price
- FROM tblSqlLicenses LEFT OUTER JOIN tsyslicensetype ON tsyslicensetype.LicenseType = tblSqlLicenses.LicenseType
+ FROM tblSqlLicenses LEFT OUTER JOIN tsysSqlLicenseTypes ON tsysSqlLicenseTypes.LicenseType = tblSqlLicenses.LicenseType
  LEFT OUTER JOIN tblSqlSubServers ON tblSqlSubServers.LicenseID = tblSqlLicenses.LicenseID
  LEFT OUTER JOIN tblAssets ON tblAssets.AssetName LIKE tblSqlSubServers.AssetName
  LEFT OUTER JOIN tblSqlServers ON tblSqlServers.AssetID = tblAssets.AssetID AND (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name
- GROUP BY tblSqlLicenses.LicenseID, tblSqlLicenses.Name, tsyslicensetype.LicenseTypeName, tblSqlLicenses.Priceperserver ORDER BY tblSqlLicenses.Name');
+ GROUP BY tblSqlLicenses.LicenseID, tblSqlLicenses.Name, tsysSqlLicenseTypes.LicenseTypeName, tblSqlLicenses.Priceperserver ORDER BY tblSqlLicenses.Name');
 -- config-a: the filters of an e-mail alert on the event log (~/configuration/Emailalerts/Emailactions.aspx?action=getalertdetails,
 -- addFilter, delalertdetails; GARTATRO.CF.Emailactions): what an event must (not) equal or be like (compare: 1 computer, 2 event
 -- ID, 3 event type, 4 log file, 5 source, 6 user, 7 domain, 8 message; operator: 1 equal, 2 not equal, 3 like, 4 not like).

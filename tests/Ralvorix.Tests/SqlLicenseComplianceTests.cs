@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -26,6 +27,33 @@ namespace Ralvorix.Tests
             string missing = html.Substring(html.IndexOf("id=\"sqlmissing\""));
             Assert.Contains("<td>DBSRV-B</td><td>SQL Server 2017</td><td>Enterprise Edition</td>", missing);
             Assert.DoesNotContain("<td>DBSRV-A</td>", missing.Substring(0, missing.IndexOf("</table>")));
+        }
+
+        /// <summary>The page's Add new License opens LicenseActions' addsqllicense form (its name posted as selected); the licence's
+        /// info tab lists the SQL licence types (tsysSqlLicenseTypes) and saves the type and price (a negative price refused); its
+        /// orders tab's Add server order (addorder&amp;to=sql&amp;type=server) stores an order that the tab then lists.</summary>
+        [Fact]
+        public void AnSqlLicenceIsAddedPricedAndGetsAServerOrder()
+        {
+            var browser = site.Admin();
+            const string actions = "/Software/licenses/LicenseActions.aspx?action=";
+            Assert.Contains("<a href=\"/Software/licenses/LicenseActions.aspx?action=addsqllicense\" title=\"add License\" class=\"btn AddForm addlicenses\"",
+                site.Html(browser, "/Software/licenses/licensecalcsql.aspx"));
+            site.PostBack(browser, actions + "addsqllicense", site.Html(browser, actions + "addsqllicense"), new Dictionary<string, string> { ["selected"] = "Standard servers" });
+            long id = (long)site.Scalar("SELECT licenseid FROM tblSqlLicenses WHERE name = 'Standard servers'");
+
+            string info = site.Html(browser, actions + "getsqlinfo&id=" + id);
+            Assert.Contains("<option class=\"typeOption\" value=\"4\"", info);
+            var fields = new Dictionary<string, string> { ["LicenseTypeSQL"] = "4", ["PriceperlicenseSQL"] = "-700", ["NrOfTerms"] = "10", ["PricePerTerm"] = "150" };
+            Assert.Contains("A license price can't be negative", site.PostBack(browser, actions + "getsqlinfo&id=" + id, info, fields).Content.ReadAsStringAsync().Result);
+            fields["PriceperlicenseSQL"] = "700";
+            Assert.Contains("\"Error\":false", site.PostBack(browser, actions + "getsqlinfo&id=" + id, info, fields).Content.ReadAsStringAsync().Result);
+            Assert.Equal("4 700 10", site.Scalar("SELECT licensetype || ' ' || priceperserver || ' ' || nrofterms FROM tblSqlLicenses WHERE licenseid = " + id));
+
+            string order = actions + "addorder&to=sql&type=server&id=" + id;
+            var answer = site.PostBack(browser, order, site.Html(browser, order), new Dictionary<string, string> { ["Orderdate"] = "12/01/2026", ["Nrlicenses"] = "3", ["Priceperlicense"] = "700", ["Ordernumber"] = "PO-77" });
+            Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
+            Assert.Contains("<td axis=\"Ordernumber\">PO-77</td>", site.Html(browser, actions + "getsqlorders&id=" + id));
         }
     }
 }

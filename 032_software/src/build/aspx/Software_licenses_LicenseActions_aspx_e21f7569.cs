@@ -1422,6 +1422,21 @@ namespace ASP {
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 63367, 2789, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
     __w.Write("\">Cancel</a></div>\r\n");
+    // the type's script, lost with this chunk, written plainly: the fields a licence type uses (enabled, so that Save posts them) and
+    // their labels, as the form below renders them for the stored type, follow the type picked (and Servers share CALs)
+    __w.Write(@"<script type=""text/javascript"">
+    $(""#LicenseTypeSQL, #SharedCALs"").change(function () {
+        var type = $(""#LicenseTypeSQL"").val(), use = function (id, on) { $(""#"" + id).prop(""disabled"", !on).closest(""tr"").toggleClass(""disabled"", !on); };
+        use(""PriceperlicenseSQL"", type == ""1"" || type == ""4"");
+        use(""SharedCALs"", type == ""4"");
+        use(""NrOfTerms"", type != ""1"" && type != ""5"");
+        use(""PricePerTerm"", type != ""1"");
+        use(""LicenseExpirationSQL"", type == ""5"");
+        $(""#lblNrOfTerms"").text({ ""2"": ""Processors per server:"", ""3"": ""Cores per server:"", ""4"": $(""#SharedCALs"").is("":checked"") ? ""# CALs:"" : ""CALs per server:"", ""5"": ""# Months:"" }[type] || ""# Developers:"");
+        $(""#lblPricePerTerm"").text(""Price / "" + ({ ""2"": ""Processor"", ""3"": ""Core"", ""4"": ""CAL"", ""5"": ""Month"" }[type] || ""Server"") + "":"");
+    });
+</script>
+");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[7].RenderControl(__w);

@@ -27,9 +27,19 @@
                 licenseTabs($(this).text(), $(this).closest("tr").children().first().text(), { "License info": "getsqlinfo", "Orders": "getsqlorders", "Documents": "getsqldocs", "Servers": "getsqlservers" });
                 return false;
             });
+            // Add new License: the SQL licence's form of its href (LicenseActions.aspx?action=addsqllicense, its name posted as selected)
+            // in ConfigTable.js's popEditForm, as WindowsLicenses.aspx's; the page reloaded after the save, an error shown
+            $("a.addlicenses").click(function () {
+                popEditForm($(this).attr("href"), $(this).attr("title"), function (data) {
+                    var json = $.parseJSON(data);
+                    if (!json.Error) location.reload(); else popAlertError(json.Emsg);
+                });
+                return false;
+            });
         });
     </script>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="MainContent" Runat="Server">
+    <a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=addsqllicense" title="add License" class="btn AddForm addlicenses" rel="tblsqllicenses">Add new License</a>
     <% Table("sqllicenses", "SQL Server licenses", dscomputers); Table("sqlmissing", "SQL Servers without a license", missingLicenses); Table("sqllicensetypes", "License types", licenseTypes); %>
 </asp:Content>

@@ -159,6 +159,7 @@ namespace ASP {
             new MenuLink("Software", "License compliance", "Software/licenses/licensecalc.aspx", Permission.ViewLicenseCompliance),
             new MenuLink("Software", "OS licenses", "Software/licenses/WindowsLicenses.aspx", Permission.ViewLicenseCompliance),
             new MenuLink("Software", "OS license compliance", "Software/licenses/licensecalcOS.aspx", Permission.ViewLicenseCompliance),
+            new MenuLink("Software", "SQL Server license compliance", "Software/licenses/licensecalcsql.aspx", Permission.ViewLicenseCompliance),
             new MenuLink("Software", "Product keys", "Software/ProductKeys/Default.aspx", Permission.EditLicenseKeySettings),
             new MenuLink("Software", "Antivirus", "Software/Antivirus/Default.aspx", Permission.EditConfiguration),
             new MenuLink("Scanning", "Scanning targets", "Scanning/ScanningMethods/Default.aspx", Permission.AccessScanningTargets),
