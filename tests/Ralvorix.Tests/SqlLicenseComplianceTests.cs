@@ -55,5 +55,28 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
             Assert.Contains("<td axis=\"Ordernumber\">PO-77</td>", site.Html(browser, actions + "getsqlorders&id=" + id));
         }
+
+        /// <summary>A licence's Add server dialog (addsqlserver) lists getsqllicenseslist's uncovered SQL Servers; the checked one,
+        /// posted as selected, is then covered: the compliance page counts it for the licence and no more among the missing.</summary>
+        [Fact]
+        public void AnSqlServerPickedInAddServerIsCovered()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype) VALUES ('PICKSRV', 'PICKSRV', -1)");
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) SELECT AssetID, 1 FROM tblAssets WHERE AssetName = 'PICKSRV'");
+            site.Execute("INSERT INTO tblSqlServers (assetid, displayversion, skuname) SELECT AssetID, 'SQL Server 2022', 'Web Edition' FROM tblAssets WHERE AssetName = 'PICKSRV'");
+            site.Execute("INSERT INTO tblSqlLicenses (name, priceperserver) VALUES ('Web servers', 90)");
+            long id = (long)site.Scalar("SELECT MAX(licenseid) FROM tblSqlLicenses");
+            const string actions = "/Software/licenses/LicenseActions.aspx?action=";
+
+            string add = site.Html(browser, actions + "addsqlserver&id=" + id);
+            Assert.Contains("title=\"/Software/licenses/LicenseActions.aspx?action=getsqllicenseslist\"", add);
+            Assert.Contains("\"Web Edition\",\"3\":\"PICKSRV\"", site.Html(browser, actions + "getsqllicenseslist&sEcho=1&iDisplayStart=0&iDisplayLength=100"));
+            var answer = site.PostBack(browser, actions + "addsqlserver&id=" + id, add, new Dictionary<string, string> { ["selected"] = "[[\"SQL Server 2022\",\"Web Edition\",\"PICKSRV\"]]" });
+            Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
+            string html = site.Html(browser, "/Software/licenses/licensecalcsql.aspx");
+            Assert.Contains("<td>Web servers</td><td></td><td>1</td><td>90</td>", html);
+            Assert.DoesNotContain("<td>PICKSRV</td>", html);
+        }
     }
 }

@@ -2307,7 +2307,29 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 89728, 4145, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    __w.Write("\" />\r\n");
+    __w.Write("\" />\r\n<table id=\"sqlserverlist\" class=\"tableList\" title=\"");
+    __w.Write(GARTATRO.General.PathPrefix());
+    __w.Write("Software/licenses/LicenseActions.aspx?action=getsqllicenseslist\">\r\n<thead><tr><th></th><th>Version</th><th>Edition</th><th>Server</th></tr></thead>\r\n<tbody></tbody>\r\n</table>\r\n");
+    // the list's script, lost with this chunk, written plainly as addsoftware's: the SQL Servers of active assets that no licence
+    // covers (getsqllicenseslist's rows: check box, version, edition, asset), the checked rows kept in the form's selected as JSON
+    // ([version, edition, asset] each), as AddSQLServers reads it
+    __w.Write(@"
+<script type=""text/javascript"">
+    $.getJSON($(""#sqlserverlist"").attr(""title""), { sEcho: 1, iDisplayStart: 0, iDisplayLength: 100000 }, function (data) {
+        var body = $(""#sqlserverlist tbody"").empty();
+        $.each(data.aaData, function (i, row) {
+            var tr = $(""<tr/>"").appendTo(body);
+            for (var c = 0; c < 4; c++) $(""<td/>"").html(row[c]).appendTo(tr);
+        });
+    });
+    $(""#sqlserverlist"").on(""change"", "".chksqlserv"", function () {
+        $(""#selected"").val(JSON.stringify($(""#sqlserverlist .chksqlserv:checked"").map(function () {
+            var td = $(this).closest(""tr"").children();
+            return [[td.eq(1).text(), td.eq(2).text(), td.eq(3).text()]];
+        }).get()));
+    });
+</script>
+");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[8].RenderControl(__w);
