@@ -1422,6 +1422,21 @@ namespace ASP {
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 63367, 2789, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
     __w.Write("\">Cancel</a></div>\r\n");
+    // the type's script, lost with this chunk, written plainly: the fields a licence type uses (enabled, so that Save posts them) and
+    // their labels, as the form below renders them for the stored type, follow the type picked (and Servers share CALs)
+    __w.Write(@"<script type=""text/javascript"">
+    $(""#LicenseTypeSQL, #SharedCALs"").change(function () {
+        var type = $(""#LicenseTypeSQL"").val(), use = function (id, on) { $(""#"" + id).prop(""disabled"", !on).closest(""tr"").toggleClass(""disabled"", !on); };
+        use(""PriceperlicenseSQL"", type == ""1"" || type == ""4"");
+        use(""SharedCALs"", type == ""4"");
+        use(""NrOfTerms"", type != ""1"" && type != ""5"");
+        use(""PricePerTerm"", type != ""1"");
+        use(""LicenseExpirationSQL"", type == ""5"");
+        $(""#lblNrOfTerms"").text({ ""2"": ""Processors per server:"", ""3"": ""Cores per server:"", ""4"": $(""#SharedCALs"").is("":checked"") ? ""# CALs:"" : ""CALs per server:"", ""5"": ""# Months:"" }[type] || ""# Developers:"");
+        $(""#lblPricePerTerm"").text(""Price / "" + ({ ""2"": ""Processor"", ""3"": ""Core"", ""4"": ""CAL"", ""5"": ""Month"" }[type] || ""Server"") + "":"");
+    });
+</script>
+");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[7].RenderControl(__w);
@@ -2292,7 +2307,29 @@ namespace ASP {
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 89728, 4145, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    __w.Write("\" />\r\n");
+    __w.Write("\" />\r\n<table id=\"sqlserverlist\" class=\"tableList\" title=\"");
+    __w.Write(GARTATRO.General.PathPrefix());
+    __w.Write("Software/licenses/LicenseActions.aspx?action=getsqllicenseslist\">\r\n<thead><tr><th></th><th>Version</th><th>Edition</th><th>Server</th></tr></thead>\r\n<tbody></tbody>\r\n</table>\r\n");
+    // the list's script, lost with this chunk, written plainly as addsoftware's: the SQL Servers of active assets that no licence
+    // covers (getsqllicenseslist's rows: check box, version, edition, asset), the checked rows kept in the form's selected as JSON
+    // ([version, edition, asset] each), as AddSQLServers reads it
+    __w.Write(@"
+<script type=""text/javascript"">
+    $.getJSON($(""#sqlserverlist"").attr(""title""), { sEcho: 1, iDisplayStart: 0, iDisplayLength: 100000 }, function (data) {
+        var body = $(""#sqlserverlist tbody"").empty();
+        $.each(data.aaData, function (i, row) {
+            var tr = $(""<tr/>"").appendTo(body);
+            for (var c = 0; c < 4; c++) $(""<td/>"").html(row[c]).appendTo(tr);
+        });
+    });
+    $(""#sqlserverlist"").on(""change"", "".chksqlserv"", function () {
+        $(""#selected"").val(JSON.stringify($(""#sqlserverlist .chksqlserv:checked"").map(function () {
+            var td = $(this).closest(""tr"").children();
+            return [[td.eq(1).text(), td.eq(2).text(), td.eq(3).text()]];
+        }).get()));
+    });
+</script>
+");
     pageInspectorTracingParams = new object[] { __w };
     __PageInspector_EndRenderTracing(pageInspectorTracingParams);
     parameterContainer.Controls[8].RenderControl(__w);
