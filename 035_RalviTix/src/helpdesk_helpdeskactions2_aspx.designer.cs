@@ -646,7 +646,7 @@ namespace ASP {
                 writer.Write(GARTATRO.General.PathPrefix());
                 writer.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\"/>');\r\n            $.post('");
                 writer.Write(GARTATRO.General.PathPrefix());
-                writer.Write("helpdesk/HelpdeskActions.aspx?action=testemailaccount', $('#hdfirstrunfrm').serialize(), function(data) {\r\n                $('#emailinfo').html(data);\r\n            });\r\n        });\r\n\r\n        $(document).on('click', '.ui-dialog-buttonset button:nth-child(1)', function(e) {\r\n            e.preventDefault();\r\n            ");
+                writer.Write("configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=testemailaccount', $('#hdfirstrunfrm').serialize(), function(data) {\r\n                data = $.parseJSON(data);\r\n                $('#emailinfo').text(data.Error ? data.Emsg : data.AddedRows[0][0]);\r\n            });\r\n        });\r\n\r\n        $(document).on('click', '.ui-dialog-buttonset button:nth-child(1)', function(e) {\r\n            e.preventDefault();\r\n            ");
                 if (GARTATRO.DB.ExecuteDataset("SELECT accountid FROM htblemailaccounts", new IDbDataParameter[0]).Rows.Count != 0) {
                     writer.Write("\r\n            continueConfirm();\r\n            ");
                 } else {
@@ -654,7 +654,7 @@ namespace ASP {
                     writer.Write(GARTATRO.General.PathPrefix());
                     writer.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\"/>');\r\n                $.post('");
                     writer.Write(GARTATRO.General.PathPrefix());
-                    writer.Write("helpdesk/HelpdeskActions.aspx?action=testemailaccount', $('#hdfirstrunfrm').serialize(), function(data) {\r\n                    $('#emailinfo').html(data);\r\n                    continueConfirm();\r\n                });\r\n            }");
+                    writer.Write("configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=testemailaccount', $('#hdfirstrunfrm').serialize(), function(data) {\r\n                    data = $.parseJSON(data);\r\n                    $('#emailinfo').text(data.Error ? data.Emsg : data.AddedRows[0][0]);\r\n                    continueConfirm();\r\n                });\r\n            }");
                 }
                 writer.Write("\r\n        });\r\n    \r\n        function continueConfirm() {\r\n            var msg = '';\r\n            ");
                 if (servers.Rows.Count > 1) {

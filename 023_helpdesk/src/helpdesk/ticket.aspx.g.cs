@@ -62,6 +62,8 @@ namespace ASP {
                 return;
             }
             DataRow t = ticketdetails.Rows[0];
+            if (descriptionedit != "") // an edited description: its edit history, which ticket.js's #editdescriptionhistory opens (HelpdeskActions.aspx?action=editdescriptionhistory)
+                descriptionedit += "<a href=\"#\" id=\"editdescriptionhistory\">" + GARTATRO.Tr.Do("Description editing history", GARTATRO.Tr.TranslationEncoding.Html) + "</a>";
             @__w.Write("\r\n<div id=\"innerticket\" data-tid=\"" + t["ticketid"] + "\">\r\n    <h2 id=\"ticketsubject\">#" + t["ticketid"] + ": " + HttpUtility.HtmlEncode(t["subject"]) + "</h2>");
             @__w.Write("\r\n    <span id=\"ticketstate\" style=\"color: " + HttpUtility.HtmlEncode(t["statecolor"]) + ";\">" + HttpUtility.HtmlEncode(t["statename"]) + "</span>");
             @__w.Write(" <span id=\"tickettype\">" + HttpUtility.HtmlEncode(t["typename"]) + "</span> <span id=\"ticketpriority\">" + HttpUtility.HtmlEncode(t["priorityname"]) + "</span>");
@@ -119,6 +121,8 @@ namespace ASP {
                 @__w.Write("\r\n    <div id=\"notenr" + dr["noteid"] + "\" class=\"noteblock\" data-nid=\"" + dr["noteid"] + "\"><div class=\"" + cls + "\">");
                 @__w.Write("<div class=\"noteheader\"><b>" + HttpUtility.HtmlEncode(dr["Displayname"]) + "</b> <span>" + HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) + "</span>");
                 bool isagent = GARTATRO.User.Current().IsAgent();
+                if ((isagent || dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString()) && notes.Columns.Contains("edited") && Equals(dr["edited"], true) && subtype < 3) // as TicketNotes.aspx: its edit history (ticket.js's .editnotehistory)
+                    @__w.Write(" <a href=\"#\" class=\"editnotehistory\" data-id=\"" + dr["noteid"] + "\">" + GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
                 if ((isagent && dr["agentid"].ToString() == "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditClientNotes)) || (isagent && dr["agentid"].ToString() != "" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditOtherAgentsNotes)) || (((isagent && dr["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString()) || dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString()) && subtype < 3))
                     @__w.Write(" <a href=\"#\" class=\"editnote\" data-id=\"" + dr["noteid"] + "\">" + GARTATRO.Tr.Do("Edit note", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
                 if (isagent && subtype < 3) // the time worked on the note (ticket.js's .settimeworked), where its ticket type counts it

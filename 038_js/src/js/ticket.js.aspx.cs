@@ -1506,7 +1506,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119077, 733, true });
-                    __w.Write("', savedTicket, 'Save');\r\n    });\r\nif (0) {void '");
+                    __w.Write("', savedTicket, 'Save');\r\n    });\r\n$(document).on('click', '.editnotehistory', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 119810, 25, false });
@@ -1522,7 +1522,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 120003, 827, true });
-                    __w.Write("')};\r\nif (0) {void '");
+                    __w.Write("'));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 120830, 25, false });
@@ -2043,7 +2043,7 @@ namespace ASP
                     __w.Write(GARTATRO.Tr.Do("Edit ticket subject/description", GARTATRO.Tr.TranslationEncoding.Html));
                     __w.Write("', reloadTicket, '");
                     __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
-                    __w.Write("');\r\n});\r\nif (0) void (function () {void ('");
+                    __w.Write("');\r\n});\r\n$(document).on('click', '#editdescriptionhistory', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145868, 25, false });

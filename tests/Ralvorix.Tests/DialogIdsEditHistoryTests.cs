@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>Issue 52, items 1, 2 and 4: the main master's StandardDialog gives the ids its dialogs' scripts look up (the merge dialog's Ok
+    /// disabled until a ticket is picked), the helpdesk first run's Test e-mail account asks the e-mail actions, and an edited description
+    /// (or note) links its edit history.</summary>
+    [Collection("site")]
+    public class DialogIdsEditHistoryTests
+    {
+        readonly Site site;
+        public DialogIdsEditHistoryTests(Site site) { this.site = site; }
+
+        string Post(HttpClient browser, string path, params string[] fields)
+        {
+            var form = new Dictionary<string, string> { ["__VIEWSTATE"] = "" };
+            for (int i = 0; i < fields.Length; i += 2) form[fields[i]] = fields[i + 1];
+            return browser.PostAsync(site.Url(path), new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
+        }
+
+        // a ticket as the helpdesk makes one (TicketPageAssignTests): its description, its creation in the history, its team
+        long NewTicket(string subject)
+        {
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, 2, 1, 1, 1, 0)");
+            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
+            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Lid stuck', 3)");
+            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
+            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
+            site.Execute("INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
+            return tid;
+        }
+
+        [Fact]
+        public void TheMergeDialogsOkIsTheDialogsOwnOkButton()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                string merge = site.Html(browser, "/helpdesk/HelpdeskActions2.aspx?action=merge&id=" + NewTicket("Merged"));
+                Assert.Contains("$(\"#DialogLoader\").parent().find(\"#dialogOK\").prop(\"disabled\", true);", merge);
+                string script = site.Html(browser, "/js/main.master.js.aspx?servers=0");
+                Assert.Contains("$(over ? \"<div class=\\\"appendDialog\\\"/>\" : \"<div id=\\\"DialogLoader\\\"/>\")", script);
+                Assert.Contains("{ text: buttonText || \"Ok\", id: over ? undefined : \"dialogOK\", \"class\": \"dialogOK\", click:", script);
+            }
+            finally
+            {
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
+        public void TheFirstRunsTestEmailAccountIsAnsweredARefusalForAServerThatIsNotThere()
+        {
+            var browser = site.Admin();
+            string url = Regex.Match(site.Html(browser, "/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), @"\$\.post\('([^']*action=testemailaccount)'").Groups[1].Value;
+            Assert.Equal("/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=testemailaccount", url);
+            string answer = Post(browser, url, "dsend", "xy", "SMTPserver", "localhost", "SMTPport", "1", "mailserver", "localhost", "serverport", "1",
+                "address", "helpdesk@example.test", "inboxfolders", "Inbox", "archivefolder", "a", "ignoredfolder", "i", "username", "help", "password", "x");
+            Assert.Contains("refused", answer); // the test's answer (AddedRows), as the dialog shows it
+        }
+
+        [Fact]
+        public void ADescriptionEditedTwiceLinksItsHistory()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                long tid = NewTicket("Scanner");
+                Assert.DoesNotContain("id=\"editdescriptionhistory\"", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                foreach (string text in new[] { "Lid jammed", "Lid broken" })
+                    Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions.aspx?action=editdescription&id=" + tid, "id", tid.ToString(), "subject", "Scanner", "text", text));
+                Assert.Contains("<a href=\"#\" id=\"editdescriptionhistory\">", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                Assert.Contains("$(document).on('click', '#editdescriptionhistory', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('/helpdesk/HelpdeskActions.aspx?action=editdescriptionhistory&id=' + window.ticketid);",
+                    site.Html(browser, "/js/ticket.js.aspx?access=1&tid=" + tid));
+                string history = site.Html(browser, "/helpdesk/HelpdeskActions.aspx?action=editdescriptionhistory&id=" + tid);
+                Assert.Contains("Change\r\n        2/2", history);
+                Assert.Contains("Lid jammed", history);
+            }
+            finally
+            {
+                TicketTransferTests.Unmake(site);
+            }
+        }
+    }
+}
