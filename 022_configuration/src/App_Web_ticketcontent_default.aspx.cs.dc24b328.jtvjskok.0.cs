@@ -146,6 +146,21 @@ namespace ASP {
                     "        $(document).on('change', '#tblticketstates .statedefault', function () {\r\n" +
                     "            $.post(actions + '?action=CHKtblticketstates', { ticketstateid: $(this).closest('tr').find('td[axis=ticketstateid]').text(), statedefault: 1 }, answer);\r\n" +
                     "        });\r\n" +
+                    "        // a state or priority moved up: its sortorder and the one above it swapped (statesortchange, prioritysortchange: id, oid, sort, sort2)\r\n" +
+                    "        $(document).on('click', 'a.moveup', function (e) {\r\n" +
+                    "            e.preventDefault();\r\n" +
+                    "            var link = $(this), row = link.closest('tr'), above = row.prev('tr'), other = above.find('a.moveup');\r\n" +
+                    "            if (!above.length) return;\r\n" +
+                    "            $.post(actions + '?action=' + link.data('action'), { id: row.children('td.dummy').text(), oid: above.children('td.dummy').text(), sort: link.attr('data-sort'), sort2: other.attr('data-sort') }, function (text) {\r\n" +
+                    "                if (answer(text).Error) return;\r\n" +
+                    "                var sort = link.attr('data-sort'); link.attr('data-sort', other.attr('data-sort')); other.attr('data-sort', sort); row.insertBefore(above);\r\n" +
+                    "            });\r\n" +
+                    "        });\r\n" +
+                    "        // the defaults of htblsetup: ticket type and priority (selectchange: type, val), source (setdefsource: sid)\r\n" +
+                    "        $(document).on('change', 'select.defaultsetting', function () {\r\n" +
+                    "            var setting = $(this).data('type');\r\n" +
+                    "            $.post(actions + '?action=' + (setting == 'defaultsourceid' ? 'setdefsource' : 'selectchange'), { type: setting, val: this.value, sid: this.value }, answer);\r\n" +
+                    "        });\r\n" +
                     "        $(document).on('click', 'a.delitem', function (e) {\r\n" +
                     "            e.preventDefault();\r\n" +
                     "            var row = $(this).closest('tr'), fields = {};\r\n" +

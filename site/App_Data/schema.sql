@@ -842,6 +842,12 @@ CREATE TABLE htbltickettypeteams (
     tickettypeid int,
     teamid int
 );
+-- a deleted ticket type's teams go with it (the database's cascade from htbltickettypes to htbltickettypeteams; deltickettype
+-- deletes only the type, and addtickettype gives MAX(tickettypeid)+1 again, whose team rows TeamController's cache adds twice)
+CREATE TRIGGER htbltickettypes_delete AFTER DELETE ON htbltickettypes
+BEGIN
+    DELETE FROM htbltickettypeteams WHERE tickettypeid = old.tickettypeid;
+END;
 CREATE TABLE htblticketuserrelation (
     [date] datetime,
     ticketid int,

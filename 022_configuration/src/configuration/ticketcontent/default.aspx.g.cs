@@ -24,7 +24,7 @@ namespace ASP {
                     "    <td class=\"lock\"><input type=\"text\" data-type=\"statecolor\" data-id=\"" + row["ticketstateid"] + "\" class=\"colorSelect stylish\" style=\"background-color: " + HttpUtility.HtmlAttributeEncode(row["color"].ToString()) + "\"/></td>\r\n" +
                     "    <td axis=\"description\">" + HttpUtility.HtmlEncode(row["description"]) + "</td>\r\n" +
                     "    <td class=\"lock\"><input type=\"radio\" name=\"statedefault\" class=\"statedefault\" title=\"statedefault\"" + (global::GARTATRO.Utils.FixDbNull<bool>(row["default"]) ? " checked=\"checked\"" : "") + "/></td>\r\n" +
-                    "    <td class=\"lock\"><a href=\"#\" class=\"delitem\" data-action=\"delticketstate\" data-name=\"" + HttpUtility.HtmlAttributeEncode(row["statename"].ToString()) + "\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
+                    "    <td class=\"lock\"><a href=\"#\" class=\"moveup\" data-action=\"statesortchange\" data-sort=\"" + row["sortorder"] + "\" title=\"Move up\">&#9650;</a> <a href=\"#\" class=\"delitem\" data-action=\"delticketstate\" data-name=\"" + HttpUtility.HtmlAttributeEncode(row["statename"].ToString()) + "\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
             @__w.Write("</tbody>\r\n</table>\r\n<div class=\"addbox\" data-action=\"addticketstate\">Name <input type=\"text\" name=\"statename\"/> Color <input type=\"text\" name=\"color\" value=\"#3c78b4\"/> " +
                 "Description <input type=\"text\" name=\"description\"/> <label><input type=\"checkbox\" name=\"trackaswork\" checked=\"checked\"/> Track as work</label> " +
@@ -36,10 +36,11 @@ namespace ASP {
                     "    <td class=\"dummy lock\" axis=\"priority\">" + row["priority"] + "</td>\r\n" +
                     "    <td axis=\"name\">" + HttpUtility.HtmlEncode(row["name"]) + "</td>\r\n" +
                     "    <td class=\"lock\"><input type=\"text\" data-type=\"prioritycolor\" data-id=\"" + row["priority"] + "\" class=\"colorSelect stylish\" style=\"background-color: " + HttpUtility.HtmlAttributeEncode(row["color"].ToString()) + "\"/></td>\r\n" +
-                    "    <td class=\"lock\"><a href=\"#\" class=\"delitem\" data-action=\"delpriority\" data-name=\"" + HttpUtility.HtmlAttributeEncode(row["name"].ToString()) + "\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
+                    "    <td class=\"lock\"><a href=\"#\" class=\"moveup\" data-action=\"prioritysortchange\" data-sort=\"" + row["sortorder"] + "\" title=\"Move up\">&#9650;</a> <a href=\"#\" class=\"delitem\" data-action=\"delpriority\" data-name=\"" + HttpUtility.HtmlAttributeEncode(row["name"].ToString()) + "\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
             @__w.Write("</tbody>\r\n</table>\r\n<div class=\"addbox\" data-action=\"addpriority\">Name <input type=\"text\" name=\"priority\"/> Color <input type=\"text\" name=\"color\" value=\"#3c78b4\"/> " +
                 "<a href=\"#\" class=\"btn additem\">Add priority</a></div>\r\n");
+            @__w.Write(DefaultSelect("Default priority", "defaultpriority", DsPriorities.DefaultView.ToTable(false, "priority", "name")));
             // the ticket types (renamed, their options ticked and deleted as ConfigTable.js's tables are) and the templates' categories,
             // a category's templates (getcategory), each add, edit and delete opening the actions' dialog
             string actions = prefix + "configuration/TicketContent/TicketContentActions.aspx";
@@ -53,6 +54,13 @@ namespace ASP {
                 @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=altertypecustomfields&amp;id=" + row["tickettypeid"] + "\" class=\"typefields\">Custom fields</a></td>\r\n");
                 @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=deltickettype&amp;id=" + row["tickettypeid"] + "\" class=\"AddForm\" title=\"Delete ticket type\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
+            @__w.Write("</tbody>\r\n</table>\r\n" + DefaultSelect("Default ticket type", "defaulttickettype", DsTypes.DefaultView.ToTable(true, "tickettypeid", "typename")));
+            // a team's ticket types (DsTeams: a row a team and type), changed in the actions' alterteamstypes dialog, then listed from typeteamchange
+            @__w.Write("<h2>Teams' ticket types</h2>\r\n<table id=\"teamtypes\" class=\"configtable\" width=\"100%\">\r\n<tbody>\r\n");
+            foreach (var team in System.Linq.Enumerable.GroupBy(System.Linq.Enumerable.Cast<DataRow>(DsTeams.Rows), r => r["teamid"].ToString()))
+                @__w.Write("<tr>\r\n    <td>" + HttpUtility.HtmlEncode(System.Linq.Enumerable.First(team)["teamname"]) + "</td>\r\n    <td data-teamid=\"" + team.Key + "\">" +
+                    HttpUtility.HtmlEncode(string.Join(", ", System.Linq.Enumerable.Select(team, r => r["typename"]))).Trim(',', ' ') + "</td>\r\n" +
+                    "    <td class=\"lock\"><a href=\"" + actions + "?action=alterteamstypes&amp;id=" + team.Key + "\" class=\"teamtypes\">Ticket types</a></td>\r\n</tr>\r\n");
             @__w.Write("</tbody>\r\n</table>\r\n<h2>Templates</h2>\r\n<a href=\"" + actions + "?action=addtemplatecategory\" class=\"btn AddForm\" title=\"Add category\">Add category</a>\r\n" +
                 "<table id=\"editcategories\" class=\"configtable\" width=\"100%\">\r\n<tbody>\r\n");
             foreach (DataRow row in DsTemplateCategories.Rows)
@@ -68,7 +76,8 @@ namespace ASP {
                     "    <td class=\"dummy lock\" axis=\"sourceid\">" + source.SourceID + "</td>\r\n    <td axis=\"name\">" + HttpUtility.HtmlEncode(source.Name) + "</td>\r\n" +
                     "    <td axis=\"description\">" + HttpUtility.HtmlEncode(source.Description) + "</td>\r\n" +
                     "    <td class=\"lock\"><a href=\"" + actions + "?action=delsource&amp;sid=" + source.SourceID + "\" class=\"AddForm\" title=\"Delete source\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
-            @__w.Write("</tbody>\r\n</table>\r\n</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
+            @__w.Write("</tbody>\r\n</table>\r\n" + DefaultSelect("Default source", "defaultsourceid", global::GARTATRO.DB.ExecuteDataset("SELECT sourceid, name FROM htblsource ORDER BY name")) +
+                "</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
                 "    MakeConfigtablesArray('#typesandtemplates', $('#ticketcontent').data('actions'));\r\n" +
                 "    // the add forms' chksm: the checksum (the page's checksum()) of the name that addtickettype and addtemplate check\r\n" +
                 "    $(document).on('input change', '#addtickettypefrm [name=typename], #addtemplatefrm [name=name]', function () {\r\n" +
@@ -85,6 +94,9 @@ namespace ASP {
                 "        form.find('[name=chksm]').val(checksum(form.find('[name=name]').val() + form.find('[name^=val]').map(function () { return this.value; }).get().join('')));\r\n    });\r\n" +
                 "    $('#customfieldlist').on('click', 'a.delcustomfield', function (e) {\r\n        e.preventDefault();\r\n        var id = $(this).closest('tr').children('td[axis=fieldid]').text();\r\n" +
                 "        if (id) popAlertQuestion($('#ticketcontent').data('actions') + '?action=delcustomfield&fieldid=' + id, 'Delete custom field', function () { location.reload(); });\r\n    });\r\n" +
+                "    $('#teamtypes').on('click', 'a.teamtypes', function (e) {\r\n        e.preventDefault();\r\n        popEditForm(this.href, 'Ticket types', function (data) {\r\n" +
+                "            if ($.parseJSON(data).Error) return popAlertError($.parseJSON(data).Emsg);\r\n" +
+                "            $.post($('#ticketcontent').data('actions') + '?action=typeteamchange', function (text) { $.each($.parseJSON(text).AddedRows, function (i, row) { $('#teamtypes td[data-teamid=' + row[0] + ']').text(row[1]); }); });\r\n        });\r\n    });\r\n" +
                 "    $('#tbltickettypes').on('click', 'a.typefields', function (e) { e.preventDefault(); popEditForm(this.href, 'Custom fields', function () { location.reload(); }); });\r\n" +
                 "    $(document).ajaxComplete(function (e, xhr, settings) {\r\n        var list = $('#typecustomfields');\r\n" +
                 "        if (!/action=altertypecustomfields/.test(settings.url) || !list.length || list.children().length || !window.customFields) return;\r\n" +
@@ -94,6 +106,14 @@ namespace ASP {
                 "            $.each(customFields, function (key, field) { field.selected = list.find('input[value=' + key + ']').prop('checked'); delete field.typefieldid; field.order = ++order; });\r\n" +
                 "            json.val(JSON.stringify(customFields));\r\n        };\r\n        list.on('change', 'input', save);\r\n        save();\r\n    });\r\n" +
                 "});\r\n</script>\r\n");
+        }
+
+        // a default of htblsetup (setting: its column) chosen from items (id, name): posted by the page's script (selectchange, setdefsource)
+        string DefaultSelect(string label, string setting, DataTable items) {
+            string chosen = ((DataTable)Context.Application["hdsetup"]).Rows[0][setting].ToString(), html = "<p>" + label + " <select class=\"defaultsetting\" data-type=\"" + setting + "\">";
+            foreach (DataRow item in items.Rows)
+                html += "<option value=\"" + item[0] + "\"" + (item[0].ToString() == chosen ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(item[1]) + "</option>";
+            return html + "</select></p>\r\n";
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
