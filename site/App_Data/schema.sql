@@ -2354,6 +2354,49 @@ INSERT INTO tsysCredentials (credname, credtype, globalkey, username, [password]
 ('Global SSH', 3, 1, '', ''), ('Global VMWare', 4, 1, '', '');
 INSERT INTO TsysCustomLayout (loginlogo, showloginheader, showloginmessage, showloginfooter) VALUES ('', 0, 0, 0);
 INSERT INTO tsysLanguages (LanguageId, Name, EnglishName, LanguageCode, Supported, Enabled) VALUES (1, 'English', 'English', 'ENG', 1, 1);
+-- the other languages of GARTATRO.Enums.Language (LanguageId its value), which the translations page enables
+INSERT INTO tsysLanguages (LanguageId, Name, EnglishName, LanguageCode, Supported, Enabled) VALUES
+(2, 'shqip', 'Albanian', 'SQI', 1, 0), (3, 'Schwiizertüütsch', 'Swiss German', 'GSW', 1, 0), (4, 'አማርኛ', 'Amharic', 'AMH', 1, 0),
+(5, 'العربية', 'Arabic', 'ARA', 1, 0), (6, 'հայերեն', 'Armenian', 'HYE', 1, 0), (7, 'অসমীয়া', 'Assamese', 'ASM', 1, 0),
+(8, 'azərbaycan', 'Azerbaijani', 'AZE', 1, 0), (9, 'Bashkir', 'Bashkir', 'BAK', 1, 0), (10, 'euskara', 'Basque', 'EUS', 1, 0),
+(11, 'беларуская', 'Belarusian', 'BEL', 1, 0), (12, 'বাংলা', 'Bangla', 'BNG', 1, 0), (13, 'bosanski', 'Bosnian (Cyrillic)', 'BSC', 1, 0),
+(14, 'brezhoneg', 'Breton', 'BRE', 1, 0), (15, 'български', 'Bulgarian', 'BUL', 1, 0), (16, 'català', 'Catalan', 'CAT', 1, 0),
+(17, '中文', 'Chinese (Simplified)', 'ZHO', 1, 0), (18, 'Corsican', 'Corsican', 'COS', 1, 0), (19, 'hrvatski', 'Croatian', 'HRV', 1, 0),
+(20, 'čeština', 'Czech', 'CES', 1, 0), (21, 'dansk', 'Danish', 'DAN', 1, 0), (22, 'Dari', 'Dari', 'PRS', 1, 0), (23, 'Divehi', 'Divehi', 'DIV', 1, 0),
+(24, 'Nederlands', 'Dutch', 'NLD', 1, 0), (25, 'Afrikaans', 'Afrikaans', 'AFR', 1, 0), (26, 'eesti', 'Estonian', 'EST', 1, 0),
+(27, 'føroyskt', 'Faroese', 'FAO', 1, 0), (28, 'Filipino', 'Filipino', 'FIL', 1, 0), (29, 'suomi', 'Finnish', 'FIN', 1, 0),
+(30, 'français', 'French', 'FRA', 1, 0), (31, 'West-Frysk', 'Western Frisian', 'FRY', 1, 0), (32, 'galego', 'Galician', 'GLG', 1, 0),
+(33, 'ქართული', 'Georgian', 'KAT', 1, 0), (34, 'Deutsch', 'German', 'DEU', 1, 0), (35, 'Ελληνικά', 'Greek', 'ELL', 1, 0),
+(36, 'kalaallisut', 'Kalaallisut', 'KAL', 1, 0), (37, 'ગુજરાતી', 'Gujarati', 'GUJ', 1, 0), (38, 'Hausa', 'Hausa', 'HAU', 1, 0),
+(39, 'עברית', 'Hebrew', 'HEB', 1, 0), (40, 'हिन्दी', 'Hindi', 'HIN', 1, 0), (41, 'magyar', 'Hungarian', 'HUN', 1, 0),
+(42, 'íslenska', 'Icelandic', 'ISL', 1, 0), (43, 'Igbo', 'Igbo', 'IBO', 1, 0), (44, 'Indonesia', 'Indonesian', 'IND', 1, 0),
+(45, 'Inuktitut', 'Inuktitut', 'IKU', 1, 0), (46, 'Gaeilge', 'Irish', 'GLE', 1, 0), (47, 'isiXhosa', 'Xhosa', 'XHO', 1, 0),
+(48, 'isiZulu', 'Zulu', 'ZUL', 1, 0), (49, 'italiano', 'Italian', 'ITA', 1, 0), (50, '日本語', 'Japanese', 'JPN', 1, 0),
+(51, 'ಕನ್ನಡ', 'Kannada', 'KAN', 1, 0), (52, 'қазақ тілі', 'Kazakh', 'KAZ', 1, 0), (53, 'ខ្មែរ', 'Khmer', 'KHM', 1, 0),
+(54, 'K''iche''', 'K''iche''', 'QUT', 1, 0), (55, 'Kinyarwanda', 'Kinyarwanda', 'KIN', 1, 0), (56, 'Kiswahili', 'Swahili', 'SWA', 1, 0),
+(57, 'कोंकणी', 'Konkani', 'KOK', 1, 0), (58, '한국어', 'Korean', 'KOR', 1, 0), (59, 'кыргызча', 'Kyrgyz', 'KIR', 1, 0), (60, 'ລາວ', 'Lao', 'LAO', 1, 0),
+(61, 'latviešu', 'Latvian', 'LAV', 1, 0), (62, 'lietuvių', 'Lithuanian', 'LIT', 1, 0), (63, 'dolnoserbšćina', 'Lower Sorbian', 'DSB', 1, 0),
+(64, 'Lëtzebuergesch', 'Luxembourgish', 'LTZ', 1, 0), (65, 'македонски', 'Macedonian', 'MKD', 1, 0), (66, 'Bahasa Melayu', 'Malay', 'MSA', 1, 0),
+(67, 'മലയാളം', 'Malayalam', 'MYM', 1, 0), (68, 'Malti', 'Maltese', 'MLT', 1, 0), (69, 'Maori', 'Maori', 'MRI', 1, 0),
+(70, 'Mapudungun', 'Mapudungun', 'ARN', 1, 0), (71, 'मराठी', 'Marathi', 'MAR', 1, 0), (72, 'Mohawk', 'Mohawk', 'MOH', 1, 0),
+(73, 'монгол', 'Mongolian', 'MON', 1, 0), (74, 'नेपाली', 'Nepali', 'NEP', 1, 0), (75, 'norsk', 'Norwegian', 'NOB', 1, 0),
+(76, 'nynorsk', 'Norwegian Nynorsk', 'NNO', 1, 0), (77, 'Occitan', 'Occitan', 'OCI', 1, 0), (78, 'ଓଡ଼ିଆ', 'Odia', 'ORI', 1, 0),
+(79, 'پښتو', 'Pashto', 'PUS', 1, 0), (80, 'فارسی', 'Persian', 'FAS', 1, 0), (81, 'polski', 'Polish', 'POL', 1, 0),
+(82, 'português', 'Portuguese', 'POR', 1, 0), (83, 'ਪੰਜਾਬੀ', 'Punjabi', 'PAN', 1, 0), (84, 'Quechua', 'Quechua', 'QUB', 1, 0),
+(85, 'română', 'Romanian', 'RON', 1, 0), (86, 'rumantsch', 'Romansh', 'ROH', 1, 0), (87, 'русский', 'Russian', 'RUS', 1, 0),
+(88, 'anarâškielâ', 'Inari Sami', 'SMN', 1, 0), (89, 'Sami (Lule)', 'Sami (Lule)', 'SMJ', 1, 0),
+(90, 'Sami (Northern)', 'Sami (Northern)', 'SMF', 1, 0), (91, 'Sami (Skolt)', 'Sami (Skolt)', 'SMS', 1, 0),
+(92, 'Sami (Southern)', 'Sami (Southern)', 'SMA', 1, 0), (93, 'Sanskrit', 'Sanskrit', 'SAN', 1, 0), (94, 'Gàidhlig', 'Scottish Gaelic', 'GLA', 1, 0),
+(95, 'Serbian', 'Serbian', 'SRN', 1, 0), (96, 'Sesotho sa Leboa', 'Northern Sotho', 'NSO', 1, 0), (97, 'Setswana', 'Tswana', 'TSN', 1, 0),
+(98, 'සිංහල', 'Sinhala', 'SIN', 1, 0), (99, 'slovenčina', 'Slovak', 'SLK', 1, 0), (100, 'slovenščina', 'Slovenian', 'SLV', 1, 0),
+(101, 'español', 'Spanish', 'SPA', 1, 0), (102, 'svenska', 'Swedish', 'SWE', 1, 0), (103, 'Syriac', 'Syriac', 'SYR', 1, 0),
+(104, 'Тоҷикӣ', 'Tajik', 'TGK', 1, 0), (105, 'Tamaziɣt n laṭlaṣ', 'Central Atlas Tamazight', 'TZM', 1, 0), (106, 'தமிழ்', 'Tamil', 'TAM', 1, 0),
+(107, 'Tatar', 'Tatar', 'TAT', 1, 0), (108, 'తెలుగు', 'Telugu', 'TEL', 1, 0), (109, 'ไทย', 'Thai', 'THA', 1, 0),
+(110, 'བོད་སྐད་', 'Tibetan', 'BOD', 1, 0), (111, 'Türkçe', 'Turkish', 'TUR', 1, 0), (112, 'türkmençe', 'Turkmen', 'TUK', 1, 0),
+(113, 'українська', 'Ukrainian', 'UKR', 1, 0), (114, 'hornjoserbšćina', 'Upper Sorbian', 'HSB', 1, 0), (115, 'اردو', 'Urdu', 'URD', 1, 0),
+(116, 'ئۇيغۇرچە', 'Uyghur', 'UIG', 1, 0), (117, 'o‘zbek', 'Uzbek', 'UZB', 1, 0), (118, 'Tiếng Việt', 'Vietnamese', 'VIE', 1, 0),
+(119, 'Cymraeg', 'Welsh', 'CYM', 1, 0), (120, 'Wolof', 'Wolof', 'WOL', 1, 0), (121, 'саха тыла', 'Sakha', 'SAH', 1, 0),
+(122, 'ꆈꌠꉙ', 'Sichuan Yi', 'III', 1, 0), (123, 'Èdè Yorùbá', 'Yoruba', 'YOR', 1, 0);
 INSERT INTO tblState (State, Statename) VALUES (1, 'Active'), (2, 'Non-active');
 -- the location of assets whose IP address stands in no IP location (AssetActions sets LocationID -1; the asset page joins on it)
 INSERT INTO tsysIPLocations (LocationID, IPLocation) VALUES (-1, '');

@@ -42,7 +42,7 @@
     <p>Articles shown per category: <%= maxkbarticles %></p>
     <p><a href="#" id="addcat">Add category</a></p>
     <table class="tablesorter" id="kbcategories">
-        <thead><tr><th>Category</th><th>Color</th><th>Articles</th><th>User access</th><th>Teams</th><th></th></tr></thead>
+        <thead><tr><th>Category</th><th>Color</th><th>Articles</th><th>User access</th><th>Teams</th><th></th><th></th></tr></thead>
         <tbody>
         <% foreach (var c in kbcategories.Values) { %>
             <tr data-id="<%= c.KBCatergoryID %>">
@@ -51,6 +51,7 @@
                 <td class="amount"><%= c.ArticleCount %></td>
                 <td><input type="checkbox" class="useraccess"<%= c.UserAccess ? " checked=\"checked\"" : "" %>/></td>
                 <td><%= c.TeamAccess.Count %></td>
+                <td><a href="#" class="alteritemlanguages" data-type="kbcategory" data-id="<%= c.KBCatergoryID %>"><img alt="lang" src="<%= GARTATRO.General.PathPrefix() %>images/translate.png" /></a></td>
                 <td><a href="#" class="renamecat">Rename</a> <a href="#" class="delcat">Delete</a></td>
             </tr>
         <% } %>

@@ -14,9 +14,11 @@ namespace ASP {
 
         private void __RenderContent2(global::System.Web.UI.HtmlTextWriter @__w, global::System.Web.UI.Control parameterContainer) {
             string prefix = global::GARTATRO.General.PathPrefix();
+            // a row's translation link, as the actions' added rows write it (ConfigTable.js opens it)
+            System.Func<string, object, string> lang = (type, id) => "    <td class=\"lock\"><a href=\"#\" class=\"alteritemlanguages\" data-type=\"" + type + "\" data-id=\"" + id + "\"><img alt=\"lang\" src=\"" + prefix + "images/translate.png\" /></a></td>\r\n";
             @__w.Write("\r\n<div id=\"ticketcontent\" data-actions=\"" + prefix + "configuration/TicketContent/TicketContentActions.aspx\">\r\n");
             @__w.Write("<h2>Ticket states</h2>\r\n<table id=\"tblticketstates\" class=\"configtable\" width=\"100%\">\r\n" +
-                "<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Color</th><th>Description</th><th>Default</th><th></th></tr></thead>\r\n<tbody>\r\n");
+                "<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Color</th><th>Description</th><th>Default</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
             foreach (DataRow row in DsStates.Rows) {
                 @__w.Write("<tr>\r\n    <td><img alt=\"\" src=\"" + prefix + "images/Performanceinfo.png\"/></td>\r\n" +
                     "    <td class=\"dummy lock\" axis=\"ticketstateid\">" + row["ticketstateid"] + "</td>\r\n" +
@@ -24,18 +26,20 @@ namespace ASP {
                     "    <td class=\"lock\"><input type=\"text\" data-type=\"statecolor\" data-id=\"" + row["ticketstateid"] + "\" class=\"colorSelect stylish\" style=\"background-color: " + HttpUtility.HtmlAttributeEncode(row["color"].ToString()) + "\"/></td>\r\n" +
                     "    <td axis=\"description\">" + HttpUtility.HtmlEncode(row["description"]) + "</td>\r\n" +
                     "    <td class=\"lock\"><input type=\"radio\" name=\"statedefault\" class=\"statedefault\" title=\"statedefault\"" + (global::GARTATRO.Utils.FixDbNull<bool>(row["default"]) ? " checked=\"checked\"" : "") + "/></td>\r\n" +
+                    lang("ticketstate", row["ticketstateid"]) +
                     "    <td class=\"lock\"><a href=\"#\" class=\"delitem\" data-action=\"delticketstate\" data-name=\"" + HttpUtility.HtmlAttributeEncode(row["statename"].ToString()) + "\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
             @__w.Write("</tbody>\r\n</table>\r\n<div class=\"addbox\" data-action=\"addticketstate\">Name <input type=\"text\" name=\"statename\"/> Color <input type=\"text\" name=\"color\" value=\"#3c78b4\"/> " +
                 "Description <input type=\"text\" name=\"description\"/> <label><input type=\"checkbox\" name=\"trackaswork\" checked=\"checked\"/> Track as work</label> " +
                 "<a href=\"#\" class=\"btn additem\">Add state</a></div>\r\n");
             @__w.Write("<h2>Priorities</h2>\r\n<table id=\"tblpriorities\" class=\"configtable\" width=\"100%\">\r\n" +
-                "<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Color</th><th></th></tr></thead>\r\n<tbody>\r\n");
+                "<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Color</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
             foreach (DataRow row in DsPriorities.Rows) {
                 @__w.Write("<tr>\r\n    <td><img alt=\"\" src=\"" + prefix + "images/bar.png\"/></td>\r\n" +
                     "    <td class=\"dummy lock\" axis=\"priority\">" + row["priority"] + "</td>\r\n" +
                     "    <td axis=\"name\">" + HttpUtility.HtmlEncode(row["name"]) + "</td>\r\n" +
                     "    <td class=\"lock\"><input type=\"text\" data-type=\"prioritycolor\" data-id=\"" + row["priority"] + "\" class=\"colorSelect stylish\" style=\"background-color: " + HttpUtility.HtmlAttributeEncode(row["color"].ToString()) + "\"/></td>\r\n" +
+                    lang("priority", row["priority"]) +
                     "    <td class=\"lock\"><a href=\"#\" class=\"delitem\" data-action=\"delpriority\" data-name=\"" + HttpUtility.HtmlAttributeEncode(row["name"].ToString()) + "\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
             @__w.Write("</tbody>\r\n</table>\r\n<div class=\"addbox\" data-action=\"addpriority\">Name <input type=\"text\" name=\"priority\"/> Color <input type=\"text\" name=\"color\" value=\"#3c78b4\"/> " +
@@ -45,12 +49,13 @@ namespace ASP {
             string actions = prefix + "configuration/TicketContent/TicketContentActions.aspx";
             @__w.Write("<div id=\"typesandtemplates\">\r\n<h2>Ticket types</h2>\r\n<a href=\"" + actions + "?action=addtickettype\" class=\"btn AddForm\" title=\"Add ticket type\">Add ticket type</a>\r\n" +
                 "<table id=\"tbltickettypes\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th class=\"dummy\">ID</th><th>Name</th><th>Enabled</th><th>Ignore default state</th>" +
-                "<th>Input worktime</th><th>User sets initial priority</th><th>User may add CC users</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
+                "<th>Input worktime</th><th>User sets initial priority</th><th>User may add CC users</th><th></th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
             foreach (DataRow row in DsTypes.Rows) {
                 @__w.Write("<tr>\r\n    <td class=\"dummy lock\" axis=\"tickettypeid\">" + row["tickettypeid"] + "</td>\r\n    <td axis=\"typename\">" + HttpUtility.HtmlEncode(row["typename"]) + "</td>\r\n");
                 foreach (string option in new[] { "enabled", "ignoredefaultstate", "timeworked", "initialpriority", "addccusers" })
                     @__w.Write("    <td class=\"lock\"><input type=\"checkbox\" title=\"" + option + "\"" + (global::GARTATRO.Utils.FixDbNull<bool>(row[option]) ? " checked=\"checked\"" : "") + "/></td>\r\n");
                 @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=altertypecustomfields&amp;id=" + row["tickettypeid"] + "\" class=\"typefields\">Custom fields</a></td>\r\n");
+                @__w.Write(lang("tickettype", row["tickettypeid"]));
                 @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=deltickettype&amp;id=" + row["tickettypeid"] + "\" class=\"AddForm\" title=\"Delete ticket type\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
             @__w.Write("</tbody>\r\n</table>\r\n<h2>Templates</h2>\r\n<a href=\"" + actions + "?action=addtemplatecategory\" class=\"btn AddForm\" title=\"Add category\">Add category</a>\r\n" +
@@ -62,11 +67,11 @@ namespace ASP {
             @__w.Write("</tbody>\r\n</table>\r\n<div id=\"templatelist\"></div>\r\n<h2>Custom fields</h2>\r\n<div id=\"customfieldlist\"></div>\r\n");
             // the sources (renamed as ConfigTable.js's tables are: tblticketsources; added: addticketsource; deleted: delsource, a row clicked sets repl)
             @__w.Write("<h2>Sources</h2>\r\n<a href=\"" + actions + "?action=addticketsource\" class=\"btn AddForm\" title=\"Add source\">Add source</a>\r\n" +
-                "<table id=\"tblticketsources\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Description</th><th></th></tr></thead>\r\n<tbody>\r\n");
+                "<table id=\"tblticketsources\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Description</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
             foreach (global::GARTATRO.Models.HDSource source in global::GARTATRO.Controllers.HDSourceController.GetClonedCachedSources().Values)
                 @__w.Write("<tr>\r\n    <td>" + (string.IsNullOrEmpty(source.Icon) ? "" : "<img alt=\"\" src=\"" + prefix + "helpdesk/icons/" + HttpUtility.HtmlAttributeEncode(source.Icon) + "\" width=\"16\" height=\"16\"/>") + "</td>\r\n" +
                     "    <td class=\"dummy lock\" axis=\"sourceid\">" + source.SourceID + "</td>\r\n    <td axis=\"name\">" + HttpUtility.HtmlEncode(source.Name) + "</td>\r\n" +
-                    "    <td axis=\"description\">" + HttpUtility.HtmlEncode(source.Description) + "</td>\r\n" +
+                    "    <td axis=\"description\">" + HttpUtility.HtmlEncode(source.Description) + "</td>\r\n" + lang("source", source.SourceID) +
                     "    <td class=\"lock\"><a href=\"" + actions + "?action=delsource&amp;sid=" + source.SourceID + "\" class=\"AddForm\" title=\"Delete source\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             @__w.Write("</tbody>\r\n</table>\r\n</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
                 "    MakeConfigtablesArray('#typesandtemplates', $('#ticketcontent').data('actions'));\r\n" +
