@@ -117,6 +117,7 @@ namespace ASP {
                         7341,
                         true});
             @__w.Write("js/ConfigTable.js\" type=\"text/javascript\"></script>\r\n" +
+                    "    <script type=\"text/javascript\" src=\"" + global::GARTATRO.General.PathPrefix() + "js/colorpicker/colorpicker.js\"></script>\r\n" +
                     "    <script type=\"text/javascript\">\r\n" +
                     "    function checksum(value) {\r\n" +
                     "        var digits = '';\r\n" +
@@ -142,6 +143,10 @@ namespace ASP {
                     "        }\r\n" +
                     "        rename('#tblticketstates', 'ticketstateid', 'statename', function (row, fields) { fields.description = row.find('td[axis=description]').text(); });\r\n" +
                     "        rename('#tblpriorities', 'priority', 'name');\r\n" +
+                    "        // a state's or a priority's colour (the input's data-type, statecolor or prioritycolor, and data-id) picked in the colour picker\r\n" +
+                    "        $('input.colorSelect[data-type]').ColorPicker({ onSubmit: function (hsb, hex, rgb, el) {\r\n" +
+                    "            $.post(actions + '?action=' + $(el).data('type'), { id: $(el).data('id'), color: '#' + hex }, function (text) { if (text == 'ok') $(el).css('background-color', '#' + hex); else alert(text); });\r\n" +
+                    "        } });\r\n" +
                     "        // the Default radio posts as ConfigTable.js's checkboxes do: CHK<table id>, the row's id and its title field\r\n" +
                     "        $(document).on('change', '#tblticketstates .statedefault', function () {\r\n" +
                     "            $.post(actions + '?action=CHKtblticketstates', { ticketstateid: $(this).closest('tr').find('td[axis=ticketstateid]').text(), statedefault: 1 }, answer);\r\n" +

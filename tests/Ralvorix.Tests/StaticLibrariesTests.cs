@@ -19,7 +19,7 @@ namespace Ralvorix.Tests
         {
             "/js/enums.js", "/js/DragUpload.js", "/js/CustomControls.js", "/js/ConfigTable.js",
             "/js/jquery.ui.datepicker-eng.js", "/js/jquery.dataTables.Tomextensions.js",
-            "/js/jquery.textarea-expander.js", "/js/xml2json.js", "/js/colorpicker/colorpicker.js", "/css/colorpicker/colorpicker.css",
+            "/js/jquery.textarea-expander.js", "/js/xml2json.js",
             "/cleditor/jquery.cleditor.css", "/css/tableMultiselect.css", "/css/error.css",
         };
 

@@ -94,6 +94,19 @@ namespace ASP {
                 "            $.each(customFields, function (key, field) { field.selected = list.find('input[value=' + key + ']').prop('checked'); delete field.typefieldid; field.order = ++order; });\r\n" +
                 "            json.val(JSON.stringify(customFields));\r\n        };\r\n        list.on('change', 'input', save);\r\n        save();\r\n    });\r\n" +
                 "});\r\n</script>\r\n");
+            // a value's colour (a type-10 field's .customfieldcolor, in the custom fields' values): the metro colours' box (#metrocolorselect,
+            // its rel the value's id), each colour's images/dynamic/ picture as the start writes them (color2: MetroColors1, color: MetroColors2)
+            string[] metro1 = global::GARTATRO.LSColors.MetroColors1(), metro2 = global::GARTATRO.LSColors.MetroColors2();
+            @__w.Write("<div id=\"metrocolorselect\" style=\"display: none; position: absolute; z-index: 1000; width: 120px; background: #fff; border: 1px solid #999; padding: 3px;\">");
+            for (int i = 0; i < metro1.Length; i++)
+                @__w.Write("<a href=\"#\" data-color=\"#" + metro2[i] + "\" data-color2=\"#" + metro1[i] + "\"><img alt=\"\" src=\"" + prefix + "images/dynamic/" + metro1[i] + ".png\" width=\"16\" height=\"16\" style=\"margin: 2px;\"/></a>");
+            @__w.Write("</div>\r\n<script type=\"text/javascript\">\r\n" +
+                "$('#customfieldlist').on('click', '.customfieldcolor', function (e) {\r\n    e.stopPropagation();\r\n    var fvid = $(this).closest('[data-fvid]').attr('data-fvid'), offset = $(this).attr('id', fvid).offset();\r\n" +
+                "    $('#metrocolorselect').attr('rel', fvid).css({ left: offset.left, top: offset.top + 18 }).show();\r\n});\r\n" +
+                "$(document).on('click', function () { $('#metrocolorselect').hide(); });\r\n" +
+                "$(document).on('click', '#metrocolorselect a', function (e) {\r\n    e.preventDefault();\r\n    var customcol = $('#' + $('#metrocolorselect').attr('rel'));\r\n" +
+                "    $.get('" + prefix + "configuration/TicketContent/TicketContentActions.aspx?action=setcustomfieldcolor', { id: $('#metrocolorselect').attr('rel'), color: $(this).attr('data-color'), color2: $(this).attr('data-color2') });\r\n" +
+                "    customcol.html('<img alt=\"\" width=\"16\" height=\"16\" src=\"" + prefix + "images/dynamic/' + $(this).attr('data-color2').replace('#', '') + '.png\"/>');\r\n});\r\n</script>\r\n");
         }
 
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
