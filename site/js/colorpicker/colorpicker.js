@@ -14,10 +14,11 @@
     });
     $.fn.ColorPicker = function (options) {
         return this.on("click", function () {
-            var el = this, offset = $(el).offset();
+            var el = this;
             $(".colorpicker").remove();
+            // beside the input (beneath it, where it stands in a dialog too, whose modal focus keeps to its own elements)
             var picker = $('<div class="colorpicker"><input type="color" class="colorpicker_color"/> # <input type="text" class="colorpicker_hex" maxlength="6"/> ' +
-                '<a href="#" class="colorpicker_submit">OK</a></div>').css({ left: offset.left, top: offset.top + $(el).outerHeight() }).appendTo("body");
+                '<a href="#" class="colorpicker_submit">OK</a></div>').insertAfter(el);
             var color = picker.find(".colorpicker_color"), field = picker.find(".colorpicker_hex").val(hex($(el).css("background-color")));
             color.val("#" + field.val());
             color.on("input change", function () { field.val(this.value.substring(1)).removeClass("colorpicker_error"); });

@@ -521,11 +521,14 @@ namespace ASP {
                         2244,
                         true});
             @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=changeteams, agentactivity).\r\n    </script>\r\n");
-            // a team's colour (its input's data-id) picked in the colour picker, which the page's css link goes with
+            // a team's colour (its input's data-id, and Add Team's) picked in the colour picker, which the page's css link goes with
             @__w.Write("    <script type=\"text/javascript\" src=\"" + GARTATRO.General.PathPrefix() + "js/colorpicker/colorpicker.js\"></script>\r\n    <script type=\"text/javascript\">\r\n" +
                 "    $(function () {\r\n        $('input.colorSelect[data-type=teamcolor]').ColorPicker({ onSubmit: function (hsb, hex, rgb, el) {\r\n" +
                 "            $.post('HelpdeskUsersActions.aspx?action=teamcolor', { id: $(el).data('id'), color: '#' + hex }, function (data) { answered(data, function () { $(el).css('background-color', '#' + hex); }); });\r\n" +
-                "        } });\r\n    });\r\n    </script>\r\n");
+                "        } });\r\n" +
+                "        // Add Team's colour (#colorSelect1 into its form's color) as its dialog comes\r\n" +
+                "        $(document).ajaxComplete(function (e, xhr, settings) {\r\n            if (/action=addteam/.test(settings.url)) $('#colorSelect1').ColorPicker({ onSubmit: function (hsb, hex, rgb, el) { $(el).css({ 'background-color': '#' + hex, color: '#' + hex }); $('#color').val('#' + hex); } });\r\n        });\r\n" +
+                "    });\r\n    </script>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
         }
