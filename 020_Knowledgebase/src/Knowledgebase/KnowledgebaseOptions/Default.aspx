@@ -1,5 +1,7 @@
 <%@ Page Language="C#" MasterPageFile="~/Knowledgebase/KnowledgebaseOptions/KnowledgebaseOptions.master" AutoEventWireup="true" EnableViewState="false" Inherits="Knowledgebase_Knowledgebase_Default" Title="Knowledgebase" %>
 <asp:Content ID="Head" ContentPlaceHolderID="HeadContent" runat="server">
+<link rel="stylesheet" media="screen" type="text/css" href="<%=GARTATRO.General.PathPrefix()%>css/colorpicker/colorpicker.css" />
+<script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/colorpicker/colorpicker.js"></script>
 <script type="text/javascript">
     $(function () {
         var actions = 'KnowledgebaseActions.aspx?action=';
@@ -19,6 +21,13 @@
                 var s = String(parseFloat(d) / 15).toUpperCase().replace(/[.,]/g, '');
                 $('<input type="hidden" name="chksm"/>').val(s.length > 10 ? s.substring(0, 10) : s).appendTo(e.target);
             }, true);
+        });
+        // a category's colour (changekbcolor: id, color) and the new category's (its dialog's box #colorSelect into its form's color, as the dialog comes)
+        $('#kbcategories input.colorSelect').ColorPicker({ onSubmit: function (hsb, hex, rgb, el) {
+            $.post(actions + 'changekbcolor', { id: $(el).closest('tr').data('id'), color: '#' + hex }, answer(null, function () { $(el).css('background-color', '#' + hex); }));
+        } });
+        $(document).ajaxComplete(function (e, xhr, settings) {
+            if (/action=addkbcategory/.test(settings.url)) $('#colorSelect').ColorPicker({ onSubmit: function (hsb, hex, rgb, el) { $(el).css({ 'background-color': '#' + hex, color: '#' + hex }); $('#color').val('#' + hex); } });
         });
         $(document).on('click', '.renamecat', function (e) {
             e.preventDefault();
@@ -47,7 +56,7 @@
         <% foreach (var c in kbcategories.Values) { %>
             <tr data-id="<%= c.KBCatergoryID %>">
                 <td class="catname"><%= System.Web.HttpUtility.HtmlEncode(c.Name) %></td>
-                <td><span style="background-color: <%= System.Web.HttpUtility.HtmlAttributeEncode(c.Color) %>;">&nbsp;&nbsp;&nbsp;</span></td>
+                <td><input type="text" class="colorSelect" style="background-color: <%= System.Web.HttpUtility.HtmlAttributeEncode(c.Color) %>; width: 23px;"/></td>
                 <td class="amount"><%= c.ArticleCount %></td>
                 <td><input type="checkbox" class="useraccess"<%= c.UserAccess ? " checked=\"checked\"" : "" %>/></td>
                 <td><%= c.TeamAccess.Count %></td>
