@@ -448,7 +448,7 @@ namespace ASP {
                         27731,
                         291,
                         true});
-            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tblteams, tblpermissions, tblusers), the teams' colours\r\n    // (");
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=tblteams, tblpermissions, tblusers); written below and in ConfigTable.js: the teams' colours\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -466,7 +466,7 @@ namespace ASP {
                         28047,
                         1831,
                         true});
-            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=teamcolor; the colour picker is not shipped), their translations\r\n    // (");
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=teamcolor), their translations\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -484,7 +484,7 @@ namespace ASP {
                         29903,
                         797,
                         true});
-            @__w.Write("configuration/HdConfigActions.aspx?action=alteritemlanguages), the version 5.x roles\r\n    // (");
+            @__w.Write("configuration/HdConfigActions.aspx?action=alteritemlanguages); not written: the version 5.x roles\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
