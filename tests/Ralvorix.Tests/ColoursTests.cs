@@ -47,9 +47,10 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("UPDATE htblticketstates SET color = '#3c78b4' WHERE ticketstateid = 2");
-                site.Execute("UPDATE htblpriorities SET color = '#e69a28' WHERE priority = 2");
-                site.Execute("UPDATE htblteams SET color = '#3c78b4' WHERE teamid = 1");
+                // through the actions, which refresh the caches the other tests' pages read
+                Post(browser, "/configuration/TicketContent/TicketContentActions.aspx?action=statecolor", new Dictionary<string, string> { ["id"] = "2", ["color"] = "#3c78b4" });
+                Post(browser, "/configuration/TicketContent/TicketContentActions.aspx?action=prioritycolor", new Dictionary<string, string> { ["id"] = "2", ["color"] = "#e69a28" });
+                Post(browser, "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=teamcolor", new Dictionary<string, string> { ["id"] = "1", ["color"] = "#3c78b4" });
                 foreach (string table in new[] { "htblagentteam", "htblagentconfig", "htblagents" }) site.Execute("DELETE FROM " + table);
                 if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
                 site.Execute("UPDATE htblsetup SET firstrun = 1");
