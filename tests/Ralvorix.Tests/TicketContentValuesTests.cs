@@ -73,7 +73,7 @@ namespace Ralvorix.Tests
             try
             {
                 string form = site.Html(browser, "/helpdesk/NewTicket.aspx");
-                Assert.Contains("helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=0&typeid=' + t", form); // a type chosen: its rows
+                Assert.Contains("helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=0&typeid=' + $(this).val()", form); // a type chosen: its rows
                 string rows = site.Html(browser, "/helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=0&typeid=1");
                 Assert.Contains("<label for=\"c_" + id + "\">Desk50:</label>", rows);
                 Assert.Contains("<select id=\"c_" + id + "\" name=\"c_" + id + "\" class=\"required\"><option value=\"\"></option><option>Ground</option></select>", rows);

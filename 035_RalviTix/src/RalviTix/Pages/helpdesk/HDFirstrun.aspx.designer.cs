@@ -397,7 +397,7 @@ namespace ASP {
             __w.Write(@"helpdesk';
                 else window.location = $('#ret').val();
             }
-        }).parent().find('#dialogOK').off('click'); // Ok runs the first run's own script (the account tested, then its Confirm posts)
+        }, 'Confirm').parent().find('#dialogOK').off('click'); // its button runs the first run's own script (the account tested, then its Confirm posts)
     });
 </script>
 <body>

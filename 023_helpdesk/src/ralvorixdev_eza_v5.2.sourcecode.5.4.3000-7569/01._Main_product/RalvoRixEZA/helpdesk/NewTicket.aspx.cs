@@ -778,9 +778,9 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(GARTATRO.User.Current().IsAgent()?1:0);
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 34185, 145, true });
-        __w.Write("' != '1' || extraticketoptions[$('#ttype').val()] === 3)) $('#addccclientrow').hide();\r\n        else $('#addccclientrow').show();\r\n" +
-            "        // the chosen type's custom fields (the rows of getcustfields, as the page first drew the initial type's)\r\n" +
-            "        $.get('" + General.PathPrefix() + "helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=0&typeid=' + t, function (rows) {\r\n" +
+        __w.Write("' != '1' || extraticketoptions[$('#ttype').val()] === 3)) $('#addccclientrow').hide();\r\n        else $('#addccclientrow').show();\r\n    });\r\n     ");
+        // the chosen type's custom fields (the rows of getcustfields, as the page first drew the initial type's)
+        __w.Write("d.on('change', '#ttype', function () {\r\n        $.get('" + General.PathPrefix() + "helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=0&typeid=' + $(this).val(), function (rows) {\r\n" +
             "            $('tr.customfieldrow').remove();\r\n            $('#ttype').closest('tbody').append(rows);\r\n        });\r\n    });\r\n     ");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 34330, 9, false });
