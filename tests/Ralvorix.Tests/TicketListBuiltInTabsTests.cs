@@ -8,7 +8,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The ticket list's built-in tabs (the saved filters the helpdesk's first run gives an agent): each keeps its name when
-    /// Tickets.js saves its page (refreshsessionfilter matches the saved filter), and its header stands over its cells.</summary>
+    /// Tickets.js sorts or turns its list (alltickets lists it as asked and leaves the tab), and its header stands over its cells.</summary>
     [Collection("site")]
     public class TicketListBuiltInTabsTests
     {
@@ -36,29 +36,46 @@ namespace Ralvorix.Tests
         string Tab(HttpClient browser, string title) =>
             site.Get(browser, "/helpdesk/Tickets.aspx?ff=" + site.Scalar("SELECT filterid FROM htblcustomticketfilters WHERE userid = 1 AND title = '" + title + "'")).Headers.Location.ToString();
 
-        [Fact]
-        public void UnassignedKeepsItsNameOnItsSecondPage() => AsAgent(browser =>
+        long NewTicket(string subject)
         {
-            string path = Tab(browser, "Unassigned");
-            Assert.Contains(">Unassigned</h2>", site.Html(browser, path));
-            // what Tickets.js posts for page 2: the tab's filter as the page holds it, with the page
-            string filter = WebUtility.HtmlDecode(Regex.Match(site.Html(browser, path), "id=\"filterlinks\" data-filter=\"([^\"]*)\"").Groups[1].Value);
-            var fields = Regex.Matches(filter, "\"(\\w+)\":\"((?:[^\"\\\\]|\\\\.)*)\"").Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => Regex.Unescape(m.Groups[2].Value));
-            fields["page"] = "2";
-            string answer = browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=refreshsessionfilter&fid=" + Regex.Match(path, "fid=(\\d+)").Groups[1].Value), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
-            Assert.Contains("\",\"Unassigned\"]]", answer);
-            Assert.Contains(">Unassigned</h2>", site.Html(browser, path));
-        });
-
-        [Fact]
-        public void EachBuiltInTabsHeaderStandsOverItsCells() => AsAgent(browser =>
-        {
-            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('Column check', 1, 2, 1, 1, 1, 0)");
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, 2, 1, 1, 1, 0)");
             long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
             site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Text', 3)");
             site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
             site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
             site.Execute("INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
+            return tid;
+        }
+
+        void Delete(params long[] tids)
+        {
+            foreach (string table in new[] { "htblticketteam", "htblhistory", "htblnotes", "htblticket" })
+                site.Execute("DELETE FROM " + table + " WHERE ticketid IN (" + string.Join(", ", tids) + ")");
+        }
+
+        [Fact]
+        public void UnassignedSortedBySubjectKeepsItsName() => AsAgent(browser =>
+        {
+            long aardvark = NewTicket("Aardvark scanner"), zebra = NewTicket("Zebra scanner");
+            try
+            {
+                string path = Tab(browser, "Unassigned");
+                // what Tickets.js posts for a sort by Subject, Z to A (a page likewise): the tab's filter as the page holds it, sorted
+                string filter = WebUtility.HtmlDecode(Regex.Match(site.Html(browser, path), "id=\"filterlinks\" data-filter=\"([^\"]*)\"").Groups[1].Value);
+                var fields = Regex.Matches(filter, "\"(\\w+)\":\"((?:[^\"\\\\]|\\\\.)*)\"").Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => Regex.Unescape(m.Groups[2].Value));
+                fields["sort"] = "2";
+                fields["order"] = "DESC";
+                string answer = browser.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=alltickets&fid=" + Regex.Match(path, "fid=(\\d+)").Groups[1].Value), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+                Assert.InRange(answer.IndexOf("data-id=\\\"" + zebra + "\\\""), 0, answer.IndexOf("data-id=\\\"" + aardvark + "\\\"") - 1);
+                Assert.Contains(">Unassigned</h2>", site.Html(browser, path));
+            }
+            finally { Delete(aardvark, zebra); }
+        });
+
+        [Fact]
+        public void EachBuiltInTabsHeaderStandsOverItsCells() => AsAgent(browser =>
+        {
+            long tid = NewTicket("Column check");
             try
             {
                 foreach (string title in new[] { "All tickets", "Unassigned", "Related to me" })
@@ -71,11 +88,7 @@ namespace Ralvorix.Tests
                     Assert.Equal(heads.FindIndex(h => h.Contains(">Subject</th>")), cells.FindIndex(c => c.Contains("class=\"ticketTitle\"")));
                 }
             }
-            finally
-            {
-                foreach (string table in new[] { "htblticketteam", "htblhistory", "htblnotes", "htblticket" })
-                    site.Execute("DELETE FROM " + table + " WHERE ticketid = " + tid);
-            }
+            finally { Delete(tid); }
         });
     }
 }
