@@ -36,17 +36,6 @@ namespace Ralvorix.Tests
         string Tab(HttpClient browser, string title) =>
             site.Get(browser, "/helpdesk/Tickets.aspx?ff=" + site.Scalar("SELECT filterid FROM htblcustomticketfilters WHERE userid = 1 AND title = '" + title + "'")).Headers.Location.ToString();
 
-        long NewTicket(string subject)
-        {
-            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, 2, 1, 1, 1, 0)");
-            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
-            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Text', 3)");
-            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
-            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
-            site.Execute("INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
-            return tid;
-        }
-
         void Delete(params long[] tids)
         {
             foreach (string table in new[] { "htblticketteam", "htblhistory", "htblnotes", "htblticket" })
@@ -56,7 +45,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void UnassignedSortedBySubjectKeepsItsName() => AsAgent(browser =>
         {
-            long aardvark = NewTicket("Aardvark scanner"), zebra = NewTicket("Zebra scanner");
+            long aardvark = TicketPageStateTests.NewTicket(site, "Aardvark scanner"), zebra = TicketPageStateTests.NewTicket(site, "Zebra scanner");
             try
             {
                 string path = Tab(browser, "Unassigned");
@@ -75,7 +64,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void EachBuiltInTabsHeaderStandsOverItsCells() => AsAgent(browser =>
         {
-            long tid = NewTicket("Column check");
+            long tid = TicketPageStateTests.NewTicket(site, "Column check");
             try
             {
                 foreach (string title in new[] { "All tickets", "Unassigned", "Related to me" })

@@ -14,7 +14,7 @@ namespace Ralvorix.Tests
         readonly Site site;
         public TicketPageStateTests(Site site) { this.site = site; }
 
-        long NewTicket(string subject)
+        internal static long NewTicket(Site site, string subject)
         {
             site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, 2, 1, 1, 1, 0)");
             long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
@@ -35,7 +35,7 @@ namespace Ralvorix.Tests
             {
                 var first = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("x"), "dsend" } };
                 Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun", first));
-                job(browser, NewTicket(subject), site.Html(browser, "/js/ticket.js.aspx?access=1&tid=1"));
+                job(browser, NewTicket(site, subject), site.Html(browser, "/js/ticket.js.aspx?access=1&tid=1"));
             }
             finally
             {
