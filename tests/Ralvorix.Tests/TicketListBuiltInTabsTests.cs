@@ -1,6 +1,4 @@
-using System.Collections.Generic;
 using System.Linq;
-using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
 using Xunit;
@@ -8,7 +6,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The ticket list's built-in tabs (the saved filters the helpdesk's first run gives an agent): each keeps its name when
-    /// Tickets.js sorts or turns its list (alltickets lists it as asked and leaves the tab), and its header stands over its cells.</summary>
+    /// Tickets.js sorts or turns its list (the list's page keeps the sort on the tab, its filter as it was), and its header stands over its cells.</summary>
     [Collection("site")]
     public class TicketListBuiltInTabsTests
     {
@@ -49,14 +47,11 @@ namespace Ralvorix.Tests
             try
             {
                 string path = Tab(browser, "Unassigned");
-                // what Tickets.js posts for a sort by Subject, Z to A (a page likewise): the tab's filter as the page holds it, sorted
-                string filter = WebUtility.HtmlDecode(Regex.Match(site.Html(browser, path), "id=\"filterlinks\" data-filter=\"([^\"]*)\"").Groups[1].Value);
-                var fields = Regex.Matches(filter, "\"(\\w+)\":\"((?:[^\"\\\\]|\\\\.)*)\"").Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => Regex.Unescape(m.Groups[2].Value));
-                fields["sort"] = "2";
-                fields["order"] = "DESC";
-                string answer = browser.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=alltickets&fid=" + Regex.Match(path, "fid=(\\d+)").Groups[1].Value), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
-                Assert.InRange(answer.IndexOf("data-id=\\\"" + zebra + "\\\""), 0, answer.IndexOf("data-id=\\\"" + aardvark + "\\\"") - 1);
-                Assert.Contains(">Unassigned</h2>", site.Html(browser, path));
+                // what Tickets.js asks for a sort by Subject, Z to A (a page likewise); the tab keeps it, and its name, at the next load
+                site.Html(browser, path + "&sort=2&order=DESC");
+                string list = site.Html(browser, path);
+                Assert.Contains(">Unassigned</h2>", list);
+                Assert.InRange(list.IndexOf("data-id=\"" + zebra + "\""), 0, list.IndexOf("data-id=\"" + aardvark + "\"") - 1);
             }
             finally { Delete(aardvark, zebra); }
         });

@@ -46,6 +46,16 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
             }
             Response.Redirect(General.PathPrefix() + "helpdesk/Tickets.aspx?fid=" + tab + (Request["newtab"] != null ? "&newtab=1" : ""));
         }
+        // Tickets.js' sort, order and page (savetab), kept on the tab: its filter, and a saved filter's name, stay as they are
+        int fid, sort, tabpage;
+        DataRow fidtab;
+        lock (GARTATRO.User.Current().TabsLock)
+            if (int.TryParse(Request["fid"], out fid) && GARTATRO.User.Current().Tabs.TryGetValue(fid, out fidtab))
+            {
+                if (int.TryParse(Request["sort"], out sort)) fidtab["sort"] = sort;
+                if (Request["order"] != null) fidtab["order"] = Request["order"];
+                if (int.TryParse(Request["page"], out tabpage)) fidtab["page"] = tabpage;
+            }
     }
 
     protected void Page_PreRender(object sender, EventArgs e)
