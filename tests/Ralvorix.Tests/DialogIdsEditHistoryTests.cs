@@ -21,18 +21,6 @@ namespace Ralvorix.Tests
             return browser.PostAsync(site.Url(path), new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result;
         }
 
-        // a ticket as the helpdesk makes one (TicketPageAssignTests): its description, its creation in the history, its team
-        long NewTicket(string subject)
-        {
-            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, 2, 1, 1, 1, 0)");
-            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
-            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Lid stuck', 3)");
-            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
-            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
-            site.Execute("INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
-            return tid;
-        }
-
         [Fact]
         public void TheMergeDialogsOkIsTheDialogsOwnOkButton()
         {
@@ -40,7 +28,7 @@ namespace Ralvorix.Tests
             TicketTransferTests.MakeAdminAnAgent(site, browser);
             try
             {
-                string merge = site.Html(browser, "/helpdesk/HelpdeskActions2.aspx?action=merge&id=" + NewTicket("Merged"));
+                string merge = site.Html(browser, "/helpdesk/HelpdeskActions2.aspx?action=merge&id=" + TicketPageStateTests.NewTicket(site, "Merged"));
                 Assert.Contains("$(\"#DialogLoader\").parent().find(\"#dialogOK\").prop(\"disabled\", true);", merge);
                 string script = site.Html(browser, "/js/main.master.js.aspx?servers=0");
                 Assert.Contains("$(over ? \"<div class=\\\"appendDialog\\\"/>\" : \"<div id=\\\"DialogLoader\\\"/>\")", script);
@@ -70,7 +58,7 @@ namespace Ralvorix.Tests
             TicketTransferTests.MakeAdminAnAgent(site, browser);
             try
             {
-                long tid = NewTicket("Scanner");
+                long tid = TicketPageStateTests.NewTicket(site, "Scanner");
                 Assert.DoesNotContain("id=\"editdescriptionhistory\"", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
                 foreach (string text in new[] { "Lid jammed", "Lid broken" })
                     Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions.aspx?action=editdescription&id=" + tid, "id", tid.ToString(), "subject", "Scanner", "text", text));
