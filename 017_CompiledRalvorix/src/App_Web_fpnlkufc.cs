@@ -543,7 +543,7 @@ namespace ASP {
             
             #line 387 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 8888, 272, true}); 
-            __w.Write(" ' + $('#repeatenddate').val();\r\n        $('#repeatsummary').text(summary);\r\n    }\r\n\r\n    $(document).on('click', '#selectticket, #changescheduleticket', function () {\r\n        StandardDialog('");
+            __w.Write(" ' + $('#repeatenddate').val();\r\n        $('#repeatsummary').text(summary);\r\n    }\r\n\r\n    $(document).off('click', '#selectticket, #changescheduleticket');\r\n    $(document).on('click', '#selectticket, #changescheduleticket', function () {\r\n        StandardDialog('");
             
             #line default
             #line hidden
@@ -645,7 +645,7 @@ namespace ASP {
             
             #line 460 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 10153, 491, true}); 
-            __w.Write("images/edit16.png\" width=\"16\" height=\"16\"/>&nbsp;Change</a>';\r\n                $('#scheduleticket').html(row);\r\n            }\r\n        });\r\n        return false;\r\n    });\r\n\r\n    $(document).on('click', '#removescheduleticket', function () {\r\n        $('#scheduleticket').html('<a href=\"#\" id=\"selectticket\" class=\"btn\"><img align=\"absbottom\" alt=\"\" src=\"");
+            __w.Write("images/edit16.png\" width=\"16\" height=\"16\"/>&nbsp;Change</a>';\r\n                $('#scheduleticket').html(row);\r\n            }\r\n        });\r\n        return false;\r\n    });\r\n\r\n    $(document).off('click', '#removescheduleticket');\r\n    $(document).on('click', '#removescheduleticket', function () {\r\n        $('#scheduleticket').html('<a href=\"#\" id=\"selectticket\" class=\"btn\"><img align=\"absbottom\" alt=\"\" src=\"");
             
             #line default
             #line hidden
@@ -661,7 +661,7 @@ namespace ASP {
             
             #line 470 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 10669, 1287, true}); 
-            __w.Write("images/add16.png\" width=\"16\" height=\"16\"/>&nbsp;Select ticket</a>');\r\n        return false;\r\n    });\r\n\r\n    $(document).on('change', '#startdate', function () {\r\n        if (jQuery.datepicker.parseDate('");
+            __w.Write("images/add16.png\" width=\"16\" height=\"16\"/>&nbsp;Select ticket</a>');\r\n        return false;\r\n    });\r\n\r\n    $(document).off('change', '#startdate');\r\n    $(document).on('change', '#startdate', function () {\r\n        if (jQuery.datepicker.parseDate('");
             
             #line default
             #line hidden
@@ -725,7 +725,7 @@ namespace ASP {
             
             #line 575 ".\Calendar\CalendarActions.aspx"
              __PageInspector_BeginRenderTracing( new object[] {__w, "/Calendar/CalendarActions.aspx", 12309, 8162, true}); 
-            __w.Write("' });\r\n        }\r\n    });\r\n\r\n    $(document).on('click', '#makemecreator', function () {\r\n        var dit = $(this);\r\n        var eventid = $('#eventid').val();\r\n        $.get(\"");
+            __w.Write("' });\r\n        }\r\n    });\r\n\r\n    $(document).off('click', '#makemecreator');\r\n    $(document).on('click', '#makemecreator', function () {\r\n        var dit = $(this);\r\n        var eventid = $('#eventid').val();\r\n        $.get(\"");
             
             #line default
             #line hidden

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -71,6 +72,23 @@ namespace Ralvorix.Tests
                     site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
                 TicketTransferTests.Unmake(site);
             }
+        }
+
+        [Fact]
+        public void TheEventDialogUnbindsEachHandlerItBindsOnTheDocument()
+        {
+            // the dialog is loaded into the calendar page each time it opens: a handler bound on the document without .off first
+            // runs once more for each opening (Select ticket asked selectticketforevent as many times, opening as many dialogs)
+            TicketTransferTests.MakeAdminAnAgent(site, site.Admin());
+            try
+            {
+                string dialog = site.Html(site.Admin(), "/Calendar/CalendarActions.aspx?action=scheduleinfo");
+                var bound = Regex.Matches(dialog, @"\$\(document\)\.on\(('[^']*', '[^']*')");
+                Assert.Equal(4, bound.Count); // Select ticket / Change, Remove, the start date, Make me creator
+                foreach (Match on in bound)
+                    Assert.Contains("$(document).off(" + on.Groups[1].Value + ");\r\n    $(document).on(" + on.Groups[1].Value, dialog);
+            }
+            finally { TicketTransferTests.Unmake(site); }
         }
 
         [Fact]
