@@ -723,9 +723,9 @@ namespace ASP {
                     writer.Write(GARTATRO.General.PathPrefix());
                     writer.Write("helpdesk/HelpdeskActions.aspx?action=selectmergeable&page=' + popuppage, { filter: $('#mergefilter').val(), tid: '");
                     writer.Write(HttpUtility.HtmlEncode(Request["id"]));
-                    writer.Write("' }, function(data) {\r\n            $('#mergeselectloading').hide();\r\n            $('#mergetickets').empty().append($.map(JSON.parse(data).AddedRows, function (row) { return $('<li/>').attr('data-tid', row[0]).text('#' + row[0] + ': ' + row[1])[0]; }));\r\n        });\r\n    }\r\n\r\n    $(document).on('keyup', '#mergefilter', function() {\r\n        popuppage = 1;\r\n        getTickets();\r\n    });\r\n    window.mergeparentid = '");
+                    writer.Write("' }, function(data) {\r\n            $('#mergeselectloading').hide();\r\n            $('#mergetickets').empty().append($.map(JSON.parse(data).AddedRows, function (row) { return $('<li/>').attr('data-tid', row[0]).text('#' + row[0] + ': ' + row[1])[0]; }));\r\n        });\r\n    }\r\n\r\n    $(document).off('keyup', '#mergefilter');\r\n    $(document).on('keyup', '#mergefilter', function() {\r\n        popuppage = 1;\r\n        getTickets();\r\n    });\r\n    window.mergeparentid = '");
                     writer.Write(HttpUtility.HtmlEncode(Request["id"]));
-                    writer.Write("';\r\n    $(document).on('click', '.nextbtn', function(e) { e.preventDefault(); popuppage++; getTickets(); });\r\n    $(document).on('click', '.prevbtn', function(e) { e.preventDefault(); if (popuppage > 1) { popuppage--; getTickets(); } });\r\n</script>\r\n");
+                    writer.Write("';\r\n    $(document).off('click', '.nextbtn');\r\n    $(document).on('click', '.nextbtn', function(e) { e.preventDefault(); popuppage++; getTickets(); });\r\n    $(document).off('click', '.prevbtn');\r\n    $(document).on('click', '.prevbtn', function(e) { e.preventDefault(); if (popuppage > 1) { popuppage--; getTickets(); } });\r\n</script>\r\n");
                     parameterContainer.Controls[4].RenderControl(writer);
                     writer.Write("\r\n");
                 }

@@ -82,11 +82,15 @@ namespace Ralvorix.Tests
             TicketTransferTests.MakeAdminAnAgent(site, site.Admin());
             try
             {
-                string dialog = site.Html(site.Admin(), "/Calendar/CalendarActions.aspx?action=scheduleinfo");
-                var bound = Regex.Matches(dialog, @"\$\(document\)\.on\(('[^']*', '[^']*')");
-                Assert.Equal(4, bound.Count); // Select ticket / Change, Remove, the start date, Make me creator
-                foreach (Match on in bound)
-                    Assert.Contains("$(document).off(" + on.Groups[1].Value + ");\r\n    $(document).on(" + on.Groups[1].Value, dialog);
+                // and the Select ticket dialog that it opens (its filter, next and previous page asked selectmergeable once more each time)
+                foreach (string path in new[] { "/Calendar/CalendarActions.aspx?action=scheduleinfo", "/helpdesk/HelpdeskActions2.aspx?action=selectticketforevent" })
+                {
+                    string dialog = site.Html(site.Admin(), path);
+                    var bound = Regex.Matches(dialog, @"\$\(document\)\.on\(('[^']*', '[^']*')");
+                    Assert.Equal(4, bound.Count); // Select ticket / Change, Remove, the start date, Make me creator; a ticket picked, the filter, next, previous
+                    foreach (Match on in bound)
+                        Assert.Contains("$(document).off(" + on.Groups[1].Value + ");\r\n    $(document).on(" + on.Groups[1].Value, dialog);
+                }
             }
             finally { TicketTransferTests.Unmake(site); }
         }

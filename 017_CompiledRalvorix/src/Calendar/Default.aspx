@@ -14,6 +14,11 @@
         function saveFilter(action, data) {
             $.post('<%= GARTATRO.General.PathPrefix() %>Calendar/CalendarActions.aspx?action=' + action, data, function () { renderCalendar(); });
         }
+        // the event dialog's "make me creator" drops the event's reminder from the master's list (main.master.js's #eventreminders)
+        function removeEventNotification(id) {
+            $('#eventreminders tr.eventreminder[data-id="' + id + '"]').remove();
+            $('#eventreminders').toggle($('#eventreminders tr.eventreminder').length > 0);
+        }
         function ids(boxes) {
             return $(boxes).map(function () { return this.value; }).get().join(',');
         }
