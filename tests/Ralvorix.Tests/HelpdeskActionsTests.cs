@@ -162,5 +162,36 @@ namespace Ralvorix.Tests
                 finally { site.Execute("DELETE FROM htbltickettypecustomfield WHERE fieldid = " + field); site.Execute("DELETE FROM htblcustomfields WHERE fieldid = " + field); }
             });
         }
+
+        [Fact]
+        public void EditTicketSavesATypesFieldFromItsForm()
+        {
+            AsAgent((browser, t, user) =>
+            {
+                // a Combobox field Floor of the ticket's type General
+                site.Execute("INSERT INTO htblcustomfields (name, type) VALUES ('Floor " + t + "', 4)");
+                string field = site.Scalar("SELECT fieldid FROM htblcustomfields WHERE name = 'Floor " + t + "'").ToString();
+                site.Execute("INSERT INTO htblcustomfieldvalues (fieldid, value) VALUES (" + field + ", 'Ground'), (" + field + ", 'First')");
+                site.Execute("INSERT INTO htbltickettypecustomfield (tickettypeid, fieldid, orderindex) VALUES (1, " + field + ", 1)");
+                string Data() => site.Scalar("SELECT data FROM htblticketcustomfield WHERE ticketid = " + t + " AND fieldid = " + field).ToString();
+                try
+                {
+                    // Edit Ticket's Ok (StandardDialog) posts its form: its hidden fields as served, its selects, the value picked
+                    string Save(string value) => site.PostBack(browser, Actions + "savefrmticket&id=" + t, site.Html(browser, Actions + "savefrmticket&id=" + t), new Dictionary<string, string> {
+                        ["ttype"] = "1", ["state"] = "2", ["priority"] = "3", ["team"] = "1", ["c_" + field] = value }).Content.ReadAsStringAsync().Result;
+                    Assert.Contains("\"Error\":false", Save("First"));
+                    Assert.Equal("First|3", Data() + "|" + site.Scalar("SELECT priority FROM htblticket WHERE ticketid = " + t));
+                    Assert.Contains("<option selected=\"selected\">First</option>", site.Html(browser, Actions + "savefrmticket&id=" + t));
+                    Assert.Contains("\"Error\":false", Save("")); // emptied: stored empty
+                    Assert.Equal("", Data());
+                }
+                finally
+                {
+                    site.Execute("DELETE FROM htbltickettypecustomfield WHERE fieldid = " + field);
+                    site.Execute("DELETE FROM htblcustomfieldvalues WHERE fieldid = " + field);
+                    site.Execute("DELETE FROM htblcustomfields WHERE fieldid = " + field);
+                }
+            });
+        }
     }
 }

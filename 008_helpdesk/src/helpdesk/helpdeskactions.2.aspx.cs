@@ -188,7 +188,10 @@ namespace ASP {
                 }
                 __w.Write("\r\n                                                    </div>\r\n                                                </td>\r\n                                            </tr>\r\n                                        </table>\r\n                                </td>\r\n                            </tr>\r\n                            ");
             }
-            __w.Write("\r\n                <input type=\"hidden\" id=\"agent\" name=\"agent\" value=\"0\" />\r\n                <input type=\"hidden\" id=\"customfields\" name=\"customfields\" value=\"\" />\r\n                <input type=\"hidden\" id=\"customfieldsIndependant\" name=\"customfieldsIndependant\" value=\"\" />\r\n                <input type=\"hidden\" id=\"deletedCustomFields\" name=\"deletedCustomFields\" value=\"\" />");
+            // customfields: the ids of the type's field rows below (getcustfields: an agent-only field for an agent alone), which the save stores
+            string typeFields = string.Join("|", GARTATRO.DB.ExecuteDataset("SELECT fieldid FROM htbltickettypecustomfield WHERE tickettypeid = @p1" + (GARTATRO.User.Current().IsAgent() ? "" : " AND agentonly = 0"),
+                GARTATRO.DB.NewDBParameter("@p1", ticket["tickettypeid"])).Rows.Cast<System.Data.DataRow>().Select(field => field["fieldid"]));
+            __w.Write("\r\n                <input type=\"hidden\" id=\"agent\" name=\"agent\" value=\"0\" />\r\n                <input type=\"hidden\" id=\"customfields\" name=\"customfields\" value=\"" + typeFields + "\" />\r\n                <input type=\"hidden\" id=\"customfieldsIndependant\" name=\"customfieldsIndependant\" value=\"\" />\r\n                <input type=\"hidden\" id=\"deletedCustomFields\" name=\"deletedCustomFields\" value=\"\" />");
             __w.Write("\r\n                ");
             base.Server.Execute(base.ResolveUrl("~/") + "helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=" + base.Request["id"]);
             __w.Write("\r\n            </table>\r\n        </div>\r\n        <div style=\"display: inline-block; vertical-align: top;\">\r\n            ");
