@@ -20,7 +20,7 @@ CREATE TABLE htblagentconfig (
 );
 CREATE TABLE htblagentlicenses (
     licenseid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [key] nvarchar(250)
+    [key] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblagents (
     agentid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -28,7 +28,7 @@ CREATE TABLE htblagents (
     active bit DEFAULT 1,
     disabledbysystem bit DEFAULT 0,
     notificationschecked datetime,
-    footer ntext
+    footer ntext COLLATE NOCASE
 );
 CREATE TABLE htblagentteam (
     agentid int,
@@ -44,11 +44,11 @@ CREATE TABLE htblassignexclusions (
 );
 CREATE TABLE htblattachements (
     attachmentid INTEGER PRIMARY KEY AUTOINCREMENT,
-    contentid nvarchar(150),
+    contentid nvarchar(150) COLLATE NOCASE,
     deleted bit DEFAULT 0,
     fileid int,
-    filename nvarchar(250),
-    mediatype nvarchar(250),
+    filename nvarchar(250) COLLATE NOCASE,
+    mediatype nvarchar(250) COLLATE NOCASE,
     noteid int
 );
 CREATE TABLE htblautomaticclose (
@@ -59,8 +59,8 @@ CREATE TABLE htblautomaticclose (
     lastedited datetime,
     mail1 bit DEFAULT 0,
     mail2 bit DEFAULT 0,
-    message1 ntext,
-    message2 ntext,
+    message1 ntext COLLATE NOCASE,
+    message2 ntext COLLATE NOCASE,
     time1 int,
     time2 int,
     time3 int
@@ -68,8 +68,8 @@ CREATE TABLE htblautomaticclose (
 CREATE TABLE htblautomaticcloseLang (
     autocloseid int,
     [language] int,
-    message1 ntext,
-    message2 ntext
+    message1 ntext COLLATE NOCASE,
+    message2 ntext COLLATE NOCASE
 );
 CREATE TABLE htblautomaticcloseticketstates (
     autocloseid int,
@@ -104,26 +104,26 @@ CREATE TABLE htblbusinesshours (
 );
 CREATE TABLE htblcalendarsettings (
     userid int,
-    EventTypeFilter nvarchar(4000),
-    AgentFilter nvarchar(4000),
-    TeamFilter nvarchar(4000),
+    EventTypeFilter nvarchar(4000) COLLATE NOCASE,
+    AgentFilter nvarchar(4000) COLLATE NOCASE,
+    TeamFilter nvarchar(4000) COLLATE NOCASE,
     MyEventFilter bit DEFAULT 0
 );
 CREATE TABLE htblcustomfields (
     fieldid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
     [type] int,
-    labeltext nvarchar(500),
+    labeltext nvarchar(500) COLLATE NOCASE,
     editable bit DEFAULT 1,
     showinoverview bit DEFAULT 0,
     showinsummary bit DEFAULT 0,
-    defvalue nvarchar(4000)
+    defvalue nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE htblcustomfieldsLang (
     fieldid int,
     [language] int,
-    [name] nvarchar(250),
-    labeltext nvarchar(500)
+    [name] nvarchar(250) COLLATE NOCASE,
+    labeltext nvarchar(500) COLLATE NOCASE
 );
 CREATE TABLE htblcustomfieldvaluelinks (
     linkid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -135,36 +135,36 @@ CREATE TABLE htblcustomfieldvaluelinks (
 CREATE TABLE htblcustomfieldvalues (
     fieldvalueid INTEGER PRIMARY KEY AUTOINCREMENT,
     fieldid int,
-    [value] nvarchar(4000),
-    [color] nvarchar(20),
-    color2 nvarchar(20),
+    [value] nvarchar(4000) COLLATE NOCASE,
+    [color] nvarchar(20) COLLATE NOCASE,
+    color2 nvarchar(20) COLLATE NOCASE,
     visible bit DEFAULT 1
 );
 CREATE TABLE htblcustomticketfilteritems (
     filteritemid INTEGER PRIMARY KEY AUTOINCREMENT,
     filterid int,
-    itemid nvarchar(250),
+    itemid nvarchar(250) COLLATE NOCASE,
     [type] int,
-    [value] nvarchar(4000)
+    [value] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE htblcustomticketfilters (
     filterid INTEGER PRIMARY KEY AUTOINCREMENT,
     active bit DEFAULT 0,
     agentinit bit DEFAULT 0,
-    agents nvarchar(250),
+    agents nvarchar(250) COLLATE NOCASE,
     assigned bit DEFAULT 0,
-    clients nvarchar(250),
+    clients nvarchar(250) COLLATE NOCASE,
     datefrom datetime,
     dateto datetime,
     flagged int DEFAULT 0, -- 0 any, 1 flagged, 2 flagged and overdue, 3 not flagged (HelpdeskActions.AllTickets)
     [order] nvarchar(4) DEFAULT 'asc' COLLATE NOCASE, -- the built-in tabs' (AddDefaultCustomerFilters answers 1, asc); NOCASE: Tickets.js posts ASC/DESC
     related bit DEFAULT 0,
-    search nvarchar(250),
+    search nvarchar(250) COLLATE NOCASE,
     slaovertime bit DEFAULT 0,
     [sort] int DEFAULT 1,
     spam bit DEFAULT 0,
     subscribed bit DEFAULT 0,
-    [title] nvarchar(250),
+    [title] nvarchar(250) COLLATE NOCASE,
     [top] int DEFAULT 100,
     unanswered bit DEFAULT 0,
     unassigned bit DEFAULT 0,
@@ -172,51 +172,51 @@ CREATE TABLE htblcustomticketfilters (
 );
 CREATE TABLE htbldeadlines (
     deadlineid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [description] nvarchar(500),
-    [image] nvarchar(250),
+    [description] nvarchar(500) COLLATE NOCASE,
+    [image] nvarchar(250) COLLATE NOCASE,
     [time] int
 );
 CREATE TABLE htblemailaccountaliases (
     accountid int,
-    displayname nvarchar(250),
-    email nvarchar(250)
+    displayname nvarchar(250) COLLATE NOCASE,
+    email nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblemailaccounts (
     accountid INTEGER PRIMARY KEY AUTOINCREMENT,
-    address nvarchar(250),
-    aliases nvarchar(250),
-    archivefolder nvarchar(250),
+    address nvarchar(250) COLLATE NOCASE,
+    aliases nvarchar(250) COLLATE NOCASE,
+    archivefolder nvarchar(250) COLLATE NOCASE,
     authentication int,
     authenticationincoming int,
     authenticationoutgoing int,
     [default] bit DEFAULT 0,
-    displayname nvarchar(250),
-    inboxfolders nvarchar(250),
-    incomingmailserver nvarchar(250),
+    displayname nvarchar(250) COLLATE NOCASE,
+    inboxfolders nvarchar(250) COLLATE NOCASE,
+    incomingmailserver nvarchar(250) COLLATE NOCASE,
     lastchanged datetime,
     lasttried datetime,
     noincoming bit DEFAULT 0,
     nooutgoing bit DEFAULT 0,
-    [password] nvarchar(250),
-    passwordincoming nvarchar(250),
+    [password] nvarchar(250) COLLATE NOCASE,
+    passwordincoming nvarchar(250) COLLATE NOCASE,
     passwordkeyhash int,
-    passwordoutgoing nvarchar(250),
+    passwordoutgoing nvarchar(250) COLLATE NOCASE,
     protocol int,
     protocoloutgoing int,
     serverport int,
     smtpport int,
-    smtpserver nvarchar(250),
+    smtpserver nvarchar(250) COLLATE NOCASE,
     ssl bit DEFAULT 0,
     sslincoming bit DEFAULT 0,
     ssloutgoing bit DEFAULT 0,
-    trashfolder nvarchar(250),
-    [username] nvarchar(250),
-    usernameincoming nvarchar(250),
-    usernameoutgoing nvarchar(250)
+    trashfolder nvarchar(250) COLLATE NOCASE,
+    [username] nvarchar(250) COLLATE NOCASE,
+    usernameincoming nvarchar(250) COLLATE NOCASE,
+    usernameoutgoing nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblemailaccountsLang (
     accountid int,
-    displayname nvarchar(250),
+    displayname nvarchar(250) COLLATE NOCASE,
     [language] int
 );
 CREATE TABLE htblemailaccountsteams (
@@ -225,46 +225,46 @@ CREATE TABLE htblemailaccountsteams (
 );
 CREATE TABLE htblemailfilters (
     filterid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [filter] nvarchar(250),
+    [filter] nvarchar(250) COLLATE NOCASE,
     [type] int
 );
 CREATE TABLE htblemailsetup (
     footertype int DEFAULT 1,
-    emailprefix nvarchar(50) DEFAULT '',
-    interfacelinkhostname nvarchar(250) DEFAULT '',
+    emailprefix nvarchar(50) COLLATE NOCASE DEFAULT '',
+    interfacelinkhostname nvarchar(250) COLLATE NOCASE DEFAULT '',
     timeout int DEFAULT 100,
     addnewclient int DEFAULT 1,
     cannotaddclient bit DEFAULT 0,
     rejectunknownid bit DEFAULT 0,
     personalfooter bit DEFAULT 0,
     -- helpdesk e-mail configuration
-    footer ntext DEFAULT '',
-    accepteddomains nvarchar(4000) DEFAULT '',
-    cannotaddclienttext ntext DEFAULT '',
+    footer ntext COLLATE NOCASE DEFAULT '',
+    accepteddomains nvarchar(4000) COLLATE NOCASE DEFAULT '',
+    cannotaddclienttext ntext COLLATE NOCASE DEFAULT '',
     threshold int DEFAULT 0
 );
 CREATE TABLE htblemailtemplates (
     templateid INTEGER PRIMARY KEY AUTOINCREMENT,
     addnotehistory bit DEFAULT 0,
     enabled bit DEFAULT 0,
-    [name] nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
     outgoing bit DEFAULT 0,
     replytype int,
-    subject nvarchar(250),
-    [text] ntext
+    subject nvarchar(250) COLLATE NOCASE,
+    [text] ntext COLLATE NOCASE
 );
 CREATE TABLE htblemailtemplatesattachements (
-    contentid nvarchar(150),
+    contentid nvarchar(150) COLLATE NOCASE,
     fileid int,
-    filename nvarchar(250),
+    filename nvarchar(250) COLLATE NOCASE,
     templateid int
 );
 CREATE TABLE htblemailtemplatesLang (
     [language] int,
-    [name] nvarchar(250),
-    subject nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
+    subject nvarchar(250) COLLATE NOCASE,
     templateid int,
-    [text] ntext
+    [text] ntext COLLATE NOCASE
 );
 CREATE TABLE htblemailtemplatespriorities (
     priority int,
@@ -279,10 +279,10 @@ CREATE TABLE htblemailtemplatestickettypes (
     tickettypeid int
 );
 CREATE TABLE htblemailverification (
-    email nvarchar(250),
-    userdomain nvarchar(250),
+    email nvarchar(250) COLLATE NOCASE,
+    userdomain nvarchar(250) COLLATE NOCASE,
     userid int,
-    [username] nvarchar(250)
+    [username] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htbleventinfochecks (
     agentid int,
@@ -297,14 +297,14 @@ CREATE TABLE htbleventreminders (
 );
 CREATE TABLE htblfiles (
     fileid INTEGER PRIMARY KEY AUTOINCREMENT,
-    bithash nvarchar(250),
-    uid nvarchar(150),
+    bithash nvarchar(250) COLLATE NOCASE,
+    uid nvarchar(150) COLLATE NOCASE,
     uploaded datetime
 );
 CREATE TABLE htblfooterattachements (
-    contentid nvarchar(150),
+    contentid nvarchar(150) COLLATE NOCASE,
     fileid int,
-    filename nvarchar(250),
+    filename nvarchar(250) COLLATE NOCASE,
     userid int
 );
 CREATE TABLE htblhistory (
@@ -313,7 +313,7 @@ CREATE TABLE htblhistory (
     typeid int,
     userid int,
     agentid int,
-    [action] nvarchar(4000),
+    [action] nvarchar(4000) COLLATE NOCASE,
     [status] int DEFAULT 1,
     ticketstateid int,
     tickettypeid int,
@@ -328,17 +328,17 @@ CREATE TABLE htblhistory (
     userid3 int,
     agentid2 int,
     [type] int,
-    newvalue nvarchar(4000),
-    reason nvarchar(4000),
+    newvalue nvarchar(4000) COLLATE NOCASE,
+    reason nvarchar(4000) COLLATE NOCASE,
     [date] datetime DEFAULT (datetime('now','localtime')),
     luceneadded bit DEFAULT 0
 );
 CREATE TABLE htblknowledgebase (
     kbid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(500),
-    [message] ntext,
+    [name] nvarchar(500) COLLATE NOCASE,
+    [message] ntext COLLATE NOCASE,
     categoryid int,
-    [type] nvarchar(50),
+    [type] nvarchar(50) COLLATE NOCASE,
     attachementid int,
     sortorder int,
     added datetime DEFAULT (datetime('now','localtime')),
@@ -347,23 +347,23 @@ CREATE TABLE htblknowledgebase (
     alteredby int
 );
 CREATE TABLE htblknowledgebaseattachments (
-    contentid nvarchar(150),
+    contentid nvarchar(150) COLLATE NOCASE,
     fileid int,
-    filename nvarchar(250),
+    filename nvarchar(250) COLLATE NOCASE,
     kbid int,
-    mediatype nvarchar(250)
+    mediatype nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblknowledgebasecategories (
     categoryid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(250),
-    [color] nvarchar(20),
+    [name] nvarchar(250) COLLATE NOCASE,
+    [color] nvarchar(20) COLLATE NOCASE,
     sortorder int,
     useraccess bit DEFAULT 1
 );
 CREATE TABLE htblknowledgebasecategoriesLang (
     categoryid int,
     [language] int,
-    [name] nvarchar(250)
+    [name] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblknowledgebasecategoriesteams (
     categoryid int,
@@ -373,41 +373,41 @@ CREATE TABLE htblknowledgebasecategoriesteams (
 CREATE TABLE htblknowledgebaseLang (
     kbid int,
     [language] int,
-    [name] nvarchar(500),
-    [message] ntext
+    [name] nvarchar(500) COLLATE NOCASE,
+    [message] ntext COLLATE NOCASE
 );
 CREATE TABLE htbllook (
-    [name] nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
     showname bit DEFAULT 1,
     nameshadow bit DEFAULT 0,
     customheader bit DEFAULT 0,
     singlebg bit DEFAULT 1,
-    colorbg nvarchar(20),
-    colorgradient1 nvarchar(20),
-    colorgradient2 nvarchar(20),
-    colortext nvarchar(20),
-    font nvarchar(100),
-    selectedtabcolor nvarchar(20),
-    selectedtabtext nvarchar(20),
-    tabcolor nvarchar(20),
-    tabtext nvarchar(20)
+    colorbg nvarchar(20) COLLATE NOCASE,
+    colorgradient1 nvarchar(20) COLLATE NOCASE,
+    colorgradient2 nvarchar(20) COLLATE NOCASE,
+    colortext nvarchar(20) COLLATE NOCASE,
+    font nvarchar(100) COLLATE NOCASE,
+    selectedtabcolor nvarchar(20) COLLATE NOCASE,
+    selectedtabtext nvarchar(20) COLLATE NOCASE,
+    tabcolor nvarchar(20) COLLATE NOCASE,
+    tabtext nvarchar(20) COLLATE NOCASE
 );
 CREATE TABLE htblnews (
     newsid INTEGER PRIMARY KEY AUTOINCREMENT,
     [type] int,
-    [text] ntext,
-    [description] nvarchar(500),
+    [text] ntext COLLATE NOCASE,
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 1,
     [sort] int
 );
 CREATE TABLE htblnewsLang (
     newsid int,
     [language] int,
-    [description] nvarchar(500),
-    [text] ntext
+    [description] nvarchar(500) COLLATE NOCASE,
+    [text] ntext COLLATE NOCASE
 );
 CREATE TABLE htblnotehistory (
-    [date] datetime DEFAULT (datetime('now','localtime')), [note] ntext,
+    [date] datetime DEFAULT (datetime('now','localtime')), [note] ntext COLLATE NOCASE,
     noteid int,
     userid int
 );
@@ -416,11 +416,11 @@ CREATE TABLE htblnotes (
     ticketid int,
     userid int,
     [date] datetime DEFAULT (datetime('now','localtime')),
-    [note] ntext,
+    [note] ntext COLLATE NOCASE,
     notetype int,
-    emailmessageid nvarchar(500),
+    emailmessageid nvarchar(500) COLLATE NOCASE,
     servicechange bit DEFAULT 0,
-    subject nvarchar(500),
+    subject nvarchar(500) COLLATE NOCASE,
     timeworked int,
     timeworkeddate datetime,
     timeworkeduserid int
@@ -431,38 +431,38 @@ CREATE TABLE htblnotificationschecked (
 );
 CREATE TABLE htbloldticketdata (
     changed datetime DEFAULT (datetime('now','localtime')),
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     oldid int,
-    subject nvarchar(250),
+    subject nvarchar(250) COLLATE NOCASE,
     ticketid int,
     userid int
 );
 CREATE TABLE htblpriorities (
     priority INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(250),
-    [color] nvarchar(20),
+    [name] nvarchar(250) COLLATE NOCASE,
+    [color] nvarchar(20) COLLATE NOCASE,
     sortorder int
 );
 CREATE TABLE htblprioritiesLang (
     priority int,
     [language] int,
-    [name] nvarchar(250)
+    [name] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblreports (
     reportid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [title] nvarchar(250),
-    [query] ntext,
+    [title] nvarchar(250) COLLATE NOCASE,
+    [query] ntext COLLATE NOCASE,
     builtin bit DEFAULT 0
 );
 CREATE TABLE htblreportsLang (
     reportid int,
     [language] int,
-    [title] nvarchar(250)
+    [title] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblsavedcustomfilters (
     saveid INTEGER PRIMARY KEY AUTOINCREMENT,
     amount int,
-    filterdata ntext,
+    filterdata ntext COLLATE NOCASE,
     sortorder int,
     userid int
 );
@@ -472,14 +472,14 @@ CREATE TABLE htblschedule (
     createdby int,
     [date] datetime,
     deleted bit DEFAULT 0,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enddate datetime,
     processed bit DEFAULT 0,
     [public] bit DEFAULT 0,
     reminder int,
     [status] int,
     ticketid int,
-    [title] nvarchar(250),
+    [title] nvarchar(250) COLLATE NOCASE,
     typeid int
 );
 CREATE TABLE htblscheduleagents (
@@ -496,7 +496,7 @@ CREATE TABLE htblscheduleinfo (
     eventreminderid int,
     checked bit DEFAULT 0,
     nextreminder datetime,
-    [title] nvarchar(300),
+    [title] nvarchar(300) COLLATE NOCASE,
     datechanged datetime DEFAULT (datetime('now','localtime'))
 );
 CREATE TABLE htblschedulerepeat (
@@ -509,7 +509,7 @@ CREATE TABLE htblschedulerepeat (
     occurrences int,
     repeattype int,
     scheduleid int,
-    weekdays nvarchar(50)
+    weekdays nvarchar(50) COLLATE NOCASE
 );
 CREATE TABLE htblscheduleteams (
     editallowed bit DEFAULT 0,
@@ -518,15 +518,15 @@ CREATE TABLE htblscheduleteams (
 );
 CREATE TABLE htblscheduletypes (
     typeid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(250),
-    [color] nvarchar(20),
+    [name] nvarchar(250) COLLATE NOCASE,
+    [color] nvarchar(20) COLLATE NOCASE,
     agentavailable bit DEFAULT 0,
     [default] bit DEFAULT 0
 );
 CREATE TABLE htblscheduletypesLang (
     typeid int,
     [language] int,
-    [name] nvarchar(250)
+    [name] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblsetup (
     firstrun bit DEFAULT 1,
@@ -534,7 +534,7 @@ CREATE TABLE htblsetup (
     disablenoteemails bit DEFAULT 0,
     showagentnotes bit DEFAULT 1,
     usecustomfolder bit DEFAULT 0,
-    attfolderpass nvarchar(500) DEFAULT '',
+    attfolderpass nvarchar(500) COLLATE NOCASE DEFAULT '',
     attfolderkeyhash int,
     pasteventsdeletion int DEFAULT 180,
     emailtickets bit DEFAULT 1,
@@ -569,13 +569,13 @@ CREATE TABLE htblsetup (
 CREATE TABLE htblshortcuts (
     keyid INTEGER PRIMARY KEY AUTOINCREMENT,
     code int,
-    [key] nvarchar(50),
-    effect nvarchar(250)
+    [key] nvarchar(50) COLLATE NOCASE,
+    effect nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblshortcutsLang (
     keyid int,
     [language] int,
-    effect nvarchar(250)
+    effect nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblshownclientrelations (
     relationtypeid int
@@ -585,16 +585,16 @@ CREATE TABLE htblsla (
     enabled bit DEFAULT 0,
     hours int,
     initial datetime,
-    [name] nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
     resolved datetime,
     sortorder int
 );
 CREATE TABLE htblslacompanies (
-    company nvarchar(250),
+    company nvarchar(250) COLLATE NOCASE,
     slaid int
 );
 CREATE TABLE htblsladepartments (
-    department nvarchar(250),
+    department nvarchar(250) COLLATE NOCASE,
     slaid int
 );
 CREATE TABLE htblslapriorities (
@@ -615,21 +615,21 @@ CREATE TABLE htblslausers (
 );
 CREATE TABLE htblsource (
     sourceid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(250),
-    [description] nvarchar(500),
-    icon nvarchar(250) DEFAULT ''
+    [name] nvarchar(250) COLLATE NOCASE,
+    [description] nvarchar(500) COLLATE NOCASE,
+    icon nvarchar(250) COLLATE NOCASE DEFAULT ''
 );
 CREATE TABLE htblsourcelang (
     sourceid int,
     [language] int,
-    [name] nvarchar(250),
-    [description] nvarchar(500)
+    [name] nvarchar(250) COLLATE NOCASE,
+    [description] nvarchar(500) COLLATE NOCASE
 );
 CREATE TABLE htblspecialrules (
     ruleid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    [name] nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
     sortorder int,
     stopdispatching bit DEFAULT 0
 );
@@ -641,14 +641,14 @@ CREATE TABLE htblspecialrulesactions (
 );
 CREATE TABLE htblspecialrulesconditions (
     conditionid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [condition] nvarchar(250),
+    [condition] nvarchar(250) COLLATE NOCASE,
     ruleid int,
-    [text] ntext,
+    [text] ntext COLLATE NOCASE,
     [type] int
 );
 CREATE TABLE htblspecialrulesLang (
     [language] int,
-    [name] nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
     ruleid int
 );
 CREATE TABLE htblspecialrulestaskagents (
@@ -659,12 +659,12 @@ CREATE TABLE htblspecialrulestaskagents (
 CREATE TABLE htblspecialrulestasks (
     taskid INTEGER PRIMARY KEY AUTOINCREMENT,
     allday bit DEFAULT 0,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     minutesdelay int,
     minutesrequired int,
     ruleid int,
     showtoteam bit DEFAULT 0,
-    [title] nvarchar(250),
+    [title] nvarchar(250) COLLATE NOCASE,
     typeid int
 );
 CREATE TABLE htblspecialrulestaskteams (
@@ -674,34 +674,34 @@ CREATE TABLE htblspecialrulestaskteams (
 );
 CREATE TABLE htblteams (
     teamid INTEGER PRIMARY KEY AUTOINCREMENT,
-    teamname nvarchar(250),
-    [color] nvarchar(20),
-    img nvarchar(250) DEFAULT ''
+    teamname nvarchar(250) COLLATE NOCASE,
+    [color] nvarchar(20) COLLATE NOCASE,
+    img nvarchar(250) COLLATE NOCASE DEFAULT ''
 );
 CREATE TABLE htblteamsLang (
     teamid int,
     [language] int,
-    teamname nvarchar(250)
+    teamname nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htbltemplatecategories (
     categoryid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(250)
+    [name] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htbltemplates (
     templateid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(250),
-    [text] ntext,
+    [name] nvarchar(250) COLLATE NOCASE,
+    [text] ntext COLLATE NOCASE,
     categoryid int
 );
 CREATE TABLE htbltemplatesLang (
     templateid int,
     [language] int,
-    [name] nvarchar(250),
-    [text] ntext
+    [name] nvarchar(250) COLLATE NOCASE,
+    [text] ntext COLLATE NOCASE
 );
 CREATE TABLE htblticket (
     ticketid INTEGER PRIMARY KEY AUTOINCREMENT,
-    subject nvarchar(500),
+    subject nvarchar(500) COLLATE NOCASE,
     [date] datetime DEFAULT (datetime('now','localtime')),
     updated datetime DEFAULT (datetime('now','localtime')),
     priority int,
@@ -712,10 +712,10 @@ CREATE TABLE htblticket (
     sourceid int,
     accountid int,
     deadline datetime,
-    replyaddress nvarchar(500),
-    alias nvarchar(500),
-    aliasemail nvarchar(500),
-    extradata ntext,
+    replyaddress nvarchar(500) COLLATE NOCASE,
+    alias nvarchar(500) COLLATE NOCASE,
+    aliasemail nvarchar(500) COLLATE NOCASE,
+    extradata ntext COLLATE NOCASE,
     clientconcerning int,
     assetid int,
     agentinitiated bit DEFAULT 0,
@@ -728,9 +728,9 @@ CREATE TABLE htblticket (
     flaggeddate datetime,
     spam bit DEFAULT 0,
     ispersonal bit DEFAULT 0,
-    ipaddress nvarchar(50),
+    ipaddress nvarchar(50) COLLATE NOCASE,
     resolvecalc bit DEFAULT 0,
-    slaname nvarchar(250) DEFAULT '',
+    slaname nvarchar(250) COLLATE NOCASE DEFAULT '',
     slainitial datetime,
     slaresolved datetime,
     slabusiness bit DEFAULT 0,
@@ -742,7 +742,7 @@ CREATE TABLE htblticketasset (
 );
 CREATE TABLE htblticketcustomfield (
     ticketcustomfieldid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [data] ntext,
+    [data] ntext COLLATE NOCASE,
     fieldid int,
     ticketid int,
     tickettypecustomfieldid int,
@@ -754,11 +754,11 @@ CREATE TABLE htblticketmerges (
 );
 CREATE TABLE htblticketsfilter (
     filterid INTEGER PRIMARY KEY AUTOINCREMENT,
-    tablefilter nvarchar(250),
-    field nvarchar(250),
-    filtervalue nvarchar(4000),
-    operator nvarchar(50),
-    comparator nvarchar(50),
+    tablefilter nvarchar(250) COLLATE NOCASE,
+    field nvarchar(250) COLLATE NOCASE,
+    filtervalue nvarchar(4000) COLLATE NOCASE,
+    operator nvarchar(50) COLLATE NOCASE,
+    comparator nvarchar(50) COLLATE NOCASE,
     grouped int
 );
 CREATE TABLE htblticketssummary (
@@ -769,8 +769,8 @@ CREATE TABLE htblticketssummary (
     time1 datetime,
     time2 datetime,
     endtoday bit DEFAULT 1,
-    agents nvarchar(4000),
-    tickettypes nvarchar(4000),
+    agents nvarchar(4000) COLLATE NOCASE,
+    tickettypes nvarchar(4000) COLLATE NOCASE,
     [sort] int,
     [order] int,
     amount int
@@ -782,9 +782,9 @@ CREATE TABLE htblticketssummaryfilter (
 );
 CREATE TABLE htblticketstates (
     ticketstateid INTEGER PRIMARY KEY AUTOINCREMENT,
-    statename nvarchar(250),
-    [color] nvarchar(20),
-    [description] nvarchar(500),
+    statename nvarchar(250) COLLATE NOCASE,
+    [color] nvarchar(20) COLLATE NOCASE,
+    [description] nvarchar(500) COLLATE NOCASE,
     sortorder int,
     [default] bit DEFAULT 0,
     trackaswork bit DEFAULT 1,
@@ -795,7 +795,7 @@ CREATE TABLE htblticketstates (
 CREATE TABLE htblticketstatesLang (
     ticketstateid int,
     [language] int,
-    statename nvarchar(250)
+    statename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htblticketsubscribers (
     agentid int,
@@ -820,8 +820,8 @@ CREATE TABLE htbltickettypecustomfield (
 );
 CREATE TABLE htbltickettypes (
     tickettypeid INTEGER PRIMARY KEY AUTOINCREMENT,
-    typename nvarchar(250),
-    icon nvarchar(250) DEFAULT '',
+    typename nvarchar(250) COLLATE NOCASE,
+    icon nvarchar(250) COLLATE NOCASE DEFAULT '',
     agentid int,
     replacementid int,
     enabled bit DEFAULT 1,
@@ -836,7 +836,7 @@ CREATE TABLE htbltickettypes (
 CREATE TABLE htbltickettypesLang (
     tickettypeid int,
     [language] int,
-    typename nvarchar(250)
+    typename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE htbltickettypeteams (
     tickettypeid int,
@@ -856,28 +856,28 @@ CREATE TABLE htblticketuserrelation (
 );
 CREATE TABLE htblusers (
     userid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [username] nvarchar(250),
-    userdomain nvarchar(250),
-    [name] nvarchar(250),
-    email nvarchar(250),
-    upn nvarchar(250),
-    img nvarchar(250) DEFAULT '',
-    [description] nvarchar(500),
-    company nvarchar(250),
-    department nvarchar(250),
-    address nvarchar(500),
-    telephone nvarchar(100),
-    mobile nvarchar(100),
-    fax nvarchar(100),
-    info nvarchar(4000),
-    [password] nvarchar(500),
+    [username] nvarchar(250) COLLATE NOCASE,
+    userdomain nvarchar(250) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE,
+    email nvarchar(250) COLLATE NOCASE,
+    upn nvarchar(250) COLLATE NOCASE,
+    img nvarchar(250) COLLATE NOCASE DEFAULT '',
+    [description] nvarchar(500) COLLATE NOCASE,
+    company nvarchar(250) COLLATE NOCASE,
+    department nvarchar(250) COLLATE NOCASE,
+    address nvarchar(500) COLLATE NOCASE,
+    telephone nvarchar(100) COLLATE NOCASE,
+    mobile nvarchar(100) COLLATE NOCASE,
+    fax nvarchar(100) COLLATE NOCASE,
+    info nvarchar(4000) COLLATE NOCASE,
+    [password] nvarchar(500) COLLATE NOCASE,
     [language] int DEFAULT 1,
     roleid int,
     firstdayofweek int DEFAULT 1,
     calendarview int DEFAULT 1,
-    ticketssort nvarchar(50) DEFAULT '10',
+    ticketssort nvarchar(50) COLLATE NOCASE DEFAULT '10',
     NoMailAsUser bit DEFAULT 0,
-    metrocolor nvarchar(20),
+    metrocolor nvarchar(20) COLLATE NOCASE,
     namelock bit DEFAULT 0,
     emaillock bit DEFAULT 0,
     descriptionlock bit DEFAULT 0,
@@ -890,12 +890,12 @@ CREATE TABLE htblusers (
 );
 CREATE TABLE tblADComputers (
     assetid int,
-    ou nvarchar(250)
+    ou nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblADGroups (
     adobjectid int,
-    [description] nvarchar(500),
-    [name] nvarchar(250)
+    [description] nvarchar(500) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblADMembership (
     childadobjectid int,
@@ -904,38 +904,38 @@ CREATE TABLE tblADMembership (
 CREATE TABLE tblADObjects (
     adobjectid INTEGER PRIMARY KEY AUTOINCREMENT,
     lastscanned datetime,
-    samaccountname nvarchar(250)
+    samaccountname nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblADusers (
     aduserid INTEGER PRIMARY KEY AUTOINCREMENT,
-    address nvarchar(250),
+    address nvarchar(250) COLLATE NOCASE,
     adobjectid int,
-    city nvarchar(250),
-    company nvarchar(250),
-    country nvarchar(250),
-    department nvarchar(250),
-    [description] nvarchar(500),
-    displayname nvarchar(250),
-    email nvarchar(250),
-    fax nvarchar(250),
+    city nvarchar(250) COLLATE NOCASE,
+    company nvarchar(250) COLLATE NOCASE,
+    country nvarchar(250) COLLATE NOCASE,
+    department nvarchar(250) COLLATE NOCASE,
+    [description] nvarchar(500) COLLATE NOCASE,
+    displayname nvarchar(250) COLLATE NOCASE,
+    email nvarchar(250) COLLATE NOCASE,
+    fax nvarchar(250) COLLATE NOCASE,
     Lastchanged datetime,
     manageradobjectid int,
-    mobile nvarchar(250),
-    [name] nvarchar(250),
-    ou nvarchar(250),
-    picture nvarchar(250),
-    street nvarchar(250),
-    telephone nvarchar(250),
-    upn nvarchar(250),
-    userdomain nvarchar(250),
-    [username] nvarchar(250),
+    mobile nvarchar(250) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE,
+    ou nvarchar(250) COLLATE NOCASE,
+    picture nvarchar(250) COLLATE NOCASE,
+    street nvarchar(250) COLLATE NOCASE,
+    telephone nvarchar(250) COLLATE NOCASE,
+    upn nvarchar(250) COLLATE NOCASE,
+    userdomain nvarchar(250) COLLATE NOCASE,
+    [username] nvarchar(250) COLLATE NOCASE,
     whenchanged datetime,
     whencreated datetime,
-    zip nvarchar(250)
+    zip nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblAntivirus (
     assetid int,
-    displayname nvarchar(250),
+    displayname nvarchar(250) COLLATE NOCASE,
     lastchanged datetime,
     onaccessscanningenabled bit DEFAULT 0,
     productuptodate bit DEFAULT 0
@@ -943,37 +943,37 @@ CREATE TABLE tblAntivirus (
 CREATE TABLE tblAssetComments (
     commentid INTEGER PRIMARY KEY AUTOINCREMENT,
     added datetime DEFAULT (datetime('now','localtime')),
-    addedby nvarchar(250),
+    addedby nvarchar(250) COLLATE NOCASE,
     assetid int,
-    [comment] nvarchar(4000)
+    [comment] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE tblAssetCustom (
     CustID INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
     [State] int DEFAULT 1,
     Lastchanged datetime DEFAULT (datetime('now','localtime')),
-    Manufacturer nvarchar(300),
-    Model nvarchar(300),
-    Serialnumber nvarchar(300),
-    SystemSku nvarchar(300),
-    Location nvarchar(300),
-    Building nvarchar(300),
-    Department nvarchar(300),
-    Branchoffice nvarchar(300),
-    Contact nvarchar(300),
-    OrderNumber nvarchar(300),
+    Manufacturer nvarchar(300) COLLATE NOCASE,
+    Model nvarchar(300) COLLATE NOCASE,
+    Serialnumber nvarchar(300) COLLATE NOCASE,
+    SystemSku nvarchar(300) COLLATE NOCASE,
+    Location nvarchar(300) COLLATE NOCASE,
+    Building nvarchar(300) COLLATE NOCASE,
+    Department nvarchar(300) COLLATE NOCASE,
+    Branchoffice nvarchar(300) COLLATE NOCASE,
+    Contact nvarchar(300) COLLATE NOCASE,
+    OrderNumber nvarchar(300) COLLATE NOCASE,
     PurchaseDate datetime,
     Warrantydate datetime,
-    Comments nvarchar(4000),
-    BarCode nvarchar(300),
-    DNSName nvarchar(300),
-    HTTPserver nvarchar(300),
-    HTTPSserver nvarchar(300),
-    HTTPtitle nvarchar(300),
-    FTPheader nvarchar(300),
-    SMTPheader nvarchar(300),
-    SSHserver nvarchar(300),
-    SNMPoid nvarchar(300),
+    Comments nvarchar(4000) COLLATE NOCASE,
+    BarCode nvarchar(300) COLLATE NOCASE,
+    DNSName nvarchar(300) COLLATE NOCASE,
+    HTTPserver nvarchar(300) COLLATE NOCASE,
+    HTTPSserver nvarchar(300) COLLATE NOCASE,
+    HTTPtitle nvarchar(300) COLLATE NOCASE,
+    FTPheader nvarchar(300) COLLATE NOCASE,
+    SMTPheader nvarchar(300) COLLATE NOCASE,
+    SSHserver nvarchar(300) COLLATE NOCASE,
+    SNMPoid nvarchar(300) COLLATE NOCASE,
     PrinterStatus int,
     PrintedPages int,
     LastPatched datetime,
@@ -988,33 +988,33 @@ CREATE TABLE tblAssetCustom (
     ContactLock bit DEFAULT 0,
     PurchasedateLock bit DEFAULT 0,
     WarrantydateLock bit DEFAULT 0,
-    Custom1 nvarchar(300),
-    Custom2 nvarchar(300),
-    Custom3 nvarchar(300),
-    Custom4 nvarchar(300),
-    Custom5 nvarchar(300),
-    Custom6 nvarchar(300),
-    Custom7 nvarchar(300),
-    Custom8 nvarchar(300),
-    Custom9 nvarchar(300),
-    Custom10 nvarchar(300),
-    Custom11 nvarchar(300),
-    Custom12 nvarchar(300),
-    Custom13 nvarchar(300),
-    Custom14 nvarchar(300),
-    Custom15 nvarchar(300),
-    Custom16 nvarchar(300),
-    Custom17 nvarchar(300),
-    Custom18 nvarchar(300),
-    Custom19 nvarchar(300),
-    Custom20 nvarchar(300)
+    Custom1 nvarchar(300) COLLATE NOCASE,
+    Custom2 nvarchar(300) COLLATE NOCASE,
+    Custom3 nvarchar(300) COLLATE NOCASE,
+    Custom4 nvarchar(300) COLLATE NOCASE,
+    Custom5 nvarchar(300) COLLATE NOCASE,
+    Custom6 nvarchar(300) COLLATE NOCASE,
+    Custom7 nvarchar(300) COLLATE NOCASE,
+    Custom8 nvarchar(300) COLLATE NOCASE,
+    Custom9 nvarchar(300) COLLATE NOCASE,
+    Custom10 nvarchar(300) COLLATE NOCASE,
+    Custom11 nvarchar(300) COLLATE NOCASE,
+    Custom12 nvarchar(300) COLLATE NOCASE,
+    Custom13 nvarchar(300) COLLATE NOCASE,
+    Custom14 nvarchar(300) COLLATE NOCASE,
+    Custom15 nvarchar(300) COLLATE NOCASE,
+    Custom16 nvarchar(300) COLLATE NOCASE,
+    Custom17 nvarchar(300) COLLATE NOCASE,
+    Custom18 nvarchar(300) COLLATE NOCASE,
+    Custom19 nvarchar(300) COLLATE NOCASE,
+    Custom20 nvarchar(300) COLLATE NOCASE
 );
 CREATE TABLE tblAssetDocs (
     docid INTEGER PRIMARY KEY AUTOINCREMENT,
-    addedby nvarchar(250),
+    addedby nvarchar(250) COLLATE NOCASE,
     assetid int,
-    docguid nvarchar(150),
-    docname nvarchar(250),
+    docguid nvarchar(150) COLLATE NOCASE,
+    docname nvarchar(250) COLLATE NOCASE,
     -- assetdocs: the document's date (AssetDocs.aspx)
     added datetime DEFAULT (datetime('now','localtime'))
 );
@@ -1025,12 +1025,12 @@ CREATE TABLE tblAssetGroupLink (
 );
 CREATE TABLE tblAssetGroups (
     assetgroupid INTEGER PRIMARY KEY AUTOINCREMENT,
-    assetgroup nvarchar(250),
+    assetgroup nvarchar(250) COLLATE NOCASE,
     dynamic bit DEFAULT 0, builtin bit DEFAULT 0
 );
 CREATE TABLE tblAssetMacAddress (
     assetid int,
-    mac nvarchar(250)
+    mac nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblAssetMergeLinks (
     newassetid int,
@@ -1039,7 +1039,7 @@ CREATE TABLE tblAssetMergeLinks (
 CREATE TABLE tblAssetRelations (
     relationid INTEGER PRIMARY KEY AUTOINCREMENT,
     childassetid int,
-    comments nvarchar(4000),
+    comments nvarchar(4000) COLLATE NOCASE,
     lastchanged datetime,
     parentassetid int,
     posx int,
@@ -1049,28 +1049,28 @@ CREATE TABLE tblAssetRelations (
 );
 CREATE TABLE tblAssets (
     AssetID INTEGER PRIMARY KEY AUTOINCREMENT,
-    AssetUnique nvarchar(300),
-    AssetName nvarchar(300),
+    AssetUnique nvarchar(300) COLLATE NOCASE,
+    AssetName nvarchar(300) COLLATE NOCASE,
     Assettype int,
-    [Domain] nvarchar(150),
-    [Username] nvarchar(150),
-    Userdomain nvarchar(150),
-    [Description] nvarchar(500),
-    IPAddress nvarchar(50),
+    [Domain] nvarchar(150) COLLATE NOCASE,
+    [Username] nvarchar(150) COLLATE NOCASE,
+    Userdomain nvarchar(150) COLLATE NOCASE,
+    [Description] nvarchar(500) COLLATE NOCASE,
+    IPAddress nvarchar(50) COLLATE NOCASE,
     IPNumeric bigint,
-    Mac nvarchar(50),
-    FQDN nvarchar(300),
-    Processor nvarchar(300),
+    Mac nvarchar(50) COLLATE NOCASE,
+    FQDN nvarchar(300) COLLATE NOCASE,
+    Processor nvarchar(300) COLLATE NOCASE,
     Memory int,
     NrProcessors int,
     Uptime decimal(18,0),
-    OScode nvarchar(150),
+    OScode nvarchar(150) COLLATE NOCASE,
     SP int,
-    Scanserver nvarchar(150),
+    Scanserver nvarchar(150) COLLATE NOCASE,
     LocationID int,
     SiteID int,
-    Serviceversion nvarchar(50),
-    LsPushVersion nvarchar(50),
+    Serviceversion nvarchar(50) COLLATE NOCASE,
+    LsPushVersion nvarchar(50) COLLATE NOCASE,
     Firstseen datetime DEFAULT (datetime('now','localtime')),
     Lastseen datetime DEFAULT (datetime('now','localtime')),
     Lasttried datetime,
@@ -1090,44 +1090,44 @@ CREATE TABLE tblAssets (
 CREATE TABLE tblAssetUserRelations (
     relationid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetid int,
-    comments nvarchar(4000),
-    [name] nvarchar(250),
+    comments nvarchar(4000) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE,
     startdate datetime,
     [type] int,
-    userdomain nvarchar(250),
-    [username] nvarchar(250)
+    userdomain nvarchar(250) COLLATE NOCASE,
+    [username] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblBaseBoard (
     assetid int,
-    manufacturer nvarchar(250),
-    product nvarchar(250)
+    manufacturer nvarchar(250) COLLATE NOCASE,
+    product nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblCDROMDrive (
     assetid int,
-    caption nvarchar(250),
-    drive nvarchar(250)
+    caption nvarchar(250) COLLATE NOCASE,
+    drive nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblComputersystem (
     assetid int,
     domainrole int,
-    systemtype nvarchar(250),
+    systemtype nvarchar(250) COLLATE NOCASE,
     partofdomain bit DEFAULT 0
 );
 CREATE TABLE tblConfigLog (
     ConfigLogID INTEGER PRIMARY KEY AUTOINCREMENT,
     [Date] datetime DEFAULT (datetime('now','localtime')),
-    [Username] nvarchar(150),
-    Userdomain nvarchar(150),
+    [Username] nvarchar(150) COLLATE NOCASE,
+    Userdomain nvarchar(150) COLLATE NOCASE,
     ActionID int,
-    [Description] nvarchar(4000),
-    OldValue nvarchar(4000),
-    NewValue nvarchar(4000),
-    ControlType nvarchar(50)
+    [Description] nvarchar(4000) COLLATE NOCASE,
+    OldValue nvarchar(4000) COLLATE NOCASE,
+    NewValue nvarchar(4000) COLLATE NOCASE,
+    ControlType nvarchar(50) COLLATE NOCASE
 );
 CREATE TABLE tblCPlogoninfo (
     assetid int,
-    [domain] nvarchar(250),
-    [username] nvarchar(250)
+    [domain] nvarchar(250) COLLATE NOCASE,
+    [username] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblcustdevprinter (
     assetid int,
@@ -1135,7 +1135,7 @@ CREATE TABLE tblcustdevprinter (
 );
 CREATE TABLE tblDomainroles (
     domainrole int,
-    domainrolename nvarchar(250)
+    domainrolename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblHyperVGuest (
     hypervguestid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1144,111 +1144,111 @@ CREATE TABLE tblHyperVGuest (
 );
 CREATE TABLE tblHyperVGuestNetwork (
     hypervguestid int,
-    macaddress nvarchar(250)
+    macaddress nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblLicenses (
     licenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
-    licensecontact nvarchar(250),
+    comments nvarchar(4000) COLLATE NOCASE,
+    licensecontact nvarchar(250) COLLATE NOCASE,
     licensecontract bit DEFAULT 0,
     licenseexpiration datetime,
-    licenseowner nvarchar(250),
+    licenseowner nvarchar(250) COLLATE NOCASE,
     licensetype int,
-    licensetypecomments nvarchar(250),
+    licensetypecomments nvarchar(250) COLLATE NOCASE,
     priceperlicense decimal(18,2),
-    softwarename nvarchar(250)
+    softwarename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblLinuxNetworkDetection (
     assetid int,
-    ipv4 nvarchar(250),
-    ipv6 nvarchar(250),
-    mac nvarchar(250),
-    [name] nvarchar(250),
-    subnetmask nvarchar(250)
+    ipv4 nvarchar(250) COLLATE NOCASE,
+    ipv6 nvarchar(250) COLLATE NOCASE,
+    mac nvarchar(250) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE,
+    subnetmask nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblLinuxSystem (
     assetid int,
-    osrelease nvarchar(250)
+    osrelease nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblLoginLog (
     LoginLogID INTEGER PRIMARY KEY AUTOINCREMENT,
     [Date] datetime DEFAULT (datetime('now','localtime')),
     Success bit DEFAULT 0,
-    IPAddress nvarchar(50),
-    [Username] nvarchar(300)
+    IPAddress nvarchar(50) COLLATE NOCASE,
+    [Username] nvarchar(300) COLLATE NOCASE
 );
 CREATE TABLE tblMacNetwork (
     assetid int,
-    gateway nvarchar(250),
-    ipv4 nvarchar(250),
-    ipv4mask nvarchar(250),
-    mac nvarchar(250),
-    [name] nvarchar(250)
+    gateway nvarchar(250) COLLATE NOCASE,
+    ipv4 nvarchar(250) COLLATE NOCASE,
+    ipv4mask nvarchar(250) COLLATE NOCASE,
+    mac nvarchar(250) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacOSInfo (
     assetid int,
-    systemversion nvarchar(250)
+    systemversion nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacPartitions (
     assetid int,
-    [Name] nvarchar(250),
-    MountPoint nvarchar(250),
-    FileSystem nvarchar(250),
-    Size nvarchar(250),
-    FreeSpace nvarchar(250)
+    [Name] nvarchar(250) COLLATE NOCASE,
+    MountPoint nvarchar(250) COLLATE NOCASE,
+    FileSystem nvarchar(250) COLLATE NOCASE,
+    Size nvarchar(250) COLLATE NOCASE,
+    FreeSpace nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacHardware (
     assetid int,
-    MachineModel nvarchar(250),
-    CpuType nvarchar(250),
-    CpuSpeed nvarchar(250),
-    PhysicalMemory nvarchar(250),
-    SerialNumber nvarchar(250)
+    MachineModel nvarchar(250) COLLATE NOCASE,
+    CpuType nvarchar(250) COLLATE NOCASE,
+    CpuSpeed nvarchar(250) COLLATE NOCASE,
+    PhysicalMemory nvarchar(250) COLLATE NOCASE,
+    SerialNumber nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacDisplays (
     assetid int,
-    [Name] nvarchar(250),
-    Resolution nvarchar(250),
-    PixelDepth nvarchar(250)
+    [Name] nvarchar(250) COLLATE NOCASE,
+    Resolution nvarchar(250) COLLATE NOCASE,
+    PixelDepth nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacFirewire (
     assetid int,
-    [Name] nvarchar(250),
-    Speed nvarchar(250)
+    [Name] nvarchar(250) COLLATE NOCASE,
+    Speed nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacCdrom (
     assetid int,
-    [Name] nvarchar(250),
-    Firmware nvarchar(250)
+    [Name] nvarchar(250) COLLATE NOCASE,
+    Firmware nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacMemory (
     assetid int,
-    [Name] nvarchar(250),
-    Size nvarchar(250),
-    [Type] nvarchar(250),
-    Speed nvarchar(250)
+    [Name] nvarchar(250) COLLATE NOCASE,
+    Size nvarchar(250) COLLATE NOCASE,
+    [Type] nvarchar(250) COLLATE NOCASE,
+    Speed nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacModem (
     assetid int,
-    [Name] nvarchar(250),
-    Model nvarchar(250)
+    [Name] nvarchar(250) COLLATE NOCASE,
+    Model nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblMacNetworkVolumes (
     assetid int,
-    [Name] nvarchar(250),
-    MountPoint nvarchar(250),
-    FileSystem nvarchar(250)
+    [Name] nvarchar(250) COLLATE NOCASE,
+    MountPoint nvarchar(250) COLLATE NOCASE,
+    FileSystem nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblNetwork (
     assetid int,
-    defaultipgateway nvarchar(250),
-    [description] nvarchar(500),
-    ipaddress nvarchar(250),
+    defaultipgateway nvarchar(250) COLLATE NOCASE,
+    [description] nvarchar(500) COLLATE NOCASE,
+    ipaddress nvarchar(250) COLLATE NOCASE,
     ipenabled bit DEFAULT 0,
-    ipsubnet nvarchar(250),
-    macaddress nvarchar(250),
+    ipsubnet nvarchar(250) COLLATE NOCASE,
+    macaddress nvarchar(250) COLLATE NOCASE,
     dhcpenabled bit DEFAULT 0,
-    dnsserversearchorder nvarchar(500)
+    dnsserversearchorder nvarchar(500) COLLATE NOCASE
 );
 CREATE TABLE tblNtlog (
     eventlogid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1263,108 +1263,108 @@ CREATE TABLE tblNtlog (
 );
 CREATE TABLE tblNtlogFile (
     logfileid INTEGER PRIMARY KEY AUTOINCREMENT,
-    logfile nvarchar(250)
+    logfile nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblNtlogMessage (
     messageid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [message] ntext
+    [message] ntext COLLATE NOCASE
 );
 CREATE TABLE tblNtlogSource (
     sourcenameid INTEGER PRIMARY KEY AUTOINCREMENT,
-    sourcename nvarchar(250)
+    sourcename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblNtlogUser (
     loguserid INTEGER PRIMARY KEY AUTOINCREMENT,
-    loguser nvarchar(250)
+    loguser nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblOperatingsystem (
     assetid int,
-    caption nvarchar(250),
+    caption nvarchar(250) COLLATE NOCASE,
     servicepackmajorversion int,
-    windowsdirectory nvarchar(250),
-    registereduser nvarchar(250),
-    organization nvarchar(250),
-    serialnumber nvarchar(250),
+    windowsdirectory nvarchar(250) COLLATE NOCASE,
+    registereduser nvarchar(250) COLLATE NOCASE,
+    organization nvarchar(250) COLLATE NOCASE,
+    serialnumber nvarchar(250) COLLATE NOCASE,
     installdate datetime,
     OSID INTEGER PRIMARY KEY AUTOINCREMENT,
-    othertypedescription nvarchar(250)
+    othertypedescription nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblOsLicenses (
     oslicenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
-    licensecontact nvarchar(250),
-    licenseowner nvarchar(250),
-    os nvarchar(250),
+    comments nvarchar(4000) COLLATE NOCASE,
+    licensecontact nvarchar(250) COLLATE NOCASE,
+    licenseowner nvarchar(250) COLLATE NOCASE,
+    os nvarchar(250) COLLATE NOCASE,
     priceperlicense decimal(18,2)
 );
 CREATE TABLE tblOSSublicenseDocs (
     docid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
-    doclink nvarchar(250),
-    docname nvarchar(250),
+    comments nvarchar(4000) COLLATE NOCASE,
+    doclink nvarchar(250) COLLATE NOCASE,
+    docname nvarchar(250) COLLATE NOCASE,
     oslicenseidid int
 );
 CREATE TABLE tblOssubLicenses (
     oslicensesubid INTEGER PRIMARY KEY AUTOINCREMENT,
-    os nvarchar(250),
+    os nvarchar(250) COLLATE NOCASE,
     oslicenseidid int
 );
 CREATE TABLE tblOSSublicensesOrders (
     oslicensesuborderid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
-    licensekey nvarchar(250),
+    comments nvarchar(4000) COLLATE NOCASE,
+    licensekey nvarchar(250) COLLATE NOCASE,
     nrlicenses int,
     orderdate datetime,
-    ordernumber nvarchar(300),
+    ordernumber nvarchar(300) COLLATE NOCASE,
     oslicenseidid int,
     priceperlicense decimal(18,2)
 );
 CREATE TABLE tblPhysicalMemory (
     AssetID int,
     memorytype int,
-    devicelocator nvarchar(250),
+    devicelocator nvarchar(250) COLLATE NOCASE,
     capacity bigint,
     speed int
 );
 CREATE TABLE tblSNMPAssetMac (
     assetid int,
-    assetmacaddress nvarchar(250),
+    assetmacaddress nvarchar(250) COLLATE NOCASE,
     ifindex int,
     lastseen datetime,
     online bit DEFAULT 0
 );
 CREATE TABLE tblSNMPIfTypes (
     iftype int,
-    iftypename nvarchar(250)
+    iftypename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblSNMPInfo (
     assetid int,
     ifadminstatus int,
-    ifalias nvarchar(250),
-    ifdescription nvarchar(250),
+    ifalias nvarchar(250) COLLATE NOCASE,
+    ifdescription nvarchar(250) COLLATE NOCASE,
     ifindex int,
-    ifipaddress nvarchar(250),
-    ifmacaddress nvarchar(250),
-    ifmask nvarchar(250),
+    ifipaddress nvarchar(250) COLLATE NOCASE,
+    ifmacaddress nvarchar(250) COLLATE NOCASE,
+    ifmask nvarchar(250) COLLATE NOCASE,
     ifmtu int,
-    ifname nvarchar(250),
+    ifname nvarchar(250) COLLATE NOCASE,
     ifoperstatus int,
     ifspeed bigint,
     iftype int,
-    portname nvarchar(250),
+    portname nvarchar(250) COLLATE NOCASE,
     uplink bit DEFAULT 0,
-    vlan nvarchar(250)
+    vlan nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblSafeguids (
-    guid nvarchar(250),
-    remark nvarchar(500)
+    guid nvarchar(250) COLLATE NOCASE,
+    remark nvarchar(500) COLLATE NOCASE
 );
 CREATE TABLE tblSoftware (
     assetid int,
     lastchanged datetime,
     msi bit DEFAULT 0,
     softid int,
-    softwareversion nvarchar(250),
+    softwareversion nvarchar(250) COLLATE NOCASE,
     installdate datetime,
     currentuser bit DEFAULT 0
 );
@@ -1372,37 +1372,37 @@ CREATE TABLE tblSoftwareUni (
     softid INTEGER PRIMARY KEY AUTOINCREMENT,
     added datetime,
     approved int DEFAULT 0,
-    ostype nvarchar(250),
-    softwarename nvarchar(250),
-    softwarepublisher nvarchar(250)
+    ostype nvarchar(250) COLLATE NOCASE,
+    softwarename nvarchar(250) COLLATE NOCASE,
+    softwarepublisher nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblSoundDevice (
     assetid int,
-    caption nvarchar(250),
-    manufacturer nvarchar(250)
+    caption nvarchar(250) COLLATE NOCASE,
+    manufacturer nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblSqlDatabases (
     datafilessizekb bigint,
     logfilessizekb bigint,
     logfilesusedsizekb bigint,
-    [name] nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
     sqlserverid int
 );
 CREATE TABLE tblSqlLicenseDocs (
-    comments nvarchar(4000),
-    doclink nvarchar(250),
-    docname nvarchar(250),
+    comments nvarchar(4000) COLLATE NOCASE,
+    doclink nvarchar(250) COLLATE NOCASE,
+    docname nvarchar(250) COLLATE NOCASE,
     licenseid int
 );
 CREATE TABLE tblSqlLicenses (
     licenseid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
-    licensecontact nvarchar(250),
+    comments nvarchar(4000) COLLATE NOCASE,
+    licensecontact nvarchar(250) COLLATE NOCASE,
     licenseexpiration datetime,
-    licenseowner nvarchar(250),
+    licenseowner nvarchar(250) COLLATE NOCASE,
     licensetype int,
-    licensetypecomments nvarchar(250),
-    [name] nvarchar(250),
+    licensetypecomments nvarchar(250) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE,
     nrofterms int,
     priceperserver decimal(18,2),
     priceperterm decimal(18,2),
@@ -1410,82 +1410,82 @@ CREATE TABLE tblSqlLicenses (
 );
 CREATE TABLE tblSqlLicensesOrders (
     licenseorderid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
+    comments nvarchar(4000) COLLATE NOCASE,
     licenseid int,
     nrlicenses int,
     orderdate datetime,
-    ordernumber nvarchar(300),
+    ordernumber nvarchar(300) COLLATE NOCASE,
     priceperlicense decimal(18,2)
 );
 CREATE TABLE tblSqlLicensesServerOrders (
     licenseorderid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
+    comments nvarchar(4000) COLLATE NOCASE,
     licenseid int,
     nrlicenses int,
     orderdate datetime,
-    ordernumber nvarchar(300),
+    ordernumber nvarchar(300) COLLATE NOCASE,
     priceperlicense decimal(18,2)
 );
 CREATE TABLE tblSqlServers (
     sqlserverid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetid int,
-    datapath nvarchar(250),
-    displayversion nvarchar(250),
-    fileversion nvarchar(250),
-    installpath nvarchar(250),
+    datapath nvarchar(250) COLLATE NOCASE,
+    displayversion nvarchar(250) COLLATE NOCASE,
+    fileversion nvarchar(250) COLLATE NOCASE,
+    installpath nvarchar(250) COLLATE NOCASE,
     iswow64 bit DEFAULT 0,
     [language] int,
-    servicename nvarchar(250),
-    skuname nvarchar(250),
-    splevel nvarchar(250),
-    [version] nvarchar(250)
+    servicename nvarchar(250) COLLATE NOCASE,
+    skuname nvarchar(250) COLLATE NOCASE,
+    splevel nvarchar(250) COLLATE NOCASE,
+    [version] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblSqlSubServers (
     subserverid INTEGER PRIMARY KEY AUTOINCREMENT,
-    assetname nvarchar(250),
+    assetname nvarchar(250) COLLATE NOCASE,
     licenseid int,
-    [name] nvarchar(250)
+    [name] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblState (
     [State] int,
-    Statename nvarchar(100)
+    Statename nvarchar(100) COLLATE NOCASE
 );
 CREATE TABLE tblSublicenseDocs (
     docid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
-    doclink nvarchar(250),
-    docname nvarchar(250),
+    comments nvarchar(4000) COLLATE NOCASE,
+    doclink nvarchar(250) COLLATE NOCASE,
+    docname nvarchar(250) COLLATE NOCASE,
     licenseidid int
 );
 CREATE TABLE tblSublicenses (
     licensesubid INTEGER PRIMARY KEY AUTOINCREMENT,
     licenseidid int,
-    softwarename nvarchar(250),
-    softwarepublisher nvarchar(250),
-    softwareversion nvarchar(250)
+    softwarename nvarchar(250) COLLATE NOCASE,
+    softwarepublisher nvarchar(250) COLLATE NOCASE,
+    softwareversion nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblSublicensesOrders (
     licensesuborderid INTEGER PRIMARY KEY AUTOINCREMENT,
-    comments nvarchar(4000),
+    comments nvarchar(4000) COLLATE NOCASE,
     licenseidid int,
-    licensekey nvarchar(250),
+    licensekey nvarchar(250) COLLATE NOCASE,
     nrlicenses int,
     orderdate datetime,
-    ordernumber nvarchar(300),
+    ordernumber nvarchar(300) COLLATE NOCASE,
     priceperlicense decimal(18,2)
 );
 CREATE TABLE tblUps (
-    agentsoftwareversion nvarchar(250),
-    alarmspresent nvarchar(250),
+    agentsoftwareversion nvarchar(250) COLLATE NOCASE,
+    alarmspresent nvarchar(250) COLLATE NOCASE,
     assetid int,
-    batterycurrent nvarchar(250),
+    batterycurrent nvarchar(250) COLLATE NOCASE,
     batterystatus int,
-    batterytemperature nvarchar(250),
-    batteryvoltage nvarchar(250),
+    batterytemperature nvarchar(250) COLLATE NOCASE,
+    batteryvoltage nvarchar(250) COLLATE NOCASE,
     estimatedchargeremaining int,
     estimatedminutesremaining int,
     secondsonbattery int,
-    upssoftwareversion nvarchar(250)
+    upssoftwareversion nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblUptime (
     assetid int,
@@ -1493,12 +1493,12 @@ CREATE TABLE tblUptime (
     eventtype int
 );
 CREATE TABLE tblVideoController (
-    adaptercompatibility nvarchar(250),
+    adaptercompatibility nvarchar(250) COLLATE NOCASE,
     adapterram bigint,
     assetid int,
-    caption nvarchar(250),
-    driverversion nvarchar(250),
-    videomodedescription nvarchar(250)
+    caption nvarchar(250) COLLATE NOCASE,
+    driverversion nvarchar(250) COLLATE NOCASE,
+    videomodedescription nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblvmwaredisk (
     assetid int
@@ -1510,63 +1510,63 @@ CREATE TABLE tblVmwareGuest (
     isrunning bit DEFAULT 0,
     lastchanged datetime,
     memory int,
-    [name] nvarchar(250),
-    toolsrunningstatus nvarchar(250),
-    toolsstatus nvarchar(250),
-    toolsversion nvarchar(250),
-    toolsversionstatus nvarchar(250)
+    [name] nvarchar(250) COLLATE NOCASE,
+    toolsrunningstatus nvarchar(250) COLLATE NOCASE,
+    toolsstatus nvarchar(250) COLLATE NOCASE,
+    toolsversion nvarchar(250) COLLATE NOCASE,
+    toolsversionstatus nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblVmwareGuestNetwork (
     guestid int,
     Lastchanged datetime,
-    macaddress nvarchar(250)
+    macaddress nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblvmwareinfo (
     assetid int
 );
 CREATE TABLE tblVmwareNetwork (
     assetid int,
-    ipaddress nvarchar(250),
-    mac nvarchar(250),
-    [name] nvarchar(250),
-    subnet nvarchar(250)
+    ipaddress nvarchar(250) COLLATE NOCASE,
+    mac nvarchar(250) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE,
+    subnet nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblVproAMT (
     assetid int,
-    defaultttl nvarchar(250),
+    defaultttl nvarchar(250) COLLATE NOCASE,
     https bit DEFAULT 0,
-    httpversion nvarchar(250),
-    rmcppingstatus nvarchar(250),
-    rmcppingversion nvarchar(250)
+    httpversion nvarchar(250) COLLATE NOCASE,
+    rmcppingstatus nvarchar(250) COLLATE NOCASE,
+    rmcppingversion nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblWarranty (
     warrantyid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetid int,
     lastwarrantysuccess datetime,
-    purchasecountry nvarchar(250),
+    purchasecountry nvarchar(250) COLLATE NOCASE,
     shipdate datetime
 );
 CREATE TABLE tblWarrantyDetails (
-    servicetype nvarchar(250),
+    servicetype nvarchar(250) COLLATE NOCASE,
     warrantyenddate datetime,
     warrantyid int,
     warrantystartdate datetime
 );
 CREATE TABLE tsysactions (
     actionid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [action] nvarchar(250),
+    [action] nvarchar(250) COLLATE NOCASE,
     advanced bit DEFAULT 0,
     confirmation bit DEFAULT 0,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    icon nvarchar(250),
+    icon nvarchar(250) COLLATE NOCASE,
     ishyperlink bit DEFAULT 0,
     sortorder int
 );
 CREATE TABLE tsysadmins (
     id INTEGER PRIMARY KEY AUTOINCREMENT,
-    adminname nvarchar(250),
-    [domain] nvarchar(250)
+    adminname nvarchar(250) COLLATE NOCASE,
+    [domain] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysAdsischedule (
     scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1584,41 +1584,41 @@ CREATE TABLE tsysAdsischedule (
     day6time datetime,
     day7 bit DEFAULT 0,
     day7time datetime,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    errortext nvarchar(4000),
+    errortext nvarchar(4000) COLLATE NOCASE,
     lastscanned datetime,
-    netbiosdomain nvarchar(250),
+    netbiosdomain nvarchar(250) COLLATE NOCASE,
     scannow bit DEFAULT 0,
-    scantarget nvarchar(250),
+    scantarget nvarchar(250) COLLATE NOCASE,
     scantype int,
-    servername nvarchar(250)
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysAlertSchedule (
     alertid int,
     scheduleid int
 );
 CREATE TABLE tsysantivirus (
-    software nvarchar(250)
+    software nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysApiKeys (
     keyid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [description] nvarchar(500),
-    [key] nvarchar(250)
+    [description] nvarchar(500) COLLATE NOCASE,
+    [key] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysASDomains (
-    [description] nvarchar(500),
-    domainname nvarchar(250),
+    [description] nvarchar(500) COLLATE NOCASE,
+    domainname nvarchar(250) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    errortext nvarchar(4000),
+    errortext nvarchar(4000) COLLATE NOCASE,
     lastscanned datetime,
-    netbiosname nvarchar(250),
+    netbiosname nvarchar(250) COLLATE NOCASE,
     scannow bit DEFAULT 0,
-    servername nvarchar(250)
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysASOU (
-    ou nvarchar(250),
-    servername nvarchar(250)
+    ou nvarchar(250) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysASServers (
     activescanning bit DEFAULT 0,
@@ -1627,16 +1627,16 @@ CREATE TABLE tsysASServers (
     ActiveScanningMinRescanTime int,
     assetgroupsscannow bit DEFAULT 0,
     clearqueue bit DEFAULT 0,
-    computerscanned nvarchar(250),
+    computerscanned nvarchar(250) COLLATE NOCASE,
     concurrentthreads int,
-    currentuser nvarchar(250),
-    day1rep nvarchar(250),
-    day2rep nvarchar(250),
-    day3rep nvarchar(250),
-    day4rep nvarchar(250),
-    day5rep nvarchar(250),
-    day6rep nvarchar(250),
-    day7rep nvarchar(250),
+    currentuser nvarchar(250) COLLATE NOCASE,
+    day1rep nvarchar(250) COLLATE NOCASE,
+    day2rep nvarchar(250) COLLATE NOCASE,
+    day3rep nvarchar(250) COLLATE NOCASE,
+    day4rep nvarchar(250) COLLATE NOCASE,
+    day5rep nvarchar(250) COLLATE NOCASE,
+    day6rep nvarchar(250) COLLATE NOCASE,
+    day7rep nvarchar(250) COLLATE NOCASE,
     delcomp bit DEFAULT 0,
     delcompdays int,
     delconfigurationlogdays int,
@@ -1648,14 +1648,14 @@ CREATE TABLE tsysASServers (
     dellogoninfo int,
     delsyslogdays int,
     deluptimedays int,
-    dnsname nvarchar(300),
-    domainname nvarchar(250),
+    dnsname nvarchar(300) COLLATE NOCASE,
+    domainname nvarchar(250) COLLATE NOCASE,
     dofallbackscanning bit DEFAULT 0,
     enableproxy bit DEFAULT 0,
     enableproxyauth bit DEFAULT 0,
     enablewarrantyscanning bit DEFAULT 0,
     encryptionkeyhash int,
-    endip nvarchar(50),
+    endip nvarchar(50) COLLATE NOCASE,
     evfailure bit DEFAULT 0,
     evinfo bit DEFAULT 0,
     evsuccess bit DEFAULT 0,
@@ -1673,10 +1673,10 @@ CREATE TABLE tsysASServers (
     nacomp bit DEFAULT 0,
     nacompdays int,
     nadicomp bit DEFAULT 0,
-    proxydomain nvarchar(250),
-    proxylogin nvarchar(250),
-    proxyname nvarchar(250),
-    proxypassword nvarchar(250),
+    proxydomain nvarchar(250) COLLATE NOCASE,
+    proxylogin nvarchar(250) COLLATE NOCASE,
+    proxyname nvarchar(250) COLLATE NOCASE,
+    proxypassword nvarchar(250) COLLATE NOCASE,
     proxypasswordkeyhash int,
     proxyport int,
     proxytimeout int,
@@ -1688,24 +1688,24 @@ CREATE TABLE tsysASServers (
     rmdicomp bit DEFAULT 0,
     rmdiuser bit DEFAULT 0,
     scanhistorydays int,
-    servername nvarchar(250),
+    servername nvarchar(250) COLLATE NOCASE,
     servicelastpolled datetime,
     servicestarted datetime,
-    startip nvarchar(50),
-    [version] nvarchar(250),
+    startip nvarchar(50) COLLATE NOCASE,
+    [version] nvarchar(250) COLLATE NOCASE,
     workgroupscanning bit DEFAULT 0
 );
 CREATE TABLE tsysassetgroupfilter (
     filterid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetgroupid int,
-    compare nvarchar(250),
-    comparevalue nvarchar(250),
-    operator nvarchar(250),
-    versioncomparevalue nvarchar(250)
+    compare nvarchar(250) COLLATE NOCASE,
+    comparevalue nvarchar(250) COLLATE NOCASE,
+    operator nvarchar(250) COLLATE NOCASE,
+    versioncomparevalue nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysAssetGroupScan (
     assetgroupscanid INTEGER PRIMARY KEY AUTOINCREMENT,
-    asipend nvarchar(250),
+    asipend nvarchar(250) COLLATE NOCASE,
     assetgroupid int,
     assettype int,
     day1 bit DEFAULT 0,
@@ -1722,208 +1722,208 @@ CREATE TABLE tsysAssetGroupScan (
     day6time datetime,
     day7 bit DEFAULT 0,
     day7time datetime,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     dns bit DEFAULT 0,
     enabled bit DEFAULT 0,
     lastassettypescan datetime,
     minutes int,
     recurring bit DEFAULT 0,
-    report nvarchar(250),
+    report nvarchar(250) COLLATE NOCASE,
     scannow bit DEFAULT 0,
-    servername nvarchar(250),
+    servername nvarchar(250) COLLATE NOCASE,
     [type] int,
     waittime int
 );
 CREATE TABLE tsysassetlinks (
-    assetlink nvarchar(250),
-    vendor nvarchar(250)
+    assetlink nvarchar(250) COLLATE NOCASE,
+    vendor nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysAssetRelationTypes (
     relationtypeid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [name] nvarchar(250),
-    relationtypeicon10 nvarchar(250),
-    relationtypeicon16 nvarchar(250),
-    reversename nvarchar(250),
+    [name] nvarchar(250) COLLATE NOCASE,
+    relationtypeicon10 nvarchar(250) COLLATE NOCASE,
+    relationtypeicon16 nvarchar(250) COLLATE NOCASE,
+    reversename nvarchar(250) COLLATE NOCASE,
     standard bit DEFAULT 0
 );
 CREATE TABLE tsysAssetTypeExclude (
     assettype int,
-    [comment] nvarchar(4000),
-    scanserver nvarchar(250),
-    servername nvarchar(250)
+    [comment] nvarchar(4000) COLLATE NOCASE,
+    scanserver nvarchar(250) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysAssetTypes (
     AssetType int,
-    AssetTypename nvarchar(150),
-    AssetTypeIcon10 nvarchar(150),
-    AssetTypeIcon16 nvarchar(150),
-    AssetTypeIcon48 nvarchar(150)
+    AssetTypename nvarchar(150) COLLATE NOCASE,
+    AssetTypeIcon10 nvarchar(150) COLLATE NOCASE,
+    AssetTypeIcon16 nvarchar(150) COLLATE NOCASE,
+    AssetTypeIcon48 nvarchar(150) COLLATE NOCASE
 );
 CREATE TABLE tsysASSites (
-    netbiosname nvarchar(250),
-    servername nvarchar(250),
-    sitename nvarchar(250)
+    netbiosname nvarchar(250) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE,
+    sitename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysASWorkgroups (
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    errortext nvarchar(4000),
+    errortext nvarchar(4000) COLLATE NOCASE,
     lastscanned datetime,
     scannow bit DEFAULT 0,
-    servername nvarchar(250),
-    workgroup nvarchar(250)
+    servername nvarchar(250) COLLATE NOCASE,
+    workgroup nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysconfig (
-    Config nvarchar(10),
+    Config nvarchar(10) COLLATE NOCASE,
     SchemaVersion int,
-    ServerCurrentlyUpdating nvarchar(250),
+    ServerCurrentlyUpdating nvarchar(250) COLLATE NOCASE,
     Firstrun bit DEFAULT 1,
     adminlogin bit DEFAULT 1,
-    WebsiteAccess nvarchar(4000) DEFAULT '',
+    WebsiteAccess nvarchar(4000) COLLATE NOCASE DEFAULT '',
     DefaultLanguage int DEFAULT 1,
     LanguageUpdate int DEFAULT 0,
     showbanner bit DEFAULT 0,
-    banner nvarchar(500) DEFAULT '',
+    banner nvarchar(500) COLLATE NOCASE DEFAULT '',
     showrolechanges bit DEFAULT 0,
     rebuildTicketIndex bit DEFAULT 0,
     rebuildKBIndex bit DEFAULT 0,
     ForceHttps bit DEFAULT 0,
     Reportrefresh int DEFAULT 60,
     assetdashboard bit DEFAULT 1,
-    assetstate nvarchar(50),
-    Actionpath nvarchar(250) DEFAULT '',
-    Qrcodehostname nvarchar(250) DEFAULT '',
+    assetstate nvarchar(50) COLLATE NOCASE,
+    Actionpath nvarchar(250) COLLATE NOCASE DEFAULT '',
+    Qrcodehostname nvarchar(250) COLLATE NOCASE DEFAULT '',
     wolport int DEFAULT 9,
     UpdateCheck bit DEFAULT 1,
     Lastupdatecheck datetime,
-    Licensekey nvarchar(4000) DEFAULT '',
+    Licensekey nvarchar(4000) COLLATE NOCASE DEFAULT '',
     Trialmode bit DEFAULT 0,
     Trialdateto datetime,
-    MassEditInfo bit DEFAULT 1, LatestLspushVersion nvarchar(50),
+    MassEditInfo bit DEFAULT 1, LatestLspushVersion nvarchar(50) COLLATE NOCASE,
     UseFileEncryption bit DEFAULT 0,
     DoNotShrinkLogFiles bit DEFAULT 0,
     DeploymentRunMode int DEFAULT 1,
-    DefaultPackageShare nvarchar(250) DEFAULT '',
-    DefaultShareUsername nvarchar(250) DEFAULT '',
-    DefaultSharePassword nvarchar(500) DEFAULT '',
+    DefaultPackageShare nvarchar(250) COLLATE NOCASE DEFAULT '',
+    DefaultShareUsername nvarchar(250) COLLATE NOCASE DEFAULT '',
+    DefaultSharePassword nvarchar(500) COLLATE NOCASE DEFAULT '',
     DefaultShareKeyHash int
 );
 CREATE TABLE tsysCredentials (
     credid INTEGER PRIMARY KEY AUTOINCREMENT,
     blank bit DEFAULT 0,
-    credname nvarchar(250),
+    credname nvarchar(250) COLLATE NOCASE,
     credtype int,
     flags bit DEFAULT 0,
     globalkey bit DEFAULT 0,
     keyhash int,
-    [password] nvarchar(250),
-    password2 nvarchar(250),
-    sshkey ntext,
-    [username] nvarchar(250)
+    [password] nvarchar(250) COLLATE NOCASE,
+    password2 nvarchar(250) COLLATE NOCASE,
+    sshkey ntext COLLATE NOCASE,
+    [username] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysCurrentScans (
     priority bit DEFAULT 0,
     scanid int,
-    scanserver nvarchar(250),
+    scanserver nvarchar(250) COLLATE NOCASE,
     scantype int,
-    target nvarchar(250)
+    target nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysCustomFieldTypes (
     typeid int,
-    typename nvarchar(250)
+    typename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE TsysCustomLayout (
-    loginlogo nvarchar(250) DEFAULT '',
+    loginlogo nvarchar(250) COLLATE NOCASE DEFAULT '',
     showloginheader bit DEFAULT 0,
-    loginheaderimg nvarchar(250) DEFAULT '',
-    loginheadercolor nvarchar(20) DEFAULT '',
+    loginheaderimg nvarchar(250) COLLATE NOCASE DEFAULT '',
+    loginheadercolor nvarchar(20) COLLATE NOCASE DEFAULT '',
     loginheaderheight int DEFAULT 0,
     showloginmessage bit DEFAULT 0,
-    loginmessage nvarchar(4000) DEFAULT '',
-    loginmessagecolor nvarchar(20) DEFAULT '',
+    loginmessage nvarchar(4000) COLLATE NOCASE DEFAULT '',
+    loginmessagecolor nvarchar(20) COLLATE NOCASE DEFAULT '',
     loginmessageposition int DEFAULT 0,
     showloginfooter bit DEFAULT 0,
-    loginfooterimg nvarchar(250) DEFAULT '',
-    loginfootertext nvarchar(4000) DEFAULT '',
-    loginfootercolor nvarchar(20) DEFAULT '',
-    loginfootertextcolor nvarchar(20) DEFAULT '',
+    loginfooterimg nvarchar(250) COLLATE NOCASE DEFAULT '',
+    loginfootertext nvarchar(4000) COLLATE NOCASE DEFAULT '',
+    loginfootercolor nvarchar(20) COLLATE NOCASE DEFAULT '',
+    loginfootertextcolor nvarchar(20) COLLATE NOCASE DEFAULT '',
     loginfooterheight int DEFAULT 0
 );
 CREATE TABLE tsysCustomNames (
-    customname nvarchar(250),
-    displayname nvarchar(250),
-    info nvarchar(250),
+    customname nvarchar(250) COLLATE NOCASE,
+    displayname nvarchar(250) COLLATE NOCASE,
+    info nvarchar(250) COLLATE NOCASE,
     [type] int,
-    [values] nvarchar(4000)
+    [values] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE tsysDBObjects (
     DBobjName nvarchar(300) COLLATE NOCASE PRIMARY KEY,
-    Displayname nvarchar(300),
-    [Query] ntext
+    Displayname nvarchar(300) COLLATE NOCASE,
+    [Query] ntext COLLATE NOCASE
 );
 CREATE TABLE tsysDomainControllers (
     domaincontrollerid INTEGER PRIMARY KEY AUTOINCREMENT,
-    domaincontrollerdns nvarchar(250),
-    domainnetbios nvarchar(250),
-    servername nvarchar(250)
+    domaincontrollerdns nvarchar(250) COLLATE NOCASE,
+    domainnetbios nvarchar(250) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysDomainCredentials (
     credid int,
-    domainname nvarchar(250),
+    domainname nvarchar(250) COLLATE NOCASE,
     isworkgroup bit DEFAULT 0,
     priority int
 );
 CREATE TABLE tsysDomainExclude (
-    [comment] nvarchar(4000),
-    [domain] nvarchar(250),
-    domainname nvarchar(250),
-    servername nvarchar(250)
+    [comment] nvarchar(4000) COLLATE NOCASE,
+    [domain] nvarchar(250) COLLATE NOCASE,
+    domainname nvarchar(250) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysDoNotScan (
-    assetname nvarchar(250),
-    [comment] nvarchar(4000),
-    servername nvarchar(250)
+    assetname nvarchar(250) COLLATE NOCASE,
+    [comment] nvarchar(4000) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsyserrors (
     errorid INTEGER PRIMARY KEY AUTOINCREMENT,
     errortype int,
-    errormsg nvarchar(4000),
+    errormsg nvarchar(4000) COLLATE NOCASE,
     added datetime DEFAULT (datetime('now','localtime')),
-    Scanserver nvarchar(150)
+    Scanserver nvarchar(150) COLLATE NOCASE
 );
 CREATE TABLE tsyserrortype (
-    errorname nvarchar(250),
+    errorname nvarchar(250) COLLATE NOCASE,
     errortype int
 );
 CREATE TABLE tsysEventAlerts (
-    alertid INTEGER PRIMARY KEY AUTOINCREMENT, alertname nvarchar(250), eventcode int, sourcename nvarchar(250), sourcenameid int
+    alertid INTEGER PRIMARY KEY AUTOINCREMENT, alertname nvarchar(250) COLLATE NOCASE, eventcode int, sourcename nvarchar(250) COLLATE NOCASE, sourcenameid int
 );
 CREATE TABLE tsyseventignore (
     ignoreid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [comment] nvarchar(4000),
+    [comment] nvarchar(4000) COLLATE NOCASE,
     eventcode int,
-    sourcename nvarchar(250)
+    sourcename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysFiles (
     fileid int,
     enabled bit DEFAULT 0,
-    searchfile nvarchar(250),
+    searchfile nvarchar(250) COLLATE NOCASE,
     versionid INTEGER PRIMARY KEY AUTOINCREMENT
 );
 CREATE TABLE tsyshisttables (
-    display nvarchar(250)
+    display nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysIPExclude (
-    [comment] nvarchar(4000),
-    ipaddress nvarchar(250),
-    servername nvarchar(250)
+    [comment] nvarchar(4000) COLLATE NOCASE,
+    ipaddress nvarchar(250) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysIPLocations (
     LocationID int,
-    IPLocation nvarchar(300),
+    IPLocation nvarchar(300) COLLATE NOCASE,
     StartIP bigint,
     EndIP bigint,
-    SharePassword nvarchar(500), PackageShare nvarchar(500), ShareUsername nvarchar(250), RealStart nvarchar(50), RealEnd nvarchar(50),
+    SharePassword nvarchar(500) COLLATE NOCASE, PackageShare nvarchar(500) COLLATE NOCASE, ShareUsername nvarchar(250) COLLATE NOCASE, RealStart nvarchar(50) COLLATE NOCASE, RealEnd nvarchar(50) COLLATE NOCASE,
     ShareKeyHash int
 );
 CREATE TABLE tsysIPRangeCredentials (
@@ -1947,13 +1947,13 @@ CREATE TABLE tsysIPScanRanges (
     day6time datetime,
     day7 bit DEFAULT 0,
     day7time datetime,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     dontping bit DEFAULT 0,
     enabled bit DEFAULT 0,
-    ipend nvarchar(250),
+    ipend nvarchar(250) COLLATE NOCASE,
     ipignoreknownwindows bit DEFAULT 0,
     ipignorewindows bit DEFAULT 0,
-    ipstart nvarchar(250),
+    ipstart nvarchar(250) COLLATE NOCASE,
     lastipscan datetime,
     minutes int,
     nossh bit DEFAULT 0,
@@ -1961,93 +1961,93 @@ CREATE TABLE tsysIPScanRanges (
     recurring bit DEFAULT 0,
     savepingedip bit DEFAULT 0,
     scannow bit DEFAULT 0,
-    servername nvarchar(250),
+    servername nvarchar(250) COLLATE NOCASE,
     sipport int,
     sshport int,
     waittime int
 );
 CREATE TABLE tsysLanguages (
     LanguageId INTEGER PRIMARY KEY AUTOINCREMENT,
-    [Name] nvarchar(100),
-    EnglishName nvarchar(100),
-    LanguageCode nvarchar(10),
+    [Name] nvarchar(100) COLLATE NOCASE,
+    EnglishName nvarchar(100) COLLATE NOCASE,
+    LanguageCode nvarchar(10) COLLATE NOCASE,
     Supported bit DEFAULT 0,
     Enabled bit DEFAULT 0
 );
 CREATE TABLE tsysLastScan (
     assetid int,
-    cfgcode nvarchar(250),
+    cfgcode nvarchar(250) COLLATE NOCASE,
     lasttime datetime
 );
 CREATE TABLE tsyslicensetype (
     licensetype int,
-    licensetypename nvarchar(250)
+    licensetypename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsyslogschedule (
     scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
     everyx int,
     everyxvalue int,
     lastscanned datetime,
-    netbiosdomain nvarchar(250),
+    netbiosdomain nvarchar(250) COLLATE NOCASE,
     scannow bit DEFAULT 0,
-    scantarget nvarchar(250),
+    scantarget nvarchar(250) COLLATE NOCASE,
     scantype int,
-    servername nvarchar(250),
+    servername nvarchar(250) COLLATE NOCASE,
     targettype int
 );
 CREATE TABLE tsysMailConfig (
-    servername nvarchar(250),
-    smtppassword nvarchar(250),
-    smtppasswordkeyhash int, smtpserver nvarchar(250), smtpport int, smtpfrom nvarchar(250), smtpfromdisplay nvarchar(250), smtpssl int DEFAULT 0, smtpauthenticate bit DEFAULT 0, smtpusername nvarchar(250), alertreports bit DEFAULT 0, eventalerts bit DEFAULT 0
+    servername nvarchar(250) COLLATE NOCASE,
+    smtppassword nvarchar(250) COLLATE NOCASE,
+    smtppasswordkeyhash int, smtpserver nvarchar(250) COLLATE NOCASE, smtpport int, smtpfrom nvarchar(250) COLLATE NOCASE, smtpfromdisplay nvarchar(250) COLLATE NOCASE, smtpssl int DEFAULT 0, smtpauthenticate bit DEFAULT 0, smtpusername nvarchar(250) COLLATE NOCASE, alertreports bit DEFAULT 0, eventalerts bit DEFAULT 0
 );
 CREATE TABLE tsysMailgroups (
-    mailgroup nvarchar(250), members nvarchar(4000)
+    mailgroup nvarchar(250) COLLATE NOCASE, members nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE tsysMemoryTypes (
-    memoryname nvarchar(250),
+    memoryname nvarchar(250) COLLATE NOCASE,
     memorytype int
 );
 CREATE TABLE tsysOIDlookup (
     lookupid INTEGER PRIMARY KEY AUTOINCREMENT,
     itemtype int,
-    model nvarchar(250),
-    oid nvarchar(150)
+    model nvarchar(250) COLLATE NOCASE,
+    oid nvarchar(150) COLLATE NOCASE
 );
 CREATE TABLE tsysOS (
-    oscode nvarchar(150),
-    osname nvarchar(250),
+    oscode nvarchar(150) COLLATE NOCASE,
+    osname nvarchar(250) COLLATE NOCASE,
     sortorder int,
-    [Image] nvarchar(150)
+    [Image] nvarchar(150) COLLATE NOCASE
 );
 CREATE TABLE tsysPackageExecution (
     lastrun datetime,
     packagescheduleid int,
-    scanserver nvarchar(250)
+    scanserver nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysPackageLogs (
     AssetID int,
     packageid int,
-    servername nvarchar(250),
+    servername nvarchar(250) COLLATE NOCASE,
     -- assetdocs: the run's outcome (AssetDeployments.aspx)
     added datetime DEFAULT (datetime('now','localtime')),
     success bit DEFAULT 0,
-    executor nvarchar(250),
-    errormessage nvarchar(4000),
-    laststep nvarchar(250),
-    errorcode nvarchar(250),
-    [version] nvarchar(250)
+    executor nvarchar(250) COLLATE NOCASE,
+    errormessage nvarchar(4000) COLLATE NOCASE,
+    laststep nvarchar(250) COLLATE NOCASE,
+    errorcode nvarchar(250) COLLATE NOCASE,
+    [version] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysPackages (
     packageid INTEGER PRIMARY KEY AUTOINCREMENT,
-    changedby nvarchar(250),
+    changedby nvarchar(250) COLLATE NOCASE,
     created datetime DEFAULT (datetime('now','localtime')),
-    createdby nvarchar(250),
-    [description] nvarchar(500),
+    createdby nvarchar(250) COLLATE NOCASE,
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 1,
     lastchanged datetime,
-    packagename nvarchar(250),
+    packagename nvarchar(250) COLLATE NOCASE,
     rescan bit DEFAULT 0,
     runmode int DEFAULT -1,
     shutdownoption int,
@@ -2058,18 +2058,18 @@ CREATE TABLE tsysPackageSchedule (
     packagescheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetgroupid int,
     creationdate datetime,
-    creator nvarchar(250),
+    creator nvarchar(250) COLLATE NOCASE,
     deployafterscan bit DEFAULT 0,
     enabled bit DEFAULT 0,
-    executor nvarchar(250),
-    filters ntext,
+    executor nvarchar(250) COLLATE NOCASE,
+    filters ntext COLLATE NOCASE,
     haschanged bit DEFAULT 0,
     linktype int,
     modificationdate datetime,
-    modifier nvarchar(250),
+    modifier nvarchar(250) COLLATE NOCASE,
     packageid int,
-    reportparams ntext,
-    reportquery nvarchar(250),
+    reportparams ntext COLLATE NOCASE,
+    reportquery nvarchar(250) COLLATE NOCASE,
     retrydate datetime,
     retrytime int,
     runmode int,
@@ -2095,7 +2095,7 @@ CREATE TABLE tsysPackageStepConditionLinks (
     conditiontypeid int
 );
 CREATE TABLE tsysPackageStepConditionNames (
-    conditionname nvarchar(250),
+    conditionname nvarchar(250) COLLATE NOCASE,
     conditionnameid int
 );
 CREATE TABLE tsysPackageStepConditions (
@@ -2103,39 +2103,39 @@ CREATE TABLE tsysPackageStepConditions (
     conditionnameid int,
     conditiontypeid int,
     packagestepid int,
-    specificationone nvarchar(250),
-    specificationtwo nvarchar(250),
-    [value] nvarchar(4000)
+    specificationone nvarchar(250) COLLATE NOCASE,
+    specificationtwo nvarchar(250) COLLATE NOCASE,
+    [value] nvarchar(4000) COLLATE NOCASE
 );
 CREATE TABLE tsysPackageStepConditionTypes (
     conditiontypeid int,
-    typename nvarchar(250)
+    typename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysPackageSteps (
     packagestepid INTEGER PRIMARY KEY AUTOINCREMENT,
-    commandline nvarchar(250),
+    commandline nvarchar(250) COLLATE NOCASE,
     editmode bit DEFAULT 0,
-    exitcodes nvarchar(250),
-    msiname nvarchar(250),
-    msiparameters nvarchar(250),
-    msiversion nvarchar(250),
+    exitcodes nvarchar(250) COLLATE NOCASE,
+    msiname nvarchar(250) COLLATE NOCASE,
+    msiparameters nvarchar(250) COLLATE NOCASE,
+    msiversion nvarchar(250) COLLATE NOCASE,
     onfailure int,
     onsuccess int,
     packageid int,
-    parameters nvarchar(250),
-    [path] nvarchar(250),
-    stepname nvarchar(250),
+    parameters nvarchar(250) COLLATE NOCASE,
+    [path] nvarchar(250) COLLATE NOCASE,
+    stepname nvarchar(250) COLLATE NOCASE,
     stepnr int,
     steptype int
 );
 CREATE TABLE tsysPackageStepTypes (
     steptype int,
-    steptypename nvarchar(250)
+    steptypename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsyspages (
     pageid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [image] nvarchar(250),
-    pagename nvarchar(250)
+    [image] nvarchar(250) COLLATE NOCASE,
+    pagename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysPermissions (
     PermissionID int
@@ -2143,16 +2143,16 @@ CREATE TABLE tsysPermissions (
 CREATE TABLE tsysRegistry (
     regid INTEGER PRIMARY KEY AUTOINCREMENT,
     enabled bit DEFAULT 0,
-    regpath nvarchar(250),
-    regvalue nvarchar(250),
-    rootkey nvarchar(100)
+    regpath nvarchar(250) COLLATE NOCASE,
+    regvalue nvarchar(250) COLLATE NOCASE,
+    rootkey nvarchar(100) COLLATE NOCASE
 );
 CREATE TABLE tsysRemoteDatabases (
     remotedatabaseid INTEGER PRIMARY KEY AUTOINCREMENT,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    [IP/DNS] nvarchar(250),
-    [password] nvarchar(250),
+    [IP/DNS] nvarchar(250) COLLATE NOCASE,
+    [password] nvarchar(250) COLLATE NOCASE,
     port int,
     runnow bit DEFAULT 0,
     scheduleid int
@@ -2160,26 +2160,26 @@ CREATE TABLE tsysRemoteDatabases (
 CREATE TABLE tsysreportpages (
     pageid int,
     homepageid INTEGER PRIMARY KEY AUTOINCREMENT,
-    homepagequery nvarchar(250),
+    homepagequery nvarchar(250) COLLATE NOCASE,
     priority int,
     showcolor bit DEFAULT 0,
     sortorder int
 );
 CREATE TABLE tsysreports (
-    Reportquery nvarchar(300) PRIMARY KEY,
-    Reporttitle nvarchar(300),
+    Reportquery nvarchar(300) COLLATE NOCASE PRIMARY KEY,
+    Reporttitle nvarchar(300) COLLATE NOCASE,
     Total int,
     Lastrun datetime,
     Created datetime,
-    CreatedBy nvarchar(150),
+    CreatedBy nvarchar(150) COLLATE NOCASE,
     Lastchanged datetime,
-    ChangedBy nvarchar(150),
+    ChangedBy nvarchar(150) COLLATE NOCASE,
     Sendmail bit DEFAULT 0
 );
 CREATE TABLE tsysRoleMembers (
     MemberID INTEGER PRIMARY KEY AUTOINCREMENT,
     RoleID int,
-    Member nvarchar(250)
+    Member nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysRolePermissions (
     RolePermissionID INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2188,24 +2188,24 @@ CREATE TABLE tsysRolePermissions (
 );
 CREATE TABLE tsysRoles (
     RoleID INTEGER PRIMARY KEY AUTOINCREMENT,
-    [Name] nvarchar(250),
+    [Name] nvarchar(250) COLLATE NOCASE,
     [Default] bit DEFAULT 0
 );
 CREATE TABLE tsysscanqueue (
     queueid INTEGER PRIMARY KEY AUTOINCREMENT,
-    scantarget nvarchar(250),
-    servername nvarchar(250),
+    scantarget nvarchar(250) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE,
     [type] int
 );
 CREATE TABLE tsysSchedule (
     scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
-    executionmode nvarchar(50),
+    executionmode nvarchar(50) COLLATE NOCASE,
     interval bigint,
     lastrun datetime,
     monthdays int,
-    schedulename nvarchar(250),
+    schedulename nvarchar(250) COLLATE NOCASE,
     starttime datetime,
-    weekdays nvarchar(50)
+    weekdays nvarchar(50) COLLATE NOCASE
 );
 -- a schedule that a deployment configuration names is not deleted (DeploymentSchedules.DeleteSchedule answers then that they go with it through cascadeSchedules)
 CREATE TRIGGER tsysSchedule_delete BEFORE DELETE ON tsysSchedule
@@ -2216,22 +2216,22 @@ END;
 CREATE TABLE tsysSerials (
     serialid int DEFAULT 1,
     enabled bit DEFAULT 0,
-    product nvarchar(250) UNIQUE,
-    regkey nvarchar(250),
-    [value] nvarchar(4000),
+    product nvarchar(250) COLLATE NOCASE UNIQUE,
+    regkey nvarchar(250) COLLATE NOCASE,
+    [value] nvarchar(4000) COLLATE NOCASE,
     variations bit DEFAULT 0
 );
 CREATE TABLE tsysSqlLicenseTypes (
     licensetype int,
-    licensetypename nvarchar(250)
+    licensetypename nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysUniqueIPCredentials (
     credid int,
-    ipaddress nvarchar(250),
+    ipaddress nvarchar(250) COLLATE NOCASE,
     priority int
 );
 CREATE TABLE tsysUniqueWindowsCredentials (
-    assetunique nvarchar(250),
+    assetunique nvarchar(250) COLLATE NOCASE,
     credid int
 );
 CREATE TABLE tsysUpdate (
@@ -2269,12 +2269,12 @@ CREATE TABLE tsysUpdate (
     ASSites datetime
 );
 CREATE TABLE tsysuseractions (
-    [action] nvarchar(250),
+    [action] nvarchar(250) COLLATE NOCASE,
     advanced bit DEFAULT 0,
     confirmation bit DEFAULT 0,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    icon nvarchar(250),
+    icon nvarchar(250) COLLATE NOCASE,
     sortorder int
 );
 CREATE TABLE tsysUserSchedule (
@@ -2293,22 +2293,22 @@ CREATE TABLE tsysUserSchedule (
     day6time datetime,
     day7 bit DEFAULT 0,
     day7time datetime,
-    [description] nvarchar(500),
+    [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    errortext nvarchar(4000),
+    errortext nvarchar(4000) COLLATE NOCASE,
     lastscanned datetime,
-    netbiosdomain nvarchar(250),
+    netbiosdomain nvarchar(250) COLLATE NOCASE,
     scannow bit DEFAULT 0,
-    scantarget nvarchar(250),
-    servername nvarchar(250)
+    scantarget nvarchar(250) COLLATE NOCASE,
+    servername nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysvendorlogos (
-    logo nvarchar(250),
-    vendor nvarchar(250)
+    logo nvarchar(250) COLLATE NOCASE,
+    vendor nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysWaittime (
-    cfgcode nvarchar(250),
-    cfgname nvarchar(250),
+    cfgcode nvarchar(250) COLLATE NOCASE,
+    cfgname nvarchar(250) COLLATE NOCASE,
     trackchanges bit DEFAULT 0,
     waitdays int
 );
@@ -2319,17 +2319,17 @@ CREATE TABLE tsysWarrantyQueue (
 CREATE TABLE tsysWebControls (
     canedit bit DEFAULT 0,
     controlid int,
-    controlname nvarchar(250),
+    controlname nvarchar(250) COLLATE NOCASE,
     disablehelpdesk bit DEFAULT 0,
-    icon nvarchar(250),
+    icon nvarchar(250) COLLATE NOCASE,
     isdefault bit DEFAULT 0,
     nohelpdesk bit DEFAULT 0,
-    [path] nvarchar(250),
+    [path] nvarchar(250) COLLATE NOCASE,
     preload bit DEFAULT 0
 );
 CREATE TABLE tsysWebRoles (
     authid int,
-    authmembers nvarchar(250)
+    authmembers nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysWebTabControls (
     TabControlID INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2337,11 +2337,11 @@ CREATE TABLE tsysWebTabControls (
     ControlID int,
     RowID int,
     ColumnID int,
-    [State] ntext
+    [State] ntext COLLATE NOCASE
 );
 CREATE TABLE tsysWebTabs (
     TabID INTEGER PRIMARY KEY AUTOINCREMENT,
-    TabName nvarchar(250),
+    TabName nvarchar(250) COLLATE NOCASE,
     PageID int,
     TemplateID int,
     Sortorder int,
@@ -2350,8 +2350,8 @@ CREATE TABLE tsysWebTabs (
 );
 CREATE TABLE tsysWebUsers (
     PageID INTEGER PRIMARY KEY AUTOINCREMENT,
-    [Username] nvarchar(250),
-    DateFormat nvarchar(20),
+    [Username] nvarchar(250) COLLATE NOCASE,
+    DateFormat nvarchar(20) COLLATE NOCASE,
     sortascending bit DEFAULT 0
 );
 CREATE TABLE tsysWebUsersGlobalTabs (
@@ -2570,20 +2570,20 @@ UPDATE tsysASServers SET ipscanthreads = 50 WHERE ipscanthreads IS NULL;
 -- its last events and its Hyper-V guests); a computer's license keys and software (~/softcomp.aspx: GARTATRO.WS.Softcomp).
 CREATE TABLE tblDiskdrives (
     assetid int,
-    caption nvarchar(250),
+    caption nvarchar(250) COLLATE NOCASE,
     drivetype int,
     freespace bigint,
     size bigint,
     lastchanged datetime,
-    [description] nvarchar(250),
-    filesystem nvarchar(250),
-    volumeserialnumber nvarchar(250)
+    [description] nvarchar(250) COLLATE NOCASE,
+    filesystem nvarchar(250) COLLATE NOCASE,
+    volumeserialnumber nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblSerialnumber (
     assetid int,
-    product nvarchar(250),
-    productid nvarchar(250),
-    productkey nvarchar(250),
+    product nvarchar(250) COLLATE NOCASE,
+    productid nvarchar(250) COLLATE NOCASE,
+    productkey nvarchar(250) COLLATE NOCASE,
     lastchanged datetime
 );
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
@@ -2627,24 +2627,24 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 CREATE TABLE tblSystemEnclosure (
     assetid int,
     chassistypes int,
-    manufacturer nvarchar(250),
-    serialnumber nvarchar(250)
+    manufacturer nvarchar(250) COLLATE NOCASE,
+    serialnumber nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblProcessor (
     assetid int,
-    caption nvarchar(250),
-    [name] nvarchar(250),
-    manufacturer nvarchar(250),
+    caption nvarchar(250) COLLATE NOCASE,
+    [name] nvarchar(250) COLLATE NOCASE,
+    manufacturer nvarchar(250) COLLATE NOCASE,
     datawidth int,
     l2cachesize int,
     maxclockspeed int
 );
 CREATE TABLE tblBIOS (
     assetid int,
-    caption nvarchar(250),
-    manufacturer nvarchar(250),
-    smbiosbiosversion nvarchar(250),
-    serialnumber nvarchar(250)
+    caption nvarchar(250) COLLATE NOCASE,
+    manufacturer nvarchar(250) COLLATE NOCASE,
+    smbiosbiosversion nvarchar(250) COLLATE NOCASE,
+    serialnumber nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblPhysicalMemoryArray (
     assetid int,
@@ -2653,13 +2653,13 @@ CREATE TABLE tblPhysicalMemoryArray (
 );
 CREATE TABLE tblNetworkAdapter (
     assetid int,
-    [description] nvarchar(500),
-    macaddress nvarchar(250)
+    [description] nvarchar(500) COLLATE NOCASE,
+    macaddress nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysChassisTypes (
     chassistype int,
-    chassisname nvarchar(250),
-    [Image] nvarchar(150)
+    chassisname nvarchar(250) COLLATE NOCASE,
+    [Image] nvarchar(150) COLLATE NOCASE
 );
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50oneasset', 'Report details: an asset',
@@ -2838,7 +2838,7 @@ CREATE TABLE htbloldticketsubjects (
     oldsubjectid INTEGER PRIMARY KEY AUTOINCREMENT,
     ticketid int,
     userid int,
-    subject nvarchar(500),
+    subject nvarchar(500) COLLATE NOCASE,
     changed datetime DEFAULT (datetime('now','localtime'))
 );
 -- widgets-a: the catalogue's rows of the widgets with their own settings (~/Widgets/RSS.aspx: feedurl, feedcount, layout, refresh;
@@ -2910,7 +2910,7 @@ CREATE TABLE tsysEventAlertFilters (
     alertid int,
     compare int,
     operator int,
-    comparevalue nvarchar(500)
+    comparevalue nvarchar(500) COLLATE NOCASE
 );
 -- pages: the quick search (~/quicksearch.aspx; ~/goto.aspx opens a result through General.ProcessSearch): the assets (name, IP
 -- address, FQDN, description), tickets (subject, number), helpdesk users (name, e-mail) and users (account, display name) that
@@ -2948,7 +2948,7 @@ CREATE TABLE tblSoftwareHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
     SoftID int,
-    softwareVersion nvarchar(250),
+    softwareVersion nvarchar(250) COLLATE NOCASE,
     Installdate datetime,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
@@ -2956,16 +2956,16 @@ CREATE TABLE tblSoftwareHist (
 CREATE TABLE tblUsersInGroupHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
-    Domainname nvarchar(250),
-    Username nvarchar(250),
-    Groupname nvarchar(250),
+    Domainname nvarchar(250) COLLATE NOCASE,
+    Username nvarchar(250) COLLATE NOCASE,
+    Groupname nvarchar(250) COLLATE NOCASE,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
 );
 CREATE TABLE tblQuickFixEngineeringUni (
     QFEID INTEGER PRIMARY KEY AUTOINCREMENT,
-    [Description] nvarchar(500),
-    HotFixID nvarchar(250)
+    [Description] nvarchar(500) COLLATE NOCASE,
+    HotFixID nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblQuickFixEngineeringHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2977,22 +2977,22 @@ CREATE TABLE tblQuickFixEngineeringHist (
 CREATE TABLE tblIEActiveXHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
-    Codebase nvarchar(500),
+    Codebase nvarchar(500) COLLATE NOCASE,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
 );
 CREATE TABLE tblIEExtensionsHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
-    Control nvarchar(250),
-    ButtonText nvarchar(250),
+    Control nvarchar(250) COLLATE NOCASE,
+    ButtonText nvarchar(250) COLLATE NOCASE,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
 );
 CREATE TABLE tblAutorunUni (
     AutorunUNI INTEGER PRIMARY KEY AUTOINCREMENT,
-    Caption nvarchar(250),
-    Command nvarchar(500)
+    Caption nvarchar(250) COLLATE NOCASE,
+    Command nvarchar(500) COLLATE NOCASE
 );
 CREATE TABLE tblAutorunHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -3003,9 +3003,9 @@ CREATE TABLE tblAutorunHist (
 );
 CREATE TABLE tblSharesUni (
     ShareUniqueID INTEGER PRIMARY KEY AUTOINCREMENT,
-    Caption nvarchar(250),
-    [Name] nvarchar(250),
-    [Path] nvarchar(500),
+    Caption nvarchar(250) COLLATE NOCASE,
+    [Name] nvarchar(250) COLLATE NOCASE,
+    [Path] nvarchar(500) COLLATE NOCASE,
     [Type] int
 );
 CREATE TABLE tblSharesHist (
@@ -3017,7 +3017,7 @@ CREATE TABLE tblSharesHist (
 );
 CREATE TABLE tblGroupUni (
     GroupID INTEGER PRIMARY KEY AUTOINCREMENT,
-    [Name] nvarchar(250)
+    [Name] nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tblGroupsHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -3029,22 +3029,22 @@ CREATE TABLE tblGroupsHist (
 CREATE TABLE tblMonitorHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
-    MonitorModel nvarchar(250),
-    MonitorManufacturer nvarchar(250),
+    MonitorModel nvarchar(250) COLLATE NOCASE,
+    MonitorManufacturer nvarchar(250) COLLATE NOCASE,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
 );
 CREATE TABLE tblIDEControllerHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
-    Caption nvarchar(250),
+    Caption nvarchar(250) COLLATE NOCASE,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
 );
 CREATE TABLE tblPhysicalMemoryHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
-    DeviceLocator nvarchar(250),
+    DeviceLocator nvarchar(250) COLLATE NOCASE,
     Capacity float,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
@@ -3060,14 +3060,14 @@ CREATE TABLE tblPhysicalMemoryArrayHist (
 CREATE TABLE tblIEBHOHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
-    Control nvarchar(250),
+    Control nvarchar(250) COLLATE NOCASE,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
 );
 CREATE TABLE tblIEBarsHist (
     Trackercode INTEGER PRIMARY KEY AUTOINCREMENT,
     AssetID int,
-    Control nvarchar(250),
+    Control nvarchar(250) COLLATE NOCASE,
     [Action] int,
     Lastchanged datetime DEFAULT (datetime('now','localtime'))
 );

@@ -34,6 +34,9 @@ namespace Ralvorix.Tests
         string Tab(HttpClient browser, string title) =>
             site.Get(browser, "/helpdesk/Tickets.aspx?ff=" + site.Scalar("SELECT filterid FROM htblcustomticketfilters WHERE userid = 1 AND title = '" + title + "'")).Headers.Location.ToString();
 
+        // where a ticket's row stands in the list (a tab's close link carries a data-id too)
+        static int Row(string list, long tid) => list.IndexOf("data-id=\"" + tid + "\" data-lastupdate");
+
         void Delete(params long[] tids)
         {
             foreach (string table in new[] { "htblticketteam", "htblhistory", "htblnotes", "htblticket" })
@@ -51,9 +54,24 @@ namespace Ralvorix.Tests
                 site.Html(browser, path + "&sort=2&order=DESC");
                 string list = site.Html(browser, path);
                 Assert.Contains(">Unassigned</h2>", list);
-                Assert.InRange(list.IndexOf("data-id=\"" + zebra + "\""), 0, list.IndexOf("data-id=\"" + aardvark + "\"") - 1);
+                Assert.InRange(Row(list, zebra), 0, Row(list, aardvark) - 1);
             }
             finally { Delete(aardvark, zebra); }
+        });
+
+        [Fact]
+        public void SortedBySubjectIgnoresCase() => AsAgent(browser =>
+        {
+            // SQL Server Compact sorts text without regard to case: "printer" before "VPN" from A to Z
+            long vpn = TicketPageStateTests.NewTicket(site, "H3 VPN drops every hour"), printer = TicketPageStateTests.NewTicket(site, "H3 printer jams");
+            try
+            {
+                string path = Tab(browser, "Unassigned");
+                site.Html(browser, path + "&sort=2&order=ASC");
+                string list = site.Html(browser, path);
+                Assert.InRange(Row(list, printer), 0, Row(list, vpn) - 1);
+            }
+            finally { Delete(vpn, printer); }
         });
 
         [Fact]
