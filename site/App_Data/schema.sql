@@ -746,7 +746,7 @@ CREATE TABLE htblticketcustomfield (
     fieldid int,
     ticketid int,
     tickettypecustomfieldid int,
-    tickettypefieldid int
+    tickettypefieldid int DEFAULT 0
 );
 CREATE TABLE htblticketmerges (
     newtid int,

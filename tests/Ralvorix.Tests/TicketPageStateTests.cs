@@ -25,8 +25,10 @@ namespace Ralvorix.Tests
             return tid;
         }
 
+        void AsAgent(string subject, Action<HttpClient, long, string> job) => AsAgent(site, subject, job);
+
         /// <summary>Runs a job as an agent (the built-in admin made one by the helpdesk's first run, undone after) on a new ticket.</summary>
-        void AsAgent(string subject, Action<HttpClient, long, string> job)
+        internal static void AsAgent(Site site, string subject, Action<HttpClient, long, string> job)
         {
             var browser = site.Admin();
             browser.DefaultRequestHeaders.UserAgent.ParseAdd("Mozilla/5.0 (X11; Linux x86_64) Chrome/120.0"); // the states' styles read it
@@ -34,7 +36,7 @@ namespace Ralvorix.Tests
             try
             {
                 var first = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("x"), "dsend" } };
-                Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun", first));
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), first).Result.Content.ReadAsStringAsync().Result);
                 job(browser, NewTicket(site, subject), site.Html(browser, "/js/ticket.js.aspx?access=1&tid=1"));
             }
             finally

@@ -1,7 +1,7 @@
 // ASP.helpdesk_ticket_aspx, the generated class of ~/helpdesk/ticket.aspx: what its only piece (0ba8994e/App_Web_k5yyhsua.0.cs:
 // the head, __RenderContent1) does not hold. Written from that piece, the code-behind helpdesk_ticket and the notes' markup
 // (035_RalviTix/src/helpdesk/TicketNotes.aspx): the constructor, the control tree in ~/helpdesk/helpdesk.master (helpdeskhead,
-// helpdeskcontent), the tracing helpers and the page's body in its plainest form: the ticket's subject, state, description and
+// helpdeskcontent), the tracing helpers and the page's body in its plainest form: the ticket's subject, state, type and priority (translated), custom fields, description and
 // notes (each with its .editnote link where TicketNotes.aspx shows it), an agent's #changetype and #changepriority (ticket.js's
 // handlers open their dialogs), and the form that adds a note (HelpdeskActions2.aspx?action=sendmessage reads tid, txtmail, notetype,
 // inlineattachments and templateattachments; the page stands in ~/main.master's form, so the button posts there itself).
@@ -65,8 +65,10 @@ namespace ASP {
             if (descriptionedit != "") // an edited description: its edit history, which ticket.js's #editdescriptionhistory opens (HelpdeskActions.aspx?action=editdescriptionhistory)
                 descriptionedit += "<a href=\"#\" id=\"editdescriptionhistory\">" + GARTATRO.Tr.Do("Description editing history", GARTATRO.Tr.TranslationEncoding.Html) + "</a>";
             @__w.Write("\r\n<div id=\"innerticket\" data-tid=\"" + t["ticketid"] + "\">\r\n    <h2 id=\"ticketsubject\">#" + t["ticketid"] + ": " + HttpUtility.HtmlEncode(t["subject"]) + "</h2>");
-            @__w.Write("\r\n    <span id=\"ticketstate\" style=\"color: " + HttpUtility.HtmlEncode(t["statecolor"]) + ";\">" + HttpUtility.HtmlEncode(t["statename"]) + "</span>");
-            @__w.Write(" <span id=\"tickettype\">" + HttpUtility.HtmlEncode(t["typename"]) + "</span> <span id=\"ticketpriority\">" + HttpUtility.HtmlEncode(t["priorityname"]) + "</span>");
+            // the state, type and priority in the user's language, as the tickets list writes them (the translation cache), the priority in its colour
+            Func<GARTATRO.Enums.CacheItem, GARTATRO.Enums.TranslationAttribute, string, string> cached = (item, attribute, column) => HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(item, attribute, t[column].ToString()));
+            @__w.Write("\r\n    <span id=\"ticketstate\" style=\"color: " + HttpUtility.HtmlEncode(t["statecolor"]) + ";\">" + cached(GARTATRO.Enums.CacheItem.TicketState, GARTATRO.Enums.TranslationAttribute.Name, "ticketstateid") + "</span>");
+            @__w.Write(" <span id=\"tickettype\">" + cached(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Name, "tickettypeid") + "</span> <span id=\"ticketpriority\" style=\"color: " + cached(GARTATRO.Enums.CacheItem.Priority, GARTATRO.Enums.TranslationAttribute.Color, "priority") + ";\">" + cached(GARTATRO.Enums.CacheItem.Priority, GARTATRO.Enums.TranslationAttribute.Name, "priority") + "</span>");
             if (GARTATRO.User.Current().IsAgent())
                 @__w.Write(" <a href=\"#\" id=\"changetype\">" + GARTATRO.Tr.Do("Alter ticket type", GARTATRO.Tr.TranslationEncoding.Html) + "</a> <a href=\"#\" id=\"changepriority\">" + GARTATRO.Tr.Do("Alter ticket priority", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
             if (GARTATRO.User.Current().IsAgent()) {
@@ -112,6 +114,16 @@ namespace ASP {
                     @__w.Write(" <a href=\"#\" id=\"deleteticket\">" + GARTATRO.Tr.Do("Delete ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
                 @__w.Write(" <a href=\"#\" id=\"showhistory\">" + GARTATRO.Tr.Do("History", GARTATRO.Tr.TranslationEncoding.Html) + " (" + historycnt + ")</a>" + (timeworkedon == "" ? "" : " <b>" + GARTATRO.Tr.Do("Time worked on", GARTATRO.Tr.TranslationEncoding.Html) + ":</b> " + timeworkedon));
                 @__w.Write("\r\n    <table id=\"tickethistory\"></table></div>");
+            }
+            // the ticket's custom fields (its type's and those added outside it) as the print preview writes them; an agent adds a field
+            // outside the type (ticket.js: customfieldselect, then addcustom) and removes one (.removecustomfield: removecustom)
+            if (customfields.Rows.Count != 0 || independantCFCount != 0)
+                @__w.Write("\r\n    <table id=\"ticketcustomfields\">" + GARTATRO.WS.HelpdeskActions.RenderTicketCustomFields((int)t["ticketid"], (int)t["tickettypeid"]) + "</table>");
+            if (GARTATRO.User.Current().IsAgent()) {
+                @__w.Write("\r\n    <div id=\"ticketcustomfieldlinks\"><a href=\"#\" id=\"addcustomfield\">" + GARTATRO.Tr.Do("Add custom field", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+                foreach (DataRow f in GARTATRO.DB.ExecuteDataset("SELECT fieldid FROM htblticketcustomfield WHERE ticketid = @p1 AND fieldid NOT IN (SELECT fieldid FROM htbltickettypecustomfield WHERE tickettypeid = @p2)", GARTATRO.DB.NewDBParameter("@p1", t["ticketid"]), GARTATRO.DB.NewDBParameter("@p2", t["tickettypeid"])).Rows)
+                    @__w.Write(" <a href=\"#\" class=\"removecustomfield\" data-fieldid=\"" + f["fieldid"] + "\">" + GARTATRO.Tr.Do("Remove", GARTATRO.Tr.TranslationEncoding.Html) + " " + HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.HDCustomField, GARTATRO.Enums.TranslationAttribute.Name, f["fieldid"].ToString())) + "</a>");
+                @__w.Write("</div>");
             }
             @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>" + NoteFiles(files.Select("noteid = " + t["noteid"]), t["noteid"]) + "\r\n</div>\r\n<div id=\"notes\">");
             foreach (DataRow dr in notes.Rows) {

@@ -129,8 +129,7 @@ namespace GARTATRO.WS
                         }
 
                     }
-                    catch { }
-                    customfields = new DataTable();
+                    catch { customfields = new DataTable(); }
 
                     //*get events
                     DataTable eventsTable = DB.ExecuteDataset(@"SELECT COALESCE(name,userdomain +'\\'+ username) as agentname,htblschedule.createdby, htblschedule.description, htblschedule.title, htblschedule.date, 

@@ -167,7 +167,7 @@ namespace GARTATRO.Controllers
         }
 
         /// <summary>
-        /// The custom fields of the ticket's type (keyed by field id), each holding in Data the ticket's value of it.
+        /// The custom fields of the ticket's type (keyed by field id; its agents' only fields for an agent), each holding in Data the ticket's value of it.
         /// </summary>
         public static Dictionary<int, HDCustomField> GetTicketCustomFields(int ticketID, int typeID)
         {
@@ -179,6 +179,8 @@ namespace GARTATRO.Controllers
             DataTable values = GetTicketValues(ticketID);
             foreach (HDCustomField typeField in type.CustomFields.Values)
             {
+                if (typeField.AgentsOnly && !User.Current().IsAgent())
+                    continue; // as the ticket page's own query (agentonly = 0 OR agentonly = @isAgent)
                 HDCustomField field = typeField.Clone();
                 field.Data = "";
                 foreach (DataRow row in values.Rows)
