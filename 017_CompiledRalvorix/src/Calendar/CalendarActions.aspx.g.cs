@@ -61,7 +61,7 @@ namespace ASP {
             DateTime picked, pickedend = DateTime.MinValue;
             bool picks = DateTime.TryParse(Request["start"], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out picked);
             bool timed = picks && picked.TimeOfDay != TimeSpan.Zero && DateTime.TryParse(Request["end"], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out pickedend);
-            DateTime start = ev != null ? ev.Start : timed ? picked : (picks ? picked.Date : DateTime.Today).AddHours(DateTime.Now.Hour + 1);
+            DateTime start = ev != null ? ev.Start : timed ? picked : (picks ? picked.Date : DateTime.Today).AddHours(Math.Min(DateTime.Now.Hour + 1, 23)); // the next hour, on the day picked
             DateTime end = ev != null ? ev.End : timed ? pickedend : start.AddHours(1);
             Func<string, string> h = HttpUtility.HtmlEncode;
             Func<bool, string> check = b => b ? " checked=\"checked\"" : "";
