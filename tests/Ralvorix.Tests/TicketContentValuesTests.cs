@@ -17,10 +17,13 @@ namespace Ralvorix.Tests
         string Post(HttpClient browser, string action, Dictionary<string, string> fields) =>
             browser.PostAsync(site.Url(Actions + "?action=" + action), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
 
-        long AddCombobox(HttpClient browser, string name)
+        long AddCombobox(HttpClient browser, string name) => AddCombobox(site, browser, name);
+
+        /// <summary>A Combobox field (value Ground) added on Ticket content.</summary>
+        internal static long AddCombobox(Site site, HttpClient browser, string name)
         {
-            Assert.Contains("\"Error\":false", Post(browser, "addcustomfield", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["name"] = name, ["labeltext"] = "", ["type"] = "4",
-                ["val1"] = "Ground", ["color1"] = "", ["color21"] = "", ["val2"] = "", ["val3"] = "", ["val4"] = "", ["val5"] = "", ["nroffields"] = "5", ["chksm"] = Site.Checksum(name + "Ground") }));
+            Assert.Contains("\"Error\":false", browser.PostAsync(site.Url(Actions + "?action=addcustomfield"), new FormUrlEncodedContent(new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["name"] = name, ["labeltext"] = "", ["type"] = "4",
+                ["val1"] = "Ground", ["color1"] = "", ["color21"] = "", ["val2"] = "", ["val3"] = "", ["val4"] = "", ["val5"] = "", ["nroffields"] = "5", ["chksm"] = Site.Checksum(name + "Ground") })).Result.Content.ReadAsStringAsync().Result);
             return (long)site.Scalar("SELECT fieldid FROM htblcustomfields WHERE name = '" + name + "'");
         }
 

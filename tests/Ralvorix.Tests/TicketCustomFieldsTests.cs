@@ -17,18 +17,10 @@ namespace Ralvorix.Tests
         string Post(HttpClient browser, string path, Dictionary<string, string> fields) =>
             browser.PostAsync(site.Url(path), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
 
-        /// <summary>A custom field added on Ticket content (its action refreshes the cache the page reads).</summary>
-        long AddField(HttpClient browser, string name, string type, string value)
-        {
-            Assert.Contains("\"Error\":false", Post(browser, "/configuration/TicketContent/TicketContentActions.aspx?action=addcustomfield", new Dictionary<string, string> { ["__EVENTTARGET"] = "",
-                ["name"] = name, ["labeltext"] = "", ["type"] = type, ["val1"] = value, ["color1"] = "", ["color21"] = "", ["nroffields"] = "1", ["chksm"] = Site.Checksum(name + value) }));
-            return (long)site.Scalar("SELECT fieldid FROM htblcustomfields WHERE name = '" + name + "'");
-        }
-
         /// <summary>A Combobox field of the ticket type General (Ticket content's type dialog, as its script posts it).</summary>
         long GeneralField(HttpClient browser, string name)
         {
-            long field = AddField(browser, name, "4", "Ground");
+            long field = TicketContentValuesTests.AddCombobox(site, browser, name);
             Post(browser, "/configuration/TicketContent/TicketContentActions.aspx?action=altertypecustomfields&id=1", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["id"] = "1",
                 ["fieldsJSON"] = "{\"custom_" + field + "\":{\"id\":" + field + ",\"selected\":true,\"required\":false,\"requiredOnClosing\":false,\"agentsOnly\":false,\"parentid\":null,\"parentvalueid\":null,\"collapsed\":false,\"linked\":false,\"order\":1}}" });
             return field;
@@ -61,7 +53,7 @@ namespace Ralvorix.Tests
         {
             TicketPageStateTests.AsAgent(site, "Desk phone dead", (browser, tid, script) =>
             {
-                long typeField = GeneralField(browser, "Desk57"), field = AddField(browser, "Room57", "0", ""); // the ticket holds no value of its type's field
+                long typeField = GeneralField(browser, "Desk57"), field = TicketContentValuesTests.AddCombobox(site, browser, "Room57"); // the ticket holds no value of its type's field
                 try
                 {
                     Assert.Contains("<a href=\"#\" id=\"addcustomfield\">Add custom field</a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
