@@ -242,7 +242,7 @@ private void __RenderForm1(System.Web.UI.HtmlTextWriter __w, System.Web.UI.Contr
     __PageInspector_EndRenderTracing(new object[] { __w });
  parameterContainer.Controls[5].RenderControl(__w);
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 2095, 365, true });
-    __w.Write("\r\n        <br class=\"clear\"/>\r\n        <input type=\"hidden\" name=\"chksm\" id=\"chksm\" value=\"\"/>\r\n        <input type=\"submit\" value=\"OK\"/>\r\n");
+    __w.Write("\r\n        <br class=\"clear\"/>\r\n        <input type=\"hidden\" name=\"chksm\" id=\"chksm\" value=\"\"/>\r\n");
     __PageInspector_EndRenderTracing(new object[] { __w });
     __PageInspector_BeginRenderTracing(new object[] { __w, "/configuration/UserPages/UserpagesActions.aspx", 2460, 7, false });
 }

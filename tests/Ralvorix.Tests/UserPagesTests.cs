@@ -44,6 +44,46 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AddUserActionOpensItsFormInADialogThatSendsTheChecksum()
+        {
+            site.Execute("DELETE FROM tsysuseractions WHERE description = 'Wake it'");
+            var browser = site.Admin();
+            string page = site.Html(browser, "/configuration/UserPages/Default.aspx");
+            Assert.Contains("?action=adduseraction\" class=\"AddForm\" title=\"Add user action\">", page); // popEditForm, reloaded after the save
+            Assert.Contains("checksum(v('Description') + v('aAction') + v('Sortorder') + v('Domain') + v('AdminName'))", page);
+
+            string add = Actions + "?action=adduseraction", form = site.Html(browser, add);
+            Assert.DoesNotContain("type=\"submit\"", form); // the dialog's Ok posts the form, not the form itself
+            string answer = site.PostBack(browser, add, form, new Dictionary<string, string> { ["Description"] = "Wake it", ["aAction"] = "wol {computer}",
+                ["Sortorder"] = "3", ["Enabled"] = "on", ["chksm"] = Site.Checksum("Wake itwol {computer}3") }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Contains("<td axis=\"aAction\">wol {computer}</td>", site.Html(browser, "/configuration/UserPages/Default.aspx"));
+        }
+
+        [Fact]
+        public void AnAdministratorIsAddedEditedAndDeletedFromThePage()
+        {
+            site.Execute("DELETE FROM tsysadmins");
+            var browser = site.Admin();
+            string page = site.Html(browser, "/configuration/UserPages/Default.aspx");
+            Assert.Contains("?action=actallowedadminadd\" class=\"AddForm\" title=\"Add administrator\">", page);
+            Assert.Contains("edit(useractions + '?action=actallowedadminadd&id=' + $(this).attr('rel'), this.title)", page); // a row's edit link
+            Assert.Contains("{ action: 'deladmin', IDdom: $(this).attr('rel') }", page); // and its delete link
+
+            string add = Actions + "?action=actallowedadminadd";
+            site.PostBack(browser, add, site.Html(browser, add), new Dictionary<string, string> { ["Domain"] = "LAB", ["AdminName"] = "jdoe", ["chksm"] = Site.Checksum("LABjdoe") });
+            string id = site.Scalar("SELECT ID FROM tsysadmins WHERE AdminName = 'jdoe'").ToString();
+            Assert.Contains("<a href=\"#\" class=\"editadmin\" rel=\"" + id + "\"", Get(browser, "action=getallowedadmins"));
+
+            string edit = add + "&id=" + id, form = site.Html(browser, edit);
+            Assert.Contains("value=\"jdoe\"", form);
+            site.PostBack(browser, edit, form, new Dictionary<string, string> { ["Domain"] = "LAB", ["AdminName"] = "jsmith", ["chksm"] = Site.Checksum("LABjsmith") });
+            Assert.Equal("jsmith", site.Scalar("SELECT AdminName FROM tsysadmins WHERE ID = " + id));
+            Get(browser, "action=deladmin&IDdom=" + id);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysadmins"));
+        }
+
+        [Fact]
         public void RenamingToAnExistingDescriptionIsRefused()
         {
             site.Execute("DELETE FROM tsysuseractions WHERE description LIKE 'Ping%'");
