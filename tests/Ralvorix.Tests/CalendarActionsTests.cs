@@ -8,7 +8,7 @@ namespace Ralvorix.Tests
 {
     /// <summary>The calendar's actions /Calendar/CalendarActions.aspx (GARTATRO.WS.CalendarActions) on the running site, as the built-in
     /// admin made an agent by the helpdesk's first run: the event dialog (?action=scheduleinfo), its save posted back, the events feed;
-    /// a filter of the calendar saved through its action (?action=changeteamfilter), which the feed follows;
+    /// a filter of the calendar saved through its action (?action=changeteamfilter), which the feed follows; the calendar page opened by a link to an event;
     /// and the calendar's script /fullcalendar/fullcalendar.js.aspx.</summary>
     [Collection("site")]
     public class CalendarActionsTests
@@ -50,6 +50,7 @@ namespace Ralvorix.Tests
                 var fields = new Dictionary<string, string> { ["title"] = "Weekly standup", ["typeid"] = "1", ["startdate"] = "03/04/2024", ["starttime"] = "09:00",
                     ["enddate"] = "03/03/2024", ["endtime"] = "09:15", ["agents"] = agent, ["repeat"] = "on", ["repeattype"] = "2", ["amount"] = "1", ["weekday1"] = "on", ["ends"] = "1" };
                 Assert.Contains("\"Error\":true,\"Emsg\":\"The end date can not be before the start date.\"", Save(browser, fields));
+                Assert.Contains("data = JSON.parse(data);\n                if (data.Error) CustomAlert(data.Emsg, 'Error', 'error');", site.Html(browser, "/Calendar/Default.aspx")); // the dialog's callback shows it
                 Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblschedule WHERE title = 'Weekly standup'"));
 
                 fields["enddate"] = "03/04/2024";
@@ -69,6 +70,36 @@ namespace Ralvorix.Tests
                 long id = (long)(site.Scalar("SELECT MAX(scheduleid) FROM htblschedule WHERE title = 'Weekly standup'") ?? 0L);
                 browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait(); // out of the cache too
                 foreach (string table in new[] { "htblschedulerepeat", "htblscheduleagents", "htblschedule" })
+                    site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
+        public void AReminderOrEventLinkShowsTheCalendarAtTheEventsDateWithItsDialogOpen()
+        {
+            // the Tasks widget's and the masters' reminders link to ?reid=<id>[&edit=1]; calendar_calendar reads it into currentReminder, ?eid= into currentEvent
+            TicketTransferTests.MakeAdminAnAgent(site, site.Admin());
+            var browser = site.Admin();
+            var day = System.DateTime.Today.AddDays(-3);
+            string date = day.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            var fields = new Dictionary<string, string> { ["title"] = "Vendor visit", ["typeid"] = "1", ["startdate"] = date, ["starttime"] = "10:00",
+                ["enddate"] = date, ["endtime"] = "11:00", ["agents"] = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString(), ["reminder"] = "15" };
+            string id = Regex.Match(Save(browser, fields), "\"ReturnValue\":\"(\\d+)\"").Groups[1].Value;
+            try
+            {
+                browser = site.Admin(); // signed in again: the due reminder is in the user's cache
+                string opened = "<div id=\"calendar\" data-view=\"agendaWeek\" data-date=\"" + day.ToString("yyyy-MM-dd") + "\" data-event=\"" + id + "\">";
+                string page = site.Html(browser, "/Calendar/Default.aspx?reid=" + id + "&edit=1");
+                Assert.Contains(opened, page);
+                Assert.Contains("defaultDate: $('#calendar').data('date'),", page);
+                Assert.Contains("if ($('#calendar').data('event')) eventDialog('&id=' + $('#calendar').data('event'));", page);
+                Assert.Contains(opened, site.Html(browser, "/Calendar/Default.aspx?eid=" + id));
+            }
+            finally
+            {
+                browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait();
+                foreach (string table in new[] { "htblscheduleagents", "htblschedule" })
                     site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
                 TicketTransferTests.Unmake(site);
             }

@@ -9,7 +9,11 @@
             if (done) done();
         }
         function eventDialog(query) {
-            StandardDialog('<%= GARTATRO.General.PathPrefix() %>Calendar/CalendarActions.aspx?action=scheduleinfo' + query, '<%= GARTATRO.Tr.Do("Event", GARTATRO.Tr.TranslationEncoding.Javascript) %>', function () { renderCalendar(); });
+            StandardDialog('<%= GARTATRO.General.PathPrefix() %>Calendar/CalendarActions.aspx?action=scheduleinfo' + query, '<%= GARTATRO.Tr.Do("Event", GARTATRO.Tr.TranslationEncoding.Javascript) %>', function (data) {
+                data = JSON.parse(data);
+                if (data.Error) CustomAlert(data.Emsg, 'Error', 'error');
+                else renderCalendar();
+            });
         }
         function saveFilter(action, data) {
             $.post('<%= GARTATRO.General.PathPrefix() %>Calendar/CalendarActions.aspx?action=' + action, data, function () { renderCalendar(); });
@@ -25,6 +29,7 @@
         $(document).ready(function () {
             $('#calendar').fullCalendar({
                 defaultView: $('#calendar').data('view'),
+                defaultDate: $('#calendar').data('date'),
                 header: { left: 'prev,next today', center: 'title', right: 'month,agendaWeek,agendaDay,list' },
                 selectable: true,
                 events: function (start, end, timezone, callback) {
@@ -34,6 +39,7 @@
                 eventRender: function (e, el) { el.attr('title', $.fullCalendar.eventDetails(e)); el.find('.fc-title').text($.fullCalendar.eventTitle(e)); },
                 eventClick: function (e) { eventDialog('&id=' + e.id); return false; }
             });
+            if ($('#calendar').data('event')) eventDialog('&id=' + $('#calendar').data('event'));
             $('.eventtype').change(function () { saveFilter('changeeventtypefilter', { disabledIDs: ids('.eventtype:not(:checked)') }); });
             $('.agentfilter').change(function () { saveFilter('changeagentfilter', { agentIDs: ids('.agentfilter:checked') }); });
             $('.teamfilter').change(function () { saveFilter('changeteamfilter', { teamIDs: ids('.teamfilter:checked') }); });
@@ -58,5 +64,6 @@
     <% } %>
     </div>
     <label><input type="checkbox" id="myevents"<%= settings.MyEventsOnly ? " checked=\"checked\"" : "" %> /> <%= GARTATRO.Tr.Do("My events") %></label>
-    <div id="calendar" data-view="<%= defview %>"></div>
+    <% var linked = currentReminder != null ? currentReminder.Event : currentEvent; // ?reid= (a reminder's links) or ?eid=: the event's date, its dialog open %>
+    <div id="calendar" data-view="<%= defview %>"<% if (linked != null) { %> data-date="<%= linked.Start.ToString("yyyy-MM-dd") %>" data-event="<%= linked.EventID %>"<% } %>></div>
 </asp:Content>
