@@ -5,8 +5,9 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The ticket page (~/helpdesk/ticket.aspx): its custom fields (GARTATRO.WS.Ticket.Load, RenderTicketCustomFields), a field
-    /// outside the ticket's type added and removed by an agent (customfieldselect, addcustom, removecustom) and its state, type and
-    /// priority in the user's language, on the running site.</summary>
+    /// outside the ticket's type added and removed by an agent (customfieldselect, addcustom, removecustom), a field required on closing
+    /// asked for before the ticket closes, a field's values in the history, and its state, type and priority in the user's language, on
+    /// the running site.</summary>
     [Collection("site")]
     public class TicketCustomFieldsTests
     {
@@ -18,13 +19,18 @@ namespace Ralvorix.Tests
             browser.PostAsync(site.Url(path), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
 
         /// <summary>A Combobox field of the ticket type General (Ticket content's type dialog, as its script posts it).</summary>
-        long GeneralField(HttpClient browser, string name)
+        long GeneralField(HttpClient browser, string name, bool requiredOnClosing = false)
         {
             long field = TicketContentValuesTests.AddCombobox(site, browser, name);
             Post(browser, "/configuration/TicketContent/TicketContentActions.aspx?action=altertypecustomfields&id=1", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["id"] = "1",
-                ["fieldsJSON"] = "{\"custom_" + field + "\":{\"id\":" + field + ",\"selected\":true,\"required\":false,\"requiredOnClosing\":false,\"agentsOnly\":false,\"parentid\":null,\"parentvalueid\":null,\"collapsed\":false,\"linked\":false,\"order\":1}}" });
+                ["fieldsJSON"] = "{\"custom_" + field + "\":{\"id\":" + field + ",\"selected\":true,\"required\":false,\"requiredOnClosing\":" + (requiredOnClosing ? "true" : "false") + ",\"agentsOnly\":false,\"parentid\":null,\"parentvalueid\":null,\"collapsed\":false,\"linked\":false,\"order\":1}}" });
             return field;
         }
+
+        /// <summary>The ticket's form (savefrmticket) saved with a state and a value of the type's field, as its dialog posts it.</summary>
+        string Save(HttpClient browser, string query, long tid, string state, long field, string value) =>
+            Post(browser, Actions + "savefrmticket&id=" + tid + query, new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["tid"] = tid.ToString(), ["state"] = state, ["agent"] = "0",
+                ["editfrmsubscribers"] = "", ["editfrmsubscribersremove"] = "", ["customfields"] = field.ToString(), ["customfieldsIndependant"] = "", ["deletedCustomFields"] = "", ["c_" + field] = value });
 
         void Delete(HttpClient browser, long field)
         {
@@ -75,6 +81,51 @@ namespace Ralvorix.Tests
                     Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblticketcustomfield WHERE fieldid = " + field));
                 }
                 finally { Delete(browser, typeField); Delete(browser, field); }
+            });
+        }
+
+        [Fact]
+        public void AFieldRequiredOnClosingIsAskedForBeforeTheTicketCloses()
+        {
+            TicketPageStateTests.AsAgent(site, "Cold office", (browser, tid, script) =>
+            {
+                long field = GeneralField(browser, "Floor60", true);
+                try
+                {
+                    Assert.Contains("window.requiredfields = 'True' === 'True';", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                    // the form that closes the ticket requires the field (the plain edit form does not), and its dialog posts it only where
+                    // its jQuery Validate classes pass it: from Close ticket, and from a note's send whose new state is Closed
+                    Assert.Contains("<select id=\"c_" + field + "\" name=\"c_" + field + "\" class=\"required\">", site.Html(browser, Actions + "savefrmticket&id=" + tid + "&closing=1"));
+                    Assert.Contains("<select id=\"c_" + field + "\" name=\"c_" + field + "\"><option", site.Html(browser, Actions + "savefrmticket&id=" + tid));
+                    Assert.Contains("if (!$(e.target).valid()) { e.preventDefault(); e.stopPropagation(); }", script);
+                    Assert.Contains("if (data) validDialog(StandardDialog('/helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=' + window.ticketid + '&closing=1', 'Custom Fields', reloadTicket, 'Save'));", script);
+                    Assert.Contains("if (!e.isTrigger && askEmptyNote($(this))) return;\r\n    if (askClosingFields($(this))) return;", script);
+                    Assert.Contains("if (!window.requiredfields || $('#notestatechange').val() != 1) return false;\r\n" +
+                        "    validDialog(StandardDialog('/helpdesk/HelpdeskActions.aspx?action=savefrmticket&id=' + window.ticketid + '&closing=1' + '&sendingNote=1', 'Custom Fields', function () {", script);
+                    // saved from the note's send: the field stored, the state left to the note
+                    Assert.Contains("\"Error\":false", Save(browser, "&closing=1&sendingNote=1", tid, "1", field, "Ground"));
+                    Assert.Equal("Ground|2", site.Scalar("SELECT data || '|' || ticketstateid FROM htblticketcustomfield JOIN htblticket ON htblticket.ticketid = htblticketcustomfield.ticketid WHERE fieldid = " + field));
+                }
+                finally { Delete(browser, field); }
+            });
+        }
+
+        [Fact]
+        public void AFieldsHistoryShowsItsOldAndNewValue()
+        {
+            TicketPageStateTests.AsAgent(site, "Cold office", (browser, tid, script) =>
+            {
+                long field = GeneralField(browser, "Floor60h");
+                try
+                {
+                    Save(browser, "", tid, "2", field, "Ground");
+                    Save(browser, "", tid, "2", field, "Second");
+                    string history = Post(browser, Actions + "gettickethistory&tid=" + tid, new Dictionary<string, string>());
+                    Assert.Matches("\\[\"16\",[^\\]]*,\"<span class='displayspan'>Ground</span>\",", history); // added: its value (newvalue)
+                    Assert.Matches("\\[\"18\",[^\\]]*,\"<span class='displayspan'>Ground</span>\",[^\\]]*,\"<span class='displayspan'>Second</span>\",", history); // altered: old, new
+                    Assert.Contains("+ (dat[i][0] == 18 ? ' &rarr; ' + dat[i][9] : dat[i][0] == 16 ? dat[i][9] : '') +", script);
+                }
+                finally { Delete(browser, field); }
             });
         }
 

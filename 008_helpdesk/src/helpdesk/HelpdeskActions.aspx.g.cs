@@ -87,15 +87,16 @@ namespace ASP
         }
 
         // The custom fields of a ticket (?ticketid=) or of a ticket type (?typeid=), one input c_<fieldid> each (a select of the
-        // field's values where it has values; class required where the type requires it on creation), labelled with the field's
-        // name, as the ticket's save (UpdateTicket) and a new ticket's (ProcessNewTicket) read them.
+        // field's values where it has values; class required where the type requires it on creation, or on closing in the form that
+        // closes the ticket, ?closing=1), labelled with the field's name, as the ticket's save (UpdateTicket) and a new ticket's
+        // (ProcessNewTicket) read them.
         private void __Render__control2(HtmlTextWriter __w, Control parameterContainer)
         {
             int ticketid, typeid;
             int.TryParse(Request["ticketid"], out ticketid);
             if (!int.TryParse(Request["typeid"], out typeid) && ticketid > 0)
                 typeid = (int)GARTATRO.DB.ExecuteScalar("SELECT tickettypeid FROM htblticket WHERE ticketid = @p1", GARTATRO.DB.NewDBParameter("@p1", ticketid));
-            DataTable fields = GARTATRO.DB.ExecuteDataset(@"SELECT htblcustomfields.fieldid, htblcustomfields.name, htblcustomfields.defvalue, htblcustomfields.type, htbltickettypecustomfield.agentonly, htbltickettypecustomfield.requiredoncreation,
+            DataTable fields = GARTATRO.DB.ExecuteDataset(@"SELECT htblcustomfields.fieldid, htblcustomfields.name, htblcustomfields.defvalue, htblcustomfields.type, htbltickettypecustomfield.agentonly, htbltickettypecustomfield.requiredoncreation, htbltickettypecustomfield.requiredonclosing,
                     (SELECT [data] FROM htblticketcustomfield WHERE htblticketcustomfield.ticketid = @p2 AND htblticketcustomfield.fieldid = htblcustomfields.fieldid) AS [data]
                     FROM htbltickettypecustomfield INNER JOIN htblcustomfields ON htblcustomfields.fieldid = htbltickettypecustomfield.fieldid
                     WHERE htbltickettypecustomfield.tickettypeid = @p1 ORDER BY htbltickettypecustomfield.orderindex",
@@ -105,7 +106,7 @@ namespace ASP
                 if (!GARTATRO.User.Current().IsAgent() && field["agentonly"].ToString() == "True") continue;
                 string value = ticketid > 0 ? field["data"].ToString() : field["defvalue"].ToString();
                 __w.Write("\r\n<tr class=\"customfieldrow\" data-fieldid=\"" + field["fieldid"] + "\">\r\n    <td><label for=\"c_" + field["fieldid"] + "\">" + HttpUtility.HtmlEncode(field["name"]) + ":</label></td>");
-                string required = field["requiredoncreation"].ToString() == "True" ? " class=\"required\"" : "";
+                string required = field["requiredoncreation"].ToString() == "True" || (Request["closing"] == "1" && field["requiredonclosing"].ToString() == "True") ? " class=\"required\"" : "";
                 int type = System.Convert.ToInt32(field["type"]);
                 if (type == 4 || type == 5 || type == 10 || type == 12) // the values to choose from (Combobox, Radiobuttons, Color Combobox, Multi Select)
                 {

@@ -193,7 +193,7 @@ namespace ASP {
                 GARTATRO.DB.NewDBParameter("@p1", ticket["tickettypeid"])).Rows.Cast<System.Data.DataRow>().Select(field => field["fieldid"]));
             __w.Write("\r\n                <input type=\"hidden\" id=\"agent\" name=\"agent\" value=\"0\" />\r\n                <input type=\"hidden\" id=\"customfields\" name=\"customfields\" value=\"" + typeFields + "\" />\r\n                <input type=\"hidden\" id=\"customfieldsIndependant\" name=\"customfieldsIndependant\" value=\"\" />\r\n                <input type=\"hidden\" id=\"deletedCustomFields\" name=\"deletedCustomFields\" value=\"\" />");
             __w.Write("\r\n                ");
-            base.Server.Execute(base.ResolveUrl("~/") + "helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=" + base.Request["id"]);
+            base.Server.Execute(base.ResolveUrl("~/") + "helpdesk/HelpdeskActions.aspx?action=getcustfields&ticketid=" + base.Request["id"] + "&closing=" + base.Request["closing"]);
             __w.Write("\r\n            </table>\r\n        </div>\r\n        <div style=\"display: inline-block; vertical-align: top;\">\r\n            ");
             canEditSla = GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterSla);
             if (!canEditSla) {

@@ -18,7 +18,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 432, 702, true });
-                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    if (!e.isTrigger && askEmptyNote($(this))) return;\r\n    $.ajax({ url: $(this).attr('formaction'), type: 'POST', data: new FormData($(this).closest('form')[0]), processData: false, contentType: false,\r\n        success: function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n        } });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
+                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    if (!e.isTrigger && askEmptyNote($(this))) return;\r\n    if (askClosingFields($(this))) return;\r\n    $.ajax({ url: $(this).attr('formaction'), type: 'POST', data: new FormData($(this).closest('form')[0]), processData: false, contentType: false,\r\n        success: function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n        } });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1134, 25, false });
@@ -234,7 +234,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31403, 424, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// a note that closes the ticket while required fields are open first asks for them: the Custom Fields form (closing=1),\r\n// saved without the state (sendingNote=1); the note is then sent and closes the ticket\r\nfunction askClosingFields(button) {\r\n    if (!window.requiredfields || $('#notestatechange').val() != 1) return false;\r\n    validDialog(StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31827, 25, false });
@@ -250,7 +250,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 32024, 1461, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("', function () {\r\n        window.requiredfields = false;\r\n        button.trigger('click');\r\n    }, '");
+                    __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("'));\r\n    return true;\r\n}\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33485, 25, false });
@@ -929,7 +931,7 @@ namespace ASP
                         __w.Write((int)type + ": '" + GARTATRO.Tr.Do(System.Text.RegularExpressions.Regex.Replace(type.ToString(), "(?<=[a-z])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", " "), GARTATRO.Tr.TranslationEncoding.Javascript) + "', ");
                     __w.Write("};\r\nfunction updateHistory() {\r\n    $.post('");
                     __w.Write(GARTATRO.General.PathPrefix());
-                    __w.Write("helpdesk/HelpdeskActions.aspx?action=gettickethistory&tid=' + window.ticketid, function (data) {\r\n        var ret = $.parseJSON(data), dat = ret.AddedRows;\r\n        $('#tickethistory').empty();\r\n        for (var i = 0; i < dat.length; i++) {\r\n            var tr = $('<tr/>');\r\n            tr.append('<td>' + dat[i][2] + '<\\/td><td>' + historytypes[dat[i][0]] + (dat[i][3] + dat[i][7] == '' ? '' : ': ' + dat[i][3] + ' ' + dat[i][7]) + '<br\\/>' + (dat[i][1] == '' ? '' : htmlEncode('");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=gettickethistory&tid=' + window.ticketid, function (data) {\r\n        var ret = $.parseJSON(data), dat = ret.AddedRows;\r\n        $('#tickethistory').empty();\r\n        for (var i = 0; i < dat.length; i++) {\r\n            var tr = $('<tr/>');\r\n            tr.append('<td>' + dat[i][2] + '<\\/td><td>' + historytypes[dat[i][0]] + (dat[i][3] + dat[i][7] == '' ? '' : ': ' + dat[i][3] + ' ' + dat[i][7]) + (dat[i][0] == 18 ? ' &rarr; ' + dat[i][9] : dat[i][0] == 16 ? dat[i][9] : '') + '<br\\/>' + (dat[i][1] == '' ? '' : htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85319, 52, false });
@@ -1091,7 +1093,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 93685, 404, true });
-                    __w.Write("'};\r\n// closing the ticket with a reason (HelpdeskActions2.aspx?action=closeticket), through its form (closing=1) while required fields are open\r\n$(document).on('click', '#closeticket', function (e) {\r\n    e.preventDefault();\r\n    var msg = '';\r\n    if (window.requiredfields) {");
+                    __w.Write("'};\r\n// a dialog whose form is posted only where its jQuery Validate classes pass it (the Custom Fields form: class required on a field\r\n// required on closing), as the helpdesk users page's dialogs\r\nfunction validDialog(dialog) {\r\n    dialog[0].addEventListener('submit', function (e) {\r\n        if (!$(e.target).valid()) { e.preventDefault(); e.stopPropagation(); }\r\n    }, true);\r\n}\r\n// closing the ticket with a reason (HelpdeskActions2.aspx?action=closeticket), through its form (closing=1) while required fields are open\r\n$(document).on('click', '#closeticket', function (e) {\r\n    e.preventDefault();\r\n    var msg = '';\r\n    if (window.requiredfields) {");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94089, 98, false });
@@ -1116,7 +1118,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     {
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 94802, 448, true });
-                        __w.Write("');\r\n                                CustomConfirmdialog(msg, function (data) {\r\n                                    if (data) StandardDialog('");
+                        __w.Write("');\r\n                                CustomConfirmdialog(msg, function (data) {\r\n                                    if (data) validDialog(StandardDialog('");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95250, 27, false });
@@ -1134,7 +1136,7 @@ namespace ASP
                         __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 95432, 1912, true });
                         __w.Write("', reloadTicket, '");
                         __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
-                        __w.Write("');\r\n                                });\r\n                            }");
+                        __w.Write("'));\r\n                                });\r\n                            }");
                         __PageInspector_EndRenderTracing(new object[] { __w });
                     }
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 97344, 13, false });
