@@ -680,7 +680,7 @@ namespace ASP {
                                 21674,
                                 1845,
                                 true});
-                    @__w.Write("images/star' + (data.UnassignedCount > 0 ? '' : '_grey') + '.png');\r\n\r\n                    // the event reminders\r\n                    var events = '';\r\n                    for (var j = 0; j < data.EventReminders.length; j++) {\r\n                        var nextDateFormat;\r\n                        if (data.EventReminders[j].AllDay) {\r\n                            nextDateFormat = '");
+                    @__w.Write("images/star' + (data.UnassignedCount > 0 ? '' : '_grey') + '.png');\r\n\r\n                    // the event reminders\r\n                    var events = '';\r\n                    for (var j = 0; j < data.EventReminders.length; j++) {\r\n                        var nextDateFormat;\r\n                        if (data.EventReminders[j].Event.IsAllDay) {\r\n                            nextDateFormat = '");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -717,7 +717,7 @@ namespace ASP {
                                 23731,
                                 828,
                                 true});
-                    @__w.Write("';\r\n                        }\r\n                        var event = '<tr class=\"eventreminder\" data-id=\"' + data.EventReminders[j].EventID + '\"><td><img alt=\"\" src=\"");
+                    @__w.Write("';\r\n                        }\r\n                        // a reminder (EventInfoType.Reminder, 0) or a change of the event by another user\r\n                        var ev = data.EventReminders[j].Event, reminder = data.EventReminders[j].ReminderTypes.indexOf(0) > -1;\r\n                        var event = '<tr class=\"eventreminder\" data-id=\"' + ev.EventID + '\"><td><img alt=\"\" src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -753,7 +753,7 @@ namespace ASP {
                                 25298,
                                 739,
                                 true});
-                    @__w.Write("Calendar/Default.aspx\"><b>' + htmlEncode(data.EventReminders[j].Title) + '<\\/b><\\/a>';\r\n                        event += '<div>' + (data.EventReminders[j].AllDay ? htmlEncode('");
+                    @__w.Write("Calendar/Default.aspx?reid=' + ev.EventID + '&edit=1\"><b>' + htmlEncode(ev.Title) + '<\\/b><\\/a>';\r\n                        event += '<div>' + new moment(ev.Start).format(nextDateFormat) + (ev.IsAllDay ? ' (' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -771,7 +771,7 @@ namespace ASP {
                                 26094,
                                 437,
                                 true});
-                    @__w.Write("') : new moment(data.EventReminders[j].Start).format(nextDateFormat)) + '<\\/div>';\r\n                        event += '<div style=\"font-size: 11px;\"><b>' + htmlEncode('");
+                    @__w.Write("') + ')' : '') + '<\\/div>';\r\n                        if (reminder) event += '<div>' + htmlEncode(data.EventReminders[j].DueString) + '<\\/div>';\r\n                        else {\r\n                                event += '<div style=\"font-size: 11px;\"><b style=\"color: #334499; font-weight: normal;\">' + htmlEncode(data.EventReminders[j].ReminderTypeString + ' ");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -810,7 +810,7 @@ namespace ASP {
                                 26875,
                                 684,
                                 true});
-                    @__w.Write("\") + '<\\/b><\\/div>';\r\n                        event += '<div class=\"snoozeevent\"><img alt=\"\" src=\"");
+                    @__w.Write("\") + '<\\/b><\\/div>';\r\n                                event += '<div><a href=\"#\" class=\"checkevent\" title=\"clear\"><img alt=\"clear\" src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -828,7 +828,7 @@ namespace ASP {
                                 27584,
                                 540,
                                 true});
-                    @__w.Write("images/clock.png\"\\/> <select class=\"snoozeselect\"><option value=\"5\">5<\\/option><option value=\"15\">15<\\/option><option value=\"60\">60<\\/option>' + (data.EventReminders[j].AllDay ? '<option value=\"1440\">' + htmlEncode('");
+                    @__w.Write("images/tick.png\"\\/><\\/a><\\/div>';\r\n                        }\r\n                        if (reminder) event += '<div><select class=\"snoozeselect\"><option value=\"5\">5<\\/option><option value=\"15\">15<\\/option><option value=\"60\">60<\\/option>' + (ev.IsAllDay ? '<option value=\"1440\">' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -846,7 +846,7 @@ namespace ASP {
                                 28181,
                                 1027,
                                 true});
-                    @__w.Write("') + '<\\/option>' : '') + '<\\/select> <a href=\"#\" class=\"snooze\">' + htmlEncode('");
+                    @__w.Write("') + '<\\/option>' : '') + '<\\/select> <a href=\"#\" class=\"snoozeevent\"><b>' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -864,7 +864,7 @@ namespace ASP {
                                 29264,
                                 318,
                                 true});
-                    @__w.Write("') + '<\\/a> <a href=\"#\" class=\"dismiss\">' + htmlEncode('");
+                    @__w.Write("') + '<\\/b><\\/a> <a href=\"#\" class=\"dismissevent\">' + htmlEncode('");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -882,7 +882,7 @@ namespace ASP {
                                 29639,
                                 1238,
                                 true});
-                    @__w.Write("') + '<\\/a><\\/div><\\/td><\\/tr>';\r\n                        events += event;\r\n                    }\r\n                    $('#eventreminders tbody').html(events);\r\n                    $('#eventreminders').toggle(data.EventReminders.length > 0);");
+                    @__w.Write("') + '<\\/a><\\/div>';\r\n                        events += event + '<\\/td><\\/tr>';\r\n                    }\r\n                    $('#eventreminders tbody').html(events);\r\n                    $('#eventreminders > a span').text(data.EventReminders.length);\r\n                    $('#eventreminders').toggle(data.EventReminders.length > 0);");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1379,7 +1379,7 @@ namespace ASP {
                         40254,
                         655,
                         true});
-            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=checknotification', { ids: row.attr('data-id') }, function () {\r\n            row.remove();\r\n            notificationsListDisplay();\r\n        });\r\n    });\r\n\r\n    // an event reminder snoozed or dismissed\r\n    $(document).on('click', '.eventreminder .snooze', function (e) {\r\n        e.preventDefault();\r\n        var row = $(this).closest('tr');\r\n        $.post('");
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=checknotification', { ids: row.attr('data-id') }, function () {\r\n            row.remove();\r\n            notificationsListDisplay();\r\n        });\r\n    });\r\n\r\n    // an event reminder snoozed or dismissed, a change of an event cleared (as the Tasks widget posts them): the list again\r\n    $(document).on('click', '#eventreminders .snoozeevent', function (e) {\r\n        e.preventDefault();\r\n        var row = $(this).closest('tr');\r\n        $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1397,7 +1397,7 @@ namespace ASP {
                         40934,
                         1044,
                         true});
-            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=snoozeevent', { id: row.attr('data-id'), minutes: row.find('.snoozeselect').val() }, function () {\r\n            row.remove();\r\n        });\r\n    });");
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=snoozeevent', { eid: row.attr('data-id'), min: row.find('.snoozeselect').val() }, refreshcache);\r\n    });");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1406,7 +1406,7 @@ namespace ASP {
                         42800,
                         922,
                         true});
-            @__w.Write("    $(document).on('click', '.eventreminder .dismiss', function (e) {\r\n        e.preventDefault();\r\n        var row = $(this).closest('tr');\r\n        $.post('");
+            @__w.Write("    $(document).on('click', '#eventreminders .dismissevent, #eventreminders .checkevent', function (e) {\r\n        e.preventDefault();\r\n        $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1424,7 +1424,7 @@ namespace ASP {
                         43747,
                         507,
                         true});
-            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=checkevent', { id: row.attr('data-id') }, function () {\r\n            row.remove();\r\n        });\r\n    });\r\n\r\n    // the menu's searches: assets, tickets, knowledgebase articles\r\n    $('#searchinmenu').on('keypress', function (e) {\r\n        if (e.which == 13) {\r\n            e.preventDefault();\r\n            window.location = '");
+            @__w.Write("helpdesk/' + ($(this).hasClass('dismissevent') ? 'HelpdeskActions.aspx?action=dismissevent' : 'HelpdeskActions2.aspx?action=checkevent'), { eid: $(this).closest('tr').attr('data-id') }, refreshcache);\r\n    });\r\n\r\n    // the menu's searches: assets, tickets, knowledgebase articles\r\n    $('#searchinmenu').on('keypress', function (e) {\r\n        if (e.which == 13) {\r\n            e.preventDefault();\r\n            window.location = '");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1737,7 +1737,7 @@ namespace ASP {
                             60496,
                             410,
                             true});
-                @__w.Write("// the bell opens the notifications (agents)\r\n$(document).on('click', '#notifications > a', function (e) {\r\n    e.preventDefault();\r\n    $('#notificationsdiv').toggle();\r\n});\r\n// the star opens the new tickets (agents)\r\n$(document).on('click', '#newtickets > a', function (e) {\r\n    e.preventDefault();\r\n    $('#newtickets table').toggle();\r\n});");
+                @__w.Write("// the bell opens the notifications (agents)\r\n$(document).on('click', '#notifications > a', function (e) {\r\n    e.preventDefault();\r\n    $('#notificationsdiv').toggle();\r\n});\r\n// the star opens the new tickets (agents)\r\n$(document).on('click', '#newtickets > a', function (e) {\r\n    e.preventDefault();\r\n    $('#newtickets table').toggle();\r\n});\r\n// the calendar's icon opens the event reminders (agents)\r\n$(document).on('click', '#eventreminders > a', function (e) {\r\n    e.preventDefault();\r\n    $('#eventreminders table').toggle();\r\n});");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {

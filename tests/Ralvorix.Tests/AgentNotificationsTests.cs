@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Net.Http;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -56,6 +58,62 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM htblticketteam WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'nb %')");
                 site.Execute("DELETE FROM htblticket WHERE subject LIKE 'nb %'");
                 site.Execute("DELETE FROM htblusers WHERE name = 'Noa Bell'");
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        /// <summary>The agent's due event reminders and the changes of its events by others (RefreshCache.aspx's EventReminders:
+        /// EventNotification, the event under Event, a user only for a change) in the master's list, snoozed, dismissed or cleared.</summary>
+        [Fact]
+        public void AgentsPagesListTheDueEventRemindersAndOthersChangesToSnoozeDismissOrClear()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            string[] ids = { "0", "0" };
+            try
+            {
+                browser = site.Admin(); // signed in again: now an agent
+                DateTime start = DateTime.Now.AddHours(-1);
+                var fields = new Dictionary<string, string> { ["typeid"] = "1", ["reminder"] = "15", ["agents"] = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString(),
+                    ["startdate"] = start.ToString("MM/dd/yyyy"), ["starttime"] = start.ToString("HH:mm"), ["enddate"] = start.ToString("MM/dd/yyyy"), ["endtime"] = start.ToString("HH:mm") };
+                var calendar = new CalendarActionsTests(site);
+                for (int i = 0; i < 2; i++)
+                {
+                    fields["title"] = "er event " + i;
+                    Assert.Contains("\"Error\":false", calendar.Save(browser, fields));
+                    ids[i] = site.Scalar("SELECT MAX(scheduleid) FROM htblschedule").ToString();
+                }
+                // a helpdesk user changed the first one's description (htblscheduleinfo), read into the events' cache as it is saved again
+                site.Execute("INSERT INTO htblusers (name) VALUES ('Era Lane'); INSERT INTO htblscheduleinfo (infotype, scheduleid, userid) SELECT 6, " + ids[0] + ", MAX(userid) FROM htblusers");
+                fields["id"] = ids[0]; fields["title"] = "er event 0";
+                Assert.Contains("\"Error\":false", calendar.Save(browser, fields));
+                browser = site.Admin(); // a new session: its helpdesk cache holds them
+
+                Assert.Contains("<div id=\"eventreminders\" style=\"display: none;\"><a href=\"#\"><img alt=\"Events\" src=\"/images/date.png\" /><span></span></a><table style=\"display: none;\"><tbody></tbody></table></div>", site.Html(browser, "/Assets.aspx"));
+                string cache = site.Html(browser, "/helpdesk/RefreshCache.aspx");
+                Assert.Matches("\"Event\":{\"EventID\":" + ids[1] + ",\"Title\":\"er event 1\"[^}]*},\"ReminderTypes\":\\[0\\],\"User\":null,\"DueString\":\"1 hours, [0-9]+ minutes overdue\"", cache);
+                Assert.Matches("\"EventID\":" + ids[0] + ",[^}]*},\"ReminderTypes\":\\[6\\],\"User\":{[^}]*\"Name\":\"Era Lane\"[^}]*},\"DueString\":null,\"ReminderTypeString\":\"Description altered\",\"ChangeDate\":\"[-0-9T:.]+\"", cache);
+                // the script reads the event, writes a reminder's due text or a change's user, and posts as the Tasks widget does
+                string script = site.Html(browser, "/js/main.master.js.aspx?canconfigure=1&agent=1&uid=1&servers=1&webversion=1.0");
+                Assert.Contains("var ev = data.EventReminders[j].Event, reminder = data.EventReminders[j].ReminderTypes.indexOf(0) > -1;", script);
+                Assert.Contains("href=\"/Calendar/Default.aspx?reid=' + ev.EventID + '&edit=1\"><b>' + htmlEncode(ev.Title)", script);
+                Assert.Contains("if (reminder) event += '<div>' + htmlEncode(data.EventReminders[j].DueString) + '<\\/div>';\r\n                        else {", script);
+                Assert.Contains("action=snoozeevent', { eid: row.attr('data-id'), min: row.find('.snoozeselect').val() }", script);
+                Assert.Contains("? 'HelpdeskActions.aspx?action=dismissevent' : 'HelpdeskActions2.aspx?action=checkevent'), { eid: $(this).closest('tr').attr('data-id') }", script);
+                foreach (string post in new[] { "HelpdeskActions2.aspx?action=snoozeevent&min=5&eid=" + ids[0], "HelpdeskActions.aspx?action=dismissevent&eid=" + ids[1], "HelpdeskActions2.aspx?action=checkevent&eid=" + ids[0] })
+                    Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/" + post), new StringContent("")).Result.Content.ReadAsStringAsync().Result);
+                Assert.Contains("\"EventReminders\":[]", site.Html(browser, "/helpdesk/RefreshCache.aspx"));
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htbleventreminders WHERE eventid = " + ids[0] + " AND checked = 0 AND nextreminder > datetime('now', 'localtime')"));
+            }
+            finally
+            {
+                foreach (string id in ids)
+                {
+                    browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait(); // out of the cache too
+                    foreach (string table in new[] { "htbleventreminders", "htblscheduleinfo", "htblscheduleagents", "htblschedule" })
+                        site.Execute("DELETE FROM " + table + " WHERE " + (table == "htbleventreminders" ? "eventid" : "scheduleid") + " = " + id);
+                }
+                site.Execute("DELETE FROM htbleventinfochecks; DELETE FROM htblusers WHERE name = 'Era Lane'");
                 TicketTransferTests.Unmake(site);
             }
         }

@@ -16,7 +16,7 @@ namespace Ralvorix.Tests
         readonly Site site;
         public CalendarActionsTests(Site site) { this.site = site; }
 
-        string Save(HttpClient browser, Dictionary<string, string> fields)
+        internal string Save(HttpClient browser, Dictionary<string, string> fields)
         {
             var form = new MultipartFormDataContent();
             form.Add(new StringContent(""), "__VIEWSTATE");
