@@ -37,6 +37,15 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void LogOffEndsTheSession()
+        {
+            var browser = site.Admin();
+            Assert.Equal(HttpStatusCode.OK, site.Get(browser, "/Assets.aspx").StatusCode);
+            site.Get(browser, "/UserActions.aspx?action=logout"); // the main master's Log off
+            Assert.Equal("/login.aspx", site.Get(browser, "/Assets.aspx").Headers.Location.ToString());
+        }
+
+        [Fact]
         public void EmptyNameAndRefusedAccountStayOnTheLoginPage()
         {
             var browser = site.Browser();

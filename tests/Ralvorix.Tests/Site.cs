@@ -35,8 +35,25 @@ namespace Ralvorix.Tests
         public string Url(string path) => "http://127.0.0.1:" + Port + path;
 
         /// <summary>A browser: its own cookies (session), redirects not followed so that each answer can be checked.</summary>
-        public HttpClient Browser() =>
-            new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { Timeout = TimeSpan.FromSeconds(120) };
+        public HttpClient Browser()
+        {
+            var browser = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { Timeout = TimeSpan.FromSeconds(120) };
+            lock (browsers) browsers.Add(browser);
+            return browser;
+        }
+
+        readonly List<HttpClient> browsers = new List<HttpClient>();
+
+        /// <summary>Logs each browser's session out (UserActions.aspx?action=logout): a session's thread (Global.RefreshSessionVars) refreshes
+        /// its user's helpdesk cache each minute and, for an agent, saves the session's tabs as the user's, until the session ends.</summary>
+        public void EndSessions()
+        {
+            lock (browsers)
+            {
+                foreach (var browser in browsers) browser.GetAsync(Url("/UserActions.aspx?action=logout")).Wait();
+                browsers.Clear();
+            }
+        }
 
         public HttpResponseMessage Get(HttpClient browser, string path) => browser.GetAsync(Url(path)).Result;
 

@@ -33,6 +33,7 @@ namespace Ralvorix.Tests
 
         public static void Unmake(Site site)
         {
+            site.EndSessions(); // the agent's sessions: their threads would save its tabs again
             foreach (string table in new[] { "htblagentteam", "htblagentconfig", "htblagents", "htblemailaccountsteams", "htblemailaccounts" })
                 site.Execute("DELETE FROM " + table);
             if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");

@@ -31,6 +31,8 @@ public class UserActions : GARTATRO.NoViewStatePage, System.Web.SessionState.IRe
                 frmDeleteUser.Visible = true;
             } else if (Request["action"] == "imgupload") {
                 frmUploadImg.Visible = true;
+            } else if (Request["action"] == "logout") {
+                Session.Abandon();
             }
         }
 
