@@ -26,6 +26,9 @@ else { %>Lansweeper | New location<% } %></title>
             };
             x.send(data.join('&'));
         }
+        $(document).ready(function () {
+            $('#frfileupload').dialog({ autoOpen: false, modal: true, width: 400, height: 240, closeOnEscape: true });
+        });
     </script>
 <% } %>
 </asp:Content>

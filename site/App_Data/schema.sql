@@ -1067,7 +1067,7 @@ CREATE TABLE tblAssets (
     OScode nvarchar(150) COLLATE NOCASE,
     SP int,
     Scanserver nvarchar(150) COLLATE NOCASE,
-    LocationID int,
+    LocationID int DEFAULT -1,
     SiteID int,
     Serviceversion nvarchar(50) COLLATE NOCASE,
     LsPushVersion nvarchar(50) COLLATE NOCASE,

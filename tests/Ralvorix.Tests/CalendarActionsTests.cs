@@ -76,6 +76,31 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnAllDayEventIsSentToTheCalendarEndingAfterItsLastDayAndItsDialogShowsItsLastDay()
+        {
+            // fullcalendar drops an all-day event's times and reads its end as exclusive: the feed's end is the day after the last day
+            TicketTransferTests.MakeAdminAnAgent(site, site.Admin());
+            var browser = site.Admin();
+            var fields = new Dictionary<string, string> { ["title"] = "Inventory days", ["typeid"] = "1", ["startdate"] = "05/10/2024", ["starttime"] = "",
+                ["enddate"] = "05/12/2024", ["endtime"] = "", ["allday"] = "on", ["agents"] = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString() };
+            string id = Regex.Match(Save(browser, fields), "\"ReturnValue\":\"(\\d+)\"").Groups[1].Value;
+            try
+            {
+                string feed = site.Html(browser, "/Calendar/CalendarActions.aspx?action=getevents&start=2024-05-01&end=2024-06-01");
+                Assert.Matches("\"start\": \"5/10/2024 12:00:00 AM\",[^}]*\"end\": \"5/13/2024 12:00:00 AM\",\\s*\"allDay\": true", feed);
+                string dialog = site.Html(browser, "/Calendar/CalendarActions.aspx?action=scheduleinfo&id=" + id);
+                Assert.Contains("id=\"enddate\" name=\"enddate\" value=\"05/12/2024\"", dialog);
+            }
+            finally
+            {
+                browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait();
+                foreach (string table in new[] { "htblscheduleagents", "htblschedule" })
+                    site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
         public void AReminderOrEventLinkShowsTheCalendarAtTheEventsDateWithItsDialogOpen()
         {
             // the Tasks widget's and the masters' reminders link to ?reid=<id>[&edit=1]; calendar_calendar reads it into currentReminder, ?eid= into currentEvent

@@ -186,6 +186,7 @@ namespace Ralvorix.Tests
             Assert.Contains("<input type=\"hidden\" name=\"assetid\" id=\"assetid\" value=\"-1\" />", html);
             Assert.Contains("id=\"addasset\" value=\"" + asset + "\"", html);
             Assert.Contains("AssetActions.aspx?action=savemap", html);
+            Assert.Contains("$('#frfileupload').dialog({ autoOpen: false,", html); // the Change picture box stays closed, off the menu
 
             // the fields the page's save posts
             string answer = Post(browser, "/AssetActions.aspx?action=savemap", "assetid", "-1", "location", "Floor 3", "description", "east wing",
@@ -196,6 +197,9 @@ namespace Ralvorix.Tests
             Assert.Contains("east wing</textarea>", html);
             Assert.Contains("style=\"position: absolute; left: 120px; top: 120px;\"", html);
             Assert.Contains("asset.aspx?AssetID=" + asset + "\">MAPPEDPC</a>", html);
+            // a location's asset page, the first start's and this new one (tblAssets.LocationID -1: AssetMaster joins tsysIPLocations)
+            Assert.Contains("<h1 id=\"assetname\">Floor 3</h1>", site.Html(browser, "/asset.aspx?AssetID=" + location));
+            Assert.Contains("<h1 id=\"assetname\">Default location</h1>", site.Html(browser, "/asset.aspx?AssetID=" + site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'Default location'")));
 
             long relation = (long)site.Scalar("SELECT RelationID FROM tblAssetRelations WHERE ParentAssetID = " + location + " AND ChildAssetID = " + asset + " AND Type = 14");
             Post(browser, "/AssetActions.aspx?action=savemap", "assetid", location.ToString(), "location", "Floor 3", "description", "east wing",

@@ -755,7 +755,7 @@ namespace GARTATRO.Controllers
                             ""agentids"": """ + string.Join(",", AgentsAll) + @""",
                             ""agents"": """ + HttpUtility.JavaScriptStringEncode(string.Join(",", ClientsAll)) + @""",
                             ""description"": """ + HttpUtility.JavaScriptStringEncode(eventObj.Description) + @""",
-                            ""end"": """ + HttpUtility.JavaScriptStringEncode(eventObj.End.ToString()) + @""",
+                            ""end"": """ + HttpUtility.JavaScriptStringEncode((eventObj.IsAllDay ? eventObj.End.Date.AddDays(1) : eventObj.End).ToString()) + @""",
                             ""allDay"": " + eventObj.IsAllDay.ToString().ToLowerInvariant() + @",
                             ""color"": """ + HttpUtility.JavaScriptStringEncode(eventObj.EventType.Color.Trim()) + @""",
                             ""ticketid"": """ + (eventObj.Ticket != null ? eventObj.Ticket.TicketID.ToString() : "") + @""",
