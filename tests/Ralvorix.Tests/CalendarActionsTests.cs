@@ -16,6 +16,22 @@ namespace Ralvorix.Tests
         readonly Site site;
         public CalendarActionsTests(Site site) { this.site = site; }
 
+        /// <summary>Saves a new event of the built-in admin's agent through the dialog's post: its id.</summary>
+        string Add(HttpClient browser, Dictionary<string, string> fields)
+        {
+            fields["agents"] = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString();
+            return Regex.Match(Save(browser, fields), "\"ReturnValue\":\"(\\d+)\"").Groups[1].Value;
+        }
+
+        /// <summary>Deletes the event (out of the cache too) and undoes the admin's agent.</summary>
+        void Delete(HttpClient browser, string id)
+        {
+            browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait();
+            foreach (string table in new[] { "htblscheduleagents", "htblschedule" })
+                site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
+            TicketTransferTests.Unmake(site);
+        }
+
         internal string Save(HttpClient browser, Dictionary<string, string> fields)
         {
             var form = new MultipartFormDataContent();
@@ -82,8 +98,8 @@ namespace Ralvorix.Tests
             TicketTransferTests.MakeAdminAnAgent(site, site.Admin());
             var browser = site.Admin();
             var fields = new Dictionary<string, string> { ["title"] = "Inventory days", ["typeid"] = "1", ["startdate"] = "05/10/2024", ["starttime"] = "",
-                ["enddate"] = "05/12/2024", ["endtime"] = "", ["allday"] = "on", ["agents"] = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString() };
-            string id = Regex.Match(Save(browser, fields), "\"ReturnValue\":\"(\\d+)\"").Groups[1].Value;
+                ["enddate"] = "05/12/2024", ["endtime"] = "", ["allday"] = "on" };
+            string id = Add(browser, fields);
             try
             {
                 string feed = site.Html(browser, "/Calendar/CalendarActions.aspx?action=getevents&start=2024-05-01&end=2024-06-01");
@@ -91,13 +107,7 @@ namespace Ralvorix.Tests
                 string dialog = site.Html(browser, "/Calendar/CalendarActions.aspx?action=scheduleinfo&id=" + id);
                 Assert.Contains("id=\"enddate\" name=\"enddate\" value=\"05/12/2024\"", dialog);
             }
-            finally
-            {
-                browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait();
-                foreach (string table in new[] { "htblscheduleagents", "htblschedule" })
-                    site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
-                TicketTransferTests.Unmake(site);
-            }
+            finally { Delete(browser, id); }
         }
 
         [Fact]
@@ -109,8 +119,8 @@ namespace Ralvorix.Tests
             var day = System.DateTime.Today.AddDays(-3);
             string date = day.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture);
             var fields = new Dictionary<string, string> { ["title"] = "Vendor visit", ["typeid"] = "1", ["startdate"] = date, ["starttime"] = "10:00",
-                ["enddate"] = date, ["endtime"] = "11:00", ["agents"] = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString(), ["reminder"] = "15" };
-            string id = Regex.Match(Save(browser, fields), "\"ReturnValue\":\"(\\d+)\"").Groups[1].Value;
+                ["enddate"] = date, ["endtime"] = "11:00", ["reminder"] = "15" };
+            string id = Add(browser, fields);
             try
             {
                 browser = site.Admin(); // signed in again: the due reminder is in the user's cache
@@ -121,13 +131,7 @@ namespace Ralvorix.Tests
                 Assert.Contains("if ($('#calendar').data('event')) eventDialog('&id=' + $('#calendar').data('event'));", page);
                 Assert.Contains(opened, site.Html(browser, "/Calendar/Default.aspx?eid=" + id));
             }
-            finally
-            {
-                browser.PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=deleteevent&id=" + id), new StringContent("")).Wait();
-                foreach (string table in new[] { "htblscheduleagents", "htblschedule" })
-                    site.Execute("DELETE FROM " + table + " WHERE scheduleid = " + id);
-                TicketTransferTests.Unmake(site);
-            }
+            finally { Delete(browser, id); }
         }
 
         [Fact]
