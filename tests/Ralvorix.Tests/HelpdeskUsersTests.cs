@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Net;
 using System.Net.Http;
 using Xunit;
@@ -111,6 +114,40 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM htblagentconfig WHERE agentid IN (SELECT agentid FROM htblagents WHERE userid = " + id + ")");
                 site.Execute("DELETE FROM htblagentteam WHERE agentid IN (SELECT agentid FROM htblagents WHERE userid = " + id + ")");
                 site.Execute("DELETE FROM htblagents WHERE userid = " + id);
+            }
+        }
+
+        [Fact]
+        public void AnAgentSeesThePictureChosenInAddUserBeforeTheUserIsSaved()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser); // the picture's upload and preview are an agent's
+            try
+            {
+                byte[] chosen;
+                using (var picture = new Bitmap(120, 160))
+                using (var file = new MemoryStream())
+                {
+                    using (var g = Graphics.FromImage(picture)) g.Clear(Color.Green);
+                    picture.Save(file, ImageFormat.Png);
+                    chosen = file.ToArray();
+                }
+                // the dialog's frame posts its form with the file; the page then shows ?action=tempuserpic, the picture cut to 100 x 100
+                Assert.Contains("name=\"FileText\"", Page(browser, Actions + "?action=uploadhduserimage"));
+                var form = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new ByteArrayContent(chosen), "FileText", "photo.png" } };
+                Assert.Contains("window.parent.closeIframex('1')", browser.PostAsync(site.Url(Actions + "?action=uploadhduserimage"), form).Result.Content.ReadAsStringAsync().Result);
+                var preview = site.Get(browser, Actions + "?action=tempuserpic");
+                Assert.Equal(HttpStatusCode.OK, preview.StatusCode);
+                using (var shown = new Bitmap(preview.Content.ReadAsStreamAsync().Result))
+                {
+                    Assert.Equal(new Size(100, 100), shown.Size);
+                    Color middle = shown.GetPixel(50, 50);
+                    Assert.True(middle.G > 100 && middle.R < 40 && middle.B < 40, middle.ToString());
+                }
+            }
+            finally
+            {
+                TicketTransferTests.Unmake(site);
             }
         }
     }

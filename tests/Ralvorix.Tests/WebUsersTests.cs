@@ -113,5 +113,40 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", Page(browser, Actions + "clearwebsiteaccess"));
             Assert.DoesNotContain("<li title=\"CONTOSO\\jdoe\">", Page(browser, "/configuration/WebUsers/Default.aspx"));
         }
+
+        [Fact]
+        public void TheCustomLoginLayoutIsSavedAsEachSettingChangesAndShownAfterAReload()
+        {
+            var browser = site.Admin();
+            // the page's script posts each checkbox (0/1), field and the position select by its column's name as it changes; Reset posts an empty logo
+            string html = Page(browser, "/configuration/WebUsers/Default.aspx");
+            Assert.Contains("$(':input[name^=showlogin], :input[name^=login]').change(function () {", html);
+            Assert.Contains("saveloginlayout('loginlogo', '');", html);
+            Assert.Contains("$.post('WebUserActions.aspx?action=loginlayout', { name: name, value: value }", html);
+            string Save(string name, string value) => browser.PostAsync(site.Url("/configuration/WebUsers/WebUserActions.aspx?action=loginlayout"),
+                new FormUrlEncodedContent(new Dictionary<string, string> { ["name"] = name, ["value"] = value })).Result.Content.ReadAsStringAsync().Result;
+            site.Execute("UPDATE TsysCustomLayout SET loginlogo = 'acme.png'");
+            try
+            {
+                foreach (var setting in new[] { ("showloginheader", "1"), ("loginheadercolor", "#336699"), ("loginlogo", ""), ("showloginmessage", "1"),
+                    ("loginmessage", "Welcome <b>all</b>"), ("loginmessagecolor", "#aa0000"), ("loginmessageposition", "2") })
+                    Assert.Contains("\"Error\":false", Save(setting.Item1, setting.Item2));
+                // a name that is no column of the layout is refused
+                Assert.Contains("\"Error\":true,\"Emsg\":\"Unknown layout setting.\"", Save("loginlogo = 'x', loginmessage", "x"));
+                html = Page(browser, "/configuration/WebUsers/Default.aspx");
+                Assert.Contains("id=\"showloginheader\", checked=\"checked\"", html);
+                Assert.Contains("id=\"showloginmessage\", checked=\"checked\"", html);
+                Assert.DoesNotContain("id=\"showloginfooter\", checked", html);
+                Assert.Contains("<tr><td></td><td>#336699</td></tr>", html); // header image, header colour
+                Assert.DoesNotContain("acme.png", html); // the logo reset
+                Assert.Contains(">Welcome <b>all</b></textarea>", html);
+                Assert.Contains("id=\"loginmessagecolor\" value=\"#aa0000\"", html);
+                Assert.Contains("<option value=\"2\" selected=\"selected\"", html);
+            }
+            finally
+            {
+                site.Execute("UPDATE TsysCustomLayout SET loginlogo = '', showloginheader = 0, loginheadercolor = '', showloginmessage = 0, loginmessage = '', loginmessagecolor = '', loginmessageposition = 0");
+            }
+        }
     }
 }

@@ -46,8 +46,13 @@
             checkloginmessage();
         });
 
+        // the custom login page layout: each checkbox (as 0/1), field and the position select saved as it changes, by its column's name
+        $(':input[name^=showlogin], :input[name^=login]').change(function () {
+            saveloginlayout(this.name, this.type == 'checkbox' ? (this.checked ? 1 : 0) : $(this).val());
+        });
+
         $(document).on('click', '#removelogo', function (e) {
-            $("#customLogo").val('');
+            saveloginlayout('loginlogo', '');
             $("#loginlogoexample").attr('src','<%=GARTATRO.General.PathPrefix() %>images/Ralvorix_logo.png'); 
             $("#loginlogoexample").attr('height','70'); 
             return false;
@@ -95,6 +100,10 @@
     // the dialog's help on its warnings (the groups marked data-uac: administrator groups, SetADDomains)
     function createResolutionSetupDialog() {
         CustomAlert('Administrator groups (Administrators, Domain Admins, Enterprise Admins, Schema Admins) are marked: with User Account Control on, their members are not seen as members of the group; give access to another group.', 'Warnings');
+    }
+
+    function saveloginlayout(name, value) {
+        $.post('WebUserActions.aspx?action=loginlayout', { name: name, value: value }, function (data) { if (data.Error) popAlertError(data.Emsg); }, 'json');
     }
 
     function showloginheaderpreview(row){

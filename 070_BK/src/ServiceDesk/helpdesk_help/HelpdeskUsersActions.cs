@@ -32,7 +32,7 @@ namespace GARTATRO.CF
             Image oImage = null;
             Bitmap oPhotoBitmap = null;
 
-            oImage = System.Drawing.Image.FromFile(a.Server.MapPath(General.PathPrefix() + @"helpdesk\pictures\" + User.Current().UserID + "(temp).jpg"));
+            oImage = System.Drawing.Image.FromFile(a.Server.MapPath(General.PathPrefix() + "helpdesk/pictures/" + User.Current().UserID + "(temp).jpg"));
             Size _newAvatarSize = GetNewAvatarSize(oImage.Width, oImage.Height, 100); // Resize the smaller side to 100 pixels
             oPhotoBitmap = new Bitmap(_newAvatarSize.Width, _newAvatarSize.Height);
             var NewImage = Graphics.FromImage(oPhotoBitmap);
