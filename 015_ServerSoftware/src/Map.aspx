@@ -27,8 +27,18 @@ else { %>Lansweeper | New location<% } %></title>
             x.send(data.join('&'));
         }
         $(document).ready(function () {
-            $('#frfileupload').dialog({ autoOpen: false, modal: true, width: 400, height: 240, closeOnEscape: true });
+            $('#frfileupload').dialog({ autoOpen: false, modal: true, width: 400, height: 240, closeOnEscape: true,
+                buttons: { Upload: function () { $('#frfileuploadform').contents().find('#btnOKimg').click(); } } });
+            $('#changepicture').click(function () {
+                $('#frfileuploadform').attr('src', '<%= GARTATRO.General.PathPrefix() %>AssetActions.aspx?action=imgupload&assetid=' + $('#assetid').val());
+                $('#frfileupload').dialog('open');
+            });
         });
+        // the upload form's answer (AssetActions.aspx?action=imgupload): assetpictures/<assetid>(temp).jpg, which savemap keeps
+        function closeIframe() {
+            $('#frfileupload').dialog('close');
+            $('#assetimage').attr('src', '<%= GARTATRO.General.PathPrefix() %>assetpictures/' + $('#assetid').val() + '(temp).jpg?ddd=' + new Date().getTime());
+        }
     </script>
 <% } %>
 </asp:Content>
@@ -63,7 +73,7 @@ else { %>Lansweeper | New location<% } %></title>
                         <td id="addpanel">
                             <input type="button" id="doadd" class="button"/>
                             <input type="button" id="doreset" class="button rightbutton"/>
-                            <input type="text" name="addasset" id="addasset" value="<%= Server.HtmlEncode(Request["aid"] ?? "") %>" placeholder="AssetID" /> <input type="button" value="Save" class="button" onclick="savemap();" />
+                            <input type="text" name="addasset" id="addasset" value="<%= Server.HtmlEncode(Request["aid"] ?? "") %>" placeholder="AssetID" /> <input type="button" value="Save" class="button" onclick="savemap();" /> <input type="button" id="changepicture" value="Change picture" class="button" />
                             <span class="spinner" id="spin"><img src="<%= GARTATRO.General.PathPrefix() %>images/magglass.png" alt="Scale" height="13" width="13" style="float: left; margin: 3px;"/>Scale background image</span>
                             <span class="spinner" id="spinsize"><strong>50%</strong></span>
                         </td>
@@ -92,7 +102,7 @@ else { %>Lansweeper | New location<% } %></title>
                         </table>
                         <% } %>
                         <form id="f1" style="display: table; width: 100%; height: 100%;">
-                                <input type="hidden" name="assetid" id="assetid" value="<%= Request["new"] == "1" ? "-1" : Server.HtmlEncode(Request["AssetID"]) %>" />
+                                <input type="hidden" name="assetid" id="assetid" value="<%= Request["new"] == "1" ? (-new Random().Next(1, 10001)).ToString() : Server.HtmlEncode(Request["AssetID"]) %>" />
                                 <input type="text" name="location" id="location" class="titletext" value="<%= assetdata.Rows.Count > 0 ? Server.HtmlEncode(assetdata.Rows[0]["AssetName"].ToString()) : "" %>" />
                                 <span style="display: table-row; height: 18px;">
                                     <span style="display: table-cell; vertical-align: top;" class="stippel" id="curlocationdescriptionchangefield"><a href="#" title="Change description for <% try { %><%= Server.HtmlEncode(assetdata.Rows[0]["AssetName"].ToString()) %><% } catch (Exception) {} %>" id="adddescriptionedit"></a>

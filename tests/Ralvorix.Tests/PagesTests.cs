@@ -183,7 +183,7 @@ namespace Ralvorix.Tests
             var browser = site.Admin();
             long asset = NewAsset("MAPPEDPC", 16, "192.0.2.49");
             string html = site.Html(browser, "/Map.aspx?new=1&aid=" + asset);
-            Assert.Contains("<input type=\"hidden\" name=\"assetid\" id=\"assetid\" value=\"-1\" />", html);
+            Assert.Matches("<input type=\"hidden\" name=\"assetid\" id=\"assetid\" value=\"-\\d+\" />", html); // a new location's temporary id
             Assert.Contains("id=\"addasset\" value=\"" + asset + "\"", html);
             Assert.Contains("AssetActions.aspx?action=savemap", html);
             Assert.Contains("$('#frfileupload').dialog({ autoOpen: false,", html); // the Change picture box stays closed, off the menu
@@ -206,6 +206,46 @@ namespace Ralvorix.Tests
                 "relationsadd", "", "Relations", "{}", "delete", "[\"" + relation + "\"]");
             Assert.DoesNotContain("MAPPEDPC", site.Html(browser, "/Map.aspx?AssetID=" + location));
             Assert.Contains("Missing asset ID.", site.Html(browser, "/Map.aspx"));
+        }
+
+        [Fact]
+        public void LocationMapsChangePictureUploadsAPictureThatSaveShowsOnTheMap()
+        {
+            var browser = site.Admin();
+            string html = site.Html(browser, "/Map.aspx?new=1");
+            string temp = Regex.Match(html, "id=\"assetid\" value=\"(-\\d+)\"").Groups[1].Value; // the new location's temporary id: the upload's and the Save's
+            Assert.Contains("<input type=\"button\" id=\"changepicture\" value=\"Change picture\"", html);
+            Assert.Contains("$('#frfileuploadform').attr('src', '/AssetActions.aspx?action=imgupload&assetid=' + $('#assetid').val());", html);
+            Assert.Contains("function closeIframe()", html); // the upload form's answer
+            Assert.Contains("Only file extension .jpg, .png, .gif and .bmp are allowed.", WebUtility.UrlDecode(UploadPicture(browser, temp, "plan.txt", "a plan")));
+
+            Assert.StartsWith("<script>window.parent.closeIframe(", UploadPicture(browser, temp, "plan.bmp", Bmp('\u0010')));
+            string answer = Post(browser, "/AssetActions.aspx?action=savemap", "assetid", temp, "location", "Floor 4", "description", "",
+                "relationsadd", "", "Relations", "{}", "delete", "[]");
+            string location = Regex.Match(answer, "\"AddedRows\":\\[\\[\"(\\d+)\"").Groups[1].Value;
+            Assert.Contains("<img id=\"assetimage\" alt=\"\" src=\"/assetpictures/" + location + ".jpg?ddd=", site.Html(browser, "/Map.aspx?AssetID=" + location));
+            Assert.Equal(0x10, MapPicture(browser, location).B);
+
+            // the existing location's map: another picture replaces it
+            Assert.StartsWith("<script>window.parent.closeIframe(", UploadPicture(browser, location, "plan2.bmp", Bmp('\u0070')));
+            Post(browser, "/AssetActions.aspx?action=savemap", "assetid", location, "location", "Floor 4", "description", "", "relationsadd", "", "Relations", "{}", "delete", "[]");
+            Assert.Equal(0x70, MapPicture(browser, location).B);
+        }
+
+        // the Change picture box's form (AssetActions.aspx?action=imgupload) as its frame posts it
+        string UploadPicture(HttpClient browser, string assetid, string name, string content)
+        {
+            string form = "/AssetActions.aspx?action=imgupload&assetid=" + assetid;
+            return site.PostFile(browser, form, site.Html(browser, form), "FileText", name, content);
+        }
+
+        // a 1x1 24-bit BMP whose pixel is blue (the bytes all under 0x80, as PostFile sends text)
+        static string Bmp(char blue) => "BM:" + new string('\0', 7) + "6\0\0\0(\0\0\0\u0001\0\0\0\u0001\0\0\0\u0001\0\u0018" + new string('\0', 5) + "\u0004" + new string('\0', 19) + blue + "\0\0\0";
+
+        System.Drawing.Color MapPicture(HttpClient browser, string location)
+        {
+            using (var picture = new System.Drawing.Bitmap(site.Get(browser, "/assetpictures/" + location + ".jpg").Content.ReadAsStreamAsync().Result))
+                return picture.GetPixel(0, 0);
         }
 
         string Post(HttpClient browser, string path, params string[] fields)
