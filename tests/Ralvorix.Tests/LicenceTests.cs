@@ -32,6 +32,27 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void TheKeyDialogsOpenInPopEditFormWhichPostsTheTypedKeyAndShowsTheRefusal()
+        {
+            var browser = site.Admin();
+            // loaded into the page's own form, the dialog's form was dropped and an empty body posted: popEditForm's dialog keeps it,
+            // checks its required key and posts it to the form's action, and the answer's message is shown
+            string page = site.Html(browser, "/Configuration/Default.aspx");
+            Assert.Contains("popEditForm(url, 'License key', function (data) { var ret = $.parseJSON(data); if (ret.Error) popAlertError(ret.Emsg); else location.reload(); });", page);
+            Assert.Contains("$('#addagentlicense, .editagentlicense').click(function () { licensedialog(this.href); return false; });", page);
+            Assert.DoesNotContain("$('#licensedialog form')", page);
+
+            foreach (string dialog in new[] { "/configuration/LicenseSaveKey.aspx", "/configuration/HelpdeskLicensesActions.aspx?action=addagentlicense" })
+            {
+                string form = site.Html(browser, dialog);
+                Assert.Matches("<textarea[^>]*name=\"licensekey\"[^>]*class=\"required\"", form);
+                string action = System.Net.WebUtility.HtmlDecode(System.Text.RegularExpressions.Regex.Match(form, "<form[^>]*action=\"([^\"]*)\"").Groups[1].Value);
+                string answer = site.PostBack(browser, "/configuration/" + action, form, new Dictionary<string, string> { ["licensekey"] = "" }).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":true,\"Emsg\":\"Invalid key.\"", answer); // the empty key too, where the dialog's check is passed by
+            }
+        }
+
+        [Fact]
         public void AdminTurnsTheUpdateCheckOffAndDeletesAnAgentLicence()
         {
             site.Execute("UPDATE tsysconfig SET UpdateCheck = 1; INSERT INTO htblagentlicenses ([key]) VALUES ('agent-key-16')");

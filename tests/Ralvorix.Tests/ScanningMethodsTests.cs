@@ -69,6 +69,38 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ActiveScanningTimesAreSavedWhenABoxChangesAndShownAfterAReload()
+        {
+            var browser = site.Admin();
+            try
+            {
+                // each box's change sends SaveOption's request: the days and hours as seconds (an empty box 0), the minutes as seconds
+                string page = site.Html(browser, Page);
+                Assert.Contains("$.get(\"ScanningServerActions.aspx?action=editASsettings&changed=\" + changed + \"&value=\" + value + \"&servername=localhost\");", page);
+                Assert.Contains("return (parseInt($(days).val()) || 0) * 86400 + (parseInt($(hours).val()) || 0) * 3600;", page);
+                Assert.Contains("$(\"#minrescanTimeDayPicker, #minDayRescanSpn\").change(function () { saveOption(\"minTime\", seconds(\"#minDayRescanSpn\", \"#minrescanTimeDayPicker\")); });", page);
+                Assert.Contains("$(\"#maxrescanTimeDayPicker, #maxDayRescanSpn\").change(function () { saveOption(\"maxTime\", seconds(\"#maxDayRescanSpn\", \"#maxrescanTimeDayPicker\")); });", page);
+                Assert.Contains("$(\"#maxscaninterval\").change(function () { saveOption(\"interval\", (parseInt(this.value) || 0) * 60); });", page);
+
+                // 5 hours and 1 day; 3 days with the hours box emptied; 30 minutes
+                foreach (string save in new[] { "minTime&value=104400", "maxTime&value=259200", "interval&value=1800" })
+                    site.Html(browser, "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=editASsettings&changed=" + save + "&servername=localhost");
+                Assert.Equal("104400|259200|1800", site.Scalar("SELECT ActiveScanningMinRescanTime || '|' || ActiveScanningMaxRescanTime || '|' || ActiveScanningInterval FROM tsysASServers WHERE Servername = 'localhost'"));
+                page = site.Html(browser, Page);
+                Assert.Contains("<input id=\"minrescanTimeDayPicker\" class=\"spinner\" min=\"0\" value=\"5\"", page);
+                Assert.Contains("<input id=\"minDayRescanSpn\" class=\"spinner\" min=\"0\" value=\"1\"", page);
+                Assert.Contains("<input id=\"maxrescanTimeDayPicker\" class=\"spinner\" min=\"0\" value=\"0\"", page);
+                Assert.Contains("<input id=\"maxDayRescanSpn\" class=\"spinner\" min=\"0\" value=\"3\"", page);
+                Assert.Contains("$(\"#maxscaninterval\").val(\"30\");", page);
+                // the script's own split fills the hours box from the stored seconds (it split the days box, into an element none holds)
+                Assert.Contains("var day = (104400 / (24 * 60 * 60));", page);
+                Assert.Contains("var hour = (104400 - day) / 3600;", page);
+                Assert.Contains("$(\"#minrescanTimeDayPicker\").val(hour);", page);
+            }
+            finally { site.Execute("UPDATE tsysASServers SET ActiveScanningMinRescanTime = NULL, ActiveScanningMaxRescanTime = NULL, ActiveScanningInterval = NULL"); }
+        }
+
+        [Fact]
         public void AnIpRangeWithoutScheduleOrWithTooBigAPingTimeoutIsRefused()
         {
             var browser = site.Admin();

@@ -337,16 +337,10 @@ This option retrieves version information using:<br />
    </tr>
 
 
-<div id="licensedialog"></div>
 <script type="text/javascript">
+    // the key's form in popEditForm's dialog (a form loaded inside the page's own form is dropped): its required check, the key posted, the refusal shown
     function licensedialog(url) {
-        $('#licensedialog').load(url, function () {
-            $('#licensedialog').append('<a href="#" class="btn" id="savelicense">Save</a>');
-            $('#savelicense').click(function () {
-                $.post(url, $('#licensedialog form').serialize(), function (ret) { if (ret.Error) alert(ret.Emsg); else location.reload(); }, 'json');
-                return false;
-            });
-        });
+        popEditForm(url, 'License key', function (data) { var ret = $.parseJSON(data); if (ret.Error) popAlertError(ret.Emsg); else location.reload(); });
     }
     $(function () {
         $('#showkey').click(function () { licensedialog('<%= GARTATRO.General.PathPrefix()%>configuration/LicenseSaveKey.aspx'); return false; });

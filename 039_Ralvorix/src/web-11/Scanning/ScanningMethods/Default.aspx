@@ -390,17 +390,24 @@
         $("#maxDayRescanSpn").numeric({ decimal: false });
 
         $("#temp").remove();
-        var day = (parseInt($("#minDayRescanSpn").val()) / (24 * 60 * 60));
+        var day = (<%=RescanTime%> / (24 * 60 * 60)); // the stored seconds split (the days box holds days)
         day = Math.floor(day);
         day = day * 3600 * 24;
 
-        var hour = (parseInt($("#minDayRescanSpn").val()) - day) / 3600;
+        var hour = (<%=RescanTime%> - day) / 3600;
         hour = Math.floor(hour);
 
                 
-        $("#minrescanTimeDayPickerHour").val(hour); 
+        $("#minrescanTimeDayPicker").val(hour); 
 
         $("#maxscaninterval").val("<%=minutes%>");
+
+        // a box's change saved as the actions' SaveOption (editASsettings) stores it: the scan times and the interval's minutes as seconds
+        function saveOption(changed, value) { $.get("ScanningServerActions.aspx?action=editASsettings&changed=" + changed + "&value=" + value + "&servername=<%=HttpUtility.UrlEncode(Scanserver)%>"); }
+        function seconds(days, hours) { return (parseInt($(days).val()) || 0) * 86400 + (parseInt($(hours).val()) || 0) * 3600; }
+        $("#minrescanTimeDayPicker, #minDayRescanSpn").change(function () { saveOption("minTime", seconds("#minDayRescanSpn", "#minrescanTimeDayPicker")); });
+        $("#maxrescanTimeDayPicker, #maxDayRescanSpn").change(function () { saveOption("maxTime", seconds("#maxDayRescanSpn", "#maxrescanTimeDayPicker")); });
+        $("#maxscaninterval").change(function () { saveOption("interval", (parseInt(this.value) || 0) * 60); });
 
             })
       </script>
