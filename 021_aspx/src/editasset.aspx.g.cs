@@ -60,13 +60,21 @@ namespace ASP {
             w.Write("</select></td></tr>");
         }
 
+        // a relation of the asset: a row as addRelationRow writes one; its .removeRelation hands its id on in removeAssetRelations or removeUserRelations
+        void Relation(HtmlTextWriter w, object icon, object type, string link, object name, DataRow relation, string remove) {
+            w.Write("<tr><td><img width=\"16\" height=\"16\" src=\"" + GARTATRO.General.PathPrefix() + "images/" + icon + "\" /></td><td>" + HttpUtility.HtmlEncode(type) + "</td><td colspan=\"4\" class=\"lef\"><a href=\"" + GARTATRO.General.PathPrefix() + HttpUtility.HtmlAttributeEncode(link) + "\">" + HttpUtility.HtmlEncode(name) + "</a></td><td>" +
+                (relation.IsNull("StartDate") ? "" : ((DateTime)relation["StartDate"]).ToString(GARTATRO.User.Current().DateFormat)) + "</td><td>" + HttpUtility.HtmlEncode(relation["Comments"]) + "</td><td><a href=\"#\" class=\"removeRelation\" data-name=\"" + remove + "\" data-id=\"" + relation["RelationID"] + "\">Remove</a></td></tr>");
+        }
+
         // the form: the asset's own fields (tblAssets), its custom fields (tblAssetCustom), its static groups
         private void @__RenderContent2(HtmlTextWriter w, Control parameterContainer) {
             bool isNew = Request["new"] == "1";
             DataRow asset = isNew || ((global::assetmaster)Master).DsAsset.Rows.Count == 0 ? null : ((global::assetmaster)Master).DsAsset.Rows[0];
             w.Write("\r\n    <table id=\"editassettable\" data-assetunique=\"" + Value(asset, "AssetUnique") + "\">");
             Input(w, "AssetName", "Name", Value(asset, "AssetName"));
-            Select(w, "Assettype", "Type", DsAssetTypes, "AssetType", "AssetTypename", asset == null ? "-1" : asset["Assettype"].ToString());
+            // a location (type 66, which EditAsset.Load leaves out of the types) keeps its type
+            if (asset != null && asset["Assettype"].ToString() == "66") w.Write("\r\n        <tr><td>Type</td><td>Location<input type=\"hidden\" id=\"Assettype\" name=\"Assettype\" value=\"66\" /></td></tr>");
+            else Select(w, "Assettype", "Type", DsAssetTypes, "AssetType", "AssetTypename", asset == null ? "-1" : asset["Assettype"].ToString());
             Input(w, "IPAddress", "IP Address", Value(asset, "ipaddress"));
             Input(w, "macaddress", "MAC Address", Value(asset, "Mac"));
             Input(w, "domain", "Domain", Value(asset, "Domain"));
@@ -84,6 +92,22 @@ namespace ASP {
                 string label = customNames.Rows[i - 1]["Displayname"].ToString();
                 Input(w, "customfield" + i, label == "" ? "Custom" + i : HttpUtility.HtmlEncode(label), Value(asset, "Custom" + i));
             }
+            // the picture: uploaded in #imgUpload's dialog (AssetActions.aspx?action=imgupload&assetid=, the page's script adds a new
+            // asset's tempid), kept by the save, removed by #assetPictureDelete's link
+            string prefix = GARTATRO.General.PathPrefix(), id = asset == null ? "" : asset["AssetID"].ToString();
+            bool picture = id != "" && System.IO.File.Exists(Server.MapPath("~/assetpictures/" + id + ".jpg"));
+            w.Write("\r\n        <tr><td>Picture</td><td><a href=\"" + prefix + (picture ? "Thumbnail.aspx?assetid=" + id + "&amp;size=400" : "images/nopicture.png") + "\" rel=\"lightbox\"><img id=\"assetPicture\" src=\"" + (picture ? prefix + "Thumbnail.aspx?assetid=" + id + "&amp;size=100" : "") + "\" /></a>" +
+                " <span id=\"assetPictureDelete\">" + (picture ? "<a href=\"#\" class=\"deletePicture\">Remove</a>" : "") + "</span> <a id=\"imgUpload\" href=\"" + prefix + "AssetActions.aspx?action=imgupload&amp;assetid=" + id + "\">Upload picture</a></td></tr>");
+            // the relations: the asset's own (the master's), each with its .removeRelation, and the fields addRelationRow reads
+            w.Write("\r\n        <tr><td>Relations</td><td><table id=\"relationsTable\">");
+            foreach (DataRow r in ((global::assetmaster)Master).DsAssetRelationsParents.Rows) Relation(w, r["iconParent"], r["Type"], "asset.aspx?AssetID=" + r["ParentAssetID"], r["ParentAssetName"], r, "removeAssetRelations");
+            foreach (DataRow r in ((global::assetmaster)Master).DsAssetRelationsChildren.Rows) Relation(w, r["iconChild"], r["Type"], "asset.aspx?AssetID=" + r["ChildAssetID"], r["ChildAssetName"], r, "removeAssetRelations");
+            foreach (DataRow r in ((global::assetmaster)Master).DsUserRelations.Rows) Relation(w, "user16.png", r["Type"], "user.aspx?username=" + HttpUtility.UrlEncode(r["Username"].ToString()) + "&userdomain=" + HttpUtility.UrlEncode(r["Userdomain"].ToString()), r["User"], r, "removeUserRelations");
+            w.Write("</table>\r\n            <img id=\"addAssetRelationTypeIcon\" src=\"" + prefix + "images/relationalmapping.png\" /><select id=\"addAssetRelationTypeSelect\">");
+            foreach (DataRow type in DsRelationTypes.Rows) w.Write("<option value=\"" + type["RelationTypeID"] + "\">" + HttpUtility.HtmlEncode(type["Name"]) + "</option>");
+            w.Write("</select> <img id=\"addAssetRelationIcon\" src=\"" + prefix + "images/hand-point.png\" /><input type=\"text\" id=\"addAssetRelationParentName\" readonly=\"readonly\" />" +
+                "<input type=\"hidden\" id=\"addAssetRelationParentSelect\" /><input type=\"hidden\" id=\"addAssetRelationHiddenIcon\" /> <a href=\"#\" id=\"addAssetRelationClear\">Clear</a>" +
+                "<br /><a href=\"#\" id=\"addParentRelation\">Add parent asset</a> <a href=\"#\" id=\"addChildRelation\">Add child asset</a> <a href=\"#\" id=\"addAssetRelationUserSelect\">Add user</a></td></tr>");
             w.Write("\r\n        <tr><td>Groups</td><td>");
             foreach (DataRow group in DsGroups.Rows) {
                 w.Write("<label><input type=\"checkbox\" name=\"assetgroupsavailable\" value=\"" + group["AssetGroupID"] + "\" /> Remove from " + HttpUtility.HtmlEncode(group["AssetGroup"]) + "</label><br />");
@@ -91,8 +115,9 @@ namespace ASP {
             foreach (DataRow group in DsAllGroups.Rows) {
                 w.Write("<label><input type=\"checkbox\" name=\"assetgroups\" value=\"" + group["AssetGroupID"] + "\" /> Add to " + HttpUtility.HtmlEncode(group["AssetGroup"]) + "</label><br />");
             }
-            w.Write("</td></tr>\r\n    </table>\r\n    <input type=\"hidden\" name=\"tempid\" value=\"" + (isNew ? Guid.NewGuid().ToString("N") : "") + "\" />");
-            w.Write("\r\n    <input type=\"hidden\" name=\"chksm\" id=\"chksm\" />\r\n    <input type=\"submit\" value=\"Save\" />");
+            // a new asset's tempid, under which its picture waits for the save: a number (imgupload int.Parses it) that no asset's id is
+            w.Write("</td></tr>\r\n    </table>\r\n    <input type=\"hidden\" name=\"tempid\" value=\"" + (isNew ? "-" + new Random().Next(1, int.MaxValue) : "") + "\" />");
+            w.Write("\r\n    <input type=\"hidden\" name=\"chksm\" id=\"chksm\" />\r\n    <input type=\"submit\" value=\"Save\" />" + (isNew ? "" : " <input type=\"button\" id=\"deleteasset\" value=\"Delete\" />"));
             // the checksum of the asset's unique name: the stored one for an edit, else the one GetUniqueAssetSystemID makes
             w.Write("\r\n    <script type=\"text/javascript\">\r\n        document.getElementById('" + Page.Form.ClientID + "').onsubmit = function () {\r\n" +
                 "            var f = this, v = document.getElementById('editassettable').getAttribute('data-assetunique');\r\n" +

@@ -24,6 +24,14 @@ namespace Ralvorix.Tests
             return id;
         }
 
+        // the edit form's fields as its Save posts them: a Windows asset's name and domain, the checksum of the unique name the save checks
+        static Dictionary<string, string> AssetFields(string name, string domain, string unique)
+        {
+            var fields = new Dictionary<string, string> { ["AssetName"] = name, ["Assettype"] = "-1", ["domain"] = domain, ["state"] = "1", ["chksm"] = Site.Checksum(unique) };
+            foreach (string f in "IPAddress,macaddress,description,scanserver,manufacturer,model,serial,location,building,department,branchoffice,contact,comments,barcode,order,purchased,warranty,lastpatched,lastbackup,lastimage".Split(',')) fields[f] = "";
+            return fields;
+        }
+
         [Fact]
         public void AdminSeesAnAssetsHardwareScanTimesTicketsAndLocation()
         {
@@ -140,8 +148,11 @@ namespace Ralvorix.Tests
         {
             var browser = site.Admin();
             string page = site.Html(browser, "/editasset.aspx?new=1");
-            var fields = new Dictionary<string, string> { ["AssetName"] = "HAND-PC1", ["Assettype"] = "-1", ["IPAddress"] = "192.0.2.90", ["macaddress"] = "", ["domain"] = "HANDDOM", ["description"] = "Added by hand", ["scanserver"] = "", ["state"] = "1", ["manufacturer"] = "Contoso", ["chksm"] = "0" };
-            foreach (string f in "model,serial,location,building,department,branchoffice,contact,comments,barcode,order,purchased,warranty,lastpatched,lastbackup,lastimage".Split(',')) fields[f] = "";
+            var fields = AssetFields("HAND-PC1", "HANDDOM", "HANDDOM\\HAND-PC1\\1");
+            fields["IPAddress"] = "192.0.2.90";
+            fields["description"] = "Added by hand";
+            fields["manufacturer"] = "Contoso";
+            fields["chksm"] = "0";
             // the checksum of the asset's unique name (domain\\name\\1 for a Windows asset) is checked: a wrong one adds nothing
             Assert.Contains("Invalid checksum", site.PostBack(browser, "/editasset.aspx?new=1", page, fields).Content.ReadAsStringAsync().Result);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssets WHERE AssetName = 'HAND-PC1'"));
@@ -175,6 +186,108 @@ namespace Ralvorix.Tests
             long id = NewAsset("CHKDOM\\CHK-PC1\\1", -1);
             Assert.Contains("\"ErrorType\":\"AssetUniqueExisting\",\"Error\":true,\"Emsg\":\"\"", site.Html(browser, check));
             Assert.Contains("\"ReturnValue\":\"" + id + "\"", site.Html(browser, check));
+
+            // an asset's edit page checks the unique name made from its edited fields, with its id: another asset's is refused, its own passes
+            long other = NewAsset("CHKDOM\\CHK-PC2\\1", -1);
+            page = site.Html(browser, "/editasset.aspx?AssetID=" + other);
+            Assert.Contains("var assetunique = assetType == '-1' ? $('#domain').val() + '\\\\' + $('#AssetName').val() + '\\\\1' : mac != '' ? mac.toUpperCase() : $('#IPAddress').val() + '\\\\1';", page);
+            check += "&assetid=" + other;
+            Assert.Contains("\"ErrorType\":\"AssetUniqueExisting\"", site.Html(browser, check));
+            Assert.Contains("\"Error\":false", site.Html(browser, check.Replace("CHK-PC1", "CHK-PC2")));
+        }
+
+        static readonly byte[] Picture = System.Convert.FromBase64String("iVBORw0KGgoAAAANSUhEUgAAACgAAAAeCAIAAADRv8uKAAAAK0lEQVR4nO3NMQ0AAAgDsCmZfynIQgYcTfo3056IWCwWi8VisVgsFov/xgvk2cL9h1Oh3gAAAABJRU5ErkJggg==");
+
+        [Fact]
+        public void AnAssetsPictureIsUploadedKeptAndRemovedFromItsEditPage()
+        {
+            var browser = site.Admin();
+            // a new asset's page: the upload link, to which its script adds the page's tempid (a number, as imgupload reads it)
+            string page = site.Html(browser, "/editasset.aspx?new=1");
+            Assert.Contains("id=\"assetPicture\" src=\"\"", page);
+            Assert.Contains("id=\"imgUpload\" href=\"/AssetActions.aspx?action=imgupload&amp;assetid=\"", page);
+            string tempid = Regex.Match(page, "name=\"tempid\" value=\"([^\"]*)\"").Groups[1].Value;
+            // the form opens in a frame: a refused file's answer is the form with its message, a stored picture's calls the page's closeIframe
+            Assert.Contains("function closeIframe() {", page);
+            string refused = Upload(browser, "/AssetActions.aspx?action=imgupload&assetid=" + tempid, "FileText", "notes.txt", Encoding.UTF8.GetBytes("notes")).Headers.Location.OriginalString;
+            Assert.Contains("Only file extension .jpg, .png, .gif and .bmp are allowed.", site.Html(browser, refused));
+            var stored = Upload(browser, "/AssetActions.aspx?action=imgupload&assetid=" + tempid, "FileText", "red.png", Picture);
+            Assert.StartsWith("<script>window.parent.closeIframe(", stored.Content.ReadAsStringAsync().Result);
+
+            // kept by the save: the asset's edit page shows it, with its remove link
+            var fields = AssetFields("PIC-PC1", "PICDOM", "PICDOM\\PIC-PC1\\1");
+            string id = site.PostBack(browser, "/editasset.aspx?new=1", page, fields).Headers.Location.OriginalString.Split('=')[1];
+            page = site.Html(browser, "/editasset.aspx?AssetID=" + id);
+            Assert.Contains("id=\"assetPicture\" src=\"/Thumbnail.aspx?assetid=" + id + "&amp;size=100\" /></a> <span id=\"assetPictureDelete\"><a href=\"#\" class=\"deletePicture\">", page);
+            // removed: the remove link's field, as the save reads it
+            Assert.Contains("$('#assetPictureDelete').html('<input type=\"hidden\" name=\"delimg\" value=\"1\"/>');", page);
+            fields["delimg"] = "1";
+            site.PostBack(browser, "/editasset.aspx?AssetID=" + id, page, fields);
+            Assert.Contains("id=\"assetPicture\" src=\"\"", site.Html(browser, "/editasset.aspx?AssetID=" + id));
+        }
+
+        [Fact]
+        public void RelationsToAnAssetAndAUserAreAddedAndRemovedFromTheEditPage()
+        {
+            var browser = site.Admin();
+            long pc = NewAsset("RELDOM\\REL-PC1\\1", -1), other = NewAsset("REL-PC2", -1);
+            site.Execute("INSERT INTO tblADusers (Username, Userdomain, Name) VALUES ('reluser', 'reldom', 'Rel User')");
+            string page = site.Html(browser, "/editasset.aspx?AssetID=" + pc);
+            // the relations' table that addRelationRow fills, the relation types, the pickers; each row's field as the save reads it
+            Assert.Contains("<table id=\"relationsTable\"></table>", page);
+            Assert.Contains("<select id=\"addAssetRelationTypeSelect\"><option value=\"4\">Backed up by</option>", page);
+            foreach (string field in new[] { "addAssetRelationParentSelect", "addAssetRelationParentName", "addAssetRelationHiddenIcon", "addParentRelation", "addChildRelation", "addAssetRelationUserSelect" })
+                Assert.Contains("id=\"" + field + "\"", page);
+            Assert.Contains("addRelationCells(tr, 'newAssetRelations', child ? [$('#addAssetRelationParentSelect').val(), 0] : [0, $('#addAssetRelationParentSelect').val()], 'comments');", page);
+            Assert.Contains("'newUserRelations', [dat[0], dat[2]], 'usercomments');", page);
+
+            // added (key;parent;child, 0 this asset, or key;user;domain, then type;start date) and listed after a reload
+            var fields = AssetFields("REL-PC1", "RELDOM", "RELDOM\\REL-PC1\\1");
+            fields["newAssetRelations"] = "new1;" + other + ";0;1;05/05/2026";
+            fields["newUserRelations"] = "new2;reluser;reldom;3;05/06/2026";
+            fields["usercommentsnew2"] = "her desk";
+            site.PostBack(browser, "/editasset.aspx?AssetID=" + pc, page, fields);
+            page = site.Html(browser, "/editasset.aspx?AssetID=" + pc);
+            Assert.Contains(">REL-PC2</a></td><td>05/05/2026</td><td></td>", page);
+            Assert.Contains(">Rel User</a></td><td>05/06/2026</td><td>her desk</td>", page);
+
+            // removed: a row's remove link hands its relation on in removeAssetRelations or removeUserRelations
+            object asset = site.Scalar("SELECT RelationID FROM tblAssetRelations WHERE ChildAssetID = " + pc), user = site.Scalar("SELECT RelationID FROM tblAssetUserRelations WHERE AssetID = " + pc);
+            Assert.Contains("class=\"removeRelation\" data-name=\"removeAssetRelations\" data-id=\"" + asset + "\"", page);
+            Assert.Contains("class=\"removeRelation\" data-name=\"removeUserRelations\" data-id=\"" + user + "\"", page);
+            fields.Remove("newAssetRelations");
+            fields.Remove("newUserRelations");
+            fields["removeAssetRelations"] = asset.ToString();
+            fields["removeUserRelations"] = user.ToString();
+            site.PostBack(browser, "/editasset.aspx?AssetID=" + pc, page, fields);
+            Assert.Contains("<table id=\"relationsTable\"></table>", site.Html(browser, "/editasset.aspx?AssetID=" + pc));
+        }
+
+        [Fact]
+        public void DeleteOnTheEditPageRemovesTheAsset()
+        {
+            var browser = site.Admin();
+            long pc = NewAsset("DEL-PC1", -1);
+            // Delete asks, then posts the asset to AssetActions.aspx?action=delete
+            string page = site.Html(browser, "/editasset.aspx?AssetID=" + pc);
+            Assert.Contains("<input type=\"button\" id=\"deleteasset\" value=\"Delete\" />", page);
+            Assert.Contains("CustomConfirm('Delete this asset?'", page);
+            var form = new FormUrlEncodedContent(new Dictionary<string, string> { ["assetid"] = pc.ToString() });
+            Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/AssetActions.aspx?action=delete"), form).Result.Content.ReadAsStringAsync().Result);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssets WHERE AssetID = " + pc));
+        }
+
+        [Fact]
+        public void ALocationSavedFromItsEditPageStaysALocation()
+        {
+            var browser = site.Admin();
+            long room = NewAsset("Room 7", 66);
+            // the types list leaves Location out (EditAsset.Load): a location's form keeps its type
+            string page = site.Html(browser, "/editasset.aspx?AssetID=" + room);
+            var fields = AssetFields("Room 7", "", "Room 7");
+            fields.Remove("Assettype");
+            Assert.Equal(HttpStatusCode.Found, site.PostBack(browser, "/editasset.aspx?AssetID=" + room, page, fields).StatusCode);
+            Assert.Equal(66L, System.Convert.ToInt64(site.Scalar("SELECT Assettype FROM tblAssets WHERE AssetID = " + room)));
         }
 
         [Fact]
@@ -287,15 +400,18 @@ namespace Ralvorix.Tests
             Assert.Contains("NEWREPDOM", (string)site.Scalar("SELECT [Query] FROM tsysDBObjects WHERE DBobjName = '" + copy + "'"));
         }
 
-        HttpResponseMessage Upload(HttpClient browser, string csv)
+        // a file form (the CSV import, the picture's upload) posted back with a file
+        HttpResponseMessage Upload(HttpClient browser, string path, string field, string fileName, byte[] file)
         {
-            string page = site.Html(browser, "/AssetsImport.aspx");
+            string page = site.Html(browser, path);
             var form = new MultipartFormDataContent();
             foreach (Match m in Regex.Matches(page, "<input[^>]*type=\"hidden\"[^>]*name=\"([^\"]*)\"[^>]*value=\"([^\"]*)\""))
                 form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
-            form.Add(new ByteArrayContent(Encoding.UTF8.GetBytes(csv)), "FileImportAssets", "assets.csv");
-            return browser.PostAsync(site.Url("/AssetsImport.aspx"), form).Result;
+            form.Add(new ByteArrayContent(file), field, fileName);
+            return browser.PostAsync(site.Url(path), form).Result;
         }
+
+        HttpResponseMessage Upload(HttpClient browser, string csv) => Upload(browser, "/AssetsImport.aspx", "FileImportAssets", "assets.csv", Encoding.UTF8.GetBytes(csv));
 
         [Fact]
         public void AdminImportsAssetsFromACsvFile()
