@@ -7,7 +7,8 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>An asset's page /asset.aspx (GARTATRO.WS.Asset in ~/asset.master, GARTATRO.WS.AssetMaster) and its action
-    /// AssetActions.aspx?action=editcustomfield (GARTATRO.WS.AssetActions) and its header's Rescan, on the running site.</summary>
+    /// AssetActions.aspx?action=editcustomfield (GARTATRO.WS.AssetActions), its header's Rescan and location, the master's menu
+    /// of the asset's pages and its relations, on the running site.</summary>
     [Collection("site")]
     public class AssetTests
     {
@@ -91,6 +92,79 @@ namespace Ralvorix.Tests
             Assert.True(link.Success);
             Assert.Contains("\"Error\":false", site.Html(browser, WebUtility.HtmlDecode(link.Groups[1].Value)));
             Assert.Equal("localhost|2", site.Scalar("SELECT servername || '|' || [type] FROM tsysscanqueue WHERE scantarget = '" + id + "'"));
+        }
+
+        [Fact]
+        public void TheMenuLinksThePagesOfTheAssetsKindWithItsCountsAndMarksTheCurrentOne()
+        {
+            var browser = site.Admin();
+            long pc = NewPrinter("PC-MENU"), mac = NewPrinter("MAC-MENU");
+            site.Execute("UPDATE tblAssets SET Assettype = -1 WHERE AssetID = " + pc);
+            site.Execute("UPDATE tblAssets SET Assettype = 13 WHERE AssetID = " + mac);
+            site.Execute("INSERT INTO tblAssetComments (assetid, [comment]) VALUES (" + pc + ", 'new keyboard')");
+
+            // each page that a Windows asset's menu links answers; the pages in the asset's master mark their own item
+            string menu = Regex.Match(site.Html(browser, "/asset.aspx?AssetID=" + pc), "<div id=\"assetMenuLeft\">.*?</div>", RegexOptions.Singleline).Value;
+            Assert.Contains("href=\"/softcomp.aspx?AssetID=" + pc + "\">Software</a>", menu);
+            Assert.Contains("href=\"/AssetComments.aspx?AssetID=" + pc + "\">Comments (1)</a>", menu);
+            foreach (Match link in Regex.Matches(menu, "<a href=\"([^\"]+)\">([^<]+)</a>"))
+            {
+                string html = site.Html(browser, link.Groups[1].Value);
+                if (html.Contains("id=\"assetMenuLeft\"")) Assert.Contains("<li class=\"selected\"><b>" + link.Value + "</b></li>", html);
+            }
+
+            // a Mac's hardware and software are its own pages; a location leads to its map
+            string macpage = site.Html(browser, "/asset.aspx?AssetID=" + mac);
+            Assert.Contains("href=\"/hardwaremac.aspx?AssetID=" + mac + "\">Hardware</a>", macpage);
+            Assert.Contains("href=\"/softmac.aspx?AssetID=" + mac + "\">Software</a>", macpage);
+            Assert.DoesNotContain("/hardware.aspx?", macpage);
+            Assert.Contains("href=\"/Map.aspx?AssetID=1\">Map</a>", site.Html(browser, "/asset.aspx?AssetID=1"));
+        }
+
+        [Fact]
+        public void TheHeaderPutsTheAssetOnALocationAndTakesItOff()
+        {
+            var browser = site.Admin();
+            long id = NewPrinter("PRN-LOCATION");
+            string page = "/asset.aspx?AssetID=" + id, actions = "/AssetActions.aspx?action=addtolocation&assetid=" + id;
+            string html = site.Html(browser, page);
+            Assert.Contains("$(document).on('click', '#addtolocation'", html);
+            Assert.Contains("$(document).on('click', '#removelocation'", html);
+            Assert.Contains(">Undefined</a>&nbsp;<a id=\"addtolocation\"", html);
+
+            // #addtolocation's dialog: the locations, Ok stores the asset on the chosen one
+            string form = site.Html(browser, actions);
+            Assert.Contains("<option value=\"1\">Default location</option>", form);
+            Assert.Contains("\"Error\":false", site.PostBack(browser, actions, form, new Dictionary<string, string> { ["locationSelect"] = "1" }).Content.ReadAsStringAsync().Result);
+            html = site.Html(browser, page);
+            Assert.Contains(">Default location</a>&nbsp;<a id=\"removelocation\"", html);
+            Assert.Contains("href=\"/location.aspx?AssetID=" + id + "\">Location</a>", html);
+
+            // #removelocation posts removelocation
+            Assert.Equal(HttpStatusCode.OK, browser.PostAsync(site.Url("/AssetActions.aspx?action=removelocation&assetid=" + id), new StringContent("")).Result.StatusCode);
+            Assert.Contains(">Undefined</a>&nbsp;<a id=\"addtolocation\"", site.Html(browser, page));
+        }
+
+        [Fact]
+        public void TheAssetsRelationsToAssetsAndUsersAreListedLinkedOnBothPages()
+        {
+            var browser = site.Admin();
+            long printer = NewPrinter("PRN-RELATED"), pc = NewPrinter("PC-RELATED");
+            site.Execute("INSERT INTO tblADusers (name, username, userdomain) VALUES ('Jane Related', 'jrelated', 'TESTDOM')");
+
+            // the assets list's Add Relations for the selected printer: backed up by the computer, used by the user
+            string form = site.Html(browser, "/AssetActions.aspx?action=addrelation");
+            foreach (var to in new[] { new[] { "4", "1", pc.ToString() }, new[] { "3", "0", "jrelated|||TESTDOM" } })
+                Assert.Equal("ok", site.PostBack(browser, "/AssetActions.aspx?action=addrelation", form, new Dictionary<string, string>
+                {
+                    ["typeSelect"] = to[0], ["startdate"] = "12/01/2026", ["comments"] = "nightly", ["assetOrUser"] = to[1], ["assetOrUserData"] = to[2],
+                    ["AddRelation(s)"] = "{\"" + printer + "\":\"\"}"
+                }).Content.ReadAsStringAsync().Result);
+
+            string html = site.Html(browser, "/asset.aspx?AssetID=" + printer);
+            Assert.Contains("<tr><td>Backed up by</td><td><a href=\"/asset.aspx?AssetID=" + pc + "\">PC-RELATED</a></td><td>12/01/2026</td><td>nightly</td></tr>", html);
+            Assert.Contains("<tr><td>Used by</td><td><a href=\"/user.aspx?username=jrelated&amp;userdomain=TESTDOM\">Jane Related</a></td><td>12/01/2026</td>", html);
+            Assert.Contains("<tr><td>Backs up</td><td><a href=\"/asset.aspx?AssetID=" + printer + "\">PRN-RELATED</a></td>", site.Html(browser, "/asset.aspx?AssetID=" + pc));
         }
     }
 }

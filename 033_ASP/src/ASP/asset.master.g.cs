@@ -1,7 +1,8 @@
 // ASP.asset_master, the generated class of ~/asset.master: what none of its pieces holds (ASP/asset.master.cs: the
 // constructor and the head's placeholder assethead; Books/App_Web_r2hpzrgw.cs: the head; Global.asax.cs: the page's
 // placeholder assetdetail). Written from them: the control tree (the head and the page in ~/main.master's HeadContent
-// and MainContent) and the page's frame (__RenderContent2): the asset's header (with its Rescan), then assetdetail.
+// and MainContent) and the page's frame (__RenderContent2): the asset's pages (#assetMenuLeft), the asset's header (with
+// its Rescan and the head script's #addtolocation / #removelocation), its relations, then assetdetail.
 namespace ASP {
     using System.Web;
     using System.Web.UI;
@@ -25,21 +26,60 @@ namespace ASP {
         private void @__RenderContent2(HtmlTextWriter __w, Control parameterContainer) {
             if (DsAsset.Rows.Count > 0) {
                 System.Data.DataRow a = DsAsset.Rows[0];
-                __w.Write("\r\n    <div id=\"assetMenuLeft\"></div>\r\n    <div id=\"assetheader\">\r\n        <img src=\"" + GARTATRO.General.PathPrefix() + "images/" + HttpUtility.HtmlEncode(a["AssetTypeIcon48"]) + "\" alt=\"\"/>");
+                // the asset's pages that fit its kind (Assettype -1 Windows, 11 Linux, 13 Mac, 66 a location), with Init's counts
+                string kind = a["Assettype"].ToString();
+                __w.Write("\r\n    <div id=\"assetMenuLeft\"><ul>");
+                MenuItem(__w, "Summary", "asset.aspx", "asp.asset_aspx");
+                if (kind == "66") MenuItem(__w, "Map", "Map.aspx", null);
+                if (kind == "-1") {
+                    MenuItem(__w, "Hardware", "hardware.aspx", "asp.hardware_aspx");
+                    MenuItem(__w, "Software", "softcomp.aspx", "asp.softcomp_aspx");
+                    MenuItem(__w, "Events", "events.aspx", "asp.events_aspx");
+                    if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessUptimeInformation)) MenuItem(__w, "Uptime", "uptime.aspx", "asp.uptime_aspx");
+                    MenuItem(__w, "Configuration report", "configrep.aspx", null);
+                }
+                if (kind == "13") { MenuItem(__w, "Hardware", "hardwaremac.aspx", "asp.hardwaremac_aspx"); MenuItem(__w, "Software", "softmac.aspx", "asp.softmac_aspx"); }
+                if (kind == "11") MenuItem(__w, "Software", "softlinux.aspx", "asp.softlinux_aspx");
+                if (kind != "66") { MenuItem(__w, "History", "hist.aspx", "asp.hist_aspx"); MenuItem(__w, "Scan time", "AssetScanTime.aspx", "asp.assetscantime_aspx"); }
+                if (location.Rows.Count > 0) MenuItem(__w, "Location", "location.aspx", "asp.location_aspx");
+                MenuItem(__w, "Documents (" + DocCount + ")", "AssetDocs.aspx", "asp.assetdocs");
+                MenuItem(__w, "Comments (" + CommentCount + ")", "AssetComments.aspx", "asp.assetcomments_aspx");
+                if (kind == "-1") MenuItem(__w, "Deployments (" + DeploymentCount + ")", "AssetDeployments.aspx", "asp.assetdeployments_aspx");
+                MenuItem(__w, "Tickets (" + unclosedtickets + " open of " + tickets + ")", "AssetTickets.aspx", "asp.assettickets_aspx");
+                MenuItem(__w, "Dashboard compliance", "Pages/AssetInDashboard.aspx", null);
+                __w.Write("\r\n    </ul></div>\r\n    <div id=\"assetheader\">\r\n        <img src=\"" + GARTATRO.General.PathPrefix() + "images/" + HttpUtility.HtmlEncode(a["AssetTypeIcon48"]) + "\" alt=\"\"/>");
                 __w.Write("\r\n        <h1 id=\"assetname\">" + HttpUtility.HtmlEncode(a["AssetName"]) + "</h1>");
                 __w.Write("\r\n        <span id=\"assettype\">" + HttpUtility.HtmlEncode(a["AssetTypename"]) + "</span>");
                 __w.Write("\r\n        <span id=\"assetip\">" + HttpUtility.HtmlEncode(a["IP Address"]) + "</span>");
                 __w.Write("\r\n        <span id=\"assetstate\">" + HttpUtility.HtmlEncode(a["Statename"]) + "</span>");
+                // the asset's location, with the head script's links: taken off it (#removelocation), or put on one (#addtolocation, as the script writes it)
                 __w.Write("\r\n        <span id=\"assetlocation\">" + (location.Rows.Count > 0
-                    ? "<a href=\"" + GARTATRO.General.PathPrefix() + "asset.aspx?AssetID=" + HttpUtility.HtmlEncode(location.Rows[0]["AssetID"]) + "\">" + HttpUtility.HtmlEncode(location.Rows[0]["AssetName"]) + "</a>"
-                    : "Undefined") + "</span>");
+                    ? "<a href=\"" + GARTATRO.General.PathPrefix() + "asset.aspx?AssetID=" + HttpUtility.HtmlEncode(location.Rows[0]["AssetID"]) + "\">" + HttpUtility.HtmlEncode(location.Rows[0]["AssetName"]) + "</a>&nbsp;<a id=\"removelocation\" href=\"#\"><img class=\"removelocation\" src=\"" + GARTATRO.General.PathPrefix() + "images/delete.png\" alt=\"Remove from location\"/></a>"
+                    : "<a href=\"" + GARTATRO.General.PathPrefix() + "Report/report.aspx?det=web50nolocation&title=Assets%20without%20a%20location\">Undefined</a>&nbsp;<a id=\"addtolocation\" href=\"" + GARTATRO.General.PathPrefix() + "AssetActions.aspx?action=addtolocation&assetid=" + HttpUtility.HtmlEncode(a["AssetID"]) + "&icon=" + HttpUtility.HtmlEncode(a["AssetTypeIcon16"]) + "\"><img class=\"addlocation\" src=\"" + GARTATRO.General.PathPrefix() + "images/addloc.png\" alt=\"Add to location\"/></a>") + "</span>");
                 // the asset's Rescan (a full scan queued for its scanning server through rescan.aspx), sent by the head's script (askrescan)
                 if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Rescan))
                     __w.Write("\r\n        <a class=\"rescan\" href=\"" + HttpUtility.HtmlAttributeEncode(GARTATRO.General.PathPrefix() + "rescan.aspx?scantarget=" + a["AssetID"] + "&type=2&scanserver=" + HttpUtility.UrlEncode(a["Scanserver"].ToString())) + "\">Rescan</a>");
-                __w.Write("\r\n    </div>\r\n    <div id=\"assetdetaildiv\">\r\n        ");
+                __w.Write("\r\n    </div>");
+                // the asset's relations (Init's combinedrelations): to another asset or a user, each linked to its page
+                if (combinedrelations.Rows.Count > 0) {
+                    __w.Write("\r\n    <table id=\"assetrelations\">\r\n        <tr><th>Relation</th><th>Asset or user</th><th>Start date</th><th>Comments</th></tr>");
+                    foreach (System.Data.DataRow r in combinedrelations.Rows)
+                        __w.Write("\r\n        <tr><td>" + HttpUtility.HtmlEncode(r["Type"]) + "</td><td><a href=\"" + HttpUtility.HtmlAttributeEncode(GARTATRO.General.PathPrefix() + (r["isuser"].ToString() == "1"
+                            ? "user.aspx?username=" + HttpUtility.UrlEncode(r["uname"].ToString()) + "&userdomain=" + HttpUtility.UrlEncode(r["udom"].ToString()) : "asset.aspx?AssetID=" + r["otherassetid"]))
+                            + "\">" + HttpUtility.HtmlEncode(r["assetname"]) + "</a></td><td>" + (r["StartDate"] is System.DateTime start ? start.ToString(GARTATRO.User.Current().DateFormat) : "")
+                            + "</td><td>" + HttpUtility.HtmlEncode(r["Comments"]) + "</td></tr>");
+                    __w.Write("\r\n    </table>");
+                }
+                __w.Write("\r\n    <div id=\"assetdetaildiv\">\r\n        ");
             }
             parameterContainer.Controls[0].RenderControl(__w);
             __w.Write(DsAsset.Rows.Count > 0 ? "\r\n    </div>\r\n" : "\r\n");
+        }
+
+        // a page of the asset in #assetMenuLeft, marked where it is the current page (Currentpage: its class, from AssetMaster.Init)
+        private void MenuItem(HtmlTextWriter __w, string title, string page, string pageclass) {
+            string link = "<a href=\"" + GARTATRO.General.PathPrefix() + page + "?AssetID=" + HttpUtility.HtmlEncode(DsAsset.Rows[0]["AssetID"]) + "\">" + HttpUtility.HtmlEncode(title) + "</a>";
+            __w.Write("\r\n        <li" + (Currentpage == pageclass ? " class=\"selected\"><b>" + link + "</b>" : ">" + link) + "</li>");
         }
     }
 }

@@ -301,7 +301,7 @@ __w.Write(GARTATRO.General.PathPrefix());
 #line default
 #line hidden
 #line 10299 "asset.master"
-__w.Write("images/addloc.png\" alt=\"\"/></a>');\r\n                });\r\n            });\r\n            ");
+__w.Write("images/addloc.png\" alt=\"Add to location\"/></a>');\r\n                });\r\n            });\r\n            ");
 
 #line default
 #line hidden
