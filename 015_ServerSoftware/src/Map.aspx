@@ -22,11 +22,12 @@ else { %>Lansweeper | New location<% } %></title>
             x.setRequestHeader('Content-Type', 'application/x-www-form-urlencoded');
             x.onload = function () {
                 var r = JSON.parse(x.responseText);
-                if (r.Error) { alert('Error while saving: ' + r.Emsg); } else { window.location = '<%= GARTATRO.General.PathPrefix() %>Map.aspx?AssetID=' + r.AddedRows[0][0]; }
+                if (r.Error) { alert('Error while saving: ' + r.Emsg); } else { window.location.replace('<%= GARTATRO.General.PathPrefix() %>Map.aspx?AssetID=' + r.AddedRows[0][0]); }
             };
             x.send(data.join('&'));
         }
         $(document).ready(function () {
+            $('a#goback[href="#"]').click(function () { history.back(); return false; }); // back where the user came from
             $('#frfileupload').dialog({ autoOpen: false, modal: true, width: 400, height: 240, closeOnEscape: true,
                 buttons: { Upload: function () { $('#frfileuploadform').contents().find('#btnOKimg').click(); } } });
             $('#changepicture').click(function () {

@@ -187,6 +187,7 @@ namespace Ralvorix.Tests
             Assert.Contains("id=\"addasset\" value=\"" + asset + "\"", html);
             Assert.Contains("AssetActions.aspx?action=savemap", html);
             Assert.Contains("$('#frfileupload').dialog({ autoOpen: false,", html); // the Change picture box stays closed, off the menu
+            Assert.Contains("$('a#goback[href=\"#\"]').click(function () { history.back(); return false; });", html); // Go back
 
             // the fields the page's save posts
             string answer = Post(browser, "/AssetActions.aspx?action=savemap", "assetid", "-1", "location", "Floor 3", "description", "east wing",
@@ -202,6 +203,23 @@ namespace Ralvorix.Tests
             Assert.Contains("<h1 id=\"assetname\">Default location</h1>", site.Html(browser, "/asset.aspx?AssetID=" + site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'Default location'")));
 
             long relation = (long)site.Scalar("SELECT RelationID FROM tblAssetRelations WHERE ParentAssetID = " + location + " AND ChildAssetID = " + asset + " AND Type = 14");
+
+            // the asset's place, location.aspx (its lost chunks mended): the location's picture, the pins with their users, the asset's
+            // own marked; its Save posts savemap2 (a moved pin's place), its Change picture box the upload of the location's picture
+            site.Execute("UPDATE tblAssets SET Username = 'mapuser', Userdomain = 'PGDOM' WHERE AssetID = " + asset);
+            site.Execute("INSERT INTO tblADusers (Name, Username, Userdomain, Displayname) VALUES ('Map User', 'mapuser', 'PGDOM', 'Map User'), ('Map Friend', 'mapfriend', 'PGDOM', 'Map Friend')");
+            site.Execute("INSERT INTO tblAssetUserRelations (Username, Userdomain, AssetID, Type) VALUES ('mapfriend', 'PGDOM', " + asset + ", 12)");
+            string place = "/location.aspx?AssetID=" + asset;
+            html = site.Html(browser, place);
+            Assert.Contains("<div id=\"map\"><img id=\"headimg\" alt=\"\" src=\"/images/floormap.png\" /></div>", html);
+            Assert.Contains("var selectedclass = 'positionedasset';", html);
+            Assert.Contains("class=\"popup\" rel=\"u||PGDOM||mapuser\">Map User</a></div>", html);
+            Assert.Contains("class=\"popup\" rel=\"u||PGDOM||mapfriend\">Map Friend</a></div>", html);
+            Assert.Contains("function setAllPins()", html);
+            Assert.Contains("$(\"#frfileupload iframe\").attr(\"src\", '/AssetActions.aspx?action=imgupload&assetid=" + location + "');", html);
+            Assert.Contains("$.post('/AssetActions.aspx?action=savemap2&assetid=" + location + "', { Relations: JSON.stringify(relations), 'delete': JSON.stringify(deleted), relationsadd: added.join(';') }", html);
+            Assert.Contains("\"Error\":false", Post(browser, "/AssetActions.aspx?action=savemap2&assetid=" + location, "Relations", "{\"" + relation + "\":\"200;90\"}", "delete", "[]", "relationsadd", ""));
+            Assert.Contains("style=\"position: absolute; left: 200px; top: 90px;\"", site.Html(browser, place));
             Post(browser, "/AssetActions.aspx?action=savemap", "assetid", location.ToString(), "location", "Floor 3", "description", "east wing",
                 "relationsadd", "", "Relations", "{}", "delete", "[\"" + relation + "\"]");
             Assert.DoesNotContain("MAPPEDPC", site.Html(browser, "/Map.aspx?AssetID=" + location));
