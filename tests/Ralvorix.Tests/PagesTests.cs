@@ -199,7 +199,10 @@ namespace Ralvorix.Tests
             Assert.Contains("style=\"position: absolute; left: 120px; top: 120px;\"", html);
             Assert.Contains("asset.aspx?AssetID=" + asset + "\">MAPPEDPC</a>", html);
             // a location's asset page, the first start's and this new one (tblAssets.LocationID -1: AssetMaster joins tsysIPLocations)
-            Assert.Contains("<h1 id=\"assetname\">Floor 3</h1>", site.Html(browser, "/asset.aspx?AssetID=" + location));
+            html = site.Html(browser, "/asset.aspx?AssetID=" + location);
+            Assert.Contains("<h1 id=\"assetname\">Floor 3</h1>", html);
+            Assert.Contains("<div id=\"map\" style=\"position: relative;\"><img id=\"headimg\" alt=\"\" src=\"/images/floormap.png\" /></div>", html); // its map, where the head's script places its pins
+            Assert.Contains("\">MAPPEDPC</a>", html);
             Assert.Contains("<h1 id=\"assetname\">Default location</h1>", site.Html(browser, "/asset.aspx?AssetID=" + site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'Default location'")));
 
             long relation = (long)site.Scalar("SELECT RelationID FROM tblAssetRelations WHERE ParentAssetID = " + location + " AND ChildAssetID = " + asset + " AND Type = 14");

@@ -46,6 +46,9 @@ namespace ASP {
                 writer.Write("<a href=\"" + GARTATRO.General.PathPrefix() + "Report/report.aspx?det=web50assetgroup&ID=" + HttpUtility.HtmlEncode(group["AssetGroupID"]) + "\">" + HttpUtility.HtmlEncode(group["AssetGroup"]) + "</a> ");
             }
             writer.Write("</td></tr>\r\n        <tr><td>Comments:</td><td><a href=\"#\" class=\"addcomment\" data-assetid=\"" + HttpUtility.HtmlEncode(a["AssetID"]) + "\">" + ((global::assetmaster)Master).CommentCount + "</a></td></tr>\r\n    </table>\r\n");
+            // a location's map: its picture (or the default), on which the head's script places the pins of the assets on it
+            if (a["Assettype"].ToString() == "66")
+                writer.Write("\r\n    <div id=\"map\" style=\"position: relative;\"><img id=\"headimg\" alt=\"\" src=\"" + GARTATRO.General.PathPrefix() + (System.IO.File.Exists(Server.MapPath("~/assetpictures/" + a["AssetID"] + ".jpg")) ? "assetpictures/" + a["AssetID"] + ".jpg" : "images/floormap.png") + "\" /></div>\r\n");
         }
     }
 }
