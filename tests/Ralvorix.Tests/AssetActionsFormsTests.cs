@@ -35,6 +35,28 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AddRelationsShowsTheServersRefusalAndSaysDoneOnlyOnOk()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, LocationID, Domain) VALUES ('REFUSE-PC1', 'REFUSE-PC1', -1, -1, 'TESTDOM')");
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, LocationID, Domain) VALUES ('Refuse room', 'Refuse room', 66, -1, '')");
+            long pc = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = 'REFUSE-PC1'"));
+            long room = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = 'Refuse room'"));
+            // the save answers "ok", else its refusal: a location selected, or the picked asset (here the PC) among the selected ones; nothing is stored
+            string form = site.Html(browser, "/AssetActions.aspx?action=addrelation");
+            foreach (var refused in new[] { new[] { "{\"" + room + "\":\"\"}", "Locations can't have relations." },
+                new[] { "{\"" + pc + "\":\"\"}", "Could not complete the action: the selected parent asset was found in the group of selected assets." } })
+                Assert.Equal(refused[1], site.PostBack(browser, "/AssetActions.aspx?action=addrelation", form, new Dictionary<string, string>
+                {
+                    ["typeSelect"] = "1", ["startdate"] = "12/01/2026", ["comments"] = "", ["assetOrUser"] = "1", ["assetOrUserData"] = pc.ToString(), ["AddRelation(s)"] = refused[0]
+                }).Content.ReadAsStringAsync().Result);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetRelations WHERE ParentAssetID = " + pc));
+            // the list's script shows that answer as its other actions show theirs, and "done" only on "ok"
+            Assert.Contains("function (data) {\r\n            if (action == 'addrelation' && data != 'ok') CustomAlert(data, link.text(), 'warning');\r\n            else getReport(link.text() + ' done.');",
+                site.Html(browser, "/Assets.aspx"));
+        }
+
+        [Fact]
         public void PickersListTheirRowsAndAnswerTheChosenOne()
         {
             var browser = site.Admin();
