@@ -240,6 +240,8 @@ namespace Ralvorix.Tests
                 Assert.Contains("id=\"" + field + "\"", page);
             Assert.Contains("addRelationCells(tr, 'newAssetRelations', child ? [$('#addAssetRelationParentSelect').val(), 0] : [0, $('#addAssetRelationParentSelect').val()], 'comments');", page);
             Assert.Contains("'newUserRelations', [dat[0], dat[2]], 'usercomments');", page);
+            // the new row names and links the picked asset, whether it is the parent or (Add child asset) the child
+            Assert.Contains(": ('<a href=\"/asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('#addAssetRelationParentName').val() + '</a>')) + '<\\/td>';", page);
 
             // added (key;parent;child, 0 this asset, or key;user;domain, then type;start date) and listed after a reload
             var fields = AssetFields("REL-PC1", "RELDOM", "RELDOM\\REL-PC1\\1");
