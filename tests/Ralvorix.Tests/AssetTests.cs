@@ -7,8 +7,8 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>An asset's page /asset.aspx (GARTATRO.WS.Asset in ~/asset.master, GARTATRO.WS.AssetMaster) and its action
-    /// AssetActions.aspx?action=editcustomfield (GARTATRO.WS.AssetActions), its header's Rescan and location, the master's menu
-    /// of the asset's pages and its relations, on the running site.</summary>
+    /// AssetActions.aspx?action=editcustomfield (GARTATRO.WS.AssetActions), its header's Rescan, New ticket, Deploy, vPro and
+    /// location, the master's menu of the asset's pages (its Edit) and its relations, on the running site.</summary>
     [Collection("site")]
     public class AssetTests
     {
@@ -165,6 +165,53 @@ namespace Ralvorix.Tests
             Assert.Contains("<tr><td>Backed up by</td><td><a href=\"/asset.aspx?AssetID=" + pc + "\">PC-RELATED</a></td><td>12/01/2026</td><td>nightly</td></tr>", html);
             Assert.Contains("<tr><td>Used by</td><td><a href=\"/user.aspx?username=jrelated&amp;userdomain=TESTDOM\">Jane Related</a></td><td>12/01/2026</td>", html);
             Assert.Contains("<tr><td>Backs up</td><td><a href=\"/asset.aspx?AssetID=" + printer + "\">PRN-RELATED</a></td>", site.Html(browser, "/asset.aspx?AssetID=" + pc));
+        }
+
+        [Fact]
+        public void AWindowsAssetsPagesLinkItsEditItsDeploymentAndItsVpro()
+        {
+            var browser = site.Admin();
+            long pc = NewPrinter("PC-LINKS"), printer = NewPrinter("PRN-LINKS");
+            site.Execute("UPDATE tblAssets SET Assettype = -1 WHERE AssetID = " + pc);
+            site.Execute("INSERT INTO tblVproAMT (assetid, https, httpversion) VALUES (" + pc + ", 0, '9.0')");
+            string html = site.Html(browser, "/asset.aspx?AssetID=" + pc), edit = "<a href=\"/editasset.aspx?AssetID=" + pc + "\">Edit</a>";
+            Assert.Contains(edit, html);
+            Assert.Contains("<li class=\"selected\"><b>" + edit + "</b></li>", site.Html(browser, "/editasset.aspx?AssetID=" + pc));
+            // Deploy Package through the head's .executeNow, which refuses without a licence; vPro AMT's page at the asset's address
+            Assert.Contains("<a class=\"executeNow\" href=\"#\">Deploy Package</a>", html);
+            Assert.Contains("CustomAlert(\"Deployment needs a licence.\", \"Warning\", \"warning\");", html);
+            Assert.Contains("<a href=\"http://192.0.2.15:16992\" target=\"_blank\">vPro AMT 9.0</a>", html);
+            Assert.DoesNotContain("class=\"executeNow\"", site.Html(browser, "/asset.aspx?AssetID=" + printer));
+        }
+
+        [Fact]
+        public void TheAssetsNewTicketSavesATicketAboutTheAsset()
+        {
+            var browser = site.Admin();
+            long id = NewPrinter("PRN-TICKET");
+            string link = "<a href=\"/helpdesk/NewTicket.aspx?aid=" + id + "\">New ticket</a>";
+            Assert.DoesNotContain(link, site.Html(browser, "/asset.aspx?AssetID=" + id));
+            // the built-in admin (no agent) uses the printer, a relation shown to clients; a ticket type with extra options keeps the assets
+            site.Execute("INSERT INTO tblAssetUserRelations (assetid, username, userdomain, [type]) VALUES (" + id + ", 'Unauthenticated', '..', 3)");
+            site.Execute("INSERT INTO htblshownclientrelations (relationtypeid) VALUES (3)");
+            string types = "/configuration/TicketContent/TicketContentActions.aspx?action=";
+            Assert.Contains("\"Error\":false", site.PostBack(browser, types + "addtickettype", "", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["typename"] = "Asset71", ["icon"] = "",
+                ["defteam"] = "1", ["defagent"] = "0", ["defnotetype"] = "1", ["initialdescription"] = "0", ["extraticketoptions"] = "1", ["chksm"] = Site.Checksum("Asset71") }).Content.ReadAsStringAsync().Result);
+            string type = site.Scalar("SELECT tickettypeid FROM htbltickettypes WHERE typename = 'Asset71'").ToString();
+            try
+            {
+                Assert.Contains(link, site.Html(browser, "/asset.aspx?AssetID=" + id));
+                string form = site.Html(browser, "/helpdesk/NewTicket.aspx?aid=" + id);
+                string json = site.PostBack(browser, "/helpdesk/HelpdeskActions.aspx?action=savenewticket", form, new Dictionary<string, string>
+                    { ["tsubject"] = "Printer 71 jams", ["ttype"] = type, ["tdescription"] = "Paper jam." }).Content.ReadAsStringAsync().Result;
+                string ticket = Regex.Match(json, "\"Error\":false,\"Emsg\":\"(\\d+)\"").Groups[1].Value;
+                Assert.Equal(id, System.Convert.ToInt64(site.Scalar("SELECT assetid FROM htblticketasset WHERE ticketid = '" + ticket + "'")));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblshownclientrelations");
+                site.PostBack(browser, types + "deltickettype&id=" + type, "", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["newid"] = "1" });
+            }
         }
     }
 }

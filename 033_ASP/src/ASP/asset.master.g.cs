@@ -1,8 +1,8 @@
 // ASP.asset_master, the generated class of ~/asset.master: what none of its pieces holds (ASP/asset.master.cs: the
 // constructor and the head's placeholder assethead; Books/App_Web_r2hpzrgw.cs: the head; Global.asax.cs: the page's
 // placeholder assetdetail). Written from them: the control tree (the head and the page in ~/main.master's HeadContent
-// and MainContent) and the page's frame (__RenderContent2): the asset's pages (#assetMenuLeft), the asset's header (with
-// its Rescan and the head script's #addtolocation / #removelocation), its relations, then assetdetail.
+// and MainContent) and the page's frame (__RenderContent2): the asset's pages (#assetMenuLeft, its Edit), the asset's header
+// (with its Rescan, New ticket, the head script's .executeNow, #addtolocation / #removelocation, and vPro), its relations, then assetdetail.
 namespace ASP {
     using System.Web;
     using System.Web.UI;
@@ -30,6 +30,7 @@ namespace ASP {
                 string kind = a["Assettype"].ToString();
                 __w.Write("\r\n    <div id=\"assetMenuLeft\"><ul>");
                 MenuItem(__w, "Summary", "asset.aspx", "asp.asset_aspx");
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.EditData)) MenuItem(__w, "Edit", "editasset.aspx", "asp.editasset_aspx");
                 if (kind == "66") MenuItem(__w, "Map", "Map.aspx", null);
                 if (kind == "-1") {
                     MenuItem(__w, "Hardware", "hardware.aspx", "asp.hardware_aspx");
@@ -59,6 +60,11 @@ namespace ASP {
                 // the asset's Rescan (a full scan queued for its scanning server through rescan.aspx), sent by the head's script (askrescan)
                 if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Rescan))
                     __w.Write("\r\n        <a class=\"rescan\" href=\"" + HttpUtility.HtmlAttributeEncode(GARTATRO.General.PathPrefix() + "rescan.aspx?scantarget=" + a["AssetID"] + "&type=2&scanserver=" + HttpUtility.UrlEncode(a["Scanserver"].ToString())) + "\">Rescan</a>");
+                // a ticket about the asset (Init's createticket: an agent, or a user whose relation to it is shown to clients), NewTicket.aspx puts it on the ticket
+                if (createticket) __w.Write("\r\n        <a href=\"" + GARTATRO.General.PathPrefix() + "helpdesk/NewTicket.aspx?aid=" + HttpUtility.HtmlEncode(a["AssetID"]) + "\">New ticket</a>");
+                // a Windows asset's deployment, opened by the head's script (.executeNow); vPro AMT's own web page where Init found it
+                if (kind == "-1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Deployment)) __w.Write("\r\n        <a class=\"executeNow\" href=\"#\">Deploy Package</a>");
+                if (Vproenabled) __w.Write("\r\n        <a href=\"" + HttpUtility.HtmlAttributeEncode(Vprourl) + "\" target=\"_blank\">vPro AMT " + HttpUtility.HtmlEncode(Vproversion) + "</a>");
                 __w.Write("\r\n    </div>");
                 // the asset's relations (Init's combinedrelations): to another asset or a user, each linked to its page
                 if (combinedrelations.Rows.Count > 0) {

@@ -356,7 +356,7 @@ __w.Write("\r\n\r\n            $(document).on('click', '.executeNow', function(e
 #line default
 #line hidden
 #line 15175 "asset.master"
-__w.Write("\r\n                    StandardDialog(\"Deployment needs a licence.\", \"Warning\", \"warning\");\r\n");
+__w.Write("\r\n                    CustomAlert(\"Deployment needs a licence.\", \"Warning\", \"warning\");\r\n");
 
 #line default
 #line hidden
@@ -391,7 +391,7 @@ __w.Write(DsAsset.Rows[0]["Assetid"]);
 #line default
 #line hidden
 #line 15752 "asset.master"
-__w.Write("\", \"\");\r\n                    } else {\r\n                        StandardDialog(\"Click <a href='");
+__w.Write("\", \"\");\r\n                    } else {\r\n                        CustomAlert(\"Click <a href='");
 
 #line default
 #line hidden
