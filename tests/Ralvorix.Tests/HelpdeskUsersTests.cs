@@ -117,6 +117,22 @@ namespace Ralvorix.Tests
             }
         }
 
+        /// <summary>A picture of one colour chosen in Add User's upload frame, posted as the frame posts it; its bytes.</summary>
+        byte[] ChoosePicture(HttpClient browser, Color colour)
+        {
+            byte[] chosen;
+            using (var picture = new Bitmap(120, 160))
+            using (var file = new MemoryStream())
+            {
+                using (var g = Graphics.FromImage(picture)) g.Clear(colour);
+                picture.Save(file, ImageFormat.Png);
+                chosen = file.ToArray();
+            }
+            var form = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new ByteArrayContent(chosen), "FileText", "photo.png" } };
+            Assert.Contains("window.parent.closeIframex('1')", browser.PostAsync(site.Url(Actions + "?action=uploadhduserimage"), form).Result.Content.ReadAsStringAsync().Result);
+            return chosen;
+        }
+
         [Fact]
         public void AnAgentSeesThePictureChosenInAddUserBeforeTheUserIsSaved()
         {
@@ -124,18 +140,9 @@ namespace Ralvorix.Tests
             TicketTransferTests.MakeAdminAnAgent(site, browser); // the picture's upload and preview are an agent's
             try
             {
-                byte[] chosen;
-                using (var picture = new Bitmap(120, 160))
-                using (var file = new MemoryStream())
-                {
-                    using (var g = Graphics.FromImage(picture)) g.Clear(Color.Green);
-                    picture.Save(file, ImageFormat.Png);
-                    chosen = file.ToArray();
-                }
                 // the dialog's frame posts its form with the file; the page then shows ?action=tempuserpic, the picture cut to 100 x 100
                 Assert.Contains("name=\"FileText\"", Page(browser, Actions + "?action=uploadhduserimage"));
-                var form = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new ByteArrayContent(chosen), "FileText", "photo.png" } };
-                Assert.Contains("window.parent.closeIframex('1')", browser.PostAsync(site.Url(Actions + "?action=uploadhduserimage"), form).Result.Content.ReadAsStringAsync().Result);
+                ChoosePicture(browser, Color.Green);
                 var preview = site.Get(browser, Actions + "?action=tempuserpic");
                 Assert.Equal(HttpStatusCode.OK, preview.StatusCode);
                 using (var shown = new Bitmap(preview.Content.ReadAsStreamAsync().Result))
@@ -144,6 +151,41 @@ namespace Ralvorix.Tests
                     Color middle = shown.GetPixel(50, 50);
                     Assert.True(middle.G > 100 && middle.R < 40 && middle.B < 40, middle.ToString());
                 }
+            }
+            finally
+            {
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
+        public void AUserAddedWithoutChoosingAPictureHasNoneAndOneChosenInItsDialogIsKept()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser); // the picture's upload is an agent's
+            try
+            {
+                var random = new Random();
+                long Add(string form)
+                {
+                    string name = "Pic" + Guid.NewGuid().ToString("N").Substring(0, 8), email = name.ToLowerInvariant() + "@example.test";
+                    var answer = site.PostBack(browser, Actions + "?action=addclient", form, new Dictionary<string, string> { ["name"] = name, ["email"] = email, ["chksm"] = Site.Checksum(name + email) });
+                    Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
+                    return (long)site.Scalar("SELECT userid FROM htblusers WHERE name = '" + name + "'");
+                }
+                byte[] Picture(long id)
+                {
+                    var picture = site.Get(browser, "/helpdesk/pictures/" + id + ".jpg");
+                    return picture.StatusCode == HttpStatusCode.OK ? picture.Content.ReadAsByteArrayAsync().Result : null;
+                }
+                // a picture chosen in Add User, the dialog then cancelled: the next Add User's dialog drops it, and the user saved has none
+                Page(browser, Actions + "?action=addclient");
+                byte[] cancelled = ChoosePicture(browser, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+                Assert.NotEqual(cancelled, Picture(Add(Page(browser, Actions + "?action=addclient"))));
+                // one chosen in the dialog is the user's
+                string dialog = Page(browser, Actions + "?action=addclient");
+                byte[] chosen = ChoosePicture(browser, Color.FromArgb(random.Next(256), random.Next(256), random.Next(256)));
+                Assert.Equal(chosen, Picture(Add(dialog)));
             }
             finally
             {

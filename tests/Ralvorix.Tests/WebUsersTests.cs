@@ -148,5 +148,41 @@ namespace Ralvorix.Tests
                 site.Execute("UPDATE TsysCustomLayout SET loginlogo = '', showloginheader = 0, loginheadercolor = '', showloginmessage = 0, loginmessage = '', loginmessagecolor = '', loginmessageposition = 0");
             }
         }
+
+        [Fact]
+        public void TheLoginPopupMessageIsSavedAsItChangesAndShownToAUserEnteringTheSite()
+        {
+            var browser = site.Admin();
+            // the page's script posts the checkbox (0/1) and the page chosen of customdata/ together as either changes
+            string html = Page(browser, "/configuration/WebUsers/Default.aspx");
+            Assert.Contains("$('input[name=showbanner], #banner').change(function () {", html);
+            Assert.Contains("$.post('WebUserActions.aspx?action=setbanner', { showbanner: $('input[name=showbanner]').is(':checked') ? 1 : 0, banner: $('#banner').val() },", html);
+            string Save(string show) => browser.PostAsync(site.Url("/configuration/WebUsers/WebUserActions.aspx?action=setbanner"),
+                new FormUrlEncodedContent(new Dictionary<string, string> { ["showbanner"] = show, ["banner"] = "banner.aspx" })).Result.Content.ReadAsStringAsync().Result;
+            try
+            {
+                Assert.Contains("\"Error\":false", Save("1"));
+                html = Page(browser, "/configuration/WebUsers/Default.aspx");
+                Assert.Contains("name=\"showbanner\" type=\"checkbox\" , checked=\"checked\"", html);
+                Assert.Contains("<option value=\"banner.aspx\" selected=\"selected\">banner.aspx</option>", html);
+                // a user entering the site gets the page from the main master, once a session (AssetActions.aspx?action=bannershown after its Ok)
+                var user = site.Admin();
+                html = Page(user, "/Default.aspx");
+                Assert.Contains("window.bannershown = 'True' === 'True';", html);
+                Assert.Contains("window.banner = 'banner.aspx';", html);
+                user.PostAsync(site.Url("/AssetActions.aspx?action=bannershown"), new StringContent("")).Wait();
+                Assert.Contains("window.bannershown = 'False' === 'True';", Page(user, "/Default.aspx"));
+                // unticked: not shown
+                Assert.Contains("\"Error\":false", Save("0"));
+                Assert.Contains("name=\"showbanner\" type=\"checkbox\" , />", Page(browser, "/configuration/WebUsers/Default.aspx"));
+                html = Page(site.Admin(), "/Default.aspx");
+                Assert.Contains("window.bannershown = 'False' === 'True';", html);
+                Assert.Contains("window.banner = '';", html);
+            }
+            finally
+            {
+                Save("0");
+            }
+        }
     }
 }

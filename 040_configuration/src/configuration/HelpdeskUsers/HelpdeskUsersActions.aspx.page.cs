@@ -63,6 +63,12 @@ namespace ASP
 
         private void __Renderaddclientfrm(HtmlTextWriter __w, Control parameterContainer)
         {
+            // a picture chosen before (a cancelled or refused Add User) is not the new user's: removed as the dialog opens, as the Edit dialog does
+            string imagepath = Server.MapPath("~/helpdesk/pictures/" + GARTATRO.User.Current().UserID + "(temp).jpg");
+            if (System.IO.File.Exists(imagepath))
+            {
+                System.IO.File.Delete(imagepath);
+            }
             __w.Write("\r\n        <table style=\"float: left;\">\r\n            <tr>\r\n                <td valign=\"top\">Name:</td>\r\n                <td><input type=\"text\" class=\"required\" id=\"name\" name=\"name\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">E-mail:</td>\r\n                <td><input type=\"text\" class=\"required email\" id=\"email\" name=\"email\"/></td>\r\n            </tr>\r\n            <tr>\r\n                <td valign=\"top\">Picture:</td>\r\n                <td>\r\n                    <img id=\"picture\" width=\"100\" height=\"100\" alt=\"\" src=\"");
             __w.Write(GARTATRO.General.PathPrefix());
             __w.Write("images/user.png\"/>\r\n                    <a class=\"btn\" id=\"uploadpicture\" href=\"");

@@ -51,6 +51,12 @@
             saveloginlayout(this.name, this.type == 'checkbox' ? (this.checked ? 1 : 0) : $(this).val());
         });
 
+        // the login popup message: the checkbox (as 0/1) and the chosen page saved together as either changes
+        $('input[name=showbanner], #banner').change(function () {
+            $.post('WebUserActions.aspx?action=setbanner', { showbanner: $('input[name=showbanner]').is(':checked') ? 1 : 0, banner: $('#banner').val() },
+                function (data) { if (data.Error) popAlertError(data.Emsg); }, 'json');
+        });
+
         $(document).on('click', '#removelogo', function (e) {
             saveloginlayout('loginlogo', '');
             $("#loginlogoexample").attr('src','<%=GARTATRO.General.PathPrefix() %>images/Ralvorix_logo.png'); 
