@@ -1097,6 +1097,85 @@ CREATE TABLE tblAssetUserRelations (
     userdomain nvarchar(250) COLLATE NOCASE,
     [username] nvarchar(250) COLLATE NOCASE
 );
+-- an asset's own rows go with it (the database's cascade from tblAssets: the assets list's Delete, RemoveAssets, the edit page's
+-- and a map's delete and the asset import's undo delete only the tblAssets row): its custom fields, its relations to assets as
+-- parent or child (a deleted location's type-14 rows, which the Add to location dialog counts and location.aspx reads), to users
+-- and to tickets, its groups, comments, documents, scanned details and their history, scan times, warranty and deployments. The
+-- tickets that name it and a merged asset's link to its new asset (tblAssetMergeLinks, AssetMaster's redirect) stay.
+CREATE TRIGGER tblAssets_delete AFTER DELETE ON tblAssets
+BEGIN
+    DELETE FROM htblticketasset WHERE assetid = old.AssetID;
+    DELETE FROM tblADComputers WHERE assetid = old.AssetID;
+    DELETE FROM tblAntivirus WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetComments WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetCustom WHERE AssetID = old.AssetID;
+    DELETE FROM tblAssetDocs WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetGroupLink WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetMacAddress WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetRelations WHERE childassetid = old.AssetID OR parentassetid = old.AssetID;
+    DELETE FROM tblAssetUserRelations WHERE assetid = old.AssetID;
+    DELETE FROM tblBaseBoard WHERE assetid = old.AssetID;
+    DELETE FROM tblCDROMDrive WHERE assetid = old.AssetID;
+    DELETE FROM tblComputersystem WHERE assetid = old.AssetID;
+    DELETE FROM tblCPlogoninfo WHERE assetid = old.AssetID;
+    DELETE FROM tblcustdevprinter WHERE assetid = old.AssetID;
+    DELETE FROM tblHyperVGuest WHERE assetid = old.AssetID;
+    DELETE FROM tblLinuxNetworkDetection WHERE assetid = old.AssetID;
+    DELETE FROM tblLinuxSystem WHERE assetid = old.AssetID;
+    DELETE FROM tblMacNetwork WHERE assetid = old.AssetID;
+    DELETE FROM tblMacOSInfo WHERE assetid = old.AssetID;
+    DELETE FROM tblMacPartitions WHERE assetid = old.AssetID;
+    DELETE FROM tblMacHardware WHERE assetid = old.AssetID;
+    DELETE FROM tblMacDisplays WHERE assetid = old.AssetID;
+    DELETE FROM tblMacFirewire WHERE assetid = old.AssetID;
+    DELETE FROM tblMacCdrom WHERE assetid = old.AssetID;
+    DELETE FROM tblMacMemory WHERE assetid = old.AssetID;
+    DELETE FROM tblMacModem WHERE assetid = old.AssetID;
+    DELETE FROM tblMacNetworkVolumes WHERE assetid = old.AssetID;
+    DELETE FROM tblNetwork WHERE assetid = old.AssetID;
+    DELETE FROM tblNtlog WHERE assetid = old.AssetID;
+    DELETE FROM tblOperatingsystem WHERE assetid = old.AssetID;
+    DELETE FROM tblPhysicalMemory WHERE AssetID = old.AssetID;
+    DELETE FROM tblSNMPAssetMac WHERE assetid = old.AssetID;
+    DELETE FROM tblSNMPInfo WHERE assetid = old.AssetID;
+    DELETE FROM tblSoftware WHERE assetid = old.AssetID;
+    DELETE FROM tblSoundDevice WHERE assetid = old.AssetID;
+    DELETE FROM tblSqlServers WHERE assetid = old.AssetID;
+    DELETE FROM tblUps WHERE assetid = old.AssetID;
+    DELETE FROM tblUptime WHERE assetid = old.AssetID;
+    DELETE FROM tblVideoController WHERE assetid = old.AssetID;
+    DELETE FROM tblvmwaredisk WHERE assetid = old.AssetID;
+    DELETE FROM tblVmwareGuest WHERE assetid = old.AssetID;
+    DELETE FROM tblvmwareinfo WHERE assetid = old.AssetID;
+    DELETE FROM tblVmwareNetwork WHERE assetid = old.AssetID;
+    DELETE FROM tblVproAMT WHERE assetid = old.AssetID;
+    DELETE FROM tblWarranty WHERE assetid = old.AssetID;
+    DELETE FROM tsysLastScan WHERE assetid = old.AssetID;
+    DELETE FROM tsysPackageLogs WHERE AssetID = old.AssetID;
+    DELETE FROM tsysPackageScheduleAsset WHERE assetid = old.AssetID;
+    DELETE FROM tsysWarrantyQueue WHERE AssetID = old.AssetID;
+    DELETE FROM tblDiskdrives WHERE assetid = old.AssetID;
+    DELETE FROM tblSerialnumber WHERE assetid = old.AssetID;
+    DELETE FROM tblSystemEnclosure WHERE assetid = old.AssetID;
+    DELETE FROM tblProcessor WHERE assetid = old.AssetID;
+    DELETE FROM tblBIOS WHERE assetid = old.AssetID;
+    DELETE FROM tblPhysicalMemoryArray WHERE assetid = old.AssetID;
+    DELETE FROM tblNetworkAdapter WHERE assetid = old.AssetID;
+    DELETE FROM tblSoftwareHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblUsersInGroupHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblQuickFixEngineeringHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIEActiveXHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIEExtensionsHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblAutorunHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblSharesHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblGroupsHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblMonitorHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIDEControllerHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblPhysicalMemoryHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblPhysicalMemoryArrayHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIEBHOHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIEBarsHist WHERE AssetID = old.AssetID;
+END;
 CREATE TABLE tblBaseBoard (
     assetid int,
     manufacturer nvarchar(250) COLLATE NOCASE,

@@ -230,6 +230,35 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ADeletedLocationOrAssetTakesItsRowsAlongAndTheAssetIsPlacedAgain()
+        {
+            var browser = site.Admin();
+            long asset = NewAsset("PLACEDPC", 16, "192.0.2.50");
+            string answer = Post(browser, "/AssetActions.aspx?action=savemap", "assetid", "-1", "location", "Floor 9", "description", "",
+                "relationsadd", "-1|" + asset, "Relations", "{\"-1\":\"40;40\"}", "delete", "[]");
+            string location = Regex.Match(answer, "\"AddedRows\":\\[\\[\"(\\d+)\"").Groups[1].Value;
+            Assert.Contains(">Floor 9</a>&nbsp;<a id=\"removelocation\"", site.Html(browser, "/asset.aspx?AssetID=" + asset));
+
+            // the assets list's Delete of the location (RemoveAssets deletes its tblAssets row)
+            Post(browser, "/AssetActions.aspx?action=remove", "AssetIDS", "{\"" + location + "\":\"\"}");
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetRelations WHERE ParentAssetID = " + location + " OR ChildAssetID = " + location));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetCustom WHERE AssetID = " + location));
+            Assert.Contains(">Undefined</a>&nbsp;<a id=\"addtolocation\"", site.Html(browser, "/asset.aspx?AssetID=" + asset));
+            Assert.EndsWith("/asset.aspx?AssetID=" + asset, site.Get(browser, "/location.aspx?AssetID=" + asset).Headers.Location.ToString());
+            string actions = "/AssetActions.aspx?action=addtolocation&assetid=" + asset, form = site.Html(browser, actions);
+            Assert.DoesNotContain("This asset already has a location", form);
+            Assert.Contains("\"Error\":false", site.PostBack(browser, actions, form, new System.Collections.Generic.Dictionary<string, string> { ["locationSelect"] = "1" }).Content.ReadAsStringAsync().Result);
+            Assert.Contains(">Default location</a>&nbsp;<a id=\"removelocation\"", site.Html(browser, "/asset.aspx?AssetID=" + asset));
+
+            // the asset deleted from its edit page: its place, custom fields and user relations go with it
+            site.Execute("INSERT INTO tblAssetUserRelations (Username, Userdomain, AssetID, Type) VALUES ('placeduser', 'PGDOM', " + asset + ", 12)");
+            Assert.Contains("\"Error\":false", Post(browser, "/AssetActions.aspx?action=delete", "assetid", asset.ToString()));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetRelations WHERE ChildAssetID = " + asset));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetCustom WHERE AssetID = " + asset));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetUserRelations WHERE AssetID = " + asset));
+        }
+
+        [Fact]
         public void LocationMapsChangePictureUploadsAPictureThatSaveShowsOnTheMap()
         {
             var browser = site.Admin();
