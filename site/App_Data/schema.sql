@@ -2610,6 +2610,20 @@ INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isde
 (37, 'Helpdesk report', '/Widgets/HelpdeskReport.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
 (39, 'State summary', '/Widgets/StateSummary.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
 (45, 'Active agents', '/Widgets/ActiveAgents.aspx', '/images/widget.png', 0, 1, 0, 0, 0);
+-- The reports that the one-report widgets of a new dashboard's Servers, Software and General tabs name (WebUser.SetWebDetails;
+-- OneReport's settings list tsysreports, and with none its title is the first's): the active servers (tblComputersystem's
+-- Domainrole above 1, as the event summary widget counts servers), the software added (Action 1) or removed in the last 24 hours
+-- (tblSoftwareHist, as an asset's history reads it) and the scanning servers' errors (tsyserrors, of a type other than 5, which
+-- the server log marks as information).
+INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web40repallservers', 'Server: All servers', 0),
+('web40repsoftchangeslast24h', 'Software: Changes in the last 24 hours', 0), ('web50repallscanningerrors', 'Error: All scanning errors', 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web40repallservers', 'Server: All servers',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblDomainroles.Domainrolename AS Role, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tblComputersystem ON tblComputersystem.AssetID = tblAssets.AssetID LEFT OUTER JOIN tblDomainroles ON tblDomainroles.Domainrole = tblComputersystem.Domainrole WHERE tblAssetCustom.State = 1 AND tblComputersystem.Domainrole > 1 ORDER BY tblAssets.AssetName'),
+('web40repsoftchangeslast24h', 'Software: Changes in the last 24 hours',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftwareHist.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher, CASE WHEN tblSoftwareHist.[Action] = 1 THEN ''Added'' ELSE ''Removed'' END AS Change, tblSoftwareHist.Lastchanged FROM tblSoftwareHist INNER JOIN tblAssets ON tblAssets.AssetID = tblSoftwareHist.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftwareHist.SoftID WHERE tblSoftwareHist.Lastchanged > DATEADD(hour, -24, GETDATE()) ORDER BY tblSoftwareHist.Lastchanged DESC'),
+('web50repallscanningerrors', 'Error: All scanning errors',
+'SELECT tsyserrortype.Errorname AS Type, tsyserrors.Errormsg AS Message, tsyserrors.Scanserver, tsyserrors.Added AS Added FROM tsyserrors LEFT OUTER JOIN tsyserrortype ON tsyserrortype.ErrorType = tsyserrors.Errortype WHERE tsyserrors.Errortype <> 5 ORDER BY tsyserrors.Errorid DESC');
 -- Software licence tracking (~/Software/licenses/licensecalc.aspx, code-behind licensecalc): per licence and per software it
 -- covers, the active assets that have the software installed (number in use), the licences ordered (nrlicenses), the difference
 -- (missing, negative where licences are left) and the price of what is missing.

@@ -77,6 +77,38 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ANewDashboardsReportWidgetsShowTheReportsTheirTabsName()
+        {
+            admin = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, [Domain]) VALUES ('RWSRV-1', 'RWSRV-1', -1, 'RWNEW'), ('RWWS-1', 'RWWS-1', -1, 'RWNEW'), ('RWSRV-OLD', 'RWSRV-OLD', -1, 'RWNEW');" +
+                "INSERT INTO tblAssetCustom (AssetID, State) SELECT AssetID, CASE AssetName WHEN 'RWSRV-OLD' THEN 2 ELSE 1 END FROM tblAssets WHERE [Domain] = 'RWNEW';" +
+                "INSERT INTO tblComputersystem (assetid, domainrole) SELECT AssetID, CASE AssetName WHEN 'RWWS-1' THEN 1 ELSE 3 END FROM tblAssets WHERE [Domain] = 'RWNEW';" +
+                "INSERT INTO tblSoftwareUni (softwarename, softwarepublisher) VALUES ('RW Tool', 'RW Soft');" +
+                "INSERT INTO tblSoftwareHist (AssetID, SoftID, softwareVersion, [Action], Lastchanged) SELECT AssetID, (SELECT softid FROM tblSoftwareUni WHERE softwarename = 'RW Tool'), v, 1, d FROM tblAssets," +
+                " (SELECT '2.0' AS v, datetime('now', 'localtime', '-2 hours') AS d UNION SELECT '0.9', datetime('now', 'localtime', '-3 days')) WHERE AssetName = 'RWWS-1';" +
+                "INSERT INTO tsyserrors (errortype, errormsg, Scanserver) VALUES (16, 'RW access denied', 'localhost'), (5, 'RW service started', 'localhost')");
+            try
+            {
+                // the widgets of the admin's Servers, Software and General tabs, as a new dashboard holds them
+                foreach (var report in new[] { new[] { "web40repallservers", "Server: All servers", ">RWSRV-1</a>", "RWWS-1|RWSRV-OLD" },
+                    new[] { "web40repsoftchangeslast24h", "Software: Changes in the last 24 hours", ">RWWS-1</a>|>RW Tool</a>|>2.0</a>|\"Added\"", ">0.9</a>" },
+                    new[] { "web50repallscanningerrors", "Error: All scanning errors", "\"RW access denied\",\"localhost\"", "RW service started" } })
+                {
+                    string widget = site.Html(admin, "/Widgets/onereport.aspx?TabControlID=" + site.Scalar("SELECT MIN(TabControlID) FROM tsysWebTabControls WHERE ControlID = 20 AND [State] LIKE '%<report>" + report[0] + "</report>%'"));
+                    Assert.Contains(".text(\"" + report[1] + "\");", widget);
+                    Assert.Contains("<option selected=\"selected\" value=\"" + report[0] + "\">" + report[1] + "</option>", widget); // its settings
+                    string rows = Rows(widget, "", new Dictionary<string, string>());
+                    foreach (string row in report[2].Split('|')) Assert.Contains(row, rows);
+                    foreach (string other in report[3].Split('|')) Assert.DoesNotContain(other, rows);
+                }
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tblAssets WHERE [Domain] = 'RWNEW'; DELETE FROM tblSoftwareUni WHERE softwarename = 'RW Tool'; DELETE FROM tsyserrors WHERE errormsg LIKE 'RW %'");
+            }
+        }
+
+        [Fact]
         public void HelpdeskReportShowsItsReportsRowsFilteredAndSorted()
         {
             var browser = site.Admin();
