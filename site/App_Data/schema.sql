@@ -1097,6 +1097,85 @@ CREATE TABLE tblAssetUserRelations (
     userdomain nvarchar(250) COLLATE NOCASE,
     [username] nvarchar(250) COLLATE NOCASE
 );
+-- an asset's own rows go with it (the database's cascade from tblAssets: the assets list's Delete, RemoveAssets, the edit page's
+-- and a map's delete and the asset import's undo delete only the tblAssets row): its custom fields, its relations to assets as
+-- parent or child (a deleted location's type-14 rows, which the Add to location dialog counts and location.aspx reads), to users
+-- and to tickets, its groups, comments, documents, scanned details and their history, scan times, warranty and deployments. The
+-- tickets that name it and a merged asset's link to its new asset (tblAssetMergeLinks, AssetMaster's redirect) stay.
+CREATE TRIGGER tblAssets_delete AFTER DELETE ON tblAssets
+BEGIN
+    DELETE FROM htblticketasset WHERE assetid = old.AssetID;
+    DELETE FROM tblADComputers WHERE assetid = old.AssetID;
+    DELETE FROM tblAntivirus WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetComments WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetCustom WHERE AssetID = old.AssetID;
+    DELETE FROM tblAssetDocs WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetGroupLink WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetMacAddress WHERE assetid = old.AssetID;
+    DELETE FROM tblAssetRelations WHERE childassetid = old.AssetID OR parentassetid = old.AssetID;
+    DELETE FROM tblAssetUserRelations WHERE assetid = old.AssetID;
+    DELETE FROM tblBaseBoard WHERE assetid = old.AssetID;
+    DELETE FROM tblCDROMDrive WHERE assetid = old.AssetID;
+    DELETE FROM tblComputersystem WHERE assetid = old.AssetID;
+    DELETE FROM tblCPlogoninfo WHERE assetid = old.AssetID;
+    DELETE FROM tblcustdevprinter WHERE assetid = old.AssetID;
+    DELETE FROM tblHyperVGuest WHERE assetid = old.AssetID;
+    DELETE FROM tblLinuxNetworkDetection WHERE assetid = old.AssetID;
+    DELETE FROM tblLinuxSystem WHERE assetid = old.AssetID;
+    DELETE FROM tblMacNetwork WHERE assetid = old.AssetID;
+    DELETE FROM tblMacOSInfo WHERE assetid = old.AssetID;
+    DELETE FROM tblMacPartitions WHERE assetid = old.AssetID;
+    DELETE FROM tblMacHardware WHERE assetid = old.AssetID;
+    DELETE FROM tblMacDisplays WHERE assetid = old.AssetID;
+    DELETE FROM tblMacFirewire WHERE assetid = old.AssetID;
+    DELETE FROM tblMacCdrom WHERE assetid = old.AssetID;
+    DELETE FROM tblMacMemory WHERE assetid = old.AssetID;
+    DELETE FROM tblMacModem WHERE assetid = old.AssetID;
+    DELETE FROM tblMacNetworkVolumes WHERE assetid = old.AssetID;
+    DELETE FROM tblNetwork WHERE assetid = old.AssetID;
+    DELETE FROM tblNtlog WHERE assetid = old.AssetID;
+    DELETE FROM tblOperatingsystem WHERE assetid = old.AssetID;
+    DELETE FROM tblPhysicalMemory WHERE AssetID = old.AssetID;
+    DELETE FROM tblSNMPAssetMac WHERE assetid = old.AssetID;
+    DELETE FROM tblSNMPInfo WHERE assetid = old.AssetID;
+    DELETE FROM tblSoftware WHERE assetid = old.AssetID;
+    DELETE FROM tblSoundDevice WHERE assetid = old.AssetID;
+    DELETE FROM tblSqlServers WHERE assetid = old.AssetID;
+    DELETE FROM tblUps WHERE assetid = old.AssetID;
+    DELETE FROM tblUptime WHERE assetid = old.AssetID;
+    DELETE FROM tblVideoController WHERE assetid = old.AssetID;
+    DELETE FROM tblvmwaredisk WHERE assetid = old.AssetID;
+    DELETE FROM tblVmwareGuest WHERE assetid = old.AssetID;
+    DELETE FROM tblvmwareinfo WHERE assetid = old.AssetID;
+    DELETE FROM tblVmwareNetwork WHERE assetid = old.AssetID;
+    DELETE FROM tblVproAMT WHERE assetid = old.AssetID;
+    DELETE FROM tblWarranty WHERE assetid = old.AssetID;
+    DELETE FROM tsysLastScan WHERE assetid = old.AssetID;
+    DELETE FROM tsysPackageLogs WHERE AssetID = old.AssetID;
+    DELETE FROM tsysPackageScheduleAsset WHERE assetid = old.AssetID;
+    DELETE FROM tsysWarrantyQueue WHERE AssetID = old.AssetID;
+    DELETE FROM tblDiskdrives WHERE assetid = old.AssetID;
+    DELETE FROM tblSerialnumber WHERE assetid = old.AssetID;
+    DELETE FROM tblSystemEnclosure WHERE assetid = old.AssetID;
+    DELETE FROM tblProcessor WHERE assetid = old.AssetID;
+    DELETE FROM tblBIOS WHERE assetid = old.AssetID;
+    DELETE FROM tblPhysicalMemoryArray WHERE assetid = old.AssetID;
+    DELETE FROM tblNetworkAdapter WHERE assetid = old.AssetID;
+    DELETE FROM tblSoftwareHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblUsersInGroupHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblQuickFixEngineeringHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIEActiveXHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIEExtensionsHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblAutorunHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblSharesHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblGroupsHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblMonitorHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIDEControllerHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblPhysicalMemoryHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblPhysicalMemoryArrayHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIEBHOHist WHERE AssetID = old.AssetID;
+    DELETE FROM tblIEBarsHist WHERE AssetID = old.AssetID;
+END;
 CREATE TABLE tblBaseBoard (
     assetid int,
     manufacturer nvarchar(250) COLLATE NOCASE,
@@ -2531,6 +2610,20 @@ INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isde
 (37, 'Helpdesk report', '/Widgets/HelpdeskReport.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
 (39, 'State summary', '/Widgets/StateSummary.aspx', '/images/widget.png', 1, 1, 0, 0, 0),
 (45, 'Active agents', '/Widgets/ActiveAgents.aspx', '/images/widget.png', 0, 1, 0, 0, 0);
+-- The reports that the one-report widgets of a new dashboard's Servers, Software and General tabs name (WebUser.SetWebDetails;
+-- OneReport's settings list tsysreports, and with none its title is the first's): the active servers (tblComputersystem's
+-- Domainrole above 1, as the event summary widget counts servers), the software added (Action 1) or removed in the last 24 hours
+-- (tblSoftwareHist, as an asset's history reads it) and the scanning servers' errors (tsyserrors, of a type other than 5, which
+-- the server log marks as information).
+INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web40repallservers', 'Server: All servers', 0),
+('web40repsoftchangeslast24h', 'Software: Changes in the last 24 hours', 0), ('web50repallscanningerrors', 'Error: All scanning errors', 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web40repallservers', 'Server: All servers',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblDomainroles.Domainrolename AS Role, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tblComputersystem ON tblComputersystem.AssetID = tblAssets.AssetID LEFT OUTER JOIN tblDomainroles ON tblDomainroles.Domainrole = tblComputersystem.Domainrole WHERE tblAssetCustom.State = 1 AND tblComputersystem.Domainrole > 1 ORDER BY tblAssets.AssetName'),
+('web40repsoftchangeslast24h', 'Software: Changes in the last 24 hours',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftwareHist.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher, CASE WHEN tblSoftwareHist.[Action] = 1 THEN ''Added'' ELSE ''Removed'' END AS Change, tblSoftwareHist.Lastchanged FROM tblSoftwareHist INNER JOIN tblAssets ON tblAssets.AssetID = tblSoftwareHist.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftwareHist.SoftID WHERE tblSoftwareHist.Lastchanged > DATEADD(hour, -24, GETDATE()) ORDER BY tblSoftwareHist.Lastchanged DESC'),
+('web50repallscanningerrors', 'Error: All scanning errors',
+'SELECT tsyserrortype.Errorname AS Type, tsyserrors.Errormsg AS Message, tsyserrors.Scanserver, tsyserrors.Added AS Added FROM tsyserrors LEFT OUTER JOIN tsyserrortype ON tsyserrortype.ErrorType = tsyserrors.Errortype WHERE tsyserrors.Errortype <> 5 ORDER BY tsyserrors.Errorid DESC');
 -- Software licence tracking (~/Software/licenses/licensecalc.aspx, code-behind licensecalc): per licence and per software it
 -- covers, the active assets that have the software installed (number in use), the licences ordered (nrlicenses), the difference
 -- (missing, negative where licences are left) and the price of what is missing.
