@@ -191,26 +191,21 @@ namespace Ralvorix.Tests
             long id = NewPrinter("PRN-TICKET");
             string link = "<a href=\"/helpdesk/NewTicket.aspx?aid=" + id + "\">New ticket</a>";
             Assert.DoesNotContain(link, site.Html(browser, "/asset.aspx?AssetID=" + id));
-            // the built-in admin (no agent) uses the printer, a relation shown to clients; a ticket type with extra options keeps the assets
+            // the built-in admin (no agent) uses the printer, a relation shown to clients; a new install's General type shows its extra options (the assets)
             site.Execute("INSERT INTO tblAssetUserRelations (assetid, username, userdomain, [type]) VALUES (" + id + ", 'Unauthenticated', '..', 3)");
             site.Execute("INSERT INTO htblshownclientrelations (relationtypeid) VALUES (3)");
-            string types = "/configuration/TicketContent/TicketContentActions.aspx?action=";
-            Assert.Contains("\"Error\":false", site.PostBack(browser, types + "addtickettype", "", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["typename"] = "Asset71", ["icon"] = "",
-                ["defteam"] = "1", ["defagent"] = "0", ["defnotetype"] = "1", ["initialdescription"] = "0", ["extraticketoptions"] = "1", ["chksm"] = Site.Checksum("Asset71") }).Content.ReadAsStringAsync().Result);
-            string type = site.Scalar("SELECT tickettypeid FROM htbltickettypes WHERE typename = 'Asset71'").ToString();
             try
             {
                 Assert.Contains(link, site.Html(browser, "/asset.aspx?AssetID=" + id));
                 string form = site.Html(browser, "/helpdesk/NewTicket.aspx?aid=" + id);
                 string json = site.PostBack(browser, "/helpdesk/HelpdeskActions.aspx?action=savenewticket", form, new Dictionary<string, string>
-                    { ["tsubject"] = "Printer 71 jams", ["ttype"] = type, ["tdescription"] = "Paper jam." }).Content.ReadAsStringAsync().Result;
+                    { ["tsubject"] = "Printer 71 jams", ["ttype"] = "1", ["tdescription"] = "Paper jam." }).Content.ReadAsStringAsync().Result;
                 string ticket = Regex.Match(json, "\"Error\":false,\"Emsg\":\"(\\d+)\"").Groups[1].Value;
                 Assert.Equal(id, System.Convert.ToInt64(site.Scalar("SELECT assetid FROM htblticketasset WHERE ticketid = '" + ticket + "'")));
             }
             finally
             {
                 site.Execute("DELETE FROM htblshownclientrelations");
-                site.PostBack(browser, types + "deltickettype&id=" + type, "", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["newid"] = "1" });
             }
         }
     }

@@ -170,6 +170,7 @@ namespace Ralvorix.Tests
                 html = Page(user, "/Default.aspx");
                 Assert.Contains("window.bannershown = 'True' === 'True';", html);
                 Assert.Contains("window.banner = 'banner.aspx';", html);
+                Assert.Contains("if (window.banner && window.bannershown) {", Page(user, "/js/main.master.js.aspx?servers=0"));
                 user.PostAsync(site.Url("/AssetActions.aspx?action=bannershown"), new StringContent("")).Wait();
                 Assert.Contains("window.bannershown = 'False' === 'True';", Page(user, "/Default.aspx"));
                 // unticked: not shown
