@@ -92,6 +92,10 @@ namespace Ralvorix.Tests
             Assert.True(link.Success);
             Assert.Contains("\"Error\":false", site.Html(browser, WebUtility.HtmlDecode(link.Groups[1].Value)));
             Assert.Equal("localhost|2", site.Scalar("SELECT servername || '|' || [type] FROM tsysscanqueue WHERE scantarget = '" + id + "'"));
+            // above the free licence's 100 assets the head's script tells so in place of asking
+            site.Execute("WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 100) INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, LocationID, Domain) SELECT 'LIMIT' || i, 'LIMIT' || i, -1, -1, 'LIMITDOM' FROM n");
+            try { Assert.Contains("CustomAlert(\"<div>Maximum asset count reached.", site.Html(browser, "/asset.aspx?AssetID=" + id)); }
+            finally { site.Execute("DELETE FROM tblAssets WHERE Domain = 'LIMITDOM'"); }
         }
 
         [Fact]

@@ -427,7 +427,7 @@ __w.Write("\r\n\r\n\r\n            \r\n            $(document).on(\'click\',\'.r
 #line default
 #line hidden
 #line 17127 "asset.master"
-__w.Write("\r\n                    StandardDialog(\"<div>Maximum asset count reached. Click <a href='");
+__w.Write("\r\n                    CustomAlert(\"<div>Maximum asset count reached. Click <a href='");
 
 #line default
 #line hidden
