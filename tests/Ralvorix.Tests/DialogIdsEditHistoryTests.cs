@@ -7,7 +7,7 @@ namespace Ralvorix.Tests
 {
     /// <summary>Issue 52, items 1, 2 and 4: the main master's StandardDialog gives the ids its dialogs' scripts look up (the merge dialog's Ok
     /// disabled until a ticket is picked), the helpdesk first run's Test e-mail account asks the e-mail actions, and an edited description
-    /// (or note) links its edit history. Issue 72, item 1: the dialog's Ok posts no form that its jQuery Validate classes refuse.</summary>
+    /// (or note) links its edit history. Issue 72, item 1: the dialog's Ok posts no form that its jQuery Validate classes refuse, and shows the server's refusal of one it posted.</summary>
     [Collection("site")]
     public class DialogIdsEditHistoryTests
     {
@@ -47,6 +47,17 @@ namespace Ralvorix.Tests
             // the user picker marks its list required (jQuery Validate's class); posted empty, its action answers 500
             Assert.Contains("<select name=\"userSelect\" id=\"userSelect\" class=\"required\"", site.Html(browser, "/AssetActions.aspx?action=selectuser"));
             Assert.Contains("var form = dialog.find(\"form\");\r\n        if (form.length && !form.valid()) return;", site.Html(browser, "/js/main.master.js.aspx?servers=0"));
+        }
+
+        [Fact]
+        public void ADialogsOkThatTheServerRefusesShowsItsMessage()
+        {
+            var browser = site.Admin();
+            // the edit page's asset picker marks nothing required; Ok'd with no asset checked, its action answers 500 with its message
+            Assert.Equal("No asset selected.", Post(browser, "/AssetActions.aspx?action=selectasset&type=relation", "addingassets", ""));
+            Assert.Contains("}, error: function (xhr) {", site.Html(browser, "/js/main.master.js.aspx?servers=0"));
+            Assert.Contains("if (xhr.status != 401) CustomAlert(!xhr.responseText || /<html/i.test(xhr.responseText) ? \"Unexpected error occurred\" : xhr.responseText, title, \"warning\");",
+                site.Html(browser, "/js/main.master.js.aspx?servers=0"));
         }
 
         [Fact]
