@@ -2542,6 +2542,11 @@ INSERT INTO tsysPackageStepConditionTypes (conditiontypeid, typename) VALUES (1,
 INSERT INTO htblscheduletypes (typeid, name, color, agentavailable, [default]) VALUES (1, 'Appointment', '#3c78b4', 0, 1);
 INSERT INTO htblreports (reportid, title, builtin, query) VALUES (1, 'My teammates', 1,
 'SELECT DISTINCT htblusers.name AS Agent, htblteams.teamname AS Team FROM htblagentteam INNER JOIN htblagentteam AS mine ON mine.teamid = htblagentteam.teamid INNER JOIN htblagents ON htblagents.agentid = htblagentteam.agentid INNER JOIN htblusers ON htblusers.userid = htblagents.userid INNER JOIN htblteams ON htblteams.teamid = htblagentteam.teamid WHERE mine.agentid = @agentid ORDER BY htblteams.teamname, htblusers.name');
+-- The chart that a new helpdesk tab's Chart widget names (WebUser.SetHelpdeskTab): an agent's chart queries are the named queries
+-- holding 'chartHD' (GARTATRO.Widgets.Chart), titled 'Chart: ...'; the widget names a ticket type's column typename by tickettypeid and
+-- puts its team restriction in place of [teamrestriction] (over htblticketteam, as HelpdeskActions.GetTeamLimitation writes it).
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('web50repchartHDTicketTypesSummary', 'Chart: Ticket types summary',
+'SELECT htblticket.tickettypeid, '''' AS typename, COUNT(DISTINCT htblticket.ticketid) AS Tickets FROM htblticket LEFT JOIN htblticketteam ON htblticketteam.ticketid = htblticket.ticketid WHERE htblticket.spam <> 1 [teamrestriction] GROUP BY htblticket.tickettypeid');
 -- The queries that GARTATRO.DB.ExecuteObject runs by name (tsysDBObjects) for the main master (GARTATRO.WS.MainMaster.Init):
 -- the user's dashboard tabs, the menu's counts and the scanning menu's reports. No table of the first commit records an asset's
 -- scanning errors (the scanning service is a stand-in), so the DNS, access denied and other scanning error reports list none.

@@ -38,5 +38,29 @@ namespace Ralvorix.Tests
                 TicketTransferTests.Unmake(site);
             }
         }
+
+        [Fact]
+        public void TheHelpdeskTabsChartShowsTheTicketTypesSummaryItNames()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('Chart paper jam', 1, 2, 1, 1, 1, 0)");
+                long general = (long)site.Scalar("SELECT COUNT(*) FROM htblticket WHERE tickettypeid = 1 AND spam <> 1");
+                var agent = site.Admin();
+                string tab = Regex.Match(site.Html(agent, "/helpdesk/Default.aspx"), @"document\.page = \{ tabID: (\d+) \}").Groups[1].Value;
+                object chart = site.Scalar("SELECT TabControlID FROM tsysWebTabControls WHERE ControlID = 21 AND TabID = " + tab);
+                string shown = site.Html(agent, "/Widgets/Chart.aspx?TabControlID=" + chart);
+                Assert.DoesNotContain("No chart reports available in database", shown);
+                Assert.Contains("<option selected=\"selected\" value=\"web50repchartHDTicketTypesSummary\">Chart: Ticket types summary</option>", shown);
+                Assert.Contains("[\"General\"," + general + "]", shown);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblticket WHERE subject = 'Chart paper jam'");
+                TicketTransferTests.Unmake(site);
+            }
+        }
     }
 }
