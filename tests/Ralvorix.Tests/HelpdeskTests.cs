@@ -38,5 +38,27 @@ namespace Ralvorix.Tests
             Assert.Contains("Tickets.aspx?tst=1\">My closed tickets</a></td>\r\n                        <td>(" + closed + ")</td>", html);
             Assert.Contains("title=\"General&nbsp;(" + (open + closed) + ")\"", html); // per ticket type
         }
+
+        [Fact]
+        public void GoToTicketsDialogAsksTheNumberAndAnswersTheTicket()
+        {
+            var browser = site.Admin();
+            Assert.Contains("id=\"gototicket\"", site.Html(browser, "/helpdesk/Default.aspx"));
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('Jump to me', 1, 2, 1, 1, 1, 0)");
+            try
+            {
+                long id = (long)site.Scalar("SELECT ticketid FROM htblticket WHERE subject = 'Jump to me'");
+                const string path = "/helpdesk/HelpdeskActions.aspx?action=jumptoticket"; // the master's StandardDialog of #gototicket
+                string form = site.Html(browser, path);
+                Assert.Contains("name=\"ticknr\"", form);
+                string answer = site.PostBack(browser, path, form, new Dictionary<string, string> { ["ticknr"] = "#" + id }).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Emsg\":\"" + id + "\"", answer);
+                Assert.Contains("\"Error\":false", answer);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblticket WHERE subject = 'Jump to me'");
+            }
+        }
     }
 }

@@ -125,6 +125,9 @@ namespace ASP
         {
             if (IsPostBack) return;
             string action = (Request["action"] ?? "").ToLower();
+            if (action == "jumptoticket") // the master's Go to ticket: the number its post reads (ticknr), the page's post (__VIEWSTATE)
+                __w.Write("<form method=\"post\" action=\"HelpdeskActions.aspx?action=jumptoticket\"><input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />" +
+                    "<label for=\"ticknr\">" + GARTATRO.Tr.Do("Ticket") + " #</label> <input type=\"text\" id=\"ticknr\" name=\"ticknr\" class=\"required\" /></form>");
             foreach (Control form in parameterContainer.Controls)
             {
                 if (!(form is HtmlForm) || System.Array.IndexOf(FormActions(form.ID), action) == -1) continue;
