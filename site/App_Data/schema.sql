@@ -2624,6 +2624,16 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftwareHist.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher, CASE WHEN tblSoftwareHist.[Action] = 1 THEN ''Added'' ELSE ''Removed'' END AS Change, tblSoftwareHist.Lastchanged FROM tblSoftwareHist INNER JOIN tblAssets ON tblAssets.AssetID = tblSoftwareHist.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftwareHist.SoftID WHERE tblSoftwareHist.Lastchanged > DATEADD(hour, -24, GETDATE()) ORDER BY tblSoftwareHist.Lastchanged DESC'),
 ('web50repallscanningerrors', 'Error: All scanning errors',
 'SELECT tsyserrortype.Errorname AS Type, tsyserrors.Errormsg AS Message, tsyserrors.Scanserver, tsyserrors.Added AS Added FROM tsyserrors LEFT OUTER JOIN tsyserrortype ON tsyserrortype.ErrorType = tsyserrors.Errortype WHERE tsyserrors.Errortype <> 5 ORDER BY tsyserrors.Errorid DESC');
+-- The reports that the dashboard's overview widgets and the assets list link, with their value in the link: the active assets of
+-- an asset type (the asset overview widget, the list's Type), the active Windows assets of a domain (the domain overview
+-- widget, a report's Domain column) and the active assets that a scanning server scans (the scan server assets widget).
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('Web50getdevicebytype', 'Active assets of an asset type',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypename AS Type, tblAssets.Domain, tblAssets.IPAddress, tblAssets.Description, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = @devicetype ORDER BY tblAssets.AssetName'),
+('Web50getdomain', 'Active Windows assets of a domain',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblAssets.IPAddress, tblAssets.Description, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND tblAssets.Domain = @domain ORDER BY tblAssets.AssetName'),
+('web50serverassets', 'Active assets of a scanning server',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypename AS Type, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 AND tblAssets.Scanserver = @scanserver ORDER BY tblAssets.AssetName');
 -- Software licence tracking (~/Software/licenses/licensecalc.aspx, code-behind licensecalc): per licence and per software it
 -- covers, the active assets that have the software installed (number in use), the licences ordered (nrlicenses), the difference
 -- (missing, negative where licences are left) and the price of what is missing.

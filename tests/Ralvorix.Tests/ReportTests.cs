@@ -52,6 +52,23 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void TheOverviewLinksReportsListTheActiveAssetsOfATypeDomainOrScanningServer()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, IPAddress, [Domain], Scanserver) VALUES ('OV-PC', 'OV-PC', -1, '10.3.4.5', 'OVDOM', 'ovscan'), ('OV-OLD', 'OV-OLD', -1, '10.3.4.6', 'OVDOM', 'ovscan'), ('OV-PRN', 'OV-PRN', 16, '10.3.4.7', 'OVDOM', 'ovscan')");
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) SELECT AssetID, CASE WHEN AssetName = 'OV-OLD' THEN 2 ELSE 1 END FROM tblAssets WHERE AssetName LIKE 'OV-%'");
+            // the asset overview widget's and the assets list's type, the domain overview's and the scan server assets widget's links
+            string type = Rows(browser, "Web50getdevicebytype&@devicetype=16"), domain = Rows(browser, "Web50getdomain&@domain=OVDOM"), server = Rows(browser, "web50serverassets&@scanserver=ovscan");
+            Assert.Contains(">OV-PRN</a>", type);
+            Assert.DoesNotContain("OV-PC", type);
+            Assert.Contains(">OV-PC</a>", domain);
+            Assert.DoesNotContain("OV-PRN", domain);
+            Assert.Contains(">OV-PC</a>", server);
+            Assert.Contains(">OV-PRN</a>", server);
+            Assert.DoesNotContain("OV-OLD", domain + server);
+        }
+
+        [Fact]
         public void ReportOverTheSettingsOrUnknownIsRefused()
         {
             var browser = site.Admin();
