@@ -112,9 +112,9 @@ namespace ASP {
             @__w.Write("Report/report.aspx?det=Web50getdevicebytype&title=All%20\" + val[3] + \"%20assets%20&@devicetype=\" + val[57] + \"\\\">\" + val[3] + \"</a></td>\";\r\n" +
                     "                            row += \"<td><a href=\\\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            @__w.Write("user.aspx?username=\" + encodeURIComponent(val[70]) + \"&userdomain=\" + encodeURIComponent(val[4]) + \"\\\">\" + val[4] + \"</a></td>\";\r\n                row += \"<td><a href=\\\"");
+            @__w.Write("Report/report.aspx?det=Web50getdomain&title=Computers%20in%20domain%20\" + encodeURIComponent(val[4]) + \"&@domain=\" + encodeURIComponent(val[4]) + \"\\\">\" + val[4] + \"</a></td>\";\r\n                row += \"<td><a href=\\\"");
             @__w.Write(GARTATRO.General.PathPrefix());
-            @__w.Write("user.aspx?username=\" + encodeURIComponent(val[70]) + \"&userdomain=\" + encodeURIComponent(val[4]) + \"\\\">\" + val[70] + \"</a></td>\";\r\n                for (var k = 5; k < 31; k++) row += (k == 12 ? \"<td class=\\\"editCustom\\\" data-field=\\\"State\\\">\" : \"<td>\") + val[k] + \"</td>\";\r\n                row += \"<td>\" + val[67] + \"</td>\";\r\n                var last = \"<td><a class=\\\"rescan\\\" href=\\\"");
+            @__w.Write("user.aspx?username=\" + encodeURIComponent(val[68]) + \"&userdomain=\" + encodeURIComponent(val[69]) + \"\\\">\" + val[70] + \"</a></td>\";\r\n                for (var k = 5; k < 31; k++) row += (k == 12 ? \"<td class=\\\"editCustom\\\" data-field=\\\"State\\\">\" : \"<td>\") + val[k] + \"</td>\";\r\n                row += \"<td>\" + val[67] + \"</td>\";\r\n                var last = \"<td><a class=\\\"rescan\\\" href=\\\"");
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("rescan.aspx?scantarget=\" + val[0] + \"&type=2&scanserver=\" + encodeURIComponent(val[66]) + \"\\\"><img src=\\\"");
             @__w.Write(GARTATRO.General.PathPrefix());

@@ -99,6 +99,23 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void TheAssetsListLinksARowsLastUserAndDomain()
+        {
+            var browser = site.Admin();
+            long pc = NewAsset("LASTUSER-PC", -1);
+            site.Execute("UPDATE tblAssets SET Username = 'lujane', Userdomain = 'LUCORP' WHERE AssetID = " + pc);
+            site.Execute("INSERT INTO tblADusers (Username, Userdomain, Displayname) VALUES ('lujane', 'LUCORP', 'Jane Last')");
+            string url = "/AssetActions.aspx?action=getallassets&top=100&page=1&orderby=1&order=asc";
+            for (int j = 1; j < 52; j++) url += "&s" + j + "=" + (j == 1 ? "LASTUSER-PC" : "");
+            // the row's fields 68 to 70: the user's name, domain and display name; the script links the user by the first two
+            Assert.Contains("\"lujane\",\"LUCORP\",\"Jane Last\"]", site.Html(browser, url + "&s52=-1&s53="));
+            string html = site.Html(browser, "/Assets.aspx");
+            Assert.Contains("user.aspx?username=\" + encodeURIComponent(val[68]) + \"&userdomain=\" + encodeURIComponent(val[69]) + \"\\\">\" + val[70] + \"</a>", html);
+            Assert.Contains("Report/report.aspx?det=Web50getdomain&title=Computers%20in%20domain%20\" + encodeURIComponent(val[4]) + \"&@domain=\" + encodeURIComponent(val[4]) + \"\\\">\" + val[4] + \"</a>", html);
+            Assert.Contains("Jane Last", site.Html(browser, "/user.aspx?username=lujane&userdomain=LUCORP"));
+        }
+
+        [Fact]
         public void TheAssetsListsActionsAreLiveAndItsRescanQueuesTheSelectedAssets()
         {
             var browser = site.Admin();
