@@ -82,6 +82,29 @@ namespace Ralvorix.Tests
             Assert.Contains(">Service desk</option>", html);
         }
 
+        // Incoming mail's Add filter (a.addfilter data-type) had no script: it now stores an empty filter and adds its row, whose field and link save and delete it
+        [Fact]
+        public void AddFilterStoresAFilterThatItsRowSavesAndDeletes()
+        {
+            var browser = Admin();
+            site.Execute("DELETE FROM htblemailfilters");
+            string html = Show(browser);
+            Assert.Contains("<a class=\"btn addfilter\" data-type=\"3\"", html);
+            Assert.Contains("$.post(actions + 'addfilter', { type: $(this).data('type') }", html);
+            Assert.Contains("$(document).on('change', 'td.filterField input.filter', function () { $.post(actions + 'editfilter', { id: $(this).closest('tr').data('id'), filter: JSON.stringify({ filter: $(this).val() }) }", html);
+            Assert.Contains("$.post(actions + 'deletefilter', { id: row.data('id') }", html);
+
+            string Post(string action, Dictionary<string, string> fields) =>
+                browser.PostAsync(site.Url(Actions + "?action=" + action), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+            string added = Post("addfilter", new Dictionary<string, string> { ["type"] = "3" });
+            string id = site.Scalar("SELECT MAX(filterid) FROM htblemailfilters WHERE type = 3").ToString();
+            Assert.Contains("\"AddedRows\":[[\"" + id + "\"]]", added);
+            Assert.Contains("\"Error\":false", Post("editfilter", new Dictionary<string, string> { ["id"] = id, ["filter"] = "{\"filter\":\"unsubscribe\"}" }));
+            Assert.Contains("<tr data-id=\"" + id + "\">\r\n                            <td class=\"filterField\"><input style=\"margin-left: 30px; width: 250px;\" type=\"text\" value=\"unsubscribe\" class=\"filter stylish\">", Show(browser));
+            Assert.Contains("[\"ok\"]", Post("deletefilter", new Dictionary<string, string> { ["id"] = id }));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblemailfilters"));
+        }
+
         [Fact]
         public void ActionsRefuseASecondAccountOfAnAddressAndASettingThatIsNoColumnName()
         {
