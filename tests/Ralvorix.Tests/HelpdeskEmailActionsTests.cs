@@ -35,6 +35,10 @@ namespace Ralvorix.Tests
                 ["protocol2"] = "1", ["SMTPserver"] = "127.0.0.1", ["SMTPport"] = "1025", ["ssl2"] = "0", ["authentication2"] = "on", ["username2"] = "desk", ["password2"] = "secret",
             }));
             object id = site.Scalar("SELECT accountid FROM htblemailaccounts WHERE address = 'desk16b@example.test'");
+            // the account's row's edit link (rel: its id) opens this dialog (it opened nothing)
+            string page = site.Html(browser, "/configuration/HelpdeskEmail/Default.aspx");
+            Assert.Contains("<a href=\"#\" class=\"editemailaccount\" rel=\"" + id + "\">", page);
+            Assert.Contains("$('#emailaccounts').on('click', 'a.editemailaccount', function () { edit(actions + 'editemailaccount&id=' + $(this).attr('rel')", page);
 
             dialog = site.Html(browser, Actions + "editemailaccount&id=" + id);
             Assert.Contains("id=\"Form2\"", dialog);
@@ -106,6 +110,10 @@ namespace Ralvorix.Tests
             object id = site.Scalar("SELECT ruleid FROM htblspecialrules WHERE name = 'Printers16b' AND enabled = 1");
             Assert.Equal("printer", site.Scalar("SELECT text FROM htblspecialrulesconditions WHERE ruleid = " + id + " AND type = 1 AND condition = '3'"));
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblspecialrulesactions WHERE ruleid = " + id + " AND type = 2 AND typeid = 3"));
+            // the rule's row's edit link (rel: its id) opens the edit dialog (it opened nothing)
+            string page = site.Html(browser, "/configuration/HelpdeskEmail/Default.aspx");
+            Assert.Contains("<a href=\"#\" class=\"editdispatchingrule\" rel=\"" + id + "\">", page);
+            Assert.Contains("$('#tbldispatching').on('click', 'a.editdispatchingrule', function () { edit(actions + 'editrule&id=' + $(this).attr('rel')", page);
 
             dialog = site.Html(browser, Actions + "editrule&id=" + id);
             Assert.Contains("name=\"conditiontext1\" id=\"conditiontext1\" style=\"margin-left: 10px;width:400px\" value=\"printer\"", dialog);
