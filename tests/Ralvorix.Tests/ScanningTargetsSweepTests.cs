@@ -5,7 +5,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>Scanning targets carried to their end: an Active Directory domain added with the OU and site filters its save reads,
-    /// a Windows computer listed by its name; Delete Server's answer shown; an exclusion deleted from its list.</summary>
+    /// a Windows computer listed by its name; a target disabled and deleted from its row; Delete Server's answer shown; an exclusion deleted from its list.</summary>
     [Collection("site")]
     public class ScanningTargetsSweepTests
     {
@@ -96,6 +96,25 @@ namespace Ralvorix.Tests
                 Assert.Equal("zz-sweep2", site.Scalar("SELECT group_concat(ServerName) FROM TsysDonotscan WHERE AssetName = 'PC-SWEEPX'"));
             }
             finally { site.Execute("DELETE FROM TsysDonotscan WHERE AssetName = 'PC-SWEEPX'; DELETE FROM tsysASServers WHERE Servername = 'zz-sweep2'"); }
+        }
+
+        [Fact]
+        public void ATargetIsDisabledAndDeletedFromItsRow()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASWorkgroups(Workgroup, Servername, Enabled) VALUES('SWEEPWG', 'localhost', 1)");
+            Assert.Contains("$(\"#scanningtargets .actDelScanTarget\").click(function () {", site.Html(browser, "/Scanning/ScanningMethods/Default.aspx"));
+            string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost&f3=SWEEPWG");
+            Assert.Contains("<tr class=\"targettype1\" data-uniqueinfo=\"SWEEPWG\">", list);
+            Assert.Contains("<input type=\"checkbox\" class=\"checkenabled\" title=\"Enabled\" checked=\"checked\"/>", list);
+            Assert.Contains("<a class=\"actDelScanTarget\"", list);
+            // as the row's script sends them: its type's name and UniqueInfo
+            string actions = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=";
+            browser.PostAsync(site.Url(actions + "CHKactaddscanningtarget"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["TargetName"] = "Workgroup", ["UniqueInfo"] = "SWEEPWG", ["ScanServer"] = "localhost", ["Servername"] = "localhost", ["Enabled"] = "0" })).Wait();
+            Assert.Equal(false, site.Scalar("SELECT Enabled FROM tsysASWorkgroups WHERE Workgroup = 'SWEEPWG'"));
+            browser.PostAsync(site.Url(actions + "actDelScanTarget&TargetName=Workgroup&UniqueInfo=SWEEPWG&ScanServer=localhost&Servername=localhost"), new StringContent("")).Wait();
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysASWorkgroups WHERE Workgroup = 'SWEEPWG'"));
         }
     }
 }

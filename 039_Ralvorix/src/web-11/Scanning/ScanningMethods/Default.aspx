@@ -274,8 +274,22 @@
         };
 
         // updateForm (defined nowhere): called when the scanning targets list is (re)loaded into #scanningtargetsdiv, to set up
-        // its form; the plain list (ScanningTargets.aspx) holds no controls to set up
+        // its form: a target's Enabled box (CHKactaddscanningtarget) and delete icon (actDelScanTarget), sent with its type's
+        // name and what finds it (the row's data-uniqueinfo), as the actions read them
         function updateForm() {
+            var target = function (element) {
+                var row = $(element).closest("tr");
+                return { TargetName: row.children("[axis=type]").text(), UniqueInfo: row.attr("data-uniqueinfo"), ScanServer: "<%= HttpUtility.JavaScriptStringEncode(Scanserver) %>", Servername: "<%= HttpUtility.JavaScriptStringEncode(Scanserver) %>" };
+            };
+            $("#scanningtargets .checkenabled").change(function () {
+                $.post("ScanningServerActions.aspx?action=CHKactaddscanningtarget", $.extend(target(this), { Enabled: this.checked ? 1 : 0 }));
+            });
+            $("#scanningtargets .actDelScanTarget").click(function () {
+                popAlertQuestion("ScanningServerActions.aspx?action=actDelScanTarget&" + $.param(target(this)), "Delete scanning target", function () {
+                    $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", updateForm);
+                });
+                return false;
+            });
         };
     </script>
   <div id="loading-popup" style="text-align: left; width: 100px; height: 34px; border: none; display: none"><img src="<%=GARTATRO.General.PathPrefix() %>images/loading.gif' width="24" height="24"/><div style='float:left;'>Processing ...</div></div>
