@@ -62,5 +62,18 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", site.Html(browser, Actions + "removeassettype&AssetType=990&assetTypename=Lab%20scale"));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysAssetTypes WHERE AssetType = 990"));
         }
+
+        [Fact]
+        public void ThePagesOwnScriptOpensTheAddFormAndDeletesAType()
+        {
+            // the script the page links (lost, written at its path): Add Asset Type in a dialog with the checksum its save checks, a
+            // row's delete link posting removeassettype with the row's type; without it the link opened the bare form, no Ok
+            var browser = site.Admin();
+            Assert.Contains("src=\"../../dist/configuration/AssetMapping/Default.min?v=1.2.0.0\"", site.Html(browser, Page));
+            string script = site.Html(browser, "/dist/configuration/AssetMapping/Default.min?v=1.2.0.0");
+            Assert.Contains("popEditForm(this.href, this.title, function (data) { if (answer(data)) location.reload(); });", script);
+            Assert.Contains("checksum(v(\"name\") + v(\"icon10\") + v(\"icon16\") + v(\"icon48\"))", script);
+            Assert.Contains("$(this).attr(\"rel\") + \"&\" + $.param({ AssetType: row.attr(\"id\"), assetTypename: row.children(\"[axis=AssetTypename]\").text() })", script);
+        }
     }
 }
