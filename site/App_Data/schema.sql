@@ -2494,6 +2494,10 @@ INSERT INTO tsysLanguages (LanguageId, Name, EnglishName, LanguageCode, Supporte
 (119, 'Cymraeg', 'Welsh', 'CYM', 1, 0), (120, 'Wolof', 'Wolof', 'WOL', 1, 0), (121, 'саха тыла', 'Sakha', 'SAH', 1, 0),
 (122, 'ꆈꌠꉙ', 'Sichuan Yi', 'III', 1, 0), (123, 'Èdè Yorùbá', 'Yoruba', 'YOR', 1, 0);
 INSERT INTO tblState (State, Statename) VALUES (1, 'Active'), (2, 'Non-active');
+-- the custom fields' types (GARTATRO.Enums.CustomFieldType, typeid its value, typename its description), which the asset pages'
+-- custom fields (typeid < 10) and the helpdesk's offer
+INSERT INTO tsysCustomFieldTypes (typeid, typename) VALUES (0, 'Textbox'), (1, 'Textarea'), (2, 'Date'), (3, 'Checkbox'), (4, 'Combobox'),
+(5, 'Radiobuttons'), (6, 'Hyperlink'), (7, 'Currency'), (8, 'Numeric'), (9, 'Time'), (10, 'Color Combobox'), (11, 'DateTime'), (12, 'Multi Select');
 -- the location of assets whose IP address stands in no IP location (AssetActions sets LocationID -1; the asset page joins on it)
 INSERT INTO tsysIPLocations (LocationID, IPLocation) VALUES (-1, '');
 INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10, AssetTypeIcon16, AssetTypeIcon48) VALUES

@@ -5,7 +5,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>General configuration pages carried to their end: an IP range location edited from its row's edit link; an e-mail alert
-    /// filter's Compare and Operator changed in its list; a remote database disabled and deleted from its table; the asset pages' add forms send their checksum, an asset state renamed in place.</summary>
+    /// filter's Compare and Operator changed in its list; a remote database disabled and deleted from its table; the asset pages' add forms send their checksum, an asset state renamed in place, a custom field's type picked.</summary>
     [Collection("site")]
     public class ConfigSweepTests
     {
@@ -79,6 +79,19 @@ namespace Ralvorix.Tests
             browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=tblstates"), new FormUrlEncodedContent(new Dictionary<string, string>
                 { ["State"] = state.ToString(), ["value"] = "Sweep loaned out", ["originalvalue"] = "Sweep loaned" })).Wait();
             Assert.Equal("Sweep loaned out", site.Scalar("SELECT Statename FROM tblState WHERE State = " + state));
+        }
+
+        [Fact]
+        public void AnAssetCustomFieldsTypeIsPickedFromAFreshInstallsTypes()
+        {
+            var browser = site.Admin();
+            string page = site.Html(browser, "/configuration/AssetPages/Default.aspx");
+            Assert.Contains("<td axis=\"Customname\" class=\"lock\">Custom7</td>", page);
+            Assert.Contains("<option value=\"2\" >Date</option>", page); // tsysCustomFieldTypes' rows, typeid < 10: the select was empty
+            Assert.DoesNotContain(">Color Combobox</option>", page);
+            browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=SELECTtsysCustomNames"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["Customname"] = "Custom7", ["Displayname"] = "", ["Type"] = "2" })).Wait();
+            Assert.Equal(2, System.Convert.ToInt32(site.Scalar("SELECT Type FROM tsysCustomNames WHERE Customname = 'Custom7'")));
         }
     }
 }
