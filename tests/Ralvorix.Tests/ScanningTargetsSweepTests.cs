@@ -5,7 +5,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>Scanning targets carried to their end: an Active Directory domain added with the OU and site filters its save reads,
-    /// a Windows computer listed by its name; a target disabled and deleted from its row; Delete Server's answer shown; an exclusion deleted from its list.</summary>
+    /// a Windows computer listed by its name; a target disabled and deleted from its row; Delete Server's answer shown; an exclusion deleted from its list, an ignored event among them.</summary>
     [Collection("site")]
     public class ScanningTargetsSweepTests
     {
@@ -115,6 +115,20 @@ namespace Ralvorix.Tests
             Assert.Equal(false, site.Scalar("SELECT Enabled FROM tsysASWorkgroups WHERE Workgroup = 'SWEEPWG'"));
             browser.PostAsync(site.Url(actions + "actDelScanTarget&TargetName=Workgroup&UniqueInfo=SWEEPWG&ScanServer=localhost&Servername=localhost"), new StringContent("")).Wait();
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysASWorkgroups WHERE Workgroup = 'SWEEPWG'"));
+        }
+
+        [Fact]
+        public void AnIgnoredEventIsListedWithTheExclusionsAndDeleted()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsyseventignore(Sourcename, Eventcode, Comment) VALUES('SweepSource', 4242, 'noisy')");
+            long id = System.Convert.ToInt64(site.Scalar("SELECT IgnoreID FROM tsyseventignore WHERE Sourcename = 'SweepSource'"));
+            Assert.Contains("+ \"&target=\" + target + \"&eventid=\" + target, \"Delete exclusion\"", site.Html(browser, "/Scanning/ScanningMethods/Default.aspx"));
+            string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningExclusions.aspx?Server=localhost");
+            Assert.Contains("<tr><td>Event Source - Event ID</td><td><a href=\"#\" rel=\"" + id + "\">SweepSource - 4242</a></td><td>noisy</td>", list);
+            string delete = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=localhost&type=5&target=" + id + "&eventid=" + id;
+            Assert.Contains("\"Error\":false", site.PostBack(browser, delete, site.Html(browser, delete), new Dictionary<string, string>()).Content.ReadAsStringAsync().Result);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsyseventignore WHERE Sourcename = 'SweepSource'"));
         }
     }
 }

@@ -192,9 +192,10 @@
                         },420);
                     });
 
-                    // an exclusion's delete icon: the delete form (delExclude) for its type and target, whose Ok deletes it
+                    // an exclusion's delete icon: the delete form (delExclude) for its type and target (an ignored event's IgnoreID, which it reads as eventid), whose Ok deletes it
                     $("#exclusionsWrapper").on("click", "img.delExclude", function () {
-                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&type=" + $(this).data("type") + "&target=" + encodeURIComponent($(this).closest("tr").find("a[rel]").attr("rel")), "Delete exclusion", function (data) {
+                        var target = encodeURIComponent($(this).closest("tr").find("a[rel]").attr("rel"));
+                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&type=" + $(this).data("type") + "&target=" + target + "&eventid=" + target, "Delete exclusion", function (data) {
                             var json = $.parseJSON(data);
                             if (json.Error) popAlertError(json.Emsg); else $("#exclusionsWrapper").load("<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>");
                         });
