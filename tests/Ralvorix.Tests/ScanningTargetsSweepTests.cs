@@ -115,6 +115,13 @@ namespace Ralvorix.Tests
             Assert.Equal(false, site.Scalar("SELECT Enabled FROM tsysASWorkgroups WHERE Workgroup = 'SWEEPWG'"));
             browser.PostAsync(site.Url(actions + "actDelScanTarget&TargetName=Workgroup&UniqueInfo=SWEEPWG&ScanServer=localhost&Servername=localhost"), new StringContent("")).Wait();
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysASWorkgroups WHERE Workgroup = 'SWEEPWG'"));
+            // an asset report's row: listed as 'Asset Report', the name ScanningActions now takes as DeleteScanningTarget does
+            site.Execute("INSERT INTO tsysAssetGroupScan(Servername, Type, Report, Enabled, Description) VALUES('localhost', 3, 'web40repallservers', 1, 'sweep report')");
+            long id = System.Convert.ToInt64(site.Scalar("SELECT AssetGroupScanID FROM tsysAssetGroupScan WHERE Description = 'sweep report'"));
+            Assert.Contains("<tr class=\"targettype5\" data-uniqueinfo=\"" + id + "\">", site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost&f4=sweep%20report"));
+            browser.PostAsync(site.Url(actions + "CHKactaddscanningtarget"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["TargetName"] = "Asset Report", ["UniqueInfo"] = id.ToString(), ["ScanServer"] = "localhost", ["Enabled"] = "0" })).Wait();
+            Assert.Equal(false, site.Scalar("SELECT Enabled FROM tsysAssetGroupScan WHERE AssetGroupScanID = " + id));
         }
 
         [Fact]

@@ -207,6 +207,7 @@ namespace GARTATRO.CF {
                     break;
                 case "Asset Group":
                 case "Asset Type":
+                case "Asset Report":
                 case "Report":
                     string query4 = "UPDATE tsysAssetGroupScan SET Enabled=@p1 WHERE AssetGroupScanID=@p2 AND servername=@p3";
                     DB.ExecuteNonQuery(query4, DB.NewDBParameter("@p1", enabled), DB.NewDBParameter("@p2", uniqueinfo), DB.NewDBParameter("@p3", servername));
