@@ -192,9 +192,10 @@
                         },420);
                     });
 
-                    // an exclusion's delete icon: the delete form (delExclude) for its type and target, whose Ok deletes it
+                    // an exclusion's delete icon: the delete form (delExclude) for its type and target (an ignored event's IgnoreID, which it reads as eventid), whose Ok deletes it
                     $("#exclusionsWrapper").on("click", "img.delExclude", function () {
-                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&type=" + $(this).data("type") + "&target=" + encodeURIComponent($(this).closest("tr").find("a[rel]").attr("rel")), "Delete exclusion", function (data) {
+                        var target = encodeURIComponent($(this).closest("tr").find("a[rel]").attr("rel"));
+                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&type=" + $(this).data("type") + "&target=" + target + "&eventid=" + target, "Delete exclusion", function (data) {
                             var json = $.parseJSON(data);
                             if (json.Error) popAlertError(json.Emsg); else $("#exclusionsWrapper").load("<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>");
                         });
@@ -274,8 +275,22 @@
         };
 
         // updateForm (defined nowhere): called when the scanning targets list is (re)loaded into #scanningtargetsdiv, to set up
-        // its form; the plain list (ScanningTargets.aspx) holds no controls to set up
+        // its form: a target's Enabled box (CHKactaddscanningtarget) and delete icon (actDelScanTarget), sent with its type's
+        // name and what finds it (the row's data-uniqueinfo), as the actions read them
         function updateForm() {
+            var target = function (element) {
+                var row = $(element).closest("tr");
+                return { TargetName: row.children("[axis=type]").text(), UniqueInfo: row.attr("data-uniqueinfo"), ScanServer: "<%= HttpUtility.JavaScriptStringEncode(Scanserver) %>", Servername: "<%= HttpUtility.JavaScriptStringEncode(Scanserver) %>" };
+            };
+            $("#scanningtargets .checkenabled").change(function () {
+                $.post("ScanningServerActions.aspx?action=CHKactaddscanningtarget", $.extend(target(this), { Enabled: this.checked ? 1 : 0 }));
+            });
+            $("#scanningtargets .actDelScanTarget").click(function () {
+                popAlertQuestion("ScanningServerActions.aspx?action=actDelScanTarget&" + $.param(target(this)), "Delete scanning target", function () {
+                    $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", updateForm);
+                });
+                return false;
+            });
         };
     </script>
   <div id="loading-popup" style="text-align: left; width: 100px; height: 34px; border: none; display: none"><img src="<%=GARTATRO.General.PathPrefix() %>images/loading.gif' width="24" height="24"/><div style='float:left;'>Processing ...</div></div>
