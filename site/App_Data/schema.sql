@@ -1366,7 +1366,8 @@ CREATE TABLE tblOperatingsystem (
     serialnumber nvarchar(250) COLLATE NOCASE,
     installdate datetime,
     OSID INTEGER PRIMARY KEY AUTOINCREMENT,
-    othertypedescription nvarchar(250) COLLATE NOCASE
+    othertypedescription nvarchar(250) COLLATE NOCASE,
+    oslanguage int
 );
 CREATE TABLE tblOsLicenses (
     oslicenseidid INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -2629,6 +2630,27 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftwareHist.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher, CASE WHEN tblSoftwareHist.[Action] = 1 THEN ''Added'' ELSE ''Removed'' END AS Change, tblSoftwareHist.Lastchanged FROM tblSoftwareHist INNER JOIN tblAssets ON tblAssets.AssetID = tblSoftwareHist.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftwareHist.SoftID WHERE tblSoftwareHist.Lastchanged > DATEADD(hour, -24, GETDATE()) ORDER BY tblSoftwareHist.Lastchanged DESC'),
 ('web50repallscanningerrors', 'Error: All scanning errors',
 'SELECT tsyserrortype.Errorname AS Type, tsyserrors.Errormsg AS Message, tsyserrors.Scanserver, tsyserrors.Added AS Added FROM tsyserrors LEFT OUTER JOIN tsyserrortype ON tsyserrortype.ErrorType = tsyserrors.Errortype WHERE tsyserrors.Errortype <> 5 ORDER BY tsyserrors.Errorid DESC');
+-- The charts that the Chart widgets of a new dashboard's Dashboard, Hardware and General tabs name (WebUser.SetWebDetails): Chart lists
+-- the reports titled 'Chart: ...' (tsysreports) and runs the named query (its first column the labels, the next the values) over the
+-- active assets: per type, per state, per BIOS age in years (tblBIOS.releasedate, Win32_BIOS's ReleaseDate), Windows computers per
+-- manufacturer, per OS language (tblOperatingsystem.oslanguage, Win32_OperatingSystem's OSLanguage code) and per OS (tsysOS).
+INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web50repchartAssettype', 'Chart: Assets by type', 0),
+('web50repChartAssetSum', 'Chart: Asset summary', 0), ('web50repbiosage', 'Chart: BIOS age', 0),
+('web50repchartcompmanufacturer', 'Chart: Computers by manufacturer', 0), ('web50repchartwinlang', 'Chart: Windows language', 0),
+('web50repchartwinOS', 'Chart: Windows OS', 0);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('web50repchartAssettype', 'Chart: Assets by type',
+'SELECT tsysAssetTypes.AssetTypename AS Type, COUNT(tblAssets.AssetID) AS Assets FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 GROUP BY tsysAssetTypes.AssetTypename ORDER BY Assets DESC'),
+('web50repChartAssetSum', 'Chart: Asset summary',
+'SELECT tblState.Statename AS State, COUNT(tblAssets.AssetID) AS Assets FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tblState ON tblState.State = tblAssetCustom.State GROUP BY tblState.State, tblState.Statename ORDER BY tblState.State'),
+('web50repbiosage', 'Chart: BIOS age',
+'SELECT CAST(DATEDIFF(year, tblBIOS.releasedate, GETDATE()) AS nvarchar) + '' years'' AS Age, COUNT(tblBIOS.AssetID) AS Assets FROM tblBIOS INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblBIOS.AssetID WHERE tblAssetCustom.State = 1 AND tblBIOS.releasedate IS NOT NULL GROUP BY DATEDIFF(year, tblBIOS.releasedate, GETDATE()) ORDER BY DATEDIFF(year, tblBIOS.releasedate, GETDATE())'),
+('web50repchartcompmanufacturer', 'Chart: Computers by manufacturer',
+'SELECT tblAssetCustom.Manufacturer, COUNT(tblAssets.AssetID) AS Computers FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tblAssetCustom.Manufacturer, '''') <> '''' GROUP BY tblAssetCustom.Manufacturer ORDER BY Computers DESC'),
+('web50repchartwinlang', 'Chart: Windows language',
+'SELECT tblOperatingsystem.oslanguage AS Language, COUNT(tblAssets.AssetID) AS Computers FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tblOperatingsystem ON tblOperatingsystem.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND tblOperatingsystem.oslanguage IS NOT NULL GROUP BY tblOperatingsystem.oslanguage ORDER BY Computers DESC'),
+('web50repchartwinOS', 'Chart: Windows OS',
+'SELECT tsysOS.OSname AS OS, COUNT(tblAssets.AssetID) AS Computers FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tsysOS.OSname ORDER BY Computers DESC');
 -- Software licence tracking (~/Software/licenses/licensecalc.aspx, code-behind licensecalc): per licence and per software it
 -- covers, the active assets that have the software installed (number in use), the licences ordered (nrlicenses), the difference
 -- (missing, negative where licences are left) and the price of what is missing.
@@ -2742,7 +2764,8 @@ CREATE TABLE tblBIOS (
     caption nvarchar(250) COLLATE NOCASE,
     manufacturer nvarchar(250) COLLATE NOCASE,
     smbiosbiosversion nvarchar(250) COLLATE NOCASE,
-    serialnumber nvarchar(250) COLLATE NOCASE
+    serialnumber nvarchar(250) COLLATE NOCASE,
+    releasedate datetime
 );
 CREATE TABLE tblPhysicalMemoryArray (
     assetid int,

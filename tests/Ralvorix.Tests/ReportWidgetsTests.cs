@@ -109,6 +109,34 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ANewDashboardsChartWidgetsShowTheChartsTheirTabsName()
+        {
+            admin = site.Admin();
+            site.Execute("INSERT INTO tsysOS (oscode, osname, sortorder) VALUES ('RWC-OS', 'RWC Windows', 99);" +
+                "INSERT INTO tblAssets (AssetName, AssetUnique, Assettype, [Domain], OScode) VALUES ('RWC-1', 'RWC-1', -1, 'RWCHART', 'RWC-OS'), ('RWC-OLD', 'RWC-OLD', -1, 'RWCHART', 'RWC-OS');" +
+                "INSERT INTO tblAssetCustom (AssetID, State, Manufacturer) SELECT AssetID, CASE AssetName WHEN 'RWC-OLD' THEN 2 ELSE 1 END, 'RWC Maker' FROM tblAssets WHERE [Domain] = 'RWCHART';" +
+                "INSERT INTO tblBIOS (assetid, releasedate) SELECT AssetID, datetime('now', 'localtime', '-3 years') FROM tblAssets WHERE [Domain] = 'RWCHART';" +
+                "INSERT INTO tblOperatingsystem (assetid, caption, oslanguage) SELECT AssetID, 'RWC Windows', 1043 FROM tblAssets WHERE [Domain] = 'RWCHART'");
+            try
+            {
+                // the Chart widgets of the admin's Main page, Hardware and General tabs, as a new dashboard holds them (WebUser.SetWebDetails)
+                foreach (var chart in new[] { new[] { "web50repchartAssettype", "Chart: Assets by type", "[\"Windows\"," },
+                    new[] { "web50repChartAssetSum", "Chart: Asset summary", "var ticks = [\"Active\",\"Non-active\"];" },
+                    new[] { "web50repbiosage", "Chart: BIOS age", "[\"3 years\",1]" }, new[] { "web50repchartcompmanufacturer", "Chart: Computers by manufacturer", "[\"RWC Maker\",1]" },
+                    new[] { "web50repchartwinlang", "Chart: Windows language", "[\"1043\",1]" }, new[] { "web50repchartwinOS", "Chart: Windows OS", "[\"RWC Windows\",1]" } })
+                {
+                    string widget = site.Html(admin, "/Widgets/Chart.aspx?TabControlID=" + site.Scalar("SELECT MIN(TabControlID) FROM tsysWebTabControls WHERE ControlID = 21 AND [State] LIKE '%<chartreport>" + chart[0] + "</chartreport>%'"));
+                    Assert.Contains("<option selected=\"selected\" value=\"" + chart[0] + "\">" + chart[1] + "</option>", widget); // its settings
+                    Assert.Contains(chart[2], widget);
+                }
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tblOperatingsystem WHERE caption = 'RWC Windows'; DELETE FROM tblAssets WHERE [Domain] = 'RWCHART'; DELETE FROM tsysOS WHERE oscode = 'RWC-OS'");
+            }
+        }
+
+        [Fact]
         public void HelpdeskReportShowsItsReportsRowsFilteredAndSorted()
         {
             var browser = site.Admin();
