@@ -193,6 +193,25 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void RssWidgetsRefreshTimerHasItsPlaceInTheDashboardsScript()
+        {
+            var browser = site.Admin();
+            string tab = Tab(browser);
+            try
+            {
+                // the widget's own script keeps its timer in window.WidgetIntervals, which the dashboard's script (linked by the page) holds
+                string widget = Widget(browser, tab, 46, out string path), id = path.Split('=')[1];
+                Assert.Contains("window.WidgetIntervals[\"" + id + "\"] = setInterval(Getdata" + id + ", refresh);", widget);
+                Assert.Contains("/js/TabsV.min.js", Text(browser, "/Default.aspx?tabID=" + tab));
+                Assert.Contains("var WidgetIntervals = {};", Text(browser, "/js/TabsV.min.js"));
+            }
+            finally
+            {
+                RemoveTab(browser, tab);
+            }
+        }
+
+        [Fact]
         public void SecurityAdvisoryReadsTheFeedOfItsSetting()
         {
             var browser = site.Admin();
