@@ -7,7 +7,7 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;
 
-public class configuration_HelpdeskSetup_HelpdeskSetupActions : System.Web.UI.Page
+public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
 {
     protected HtmlForm Form1;
     protected HtmlForm frmaddexclusion;
@@ -97,16 +97,19 @@ public class configuration_HelpdeskSetup_HelpdeskSetupActions : System.Web.UI.Pa
         /* ADD SLA */
         else if (Request["action"] == "addsla" && !IsPostBack)
         {
-            writer.Write(GARTATRO.General.PathPrefix());
-            writer.Write(GARTATRO.General.PathPrefix());
-            writer.Write("images/user.png\" width=\"16\" height=\"16\"\\/><\\/td><td>' + ret.AddedRows[i][1] + ' (' + ret.AddedRows[i][2] + ')<\\/td><td><a href=\"#\" class=\"delslaclient\"><img alt=\"\" src=\"");
-            writer.Write(GARTATRO.General.PathPrefix());
+            // the dialog's lost script (written): a company's or department's row added by its link (the save reads slacompanies<n>, sladeps<n>)
+            // and removed by its delete link; on the save, the fields AddSLA reads: days1/days2 (the "I want" days), the checked types,
+            // priorities and sources (data-id; an "All" box checks its list), the companies' and departments' numbers. The users' picker and
+            // its rows (user.png, delslaclient) are lost with it: no user is added (selectedslaclients empty).
+            writer.Write("\r\n<script type=\"text/javascript\">\r\n    var maxcomp = 0, maxdep = 0;\r\n    $('#SLAAddCompany').click(function (e) {\r\n        e.preventDefault();\r\n        maxcomp++;\r\n        $('#slacompaniestbl').append('<tr><td><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/domain.gif\" width=\"16\" height=\"16\"\\/><\\/td><td><input type=\"text\" class=\"required\" id=\"slacompanies' + maxcomp + '\" name=\"slacompanies' + maxcomp + '\"/><\\/td><td><a href=\"#\" class=\"delslacompany\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
+            writer.Write("images/delete16.png\" width=\"16\" height=\"16\"\\/><\\/a><\\/td><\\/tr>');\r\n    });\r\n    $('#SLAAddDep').click(function (e) {\r\n        e.preventDefault();\r\n        maxdep++;\r\n        $('#sladepstbl').append('<tr><td><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/company.png\" width=\"16\" height=\"16\"\\/><\\/td><td><input type=\"text\" class=\"required\" id=\"sladeps' + maxdep + '\" name=\"sladeps' + maxdep + '\"/><\\/td><td><a href=\"#\" class=\"delsladep\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
+            writer.Write("images/delete16.png\" width=\"16\" height=\"16\"\\/><\\/a><\\/td><\\/tr>');\r\n    });\r\n    $('#addslafrm').on('click', 'a.delslacompany, a.delsladep', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('tr').remove();\r\n    });\r\n    $('#allslatypes, #allslapriorities, #allslasources').change(function () {\r\n        $(this).closest('table').find('input').prop('checked', this.checked);\r\n    });\r\n    $('#addslafrm').submit(function () {\r\n        var form = $(this), ids = function (selector, id) { return form.find(selector).map(id).get().join(','); };\r\n        var data = function () { return $(this).data('id'); }, number = function () { return this.name.replace(/\\D/g, ''); };\r\n        form.find('input.slafield').remove();\r\n        $.each({ days1: $('#targethours1').val(), days2: $('#targethours2').val(), selectedslatypes: ids('input.slatype:checked', data),\r\n            selectedslapriorities: ids('input.slaprio:checked', data), selectedslasources: ids('input.slasource:checked', data), selectedslaclients: '',\r\n            selectedslacompanies: ids('#slacompaniestbl input', number), selectedsladeps: ids('#sladepstbl input', number) }, function (name, value) {\r\n            $('<input type=\"hidden\" class=\"slafield\"/>').attr('name', name).val(value).appendTo(form);\r\n        });\r\n    });\r\n</script>\r\n");
             addslafrm.RenderControl(writer);
             writer.Write("    \r\n");
         }
@@ -282,6 +285,8 @@ public class configuration_HelpdeskSetup_HelpdeskSetupActions : System.Web.UI.Pa
 
     private void RenderSlaForm(HtmlTextWriter writer, Control container)
     {
+        // the save's name, hours (as its answer's row: Calendar hours 0, Business hours 1) and enabled, which no field held
+        writer.Write("\r\n    <dl>\r\n        <dt><label for=\"name\">Name<span class=\"red\"> *</span></label></dt>\r\n        <dd><input type=\"text\" id=\"name\" name=\"name\" class=\"required\"/></dd>\r\n        <dt><label for=\"hours\">Hours</label></dt>\r\n        <dd><select id=\"hours\" name=\"hours\"><option value=\"0\">Calendar hours</option><option value=\"1\">Business hours</option></select></dd>\r\n        <dt><label for=\"enabled\">Enabled</label></dt>\r\n        <dd><input type=\"checkbox\" id=\"enabled\" name=\"enabled\" checked=\"checked\"/></dd>\r\n    </dl>");
         writer.Write("\r\n    <dl>\r\n        <dt>\r\n            <label>I want<span class=\"red\"> *</span></label>\r\n        </dt>\r\n        <dd>\r\n            <div style=\"float: left;\">\r\n                <select name=\"targethours1\" id=\"targethours1\">\r\n                    ");
         WriteNumberOptions(writer, 1, 31, -1);
         writer.Write("\r\n                </select>\r\n                <span style=\"float: left;\">days </span>\r\n                <select id=\"hours1\" name=\"hours1\">\r\n                    ");
@@ -309,7 +314,7 @@ public class configuration_HelpdeskSetup_HelpdeskSetupActions : System.Web.UI.Pa
             writer.Write("\" for=\"slatype");
             writer.Write(HttpUtility.HtmlEncode(dr["tickettypeid"]));
             writer.Write("\" style=\"color: ");
-            writer.Write(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.NotifyTicketTypes, GARTATRO.Enums.TranslationAttribute.Color, dr["tickettypeid"].ToString()));
+            writer.Write(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, dr["tickettypeid"].ToString()));
             writer.Write("; margin-top: 2px;\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("helpdesk/icons/");
@@ -422,7 +427,7 @@ public class configuration_HelpdeskSetup_HelpdeskSetupActions : System.Web.UI.Pa
             writer.Write("\" for=\"slatype");
             writer.Write(HttpUtility.HtmlEncode(dr["tickettypeid"] + Request["id"]));
             writer.Write("\" style=\"color: ");
-            writer.Write(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.NotifyTicketTypes, GARTATRO.Enums.TranslationAttribute.Color, dr["tickettypeid"].ToString()));
+            writer.Write(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.TicketType, GARTATRO.Enums.TranslationAttribute.Color, dr["tickettypeid"].ToString()));
             writer.Write("; margin-top: 2px;\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("helpdesk/icons/");

@@ -73,6 +73,44 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnSlaIsAddedThroughItsDialogListedAppliedToATicketAndDeleted()
+        {
+            var browser = site.Admin();
+            Assert.Contains("href=\"HelpdeskSetupActions.aspx?action=addsla\">Add SLA</a>", Show(browser));
+            string form = site.Html(browser, Actions + "?action=addsla"); // the dialog: its form and the script that fills what the save reads
+            Assert.Contains("name=\"name\" class=\"required\"", form);
+            Assert.Contains("$.each({ days1: $('#targethours1').val(), days2: $('#targethours2').val(), selectedslatypes:", form);
+            try
+            {
+                string answer = site.PostBack(browser, Actions + "?action=addsla", form, new Dictionary<string, string> { ["name"] = "Silver", ["hours"] = "0",
+                    ["enabled"] = "on", ["targethours1"] = "1", ["hours1"] = "4", ["minutes1"] = "0", ["targethours2"] = "2", ["hours2"] = "0", ["minutes2"] = "0",
+                    ["days1"] = "1", ["days2"] = "2", ["selectedslatypes"] = "", ["selectedslapriorities"] = "", ["selectedslasources"] = "",
+                    ["selectedslaclients"] = "", ["selectedslacompanies"] = "", ["selectedsladeps"] = "" }).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":false", answer);
+                string html = Show(browser);
+                Assert.Contains("<td axis=\"name\">Silver</td>", html);
+                Assert.Contains("<td>1 days 4 hours 0 minutes</td><td>2 days 0 hours 0 minutes</td>", html);
+
+                // a ticket's priority altered with Recalculate SLA gets it, which its Alter SLA dialog then shows
+                TicketPageStateTests.AsAgent(site, "SLA ticket", (agent, tid, script) =>
+                {
+                    Assert.Contains("This ticket does not have an SLA.", site.Html(agent, "/helpdesk/HelpdeskActions.aspx?action=changesla&id=" + tid + "&one=1"));
+                    agent.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=changepriorities&tid=" + tid), new FormUrlEncodedContent(new Dictionary<string, string>
+                        { ["__VIEWSTATE"] = "", ["recalculatesla"] = "on", ["nowdate"] = "on", ["priority"] = "1", ["Alter"] = "{\"" + tid + "\":\"\"}" })).Wait();
+                    Assert.Equal("Silver", site.Scalar("SELECT slaname FROM htblticket WHERE ticketid = " + tid));
+                    Assert.DoesNotContain("This ticket does not have an SLA.", site.Html(agent, "/helpdesk/HelpdeskActions.aspx?action=changesla&id=" + tid + "&one=1"));
+                });
+
+                Assert.Contains("\"Error\":false", Post(browser, "deletesla&slaid=" + site.Scalar("SELECT slaid FROM htblsla WHERE name = 'Silver'"), new Dictionary<string, string>()));
+                Assert.DoesNotContain("Silver", Show(browser));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblsla");
+            }
+        }
+
+        [Fact]
         public void BusinessHoursInAWrongFormatAreRefused()
         {
             var browser = site.Admin();

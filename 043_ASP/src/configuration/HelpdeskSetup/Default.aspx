@@ -12,6 +12,11 @@
         new[] { "showagentnotes", "Show agent notes" }, new[] { "usecustomfolder", "Use custom folder for attachments" },
         new[] { "autoassign", "Assign tickets automatically" }, new[] { "usedeadlines", "Use deadlines" },
         new[] { "kbenabled", "Enable knowledgebase" }, new[] { "allowattachments", "Allow attachments" } };
+    static string Span(object v) // an SLA's time: a datetime past 1900-01-01, as its save writes it
+    {
+        TimeSpan t = (DateTime)v - new DateTime(1900, 1, 1);
+        return t.Days + " days " + t.Hours + " hours " + t.Minutes + " minutes";
+    }
     static readonly string[][] Days = {
         new[] { "mon", "Monday" }, new[] { "tue", "Tuesday" }, new[] { "wed", "Wednesday" }, new[] { "thu", "Thursday" },
         new[] { "fri", "Friday" }, new[] { "sat", "Saturday" }, new[] { "sun", "Sunday" } };
@@ -31,6 +36,9 @@
             $.post("HelpdeskSetupActions.aspx?action=setbusinesshours", { hours: hours },
                 function (r) { if (r.Error) alert(r.Emsg); }, "json");
         }
+        // the SLAs as the actions read them: Add SLA opens its form (addsla), a name edited in place posts tblslas, the hours SELECTtblslas,
+        // Enabled CHKtblslas, the delete link deletesla, each with the row's slaid
+        $(function () { MakeConfigtablesArray("#tblslas", "HelpdeskSetupActions.aspx"); });
     </script>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="MainContent" Runat="Server">
@@ -53,4 +61,19 @@
     <% } %>
     </table>
     <input type="button" value="Save business hours" onclick="saveBusinessHours()"/>
+    <h2>Service-level agreements</h2>
+    <a class="btn AddForm" title="Add SLA" href="HelpdeskSetupActions.aspx?action=addsla">Add SLA</a>
+    <table id="tblslas" cellspacing="0" cellpadding="0" class="tablelayout">
+        <thead><tr><th>Name</th><th>Hours</th><th>Initial response</th><th>Resolve</th><th>Enabled</th><th class="dummy" style="display: none;"></th><th width="16px"></th></tr></thead>
+        <tbody>
+        <% foreach (System.Data.DataRow r in DsSLAs.Rows) { %>
+            <tr><td axis="name"><%: r["name"] %></td>
+                <td><select name="hours" title="hours"><option value="0">Calendar hours</option><option value="1" <%= r["hours"].ToString() == "1" ? "selected=\"selected\"" : "" %>>Business hours</option></select></td>
+                <td><%= Span(r["initial"]) %></td><td><%= Span(r["resolved"]) %></td>
+                <td><input type="checkbox" name="slaenable" title="slaenable" <%= ConvertChecked(r["enabled"].ToString()) %>/></td>
+                <td class="dummy" axis="slaid" style="display: none;"><%: r["slaid"] %></td>
+                <td><a class="table-action-deletelink" rel="deletesla" title="Delete SLA" href="#"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png"/></a></td></tr>
+        <% } %>
+        </tbody>
+    </table>
 </asp:Content>
