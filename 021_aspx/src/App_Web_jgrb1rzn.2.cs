@@ -342,7 +342,7 @@ __w.Write("images/hand-point.png\"/>\' : (\'<img width=\"16\" height=\"16\" vali
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 21857, 544, true);
-__w.Write("images/' + $('#addAssetRelationHiddenIcon').val() + '\"/>')) + '<\\/td>';\r\n        tr += '<td>' + $('#addAssetRelationTypeSelect option:selected').text() + '<\\/td>';\r\n        tr += '<td>' + (child ? '<img width=\"16\" height=\"16\" valign=\"top\" style=\"margin-top:2px\" src=\"");
+__w.Write("images/' + $('#addAssetRelationHiddenIcon').val() + '\"/>')) + '<\\/td>';\r\n        tr += '<td>' + (child ? $('#addAssetRelationTypeSelect option:selected').text() : $('#addAssetRelationTypeSelect option:selected').attr('data-reverse')) + '<\\/td>';\r\n        tr += '<td>' + (child ? '<img width=\"16\" height=\"16\" valign=\"top\" style=\"margin-top:2px\" src=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 22401, 25, false);
 __w.Write(LS.General.PathPrefix());

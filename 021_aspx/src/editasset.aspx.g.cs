@@ -47,8 +47,12 @@ namespace ASP {
             return asset == null ? "" : HttpUtility.HtmlAttributeEncode(asset[column].ToString());
         }
 
-        void Input(HtmlTextWriter w, string name, string label, string value) {
-            w.Write("\r\n        <tr><td><label for=\"" + name + "\">" + label + "</label></td><td><input type=\"text\" id=\"" + name + "\" name=\"" + name + "\" value=\"" + value + "\" /></td></tr>");
+        void Input(HtmlTextWriter w, string name, string label, string value, string css = "") {
+            Row(w, name, label, "<input type=\"text\" id=\"" + name + "\" name=\"" + name + "\" value=\"" + value + "\"" + (css == "" ? "" : " class=\"" + css + "\"") + " />");
+        }
+
+        void Row(HtmlTextWriter w, string name, string label, string field) {
+            w.Write("\r\n        <tr><td><label for=\"" + name + "\">" + label + "</label></td><td>" + field + "</td></tr>");
         }
 
         void Select(HtmlTextWriter w, string name, string label, DataTable rows, string valueColumn, string textColumn, string selected) {
@@ -85,12 +89,40 @@ namespace ASP {
                 if (field[0] != "state") Input(w, field[0], field[1], Value(asset, field[1]));
             }
             foreach (string[] field in DateFields) {
-                Input(w, field[0], field[1], asset == null || asset.IsNull(field[1]) ? "" : ((DateTime)asset[field[1]]).ToString(GARTATRO.User.Current().DateFormat));
+                Input(w, field[0], field[1], asset == null || asset.IsNull(field[1]) ? "" : ((DateTime)asset[field[1]]).ToString(GARTATRO.User.Current().DateFormat), "datepicker");
             }
-            DataTable customNames = GARTATRO.DB.ExecuteDataset("SELECT Customname, Displayname FROM tsysCustomNames");
+            // each custom field as its type asks, as the save reads it back: a checkbox ticked for "yes", a date in the user's date
+            // format, a list or radio buttons of its [Values] (comma separated, as the assets list's Mass Edit offers them; a stored
+            // value that is none of them stays offered), a text area
+            DataTable customNames = GARTATRO.DB.ExecuteDataset("SELECT Customname, Displayname, Type, [Values] FROM tsysCustomNames");
             for (int i = 1; i <= 20 && i <= customNames.Rows.Count; i++) {
-                string label = customNames.Rows[i - 1]["Displayname"].ToString();
-                Input(w, "customfield" + i, label == "" ? "Custom" + i : HttpUtility.HtmlEncode(label), Value(asset, "Custom" + i));
+                string label = customNames.Rows[i - 1]["Displayname"].ToString(), name = "customfield" + i, value = asset == null ? "" : asset["Custom" + i].ToString(), field = "";
+                label = label == "" ? "Custom" + i : HttpUtility.HtmlEncode(label);
+                var choices = new System.Collections.Generic.List<string>(customNames.Rows[i - 1]["Values"].ToString().Split(','));
+                if (!choices.Contains(value)) choices.Insert(0, value);
+                DateTime date;
+                switch ((GARTATRO.Enums.CustomFieldType)Convert.ToInt32(customNames.Rows[i - 1]["Type"])) {
+                    case GARTATRO.Enums.CustomFieldType.Date:
+                        Input(w, name, label, DateTime.TryParse(value, out date) ? date.ToString(GARTATRO.User.Current().DateFormat) : "", "datepicker");
+                        break;
+                    case GARTATRO.Enums.CustomFieldType.Checkbox:
+                        Row(w, name, label, "<input type=\"checkbox\" id=\"" + name + "\" name=\"" + name + "\"" + (value == "yes" ? " checked=\"checked\"" : "") + " />");
+                        break;
+                    case GARTATRO.Enums.CustomFieldType.Textarea:
+                        Row(w, name, label, "<textarea id=\"" + name + "\" name=\"" + name + "\" rows=\"3\" cols=\"30\">" + HttpUtility.HtmlEncode(value) + "</textarea>");
+                        break;
+                    case GARTATRO.Enums.CustomFieldType.Combobox:
+                        foreach (string choice in choices) field += "<option value=\"" + HttpUtility.HtmlAttributeEncode(choice) + "\"" + (choice == value ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(choice) + "</option>";
+                        Row(w, name, label, "<select id=\"" + name + "\" name=\"" + name + "\">" + field + "</select>");
+                        break;
+                    case GARTATRO.Enums.CustomFieldType.Radiobuttons:
+                        foreach (string choice in choices) if (choice != "") field += "<label><input type=\"radio\" name=\"" + name + "\" value=\"" + HttpUtility.HtmlAttributeEncode(choice) + "\"" + (choice == value ? " checked=\"checked\"" : "") + " /> " + HttpUtility.HtmlEncode(choice) + "</label> ";
+                        Row(w, name, label, field);
+                        break;
+                    default:
+                        Input(w, name, label, HttpUtility.HtmlAttributeEncode(value));
+                        break;
+                }
             }
             // the picture: uploaded in #imgUpload's dialog (AssetActions.aspx?action=imgupload&assetid=, the page's script adds a new
             // asset's tempid), kept by the save, removed by #assetPictureDelete's link
@@ -104,7 +136,8 @@ namespace ASP {
             foreach (DataRow r in ((global::assetmaster)Master).DsAssetRelationsChildren.Rows) Relation(w, r["iconChild"], r["Type"], "asset.aspx?AssetID=" + r["ChildAssetID"], r["ChildAssetName"], r, "removeAssetRelations");
             foreach (DataRow r in ((global::assetmaster)Master).DsUserRelations.Rows) Relation(w, "user16.png", r["Type"], "user.aspx?username=" + HttpUtility.UrlEncode(r["Username"].ToString()) + "&userdomain=" + HttpUtility.UrlEncode(r["Userdomain"].ToString()), r["User"], r, "removeUserRelations");
             w.Write("</table>\r\n            <img id=\"addAssetRelationTypeIcon\" src=\"" + prefix + "images/relationalmapping.png\" /><select id=\"addAssetRelationTypeSelect\">");
-            foreach (DataRow type in DsRelationTypes.Rows) w.Write("<option value=\"" + type["RelationTypeID"] + "\">" + HttpUtility.HtmlEncode(type["Name"]) + "</option>");
+            // an option's text names the relation where this asset is the child, its data-reverse where it is the parent (as the asset's page lists them)
+            foreach (DataRow type in DsRelationTypes.Rows) w.Write("<option value=\"" + type["RelationTypeID"] + "\" data-reverse=\"" + HttpUtility.HtmlAttributeEncode(type["ReverseName"].ToString()) + "\">" + HttpUtility.HtmlEncode(type["Name"]) + "</option>");
             w.Write("</select> <img id=\"addAssetRelationIcon\" src=\"" + prefix + "images/hand-point.png\" /><input type=\"text\" id=\"addAssetRelationParentName\" readonly=\"readonly\" />" +
                 "<input type=\"hidden\" id=\"addAssetRelationParentSelect\" /><input type=\"hidden\" id=\"addAssetRelationHiddenIcon\" /> <a href=\"#\" id=\"addAssetRelationClear\">Clear</a>" +
                 "<br /><a href=\"#\" id=\"addParentRelation\">Add parent asset</a> <a href=\"#\" id=\"addChildRelation\">Add child asset</a> <a href=\"#\" id=\"addAssetRelationUserSelect\">Add user</a></td></tr>");

@@ -190,6 +190,48 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void EachCustomFieldIsEditedAsItsTypeAndASaveWithNothingChangedKeepsItsValues()
+        {
+            var browser = site.Admin();
+            long pc = NewAsset("CFDOM\\CF-PC1\\1", -1);
+            // GARTATRO.Enums.CustomFieldType: Custom1 a date, Custom2 a combobox, Custom3 radio buttons (of their values), Custom4 a text area, Custom10 a checkbox
+            site.Execute("UPDATE tsysCustomNames SET [type] = CASE customname WHEN 'Custom1' THEN 2 WHEN 'Custom2' THEN 4 WHEN 'Custom3' THEN 5 WHEN 'Custom4' THEN 1 ELSE 3 END, [values] = 'S,M,L' WHERE customname IN ('Custom1', 'Custom2', 'Custom3', 'Custom4', 'Custom10')");
+            try
+            {
+                string page = site.Html(browser, "/editasset.aspx?AssetID=" + pc);
+                Assert.Contains("<input type=\"text\" id=\"customfield1\" name=\"customfield1\" value=\"\" class=\"datepicker\" />", page);
+                Assert.Contains("<select id=\"customfield2\" name=\"customfield2\"><option value=\"\" selected=\"selected\"></option><option value=\"S\">S</option><option value=\"M\">M</option><option value=\"L\">L</option></select>", page);
+                Assert.Contains("<label><input type=\"radio\" name=\"customfield3\" value=\"S\" /> S</label>", page);
+                Assert.Contains("<textarea id=\"customfield4\" name=\"customfield4\" rows=\"3\" cols=\"30\"></textarea>", page);
+                Assert.Contains("<input type=\"checkbox\" id=\"customfield10\" name=\"customfield10\" />", page);
+                // saved as a browser posts them: the date in the user's date format, a ticked box "on"
+                var fields = AssetFields("CF-PC1", "CFDOM", "CFDOM\\CF-PC1\\1");
+                fields["customfield1"] = "03/31/2027"; fields["customfield2"] = "M"; fields["customfield3"] = "L"; fields["customfield4"] = "Dock A"; fields["customfield10"] = "on";
+                site.PostBack(browser, "/editasset.aspx?AssetID=" + pc, page, fields);
+                const string stored = "SELECT Custom1 || '|' || Custom2 || '|' || Custom3 || '|' || Custom4 || '|' || Custom10 FROM tblAssetCustom WHERE AssetID = ";
+                string before = (string)site.Scalar(stored + pc);
+                Assert.EndsWith("|M|L|Dock A|yes", before);
+
+                // the page shows them again as they were typed, and a save of what it shows, only the description changed, keeps them
+                page = site.Html(browser, "/editasset.aspx?AssetID=" + pc);
+                fields = AssetFields("CF-PC1", "CFDOM", "CFDOM\\CF-PC1\\1");
+                fields["description"] = "Docked";
+                fields["customfield1"] = Regex.Match(page, "name=\"customfield1\" value=\"([^\"]*)\"").Groups[1].Value;
+                fields["customfield2"] = Regex.Match(page, "name=\"customfield2\">.*?<option value=\"([^\"]*)\" selected").Groups[1].Value;
+                fields["customfield3"] = Regex.Match(page, "name=\"customfield3\" value=\"([^\"]*)\" checked=\"checked\"").Groups[1].Value;
+                fields["customfield4"] = Regex.Match(page, "name=\"customfield4\" rows=\"3\" cols=\"30\">([^<]*)</textarea>").Groups[1].Value;
+                if (page.Contains("name=\"customfield10\" checked=\"checked\"")) fields["customfield10"] = "on";
+                Assert.Equal(new[] { "03/31/2027", "M", "L", "Dock A", "on" }, new[] { fields["customfield1"], fields["customfield2"], fields["customfield3"], fields["customfield4"], fields.ContainsKey("customfield10") ? "on" : "" });
+                site.PostBack(browser, "/editasset.aspx?AssetID=" + pc, page, fields);
+                Assert.Equal(before, site.Scalar(stored + pc));
+            }
+            finally
+            {
+                site.Execute("UPDATE tsysCustomNames SET [type] = 0, [values] = '' WHERE customname IN ('Custom1', 'Custom2', 'Custom3', 'Custom4', 'Custom10')");
+            }
+        }
+
+        [Fact]
         public void TheEditFormsScriptChecksTheUniqueNameOnTheServerBeforeItSaves()
         {
             var browser = site.Admin();
@@ -252,26 +294,28 @@ namespace Ralvorix.Tests
             string page = site.Html(browser, "/editasset.aspx?AssetID=" + pc);
             // the relations' table that addRelationRow fills, the relation types, the pickers; each row's field as the save reads it
             Assert.Contains("<table id=\"relationsTable\"></table>", page);
-            Assert.Contains("<select id=\"addAssetRelationTypeSelect\"><option value=\"4\">Backed up by</option>", page);
+            Assert.Contains("<select id=\"addAssetRelationTypeSelect\"><option value=\"4\" data-reverse=\"Backs up\">Backed up by</option>", page);
             foreach (string field in new[] { "addAssetRelationParentSelect", "addAssetRelationParentName", "addAssetRelationHiddenIcon", "addParentRelation", "addChildRelation", "addAssetRelationUserSelect" })
                 Assert.Contains("id=\"" + field + "\"", page);
             Assert.Contains("addRelationCells(tr, 'newAssetRelations', child ? [$('#addAssetRelationParentSelect').val(), 0] : [0, $('#addAssetRelationParentSelect').val()], 'comments');", page);
             Assert.Contains("'newUserRelations', [dat[0], dat[2]], 'usercomments');", page);
             // the new row names and links the picked asset, whether it is the parent or (Add child asset) the child
             Assert.Contains(": ('<a href=\"/asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('#addAssetRelationParentName').val() + '</a>')) + '<\\/td>';", page);
+            // and reads its type as the saved row will: the type's name where this asset is the child, its reverse name (Add child asset) where it is the parent
+            Assert.Contains("tr += '<td>' + (child ? $('#addAssetRelationTypeSelect option:selected').text() : $('#addAssetRelationTypeSelect option:selected').attr('data-reverse')) + '<\\/td>';", page);
 
             // added (key;parent;child, 0 this asset, or key;user;domain, then type;start date) and listed after a reload
             var fields = AssetFields("REL-PC1", "RELDOM", "RELDOM\\REL-PC1\\1");
-            fields["newAssetRelations"] = "new1;" + other + ";0;1;05/05/2026";
+            fields["newAssetRelations"] = "new1;0;" + other + ";4;05/05/2026";
             fields["newUserRelations"] = "new2;reluser;reldom;3;05/06/2026";
             fields["usercommentsnew2"] = "her desk";
             site.PostBack(browser, "/editasset.aspx?AssetID=" + pc, page, fields);
             page = site.Html(browser, "/editasset.aspx?AssetID=" + pc);
-            Assert.Contains(">REL-PC2</a></td><td>05/05/2026</td><td></td>", page);
+            Assert.Contains("<td>Backs up</td><td colspan=\"4\" class=\"lef\"><a href=\"/asset.aspx?AssetID=" + other + "\">REL-PC2</a></td><td>05/05/2026</td><td></td>", page);
             Assert.Contains(">Rel User</a></td><td>05/06/2026</td><td>her desk</td>", page);
 
             // removed: a row's remove link hands its relation on in removeAssetRelations or removeUserRelations
-            object asset = site.Scalar("SELECT RelationID FROM tblAssetRelations WHERE ChildAssetID = " + pc), user = site.Scalar("SELECT RelationID FROM tblAssetUserRelations WHERE AssetID = " + pc);
+            object asset = site.Scalar("SELECT RelationID FROM tblAssetRelations WHERE ParentAssetID = " + pc), user = site.Scalar("SELECT RelationID FROM tblAssetUserRelations WHERE AssetID = " + pc);
             Assert.Contains("class=\"removeRelation\" data-name=\"removeAssetRelations\" data-id=\"" + asset + "\"", page);
             Assert.Contains("class=\"removeRelation\" data-name=\"removeUserRelations\" data-id=\"" + user + "\"", page);
             fields.Remove("newAssetRelations");

@@ -64,7 +64,7 @@ namespace GARTATRO.WS
                     dsAllGroups = DB.ExecuteDataset("select * from tblassetgroups WHERE AssetGroupID NOT IN(SELECT AssetGroupID FROM tblAssetGroupLink WHERE AssetID = @assetid) AND Dynamic = 0 order by AssetGroup", DB.NewDBParameter("@assetid", int.Parse(context.Request["AssetID"])));
                 }
 
-                dsRelationTypes = DB.ExecuteDataset("SELECT RelationTypeID, Name, RelationTypeIcon16 AS iconType FROM tsysAssetRelationTypes WHERE RelationTypeID <> 14 ORDER BY Name");
+                dsRelationTypes = DB.ExecuteDataset("SELECT RelationTypeID, Name, ReverseName, RelationTypeIcon16 AS iconType FROM tsysAssetRelationTypes WHERE RelationTypeID <> 14 ORDER BY Name");
 
 
                 if (context.Request["new"] != "1")
