@@ -2067,7 +2067,7 @@ CREATE TABLE tsyslogschedule (
     scheduleid INTEGER PRIMARY KEY AUTOINCREMENT,
     [description] nvarchar(500) COLLATE NOCASE,
     enabled bit DEFAULT 0,
-    everyx int,
+    everyx nvarchar(1) COLLATE NOCASE,
     everyxvalue int,
     lastscanned datetime,
     netbiosdomain nvarchar(250) COLLATE NOCASE,

@@ -5,7 +5,8 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>Scanning targets carried to their end: an Active Directory domain added with the OU and site filters its save reads,
-    /// a Windows computer listed by its name; a target disabled and deleted from its row; Delete Server's answer shown; an exclusion deleted from its list, an ignored event among them.</summary>
+    /// a Windows computer listed by its name; a target disabled and deleted from its row; Delete Server's answer shown; an exclusion deleted from its list, an ignored event among them;
+    /// Enable All enables every target and shows the list again; the Expand buttons show each row's schedule or options.</summary>
     [Collection("site")]
     public class ScanningTargetsSweepTests
     {
@@ -122,6 +123,33 @@ namespace Ralvorix.Tests
             browser.PostAsync(site.Url(actions + "CHKactaddscanningtarget"), new FormUrlEncodedContent(new Dictionary<string, string>
                 { ["TargetName"] = "Asset Report", ["UniqueInfo"] = id.ToString(), ["ScanServer"] = "localhost", ["Enabled"] = "0" })).Wait();
             Assert.Equal(false, site.Scalar("SELECT Enabled FROM tsysAssetGroupScan WHERE AssetGroupScanID = " + id));
+        }
+
+        [Fact]
+        public void EnableAllEnablesEveryTargetAndShowsTheListAgainOnThePage()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASWorkgroups(Workgroup, Servername, Enabled) VALUES('SWEEPOFF', 'localhost', 0)");
+            string page = site.Html(browser, "/Scanning/ScanningMethods/Default.aspx");
+            Assert.Contains("id=\"enableallscanningtargets\"", page);
+            Assert.Contains("$(\"#enableallscanningtargets\").click(function () {\n                        $.get(this.href, function () { $(\"#scanningtargetsdiv\").load(\"ScanningTargets.aspx?Server=localhost\", updateForm); });\n                        return false;", page);
+            site.Html(browser, "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=enableallscanningtargets&Servername=localhost"); // its href, as the click gets it
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysASWorkgroups WHERE Servername = 'localhost' AND Enabled = 0"));
+            Assert.Contains("<tr class=\"targettype1\" data-uniqueinfo=\"SWEEPOFF\">\n        <td><input type=\"checkbox\" class=\"checkenabled\" title=\"Enabled\" checked=\"checked\"/>",
+                site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost&f3=SWEEPOFF"));
+        }
+
+        [Fact]
+        public void TheExpandButtonsShowEachRowsScheduleAndOptions()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysIPScanRanges(Servername, Ipstart, Ipend, Enabled, PingTimeout, SSHport, SIPPort, NoSSH, Day1, Day1time, Day3, Day3time, Description) "
+                + "VALUES('localhost', '10.8.0.1', '10.8.0.9', 1, 3, 22, 5060, 1, 1, '07:00', 1, '18:30', 'sweep expand')");
+            string page = site.Html(browser, "/Scanning/ScanningMethods/Default.aspx");
+            Assert.Contains("$(\".expandschedules, .expandoptions\").click(function () {\n                        $(\"#scanningtargets a.\" + ($(this).hasClass(\"expandschedules\") ? \"showschedule\" : \"showoptions\")).next().show();", page);
+            string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost&f4=sweep%20expand");
+            Assert.Contains("&nbsp;Show schedule</a><div class=\"details\" style=\"display: none;\">Monday 07:00, Wednesday 18:30</div>", list);
+            Assert.Contains("&nbsp;Show options</a><div class=\"details\" style=\"display: none;\">Ping time-out: 3, No SSH, SSH port: 22, SIP port: 5060</div>", list);
         }
 
         [Fact]

@@ -123,6 +123,18 @@
                         });
                         return false;
                     });
+
+                    // Enable All: the actions enable every target of the server (enableallscanningtargets), and the list is shown again
+                    $("#enableallscanningtargets").click(function () {
+                        $.get(this.href, function () { $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", updateForm); });
+                        return false;
+                    });
+
+                    // Expand All Schedules / options: each row's schedule or options shown, where the list shows them
+                    $(".expandschedules, .expandoptions").click(function () {
+                        $("#scanningtargets a." + ($(this).hasClass("expandschedules") ? "showschedule" : "showoptions")).next().show();
+                        return false;
+                    });
         
                     updateForm();
                     
@@ -275,7 +287,7 @@
         };
 
         // updateForm (defined nowhere): called when the scanning targets list is (re)loaded into #scanningtargetsdiv, to set up
-        // its form: a target's Enabled box (CHKactaddscanningtarget) and delete icon (actDelScanTarget), sent with its type's
+        // its form: a target's Enabled box (CHKactaddscanningtarget), edit link and delete icon (actDelScanTarget), sent with its type's
         // name and what finds it (the row's data-uniqueinfo), as the actions read them
         function updateForm() {
             var target = function (element) {
@@ -284,6 +296,18 @@
             };
             $("#scanningtargets .checkenabled").change(function () {
                 $.post("ScanningServerActions.aspx?action=CHKactaddscanningtarget", $.extend(target(this), { Enabled: this.checked ? 1 : 0 }));
+            });
+            // its edit link: the edit dialog of its type, filled (actEditScanTarget), the list reloaded after a save; its Show schedule / options
+            $("#scanningtargets .actEditScanTarget").click(function () {
+                popEditForm($(this).attr("href"), "Edit Scanning Target", function (data) {
+                    var json = $.parseJSON(data);
+                    if (!json.Error) $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", updateForm); else popAlertError(json.Emsg);
+                });
+                return false;
+            });
+            $("#scanningtargets a.showdetails").click(function () {
+                $(this).next().toggle();
+                return false;
             });
             $("#scanningtargets .actDelScanTarget").click(function () {
                 popAlertQuestion("ScanningServerActions.aspx?action=actDelScanTarget&" + $.param(target(this)), "Delete scanning target", function () {
