@@ -1689,7 +1689,7 @@ CREATE TABLE tsysApiKeys (
 CREATE TABLE tsysASDomains (
     [description] nvarchar(500) COLLATE NOCASE,
     domainname nvarchar(250) COLLATE NOCASE,
-    enabled bit DEFAULT 0,
+    enabled bit DEFAULT 1,
     errortext nvarchar(4000) COLLATE NOCASE,
     lastscanned datetime,
     netbiosname nvarchar(250) COLLATE NOCASE,
@@ -1846,7 +1846,7 @@ CREATE TABLE tsysASSites (
 );
 CREATE TABLE tsysASWorkgroups (
     [description] nvarchar(500) COLLATE NOCASE,
-    enabled bit DEFAULT 0,
+    enabled bit DEFAULT 1,
     errortext nvarchar(4000) COLLATE NOCASE,
     lastscanned datetime,
     scannow bit DEFAULT 0,

@@ -40,6 +40,8 @@ namespace Ralvorix.Tests
                 Assert.Equal("sshuser", site.Scalar("SELECT username FROM tsysCredentials WHERE globalkey = 1 AND credtype = 3"));
                 Assert.NotEqual("", site.Scalar("SELECT [password] FROM tsysCredentials WHERE globalkey = 1 AND credtype = 2"));
                 Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysIPScanRanges WHERE ipstart = '10.20.30.1' AND ipend = '10.20.30.254' AND enabled = 1"));
+                // Windows scanning (ScanDom) on a machine in no domain: its workgroup is a target, enabled (the wizard's INSERT names no Enabled)
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysASWorkgroups WHERE workgroup = 'WORKGROUP' AND enabled = 1"));
                 Assert.Equal("yyyy-MM-dd", site.Scalar("SELECT DateFormat FROM tsysWebUsers WHERE PageID = 1"));
 
                 // the script's next step: the scan progress of the scanning server
