@@ -140,7 +140,7 @@ this.Response.Expires = -1;
             parameters9[3] = 6513;
             parameters9[4] = true;
             this.__PageInspector_BeginRenderTracing(parameters9);
-@__w.Write("wizard.aspx\", function () {\r\n        $(\"#FirstRunDialog\").append(\"<input type='button' id='nextbtn' value='Next' />\");\r\n    });\r\n\r\n    //Next: the wizard's choices are posted to wizard.aspx, which saves them and ends the first run\r\n    $(\"#FirstRunDialog\").on(\"click\", \"#nextbtn\", function () {\r\n        $(\"#nextbtn\").prop(\"disabled\", true);\r\n        $(\"#FirstRunDialog\").append(\"<img id='wizardloading' src='");
+@__w.Write("wizard.aspx\", function () {\r\n        $(\"#FirstRunDialog\").append(\"<input type='button' id='nextbtn' value='Next' />\");\r\n    });\r\n\r\n    //Next: the wizard's choices are posted to wizard.aspx, which saves them and ends the first run\r\n    $(\"#FirstRunDialog\").on(\"click\", \"#nextbtn\", function () {\r\n        if (!$(\"#frmwizard\").valid()) return; // the form's checks (Validate-additional-methods-v6.js: ipv4, startip, endip)\r\n        $(\"#nextbtn\").prop(\"disabled\", true);\r\n        $(\"#FirstRunDialog\").append(\"<img id='wizardloading' src='");
 
             object[] parameters10 = new object[1];
             parameters10[0] = @__w;
