@@ -32,6 +32,7 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
 
         frmaddscheduletype = CreatePopupForm("frmaddscheduletype", true);
         frmaddscheduletype.Controls.Add(new LiteralControl(" \r\n    <table cellpadding=\"2\" style=\"font-family:Arial, Helvetica, sans-serif;font-size:12px\">\r\n        <tr>\r\n            <td>Name:</td>\r\n            <td><input type=\"text\" id=\"name\" name=\"name\" class=\"required\"/></td>\r\n        </tr>\r\n        <tr>\r\n            <td>Color:</td>\r\n            <td><input type=\"text\" id=\"colorSelect1\" style=\"background-color: #000000; color: #000000; width: 50px; cursor: pointer;\"/></td>\r\n        </tr>\r\n        "));
+        frmaddscheduletype.Controls.Add(new LiteralControl("<input type=\"hidden\" id=\"chksm\" name=\"chksm\"/>"));
         frmaddscheduletype.Controls.Add(new LiteralControl("\r\n    </table>\r\n    <input type=\"hidden\" id=\"color\" name=\"color\" value=\"#000000\"/>\r\n"));
 
         addshownrelationfrm = CreatePopupForm("addshownrelationfrm", true);
@@ -65,24 +66,34 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
         /* ADD AGENT EXCLUSION */
         if (!IsPostBack && Request["action"] == "addagentexclusion")
         {
+            // the dialog's lost script (written): the box filters the agents by name; the agent clicked goes into agentid and agentname
+            writer.Write("\r\n<script type=\"text/javascript\">\r\n    $('#usertxt').keyup(function () {\r\n        var text = this.value.toLowerCase();\r\n        $('#selectagent dd').each(function () { $(this).toggle($(this).text().toLowerCase().indexOf(text) > -1); });\r\n    });\r\n    $('#selectagent dd').click(function () {\r\n        $(this).addClass('ui-state-highlight').siblings().removeClass('ui-state-highlight');\r\n        $('#agentid').val($(this).data('aid'));\r\n        $('#agentname').val($.trim($(this).text()));\r\n    });\r\n    $('#Form1').submit(function (e) { if (!$('#agentid').val()) e.preventDefault(); });\r\n</script>\r\n");
             Form1.RenderControl(writer);
             writer.Write("\r\n");
         }
         /* FIND ITEM TO EXCLUDE */
         else if (!IsPostBack && Request["action"] == "addexclusion")
         {
+            // the dialog's lost script (written): the kind picked (selectedtype: 2 team, 3 ticket type, 4 state, 5 priority) shows its list;
+            // the item clicked goes into itemid and itemname
+            writer.Write("\r\n<script type=\"text/javascript\">\r\n    var lists = { 2: '#teams', 3: '#types', 4: '#states', 5: '#priorities' };\r\n    $('#exclusiontype').change(function () {\r\n        $('#selectedtype').val(this.value);\r\n        $('#itemid, #itemname').val('');\r\n        $('#frmaddexclusion ul').hide().children().removeClass('ui-state-highlight');\r\n        $(lists[this.value]).show();\r\n    }).change();\r\n    $('#frmaddexclusion li').click(function () {\r\n        $(this).addClass('ui-state-highlight').siblings().removeClass('ui-state-highlight');\r\n        $('#itemid').val($(this).data('id'));\r\n        $('#itemname').val($(this).find('span').text());\r\n    });\r\n    $('#frmaddexclusion').submit(function (e) { if (!$('#itemid').val()) e.preventDefault(); });\r\n</script>\r\n");
             frmaddexclusion.RenderControl(writer);
             writer.Write("\r\n");
         }
         /* SCHEDULED TICKETS */
         else if (Request["action"] == "addscheduletype" && !IsPostBack)
         {
+            // the dialog's lost script (written): the name's checksum (chksm, which the save checks: General.ValidChecksum), kept as it is
+            // typed; the colour picked (js/colorpicker) goes into color
+            writer.Write("\r\n<script type=\"text/javascript\">\r\n    function checksum(value) {\r\n        var digits = '';\r\n        for (var i = 0; i < value.length; i++) digits += value.charCodeAt(i);\r\n        var number = parseFloat(digits) / 15;\r\n        var sum = (isFinite(number) ? String(number).toUpperCase() : digits).replace(/[.,]/g, '');\r\n        return sum.length > 10 ? sum.substring(0, 10) : sum;\r\n    }\r\n    $('#frmaddscheduletype [name=name]').on('input change', function () { $('#chksm').val(checksum(this.value)); });\r\n    $('#colorSelect1').ColorPicker({ onSubmit: function (hsb, hex, rgb, el) {\r\n        $(el).css({ 'background-color': '#' + hex, color: '#' + hex });\r\n        $('#color').val('#' + hex);\r\n    } });\r\n</script>\r\n");
             frmaddscheduletype.RenderControl(writer);
             writer.Write("    \r\n");
         }
         /* SHOWN RELATIONS */
         else if (Request["action"] == "addshownrelations" && !IsPostBack)
         {
+            // the dialog's lost script (written): the relation types clicked (Select all: each) go into showthese, as the save splits it (;)
+            writer.Write("\r\n<script type=\"text/javascript\">\r\n    function showthese() {\r\n        $('#showthese').val($('#shownrelationsul li.ui-state-highlight').map(function () { return $(this).data('id'); }).get().join(';'));\r\n    }\r\n    $('#shownrelationsul li').click(function () { $(this).toggleClass('ui-state-highlight'); showthese(); });\r\n    $('#selectallrelations').click(function () { $('#shownrelationsul li').addClass('ui-state-highlight'); showthese(); });\r\n    $('#addshownrelationfrm').submit(function (e) { if (!$('#showthese').val()) e.preventDefault(); });\r\n</script>\r\n");
             addshownrelationfrm.RenderControl(writer);
             writer.Write("    \r\n");
         }
@@ -97,11 +108,18 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
         /* ADD SLA */
         else if (Request["action"] == "addsla" && !IsPostBack)
         {
-            // the dialog's lost script (written): a company's or department's row added by its link (the save reads slacompanies<n>, sladeps<n>)
-            // and removed by its delete link; on the save, the fields AddSLA reads: days1/days2 (the "I want" days), the checked types,
-            // priorities and sources (data-id; an "All" box checks its list), the companies' and departments' numbers. The users' picker and
-            // its rows (user.png, delslaclient) are lost with it: no user is added (selectedslaclients empty).
-            writer.Write("\r\n<script type=\"text/javascript\">\r\n    var maxcomp = 0, maxdep = 0;\r\n    $('#SLAAddCompany').click(function (e) {\r\n        e.preventDefault();\r\n        maxcomp++;\r\n        $('#slacompaniestbl').append('<tr><td><img alt=\"\" src=\"");
+            // the dialog's lost script (written between its pieces): Add user opens the user picker (HelpdeskActions.aspx?action=selectclient,
+            // listed by the page's pickUsers), whose users get a row (user.png, delslaclient); a company's or department's row added by its link
+            // (the save reads slacompanies<n>, sladeps<n>); a row removed by its delete link; on the save, the fields AddSLA reads: days1/days2
+            // (the "I want" days), the checked types, priorities and sources (data-id; an "All" box checks its list), the users' ids, the
+            // companies' and departments' numbers.
+            writer.Write("\r\n<script type=\"text/javascript\">\r\n    var maxcomp = 0, maxdep = 0;\r\n    $('#SLAAddClient').click(function (e) {\r\n        e.preventDefault();\r\n        $(document).one('ajaxStop', function () { pickUsers(1); });\r\n        StandardDialog('");
+            writer.Write(GARTATRO.General.PathPrefix());
+            writer.Write("helpdesk/HelpdeskActions.aspx?action=selectclient', 'Select user', function (data) {\r\n            var ret = $.parseJSON(data);\r\n            for (var i = 0; i < ret.AddedRows.length; i++) $('#addslafrm .slaclientstbl').append('<tr data-id=\"' + ret.AddedRows[i][0] + '\"><td><img alt=\"\" src=\"");
+            writer.Write(GARTATRO.General.PathPrefix());
+            writer.Write("images/user.png\" width=\"16\" height=\"16\"\\/><\\/td><td>' + ret.AddedRows[i][1] + ' (' + ret.AddedRows[i][2] + ')<\\/td><td><a href=\"#\" class=\"delslaclient\"><img alt=\"\" src=\"");
+            writer.Write(GARTATRO.General.PathPrefix());
+            writer.Write("images/delete16.png\" width=\"16\" height=\"16\"\\/><\\/a><\\/td><\\/tr>');\r\n        }, 'Ok');\r\n    });\r\n    $('#SLAAddCompany').click(function (e) {\r\n        e.preventDefault();\r\n        maxcomp++;\r\n        $('#slacompaniestbl').append('<tr><td><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/domain.gif\" width=\"16\" height=\"16\"\\/><\\/td><td><input type=\"text\" class=\"required\" id=\"slacompanies' + maxcomp + '\" name=\"slacompanies' + maxcomp + '\"/><\\/td><td><a href=\"#\" class=\"delslacompany\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
@@ -109,7 +127,7 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("images/company.png\" width=\"16\" height=\"16\"\\/><\\/td><td><input type=\"text\" class=\"required\" id=\"sladeps' + maxdep + '\" name=\"sladeps' + maxdep + '\"/><\\/td><td><a href=\"#\" class=\"delsladep\"><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());
-            writer.Write("images/delete16.png\" width=\"16\" height=\"16\"\\/><\\/a><\\/td><\\/tr>');\r\n    });\r\n    $('#addslafrm').on('click', 'a.delslacompany, a.delsladep', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('tr').remove();\r\n    });\r\n    $('#allslatypes, #allslapriorities, #allslasources').change(function () {\r\n        $(this).closest('table').find('input').prop('checked', this.checked);\r\n    });\r\n    $('#addslafrm').submit(function () {\r\n        var form = $(this), ids = function (selector, id) { return form.find(selector).map(id).get().join(','); };\r\n        var data = function () { return $(this).data('id'); }, number = function () { return this.name.replace(/\\D/g, ''); };\r\n        form.find('input.slafield').remove();\r\n        $.each({ days1: $('#targethours1').val(), days2: $('#targethours2').val(), selectedslatypes: ids('input.slatype:checked', data),\r\n            selectedslapriorities: ids('input.slaprio:checked', data), selectedslasources: ids('input.slasource:checked', data), selectedslaclients: '',\r\n            selectedslacompanies: ids('#slacompaniestbl input', number), selectedsladeps: ids('#sladepstbl input', number) }, function (name, value) {\r\n            $('<input type=\"hidden\" class=\"slafield\"/>').attr('name', name).val(value).appendTo(form);\r\n        });\r\n    });\r\n</script>\r\n");
+            writer.Write("images/delete16.png\" width=\"16\" height=\"16\"\\/><\\/a><\\/td><\\/tr>');\r\n    });\r\n    $('#addslafrm').on('click', 'a.delslacompany, a.delsladep, a.delslaclient', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('tr').remove();\r\n    });\r\n    $('#allslatypes, #allslapriorities, #allslasources').change(function () {\r\n        $(this).closest('table').find('input').prop('checked', this.checked);\r\n    });\r\n    $('#addslafrm').submit(function () {\r\n        var form = $(this), ids = function (selector, id) { return form.find(selector).map(id).get().join(','); };\r\n        var data = function () { return $(this).data('id'); }, number = function () { return this.name.replace(/\\D/g, ''); };\r\n        form.find('input.slafield').remove();\r\n        $.each({ days1: $('#targethours1').val(), days2: $('#targethours2').val(), selectedslatypes: ids('input.slatype:checked', data),\r\n            selectedslapriorities: ids('input.slaprio:checked', data), selectedslasources: ids('input.slasource:checked', data), selectedslaclients: ids('.slaclientstbl tr', data),\r\n            selectedslacompanies: ids('#slacompaniestbl input', number), selectedsladeps: ids('#sladepstbl input', number) }, function (name, value) {\r\n            $('<input type=\"hidden\" class=\"slafield\"/>').attr('name', name).val(value).appendTo(form);\r\n        });\r\n    });\r\n</script>\r\n");
             addslafrm.RenderControl(writer);
             writer.Write("    \r\n");
         }
@@ -155,6 +173,8 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
     private void RenderExclusionForm(HtmlTextWriter writer, Control container)
     {
         writer.Write("\r\n        ");
+        // the kind of item excluded and the item picked, which the save reads (selectedtype, itemid), lost with the dialog's script
+        writer.Write("<select id=\"exclusiontype\"><option value=\"2\">Agent team</option><option value=\"3\">Ticket type</option><option value=\"4\">Ticket state</option><option value=\"5\">Ticket priority</option></select>\r\n        <input type=\"hidden\" id=\"itemid\" name=\"itemid\"/>\r\n        ");
         DataTable teams = GARTATRO.DB.ExecuteDataset("SELECT * FROM htblteams WHERE htblteams.teamid NOT IN (SELECT typeid FROM htblassignexclusions WHERE type = 2) ORDER BY teamname");
         DataTable tickettypes = GARTATRO.DB.ExecuteDataset("SELECT * FROM htbltickettypes WHERE htbltickettypes.tickettypeid NOT IN (SELECT typeid FROM htblassignexclusions WHERE type = 3) ORDER BY typename");
         DataTable ticketstates = GARTATRO.DB.ExecuteDataset("SELECT * FROM htblticketstates WHERE htblticketstates.ticketstateid NOT IN (SELECT typeid FROM htblassignexclusions WHERE type = 4) ORDER BY statename");
@@ -243,6 +263,7 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
     {
         DirectoryInfo iconFolder = new DirectoryInfo(HttpContext.Current.Server.MapPath("~/helpdesk/icons"));
         FileInfo[] icons = iconFolder.GetFiles();
+        writer.Write("\r\n    <table>\r\n        <tr>\r\n            <td>Description:</td>\r\n            <td><input type=\"text\" id=\"description\" name=\"description\" class=\"required\"/></td>\r\n        </tr>\r\n        <tr>\r\n            <td>Time left:</td>\r\n            <td><input type=\"text\" id=\"time\" name=\"time\" class=\"required digits\" style=\"width: 50px;\"/> <select id=\"deadlinetype\" name=\"deadlinetype\"><option value=\"1\">minutes</option><option value=\"60\">hours</option><option value=\"1440\">days</option></select></td>\r\n        </tr>");
         writer.Write("\r\n        <tr>\r\n            <td>Image:</td>\r\n            <td>\r\n                <select name=\"image\" id=\"image\">\r\n                    ");
         foreach (FileInfo icon in icons)
         {
@@ -255,7 +276,7 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
         writer.Write("\r\n                </select>\r\n                <img id=\"previmg\" alt=\"\" src=\"");
         writer.Write(GARTATRO.General.PathPrefix());
         writer.Write("helpdesk/icons/");
-        writer.Write(icons[0]);
+        writer.Write(icons[0].Name); // the file's name (under Mono a FileInfo's ToString is its full path)
         writer.Write("\" style=\"margin-left: 5px;\" width=\"16\" height=\"16\"/>\r\n            </td>\r\n        </tr>\r\n    </table>\r\n    <input type=\"hidden\" id=\"Hidden1\" name=\"color\" value=\"#ffffff\"/>\r\n");
     }
 
