@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
@@ -74,6 +75,34 @@ namespace Ralvorix.Tests
             Assert.Contains("popEditForm(this.href, this.title, function (data) { if (answer(data)) location.reload(); });", script);
             Assert.Contains("checksum(v(\"name\") + v(\"icon10\") + v(\"icon16\") + v(\"icon48\"))", script);
             Assert.Contains("$(this).attr(\"rel\") + \"&\" + $.param({ AssetType: row.attr(\"id\"), assetTypename: row.children(\"[axis=AssetTypename]\").text() })", script);
+        }
+
+        [Fact]
+        public void AUserTypesNameAndIconAreEditedInPlaceAndASystemTypeStaysLocked()
+        {
+            // ConfigTable.js posts a cell's table id as the action: the page's script binds the table (#table-sort) under its edit action's
+            // name, with the row's other cells, value and originalvalue; without it a cell was not editable
+            var browser = site.Admin();
+            string script = site.Html(browser, "/dist/configuration/AssetMapping/Default.min?v=1.2.0.0");
+            Assert.Contains("$(\"#table-sort\").attr(\"id\", $(\"a.AddForm\").attr(\"rel\"));", script);
+            Assert.Contains("MakeConfigtablesArray(\"#edittsysassettypes > tbody\", \"AssetMappingActions.aspx\");", script);
+            Assert.Contains("rel=\"edittsysassettypes\" class=\"btn AddForm\"", site.Html(browser, Page));
+
+            site.Execute("INSERT INTO tsysAssetTypes (AssetType, AssetTypename, AssetTypeIcon10, AssetTypeIcon16, AssetTypeIcon48) VALUES (991, 'Lab meter', 'm10.png', 'm16.png', 'm48.png')");
+            Func<string, Dictionary<string, string>, string> post = (action, cells) =>
+                browser.PostAsync(site.Url(Actions + action), new FormUrlEncodedContent(cells)).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", post("edittsysassettypes", new Dictionary<string, string>
+                { ["AssetType"] = "991", ["AssetTypeIcon10"] = "m10.png", ["AssetTypeIcon16"] = "m16.png", ["AssetTypeIcon48"] = "m48.png", ["value"] = "Lab gauge", ["originalvalue"] = "Lab meter" }));
+            Assert.Contains("\"Error\":false", post("edittsysassettypes", new Dictionary<string, string>
+                { ["AssetType"] = "991", ["AssetTypename"] = "Lab gauge", ["AssetTypeIcon10"] = "m10.png", ["AssetTypeIcon48"] = "m48.png", ["value"] = "printer16.png", ["originalvalue"] = "m16.png" }));
+            string html = site.Html(browser, Page);
+            Assert.Contains("<td axis=\"AssetTypename\" >Lab gauge</td>", html);
+            Assert.Contains("<td axis=\"AssetTypeIcon16\" class=\"changeingimg\">printer16.png</td>", html);
+
+            Assert.Contains("\"Emsg\":\"This item is locked!!!\"", post("edittsysassettypes", new Dictionary<string, string>
+                { ["AssetType"] = "13", ["AssetTypeIcon10"] = "x", ["AssetTypeIcon16"] = "x", ["AssetTypeIcon48"] = "x", ["value"] = "Renamed", ["originalvalue"] = "Apple Mac" }));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysAssetTypes WHERE AssetTypename = 'Renamed'"));
+            site.Execute("DELETE FROM tsysAssetTypes WHERE AssetType = 991");
         }
     }
 }
