@@ -212,6 +212,47 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void RssWidgetsItemsAreDecodedByTheMainMastersGeneralScript()
+        {
+            var browser = site.Admin();
+            string tab = Tab(browser);
+            try
+            {
+                // the widget's script lists the feed's title and items through htmlDecode, which the general script defines (it stopped at
+                // "htmlDecode is not defined", the box left empty)
+                string widget = Widget(browser, tab, 46, out string path);
+                Assert.Contains("var widgettitle = htmlDecode(feeds.title);", widget);
+                Assert.Contains("/js/lansweeper.js.aspx?", Text(browser, "/Default.aspx?tabID=" + tab));
+                Assert.Contains("function htmlDecode(value) {", Text(browser, "/js/lansweeper.js.aspx"));
+            }
+            finally
+            {
+                RemoveTab(browser, tab);
+            }
+        }
+
+        [Fact]
+        public void RssWidgetsRefreshThatIsNoNumberIsRefusedByItsForm()
+        {
+            var browser = site.Admin();
+            string tab = Tab(browser);
+            try
+            {
+                // the server fails at int.Parse on a refresh that is no number (500): the dashboard's script sends a widget's settings only
+                // once they pass their form's checks, the refresh's "number required"
+                string form = Widget(browser, tab, 46, out string path);
+                Assert.Contains("id=\"refresh\" class=\"number required\"", form);
+                Assert.Equal(HttpStatusCode.InternalServerError, site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string>
+                    { ["FeedUrl"] = "http://127.0.0.1/feed.xml", ["FeedCount"] = "5", ["layout"] = "1", ["refresh"] = "abc" }).StatusCode);
+                Assert.Contains("beforeSubmit: function (fields, form) { return form.valid(); }", Text(browser, "/js/TabsV.min.js"));
+            }
+            finally
+            {
+                RemoveTab(browser, tab);
+            }
+        }
+
+        [Fact]
         public void SecurityAdvisoryReadsTheFeedOfItsSetting()
         {
             var browser = site.Admin();

@@ -6,3 +6,11 @@
 function htmlEncode(value) {
     return $("<div/>").text(value).html();
 }
+
+// the text that HTML-encoded text stands for (the RSS widget's feed titles and descriptions): read as a text area's content, whose
+// tags stay text
+function htmlDecode(value) {
+    var box = document.createElement("textarea");
+    box.innerHTML = value == null ? "" : value;
+    return box.value;
+}
