@@ -92,6 +92,32 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ATicketsPageListsTheAssetsItHasNow()
+        {
+            // an agent's ticket page: its assets came from the application's cache of the ticket's assets, kept after an asset was deleted
+            var browser = site.Admin();
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            long tid = NewTicket("Laptop gone", "Stolen from the car", userid);
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, LocationID) VALUES ('TT-LAPTOP1', 'TT-LAPTOP1', -1, -1)");
+            string asset = site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'TT-LAPTOP1'").ToString();
+            site.Execute("INSERT INTO htblticketasset (ticketid, assetid) VALUES (" + tid + ", " + asset + ")");
+            try
+            {
+                TicketTransferTests.MakeAdminAnAgent(site, browser);
+                Assert.Contains("<span id=\"ticketassets\"><a href=\"../asset.aspx?AssetID=" + asset + "\">TT-LAPTOP1</a></span>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+
+                // the asset deleted from its edit page (AssetActions.aspx?action=delete)
+                var answer = browser.PostAsync(site.Url("/AssetActions.aspx?action=delete"), new FormUrlEncodedContent(new Dictionary<string, string> { ["assetid"] = asset })).Result;
+                Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
+                Assert.Contains("<span id=\"ticketassets\"></span>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+            }
+            finally
+            {
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
         public void AnotherUsersTicketAndAnUnknownIdAreRefused()
         {
             var browser = site.Admin();

@@ -173,7 +173,7 @@ namespace GARTATRO.WS
                                                            true, DB.NewDBParameter("@tid", id));
 
                     ccusers = HelpdeskActions.GetTicketCCusers(id);
-                    assets = HelpdeskActions.GetTicketAssets(id, false);
+                    assets = HelpdeskActions.GetTicketAssets(id, true); // the first commit's GetLinkedAssets: the ticket's assets now, the cache renewed
 
                     //*get files
 
