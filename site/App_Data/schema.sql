@@ -748,6 +748,12 @@ CREATE TABLE htblticketcustomfield (
     tickettypecustomfieldid int,
     tickettypefieldid int DEFAULT 0
 );
+-- a deleted custom field (Ticket content's delcustomfield) takes the tickets' values along, as the database's cascade did: the search
+-- index's thread (HdUpdateIndex) reads each ticket's fields and stops at a value whose field is gone
+CREATE TRIGGER htblcustomfields_delete AFTER DELETE ON htblcustomfields
+BEGIN
+    DELETE FROM htblticketcustomfield WHERE fieldid = old.fieldid;
+END;
 CREATE TABLE htblticketmerges (
     newtid int,
     oldtid int

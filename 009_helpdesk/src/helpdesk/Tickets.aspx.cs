@@ -34,7 +34,8 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
         int.TryParse(Request["tst"], out state); int.TryParse(Request["uid"], out uid); int.TryParse(Request["src"], out src); int.TryParse(Request["prio"], out prio);
         int.TryParse(Request["type"], out type); int.TryParse(Request["year"], out year); int.TryParse(Request["month"], out month);
         int.TryParse(Request["ff"], out ff); // a saved filter's link (?ff=<filterid>) opens it in a tab; the master's New Tab (?newtab=1) a new tab, whose custom filter form Tickets.js opens
-        if (Request["fid"] == null && new[] { "tst", "uid", "src", "prio", "type", "year", "ff", "newtab" }.Any(k => Request[k] != null))
+        // the search boxes of a ticket's page (ticket.js) and the main menu (?search=) a tab of the tickets holding those words
+        if (Request["fid"] == null && new[] { "tst", "uid", "src", "prio", "type", "year", "ff", "newtab", "search" }.Any(k => Request[k] != null))
         {
             int tab;
             lock (GARTATRO.User.Current().TabsLock)
@@ -42,7 +43,7 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
                 Dictionary<int, DataRow> tabs = GARTATRO.User.Current().Tabs;
                 tab = tabs.Count > 0 ? tabs.Keys.Max() + 1 : 1;
                 tabs.Add(tab, Request["newtab"] != null ? HelpdeskActions2.AddSessionFilter(-10) : ff > 0 ? HelpdeskActions2.AddSessionFilter(ff)
-                    : HelpdeskActions2.AddSessionFilter(-2, state, uid, Request["all"] == "1", src, prio, type, year, month));
+                    : HelpdeskActions2.AddSessionFilter(-2, state, uid, Request["all"] == "1", src, prio, type, year, month, search: Request["search"] ?? ""));
             }
             Response.Redirect(General.PathPrefix() + "helpdesk/Tickets.aspx?fid=" + tab + (Request["newtab"] != null ? "&newtab=1" : ""));
         }

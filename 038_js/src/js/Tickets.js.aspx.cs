@@ -2874,7 +2874,7 @@ namespace ASP
                         91181,
                         541,
                         true});
-            __w.Write("'};\r\nif (0) {if (((('");
+            __w.Write("'};\r\n// the helpdesk master's filter panel (#filtersdiv): a section's title opens or closes it; a box, a flag, Enter in the search or user box\r\n// and a changed date apply the tab's filter anew (applyFilter, after its checks; refreshFilter)\r\n$(document).on('click', '#filtersdiv .filtertitle', function (e) {\r\n    e.preventDefault();\r\n    $(this).next().toggle();\r\n});\r\n$(document).on('change', '#filtersdiv input:checkbox, #filtersdiv input:radio', applyFilter);\r\n$(document).on('keypress', '#ticketsearchleft, #userfilter', function (e) {\r\n    if (e.which == 13) {\r\n        e.preventDefault();\r\n        applyFilter();\r\n    }\r\n});\r\nfunction applyFilter() {\r\n    $('#ticketsearcherr').text('');\r\n    try {\r\n    if (($('#datefromfilter').val() || '') != '' && (($('#datefromfilter').val().indexOf('-') == -1 && $('#datefromfilter').val().indexOf('/') == -1) || isNaN(jQuery.datepicker.parseDate('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2982,7 +2982,7 @@ namespace ASP
                         92508,
                         258,
                         true});
-            __w.Write("')}};\r\nif (0) {if ((('");
+            __w.Write(".', 'Info', 'info');\r\n    }\r\n    else if ($('#datefromfilter').val() != '' && $('#datetoon').prop('checked') && $('#datetofilter').val() != '' && (jQuery.datepicker.parseDate('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3054,7 +3054,11 @@ namespace ASP
                         93312,
                         1226,
                         true});
-            __w.Write("')}}};\r\nif (0) {if (((('");
+            __w.Write("');\r\n        }\r\n        else {\r\n            var changes = { search: $('#ticketsearchleft').val() };\r\n            if ($('#filtersdiv .filtersection').length) {\r\n                $.each(['statusfilters', 'typefilters', 'priorityfilters', 'teamfilters', 'sourcefilters', 'agentfilters'], function (i, name) {\r\n                    var items = {};\r\n                    $('#filtersdiv input[data-list=\"' + name + '\"]:checked').each(function () { items[$(this).val()] = '0'; });\r\n                    changes[name] = JSON.stringify(items);\r\n                });\r\n                var clients = {};\r\n                $.each($('#userfilter').val().split('//'), function (i, name) { if ($.trim(name) != '') clients[$.trim(name)] = '0'; });\r\n                changes.clientfilters = JSON.stringify(clients);\r\n                $('#filtersdiv input[data-flag]').each(function () { changes[$(this).attr('data-flag')] = $(this).prop('checked') ? '1' : '0'; });\r\n                changes.flagged = $('#filtersdiv input[name=\"flaggedfilter\"]:checked').val();\r\n                changes.datefrom = $('#datefromfilter').val();\r\n                changes.dateto = $('#datetoon').prop('checked') ? $('#datetofilter').val() : '';\r\n            }\r\n            refreshFilter(changes);\r\n        }\r\n    }\r\n    } catch (err) {\r\n        CustomAlert('");
+            __w.Write(GARTATRO.Tr.Do("Invalid date", GARTATRO.Tr.TranslationEncoding.Javascript));
+            __w.Write(".', 'Info', 'info');\r\n    }\r\n}\r\n$(function () {\r\n    $('#datefromfilter, #datetofilter').datepicker({ dateFormat: '");
+            __w.Write(GARTATRO.User.Current().JDateFormat);
+            __w.Write("' }).change(function () {\r\n        if (this.id == 'datetofilter') $('#datetoon').prop('checked', $(this).val() != '');\r\n        try {\r\n        if ($(this).val() != '' && (($(this).val().indexOf('-') == -1 && $(this).val().indexOf('/') == -1) || isNaN(jQuery.datepicker.parseDate('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3162,7 +3166,9 @@ namespace ASP
                         95281,
                         1431,
                         true});
-            __w.Write("')}}};\r\n$(document).on('click', '#selectcolumns', function (e) {\r\n    e.preventDefault();\r\n    var customfieldsshown = JSON.parse($('#filterlinks').attr('data-filter')).customfieldsshown;\r\n    StandardDialog('");
+            __w.Write(".', 'Info', 'info');\r\n            }\r\n            else applyFilter();\r\n        }\r\n        else if ($('#DialogLoader2').html() === undefined) applyFilter();\r\n        } catch (err) {\r\n            CustomAlert('");
+            __w.Write(GARTATRO.Tr.Do("Invalid date", GARTATRO.Tr.TranslationEncoding.Javascript));
+            __w.Write(".', 'Info', 'info');\r\n        }\r\n    });\r\n});\r\n$(document).on('click', '#selectcolumns', function (e) {\r\n    e.preventDefault();\r\n    var customfieldsshown = JSON.parse($('#filterlinks').attr('data-filter')).customfieldsshown;\r\n    StandardDialog('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

@@ -2097,7 +2097,7 @@ namespace ASP
             {
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147040, 262, true });
-                __w.Write("if (0) {void function () {if (1) {void ('");
+                __w.Write("// the helpdesk master's search box (#ticketsearchleft): Enter opens ticket #<n>, else the tickets list with that search\r\nfunction ShowLoading() {\r\n    $('body').css('cursor', 'wait');\r\n}\r\n$(document).on('keypress', '#ticketsearchleft', function (e) {\r\n        if (e.which != 13) return;\r\n        e.preventDefault();\r\n        if ($('#ticketsearchleft').val() != '' && $('#ticketsearchleft').val().charAt(0) != '#' && $('#ticketsearchleft').val().replace(/[%*]/g, '').length < 3) {\r\n            $('#ticketsearcherr').text('");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147302, 71, false });
@@ -2113,7 +2113,7 @@ namespace ASP
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147513, 345, true });
-                __w.Write("')}}};\r\nif (0) {if (1) {void '");
+                __w.Write("');\r\n            if ($('#ticketsearchleft').val() == '') return;\r\n            $('#ticketsearcherr').text('');\r\n        }\r\n        if ($('#ticketsearchleft').val().charAt(0) == '#') {\r\n            var srchlnk = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 147858, 25, false });
@@ -2129,7 +2129,7 @@ namespace ASP
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148140, 409, true });
-                __w.Write("'}};\r\n$(document).on('click', '.delAttachment', function (e) {\r\n    e.preventDefault();\r\n    if ($('.delAttachment[data-fileid=\"' + $(this).data('fileid') + '\"]').length > 1) deleteAttachment($(this)); else deleteSingleAttachment($(this));\r\n});\r\nfunction deleteAttachment(attachmentElement) {\r\n    var url = '");
+                __w.Write("helpdesk/Tickets.aspx?search=' + encodeURIComponent($('#ticketsearchleft').val());\r\n            ShowLoading();\r\n            window.location = srchlnk;\r\n        }\r\n});\r\n$(document).on('click', '.delAttachment', function (e) {\r\n    e.preventDefault();\r\n    if ($('.delAttachment[data-fileid=\"' + $(this).data('fileid') + '\"]').length > 1) deleteAttachment($(this)); else deleteSingleAttachment($(this));\r\n});\r\nfunction deleteAttachment(attachmentElement) {\r\n    var url = '");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
             __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 148549, 25, false });
