@@ -248,3 +248,25 @@ function disableUnassinged() {
     $('#unassignedticketsdiv table tbody').append('<tr><td style="padding-left:5px"><%=HttpUtility.JavaScriptStringEncode(GARTATRO.Tr.Do("No Unassigned Tickets", GARTATRO.Tr.TranslationEncoding.None)) %>.<\/td><\/tr>');
     $('#unassignedtickets a img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/ticketoverview_history.png');
 }
+// the user, asset and CC user pickers of the helpdesk pages' dialogs (selectclient, addccclient, addasset, removeccclient): a page of the users
+// (getclients) or assets (getassets; the tickets list has no ticket: -1) found in the dialog's list; the rows picked go into the form (clientid, agentid as JSON, clients)
+function pickList(dl, page) {
+    var assets = dl.is('#selectagent'), search = $('#txtsearchclient'), s = search.val() == search.attr('rel') ? '' : search.val();
+    if (dl.data('xhr')) dl.data('xhr').abort(); // the answer to the text typed before is not listed
+    dl.data('page', page).data('xhr', $.post('HelpdeskActions.aspx?action=' + (assets ? 'getassets&tid=' + (window.ticketid || -1) : 'getclients'), { s: s, page: page, length: 15 }, function (data) {
+        dl.empty();
+        $.each($.parseJSON(data).AddedRows, function (i, r) { $('<dd/>').attr('data-id', r[0]).html(assets ? r[4] + ' (' + r[1] + ')' : r[2] + ' ' + r[5]).appendTo(dl); });
+    }));
+}
+$(document).on('focus', '#txtsearchclient', function () { if ($(this).val() == $(this).attr('rel')) $(this).val(''); });
+$(document).on('keyup', '#txtsearchclient', function () { pickList($('#selectthclient'), 1); });
+$(document).on('click', '#nextpa, #prepa, .previousbtn', function (e) {
+    e.preventDefault();
+    var dl = $(this).closest('form').find('dl');
+    pickList(dl, Math.max(1, dl.data('page') + ($(this).is('#nextpa') ? 1 : -1)));
+});
+$(document).on('click', '#selectthclient dd, #selectagent dd[data-id], #removeccclientfrm li', function () {
+    var form = $(this).toggleClass('ui-state-highlight').closest('form'), ids = form.find('.ui-state-highlight').map(function () { return $(this).attr('data-id'); }).get();
+    form.find('#clientid, #clients').val(ids.join(','));
+    form.find('#agentid').val(JSON.stringify(ids));
+});

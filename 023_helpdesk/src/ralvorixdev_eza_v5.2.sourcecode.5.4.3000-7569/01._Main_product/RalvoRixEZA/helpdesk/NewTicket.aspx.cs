@@ -383,7 +383,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Add asset", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 16837, 415, true });
-        __w.Write("', function (data) {\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    var dat = data.AddedRows[i];\r\n");
+        __w.Write("', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    var dat = data.AddedRows[i];\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 17252, 94, false });
                     if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
@@ -457,7 +457,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Select user", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 19285, 284, true });
-        __w.Write("', function (data) {\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#selectclient').prev().find('tr').remove();\r\n");
+        __w.Write("', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#selectclient').prev().find('tr').remove();\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 19569, 90, false });
             if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
@@ -602,7 +602,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Insert template", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 22793, 993, true });
-        __w.Write("', function (data) {\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#tdescription').val($('#tdescription').val() + data.AddedRows[0][1]);\r\n            }\r\n        });\r\n    });\r\n\r\n    d.on('click', '.delsubscriber', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '.delccclient', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '#selectsubscriber', function (e) {\r\n        e.preventDefault();\r\n        var img = '");
+        __w.Write("', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#tdescription').val($('#tdescription').val() + data.AddedRows[0][1]);\r\n            }\r\n        });\r\n    });\r\n\r\n    d.on('click', '.delsubscriber', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '.delccclient', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '#selectsubscriber', function (e) {\r\n        e.preventDefault();\r\n        var img = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 23786, 25, false });
         __w.Write(General.PathPrefix());
@@ -620,7 +620,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Select subscriber", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25274, 335, true });
-        __w.Write("', function (data) {\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    var subimg = 'agent.png';\r\n                    var subtitle = '");
+        __w.Write("', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    var subimg = 'agent.png';\r\n                    var subtitle = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 25609, 65, false });
         __w.Write(HttpUtility.HtmlEncode(Tr.Do("Secondary agent", Tr.TranslationEncoding.Javascript)));
@@ -689,7 +689,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Select user", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 29335, 294, true });
-        __w.Write("', function (data) {\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    $('#selectedccclients li[data-id=\"' + data.AddedRows[i][0] + '\"]').remove();\r\n");
+        __w.Write("', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.AddedRows) {\r\n                for (var i = 0; i < data.AddedRows.length; i++) {\r\n                    $('#selectedccclients li[data-id=\"' + data.AddedRows[i][0] + '\"]').remove();\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 29629, 94, false });
                     if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
@@ -896,7 +896,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Select agent", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36161, 308, true });
-        __w.Write("', function (data) {\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#agentassign').val(data.AddedRows[0][0]);\r\n                $('#agentselectdiv').hide();\r\n");
+        __w.Write("', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#agentassign').val(data.AddedRows[0][0]);\r\n                $('#agentselectdiv').hide();\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36469, 90, false });
                 if (GARTATRO.User.Current().IsInRole(Permission.AccessAssetManagement))
