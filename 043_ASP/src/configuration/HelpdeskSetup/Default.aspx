@@ -68,7 +68,7 @@
             return json;
         }
         // the user picker (HelpdeskActions.aspx?action=selectclient, as New ticket's): the helpdesk's users found by what is typed (getclients,
-        // 15 a page, as ticket.js's pickList lists them); the users clicked go into its clientid
+        // 15 a page, as the helpdesk master script's pickList lists them; the setup page does not load it); the users clicked go into its clientid
         function pickUsers(page) {
             var search = $("#txtsearchclient"), dl = $("#selectthclient").data("page", page);
             $.post(prefix + "helpdesk/HelpdeskActions.aspx?action=getclients", { s: search.val() == search.attr("rel") ? "" : search.val(), page: page, length: 15 }, function (data) {
