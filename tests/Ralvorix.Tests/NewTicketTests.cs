@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
@@ -8,12 +9,40 @@ namespace Ralvorix.Tests
 {
     /// <summary>Creating a helpdesk ticket: ~/helpdesk/NewTicket.aspx (GARTATRO.WS.NewTicket) in ~/helpdesk/helpdesk.master,
     /// its form posted to ~/helpdesk/HelpdeskActions.aspx?action=savenewticket (GARTATRO.WS.HelpdeskActions), on the
-    /// running site, as the built-in admin (a user of the portal, no agent).</summary>
+    /// running site, as the built-in admin (a user of the portal, no agent; made an agent for the dialogs of the agent's options).</summary>
     [Collection("site")]
     public class NewTicketTests
     {
+        const string Actions = "/helpdesk/HelpdeskActions.aspx?action=";
         readonly Site site;
         public NewTicketTests(Site site) { this.site = site; }
+
+        /// <summary>Runs a job with the admin an agent (the helpdesk's first run), given its agent id; leaves the helpdesk without agents.</summary>
+        void AsAgent(Action<HttpClient, string> job)
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try { job(browser, site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString()); }
+            finally { TicketTransferTests.Unmake(site); }
+        }
+
+        /// <summary>A dialog's answer to its form posted with the given fields, as StandardDialog posts it.</summary>
+        string Dialog(HttpClient browser, string action, Dictionary<string, string> fields)
+        {
+            fields["__VIEWSTATE"] = "";
+            return site.PostBack(browser, Actions + action, "", fields).Content.ReadAsStringAsync().Result;
+        }
+
+        /// <summary>New ticket's form sent with the given fields besides a subject, type and description; the new ticket's id.</summary>
+        string Created(HttpClient browser, string form, Dictionary<string, string> values)
+        {
+            values["tsubject"] = "Dock flickers";
+            values["ttype"] = "1";
+            values["tdescription"] = "It blinks.";
+            string id = Regex.Match(Send(browser, form, values), "\"Error\":false,\"Emsg\":\"(\\d+)\"").Groups[1].Value;
+            Assert.NotEqual("", id);
+            return id;
+        }
 
 
         /// <summary>Posts the form as its script does (multipart): the fields it serves, with the given values.</summary>
@@ -76,6 +105,79 @@ namespace Ralvorix.Tests
             string json = Send(browser, form, new Dictionary<string, string> { ["tsubject"] = "  ", ["ttype"] = "1", ["tdescription"] = "Something" });
             Assert.Contains("\"Error\":true,\"Emsg\":\"Ticket title and/or note can not be empty.\"", json);
             Assert.Equal(tickets, (long)site.Scalar("SELECT COUNT(*) FROM htblticket"));
+        }
+
+        [Fact]
+        public void SelectAgentAssignsTheTicketToTheAgentPicked()
+        {
+            AsAgent((browser, me) =>
+            {
+                string form = site.Html(browser, "/helpdesk/NewTicket.aspx");
+                Assert.Contains("StandardDialog('/helpdesk/HelpdeskActions.aspx?action=assignnewticket', 'Select agent', function (data) {", form);
+                // the dialog's agents (frmSelectSubscriber), the one clicked put in its agentid by the helpdesk master's script, which New ticket loads
+                Assert.Contains("<dd data-aid=\"" + me + "\"", site.Html(browser, Actions + "assignnewticket"));
+                Assert.Contains("$(document).on('click', '#frmAssignTicket dd, #frmSelectSubscriber dd, #frmAddSubscription dd', function () {", site.Html(browser, "/js/helpdesk.master.js.aspx"));
+                Assert.Contains("\"AddedRows\":[[\"" + me + "\",\"Built-in admin\"", Dialog(browser, "assignnewticket", new Dictionary<string, string> { ["agentid"] = me }));
+                string id = Created(browser, form, new Dictionary<string, string> { ["agentassign"] = me });
+                Assert.Equal(me, site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + id).ToString());
+            });
+        }
+
+        [Fact]
+        public void ASubscriberIsAddedWithTheTypePicked()
+        {
+            AsAgent((browser, me) =>
+            {
+                string form = site.Html(browser, "/helpdesk/NewTicket.aspx");
+                Assert.Contains("data-type=\"3\" class=\"subscriptionitempop\"", site.Html(browser, Actions + "selectsubscriber"));
+                Assert.Contains("$('#subscr').val($(this).attr('data-type'));", site.Html(browser, "/js/helpdesk.master.js.aspx")); // the type clicked
+                Assert.Contains("[[\"" + me + "\",\"Built-in admin\",\"Unauthenticated\",\"..\",\"3\"", Dialog(browser, "selectsubscriber", new Dictionary<string, string> { ["agentid"] = me, ["subscr"] = "3" }));
+                string id = Created(browser, form, new Dictionary<string, string> { ["subscribers"] = me + "|3" });
+                Assert.Equal("3", site.Scalar("SELECT type FROM htblticketsubscribers WHERE ticketid = " + id + " AND agentid = " + me).ToString());
+                site.Execute("DELETE FROM htblticketsubscribers WHERE ticketid = " + id);
+            });
+        }
+
+        [Fact]
+        public void AnAssetOfTheUserConcerningIsPickedAndLinkedToTheTicket()
+        {
+            AsAgent((browser, me) =>
+            {
+                site.Execute("INSERT INTO htblusers (name, email, username, userdomain) VALUES ('Ivy Desk', 'ivy@example.test', 'ivy', 'NTDOM')");
+                site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain) VALUES ('NT-PC7', 'NT-PC7', -1, '192.0.2.77', -1, 'NTDOM')");
+                string user = site.Scalar("SELECT userid FROM htblusers WHERE username = 'ivy'").ToString(), asset = site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetName = 'NT-PC7'").ToString();
+                site.Execute("INSERT INTO tblCPlogoninfo (assetid, domain, username) VALUES (" + asset + ", 'NTDOM', 'ivy')");
+                string form = site.Html(browser, "/helpdesk/NewTicket.aspx");
+                // the dialog's list of all assets is filled as it opens; a click in it does not open Select agent (the page's link of the list's id)
+                Assert.Contains("e.preventDefault();\r\n        $(document).one('ajaxStop', function () { pickList($('#addassetnewticketfrm #selectagent'), 1); });", form);
+                Assert.Contains("d.on('click', 'a#selectagent', function (e) {", form);
+                // the user's logged on (and related) assets, data-aid, are picked as the master's picker picks the list's
+                Assert.Contains(" data-aid=\"" + asset + "\"><img", site.Html(browser, Actions + "addassetnewticket&tid=0&cid=" + user));
+                string master = site.Html(browser, "/js/helpdesk.master.js.aspx");
+                Assert.Contains("'#selectthclient dd, #selectagent dd[data-id], #selectuserasset dd, #selectloggedon dd, #removeccclientfrm li'", master);
+                Assert.Contains("ids = form.find('.ui-state-highlight').map(function () { return $(this).attr('data-id') || $(this).attr('data-aid'); })", master);
+                Assert.Contains("[[\"" + asset + "\",\"NT-PC7\"", Dialog(browser, "addassetnewticket&tid=0&cid=" + user, new Dictionary<string, string> { ["agentid"] = "[\"" + asset + "\"]" }));
+                string id = Created(browser, form, new Dictionary<string, string> { ["clientconcerning"] = user, ["assetsconcerning"] = asset });
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblticketasset WHERE ticketid = " + id + " AND assetid = " + asset));
+            });
+        }
+
+        [Fact]
+        public void ATemplatePickedIsAddedToTheDescription()
+        {
+            AsAgent((browser, me) =>
+            {
+                string form = site.Html(browser, "/helpdesk/NewTicket.aspx");
+                // the description's editor, whose toolbar gets Template; the dialog shows its category's templates; the one clicked (master's script) is added
+                Assert.Contains("$('#tdescription').cleditor();", form);
+                Assert.Contains("$(document).one('ajaxStop', function () { $('#templatecategoryselect').trigger('change'); });", form);
+                Assert.Contains("$('#tdescription').val($('#tdescription').val() + data.AddedRows[0][0]);\r\n                $('#tdescription').cleditor()[0].updateFrame();", form);
+                Assert.Contains("$(document).on('click', '#templatelist li, #allcatslist li', function () {", site.Html(browser, "/js/helpdesk.master.js.aspx"));
+                site.PostBack(browser, Actions + "addnewtemplate", site.Html(browser, Actions + "addnewtemplate"), new Dictionary<string, string> { ["name"] = "Dock reset", ["text"] = "Unplug the dock, %USERNAME%.", ["category"] = "1" });
+                string template = site.Scalar("SELECT templateid FROM htbltemplates WHERE name = 'Dock reset'").ToString();
+                Assert.Contains("\"AddedRows\":[[\"Unplug the dock, Built-in admin.\"]", Dialog(browser, "selecttemplate&new=1&clientid=1", new Dictionary<string, string> { ["templateid"] = template }));
+                browser.PostAsync(site.Url(Actions + "deltemplate&tempid=" + template), new StringContent("")).Wait();
+            });
         }
     }
 }

@@ -78,7 +78,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void AddAssetLinksThePickedAssetToEachTicket() => AsAgent((browser, a, b) =>
         {
-            Bar(browser, "<a id=\"addasset\" href=\"#\">Add asset</a>", "$.post('HelpdeskActions.aspx?action=getassets&tid=-1', { s: '', page: page, length: 15 }");
+            Bar(browser, "<a id=\"addasset\" href=\"#\">Add asset</a>", "$(document).one('ajaxStop', function () { pickList($('#addassetfrm #selectagent'), 1); });"); // the master's picker: getassets&tid=-1
             site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, Domain) VALUES ('BAR-PC1', 'BAR-PC1', -1, 'CORP')");
             try
             {

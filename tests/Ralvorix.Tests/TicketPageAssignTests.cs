@@ -84,8 +84,9 @@ namespace Ralvorix.Tests
             {
                 string script = Script(browser, tid);
                 Assert.Contains("StandardDialog('/helpdesk/HelpdeskActions.aspx?action=assigntickets&id=' + window.ticketid, 'Assign Ticket', function (data) {", script);
-                Assert.Contains("form.find('#agentid').val(form.find('dd.selectedteam')", script); // the agent picked goes into agentid
-                Assert.Contains("'#selectthclient dd, #selectagent dd[data-id], #removeccclientfrm li'", site.Html(browser, "/js/helpdesk.master.js.aspx")); // the user and asset pickers (data-id) leave it be
+                string master = site.Html(browser, "/js/helpdesk.master.js.aspx");
+                Assert.Contains("form.find('#agentid').val(form.find('dd.selectedteam')", master); // the agent picked goes into agentid
+                Assert.Contains("'#selectthclient dd, #selectagent dd[data-id], #selectuserasset dd, #selectloggedon dd, #removeccclientfrm li'", master); // the user and asset pickers leave it be
                 string dialog = site.Html(browser, Actions + "assigntickets&id=" + tid); // the active agents: Dana, inactive, is not offered
                 Assert.Contains("<dd data-aid=\"" + me + "\">", dialog);
                 Assert.DoesNotContain("Dana Smith", dialog);

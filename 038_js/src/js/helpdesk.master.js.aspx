@@ -265,8 +265,31 @@ $(document).on('click', '#nextpa, #prepa, .previousbtn', function (e) {
     var dl = $(this).closest('form').find('dl');
     pickList(dl, Math.max(1, dl.data('page') + ($(this).is('#nextpa') ? 1 : -1)));
 });
-$(document).on('click', '#selectthclient dd, #selectagent dd[data-id], #removeccclientfrm li', function () {
-    var form = $(this).toggleClass('ui-state-highlight').closest('form'), ids = form.find('.ui-state-highlight').map(function () { return $(this).attr('data-id'); }).get();
+$(document).on('click', '#selectthclient dd, #selectagent dd[data-id], #selectuserasset dd, #selectloggedon dd, #removeccclientfrm li', function () {
+    var form = $(this).toggleClass('ui-state-highlight').closest('form'), ids = form.find('.ui-state-highlight').map(function () { return $(this).attr('data-id') || $(this).attr('data-aid'); }).get();
     form.find('#clientid, #clients').val(ids.join(','));
     form.find('#agentid').val(JSON.stringify(ids));
+});
+// an agent picked in a dialog's list goes into its agentid field (several agents where subscribers are added), the subscriber type into subscr
+$(document).on('click', '#frmAssignTicket dd, #frmSelectSubscriber dd, #frmAddSubscription dd', function () {
+    var form = $(this).closest('form');
+    if (!form.is('#frmAddSubscription')) form.find('dd').not(this).removeClass('selectedteam');
+    $(this).toggleClass('selectedteam');
+    form.find('#agentid').val(form.find('dd.selectedteam').map(function () { return $(this).attr('data-aid'); }).get().join(','));
+});
+$(document).on('click', '.subscriptionitempop', function () {
+    $(this).closest('table').find('.subscriptionitempop').css({ color: '#000', backgroundColor: '' });
+    $(this).css({ color: '#fff', backgroundColor: '#39F' });
+    $('#subscr').val($(this).attr('data-type'));
+});
+// the template and knowledgebase dialogs: a category (and the text searched) shows its rows; the row picked goes into the form
+$(document).on('change keyup', '#templatecategoryselect, #templatefilter, #selectkbcat, #kbfilter', function () {
+    var form = $(this).closest('form'), filter = form.find(':text').val().toLowerCase();
+    form.find('#templatelist li').hide().filter('.selectatemplate' + $('#templatecategoryselect').val()).show();
+    form.find('#allcatslist ul').hide().filter('[data-catlistid="' + $('#selectkbcat').val() + '"]').show();
+    form.find('li').filter(function () { return $(this).text().toLowerCase().indexOf(filter) == -1; }).hide();
+});
+$(document).on('click', '#templatelist li, #allcatslist li', function () {
+    $(this).closest('form').find('li').removeClass('ui-state-highlight');
+    $('#templateid, #kbid').val($(this).addClass('ui-state-highlight').attr('data-templateid') || $(this).attr('data-kbid'));
 });

@@ -249,7 +249,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(GARTATRO.User.Current().Firstdayofweek);
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 4530, 799, true });
-        __w.Write("',\r\n        });\r\n        $('#ttype').val('");
+        __w.Write("',\r\n        });\r\n        $('#tdescription').cleditor();\r\n        $('#ttype').val('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 5329, 37, false });
         __w.Write(InitialTicketType.TicketTypeID);
@@ -365,7 +365,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         {
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 16485, 112, true });
-        __w.Write("\r\n    d.on('click', '#selectconcerning', function (e) {\r\n        e.preventDefault();\r\n\r\n        StandardDialog('");
+        __w.Write("\r\n    d.on('click', '#selectconcerning', function (e) {\r\n        e.preventDefault();\r\n        $(document).one('ajaxStop', function () { pickList($('#addassetnewticketfrm #selectagent'), 1); });\r\n        StandardDialog('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 16597, 25, false });
         __w.Write(General.PathPrefix());
@@ -590,7 +590,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         }
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 22485, 118, true });
-        __w.Write("\r\n    $(document).on('click', '#inserttemplate', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
+        __w.Write("\r\n    $(document).on('click', '#inserttemplate', function (e) {\r\n        e.preventDefault();\r\n        $(document).one('ajaxStop', function () { $('#templatecategoryselect').trigger('change'); });\r\n        StandardDialog('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 22603, 25, false });
         __w.Write(General.PathPrefix());
@@ -602,7 +602,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         __w.Write(Tr.Do("Insert template", Tr.TranslationEncoding.Javascript));
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 22793, 993, true });
-        __w.Write("', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#tdescription').val($('#tdescription').val() + data.AddedRows[0][1]);\r\n            }\r\n        });\r\n    });\r\n\r\n    d.on('click', '.delsubscriber', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '.delccclient', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '#selectsubscriber', function (e) {\r\n        e.preventDefault();\r\n        var img = '");
+        __w.Write("', function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.AddedRows && data.AddedRows.length > 0) {\r\n                $('#tdescription').val($('#tdescription').val() + data.AddedRows[0][0]);\r\n                $('#tdescription').cleditor()[0].updateFrame();\r\n            }\r\n        });\r\n    });\r\n\r\n    d.on('click', '.delsubscriber', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '.delccclient', function (e) {\r\n        e.preventDefault();\r\n        $(this).closest('li').remove();\r\n    });\r\n\r\n    d.on('click', '#selectsubscriber', function (e) {\r\n        e.preventDefault();\r\n        var img = '");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 23786, 25, false });
         __w.Write(General.PathPrefix());
@@ -884,7 +884,7 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
         }
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 35681, 337, true });
-        __w.Write("\r\n    d.on('click', '.delassigned', function (e) {\r\n        e.preventDefault();\r\n        $('#agentassign').val('0');\r\n        $('#agentselecteddiv').html('');\r\n        $('#agentselectdiv').show();\r\n    });\r\n\r\n    d.on('click', '#selectagent', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
+        __w.Write("\r\n    d.on('click', '.delassigned', function (e) {\r\n        e.preventDefault();\r\n        $('#agentassign').val('0');\r\n        $('#agentselecteddiv').html('');\r\n        $('#agentselectdiv').show();\r\n    });\r\n\r\n    d.on('click', 'a#selectagent', function (e) {\r\n        e.preventDefault();\r\n        StandardDialog('");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 36018, 25, false });
         __w.Write(General.PathPrefix());
