@@ -59,6 +59,9 @@ sed -e "s|@OUT@|$out|g" -e "s|@SITE@|$site|g" -e "s|@PORT@|$port|g" -e "s|@FCGI_
 # MONO_IOMAP=case: System.Web then matches virtual paths (the .compiled registrations) without case,
 # as on Windows; the file system itself stays case-sensitive.
 # MONO_OPTIONS=--debug: file and line numbers in the site's stack traces.
+# The Windows logon stand-in (stubs/WindowsLogon/logon.c): Mono finds bin/libwindowslogon.so through LD_LIBRARY_PATH (the
+# site's assemblies run from a shadow copy), and it reads this machine's accounts from RALVORIX_ACCOUNTS.
+export LD_LIBRARY_PATH=$site/bin${LD_LIBRARY_PATH:+:$LD_LIBRARY_PATH} RALVORIX_ACCOUNTS=$here/stubs/WindowsLogon/accounts.txt
 cd "$site"
 MONO_OPTIONS=${MONO_OPTIONS:---debug} MONO_IOMAP=case nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:"$fcgi_port" \
     /logfile="$out/mono-fastcgi.log" /loglevels=Standard >"$out/mono.log" 2>&1 </dev/null &

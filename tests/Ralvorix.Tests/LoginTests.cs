@@ -58,8 +58,42 @@ namespace Ralvorix.Tests
             long failures = (long)site.Scalar("SELECT COUNT(*) FROM tblLoginLog WHERE Username LIKE '%nobody' AND Success = 0");
             var refused = site.PostBack(browser, "/login.aspx", html, new Dictionary<string, string> { ["NameTextBox"] = "nobody", ["PasswordTextBox"] = "wrong", ["LoginButton"] = "Login" });
             Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
-            Assert.Contains("Invalid login credentials!", refused.Content.ReadAsStringAsync().Result);
+            string answer = refused.Content.ReadAsStringAsync().Result;
+            Assert.Contains("Invalid login credentials!", answer);
+            Assert.Contains("1326 : ", answer); // Windows' logon failure: unknown name or wrong password
             Assert.True((long)site.Scalar("SELECT COUNT(*) FROM tblLoginLog WHERE Username LIKE '%nobody' AND Success = 0") > failures);
+
+            // an account of this machine with a wrong password
+            html = OpenLoginPage(browser);
+            refused = site.PostBack(browser, "/login.aspx", html, new Dictionary<string, string> { ["NameTextBox"] = "noa", ["PasswordTextBox"] = "wrong", ["LoginButton"] = "Login" });
+            Assert.Equal(HttpStatusCode.OK, refused.StatusCode);
+            answer = refused.Content.ReadAsStringAsync().Result;
+            Assert.Contains("Invalid login credentials!", answer);
+            Assert.Contains("1326 : ", answer);
+        }
+
+        [Fact]
+        public void AnAccountOfThisMachineSignsInAndGetsTheRoleItIsGiven()
+        {
+            const string roles = "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx";
+            var admin = site.Admin();
+            // a role that may see the assets but not the configuration, as Add Role posts it
+            site.PostBack(admin, roles + "?action=addpermission", site.Html(admin, roles + "?action=addpermission"), new Dictionary<string, string> {
+                ["name"] = "Asset viewers", ["chksm"] = Site.Checksum("Asset viewers"), ["permission_0"] = "on", ["permission_1"] = "on" });
+            long role = (long)site.Scalar("SELECT RoleID FROM tsysRoles WHERE Name = 'Asset viewers'");
+
+            // signed in with its name alone, as this machine's account; no role yet: the main master sends it to the helpdesk
+            var eva = site.SignIn("eva", "eva-pass");
+            Assert.Equal("/helpdesk", site.Get(eva, "/Assets.aspx").Headers.Location.ToString());
+            long id = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '" + System.Environment.MachineName + "' AND username = 'eva'");
+
+            // Make agent's dialog gives it the role (htblusers.Roleid), which its next sign-in takes
+            string path = roles + "?action=selectteams&type=promote&uid=" + id;
+            site.PostBack(admin, path, site.Html(admin, path), new Dictionary<string, string> {
+                ["agentrole"] = role.ToString(), ["email"] = "eva@example.test", ["teams"] = "1", ["leaders"] = "" });
+            eva = site.SignIn("eva", "eva-pass");
+            Assert.Equal(HttpStatusCode.OK, site.Get(eva, "/Assets.aspx").StatusCode);
+            Assert.StartsWith("/noaccess.aspx", site.Get(eva, "/configuration/HelpdeskUsers/Default.aspx").Headers.Location.ToString());
         }
 
         [Fact]

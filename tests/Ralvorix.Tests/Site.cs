@@ -93,6 +93,17 @@ namespace Ralvorix.Tests
             return browser;
         }
 
+        /// <summary>A browser in which an account of this machine (stubs/WindowsLogon/accounts.txt) has signed in at login.aspx.</summary>
+        public HttpClient SignIn(string name, string password)
+        {
+            Execute("UPDATE tsysconfig SET Firstrun = 0");
+            var browser = Browser();
+            string login = Get(browser, "/login.aspx").Content.ReadAsStringAsync().Result;
+            var answer = PostBack(browser, "/login.aspx", login, new Dictionary<string, string> { ["NameTextBox"] = name, ["PasswordTextBox"] = password, ["LoginButton"] = "Login" });
+            Assert.Equal(HttpStatusCode.Found, answer.StatusCode);
+            return browser;
+        }
+
         /// <summary>A page that must answer 200, as text.</summary>
         public string Html(HttpClient browser, string path)
         {
