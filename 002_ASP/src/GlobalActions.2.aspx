@@ -4,6 +4,7 @@
     { %>
 <%
     %>
+<form id="shortcutinfofrm" class="frmConfigPopup">
 <b><%
             Response.Write(GARTATRO.Tr.Do("Keyboard shortcuts", GARTATRO.Tr.TranslationEncoding.Html)); %>:</b><br class="clear"/>
         <table class="configtable" style="margin-left: 50px;">

@@ -2541,10 +2541,15 @@ INSERT INTO htblticketstates (ticketstateid, statename, color, description, sort
 (4, 'Awaiting user', '#8cb43c', 'The ticket waits for a reply of the user.', 3, 0, 0, NULL, 0, 0);
 INSERT INTO htblpriorities (priority, name, color, sortorder) VALUES (1, 'Low', '#8cb43c', 1), (2, 'Medium', '#e69a28', 2), (3, 'High', '#d23c3c', 3);
 INSERT INTO htbltickettypes (tickettypeid, typename, icon, agentid, replacementid, enabled, ignoredefaultstate, timeworked, initialdescription, extraticketoptions, initialpriority, addccusers, notetype)
-VALUES (1, 'General', '', NULL, NULL, 1, 0, 0, 0, 1, 0, 0, 1);
+VALUES (1, 'General', 'blank.png', NULL, NULL, 1, 0, 0, 0, 1, 0, 0, 1);
 INSERT INTO htbltickettypeteams (tickettypeid, teamid) VALUES (1, 1);
 INSERT INTO htblsource (sourceid, name, description, icon) VALUES (1, 'Portal', 'Tickets made in the web console.', '');
 INSERT INTO htblsource (sourceid, name, description, icon) VALUES (2, 'E-mail', 'Tickets made from e-mails.', ''), (3, 'API', 'Tickets made through the API or imported.', ''), (4, 'Phone', '', ''), (5, 'In person', '', ''); -- GARTATRO.Enums.TicketSource; Import tickets writes 3
+-- the helpdesk's keyboard shortcuts (Alt + key), one per ShortcutID that the masters' handlers switch on; code is the key's code (e.which)
+INSERT INTO htblshortcuts (keyid, code, [key], effect) VALUES (1, 72, 'Alt + H', 'Go to the start page'), (2, 84, 'Alt + T', 'Go to the tickets'),
+(3, 67, 'Alt + C', 'Go to the calendar'), (4, 75, 'Alt + K', 'Go to the knowledgebase'), (5, 78, 'Alt + N', 'Create a new ticket'),
+(6, 83, 'Alt + S', 'Show the keyboard shortcuts'), (7, 33, 'Alt + PageUp', 'Go to the previous tab'), (8, 34, 'Alt + PageDown', 'Go to the next tab'),
+(9, 88, 'Alt + X', 'Close the ticket'), (10, 65, 'Alt + A', 'Edit the ticket'), (11, 71, 'Alt + G', 'Go to a ticket by its number');
 -- a package's step types (GARTATRO.CF.DeploymentActions.AddStep's cases 1-6, named as the package details' script keys their icons) and
 -- the condition step's condition types (GARTATRO.Enums.DeploymentConditionType)
 INSERT INTO tsysPackageStepTypes (steptype, steptypename) VALUES (1, 'Installer'), (2, 'Command'), (3, 'KillProcess'), (4, 'Script'), (5, 'Condition'),

@@ -263,8 +263,8 @@ namespace Ralvorix.Tests
             {
                 string form = site.Html(browser, Actions + "?action=adddeadline");
                 Assert.Contains("<input type=\"text\" id=\"time\" name=\"time\" class=\"required digits\"", form);
-                Assert.Contains("<img id=\"previmg\" alt=\"\" src=\"/helpdesk/icons/README.txt\"", form);
-                Assert.Contains("\"Error\":false", Add(browser, "adddeadline", new Dictionary<string, string> { ["description"] = "Due soon", ["time"] = "2", ["deadlinetype"] = "60", ["image"] = "README.txt" }));
+                Assert.Matches("<img id=\"previmg\" alt=\"\" src=\"/helpdesk/icons/\\w+\\.png\"", form); // the folder's placeholder icons
+                Assert.Contains("\"Error\":false", Add(browser, "adddeadline", new Dictionary<string, string> { ["description"] = "Due soon", ["time"] = "2", ["deadlinetype"] = "60", ["image"] = "orange.png" }));
                 string deadline = site.Scalar("SELECT deadlineid FROM htbldeadlines WHERE description = 'Due soon'").ToString();
                 Assert.Equal("120", site.Scalar("SELECT [time] FROM htbldeadlines").ToString()); // minutes
                 Assert.Contains("<td axis=\"time\">2</td>", Show(browser)); // in its unit, hours

@@ -179,5 +179,38 @@ namespace Ralvorix.Tests
                 browser.PostAsync(site.Url(Actions + "deltemplate&tempid=" + template), new StringContent("")).Wait();
             });
         }
+
+        /// <summary>Runs a job with deadlines used (editsetting, as Helpdesk setup's General saves it), a new ticket's deadline
+        /// standard minutes ahead, and three deadlines: more than a day left green.png, more than an hour orange.png, else red.png.</summary>
+        internal static void WithDeadlines(Site site, HttpClient browser, int standard, Action job)
+        {
+            Func<string, string, string, string> setting = (field, type, value) => browser.PostAsync(site.Url("/configuration/HelpdeskSetup/HelpdeskSetupActions.aspx?action=editsetting"),
+                new FormUrlEncodedContent(new Dictionary<string, string> { ["field"] = field, ["type"] = type, ["value"] = "{\"" + field + "\":\"" + value + "\"}" })).Result.Content.ReadAsStringAsync().Result;
+            site.Execute("INSERT INTO htbldeadlines (description, image, [time]) VALUES ('Plenty of time', 'green.png', 1440), ('Due today', 'orange.png', 60), ('Overdue', 'red.png', 0)");
+            try
+            {
+                Assert.Contains("\"Error\":false", setting("standarddeadline", "1", standard.ToString()));
+                Assert.Contains("\"Error\":false", setting("usedeadlines", "2", "on"));
+                job();
+            }
+            finally
+            {
+                setting("standarddeadline", "1", "0");
+                setting("usedeadlines", "2", "off");
+                site.Execute("DELETE FROM htbldeadlines");
+            }
+        }
+
+        [Fact]
+        public void ANewTicketGetsTheStandardDeadlineAndItsPageShowsItsImage()
+        {
+            var browser = site.Admin();
+            WithDeadlines(site, browser, 2880, () =>
+            {
+                string id = Created(browser, site.Html(browser, "/helpdesk/NewTicket.aspx"), new Dictionary<string, string>());
+                Assert.InRange((double)site.Scalar("SELECT (julianday(deadline) - julianday(date)) * 24 FROM htblticket WHERE ticketid = " + id), 47.9, 48.1); // two days on
+                Assert.Contains("<img id=\"ticketdeadline\" alt=\"\" width=\"16\" height=\"16\" src=\"/helpdesk/icons/green.png\" title=\"Deadline: ", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + id));
+            });
+        }
     }
 }

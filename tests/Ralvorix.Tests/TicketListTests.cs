@@ -76,6 +76,22 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ARowShowsTheImageOfItsDeadline()
+        {
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            long soon = NewTicket("Disk nearly full", 3, userid), late = NewTicket("Fan noise", 3, userid);
+            site.Execute("UPDATE htblticket SET deadline = strftime('%Y-%m-%d %H:%M:%S', 'now', 'localtime', '+3 days') WHERE ticketid = " + soon);
+            site.Execute("UPDATE htblticket SET deadline = strftime('%Y-%m-%d %H:%M:%S', 'now', 'localtime', '-2 hours') WHERE ticketid = " + late);
+            var browser = LoggedIn();
+            NewTicketTests.WithDeadlines(site, browser, 0, () =>
+            {
+                string html = List(browser, "/helpdesk/Tickets.aspx?fid=0");
+                Assert.Contains("<img class=\"ticketdeadline\" alt=\"\" align=\"absbottom\" width=\"16\" height=\"16\" src=\"/helpdesk/icons/green.png\" title=\"Deadline: ", Row(html, soon));
+                Assert.Contains("src=\"/helpdesk/icons/red.png\"", Row(html, late));
+            });
+        }
+
+        [Fact]
         public void TheDefaultTabKeepsItsStatesWhenTheNextLoginRestoresIt()
         {
             long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");

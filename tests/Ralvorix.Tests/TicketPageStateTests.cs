@@ -75,7 +75,7 @@ namespace Ralvorix.Tests
         {
             AsAgent("VPN drops", (browser, tid, script) =>
             {
-                Assert.Contains("<input type=\"text\" id=\"closereason\" placeholder=\"Reason\" /> <a href=\"#\" id=\"closeticket\">Close ticket</a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                Assert.Contains("<input type=\"text\" id=\"closereason\" placeholder=\"Reason\" /> <a href=\"#\" id=\"closeticket2\">Close ticket</a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
                 Assert.Contains("helpdesk/HelpdeskActions2.aspx?action=closeticket', { id: window.ticketid, reason: $('#closereason').val() == '' ? '' : ': ' + htmlEncode($('#closereason').val()) }", script);
                 Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions2.aspx?action=closeticket", new Dictionary<string, string> { ["id"] = tid.ToString(), ["reason"] = ": Router updated" }));
                 Assert.Equal("1", site.Scalar("SELECT ticketstateid FROM htblticket WHERE ticketid = " + tid).ToString());

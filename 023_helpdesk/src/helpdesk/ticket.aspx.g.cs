@@ -65,6 +65,8 @@ namespace ASP {
             if (descriptionedit != "") // an edited description: its edit history, which ticket.js's #editdescriptionhistory opens (HelpdeskActions.aspx?action=editdescriptionhistory)
                 descriptionedit += "<a href=\"#\" id=\"editdescriptionhistory\">" + GARTATRO.Tr.Do("Description editing history", GARTATRO.Tr.TranslationEncoding.Html) + "</a>";
             @__w.Write("\r\n<div id=\"innerticket\" data-tid=\"" + t["ticketid"] + "\">\r\n    <h2 id=\"ticketsubject\">#" + t["ticketid"] + ": " + HttpUtility.HtmlEncode(t["subject"]) + "</h2>");
+            if (deadlineimg != "") // the deadline's image, which Ticket.Load picks by the time left (its date as the title)
+                @__w.Write("\r\n    <img id=\"ticketdeadline\" alt=\"\" width=\"16\" height=\"16\" src=\"" + GARTATRO.General.PathPrefix() + "helpdesk/icons/" + HttpUtility.UrlPathEncode(deadlineimg) + "\" title=\"" + GARTATRO.Tr.Do("Deadline", GARTATRO.Tr.TranslationEncoding.Html) + ": " + ((DateTime)t["deadline"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm") + "\"/>");
             // the state, type and priority in the user's language, as the tickets list writes them (the translation cache), the priority in its colour
             Func<GARTATRO.Enums.CacheItem, GARTATRO.Enums.TranslationAttribute, string, string> cached = (item, attribute, column) => HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(item, attribute, t[column].ToString()));
             @__w.Write("\r\n    <span id=\"ticketstate\" style=\"color: " + HttpUtility.HtmlEncode(t["statecolor"]) + ";\">" + cached(GARTATRO.Enums.CacheItem.TicketState, GARTATRO.Enums.TranslationAttribute.Name, "ticketstateid") + "</span>");
@@ -107,7 +109,7 @@ namespace ASP {
                 if (mayChangeState && u.IsInRole(GARTATRO.Enums.Permission.AlterStates))
                     foreach (GARTATRO.Models.State state in GARTATRO.Controllers.StateController.GetCachedStates().Values)
                         if (t["ticketstateid"].ToString() != "1" ? state.StateID == 1 : state.IsDefault)
-                            @__w.Write(state.StateID == 1 ? " <input type=\"text\" id=\"closereason\" placeholder=\"" + GARTATRO.Tr.Do("Reason", GARTATRO.Tr.TranslationEncoding.Html) + "\" /> <a href=\"#\" id=\"closeticket\">" + GARTATRO.Tr.Do("Close ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : " <a href=\"#\" id=\"reopenticket\" data-state=\"" + state.StateID + "\">" + GARTATRO.Tr.Do("Reopen ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+                            @__w.Write(state.StateID == 1 ? " <input type=\"text\" id=\"closereason\" placeholder=\"" + GARTATRO.Tr.Do("Reason", GARTATRO.Tr.TranslationEncoding.Html) + "\" /> <a href=\"#\" id=\"closeticket2\">" + GARTATRO.Tr.Do("Close ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : " <a href=\"#\" id=\"reopenticket\" data-state=\"" + state.StateID + "\">" + GARTATRO.Tr.Do("Reopen ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
                 if (u.IsInRole(GARTATRO.Enums.Permission.SetPersonal) && HasEditRights)
                     @__w.Write(" <a href=\"#\" id=\"setpersonal" + (Convert.ToBoolean(t["ispersonal"]) ? "off\"><span>" + GARTATRO.Tr.Do("Unset personal", GARTATRO.Tr.TranslationEncoding.Html) : "on\"><span>" + GARTATRO.Tr.Do("Set personal", GARTATRO.Tr.TranslationEncoding.Html)) + "</span></a>");
                 if (u.IsInRole(GARTATRO.Enums.Permission.DeleteTickets))

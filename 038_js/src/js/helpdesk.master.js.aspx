@@ -51,7 +51,7 @@ $(document).ready(function() {
                 nrjump += String.fromCharCode(e.keyCode);
             }
             else if (e.ctrlKey && e.keyCode === 13) {
-                $('#cboAction').change();
+                $('#sendnote, #savenewticket').click(); // the note's Add note (a ticket), Send (New ticket)
                 if(window.isActive == true) {
                     $('#hdTicketsMenuDesc1, #hdTicketsMenuDesc2').click(function() {
 	                $('#hdTicketsMenuDesc1, #hdTicketsMenuDesc2').unbind();

@@ -1045,7 +1045,7 @@ public partial class main_master : global::SiteMaster
                                                                 (11908),
                                                                 (667),
                                                                 (true)}));
-                    __w.Write("\r\n            var shorcutignore = false;\r\n            $(document).bind('keydown', function (e) {\r\n                if (!shorcutignore && e.altKey && !$(e.target).is('input, textarea, select')) {\r\n                    shorcutignore = true;");
+                    __w.Write("\r\n            var shorcutignore = false;\r\n            $(document).bind('keydown', function (e) {\r\n                if (!shorcutignore && e.altKey && e.which != 18 && !$(e.target).is('input, textarea, select')) { // Alt itself is no shortcut\r\n                    shorcutignore = true;");
                     __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                     __PageInspector_BeginRenderTracing((new object[] {

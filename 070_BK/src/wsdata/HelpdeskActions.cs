@@ -140,6 +140,7 @@ namespace GARTATRO.WS
 
                             html.Append("<p class=\"ticketTitle\"" + (row["blue"].ToString() == "1" ? "style=\"font-weight: bold;\"" : "") + ">");
 
+                            html.Append(DeadlineImage(row));
                             html.Append("<span class=\"ticknr\">#" + row["ticketid"] + "</span>");
                             html.Append("<a href=\"" + General.PathPrefix() + "helpdesk/Ticket.aspx?tid=" + row["ticketid"] + "\" class=\"subject\" title=\"" + HttpUtility.HtmlEncode(row["subject"]) + "\">" + (row["subject2"].ToString() == "" ? HttpUtility.HtmlEncode(row["subject"]) : row["subject2"]) + "</a>");
 
@@ -445,6 +446,7 @@ namespace GARTATRO.WS
 
                             html.Append("<p class=\"ticketTitle\"" + (row["blue"].ToString() == "1" ? "style=\"font-weight: bold;\"" : "") + ">");
 
+                            html.Append(DeadlineImage(row));
                             html.Append("<span class=\"ticknr\">#" + row["ticketid"] + "</span>");
                             html.Append("<a href=\"" + General.PathPrefix() + "helpdesk/Ticket.aspx?tid=" + row["ticketid"] + "\" class=\"subject\" title=\"" + HttpUtility.HtmlEncode(row["subject"]) + "\">" + (row["subject2"].ToString() == "" ? HttpUtility.HtmlEncode(row["subject"]) : row["subject2"]) + "</a>");
 
@@ -463,6 +465,23 @@ namespace GARTATRO.WS
             html.Append("<td style=\"width: 100%;\">&nbsp;</td>");
 
             return html.ToString() + "</tr>";
+        }
+
+        /// <summary>
+        /// The image of the deadline that a ticket's row carries (deadline, datenow), where deadlines are used: as Ticket.Load picks it
+        /// for the ticket's page, the first of htbldeadlines (the longest time first) whose time the time left passes, else the shortest's.
+        /// </summary>
+        static string DeadlineImage(DataRow row)
+        {
+            if (!bool.Parse(((DataTable)HttpContext.Current.Application["hdsetup"]).Rows[0]["usedeadlines"].ToString()) || !(row["deadline"] is DateTime))
+                return "";
+            DataRow[] deadlines = DB.ExecuteDataset("SELECT image, [time] FROM htbldeadlines ORDER BY [time] DESC", true).Select();
+            if (deadlines.Length == 0)
+                return "";
+            TimeSpan timeleft = (DateTime)row["deadline"] - (DateTime)row["datenow"];
+            DataRow deadline = deadlines.FirstOrDefault(d => timeleft.TotalMinutes > int.Parse(d["time"].ToString())) ?? deadlines[deadlines.Length - 1];
+            return "<img class=\"ticketdeadline\" alt=\"\" align=\"absbottom\" width=\"16\" height=\"16\" src=\"" + General.PathPrefix() + "helpdesk/icons/" + HttpUtility.UrlPathEncode(deadline["image"].ToString()) +
+                "\" title=\"" + Tr.Do("Deadline", Tr.TranslationEncoding.Html) + ": " + ((DateTime)row["deadline"]).ToString(User.Current().DateFormat + " HH:mm") + "\"/>&nbsp;";
         }
     }
 }

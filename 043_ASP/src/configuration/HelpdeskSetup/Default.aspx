@@ -278,4 +278,23 @@
         <% } %>
         </tbody>
     </table>
+    <h2>Keyboard shortcuts</h2>
+    <table id="tblshortcuts" cellspacing="0" cellpadding="0" class="tablelayout">
+        <thead><tr><th>Purpose</th><th>Key</th><th></th></tr></thead>
+        <tbody>
+        <% foreach (GARTATRO.Models.HDShortcut k in GARTATRO.Controllers.HDShortcutController.GetClonedCachedShortcuts().Values) { %>
+            <tr><td><%: k.Effect %></td><td><input type="text" class="shortcutkey" data-id="<%= k.ShortcutID %>" value="<%: k.Key %>" readonly="readonly"/></td>
+                <td><a href="#" class="alteritemlanguages" data-type="shortcut" data-id="<%= k.ShortcutID %>"><img alt="lang" src="<%= GARTATRO.General.PathPrefix() %>images/translate.png"/></a></td></tr>
+        <% } %>
+        </tbody>
+    </table>
+    <script type="text/javascript">
+        // a shortcut's key: the key pressed in its box (Alt + it, as the masters' handlers read it) posts editshortcut (id, its code, its name)
+        $("#tblshortcuts").on("keydown", "input.shortcutkey", function (e) {
+            if (e.which == 9 || (e.which >= 16 && e.which <= 18)) return;
+            e.preventDefault();
+            var box = $(this), key = "Alt + " + (e.key.length == 1 ? e.key.toUpperCase() : e.key);
+            $.post(actions + "?action=editshortcut", { id: box.data("id"), code: e.which, key: key }, function (data) { if (!saved(data).Error) box.val(key); });
+        });
+    </script>
 </asp:Content>
