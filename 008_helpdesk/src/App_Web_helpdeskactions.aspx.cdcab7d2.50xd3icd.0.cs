@@ -79,7 +79,7 @@ namespace ASP {
                     __TraceSegment(__w, 203912, 25, false);
                     __w.Write(GARTATRO.General.PathPrefix());
                     __TraceSegment(__w, 203937, 147, true);
-                    __w.Write("images/tabbackw.png); border-bottom: 1px solid #FFFFFF; padding: 3px 5px 0px 5px;\">\r\n                                        <a href=\"#\"><img src=\"");
+                    __w.Write("images/tabbackw.png); border-bottom: 1px solid #FFFFFF; padding: 3px 5px 0px 5px; cursor: pointer;\" onclick=\"$('#alluserassets').show(); $('#selectloggedon').parent().hide(); $('#allpossibleassets').hide();\">\r\n                                        <a href=\"#\"><img src=\"");
                     __TraceSegment(__w, 204084, 25, false);
                     __w.Write(GARTATRO.General.PathPrefix());
                     __TraceSegment(__w, 204109, 77, true);
@@ -302,7 +302,7 @@ namespace ASP {
             __TraceSegment(__w, 217273, 25, false);
             __w.Write(GARTATRO.General.PathPrefix());
             __TraceSegment(__w, 217298, 212, true);
-            __w.Write("css/images/forward_enabled.png\" style=\"margin-left: -1px; margin-right: 5px;\"/></a>\r\n        </div>\r\n    </div>\r\n    <dl id=\"selectagent\">\r\n    </dl>\r\n</div>\r\n<input type=\"hidden\" id=\"agentid\" name=\"agentid\" />\r\n");
+            __w.Write("css/images/forward_enabled.png\" style=\"margin-left: -1px; margin-right: 5px;\"/></a>\r\n        </div>\r\n    <dl id=\"selectagent\">\r\n    </dl>\r\n</div>\r\n<input type=\"hidden\" id=\"agentid\" name=\"agentid\" />\r\n");
             __TraceSegment(__w, 217510, 7, false);
         }
     }

@@ -155,7 +155,7 @@ namespace Ralvorix.Tests
                 Assert.Contains(" data-aid=\"" + asset + "\"><img", site.Html(browser, Actions + "addassetnewticket&tid=0&cid=" + user));
                 string master = site.Html(browser, "/js/helpdesk.master.js.aspx");
                 Assert.Contains("'#selectthclient dd, #selectagent dd[data-id], #selectuserasset dd, #selectloggedon dd, #removeccclientfrm li'", master);
-                Assert.Contains("ids = form.find('.ui-state-highlight').map(function () { return $(this).attr('data-id') || $(this).attr('data-aid'); })", master);
+                Assert.Contains("id = $(this).attr('data-id') || $(this).attr('data-aid')", master);
                 Assert.Contains("[[\"" + asset + "\",\"NT-PC7\"", Dialog(browser, "addassetnewticket&tid=0&cid=" + user, new Dictionary<string, string> { ["agentid"] = "[\"" + asset + "\"]" }));
                 string id = Created(browser, form, new Dictionary<string, string> { ["clientconcerning"] = user, ["assetsconcerning"] = asset });
                 Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblticketasset WHERE ticketid = " + id + " AND assetid = " + asset));
@@ -177,6 +177,99 @@ namespace Ralvorix.Tests
                 string template = site.Scalar("SELECT templateid FROM htbltemplates WHERE name = 'Dock reset'").ToString();
                 Assert.Contains("\"AddedRows\":[[\"Unplug the dock, Built-in admin.\"]", Dialog(browser, "selecttemplate&new=1&clientid=1", new Dictionary<string, string> { ["templateid"] = template }));
                 browser.PostAsync(site.Url(Actions + "deltemplate&tempid=" + template), new StringContent("")).Wait();
+            });
+        }
+
+        [Fact]
+        public void TheAssetDialogsTabsShowTheirListsAndAllAssetsPagesItsOwn()
+        {
+            AsAgent((browser, me) =>
+            {
+                site.Execute("INSERT INTO htblusers (name, email, username, userdomain) VALUES ('Ada Tab', 'ada@example.test', 'ada', 'TABDOM')");
+                string user = site.Scalar("SELECT userid FROM htblusers WHERE username = 'ada'").ToString();
+                site.Execute("INSERT INTO tblCPlogoninfo (assetid, domain, username) VALUES (1, 'TABDOM', 'ada')");
+                site.Execute("INSERT INTO tblAssetUserRelations (assetid, type, userdomain, username) VALUES (1, 1, 'TABDOM', 'ada'); INSERT INTO htblshownclientrelations (relationtypeid) VALUES (1)");
+                // New ticket's and the ticket page's dialogs: the all-assets list stands in its tab (#allpossibleassets), which the other tabs hide
+                foreach (string action in new[] { "addassetnewticket&tid=0&cid=" + user, "addasset&tid=0&cid=" + user })
+                    Assert.Contains("forward_enabled.png\" style=\"margin-left: -1px; margin-right: 5px;\"/></a>\r\n        </div>\r\n    <dl id=\"selectagent\">\r\n    </dl>\r\n</div>", site.Html(browser, Actions + action));
+                Assert.Contains("onclick=\"$('#alluserassets').show(); $('#selectloggedon').parent().hide(); $('#allpossibleassets').hide();\"", site.Html(browser, Actions + "addassetnewticket&tid=0&cid=" + user));
+                // its paging reads the page of that list, not of the user's lists before it
+                Assert.Contains("var dl = $(this).closest('form').find('#selectthclient, dl#selectagent');", site.Html(browser, "/js/helpdesk.master.js.aspx"));
+                site.Execute("DELETE FROM tblCPlogoninfo WHERE username = 'ada'; DELETE FROM tblAssetUserRelations WHERE username = 'ada'; DELETE FROM htblshownclientrelations");
+            });
+        }
+
+        [Fact]
+        public void PicksOfEarlierSearchesAndPagesAreKeptUntilOk()
+        {
+            var browser = site.Admin();
+            string master = site.Html(browser, "/js/helpdesk.master.js.aspx");
+            // a click adds its row to the picks kept on the form (one for single=1), a page listed shows those it holds
+            Assert.Contains("picks = $.inArray(id, picks) != -1 ? $.grep(picks, function (p) { return p != id; }) : /single=1/.test(form.attr('action')) ? [id] : picks.concat(id);", master);
+            Assert.Contains("        pickShown(dl.closest('form'));", master);
+            Assert.Contains("form.find('#clientid, #clients').val(picks.join(','));", master);
+            site.Execute("INSERT INTO htblusers (name, email) VALUES ('Oskar Lind', 'oskar@example.test'), ('Mirela Stoica', 'mirela@example.test')");
+            string oskar = site.Scalar("SELECT userid FROM htblusers WHERE name = 'Oskar Lind'").ToString(), mirela = site.Scalar("SELECT userid FROM htblusers WHERE name = 'Mirela Stoica'").ToString();
+            string answer = Dialog(browser, "selectclient", new Dictionary<string, string> { ["clientid"] = oskar + "," + mirela, ["adclientid"] = "" }); // both users picked are answered
+            Assert.Contains("[[\"" + oskar + "\",\"Oskar Lind\"", answer);
+            Assert.Contains("[\"" + mirela + "\",\"Mirela Stoica\"", answer);
+        }
+
+        [Fact]
+        public void TheAgentAndAssetSearchBoxesFilterTheirLists()
+        {
+            AsAgent((browser, me) =>
+            {
+                Assert.Contains("<div id=\"usersearch\">\r\n        <input id=\"usertxt\" type=\"text\"/>\r\n    </div>\r\n    <dl id=\"selectsub\">", site.Html(browser, Actions + "assignnewticket"));
+                string master = site.Html(browser, "/js/helpdesk.master.js.aspx");
+                Assert.Contains("$(document).on('keyup', '#usertxt, #userassetfilter, #loggedonassetfilter', function () {", master);
+                Assert.Contains("$(this).parent().nextAll('dl').children('dd').each(function () { $(this).toggle($(this).text().toLowerCase().indexOf(s) != -1); });", master);
+            });
+        }
+
+        [Fact]
+        public void AddUserAddsTheUserInADialogAndPicksThem()
+        {
+            AsAgent((browser, me) =>
+            {
+                Assert.Contains("<a id=\"addclient\" href=\"/configuration/helpdeskusers/HelpdeskUsersActions.aspx?action=addclient\"", site.Html(browser, Actions + "selectclient"));
+                Assert.Contains("StandardDialog($(this).attr('href'), $(this).attr('title'), function (data) {", site.Html(browser, "/js/helpdesk.master.js.aspx"));
+                string path = "/configuration/helpdeskusers/HelpdeskUsersActions.aspx?action=addclient";
+                string answer = site.PostBack(browser, path, site.Html(browser, path), new Dictionary<string, string> { ["name"] = "Petra Nowak", ["email"] = "petra@example.test", ["chksm"] = Site.Checksum("Petra Nowakpetra@example.test") }).Content.ReadAsStringAsync().Result;
+                string id = site.Scalar("SELECT userid FROM htblusers WHERE email = 'petra@example.test'").ToString();
+                Assert.Contains("\"AddedRows\":[[\"" + id + "\",\"Petra Nowak\",\"petra@example.test\"", answer); // the row the picker lists and picks
+            });
+        }
+
+        [Fact]
+        public void TemplatesAreAddedEditedAndDeletedFromTheInsertTemplateDialog()
+        {
+            AsAgent((browser, me) =>
+            {
+                site.PostBack(browser, "/configuration/TicketContent/TicketContentActions.aspx?action=addtemplatecategory", "", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["name"] = "Docks" });
+                string category = site.Scalar("SELECT categoryid FROM htbltemplatecategories WHERE name = 'Docks'").ToString();
+                string master = site.Html(browser, "/js/helpdesk.master.js.aspx");
+                foreach (string link in new[] { "'#newticktemplate'", "'#templatelist a.edittemplate'", "'#templatelist a.deletetemplate'", "'#templatelist a.altertextlanguages'" })
+                    Assert.Contains("$(document).on('click', " + link + ", function (e) {", master);
+                Assert.DoesNotContain("a.altertextlanguages", site.Html(browser, "/js/ticket.js.aspx?access=1&tid=1")); // bound once, on the ticket page too
+                Assert.Contains("\"Error\":false", Dialog(browser, "addnewtemplate", new Dictionary<string, string> { ["name"] = "Dock swap", ["text"] = "Swap it.", ["category"] = category, ["inlineattachments"] = "0" }));
+                string template = site.Scalar("SELECT templateid FROM htbltemplates WHERE name = 'Dock swap'").ToString();
+                Assert.Contains("\"Error\":false", Dialog(browser, "edittemplate&id=" + template, new Dictionary<string, string> { ["name"] = "Dock swap 2", ["templatetext"] = "Swap it twice.",
+                    ["templatecategory"] = category, ["inlineattachmentste"] = "0", ["filestodelete"] = "" }));
+                Assert.Equal("Dock swap 2", site.Scalar("SELECT name FROM htbltemplates WHERE templateid = " + template));
+                browser.PostAsync(site.Url(Actions + "deltemplate&tempid=" + template), new StringContent("")).Wait();
+                Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htbltemplates WHERE templateid = " + template));
+            });
+        }
+
+        [Fact]
+        public void AgentInitiatedShowsTheAgentAsSelectAgentDoes()
+        {
+            AsAgent((browser, me) =>
+            {
+                Assert.Contains("$('#agentassign').val('" + me + "');\r\n            $('#agentselectdiv').hide();\r\n            $('#agentselecteddiv').html('<a class=\"delassigned\" href=\"#\">x</a><img alt=\"\" src=\"/images/agent.png\"",
+                    site.Html(browser, "/helpdesk/NewTicket.aspx"));
+                Assert.Contains("<span>' + $('<div/>').text('Built-in admin').html() + '</span>');", site.Html(browser, "/helpdesk/NewTicket.aspx"));
             });
         }
     }

@@ -61,6 +61,21 @@ namespace Ralvorix.Tests
         string Script(HttpClient browser, long tid) => site.Html(browser, "/js/ticket.js.aspx?access=1&tid=" + tid);
 
         [Fact]
+        public void AssignOffersTheSubscriptionTheAssigningAgentKeeps()
+        {
+            WithTwoAgents((browser, tid, me, dana) =>
+            {
+                string dialog = site.Html(browser, Actions + "assigntickets&id=" + tid); // as the team dialog offers it: Secondary agent, chosen, to Don't subscribe
+                foreach (string type in new[] { "1\" class=\"subscriptionitempop\" style=\"color: #fff;", "2\" class=\"subscriptionitempop\">", "3\" class=\"subscriptionitempop\">", "0\" class=\"subscriptionitempop\">" })
+                    Assert.Contains("<td data-type=\"" + type, dialog);
+                site.Execute("INSERT INTO htblticketsubscribers (ticketid, agentid, type) VALUES (" + tid + ", " + me + ", 3)");
+                site.Execute("UPDATE htblticket SET agentid = " + dana + " WHERE ticketid = " + tid);
+                Assert.Contains("\"Error\":false", Post(browser, Actions + "assigntickets&id=" + tid, "agentid", dana, "subscr", "3", "subscr2", "0", "Assign", "{\"" + tid + "\":\"\"}"));
+                Assert.Equal("3", site.Scalar("SELECT type FROM htblticketsubscribers WHERE ticketid = " + tid + " AND agentid = " + me).ToString());
+            });
+        }
+
+        [Fact]
         public void PickUpAsksWhoIsAssignedThenAssignsTheAgentWithTheTicketUnderAssign()
         {
             WithTwoAgents((browser, tid, me, dana) =>

@@ -67,7 +67,12 @@ namespace ASP
                 __w.Write("\r\n    <dd data-aid=\"" + agent["agentid"] + "\">" + HttpUtility.HtmlEncode(agent["name"]) + "</dd>");
             }
             __w.Write("\r\n</dl>\r\n<input type=\"hidden\" id=\"agentid\" name=\"agentid\" value=\"" + (Request["me"] == "1" ? GARTATRO.User.Current().AgentID.ToString() : "") + "\" />");
-            __w.Write("\r\n<input type=\"hidden\" id=\"subscr\" name=\"subscr\" value=\"1\" />\r\n<input type=\"hidden\" id=\"subscr2\" name=\"subscr2\" value=\"0\" />\r\n");
+            // the assigning agent's own subscription (subscr: 0 none), chosen as the team dialog (frmChangeteams) offers it
+            __w.Write("\r\n<p style=\"margin-bottom: 5px; font-weight: bold;\">" + GARTATRO.Tr.Do("Set self as subscriber type") + "</p>\r\n<table style=\"white-space: nowrap; margin-left: 10px;\">");
+            foreach (string[] type in new[] { new[] { "1", "Secondary agent", "agent.png" }, new[] { "2", "Limited to internal notes", "note.gif" }, new[] { "3", "Can only view ticket", "eye.png" }, new[] { "0", "Don't subscribe", "delete16.png" } })
+                __w.Write("\r\n    <tr><td data-type=\"" + type[0] + "\" class=\"subscriptionitempop\"" + (type[0] == "1" ? " style=\"color: #fff; background-color: #39F;\"" : "") + "><img align=\"absbottom\" alt=\"\" src=\"" +
+                    GARTATRO.General.PathPrefix() + "images/" + type[2] + "\" width=\"16\" height=\"16\" />&nbsp;" + GARTATRO.Tr.Do(type[1]) + "</td></tr>");
+            __w.Write("\r\n</table>\r\n<input type=\"hidden\" id=\"subscr\" name=\"subscr\" value=\"1\" />\r\n<input type=\"hidden\" id=\"subscr2\" name=\"subscr2\" value=\"0\" />\r\n");
         }
 
         // The first run's e-mail and language of the user (changeformlanguage reads email, language).

@@ -205,7 +205,7 @@ __w.Write("</a>\r\n            <span id=\"assetfrmtotals\" style=\"position: abs
 __w.Write(GARTATRO.Tr.Do("Next", GARTATRO.Tr.TranslationEncoding.Html));
 __w.Write("&nbsp;<img alt=\"\" width=\"12\" align=\"middle\" height=\"12\" src=\"");
 __w.Write(GARTATRO.General.PathPrefix());
-__w.Write("css/images/forward_enabled.png\" style=\"margin-left: -1px; margin-right: 5px;\"/></a>\r\n        </div>\r\n    </div>\r\n    <dl id=\"selectagent\">\r\n    </dl>\r\n</div>\r\n<input type=\"hidden\" id=\"agentid\" name=\"agentid\" />\r\n");
+__w.Write("css/images/forward_enabled.png\" style=\"margin-left: -1px; margin-right: 5px;\"/></a>\r\n        </div>\r\n    <dl id=\"selectagent\">\r\n    </dl>\r\n</div>\r\n<input type=\"hidden\" id=\"agentid\" name=\"agentid\" />\r\n");
 }
 
 }

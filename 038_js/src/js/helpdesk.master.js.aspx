@@ -249,26 +249,50 @@ function disableUnassinged() {
     $('#unassignedtickets a img').attr('src', '<%=GARTATRO.General.PathPrefix() %>images/ticketoverview_history.png');
 }
 // the user, asset and CC user pickers of the helpdesk pages' dialogs (selectclient, addccclient, addasset, removeccclient): a page of the users
-// (getclients) or assets (getassets; the tickets list has no ticket: -1) found in the dialog's list; the rows picked go into the form (clientid, agentid as JSON, clients)
+// (getclients) or assets (getassets; the tickets list has no ticket: -1) found in the dialog's list; the rows picked (pickShown) stay picked on its other pages and searches
 function pickList(dl, page) {
     var assets = dl.is('#selectagent'), search = $('#txtsearchclient'), s = search.val() == search.attr('rel') ? '' : search.val();
     if (dl.data('xhr')) dl.data('xhr').abort(); // the answer to the text typed before is not listed
     dl.data('page', page).data('xhr', $.post('HelpdeskActions.aspx?action=' + (assets ? 'getassets&tid=' + (window.ticketid || -1) : 'getclients'), { s: s, page: page, length: 15 }, function (data) {
         dl.empty();
         $.each($.parseJSON(data).AddedRows, function (i, r) { $('<dd/>').attr('data-id', r[0]).html(assets ? r[4] + ' (' + r[1] + ')' : r[2] + ' ' + r[5]).appendTo(dl); });
+        pickShown(dl.closest('form'));
     }));
 }
 $(document).on('focus', '#txtsearchclient', function () { if ($(this).val() == $(this).attr('rel')) $(this).val(''); });
 $(document).on('keyup', '#txtsearchclient', function () { pickList($('#selectthclient'), 1); });
 $(document).on('click', '#nextpa, #prepa, .previousbtn', function (e) {
     e.preventDefault();
-    var dl = $(this).closest('form').find('dl');
+    var dl = $(this).closest('form').find('#selectthclient, dl#selectagent'); // the paged list (the asset dialog's user lists stand before it)
     pickList(dl, Math.max(1, dl.data('page') + ($(this).is('#nextpa') ? 1 : -1)));
 });
+// a row clicked is picked, or let go; the picks are kept on the form until Ok (the one user of a picker for a single user, single=1)
 $(document).on('click', '#selectthclient dd, #selectagent dd[data-id], #selectuserasset dd, #selectloggedon dd, #removeccclientfrm li', function () {
-    var form = $(this).toggleClass('ui-state-highlight').closest('form'), ids = form.find('.ui-state-highlight').map(function () { return $(this).attr('data-id') || $(this).attr('data-aid'); }).get();
-    form.find('#clientid, #clients').val(ids.join(','));
-    form.find('#agentid').val(JSON.stringify(ids));
+    var form = $(this).closest('form'), id = $(this).attr('data-id') || $(this).attr('data-aid'), picks = form.data('picks') || [];
+    picks = $.inArray(id, picks) != -1 ? $.grep(picks, function (p) { return p != id; }) : /single=1/.test(form.attr('action')) ? [id] : picks.concat(id);
+    pickShown(form.data('picks', picks));
+});
+// the rows picked shown in each list of the form (an asset in several), and put into its fields (clientid, agentid as JSON, clients)
+function pickShown(form) {
+    var picks = form.data('picks') || [];
+    form.find('dd, li[data-id]').each(function () { $(this).toggleClass('ui-state-highlight', $.inArray($(this).attr('data-id') || $(this).attr('data-aid'), picks) != -1); });
+    form.find('#clientid, #clients').val(picks.join(','));
+    form.find('#agentid').val(JSON.stringify(picks));
+}
+// the agent dialogs' search (#usertxt) and the asset dialog's filters of the user's related and logged on assets: the rows holding the text typed
+$(document).on('keyup', '#usertxt, #userassetfilter, #loggedonassetfilter', function () {
+    var s = $(this).val().toLowerCase();
+    $(this).parent().nextAll('dl').children('dd').each(function () { $(this).toggle($(this).text().toLowerCase().indexOf(s) != -1); });
+});
+// the user picker's Add user (HelpdeskUsersActions' addclient): the user is added in a dialog over the picker, then listed and picked
+$(document).on('click', '#selectclientfrm #addclient', function (e) {
+    e.preventDefault();
+    var dl = $(this).closest('form').find('#selectthclient');
+    StandardDialog($(this).attr('href'), $(this).attr('title'), function (data) {
+        var ret = $.parseJSON(data);
+        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error');
+        else $('<dd/>').attr('data-id', ret.AddedRows[0][0]).html(ret.AddedRows[0][1] + ' ' + ret.AddedRows[0][2]).prependTo(dl).click();
+    });
 });
 // an agent picked in a dialog's list goes into its agentid field (several agents where subscribers are added), the subscriber type into subscr
 $(document).on('click', '#frmAssignTicket dd, #frmSelectSubscriber dd, #frmAddSubscription dd', function () {
@@ -292,4 +316,30 @@ $(document).on('change keyup', '#templatecategoryselect, #templatefilter, #selec
 $(document).on('click', '#templatelist li, #allcatslist li', function () {
     $(this).closest('form').find('li').removeClass('ui-state-highlight');
     $('#templateid, #kbid').val($(this).addClass('ui-state-highlight').attr('data-templateid') || $(this).attr('data-kbid'));
+});
+// the template dialog's own links (an agent who edits templates): Add new, a template's edit, delete (HelpdeskActions' addnewtemplate, edittemplate,
+// deltemplate) and translations (HdConfigActions' altertextlanguages, as ConfigTable.js opens the configuration pages'); its list is then drawn anew
+function templatesChanged(data) {
+    var ret = $.parseJSON(data), form = $('#selecttemplatefrm');
+    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error');
+    form.find('#templatelist').load('<%=GARTATRO.General.PathPrefix() %>helpdesk/' + form.attr('action') + ' #templatelist > li', function () { $('#templatecategoryselect').trigger('change'); });
+}
+$(document).on('click', '#newticktemplate', function (e) {
+    e.preventDefault();
+    StandardDialog('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=addnewtemplate', $.trim($(this).text()), templatesChanged);
+});
+$(document).on('click', '#templatelist a.edittemplate', function (e) {
+    e.preventDefault();
+    StandardDialog('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=edittemplate&id=' + $(this).data('id'), '<%=GARTATRO.Tr.Do("Edit template", GARTATRO.Tr.TranslationEncoding.Javascript) %>', templatesChanged);
+});
+$(document).on('click', '#templatelist a.deletetemplate', function (e) {
+    e.preventDefault();
+    var id = $(this).data('id');
+    CustomConfirmdialog('<%=GARTATRO.Tr.Do("Are you sure you want to delete this template?", GARTATRO.Tr.TranslationEncoding.Javascript) %>', function (ok) {
+        if (ok) $.post('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=deltemplate&tempid=' + id, templatesChanged);
+    });
+});
+$(document).on('click', '#templatelist a.altertextlanguages', function (e) {
+    e.preventDefault();
+    StandardDialog('<%=GARTATRO.General.PathPrefix() %>configuration/HdConfigActions.aspx?action=altertextlanguages&type=' + $(this).data('type') + '&id=' + $(this).data('id'), '<%=GARTATRO.Tr.Do("Translations", GARTATRO.Tr.TranslationEncoding.Javascript) %>', templatesChanged);
 });

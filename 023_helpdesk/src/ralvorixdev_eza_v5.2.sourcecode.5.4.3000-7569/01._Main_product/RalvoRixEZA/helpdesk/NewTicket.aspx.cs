@@ -755,7 +755,8 @@ public partial class helpdesk_newticket_aspx : global::helpdesk_NewTicket, Syste
 
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 32647, 277, true });
-        __w.Write("');\r\n            $('#agentselectdiv').hide();\r\n        }\r\n    });\r\n");
+        __w.Write("');\r\n            $('#agentselectdiv').hide();\r\n            $('#agentselecteddiv').html('<a class=\"delassigned\" href=\"#\">x</a><img alt=\"\" src=\"" + General.PathPrefix() + "images/agent.png\" width=\"16\" height=\"16\" align=\"absbottom\" style=\"margin-left: 10px;\"/>&nbsp;<span>' + $('<div/>').text('" +
+            HttpUtility.JavaScriptStringEncode(ClientController.GetCachedClient(GARTATRO.User.Current().UserID).Name) + "').html() + '</span>');\r\n        }\r\n    });\r\n");
         __PageInspector_EndRenderTracing(new object[] { __w });
         __PageInspector_BeginRenderTracing(new object[] { __w, "/helpdesk/NewTicket.aspx", 32924, 100, false });
         }
