@@ -107,5 +107,30 @@ namespace Ralvorix.Tests
                 TicketTransferTests.Unmake(site);
             }
         }
+
+        [Fact]
+        public void ASavedFiltersTabLinksToItAndDeleteFilterDeletesItWithItsTab()
+        {
+            var browser = Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                string id = site.Scalar("SELECT filterid FROM htblcustomticketfilters WHERE userid = 1 AND title = 'SLA overtime'").ToString();
+                string path = site.Get(browser, "/helpdesk/Tickets.aspx?ff=" + id).Headers.Location.ToString(), tab = Regex.Match(path, "fid=(\\d+)").Groups[1].Value;
+                string page = site.Html(browser, path);
+                Assert.Contains("<h2 id=\"ticketstitle\" data-id=\"" + id + "\">SLA overtime</h2>", page);
+                Assert.Contains("<a href=\"#\" id=\"renamefilter\">Rename filter</a> <a href=\"#\" id=\"deletefilter\">Delete filter</a>", page);
+                string script = site.Html(browser, WebUtility.HtmlDecode(Regex.Match(page, "src=\"(/js/Tickets.js.aspx[^\"]*)\"").Groups[1].Value));
+                Assert.Contains("if ($('#ticketstitle').attr('data-id') > 0) $('#ticketstitle').append(' <a href=\"/helpdesk/Tickets.aspx?ff=' + $('#ticketstitle').attr('data-id') + '\"><img align=\"absbottom\" src=\"/images/link.png\" alt=\"\"/></a>');", script);
+                Assert.Contains("$(document).on('click', '#deletefilter', function (e) {\r\n    e.preventDefault();\r\n    CustomConfirmdialog(htmlEncode('Are you sure you want to delete this filter?')", script);
+                Assert.Contains("$.post('/helpdesk/HelpdeskActions2.aspx?action=delcustomticketfilter&id=' + $('#ticketstitle').attr('data-id') + '&fid=' + $('.selectedtab').parent().attr('data-fid'), function (data) {", script);
+
+                // deleted as the script posts it: the filter and its tab go, the first tab is shown
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=delcustomticketfilter&id=" + id + "&fid=" + tab), null).Result.Content.ReadAsStringAsync().Result);
+                Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE filterid = " + id));
+                Assert.DoesNotContain("title=\"SLA overtime\"", site.Html(browser, "/helpdesk/Tickets.aspx"));
+            }
+            finally { TicketTransferTests.Unmake(site); }
+        }
     }
 }

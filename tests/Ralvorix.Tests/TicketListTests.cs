@@ -112,5 +112,60 @@ namespace Ralvorix.Tests
             }
             finally { TicketTransferTests.Unmake(site); }
         }
+
+        string Script(HttpClient browser, string page) => List(browser, WebUtility.HtmlDecode(Regex.Match(page, "src=\"(/js/Tickets.js.aspx[^\"]*)\"").Groups[1].Value));
+
+        [Fact]
+        public void ARowsPickUpShowsWhoIsAssignedMeanwhileAndAssignsTheAgentSignedIn()
+        {
+            long tid = NewTicket("Scanner offline", 2, 1);
+            var browser = LoggedIn();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                // the Unassigned filter with the agent column (6), opened in a tab: the ticket's row has its Pick up, which the script binds
+                string filter = site.Scalar("SELECT filterid FROM htblcustomticketfilters WHERE userid = 1 AND title = 'Unassigned'").ToString();
+                site.Execute("UPDATE htblcustomticketfilteritems SET itemid = itemid || '|16' WHERE type = 8 AND filterid = " + filter);
+                string page = List(browser, site.Get(browser, "/helpdesk/Tickets.aspx?ff=" + filter).Headers.Location.ToString());
+                Assert.Contains("class=\"selfassign btn\" data-id=\"" + tid + "\"", page);
+                string script = Script(browser, page);
+                Assert.Contains("$(document).on('click', 'a.selfassign', function (e) {", script);
+                Assert.Contains("$.post('/helpdesk/HelpdeskActions.aspx?action=checkticketagent&id=' + element.attr('data-id')", script);
+                Assert.Contains("$.post('/helpdesk/HelpdeskActions.aspx?action=assignone&id=' + element.attr('data-id'), function () {", script);
+                Assert.Contains("element.parent().prepend('<a href=\"/user.aspx?username=' + encodeURIComponent(data.AddedRows[0][2])", script); // the admin sees assets: the agent's user page
+
+                // Dana picked it up meanwhile: the script asks about her; Ok assigns it to the admin
+                site.Execute("INSERT INTO htblusers (username, userdomain, name) VALUES ('dana', 'LAB', 'Dana Smith')");
+                site.Execute("INSERT INTO htblagents (userid, active) SELECT MAX(userid), 0 FROM htblusers");
+                site.Execute("UPDATE htblticket SET agentid = (SELECT MAX(agentid) FROM htblagents) WHERE ticketid = " + tid);
+                Assert.Contains("\"AddedRows\":[[\"Dana Smith\",\"LAB\",\"dana\"]]", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=checkticketagent&id=" + tid), null).Result.Content.ReadAsStringAsync().Result);
+                Assert.Equal(HttpStatusCode.OK, browser.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=assignone&id=" + tid), null).Result.StatusCode);
+                Assert.Equal(site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString(), site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + tid).ToString());
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblusers WHERE username = 'dana'");
+                foreach (string table in new[] { "htblticketteam", "htblnotes", "htblhistory", "htblticket" }) site.Execute("DELETE FROM " + table + " WHERE ticketid = " + tid);
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
+        public void AnEmptyListSaysNothingToDisplayAndAFailingOneTheDatabasesError()
+        {
+            var browser = LoggedIn();
+            string page = List(browser, site.Get(browser, "/helpdesk/Tickets.aspx?search=zyxwvut").Headers.Location.ToString());
+            Assert.Contains("data-amount=\"0\"", page);
+            string script = Script(browser, page);
+            Assert.Contains("if ($('#ticketstable').attr('data-amount') == '0') $('#ticketstable').after('<p class=\"nothingtodisplay\">Nothing to display.</p>');", script);
+            Assert.Contains("$(listShown);", script);
+
+            // the database failing under the list: the page's error, which the script heads with its text (also where checkedAdjusted gets no list)
+            site.Execute("ALTER TABLE htblticketteam RENAME TO htblticketteam_gone");
+            try { Assert.Contains("<div id=\"ticketserror\" class=\"error\">", List(browser, "/helpdesk/Tickets.aspx?fid=0")); }
+            finally { site.Execute("ALTER TABLE htblticketteam_gone RENAME TO htblticketteam"); }
+            Assert.Contains("$('#ticketserror').prepend(htmlEncode('An error occurred while getting the data from the database') + '.<br/>');", script);
+            Assert.Contains("$('#ticketslist').html(page.find('#ticketslist').html() || page.find('#ticketserror').prop('outerHTML'));", script);
+        }
     }
 }

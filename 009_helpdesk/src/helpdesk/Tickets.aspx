@@ -4,14 +4,14 @@
      it) and the list HelpdeskActions.AllTickets renders for the tab (#ticketstable, data-amount the tickets it found). --%>
 <asp:Content ID="Content1" ContentPlaceHolderID="helpdeskhead" runat="Server">
     <title><%=System.Web.HttpUtility.HtmlEncode(TabTitle)%></title>
-    <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/Tickets.js.aspx?agent=<%=GARTATRO.User.Current().IsAgent() ? 1 : 0%>&otheragentstates=<%=GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterOtherAgentsStates) ? 0 : 1%>"></script>
+    <script type="text/javascript" src="<%=GARTATRO.General.PathPrefix()%>js/Tickets.js.aspx?agent=<%=GARTATRO.User.Current().IsAgent() ? 1 : 0%>&otheragentstates=<%=GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterOtherAgentsStates) ? 0 : 1%>&aa=<%=GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) ? 1 : 0%>"></script>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="helpdeskcontent" runat="Server">
     <h2 id="ticketstitle" data-id="<%=Master.filtertabs[filterid]["filterid"]%>"><%=System.Web.HttpUtility.HtmlEncode(TabTitle)%></h2>
 <%-- the tab's filter (Tickets.js posts it), for an agent its save or rename (a saved filter's) and its columns --%>
-    <p id="filterlinks" data-filter="<%=System.Web.HttpUtility.HtmlAttributeEncode(FilterJson())%>"><% if (GARTATRO.User.Current().IsAgent()) { bool saved = int.Parse(Master.filtertabs[filterid]["filterid"].ToString()) > 0; %><a href="#" id="<%=saved ? "renamefilter" : "addcustomfilter"%>"><%=GARTATRO.Tr.Do(saved ? "Rename filter" : "Add custom tickets filter")%></a> <a href="#" id="selectcolumns"><%=GARTATRO.Tr.Do("Select columns shown")%></a><% } %></p>
+    <p id="filterlinks" data-filter="<%=System.Web.HttpUtility.HtmlAttributeEncode(FilterJson())%>"><% if (GARTATRO.User.Current().IsAgent()) { bool saved = int.Parse(Master.filtertabs[filterid]["filterid"].ToString()) > 0; %><a href="#" id="<%=saved ? "renamefilter" : "addcustomfilter"%>"><%=GARTATRO.Tr.Do(saved ? "Rename filter" : "Add custom tickets filter")%></a> <% if (saved) { %><a href="#" id="deletefilter"><%=GARTATRO.Tr.Do("Delete filter")%></a> <% } %><a href="#" id="selectcolumns"><%=GARTATRO.Tr.Do("Select columns shown")%></a><% } %></p>
 <% if (tickets.Error) { %>
-    <div class="error"><%=System.Web.HttpUtility.HtmlEncode(tickets.Emsg)%></div>
+    <div id="ticketserror" class="error"><%=System.Web.HttpUtility.HtmlEncode(tickets.Emsg)%></div>
 <% } else { %>
     <div id="ticketslist"><%-- Tickets.js: select all, the bulk actions on the ticked rows (agents), the sort order, the pages, the tab's filter it posts back --%>
     <div id="ticketsbar"><a class="filterselectall" data-sel="0" href="#" title="<%=GARTATRO.Tr.Do("Select all")%>"><img alt="" src="<%=GARTATRO.General.PathPrefix()%>images/tick.png" width="14" height="14"/></a>

@@ -153,7 +153,7 @@ namespace ASP
                         3903,
                         270,
                         true});
-            __w.Write("'};\r\nif (0) {void ('");
+            __w.Write("'};\r\n// a row's Pick up (a.selfassign, drawn for an unassigned ticket): who is assigned now (checkticketagent) shows in the row and is asked\r\n// about; Ok, or no one assigned, assigns the ticket to the agent signed in (assignone), whom the row then shows\r\n$(document).on('click', 'a.selfassign', function (e) {\r\n    e.preventDefault();\r\n    var element = $(this);\r\n    element.parent().append('<center><img alt=\"\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -243,7 +243,7 @@ namespace ASP
                         4876,
                         269,
                         true});
-            __w.Write("')}})})};\r\nif (0) {void '");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=assignone&id=' + element.attr('data-id'), function () {\r\n                    element.parent().html('<b>");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -279,7 +279,7 @@ namespace ASP
                         5270,
                         470,
                         true});
-            __w.Write("';\r\nif (0) {\r\n");
+            __w.Write("<\\/span>');\r\n                });\r\n            }\r\n            else element.parent().find('center').remove();\r\n        });\r\n        if (data.AddedRows.length > 0) {");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -297,7 +297,7 @@ namespace ASP
                             5772,
                             542,
                             true});
-                __w.Write("");
+                __w.Write("\r\n                    element.parent().prepend('<a href=\"" + GARTATRO.General.PathPrefix() + "user.aspx?username=' + encodeURIComponent(data.AddedRows[0][2]) + '&userdomain=' + encodeURIComponent(data.AddedRows[0][1]) + '\">' + data.AddedRows[0][0] + '<\\/a>');\r\n                ");
                 __PageInspector_EndRenderTracing(new object[] {
                             __w});
                 __PageInspector_BeginRenderTracing(new object[] {
@@ -333,7 +333,7 @@ namespace ASP
                         6456,
                         791,
                         true});
-            __w.Write("}};\r\n");
+            __w.Write("}\r\n    });\r\n});\r\n");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1810,7 +1810,7 @@ namespace ASP
                         42580,
                         2849,
                         true});
-            __w.Write("helpdesk/Tickets.aspx?fid=' + $('.selectedtab').parent().attr('data-fid'), function (data) {\r\n        $('#ticketslist').html($($.parseHTML(data)).find('#ticketslist').html());\r\n    });\r\n}\r\n\r\n// the sort: a column's header sorts the tab's list by it, or again the other way (#sortorder); the pages (.ticketspage); the tab keeps\r\n// its sort, order and page (the list's page keeps them on the tab, whose filter, and a saved filter's name, stay as they are)\r\nfunction savetab(changes) {\r\n    $.get('");
+            __w.Write("helpdesk/Tickets.aspx?fid=' + $('.selectedtab').parent().attr('data-fid'), function (data) {\r\n        var page = $($.parseHTML(data));\r\n        $('#ticketslist').html(page.find('#ticketslist').html() || page.find('#ticketserror').prop('outerHTML'));\r\n        listShown();\r\n    }).fail(function () {\r\n        $('#ticketslist').html('<div id=\"ticketserror\" class=\"error\"></div>');\r\n        listFailed();\r\n    });\r\n}\r\n\r\n// the sort: a column's header sorts the tab's list by it, or again the other way (#sortorder); the pages (.ticketspage); the tab keeps\r\n// its sort, order and page (the list's page keeps them on the tab, whose filter, and a saved filter's name, stay as they are)\r\nfunction savetab(changes) {\r\n    $.get('");
             __w.Write(GARTATRO.General.PathPrefix());
             __w.Write("helpdesk/Tickets.aspx?fid=' + $('.selectedtab').parent().attr('data-fid'), changes, function () { location.reload(); });\r\n}\r\n$(document).on('click', '.ticketspage', function (e) {\r\n    e.preventDefault();\r\n    savetab({ page: $(this).attr('data-page') });\r\n});\r\n$(document).on('click', '#ticketstable th[data-sort]', function () {\r\n    if ($(this).attr('data-sort') == JSON.parse($('#filterlinks').attr('data-filter')).sort) $('#sortorder').click();\r\n    else savetab({ sort: $(this).attr('data-sort'), order: 'ASC', page: 1 });\r\n});\r\n$(document).on('click', '#sortorder', function (e) {\r\n    e.preventDefault();\r\n    if ($(this).attr('data-sortorder') == 'asc') {\r\n        $(this).attr('data-sortorder', 'desc');\r\n        $(this).html('<img alt=\"\" align=\"absbottom\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
@@ -2460,7 +2460,7 @@ namespace ASP
                         73896,
                         3438,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("'};\r\n// a saved filter's tab: beside its title, the link to the filter (?ff=, which opens it in a tab of its own)\r\n$(function () {\r\n    if ($('#ticketstitle').attr('data-id') > 0) $('#ticketstitle').append(' <a href=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2496,7 +2496,7 @@ namespace ASP
                         77481,
                         825,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("images/link.png\" alt=\"\"/></a>');\r\n});\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3402,7 +3402,7 @@ namespace ASP
                         104636,
                         260,
                         true});
-            __w.Write(".', 'Alert', 'alert');\r\n    });\r\n}\r\nif (0) {void '");
+            __w.Write(".', 'Alert', 'alert');\r\n    });\r\n}\r\n// where the list fails (the page's #ticketserror, or no list fetched anew by checkedAdjusted), the database's error under the script's text\r\nfunction listFailed() {\r\n    $('#ticketserror').prepend(htmlEncode('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3420,7 +3420,7 @@ namespace ASP
                         105004,
                         1459,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("') + '.<br/>');\r\n}\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3438,7 +3438,7 @@ namespace ASP
                         106488,
                         2236,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("'};\r\n// the list shown: its failure, or where the tab has no tickets, Nothing to display.\r\nfunction listShown() {\r\n    listFailed();\r\n    if ($('#ticketstable').attr('data-amount') == '0') $('#ticketstable').after('<p class=\"nothingtodisplay\">");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3456,7 +3456,7 @@ namespace ASP
                         108758,
                         1591,
                         true});
-            __w.Write("'};\r\nif (0) {void ('");
+            __w.Write("</p>');\r\n}\r\n$(listShown);\r\n\r\n// a saved filter's Delete filter (#deletefilter): the filter goes, with the tabs that show it (HelpdeskActions2's delcustomticketfilter), and the\r\n// first tab is shown\r\n$(document).on('click', '#deletefilter', function (e) {\r\n    e.preventDefault();\r\n    CustomConfirmdialog(htmlEncode('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3492,7 +3492,7 @@ namespace ASP
                         110531,
                         371,
                         true});
-            __w.Write("')}}};\r\nif (0) {void '");
+            __w.Write("helpdesk/HelpdeskActions2.aspx?action=delcustomticketfilter&id=' + $('#ticketstitle').attr('data-id') + '&fid=' + $('.selectedtab').parent().attr('data-fid'), function (data) {\r\n                data = JSON.parse(data);\r\n                if (data.Error) CustomAlert(data.Emsg, 'Alert', 'alert');\r\n                else location.href = '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3510,7 +3510,7 @@ namespace ASP
                         110927,
                         1464,
                         true});
-            __w.Write("'};\r\n");
+            __w.Write("helpdesk/Tickets.aspx';\r\n            });\r\n        }\r\n    });\r\n});\r\n");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
         }
