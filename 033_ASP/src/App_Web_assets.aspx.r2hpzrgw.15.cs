@@ -59,7 +59,7 @@ namespace ASP {
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("QRCodes.aspx?single=1&typeselect=' + r[0] + '&color=' + r[1] + '&sizeselect=' + r[2] + '&showname=' + r[3]);\r\n            else window.open('");
             @__w.Write(GARTATRO.General.PathPrefix());
-            @__w.Write("QRCodes.aspx?typeselect=' + r[0] + '&ToAppend=' + encodeURIComponent(r[2]) + '&color=' + r[3]);\r\n        });\r\n    });\r\n    // after a mass change of the assets' fields\r\n    function massChanged() {\r\n        $('#totalassets').html('<img src=\"");
+            @__w.Write("QRCodes.aspx?typeselect=' + r[0] + '&ToAppend=' + encodeURIComponent(r[2]) + '&color=' + r[3]);\r\n        });\r\n    });\r\n    // after a mass change of the assets' fields (an error answer is shown, nothing reloaded)\r\n    function massChanged(data) {\r\n        var r = JSON.parse(data);\r\n        if (r.Error) { CustomAlert(r.Emsg, 'Mass Edit Assets', 'warning'); return; }\r\n        $('#totalassets').html('<img src=\"");
             @__w.Write(GARTATRO.General.PathPrefix());
             @__w.Write("images/indicator.gif\" alt=\"\"/>');\r\n        getReport('Mass change completed.');\r\n    }\r\n    $(function () {\r\n        ");
             if (Request["edit"] != null && Request["edit"] == "1") 

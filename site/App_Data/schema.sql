@@ -2937,17 +2937,18 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50scantime', 'Scan times of an asset',
 'SELECT tsysWaittime.CFGname, tsysWaittime.Waitdays, tsysLastScan.Lasttime, NULL AS Scantime FROM tsysWaittime LEFT OUTER JOIN tsysLastScan ON tsysLastScan.CFGcode = tsysWaittime.CFGcode AND tsysLastScan.AssetID = @assetid ORDER BY tsysWaittime.CFGname');
 -- assets: the 20 custom fields of an asset that a fresh install holds, unnamed and of text type (tsysCustomNames, read by the
--- asset import, the edit asset page and the assets list).
+-- asset import, the edit asset page and the assets list), named with two digits: ORDER BY Customname reads them as Custom1-20 and the
+-- mass edit (AssetActions, Substring(6, 2)) turns Custom01 into the column Custom1.
 INSERT INTO tsysCustomNames (customname, displayname, info, [type], [values]) VALUES
-('Custom1', '', '', 0, ''),
-('Custom2', '', '', 0, ''),
-('Custom3', '', '', 0, ''),
-('Custom4', '', '', 0, ''),
-('Custom5', '', '', 0, ''),
-('Custom6', '', '', 0, ''),
-('Custom7', '', '', 0, ''),
-('Custom8', '', '', 0, ''),
-('Custom9', '', '', 0, ''),
+('Custom01', '', '', 0, ''),
+('Custom02', '', '', 0, ''),
+('Custom03', '', '', 0, ''),
+('Custom04', '', '', 0, ''),
+('Custom05', '', '', 0, ''),
+('Custom06', '', '', 0, ''),
+('Custom07', '', '', 0, ''),
+('Custom08', '', '', 0, ''),
+('Custom09', '', '', 0, ''),
 ('Custom10', '', '', 0, ''),
 ('Custom11', '', '', 0, ''),
 ('Custom12', '', '', 0, ''),

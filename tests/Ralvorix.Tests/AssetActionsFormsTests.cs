@@ -35,6 +35,24 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void MassEditStoresTheFirstNineCustomFieldsAndTheListShowsARefusal()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, LocationID, Domain) VALUES ('MASS-PC1', 'MASS-PC1', -1, -1, 'TESTDOM'), ('MASS-PC2', 'MASS-PC2', -1, -1, 'TESTDOM')");
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) SELECT AssetID, 1 FROM tblAssets WHERE AssetUnique LIKE 'MASS-PC%'");
+            string ids = "{\"" + site.Scalar("SELECT group_concat(AssetID, '\":\"\",\"') FROM tblAssets WHERE AssetUnique LIKE 'MASS-PC%'") + "\":\"\"}";
+            // the form offers a custom field by its tsysCustomNames name, which the save turns into its column (Substring(6, 2): Custom03 is Custom3)
+            string form = site.Html(browser, "/AssetActions.aspx?action=assetfieldschange");
+            Assert.Contains("value=\"Custom03\"", form);
+            string answer = site.PostBack(browser, "/AssetActions.aspx?action=assetfieldschange", form, new Dictionary<string, string>
+                { ["fieldselect"] = "Custom03", ["xxCustom03"] = "Mass lab", ["ChangeField(s)"] = ids }).Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", answer);
+            Assert.Equal(2L, site.Scalar("SELECT COUNT(*) FROM tblAssetCustom WHERE Custom3 = 'Mass lab'"));
+            // the list shows an error answer, and "Mass change completed." only after a save
+            Assert.Contains("var r = JSON.parse(data);\r\n        if (r.Error) { CustomAlert(r.Emsg, 'Mass Edit Assets', 'warning'); return; }", site.Html(browser, "/Assets.aspx"));
+        }
+
+        [Fact]
         public void AddRelationsShowsTheServersRefusalAndSaysDoneOnlyOnOk()
         {
             var browser = site.Admin();

@@ -84,9 +84,9 @@ namespace Ralvorix.Tests
             var browser = site.Admin();
             NewAsset("LIST-PC1", -1);
             NewAsset("OTHER-PC2", -1);
-            site.Execute("UPDATE tsysCustomNames SET displayname = 'Cost centre' WHERE customname = 'Custom2'");
+            site.Execute("UPDATE tsysCustomNames SET displayname = 'Cost centre' WHERE customname = 'Custom02'");
             string html = site.Html(browser, "/Assets.aspx");
-            Assert.Matches("id=\"colCustom1\"[^>]*><span[^>]*>Custom1</span>\\s*</th>\\s*<th id=\"colCustom2\"[^>]*><span[^>]*>Cost centre</span>", html);
+            Assert.Matches("id=\"colCustom01\"[^>]*><span[^>]*>Custom01</span>\\s*</th>\\s*<th id=\"colCustom02\"[^>]*><span[^>]*>Cost centre</span>", html);
             Assert.Contains("id=\"s51\"", html);
             Assert.Contains("<tbody id=\"assetsbody\"></tbody>", html);
 
@@ -195,7 +195,7 @@ namespace Ralvorix.Tests
             var browser = site.Admin();
             long pc = NewAsset("CFDOM\\CF-PC1\\1", -1);
             // GARTATRO.Enums.CustomFieldType: Custom1 a date, Custom2 a combobox, Custom3 radio buttons (of their values), Custom4 a text area, Custom10 a checkbox
-            site.Execute("UPDATE tsysCustomNames SET [type] = CASE customname WHEN 'Custom1' THEN 2 WHEN 'Custom2' THEN 4 WHEN 'Custom3' THEN 5 WHEN 'Custom4' THEN 1 ELSE 3 END, [values] = 'S,M,L' WHERE customname IN ('Custom1', 'Custom2', 'Custom3', 'Custom4', 'Custom10')");
+            site.Execute("UPDATE tsysCustomNames SET [type] = CASE customname WHEN 'Custom01' THEN 2 WHEN 'Custom02' THEN 4 WHEN 'Custom03' THEN 5 WHEN 'Custom04' THEN 1 ELSE 3 END, [values] = 'S,M,L' WHERE customname IN ('Custom01', 'Custom02', 'Custom03', 'Custom04', 'Custom10')");
             try
             {
                 string page = site.Html(browser, "/editasset.aspx?AssetID=" + pc);
@@ -227,7 +227,7 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("UPDATE tsysCustomNames SET [type] = 0, [values] = '' WHERE customname IN ('Custom1', 'Custom2', 'Custom3', 'Custom4', 'Custom10')");
+                site.Execute("UPDATE tsysCustomNames SET [type] = 0, [values] = '' WHERE customname IN ('Custom01', 'Custom02', 'Custom03', 'Custom04', 'Custom10')");
             }
         }
 

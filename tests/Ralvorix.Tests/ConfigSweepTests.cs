@@ -86,12 +86,12 @@ namespace Ralvorix.Tests
         {
             var browser = site.Admin();
             string page = site.Html(browser, "/configuration/AssetPages/Default.aspx");
-            Assert.Contains("<td axis=\"Customname\" class=\"lock\">Custom7</td>", page);
+            Assert.Contains("<td axis=\"Customname\" class=\"lock\">Custom07</td>", page);
             Assert.Contains("<option value=\"2\" >Date</option>", page); // tsysCustomFieldTypes' rows, typeid < 10: the select was empty
             Assert.DoesNotContain(">Color Combobox</option>", page);
             browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=SELECTtsysCustomNames"), new FormUrlEncodedContent(new Dictionary<string, string>
-                { ["Customname"] = "Custom7", ["Displayname"] = "", ["Type"] = "2" })).Wait();
-            Assert.Equal(2, System.Convert.ToInt32(site.Scalar("SELECT Type FROM tsysCustomNames WHERE Customname = 'Custom7'")));
+                { ["Customname"] = "Custom07", ["Displayname"] = "", ["Type"] = "2" })).Wait();
+            Assert.Equal(2, System.Convert.ToInt32(site.Scalar("SELECT Type FROM tsysCustomNames WHERE Customname = 'Custom07'")));
         }
     }
 }

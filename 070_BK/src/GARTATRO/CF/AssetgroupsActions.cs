@@ -28,7 +28,7 @@ namespace GARTATRO.CF
             foreach (DynamicGroup.Compare c in Enum.GetValues(typeof(DynamicGroup.Compare)))
             {
                 if ((int)c < 19) filterTypes[(int)c] = c.ToString();
-                else customNames[(int)c] = c.ToString();
+                else customNames[(int)c] = "Custom" + ((int)c - 18).ToString("00"); // the custom field's name in tsysCustomNames (Custom01 ...)
             }
             filters = DB.ExecuteDataset("SELECT FilterID, Compare, Operator, Comparevalue, VersionCompareValue FROM tsysassetgroupfilter WHERE AssetGroupID = @id ORDER BY FilterID",
                 DB.NewDBParameter("@id", Utils.MakeInt(context.Request["assetGroupID"])));
@@ -260,7 +260,7 @@ namespace GARTATRO.CF
         /// <summary>The type of the custom field a filter compares (19 is Custom1): 2 is a date.</summary>
         public static int GetCustomType(int compare)
         {
-            object type = DB.ExecuteScalar("SELECT [Type] FROM tsysCustomNames WHERE Customname = @name", DB.NewDBParameter("@name", "Custom" + (compare - 18)));
+            object type = DB.ExecuteScalar("SELECT [Type] FROM tsysCustomNames WHERE Customname = @name", DB.NewDBParameter("@name", "Custom" + (compare - 18).ToString("00")));
             return type == null || type is DBNull ? 0 : Convert.ToInt32(type);
         }
     }
