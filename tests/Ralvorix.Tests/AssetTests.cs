@@ -55,6 +55,31 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void TheAssetsPageShowsItsNamedCustomFieldsWithTheirValues()
+        {
+            var browser = site.Admin();
+            long id = NewPrinter("PRN-CUSTOM");
+            site.Execute("UPDATE tblAssetCustom SET Custom3 = 'CC-9', Custom4 = 'unnamed', Custom12 = 'Rack 7' WHERE AssetID = " + id);
+            // named as Configuration > Asset pages names them (its action renews the names that the master keeps)
+            void Name(string field, string name) => browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=tsysCustomNames"),
+                new FormUrlEncodedContent(new Dictionary<string, string> { ["Customname"] = field, ["Displayname"] = name, ["Values"] = "", ["Info"] = "" })).Wait();
+            Name("Custom03", "Cost centre");
+            Name("Custom12", "Rack");
+            try
+            {
+                string html = site.Html(browser, "/asset.aspx?AssetID=" + id);
+                Assert.Contains("<tr><td>Cost centre:</td><td id=\"Custom3\">CC-9</td></tr>", html);
+                Assert.Contains("<tr><td>Rack:</td><td id=\"Custom12\">Rack 7</td></tr>", html);
+                Assert.DoesNotContain("unnamed", html);
+            }
+            finally
+            {
+                Name("Custom03", "");
+                Name("Custom12", "");
+            }
+        }
+
+        [Fact]
         public void AComputerWhoseDiskHasMoreThan2GBUsedIsShown()
         {
             var browser = site.Admin();

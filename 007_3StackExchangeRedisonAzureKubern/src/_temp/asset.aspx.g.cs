@@ -36,6 +36,15 @@ namespace ASP {
             foreach (string field in new[] { "AssetName", "AssetTypename", "IP Address", "Domain", "FQDN", "Mac", "Description", "OS", "Manufacturer", "Model", "Serialnumber", "Location", "Building", "Department", "Contact", "Username", "Lastseen" }) {
                 writer.Write("\r\n        <tr><td>" + HttpUtility.HtmlEncode(field) + ":</td><td id=\"" + HttpUtility.HtmlEncode(field.Replace(" ", "")) + "\">" + HttpUtility.HtmlEncode(a[field]) + "</td></tr>");
             }
+            // the custom fields that have a name (the master's DsCustomNames, Custom1-20 in their order), as the edit page shows them: a date in the
+            // user's date format, the others as stored
+            DataTable customNames = ((global::assetmaster)Master).DsCustomNames;
+            for (int i = 1; i <= 20 && i <= customNames.Rows.Count; i++) {
+                string label = customNames.Rows[i - 1]["Displayname"].ToString(), value = a["Custom" + i].ToString();
+                System.DateTime date;
+                if (customNames.Rows[i - 1]["Type"].ToString() == "2" && System.DateTime.TryParse(value, out date)) value = date.ToString(GARTATRO.User.Current().DateFormat);
+                if (label != "") writer.Write("\r\n        <tr><td>" + HttpUtility.HtmlEncode(label) + ":</td><td id=\"Custom" + i + "\">" + HttpUtility.HtmlEncode(value) + "</td></tr>");
+            }
             writer.Write("\r\n        <tr><td>State:</td><td><select id=\"Statevalue\">");
             foreach (DataRow state in GARTATRO.DB.ExecuteDataset("SELECT State, Statename FROM tblState ORDER BY Statename").Rows) {
                 writer.Write("<option value=\"" + HttpUtility.HtmlEncode(state["State"]) + "\"" + (state["State"].ToString() == a["State"].ToString() ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(state["Statename"]) + "</option>");
