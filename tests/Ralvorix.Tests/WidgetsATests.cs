@@ -232,6 +232,37 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void RssWidgetsFirstImageLayoutShowsTheFirstImageOfEachItemsDescription()
+        {
+            var browser = site.Admin();
+            string tab = Tab(browser);
+            using (var feed = new Feed("WA Pictures", "&lt;p&gt;Lab &lt;img src=\"http://127.0.0.1/one.png\"/&gt; &lt;img src=\"http://127.0.0.1/two.png\"/&gt;&lt;/p&gt;", "No picture"))
+            {
+                try
+                {
+                    string form = Widget(browser, tab, 46, out string path), id = path.Split('=')[1];
+                    site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["FeedUrl"] = feed.Url, ["FeedCount"] = "5", ["layout"] = "4", ["refresh"] = "30" });
+                    string widget = Text(browser, path);
+                    // the widget's Getdata run on the feed that yql.ashx answers, with the jQuery calls it makes (the box's html kept) and the general
+                    // script's htmlDecode of a text that holds no entity
+                    var js = new Jint.Engine();
+                    js.SetValue("answer", FeedJson(browser, widget));
+                    js.Execute("var shown = {}; function $(s) { return { html: function (h) { shown[s] = h; }, append: function (h) { shown[s] = h; }, text: function (h) { shown[s] = h; } }; }" +
+                        "$.ajaxSetup = function () {}; $.getJSON = function (url, callback) { callback(JSON.parse(answer)); }; function htmlDecode(v) { return v == null ? '' : String(v); }");
+                    js.Execute(Regex.Match(widget, "function Getdata" + id + "\\(\\) \\{[\\s\\S]*?(?=</script>)").Value + "Getdata" + id + "();");
+                    string box = js.Evaluate("shown['#RSSfeed" + id + "']").ToString();
+                    Assert.Contains("<img src='http://127.0.0.1/one.png' width='24' height='24' border='0'>", box);
+                    Assert.DoesNotContain("two.png", box);
+                    Assert.Contains("<td valign='top' width='1%'></td><td valign='top'><b><a target='_blank' href='http://127.0.0.1/10' title='No picture'>", box);
+                }
+                finally
+                {
+                    RemoveTab(browser, tab);
+                }
+            }
+        }
+
+        [Fact]
         public void RssWidgetsRefreshThatIsNoNumberIsRefusedByItsForm()
         {
             var browser = site.Admin();

@@ -1555,7 +1555,7 @@ var description = feeds.item[i].description;
 
 
        var regex = /<img.*?src=""(.*?)""/;
-        var src = regex.exec(htmlDecode(description));
+        var src = regex.exec(htmlDecode(feeds.item[i].description));
         if (src != null)
         {
                           thumburl = src[1];
@@ -1577,7 +1577,7 @@ var description = feeds.item[i].description;
 
 
                             html += ""<td valign='top' width='1%'>"";
-       if(addimage) html += ""<a target='_blank' href='""+link+""'><img src='"" + thumburl + ""' width='24' height='24' border='0'></a>"";
+       if(!addimage) html += ""<a target='_blank' href='""+link+""'><img src='"" + thumburl + ""' width='24' height='24' border='0'></a>"";
                             html += ""</td>"";
                             html += ""<td valign='top'>"";
 html += ""<b><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></b>"";
