@@ -1,6 +1,6 @@
 // The product's own Validate-additional-methods-v6.js (linked by the main master) is lost; written plainly with what the pages call:
 // form, the forms that a page checks with jQuery Validate (js/jquery.validate_1-11-1.js.aspx) before it posts them, and the checks that forms' fields name in their
-// classes: emailgroup, ipv4, startip, endip, nospecialsigns, netbios, netbiosvalid and tempCurrency.
+// classes: emailgroup, ipv4, startip, endip, nospecialsigns, netbios, netbiosvalid, tempCurrency and dns.
 var form = {
     ids: [],
     // adds the form of this id (once)
@@ -77,3 +77,9 @@ $.validator.addMethod("netbiosvalid", function (value, element) {
 $.validator.addMethod("tempCurrency", function (value, element) {
     return this.optional(element) || /^[0-9]+([.,'\u2019 ][0-9]+)*$/.test($.trim(value));
 }, "Please enter a price: a positive number, without a currency symbol.");
+
+// "dns" (an Active Directory domain's DNS name: corp.example.com): labels of letters, digits and hyphens separated by dots, each of 1 to 63
+// characters that neither starts nor ends with a hyphen, at most 253 characters in all
+$.validator.addMethod("dns", function (value, element) {
+    return this.optional(element) || (value.length <= 253 && /^[a-z0-9]([a-z0-9-]{0,61}[a-z0-9])?(\.[a-z0-9]([a-z0-9-]{0,61}[a-z0-9])?)*$/i.test(value));
+}, "Please enter a valid DNS name.");

@@ -111,6 +111,19 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void WindowsLoginsAndMappingsNameTheirChecksBeforeTheyPost()
+        {
+            var browser = site.Admin();
+            // Add new Credential: a Windows login gets the checks of the global Windows credential's edit, which the list links as id=Windows
+            Assert.Contains("$(\"#login\").toggleClass(\"windowslogin nospecialsigns\", t == 1);", site.Html(browser, Folder + "credentialsactions.aspx?action=addcred"));
+            Assert.Contains("href=\"" + Folder + "credentialsactions.aspx?action=editglobal&id=Windows\"", site.Html(browser, Folder + "CurrentCredentials.aspx"));
+            Assert.Contains("$(\"#login\").addClass(\"windowslogin\");$(\"#login\").addClass(\"nospecialsigns\");", site.Html(browser, Folder + "credentialsactions.aspx?action=editglobal&id=Windows"));
+            // Add new Credential Map: its Add posts the mapping only once the form passes its checks (the domain's required netbios)
+            Assert.Contains("class=\"required netbios\" name=\"newID\"", site.Html(browser, Folder + "SelectCredential.aspx?action=select&type=mapping&new=1"));
+            Assert.Contains("\"Add\": function () { if ($(\"#DialogLoader form\").valid()) $.post(url, window.SelectCredentialData(), saved); }", site.Html(browser, Folder + "Default.aspx"));
+        }
+
+        [Fact]
         public void ShortSnmpV3PasswordIsRefused()
         {
             var browser = site.Admin();

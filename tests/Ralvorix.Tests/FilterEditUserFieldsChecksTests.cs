@@ -65,7 +65,7 @@ namespace Ralvorix.Tests
             // the helpdesk users page's dialogs post a form only where its jQuery Validate classes pass it (Add User's e-mail: "required email")
             Assert.Contains("StandardDialog(url, title, function (data) { answered(data, done); }, 'Ok')[0].addEventListener('submit', function (e) {\r\n" +
                 "            if (!$(e.target).valid()) { e.preventDefault(); e.stopPropagation(); }", site.Html(browser, "/configuration/HelpdeskUsers/Default.aspx"));
-            Assert.Contains("class=\"required email\" id=\"email\" name=\"email\"", site.Html(browser, Users + "?action=addclient"));
+            Assert.Contains("class=\"required email nospecialsigns\" id=\"email\" name=\"email\"", site.Html(browser, Users + "?action=addclient"));
 
             // a mail group's members ("required emailgroup") are checked by the main master's Validate-additional-methods-v6.js
             Assert.Contains("class=\"required emailgroup\"", site.Html(browser, "/configuration/Emailalerts/Emailactions.aspx?action=addmailgroup"));

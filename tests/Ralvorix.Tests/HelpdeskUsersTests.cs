@@ -79,6 +79,21 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AddUsersFieldsRefuseTheSignsThatFailItsPost()
+        {
+            var browser = site.Admin();
+            // a field holding < or > fails the request's validation (500): each field names the check that refuses them first, as the first
+            // commit's copy of the form (HelpdeskActions' addclientfrm) does
+            string form = Page(browser, Actions + "?action=addclient");
+            Assert.Contains("class=\"required nospecialsigns\" id=\"name\"", form);
+            Assert.Contains("class=\"required email nospecialsigns\" id=\"email\"", form);
+            foreach (string field in new[] { "description", "address", "telephone", "mobile", "fax", "company", "department", "info" })
+                Assert.Contains("id=\"" + field + "\" name=\"" + field + "\" class=\"nospecialsigns\"", form);
+            Assert.Equal(HttpStatusCode.InternalServerError, site.PostBack(browser, Actions + "?action=addclient", form, new Dictionary<string, string>
+                { ["name"] = "Kim Sign", ["email"] = "kim.sign@example.test", ["telephone"] = "<b>555-0101</b>", ["chksm"] = Site.Checksum("Kim Signkim.sign@example.test") }).StatusCode);
+        }
+
+        [Fact]
         public void AUsersRequestedEmailIsListedWithItsLinksAndRefused()
         {
             string name = "Ask" + Guid.NewGuid().ToString("N").Substring(0, 8), email = "asked." + name.ToLowerInvariant() + "@example.test";

@@ -20,6 +20,26 @@ namespace Ralvorix.Tests
             }";
 
         [Fact]
+        public void AnAdDomainsDnsNameAndADomainExclusionAreChecked()
+        {
+            var browser = site.Admin();
+            Assert.Contains("class=\"required dns\"", site.Html(browser, "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=actaddscanningtarget&Servername=localhost&Type=windows"));
+            Assert.Contains("id=\"domainName\" name=\"domainName\" class=\"required netbios\"", site.Html(browser, "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&Servername=localhost"));
+
+            var js = new Engine();
+            js.Execute(Validator);
+            js.Execute(site.Html(browser, "/js/Validate-additional-methods-v6.js"));
+            bool Check(string call) => js.Evaluate("check(" + call + ")").AsBoolean();
+            Assert.True(Check("'dns', 'corp.example.com'"));
+            Assert.True(Check("'dns', 'lab-1.corp'"));
+            Assert.False(Check("'dns', 'corp;example.com'"));
+            Assert.False(Check("'dns', 'lab<b>.example.com'"));
+            Assert.False(Check("'dns', '-corp.example.com'"));
+            Assert.False(Check("'dns', 'corp..example.com'"));
+            Assert.False(Check("'netbios', 'LAB=DOM'"));
+        }
+
+        [Fact]
         public void TheChecksThatFormsNameRefuseWhatTheirNamesSay()
         {
             var browser = site.Admin();

@@ -15,7 +15,7 @@
             $("body").append("<div id='DialogLoader'></div>");
             $("#DialogLoader").dialog({ modal: true, width: 500, title: title,
                 close: function () { $(document).off("click", ".popupselect li"); $(this).remove(); },
-                buttons: { "Add": function () { $.post(url, window.SelectCredentialData(), saved); } } }).load(url);
+                buttons: { "Add": function () { if ($("#DialogLoader form").valid()) $.post(url, window.SelectCredentialData(), saved); } } }).load(url);
         }
 
         // the lists reloaded sorted by the clicked column, a second click the other way: the credentials (CurrentCredentials.aspx: 3 name, 4 login)

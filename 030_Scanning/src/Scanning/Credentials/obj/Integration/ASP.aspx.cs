@@ -1524,7 +1524,7 @@ namespace ASP {
                                 743,
                                 47,
                                 false});
-                    if ((base.Request.QueryString["id"] == "windows"))
+                    if ((base.Request.QueryString["id"] == "Windows"))
                     {
                         this.__PageInspector_EndRenderTracing(new object[] {
                                     @__w});
@@ -1989,7 +1989,7 @@ namespace ASP {
                                 13646,
                                 409,
                                 true});
-                    @__w.Write("images/\" + credicons[t] + \"16.png\");\r\n        $(\"#Form1 tr.credfield\").hide().find(\"input, select, textarea\").prop(\"disabled\", true);\r\n        $(\"#Form1 tr.t\" + t).show().find(\"input, select, textarea\").prop(\"disabled\", false);\r\n    });\r\n    $(function () { $(\"#type\").trigger(\"change\"); });\r\n    var addcredactions = \"");
+                    @__w.Write("images/\" + credicons[t] + \"16.png\");\r\n        $(\"#Form1 tr.credfield\").hide().find(\"input, select, textarea\").prop(\"disabled\", true);\r\n        $(\"#Form1 tr.t\" + t).show().find(\"input, select, textarea\").prop(\"disabled\", false);\r\n        $(\"#login\").toggleClass(\"windowslogin nospecialsigns\", t == 1); // a Windows login, as the global Windows credential's edit checks it\r\n    });\r\n    $(function () { $(\"#type\").trigger(\"change\"); });\r\n    var addcredactions = \"");
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
