@@ -131,6 +131,51 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void EnableScanningOnAllDomainControllersMakesEachATarget()
+        {
+            var browser = site.Admin();
+            const string link = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=enableDCasScanningTarget&Servername=localhost";
+            const string targets = "SELECT group_concat(scantarget || '|' || netbiosdomain || '|' || enabled || '|' || day1 || '|' || day1time, ',') FROM tsysAdsischedule WHERE scantarget LIKE 'dc_.sm.example'";
+            site.Execute("INSERT INTO tsysDomainControllers (DomainControllerDns, DomainNetbios, ServerName) VALUES ('dc1.sm.example', 'SMCORP', 'localhost'), ('dc2.sm.example', 'SMLAB', 'localhost')");
+            try
+            {
+                string page = site.Html(browser, Page);
+                Assert.Contains("href=\"" + link + "\" id=\"enableAllDcScanningBtn\"", page);
+                Assert.Contains("$(\"#enableAllDcScanningBtn\").click(function () {", page);
+                site.Html(browser, link);
+                site.Html(browser, link); // each is a target once
+                Assert.Equal("dc1.sm.example|SMCORP|1|1|12:00,dc2.sm.example|SMLAB|1|1|12:00", site.Scalar(targets));
+                Assert.Contains("title=\"\">dc2.sm.example (SMLAB)</td>", site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost"));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM tsysDomainControllers WHERE DomainControllerDns LIKE 'dc_.sm.example'");
+                site.Execute("DELETE FROM tsysAdsischedule WHERE scantarget LIKE 'dc_.sm.example'");
+            }
+        }
+
+        [Fact]
+        public void DomainScanningCommandsOpenInADialogAndQueueTheUploadedTargets()
+        {
+            var browser = site.Admin();
+            const string dialog = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=addscanningtext";
+            string page = site.Html(browser, Page);
+            Assert.Contains("$(\"#addScanningText\").click(function () {\n                        popEditForm(this.href, this.title, function (data) {", page);
+            // the form posts into the dialog's frame (popEditForm), whose answer hands the file's targets to the page's closeIframe
+            string form = site.Html(browser, dialog);
+            Assert.Contains("target=\"uploadScanningTextFrame\"", form);
+            Assert.Contains("<iframe name=\"uploadScanningTextFrame\"", form);
+            string answer = site.PostFile(browser, dialog, form, "FileText", "targets.txt", "SM-PC1\r\n10.40.0.7,SM-PC2\r\n");
+            Assert.StartsWith("<script>window.parent.closeIframe({", answer);
+            Assert.Contains("\"AddedRows\":[[\"SM-PC1\"],[\"10.40.0.7\",\"SM-PC2\"]]", answer);
+            // which queues them on the page's server through exectext
+            Assert.Contains("window.closeIframe = function (json) {", page);
+            browser.PostAsync(site.Url("/Scanning/ScanningMethods/ScanningServerActions.aspx?action=exectext&ping=1&scanningserver=localhost"),
+                new FormUrlEncodedContent(new Dictionary<string, string> { ["scanningtext"] = "SM-PC1\n10.40.0.7\nSM-PC2" })).Wait();
+            Assert.Equal("SM-PC1|3,10.40.0.7|3,SM-PC2|3", site.Scalar("SELECT group_concat(scantarget || '|' || [type], ',') FROM tsysscanqueue WHERE servername = 'localhost' AND (scantarget LIKE 'SM-PC%' OR scantarget = '10.40.0.7')"));
+        }
+
+        [Fact]
         public void ImportIpRangesButtonsFormRefusesATextFileAndImportsTheRangesOfACsv()
         {
             var browser = site.Admin();

@@ -134,6 +134,9 @@ namespace GARTATRO.CF
                     case "EditPreferredDomainController":
                         GetPreferredDomainController(ref CurrentDomainController);
                         break;
+                    case "enableDCasScanningTarget":
+                        EnableDCasScanningTarget();
+                        break;
                 }
             }
             else

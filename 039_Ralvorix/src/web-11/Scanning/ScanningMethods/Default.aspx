@@ -130,6 +130,28 @@
                         return false;
                     });
 
+                    // Enable scanning on all domain controllers: the actions make each domain controller listed below a Windows Computer target
+                    // (enableDCasScanningTarget), and the list is shown again
+                    $("#enableAllDcScanningBtn").click(function () {
+                        $.get(this.href, function () { $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", updateForm); });
+                        return false;
+                    });
+
+                    // Configure Domain Scanning Commands: the upload form of scanning text (addscanningtext) in a dialog, its file posted into the
+                    // dialog's frame; the answer hands the file's targets to closeIframe, or shows the form again with its error
+                    $("#addScanningText").click(function () {
+                        popEditForm(this.href, this.title, function (data) {
+                            var error = /color: red;">([^<]+)</.exec(data);
+                            if (error) popAlertError(error[1]);
+                        });
+                        return false;
+                    });
+                    // the uploaded text's targets (one a row) queued for scanning on this server (exectext, pinged first), its answer shown
+                    window.closeIframe = function (json) {
+                        var targets = $.map(json.AddedRows, function (row) { return row.join("\n"); }).join("\n");
+                        $.post("ScanningServerActions.aspx?action=exectext&ping=1&scanningserver=<%= HttpUtility.UrlEncode(Scanserver)%>", { scanningtext: targets }, function (answer) { popAlertInfo(answer); });
+                    };
+
                     // Expand All Schedules / options: each row's schedule or options shown, where the list shows them
                     $(".expandschedules, .expandoptions").click(function () {
                         $("#scanningtargets a." + ($(this).hasClass("expandschedules") ? "showschedule" : "showoptions")).next().show();

@@ -387,6 +387,25 @@ namespace GARTATRO.CF
             AuditLog.Log(3, "Deleted preferred domain controller: '" + context.Request["dns"] + "'. (Active Directory Preferred Domain Controller)", User.Current());
         }
 
+        /// <summary>Enable scanning on all domain controllers (enableDCasScanningTarget): each preferred domain controller of the server is its
+        /// Windows Computer scanning target (its DNS name, its NetBIOS domain), enabled, on the add dialog's schedule (each day at 12:00); one that
+        /// is a target already is enabled.</summary>
+        private static void EnableDCasScanningTarget()
+        {
+            string servername = HttpContext.Current.Request["Servername"];
+            foreach (DataRow dc in DB.ExecuteDataset("SELECT DomainControllerDns, DomainNetbios FROM tsysDomainControllers WHERE ServerName = @p1", DB.NewDBParameter("@p1", servername)).Rows)
+            {
+                Func<IDbDataParameter[]> target = () => new[] { DB.NewDBParameter("@p1", servername), DB.NewDBParameter("@p2", dc["DomainControllerDns"]), DB.NewDBParameter("@p3", dc["DomainNetbios"]), DB.NewDBParameter("@type", (int)ScanCategory.WindowsComputerScan) };
+                if (DB.ExecuteDataset("SELECT ScheduleID FROM tsysAdsischedule WHERE Servername = @p1 AND Scantarget = @p2 AND Scantype = @type", target()).Rows.Count > 0)
+                    DB.ExecuteNonQuery("UPDATE tsysAdsischedule SET Enabled = 1 WHERE Servername = @p1 AND Scantarget = @p2 AND Scantype = @type", target());
+                else
+                    DB.ExecuteNonQuery("INSERT INTO tsysAdsischedule (Servername, Scantarget, Scantype, Netbiosdomain, Enabled, Day1, Day2, Day3, Day4, Day5, Day6, Day7, Day1time, Day2time, Day3time, Day4time, Day5time, Day6time, Day7time, Description) " +
+                        "VALUES (@p1, @p2, @type, @p3, 1, 1, 1, 1, 1, 1, 1, 1, '12:00', '12:00', '12:00', '12:00', '12:00', '12:00', '12:00', '')", target());
+            }
+            UpdateController.Update(UpdateItem.ScheduledComputerScanning);
+            AuditLog.Log(1, "Enabled scanning on all domain controllers. (Scanning targets)", User.Current());
+        }
+
         private static void SaveExclusionScanServers()
         {
             string additionalWith;

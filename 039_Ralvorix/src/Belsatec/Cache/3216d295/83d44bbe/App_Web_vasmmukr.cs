@@ -113,6 +113,7 @@ namespace ASP {
             @__ctrl.Method = "post";
             @__ctrl.Name = "frmUploadScanningText";
             ((System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("class", "frmConfigPopup");
+            ((System.Web.UI.IAttributeAccessor)(@__ctrl)).SetAttribute("target", "uploadScanningTextFrame"); // the dialog's frame (popEditForm), whose page calls closeIframe
             
             #line 12 "ScanningServerActions.aspx"
             @__ctrl.Enctype = "multipart/form-data";
@@ -185,7 +186,9 @@ namespace ASP {
             #line hidden
             
             #line 11 "ScanningServerActions.aspx"
-            this.WriteUTF8ResourceString(@__w, 79481, 279, true);
+            @__w.Write("\r\n        <iframe name=\"uploadScanningTextFrame\" style=\"display: none;\"></iframe>\r\n        <table>\r\n            <tr>\r\n" +
+                "                <td>A text file (.txt or .csv) of the targets to scan: computer names or IP addresses, one a line or separated by , or ;</td>\r\n" +
+                "            </tr>\r\n            <tr>\r\n                <td>");
             
             #line default
             #line hidden
