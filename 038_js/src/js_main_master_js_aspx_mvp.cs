@@ -266,7 +266,7 @@ namespace ASP {
                         3189,
                         8718,
                         true});
-            @__w.Write("UserSettings.aspx #userdetails\", function () {\r\n                $(\"#userdetailsdiv\").show();\r\n            });\r\n        }\r\n        else $(\"#userdetailsdiv\").hide();\r\n    });\r\n\r\n    // the customer's banner, once a session, before the site is used\r\n    if (window.banner && window.bannershown) {\r\n        $.get('");
+            @__w.Write("UserSettings.aspx\", function () {\r\n                $(\"#userdetailsdiv\").show();\r\n            });\r\n        }\r\n        else $(\"#userdetailsdiv\").hide();\r\n    });\r\n\r\n    // the customer's banner, once a session, before the site is used\r\n    if (window.banner && window.bannershown) {\r\n        $.get('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {

@@ -115,6 +115,27 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AUsersStartPageSearchFindsTheArticlesInTheKnowledgebase()
+        {
+            var admin = site.Admin();
+            AddCategory(admin, "Printer help");
+            long catid = (long)site.Scalar("SELECT categoryid FROM htblknowledgebasecategories WHERE name = 'Printer help'");
+            string word = "jam" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            AddArticle(admin, catid.ToString(), "Clear a paper jam", "<p>Lift the " + word + " lever.</p>");
+            long kbid = (long)site.Scalar("SELECT kbid FROM htblknowledgebase WHERE name = 'Clear a paper jam'");
+
+            // a user's session takes the categories there are as it starts; the start page's search posts the words, then opens srch
+            var noa = site.SignIn("noa", "noa-pass");
+            string start = site.Html(noa, "/helpdesk/Default.aspx");
+            Assert.Contains("$.post('/Knowledgebase/KnowledgebasePageActions.aspx?action=setkbsearch', { search: encodeURIComponent($('#kbsearch').val()) }", start);
+            Assert.Contains("window.location = '/Knowledgebase/Default.aspx?srch=' + encodeURIComponent($('#kbsearch').val());", start);
+            noa.PostAsync(site.Url(Actions + "?action=setkbsearch"), new FormUrlEncodedContent(new Dictionary<string, string> { ["search"] = Uri.EscapeDataString(word) })).Wait();
+            string html = site.Html(noa, "/Knowledgebase/Default.aspx?srch=" + word);
+            Assert.Contains("href=\"/css/Client.master.css.aspx", html);
+            Assert.Contains("<a href=\"/Knowledgebase/Default.aspx?kbid=" + kbid + "\" class=\"kblink\">Clear a paper jam</a>", html);
+        }
+
+        [Fact]
         public void RefusedCategoriesAndArticlesStoreNothing()
         {
             var browser = site.Admin();

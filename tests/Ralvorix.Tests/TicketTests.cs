@@ -60,6 +60,42 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AUserAddsANoteWithAFileAndClosesTheirTicketWhereClientcloseAllows()
+        {
+            var noa = site.SignIn("noa", "noa-pass");
+            long tid = NewTicket("Scanner offline", "No light", (long)site.Scalar("SELECT userid FROM htblusers WHERE username = 'noa'"));
+            string html = site.Html(noa, "/helpdesk/ticket.aspx?tid=" + tid);
+            Assert.Contains("name=\"txtmail\"", html);
+            Assert.Contains("<a href=\"#\" id=\"closeticket\">Close ticket</a>", html);
+
+            // the note form with a file, as the page posts it
+            var form = new MultipartFormDataContent();
+            foreach (var f in new Dictionary<string, string> { ["tid"] = tid.ToString(), ["notetype"] = "1", ["inlineattachments"] = "0", ["templateattachments"] = "0", ["txtmail"] = "Rebooted it" })
+                form.Add(new StringContent(f.Value), f.Key);
+            form.Add(new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes("log")), "attachment", "scanner.log");
+            Assert.Contains("\"Error\":false", noa.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=sendmessage"), form).Result.Content.ReadAsStringAsync().Result);
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblnotes JOIN htblattachements ON htblattachements.noteid = htblnotes.noteid WHERE ticketid = " + tid + " AND note = 'Rebooted it' AND filename = 'scanner.log'"));
+
+            // Helpdesk setup's clientclose: off, the user gets no Close ticket and the action closes nothing; on, it closes
+            var admin = site.Admin();
+            string setting = "/configuration/HelpdeskSetup/HelpdeskSetupActions.aspx?action=editsetting";
+            var closing = new Dictionary<string, string> { ["id"] = tid.ToString(), ["reason"] = "" };
+            try
+            {
+                admin.PostAsync(site.Url(setting), new FormUrlEncodedContent(new Dictionary<string, string> { ["field"] = "clientclose", ["type"] = "2", ["value"] = "{\"clientclose\":\"off\"}" })).Wait();
+                Assert.DoesNotContain("id=\"closeticket\"", site.Html(noa, "/helpdesk/ticket.aspx?tid=" + tid));
+                noa.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=closeticket"), new FormUrlEncodedContent(closing)).Wait();
+                Assert.Equal(2L, System.Convert.ToInt64(site.Scalar("SELECT ticketstateid FROM htblticket WHERE ticketid = " + tid)));
+            }
+            finally
+            {
+                admin.PostAsync(site.Url(setting), new FormUrlEncodedContent(new Dictionary<string, string> { ["field"] = "clientclose", ["type"] = "2", ["value"] = "{\"clientclose\":\"on\"}" })).Wait();
+            }
+            noa.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=closeticket"), new FormUrlEncodedContent(closing)).Wait();
+            Assert.Equal(1L, System.Convert.ToInt64(site.Scalar("SELECT ticketstateid FROM htblticket WHERE ticketid = " + tid)));
+        }
+
+        [Fact]
         public void AnAgentGetsTheLinksThatOpenTheNoteTypeAndPriorityDialogs()
         {
             var browser = site.Admin();

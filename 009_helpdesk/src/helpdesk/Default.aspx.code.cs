@@ -29,6 +29,12 @@ public class helpdesk_Default : GARTATRO.NoViewStatePage, System.Web.SessionStat
     protected HtmlGenericControl mainWidgets;
     protected HtmlGenericControl body;
 
+    // a user without AccessAssetManagement sees the page in ~/helpdesk/Client.master, as the other helpdesk pages
+    protected void Page_PreInit(object sender, EventArgs e)
+    {
+        GARTATRO.WS.HelpdeskActions2.HdPagePreInit(this);
+    }
+
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.CF.HelpdeskDefault.Load(sender, e, ref tabID, ref TemplateID, out NumberOfWidgets, ref Loadertext, ref dsTabs, template, pageHeader, mainWidgets, listDiv, ref mytickets, ref recentchanges, ref clienttickettypes, ref tickettypeicons, ref kbenabled, ref lastkb);

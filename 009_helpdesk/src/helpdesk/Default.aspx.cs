@@ -121,13 +121,13 @@ namespace ASP
  @__w.Write(GARTATRO.Tr.Do("Too short", GARTATRO.Tr.TranslationEncoding.Javascript)); 
 @__PageInspector_EndRenderTracing(  @__w );
 @__PageInspector_BeginRenderTracing(  @__w, @"/helpdesk/Default.aspx", 8422, 309, true);
-@__w.Write("!').show();\r\n                        return false;\r\n                    }\r\n                    window.location = '");
+@__w.Write("!').show();\r\n                        return false;\r\n                    }\r\n                    $.post('");
 @__PageInspector_EndRenderTracing(  @__w );
 @__PageInspector_BeginRenderTracing(  @__w, @"/helpdesk/Default.aspx", 8731, 25, false);
  @__w.Write(GARTATRO.General.PathPrefix());
 @__PageInspector_EndRenderTracing(  @__w );
 @__PageInspector_BeginRenderTracing(  @__w, @"/helpdesk/Default.aspx", 8756, 283, true);
-@__w.Write("Knowledgebase/?search=' + encodeURIComponent($('#kbsearch').val());\r\n                    return false;\r\n                });\r\n                $('#gototicket').click(function () {\r\n                    var tid = prompt($(this).attr('title'), '');\r\n                    if (tid) window.location = '");
+@__w.Write("Knowledgebase/KnowledgebasePageActions.aspx?action=setkbsearch', { search: encodeURIComponent($('#kbsearch').val()) }, function () { // the words the knowledgebase's search (srch) reads\r\n                        window.location = '" + GARTATRO.General.PathPrefix() + "Knowledgebase/Default.aspx?srch=' + encodeURIComponent($('#kbsearch').val());\r\n                    });\r\n                    return false;\r\n                });\r\n                $('#gototicket').click(function () {\r\n                    var tid = prompt($(this).attr('title'), '');\r\n                    if (tid) window.location = '");
 @__PageInspector_EndRenderTracing(  @__w );
 @__PageInspector_BeginRenderTracing(  @__w, @"/helpdesk/Default.aspx", 9039, 25, false);
  @__w.Write(GARTATRO.General.PathPrefix());

@@ -115,6 +115,8 @@ namespace ASP {
                 @__w.Write(" <a href=\"#\" id=\"showhistory\">" + GARTATRO.Tr.Do("History", GARTATRO.Tr.TranslationEncoding.Html) + " (" + historycnt + ")</a>" + (timeworkedon == "" ? "" : " <b>" + GARTATRO.Tr.Do("Time worked on", GARTATRO.Tr.TranslationEncoding.Html) + ":</b> " + timeworkedon));
                 @__w.Write("\r\n    <table id=\"tickethistory\"></table></div>");
             }
+            else if (mayChangeState && t["ticketstateid"].ToString() != "1") // a user closes their own ticket where Helpdesk setup's clientclose allows (window.canclose)
+                @__w.Write("\r\n    <div id=\"ticketactions\"><input type=\"text\" id=\"closereason\" placeholder=\"" + GARTATRO.Tr.Do("Reason", GARTATRO.Tr.TranslationEncoding.Html) + "\" /> <a href=\"#\" id=\"closeticket\">" + GARTATRO.Tr.Do("Close ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a></div>");
             // the ticket's custom fields (its type's and those added outside it) as the print preview writes them; an agent adds a field
             // outside the type (ticket.js: customfieldselect, then addcustom) and removes one (.removecustomfield: removecustom)
             if (customfields.Rows.Count != 0 || independantCFCount != 0)

@@ -16,6 +16,11 @@ public partial class Knowledgebase : GARTATRO.NoViewStatePage, System.Web.Sessio
     public DataRow hdlook;
     public DataRow kben;
 
+    protected void Page_PreInit(object sender, EventArgs e)
+    {
+        GARTATRO.WS.HelpdeskActions2.HdPagePreInit(this);
+    }
+
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.User.Current().CheckUserWebsiteAccess();

@@ -827,7 +827,8 @@ namespace ASP
             parameterContainer.Controls[0].RenderControl(__w);
             args = new object[] { __w, "/helpdesk/Client.master", 28601, 365, true };
             __PageInspector_BeginRenderTracing(args);
-            __w.Write("\r\n</div>\r\n");
+            // the user's settings (UserSettings.aspx), which the main master's script loads here from the header's gear (a#userdetails)
+            __w.Write("\r\n</div>\r\n<div id=\"userdetailsdiv\" style=\"display: none; position: fixed; z-index: 999; top: 40px; right: 5px; width: 400px; padding: 10px; background-color: #ffffff; border: 1px solid #b6b6b6; border-radius: 5px;\"></div>\r\n");
             args = new object[] { __w };
             __PageInspector_EndRenderTracing(args);
             args = new object[] { __w, "/helpdesk/Client.master", 28966, 35, false };

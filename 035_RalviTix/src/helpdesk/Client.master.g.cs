@@ -71,7 +71,15 @@ namespace ASP {
             PlaceHolder @__ctrl = new PlaceHolder();
             string prefix = GARTATRO.General.PathPrefix();
             @__ctrl.Controls.Add(new LiteralControl("\r\n    <script src=\"" + prefix + "js/jquery-1.9.1.min.js\" type=\"text/javascript\"></script>\r\n    <script src=\""
-                + prefix + "js/jquery-ui-1.10.1.custom.min.js\" type=\"text/javascript\"></script>\r\n    <script src=\"" + prefix + "js/moment.min.js\" type=\"text/javascript\"></script>\r\n"));
+                + prefix + "js/jquery-ui-1.10.1.custom.min.js\" type=\"text/javascript\"></script>\r\n    <script src=\"" + prefix + "js/moment.min.js\" type=\"text/javascript\"></script>\r\n"
+                // jQuery Migrate ($.browser, which helpdesk.master.js reads), htmlEncode, the editor that ticket.js and New ticket call, jQuery
+                // Validate (StandardDialog's form.valid()), an agent's dashboard (TabsV's initTabButtons, WidgetLoaded over jQuery Form's ajaxForm),
+                // and the main master's script: StandardDialog, CustomAlert, CustomConfirmdialog and the gear's Your settings (a#userdetails)
+                + "    <script src=\"" + prefix + "js/jquery-migrate-1.4.1.min.js\" type=\"text/javascript\"></script>\r\n    <script src=\"" + prefix + "js/lansweeper.js.aspx\" type=\"text/javascript\"></script>\r\n"
+                + "    <script src=\"" + prefix + "js/jquery.validate_1-11-1.js.aspx\" type=\"text/javascript\"></script>\r\n    <script src=\"" + prefix + "js/jquery.form.min.js\" type=\"text/javascript\"></script>\r\n"
+                + "    <script src=\"" + prefix + "js/TabsV.min.js\" type=\"text/javascript\"></script>\r\n"
+                + "    <script src=\"" + prefix + "cleditor/jquery.cleditor.min.js.aspx\" type=\"text/javascript\"></script>\r\n"
+                + "    <script src=\"" + prefix + "js/main.master.js.aspx?servers=0\" type=\"text/javascript\"></script>\r\n"));
             return @__ctrl;
         }
 
@@ -84,7 +92,7 @@ namespace ASP {
             this.maincontent = @__ctrl;
             @__ctrl.ID = "maincontent";
             if ((this.ContentTemplates != null)) {
-                this.@__Template_maincontent = ((ITemplate)(this.ContentTemplates["maincontent"]));
+                this.@__Template_maincontent = ((ITemplate)(this.ContentTemplates["MainContent"]));
             }
             if ((this.@__Template_maincontent != null)) {
                 this.InstantiateInContentPlaceHolder(@__ctrl, this.@__Template_maincontent);
