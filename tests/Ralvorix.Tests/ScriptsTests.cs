@@ -111,9 +111,9 @@ namespace Ralvorix.Tests
             Assert.DoesNotContain("Edit Ticket", Fetch(browser, "/js/ticket.js.aspx?access=0&tid=1", "text/javascript"));
             string client = Fetch(browser, "/js/Client.master.js.aspx", "text/javascript");
             Assert.Contains("unassignedticketsdiv", client);
-            // the client master keeps the session open, live
-            Assert.Contains("}\r\n// the helpdesk's cache: an agent's or a user's session kept open every 30 seconds\r\nfunction refreshcache() {", client);
-            Assert.Contains("\r\nrefreshcache();\r\nsetInterval(refreshcache, 30000);\r\nif (0)", client);
+            // the client master keeps a user's session open every 30 seconds
+            Assert.Contains("function refreshcache() {\r\n    if (!document.hidden) {\r\n\r\n                $.get('/helpdesk/SessionHeartbeat.ashx');", client);
+            Assert.Contains("\r\nsetInterval(refreshcache, 30000);", client);
         }
 
         [Fact]

@@ -16,8 +16,8 @@ namespace Ralvorix.Tests
 
         const string Header = "OLD_TICKET_ID,Subject,Description,Date,UserDisplayname,UserDomain,UserName,UserEmail,AgentDomain,AgentUsername,AgentEmail,Priority,State,Type,Attachments,CCUsers\n";
 
-        /// <summary>The helpdesk's first run (HelpdeskActions2.aspx?action=hdfirstrun) makes the signed-in admin an agent; undone by <see cref="Unmake"/>.</summary>
-        public static void MakeAdminAnAgent(Site site, HttpClient browser)
+        /// <summary>The helpdesk's first run (HelpdeskActions2.aspx?action=hdfirstrun) makes the signed-in admin (or user) an agent; undone by <see cref="Unmake"/>.</summary>
+        public static void MakeAdminAnAgent(Site site, HttpClient browser, string userid = "1")
         {
             filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
             var form = new MultipartFormDataContent();
@@ -26,7 +26,7 @@ namespace Ralvorix.Tests
                 ["inboxfolders"] = "Inbox", ["archivefolder"] = "a", ["ignoredfolder"] = "i" })
                 form.Add(new StringContent(f.Value), f.Key);
             Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), form).Result.Content.ReadAsStringAsync().Result);
-            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblagents WHERE userid = 1 AND active = 1"));
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblagents WHERE userid = " + userid + " AND active = 1"));
         }
 
         static long filters; // the admin's ticket filters before the first run: those it made are removed

@@ -1110,7 +1110,7 @@ namespace ASP
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32579, 279, true };
                     __PageInspector_BeginRenderTracing(args);
-                    __w.Write("\r\n                    </tbody>\r\n                </table>\r\n            </div>\r\n        </div>\r\n        <div style=\"display: none; position: fixed; z-index: 999; border-radius: 5px\" id=\"mailservererrorsdiv\">\r\n            <p class=\"rightmenuitemarrow\" style=\"background-image: url(");
+                    __w.Write("\r\n                    </tbody>\r\n                </table>\r\n            </div>\r\n        </div>\r\n        <div style=\"display: none; position: fixed; z-index: 999; border-radius: 5px\" id=\"emailservererrorsdiv\">\r\n            <p class=\"rightmenuitemarrow\" style=\"background-image: url(");
                     args = new object[] { __w };
                     __PageInspector_EndRenderTracing(args);
                     args = new object[] { __w, "/helpdesk/Client.master", 32858, 26, false };

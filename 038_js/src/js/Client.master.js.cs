@@ -89,7 +89,7 @@ namespace ASP {
             #line hidden
             
             #line 262 "/js/Client.master.js.aspx"
-            @__w.Write("if (0) {void '");
+            @__w.Write("// The client master's script: the header's lists (an agent's notifications, the new tickets that no agent has, the mail servers'\r\n// states, the event reminders) opened under their icons, refreshed from the helpdesk's cache, cleared, snoozed or dismissed.\r\n// a row of the new tickets or of the notifications opens its ticket (but from its clear button)\r\n$(document).on('click', '#unassignedticketsdiv tr[data-tid], #notificationsdiv tr[data-tid]', function (e) {\r\n    if (!$(e.target).closest('.btn').length) window.location = '");
             
             #line 262 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject1 = new object[] {
@@ -129,7 +129,7 @@ namespace ASP {
             #line hidden
             
             #line 268 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\nif (0) {void (function () {void (");
+            @__w.Write("helpdesk/Ticket.aspx?tid=' + $(this).attr('data-tid');\r\n});\r\n// an icon of the header opens its list (#mailservererrors: #emailservererrorsdiv), the other lists close\r\n$(document).on('click', 'a.notifications, a.unassignedtickets, #mailservererrors > a, a.eventreminders', function (e) {\r\n    e.preventDefault();\r\n    var list = $('#' + $(this).parent().attr('id').replace(/^mail/, 'email') + 'div');\r\n    $('#notificationsdiv, #unassignedticketsdiv, #emailservererrorsdiv, #eventremindersdiv').not(list).hide();\r\n    list.toggle();\r\n});\r\n// the header's icons stand left of the user's name (userwidth) and gear, each list's arrow under its icon\r\n$(document).ready(placeHeaderLists);\r\nfunction placeHeaderLists() {\r\n    var userwidth = $('#userdetails').prev().outerWidth();\r\n    $('.topbar').css('padding-right', userwidth + 100);\r\n    $('#notificationsdiv .rightmenuitemarrow').css({'right' : userwidth + 161 - (");
             
             #line 268 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject3 = new object[] {
@@ -247,7 +247,7 @@ namespace ASP {
             #line hidden
             
             #line 383 "/js/Client.master.js.aspx"
-            @__w.Write(")});\r\n}\r\n// the helpdesk's cache: an agent's or a user's session kept open every 30 seconds\r\nfunction refreshcache() {\r\n    if (!document.hidden) {\r\n");
+            @__w.Write(") + 'px'});\r\n    $('#eventremindersdiv .rightmenuitemarrow').css({'right' : userwidth + 122 + 'px'});\r\n}\r\n// the helpdesk's cache: an agent's lists refreshed (RefreshCache.aspx), a user's session kept open, every 30 seconds\r\nfunction refreshcache() {\r\n    if (!document.hidden) {\r\n");
             
             #line 383 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject7 = new object[] {
@@ -325,7 +325,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 598 "/js/Client.master.js.aspx"
-                @__w.Write("helpdesk/SessionHeartbeat.ashx');\r\n    }\r\n}\r\nif (0) {");
+                @__w.Write("helpdesk/RefreshCache.aspx', function (data) {\r\n                    // the agent's notifications, but of its own changes\r\n                    $('#notificationsdiv tbody').empty();\r\n                    var text, lastdate = '';\r\n                    $.each(data.Notifications, function () {\r\n                        if (this.UserID != ");
                 
                 #line 598 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject10 = new object[] {
@@ -365,7 +365,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 598 "/js/Client.master.js.aspx"
-                @__w.Write("};\r\nif (0) {void ('");
+                @__w.Write(") {\r\n                        var tr = $('<tr class=\"popup\" rel=\"hdi||' + this.TicketID + '\" data-tid=\"' + this.TicketID + '\"><td valign=\"top\"><img alt=\"\" src=\"");
                 
                 #line 598 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject12 = new object[] {
@@ -485,7 +485,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 600 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void (('");
+                @__w.Write("helpdesk/Ticket.aspx?tid=' + this.TicketID + '\"><div><b class=\"notificationtitle\">#' + this.TicketID + ': ' + htmlEncode(this.Subject) + '<\\/b><\\/div><div>';\r\n                        text += makeTicketHistoryItem(this.TypeID, this.Action, this.ActionName, this.Type, this.IconColor, '', '', this.RuleName);\r\n                        text += '<\\/div><div class=\"notificationhistoryid\">' + this.HistoryID + '<\\/div>';\r\n                        tr.append(text + '<div>' + ((this.TypeID == historyType.DispatcherRuleApplied ? '' : ' ' + htmlEncode('");
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject18 = new object[] {
@@ -524,7 +524,7 @@ namespace ASP {
                 #line default
                 #line hidden
                 @__w.Write("\') + \' <b>\' + $(\'<div/>\').text(this.Name).html() + \'<\\/b>\') + \'<\\/div><div style=\"font-size: 11px" +
-                        ";\">@\' + (lastdate == \'\' ? $.dateFormat.date(this.Date, \"");
+                        ";\">@\' + (lastdate == \'\' ? $.format.date(this.Date, \"");
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject20 = new object[] {
@@ -564,7 +564,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 600 "/js/Client.master.js.aspx"
-                @__w.Write("\") : 0)};\r\nif (0) {{void (('");
+                @__w.Write("\") : lastdate) + '<\\/div><\\/a><\\/td>') + '<\\/div>');\r\n                        $('#notificationsdiv table tbody').append(tr);\r\n                        }\r\n                    });\r\n                    $('#notifications span').text(data.NotificationCount || '').toggle(data.NotificationCount > 0);\r\n                    if (data.NotificationCount == 0) {\r\n                        $('#notificationsdiv tbody').append('<tr><td style=\"padding-left: 5px\">' + htmlEncode('");
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject22 = new object[] {
@@ -643,7 +643,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 600 "/js/Client.master.js.aspx"
-                @__w.Write("')};\r\nif (0) {void '");
+                @__w.Write("images/bell' + (data.NotificationCount > 0 ? '' : '_grey') + '.png');\r\n\r\n                    // the new tickets that no agent has\r\n                    $('#unassignedticketsdiv > div').remove();\r\n                    var table = '<div><table cellpadding=\"1\" style=\"width: 100%;\"><tbody>';\r\n                    $.each(data.Unassigned, function () {\r\n                        table += '<tr class=\"popup\" rel=\"hdi||' + this.TicketID + '\" data-tid=\"' + this.TicketID + '\"><td valign=\"top\"><img style=\"margin: 1px 7px 7px;\" src=\"");
                 
                 #line 600 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject26 = new object[] {
@@ -764,7 +764,7 @@ namespace ASP {
                 #line hidden
                 @__w.Write("helpdesk/icons/\' + this.Icon + \'\" width=\"16\" height=\"16\"\\/>&nbsp;\' + $(\'" +
                         "<div/>\').text(this.TypeName).html() + \'<\\/div>\';\r\n                        tab" +
-                        "le += \'<div style=\"font-size: 11px; margin-top: 5px;\">@\' + $.dateFormat.date(this" +
+                        "le += \'<div style=\"font-size: 11px; margin-top: 5px;\">@\' + $.format.date(this" +
                         ".Date, \"");
                 
                 #line 601 "/js/Client.master.js.aspx"
@@ -805,7 +805,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("\")};\r\nif (0) {{void ('");
+                @__w.Write("\") + '<\\/div><\\/a><\\/td>';\r\n                        table += '<td height=\"100%\"><div style=\"min-height: 56px; height: 100%; width: 5px; background-color: ' + this.Priority.Color + ';\"><\\/div><\\/td><\\/tr>';\r\n                    });\r\n                    $('#unassignedtickets span').text(data.UnassignedCount || '').toggle(data.UnassignedCount > 0);\r\n                    if (data.UnassignedCount == 0) {\r\n                        table += '<tr><td>' + htmlEncode('");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject34 = new object[] {
@@ -885,7 +885,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("')};\r\nif (0) {void '");
+                @__w.Write("images/star' + (data.UnassignedCount > 0 ? '' : '_grey') + '.png');\r\n\r\n                    // the mail servers, each with its state: 1 an error of its incoming or outgoing mail, 2 no mail server picked, 3 the scanning server down, 4 busy\r\n                    var mailrows = '', mailerror = false;\r\n                    $.each(data.Mailservers, function (i) {\r\n                        if (this[1] != '0') mailerror = true;\r\n                        mailrows += '<tr' + (i % 2 == 0 ? ' style=\"background-color: #f6f6f6;\"' : '') + '><td><img src=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject38 = new object[] {
@@ -925,7 +925,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("images/globe-green.png\" align=\"absbottom\" width=\"16\" height=\"16\" style=\"padding-top: 1px;\"\\/>&nbsp;<b style=\"white-space: nowrap;\">' + htmlEncode(this[3]) + '<\\/b>&nbsp;(' + htmlEncode(this[2]) + ')<br\\/>';\r\n                        if (this[1] == '1') {\r\n                            if (this[4] != '') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject40 = new object[] {
@@ -965,7 +965,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("images/everror.png\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;Incoming mail error: ' + htmlEncode(this[4]) + '<br\\/>(Last tried:&nbsp;' + htmlEncode(this[6]) + ')<\\/span>';\r\n                            if (this[5] != '') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject42 = new object[] {
@@ -1005,7 +1005,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("images/everror.png\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;Incoming mail error: ' + htmlEncode(this[5]) + '<br\\/>(Last tried:&nbsp;' + htmlEncode(this[6]) + ')<\\/span>';\r\n                        }\r\n                        else if (this[1] == '2') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject44 = new object[] {
@@ -1045,7 +1045,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("images/everror.png\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;No mailing server selected.<\\/span>';\r\n                        else if (this[1] == '3') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject46 = new object[] {
@@ -1085,7 +1085,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("images/everror.png\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;Scanserver down.<\\/span>';\r\n                        else if (this[1] == '4') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject48 = new object[] {
@@ -1125,7 +1125,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;<\\/span>';\r\n                        mailrows += '<\\/td><\\/tr>';\r\n                    });\r\n                    $('#emailservererrorsdiv tbody').html(mailrows);\r\n                    if (mailerror) $('#mailservererrors').css('display', $('#unassignedtickets').css('display')).find('a img').attr('src', '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject50 = new object[] {
@@ -1165,7 +1165,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {if (1) {void '");
+                @__w.Write("images/globe--exclamation.png');\r\n                    else $('#mailservererrors').hide();\r\n\r\n                    // the event reminders: a reminder (EventInfoType.Reminder, 0) to snooze or dismiss, a change of the event by another user to clear\r\n                    var events = '';\r\n                    for (var j = 0; j < data.EventReminders.length; j++) {\r\n                        var ev = data.EventReminders[j].Event, types = data.EventReminders[j].ReminderTypes, reminder = types.indexOf(0) > -1;\r\n                        var removed = types.indexOf(5) > -1 || types.indexOf(3) > -1, nextDateFormat; // Deleted, DateAltered: no link\r\n                        if (ev.IsAllDay) {\r\n                            nextDateFormat = '");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject52 = new object[] {
@@ -1244,7 +1244,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'}};\r\nif (0) {void '");
+                @__w.Write("';\r\n                        }\r\n                        var event = '<tr title=\"' + htmlEncode(ev.Title).replace(/\"/g, '&quot;') + '\" class=\"' + (removed ? 'removedevent' : 'popup') + ' eventRow ' + (reminder ? 'reminder' : 'eventInfo') + '\" data-id=\"' + ev.EventID + '\" rel=\"cal||' + ev.EventID + '\"><td valign=\"top\"><img src=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject56 = new object[] {
@@ -1284,7 +1284,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("images/date' + (!reminder ? (types.indexOf(5) > -1 ? '_delete' : '_edit') : ev.IsRepeating ? '_repeat' : '') + '.png\" align=\"absbottom\" width=\"16\" height=\"16\" style=\"padding-top: 1px;\"\\/><\\/td><td style=\"padding-right: 7px; white-space: nowrap;\">';\r\n                        if (!removed) event += '<a class=\"stoppropagation\" style=\"display: inline-block; vertical-align: middle; width: 307px;\" href=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject58 = new object[] {
@@ -1324,7 +1324,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("Calendar/Default.aspx?reid=' + ev.EventID + '&edit=1\">';\r\n                        if (!reminder) {\r\n                            event += '<div style=\"max-width: 307px; white-space: normal;\"><b>' + htmlEncode(ev.Title) + '<\\/b><\\/div><div style=\"max-width: 307px;\">' + new moment(ev.Start).format(nextDateFormat) + (ev.IsAllDay ? ' (' + htmlEncode('");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject60 = new object[] {
@@ -1364,7 +1364,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void ('");
+                @__w.Write("') + ')' : '') + '<\\/div>';\r\n                            event += '<div style=\"max-width: 307px; white-space: normal;\"><b style=\"color: #334499; font-weight: normal;\">' + htmlEncode(data.EventReminders[j].ReminderTypeString) + ' ' + htmlEncode('");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject62 = new object[] {
@@ -1444,7 +1444,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("\")};\r\nif (0) {void '");
+                @__w.Write("\") + '<\\/b><\\/div>';\r\n                            if (!removed) event += '<\\/a>';\r\n                            event += '<div style=\"text-align: right; width: 70px; vertical-align: middle; display: inline-block\"><b class=\"btn checkevent\" style=\"display: inline-block;\" data-id=\"' + ev.EventID + '\" data-info=\"' + data.EventReminders[j].ReminderID + '\" title=\"clear\"><img alt=\"\" src=\"");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject66 = new object[] {
@@ -1484,7 +1484,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("images/tick.png\"\\/><\\/b><\\/div>';\r\n                        }\r\n                        else {\r\n                            event += '<b style=\"white-space: nowrap; text-overflow: ellipsis; max-width: 300px; overflow: hidden; display: inline-block;\">' + htmlEncode(ev.Title) + '<\\/b><div style=\"max-width: 300px;\">' + new moment(ev.Start).format(nextDateFormat) + (ev.IsAllDay ? ' (' + htmlEncode('");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject68 = new object[] {
@@ -1524,7 +1524,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("') + ')' : '') + '<\\/div><div style=\"max-width: 300px;' + (moment(ev.Start).isBefore() ? ' color: red;' : '') + '\">' + htmlEncode(data.EventReminders[j].DueString) + '<\\/div>';\r\n                            if (!removed) event += '<\\/a>';\r\n                            // the snooze times of the master's #snoozeselect, those before the start only while it is to come\r\n                            var snooze = $('<select class=\"snoozeselect stylish\" style=\"width: 175px; float: left;\"/>').html($('#snoozeselect').html());\r\n                            if (moment(ev.Start).isBefore()) snooze.find('.removableoptgroup').remove();\r\n                            event += '<div style=\"width: 380px;\">' + snooze.prop('outerHTML') + '<div style=\"margin-left: 5px; float: left;\" rel=\"' + ev.EventID + '\" class=\"snoozeevent btn\"><b style=\"font-weight: normal;\">' + htmlEncode('");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject70 = new object[] {
@@ -1564,7 +1564,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {void '");
+                @__w.Write("') + '<\\/b><\\/div><div style=\"text-align: right; float: right;\"><div rel=\"' + ev.EventID + '\" class=\"dismissevent btn\"><b style=\"font-weight: normal;\">' + htmlEncode('");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject72 = new object[] {
@@ -1604,7 +1604,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 601 "/js/Client.master.js.aspx"
-                @__w.Write("'};\r\nif (0) {if (1) {");
+                @__w.Write("') + '<\\/b><\\/div><\\/div><\\/div>';\r\n                        }\r\n                        events += event + '<\\/td><td><div style=\"width: 10px;\">&nbsp;<\\/div><\\/td><\\/tr>';\r\n                    }\r\n                    $('#eventremindersdiv tbody').html(events);\r\n                    setEventsAmount();\r\n                });");
                 
                 #line 601 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject74 = new object[] {
@@ -1755,7 +1755,7 @@ namespace ASP {
             #line hidden
             
             #line 603 "/js/Client.master.js.aspx"
-            @__w.Write("helpdesk/SessionHeartbeat.ashx');\r\n}\r\n// the session stays open while the page is open\r\nrefreshcache();\r\nsetInterval(refreshcache, 30000);\r\nif (0) {void '");
+            @__w.Write("helpdesk/SessionHeartbeat.ashx');\r\n}\r\n// the lists as the page draws them (the agent's notifications by the master's notificationsInit), refreshed every 30 seconds\r\n$(document).ready(function () { notificationsInit(); });\r\nsetInterval(refreshcache, 30000);\r\n// the count of the event reminders beside their icon, which is hidden without any (as the Tasks widget's setEventsAmount)\r\nfunction setEventsAmount() {\r\n    var count = $('#eventremindersdiv tr.eventRow').length;\r\n    $('#eventreminders span').text(count || '');\r\n    $('#eventreminders').css('visibility', count > 0 ? 'visible' : 'hidden');\r\n}\r\n// a notification seen: the helpdesk forgets it (its history's id), the bell greys with the last one\r\n$(document).on('click', '#notificationsdiv .notificationcheck', function () {\r\n    var row = $(this).closest('tr');\r\n    $.post('");
             
             #line 603 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject84 = new object[] {
@@ -1795,7 +1795,7 @@ namespace ASP {
             #line hidden
             
             #line 710 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\nif (0) {void '");
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=checknotification', { ids: row.find('.notificationhistoryid').text() });\r\n    row.remove();\r\n    var count = $('#notificationsdiv .notificationcheck').length;\r\n    $('#notifications span').text(count || '').toggle(count > 0);\r\n    if (count == 0) $('#notifications a img').attr('src', '");
             
             #line 710 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject86 = new object[] {
@@ -1835,7 +1835,7 @@ namespace ASP {
             #line hidden
             
             #line 717 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\n");
+            @__w.Write("images/bell_grey.png');\r\n});\r\n");
             
             #line 717 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject88 = new object[] {
@@ -1855,7 +1855,7 @@ namespace ASP {
             #line hidden
             
             #line 753 "/js/Client.master.js.aspx"
-            @__w.Write("if (0) {void '");
+            @__w.Write("// an event reminder snoozed for the time picked or dismissed, a change of an event cleared (posted as the Tasks widget posts them): its row goes\r\n$(document).on('click', '#eventremindersdiv .snoozeevent', function () {\r\n    $.post('");
             
             #line 753 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject89 = new object[] {
@@ -1895,7 +1895,7 @@ namespace ASP {
             #line hidden
             
             #line 755 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\nif (0) {void '");
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=snoozeevent', { eid: $(this).attr('rel'), min: $(this).prevAll('select').val() });\r\n    $(this).closest('tr').remove();\r\n    setEventsAmount();\r\n});\r\n$(document).on('click', '#eventremindersdiv .dismissevent', function () {\r\n    $.post('");
             
             #line 755 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject91 = new object[] {
@@ -1935,7 +1935,7 @@ namespace ASP {
             #line hidden
             
             #line 760 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\n");
+            @__w.Write("helpdesk/HelpdeskActions.aspx?action=dismissevent', { eid: $(this).attr('rel') });\r\n    $(this).closest('tr').remove();\r\n    setEventsAmount();\r\n});\r\n");
             
             #line 760 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject93 = new object[] {
@@ -1955,7 +1955,7 @@ namespace ASP {
             #line hidden
             
             #line 769 "/js/Client.master.js.aspx"
-            @__w.Write("if (0) {void '");
+            @__w.Write("$(document).on('click', '#eventremindersdiv .checkevent', function () {\r\n    $.post('");
             
             #line 769 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject94 = new object[] {
@@ -1995,7 +1995,7 @@ namespace ASP {
             #line hidden
             
             #line 792 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\nif (0) {void '");
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=checkevent', { eid: $(this).attr('data-id') });\r\n    $(this).closest('tr').remove();\r\n    setEventsAmount();\r\n});\r\n// a reminder's row opens its event in the calendar (but from its snooze time and buttons)\r\n$(document).on('click', '#eventremindersdiv tr.popup', function (e) {\r\n    if (!$(e.target).closest('select, .btn').length) window.location = '");
             
             #line 792 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject96 = new object[] {
@@ -2035,7 +2035,7 @@ namespace ASP {
             #line hidden
             
             #line 815 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\nif (0) {void '");
+            @__w.Write("Calendar/Default.aspx?reid=' + $(this).attr('data-id') + '&edit=1';\r\n});\r\n// Go to ticket (the helpdesk start page's #gototicket): the number asked in a dialog, its ticket opened; bound once, in place of the main master's script's\r\n$(document).off('mousedown', '#gototicket').on('mousedown', '#gototicket', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
             
             #line 815 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject98 = new object[] {
@@ -2152,7 +2152,7 @@ namespace ASP {
             #line hidden
             
             #line 1123 "/js/Client.master.js.aspx"
-            @__w.Write("'}}};\r\nif (0) {void '");
+            @__w.Write("helpdesk/Ticket.aspx?tid=' + dat.Emsg;\r\n        }\r\n        else CustomAlert(dat.Emsg, '', 'error');\r\n    });\r\n});\r\n// all notifications seen\r\n$(document).on('click', '#clearallnotifications', function (e) {\r\n    e.preventDefault();\r\n    $.post('");
             
             #line 1123 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject104 = new object[] {
@@ -2192,7 +2192,7 @@ namespace ASP {
             #line hidden
             
             #line 1124 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\nif (0) {void ('");
+            @__w.Write("helpdesk/HelpdeskActions2.aspx?action=clearallnotifications', function () {\r\n            $('#notifications span').hide();\r\n            $('#notificationsdiv tbody').html('<tr><td style=\"padding-left: 5px\"><div>");
             
             #line 1124 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject106 = new object[] {
@@ -2270,7 +2270,7 @@ namespace ASP {
             #line hidden
             
             #line 1129 "/js/Client.master.js.aspx"
-            @__w.Write("')};\r\nif (0) {void '");
+            @__w.Write("images/bell_grey.png');\r\n    });\r\n});\r\n// the inactive agent's message: its link to Helpdesk users, where an agent is made active\r\n$(document).on('click', '#inactiveagenterrorlink', function (e) {\r\n    e.preventDefault();\r\n    window.location = '");
             
             #line 1129 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject110 = new object[] {
@@ -2310,7 +2310,7 @@ namespace ASP {
             #line hidden
             
             #line 1141 "/js/Client.master.js.aspx"
-            @__w.Write("'};\r\nvoid (function () {void ('");
+            @__w.Write("configuration/HelpdeskUsers/Default.aspx';\r\n});\r\n// its Ok: not shown again this session\r\n$(document).on('click', '#inactiveagenterror > a.btn', function (e) {\r\n    e.preventDefault();\r\n    $.post('");
             
             #line 1141 "/js/Client.master.js.aspx"
             object[] @__pageInspectorResultObject112 = new object[] {

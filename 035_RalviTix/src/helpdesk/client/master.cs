@@ -67,7 +67,8 @@ namespace ASP {
                 __w.Write(System.Web.HttpUtility.HtmlEncode(hdheader.Rows[0]["font"]));
                 __w.Write("; \r\n                }\r\n            </style>\r\n        ");
             }
-            __w.Write("\r\n    <script src=\"");
+            // jquery-dateformat ($.format.date), with which Client.master.js writes the refreshed lists' dates, as the main master links it
+            __w.Write("\r\n    <script src=\"" + GARTATRO.General.PathPrefix() + "js/jquery.dateFormat.js\" type=\"text/javascript\"></script>\r\n    <script src=\"");
             __w.Write(GARTATRO.General.PathPrefix());
             __w.Write("js/Client.master.js.aspx?customheader=");
             __w.Write(bool.Parse(hdheader.Rows[0]["customheader"].ToString()) ? "1" : "0");
@@ -100,7 +101,8 @@ namespace ASP {
             __w.Write("\r\n        });\r\n\r\n        ");
             if (bool.Parse(hdSettings.Rows[0]["shortcuts"].ToString())) {
                 if (!GARTATRO.User.Current().IsAgent() || GARTATRO.User.Current().IsAgent() && bool.Parse(((DataTable)this.Session["agentconfig"]).Rows[0]["shortcuts"].ToString())) {
-                    __w.Write("\r\n        var shorcutignore = false;\r\n        $(document).keyup(function (e) {\r\n            if (shorcutignore || $(e.target).is('input, textarea, select')) return;\r\n            shorcutignore = true;\r\n            {\r\n");
+                    // the shortcuts fire on Alt and their key, as the main master's (Alt's own keydown arms no pause)
+                    __w.Write("\r\n        var shorcutignore = false;\r\n        $(document).bind('keydown', function (e) {\r\n            if (!shorcutignore && e.altKey && e.which != 18 && !$(e.target).is('input, textarea, select')) {\r\n                shorcutignore = true;");
                     foreach (GARTATRO.Models.HDShortcut sh in hdshortcuts.Values) {
                         __w.Write("\r\n                        if (e.which == \'");
                         __w.Write(sh.Code);
@@ -177,7 +179,7 @@ namespace ASP {
                                 __w.Write(GARTATRO.Tr.Do("Go to ticket nr", GARTATRO.Tr.TranslationEncoding.Javascript));
                                 __w.Write("\', function (data) {\r\n                                                    var dat = JSON.parse(data);\r\n                                                    if (!dat.Error) {\r\n                                                        window.location = \'");
                                 __w.Write(GARTATRO.General.PathPrefix());
-                                __w.Write("helpdesk/Ticket.aspx?tid=' + dat.ReturnValue;\r\n                                                    }\r\n                                                });");
+                                __w.Write("helpdesk/Ticket.aspx?tid=' + dat.Emsg;\r\n                                                    }\r\n                                                });");
                                 break;
                         }
                         __w.Write("\r\n                        }\r\n                    ");
