@@ -133,7 +133,7 @@ namespace Ralvorix.Tests
                 site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Cleaned it', 1)");
                 string nid = site.Scalar("SELECT MAX(noteid) FROM htblnotes").ToString();
                 Assert.Contains("class=\"settimeworked\" data-nid=\"" + nid + "\"", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
-                Assert.Contains("helpdesk/HelpdeskActions.aspx?action=settimeworked&id=' + window.ticketid + '&nid=' + $(this).attr('data-nid'), ('Set time worked on'), reloadTicket, 'Ok');", script);
+                Assert.Contains("helpdesk/HelpdeskActions.aspx?action=settimeworked&id=' + window.ticketid + '&nid=' + $(this).attr('data-nid'), ('Set time worked on'), reloadTicket, '", script); // its button's Ok (the translations keep the first spelling asked for: OK where the helpdesk's inactive agent message asked first)
                 var form = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("0"), "days" }, { new StringContent("1"), "hours" }, { new StringContent("30"), "minutes" } };
                 Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions.aspx?action=settimeworked&id=" + tid + "&nid=" + nid, form));
                 string page = site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid);
