@@ -79,7 +79,7 @@ namespace Ralvorix.Tests
                 Assert.Contains("$.post('/helpdesk/HelpdeskActions.aspx?action=addassettoticket&tid=' + window.ticketid + '&id=' + window.assetid, Getnewnotes);", site.Html(browser, "/js/ticket.js.aspx?access=1&tid=" + t));
                 Assert.Contains("\"Error\":false", browser.PostAsync(site.Url(Actions + "addassettoticket&tid=" + t + "&id=" + asset), new StringContent("")).Result.Content.ReadAsStringAsync().Result);
                 string page = site.Html(browser, "/helpdesk/ticket.aspx?tid=" + t);
-                Assert.Contains("<span id=\"ticketassets\"><a href=\"../asset.aspx?AssetID=" + asset + "\">OWN-PC4</a></span>", page);
+                Assert.Contains("<span id=\"ticketassets\"><a href=\"../asset.aspx?AssetID=" + asset + "\">OWN-PC4</a> <a href=\"#\" class=\"delasset\" data-id=\"" + asset + "\">x</a></span>", page);
                 Assert.DoesNotContain("id=\"addtoassets\"", page);
             });
         }

@@ -114,7 +114,7 @@ namespace Ralvorix.Tests
                 string found = site.PostBack(browser, Actions + "getassets&tid=" + t, "", new Dictionary<string, string> { ["s"] = "TIX-PC9", ["page"] = "1", ["length"] = "15" }).Content.ReadAsStringAsync().Result;
                 Assert.Contains("[\"" + asset + "\",\"TIXDOM\"", found);
                 Assert.Contains("\"Error\":false", Post(browser, "addasset&tid=" + t + "&cid=" + user, new Dictionary<string, string> { ["agentid"] = "[\"" + asset + "\"]", ["Add"] = "{\"" + t + "\":\"\"}" }));
-                Assert.Contains("<span id=\"ticketassets\"><a href=\"../asset.aspx?AssetID=" + asset + "\">TIX-PC9</a></span>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + t));
+                Assert.Contains("<span id=\"ticketassets\"><a href=\"../asset.aspx?AssetID=" + asset + "\">TIX-PC9</a> <a href=\"#\" class=\"delasset\" data-id=\"" + asset + "\">x</a></span>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + t));
             });
         }
 

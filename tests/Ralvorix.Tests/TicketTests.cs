@@ -104,7 +104,7 @@ namespace Ralvorix.Tests
             try
             {
                 TicketTransferTests.MakeAdminAnAgent(site, browser);
-                Assert.Contains("<span id=\"ticketassets\"><a href=\"../asset.aspx?AssetID=" + asset + "\">TT-LAPTOP1</a></span>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                Assert.Contains("<span id=\"ticketassets\"><a href=\"../asset.aspx?AssetID=" + asset + "\">TT-LAPTOP1</a> <a href=\"#\" class=\"delasset\" data-id=\"" + asset + "\">x</a></span>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
 
                 // the asset deleted from its edit page (AssetActions.aspx?action=delete)
                 var answer = browser.PostAsync(site.Url("/AssetActions.aspx?action=delete"), new FormUrlEncodedContent(new Dictionary<string, string> { ["assetid"] = asset })).Result;

@@ -93,7 +93,7 @@ namespace ASP {
                 @__w.Write("\r\n    <div id=\"ticketproperties\"><div>" + tr("User") + ": <b>" + HttpUtility.HtmlEncode(t["fromname"]) + "</b> " + HttpUtility.HtmlEncode(t["fromemail"]) +
                     " <a href=\"#\" id=\"changeuser\">" + tr("Change user") + "</a> <a href=\"#\" id=\"edittickclient\">" + tr("Edit user data") + "</a></div>" +
                     "<div>" + tr("CC users") + ": <span id=\"ccusers\">" + string.Join(", ", ccusers.ConvertAll(c => HttpUtility.HtmlEncode(c.Name))) + "</span> <a href=\"#\" id=\"addccclient\">" + tr("Add CC user") + "</a> <a href=\"#\" id=\"removeccclient\">" + tr("Remove CC user(s)") + "</a></div>" +
-                    "<div>" + tr("Assets") + ": <span id=\"ticketassets\">" + string.Join(" ", assets.ConvertAll(a => "<a href=\"../asset.aspx?AssetID=" + a[0] + "\">" + HttpUtility.HtmlEncode(a[1]) + "</a>")) + "</span> <a href=\"#\" id=\"addasset\">" + tr("Add asset") + "</a>" +
+                    "<div>" + tr("Assets") + ": <span id=\"ticketassets\">" + string.Join(" ", assets.ConvertAll(a => "<a href=\"../asset.aspx?AssetID=" + a[0] + "\">" + HttpUtility.HtmlEncode(a[1]) + "</a> <a href=\"#\" class=\"delasset\" data-id=\"" + a[0] + "\">x</a>")) + "</span> <a href=\"#\" id=\"addasset\">" + tr("Add asset") + "</a>" +
                     (asset.Rows.Count > 0 && !assets.Exists(a => a[0] == asset.Rows[0]["AssetID"].ToString()) ? " <a href=\"#\" id=\"addtoassets\">" + tr("Add") + " " + HttpUtility.HtmlEncode(asset.Rows[0]["AssetName"]) + "</a>" : "") + "</div>" + // the ticket's own asset (window.assetid)
                     "<div>SLA: <span id=\"singleslastatus\">" + t["slaname"] + "</span> <a href=\"#\" id=\"increaseslatime\">" + tr("Alter SLA") + "</a> <a href=\"#\" id=\"addcustomsla\">" + tr("Custom SLA") + "</a> <a href=\"#\" id=\"removesla\">" + tr("Remove SLA") + "</a></div>" +
                     "<div>" + tr("Follow up") + ": <b id=\"followup\">" + (!(t["flagged"] is DBNull) && Convert.ToBoolean(t["flagged"]) ? (((DateTime)followup).Year == 1900 ? tr("No date") : ((DateTime)followup).ToString(GARTATRO.User.Current().DateFormat)) : tr("None")) + "</b>" + lengths + "</div>" +
@@ -112,6 +112,8 @@ namespace ASP {
                     @__w.Write(" <a href=\"#\" id=\"setpersonal" + (Convert.ToBoolean(t["ispersonal"]) ? "off\"><span>" + GARTATRO.Tr.Do("Unset personal", GARTATRO.Tr.TranslationEncoding.Html) : "on\"><span>" + GARTATRO.Tr.Do("Set personal", GARTATRO.Tr.TranslationEncoding.Html)) + "</span></a>");
                 if (u.IsInRole(GARTATRO.Enums.Permission.DeleteTickets))
                     @__w.Write(" <a href=\"#\" id=\"deleteticket\">" + GARTATRO.Tr.Do("Delete ticket", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
+                if (u.IsInRole(GARTATRO.Enums.Permission.AlterKnowledgebaseArticles)) // an article made from the ticket (ticket.js: Knowledgebase/Default.aspx?tickart=)
+                    @__w.Write(" <a href=\"#\" id=\"kbarticle\">" + GARTATRO.Tr.Do("Add knowledgebase article", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");
                 @__w.Write(" <a href=\"#\" id=\"showhistory\">" + GARTATRO.Tr.Do("History", GARTATRO.Tr.TranslationEncoding.Html) + " (" + historycnt + ")</a>" + (timeworkedon == "" ? "" : " <b>" + GARTATRO.Tr.Do("Time worked on", GARTATRO.Tr.TranslationEncoding.Html) + ":</b> " + timeworkedon));
                 @__w.Write("\r\n    <table id=\"tickethistory\"></table></div>");
             }
@@ -125,6 +127,15 @@ namespace ASP {
                     @__w.Write(" <a href=\"#\" class=\"removecustomfield\" data-fieldid=\"" + f["fieldid"] + "\">" + GARTATRO.Tr.Do("Remove", GARTATRO.Tr.TranslationEncoding.Html) + " " + HttpUtility.HtmlEncode(GARTATRO.Controllers.CacheController.GetItemFromCache(GARTATRO.Enums.CacheItem.HDCustomField, GARTATRO.Enums.TranslationAttribute.Name, f["fieldid"].ToString())) + "</a>");
                 @__w.Write("</div>");
             }
+            // the ticket's events (Load's: those added here and those the calendar links to it) as ticket.js's eventRow writes them, each
+            // removed by its .removetask where the agent may alter it, and Add event (#addevent: HelpdeskActions2.aspx?action=addtask)
+            @__w.Write("\r\n    <table id=\"ticketevents\">");
+            foreach (GARTATRO.Models.Event ev in events)
+                @__w.Write("<tr data-id=\"" + ev.EventID + "\"><td><img alt=\"\" src=\"" + GARTATRO.General.PathPrefix() + "images/date" + (ev.IsRepeating ? "_repeat" : "") + ".png\"/></td><td><a class=\"popup\" rel=\"cal||" + ev.EventID + "\" href=\"" + GARTATRO.General.PathPrefix() + "Calendar/Default.aspx?reid=" + ev.EventID + "\">" + HttpUtility.HtmlEncode(ev.Title) + "</a></td><td>" + ev.Start.ToString(GARTATRO.User.Current().ShortDateTimeFormat) + " - " + ev.End.ToString(GARTATRO.User.Current().ShortDateTimeFormat) + "</td><td>" + HttpUtility.HtmlEncode(ev.Description) + "</td><td>" + HttpUtility.HtmlEncode(ev.Creator == null ? "" : ev.Creator.Client.Name) + "</td><td>"
+                    + (GARTATRO.Controllers.EventController.IsEventEditable(ev) ? "<a href=\"#\" class=\"removetask\" data-id=\"" + ev.EventID + "\">" + GARTATRO.Tr.Do("Remove", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : "") + "</td></tr>");
+            @__w.Write("</table>" + (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar) && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AlterEvents) ? "<a href=\"#\" id=\"addevent\">" + GARTATRO.Tr.Do("Add event", GARTATRO.Tr.TranslationEncoding.Html) + "</a>" : ""));
+            // the live refresh's places (ticket.js: pollticket): who edits the ticket, who is adding a note, the last update, the user's card; and the files' preview
+            @__w.Write("\r\n    <div id=\"ticketediting\"></div><div id=\"addingnotes\"></div><div id=\"lastupdate\"></div><div id=\"ticketclient\"></div><div id=\"attachmentdisplay\" style=\"position: fixed; display: none; border: solid 1px grey; padding: 1px; background-color: white;\"></div>");
             @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>" + NoteFiles(files.Select("noteid = " + t["noteid"]), t["noteid"]) + "\r\n</div>\r\n<div id=\"notes\">");
             foreach (DataRow dr in notes.Rows) {
                 if ((int)dr["notetype"] == 2 && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())

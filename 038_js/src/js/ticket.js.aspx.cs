@@ -18,7 +18,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 432, 702, true });
-                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    if (!e.isTrigger && askEmptyNote($(this))) return;\r\n    if (askClosingFields($(this))) return;\r\n    $.ajax({ url: $(this).attr('formaction'), type: 'POST', data: new FormData($(this).closest('form')[0]), processData: false, contentType: false,\r\n        success: function (data) {\r\n            var ret = $.parseJSON(data);\r\n            if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n        } });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
+                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    if (!e.isTrigger && askEmptyNote($(this))) return;\r\n    if (askClosingFields($(this))) return;\r\n    var url = $(this).attr('formaction'), form = $(this).closest('form')[0];\r\n    noteFileError(function (error) {\r\n        if (!error) $.ajax({ url: url, type: 'POST', data: new FormData(form), processData: false, contentType: false,\r\n            success: function (data) {\r\n                var ret = $.parseJSON(data);\r\n                if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n            } });\r\n    });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1134, 25, false });
@@ -34,7 +34,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 6966, 1397, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// an event of the ticket (#ticketevents .removetask) removed (HelpdeskActions.aspx?action=removetask)\r\n$(document).on('click', '.removetask', function (e) {\r\n    e.preventDefault();\r\n    var id = $(this).attr('data-id');\r\n    CustomConfirmdialog(htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 8363, 92, false });
@@ -42,7 +42,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 8455, 988, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("?'), function (data) {\r\n        if (data) $.post('HelpdeskActions.aspx?action=removetask&schedid=' + id, ticketAnswer);\r\n    });\r\n});\r\n// an asset removed from the ticket (#ticketassets .delasset: HelpdeskActions.aspx?action=delasset)\r\n$(document).on('click', '.delasset', function (e) {\r\n    e.preventDefault();\r\n    var id = $(this).attr('data-id');\r\n    CustomConfirmdialog(htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 9443, 109, false });
@@ -50,7 +50,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 9552, 1422, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("?'), function (data) {\r\n        if (data) $.post('HelpdeskActions.aspx?action=delasset&tid=' + window.ticketid + '&assetid=' + id, ticketAnswer);\r\n    });\r\n});\r\n// an event added to the ticket (#addevent): HelpdeskActions2.aspx?action=addtask's form, checked before it is posted (its\r\n// preSubmitCheck: a closing state while required fields are open is refused, an event over a day asked about)\r\n$(function () {\r\n    $(document).on('click', '#addevent', function (e) {\r\n        e.preventDefault();\r\n        var tmprow = new Object();\r\n        tmprow[window.ticketid] = '';\r\n        StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 10974, 25, false });
@@ -58,7 +58,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 10999, 434, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions2.aspx?action=addtask&tid=' + window.ticketid, '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 11433, 59, false });
@@ -66,7 +66,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 11492, 1135, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("', ticketAnswer, '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12627, 73, false });
@@ -82,7 +82,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 12953, 1050, true });
-                    __w.Write("\"})}}}};\r\nif (0) {void function () {void (function () {void (function () {void function () {void (\"");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=openrequiredfields&ticketid=\" + window.ticketid, async: false,\r\n                            success: function (data) { openRequiredFields = data == 'True'; }\r\n                        });\r\n                        if (openRequiredFields) {\r\n                            CustomAlert(\"Additional agent actions are required before this ticket can be closed.\", 'Info', 'info');\r\n                            return false;\r\n                        }\r\n                    }\r\n                    var message = '', form = $('#frmaddtask');\r\n                    var start = new moment($(\"#date\").val() + \" \" + $(\"#txtStart\").val(), \"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14003, 64, false });
@@ -98,7 +98,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14243, 187, true });
-                    __w.Write("\");\r\n                                    if (!form.find(\"#alllday\").is(\":checked\") && moment.duration(end.diff(start)).asDays() > 1) {\r\n                                        message = \"");
+                    __w.Write("\");\r\n                                    if (!form.find(\"#allday\").is(\":checked\") && moment.duration(end.diff(start)).asDays() > 1) {\r\n                                        message = \"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14430, 86, false });
@@ -122,7 +122,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 14880, 2014, true });
-                    __w.Write("'})}};\r\n// the ticket's user: the user picked (selectclient) becomes the ticket's (changeuser)\r\n$(document).on('click', '#changeuser', function (e) {\r\n    e.preventDefault();\r\n    $(document).one('ajaxStop', function () { pickList($('#selectthclient'), 1); });\r\n    StandardDialog('");
+                    __w.Write("'});\r\n});\r\n// the add event form's +One day ... +Two months (data-min) move its start and end (HelpdeskActions.aspx?action=autoenddate)\r\n$(document).on('click', '#frmaddtask a.btn[data-min]', function (e) {\r\n    e.preventDefault();\r\n    $.post('HelpdeskActions.aspx?action=autoenddate', { date: $('#date').val(), date2: $('#enddate').val(), min: $(this).attr('data-min') }, function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error');\r\n        else { $('#date').val(ret.AddedRows[0][0]); $('#enddate').val(ret.AddedRows[0][1]); }\r\n    });\r\n});\r\n// the ticket's user: the user picked (selectclient) becomes the ticket's (changeuser)\r\n$(document).on('click', '#changeuser', function (e) {\r\n    e.preventDefault();\r\n    $(document).one('ajaxStop', function () { pickList($('#selectthclient'), 1); });\r\n    StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 16894, 25, false });
@@ -138,7 +138,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 17071, 1470, true });
-                    __w.Write("', function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.AddedRows.length) $.post('HelpdeskActions.aspx?action=changeuser&tid=' + window.ticketid + '&uid=' + ret.AddedRows[0][0], savedTicket);\r\n    }, 'Ok');\r\n});\r\nif (0) {void '");
+                    __w.Write("', function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.AddedRows.length) $.post('HelpdeskActions.aspx?action=changeuser&tid=' + window.ticketid + '&uid=' + ret.AddedRows[0][0], savedTicket);\r\n    }, 'Ok');\r\n});\r\n// the note's file, before it is sent: no larger than the server takes (the main master's window.maxFileSize, in kB), and still\r\n// there to be read; done(true) where it is not, the user told why\r\nfunction noteFileError(done) {\r\n    var files = $('#frmaddnote :file').prop('files') || [], missing = [], left = files.length;\r\n    for (var i = 0; i < files.length; i++)\r\n        if (files[i].size > window.maxFileSize * 1024) {\r\n            CustomAlert('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18541, 61, false });
@@ -154,7 +154,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 18640, 1757, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write(" ' + Math.floor(window.maxFileSize / 1024) + ' MB.', 'File error', 'error');\r\n            return done(true);\r\n        }\r\n    if (!left) return done(false);\r\n    $.each(files, function (i, file) {\r\n        var reader = new FileReader();\r\n        reader.onloadend = function () {\r\n            if (reader.error) missing.push(file.name);\r\n            if (--left) return;\r\n            if (missing.length) CustomAlert('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20397, 86, false });
@@ -162,7 +162,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20483, 427, true });
-                    __w.Write("'};\r\n// a note with neither text nor file is sent only once the user agrees\r\nfunction askEmptyNote(button) {\r\n    var text = $('#txtmail').val();\r\n    if ($.trim($('<div/>').html(text).text()) != '' || /<img/i.test(text) || $('#frmaddnote :file').val()) return false;\r\n    CustomConfirmdialog(htmlEncode('");
+                    __w.Write(" ' + htmlEncode(missing.join(', ')) + '.', 'File error', 'error');\r\n            done(missing.length > 0);\r\n        };\r\n        reader.readAsArrayBuffer(file.size ? file.slice(0, 1) : file); // a file gone has no size, and can't be read\r\n    });\r\n}\r\n// a note with neither text nor file is sent only once the user agrees\r\nfunction askEmptyNote(button) {\r\n    var text = $('#txtmail').val();\r\n    if ($.trim($('<div/>').html(text).text()) != '' || /<img/i.test(text) || $('#frmaddnote :file').val()) return false;\r\n    CustomConfirmdialog(htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 20910, 104, false });
@@ -210,7 +210,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 24492, 5715, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// a note's writer from outside the helpdesk (the live refresh's OutsideNotes: .addfromoutside in the note) added as CC user; the\r\n// dialog's ticked users go into its cctoadd\r\nfunction outsideChecked() {\r\n    $('#cctoadd').val($('#addfromoutsidefrm :checkbox:checked').map(function () { return $(this).attr('data-uid'); }).get().join(','));\r\n}\r\n$(document).on('change', '#addfromoutsidefrm :checkbox', outsideChecked);\r\n$(document).on('click', '.addfromoutside', function (e) {\r\n    e.preventDefault();\r\n    $(document).one('ajaxStop', outsideChecked);\r\n    StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30207, 25, false });
@@ -226,7 +226,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 30370, 1008, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("', savedTicket, 'Ok');\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 31378, 25, false });
@@ -300,7 +300,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35435, 390, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// the live refresh (HelpdeskActions.aspx?action=pollticket), at once and every 5 seconds: it tells the others that a note is being\r\n// written here (addingnote, isinternal) and that the Edit Ticket form is open (editmode); its answer shows who edits the ticket\r\n// (window.editrestriction, as htblsetup.editwarning has it) and who is adding a note, the notes and events added meanwhile, the notes\r\n// not sent, the notes from outside the helpdesk, the last update and the user's card\r\nfunction pollTicket() {\r\n    $.post('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35825, 25, false });
@@ -308,7 +308,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 35850, 2299, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=pollticket', { tid: window.ticketid, lastnoteid: window.lastnoteid, lastscheduleid: window.lastscheduleid,\r\n        addingnote: $.trim($('#txtmail').val() || '') != '' ? 1 : 0, isinternal: $('#notetype').val() == '2', editmode: $('#edittickfrm').length ? 1 : 0 }, function (data) {\r\n        data = $.parseJSON(data);\r\n        if (data.Redirect) {\r\n            window.location = 'Tickets.aspx';\r\n            return;\r\n        }\r\n        window.editrestriction = data.EditRestriction;\r\n        $('#ticketediting').html(data.EditingUsers == '' ? '' : '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 38149, 80, false });
@@ -316,7 +316,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 38229, 3157, true });
-                    __w.Write("'};\r\nif (0) {void ('");
+                    __w.Write(" ' + htmlEncode(data.EditingUsers));\r\n        if (0) {void ('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41386, 26, false });
@@ -396,7 +396,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43733, 617, true });
-                    __w.Write("'))};\r\nif (0) {if (1) void ('");
+                    __w.Write("'))};\r\n        if (data.AddingNotes == 0) $('#addingnotes').empty();\r\n        else if (data.AddingNotes > 1) $('#addingnotes').html('<table><tr><td>' + data.AddingNotes + ' ");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44350, 79, false });
@@ -412,7 +412,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44650, 1002, true });
-                    __w.Write("')};\r\nif (0) {void '");
+                    __w.Write("</td><td>(' + htmlEncode(data.NoteUsers) + ')</td><td>......</td></tr></table>');\r\n        if (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45652, 73, false });
@@ -492,7 +492,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50268, 1137, true });
-                    __w.Write("'))))};\r\nif (0) {void '");
+                    __w.Write("'))))};\r\n        // the notes not sent (Unsentnotes): \"Try resending note\" in their header\r\n        $.each(data.Unsentnotes, function (i, nid) {\r\n            var header = $('#notenr' + nid + ' .noteheader');\r\n            if (!header.find('.tryresendingnote').length) header.append(' <a href=\"#\" class=\"tryresendingnote\" data-nid=\"' + nid + '\">");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51405, 68, false });
@@ -500,7 +500,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51473, 7565, true });
-                    __w.Write("'};\r\nif (0) {if (1) {void '");
+                    __w.Write("</a>');\r\n        });\r\n        // the notes written since the page's last (Lastnotes, with their Lastfiles), in the order the user reads them\r\n        $.each(data.Lastnotes, function (i, n) {\r\n            window.lastnoteid = Math.max(window.lastnoteid, n[0]);\r\n            if (n[1] == '3' || $('#notenr' + n[0]).length) return; // the description, or a note shown already\r\n            var files = $.map(data.Lastfiles, function (f) {\r\n                return f[4] == n[0] ? '<div class=\"attach\"><a data-fid=\"' + f[3] + '\" href=\"HelpdeskActions.aspx?action=getattachement&amp;fileuid=' + encodeURIComponent(f[0]) + '&amp;nid=' + n[0] + '\">' + f[1] + '</a></div>' : null;\r\n            }).join('');\r\n            var note = $('<div class=\"noteblock\"/>').attr({ id: 'notenr' + n[0], 'data-nid': n[0] }).html('<div class=\"' + (n[1] == '2' ? 'internalnote' : 'publicnote') + '\"><div class=\"noteheader\"><b>' + n[8] + '</b> <span>' + n[3] + '</span></div><div class=\"notetext\" data-noteid=\"' + n[0] + '\">' + n[2] + '</div><div class=\"notefiles\">' + files + '</div></div>');\r\n            if (window.sortascending) $('#notes').append(note); else $('#notes').prepend(note);\r\n        });\r\n        // the events linked to the ticket since (Lastschedules)\r\n        $.each(data.Lastschedules, function (i, s) {\r\n            window.lastscheduleid = Math.max(window.lastscheduleid, s[0]);\r\n            if (!$('#ticketevents tr[data-id=\"' + s[0] + '\"]').length) $('#ticketevents').append(eventRow(s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]));\r\n        });\r\n        // the notes of users outside the helpdesk (OutsideNotes), whom an agent may add as CC users\r\n        if (window.isagent && window.alterclient) $.each(data.OutsideNotes, function (i, nid) {\r\n            var header = $('#notenr' + nid + ' .noteheader');\r\n            if (!header.find('.addfromoutside').length) header.append(' <a href=\"#\" class=\"addfromoutside\">' + htmlEncode('Add CC user') + '</a>');\r\n        });\r\n        $('#lastupdate').html(data.UpdateText);\r\n        if (data.ClientData.length) $('#ticketclient').html(clientCard(data.ClientData));\r\n    });\r\n}\r\n$(function () {\r\n    pollTicket();\r\n    setInterval(pollTicket, 5000);\r\n});\r\n// a note not sent is sent again (HelpdeskActions.aspx?action=tryresending), its links gone\r\n$(document).on('click', '.tryresendingnote', function (e) {\r\n    e.preventDefault();\r\n    var nid = $(this).attr('data-nid');\r\n    $.post('HelpdeskActions.aspx?action=tryresending&nid=' + nid, function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else $('.tryresendingnote[data-nid=\"' + nid + '\"]').remove();\r\n    });\r\n});\r\nif (0) {if (1) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59038, 25, false });
@@ -524,7 +524,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60021, 604, true });
-                    __w.Write("'};\r\nif (0) {if (1) {void '");
+                    __w.Write("'};\r\n// the ticket user's card (the live refresh's ClientData): the name (their user page where asset management is allowed and they are a\r\n// domain user, else the list of their tickets), e-mail, telephone, mobile, their tickets, info\r\nfunction clientCard(value) {\r\n    var clienthtml = '<table><tr><td colspan=\"2\"><b>';\r\n    if (window.assetmanagement && value[2] != '' && value[3] != '') {\r\n        clienthtml += '<a href=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60625, 25, false });
@@ -540,7 +540,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 60919, 1141, true });
-                    __w.Write("'}};\r\nif (0) {{void '");
+                    __w.Write("helpdesk/Tickets.aspx?uid=' + value[0] + '\">' + value[1] + '</a>';\r\n    }\r\n    clienthtml += '</b></td></tr>';\r\n    if (value[4] != '') clienthtml += '<tr><td></td><td><a href=\"mailto:' + value[4] + '\">' + value[4] + '</a></td></tr>';\r\n    if (value[8] != '')\r\n    {\r\n        clienthtml += '<tr><td width=\"16\" align=\"right\" valign=\"top\"><img src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 62060, 25, false });
@@ -588,7 +588,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63112, 526, true });
-                    __w.Write("'}};\r\nif (0) {{void '");
+                    __w.Write(":</b></td><td>' + value[10] + '</td></tr>';\r\n    }\r\n    return clienthtml + '</table>';\r\n}\r\nif (0) {{void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63638, 25, false });
@@ -868,7 +868,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79242, 693, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// an event's row in #ticketevents (the page writes the ticket's events so, the live refresh adds those linked since): its title\r\n// opens it in the calendar, its remove link (.removetask) where the agent may alter it\r\nfunction eventRow(scheduleid, title, start, end, description, creator, editable, repeat) {\r\n    var buffer = '<tr data-id=\"' + scheduleid + '\"><td><img alt=\"\" src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 79935, 25, false });
@@ -884,7 +884,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80136, 465, true });
-                    __w.Write("\"};\r\nif (0) {void '");
+                    __w.Write("Calendar/Default.aspx?reid=\" + scheduleid + \"\\\">\" + htmlEncode(title) + \"</a></td><td>\" + start + \" - \" + end + \"</td><td>\" + htmlEncode(description) + \"</td><td>\" + htmlEncode(creator) + \"</td>\";\r\n    return buffer + '<td>' + (editable == 'True' ? '<a href=\"#\" class=\"removetask\" data-id=\"' + scheduleid + '\">' + htmlEncode('Remove') + '</a>' : '') + '</td></tr>';\r\n}\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 80601, 25, false });
@@ -947,7 +947,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85511, 715, true });
-                    __w.Write("') + ': ' + dat[i][5]) + '<\\/td>');\r\n            if (dat[i][6] == '2') {\r\n                tr.append('<td><a href=\"#\" class=\"tryresendingnote\" data-nid=\"' + dat[i][7] + '\">' + htmlEncode('");
+                    __w.Write("') + ': ' + dat[i][5]) + '<\\/td>');\r\n            if (dat[i][6] == '2') {\r\n                tr.append('<td><a href=\"#\" class=\"tryresendingnote\" data-nid=\"' + (dat[i][0] == 11 || dat[i][0] == 12 ? dat[i][4] : dat[i][7]) + '\">' + htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 86226, 68, false });
@@ -1374,7 +1374,7 @@ namespace ASP
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 108682, 369, true });
                     __w.Write("helpdesk/Tickets.aspx';\r\n                    } else CustomAlert(ret.Emsg, 'Error', 'error');\r\n                });\r\n            }\r\n        });\r\n    });\r\n$(document).on('click', '#notspam', function (e) {\r\n    e.preventDefault();\r\n    $.post('");
                     __w.Write(GARTATRO.General.PathPrefix());
-                    __w.Write("helpdesk/HelpdeskActions.aspx?action=despamify&tid=' + window.ticketid, ticketAnswer);\r\n});\r\nif (0) void (function () {void ('");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=despamify&tid=' + window.ticketid, ticketAnswer);\r\n});\r\n// a knowledgebase article made from the ticket (#kbarticle): the knowledgebase opens its Add article dialog filled from it (addknowledgebytick)\r\n$(document).on('click', '#kbarticle', function (e) {\r\n    e.preventDefault();\r\n    window.open('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 109051, 25, false });
@@ -1416,7 +1416,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110186, 614, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// a note's file previewed on hover in #attachmentdisplay: a picture shown, a calendar file (.ics) read (geticalendar)\r\n$(document).on('mouseenter', '.notefiles .attach a[data-fid]', function (e) {\r\n    var link = $(this), imgtxt = link.text().split('.').pop().toLowerCase();\r\n    $('#attachmentdisplay').css({ top: e.clientY + 15, left: e.clientX + 15 }).html('<img alt=\"\" src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110800, 25, false });
@@ -1424,7 +1424,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 110825, 1850, true });
-                    __w.Write("'};\r\nif (0) {if (1) {void (function () {void (('");
+                    __w.Write("img/spinner.gif\" width=\"32\" height=\"32\"/>');\r\n    if ($.inArray(imgtxt, ['jpg', 'jpeg', 'png', 'gif', 'bmp']) != -1) {\r\n        $('#attachmentdisplay').show();\r\n        $('<img alt=\"\" style=\"max-width: 600px; max-height: 400px;\"/>').attr('src', link.attr('href')).on('load', function () {\r\n            $('#attachmentdisplay').html(this);\r\n        }).on('error', function () {\r\n            $('#attachmentdisplay').html('<span>' + htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112675, 75, false });
@@ -1440,7 +1440,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 112878, 1117, true });
-                    __w.Write("')}};\r\nif (0) {void (function () {void ('");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=geticalendar&fid=' + link.attr('data-fid'), function (data) {\r\n                var ret = $.parseJSON(data);\r\n                $('#attachmentdisplay').html(ret.Error ? htmlEncode(ret.Emsg) : $.map(ret.AddedRows, function (r) {\r\n                    return '<table><tr><td colspan=\"2\"><b>' + htmlEncode(r[2]) + '</b></td></tr><tr><td>' + htmlEncode('When') + ':</td><td>' + r[0] + (r[1] != r[0] ? ' - ' + r[1] : '') + '</td></tr><tr><td>' + htmlEncode('Where') + ':</td><td>' + htmlEncode(r[4]) + '</td></tr><tr><td>' + htmlEncode('Description') + ':</td><td>' + htmlEncode(r[3]) + '</td></tr></table>';\r\n                }).join('<br/>'));\r\n            });\r\n            $('#attachmentdisplay').show();\r\n        }\r\n    });\r\n    $(document).on('mouseleave', '.notefiles .attach a[data-fid]', function () {\r\n        $('#attachmentdisplay').hide();\r\n        $('#attachmentdisplay').html('<img alt=\"\" src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 113995, 25, false });
@@ -1464,7 +1464,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 114513, 3026, true });
-                    __w.Write("')})};\r\n    $(document).on('click', '#addasset', function (e) {\r\n        e.preventDefault();\r\n        var tmprow = new Object();\r\n        tmprow[window.ticketid] = '';\r\n        $(document).one('ajaxStop', function () { pickList($('#selectagent'), 1); });\r\n        StandardDialog('");
+                    __w.Write("img/spinner.gif\" width=\"32\" height=\"32\"/>');\r\n    });\r\n    $(document).on('click', '#addasset', function (e) {\r\n        e.preventDefault();\r\n        var tmprow = new Object();\r\n        tmprow[window.ticketid] = '';\r\n        $(document).one('ajaxStop', function () { pickList($('#selectagent'), 1); });\r\n        StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 117539, 25, false });

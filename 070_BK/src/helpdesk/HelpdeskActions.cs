@@ -621,7 +621,7 @@ namespace GARTATRO.WS
       if (cl != null)
       {
        string clurl = General.PathPrefix() + "thumbnail.aspx?user=";
-       if (cl.Username != "" && cl.Userdomain != "")
+       if (!string.IsNullOrEmpty(cl.Username) && !string.IsNullOrEmpty(cl.Userdomain)) // a user of no domain account (Add user, a mail) has them NULL
         clurl += cl.Username.Replace("#", "").Replace(":", "") + "&domain=" + cl.Userdomain.Replace("#", "").Replace(":", "") + "&size=32&name=" + cl.Name + GetUserImageVersion("" + cl.ClientID, cl.Userdomain ?? "", cl.Username ?? "");
        else
         clurl += cl.Name.Replace("#", "").Replace(":", "") + "&size=32&uid=" + cl.ClientID + "&name=" + cl.Name + GetUserImageVersion("" + cl.ClientID, "", "");

@@ -46,6 +46,7 @@ namespace GARTATRO.WS
                     var historyContent = new Dictionary<Enums.HistoryItem, object> { { Enums.HistoryItem.UserID2, ccClient }, { Enums.HistoryItem.Status, 1 } };
                     HistoryController.InsertHistory(Enums.HistoryType.CCClientAdded, ticketID, historyContent, 0);
                 }
+                GetTicketCCusers(ticketID, true); // the ticket's cached CC users renewed, as AddCCUsers does
                 obj.Emsg = ccToAdd.Count.ToString();
             }
             catch (Exception ex)

@@ -64,7 +64,60 @@ namespace GARTATRO.WS
                 case "merge": { if (page.IsPostBack && User.Current().IsInRole(GARTATRO.Enums.Permission.MergeTickets) && User.Current().IsAgent()) { CompleteMerge(); } } break;
                 case "selectticketforevent": { if (User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar) && User.Current().IsInRole(GARTATRO.Enums.Permission.AlterEvents) && User.Current().IsAgent() && page.IsPostBack) { GetTicketSubject(); } } break;
                 case "checkfilteropen": { GetCycledTabId(); } break;
+                case "addtask": { if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(GARTATRO.Enums.Permission.AccessCalendar) && User.Current().IsInRole(GARTATRO.Enums.Permission.AlterEvents)) { AddTask(); } } break;
             }
+        }
+
+        /// <summary>
+        /// Saves the add event form of a ticket's page (?action=addtask&amp;tid=, frmaddtask): the event, linked to the ticket and created by the
+        /// agent, with the agents picked (agents: agentid;teamid), the ticket's history (Task Added) and its new state (schedulestate, -1 leaves it)
+        /// </summary>
+        private static void AddTask()
+        {
+            HttpRequest r = HttpContext.Current.Request;
+            Exclude.JsReturnObject jro = new Exclude.JsReturnObject();
+            try
+            {
+                int tid = int.Parse(r["tid"]);
+                bool allday = r["allday"] == "on";
+                object start = General.GetSaveDate(r["date"] + (allday ? "" : " " + r["txtStart"]), true);
+                object end = General.GetSaveDate(r["enddate"] + (allday ? "" : " " + r["txtEnd"]), true);
+                if (start == DBNull.Value || end == DBNull.Value || (DateTime)end < (DateTime)start)
+                {
+                    throw new Exceptions.CustomException(Tr.Do(start == DBNull.Value || end == DBNull.Value ? "Incorrect date format." : "The end date can not be before the start date."));
+                }
+                int id;
+                DB.ExecuteInsert("INSERT htblschedule (title, description, date, enddate, allday, typeid, reminder, ticketid, createdby, processed) VALUES (@p1, @p2, @p3, @p4, @p5, @p6, @p7, @p8, @p9, 0)", out id,
+                    DB.NewDBParameter("@p1", r["title"]), DB.NewDBParameter("@p2", r["description"] ?? ""), DB.NewDBParameter("@p3", start), DB.NewDBParameter("@p4", allday ? ((DateTime)end).Date.AddDays(1).AddSeconds(-1) : end),
+                    DB.NewDBParameter("@p5", allday), DB.NewDBParameter("@p6", int.Parse(r["scheduletype"])), DB.NewDBParameter("@p7", int.Parse(r["reminder"])), DB.NewDBParameter("@p8", tid), DB.NewDBParameter("@p9", User.Current().AgentID));
+                List<int> agents = (r["agents"] ?? "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).Select(a => int.Parse(a.Split(';')[0])).Distinct().ToList();
+                foreach (int agentid in agents)
+                {
+                    DB.ExecuteNonQuery("INSERT htblscheduleagents (scheduleid, agentid, editallowed) VALUES (@p1, @p2, 1)", DB.NewDBParameter("@p1", id), DB.NewDBParameter("@p2", agentid));
+                }
+                foreach (int agentid in agents.Concat(new[] { User.Current().AgentID }).Where(a => Controllers.AgentController.GetCachedAgent(a) == null))
+                {
+                    Controllers.AgentController.UpdateAgent(agentid); // an agent made since the start, not in the agents' cache yet (as the calendar's save)
+                }
+                Controllers.EventController.RefreshAllEvents();
+                Controllers.HistoryController.InsertHistory(Enums.HistoryType.TaskAdded, tid, new Dictionary<Enums.HistoryItem, object> { { Enums.HistoryItem.Action, r["title"] }, { Enums.HistoryItem.Status, 1 }, { Enums.HistoryItem.ScheduleID, id } }, 0);
+                int state = int.Parse(r["schedulestate"] ?? "-1");
+                if (state != -1 && Controllers.TicketController.MayChangeState(tid))
+                {
+                    DB.ExecuteNonQuery("UPDATE htblticket SET ticketstateid = @p1 WHERE ticketid = @p2", DB.NewDBParameter("@p1", state), DB.NewDBParameter("@p2", tid));
+                    Controllers.HistoryController.InsertHistory(Enums.HistoryType.StatusChanged, tid, new Dictionary<Enums.HistoryItem, object> { { Enums.HistoryItem.TicketStateID, state } }, 0);
+                }
+            }
+            catch (Exception ex)
+            {
+                if (ex.GetType() != typeof(Exceptions.CustomException))
+                {
+                    ErrorLogging.LogToFile(ex, "");
+                }
+                jro.Error = true;
+                jro.Emsg = ex.Message;
+            }
+            HttpContext.Current.Response.Write(jro.GetJson());
         }
 
         private static void CloseTab()
