@@ -58,7 +58,7 @@ namespace Ralvorix.Tests
             {
                 foreach (string table in new[] { "htbleventreminders", "htblscheduleagents", "htblschedule" })
                     site.Execute("DELETE FROM " + table + " WHERE " + (table == "htbleventreminders" ? "eventid" : "scheduleid") + " IN (SELECT scheduleid FROM htblschedule WHERE title = 'cm backup check')");
-                site.Execute("DELETE FROM htblnotificationschecked; DELETE FROM htblshortcuts");
+                site.Execute("DELETE FROM htblnotificationschecked");
                 site.Execute("DELETE FROM htblhistory WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'cm %')");
                 site.Execute("DELETE FROM htblticketteam WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'cm %')");
                 site.Execute("DELETE FROM htblticket WHERE subject LIKE 'cm %'; DELETE FROM htblusers WHERE name = 'Noa Bell'");
@@ -162,9 +162,7 @@ namespace Ralvorix.Tests
         [Fact]
         public void ShortcutsFireOnAltAndGoToTicketOpensTheNumberJumptoticketAnswers()
         {
-            // Go to ticket's shortcut (keyid 11) on G, its key set as Helpdesk setup sets it (editshortcut renews the cached shortcuts)
-            site.Execute("DELETE FROM htblshortcuts; INSERT INTO htblshortcuts (keyid, code, [key], effect) VALUES (11, 0, '', 'Go to ticket')");
-            site.Admin().PostAsync(site.Url("/configuration/HelpdeskSetup/HelpdeskSetupActions.aspx?action=editshortcut&id=11&code=71&key=G"), new StringContent("")).Wait();
+            // Go to ticket's shortcut (keyid 11), on G in a fresh install
             AsDeskAgent((ivo, uid, agent) =>
             {
                 string page = site.Html(ivo, "/helpdesk/Tickets.aspx");
