@@ -150,7 +150,7 @@ namespace Ralvorix.Tests
                 Assert.Contains("<a href=\"#\" id=\"setpersonalon\"><span>Set personal</span></a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid), StringComparison.OrdinalIgnoreCase); // the translations keep the first spelling asked for (the Client master's history names ask Set Personal)
                 Assert.Contains("helpdesk/HelpdeskActions.aspx?action=setpersonal&ids=' + window.ticketid + '&type=' + (element.attr('id') == 'setpersonalon' ? 1 : 0)", script);
                 Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions.aspx?action=setpersonal&ids=" + tid + "&type=1"));
-                Assert.Contains("<a href=\"#\" id=\"setpersonaloff\"><span>Unset personal</span></a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                Assert.Contains("<a href=\"#\" id=\"setpersonaloff\"><span>Unset personal</span></a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid), StringComparison.OrdinalIgnoreCase);
                 // the history link draws what gettickethistory answers, its types named
                 Assert.Contains("$(document).on('click', '#showhistory', function (e) {", script);
                 Assert.Contains("42: 'Set personal', ", script, StringComparison.OrdinalIgnoreCase);
