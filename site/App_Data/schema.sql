@@ -536,6 +536,8 @@ CREATE TABLE htblsetup (
     usecustomfolder bit DEFAULT 0,
     attfolderpass nvarchar(500) COLLATE NOCASE DEFAULT '',
     attfolderkeyhash int,
+    attachmentsfolder nvarchar(500) COLLATE NOCASE DEFAULT '',
+    attfolderlogin nvarchar(500) COLLATE NOCASE DEFAULT '',
     pasteventsdeletion int DEFAULT 180,
     emailtickets bit DEFAULT 1,
     defaulttickettype int DEFAULT 1,

@@ -61,7 +61,7 @@ namespace Ralvorix.Tests
                 string agent = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString();
                 string dialog = site.Html(browser, "/Calendar/CalendarActions.aspx?action=scheduleinfo");
                 Assert.Contains("<form method=\"post\" action=\"CalendarActions.aspx?action=scheduleinfo\" enctype=\"multipart/form-data\" id=\"scheduleinfofrm\">", dialog);
-                Assert.Contains("<option value=\"1\">Appointment</option>", dialog);
+                Assert.Contains("<option value=\"1\" selected=\"selected\">Appointment</option>", dialog); // the default type
 
                 var fields = new Dictionary<string, string> { ["title"] = "Weekly standup", ["typeid"] = "1", ["startdate"] = "03/04/2024", ["starttime"] = "09:00",
                     ["enddate"] = "03/03/2024", ["endtime"] = "09:15", ["agents"] = agent, ["repeat"] = "on", ["repeattype"] = "2", ["amount"] = "1", ["weekday1"] = "on", ["ends"] = "1" };

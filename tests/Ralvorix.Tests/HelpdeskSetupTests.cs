@@ -306,6 +306,120 @@ namespace Ralvorix.Tests
             }
         }
 
+        // a setting of General as the page's saveSetting posts it (editsetting: a box's type 2, the others' 1); its answer
+        string Setting(HttpClient browser, string field, string value) =>
+            Post(browser, "editsetting", new Dictionary<string, string> { ["field"] = field, ["type"] = value == "on" || value == "off" ? "2" : "1",
+                ["value"] = "{\"" + field + "\":\"" + value + "\"}", ["description"] = field });
+
+        [Fact]
+        public void GeneralDrawsTheOtherSettingsAndSavesEachThroughEditsetting()
+        {
+            var browser = site.Admin();
+            string html = Show(browser);
+            Assert.Contains("<input type=\"checkbox\" id=\"shortcuts\" name=\"shortcuts\" data-description=\"Enable keyboard shortcuts\" checked='checked'", html);
+            Assert.Contains("<input type=\"number\" id=\"pasteventsdeletion\" name=\"pasteventsdeletion\" data-description=\"Delete past events after x days (-1: never)\" onchange=\"saveSetting(this)\" required=\"required\" value=\"180\"/>", html);
+            Assert.Contains("<option value=\"0\" selected=\"selected\">Ticket description</option>", html);
+            try
+            {
+                // a box; the hover's list (editsetting's own branch); a number; allowkblinks (in htblsetup, where the ticket reads it); the folder's password (encrypted)
+                foreach (var s in new[] { "shortcuts=off", "ticketshover=2", "pasteventsdeletion=30", "allowkblinks=off", "attfolderpass=S3cret" })
+                    Assert.Contains("\"Error\":false", Setting(browser, s.Split('=')[0], s.Split('=')[1]));
+                html = Show(browser);
+                Assert.Contains("data-description=\"Enable keyboard shortcuts\"  onclick", html);
+                Assert.Contains("<option value=\"2\" selected=\"selected\">Last internal note</option>", html);
+                Assert.Contains("onchange=\"saveSetting(this)\" required=\"required\" value=\"30\"/>", html);
+                Assert.Contains("data-description=\"Allow knowledgebase links in notes\"  onclick", html);
+                Assert.Contains("name=\"attfolderpass\" data-description=\"Attachments folder password\" onchange=\"saveSetting(this)\" value=\"*****\"/>", html);
+                Assert.NotEqual("S3cret", site.Scalar("SELECT attfolderpass FROM htblsetup"));
+            }
+            finally
+            {
+                foreach (var s in new[] { "shortcuts=on", "ticketshover=0", "pasteventsdeletion=180", "allowkblinks=on", "attfolderpass=" })
+                    Setting(browser, s.Split('=')[0], s.Split('=')[1]);
+            }
+        }
+
+        // New ticket's form sent as its script sends it (its hidden fields) with a subject, the type and a description; the new ticket's agent
+        string NewTicketsAgent(HttpClient browser)
+        {
+            var form = new MultipartFormDataContent { { new StringContent("Auto assign"), "tsubject" }, { new StringContent("1"), "ttype" }, { new StringContent("It blinks."), "tdescription" } };
+            foreach (Match m in Regex.Matches(site.Html(browser, "/helpdesk/NewTicket.aspx"), "<input type=\"hidden\"[^>]* name=\"([^\"]*)\"(?: value=\"([^\"]*)\")?"))
+                form.Add(new StringContent(WebUtility.HtmlDecode(m.Groups[2].Value)), m.Groups[1].Value);
+            string id = Regex.Match(browser.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=savenewticket"), form).Result.Content.ReadAsStringAsync().Result, "\"Error\":false,\"Emsg\":\"(\\d+)\"").Groups[1].Value;
+            return site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + id).ToString();
+        }
+
+        [Fact]
+        public void AutoAssignGivesANewTicketItsTypesAgentSkippingAnExclusion()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            string agent = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString();
+            site.Execute("UPDATE htbltickettypes SET agentid = " + agent); // General's agent, as Ticket content sets it
+            try
+            {
+                browser = site.Admin();
+                Assert.Contains("<option value=\"1\" selected=\"selected\">Manual</option><option value=\"2\">Default agent</option>", Show(browser));
+                Assert.Contains("\"Error\":false", Setting(browser, "autoassign", "on"));
+                Assert.Contains("\"Error\":false", Setting(browser, "assigntype", "2"));
+                Assert.Equal(agent, NewTicketsAgent(browser));
+                Assert.Contains("\"Error\":false", Add(browser, "addexclusion", new Dictionary<string, string> { ["selectedtype"] = "3", ["itemid"] = "1", ["itemname"] = "General" }));
+                Assert.Equal("", NewTicketsAgent(browser));
+            }
+            finally
+            {
+                Setting(browser, "autoassign", "off");
+                Setting(browser, "assigntype", "1");
+                site.Execute("DELETE FROM htblassignexclusions; UPDATE htbltickettypes SET agentid = NULL; DELETE FROM htblticket WHERE subject = 'Auto assign'");
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
+        public void AnEventTypesAgentIsAvailableAndDefaultReadBackAfterAReload()
+        {
+            var browser = site.Admin();
+            Assert.Contains("\"Error\":false", Add(browser, "addscheduletype", new Dictionary<string, string> { ["name"] = "Visit", ["color"] = "#aa3300", ["chksm"] = Site.Checksum("Visit") }));
+            string type = site.Scalar("SELECT typeid FROM htblscheduletypes WHERE name = 'Visit'").ToString();
+            try
+            {
+                Post(browser, "CHKtblscheduletypes", new Dictionary<string, string> { ["typeid"] = "1", ["agentavailable"] = "1" }); // Appointment's box
+                Assert.Matches(new Regex("<td axis=\"name\">Appointment</td>(?:(?!</tr>).)*title=\"agentavailable\" checked='checked'", RegexOptions.Singleline), Show(browser));
+                Assert.Contains("\"Error\":false", Post(browser, "setscheduletypedefault", new Dictionary<string, string> { ["id"] = type }));
+                string html = Show(browser);
+                Assert.Contains("title=\"default\" rel=\"" + type + "\" checked='checked'/>", html);
+                Assert.Contains("title=\"default\" rel=\"1\" />", html); // Appointment is no longer the default
+            }
+            finally
+            {
+                Post(browser, "CHKtblscheduletypes", new Dictionary<string, string> { ["typeid"] = "1", ["agentavailable"] = "0" });
+                Post(browser, "setscheduletypedefault", new Dictionary<string, string> { ["id"] = "1" });
+                Post(browser, "deletescheduletype&typeid=" + type + "&name=Visit", new Dictionary<string, string>());
+            }
+        }
+
+        [Fact]
+        public void TheCalendarsNewEventDialogPreselectsTheDefaultEventType()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            browser = site.Admin();
+            Assert.Contains("\"Error\":false", Add(browser, "addscheduletype", new Dictionary<string, string> { ["name"] = "Visit", ["color"] = "#aa3300", ["chksm"] = Site.Checksum("Visit") }));
+            string type = site.Scalar("SELECT typeid FROM htblscheduletypes WHERE name = 'Visit'").ToString();
+            try
+            {
+                Assert.Contains("<option value=\"1\" selected=\"selected\">Appointment</option>", site.Html(browser, "/Calendar/CalendarActions.aspx?action=scheduleinfo"));
+                Post(browser, "setscheduletypedefault", new Dictionary<string, string> { ["id"] = type });
+                Assert.Contains("<option value=\"" + type + "\" selected=\"selected\">Visit</option>", site.Html(browser, "/Calendar/CalendarActions.aspx?action=scheduleinfo"));
+            }
+            finally
+            {
+                Post(browser, "setscheduletypedefault", new Dictionary<string, string> { ["id"] = "1" });
+                Post(browser, "deletescheduletype&typeid=" + type + "&name=Visit", new Dictionary<string, string>());
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
         [Fact]
         public void BusinessHoursInAWrongFormatAreRefused()
         {

@@ -69,7 +69,7 @@ namespace ASP {
             __w.Write("<tr><td>" + Tr.Do("Title") + "</td><td><input type=\"text\" id=\"title\" name=\"title\" maxlength=\"250\" value=\"" + h(ev != null ? ev.Title : "") + "\"/></td></tr>");
             __w.Write("<tr><td>" + Tr.Do("Type") + "</td><td><select id=\"typeid\" name=\"typeid\">");
             foreach (EventType type in EventTypeController.GetClonedCachedEventTypes().Values.OrderBy(t => t.Name)) {
-                __w.Write("<option value=\"" + type.EventTypeID + "\"" + (ev != null && ev.EventType.EventTypeID == type.EventTypeID ? " selected=\"selected\"" : "") + ">" + h(type.Name) + "</option>");
+                __w.Write("<option value=\"" + type.EventTypeID + "\"" + ((ev != null ? ev.EventType.EventTypeID == type.EventTypeID : type.IsDefault) ? " selected=\"selected\"" : "") + ">" + h(type.Name) + "</option>");
             }
             __w.Write("</select></td></tr>");
             __w.Write("<tr><td>" + Tr.Do("Start") + "</td><td><input type=\"text\" id=\"startdate\" name=\"startdate\" value=\"" + start.ToString(user.DateFormat) + "\"/> <input type=\"text\" id=\"starttime\" name=\"starttime\" value=\"" + start.ToString("HH:mm") + "\"/></td></tr>");

@@ -12,7 +12,21 @@
         new[] { "autoticketlink", "Link tickets automatically" }, new[] { "disablenoteemails", "Disable note e-mails" },
         new[] { "showagentnotes", "Show agent notes" }, new[] { "usecustomfolder", "Use custom folder for attachments" },
         new[] { "autoassign", "Assign tickets automatically" }, new[] { "usedeadlines", "Use deadlines" },
-        new[] { "kbenabled", "Enable knowledgebase" }, new[] { "allowattachments", "Allow attachments" } };
+        new[] { "kbenabled", "Enable knowledgebase" }, new[] { "allowattachments", "Allow attachments" },
+        new[] { "shortcuts", "Enable keyboard shortcuts" }, new[] { "assigntocreator", "Assign tickets to the agent who creates them" },
+        new[] { "assigntoeditor", "Assign tickets to the first agent who edits them" }, new[] { "selectunrelated", "Users can select assets not related to them" },
+        new[] { "selectsamelocation", "Users can select assets at their location" }, new[] { "allowselectotheruser", "Users can create tickets for other users" },
+        new[] { "disablehelpdesk", "Disable helpdesk menus" }, new[] { "kbagentonly", "Knowledgebase for agents only" },
+        new[] { "allowkblinks", "Allow knowledgebase links in notes" }, new[] { "showkbembeddedimages", "Show embedded images in knowledgebase articles" },
+        new[] { "kbattachmentstop", "Show knowledgebase attachments at the top" } };
+    // a setting of htblsetup that is no box (posted to editsetting as the boxes are): a list of values and labels, else an input of the type
+    string Field(string name, string label, string type, string[] values = null, string[] labels = null)
+    {
+        string a = "id=\"" + name + "\" name=\"" + name + "\" data-description=\"" + label + "\" onchange=\"saveSetting(this)\"";
+        string value = name == "attfolderpass" && DsSetup[name].ToString() != "" ? "*****" : Convert.ToString(DsSetup[name]); // a password set is not shown
+        return "<tr><td><label for=\"" + name + "\">" + label + "</label></td><td>" + (values != null ? Select(a, values, labels, value)
+            : "<input type=\"" + type + "\" " + a + (type == "number" ? " required=\"required\"" : "") + " value=\"" + HttpUtility.HtmlAttributeEncode(value) + "\"/>") + "</td></tr>";
+    }
     static string Times(object slaid, object v, int n) // an SLA's time (a datetime past 1900-01-01, as its save writes it) in the selects of editslatimes
     {
         TimeSpan t = (DateTime)v - new DateTime(1900, 1, 1);
@@ -50,8 +64,9 @@
     <title>Helpdesk: General Settings</title>
     <script type="text/javascript">
         function saveSetting(box) {
-            var v = {}; v[box.name] = box.checked ? "on" : "off";
-            $.post("HelpdeskSetupActions.aspx?action=editsetting", { field: box.name, type: 2, value: JSON.stringify(v), description: $(box).data("description") },
+            var v = {}, check = box.type == "checkbox"; v[box.name] = check ? (box.checked ? "on" : "off") : box.value;
+            if (!box.checkValidity()) return;
+            $.post("HelpdeskSetupActions.aspx?action=editsetting", { field: box.name, type: check ? 2 : 1, value: JSON.stringify(v), description: $(box).data("description") },
                 function (r) { if (r.Error) alert(r.Emsg); }, "json");
         }
         function saveBusinessHours() {
@@ -188,6 +203,22 @@
         <tr><td><input type="checkbox" id="<%= c[0] %>" name="<%= c[0] %>" data-description="<%= c[1] %>" <%= ConvertChecked(DsSetup[c[0]].ToString()) %> onclick="saveSetting(this)"/></td>
             <td><label for="<%= c[0] %>"><%= c[1] %></label></td></tr>
     <% } %>
+    </table>
+    <table id="hdfields">
+    <% DataRowCollection deadlines = GARTATRO.DB.ExecuteDataset("SELECT [time], description FROM htbldeadlines ORDER BY [time]").Rows; // standarddeadline: minutes, as the deadlines' time
+       string[] times = new string[deadlines.Count + 1], names = new string[deadlines.Count + 1];
+       times[0] = "0"; names[0] = "At creation";
+       for (int i = 0; i < deadlines.Count; i++) { times[i + 1] = deadlines[i][0].ToString(); names[i + 1] = deadlines[i][1].ToString(); } %>
+        <%= Field("assigntype", "Assign tickets", null, new[] { "1", "2" }, new[] { "Manual", "Default agent" }) %>
+        <%= Field("standarddeadline", "Standard deadline", null, times, names) %>
+        <%= Field("ticketshover", "Show on ticket hover (on 'All tickets' page)", null, new[] { "0", "1", "2" }, new[] { "Ticket description", "Last public note", "Last internal note" }) %>
+        <%= Field("editwarning", "When another agent edits the ticket", null, new[] { "1", "2", "3" }, new[] { "No warning", "Warn", "Block editing" }) %>
+        <%= Field("pasteventsdeletion", "Delete past events after x days (-1: never)", "number") %>
+        <%= Field("attachmentsfolder", "Attachments folder", "text") %>
+        <%= Field("attfolderlogin", "Attachments folder login", "text") %>
+        <%= Field("attfolderpass", "Attachments folder password", "password") %>
+        <%= Field("maxkbarticles", "Max shown knowledgebase articles", "number") %>
+        <%= Field("kbsort", "Sort knowledgebase articles by", null, new[] { "0", "1", "2", "3" }, new[] { "Default", "Name", "Date added", "Date altered" }) %>
     </table>
     <h2>Business hours</h2>
     <table id="businesshours">

@@ -158,7 +158,7 @@ namespace GARTATRO.CF
                 int tempvalue;
                 if (int.TryParse(values[fieldname], out tempvalue)) { newvalue = tempvalue; }
                 string table = "htblsetup";
-                if (fieldname == "interfacelinks" || fieldname == "interfacelinkhostname" || fieldname == "allowkblinks") { table = "htblemailsetup"; }
+                if (fieldname == "interfacelinks" || fieldname == "interfacelinkhostname") { table = "htblemailsetup"; } // allowkblinks: htblsetup's, as the ticket reads it
 
                 string description = context.Request["description"];
                 if (context.Request["type"] == "2")
@@ -218,8 +218,7 @@ namespace GARTATRO.CF
                                 User.Current());
                             break;
                         case "attfolderpass":
-                            AuditLog.Log(1, "Altered 'custom folder password'. (General)", GetAssignName((int)pastvalue), GetAssignName((int)newvalue),
-                                User.Current());
+                            AuditLog.Log(1, "Altered 'custom folder password'. (General)", User.Current()); // a text: no assign type
                             break;
                         case "disablehelpdesk":
                             AuditLog.Log(1, "Helpdesk menus " + (newvalue.ToString() == "on" ? "disabled" : "enabled") + ". (General)", GetAssignName((int)pastvalue),
@@ -597,6 +596,7 @@ namespace GARTATRO.CF
             bool oldvalue = (bool)DB.ExecuteScalar("Select agentavailable from htblscheduletypes where typeid = @typeid", DB.NewDBParameter("@typeid", typeid));
             string name = (string)DB.ExecuteScalar("Select name from htblscheduletypes where typeid = @typeid", DB.NewDBParameter("@typeid", typeid));
             DB.ExecuteNonQuery("UPDATE htblscheduletypes SET agentavailable=@p1 WHERE typeid=@p2", DB.NewDBParameter("@p1", agentavailable), DB.NewDBParameter("@p2", typeid));
+            EventTypeController.UpdateEventType(typeid);
             AuditLog.Log(1, "Altered 'Agent is available' checkbox in Event Type table, row '" + name + "'.", (object)oldvalue,
                 (object)Convert.ToBoolean(agentavailable), User.Current(), "checkbox");
         }
@@ -1429,6 +1429,7 @@ namespace GARTATRO.CF
                 DB.ExecuteNonQuery("UPDATE htblscheduletypes SET [default] = 0");
                 DB.ExecuteNonQuery("UPDATE htblscheduletypes SET [default] = 1 WHERE typeid = @p1", DB.NewDBParameter("@p1", typeid));
                 EventTypeController.UpdateEventType(typeid);
+                foreach (EventType t in EventTypeController.GetCachedEventTypes().Values) t.IsDefault = t.EventTypeID == typeid; // the old default's entry too
                 AuditLog.Log(1, "Altered 'Default' radiobutton in Event Type table.", oldvalue, newvalue, User.Current(), "radiobutton");
 
             }
