@@ -491,7 +491,8 @@ namespace ASP {
                                 17616,
                                 553,
                                 true});
-                    @__w.Write("helpdesk/Ticket.aspx?tid=' + this.TicketID + '\"><b>#' + this.TicketID + '<\\/b> ' + this.Subject + '<div>' + (htmlEncode('");
+                    @__w.Write("helpdesk/Ticket.aspx?tid=' + this.TicketID + '\"><b>#' + this.TicketID + '<\\/b> ' + this.Subject + '<div>' + makeTicketHistoryItem(this.TypeID, this.Action, this.ActionName, this.Type, this.IconColor, '', '', this.RuleName) +\r\n" +
+                            "                            '<\\/div><div>' + (this.TypeID == historyType.DispatcherRuleApplied ? '' : ' ' + htmlEncode('"); // the change, as the masters' notificationsInit
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1572,7 +1573,7 @@ namespace ASP {
                         47023,
                         1683,
                         true});
-            @__w.Write("Knowledgebase/Default.aspx';\r\n            });\r\n        }\r\n    });\r\n\r\n    // logging off\r\n    $('#logout').on('click', function (e) {\r\n        e.preventDefault();\r\n        $.post('");
+            @__w.Write("Knowledgebase/Default.aspx?srch=' + encodeURIComponent($('#kbsearchinmenu').val()); // the words the knowledgebase's search (srch) reads\r\n            });\r\n        }\r\n    });\r\n\r\n    // logging off\r\n    $('#logout').on('click', function (e) {\r\n        e.preventDefault();\r\n        $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1904,6 +1905,17 @@ namespace ASP {
             @__w.Write("images/loading.gif\" />').show(); }).ajaxStop(function () { $('#load').hide(); });");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
+            // historyType (GARTATRO.Enums.HistoryType by name, and names: each type in words, translated, as the site writes them: Set personal) and
+            // makeTicketHistoryItem: a change in words with the state, type, priority or agent that it set, in its style. Both masters' notifications
+            // (their notificationsInit, refreshcache) and ticket.js's history write a change with them.
+            @__w.Write("\r\nvar historyType = {");
+            foreach (GARTATRO.Enums.HistoryType type in System.Enum.GetValues(typeof(GARTATRO.Enums.HistoryType)))
+                @__w.Write(" " + type + ": " + (int)type + ",");
+            @__w.Write(" names: {");
+            foreach (GARTATRO.Enums.HistoryType type in System.Enum.GetValues(typeof(GARTATRO.Enums.HistoryType)))
+                @__w.Write(" " + (int)type + ": '" + GARTATRO.Tr.Do(System.Text.RegularExpressions.Regex.Replace(type.ToString(), "(?<=[a-z])(?=[A-Z]{2})|(?<=[A-Za-z])[A-Z](?=[a-z])", m => " " + m.Value.ToLower()), GARTATRO.Tr.TranslationEncoding.Javascript) + "',");
+            @__w.Write(" } };\r\nfunction makeTicketHistoryItem(typeid, action, actionname, type, color, a, b, rulename) {\r\n    return htmlEncode(historyType.names[typeid] || '')"
+                + " + (actionname ? ' <span style=\"' + (/:/.test(color) ? color : '') + '\">' + htmlEncode(actionname) + '<\\/span>' : '') + (rulename ? ' ' + htmlEncode(rulename) : '');\r\n}");
         }
         
         private static global::System.Reflection.MethodInfo @__PageInspector_LoadHelper(string helperName) {

@@ -45,7 +45,12 @@ namespace Ralvorix.Tests
                 Assert.Contains("lastdate == '' ? $.format.date(this.Date, \"MM'/'dd'/'yyyy HH:mm:ss\")", script);
                 Assert.Contains("'<div style=\"font-size: 11px; margin-top: 5px;\">@' + $.format.date(this.Date, \"MM'/'dd'/'yyyy HH:mm:ss\")", script);
                 Assert.Contains("if (this.UserID == 1) return;", script);
-                Assert.Contains("'<\\/b> ' + this.Subject + '<div>'", script);
+                Assert.Contains("'<\\/b> ' + this.Subject + '<div>' + makeTicketHistoryItem(this.TypeID, this.Action, this.ActionName, this.Type, this.IconColor, '', '', this.RuleName)", script);
+                // the change in words: the page's own notificationsInit and the script's rows call what the script defines for both masters
+                Assert.Contains("text += makeTicketHistoryItem(noti.TypeID, noti.Action, noti.ActionName, noti.Type, noti.IconColor, '', '', noti.RuleName);", page);
+                Assert.Contains("var historyType = { StatusChanged: 1,", script);
+                Assert.Contains(" names: { 1: 'Status changed',", script);
+                Assert.Contains("function makeTicketHistoryItem(typeid, action, actionname, type, color, a, b, rulename) {", script);
                 Assert.Contains("$('#newtickets table').toggle();", script);
                 // what the script reads: the user's notification with its subject, the new ticket
                 string cache = site.Html(browser, "/helpdesk/RefreshCache.aspx");

@@ -22,8 +22,9 @@ namespace Ralvorix.Tests
             // what the pages' scripts call: the main master's dialogs (their forms' checks), htmlEncode, the editor, $.browser; the history wording
             foreach (string script in new[] { "js/jquery-migrate-1.4.1.min.js", "js/lansweeper.js.aspx", "cleditor/jquery.cleditor.min.js.aspx", "js/jquery.validate_1-11-1.js.aspx", "js/main.master.js.aspx?servers=0" })
                 Assert.Contains("<script src=\"/" + script + "\"", start);
-            Assert.Contains("DispatcherRuleApplied: 19,", start);
-            Assert.Contains("function makeTicketHistoryItem(", start);
+            string main = site.Html(noa, "/js/main.master.js.aspx?servers=0"); // the history wording, which notificationsInit calls, as the main master's
+            Assert.Contains("DispatcherRuleApplied: 19,", main);
+            Assert.Contains("function makeTicketHistoryItem(", main);
             foreach (var page in new[] { new[] { "/helpdesk/NewTicket.aspx", "id=\"tsubject\"" }, new[] { "/Knowledgebase/Default.aspx", "id=\"kbsearch\"" } })
             {
                 string html = site.Html(noa, page[0]);

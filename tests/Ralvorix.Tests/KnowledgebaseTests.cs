@@ -136,6 +136,26 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void TheMainMastersMenuSearchFindsTheArticlesInTheKnowledgebase()
+        {
+            var admin = site.Admin();
+            AddCategory(admin, "Scanner help");
+            long catid = (long)site.Scalar("SELECT categoryid FROM htblknowledgebasecategories WHERE name = 'Scanner help'");
+            string word = "feed" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            AddArticle(admin, catid.ToString(), "Clean the scanner feed", "<p>Wipe the " + word + " roller.</p>");
+            long kbid = (long)site.Scalar("SELECT kbid FROM htblknowledgebase WHERE name = 'Clean the scanner feed'");
+
+            // the menu's box under Knowledgebase, which the master's script binds: it posts the words to setkbsearch, then opens srch
+            admin = site.Admin();
+            Assert.Contains("<input type=\"text\" id=\"kbsearchinmenu\" name=\"search\"", site.Html(admin, "/Assets.aspx"));
+            string script = site.Html(admin, "/js/main.master.js.aspx?canconfigure=1&agent=0&uid=1&servers=1&webversion=1.0");
+            Assert.Contains("search: encodeURIComponent($('<div/>').text($('#kbsearchinmenu').val()).html())", script);
+            Assert.Contains("window.location = '/Knowledgebase/Default.aspx?srch=' + encodeURIComponent($('#kbsearchinmenu').val());", script);
+            admin.PostAsync(site.Url(Actions + "?action=setkbsearch"), new FormUrlEncodedContent(new Dictionary<string, string> { ["search"] = Uri.EscapeDataString(word) })).Wait();
+            Assert.Contains("<a href=\"/Knowledgebase/Default.aspx?kbid=" + kbid + "\" class=\"kblink\">Clean the scanner feed</a>", site.Html(admin, "/Knowledgebase/Default.aspx?srch=" + word));
+        }
+
+        [Fact]
         public void RefusedCategoriesAndArticlesStoreNothing()
         {
             var browser = site.Admin();

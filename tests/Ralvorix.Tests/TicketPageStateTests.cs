@@ -147,13 +147,14 @@ namespace Ralvorix.Tests
         {
             AsAgent("Private matter", (browser, tid, script) =>
             {
-                Assert.Contains("<a href=\"#\" id=\"setpersonalon\"><span>Set personal</span></a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid), StringComparison.OrdinalIgnoreCase); // the translations keep the first spelling asked for (the Client master's history names ask Set Personal)
+                Assert.Contains("<a href=\"#\" id=\"setpersonalon\"><span>Set personal</span></a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid), StringComparison.OrdinalIgnoreCase); // the translations keep the first spelling asked for
                 Assert.Contains("helpdesk/HelpdeskActions.aspx?action=setpersonal&ids=' + window.ticketid + '&type=' + (element.attr('id') == 'setpersonalon' ? 1 : 0)", script);
                 Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions.aspx?action=setpersonal&ids=" + tid + "&type=1"));
                 Assert.Contains("<a href=\"#\" id=\"setpersonaloff\"><span>Unset personal</span></a>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid), StringComparison.OrdinalIgnoreCase);
                 // the history link draws what gettickethistory answers, its types named
                 Assert.Contains("$(document).on('click', '#showhistory', function (e) {", script);
-                Assert.Contains("42: 'Set personal', ", script, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains("historyType.names[dat[i][0]]", script); // the types' words, as main.master.js writes them for both masters
+                Assert.Contains(" 42: 'Set personal',", site.Html(browser, "/js/main.master.js.aspx?servers=0"), StringComparison.OrdinalIgnoreCase);
                 string history = Post(browser, "/helpdesk/HelpdeskActions.aspx?action=gettickethistory&tid=" + tid);
                 Assert.Matches("\\[\"42\",\"Built-in admin\",", history);
                 Assert.Matches("\\[\"13\",", history);

@@ -926,12 +926,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 83752, 1567, true });
-                    __w.Write("'};\r\n// the ticket's history (HelpdeskActions.aspx?action=gettickethistory): each change with its date, user and reason, then the time worked on\r\nvar historytypes = { ");
-                    foreach (GARTATRO.Enums.HistoryType type in Enum.GetValues(typeof(GARTATRO.Enums.HistoryType)))
-                        __w.Write((int)type + ": '" + GARTATRO.Tr.Do(System.Text.RegularExpressions.Regex.Replace(type.ToString(), "(?<=[a-z])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", " "), GARTATRO.Tr.TranslationEncoding.Javascript) + "', ");
-                    __w.Write("};\r\nfunction updateHistory() {\r\n    $.post('");
+                    __w.Write("'};\r\n// the ticket's history (HelpdeskActions.aspx?action=gettickethistory): each change with its date, user and reason, then the time worked on\r\n// (each type in words: historyType.names, as the masters' notifications write it, main.master.js)\r\nfunction updateHistory() {\r\n    $.post('");
                     __w.Write(GARTATRO.General.PathPrefix());
-                    __w.Write("helpdesk/HelpdeskActions.aspx?action=gettickethistory&tid=' + window.ticketid, function (data) {\r\n        var ret = $.parseJSON(data), dat = ret.AddedRows;\r\n        $('#tickethistory').empty();\r\n        for (var i = 0; i < dat.length; i++) {\r\n            var tr = $('<tr/>');\r\n            tr.append('<td>' + dat[i][2] + '<\\/td><td>' + historytypes[dat[i][0]] + (dat[i][3] + dat[i][7] == '' ? '' : ': ' + dat[i][3] + ' ' + dat[i][7]) + (dat[i][0] == 18 ? ' &rarr; ' + dat[i][9] : dat[i][0] == 16 ? dat[i][9] : '') + '<br\\/>' + (dat[i][1] == '' ? '' : htmlEncode('");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=gettickethistory&tid=' + window.ticketid, function (data) {\r\n        var ret = $.parseJSON(data), dat = ret.AddedRows;\r\n        $('#tickethistory').empty();\r\n        for (var i = 0; i < dat.length; i++) {\r\n            var tr = $('<tr/>');\r\n            tr.append('<td>' + dat[i][2] + '<\\/td><td>' + historyType.names[dat[i][0]] + (dat[i][3] + dat[i][7] == '' ? '' : ': ' + dat[i][3] + ' ' + dat[i][7]) + (dat[i][0] == 18 ? ' &rarr; ' + dat[i][9] : dat[i][0] == 16 ? dat[i][9] : '') + '<br\\/>' + (dat[i][1] == '' ? '' : htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 85319, 52, false });

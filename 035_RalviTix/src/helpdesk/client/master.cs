@@ -187,17 +187,6 @@ namespace ASP {
                     __w.Write("\r\n                }\r\n                setTimeout(function() { shorcutignore = false; }, 1000);\r\n            });\r\n        ");
                 }
             }
-            // historyType (GARTATRO.Enums.HistoryType by name) and makeTicketHistoryItem, which notificationsInit calls: a change in words, its
-            // type's name translated for an agent (as ticket.js's history), with the state, type, priority or agent that it set, in its style
-            __w.Write("\r\n        var historyType = {");
-            foreach (GARTATRO.Enums.HistoryType type in System.Enum.GetValues(typeof(GARTATRO.Enums.HistoryType)))
-                __w.Write(" " + type + ": " + (int)type + ",");
-            __w.Write(" names: {");
-            foreach (GARTATRO.Enums.HistoryType type in System.Enum.GetValues(typeof(GARTATRO.Enums.HistoryType)))
-                if (GARTATRO.User.Current().IsAgent())
-                    __w.Write(" " + (int)type + ": '" + GARTATRO.Tr.Do(System.Text.RegularExpressions.Regex.Replace(type.ToString(), "(?<=[a-z])(?=[A-Z])|(?<=[A-Z])(?=[A-Z][a-z])", " "), GARTATRO.Tr.TranslationEncoding.Javascript) + "',");
-            __w.Write(" } };\r\n        function makeTicketHistoryItem(typeid, action, actionname, type, color, a, b, rulename) {\r\n            return htmlEncode(historyType.names[typeid] || '')"
-                + " + (actionname ? ' <span style=\"' + (/:/.test(color) ? color : '') + '\">' + htmlEncode(actionname) + '<\\/span>' : '') + (rulename ? ' ' + htmlEncode(rulename) : '');\r\n        }");
             __w.Write("\r\n\r\n\r\n        function notificationsInit() {");
             if (GARTATRO.User.Current().IsAgent() && hdcache.Notifications.Count > 0)
             {

@@ -218,7 +218,9 @@ namespace ASP {
                 }
                 // "Your settings" (usersettings.aspx, a form without a head of its own) opens in a dialog of the page, whose scripts it uses
                 string popup = link.Url == "usersettings.aspx" ? " onclick=\"Standardpopup(this.href, this.textContent); return false;\"" : "";
-                @__w.Write("<li><a href=\"" + General.PathPrefix() + link.Url + "\"" + popup + ">" + HttpUtility.HtmlEncode(link.Title) + "</a></li>");
+                // the knowledgebase's search under its link, as the first commit's menu item (KnowledgebasePageActions' kbmenuli) draws it: main.master.js binds it
+                string search = link.Url == "Knowledgebase/Default.aspx" ? "<li><input type=\"text\" id=\"kbsearchinmenu\" name=\"search\" placeholder=\"" + Tr.Do("Knowledgebase Search", Tr.TranslationEncoding.HTMLAttribute) + "\" /><span id=\"kbsearchinmenuerr\" style=\"display: none;\"></span></li>" : "";
+                @__w.Write("<li><a href=\"" + General.PathPrefix() + link.Url + "\"" + popup + ">" + HttpUtility.HtmlEncode(link.Title) + "</a></li>" + search);
             }
             @__w.Write((group == null ? "" : "</ul></li>") + "\r\n        </ul>\r\n    </div>");
         }
