@@ -77,7 +77,10 @@ namespace ASP {
                 // the agent's controls, which ticket.js binds: the agent (pick up, assign, unassign), the team, Edit Ticket, the subject and
                 // description, merge, and the subscribers (each row's type and remove cells, .subscriptionitem; add by type, .addsubscriber)
                 Func<string, string> tr = s => GARTATRO.Tr.Do(s, GARTATRO.Tr.TranslationEncoding.Html);
+                @__w.Write("\r\n    <div id=\"ticketflag\"></div>"); // the follow up's flag, which ticket.js's live refresh draws (pollticket's Flag)
                 @__w.Write("\r\n    <div id=\"ticketagent\"><span class=\"Cagent\">" + (t["agentid"].ToString() == "" ? tr("Unassigned") : HttpUtility.HtmlEncode(t["agentname"])) + "</span>" + (t["agentid"].ToString() == GARTATRO.User.Current().AgentID.ToString() ? "" : " <a href=\"#\" id=\"pickup\">" + tr("Pick up") + "</a>") + " <a href=\"#\" id=\"assignticket\">" + tr("Assign Ticket") + "</a>" + (t["agentid"].ToString() == "" ? "" : " <a href=\"#\" id=\"unassign\">" + tr("Unassign") + "</a>"));
+                if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AssignToSelf)) // the assign dialog with the user as agent (ticket.js: assigntickets&me=1)
+                    @__w.Write(" <a href=\"#\" id=\"assigntome\">" + tr("Assign to me") + "</a>");
                 @__w.Write(" <span class=\"Cteam\" style=\"color: " + HttpUtility.HtmlEncode(t["teamcolor"]) + ";\">" + HttpUtility.HtmlEncode(t["teamname"]) + "</span> <a href=\"#\" id=\"changeteam\">" + tr("Alter team") + "</a> <a href=\"#\" id=\"editticketdetails\">" + tr("Edit Ticket") + "</a> <a href=\"#\" id=\"editdescription\">" + tr("Edit ticket subject/description") + "</a> <a href=\"#\" id=\"mergeticket\">" + tr("Merge") + "</a></div>\r\n    <table id=\"ticketsubscribers\">");
                 string[] types = { tr("Secondary agent"), tr("Internal notes only"), tr("Watch Only"), "x" };
                 foreach (DataRow s in subscribed.Rows) {

@@ -18,7 +18,7 @@ namespace ASP
                 {
                     __PageInspector_EndRenderTracing(new object[] { __w });
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 432, 702, true });
-                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    if (!e.isTrigger && askEmptyNote($(this))) return;\r\n    if (askClosingFields($(this))) return;\r\n    var url = $(this).attr('formaction'), form = $(this).closest('form')[0];\r\n    noteFileError(function (error) {\r\n        if (!error) $.ajax({ url: url, type: 'POST', data: new FormData(form), processData: false, contentType: false,\r\n            success: function (data) {\r\n                var ret = $.parseJSON(data);\r\n                if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n            } });\r\n    });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
+                    __w.Write("// the ticket page: a note is added (HelpdeskActions2.aspx?action=sendmessage) and its dialogs (the main master's StandardDialog)\r\n// post their forms back; the page then shows the ticket anew\r\n$(document).on('click', '#sendnote', function (e) {\r\n    e.preventDefault();\r\n    if (!e.isTrigger && askEmptyNote($(this))) return;\r\n    if (askClosingFields($(this))) return;\r\n    var url = $(this).attr('formaction'), form = $(this).closest('form')[0];\r\n    noteFileError(function (error) {\r\n        if (!error) $.ajax({ url: url, type: 'POST', data: new FormData(form), processData: false, contentType: false,\r\n            success: function (data) {\r\n                var ret = $.parseJSON(data);\r\n                if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n            }, error: unexpectedError });\r\n    });\r\n});\r\nfunction reloadTicket() { location.reload(); }\r\n// the type and priority dialogs: the chosen row goes into the form's field\r\n$(document).on('click', '#ttype dd', function () {\r\n    $(this).addClass('selectedteam').siblings().removeClass('selectedteam');\r\n    $(this).closest('form').find('#typeid, #priority').val($(this).attr('data-tid'));\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1134, 25, false });
@@ -26,7 +26,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 1159, 5731, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n// a note whose sending the server answers with no answer or its error page\r\nfunction unexpectedError(xhr) {\r\n    if (xhr.status != 401) CustomAlert(!xhr.responseText || /<html/i.test(xhr.responseText) ? '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 6890, 76, false });
@@ -34,7 +34,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 6966, 1397, true });
-                    __w.Write("'};\r\n// an event of the ticket (#ticketevents .removetask) removed (HelpdeskActions.aspx?action=removetask)\r\n$(document).on('click', '.removetask', function (e) {\r\n    e.preventDefault();\r\n    var id = $(this).attr('data-id');\r\n    CustomConfirmdialog(htmlEncode('");
+                    __w.Write("' : xhr.responseText, 'Error', 'error');\r\n}\r\n// an event of the ticket (#ticketevents .removetask) removed (HelpdeskActions.aspx?action=removetask)\r\n$(document).on('click', '.removetask', function (e) {\r\n    e.preventDefault();\r\n    var id = $(this).attr('data-id');\r\n    CustomConfirmdialog(htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 8363, 92, false });
@@ -252,7 +252,7 @@ namespace ASP
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 32024, 1461, true });
                     __w.Write("', function () {\r\n        window.requiredfields = false;\r\n        button.trigger('click');\r\n    }, '");
                     __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
-                    __w.Write("'));\r\n    return true;\r\n}\r\nif (0) {void '");
+                    __w.Write("'));\r\n    return true;\r\n}\r\n// Go to top at the notes' foot: back to the page's top\r\n$(function () {\r\n    $('#notes').after($('<a href=\"#\" class=\"gototop\"/>').html('<img src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33485, 25, false });
@@ -268,7 +268,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 33645, 568, true });
-                    __w.Write("')};\r\nif (0) {void '");
+                    __w.Write("').html()));\r\n});\r\n$(document).on('click', '.gototop', function (e) {\r\n    e.preventDefault();\r\n    window.scrollTo(0, 0);\r\n});\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 34213, 25, false });
@@ -316,7 +316,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 38229, 3157, true });
-                    __w.Write(" ' + htmlEncode(data.EditingUsers));\r\n        if (0) {void ('");
+                    __w.Write(" ' + htmlEncode(data.EditingUsers));\r\n        // the ticket made personal, or no longer, meanwhile (Ispersonal), for an agent\r\n        if (window.isagent) setPersonal(data.Ispersonal == 1);\r\n        // the agent (TicketData[0]) with their state's icon (AgentImg: signed in, inactive, disabled); where the ticket has none, Pick up\r\n        // where the page draws none beside it (the user was its agent), else Unassigned\r\n        if (data.TicketData[0] != '') $('.Cagent').html('<img alt=\"\" src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41386, 26, false });
@@ -332,7 +332,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41590, 298, true });
-                    __w.Write("'))};\r\nif (0) {if (1) {void ('");
+                    __w.Write("'));\r\n        else if (!$('#ticketagent > #pickup').length) {\r\n                            $('.Cagent').html('<a href=\"#\" id=\"pickup\"><img alt=\"\" src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 41888, 26, false });
@@ -356,7 +356,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42213, 452, true });
-                    __w.Write("')}};\r\nif (0) {void ('");
+                    __w.Write("');\r\n                        }\r\n        // the ticket's type with its icon, which is the page's shortcut icon too\r\n        $('#tickettype').html('<img alt=\"\" width=\"16\" height=\"16\"/> ' + data.TicketData[6]).children('img').attr('src', '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42665, 26, false });
@@ -372,7 +372,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42849, 346, true });
-                    __w.Write("')};\r\nif (0) {void '");
+                    __w.Write("helpdesk/icons/' + data.TicketData[7]);\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43195, 26, false });
@@ -380,7 +380,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43221, 303, true });
-                    __w.Write("'};\r\nif (0) {void ('");
+                    __w.Write("'};\r\n        // the priority in its colour\r\n        $('#ticketpriority').css('color', data.TicketData[10]).html(data.TicketData[11]).attr('title', '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43524, 59, false });
@@ -396,7 +396,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43733, 617, true });
-                    __w.Write("'))};\r\n        if (data.AddingNotes == 0) $('#addingnotes').empty();\r\n        else if (data.AddingNotes > 1) $('#addingnotes').html('<table><tr><td>' + data.AddingNotes + ' ");
+                    __w.Write("') + ':</b> ' + data.TicketData[11]);\r\n        if (data.AddingNotes == 0) $('#addingnotes').empty();\r\n        else if (data.AddingNotes > 1) $('#addingnotes').html('<table><tr><td>' + data.AddingNotes + ' ");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44350, 79, false });
@@ -412,7 +412,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44650, 1002, true });
-                    __w.Write("</td><td>(' + htmlEncode(data.NoteUsers) + ')</td><td>......</td></tr></table>');\r\n        if (0) {void '");
+                    __w.Write("</td><td>(' + htmlEncode(data.NoteUsers) + ')</td><td>......</td></tr></table>');\r\n        // the notes edited meanwhile (EditedNotes: id, text, the user's own or editable): their text anew and, for an agent or their\r\n        // writer, their editing history linked in the header (.editnotehistory)\r\n        $.each(data.EditedNotes, function (i, e) {\r\n            $('#notenr' + e[0] + ' .notetext').html(e[1]);\r\n            if ((window.isagent || e[2] == '1') && !$('#notenr' + e[0] + ' .editnotehistory').length)\r\n                $('#notenr' + e[0] + ' .noteheader > span').first().after(' <a href=\"#\" class=\"editnotehistory\" data-id=\"' + e[0] + '\" title=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45652, 73, false });
@@ -428,7 +428,15 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 45770, 2227, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("images/user_edit_info.gif\" width=\"16\" height=\"16\"/>");
+                    __w.Write(GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("</a>');\r\n        });\r\n        // the subscribers (Subscribers: id, type, name): a cell for each type, theirs in full and the others dimmed, and one that removes\r\n        // them (0), each named as the page names it; a cell alters or removes them (.subscriptionitem: altersubscription)\r\n        var subscribertypes = ['x', '");
+                    __w.Write(GARTATRO.Tr.Do("Secondary agent", GARTATRO.Tr.TranslationEncoding.Javascript));
+                    __w.Write("', '");
+                    __w.Write(GARTATRO.Tr.Do("Internal notes only", GARTATRO.Tr.TranslationEncoding.Javascript));
+                    __w.Write("', '");
+                    __w.Write(GARTATRO.Tr.Do("Watch Only", GARTATRO.Tr.TranslationEncoding.Javascript));
+                    __w.Write("'];\r\n        $('#ticketsubscribers').html($.map(data.Subscribers, function (value) {\r\n            var tr = '<tr data-id=\"' + value[0] + '\"><td>' + htmlEncode(value[2]) + '</td>';\r\n                        tr += '<td style=\"text-align: center; ' + (value[1] != '1' ? 'opacity: 0.25; filter: alpha(opacity=25);' : '') + '\" data-type=\"1\" class=\"subscriptionitem\"><img alt=\"\" src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 47997, 25, false });
@@ -452,7 +460,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48565, 273, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("images/eye.png\" width=\"16\" height=\"16\"/></td>';\r\n            return tr + '<td style=\"text-align: center;\" data-type=\"0\" class=\"subscriptionitem\"><img alt=\"\" src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48838, 25, false });
@@ -460,7 +468,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 48863, 954, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("images/delete16.png\" width=\"16\" height=\"16\"/></td></tr>';\r\n        }).join('')).find('.subscriptionitem').append(function () { return ' ' + subscribertypes[$(this).attr('data-type')]; });\r\n        // the follow up (Flag: the days left|its colour, blue where it has no date) beside the subject, nothing where it has none\r\n        $('#ticketflag').html(data.Flag == '' ? '' : '<img src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 49817, 25, false });
@@ -492,7 +500,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 50268, 1137, true });
-                    __w.Write("'))))};\r\n        // the notes not sent (Unsentnotes): \"Try resending note\" in their header\r\n        $.each(data.Unsentnotes, function (i, nid) {\r\n            var header = $('#notenr' + nid + ' .noteheader');\r\n            if (!header.find('.tryresendingnote').length) header.append(' <a href=\"#\" class=\"tryresendingnote\" data-nid=\"' + nid + '\">");
+                    __w.Write("')))));\r\n        // the notes not sent (Unsentnotes): \"Try resending note\" in their header\r\n        $.each(data.Unsentnotes, function (i, nid) {\r\n            var header = $('#notenr' + nid + ' .noteheader');\r\n            if (!header.find('.tryresendingnote').length) header.append(' <a href=\"#\" class=\"tryresendingnote\" data-nid=\"' + nid + '\">");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51405, 68, false });
@@ -500,7 +508,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51473, 7565, true });
-                    __w.Write("</a>');\r\n        });\r\n        // the notes written since the page's last (Lastnotes, with their Lastfiles), in the order the user reads them\r\n        $.each(data.Lastnotes, function (i, n) {\r\n            window.lastnoteid = Math.max(window.lastnoteid, n[0]);\r\n            if (n[1] == '3' || $('#notenr' + n[0]).length) return; // the description, or a note shown already\r\n            var files = $.map(data.Lastfiles, function (f) {\r\n                return f[4] == n[0] ? '<div class=\"attach\"><a data-fid=\"' + f[3] + '\" href=\"HelpdeskActions.aspx?action=getattachement&amp;fileuid=' + encodeURIComponent(f[0]) + '&amp;nid=' + n[0] + '\">' + f[1] + '</a></div>' : null;\r\n            }).join('');\r\n            var note = $('<div class=\"noteblock\"/>').attr({ id: 'notenr' + n[0], 'data-nid': n[0] }).html('<div class=\"' + (n[1] == '2' ? 'internalnote' : 'publicnote') + '\"><div class=\"noteheader\"><b>' + n[8] + '</b> <span>' + n[3] + '</span></div><div class=\"notetext\" data-noteid=\"' + n[0] + '\">' + n[2] + '</div><div class=\"notefiles\">' + files + '</div></div>');\r\n            if (window.sortascending) $('#notes').append(note); else $('#notes').prepend(note);\r\n        });\r\n        // the events linked to the ticket since (Lastschedules)\r\n        $.each(data.Lastschedules, function (i, s) {\r\n            window.lastscheduleid = Math.max(window.lastscheduleid, s[0]);\r\n            if (!$('#ticketevents tr[data-id=\"' + s[0] + '\"]').length) $('#ticketevents').append(eventRow(s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]));\r\n        });\r\n        // the notes of users outside the helpdesk (OutsideNotes), whom an agent may add as CC users\r\n        if (window.isagent && window.alterclient) $.each(data.OutsideNotes, function (i, nid) {\r\n            var header = $('#notenr' + nid + ' .noteheader');\r\n            if (!header.find('.addfromoutside').length) header.append(' <a href=\"#\" class=\"addfromoutside\">' + htmlEncode('Add CC user') + '</a>');\r\n        });\r\n        $('#lastupdate').html(data.UpdateText);\r\n        if (data.ClientData.length) $('#ticketclient').html(clientCard(data.ClientData));\r\n    });\r\n}\r\n$(function () {\r\n    pollTicket();\r\n    setInterval(pollTicket, 5000);\r\n});\r\n// a note not sent is sent again (HelpdeskActions.aspx?action=tryresending), its links gone\r\n$(document).on('click', '.tryresendingnote', function (e) {\r\n    e.preventDefault();\r\n    var nid = $(this).attr('data-nid');\r\n    $.post('HelpdeskActions.aspx?action=tryresending&nid=' + nid, function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else $('.tryresendingnote[data-nid=\"' + nid + '\"]').remove();\r\n    });\r\n});\r\nif (0) {if (1) {void '");
+                    __w.Write("</a>');\r\n        });\r\n        // the notes written since the page's last (Lastnotes, with their Lastfiles), in the order the user reads them\r\n        $.each(data.Lastnotes, function (i, n) {\r\n            window.lastnoteid = Math.max(window.lastnoteid, n[0]);\r\n            if (n[1] == '3' || $('#notenr' + n[0]).length) return; // the description, or a note shown already\r\n            var files = $.map(data.Lastfiles, function (f) {\r\n                return f[4] == n[0] ? '<div class=\"attach\"><a data-fid=\"' + f[3] + '\" href=\"HelpdeskActions.aspx?action=getattachement&amp;fileuid=' + encodeURIComponent(f[0]) + '&amp;nid=' + n[0] + '\">' + f[1] + '</a></div>' : null;\r\n            }).join('');\r\n            var note = $('<div class=\"noteblock\"/>').attr({ id: 'notenr' + n[0], 'data-nid': n[0] }).html('<div class=\"' + (n[1] == '2' ? 'internalnote' : 'publicnote') + '\"><div class=\"noteheader\"><b>' + n[8] + '</b> <span>' + n[3] + '</span>' + (n[11] == '1' ? ' <a href=\"#\" class=\"editnote\" data-id=\"' + n[0] + '\">");
+                    __w.Write(GARTATRO.Tr.Do("Edit note", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("</a>' : '') + (window.isagent ? timeWorkedLink(n[0], data.TimeWorked == 1) : '') + '</div><div class=\"notetext\" data-noteid=\"' + n[0] + '\">' + n[2] + '</div><div class=\"notefiles\">' + files + '</div></div>');\r\n            if (window.sortascending) $('#notes').append(note); else $('#notes').prepend(note);\r\n        });\r\n        // the events linked to the ticket since (Lastschedules)\r\n        $.each(data.Lastschedules, function (i, s) {\r\n            window.lastscheduleid = Math.max(window.lastscheduleid, s[0]);\r\n            if (!$('#ticketevents tr[data-id=\"' + s[0] + '\"]').length) $('#ticketevents').append(eventRow(s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]));\r\n        });\r\n        // the notes of users outside the helpdesk (OutsideNotes), whom an agent may add as CC users\r\n        if (window.isagent && window.alterclient) $.each(data.OutsideNotes, function (i, nid) {\r\n            var header = $('#notenr' + nid + ' .noteheader');\r\n            if (!header.find('.addfromoutside').length) header.append(' <a href=\"#\" class=\"addfromoutside\">' + htmlEncode('Add CC user') + '</a>');\r\n        });\r\n        $('#lastupdate').html(data.UpdateText);\r\n        if (data.ClientData.length) $('#ticketclient').html(clientCard(data.ClientData));\r\n        $('#ccusers').html($.map(data.CCusers, ccUser).join(''));\r\n    });\r\n}\r\n$(function () {\r\n    pollTicket();\r\n    setInterval(pollTicket, 5000);\r\n});\r\n// a note not sent is sent again (HelpdeskActions.aspx?action=tryresending), its links gone\r\n$(document).on('click', '.tryresendingnote', function (e) {\r\n    e.preventDefault();\r\n    var nid = $(this).attr('data-nid');\r\n    $.post('HelpdeskActions.aspx?action=tryresending&nid=' + nid, function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else $('.tryresendingnote[data-nid=\"' + nid + '\"]').remove();\r\n    });\r\n});\r\nif (0) {if (1) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59038, 25, false });
@@ -588,7 +598,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63112, 526, true });
-                    __w.Write(":</b></td><td>' + value[10] + '</td></tr>';\r\n    }\r\n    return clienthtml + '</table>';\r\n}\r\nif (0) {{void '");
+                    __w.Write(":</b></td><td>' + value[10] + '</td></tr>';\r\n    }\r\n    return clienthtml + '</table>';\r\n}\r\n// a CC user (the live refresh's CCusers: id, name, username, domain, e-mail, address, company, department, telephone, mobile, their\r\n// picture's version) in #ccusers: the x that removes them (.deleteccuser: deleteccuser) where the agent may alter users, their picture,\r\n// their name linked as the user's card links it, their e-mail, telephone and mobile\r\nfunction ccUser(value) {\r\n    var cchtml = '<table class=\"ccuser\"><tr><td>';\r\n    if (window.isagent && window.alterclient) {\r\n        cchtml += '<a class=\"deleteccuser\" href=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 63638, 25, false });
@@ -612,7 +622,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64024, 268, true });
-                    __w.Write("'}};\r\nif (0) {void '");
+                    __w.Write("thumbnail.aspx?user=' + encodeURIComponent(value[2]) + '&domain=' + encodeURIComponent(value[3]) + '&size=32&name=' + encodeURIComponent(value[1]) + value[10] + '\" alt=\"\" width=\"32\" height=\"32\"/>';\r\n    } else {\r\n        cchtml += '<img class=\"avatar\" src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64292, 25, false });
@@ -620,7 +630,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64317, 597, true });
-                    __w.Write("'};\r\nif (0) {if (1) {void '");
+                    __w.Write("thumbnail.aspx?user=' + encodeURIComponent(value[1]) + '&size=32&uid=' + value[0] + '&name=' + encodeURIComponent(value[1]) + value[10] + '\" alt=\"\" width=\"32\" height=\"32\"/>';\r\n    }\r\n    cchtml += '</td><td><b>';\r\n    if (window.assetmanagement && value[2] != '' && value[3] != '') {\r\n        cchtml += '<a href=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 64914, 25, false });
@@ -636,7 +646,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 65182, 1091, true });
-                    __w.Write("'}};\r\nif (0) {{void '");
+                    __w.Write("helpdesk/Tickets.aspx?uid=' + value[0] + '\">' + value[1] + '</a>';\r\n    }\r\n    cchtml += '</b></td></tr>';\r\n    if (value[4] != '') cchtml += '<tr><td></td><td><a href=\"mailto:' + value[4] + '\">' + value[4] + '</a></td></tr>';\r\n    if (value[8] != '')\r\n    {\r\n        cchtml += '<tr><td width=\"16\" valign=\"top\"><img src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66273, 25, false });
@@ -644,7 +654,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66298, 198, true });
-                    __w.Write("images/tel2.gif\" width=\"18\" height=\"15\" /></td><td>\' + value[7] + \'</td></tr>\';\r\n        }\r\n        if (value[9] != \'\') \r\n        {\r\n            cchtml += \'<tr><td width=\"16\" valign=\"top\"><img src=\"");
+                    __w.Write("images/tel2.gif\" width=\"18\" height=\"15\" /></td><td>' + value[8] + '</td></tr>';\r\n        }\r\n        if (value[9] != '') \r\n        {\r\n            cchtml += '<tr><td width=\"16\" valign=\"top\"><img src=\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66496, 25, false });
@@ -652,7 +662,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66521, 427, true });
-                    __w.Write("'}};\r\n// the page once the ticket is made personal or not (HelpdeskActions.aspx?action=setpersonal)\r\nfunction setPersonal(personal) {\r\n    if (personal) {\r\n        $('.ticketispersonal').show();\r\n        if ($('#setpersonalon').length) {\r\n            $('#setpersonalon').find('img').attr('src', '");
+                    __w.Write("images/mobile-phone.png\" width=\"16\" height=\"16\" /></td><td>' + value[9] + '</td></tr>';\r\n    }\r\n    return cchtml + '</table>';\r\n}\r\n// the page once the ticket is made personal or not (HelpdeskActions.aspx?action=setpersonal)\r\nfunction setPersonal(personal) {\r\n    if (personal) {\r\n        $('.ticketispersonal').show();\r\n        if ($('#setpersonalon').length) {\r\n            $('#setpersonalon').find('img').attr('src', '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 66948, 25, false });
@@ -756,7 +766,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70483, 638, true });
-                    __w.Write("\"}};\r\nif (0) {void ('");
+                    __w.Write("\"}};\r\n// a note's Set time worked on (.settimeworked), shown where the ticket's type counts the time worked (the live refresh's TimeWorked)\r\nfunction timeWorkedLink(nid, shown) {\r\n    return ' <a href=\"#\" class=\"settimeworked\" data-nid=\"' + nid + '\"' + (shown ? '' : ' style=\"display: none;\"') + ' title=\"' + $('<div/>').text('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71121, 68, false });
@@ -772,7 +782,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71246, 312, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("images/hammer.png\"/>");
+                    __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("</a>';\r\n}\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71558, 26, false });
@@ -1885,7 +1897,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137007, 723, true });
-                    __w.Write("helpdesk/ticket.aspx?tid=' + ret.Emsg;\r\n            }\r\n        }, 'Ok');\r\n    });\r\nif (0) {void '");
+                    __w.Write("helpdesk/ticket.aspx?tid=' + ret.Emsg;\r\n            }\r\n        }, 'Ok');\r\n    });\r\n// a CC user removed by their x (#ccusers .deleteccuser: its link, deleteccuser), asked first\r\n$(document).on('click', '.deleteccuser', function (e) {\r\n    e.preventDefault();\r\n    var url = $(this).attr('href');\r\n    CustomConfirmdialog(htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137730, 94, false });
@@ -1893,7 +1905,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 137824, 1004, true });
-                    __w.Write("'};\r\n// an agent's custom field outside the ticket's type: picked in customfieldselect (getticketcustfields: its dd into fieldid) with a value,\r\n// added through addcustom, its value then saved as the edit form saves a field outside the type (savefrmticket: customfieldsIndependant);\r\n// .removecustomfield removes one (removecustom)\r\nvar customFieldValue = '';\r\n$(document).on('click', '#addcustomfield', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('HelpdeskActions.aspx?action=getticketcustfields&tid=' + window.ticketid, '");
+                    __w.Write("?'), function (data) {\r\n        if (data) $.post(url, savedTicket);\r\n    });\r\n});\r\n// an agent's custom field outside the ticket's type: picked in customfieldselect (getticketcustfields: its dd into fieldid) with a value,\r\n// added through addcustom, its value then saved as the edit form saves a field outside the type (savefrmticket: customfieldsIndependant);\r\n// .removecustomfield removes one (removecustom)\r\nvar customFieldValue = '';\r\n$(document).on('click', '#addcustomfield', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('HelpdeskActions.aspx?action=getticketcustfields&tid=' + window.ticketid, '");
                     __w.Write(GARTATRO.Tr.Do("Add custom field", GARTATRO.Tr.TranslationEncoding.Html));
                     __w.Write("', function (data) {\r\n        if (!data) return; // no field picked\r\n        var ret = $.parseJSON(data), field = ret.Error ? 0 : ret.AddedRows[0][0], save = { __VIEWSTATE: '', tid: window.ticketid, agent: 0, editfrmsubscribers: '', editfrmsubscribersremove: '', customfields: '', customfieldsIndependant: field, deletedCustomFields: '' };\r\n        save['c_' + field] = customFieldValue;\r\n        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error');\r\n        else $.post('HelpdeskActions.aspx?action=savefrmticket&id=' + window.ticketid, save, savedTicket);\r\n    }, 'Ok');\r\n});\r\n$(document).on('click', '#customfieldselect dd', function () {\r\n    var form = $(this).closest('form').attr('action', 'HelpdeskActions.aspx?action=addcustom&tid=' + window.ticketid);\r\n    $(this).addClass('ui-state-highlight').siblings().removeClass('ui-state-highlight');\r\n    form.find('#fieldid').val($(this).attr('data-aid'));\r\n    if (!form.find('#customfieldvalue').length) form.append('<label for=\"customfieldvalue\">");
                     __w.Write(GARTATRO.Tr.Do("Value", GARTATRO.Tr.TranslationEncoding.Html));
@@ -1977,7 +1989,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142856, 616, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\n$(document).on('click', '#assigntome', function (e) {\r\n    e.preventDefault();\r\n    var tmprow = new Object();\r\n    tmprow[window.ticketid] = '';\r\n    if (window.assignself) {\r\n        StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143472, 25, false });
@@ -1993,7 +2005,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 143640, 466, true });
-                    __w.Write("'};\r\nif (0) void (function () {{void ('");
+                    __w.Write("', savedTicket, '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144106, 56, false });
