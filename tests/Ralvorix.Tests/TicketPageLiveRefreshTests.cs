@@ -26,23 +26,27 @@ namespace Ralvorix.Tests
         [Fact]
         public void TheLiveRefreshShowsTheAgentTypePriorityAndFollowUpSetMeanwhile()
         {
-            TicketPageStateTests.AsAgent(site, "Fan noise", (browser, tid, script) =>
+            try
             {
-                Assert.Contains("<div id=\"ticketflag\"></div>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
-                string me = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString();
-                site.Execute("UPDATE htblticket SET agentid = " + me + ", priority = 3 WHERE ticketid = " + tid); // as another agent's page sets them
-                Assert.Contains("\"Error\":false", Post(browser, Actions + "addfollowup&id=" + tid + "&length=7"));
-                string poll = Poll(browser, tid);
-                Assert.Matches("\"AgentImg\":\"\\w+\\.png\"", poll);
-                Assert.Matches("\"TicketData\":\\[\"Built-in admin\",.*,\"General\",\"blank.png\",.*,\"High\"\\]", poll);
-                Assert.Contains("\"Flag\":\"7|orange\"", poll);
-                Assert.Contains("if (data.TicketData[0] != '') $('.Cagent').html('<img alt=\"\" src=\"/images/' + data.AgentImg + '\"", script);
-                Assert.Contains("else if (!$('#ticketagent > #pickup').length) {", script);
-                Assert.Contains("$('#tickettype').html('<img alt=\"\" width=\"16\" height=\"16\"/> ' + data.TicketData[6]).children('img').attr('src', '/helpdesk/icons/' + data.TicketData[7]);", script);
-                Assert.Contains("$('link[rel=\"shortcut icon\"]').attr('href', '/helpdesk/icons/' + data.TicketData[7]);", script);
-                Assert.Contains("$('#ticketpriority').css('color', data.TicketData[10]).html(data.TicketData[11])", script);
-                Assert.Contains("$('#ticketflag').html(data.Flag == '' ? '' : '<img src=\"/images/flag_' + data.Flag.split('|')[1] + '.png\"", script);
-            });
+                TicketPageStateTests.AsAgent(site, "Fan noise", (browser, tid, script) =>
+                {
+                    Assert.Contains("<div id=\"ticketflag\"></div>", site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid));
+                    string me = site.Scalar("SELECT agentid FROM htblagents WHERE userid = 1").ToString();
+                    site.Execute("UPDATE htblticket SET agentid = " + me + ", priority = 3 WHERE ticketid = " + tid); // as another agent's page sets them
+                    Assert.Contains("\"Error\":false", Post(browser, Actions + "addfollowup&id=" + tid + "&length=7"));
+                    string poll = Poll(browser, tid);
+                    Assert.Matches("\"AgentImg\":\"\\w+\\.png\"", poll);
+                    Assert.Matches("\"TicketData\":\\[\"Built-in admin\",.*,\"General\",\"blank.png\",.*,\"High\"\\]", poll);
+                    Assert.Contains("\"Flag\":\"7|orange\"", poll);
+                    Assert.Contains("if (data.TicketData[0] != '') $('.Cagent').html('<img alt=\"\" src=\"/images/' + data.AgentImg + '\"", script);
+                    Assert.Contains("else if (!$('#ticketagent > #pickup').length) {", script);
+                    Assert.Contains("$('#tickettype').html('<img alt=\"\" width=\"16\" height=\"16\"/> ' + data.TicketData[6]).children('img').attr('src', '/helpdesk/icons/' + data.TicketData[7]);", script);
+                    Assert.Contains("$('link[rel=\"shortcut icon\"]').attr('href', '/helpdesk/icons/' + data.TicketData[7]);", script);
+                    Assert.Contains("$('#ticketpriority').css('color', data.TicketData[10]).html(data.TicketData[11])", script);
+                    Assert.Contains("$('#ticketflag').html(data.Flag == '' ? '' : '<img src=\"/images/flag_' + data.Flag.split('|')[1] + '.png\"", script);
+                });
+            }
+            finally { site.Execute("UPDATE htblticket SET flagged = 0, agentid = NULL WHERE subject = 'Fan noise'"); } // the widgets count the follow ups and agents' tickets
         }
 
         [Fact]
@@ -119,7 +123,11 @@ namespace Ralvorix.Tests
                     Assert.Equal(me, site.Scalar("SELECT agentid FROM htblticket WHERE ticketid = " + tid).ToString());
                 });
             }
-            finally { site.Execute("DELETE FROM htblticketsubscribers"); }
+            finally
+            {
+                site.Execute("DELETE FROM htblticketsubscribers");
+                site.Execute("UPDATE htblticket SET agentid = NULL WHERE subject = 'Docking station'");
+            }
         }
 
         [Fact]
