@@ -18,6 +18,26 @@ namespace GARTATRO.WS
         {
         }
 
+        /// <summary>The image of a ticket's deadline (its page's, the tickets list's rows): the first of htbldeadlines, the longest time first,
+        /// whose time the time left passes, else the shortest's.</summary>
+        public static string DeadlineImage(DateTime deadline, DateTime datenow)
+        {
+            string deadlineimg = "";
+            DataTable deadlines = DB.ExecuteDataset(@"SELECT image, [time] FROM htbldeadlines ORDER by [time] DESC", true);
+            TimeSpan timeleft = deadline - datenow;
+            foreach (DataRow dr in deadlines.Rows)
+            {
+                if (timeleft.TotalMinutes > int.Parse(dr["time"].ToString()))
+                {
+                    deadlineimg = dr["image"].ToString();
+                    break;
+                }
+            }
+            if (deadlineimg == "")
+                deadlineimg = deadlines.Rows[deadlines.Rows.Count-1]["image"].ToString();
+            return deadlineimg;
+        }
+
         public static void Load(object sender, EventArgs e,ref DataTable userdetails, ref DataTable ticketdetails, ref DataTable customfields, ref int independantCFCount, ref List<Event> events, ref DataTable users, ref List<string[]> assets, ref DataTable files, ref DataTable notes, ref int lastnoteid, ref int lastfile, ref int lastschedule, ref int historycnt, ref DataTable asset, ref DataTable ticketsFromUser, ref bool spam, ref int sendstatus, ref string deadlineimg, ref List<Client> ccusers, ref bool interfacelinks, ref bool isleader, ref DataTable subscribed, ref int subtype, ref bool showPriority, ref DataTable agents, ref bool requiredFields, ref bool rendercustomheader, ref bool systemnotes, ref bool descriptionaltered, ref string timeworkedon, ref bool hasEditRights, ref string descriptionedit, ref string agentimg, ref bool ticketDeleted, ref bool mayChangeState)
         {
             HttpContext context = HttpContext.Current;
@@ -536,18 +556,7 @@ namespace GARTATRO.WS
                     {
                         try
                         {
-                            DataTable deadlines = DB.ExecuteDataset(@"SELECT image, [time] FROM htbldeadlines ORDER by [time] DESC", true);
-                            TimeSpan timeleft = (DateTime)ticketdetails.Rows[0]["deadline"] - (DateTime)ticketdetails.Rows[0]["datenow"];
-                            foreach (DataRow dr in deadlines.Rows)
-                            {
-                                if (timeleft.TotalMinutes > int.Parse(dr["time"].ToString()))
-                                {
-                                    deadlineimg = dr["image"].ToString();
-                                    break;
-                                }
-                            }
-                            if (deadlineimg == "")
-                                deadlineimg = deadlines.Rows[deadlines.Rows.Count-1]["image"].ToString();
+                            deadlineimg = DeadlineImage((DateTime)ticketdetails.Rows[0]["deadline"], (DateTime)ticketdetails.Rows[0]["datenow"]);
                         }
                         catch
                         {

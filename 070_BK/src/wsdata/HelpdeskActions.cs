@@ -468,19 +468,16 @@ namespace GARTATRO.WS
         }
 
         /// <summary>
-        /// The image of the deadline that a ticket's row carries (deadline, datenow), where deadlines are used: as Ticket.Load picks it
-        /// for the ticket's page, the first of htbldeadlines (the longest time first) whose time the time left passes, else the shortest's.
+        /// The image of the deadline that a ticket's row carries (deadline, datenow), where deadlines are used, as Ticket.Load picks it for its page.
         /// </summary>
         static string DeadlineImage(DataRow row)
         {
             if (!bool.Parse(((DataTable)HttpContext.Current.Application["hdsetup"]).Rows[0]["usedeadlines"].ToString()) || !(row["deadline"] is DateTime))
                 return "";
-            DataRow[] deadlines = DB.ExecuteDataset("SELECT image, [time] FROM htbldeadlines ORDER BY [time] DESC", true).Select();
-            if (deadlines.Length == 0)
-                return "";
-            TimeSpan timeleft = (DateTime)row["deadline"] - (DateTime)row["datenow"];
-            DataRow deadline = deadlines.FirstOrDefault(d => timeleft.TotalMinutes > int.Parse(d["time"].ToString())) ?? deadlines[deadlines.Length - 1];
-            return "<img class=\"ticketdeadline\" alt=\"\" align=\"absbottom\" width=\"16\" height=\"16\" src=\"" + General.PathPrefix() + "helpdesk/icons/" + HttpUtility.UrlPathEncode(deadline["image"].ToString()) +
+            string image;
+            try { image = Ticket.DeadlineImage((DateTime)row["deadline"], (DateTime)row["datenow"]); }
+            catch { return ""; } // no deadlines, as Ticket.Load
+            return "<img class=\"ticketdeadline\" alt=\"\" align=\"absbottom\" width=\"16\" height=\"16\" src=\"" + General.PathPrefix() + "helpdesk/icons/" + HttpUtility.UrlPathEncode(image) +
                 "\" title=\"" + Tr.Do("Deadline", Tr.TranslationEncoding.Html) + ": " + ((DateTime)row["deadline"]).ToString(User.Current().DateFormat + " HH:mm") + "\"/>&nbsp;";
         }
     }
