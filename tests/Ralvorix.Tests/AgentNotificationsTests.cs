@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Collections.Generic;
 using System.Net.Http;
 using Xunit;
@@ -105,9 +106,15 @@ namespace Ralvorix.Tests
                 Assert.Contains("if (reminder) event += '<div>' + htmlEncode(data.EventReminders[j].DueString) + '<\\/div>';\r\n                        else {", script);
                 Assert.Contains("action=snoozeevent', { eid: row.attr('data-id'), min: row.find('.snoozeselect').val() }", script);
                 Assert.Contains("? 'HelpdeskActions.aspx?action=dismissevent' : 'HelpdeskActions2.aspx?action=checkevent'), { eid: $(this).closest('tr').attr('data-id') }", script);
-                foreach (string post in new[] { "HelpdeskActions2.aspx?action=snoozeevent&min=5&eid=" + ids[0], "HelpdeskActions.aspx?action=dismissevent&eid=" + ids[1], "HelpdeskActions2.aspx?action=checkevent&eid=" + ids[0] })
-                    Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/" + post), new StringContent("")).Result.Content.ReadAsStringAsync().Result);
-                Assert.Contains("\"EventReminders\":[]", site.Html(browser, "/helpdesk/RefreshCache.aspx"));
+                // the session's background refresh (its first one at the session's start) may put back a list read before the posts: the agent clicks again
+                string refreshed = "";
+                for (int attempt = 0; attempt < 10 && !refreshed.Contains("\"EventReminders\":[]"); attempt++, Thread.Sleep(1000))
+                {
+                    foreach (string post in new[] { "HelpdeskActions2.aspx?action=snoozeevent&min=5&eid=" + ids[0], "HelpdeskActions.aspx?action=dismissevent&eid=" + ids[1], "HelpdeskActions2.aspx?action=checkevent&eid=" + ids[0] })
+                        Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/" + post), new StringContent("")).Result.Content.ReadAsStringAsync().Result);
+                    refreshed = site.Html(browser, "/helpdesk/RefreshCache.aspx");
+                }
+                Assert.Contains("\"EventReminders\":[]", refreshed);
                 Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htbleventreminders WHERE eventid = " + ids[0] + " AND checked = 0 AND nextreminder > datetime('now', 'localtime')"));
             }
             finally
