@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Text.RegularExpressions;
@@ -57,7 +58,8 @@ namespace Ralvorix.Tests
 
             var browser = LoggedIn();
             string html = List(browser, "/helpdesk/Tickets.aspx?fid=0");
-            Assert.Contains("<h2 id=\"ticketstitle\" data-id=\"0\">My tickets</h2>", html);
+            string title = Regex.Match(html, "<h2 id=\"ticketstitle\".*?</h2>").Value; // else the page's titles, to tell which page it was
+            Assert.Equal("<h2 id=\"ticketstitle\" data-id=\"0\">My tickets</h2>", title != "" ? title : string.Join(" ", Regex.Matches(html, "<title>.*?</title>|<h[12][^>]*>.*?</h[12]>", RegexOptions.Singleline).Cast<Match>()));
             // the default tab: the admin's tickets in every state but Closed
             long amount = (long)site.Scalar("SELECT COUNT(*) FROM htblticket t JOIN htblticketteam m ON m.ticketid = t.ticketid WHERE t.fromuserid = " + userid + " AND t.ticketstateid <> 1");
             Assert.Contains("<table id=\"ticketstable\" class=\"ticketstable\" data-amount=\"" + amount + "\">", html);
