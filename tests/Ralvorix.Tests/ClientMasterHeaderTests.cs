@@ -1,4 +1,5 @@
 using System;
+using System.Threading;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
@@ -21,6 +22,15 @@ namespace Ralvorix.Tests
         /// <summary>ivo (an account of the logon stand-in) as the helpdesk's agent with the role "Desk agents", which has every permission but
         /// Access Asset Management: given it through Make agent's role dialog, made the agent by the helpdesk's first run (the licence allows no
         /// other), with a new ticket that no agent has, ivo's ticket with a change by Noa (a notification) and a due event reminder.</summary>
+        // the session's background refresh (its first run at the session's start) may put back what it read before a post, until its next run a minute later
+        string CacheOnceShowing(HttpClient client, string expected)
+        {
+            string cache = site.Html(client, "/helpdesk/RefreshCache.aspx");
+            for (int waited = 0; waited < 70 && !cache.Contains(expected); waited++, cache = site.Html(client, "/helpdesk/RefreshCache.aspx"))
+                Thread.Sleep(1000);
+            return cache;
+        }
+
         void AsDeskAgent(Action<HttpClient, string, long> job)
         {
             var admin = site.Admin();
@@ -136,7 +146,7 @@ namespace Ralvorix.Tests
                 Assert.Contains("\"Error\":false", post("HelpdeskActions2.aspx?action=checknotification&ids=" + history));
                 Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblnotificationschecked WHERE histid = " + history));
                 Assert.Contains("$.post('/helpdesk/HelpdeskActions2.aspx?action=clearallnotifications', function () {", script);
-                Assert.Contains("\"NotificationCount\":0", site.Html(ivo, "/helpdesk/RefreshCache.aspx"));
+                Assert.Contains("\"NotificationCount\":0", CacheOnceShowing(ivo, "\"NotificationCount\":0"));
 
                 // the reminder's row: its snooze time and buttons carry the event (rel), as the script posts them
                 Assert.Matches("<select class=\"snoozeselect stylish\"[\\s\\S]*<option value=\"60\">[\\s\\S]*rel=\"" + ev + "\" class=\"snoozeevent btn\"[\\s\\S]*rel=\"" + ev + "\" class=\"dismissevent btn\"", page);
@@ -147,7 +157,7 @@ namespace Ralvorix.Tests
                 Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htbleventreminders WHERE eventid = " + ev + " AND checked = 0 AND nextreminder > datetime('now', 'localtime', '+50 minutes')"));
                 Assert.Contains("\"Error\":false", post("HelpdeskActions.aspx?action=dismissevent&eid=" + ev));
                 Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htbleventreminders WHERE eventid = " + ev + " AND checked = 1"));
-                Assert.Contains("\"EventReminders\":[]", site.Html(ivo, "/helpdesk/RefreshCache.aspx"));
+                Assert.Contains("\"EventReminders\":[]", CacheOnceShowing(ivo, "\"EventReminders\":[]"));
 
                 // an inactive agent's message: its Ok posts inactiveagenterror, and the session shows it no more
                 site.Execute("UPDATE htblagents SET active = 0 WHERE agentid = " + agent);
