@@ -4,7 +4,7 @@
 // the forms whose render a piece holds (edittickfrm, editnotehistoryfrm, selecttemplatefrm), the forms that no piece holds
 // (frmAssignTicket: ?action=assigntickets, submitemailfrm: ?action=submitemail, the unnamed form __control2: the custom
 // fields' rows of ?action=getcustfields, which the new ticket page and the ticket's edit form execute inside their own form)
-// and the page's render, which draws the form of the action asked for.
+// and the page's render, which draws the form of the action asked for (userconfig's, the user's own data, too).
 namespace ASP
 {
     using System.Data;
@@ -133,12 +133,24 @@ namespace ASP
             if (action == "jumptoticket") // the master's Go to ticket: the number its post reads (ticknr), the page's post (__VIEWSTATE)
                 __w.Write("<form method=\"post\" action=\"HelpdeskActions.aspx?action=jumptoticket\"><input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />" +
                     "<label for=\"ticknr\">" + GARTATRO.Tr.Do("Ticket") + " #</label> <input type=\"text\" id=\"ticknr\" name=\"ticknr\" class=\"required\" /></form>");
+            if (action == "userconfig") __Renderuserconfig(__w);
             foreach (Control form in parameterContainer.Controls)
             {
                 if (!(form is HtmlForm) || System.Array.IndexOf(FormActions(form.ID), action) == -1) continue;
                 if (form.ID == null) __Render__control2(__w, form); // rows for the calling page's own form (Server.Execute)
                 else form.RenderControl(__w);
             }
+        }
+
+        // The gear's Configured user info: the user's own htblusers row as Helpdesk users' Edit shows it, read only.
+        private void __Renderuserconfig(HtmlTextWriter __w)
+        {
+            DataRow user = GARTATRO.DB.ExecuteDataset("SELECT * FROM htblusers WHERE userid = @p1", GARTATRO.DB.NewDBParameter("@p1", GARTATRO.User.Current().UserID)).Rows[0];
+            __w.Write("<form id=\"userconfigfrm\" class=\"frmConfigPopup\">\r\n<table>");
+            foreach (string[] field in new[] { new[] { "name", "Displayname" }, new[] { "email", "E-mail" }, new[] { "username", "Domain" }, new[] { "description", "Description" }, new[] { "address", "Address" },
+                new[] { "telephone", "Telephone" }, new[] { "mobile", "Mobile" }, new[] { "fax", "Fax" }, new[] { "company", "Company" }, new[] { "department", "Department" }, new[] { "info", "Additional info" } })
+                __w.Write("\r\n    <tr><td valign=\"top\">" + GARTATRO.Tr.Do(field[1]) + ":&nbsp;</td><td>" + HttpUtility.HtmlEncode((field[0] == "username" ? user["userdomain"] + "\\" : "") + user[field[0]]) + "</td></tr>");
+            __w.Write("\r\n</table>\r\n</form>\r\n");
         }
 
         private static string[] FormActions(string form)
