@@ -5,7 +5,8 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>The gear's Configured user info (usersettings' #userconfiglnk: HelpdeskActions.aspx?action=userconfig), on the running site.</summary>
+    /// <summary>The gear's Configured user info (usersettings' #userconfiglnk: HelpdeskActions.aspx?action=userconfig) and Helpdesk
+    /// setup's Knowledgebase for agents only on the knowledgebase page itself, on the running site.</summary>
     [Collection("site")]
     public class GearUserInfoKbAgentOnlyTests
     {
@@ -32,6 +33,27 @@ namespace Ralvorix.Tests
             {
                 site.Execute("UPDATE htblusers SET telephone = NULL, company = NULL WHERE username = 'noa'");
             }
+        }
+
+        [Fact]
+        public void KnowledgebaseForAgentsOnlySendsAUserToTheHelpdeskStartPage()
+        {
+            var admin = site.Admin();
+            var noa = site.SignIn("noa", "noa-pass");
+            string setting = "/configuration/HelpdeskSetup/HelpdeskSetupActions.aspx?action=editsetting";
+            System.Func<string, FormUrlEncodedContent> box = value => new FormUrlEncodedContent(new Dictionary<string, string> { ["field"] = "kbagentonly", ["type"] = "2", ["value"] = "{\"kbagentonly\":\"" + value + "\"}" });
+            try
+            {
+                Assert.Contains("\"Error\":false", admin.PostAsync(site.Url(setting), box("on")).Result.Content.ReadAsStringAsync().Result);
+                var typed = site.Get(noa, "/Knowledgebase/Default.aspx");
+                Assert.Equal(HttpStatusCode.Found, typed.StatusCode);
+                Assert.Equal("/helpdesk/Default.aspx", typed.Headers.Location.OriginalString);
+            }
+            finally
+            {
+                admin.PostAsync(site.Url(setting), box("off")).Wait();
+            }
+            Assert.Contains("id=\"kbsearch\"", site.Html(noa, "/Knowledgebase/Default.aspx"));
         }
     }
 }

@@ -24,7 +24,10 @@ public partial class Knowledgebase : GARTATRO.NoViewStatePage, System.Web.Sessio
     protected void Page_Load(object sender, EventArgs e)
     {
         GARTATRO.User.Current().CheckUserWebsiteAccess();
-        GARTATRO.WS.HelpdeskKnowledgebase.Load(sender, e, ref kbData, ref kbcategories, ref files, ref maxkbarticles, ref hdlook);
         kben = ((DataTable)Application["hdsetup"]).Rows[0];
+        // the knowledgebase disabled, or for agents only and the user no agent: the helpdesk's start page, as the masters' links and its actions read them
+        if (!(bool)kben["kbenabled"] || ((bool)kben["kbagentonly"] && !GARTATRO.User.Current().IsAgent()))
+            Response.Redirect(GARTATRO.General.PathPrefix() + "helpdesk/Default.aspx");
+        GARTATRO.WS.HelpdeskKnowledgebase.Load(sender, e, ref kbData, ref kbcategories, ref files, ref maxkbarticles, ref hdlook);
     }
 }
