@@ -160,7 +160,7 @@
         
                     updateForm();
                     
-                    $(".editPrefDomainController").click(function () {
+                    $(".editPrefDomainController").live('click',function () {
                         var row = $(this).closest("tr");
                         var index = $(this).parent().parent().children().filter('[class*="dummy"]').html();
                         var url = "<%= GARTATRO.General.PathPrefix() %>Scanning/ScanningMethods/ScanningServerActions.aspx?action=EditPreferredDomainController&id=" + escape(index);
@@ -177,6 +177,19 @@
                                 popAlertError(json.Emsg);
                             }
                         },400);
+                    });
+
+                    // the list's last row (id -1): the Add domain controller dialog (AddPreferredDomainController), the answer's row (id, DNS, NetBIOS,
+                    // its edit and delete links) put above it; a double click opens it once
+                    $(".DoulbeClickTable tr.dummy:last").click(function (e) {
+                        if (e.originalEvent && e.originalEvent.detail > 1) return;
+                        var row = $(this);
+                        popEditForm("<%= GARTATRO.General.PathPrefix() %>Scanning/ScanningMethods/ScanningServerActions.aspx?action=AddPreferredDomainController&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>", "Add domain controller", function (data) {
+                            var json = $.parseJSON(data), cells = json.AddedRows[0];
+                            if (json.Error) return popAlertError(json.Emsg);
+                            row.before("<tr><td><img src='<%=GARTATRO.General.PathPrefix()%>images/domain.gif'/></td><td class='dummy' axis='id'>" + cells[0] + "</td><td class='lock' axis='dns'>" + cells[1] +
+                                "</td><td class='lock' axis='netbios'>" + cells[2] + "</td><td>" + cells[3] + "</td><td>" + cells[4] + "</td></tr>");
+                        });
                     });
             
                     $('#addScanningExclusionBtn').click(function () {

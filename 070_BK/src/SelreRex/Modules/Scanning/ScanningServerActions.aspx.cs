@@ -358,7 +358,7 @@ namespace GARTATRO.CF
                             HttpUtility.HtmlEncode(dns),
                             HttpUtility.HtmlEncode(netbios),
                             "<a href='#' class='editPrefDomainController'><img src='" + General.PathPrefix() + "images/edit.png' /></a>",
-                            "<a href='#' class='table-action-deletelink'><img src='" + General.PathPrefix() + "images/delete16.png' /></a>"
+                            "<a href='#' rel='delPrefDomainController' class='table-action-deletelink'><img src='" + General.PathPrefix() + "images/delete16.png' /></a>"
                         }
                 );
             }
