@@ -1,11 +1,12 @@
 // Stand-in for Yahoo's public YQL service (query.yahooapis.com/v1/public/yql, shut down by Yahoo): the feed widgets
 // (~/Widgets/RSS.aspx, securityadvisory.aspx) ask it from the browser for a feed as JSON with
 //   ?q=select * from xml where url='<feed address>' limit <n>&format=json
-// It answers {"query":{"count":1,"results":{<the feed's XML as JSON>}}}, or results null where the feed can't be read.
+// It answers {"query":{"count":1,"results":{<the feed's XML as JSON, a CDATA section as its text>}}}, or results null where the feed can't be read.
 // The site serves it itself at ~/yql.ashx (registered in web.config) to signed-in users (the session sends others to the login);
 // appSetting "YqlUrl" names another address.
 using System;
 using System.Configuration;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -40,7 +41,10 @@ namespace Yql
                 {
                     using (WebClient client = new WebClient { Encoding = Encoding.UTF8 })
                     {
-                        results = JObject.Parse(JsonConvert.SerializeXNode(XDocument.Parse(client.DownloadString(feed)).Root));
+                        XDocument xml = XDocument.Parse(client.DownloadString(feed));
+                        // a text in a CDATA section (an item's HTML description) answered as its text, as YQL answered it (and escaped text)
+                        foreach (XElement text in xml.Descendants().Where(e => !e.HasElements && e.Nodes().OfType<XCData>().Any()).ToList()) text.Value = text.Value;
+                        results = JObject.Parse(JsonConvert.SerializeXNode(xml.Root));
                     }
                 }
                 catch (Exception)

@@ -56,5 +56,53 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM tsysDomainControllers WHERE DomainNetbios = 'H7CORP'");
             }
         }
+
+        [Fact]
+        public void RssWidgetReadsACDataDescriptionAsItsTextInEveryLayout()
+        {
+            // a feed of this machine whose first item's description is a CDATA section
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            string url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            byte[] rss = Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>H7 news</title><link>http://127.0.0.1/</link><item><title>Lab</title>" +
+                "<link>http://127.0.0.1/lab</link><description><![CDATA[<p>New lab <img src=\"http://127.0.0.1/one.png\"/> <img src=\"http://127.0.0.1/two.png\"/></p>]]></description></item><item><title>Plain</title><link>http://127.0.0.1/plain</link>" +
+                "<description>Plain text</description></item></channel></rss>");
+            var listener = new HttpListener();
+            listener.Prefixes.Add(url);
+            listener.Start();
+            new Thread(() =>
+            {
+                try { while (true) { var c = listener.GetContext(); c.Response.OutputStream.Write(rss, 0, rss.Length); c.Response.Close(); } } catch { }
+            }) { IsBackground = true }.Start();
+
+            var browser = site.Admin();
+            string tab = Tab(browser, "H7 feeds");
+            try
+            {
+                string id = site.Html(browser, "/WidgetHandler.ashx?MethodName=GetWidgets&ID=46&tabID=" + tab + "&column=1").Split('|')[0], path = "/Widgets/RSS.aspx?TabControlID=" + id;
+                foreach (string layout in new[] { "1", "2", "3", "4", "5" })
+                {
+                    site.PostBack(browser, path + "&savestate=1", site.Html(browser, path), new Dictionary<string, string> { ["FeedUrl"] = url, ["FeedCount"] = "5", ["layout"] = layout, ["refresh"] = "30" });
+                    // the widget's Getdata run on what yql.ashx answers, with the jQuery calls it makes (the box's html kept)
+                    string widget = site.Html(browser, path);
+                    var js = new Jint.Engine();
+                    js.SetValue("answer", site.Html(browser, WebUtility.HtmlDecode(Regex.Match(widget, "var gurl = \"([^\"]*)\"").Groups[1].Value)));
+                    js.Execute("var shown = {}; function $(s) { return { html: function (h) { shown[s] = h; }, append: function (h) { shown[s] = h; }, text: function (h) { shown[s] = h; } }; }" +
+                        "$.ajaxSetup = function () {}; $.getJSON = function (url, callback) { callback(JSON.parse(answer)); }; function htmlDecode(v) { return v == null ? '' : String(v); }");
+                    js.Execute(Regex.Match(widget, "function Getdata" + id + "\\(\\) \\{[\\s\\S]*?(?=</script>)").Value + "Getdata" + id + "();");
+                    string box = js.Evaluate("shown['#RSSfeed" + id + "']").ToString();
+                    Assert.DoesNotContain("[object Object]", box);
+                    Assert.Contains(layout == "1" || layout == "2" ? "<p>New lab <img" : "New lab", box);
+                    if (layout == "4") Assert.Contains("<img src='http://127.0.0.1/one.png' width='24' height='24' border='0'>", box); // First Image: its image only
+                    if (layout == "4") Assert.DoesNotContain("two.png", box);
+                }
+            }
+            finally
+            {
+                RemoveTab(browser, tab);
+                listener.Close();
+            }
+        }
     }
 }
