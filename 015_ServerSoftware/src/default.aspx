@@ -16,7 +16,8 @@
 <script type="text/javascript" src="js/xml2json.js?<%: GARTATRO.General.GetWebversion(false) %>"></script>
 <script type="text/javascript" src="js/ConfigTable.js.aspx?<%: GARTATRO.General.GetWebversion(false) %>"></script>
 <script type="text/javascript" src="js/JSON2.js?<%= GARTATRO.General.GetWebversion(false) %>"></script>
-<style type="text/css">#menuheader li { float: left; } /* the tab bar, whose style is lost: its tabs side by side, to be dragged along it */</style>
+<style type="text/css">#menuheader li { float: left; } /* the tab bar, whose style is lost: its tabs side by side, to be dragged along it */
+    .column { min-height: 200px; } /* the widgets' columns, whose style is lost too: an empty one (a new tab's) keeps a height to drop a widget on */</style>
     <script type="text/javascript">
         NumberOfWidgets = <%= NumberOfWidgets %>;
         document.page = {pageID: '<%= GARTATRO.User.Current().PageID %>', tabID: <%= tabID %>};

@@ -104,5 +104,28 @@ namespace Ralvorix.Tests
                 listener.Close();
             }
         }
+
+        [Fact]
+        public void AWidgetIsDroppedOnANewTabsEmptyColumn()
+        {
+            var browser = site.Admin();
+            string tab = Tab(browser, "H7 empty");
+            try
+            {
+                // the new tab's columns stand empty: the page's style gives them a height, or the drag (jQuery UI's sortable) has nothing to drop on
+                string page = site.Html(browser, "/Default.aspx?tabID=" + tab);
+                Assert.Contains("class=\"column\" xml:lang=\"1\"", page);
+                Assert.Contains("NumberOfWidgets = 0;", page);
+                Assert.True(int.Parse("0" + Regex.Match(page, @"\.column \{ min-height: (\d+)px; \}").Groups[1].Value) >= 100);
+
+                // the drop: ReceiveWidget's GetWidgets, and the tab shows the widget
+                string added = site.Html(browser, "/WidgetHandler.ashx?MethodName=GetWidgets&ID=22&tabID=" + tab + "&column=1");
+                Assert.Contains("<span id='WTitle" + added.Split('|')[0] + "'> Bookmarks </span>", site.Html(browser, "/Default.aspx?tabID=" + tab));
+            }
+            finally
+            {
+                RemoveTab(browser, tab);
+            }
+        }
     }
 }
