@@ -127,13 +127,13 @@ namespace ASP
  @__w.Write(GARTATRO.General.PathPrefix());
 @__PageInspector_EndRenderTracing(  @__w );
 @__PageInspector_BeginRenderTracing(  @__w, @"/helpdesk/Default.aspx", 8756, 283, true);
-@__w.Write("Knowledgebase/KnowledgebasePageActions.aspx?action=setkbsearch', { search: encodeURIComponent($('#kbsearch').val()) }, function () { // the words the knowledgebase's search (srch) reads\r\n                        window.location = '" + GARTATRO.General.PathPrefix() + "Knowledgebase/Default.aspx?srch=' + encodeURIComponent($('#kbsearch').val());\r\n                    });\r\n                    return false;\r\n                });\r\n                $('#gototicket').click(function () {\r\n                    var tid = prompt($(this).attr('title'), '');\r\n                    if (tid) window.location = '");
+@__w.Write("Knowledgebase/KnowledgebasePageActions.aspx?action=setkbsearch', { search: encodeURIComponent($('#kbsearch').val()) }, function () { // the words the knowledgebase's search (srch) reads\r\n                        window.location = '");
 @__PageInspector_EndRenderTracing(  @__w );
 @__PageInspector_BeginRenderTracing(  @__w, @"/helpdesk/Default.aspx", 9039, 25, false);
  @__w.Write(GARTATRO.General.PathPrefix());
 @__PageInspector_EndRenderTracing(  @__w );
 @__PageInspector_BeginRenderTracing(  @__w, @"/helpdesk/Default.aspx", 9064, 264, true);
-@__w.Write("helpdesk/ticket.aspx?tid=' + encodeURIComponent(tid);\r\n                    return false;\r\n                });\r\n            });\r\n        </script>\r\n    ");
+@__w.Write("Knowledgebase/Default.aspx?srch=' + encodeURIComponent($('#kbsearch').val());\r\n                    });\r\n                    return false;\r\n                });\r\n            });\r\n        </script>\r\n    ");
 @__PageInspector_EndRenderTracing(  @__w );
 @__PageInspector_BeginRenderTracing(  @__w, @"/helpdesk/Default.aspx", 9328, 19, false);
 
