@@ -64,7 +64,7 @@ public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.Se
             current.Response.Redirect((GARTATRO.General.PathPrefix() + "login.aspx"));
         }
         GARTATRO.User.Current().CheckUserWebsiteAccess();
-        if ((!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess))) {
+        if ((!GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement))) {
             ((Page)(System.Web.HttpContext.Current.Handler)).Master.MasterPageFile = (GARTATRO.General.PathPrefix() + "helpdesk/Client.master");
         }
     }
@@ -92,7 +92,7 @@ public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.Se
         teams = GARTATRO.Controllers.TeamController.GetClonedCachedTeams().Values.OrderBy(t => t.Name).ToList();
         settings = GARTATRO.User.Current().CalendarSettings;
         hdlook = ((DataTable)(current.Application["hdlook"])).Rows[0];
-        websiteaccess = (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess) || (!bool.Parse(hdlook["customheader"].ToString())));
+        websiteaccess = (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) || (!bool.Parse(hdlook["customheader"].ToString())));
         int eventid;
         int.TryParse(current.Request["reid"], out eventid);
         if (eventid != 0) {
@@ -113,7 +113,7 @@ public class calendar_calendar : GARTATRO.NoViewStatePage, global::System.Web.Se
                 }
             }
         }
-        hasdemotickets = GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.WebsiteAccess) && GARTATRO.DB.ExecuteDataset("SELECT userid FROM htblusers WHERE name LIKE \'%(DEMO)%\'").Rows.Count > 0;
+        hasdemotickets = GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement) && GARTATRO.DB.ExecuteDataset("SELECT userid FROM htblusers WHERE name LIKE \'%(DEMO)%\'").Rows.Count > 0;
     }
 }
 

@@ -79,7 +79,8 @@ namespace ASP {
                 + "    <script src=\"" + prefix + "js/jquery.validate_1-11-1.js.aspx\" type=\"text/javascript\"></script>\r\n    <script src=\"" + prefix + "js/jquery.form.min.js\" type=\"text/javascript\"></script>\r\n"
                 + "    <script src=\"" + prefix + "js/TabsV.min.js\" type=\"text/javascript\"></script>\r\n"
                 + "    <script src=\"" + prefix + "cleditor/jquery.cleditor.min.js.aspx\" type=\"text/javascript\"></script>\r\n"
-                + "    <script src=\"" + prefix + "js/main.master.js.aspx?servers=0\" type=\"text/javascript\"></script>\r\n"));
+                + "    <script src=\"" + prefix + "js/main.master.js.aspx?servers=0\" type=\"text/javascript\"></script>\r\n"
+                + "    <link rel=\"stylesheet\" type=\"text/css\" href=\"" + prefix + "css/lansweeper/jquery-ui-1.10.1.custom.css?" + GARTATRO.General.GetWebversion(false) + "\" />\r\n")); // its dialogs' style, as the main master links it
             return @__ctrl;
         }
 

@@ -124,7 +124,7 @@ namespace ASP {
                                 if (GARTATRO.User.Current().IsAgent()) {
                                     __w.Write("\r\n                                                    window.location = \'");
                                     __w.Write(GARTATRO.General.PathPrefix());
-                                    __w.Write("helpdesk/schedule.aspx\';\r\n                                                ");
+                                    __w.Write("Calendar/Default.aspx\';\r\n                                                ");
                                 }
                                 break;
                             case 4:
@@ -134,7 +134,7 @@ namespace ASP {
                                     {
                                         __w.Write("\r\n                                                    window.location = \'");
                                         __w.Write(GARTATRO.General.PathPrefix());
-                                        __w.Write("helpdesk/Default.aspx\';\r\n                                                ");
+                                        __w.Write("Knowledgebase/Default.aspx\';\r\n                                                ");
                                     }
                                 }
                                 break;
@@ -179,7 +179,7 @@ namespace ASP {
                                 __w.Write(GARTATRO.Tr.Do("Go to ticket nr", GARTATRO.Tr.TranslationEncoding.Javascript));
                                 __w.Write("\', function (data) {\r\n                                                    var dat = JSON.parse(data);\r\n                                                    if (!dat.Error) {\r\n                                                        window.location = \'");
                                 __w.Write(GARTATRO.General.PathPrefix());
-                                __w.Write("helpdesk/Ticket.aspx?tid=' + dat.Emsg;\r\n                                                    }\r\n                                                });");
+                                __w.Write("helpdesk/Ticket.aspx?tid=' + dat.Emsg;\r\n                                                    }\r\n                                                    else CustomAlert(dat.Emsg, '', 'error');\r\n                                                });");
                                 break;
                         }
                         __w.Write("\r\n                        }\r\n                    ");
