@@ -212,6 +212,13 @@ $(document).on('click', '.closefiltertab', function(e) {
     e.preventDefault();
     $.post('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions2.aspx?action=closetab&id=' + $(this).data('id'), function() { location.reload(); });
 });
+// an opened ticket's close icon (a.closetab, data-id the ticket; the shown ticket's own is a ?c= link): CloseTab (type=1) takes it from the session's
+// open tabs and tickets, and its tab goes
+$(document).on('click', '.closetab', function(e) {
+    e.preventDefault();
+    var tab = $(this).closest('li');
+    $.post('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions2.aspx?action=closetab&type=1&id=' + $(this).data('id'), function() { tab.remove(); });
+});
             
 <% if (Request["agent"] == "1") { %>
 	function preSelectedRowChanged() {

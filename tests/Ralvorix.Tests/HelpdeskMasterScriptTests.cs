@@ -1,0 +1,102 @@
+using System;
+using System.Net.Http;
+using System.Text;
+using Jint;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The helpdesk master's script (/js/helpdesk.master.js.aspx) run in Jint on the site's own answers: a jQuery that holds the
+    /// handlers the script binds and the elements a click meets, whose $.post asks the running site.</summary>
+    [Collection("site")]
+    public class HelpdeskMasterScriptTests
+    {
+        readonly Site site;
+        public HelpdeskMasterScriptTests(Site site) { this.site = site; }
+
+        // an element: its data, attributes, text and rows, the form or li it stands in (closest), what it finds; $ hands out the
+        // elements named in $.known, else one that takes every call; $(document).on keeps the handlers
+        const string JQuery = @"
+            function El(sel) { this.sel = sel; this.d = {}; this.rows = []; this.up = {}; this.down = {}; }
+            El.prototype = {
+                is: function (s) { return this.sel == s; }, data: function (k, v) { if (arguments.length == 1) return this.d[k]; this.d[k] = v; return this; },
+                attr: function (k, v) { return arguments.length == 1 ? this.d['@' + k] : this.data('@' + k, v); }, val: function () { return this.d.val; }, empty: function () { this.rows = []; return this; },
+                html: function (t) { this.t = t; return this; }, text: function (t) { this.t = t; return this; }, appendTo: function (e) { e.rows.push(this); return this; },
+                closest: function (s) { return this.up[s] || none; }, find: function (s) { return this.down[s] || none; }, each: function () { return this; },
+                remove: function () { this.removed = true; }, on: function (events, sel, fn) { handlers.push({ events: events, sel: sel, fn: fn }); return this; },
+                ready: function () { return this; }
+            };
+            var window = this, handlers = [], posted = [], none = new El('none'), $ = function (s) { return s instanceof El ? s : /^</.test(s) ? new El(s) : $.known[s] || none; };
+            $.known = {}; $.each = function (a, fn) { for (var i = 0; i < a.length; i++) fn(i, a[i]); }; $.parseJSON = JSON.parse;
+            $.post = function (url, data, fn) {
+                if (typeof data == 'function') { fn = data; data = {}; }
+                var body = Object.keys(data).map(function (k) { return k + '=' + encodeURIComponent(data[k]); }).join('&');
+                posted.push(url + (body ? ' ' + body : ''));
+                var answer = site(url, body);
+                if (fn) fn(answer);
+                return { abort: function () {} };
+            };
+            function handler(events, sel) { return handlers.filter(function (h) { return h.events == events && h.sel.split(', ').indexOf(sel) != -1; })[0].fn; }
+            function click(el) { handler('click', el.sel).call(el, { preventDefault: function () {} }); }";
+
+        /// <summary>The script as the browser gets it, with $.post answered by the site in this browser's session.</summary>
+        Engine Script(HttpClient browser)
+        {
+            var js = new Engine();
+            js.SetValue("site", new Func<string, string, string>((url, body) => browser.PostAsync(site.Url(url.StartsWith("/") ? url : "/helpdesk/" + url),
+                new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result));
+            js.Execute(JQuery);
+            js.SetValue("document", js.Evaluate("new El('document')"));
+            js.Execute(site.Html(browser, "/js/helpdesk.master.js.aspx"));
+            return js;
+        }
+
+        long Ticket(string subject)
+        {
+            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, 2, 1, 1, 1, 0)");
+            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
+            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Text', 3); INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
+            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
+            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
+            return tid;
+        }
+
+        /// <summary>Runs a job as an agent (whose pages draw the opened tickets' tabs): the built-in admin made one through the helpdesk's first
+        /// run, undone after.</summary>
+        void AsAgent(Action<HttpClient> job)
+        {
+            var browser = site.Admin();
+            long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
+            try
+            {
+                var first = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("x"), "dsend" } };
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), first).Result.Content.ReadAsStringAsync().Result);
+                job(browser);
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblagentteam; DELETE FROM htblagentconfig; DELETE FROM htblagents");
+                if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
+                site.Execute("UPDATE htblsetup SET firstrun = 1");
+            }
+        }
+
+        [Fact]
+        public void AnOpenedTicketsCloseIconClosesItsTabForTheSession() => AsAgent(browser =>
+        {
+            long first = Ticket("Tab one"), second = Ticket("Tab two");
+            site.Html(browser, "/helpdesk/ticket.aspx?tid=" + first);
+            site.Html(browser, "/helpdesk/ticket.aspx?tid=" + second);
+            string x = "<a class=\"closetab\" rel=\"close tab\" href=\"#\" data-id=\"";
+            Assert.Contains(x + first + "\">", site.Html(browser, "/helpdesk/Tickets.aspx"));
+
+            var js = Script(browser);
+            js.Execute("var tab = new El('li'), icon = new El('.closetab'); icon.up.li = tab; icon.data('id', " + first + "); click(icon);");
+            Assert.Equal("/helpdesk/HelpdeskActions2.aspx?action=closetab&type=1&id=" + first, js.Evaluate("posted.join('|')").ToString());
+            Assert.True(js.Evaluate("tab.removed").AsBoolean());
+            string list = site.Html(browser, "/helpdesk/Tickets.aspx"); // the page drawn again: that tab only is gone
+            Assert.DoesNotContain(x + first + "\">", list);
+            Assert.Contains(x + second + "\">", list);
+        });
+    }
+}
