@@ -98,5 +98,39 @@ namespace Ralvorix.Tests
             Assert.DoesNotContain(x + first + "\">", list);
             Assert.Contains(x + second + "\">", list);
         });
+
+        [Fact]
+        public void ThePickersPageFromTheFirstToTheLastPageFound()
+        {
+            var browser = site.Admin();
+            for (int i = 1; i <= 16; i++) site.Execute("INSERT INTO htblusers (name, email) VALUES ('Paged Picker " + i.ToString("00") + "', 'paged" + i + "@example.test')");
+            try
+            {
+                var js = Script(browser);
+                // Change user's list before any search, the search box holding 'Paged Picker': 16 users, two pages of 15
+                js.Execute("var form = new El('form'), dl = new El('#selectthclient'), next = new El('#nextpa'), prev = new El('#prepa'), box = new El('#txtsearchclient');" +
+                    "dl.up.form = next.up.form = prev.up.form = form; form.down['#selectthclient, dl#selectagent'] = dl; box.d.val = 'Paged Picker'; $.known['#txtsearchclient'] = box;");
+                string Click(string button) => js.Evaluate("posted = []; click(" + button + "); posted.join('|') + ' ' + dl.rows.length").ToString();
+                Assert.Equal(" 0", Click("prev"));
+                Assert.Equal("HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=1&length=15 15", Click("next"));
+                Assert.Equal("HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=2&length=15 1", Click("next"));
+                Assert.Equal(" 1", Click("next")); // the last page stays listed
+                Assert.Equal("HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=1&length=15 15", Click("prev"));
+                Assert.Equal(" 15", Click("prev"));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblusers WHERE name LIKE 'Paged Picker %'");
+            }
+        }
+
+        [Fact]
+        public void TheAssetDialogShowsItsTotal() => AsAgent(browser =>
+        {
+            var js = Script(browser);
+            // the ticket page's (and New ticket's, the tickets list's) Add asset: its list of all assets is filled as it opens
+            js.Execute("var form = new El('form'), dl = new El('#selectagent'), totals = new El('#assetfrmtotals'); dl.up.form = form; form.down['#assetfrmtotals'] = totals; pickList(dl, 1);");
+            Assert.Equal("Total: " + site.Scalar("SELECT COUNT(*) FROM tblAssets WHERE Domain LIKE '%' OR AssetName LIKE '%'"), js.Evaluate("totals.t").ToString());
+        });
     }
 }

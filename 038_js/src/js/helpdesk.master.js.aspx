@@ -261,17 +261,21 @@ function pickList(dl, page) {
     var assets = dl.is('#selectagent'), search = $('#txtsearchclient'), s = search.val() == search.attr('rel') ? '' : search.val();
     if (dl.data('xhr')) dl.data('xhr').abort(); // the answer to the text typed before is not listed
     dl.data('page', page).data('xhr', $.post('HelpdeskActions.aspx?action=' + (assets ? 'getassets&tid=' + (window.ticketid || -1) : 'getclients'), { s: s, page: page, length: 15 }, function (data) {
-        dl.empty();
-        $.each($.parseJSON(data).AddedRows, function (i, r) { $('<dd/>').attr('data-id', r[0]).html(assets ? r[4] + ' (' + r[1] + ')' : r[2] + ' ' + r[5]).appendTo(dl); });
+        var ret = $.parseJSON(data); // Emsg: the number of rows found
+        dl.empty().data('pages', Math.ceil(ret.Emsg / 15));
+        $.each(ret.AddedRows, function (i, r) { $('<dd/>').attr('data-id', r[0]).html(assets ? r[4] + ' (' + r[1] + ')' : r[2] + ' ' + r[5]).appendTo(dl); });
+        dl.closest('form').find('#assetfrmtotals').text('<%=GARTATRO.Tr.Do("Total", GARTATRO.Tr.TranslationEncoding.Javascript) %>: ' + ret.Emsg);
         pickShown(dl.closest('form'));
     }));
 }
 $(document).on('focus', '#txtsearchclient', function () { if ($(this).val() == $(this).attr('rel')) $(this).val(''); });
 $(document).on('keyup', '#txtsearchclient', function () { pickList($('#selectthclient'), 1); });
+// Previous and Next: the page before or after the one listed (none listed yet: the first), from the first to the last page found
 $(document).on('click', '#nextpa, #prepa, .previousbtn', function (e) {
     e.preventDefault();
     var dl = $(this).closest('form').find('#selectthclient, dl#selectagent'); // the paged list (the asset dialog's user lists stand before it)
-    pickList(dl, Math.max(1, dl.data('page') + ($(this).is('#nextpa') ? 1 : -1)));
+    var page = (dl.data('page') || 0) + ($(this).is('#nextpa') ? 1 : -1);
+    if (page >= 1 && !(page > dl.data('pages'))) pickList(dl, page);
 });
 // a row clicked is picked, or let go; the picks are kept on the form until Ok (the one user of a picker for a single user, single=1)
 $(document).on('click', '#selectthclient dd, #selectagent dd[data-id], #selectuserasset dd, #selectloggedon dd, #removeccclientfrm li', function () {
