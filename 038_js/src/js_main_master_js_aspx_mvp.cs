@@ -415,7 +415,7 @@ namespace ASP {
                                 15707,
                                 307,
                                 true});
-                    @__w.Write("                    // the notifications of the tickets this agent follows\r\n                    $('#notificationsdiv tbody').empty();\r\n                    var lastdate = '';\r\n                    $.each(data.Notifications, function (id) {\r\n                        if (this.UserID == ");
+                    @__w.Write("                    // the notifications of the tickets this agent follows\r\n                    $('#notificationsdiv tbody').empty();\r\n                    var lastdate = '';\r\n                    // newest first, as the cache holds them (an object keyed by history id is walked in the ids' order)\r\n                    $.each($.map(data.Notifications, function (n) { return n; }).sort(function (a, b) { return a.Date < b.Date ? 1 : a.Date > b.Date ? -1 : 0; }), function () {\r\n                        if (this.UserID == ");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -433,7 +433,7 @@ namespace ASP {
                                 16045,
                                 1131,
                                 true});
-                    @__w.Write(") return;\r\n                        var text, row = $('<tr class=\"notification\" data-id=\"' + id + '\"><td><img alt=\"\" src=\"");
+                    @__w.Write(") return;\r\n                        var text, row = $('<tr class=\"notification\" data-id=\"' + this.HistoryID + '\"><td><img alt=\"\" src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {
@@ -1907,13 +1907,15 @@ namespace ASP {
                         @__w});
             // historyType (GARTATRO.Enums.HistoryType by name, and names: each type in words, translated, as the site writes them: Set personal) and
             // makeTicketHistoryItem: a change in words with the state, type, priority or agent that it set, in its style. Both masters' notifications
-            // (their notificationsInit, refreshcache) and ticket.js's history write a change with them.
+            // (their notificationsInit, refreshcache) and ticket.js's history write a change with them. The words that a few names run together in
+            // lower case (Subscribertypealtered, TicketSLAchanged, Customfield...) are capitalised first, as the other names write them.
             @__w.Write("\r\nvar historyType = {");
             foreach (GARTATRO.Enums.HistoryType type in System.Enum.GetValues(typeof(GARTATRO.Enums.HistoryType)))
                 @__w.Write(" " + type + ": " + (int)type + ",");
             @__w.Write(" names: {");
             foreach (GARTATRO.Enums.HistoryType type in System.Enum.GetValues(typeof(GARTATRO.Enums.HistoryType)))
-                @__w.Write(" " + (int)type + ": '" + GARTATRO.Tr.Do(System.Text.RegularExpressions.Regex.Replace(type.ToString(), "(?<=[a-z])(?=[A-Z]{2})|(?<=[A-Za-z])[A-Z](?=[a-z])", m => " " + m.Value.ToLower()), GARTATRO.Tr.TranslationEncoding.Javascript) + "',");
+                @__w.Write(" " + (int)type + ": '" + GARTATRO.Tr.Do(System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(type.ToString(),
+                    "(?<=[a-z]|SLA)(field|type|user|removed|altered|changed|time|increased|added)", m => char.ToUpper(m.Value[0]) + m.Value.Substring(1)), "(?<=[a-z])(?=[A-Z]{2})|(?<=[A-Za-z])[A-Z](?=[a-z])", m => " " + m.Value.ToLower()), GARTATRO.Tr.TranslationEncoding.Javascript) + "',");
             @__w.Write(" } };\r\nfunction makeTicketHistoryItem(typeid, action, actionname, type, color, a, b, rulename) {\r\n    return htmlEncode(historyType.names[typeid] || '')"
                 + " + (actionname ? ' <span style=\"' + (/:/.test(color) ? color : '') + '\">' + htmlEncode(actionname) + '<\\/span>' : '') + (rulename ? ' ' + htmlEncode(rulename) : '');\r\n}");
         }

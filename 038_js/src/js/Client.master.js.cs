@@ -325,7 +325,7 @@ namespace ASP {
                 #line hidden
                 
                 #line 598 "/js/Client.master.js.aspx"
-                @__w.Write("helpdesk/RefreshCache.aspx', function (data) {\r\n                    // the agent's notifications, but of its own changes\r\n                    $('#notificationsdiv tbody').empty();\r\n                    var text, lastdate = '';\r\n                    $.each(data.Notifications, function () {\r\n                        if (this.UserID != ");
+                @__w.Write("helpdesk/RefreshCache.aspx', function (data) {\r\n                    // the agent's notifications, but of its own changes\r\n                    $('#notificationsdiv tbody').empty();\r\n                    var text, lastdate = '';\r\n                    // newest first, as the cache holds them (an object keyed by history id is walked in the ids' order)\r\n                    $.each($.map(data.Notifications, function (n) { return n; }).sort(function (a, b) { return a.Date < b.Date ? 1 : a.Date > b.Date ? -1 : 0; }), function () {\r\n                        if (this.UserID != ");
                 
                 #line 598 "/js/Client.master.js.aspx"
                 object[] @__pageInspectorResultObject10 = new object[] {

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading;
+using Jint;
+using Xunit;
+
+namespace Ralvorix.Tests
+{
+    /// <summary>The masters' header lists as their scripts draw them from ~/helpdesk/RefreshCache.aspx, run in Jint on what the running
+    /// site serves: the agent's notifications (main.master.js's and Client.master.js's refreshcache, the change in the words that
+    /// main.master.js's historyType.names gives both masters).</summary>
+    [Collection("site")]
+    public class MastersHeaderListsTests
+    {
+        readonly Site site;
+        public MastersHeaderListsTests(Site site) { this.site = site; }
+
+        // jQuery as the lists' code calls it: $.each and $.map walk an object in its keys' order, an array in its own; an element built from
+        // markup collects what is appended to it, a list ($('#...')) records what it is given and whether it is shown
+        const string Stubs = @"var drawn = {}, shown = {};
+            function htmlEncode(s) { return String(s == null ? '' : s).replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;').replace(/""/g, '&quot;'); }
+            function $(s) {
+                var e = { h: s.charAt(0) == '<' ? s : '' };
+                e.append = function (x) { if (typeof x == 'string') e.h += x; else (drawn[s] = drawn[s] || []).push(x.h); return e; };
+                e.text = function (t) { e.h = htmlEncode(t); return e; };
+                e.html = function (x) { if (x === undefined) return e.h; drawn[s] = x; return e; };
+                e.show = function () { shown[s] = true; return e; };
+                e.hide = function () { shown[s] = false; return e; };
+                e.empty = e.find = e.attr = function () { return e; };
+                return e;
+            }
+            $.each = function (o, f) { for (var k in o) if (f.call(o[k], Array.isArray(o) ? +k : k, o[k]) === false) break; return o; };
+            $.map = function (o, f) { var r = []; for (var k in o) { var v = f(o[k], k); if (v != null) r.push(v); } return r; };
+            $.format = { date: function (d) { return d; } };";
+
+        string MainScript(HttpClient browser, string page) =>
+            site.Html(browser, WebUtility.HtmlDecode(Regex.Match(page, "src=\"(/js/main\\.master\\.js\\.aspx\\?[^\"]*)\"").Groups[1].Value));
+
+        [Fact]
+        public void BothMastersListTheNotificationsNewestFirstAfterARefreshEachChangeInWords()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                site.PostBack(browser, "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addclient", site.Html(browser, "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addclient"),
+                    new Dictionary<string, string> { ["name"] = "Noa Bell", ["email"] = "noa@example.test", ["chksm"] = Site.Checksum("Noa Bellnoa@example.test") });
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam, agentid) SELECT s, 1, 3, 1, (SELECT userid FROM htblusers WHERE name = 'Noa Bell'), 1, 0, " +
+                    "(SELECT agentid FROM htblagents WHERE userid = 1) FROM (SELECT 'mh printer jammed' AS s UNION SELECT 'mh screen flickers')");
+                // Noa's changes: the status of the first an hour ago, then the subscription of the second now (the newer one has the higher history id)
+                site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, ticketstateid, [date]) SELECT ticketid, 1, fromuserid, 3, datetime('now', 'localtime', '-1 hour') FROM htblticket WHERE subject = 'mh printer jammed'");
+                site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, agentid2, [date]) SELECT ticketid, 33, fromuserid, agentid, datetime('now', 'localtime') FROM htblticket WHERE subject = 'mh screen flickers'");
+                browser = site.Admin(); // a new session: its cache is filled in the background as it starts
+                string cache = site.Html(browser, "/helpdesk/RefreshCache.aspx");
+                for (int waited = 0; waited < 70 && !(cache.Contains("mh printer jammed") && cache.Contains("mh screen flickers")); waited++, cache = site.Html(browser, "/helpdesk/RefreshCache.aspx"))
+                    Thread.Sleep(1000);
+                Assert.Contains("\"NotificationCount\":2", cache);
+
+                string main = MainScript(browser, site.Html(browser, "/Assets.aspx"));
+                foreach (string name in new[] { "25: 'Ticket user altered'", "26: 'Ticket SLA changed'", "27: 'Ticket SLA time increased'", "28: 'Custom SLA added'",
+                    "33: 'Subscriber type altered'", "34: 'Subscriber removed'", "16: 'Custom field added'", "29: 'SLA removed'", "1: 'Status changed'" })
+                    Assert.Contains(name, main);
+                // each master's refreshcache draws the rows (the client master's script as its head links it for an agent)
+                foreach (string script in new[] { main, site.Html(browser, "/js/Client.master.js.aspx?customheader=0") })
+                {
+                    var js = new Engine();
+                    js.Execute(Stubs);
+                    js.Execute(Regex.Match(main, "var historyType = [\\s\\S]*$").Value);
+                    js.Execute("var data = " + cache + ";");
+                    js.Execute(Regex.Match(script, "\\$\\('#notificationsdiv tbody'\\)\\.empty\\(\\);[\\s\\S]*?\\n\\s*\\}\\);").Value);
+                    js.Execute("var rows = drawn[Object.keys(drawn)[0]];");
+                    Assert.Equal(2, js.Evaluate("rows.length").AsNumber());
+                    Assert.Matches("mh screen flickers[\\s\\S]*Subscriber type altered", js.Evaluate("rows[0]").ToString());
+                    Assert.Matches("mh printer jammed[\\s\\S]*Status changed", js.Evaluate("rows[1]").ToString());
+                }
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblhistory WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'mh %')");
+                site.Execute("DELETE FROM htblticket WHERE subject LIKE 'mh %'; DELETE FROM htblusers WHERE name = 'Noa Bell'");
+                TicketTransferTests.Unmake(site);
+            }
+        }
+    }
+}
