@@ -901,7 +901,7 @@ namespace ASP {
                             30883,
                             427,
                             true});
-                @__w.Write("\r\n                    // the mail servers that can't be reached\r\n                    var icons = {\r\n                        mail: '");
+                @__w.Write("\r\n                    // the mail servers, each with its state (1 an error of its incoming or outgoing mail, 2 no mail server picked, 3 the scanning server\r\n                    // down, 4 busy), as Client.master draws them: the globe shows where one is not 0\r\n                    var mailrows = '', mailerror = false;\r\n                    $.each(data.Mailservers, function (i) {\r\n                        if (this[1] != '0') mailerror = true;\r\n                        mailrows += '<tr' + (i % 2 == 0 ? ' style=\"background-color: #f6f6f6;\"' : '') + '><td><img src=\"");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -919,7 +919,7 @@ namespace ASP {
                             31335,
                             478,
                             true});
-                @__w.Write("images/mail.png',\r\n                        mailerror: '");
+                @__w.Write("images/globe-green.png\" align=\"absbottom\" width=\"16\" height=\"16\" style=\"padding-top: 1px;\"\\/>&nbsp;<b style=\"white-space: nowrap;\">' + htmlEncode(this[3]) + '<\\/b>&nbsp;(' + htmlEncode(this[2]) + ')<br\\/>';\r\n                        if (this[1] == '1') {\r\n                            if (this[4] != '') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -937,7 +937,7 @@ namespace ASP {
                             31838,
                             396,
                             true});
-                @__w.Write("images/mail--exclamation.png',\r\n                        server: '");
+                @__w.Write("images/everror.png\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;Incoming mail error: ' + htmlEncode(this[4]) + '<br\\/>(Last tried:&nbsp;' + htmlEncode(this[6]) + ')<\\/span>';\r\n                            if (this[5] != '') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -955,7 +955,7 @@ namespace ASP {
                             32259,
                             396,
                             true});
-                @__w.Write("images/server.png',\r\n                        servererror: '");
+                @__w.Write("images/everror.png\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;Incoming mail error: ' + htmlEncode(this[5]) + '<br\\/>(Last tried:&nbsp;' + htmlEncode(this[6]) + ')<\\/span>';\r\n                        }\r\n                        else if (this[1] == '2') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -973,7 +973,7 @@ namespace ASP {
                             32680,
                             279,
                             true});
-                @__w.Write("images/server--exclamation.png',\r\n                        ok: '");
+                @__w.Write("images/everror.png\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;No mailing server selected.<\\/span>';\r\n                        else if (this[1] == '3') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -991,7 +991,7 @@ namespace ASP {
                             32984,
                             268,
                             true});
-                @__w.Write("images/tick.png',\r\n                        error: '");
+                @__w.Write("images/everror.png\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;Scanserver down.<\\/span>';\r\n                        else if (this[1] == '4') mailrows += '<span style=\"color: red; float: left;\"><img src=\"");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -1009,7 +1009,7 @@ namespace ASP {
                             33277,
                             567,
                             true});
-                @__w.Write("images/cross.png'\r\n                    };\r\n                    var mailerrors = '';\r\n                    $.each(data.Mailservers, function () {\r\n                        mailerrors += '<div><img alt=\"\" src=\"' + icons.mailerror + '\"\\/> ' + htmlEncode(this[0]) + '<\\/div>';\r\n                    });\r\n                    $('#mailservererrorsdiv span').html(mailerrors);\r\n                    if (mailerrors != '') {\r\n                        $('#mailservererrors').show().find('img').attr('src', '");
+                @__w.Write("img/spinnerSmall.gif\" width=\"16\" height=\"16\" style=\"float: left;\"\\/>&nbsp;<\\/span>';\r\n                        mailrows += '<\\/td><\\/tr>';\r\n                    });\r\n                    $('#mailservererrorsdiv tbody').html(mailrows);\r\n                    if (mailerror) {\r\n                        $('#mailservererrors').show().find('img').attr('src', '");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {
@@ -1738,7 +1738,7 @@ namespace ASP {
                             60496,
                             410,
                             true});
-                @__w.Write("// the bell opens the notifications (agents)\r\n$(document).on('click', '#notifications > a', function (e) {\r\n    e.preventDefault();\r\n    $('#notificationsdiv').toggle();\r\n});\r\n// the star opens the new tickets (agents)\r\n$(document).on('click', '#newtickets > a', function (e) {\r\n    e.preventDefault();\r\n    $('#newtickets table').toggle();\r\n});\r\n// the calendar's icon opens the event reminders (agents)\r\n$(document).on('click', '#eventreminders > a', function (e) {\r\n    e.preventDefault();\r\n    $('#eventreminders table').toggle();\r\n});");
+                @__w.Write("// the bell opens the notifications (agents)\r\n$(document).on('click', '#notifications > a', function (e) {\r\n    e.preventDefault();\r\n    $('#notificationsdiv').toggle();\r\n});\r\n// the star opens the new tickets (agents)\r\n$(document).on('click', '#newtickets > a', function (e) {\r\n    e.preventDefault();\r\n    $('#newtickets table').toggle();\r\n});\r\n// the calendar's icon opens the event reminders (agents)\r\n$(document).on('click', '#eventreminders > a', function (e) {\r\n    e.preventDefault();\r\n    $('#eventreminders table').toggle();\r\n});\r\n// the globe opens the mail servers (agents)\r\n$(document).on('click', '#mailservererrors > a', function (e) {\r\n    e.preventDefault();\r\n    $('#mailservererrorsdiv').toggle();\r\n});");
                 @__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 @__PageInspector_BeginRenderTracing(new object[] {

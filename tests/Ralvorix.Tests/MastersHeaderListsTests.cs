@@ -11,7 +11,7 @@ namespace Ralvorix.Tests
 {
     /// <summary>The masters' header lists as their scripts draw them from ~/helpdesk/RefreshCache.aspx, run in Jint on what the running
     /// site serves: the agent's notifications (main.master.js's and Client.master.js's refreshcache, the change in the words that
-    /// main.master.js's historyType.names gives both masters).</summary>
+    /// main.master.js's historyType.names gives both masters) and the main master's mail servers' globe and list.</summary>
     [Collection("site")]
     public class MastersHeaderListsTests
     {
@@ -82,6 +82,39 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM htblhistory WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'mh %')");
                 site.Execute("DELETE FROM htblticket WHERE subject LIKE 'mh %'; DELETE FROM htblusers WHERE name = 'Noa Bell'");
                 TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
+        public void TheMainMasterDrawsTheMailServersGlobeAndItsListAsClientMasterDoes()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                // no scanning server picked to fetch the mail: the first run's account is in error (state 2), read again as an account is changed
+                site.Execute("UPDATE tsysASServers SET mailserver = 0");
+                string account = site.Scalar("SELECT accountid FROM htblemailaccounts").ToString();
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=changedefaultaccount&accountid=" + account), new StringContent("")).Result.Content.ReadAsStringAsync().Result);
+                string page = site.Html(browser, "/Assets.aspx");
+                Assert.Contains("<div id=\"mailservererrors\" style=\"display: none;\"><a href=\"#\"><img alt=\"Mail servers\" src=\"/images/globe--exclamation.png\" /></a></div>", page);
+                Assert.Contains("<div id=\"mailservererrorsdiv\" style=\"display: none;\"><p>Mail servers:</p><table><tbody></tbody></table></div>", page);
+                string script = MainScript(browser, page);
+                Assert.Contains("$(document).on('click', '#mailservererrors > a', function (e) {\r\n    e.preventDefault();\r\n    $('#mailservererrorsdiv').toggle();", script);
+
+                var js = new Engine();
+                js.Execute(Stubs);
+                js.Execute("var data = " + site.Html(browser, "/helpdesk/RefreshCache.aspx") + ";");
+                js.Execute(Regex.Match(script, "var mailrows = ''[\\s\\S]*?\\$\\('#mailservererrors'\\)\\.hide\\(\\);").Value);
+                Assert.True(js.Evaluate("shown['#mailservererrors']").AsBoolean());
+                string list = js.Evaluate("drawn['#mailservererrorsdiv tbody']").ToString();
+                Assert.Contains("<b style=\"white-space: nowrap;\">Helpdesk</b>&nbsp;(helpdesk@example.test)<br/>", list);
+                Assert.Contains("&nbsp;No mailing server selected.", list);
+            }
+            finally
+            {
+                TicketTransferTests.Unmake(site);
+                site.Admin().PostAsync(site.Url("/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=changedefaultaccount&accountid=0"), new StringContent("")).Wait(); // no account left to list
             }
         }
     }

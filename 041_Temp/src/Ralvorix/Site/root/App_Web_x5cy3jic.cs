@@ -126,10 +126,13 @@ namespace ASP {
         private void @__Render__control6(HtmlTextWriter @__w, Control parameterContainer) {
             this.@__RenderMenu(@__w);
             if (User.Current().IsAgent()) {
-                // the agent's bell (the notifications below), star (the new tickets that no agent has) and due event reminders, filled by main.master.js
+                // the agent's bell (the notifications below), star (the new tickets that no agent has), due event reminders and mail servers' globe
+                // (shown where one has an error, its list below, as Client.master draws them), filled by main.master.js
                 @__w.Write("\r\n    <div id=\"notifications\"><a href=\"#\"><img alt=\"Notifications\" src=\"" + General.PathPrefix() + "images/bell_grey.png\" /></a><span class=\"count\" style=\"display: none;\"></span></div>" +
                     "\r\n    <div id=\"newtickets\"><a href=\"#\"><img alt=\"New tickets\" src=\"" + General.PathPrefix() + "images/star_grey.png\" /></a><table style=\"display: none;\"><tbody></tbody></table></div>" +
-                    "\r\n    <div id=\"eventreminders\" style=\"display: none;\"><a href=\"#\"><img alt=\"Events\" src=\"" + General.PathPrefix() + "images/date.png\" /><span></span></a><table style=\"display: none;\"><tbody></tbody></table></div>");
+                    "\r\n    <div id=\"eventreminders\" style=\"display: none;\"><a href=\"#\"><img alt=\"Events\" src=\"" + General.PathPrefix() + "images/date.png\" /><span></span></a><table style=\"display: none;\"><tbody></tbody></table></div>" +
+                    "\r\n    <div id=\"mailservererrors\" style=\"display: none;\"><a href=\"#\"><img alt=\"Mail servers\" src=\"" + General.PathPrefix() + "images/globe--exclamation.png\" /></a></div>" +
+                    "\r\n    <div id=\"mailservererrorsdiv\" style=\"display: none;\"><p>Mail servers:</p><table><tbody></tbody></table></div>");
             }
             @__w.Write("\r\n    <div id=\"notificationsdiv\" style=\"display: none;\"><table><tbody></tbody></table></div>\r\n    ");
             parameterContainer.Controls[0].RenderControl(@__w);
