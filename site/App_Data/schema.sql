@@ -191,6 +191,8 @@ CREATE TABLE htblemailaccounts (
     authenticationoutgoing int,
     [default] bit DEFAULT 0,
     displayname nvarchar(250) COLLATE NOCASE,
+    errorincoming int DEFAULT 0,
+    erroroutgoing int DEFAULT 0,
     inboxfolders nvarchar(250) COLLATE NOCASE,
     incomingmailserver nvarchar(250) COLLATE NOCASE,
     lastchanged datetime,

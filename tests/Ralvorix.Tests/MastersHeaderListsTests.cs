@@ -110,9 +110,19 @@ namespace Ralvorix.Tests
                 string list = js.Evaluate("drawn['#mailservererrorsdiv tbody']").ToString();
                 Assert.Contains("<b style=\"white-space: nowrap;\">Helpdesk</b>&nbsp;(helpdesk@example.test)<br/>", list);
                 Assert.Contains("&nbsp;No mailing server selected.", list);
+
+                // a server picked that tried the account: its incoming error (htblemailaccounts.errorincoming 6) is listed (state 1)
+                site.Execute("UPDATE tsysASServers SET mailserver = 1");
+                site.Execute("UPDATE htblemailaccounts SET lasttried = '2026-12-01 10:00:00', errorincoming = 6");
+                browser.PostAsync(site.Url("/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=changedefaultaccount&accountid=" + account), new StringContent("")).Wait();
+                js.Execute("var data = " + site.Html(browser, "/helpdesk/RefreshCache.aspx") + ";");
+                js.Execute(Regex.Match(script, "var mailrows = ''[\\s\\S]*?\\$\\('#mailservererrors'\\)\\.hide\\(\\);").Value);
+                Assert.Contains("Login error.", js.Evaluate("drawn['#mailservererrorsdiv tbody']").ToString());
             }
             finally
             {
+                site.Execute("UPDATE tsysASServers SET mailserver = 0");
+                site.Execute("UPDATE htblemailaccounts SET lasttried = NULL, errorincoming = 0");
                 TicketTransferTests.Unmake(site);
                 site.Admin().PostAsync(site.Url("/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=changedefaultaccount&accountid=0"), new StringContent("")).Wait(); // no account left to list
             }
