@@ -372,7 +372,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 42849, 346, true });
-                    __w.Write("helpdesk/icons/' + data.TicketData[7]);\r\nif (0) {void '");
+                    __w.Write("helpdesk/icons/' + data.TicketData[7]);\r\n        // the state (TicketData[3]) in its style (TicketData[4]), as the tickets list draws it, and its id (TicketData[5]); the team\r\n        // (TicketData[8]) in its colour (TicketData[9])\r\n        $('#ticketstate').attr('style', data.TicketData[4]).html(data.TicketData[3]);\r\n        window.ticketstateid = data.TicketData[5];\r\n        $('.Cteam').css('color', data.TicketData[9]).html(data.TicketData[8]);\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 43195, 26, false });
@@ -1962,7 +1962,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141387, 370, true });
-                    __w.Write("'};\r\n$(document).on('click', '#setpersonalon, #setpersonaloff', function (e) {\r\n        e.preventDefault();\r\n        var msg = $(this).attr('id') == 'setpersonaloff' ? '' : htmlEncode('");
+                    __w.Write("'};\r\n$(document).on('click', '#setpersonalon, #setpersonaloff', function (e) {\r\n        e.preventDefault();\r\n        var msg = $(this).attr('id') == 'setpersonaloff' ? '' : '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141757, 137, false });
@@ -1970,7 +1970,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 141894, 143, true });
-                    __w.Write("\') + \'?\';\r\n        var element = $(this);\r\n        CustomConfirmdialog(msg, function(data) {\r\n            if (data) {\r\n                $.post(\'");
+                    __w.Write("?\';\r\n        var element = $(this);\r\n        CustomConfirmdialog(msg, function(data) {\r\n            if (data) {\r\n                $.post(\'");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142037, 25, false });
@@ -1978,7 +1978,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142062, 769, true });
-                    __w.Write("helpdesk/HelpdeskActions.aspx?action=setpersonal&ids=' + window.ticketid + '&type=' + (element.attr('id') == 'setpersonalon' ? 1 : 0), function (data) {\r\n                    var ret = $.parseJSON(data);\r\n                    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else setPersonal(element.attr('id') == 'setpersonalon');\r\n                });\r\n            }\r\n        });\r\n    });\r\nif (0) {void '");
+                    __w.Write("helpdesk/HelpdeskActions.aspx?action=setpersonal&ids=' + window.ticketid + '&type=' + (element.attr('id') == 'setpersonalon' ? 1 : 0), function (data) {\r\n                    var ret = $.parseJSON(data);\r\n                    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error');\r\n                    else {\r\n                        Isetpersonal = element.attr('id') == 'setpersonalon'; // made personal here: setPersonal tells only of a change made by someone else\r\n                        setPersonal(Isetpersonal);\r\n                    }\r\n                });\r\n            }\r\n        });\r\n    });\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 142831, 25, false });
