@@ -8,9 +8,10 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>Issue 88, item 1: a ticket's live refresh shows the state and team set in another session, and Set personal tells of
-    /// it only the other sessions. The served script (ticket.js with the ticket page's head) runs in Jint against a small jQuery
-    /// stand-in that logs what it draws, its posts going to the site through the session's browser.</summary>
+    /// <summary>Issue 88, items 1 and 9: a ticket's live refresh shows the state and team set in another session, Set personal tells of
+    /// it only the other sessions, and a row of the tickets list shows on hover the note that Helpdesk setup's "Show on ticket hover"
+    /// names (getdescription), asked once. The served scripts (ticket.js with the ticket page's head, Tickets.js) run in Jint against a
+    /// small jQuery stand-in that logs what they draw, their posts going to the site through the session's browser.</summary>
     [Collection("site")]
     public class TicketStateHoverTests
     {
@@ -117,6 +118,53 @@ function CustomConfirmdialog(m, f) { asked.push(m); f(true); }
                 // the other session's live refresh tells of it
                 theirs.Execute("pollTicket();");
                 Assert.Equal("Ticket has been made personal.", theirs.Evaluate("alerts.join()").ToString(), ignoreCase: true);
+            });
+        }
+
+        [Fact]
+        public void ARowsHoverShowsTheTicketsDescriptionAskedOnceAndKeptInTheRow()
+        {
+            TicketPageStateTests.AsAgent(site, "Noisy fan", (browser, tid, script) =>
+            {
+                site.Execute("UPDATE htblnotes SET note = 'It hums at <b>night</b>' WHERE notetype = 3 AND ticketid = " + tid);
+                string list = site.Html(browser, "/helpdesk/Tickets.aspx?fid=0"); // My tickets
+                Assert.Contains("<tr data-descr=\"\" data-id=\"" + tid + "\"", list);
+                var page = Run(browser, site.Html(browser, WebUtility.HtmlDecode(Regex.Match(list, "src=\"(/js/Tickets.js.aspx[^\"]*)\"").Groups[1].Value)));
+                page.Execute("var row = $('tr'); row.attr('data-id', '" + tid + "'); row.attr('data-descr', ''); var posts = 0, post0 = post; post = function (url, body) { posts++; return post0(url, body); };" +
+                    "handlers['mouseenter #ticketstable tr[data-id]'].call(row, { pageX: 40, pageY: 60 });");
+                Assert.Equal("1", page.Evaluate("posts").ToString());
+                Assert.EndsWith("<hr class=\"descriptionsplitter\"/><br/>It hums at <b>night</b>", page.Evaluate("row.attr('data-descr')").ToString());
+                Assert.Matches("<div id=\"tickethover\"/>\\.html\\(<span>.*Built-in admin.*It hums at <b>night</b>\\)\n<div id=\"tickethover\"/>\\.show\\(\\)", Log(page));
+                // hovered again (the mouse left it: the box is gone): shown from the row, not asked again
+                page.Execute("log = []; handlers['mouseleave #ticketstable tr[data-id]'].call(row); handlers['mouseenter #ticketstable tr[data-id]'].call(row, { pageX: 40, pageY: 60 });");
+                Assert.Equal("1", page.Evaluate("posts").ToString());
+                Assert.Contains("#tickethover.remove()", Log(page));
+                Assert.Contains("It hums at <b>night</b>)\n<div id=\"tickethover\"/>.show()", Log(page));
+            });
+        }
+
+        [Fact]
+        public void TheHoverShowsTheNoteHelpdeskSetupNamesAsTheReaderMayReadIt()
+        {
+            var noa = site.SignIn("noa", "noa-pass");
+            TicketPageStateTests.AsAgent(site, "Broken hinge", (browser, tid, script) =>
+            {
+                site.Execute("UPDATE htblticket SET fromuserid = (SELECT userid FROM htblusers WHERE username = 'noa') WHERE ticketid = " + tid);
+                site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Send a photo', 1), (" + tid + ", 1, 'Order a hinge', 2)");
+                Func<HttpClient, string> hover = b => b.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=getdescription"),
+                    new FormUrlEncodedContent(new Dictionary<string, string> { ["tid"] = tid.ToString() })).Result.Content.ReadAsStringAsync().Result;
+                Func<string, string> setting = value => browser.PostAsync(site.Url("/configuration/HelpdeskSetup/HelpdeskSetupActions.aspx?action=editsetting"), new FormUrlEncodedContent(new Dictionary<string, string> {
+                    ["field"] = "ticketshover", ["type"] = "1", ["value"] = "{\"ticketshover\":\"" + value + "\"}", ["description"] = "ticketshover" })).Result.Content.ReadAsStringAsync().Result;
+                try
+                {
+                    Assert.Contains("<br/>Text\"]]", hover(browser)); // Ticket description
+                    Assert.Contains("\"Error\":false", setting("2")); // Last internal note: the agent reads it, the ticket's user the last public one
+                    Assert.Contains("<br/>Order a hinge\"]]", hover(browser));
+                    Assert.Contains("<br/>Send a photo\"]]", hover(noa));
+                    Assert.Contains("\"Error\":false", setting("1")); // Last public note
+                    Assert.Contains("<br/>Send a photo\"]]", hover(browser));
+                }
+                finally { setting("0"); }
             });
         }
     }

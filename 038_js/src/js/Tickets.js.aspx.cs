@@ -1974,7 +1974,7 @@ namespace ASP
                         47439,
                         780,
                         true});
-            __w.Write("')};\r\nif (0) {void '");
+            __w.Write("')};\r\n// a row's hover: the note that Helpdesk setup's \"Show on ticket hover\" names (HelpdeskActions.aspx?action=getdescription: the\r\n// description, or the last public or internal note that the user may read), asked once and kept in the row's data-descr; it stands\r\n// beside the mouse until the mouse leaves the row\r\n$(document).on('mouseenter', '#ticketstable tr[data-id]', function (e) {\r\n    var row = $(this), hover = $('<div id=\"tickethover\"/>').css({ position: 'absolute', left: e.pageX + 12, top: e.pageY + 12, maxWidth: 500,\r\n        padding: 6, background: '#fff', border: '1px solid #aaa', zIndex: 1000 }).hide();\r\n    $('#tickethover').remove();\r\n    $('body').append(hover);\r\n    if (row.attr('data-descr') != '') hover.html(row.attr('data-descr')).show();\r\n    else if (!row.data('asked')) {\r\n        row.data('asked', 1);\r\n        $.post('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1992,7 +1992,7 @@ namespace ASP
                         48244,
                         3086,
                         true});
-            __w.Write("'};\r\nif (0) {void '");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=getdescription', { tid: row.attr('data-id') }, function (data) {\r\n            data = JSON.parse(data);\r\n            if (data.Error || data.AddedRows[0][0] == '') return;\r\n            row.attr('data-descr', data.AddedRows[0][0]);\r\n            hover.html(data.AddedRows[0][0]).show(); // out of the page where the mouse left the row meanwhile\r\n        });\r\n    }\r\n}).on('mousemove', '#ticketstable tr[data-id]', function (e) {\r\n    $('#tickethover').css({ left: e.pageX + 12, top: e.pageY + 12 });\r\n}).on('mouseleave', '#ticketstable tr[data-id]', function () {\r\n    $('#tickethover').remove();\r\n});\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
