@@ -449,6 +449,7 @@ namespace GARTATRO.CF {
 							break;
 						case "template":
 							AuditLog.Log(1, "Altered language data for ticket template '" + oldName + "'. (Ticket templates)", oldName, newName, User.Current());
+							GARTATRO.Controllers.TemplateController.UpdateTemplate(id);
 							break;
 						case "kb":
 							AuditLog.Log(1, "Altered language data for ticket priority '" + oldName + "'. (Ticket priorities)", oldName, newName, User.Current());
