@@ -27,6 +27,10 @@
                 popEditForm(this.href, this.title, function (data) { var json = $.parseJSON(data); if (json.Error) popAlertError(json.Emsg); else location.reload(); });
             });
             $.each(["#edittsysactions", "#tsysCustomNames", "#tsysassetlinks", "#tblstates"], function (i, table) { MakeConfigtablesArray(table, "AssetpagesActions.aspx"); });
+            // the settings under the actions: a box changed is saved (the actions' save: id the box's id, val its value)
+            $(document).on("change", "#txtactionpath, #txtwolport, #Qrcodehostname", function () {
+                $.post("AssetpagesActions.aspx?action=save", { id: this.id, val: $(this).val() });
+            });
         });
     </script>
 </asp:Content>
