@@ -147,7 +147,7 @@ namespace Ralvorix.Tests
                 Assert.Contains("\"Error\":false", Save("addnewtemplate", new Dictionary<string, string> { ["name"] = name, ["text"] = "Please reboot.", ["category"] = "1" }));
                 string template = site.Scalar("SELECT templateid FROM htbltemplates WHERE name = '" + name + "'").ToString();
                 Assert.Contains(">Please reboot.</textarea>", site.Html(browser, Actions + "edittemplate&id=" + template));
-                site.Execute("DELETE FROM htbltemplates WHERE templateid = " + template);
+                browser.PostAsync(site.Url(Actions + "deltemplate&tempid=" + template), new StringContent("")).Wait(); // through the site: the cache lists it no more
 
                 // the custom fields of a ticket type, as the new ticket page asks for them (?action=getcustfields)
                 site.Execute("INSERT INTO htblcustomfields (name, type, labeltext, defvalue) VALUES ('Room " + t + "', 1, 'Room number', 'B12')");
