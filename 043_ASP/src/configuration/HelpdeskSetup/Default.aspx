@@ -87,15 +87,17 @@
         function pickUsers(page) {
             var search = $("#txtsearchclient"), dl = $("#selectthclient").data("page", page);
             $.post(prefix + "helpdesk/HelpdeskActions.aspx?action=getclients", { s: search.val() == search.attr("rel") ? "" : search.val(), page: page, length: 15 }, function (data) {
-                dl.empty();
-                $.each($.parseJSON(data).AddedRows, function (i, r) { $("<dd/>").attr("data-id", r[0]).html(r[2] + " " + r[5]).appendTo(dl); });
+                var ret = $.parseJSON(data); // Emsg: the number of users found
+                dl.empty().data("pages", Math.ceil(ret.Emsg / 15));
+                $.each(ret.AddedRows, function (i, r) { $("<dd/>").attr("data-id", r[0]).html(r[2] + " " + r[5]).appendTo(dl); });
             });
         }
         $(document).on("focus", "#txtsearchclient", function () { if (this.value == $(this).attr("rel")) this.value = ""; });
         $(document).on("keyup", "#txtsearchclient", function () { pickUsers(1); });
         $(document).on("click", "#nextpa, #prepa", function (e) {
             e.preventDefault();
-            pickUsers(Math.max(1, $("#selectthclient").data("page") + (this.id == "nextpa" ? 1 : -1)));
+            var page = $("#selectthclient").data("page") + (this.id == "nextpa" ? 1 : -1); // from the first to the last page found
+            if (page >= 1 && !(page > $("#selectthclient").data("pages"))) pickUsers(page);
         });
         $(document).on("click", "#selectthclient dd", function () {
             $(this).toggleClass("ui-state-highlight");
