@@ -51,40 +51,10 @@ namespace Ralvorix.Tests
             return js;
         }
 
-        long Ticket(string subject)
-        {
-            site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam) VALUES ('" + subject + "', 1, 2, 1, 1, 1, 0)");
-            long tid = (long)site.Scalar("SELECT MAX(ticketid) FROM htblticket");
-            site.Execute("INSERT INTO htblnotes (ticketid, userid, note, notetype) VALUES (" + tid + ", 1, 'Text', 3); INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
-            site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, noteid) SELECT ticketid, 13, userid, noteid FROM htblnotes WHERE ticketid = " + tid);
-            site.Execute("UPDATE htblticket SET histid = (SELECT MAX(histid) FROM htblhistory) WHERE ticketid = " + tid);
-            return tid;
-        }
-
-        /// <summary>Runs a job as an agent (whose pages draw the opened tickets' tabs): the built-in admin made one through the helpdesk's first
-        /// run, undone after.</summary>
-        void AsAgent(Action<HttpClient> job)
-        {
-            var browser = site.Admin();
-            long filters = (long)site.Scalar("SELECT COUNT(*) FROM htblcustomticketfilters WHERE userid = 1");
-            try
-            {
-                var first = new MultipartFormDataContent { { new StringContent(""), "__VIEWSTATE" }, { new StringContent("x"), "dsend" } };
-                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url("/helpdesk/HelpdeskActions2.aspx?action=hdfirstrun"), first).Result.Content.ReadAsStringAsync().Result);
-                job(browser);
-            }
-            finally
-            {
-                site.Execute("DELETE FROM htblagentteam; DELETE FROM htblagentconfig; DELETE FROM htblagents");
-                if (filters == 0) site.Execute("DELETE FROM htblcustomticketfilters WHERE userid = 1");
-                site.Execute("UPDATE htblsetup SET firstrun = 1");
-            }
-        }
-
         [Fact]
-        public void AnOpenedTicketsCloseIconClosesItsTabForTheSession() => AsAgent(browser =>
+        public void AnOpenedTicketsCloseIconClosesItsTabForTheSession() => TicketPageStateTests.AsAgent(site, "Tab one", (browser, first, script) =>
         {
-            long first = Ticket("Tab one"), second = Ticket("Tab two");
+            long second = TicketPageStateTests.NewTicket(site, "Tab two");
             site.Html(browser, "/helpdesk/ticket.aspx?tid=" + first);
             site.Html(browser, "/helpdesk/ticket.aspx?tid=" + second);
             string x = "<a class=\"closetab\" rel=\"close tab\" href=\"#\" data-id=\"";
@@ -125,7 +95,7 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
-        public void TheAssetDialogShowsItsTotal() => AsAgent(browser =>
+        public void TheAssetDialogShowsItsTotal() => TicketPageStateTests.AsAgent(site, "Asset total", (browser, tid, script) =>
         {
             var js = Script(browser);
             // the ticket page's (and New ticket's, the tickets list's) Add asset: its list of all assets is filled as it opens
