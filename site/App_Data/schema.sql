@@ -2295,7 +2295,7 @@ CREATE TABLE tsysSchedule (
     monthdays int,
     schedulename nvarchar(250) COLLATE NOCASE,
     starttime datetime,
-    weekdays nvarchar(50) COLLATE NOCASE
+    weekdays tinyint
 );
 -- a schedule that a deployment configuration names is not deleted (DeploymentSchedules.DeleteSchedule answers then that they go with it through cascadeSchedules)
 CREATE TRIGGER tsysSchedule_delete BEFORE DELETE ON tsysSchedule

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Text;
 using System.Text.RegularExpressions;
 using Xunit;
 
@@ -22,6 +24,86 @@ namespace Ralvorix.Tests
             {
                 ["name"] = name, ["startTime"] = "12/15/2026 03:00:00", ["executionMode"] = "Weekly", ["repeatWeekDays"] = weekDays, ["DayExecuteTimes"] = "once",
             }).Content.ReadAsStringAsync().Result;
+        }
+
+        // jQuery as far as the lists' and the dialog's scripts call it: each $(selector) keeps its calls (calls['sel.method']), binds its
+        // handlers by event and selector (bound), reads texts[sel] and el[sel].value; $.post and post() ask the site through the session
+        const string JQuery = @"var bound = {}, calls = {}, texts = {}, el = {}, dialog = {}, document = {};
+function q(sel, e) {
+    var p = new Proxy(function () {}, { get: function (t, k) {
+        if (typeof k !== 'string') return undefined;
+        if (k === 'on') return function (ev, s, f) { bound[ev + ' ' + (f ? s : sel)] = f || s; return p; };
+        if (k === 'each') return function (f) { f.call({}); return p; };
+        if (k === 'ready') return function (f) { f(); };
+        if (k === 'val') return function () { return e.value; };
+        if (k === 'change') return function () { bound['change ' + sel].call(e); return p; };
+        if (k === 'find' || k === 'children' || k === 'closest') return function (s) { return q(s, el[s]); };
+        if (k === 'eq') return function (i) { return q(sel + ':eq(' + i + ')'); };
+        if (k === 'text') return function (v) { if (v === undefined) return texts[sel] || ''; texts[sel] = v; return p; };
+        return function () { (calls[sel + '.' + k] = calls[sel + '.' + k] || []).push(Array.prototype.slice.call(arguments)); return p; };
+    } });
+    return p;
+}
+function $(s) { return typeof s === 'function' ? s() : typeof s === 'string' ? q(s, el[s]) : q('this', s); }
+function form(d) { return Object.keys(d).map(function (k) { return encodeURIComponent(k) + '=' + encodeURIComponent(d[k]); }).join('&'); }
+$.post = function (url, data, cb) { cb(post(url, form(data))); }; $.parseJSON = JSON.parse; $.trim = function (s) { return String(s).trim(); };
+function StandardDialog(url, title, done) { dialog = { url: url, title: title, done: done }; }
+function CustomAlert(m) { calls.alert = m; }";
+
+        Jint.Engine Run(HttpClient browser, string setup, string script)
+        {
+            var js = new Jint.Engine();
+            js.SetValue("post", new Func<string, string, string>((url, body) => browser.PostAsync(site.Url(url),
+                new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result));
+            js.Execute(JQuery);
+            js.Execute(setup);
+            js.Execute(script);
+            return js;
+        }
+
+        [Fact]
+        public void AScheduleIsRenamedInItsRowAndEditedFromTheCellBeforeItsDeleteLink()
+        {
+            var browser = site.Admin();
+            AddSchedule(browser, "Row nights", "2");
+            long id = (long)site.Scalar("SELECT ScheduleID FROM tsysSchedule WHERE ScheduleName = 'Row nights'");
+            string list = site.Html(browser, Actions + "?action=loadSchedules");
+            var js = Run(browser, "texts['td[axis=ScheduleID]'] = '" + id + "';", Regex.Match(list, "<script type=\"text/javascript\">([\\s\\S]*?)</script>").Groups[1].Value);
+
+            // the Name cell (jeditable, which the Deployment master links) posts its value with the row's ScheduleID; the answer stands in it
+            js.Execute("var e = calls['td[axis=Name].editable'][0], d = e[1].submitdata; d.value = 'Row days'; e[1].callback.call({ sel: 'name' }, post('/deployment/' + e[0], form(d)));");
+            Assert.Equal("Row days", js.Evaluate("texts['this']").ToString());
+            Assert.Equal("Row days", site.Scalar("SELECT ScheduleName FROM tsysSchedule WHERE ScheduleID = " + id));
+
+            // the cell before the delete link: Edit opens the schedule's dialog filled; its save lists the schedules again
+            Assert.Contains("class=\"editSchedule\">Edit</a>", js.Evaluate("calls['td:eq(7).html'][0][0]").ToString());
+            js.Execute("bound['click .editSchedule'].call({})");
+            string url = "/deployment/" + js.Evaluate("dialog.url");
+            string dialogForm = site.Html(browser, url);
+            Assert.Contains("value=\"Row days\"", dialogForm);
+            js.SetValue("answer", site.PostBack(browser, url, dialogForm, new Dictionary<string, string>
+            {
+                ["name"] = "Row weekends", ["startTime"] = "12/15/2026 03:00:00", ["executionMode"] = "Weekly", ["repeatWeekDays"] = "1,7", ["DayExecuteTimes"] = "once",
+            }).Content.ReadAsStringAsync().Result);
+            js.Execute("dialog.done(answer)");
+            Assert.Equal("ScheduleActions.aspx?action=loadSchedules", js.Evaluate("calls['#scheduleBox.load'][0][0]").ToString());
+            Assert.Equal("Row weekends|65", site.Scalar("SELECT ScheduleName || '|' || WeekDays FROM tsysSchedule WHERE ScheduleID = " + id));
+        }
+
+        [Fact]
+        public void TheDeploymentDialogsRunModeRowFollowsThePackagePicked()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysPackages (PackageName, RunMode) VALUES ('Mode asked', -1)");
+            long asked = (long)site.Scalar("SELECT MAX(PackageID) FROM tsysPackages");
+            site.Execute("INSERT INTO tsysPackages (PackageName, RunMode) VALUES ('Mode fixed', 2)");
+            long fix = (long)site.Scalar("SELECT MAX(PackageID) FROM tsysPackages");
+            string dialogForm = site.Html(browser, Actions + "?action=addConfig");
+            var js = Run(browser, "el['#packageDrp'] = { value: '" + fix + "' };", Regex.Match(dialogForm, "<script type=\"text/javascript\">((?:(?!</script>)[\\s\\S])*?var prefix[\\s\\S]*?)</script>").Groups[1].Value);
+            // as the dialog opens, the package shown; then another picked (getpackagerunmode): the row only for a package that asks (-1)
+            Assert.Equal("false", js.Evaluate("calls['.runModeRow.toggle'].pop()[0]").ToString().ToLower());
+            js.Execute("el['#packageDrp'].value = '" + asked + "'; $('#packageDrp').change();");
+            Assert.Equal("true", js.Evaluate("calls['.runModeRow.toggle'].pop()[0]").ToString().ToLower());
         }
 
         [Fact]

@@ -23,7 +23,23 @@ namespace ASP {
                         "                });\r\n" +
                         "                else $(\"#scheduleBox\").load(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
-                __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            }, \"text\");\r\n            return false;\r\n        });\r\n        $(\".AddForm\").on(\"click\", function () {\r\n            $(\"#scheduleBox\").load(\"");
+                __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            }, \"text\");\r\n            return false;\r\n        });\r\n" +
+                        "        // a schedule's name (the one axis cell without .lock) is edited in place: scheduleTbl with its ScheduleID and value;\r\n" +
+                        "        // the empty cell before the delete link opens the schedule's edit (editSchedule), whose save lists the schedules again\r\n" +
+                        "        $(\"#scheduleTbl tbody tr:not(.dummy)\").each(function () {\r\n" +
+                        "            var id = $(this).find(\"td[axis=ScheduleID]\").text();\r\n" +
+                        "            $(this).children(\"td\").eq(7).html('<a href=\"#\" class=\"editSchedule\">Edit</a>');\r\n" +
+                        "            $(this).find(\"td[axis=Name]\").editable(\"ScheduleActions.aspx?action=scheduleTbl\", { submitdata: { ScheduleID: id }, onblur: \"submit\",\r\n" +
+                        "                callback: function (data) { $(this).text($.parseJSON(data).AddedRows[0][0]); } });\r\n" +
+                        "        });\r\n" +
+                        "        $(\"#scheduleTbl\").on(\"click\", \".editSchedule\", function () {\r\n" +
+                        "            StandardDialog(\"ScheduleActions.aspx?action=editSchedule&scheduleID=\" + $(this).closest(\"tr\").find(\"td[axis=ScheduleID]\").text(), \"Edit Schedule\", function (data) {\r\n" +
+                        "                var answer = $.parseJSON(data);\r\n" +
+                        "                if (answer.Error) CustomAlert(answer.Emsg, \"Error\", \"error\");\r\n" +
+                        "                else $(\"#scheduleBox\").load(\"ScheduleActions.aspx?action=loadSchedules\");\r\n" +
+                        "            }, \"Save\");\r\n" +
+                        "            return false;\r\n" +
+                        "        });\r\n        $(\".AddForm\").on(\"click\", function () {\r\n            $(\"#scheduleBox\").load(\"");
                 __w.Write(System.Web.HttpUtility.HtmlEncode(ResolveUrl("~/")));
                 __w.Write("deployment/ScheduleActions.aspx?action=loadSchedules\");\r\n            " +
                         "return true;\r\n        });\r\n        \r\n    });\r\n</script>\r\n    <div>" +
@@ -526,6 +542,12 @@ namespace ASP {
                             "                    $(\"#\" + $(this).attr(\"ref\")).show();\r\n" +
                             "                    $(\"#selectedAssetsBox\").toggle(this.value == \"2\");\r\n" +
                             "                });\r\n" +
+                            "                // the Run mode row follows the package picked: shown where it asks for its run mode on deployment (-1)\r\n" +
+                            "                $(\"#packageDrp\").on(\"change\", function () {\r\n" +
+                            "                    $.post(prefix + \"deployment/DeploymentActions.aspx?action=getpackagerunmode\", { PackageID: $(this).val() }, function (runMode) {\r\n" +
+                            "                        $(\".runModeRow\").toggle($.trim(runMode) == \"-1\");\r\n" +
+                            "                    });\r\n" +
+                            "                }).change();\r\n" +
                             "            });\r\n" +
                             "            // a dialog over the configuration's dialog, which stays open (the asset picker)\r\n" +
                             "            function StandardAppendDialog(url) {\r\n" +
