@@ -100,7 +100,8 @@ function CustomAlert(m) { calls.alert = m; }";
             long fix = (long)site.Scalar("SELECT MAX(PackageID) FROM tsysPackages");
             string dialogForm = site.Html(browser, Actions + "?action=addConfig");
             var js = Run(browser, "el['#packageDrp'] = { value: '" + fix + "' };", Regex.Match(dialogForm, "<script type=\"text/javascript\">((?:(?!</script>)[\\s\\S])*?var prefix[\\s\\S]*?)</script>").Groups[1].Value);
-            // as the dialog opens, the package shown; then another picked (getpackagerunmode): the row only for a package that asks (-1)
+            // a package picked (getpackagerunmode): the row only for a package that asks for its run mode (-1)
+            js.Execute("$('#packageDrp').change();");
             Assert.Equal("false", js.Evaluate("calls['.runModeRow.toggle'].pop()[0]").ToString().ToLower());
             js.Execute("el['#packageDrp'].value = '" + asked + "'; $('#packageDrp').change();");
             Assert.Equal("true", js.Evaluate("calls['.runModeRow.toggle'].pop()[0]").ToString().ToLower());

@@ -542,12 +542,13 @@ namespace ASP {
                             "                    $(\"#\" + $(this).attr(\"ref\")).show();\r\n" +
                             "                    $(\"#selectedAssetsBox\").toggle(this.value == \"2\");\r\n" +
                             "                });\r\n" +
-                            "                // the Run mode row follows the package picked: shown where it asks for its run mode on deployment (-1)\r\n" +
+                            "                // the Run mode row follows the package picked: shown where it asks for its run mode on deployment (-1); an edited\r\n" +
+                            "                // deployment's own package as the dialog opens (the render's rule reads the first package)\r\n" +
                             "                $(\"#packageDrp\").on(\"change\", function () {\r\n" +
                             "                    $.post(prefix + \"deployment/DeploymentActions.aspx?action=getpackagerunmode\", { PackageID: $(this).val() }, function (runMode) {\r\n" +
                             "                        $(\".runModeRow\").toggle($.trim(runMode) == \"-1\");\r\n" +
                             "                    });\r\n" +
-                            "                }).change();\r\n" +
+                            "                })" + (isEdit ? ".change()" : "") + ";\r\n" +
                             "            });\r\n" +
                             "            // a dialog over the configuration's dialog, which stays open (the asset picker)\r\n" +
                             "            function StandardAppendDialog(url) {\r\n" +
