@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -17,6 +19,90 @@ namespace Ralvorix.Tests
         public CredentialsTests(Site site) { this.site = site; }
 
 
+
+        // a jQuery for a page's script run in Jint: El is an element (its attributes, text, value, its row's axis cells and, through closest, its tr and
+        // table); $(document).on keeps the handlers, a list made sortable its options; posts and questions (answered Ok) go to the site
+        internal const string JQuery = @"
+            function El(d) { this.d = d || {}; }
+            function Set(a) { this.a = a; this.length = a.length; }
+            Set.prototype = { not: function (x) { return new Set(this.a.filter(function (e) { return e !== x; })); }, each: function (fn) { this.a.forEach(function (e) { fn.call(e); }); } };
+            El.prototype = { attr: function (k) { return this.d[k]; }, hasClass: function (c) { return this.d['class'] == c; }, closest: function (s) { return this.d[s]; },
+                text: function (t) { return arguments.length ? (this.d.text = t, this) : this.d.text; }, val: function (v) { return arguments.length ? (this.d.val = v, this) : this.d.val; },
+                find: function (s) { var axis = /axis='(\w+)'/.exec(s)[1]; return this.d.cells.filter(function (c) { return c.d.axis == axis; })[0]; },
+                children: function (s) { return new Set(s == 'td[axis]' ? this.d.cells : []); }, on: function (e, s, fn) { handlers[e + ' ' + (fn ? s : '')] = fn || s; return this; },
+                ready: function (fn) { fn(); }, sortable: function (o) { if (o == 'serialize') return this.d.serialized; sortable = o; } };
+            ['each', 'delegate', 'click', 'change', 'submit', 'empty', 'appendTo', 'focus'].forEach(function (m) { El.prototype[m] = function () { return this; }; });
+            var window = this, document = {}, handlers = {}, sortable = null, box = null, location = { reload: function () {} };
+            function $(x) { return typeof x == 'function' ? x() : x instanceof El ? x : /^</.test(x) ? box = new El() : new El(); }
+            $.param = function (o) { return Object.keys(o).map(function (k) { return encodeURIComponent(k) + '=' + encodeURIComponent(o[k]); }).join('&'); };
+            $.post = function (url, data, fn) { var answer = site(url, typeof data == 'string' ? data : $.param(data || {})); if (fn) fn(answer); };
+            $.extend = Object.assign; $.trim = function (s) { return String(s).trim(); }; $.parseJSON = JSON.parse;
+            function popAlertQuestion(url, title, fn) { fn(site(url, '')); }
+            function popAlertError(message) { throw message; }
+            function row(table, axes) { var r = new El({ cells: [] }); for (var k in axes) r.d.cells.push(new El({ axis: k, text: axes[k], tr: r, table: new El({ id: table }) })); return r; }
+            function click(sel, el) { for (var k in handlers) if (k.indexOf(sel) > -1) return handlers[k].call(el); throw 'nothing binds ' + sel; }";
+
+        /// <summary>Scripts run in Jint after that jQuery, their posts sent to the site in this browser's session.</summary>
+        internal static Jint.Engine Script(Site site, HttpClient browser, params string[] scripts)
+        {
+            var js = new Jint.Engine();
+            js.SetValue("site", new Func<string, string, string>((url, body) => browser.PostAsync(site.Url(url),
+                new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result));
+            js.Execute(JQuery);
+            foreach (string script in scripts) js.Execute(script);
+            return js;
+        }
+
+        /// <summary>The credentials page's own script, run as the browser runs it, and two new credentials mapped to mapping (the dialog's type mtype).</summary>
+        Jint.Engine MappedTwice(HttpClient browser, string prefix, string mtype, string mapping, out long first, out long second)
+        {
+            site.Execute("INSERT INTO tsysCredentials (Credname, Username, Credtype, GlobalKey) VALUES ('" + prefix + " A', 'a', 3, 0), ('" + prefix + " B', 'b', 3, 0)");
+            first = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = '" + prefix + " A'");
+            second = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = '" + prefix + " B'");
+            const string select = Folder + "SelectCredential.aspx?action=select&type=mapping&new=1";
+            site.PostBack(browser, select, site.Html(browser, select), new Dictionary<string, string> { ["selected"] = "[\"" + first + "\",\"" + second + "\"]", ["mtype"] = mtype, ["newID"] = mapping });
+            string page = site.Html(browser, Folder + "Default.aspx");
+            return Script(site, browser, Regex.Match(page, "<script type=\"text/javascript\">((?:(?!</script>)[\\s\\S])*?function urlJQ[\\s\\S]*?)</script>").Groups[1].Value);
+        }
+
+        [Fact]
+        public void AMappingsDeleteIconDeletesTheMapping()
+        {
+            var browser = site.Admin();
+            var js = MappedTwice(browser, "Delmap", "dom", "DELMAP", out long a, out long b);
+            Assert.Contains("<td axis=\"id\" class=\"lock nodisplay\">DELMAP</td>", site.Html(browser, Folder + "CredentialsMappings.aspx"));
+            js.Execute("click('a.delMapping', new El({ 'class': 'delMapping', href: '" + Folder + "credentialsactions.aspx?action=delMapping', tr: row('mapcredentials', { id: 'DELMAP', type: 'Workgroup or Domain', DomainName: 'DELMAP' }) }))");
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysDomainCredentials WHERE domainname = 'DELMAP'"));
+            Assert.DoesNotContain(">DELMAP<", site.Html(browser, Folder + "CredentialsMappings.aspx"));
+        }
+
+        [Fact]
+        public void ACredentialsRemoveLinkTakesItOffItsMappingOnly()
+        {
+            var browser = site.Admin();
+            var js = MappedTwice(browser, "Remcred", "ip", "10.0.7.7", out long a, out long b);
+            js.Execute("click('a.liDelete', new El({ 'class': 'liDelete', rel: '" + a + "', title: 'Remove credential', tr: row('mapcredentials', { id: '10.0.7.7', type: 'IP Address', DomainName: '10.0.7.7' }) }))");
+            Assert.Equal(b.ToString(), site.Scalar("SELECT GROUP_CONCAT(credid) FROM tsysUniqueIPCredentials WHERE ipaddress = '10.0.7.7'").ToString());
+            string mappings = site.Html(browser, Folder + "CredentialsMappings.aspx");
+            Assert.DoesNotContain("credname" + a + "\"", mappings);
+            Assert.Contains("credname" + b + "\"", mappings);
+            site.Get(browser, Folder + "credentialsactions.aspx?action=delMapping&type=IP%20Address&DomainName=10.0.7.7");
+        }
+
+        [Fact]
+        public void ACredentialDraggedAboveAnotherIsTriedFirst()
+        {
+            var browser = site.Admin();
+            var js = MappedTwice(browser, "Prior", "dom", "PRIOR", out long a, out long b);
+            string mappings = site.Html(browser, Folder + "CredentialsMappings.aspx");
+            Assert.True(mappings.IndexOf("<li id=\"1_" + a + "\"") > 0 && mappings.IndexOf("<li id=\"2_" + b + "\"") > 0);
+            // B dragged above A: jQuery UI's serialize of the list's li ids in their new order
+            js.Execute("sortable.update.call(new El({ serialized: '2[]=" + b + "&1[]=" + a + "', tr: row('mapcredentials', { id: 'PRIOR', type: 'Workgroup or Domain', DomainName: 'PRIOR' }) }))");
+            Assert.Equal(b + "," + a, site.Scalar("SELECT GROUP_CONCAT(credid) FROM (SELECT credid FROM tsysDomainCredentials WHERE domainname = 'PRIOR' ORDER BY priority)").ToString());
+            mappings = site.Html(browser, Folder + "CredentialsMappings.aspx");
+            Assert.True(mappings.IndexOf("<li id=\"1_" + b + "\"") > 0 && mappings.IndexOf("<li id=\"2_" + a + "\"") > 0);
+            site.Get(browser, Folder + "credentialsactions.aspx?action=delMapping&type=Workgroup%20or%20Domain&DomainName=PRIOR");
+        }
 
         /// <summary>The add dialog's form, posted back as its script posts it.</summary>
         string AddCredential(HttpClient browser, Dictionary<string, string> fields)

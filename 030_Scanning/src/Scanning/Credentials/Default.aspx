@@ -28,6 +28,7 @@
         function sortMappingsJQ(field, page) {
             var order = mappingsOrder[field] = mappingsOrder[field] == "asc" ? "desc" : "asc";
             $("#mappingsholder").load("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/CredentialsMappings.aspx?" + $.param({ page: page, mappingssort: field == "tag" ? 0 : 1, mappingsorder: order }), function () {
+                sortCredentialLists();
                 if (field != "credential") return;
                 var credentials = function (row) { return $(row).find(".liText").first().text().toLowerCase(); };
                 $("#mapcredentials tbody").append($("#mapcredentials tbody tr").get().sort(function (a, b) {
@@ -36,7 +37,18 @@
             });
         }
 
+        // a mapping's credentials are dragged into the order in which they are tried (the global credentials stay last): CredDomainPrior saves
+        // the ids in their new order (li id="<n>_<CredID>", serialized <n>[]=<CredID>) for the row's type and id
+        function sortCredentialLists() {
+            $("ul.SortCredentialList").sortable({ items: "li:not(.ui-state-disabled)", update: function () {
+                var row = $(this).closest("tr"), types = { "IP Range": "iprange", "Workgroup or Domain": "domain" };
+                $.post("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/credentialsactions.aspx?action=CredDomainPrior&" + $.param({ type: types[row.find("td[axis='type']").text()] || "All",
+                    domain: row.find("td[axis='id']").text() }), $(this).sortable("serialize"));
+            } });
+        }
+
         $(document).ready(function() {
+             sortCredentialLists();
              $(document).on("click", ".listCred p:not(:nth-child(2), :nth-child(3))", function (e) {
                 urlJQ($(this).parent(".listCred").attr("href"), $(this).parent(".listCred").attr("rel"));
                 });
@@ -115,6 +127,19 @@
                 var row = $(this).closest("tr"), types = { "IP Range": "ipr", "Workgroup or Domain": "dom", "Windows Computer": "windows" };
                 urlJQ($(this).attr("href") + "&" + $.param({ mtype: types[row.find("td[axis='type']").text()] || "ip", id: row.find("td[axis='id']").text(),
                     currentCred: (row.find("li[id]").attr("id") || "_").split("_")[1] }), true, $(this).attr("title"));
+                return false;
+           });
+
+           // a mapping's delete icon deletes it (delMapping: the row's id, type and mapping), a credential's Remove credential takes it off its mapping
+           // (DeleteAssignedCred: CredID, the row's id and type): asked first, then the page is reloaded, an error is shown
+           $(document).on("click", "#mapcredentials a.delMapping, #mapcredentials a.liDelete", function () {
+                var link = $(this), row = link.closest("tr"), cell = function (axis) { return row.find("td[axis='" + axis + "']").text(); };
+                var url = link.hasClass("delMapping") ? link.attr("href") + "&" + $.param({ id: cell("id"), type: cell("type"), DomainName: cell("DomainName") })
+                    : "<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/credentialsactions.aspx?action=DeleteAssignedCred&" + $.param({ CredID: link.attr("rel"), id: cell("id"),
+                        type: { "IP Range": "ipr", "Workgroup or Domain": "dom" }[cell("type")] || "ip" });
+                popAlertQuestion(url, link.attr("title") || "Delete mapping", function (data) {
+                    if ($.trim(data) && $.parseJSON(data).Error) popAlertError(data); else location.reload();
+                });
                 return false;
            });
 
