@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -58,6 +59,24 @@ namespace Ralvorix.Tests
             html = site.Html(browser, Page);
             Assert.Contains("axis=\"Searchfile\">" + file + "</td>", html);
             Assert.Contains("<td class=\"dummy\" axis=\"VersionID\">" + id + "</td>", html);
+        }
+
+        [Fact]
+        public void APathOrValueIsEditedInItsCellAsOnTheConfigurationTables()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysFiles (searchfile, enabled) VALUES ('%windir%\\edit\\old.dll', 1)");
+            site.Execute("INSERT INTO tsysRegistry (rootkey, regpath, regvalue, enabled) VALUES ('HKEY_LOCAL_MACHINE', 'SOFTWARE\\EditOld', 'Edition', 1)");
+            object file = site.Scalar("SELECT versionid FROM tsysFiles WHERE searchfile = '%windir%\\edit\\old.dll'"), key = site.Scalar("SELECT regid FROM tsysRegistry WHERE regpath = 'SOFTWARE\\EditOld'");
+            // the page's own script and ConfigTable.js, run as the browser runs them: a cell clicked, a new text typed in its box, the box left
+            string script = Regex.Match(site.Html(browser, Page), "<script type=\"text/javascript\">((?:(?!</script>)[\\s\\S])*?function checksum[\\s\\S]*?)</script>").Groups[1].Value;
+            var js = CredentialsTests.Script(site, browser, site.Html(browser, "/js/ConfigTable.js.aspx"), script);
+            js.Execute("var r = row('editTsysfiles', { Searchfile: '%windir%\\\\edit\\\\old.dll', VersionID: '" + file + "' }); click('td[axis]:not(.lock)', r.d.cells[0]); box.val('%windir%\\\\edit\\\\new.dll'); handlers['blur '].call(box);" +
+                "r = row('editTsysregistry', { RegPath: 'SOFTWARE\\\\EditOld', Regvalue: 'Edition', RegID: '" + key + "' }); click('td[axis]:not(.lock)', r.d.cells[0]); box.val('SOFTWARE\\\\EditNew'); handlers['blur '].call(box);");
+            string html = site.Html(browser, Page);
+            Assert.Contains("axis=\"Searchfile\">%windir%\\edit\\new.dll</td>", html);
+            Assert.Contains("axis=\"RegPath\">SOFTWARE\\EditNew</td>", html);
+            Assert.Equal("Edition", site.Scalar("SELECT regvalue FROM tsysRegistry WHERE regid = " + key));
         }
 
         [Fact]
