@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -103,6 +107,132 @@ namespace Ralvorix.Tests
             Assert.Contains("<tr data-id=\"" + id + "\">\r\n                            <td class=\"filterField\"><input style=\"margin-left: 30px; width: 250px;\" type=\"text\" value=\"unsubscribe\" class=\"filter stylish\">", Show(browser));
             Assert.Contains("[\"ok\"]", Post("deletefilter", new Dictionary<string, string> { ["id"] = id }));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblemailfilters"));
+        }
+
+        // jQuery as far as the page's scripts call it on the tables' rows: order holds the rows ({ id, boxes }) of the table at hand, a row's
+        // element is { r, link }; handlers are kept by selector, event and delegate; posts go to the site, their answers to the callback
+        const string JQuery = @"var handlers = {}, posts = [], alerts = [], cells = {}, later = 0, tables = null, order = [], document = 'document';
+function alert(m) { alerts.push(m); } function setTimeout() { later++; } function MakeConfigtablesArray(s, a, o) { tables = [s, a, o]; }
+function row(r) {
+    var b = r && r.boxes || {};
+    return { length: r ? 1 : 0, r: r, text: function () { return r.id; }, closest: function () { return row(r); }, children: function () { return row(r); },
+        prev: function () { return row(order[order.indexOf(r) - 1]); }, next: function () { return row(order[order.indexOf(r) + 1]); },
+        insertBefore: function (o) { order.splice(order.indexOf(r), 1); order.splice(order.indexOf(o.r), 0, r); },
+        insertAfter: function (o) { order.splice(order.indexOf(r), 1); order.splice(order.indexOf(o.r) + 1, 0, r); },
+        find: function (s) { return { val: function () { return b[s]; }, prop: function () { return b[s]; },
+            html: function (h) { cells[s] = h; }, empty: function () { cells[s] = ''; }, text: function (t) { cells[s] = t; } }; } };
+}
+function $(x) {
+    if (typeof x == 'function') return x();
+    if (typeof x != 'string') { var e = row(x.r); e.hasClass = function (c) { return x.link == c; }; return e; }
+    if (x == '<div/>') return { text: function (t) { return { html: function () { return t; } }; }, html: function (h) { return { text: function () { return h; } }; } };
+    var w = { on: function (e, s, f) { handlers[x + ' ' + e + ' ' + s] = f; return w; },
+        map: function (f) { var a = order.map(function (r) { return f.call({ r: r }); }); return { get: function () { return a; } }; },
+        filter: function (f) { var m = order.filter(function (r) { return f.call({ r: r }); });
+            return { parent: function () { return { each: function (g) { m.forEach(function (r) { g.call({ r: r }); }); } }; } }; } };
+    ['change', 'click', 'blur'].forEach(function (e) { w[e] = function (f) { handlers[x + ' ' + e] = f; return w; }; });
+    return w;
+}
+$.post = function (url, data, cb) {
+    if (typeof data == 'function') { cb = data; data = {}; }
+    posts.push(url);
+    cb(post(url, Object.keys(data).map(function (k) { return encodeURIComponent(k) + '=' + encodeURIComponent(data[k]); }).join('&')));
+};
+$.each = function (a, f) { for (var i = 0; i < a.length; i++) f.call(a[i], i, a[i]); };";
+
+        /// <summary>One of the page's scripts (the one holding the text given) run in Jint on the rows given (JSON), its posts sent by the session.</summary>
+        Jint.Engine Run(HttpClient browser, string holding, string rows)
+        {
+            var js = new Jint.Engine();
+            js.SetValue("post", new Func<string, string, string>((url, body) => browser.PostAsync(site.Url("/configuration/HelpdeskEmail/" + url),
+                new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result));
+            js.Execute(JQuery + "\norder = " + rows + ";");
+            js.Execute(Regex.Match(Show(browser), "<script type=\"text/javascript\">((?:(?!</script>)[\\s\\S])*?" + Regex.Escape(holding) + "(?:(?!</script>)[\\s\\S])*)</script>").Groups[1].Value);
+            return js;
+        }
+
+        // the rules', templates' and auto-close rules' rows did nothing: the page binds its four tables with MakeConfigtablesArray, whose
+        // checkbox (CHK<table id>) and delete link (its rel) post with the row's axis cells
+        [Fact]
+        public void TheTablesAreBoundAsConfigurationTablesWhoseBoxesAndDeleteLinksPost()
+        {
+            var browser = Admin();
+            site.Execute("INSERT INTO htblspecialrules (name, description, sortorder, stopdispatching, enabled) VALUES ('Bound95', 'Mails', 95, 0, 1)");
+            string id = site.Scalar("SELECT ruleid FROM htblspecialrules WHERE name = 'Bound95'").ToString();
+            var js = Run(browser, "var emailprefix", "[]");
+            Assert.Equal("table.configtable,HelpdeskEmailActions.aspx", js.Evaluate("tables.slice(0, 2).join()").ToString());
+            string html = Show(browser);
+            foreach (string table in new[] { "emailaccounts", "tbltemplates", "tbldispatching", "tblautomaticclose" }) Assert.Contains("<table id=\"" + table + "\" class=\"configtable\"", html);
+            string Post(string query) => browser.PostAsync(site.Url(Actions + "?action=" + query), new StringContent("")).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", Post("CHKtbldispatching&ruleid=" + id + "&name=Bound95&description=Mails&enabled=0"));
+            Assert.Equal(false, site.Scalar("SELECT enabled FROM htblspecialrules WHERE ruleid = " + id));
+            Assert.Contains("\"Error\":false", Post("deleterule&ruleid=" + id + "&name=Bound95&description=Mails"));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblspecialrules WHERE ruleid = " + id));
+        }
+
+        // a rule's arrows posted nothing: up swaps it with the rule above (dispatchingsort), which the page then lists first; the first rule's up posts nothing
+        [Fact]
+        public void ARulesArrowMovesItUpAndTheFirstRuleMovesNoFurther()
+        {
+            var browser = Admin();
+            site.Execute("INSERT INTO htblspecialrules (name, description, sortorder, stopdispatching, enabled) VALUES ('First95', '', 901, 0, 1), ('Second95', '', 902, 0, 1)");
+            try
+            {
+                var ids = Regex.Matches(Show(browser), "axis=\"ruleid\">(\\d+)</td>");
+                var js = Run(browser, "dispatchingsort", "[" + string.Join(",", ids.Cast<Match>().Select(m => "{ id: '" + m.Groups[1].Value + "' }")) + "]");
+                js.Execute("handlers['#tbldispatching click a.up, a.down'].call({ r: order[order.length - 1], link: 'up' });");
+                Assert.Equal("HelpdeskEmailActions.aspx?action=dispatchingsort", js.Evaluate("posts.join()").ToString());
+                string html = Show(browser);
+                Assert.True(html.IndexOf(">Second95</td>") < html.IndexOf(">First95</td>"));
+                js.Execute("handlers['#tbldispatching click a.up, a.down'].call({ r: order[0], link: 'up' });");
+                Assert.Equal("1", js.Evaluate("posts.length").ToString());
+            }
+            finally { site.Execute("DELETE FROM htblspecialrules WHERE name LIKE '%95'"); }
+        }
+
+        // an auto-close rule's boxes posted nothing: a change posts its row (autoclosechange); a time that is no number is refused and shown
+        [Fact]
+        public void AnAutoCloseRulesBoxesSaveItsRowAndATimeThatIsNoNumberIsRefused()
+        {
+            var browser = Admin();
+            site.Execute("INSERT INTO htblautomaticclose (time1, time2, time3, day1, day2, day3, mail1, mail2) VALUES (14, 7, 1, 1, 1, 1, 0, 0)");
+            string id = site.Scalar("SELECT MAX(autocloseid) FROM htblautomaticclose").ToString();
+            site.Execute("INSERT INTO htblautomaticcloseticketstates VALUES (" + id + ", 2); INSERT INTO htblautomaticclosetickettypes VALUES (" + id + ", 1)");
+            try
+            {
+                string Change(string time1) => // the first time's box typed in, then left
+                    "order[0].boxes['.actime1'] = '" + time1 + "'; handlers['#tblautomaticclose tbody change input, select'].call({ r: order[0] });";
+                var js = Run(browser, "autoclosechange", "[{ id: '" + id + "', boxes: { '.acday1': '0', '.actime2': '7', '.acday2': '1', '.actime3': '1', '.acday3': '1', '.acmail1': true, '.acmail2': false } }]");
+                js.Execute(Change("abc"));
+                Assert.Equal("Input string was not in a correct format.", js.Evaluate("alerts.join()").ToString());
+                Assert.Equal(14, site.Scalar("SELECT time1 FROM htblautomaticclose WHERE autocloseid = " + id));
+                js.Execute(Change("12"));
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblautomaticclose WHERE autocloseid = " + id + " AND time1 = 12 AND day1 = 0 AND mail1 = 1 AND mail2 = 0"));
+            }
+            finally { site.Execute("DELETE FROM htblautomaticcloseticketstates WHERE autocloseid = " + id + "; DELETE FROM htblautomaticclosetickettypes WHERE autocloseid = " + id + "; DELETE FROM htblautomaticclose WHERE autocloseid = " + id); }
+        }
+
+        // an account's Incoming, Outgoing and Last check spun for ever: testemailaccounts fills them (an error, or a spinner asked again while not tried)
+        [Fact]
+        public void AnAccountsStatesFillItsIncomingOutgoingAndLastCheck()
+        {
+            var browser = Admin();
+            Assert.Contains("\"Error\":false", AddAccount(browser, "states95@example.test"));
+            string id = site.Scalar("SELECT accountid FROM htblemailaccounts").ToString();
+            site.Execute("UPDATE tsysASServers SET mailserver = 1; UPDATE htblemailaccounts SET lasttried = '2026-12-01 10:00:00', errorincoming = 6, erroroutgoing = 0");
+            try
+            {
+                var js = Run(browser, "testemailaccounts", "[{ id: '" + id + "' }]");
+                Assert.Contains("&nbsp;Login error.</span>", js.Evaluate("cells['td:nth-child(4)']").ToString());
+                Assert.Contains("images/tick.png", js.Evaluate("cells['td:nth-child(5)']").ToString());
+                Assert.Equal("12/01/2026 10:00:00", js.Evaluate("cells['td:nth-child(6)']").ToString());
+                Assert.Equal("0", js.Evaluate("later").ToString());
+                site.Execute("UPDATE htblemailaccounts SET lasttried = NULL, errorincoming = 0");
+                js = Run(browser, "testemailaccounts", "[{ id: '" + id + "' }]");
+                Assert.Contains("img/spinnerSmall.gif", js.Evaluate("cells['td:nth-child(6)']").ToString());
+                Assert.Equal("1", js.Evaluate("later").ToString());
+            }
+            finally { site.Execute("UPDATE tsysASServers SET mailserver = 0; UPDATE htblemailaccounts SET lasttried = NULL, errorincoming = 0"); }
         }
 
         [Fact]
