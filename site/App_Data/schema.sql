@@ -1247,6 +1247,8 @@ CREATE TABLE tblLicenses (
     priceperlicense decimal(18,2),
     softwarename nvarchar(250) COLLATE NOCASE
 );
+-- a licence's name is its key (LicenseActions' editlicenses, tbloslicenses: "This License name already exists!" on the unique violation 25016)
+CREATE UNIQUE INDEX ix_tbllicenses_softwarename ON tblLicenses (softwarename);
 CREATE TABLE tblLinuxNetworkDetection (
     assetid int,
     ipv4 nvarchar(250) COLLATE NOCASE,
@@ -1387,6 +1389,7 @@ CREATE TABLE tblOsLicenses (
     os nvarchar(250) COLLATE NOCASE,
     priceperlicense decimal(18,2)
 );
+CREATE UNIQUE INDEX ix_tbloslicenses_os ON tblOsLicenses (os);
 CREATE TABLE tblOSSublicenseDocs (
     docid INTEGER PRIMARY KEY AUTOINCREMENT,
     comments nvarchar(4000) COLLATE NOCASE,

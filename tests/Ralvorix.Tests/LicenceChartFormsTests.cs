@@ -75,7 +75,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tblOsLicenses (OS, Priceperlicense) VALUES ('Tab OS Pro', 150)");
             long os = (long)site.Scalar("SELECT OSLicenseidID FROM tblOsLicenses WHERE OS = 'Tab OS Pro'");
             string list = site.Html(browser, "/Software/licenses/WindowsLicenses.aspx");
-            Assert.Contains("$(\"table.tableList tr:not(.dummy) td[axis=softwareName]\").wrapInner(\"<a href='#' class='ostabs'></a>\")", list);
+            Assert.Contains("$(\"table.tableList tr:not(.dummy) td:first-child\").wrapInner(\"<a href='#' class='ostabs' title='License info'></a>\")", list);
             Assert.Contains("{ \"License info\": \"getosinfo\", \"Operating systems\": \"getossoftware\", \"Orders\": \"getosorders\", \"Documents\": \"getosdocs\" }", list);
             foreach (string tab in new[] { "getosinfo", "getossoftware", "getosorders", "getosdocs" }) site.Html(browser, Actions + tab + "&id=" + os);
             Assert.Contains("{ \"License info\": \"getsqlinfo\", \"Orders\": \"getsqlorders\", \"Documents\": \"getsqldocs\", \"Servers\": \"getsqlservers\" }",

@@ -37,7 +37,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tblSoftwareUni (softwarename, softwarepublisher) VALUES ('Licenced Office', 'Contoso')");
             site.Execute("INSERT INTO tblSoftware (assetid, softid, softwareversion) SELECT AssetID, (SELECT softid FROM tblSoftwareUni WHERE softwarename = 'Licenced Office'), '7.0' FROM tblAssetCustom WHERE AssetID BETWEEN 7101 AND 7104");
             site.Execute("INSERT INTO tblLicenses (softwareName, Priceperlicense, LicenseOwner) VALUES ('Seeded Suite', 40, 'Finance')");
-            Assert.Contains(">Seeded Suite</a>", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
+            Assert.Contains("axis=\"softwareName\">Seeded Suite</td>", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
 
             // a new licence for the installed software, as the add dialog posts the software picked in its list
             string answer = Dialog(browser, "?action=addsoftware&id=-1&to=licenses", "selected", new Dictionary<string, string> { ["selected"] = "[[\"Licenced Office\",\"7.0\"]]" });
@@ -66,7 +66,27 @@ namespace Ralvorix.Tests
             Assert.Contains("<strong>Seeded Suite</strong>", calc);
 
             string list = site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx");
-            Assert.Contains(">Licenced Office</a>", list);
+            Assert.Contains("axis=\"softwareName\">Licenced Office</td>", list);
+        }
+
+        /// <summary>A licence's name is edited in its row (class required, axis softwareName): ConfigTable.js posts the table's id,
+        /// editlicenses, with the row's LicenseidID, value and originalvalue; a name another licence has is refused.</summary>
+        [Fact]
+        public void ALicencesNameIsEditedInItsRowAndATakenNameIsRefused()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblLicenses (softwareName, Priceperlicense) VALUES ('Rename Suite', 10), ('Taken Suite', 10)");
+            long id = (long)site.Scalar("SELECT LicenseidID FROM tblLicenses WHERE softwareName = 'Rename Suite'");
+            string page = site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx");
+            Assert.Contains("MakeConfigtablesArray(\"#editlicenses > tbody\", \"LicenseActions.aspx\");", page);
+            Assert.Contains("class=\"tableList\" id=\"editlicenses\">", page);
+            Assert.Matches("<td class=\"required\" axis=\"softwareName\">Rename Suite</td>\\s*<td class=\"dummy\" axis=\"LicenseidID\"[^>]*>" + id + "</td>", page);
+
+            string Rename(string value) => browser.PostAsync(site.Url(Actions + "?action=editlicenses"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["LicenseidID"] = id.ToString(), ["value"] = value, ["originalvalue"] = "Rename Suite" })).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("This License name already exists!", Rename("Taken Suite"));
+            Assert.Contains("[\"Renamed Suite\"]", Rename("Renamed Suite"));
+            Assert.Contains("axis=\"softwareName\">Renamed Suite</td>", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace Ralvorix.Tests
 
             string answer = site.PostBack(browser, add, form, new Dictionary<string, string> { ["selected"] = "[[\"Dialog Suite\",\"3.0\"]]" }).Content.ReadAsStringAsync().Result;
             Assert.Contains("\"Error\":false", answer);
-            Assert.Contains(">Dialog Suite</a>", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
+            Assert.Contains("axis=\"softwareName\">Dialog Suite</td>", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
             Assert.Contains("<span class=\"rred\">Dialog Suite</span>", site.Html(browser, "/Software/licenses/licensecalc.aspx"));
         }
     }

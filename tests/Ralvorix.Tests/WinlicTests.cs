@@ -45,6 +45,26 @@ namespace Ralvorix.Tests
             Assert.Contains("Windows Seeded 11 Pro (3)", report);
         }
 
+        /// <summary>A licence's name (td class=required axis=softwareName beside its LicenseidID) is edited in place: ConfigTable.js posts the
+        /// table's id, tbloslicenses, with the row's LicenseidID; a name another licence has is refused.</summary>
+        [Fact]
+        public void AnOsLicencesNameIsEditedInItsRowAndATakenNameIsRefused()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblOsLicenses (OS, Priceperlicense) VALUES ('Rename OS', 100), ('Taken OS', 100)");
+            long id = (long)site.Scalar("SELECT OSLicenseidID FROM tblOsLicenses WHERE OS = 'Rename OS'");
+            string page = site.Html(browser, "/Software/licenses/WindowsLicenses.aspx");
+            Assert.Contains("MakeConfigtablesArray(\"#tbloslicenses > tbody\", \"LicenseActions.aspx\");", page);
+            Assert.Contains("class=\"tableList\" id=\"tbloslicenses\">", page);
+            Assert.Matches("<td class=\"required\" axis=\"softwareName\">Rename OS</td>\\s*<td class=\"dummy\" axis=\"LicenseidID\">" + id + "</td>", page);
+
+            string Rename(string value) => browser.PostAsync(site.Url("/Software/licenses/LicenseActions.aspx?action=tbloslicenses"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["LicenseidID"] = id.ToString(), ["value"] = value, ["originalvalue"] = "Rename OS" })).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("This License name already exists!", Rename("Taken OS"));
+            Assert.Contains("[\"Renamed OS\"]", Rename("Renamed OS"));
+            Assert.Contains("axis=\"softwareName\">Renamed OS</td>", site.Html(browser, "/Software/licenses/WindowsLicenses.aspx"));
+        }
+
         /// <summary>Add new License opens LicenseActions.aspx?action=addos&amp;id=-1 in the page's dialog, which posts the checked
         /// operating systems as the JSON list selected; none checked is refused.</summary>
         [Fact]

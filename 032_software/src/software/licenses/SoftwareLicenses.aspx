@@ -14,11 +14,14 @@
                 });
                 return false;
             });
-            // a licence's name: its tabs (forms.js)
-            $("#softwarelicenses td[axis=softwareName] a").click(function () {
-                licenseTabs($(this).text(), $(this).closest("tr").attr("id").replace("license", ""), { "License info": "getinfo", "Software": "getsoftware", "Orders": "getorders", "Documents": "getdocs" });
+            // a licence's icon: its tabs (forms.js); its name (class required) is edited in place through ConfigTable.js, which posts the
+            // table's id, editlicenses, with the row's LicenseidID, as WindowsLicenses.aspx's; bound by its body (no dataTables)
+            $("#editlicenses a.licensetabs").click(function () {
+                var row = $(this).closest("tr");
+                licenseTabs(row.find("td[axis=softwareName]").text(), row.find("td[axis=LicenseidID]").text(), { "License info": "getinfo", "Software": "getsoftware", "Orders": "getorders", "Documents": "getdocs" });
                 return false;
             });
+            MakeConfigtablesArray("#editlicenses > tbody", "LicenseActions.aspx");
             // a licence's delete icon: asked, then LicenseActions' dellicense (the licence, its software, orders and documents)
             $("a.dellicense").click(function () {
                 var row = $(this).closest("tr");
@@ -37,9 +40,10 @@
         <div>
            <a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=addsoftware&amp;id=-1&amp;to=licenses" title="add License" class="btn AddForm addlicenses" rel="tbllicenses">Add new License</a> &nbsp; <a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/licensecalc.aspx" title="License report" class="btn">License report</a>
         </div>
-    <table cellpadding="6" cellspacing="0" class="tableList" id="softwarelicenses">
+    <table cellpadding="6" cellspacing="0" class="tableList" id="editlicenses">
         <thead>
             <tr>
+                <th></th>
                 <th>License Name</th>
                 <th>License type</th>
                 <th>Price per license</th>
@@ -52,7 +56,9 @@
         <tbody>
         <% foreach (System.Data.DataRow drs in TblLicenses.Rows) { %>
             <tr id="license<%= drs["LicenseidID"] %>">
-                <td axis="softwareName"><a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=getinfo&amp;id=<%= drs["LicenseidID"] %>"><%= HttpUtility.HtmlEncode(drs["softwareName"]) %></a></td>
+                <td><a href="#" class="licensetabs" title="License info"><img src="<%= GARTATRO.General.PathPrefix() %>images/license.png" alt="License info" /></a></td>
+                <td class="required" axis="softwareName"><%= HttpUtility.HtmlEncode(drs["softwareName"]) %></td>
+                <td class="dummy" axis="LicenseidID" style="display: none;"><%= drs["LicenseidID"] %></td>
                 <td><%= HttpUtility.HtmlEncode(drs["LicenseTypeName"]) %></td>
                 <td><%= HttpUtility.HtmlEncode(drs["Priceperlicense"]) %></td>
                 <td><%= HttpUtility.HtmlEncode(drs["LicenseOwner"]) %></td>

@@ -19,18 +19,21 @@
             });
 
             // a licence's delete link (its rel, delosLicense): asked, then sent with the row's licence; the page reloaded
-            $("table.tableList").on("click", "a.table-action-deletelink", function () {
+            $("table.tableList a.table-action-deletelink").click(function () {
                 var row = $(this).closest("tr"), rel = $(this).attr("rel");
                 CustomConfirm("Delete license '" + htmlEncode(row.find("td[axis=softwareName]").text()) + "'?", function (ok) {
                     if (ok) $.get("LicenseActions.aspx", { action: rel, LicenseidID: row.find("td[axis=LicenseidID]").text() }, function () { location.reload(); });
                 });
                 return false;
             });
-            // a licence's name: its tabs (forms.js)
-            $("table.tableList tr:not(.dummy) td[axis=softwareName]").wrapInner("<a href='#' class='ostabs'></a>").children("a").click(function () {
-                licenseTabs($(this).text(), $(this).closest("tr").find("td[axis=LicenseidID]").text(), { "License info": "getosinfo", "Operating systems": "getossoftware", "Orders": "getosorders", "Documents": "getosdocs" });
+            // a licence's icon: its tabs (forms.js); its name (class required) is edited in place through ConfigTable.js, which posts the
+            // table's id, tbloslicenses (the Add link's rel), with the row's LicenseidID; bound by its body (the head has six cells for four)
+            $("table.tableList tr:not(.dummy) td:first-child").wrapInner("<a href='#' class='ostabs' title='License info'></a>").children("a").click(function () {
+                var row = $(this).closest("tr");
+                licenseTabs(row.find("td[axis=softwareName]").text(), row.find("td[axis=LicenseidID]").text(), { "License info": "getosinfo", "Operating systems": "getossoftware", "Orders": "getosorders", "Documents": "getosdocs" });
                 return false;
             });
+            MakeConfigtablesArray("#tbloslicenses > tbody", "LicenseActions.aspx");
             // Add new License: the operating systems dialog of its href (LicenseActions.aspx?action=addos) in ConfigTable.js's popEditForm,
             // its checked rows posted as the JSON list selected; the page reloaded after the save
             $("a.addlicenses").click(function () {
@@ -67,7 +70,7 @@
         <div style="position: absolute;margin: 0 0 0 10px;">
            <a href="<%= GARTATRO.General.PathPrefix() %>Software/licenses/LicenseActions.aspx?action=addos&id=-1" title="add License" class="btn AddForm addlicenses" rel="tbloslicenses"><img src="<%= GARTATRO.General.PathPrefix() %>images/plus.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;Add new License</a> &nbsp;  <a href="<%= GARTATRO.General.PathPrefix() %>software/licenses/licensecalcOS.aspx" title="License report" class="btn" ><img src="<%= GARTATRO.General.PathPrefix() %>images/license.png" width="10" height="10" style="padding-top:2px;"/>&nbsp;License report</a>
         </div>
-    <table cellpadding="6" cellspacing="0" class="tableList">
+    <table cellpadding="6" cellspacing="0" class="tableList" id="tbloslicenses">
 	    <thead>
 		    <tr>
 			    <th axis="SoftwareName" style="width:325px;">License Name</th>
