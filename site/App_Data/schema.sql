@@ -1539,6 +1539,12 @@ CREATE TABLE tblSqlSubServers (
     licenseid int,
     [name] nvarchar(250) COLLATE NOCASE
 );
+-- a deleted SQL licence's servers go with it (the database's cascade: LicenseActions' delsqllicense deletes the tblSqlLicenses row only),
+-- so that the compliance page lists them as servers without a licence
+CREATE TRIGGER tblSqlLicenses_delete AFTER DELETE ON tblSqlLicenses
+BEGIN
+    DELETE FROM tblSqlSubServers WHERE licenseid = old.licenseid;
+END;
 CREATE TABLE tblState (
     [State] int,
     Statename nvarchar(100) COLLATE NOCASE

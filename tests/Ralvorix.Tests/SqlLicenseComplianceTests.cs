@@ -56,6 +56,30 @@ namespace Ralvorix.Tests
             Assert.Contains("<td axis=\"Ordernumber\">PO-77</td>", site.Html(browser, actions + "getsqlorders&id=" + id));
         }
 
+        /// <summary>A licence's delete link (rel delsqllicense, the page's script adds it to each row) sends the row's LicenseID; the servers
+        /// the licence covered are then listed among the SQL Servers without a licence.</summary>
+        [Fact]
+        public void AnSqlLicenceIsDeletedFromItsRowAndItsServerIsThenUnlicensed()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype) VALUES ('DELSRV', 'DELSRV', -1)");
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State) SELECT AssetID, 1 FROM tblAssets WHERE AssetName = 'DELSRV'");
+            site.Execute("INSERT INTO tblSqlServers (assetid, displayversion, skuname) SELECT AssetID, 'SQL Server 2016', 'Express Edition' FROM tblAssets WHERE AssetName = 'DELSRV'");
+            site.Execute("INSERT INTO tblSqlLicenses (name, priceperserver) VALUES ('Retired pack', 20)");
+            long license = (long)site.Scalar("SELECT MAX(licenseid) FROM tblSqlLicenses");
+            site.Execute("INSERT INTO tblSqlSubServers (assetname, licenseid, name) VALUES ('DELSRV', " + license + ", 'SQL Server 2016 Express%')");
+            string html = site.Html(browser, "/Software/licenses/licensecalcsql.aspx");
+            Assert.Contains("$(\"#sqllicenses tbody tr\").append(\"<td><a href='#' rel='delsqllicense' class='table-action-deletelink'>", html);
+            Assert.Contains("$.get(\"LicenseActions.aspx\", { action: rel, LicenseID: row.children().first().text() }", html);
+            Assert.DoesNotContain("<td>DELSRV</td>", html);
+
+            site.Html(browser, "/Software/licenses/LicenseActions.aspx?action=delsqllicense&LicenseID=" + license);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblSqlLicenses WHERE licenseid = " + license));
+            html = site.Html(browser, "/Software/licenses/licensecalcsql.aspx");
+            Assert.DoesNotContain("<td>Retired pack</td>", html);
+            Assert.Contains("<td>DELSRV</td><td>SQL Server 2016</td><td>Express Edition</td>", html.Substring(html.IndexOf("id=\"sqlmissing\"")));
+        }
+
         /// <summary>A licence's Add server dialog (addsqlserver) lists getsqllicenseslist's uncovered SQL Servers; the checked one,
         /// posted as selected, is then covered: the compliance page counts it for the licence and no more among the missing.</summary>
         [Fact]

@@ -27,6 +27,15 @@
                 licenseTabs($(this).text(), $(this).closest("tr").children().first().text(), { "License info": "getsqlinfo", "Orders": "getsqlorders", "Documents": "getsqldocs", "Servers": "getsqlservers" });
                 return false;
             });
+            // a licence's delete link (rel delsqllicense, as the Windows licences' delosLicense): asked, then sent with the row's LicenseID; the page reloaded
+            $("#sqllicenses tbody tr").append("<td><a href='#' rel='delsqllicense' class='table-action-deletelink'><img src='<%= GARTATRO.General.PathPrefix() %>images/delete16.png' alt='Delete' /></a></td>");
+            $("#sqllicenses a.table-action-deletelink").click(function () {
+                var row = $(this).closest("tr"), rel = $(this).attr("rel");
+                CustomConfirm("Delete license '" + htmlEncode(row.children().eq(1).text()) + "'?", function (ok) {
+                    if (ok) $.get("LicenseActions.aspx", { action: rel, LicenseID: row.children().first().text() }, function () { location.reload(); });
+                });
+                return false;
+            });
             // Add new License: the SQL licence's form of its href (LicenseActions.aspx?action=addsqllicense, its name posted as selected)
             // in ConfigTable.js's popEditForm, as WindowsLicenses.aspx's; the page reloaded after the save, an error shown
             $("a.addlicenses").click(function () {
