@@ -61,6 +61,26 @@ namespace Ralvorix.Tests
             Assert.Contains("rel='deny' class='approvedaction'><img src='/images/ok.png' title='Approved'/>", List(browser));
         }
 
+        /// <summary>A title's name and publisher are edited in place: the page's script posts savesoftware with the row's id (DT_RowId),
+        /// the value and the other column's, which the save writes too; the answer, the value encoded, stands in the cell.</summary>
+        [Fact]
+        public void ATitlesNameAndPublisherAreEditedInPlace()
+        {
+            var browser = site.Admin();
+            long softid = AddSoftware("Edit Me Tool", "Old Vendor", 1);
+            string page = site.Html(browser, "/Software/Authorization/Default.aspx");
+            Assert.Contains("$(\"#tblsoftware\").on(\"click\", \"tbody td:nth-child(2), tbody td:nth-child(3)\", function (e) {", page);
+            Assert.Contains("data[name ? \"SoftwarePublisher\" : \"softwareName\"] = row.children().eq(name ? 2 : 1).text();", page);
+            Assert.Contains("$.post(\"AuthorActions.aspx?action=savesoftware\", data, function (answer) { cell.html(answer); });", page);
+
+            string Save(string field, string other) => browser.PostAsync(site.Url(Actions + "?action=savesoftware"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["rowid"] = softid.ToString(), ["value"] = "Edit & Go", [field] = other })).Result.Content.ReadAsStringAsync().Result;
+            Assert.Equal("Edit &amp; Go", Save("SoftwarePublisher", "Old Vendor"));
+            Assert.Equal("Edit & Go|Old Vendor", site.Scalar("SELECT softwarename || '|' || softwarepublisher FROM tblSoftwareUni WHERE softid = " + softid));
+            Save("softwareName", "Edit Me Tool");
+            Assert.Equal("Edit Me Tool|Edit & Go", site.Scalar("SELECT softwarename || '|' || softwarepublisher FROM tblSoftwareUni WHERE softid = " + softid));
+        }
+
         [Fact]
         public void DenyAllShownDeniesOnlyTheFilteredSoftware()
         {

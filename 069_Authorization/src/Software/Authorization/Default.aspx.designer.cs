@@ -181,6 +181,22 @@ __w.Write(GARTATRO.General.PathPrefix());
             @__renderParameters7[4] = true;
             __PageInspector_BeginRenderTracing(@__renderParameters7);
 __w.Write("css/images/forward_enabled.png\">');\r\n                }\r\n            });\r\n            $(\"#tblsoftware tfoot input\").keyup(function () { table.fnFilter(this.value, $(this).attr(\"rel\")); });\r\n            $(\"#tblsoftware tfoot select\").change(function () { table.fnFilter(this.value, 4); });\r\n            $(\"a.authorizeall\").click(function (e) {\r\n                e.preventDefault();\r\n                save = $(this).attr(\"rel\");\r\n                table.fnDraw(false);\r\n            });\r\n            $(\"#tblsoftware\").on(\"click\", \"a.approvedaction\", function (e) {\r\n                e.preventDefault();\r\n                var cell = $(this).parent();\r\n                $.post($(this).attr(\"href\"), { rowid: $(this).closest(\"tr\").attr(\"id\"), val: $(this).attr(\"rel\") }, function (data) {\r\n                    cell.html(data);\r\n                }, \"json\");\r\n            });\r\n" +
+"            // a title's name and publisher, edited in place as ConfigTable.js edits a cell: savesoftware with the row's id (getsoftware's DT_RowId),\r\n" +
+"            // the value and the other column's (it saves both), the answer (the value, encoded) in the cell; the name's own link still opens its report\r\n" +
+"            $(\"#tblsoftware\").on(\"click\", \"tbody td:nth-child(2), tbody td:nth-child(3)\", function (e) {\r\n" +
+"                var cell = $(this), row = cell.closest(\"tr\"), html = cell.html(), original = cell.text();\r\n" +
+"                if (!row.attr(\"id\") || $(e.target).closest(\"a, input\").length) return;\r\n" +
+"                var box = $(\"<input type='text'/>\").val(original).appendTo(cell.empty()).focus();\r\n" +
+"                box.on(\"keydown\", function (e) {\r\n" +
+"                    if (e.which == 13) box.blur();\r\n" +
+"                    if (e.which == 27) box.val(original).blur();\r\n" +
+"                }).on(\"blur\", function () {\r\n" +
+"                    var value = box.val(), name = cell.index() == 1, data = { rowid: row.attr(\"id\"), value: value };\r\n" +
+"                    if (value == original) return cell.html(html);\r\n" +
+"                    data[name ? \"SoftwarePublisher\" : \"softwareName\"] = row.children().eq(name ? 2 : 1).text();\r\n" +
+"                    $.post(\"AuthorActions.aspx?action=savesoftware\", data, function (answer) { cell.html(answer); });\r\n" +
+"                });\r\n" +
+"            });\r\n" +
 "            // the safe ActiveX GUIDs (ActivexActions.aspx): cells edited in place and rows deleted through ConfigTable.js; Add opens its form\r\n" +
 "            MakeConfigtablesArray(\"#tblSafeguids\", \"ActivexActions.aspx\");\r\n" +
 "            $(\"a.table-action-addlink\").click(function (e) {\r\n" +
