@@ -37,5 +37,27 @@ namespace Ralvorix.Tests
             }
             finally { site.Execute("UPDATE tsysconfig SET wolport = " + port); }
         }
+
+        /// <summary>An action's row offers the icons of ~/actions in a select titled Icon, which ConfigTable.js posts as SELECTedittsysactions
+        /// (its table's id) with the row's axis cells; the icon picked is saved and shown after a reload.</summary>
+        [Fact]
+        public void AnActionsIconIsPickedInItsRow()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysactions (Description, Action, Icon, Sortorder, Enabled) VALUES ('Icon sweep', 'ping {computer}', 'gone16.png', 5, 1)");
+            long id = (long)site.Scalar("SELECT actionid FROM tsysactions WHERE description = 'Icon sweep'");
+            try
+            {
+                string row = Regex.Match(site.Html(browser, Page), "<tr>\\s*<td><img [^>]*actions/gone16.png\"[\\s\\S]*?</tr>").Value;
+                Assert.Matches("<td><select name=\"Icon\" title=\"Icon\">.*<option value=\"ping16.png\" >ping16.png</option>", row);
+                var fields = new Dictionary<string, string> { ["Icon"] = "ping16.png" };
+                foreach (Match cell in Regex.Matches(row, "<td[^>]* axis=\"(\\w+)\">([^<]*)</td>")) fields[cell.Groups[1].Value] = cell.Groups[2].Value;
+                Assert.Equal(id.ToString(), fields["actionid"]);
+                browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=SELECTedittsysactions"), new FormUrlEncodedContent(fields)).Wait();
+                Assert.Equal("ping16.png", site.Scalar("SELECT icon FROM tsysactions WHERE actionid = " + id));
+                Assert.Contains("<option value=\"ping16.png\" selected>ping16.png</option>", site.Html(browser, Page));
+            }
+            finally { site.Execute("DELETE FROM tsysactions WHERE actionid = " + id); }
+        }
     }
 }

@@ -5,6 +5,7 @@
     <script type="text/javascript">
         // the tables bound by ConfigTable.js as AssetpagesActions.aspx reads them: a cell edited in place posts its table's id (edittsysactions,
         // tsysCustomNames, tsysassetlinks, tblstates) with the row's axis cells, a checkbox CHKedittsysactions, the type SELECTtsysCustomNames,
+        // an action's icon (the files of ~/actions, as the add form lists them) SELECTedittsysactions, its image then showing it,
         // a delete link its rel; an add link opens its form (once) and the page is reloaded after the save
         function checksum(value) {
             var digits = '';
@@ -27,6 +28,7 @@
                 popEditForm(this.href, this.title, function (data) { var json = $.parseJSON(data); if (json.Error) popAlertError(json.Emsg); else location.reload(); });
             });
             $.each(["#edittsysactions", "#tsysCustomNames", "#tsysassetlinks", "#tblstates"], function (i, table) { MakeConfigtablesArray(table, "AssetpagesActions.aspx"); });
+            $("#edittsysactions").on("change", "select[title=Icon]", function () { $(this).closest("tr").find("img:first").attr("src", "<%=GARTATRO.General.PathPrefix()%>actions/" + $(this).val()); });
             // the settings under the actions: a box changed is saved (the actions' save: id the box's id, val its value)
             $(document).on("change", "#txtactionpath, #txtwolport, #Qrcodehostname", function () {
                 $.post("AssetpagesActions.aspx?action=save", { id: this.id, val: $(this).val() });
@@ -38,13 +40,14 @@
     <div class="configbartop">Asset actions</div>
     <a class="btn AddForm" rel="tsysactions" title="Add asset action" href="AssetpagesActions.aspx?action=addassetaction">Add asset action</a>
     <table id="edittsysactions" cellspacing="0" cellpadding="0" class="tablelayout">
-        <thead><tr><th></th><th>Description</th><th>Action</th><th>Sortorder</th><th>Enabled</th><th>Confirmation</th><th>Advanced</th><th class="dummy"></th><th width="16px"></th></tr></thead>
+        <thead><tr><th></th><th>Description</th><th>Action</th><th>Icon</th><th>Sortorder</th><th>Enabled</th><th>Confirmation</th><th>Advanced</th><th class="dummy"></th><th width="16px"></th></tr></thead>
         <tbody>
         <% foreach (System.Data.DataRow r in Tsysactions.Rows) { %>
             <tr>
                 <td><img src="<%=GARTATRO.General.PathPrefix()%>actions/<%: r["Icon"] %>" width="16" height="16"/></td>
                 <td axis="Description"><%: r["Description"] %></td>
                 <td axis="aAction"><%: r["Action"] %></td>
+                <td><select name="Icon" title="Icon"><% foreach (System.IO.FileInfo f in Iconlist) if (f.Name != "Thumbs.db") { %><option value="<%: f.Name %>" <%= f.Name == r["Icon"].ToString() ? "selected" : "" %>><%: f.Name %></option><% } %></select></td>
                 <td axis="Sortorder"><%: r["Sortorder"] %></td>
                 <td><input type="checkbox" name="enabled" title="enabled" <%= ConvertChecked(r["Enabled"].ToString()) %>/></td>
                 <td><input type="checkbox" name="confirmation" title="confirmation" <%= ConvertChecked(r["Confirmation"].ToString()) %>/></td>
