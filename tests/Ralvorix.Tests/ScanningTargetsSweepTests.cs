@@ -1,11 +1,12 @@
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
 {
     /// <summary>Scanning targets carried to their end: an Active Directory domain added with the OU and site filters its save reads,
-    /// a Windows computer listed by its name; a target disabled and deleted from its row; Delete Server's answer shown; an exclusion deleted from its list, an ignored event among them;
+    /// a Windows computer listed by its name; a target disabled and deleted from its row; Delete Server's answer shown; an exclusion deleted from its list, an ignored event among them; an exclusion's servers and comments changed from its link; a target's own Scan now;
     /// Enable All enables every target and shows the list again; the Expand buttons show each row's schedule or options.</summary>
     [Collection("site")]
     public class ScanningTargetsSweepTests
@@ -100,6 +101,57 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnExclusionsLinkOpensItsServersAndCommentsWhoseOkSavesThem()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASServers(Servername) VALUES('zz-sweep3'); INSERT INTO TsysDonotscan(AssetName, Comment, ServerName) VALUES('PC-SWEEPE', 'old pc', 'localhost')");
+            try
+            {
+                Assert.Contains("ScanningServerActions.aspx?action=changeExclusionServers&type=\" + $(this).closest(\"tr\").find(\"img.delExclude\").data(\"type\") + \"&target=\" + escape($(this).attr('rel'))",
+                    site.Html(browser, "/Scanning/ScanningMethods/Default.aspx?Server=localhost"));
+                string edit = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=changeExclusionServers&type=1&target=PC-SWEEPE";
+                string form = site.Html(browser, edit); // each server's box and comment, this exclusion's filled; All ticks them all
+                Assert.Contains("<td>Exclusion</td>\r\n                <td>PC-SWEEPE</td>", form);
+                Assert.Contains("<input type=\"checkbox\" id=\"allscanservers\" /></td>", form);
+                Assert.Contains("name=\"serverlocalhost\" id=\"serverlocalhost\" style=\"margin-top: 2px;\" checked=\"checked\"/>", form);
+                Assert.Contains("name=\"commentlocalhost\" rows=\"3\" cols=\"17\" style=\"width: 250px\" class=\"nospecialsigns\">old pc</textarea>", form);
+                Assert.Contains("name=\"serverzz-sweep3\" id=\"serverzz-sweep3\" style=\"margin-top: 2px;\" />", form);
+                string answer = site.PostBack(browser, edit, form, new Dictionary<string, string> { ["commentlocalhost"] = "old pc" }).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Emsg\":\"* No scanserver selected.\"", answer); // none ticked: refused, kept
+                answer = site.PostBack(browser, edit, form, new Dictionary<string, string>
+                    { ["serverlocalhost"] = "on", ["commentlocalhost"] = "old pc", ["serverzz-sweep3"] = "on", ["commentzz-sweep3"] = "branch pc" }).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":false", answer);
+                Assert.Equal("localhost|old pc,zz-sweep3|branch pc", site.Scalar("SELECT group_concat(ServerName || '|' || Comment, ',') FROM (SELECT * FROM TsysDonotscan WHERE AssetName = 'PC-SWEEPE' ORDER BY ServerName)"));
+            }
+            finally { site.Execute("DELETE FROM TsysDonotscan WHERE AssetName = 'PC-SWEEPE'; DELETE FROM tsysASServers WHERE Servername = 'zz-sweep3'"); }
+        }
+
+        [Fact]
+        public void ATargetsOwnScanNowQueuesItAndItsRowSaysSo()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASWorkgroups(Workgroup, Servername, Enabled) VALUES('SWEEPNOW', 'localhost', 1)");
+            try
+            {
+                // updateForm fills each row's cell from scanmethodsstatus (by its type and UniqueInfo) and binds its button
+                string page = site.Html(browser, "/Scanning/ScanningMethods/Default.aspx");
+                Assert.Contains("$.post(\"ScanningServerActions.aspx?action=scanmethodsstatus&server=localhost\", function (data) {", page);
+                Assert.Contains("var row = $(\"#scanningtargets tr.targettype\" + (status[0] - 1)).filter(function () { return $(this).attr(\"data-uniqueinfo\") == $(\"<div/>\").html(status[1]).text(); });", page);
+                Assert.Contains("row.children(\".scannowcell\").html(status[2]);", page);
+                Assert.Contains("$(\"#scanningtargets a.scannow\").click(function () {\n                    if (!$(this).attr(\"disabled\")) $.post(this.href,", page);
+                Assert.Contains("<td class=\"lock errortext\"></td>\n        <td class=\"scannowcell\"></td>", site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost&f3=SWEEPNOW"));
+                string actions = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=scanmethodsstatus&server=localhost";
+                var status = browser.PostAsync(site.Url(actions), new StringContent("")).Result.Content.ReadAsStringAsync().Result;
+                string button = Regex.Match(status, "\\[\"2\",\"SWEEPNOW\",\"<a class='btn scannow scanbtn'  href='([^']*)'").Groups[1].Value;
+                browser.PostAsync(site.Url("/Scanning/ScanningMethods/" + System.Net.WebUtility.HtmlDecode(button)), new StringContent("")).Wait();
+                Assert.Equal(true, site.Scalar("SELECT ScanNow FROM tsysASWorkgroups WHERE Workgroup = 'SWEEPNOW'"));
+                status = browser.PostAsync(site.Url(actions), new StringContent("")).Result.Content.ReadAsStringAsync().Result;
+                Assert.Contains("[\"2\",\"SWEEPNOW\",\"<span class='lastScan'>In scanning queue</span>\"", status);
+            }
+            finally { site.Execute("DELETE FROM tsysASWorkgroups WHERE Workgroup = 'SWEEPNOW'"); }
+        }
+
+        [Fact]
         public void ATargetIsDisabledAndDeletedFromItsRow()
         {
             var browser = site.Admin();
@@ -160,7 +212,7 @@ namespace Ralvorix.Tests
             long id = System.Convert.ToInt64(site.Scalar("SELECT IgnoreID FROM tsyseventignore WHERE Sourcename = 'SweepSource'"));
             Assert.Contains("+ \"&target=\" + target + \"&eventid=\" + target, \"Delete exclusion\"", site.Html(browser, "/Scanning/ScanningMethods/Default.aspx"));
             string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningExclusions.aspx?Server=localhost");
-            Assert.Contains("<tr><td>Event Source - Event ID</td><td><a href=\"#\" rel=\"" + id + "\">SweepSource - 4242</a></td><td>noisy</td>", list);
+            Assert.Contains("<tr><td>Event Source - Event ID</td><td><span rel=\"" + id + "\">SweepSource - 4242</span></td><td>noisy</td>", list); // no edit link: it holds for every server
             string delete = "/Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=localhost&type=5&target=" + id + "&eventid=" + id;
             Assert.Contains("\"Error\":false", site.PostBack(browser, delete, site.Html(browser, delete), new Dictionary<string, string>()).Content.ReadAsStringAsync().Result);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsyseventignore WHERE Sourcename = 'SweepSource'"));

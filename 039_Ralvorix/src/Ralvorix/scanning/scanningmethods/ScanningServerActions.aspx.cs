@@ -105,7 +105,7 @@ namespace ASP
 
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 84818, 765, true});
-            WriteUTF8ResourceString(@__w, 98886, 765, true);
+            @__w.Write("\r\n        <script type=\"text/javascript\">\r\n            $('#allscanservers').change(function () { $(this).closest('form').find('input[name^=server]').prop('checked', this.checked); });\r\n        </script>\r\n        <table>\r\n            <tr>\r\n                <td>Exclusion</td>\r\n                <td>" + HttpUtility.HtmlEncode(Request["target"]) + "</td>\r\n            </tr>\r\n            <tr class=\"excludeMultipleServers\">\r\n                <td><label for=\"allscanservers\">All scanservers</label></td>\r\n                <td><input type=\"checkbox\" id=\"allscanservers\" "); // lost chunk: the exclusion, and a box that ticks every server's (it is posted under no name)
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 85583, 55, false});
             if (excepServers.Rows.Count == servers.Rows.Count) {
@@ -117,7 +117,7 @@ namespace ASP
             }
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 85661, 422, true});
-            WriteUTF8ResourceString(@__w, 99651, 422, true);
+            @__w.Write("/></td>\r\n            </tr>\r\n            <tr>\r\n                <td style=\"vertical-align: top;\">Scanservers</td>\r\n                <td>\r\n                    <div style=\"max-height: 150px; overflow: auto;\">\r\n                        <table>"); // lost chunk: the servers' rows' table, closed after them
             __PageInspector_EndRenderTracing(new object[] {@__w});
             __PageInspector_BeginRenderTracing(new object[] {@__w, "/Scanning/ScanningMethods/ScanningServerActions.aspx", 86083, 76, false});
             foreach (DataRow row in servers.Rows)

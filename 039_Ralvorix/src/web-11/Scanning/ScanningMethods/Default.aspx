@@ -222,10 +222,11 @@
                         return false;
                     });
 
-                    $('#exclusionsWrapper a').click(function (e) {
+                    $('#exclusionsWrapper a').live('click', function (e) { // the list's links, reloaded ones too
                         e.preventDefault();
                     
-                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=acteditexclusion&mode=v&IDN=" + escape($(this).attr('rel')), "Edit exclusion", function(data) {
+                        // the exclusion's servers and comments (editExclusionfrm, saved by changeExclusionServers), by its type and target
+                        popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=changeExclusionServers&type=" + $(this).closest("tr").find("img.delExclude").data("type") + "&target=" + escape($(this).attr('rel')), "Edit exclusion", function(data) {
                             var json = $.parseJSON(data);
                             if(!json.Error) {
                                 ShowLoading();
@@ -241,7 +242,7 @@
 
                     // an exclusion's delete icon: the delete form (delExclude) for its type and target (an ignored event's IgnoreID, which it reads as eventid), whose Ok deletes it
                     $("#exclusionsWrapper").on("click", "img.delExclude", function () {
-                        var target = encodeURIComponent($(this).closest("tr").find("a[rel]").attr("rel"));
+                        var target = encodeURIComponent($(this).closest("tr").find("[rel]").attr("rel"));
                         popEditForm("<%: GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningServerActions.aspx?action=delExclude&Servername=<%=HttpUtility.UrlEncode(Scanserver)%>&type=" + $(this).data("type") + "&target=" + target + "&eventid=" + target, "Delete exclusion", function (data) {
                             var json = $.parseJSON(data);
                             if (json.Error) popAlertError(json.Emsg); else $("#exclusionsWrapper").load("<%=GARTATRO.General.PathPrefix()%>Scanning/ScanningMethods/ScanningExclusions.aspx?server=<%=HttpUtility.UrlEncode(Scanserver)%>");
@@ -349,6 +350,18 @@
                     $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", updateForm);
                 });
                 return false;
+            });
+            // each row's own Scan now (or "In scanning queue"), last scan and error, as scanmethodsstatus answers them by type and UniqueInfo
+            $.post("ScanningServerActions.aspx?action=scanmethodsstatus&server=<%= HttpUtility.UrlEncode(Scanserver)%>", function (data) {
+                $.each($.parseJSON(data).AddedRows, function (i, status) {
+                    var row = $("#scanningtargets tr.targettype" + (status[0] - 1)).filter(function () { return $(this).attr("data-uniqueinfo") == $("<div/>").html(status[1]).text(); });
+                    row.children(".scannowcell").html(status[2]); row.children(".lastscanned").html(status[3]); row.children(".errortext").html(status[4]);
+                });
+                // its button (a.scannow, disabled for a disabled target) queues the target on its server (scantargetnow), and the list is shown again
+                $("#scanningtargets a.scannow").click(function () {
+                    if (!$(this).attr("disabled")) $.post(this.href, function () { $("#scanningtargetsdiv").load("ScanningTargets.aspx?Server=<%= HttpUtility.UrlEncode(Scanserver)%>", updateForm); });
+                    return false;
+                });
             });
         };
     </script>

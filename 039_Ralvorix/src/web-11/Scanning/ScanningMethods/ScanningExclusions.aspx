@@ -23,6 +23,6 @@
 <% } foreach (DataRow row in ExcludeType.Rows) { %>
     <tr><td>Asset Type</td><td><a href="#" rel="<%: row["AssetTypename"] %>"><%: row["AssetTypename"] %></a></td><td><%: row["Comment"] %></td><td><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" class="delExclude" data-type="3" title="Delete" style="cursor: pointer;"/></td></tr>
 <% } foreach (DataRow row in EventIgnore.Rows) { %>
-    <tr><td>Event Source - Event ID</td><td><a href="#" rel="<%: row["IgnoreID"] %>"><%: row["Sourcename"] %> - <%: row["Eventcode"] %></a></td><td><%: row["Comment"] %></td><td><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" class="delExclude" data-type="5" title="Delete" style="cursor: pointer;"/></td></tr>
+    <tr><td>Event Source - Event ID</td><td><span rel="<%: row["IgnoreID"] %>"><%: row["Sourcename"] %> - <%: row["Eventcode"] %></span></td><td><%: row["Comment"] %></td><td><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png" class="delExclude" data-type="5" title="Delete" style="cursor: pointer;"/></td></tr>
 <% } %>
 </table>

@@ -76,7 +76,7 @@
     }
 </script>
 <table id="scanningtargets" width="100%" border="0" cellpadding="4" style="border-collapse: collapse">
-    <tr class="dummy"><td>Enabled</td><td>Type</td><td>Target</td><td>Description</td><td>Schedule</td><td>Options</td><td>Last scanned</td><td>Error</td><td></td><td></td></tr>
+    <tr class="dummy"><td>Enabled</td><td>Type</td><td>Target</td><td>Description</td><td>Schedule</td><td>Options</td><td>Last scanned</td><td>Error</td><td></td><td></td><td></td></tr>
 <% foreach (DataRow row in Targets.Rows) { DataRow stored = Stored(row); %>
     <tr class="targettype<%: row["Targettype"] %>" data-uniqueinfo="<%: UniqueInfo(row) %>">
         <td><input type="checkbox" class="checkenabled" title="Enabled" <%= row["Enabled"].ToString() == "1" || row["Enabled"].ToString() == "True" ? "checked=\"checked\"" : "" %>/></td>
@@ -85,8 +85,9 @@
         <td class="lock" axis="description"><%: row["Description"] %></td>
         <td class="lock"><%= Details(Schedule(stored), "schedule") %></td>
         <td class="lock"><%= Details(Options(row, stored), "options") %></td>
-        <td class="lock"><%: row["LastScanned"] %></td>
-        <td class="lock"><%: row["ErrorText"] %></td>
+        <td class="lock lastscanned"><%: row["LastScanned"] %></td>
+        <td class="lock errortext"><%: row["ErrorText"] %></td>
+        <td class="scannowcell"></td>
         <td><a class="actEditScanTarget" href="ScanningServerActions.aspx?action=actEditScanTarget&amp;type=<%= Convert.ToInt32(row["Targettype"]) + 1 %>&amp;UniqueInfo=<%: HttpUtility.UrlEncode(UniqueInfo(row)) %>&amp;Servername=<%: HttpUtility.UrlEncode(Scanserver) %>" title="Edit scanning target"><img src="<%= GARTATRO.General.PathPrefix() %>images/edit.png" alt="Edit" /></a></td>
         <td><a class="actDelScanTarget" href="#" title="Delete scanning target"><img src="<%= GARTATRO.General.PathPrefix() %>images/delete16.png" /></a></td>
     </tr>
