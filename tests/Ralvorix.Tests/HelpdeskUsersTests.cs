@@ -5,6 +5,8 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Net;
 using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -206,6 +208,237 @@ namespace Ralvorix.Tests
             {
                 TicketTransferTests.Unmake(site);
             }
+        }
+
+        // jQuery as far as the page's head script calls it: a selector's element keeps its attributes (nodes[selector]), a plain object
+        // stands for the element a handler gets (its row in row), a field named in a selector keeps its value in fields, which serialize
+        // sends; handlers are kept by event and selector, the dialogs' callbacks and buttons kept, the posts sent to the site
+        const string JQuery = @"var handlers = {}, nodes = {}, fields = { page: '0', sort: '0', order: 'asc', name: '' }, alerts = [], asked = [], loads = [], dialogs = [], buttons = null, chosen = null, document = { addEventListener: function () {} };
+function node(n) {
+    var p = new Proxy(function () {}, { get: function (t, k) {
+        if (k === 'length') return 1;
+        if (k === '__node') return n;
+        if (k === '0') return { files: chosen ? [chosen] : [] };
+        if (k === 'on') return function (e, s, f) { handlers[e + ' ' + s] = f; return p; };
+        if (k === 'click') return function (f) { handlers['click ' + n.sel] = f; return p; };
+        if (k === 'ready') return function (f) { f(); return p; };
+        if (k === 'closest') return function () { return node(n.row || n); };
+        if (k === 'find') return function (s) { return node(n[s] || {}); };
+        if (k === 'attr') return function (a, v) { if (v === undefined) return n[a]; n[a] = v; return p; };
+        if (k === 'val') return function (v) { if (v === undefined) return n.field ? fields[n.field] : n.value; if (n.field) fields[n.field] = String(v); else n.value = v; return p; };
+        if (k === 'text') return function (v) { if (v === undefined) return n.text || ''; n.text = v; return p; };
+        if (k === 'html') return function (v) { return v === undefined ? n.text || '' : p; };
+        if (k === 'serialize') return function () { return Object.keys(fields).map(function (f) { return f + '=' + encodeURIComponent(fields[f]); }).join('&'); };
+        if (k === 'load') return function (url) { loads.push(url); return p; };
+        if (k === 'dialog') return function (o) { if (o && o.buttons) buttons = o.buttons; return p; };
+        return function () { return p; };
+    } });
+    return p;
+}
+var $ = function (s) {
+    if (typeof s === 'function') return s();
+    if (s && s.__node) return s;
+    if (typeof s !== 'string') return node(s || {});
+    var field = /\[name=(\w+)\]$/.exec(s);
+    return node(nodes[s] = nodes[s] || { sel: s, field: field && field[1] });
+};
+$.post = function (url, data, cb) { var a = post(url, data ? Object.keys(data).map(function (k) { return k + '=' + encodeURIComponent(data[k]); }).join('&') : ''); if (cb) cb(a); };
+$.ajax = function (o) { o.success(postFile(o.url, o.data.parts[0][0], o.data.parts[0][1].name, o.data.parts[0][1].content)); };
+$.map = function (a, f) { return a.map(function (x, i) { return f(x, i); }); };
+function FormData() { this.parts = []; } FormData.prototype.append = function (n, f) { this.parts.push([n, f]); };
+function File(a, name) { this.name = name; this.content = ''; }
+function popAlertError(m) { alerts.push(m); }
+function popAlertQuestion(url, title, cb) { asked.push(title); $.post(url, null, cb); }
+function StandardDialog(url, title, cb) { dialogs.push({ url: url, done: cb }); return node({}); }
+";
+
+        /// <summary>Helpdesk users' head script (its dialogs, the users list's controls), run in Jint for the browser's session: its posts go to
+        /// the site (a path as the page's own, relative to the page's folder), a file as the browser sends a FormData's.</summary>
+        Jint.Engine PageScript(HttpClient browser)
+        {
+            var js = new Jint.Engine();
+            Func<string, string> url = u => site.Url(u.StartsWith("/") ? u : "/configuration/HelpdeskUsers/" + u);
+            js.SetValue("post", new Func<string, string, string>((u, body) => browser.PostAsync(url(u),
+                new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result));
+            js.SetValue("postFile", new Func<string, string, string, string, string>((u, field, name, content) => browser.PostAsync(url(u),
+                new MultipartFormDataContent { { new ByteArrayContent(Encoding.UTF8.GetBytes(content)), field, name } }).Result.Content.ReadAsStringAsync().Result));
+            js.Execute(JQuery);
+            string page = Page(browser, "/configuration/HelpdeskUsers/Default.aspx");
+            js.Execute(Regex.Match(page, "<script type=\"text/javascript\">((?:(?!</script>)[\\s\\S])*?function RefreshUsers[\\s\\S]*?)</script>").Groups[1].Value);
+            js.Execute("nodes['#importcsvfrm'] = { 'data-url': '" + Regex.Match(page, "id=\"importcsvfrm\" data-url=\"([^\"]*)\"").Groups[1].Value + "' };");
+            return js;
+        }
+
+        /// <summary>A row's handler of the list run on the user's row (the element's fields given), as its click or change calls it.</summary>
+        static void Fire(Jint.Engine js, string handler, long userid, string element = "{}", string name = "") =>
+            js.Execute("var e = " + element + "; e.row = { 'data-userid': '" + userid + "', 'td[axis=name]': { text: '" + name + "' } };" +
+                "handlers['" + handler + "'].call(e, { preventDefault: function () {} });");
+
+        static string Alerts(Jint.Engine js) => js.Evaluate("alerts.join('|')").ToString();
+
+        /// <summary>The list as the script last loaded it (its url), as the browser loads it.</summary>
+        string Loaded(HttpClient browser, Jint.Engine js) => Page(browser, js.Evaluate("loads[loads.length - 1]").ToString());
+
+        [Fact]
+        public void AnAgentsActiveBoxIsPostedTheLicenceRefusingASecondActiveAgent()
+        {
+            long id = NewUser("Act" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                Post(browser, "action=delagent&toagent=1&id=" + id, new Dictionary<string, string> { ["teams"] = "1", ["leaders"] = "" }); // an inactive agent: no licence
+                Assert.Contains("<input type=\"checkbox\" class=\"agentactive\" title=\"Active\" />", Page(browser, "/configuration/HelpdeskUsers/CurrentUsers.aspx?page=0&name=" + site.Scalar("SELECT name FROM htblusers WHERE userid = " + id)));
+                var js = PageScript(browser);
+                // its box ticked: the free licence's one agent is the admin, the refusal shown and the list drawn again (the box unticked)
+                Fire(js, "change input.agentactive", id, "{ checked: true }");
+                Assert.Equal("You do not have enough licenses to activate another agent.", Alerts(js));
+                Assert.Equal(false, site.Scalar("SELECT active FROM htblagents WHERE userid = " + id));
+                Assert.Contains("<input type=\"checkbox\" class=\"agentactive\" title=\"Active\" checked=\"checked\" />", Loaded(browser, js)); // the admin's
+                // the admin's box unticked: no longer active
+                Fire(js, "change input.agentactive", 1, "{ checked: false }");
+                Assert.Equal(false, site.Scalar("SELECT active FROM htblagents WHERE userid = 1"));
+                Assert.Equal("You do not have enough licenses to activate another agent.", Alerts(js));
+            }
+            finally
+            {
+                TicketTransferTests.Unmake(site);
+                site.Execute("DELETE FROM htblusers WHERE userid = " + id);
+            }
+        }
+
+        [Fact]
+        public void AUsersRoleIsChangedFromItsRow()
+        {
+            string name = "Rol" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = NewUser(name);
+            var browser = site.Admin();
+            Assert.Contains("<select class=\"userrole\" name=\"permissionselect\"><option value=\"0\">None</option><option value=\"1\">Administrator</option>",
+                Page(browser, "/configuration/HelpdeskUsers/CurrentUsers.aspx?page=0&name=" + name));
+            var js = PageScript(browser);
+            js.Execute("fields.name = '" + name + "';"); // the list as the name typed above it filters it
+            Fire(js, "change select.userrole", id, "{ value: '1' }");
+            Assert.Equal("1", site.Scalar("SELECT roleid FROM htblusers WHERE userid = " + id).ToString());
+            Assert.Contains("<option value=\"1\" selected=\"selected\">Administrator</option>", Loaded(browser, js));
+            Fire(js, "change select.userrole", id, "{ value: '0' }");
+            Assert.Equal(DBNull.Value, site.Scalar("SELECT roleid FROM htblusers WHERE userid = " + id));
+            Assert.Equal("", Alerts(js));
+        }
+
+        [Fact]
+        public void AnAgentIsMadeAUserOnceItsTicketsAreTransferredToAnotherAgent()
+        {
+            string name = "Mu" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = NewUser(name), tid = 0;
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                Post(browser, "action=delagent&toagent=1&id=" + id, new Dictionary<string, string> { ["teams"] = "1", ["leaders"] = "" });
+                long agent = (long)site.Scalar("SELECT agentid FROM htblagents WHERE userid = " + id);
+                tid = TicketPageStateTests.NewTicket(site, name);
+                site.Execute("UPDATE htblticket SET agentid = " + agent + " WHERE ticketid = " + tid);
+                var js = PageScript(browser);
+                js.Execute("fields.name = '" + name + "';"); // the list as the name typed above it filters it
+                // Make user, asked first: refused while the agent has a ticket
+                Fire(js, "click a.makeuser", id, "{}", name);
+                Assert.Equal("Make " + name + " a user", js.Evaluate("asked[0]").ToString());
+                Assert.Equal("This agent still has some tickets.", Alerts(js));
+                // the admin's Transfer from agent: its dialog lists the agent, whose ticket its Ok hands over to the admin
+                Fire(js, "click a.transferfromagent", 1, "{ title: 'Transfer from agent' }");
+                string path = "/configuration/HelpdeskUsers/" + js.Evaluate("dialogs[0].url"), form = Page(browser, path);
+                Assert.Contains("<option value=\"" + agent + "\">", form);
+                string answer = site.PostBack(browser, path, form, new Dictionary<string, string> { ["agentselect"] = agent.ToString() }).Content.ReadAsStringAsync().Result;
+                js.SetValue("answer", answer);
+                js.Execute("dialogs[0].done(answer);");
+                Assert.Equal("1", site.Scalar("SELECT a.userid FROM htblticket t JOIN htblagents a ON a.agentid = t.agentid WHERE t.ticketid = " + tid).ToString());
+                Fire(js, "click a.makeuser", id, "{}", name);
+                Assert.Equal("This agent still has some tickets.", Alerts(js));
+                Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblagents WHERE userid = " + id));
+                Assert.Contains("<a href=\"#\" class=\"makeagent\">Make agent</a>", Loaded(browser, js));
+            }
+            finally
+            {
+                foreach (string table in new[] { "htblnotes", "htblhistory", "htblticketteam", "htblticket" })
+                    site.Execute("DELETE FROM " + table + " WHERE ticketid = " + tid);
+                TicketTransferTests.Unmake(site);
+                site.Execute("DELETE FROM htblusers WHERE userid = " + id);
+            }
+        }
+
+        [Fact]
+        public void AUserIsDeletedFromItsRowUnlessItHasTickets()
+        {
+            string name = "Del" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            long id = NewUser(name), tid = TicketPageStateTests.NewTicket(site, name);
+            site.Execute("UPDATE htblticket SET fromuserid = " + id + " WHERE ticketid = " + tid);
+            var browser = site.Admin();
+            try
+            {
+                var js = PageScript(browser);
+                js.Execute("fields.name = '" + name + "';"); // the list as the name typed above it filters it
+                Fire(js, "click a.deluser", id, "{}", name);
+                Assert.Equal("Delete user " + name, js.Evaluate("asked[0]").ToString());
+                Assert.Equal("Transfer this user's data to a different user first.", Alerts(js));
+                site.Execute("UPDATE htblticket SET fromuserid = 1 WHERE ticketid = " + tid);
+                Fire(js, "click a.deluser", id, "{}", name);
+                Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblusers WHERE userid = " + id));
+                Assert.DoesNotContain("<tr data-userid=\"" + id + "\">", Loaded(browser, js));
+            }
+            finally
+            {
+                foreach (string table in new[] { "htblnotes", "htblhistory", "htblticketteam", "htblticket" })
+                    site.Execute("DELETE FROM " + table + " WHERE ticketid = " + tid);
+                site.Execute("DELETE FROM htblusers WHERE userid = " + id);
+            }
+        }
+
+        [Fact]
+        public void UsersAreImportedFromACsvFileAndAnotherFileIsRefused()
+        {
+            string name = "Csv" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            var browser = site.Admin();
+            try
+            {
+                var js = PageScript(browser);
+                js.Execute("fields.name = '" + name + "';"); // the list as the name typed above it filters it
+                js.Execute("handlers['click #importcsvlink'].call({ title: 'Import from CSV' }, { preventDefault: function () {} });");
+                js.Execute("chosen = { name: 'users.txt', content: 'Name' }; buttons.Import.call({});");
+                Assert.Equal("Only file extension .csv allowed.", Alerts(js));
+                js.Execute("chosen = { name: 'users.csv', content: 'Name,Email,Picture,Description,Address,Telephone,Mobile,Fax,Company,Department,Info\\n" + name + "," + name + "@example.test,,,,555-0101,,,Acme,IT,\\n' }; buttons.Import.call({});");
+                Assert.Equal("Only file extension .csv allowed.", Alerts(js));
+                Assert.Equal("Acme", site.Scalar("SELECT company FROM htblusers WHERE name = '" + name + "' AND telephone = '555-0101'"));
+                Assert.Contains("<td axis=\"name\">" + name + "</td>", Loaded(browser, js));
+            }
+            finally { site.Execute("DELETE FROM htblusers WHERE name = '" + name + "'"); }
+        }
+
+        [Fact]
+        public void TheListIsPagedSortedAndFiltered()
+        {
+            string name = "Pg" + Guid.NewGuid().ToString("N").Substring(0, 8);
+            site.Execute("WITH RECURSIVE n(i) AS (SELECT 0 UNION ALL SELECT i + 1 FROM n WHERE i < 100) INSERT INTO htblusers (name, email) SELECT '" + name + " ' || substr('00' || i, -3), '" + name + "' || i || '@example.test' FROM n");
+            var browser = site.Admin();
+            try
+            {
+                var js = PageScript(browser);
+                // the name typed above the list: its first page of 100, and a link to the second
+                js.Execute("fields.name = '" + name + "';");
+                js.Execute("handlers['change #usersfilter :input, #tblusers tr.filter :input'].call({});");
+                string list = Loaded(browser, js);
+                Assert.Equal(100, Regex.Matches(list, "<td axis=\"name\">" + name).Count);
+                Assert.Contains("<a href=\"#\" class=\"userspage\" data-page=\"1\">2</a>", list);
+                js.Execute("handlers['click a.userspage'].call({ 'data-page': '1' }, { preventDefault: function () {} });");
+                Assert.Contains("<td axis=\"name\">" + name + " 100</td>", Loaded(browser, js));
+                // sorted by name, then again the other way: the last first, back on the first page
+                js.Execute("handlers['click a.sortusers'].call({ 'data-sort': '2' }, { preventDefault: function () {} });");
+                js.Execute("handlers['click a.sortusers'].call({ 'data-sort': '2' }, { preventDefault: function () {} });");
+                Assert.StartsWith("<td axis=\"name\">" + name + " 100</td>", Regex.Match(Loaded(browser, js), "<td axis=\"name\">.*").Value);
+                // the list's own filter row: an e-mail
+                js.Execute("fields.email = '" + name + "7@'; handlers['change #usersfilter :input, #tblusers tr.filter :input'].call({});");
+                Assert.Single(Regex.Matches(Loaded(browser, js), "<td axis=\"name\">"));
+            }
+            finally { site.Execute("DELETE FROM htblusers WHERE name LIKE '" + name + "%'"); }
         }
     }
 }

@@ -121,7 +121,7 @@ namespace ASP {
                         4945,
                         474,
                         true});
-            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx), as the name and function above it filter it\r\n    function RefreshUsers() {\r\n        $('#currentusers').html(\"<img src='");
+            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx), as the name and function above it and its own filter row filter it, in the page and sort kept above it\r\n    function RefreshUsers() {\r\n        var query = $('#usersfilter, #tblusers tr.filter').find(':input').serialize();\r\n        $('#currentusers').html(\"<img src='");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -157,7 +157,7 @@ namespace ASP {
                         6530,
                         1551,
                         true});
-            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx?page=0&sort=0&order=asc&' + $('#helpdeskusers').find('input[name=name], select[name=function]').serialize());\r\n    }\r\n    $(document).ready(function () {\r\n        $('#helpdeskusers').on('change', 'input[name=name], select[name=function]', RefreshUsers);\r\n        // Add Team (");
+            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx?' + query);\r\n    }\r\n    // an action's answer on the users list: its refusal shown ({\"Error\":..,\"Emsg\":..}, or changeuserrole's text other than ok), the list drawn again\r\n    function listAnswered(data) {\r\n        try { data = JSON.parse(data); } catch (e) { data = { Error: data != 'ok', Emsg: data }; }\r\n        if (data.Error) popAlertError(data.Emsg);\r\n        RefreshUsers();\r\n    }\r\n    $(document).ready(function () {\r\n        $('#helpdeskusers').on('change', '#usersfilter :input, #tblusers tr.filter :input', function () {\r\n            $('#usersfilter input[name=page]').val(0);\r\n            RefreshUsers();\r\n        });\r\n        // the list's pages and sorts (a header's data-sort: 2 name, 3 e-mail, 4 account, 7 active, 8 agents first; again: the other order)\r\n        $('#currentusers').on('click', 'a.userspage', function (e) {\r\n            e.preventDefault();\r\n            $('#usersfilter input[name=page]').val($(this).attr('data-page'));\r\n            RefreshUsers();\r\n        });\r\n        $('#currentusers').on('click', 'a.sortusers', function (e) {\r\n            e.preventDefault();\r\n            var sort = $('#usersfilter input[name=sort]'), order = $('#usersfilter input[name=order]');\r\n            order.val(sort.val() == $(this).attr('data-sort') && order.val() == 'asc' ? 'desc' : 'asc');\r\n            sort.val($(this).attr('data-sort'));\r\n            $('#usersfilter input[name=page]').val(0);\r\n            RefreshUsers();\r\n        });\r\n        // Add Team (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -301,7 +301,7 @@ namespace ASP {
                         20716,
                         761,
                         true});
-            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=editclientdata&id=' + $(this).closest('tr').attr('data-userid'), 'Edit user', RefreshUsers);\r\n        });\r\n        // a user made an agent (the list's link): its teams and role chosen in the selectteams dialog, whose answer (the teams and\r\n        // leaders joined by ;) delagent takes with toagent=1\r\n        $('#currentusers').on('click', 'a.makeagent', function (e) {\r\n            e.preventDefault();\r\n            var uid = $(this).closest('tr').attr('data-userid');\r\n            StandardDialog('HelpdeskUsersActions.aspx?action=selectteams&type=promote&uid=' + uid, 'Make agent', function (data) {\r\n                answered(data, function () {\r\n                    var rows = JSON.parse(data).AddedRows[0];\r\n                    $.post('HelpdeskUsersActions.aspx?action=delagent&toagent=1&id=' + uid, { teams: rows[0], leaders: rows[1] }, function (data) { answered(data, RefreshUsers); });\r\n                });\r\n            }, 'Ok');\r\n        });\r\n        // the agent dialogs' team boxes (Edit user, Make agent): a team's leader box goes with it, all (de)selected by their links, and\r\n        // the hidden teams and leaders fields that the saves read filled as the dialog's form is posted\r\n        $(document).on('change', '#agentteamstbl input.team', function () {\r\n            $(this).closest('tr').find('input.leader').prop('disabled', !this.checked).closest('label').css('color', this.checked ? '' : '#aaa');\r\n        });\r\n        $(document).on('click', '#selectallteams, #selectallleader', function (e) {\r\n            e.preventDefault();\r\n            var all = $(this).attr('data-all') != '1';\r\n            $(this.id == 'selectallteams' ? '#agentteamstbl input.team' : '#agentteamstbl input.leader:enabled').prop('checked', all).change();\r\n            $(this).attr('data-all', all ? '1' : '0').html($(this).html().replace(all ? 'Select' : 'Deselect', all ? 'Deselect' : 'Select'));\r\n        });\r\n        document.addEventListener('submit', function (e) {\r\n            var form = $(e.target), ids = function (boxes) { return boxes.map(function () { return this.value; }).get().join(); };\r\n            form.find('#teams').val(ids(form.find('input.team:checked')));\r\n            form.find('#leaders').val(ids(form.find('input.leader:checked:enabled')));\r\n        }, true);\r\n        // an e-mail address that a user asked for (the list's links): accepted or refused\r\n        $('#currentusers').on('click', 'a.emailrequest', function (e) {\r\n            e.preventDefault();\r\n            var uid = $(this).closest('tr').attr('data-userid'), email = $(this).attr('data-email');\r\n            if ($(this).attr('data-accept') == '1') {\r\n                $.post('");
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=editclientdata&id=' + $(this).closest('tr').attr('data-userid'), 'Edit user', RefreshUsers);\r\n        });\r\n        // a user made an agent (the list's link): its teams and role chosen in the selectteams dialog, whose answer (the teams and\r\n        // leaders joined by ;) delagent takes with toagent=1\r\n        $('#currentusers').on('click', 'a.makeagent', function (e) {\r\n            e.preventDefault();\r\n            var uid = $(this).closest('tr').attr('data-userid');\r\n            StandardDialog('HelpdeskUsersActions.aspx?action=selectteams&type=promote&uid=' + uid, 'Make agent', function (data) {\r\n                answered(data, function () {\r\n                    var rows = JSON.parse(data).AddedRows[0];\r\n                    $.post('HelpdeskUsersActions.aspx?action=delagent&toagent=1&id=' + uid, { teams: rows[0], leaders: rows[1] }, function (data) { answered(data, RefreshUsers); });\r\n                });\r\n            }, 'Ok');\r\n        });\r\n        // an agent's Active box (agentactivity: the licence, its team, ticket types and rules checked), a user's role (changeuserrole), an agent\r\n        // made a user again (delagent with toagent=0), its tickets and history handed on to another agent first (the transferfromagent dialog,\r\n        // on the agent who takes them over), a user deleted (deluser): a refusal shown, the list drawn again\r\n        $('#currentusers').on('change', 'input.agentactive', function () {\r\n            $.post('HelpdeskUsersActions.aspx?action=agentactivity', { id: $(this).closest('tr').attr('data-userid'), active: this.checked ? 1 : 0 }, listAnswered);\r\n        });\r\n        $('#currentusers').on('change', 'select.userrole', function () {\r\n            $.post('HelpdeskUsersActions.aspx?action=changeuserrole', { userid: $(this).closest('tr').attr('data-userid'), permissionselect: $(this).val() }, listAnswered);\r\n        });\r\n        $('#currentusers').on('click', 'a.makeuser', function (e) {\r\n            e.preventDefault();\r\n            var row = $(this).closest('tr');\r\n            popAlertQuestion('HelpdeskUsersActions.aspx?action=delagent&toagent=0&id=' + row.attr('data-userid'), 'Make ' + row.find('td[axis=name]').text() + ' a user', listAnswered);\r\n        });\r\n        $('#currentusers').on('click', 'a.transferfromagent', function (e) {\r\n            e.preventDefault();\r\n            StandardDialog('HelpdeskUsersActions.aspx?action=transferfromagent&id=' + $(this).closest('tr').attr('data-userid'), this.title, listAnswered, 'Ok');\r\n        });\r\n        $('#currentusers').on('click', 'a.deluser', function (e) {\r\n            e.preventDefault();\r\n            var row = $(this).closest('tr');\r\n            popAlertQuestion('HelpdeskUsersActions.aspx?action=deluser&userid=' + row.attr('data-userid'), 'Delete user ' + row.find('td[axis=name]').text(), listAnswered);\r\n        });\r\n        // Import from CSV: the hidden block's .csv file posted to addcsvusers; its refusal (the file's or each row's) shown, else the list drawn again\r\n        $('#importcsvlink').click(function (e) {\r\n            e.preventDefault();\r\n            $('#importcsv').dialog({ modal: true, width: 450, title: this.title, buttons: { 'Import': function () {\r\n                var dialog = $(this), form = $('#importcsvfrm'), file = new FormData();\r\n                file.append('csvfile', form.find('input[type=file]')[0].files[0] || new File([], '')); // none chosen: an empty file, as a form posts it\r\n                form.find('.loading').show();\r\n                $.ajax({ url: form.attr('data-url'), type: 'POST', data: file, processData: false, contentType: false, success: function (data) {\r\n                    form.find('.loading').hide();\r\n                    data = JSON.parse(data);\r\n                    if (data.error) popAlertError($('<div/>').text(data.message).html() + $.map(data.rowerrors, function (r) { return '<br/>' + r.rowNumber + ':' + $('<div/>').text(r.message).html(); }).join(''));\r\n                    else { dialog.dialog('close'); RefreshUsers(); }\r\n                } });\r\n            } } });\r\n        });\r\n        // the agent dialogs' team boxes (Edit user, Make agent): a team's leader box goes with it, all (de)selected by their links, and\r\n        // the hidden teams and leaders fields that the saves read filled as the dialog's form is posted\r\n        $(document).on('change', '#agentteamstbl input.team', function () {\r\n            $(this).closest('tr').find('input.leader').prop('disabled', !this.checked).closest('label').css('color', this.checked ? '' : '#aaa');\r\n        });\r\n        $(document).on('click', '#selectallteams, #selectallleader', function (e) {\r\n            e.preventDefault();\r\n            var all = $(this).attr('data-all') != '1';\r\n            $(this.id == 'selectallteams' ? '#agentteamstbl input.team' : '#agentteamstbl input.leader:enabled').prop('checked', all).change();\r\n            $(this).attr('data-all', all ? '1' : '0').html($(this).html().replace(all ? 'Select' : 'Deselect', all ? 'Deselect' : 'Select'));\r\n        });\r\n        document.addEventListener('submit', function (e) {\r\n            var form = $(e.target), ids = function (boxes) { return boxes.map(function () { return this.value; }).get().join(); };\r\n            form.find('#teams').val(ids(form.find('input.team:checked')));\r\n            form.find('#leaders').val(ids(form.find('input.leader:checked:enabled')));\r\n        }, true);\r\n        // an e-mail address that a user asked for (the list's links): accepted or refused\r\n        $('#currentusers').on('click', 'a.emailrequest', function (e) {\r\n            e.preventDefault();\r\n            var uid = $(this).closest('tr').attr('data-userid'), email = $(this).attr('data-email');\r\n            if ($(this).attr('data-accept') == '1') {\r\n                $.post('");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -502,7 +502,7 @@ namespace ASP {
                         30725,
                         642,
                         true});
-            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=oldwebroles) and the agents' teams and state\r\n    // (");
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=oldwebroles) and the agents' teams, which Edit user sets\r\n    // (");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -520,7 +520,7 @@ namespace ASP {
                         31392,
                         2244,
                         true});
-            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=changeteams, agentactivity).\r\n    </script>\r\n");
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=changeteams).\r\n    </script>\r\n");
             // a team's colour (its input's data-id, and Add Team's) picked in the colour picker, which the page's css link goes with
             @__w.Write("    <script type=\"text/javascript\" src=\"" + GARTATRO.General.PathPrefix() + "js/colorpicker/colorpicker.js\"></script>\r\n    <script type=\"text/javascript\">\r\n" +
                 "    $(function () {\r\n        $('input.colorSelect[data-type=teamcolor]').ColorPicker({ onSubmit: function (hsb, hex, rgb, el) {\r\n" +
@@ -1821,7 +1821,7 @@ namespace ASP {
                         47798,
                         1111,
                         true});
-            @__w.Write("images/info.png\" />\r\n<form id=\"usersfilter\" method=\"get\" action=\"");
+            @__w.Write("images/info.png\" />\r\n<a href=\"#\" id=\"importcsvlink\" class=\"btn\" title=\"Import from CSV\">Import from CSV</a>\r\n<div id=\"usersfilter\" data-url=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -1839,7 +1839,7 @@ namespace ASP {
                         48934,
                         523,
                         true});
-            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx\">\r\n<input type=\"hidden\" name=\"page\" value=\"0\" />\r\n<input type=\"text\" name=\"name\" />\r\n<img alt=\"\" src=\"");
+            @__w.Write("configuration/HelpdeskUsers/CurrentUsers.aspx\">\r\n<input type=\"hidden\" name=\"page\" value=\"0\" /><input type=\"hidden\" name=\"sort\" value=\"0\" /><input type=\"hidden\" name=\"order\" value=\"asc\" />\r\n<input type=\"text\" name=\"name\" />\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2001,7 +2001,7 @@ namespace ASP {
                         50292,
                         367,
                         true});
-            @__w.Write(" value=\"4\">Users Without Permissions</option>\r\n</select>\r\n</form>\r\n<div id=\"currentusers\">\r\n");
+            @__w.Write(" value=\"4\">Users Without Permissions</option>\r\n</select>\r\n</div>\r\n<div id=\"currentusers\">\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2019,7 +2019,7 @@ namespace ASP {
                         50775,
                         410,
                         true});
-            @__w.Write("\r\n</div>\r\n<div style=\"display: none\">\r\n<img alt=\"\" src=\"");
+            @__w.Write("\r\n</div>\r\n<div id=\"importcsv\" style=\"display: none\">\r\n<div id=\"importcsvfrm\" data-url=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2037,7 +2037,7 @@ namespace ASP {
                         51210,
                         523,
                         true});
-            @__w.Write("images/blank.gif\" />\r\n<img alt=\"\" src=\"");
+            @__w.Write("configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addcsvusers\">\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2055,7 +2055,7 @@ namespace ASP {
                         51758,
                         480,
                         true});
-            @__w.Write("images/blank.gif\" />\r\n<a href=\"");
+            @__w.Write("images/blank.gif\" />\r\nThe users of a .csv file, its first row Name, Email, Picture, Description, Address, Telephone, Mobile, Fax, Company, Department, Info (the template: <a href=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2092,7 +2092,7 @@ namespace ASP {
                         52363,
                         420,
                         true});
-            @__w.Write("images/excel.png\" /></a>\r\n<img alt=\"\" src=\"");
+            @__w.Write("images/excel.png\" /></a>)\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2110,7 +2110,7 @@ namespace ASP {
                         52808,
                         1208,
                         true});
-            @__w.Write("images/blank.gif\" />\r\n<span>");
+            @__w.Write("images/blank.gif\" />\r\n<br/><span>");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2128,7 +2128,7 @@ namespace ASP {
                         54045,
                         912,
                         true});
-            @__w.Write("</span>\r\n<img alt=\"\" src=\"");
+            @__w.Write("</span>\r\n<input type=\"file\" name=\"csvfile\" accept=\".csv\" />\r\n<div class=\"loading\" style=\"display: none\"><img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2165,7 +2165,7 @@ namespace ASP {
                         55125,
                         330,
                         true});
-            @__w.Write("</span>\r\n<img alt=\"\" src=\"");
+            @__w.Write("</span></div>\r\n<img alt=\"\" src=\"");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {
@@ -2183,7 +2183,7 @@ namespace ASP {
                         55480,
                         934,
                         true});
-            @__w.Write("images/blank.gif\" />\r\n</div>\r\n");
+            @__w.Write("images/blank.gif\" />\r\n</div>\r\n</div>\r\n");
             @__PageInspector_EndRenderTracing(new object[] {
                         @__w});
             @__PageInspector_BeginRenderTracing(new object[] {

@@ -94,9 +94,9 @@ namespace ASP
 
         private void __Rendertransferfromagentfrm(HtmlTextWriter __w, Control parameterContainer)
         {
-            WriteUTF8ResourceString(__w, 35654, 316, true);
+            __w.Write("\r\n        <p style=\"margin-left: 5px;\"><img alt=\"\" src=\""); // the two lost chunks, written plainly: what the dialog does
             __w.Write(GARTATRO.General.PathPrefix());
-            WriteUTF8ResourceString(__w, 35970, 526, true);
+            __w.Write("images/information.png\" />&nbsp;Select the agent whose tickets and history you want to transfer to this agent.</p>");
             DataTable agents = GARTATRO.DB.ExecuteDataset(TransferAgentsQuery, new IDbDataParameter[] { GARTATRO.DB.NewDBParameter("@p1", Request["id"]) });
             __w.Write("\r\n        <select class=\"required\" name=\"agentselect\" id=\"agentselect\" size=\"15\" style=\"float: left; margin-right: 20px; max-height: 225px; margin-left: 35px; width: 230px; position: relative; margin-bottom: 5px;\">\r\n            ");
             WriteAgentOptions(__w, agents);
