@@ -151,6 +151,10 @@ namespace ASP {
                     "        $(document).on('change', '#tblticketstates .statedefault', function () {\r\n" +
                     "            $.post(actions + '?action=CHKtblticketstates', { ticketstateid: $(this).closest('tr').find('td[axis=ticketstateid]').text(), statedefault: 1 }, answer);\r\n" +
                     "        });\r\n" +
+                    "        // the state shown to users instead posts as ConfigTable.js's selects do: SELECT<table id>, the row's id and its title field; a refusal (an error status) is shown\r\n" +
+                    "        $(document).on('change', '#tblticketstates select[title]', function () {\r\n" +
+                    "            $.post(actions + '?action=SELECTtblticketstates', { ticketstateid: $(this).closest('tr').find('td[axis=ticketstateid]').text(), differentstate: this.value }).fail(function (xhr) { popAlertError(xhr.responseText); });\r\n" +
+                    "        });\r\n" +
                     "        // a state or priority moved up: its sortorder and the one above it swapped (statesortchange, prioritysortchange: id, oid, sort, sort2)\r\n" +
                     "        $(document).on('click', 'a.moveup', function (e) {\r\n" +
                     "            e.preventDefault();\r\n" +

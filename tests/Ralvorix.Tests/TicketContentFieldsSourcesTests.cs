@@ -61,5 +61,25 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", site.PostBack(browser, Actions + "?action=delsource&sid=" + sid, dialog, new Dictionary<string, string> { ["repl"] = "1" }).Content.ReadAsStringAsync().Result);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblsource WHERE sourceid = " + sid));
         }
+
+        [Fact]
+        public void ASourcesIconIsPickedInItsRow()
+        {
+            var browser = site.Admin();
+            string Row() => System.Text.RegularExpressions.Regex.Match(site.Html(browser, "/configuration/TicketContent/Default.aspx"), "<tr>\\s*<td>[^\\n]*\\n\\s*<td class=\"dummy lock\" axis=\"sourceid\">4</td>[\\s\\S]*?</tr>").Value;
+            // Phone's select (addticketsource's sourceicon: None selected... and the icons), posted as ConfigTable.js posts a select
+            Assert.Contains("<select title=\"sourceicon\"><option value=\"0\">None selected...</option>", Row());
+            Assert.Contains("<option value=\"red.png\">red.png</option>", Row());
+            try
+            {
+                Assert.Contains("\"Error\":false", Post(browser, "SELECTtblticketsources", new Dictionary<string, string> { ["sourceid"] = "4", ["name"] = "Phone", ["description"] = "", ["sourceicon"] = "red.png" }));
+                Assert.Contains("<img alt=\"\" src=\"/helpdesk/icons/red.png\" width=\"16\" height=\"16\"/>", Row());
+                Assert.Contains("<option value=\"red.png\" selected=\"selected\">red.png</option>", Row());
+            }
+            finally
+            {
+                Post(browser, "SELECTtblticketsources", new Dictionary<string, string> { ["sourceid"] = "4", ["name"] = "Phone", ["description"] = "", ["sourceicon"] = "" });
+            }
+        }
     }
 }

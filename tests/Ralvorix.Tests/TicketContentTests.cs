@@ -73,5 +73,32 @@ namespace Ralvorix.Tests
             Assert.Contains("\"AddedRows\":[]", answer);
             Assert.Equal(before, site.Scalar("SELECT COUNT(*) FROM htblticketstates"));
         }
+
+        [Fact]
+        public void AStateShownToUsersAsAnotherIsPickedInItsRowAndAChainIsRefused()
+        {
+            var browser = site.Admin();
+            string Row(string id) => System.Text.RegularExpressions.Regex.Match(Page(browser, "/configuration/TicketContent/Default.aspx"), "axis=\"ticketstateid\">" + id + "</td>[\\s\\S]*?</tr>").Value;
+            // In progress's select (addticketstate's differentstate) and the page's script posting it as ConfigTable.js posts a select
+            Assert.Contains("<select title=\"differentstate\"><option value=\"0\">None selected...</option>", Row("3"));
+            Assert.Contains("<option value=\"2\">Open</option>", Row("3"));
+            Assert.Contains("$.post(actions + '?action=SELECTtblticketstates', { ticketstateid: $(this).closest('tr').find('td[axis=ticketstateid]').text(), differentstate: this.value })" +
+                ".fail(function (xhr) { popAlertError(xhr.responseText); });", Page(browser, "/configuration/TicketContent/Default.aspx"));
+            try
+            {
+                var set = browser.PostAsync(site.Url(Actions + "?action=SELECTtblticketstates"), new FormUrlEncodedContent(new Dictionary<string, string> { ["ticketstateid"] = "3", ["differentstate"] = "2" })).Result;
+                Assert.Equal(HttpStatusCode.OK, set.StatusCode);
+                Assert.Contains("<option value=\"2\" selected=\"selected\">Open</option>", Row("3"));
+                // Closed shown as In progress, which shows Open: refused with an error status and its message, nothing stored
+                var refused = browser.PostAsync(site.Url(Actions + "?action=SELECTtblticketstates"), new FormUrlEncodedContent(new Dictionary<string, string> { ["ticketstateid"] = "1", ["differentstate"] = "3" })).Result;
+                Assert.Equal(HttpStatusCode.InternalServerError, refused.StatusCode);
+                Assert.Equal("<b>In progress</b> shows a different state to users.", refused.Content.ReadAsStringAsync().Result);
+                Assert.DoesNotContain("selected=\"selected\"", Row("1"));
+            }
+            finally
+            {
+                Post(browser, "SELECTtblticketstates", new Dictionary<string, string> { ["ticketstateid"] = "3", ["differentstate"] = "0" });
+            }
+        }
     }
 }

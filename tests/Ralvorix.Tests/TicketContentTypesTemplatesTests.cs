@@ -1,5 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Text;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -38,6 +41,80 @@ namespace Ralvorix.Tests
             // the delete dialog, its replacement type picked
             Assert.Contains("\"Error\":false", Post(browser, "deltickettype&id=" + id, new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["newid"] = "1" }));
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htbltickettypes WHERE tickettypeid = " + id));
+        }
+
+        // jQuery as far as ConfigTable.js's select handler calls it, on plain objects (a select: title, value, its row: its table's id and axis
+        // cells); $.post hands the fields to post(url, body), which the site answers ("status|text"); a dialog's html is logged
+        const string JQuery = @"var log = [], handlers = [], window = this, document = {};
+function W(els) {
+    var w = { length: els.length };
+    w.each = function (f) { els.forEach(function (e, i) { f.call(e, i, e); }); return w; };
+    w.on = function (ev, sel, f) { handlers.push({ ev: ev, f: f }); return w; };
+    w.closest = function () { return W([els[0].row]); };
+    w.children = function () { return W(els[0].cells); };
+    w.not = function () { return w; };
+    w.attr = function (n) { return els[0][n]; };
+    w.val = function () { return els[0].value; };
+    w.text = function () { return els[0].text; };
+    w.html = function (h) { log.push(h); return w; };
+    w.dialog = function () { return w; };
+    return w;
+}
+var $ = function (x) { return W(typeof x == 'object' ? [x] : []); };
+$.trim = function (s) { return String(s).trim(); }; $.parseJSON = JSON.parse;
+$.post = function (url, data, cb) {
+    var answer = post(url, Object.keys(data).map(function (k) { return encodeURIComponent(k) + '=' + encodeURIComponent(data[k]); }).join('&')).split('|');
+    var text = answer.slice(1).join('|'), failed = +answer[0] >= 400;
+    if (!failed && cb) cb(text);
+    return { fail: function (f) { if (failed) f({ responseText: text }); } };
+};";
+
+        [Fact]
+        public void ATypesSelectsSaveItsOptionsAndAChainOfShownTypesIsRefused()
+        {
+            var browser = site.Admin();
+            Assert.Contains("\"Error\":false", Post(browser, "addtickettype", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["typename"] = "Spare95", ["icon"] = "blank.png",
+                ["defteam"] = "1", ["defagent"] = "0", ["defnotetype"] = "1", ["initialdescription"] = "2", ["extraticketoptions"] = "1", ["chksm"] = Site.Checksum("Spare95") }));
+            long spare = (long)site.Scalar("SELECT tickettypeid FROM htbltickettypes WHERE typename = 'Spare95'");
+            var js = new Jint.Engine();
+            js.SetValue("post", new Func<string, string, string>((url, body) => {
+                var answer = browser.PostAsync(site.Url(url), new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded")).Result;
+                return (int)answer.StatusCode + "|" + answer.Content.ReadAsStringAsync().Result;
+            }));
+            js.Execute(JQuery);
+            js.Execute(site.Html(browser, "/js/ConfigTable.js"));
+            js.Execute("MakeConfigtablesArray('#typesandtemplates', '" + Actions + "');");
+            // General's row as the page draws it: each select (title, options), changed as a user picks its last option (shown as: Spare95)
+            string Row(long id) => Regex.Match(site.Html(browser, "/configuration/TicketContent/Default.aspx"), "<td class=\"dummy lock\" axis=\"tickettypeid\">" + id + "</td>[\\s\\S]*?</tr>").Value;
+            void Pick(long id, string name, string title, string value) => js.Execute("handlers.forEach(function (h) { if (h.ev == 'change') h.f.call({ type: 'select-one', title: '" + title +
+                "', value: '" + value + "', row: { id: 'tbltickettypes', cells: [{ axis: 'tickettypeid', text: '" + id + "' }, { axis: 'typename', text: '" + name + "' }] } }); });");
+            var chosen = new Dictionary<string, string>();
+            try
+            {
+                foreach (Match select in Regex.Matches(Row(1), "<select title=\"(\\w+)\">(.*?)</select>"))
+                {
+                    var values = Regex.Matches(select.Groups[2].Value, "<option value=\"([^\"]*)\"");
+                    chosen[select.Groups[1].Value] = select.Groups[1].Value == "showdifferenttype" ? spare.ToString() : values[values.Count - 1].Groups[1].Value;
+                    Pick(1, "General", select.Groups[1].Value, chosen[select.Groups[1].Value]);
+                }
+                Assert.Equal("defagent icon agentteam defnotetype initialdescription extraticketoptions showdifferenttype", string.Join(" ", chosen.Keys));
+                Assert.Equal("", js.Evaluate("log.join()").ToString()); // each answer taken, "ok" as well as JSON
+                string row = Row(1);
+                foreach (var pick in chosen) // after a reload (the agent "None selected...": no agent stored)
+                    if (pick.Value != "0") Assert.Matches("<select title=\"" + pick.Key + "\">(?:(?!</select>).)*<option value=\"" + Regex.Escape(pick.Value) + "\" selected=\"selected\">", row);
+
+                // Spare95 shown as General, which is shown as Spare95: refused with an error status, its message shown
+                Pick(spare, "Spare95", "showdifferenttype", "1");
+                Assert.Equal("<img src='/images/error.png' alt='' /> <b>General</b> shows a different type to users.", js.Evaluate("log.join()").ToString());
+                Assert.Equal(DBNull.Value, site.Scalar("SELECT replacementid FROM htbltickettypes WHERE tickettypeid = " + spare));
+            }
+            finally
+            {
+                foreach (var original in new Dictionary<string, string> { ["showdifferenttype"] = "0", ["defagent"] = "0", ["icon"] = "blank.png", ["agentteam"] = "1", ["defnotetype"] = "1",
+                    ["initialdescription"] = "0", ["extraticketoptions"] = "1" })
+                    Pick(1, "General", original.Key, original.Value);
+                Post(browser, "deltickettype&id=" + spare, new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["newid"] = "1" });
+            }
         }
 
         [Fact]

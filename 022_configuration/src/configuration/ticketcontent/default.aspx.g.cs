@@ -3,7 +3,9 @@
 // in ~/configuration/Config.master and the main content (the ticket states and the priorities, with their add boxes, the ticket types and the templates, the custom fields and the sources),
 // written from the code-behind's tables and the actions of GARTATRO.CF.TicketContentActions.
 namespace ASP {
+    using System.Collections.Generic;
     using System.Data;
+    using System.Linq;
     using System.Web;
 
     public partial class configuration_ticketcontent_default_aspx {
@@ -16,9 +18,15 @@ namespace ASP {
             string prefix = global::GARTATRO.General.PathPrefix();
             // a row's translation link, as the actions' added rows write it (ConfigTable.js opens it)
             System.Func<string, object, string> lang = (type, id) => "    <td class=\"lock\"><a href=\"#\" class=\"alteritemlanguages\" data-type=\"" + type + "\" data-id=\"" + id + "\"><img alt=\"lang\" src=\"" + prefix + "images/translate.png\" /></a></td>\r\n";
+            // the rows' selects, as the actions' added rows draw them (addticketstate, addtickettype, addticketsource): "None selected...", agents, teams, icons
+            string[] none = { "0", "None selected..." };
+            var agents = none.Concat(DsAgents.Rows.Cast<DataRow>().SelectMany(r => new[] { r["agentid"].ToString(), r["name"].ToString() }));
+            var teams = global::GARTATRO.Controllers.TeamController.GetClonedCachedTeams().Values.SelectMany(t => new[] { t.TeamID.ToString(), t.Name });
+            var iconfiles = icons.SelectMany(i => new[] { i, i });
+            DataTable types = DsTypes.DefaultView.ToTable(true, "tickettypeid", "typename");
             @__w.Write("\r\n<div id=\"ticketcontent\" data-actions=\"" + prefix + "configuration/TicketContent/TicketContentActions.aspx\">\r\n");
             @__w.Write("<h2>Ticket states</h2>\r\n<table id=\"tblticketstates\" class=\"configtable\" width=\"100%\">\r\n" +
-                "<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Color</th><th>Description</th><th>Default</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
+                "<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Color</th><th>Description</th><th>Default</th><th>Shown to users as</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
             foreach (DataRow row in DsStates.Rows) {
                 @__w.Write("<tr>\r\n    <td><img alt=\"\" src=\"" + prefix + "images/Performanceinfo.png\"/></td>\r\n" +
                     "    <td class=\"dummy lock\" axis=\"ticketstateid\">" + row["ticketstateid"] + "</td>\r\n" +
@@ -26,6 +34,7 @@ namespace ASP {
                     "    <td class=\"lock\"><input type=\"text\" data-type=\"statecolor\" data-id=\"" + row["ticketstateid"] + "\" class=\"colorSelect stylish\" style=\"background-color: " + HttpUtility.HtmlAttributeEncode(row["color"].ToString()) + "\"/></td>\r\n" +
                     "    <td axis=\"description\">" + HttpUtility.HtmlEncode(row["description"]) + "</td>\r\n" +
                     "    <td class=\"lock\"><input type=\"radio\" name=\"statedefault\" class=\"statedefault\" title=\"statedefault\"" + (global::GARTATRO.Utils.FixDbNull<bool>(row["default"]) ? " checked=\"checked\"" : "") + "/></td>\r\n" +
+                    RowSelect("differentstate", row["replacementid"], none.Concat(DsStates.Rows.Cast<DataRow>().Where(r => !r["ticketstateid"].Equals(row["ticketstateid"])).SelectMany(r => new[] { r["ticketstateid"].ToString(), r["statename"].ToString() }))) +
                     lang("ticketstate", row["ticketstateid"]) +
                     "    <td class=\"lock\"><a href=\"#\" class=\"moveup\" data-action=\"statesortchange\" data-sort=\"" + row["sortorder"] + "\" title=\"Move up\">&#9650;</a> <a href=\"#\" class=\"delitem\" data-action=\"delticketstate\" data-name=\"" + HttpUtility.HtmlAttributeEncode(row["statename"].ToString()) + "\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
@@ -49,17 +58,23 @@ namespace ASP {
             // a category's templates (getcategory), each add, edit and delete opening the actions' dialog
             string actions = prefix + "configuration/TicketContent/TicketContentActions.aspx";
             @__w.Write("<div id=\"typesandtemplates\">\r\n<h2>Ticket types</h2>\r\n<a href=\"" + actions + "?action=addtickettype\" class=\"btn AddForm\" title=\"Add ticket type\">Add ticket type</a>\r\n" +
-                "<table id=\"tbltickettypes\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th class=\"dummy\">ID</th><th>Name</th><th>Enabled</th><th>Ignore default state</th>" +
-                "<th>Input worktime</th><th>User sets initial priority</th><th>User may add CC users</th><th></th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
+                "<table id=\"tbltickettypes\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th class=\"dummy\">ID</th><th>Name</th><th>Default agent</th><th>Icon</th><th>Agent team</th><th>Default note type</th>" +
+                "<th>Initial description</th><th>Extra ticket options</th><th>Enabled</th><th>Ignore default state</th>" +
+                "<th>Input worktime</th><th>User sets initial priority</th><th>User may add CC users</th><th>Shown to users as</th><th></th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
             foreach (DataRow row in DsTypes.Rows) {
-                @__w.Write("<tr>\r\n    <td class=\"dummy lock\" axis=\"tickettypeid\">" + row["tickettypeid"] + "</td>\r\n    <td axis=\"typename\">" + HttpUtility.HtmlEncode(row["typename"]) + "</td>\r\n");
+                @__w.Write("<tr>\r\n    <td class=\"dummy lock\" axis=\"tickettypeid\">" + row["tickettypeid"] + "</td>\r\n    <td axis=\"typename\">" + HttpUtility.HtmlEncode(row["typename"]) + "</td>\r\n" +
+                    RowSelect("defagent", row["agentid"], agents) + RowSelect("icon", global::GARTATRO.WS.TicketContent.getFileName(row["icon"].ToString()), new[] { "0", "None" }.Concat(iconfiles)) +
+                    RowSelect("agentteam", row["teamid"], teams) + RowSelect("defnotetype", row["notetype"], new[] { "1", "Public reply", "2", "Internal note" }) +
+                    RowSelect("initialdescription", row["initialdescription"], new[] { "1", "Required", "2", "Optional", "3", "Not needed" }) +
+                    RowSelect("extraticketoptions", row["extraticketoptions"], new[] { "1", "Visible", "2", "Only for agents", "3", "Not visible" }));
                 foreach (string option in new[] { "enabled", "ignoredefaultstate", "timeworked", "initialpriority", "addccusers" })
                     @__w.Write("    <td class=\"lock\"><input type=\"checkbox\" title=\"" + option + "\"" + (global::GARTATRO.Utils.FixDbNull<bool>(row[option]) ? " checked=\"checked\"" : "") + "/></td>\r\n");
+                @__w.Write(RowSelect("showdifferenttype", row["replacementid"], none.Concat(types.Rows.Cast<DataRow>().Where(t => !t["tickettypeid"].Equals(row["tickettypeid"])).SelectMany(t => new[] { t["tickettypeid"].ToString(), t["typename"].ToString() }))));
                 @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=altertypecustomfields&amp;id=" + row["tickettypeid"] + "\" class=\"typefields\">Custom fields</a></td>\r\n");
                 @__w.Write(lang("tickettype", row["tickettypeid"]));
                 @__w.Write("    <td class=\"lock\"><a href=\"" + actions + "?action=deltickettype&amp;id=" + row["tickettypeid"] + "\" class=\"AddForm\" title=\"Delete ticket type\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             }
-            @__w.Write("</tbody>\r\n</table>\r\n" + DefaultSelect("Default ticket type", "defaulttickettype", DsTypes.DefaultView.ToTable(true, "tickettypeid", "typename")));
+            @__w.Write("</tbody>\r\n</table>\r\n" + DefaultSelect("Default ticket type", "defaulttickettype", types));
             // a team's ticket types (DsTeams: a row a team and type), changed in the actions' alterteamstypes dialog, then listed from typeteamchange
             @__w.Write("<h2>Teams' ticket types</h2>\r\n<table id=\"teamtypes\" class=\"configtable\" width=\"100%\">\r\n<tbody>\r\n");
             foreach (var team in System.Linq.Enumerable.GroupBy(System.Linq.Enumerable.Cast<DataRow>(DsTeams.Rows), r => r["teamid"].ToString()))
@@ -75,11 +90,11 @@ namespace ASP {
             @__w.Write("</tbody>\r\n</table>\r\n<div id=\"templatelist\"></div>\r\n<h2>Custom fields</h2>\r\n<div id=\"customfieldlist\"></div>\r\n");
             // the sources (renamed as ConfigTable.js's tables are: tblticketsources; added: addticketsource; deleted: delsource, a row clicked sets repl)
             @__w.Write("<h2>Sources</h2>\r\n<a href=\"" + actions + "?action=addticketsource\" class=\"btn AddForm\" title=\"Add source\">Add source</a>\r\n" +
-                "<table id=\"tblticketsources\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Description</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
+                "<table id=\"tblticketsources\" class=\"configtable\" width=\"100%\">\r\n<thead><tr><th></th><th class=\"dummy\">ID</th><th>Name</th><th>Icon</th><th>Description</th><th></th><th></th></tr></thead>\r\n<tbody>\r\n");
             foreach (global::GARTATRO.Models.HDSource source in global::GARTATRO.Controllers.HDSourceController.GetClonedCachedSources().Values)
                 @__w.Write("<tr>\r\n    <td>" + (string.IsNullOrEmpty(source.Icon) ? "" : "<img alt=\"\" src=\"" + prefix + "helpdesk/icons/" + HttpUtility.HtmlAttributeEncode(source.Icon) + "\" width=\"16\" height=\"16\"/>") + "</td>\r\n" +
                     "    <td class=\"dummy lock\" axis=\"sourceid\">" + source.SourceID + "</td>\r\n    <td axis=\"name\">" + HttpUtility.HtmlEncode(source.Name) + "</td>\r\n" +
-                    "    <td axis=\"description\">" + HttpUtility.HtmlEncode(source.Description) + "</td>\r\n" + lang("source", source.SourceID) +
+                    RowSelect("sourceicon", source.Icon, none.Concat(iconfiles)) + "    <td axis=\"description\">" + HttpUtility.HtmlEncode(source.Description) + "</td>\r\n" + lang("source", source.SourceID) +
                     "    <td class=\"lock\"><a href=\"" + actions + "?action=delsource&amp;sid=" + source.SourceID + "\" class=\"AddForm\" title=\"Delete source\"><img src=\"" + prefix + "images/delete16.png\" width=\"16\" height=\"16\"/></a></td>\r\n</tr>\r\n");
             @__w.Write("</tbody>\r\n</table>\r\n" + DefaultSelect("Default source", "defaultsourceid", global::GARTATRO.DB.ExecuteDataset("SELECT sourceid, name FROM htblsource ORDER BY name")) +
                 "</div>\r\n</div>\r\n<script type=\"text/javascript\">\r\n$(function () {\r\n" +
@@ -163,6 +178,15 @@ namespace ASP {
                 "$(document).on('click', '#metrocolorselect a', function (e) {\r\n    e.preventDefault();\r\n    var customcol = $('#' + $('#metrocolorselect').attr('rel'));\r\n" +
                 "    $.get('" + prefix + "configuration/TicketContent/TicketContentActions.aspx?action=setcustomfieldcolor', { id: $('#metrocolorselect').attr('rel'), color: $(this).attr('data-color'), color2: $(this).attr('data-color2') });\r\n" +
                 "    customcol.html('<img alt=\"\" width=\"16\" height=\"16\" src=\"" + prefix + "images/dynamic/' + $(this).attr('data-color2').replace('#', '') + '.png\"/>');\r\n});\r\n</script>\r\n");
+        }
+
+        // a row's select: title the field that its action (SELECT<table id>) reads, options a value and its text each, the stored value chosen
+        static string RowSelect(string title, object chosen, IEnumerable<string> options) {
+            string html = "    <td class=\"lock\"><select title=\"" + title + "\">";
+            string[] o = options.ToArray();
+            for (int i = 0; i + 1 < o.Length; i += 2)
+                html += "<option value=\"" + HttpUtility.HtmlAttributeEncode(o[i]) + "\"" + (o[i] == System.Convert.ToString(chosen) ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(o[i + 1]) + "</option>";
+            return html + "</select></td>\r\n";
         }
 
         // a default of htblsetup (setting: its column) chosen from items (id, name): posted by the page's script (selectchange, setdefsource)
