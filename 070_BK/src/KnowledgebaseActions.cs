@@ -91,7 +91,7 @@ namespace GARTATRO.CF
                         "INSERT htblknowledgebasecategories (name, sortorder, color, useraccess) VALUES (@p1, @p2, @p3, @p4)",
                         out catid,
                         DB.NewDBParameter("@p1", title.Trim()),
-                        DB.NewDBParameter("@p2", dc.Rows.Count > 0 ? int.Parse(dc.Rows[0][0].ToString()) : 1),
+                        DB.NewDBParameter("@p2", dc.Rows.Count > 0 ? int.Parse(dc.Rows[0][0].ToString()) + 1 : 1), // below the last, as an added article goes
                         DB.NewDBParameter("@p3", color),
                         DB.NewDBParameter("@p4", 1)
                     );

@@ -40,8 +40,10 @@ namespace Ralvorix.Tests
                 .Content.ReadAsStringAsync().Result;
         }
 
+        string AddArticle(HttpClient browser, string category, string title, string text) => AddArticle(site, browser, category, title, text);
+
         /// <summary>The add dialog's form, posted back as its script posts it.</summary>
-        string AddArticle(HttpClient browser, string category, string title, string text)
+        internal static string AddArticle(Site site, HttpClient browser, string category, string title, string text)
         {
             string add = Actions + "?action=addknowledge&catid=" + category;
             string form = site.Html(browser, add);

@@ -39,6 +39,22 @@
             var row = $(this).closest('tr');
             $.post(actions + 'delCat&categoryid=' + row.data('id'), {}, answer(row, function () { row.remove(); }));
         });
+        // a category's articles: getkbcategory's article table
+        $(document).on('click', '#kbcategories a.articles', function (e) {
+            e.preventDefault();
+            $('#kbarticles').load(actions + 'getkbcategory&id=' + $(this).closest('tr').data('id') + ' #articlestable');
+        });
+        // a category or an article moved up or down (a.up, a.down, as the actions' rows draw them): the ids in their new order, catsort or artsort
+        $(document).on('click', '#kbcategories a.up, #kbcategories a.down, #kbarticles a.up, #kbarticles a.down', function (e) {
+            e.preventDefault();
+            var row = $(this).closest('tr'), up = $(this).hasClass('up'), other = up ? row.prev('tr:not(.dummy)') : row.next('tr:not(.dummy)'), cats = row.closest('#kbcategories').length;
+            if (!other.length) return;
+            var ids = row.parent().children('tr:not(.dummy)').map(function () {
+                var r = this == row[0] ? other : this == other[0] ? row : $(this);
+                return cats ? r.data('id') : r.children('td[axis=kbid]').text();
+            }).get();
+            $.post(actions + (cats ? 'catsort' : 'artsort'), { ids: ids.join(',') }, answer(row, function () { if (up) row.insertBefore(other); else row.insertAfter(other); }));
+        });
         $(document).on('change', '.useraccess', function () {
             var row = $(this).closest('tr');
             $.post(actions + 'CHKeditcategories', { categoryid: row.data('id'), useraccess: this.checked ? 1 : 0 }, answer(row, function () { }));
@@ -51,19 +67,21 @@
     <p>Articles shown per category: <%= maxkbarticles %></p>
     <p><a href="#" id="addcat">Add category</a></p>
     <table class="tablesorter" id="kbcategories">
-        <thead><tr><th>Category</th><th>Color</th><th>Articles</th><th>User access</th><th>Teams</th><th></th><th></th></tr></thead>
+        <thead><tr><th>Category</th><th>Color</th><th>Articles</th><th>User access</th><th>Teams</th><th></th><th></th><th></th></tr></thead>
         <tbody>
         <% foreach (var c in kbcategories.Values) { %>
             <tr data-id="<%= c.KBCatergoryID %>">
                 <td class="catname"><%= System.Web.HttpUtility.HtmlEncode(c.Name) %></td>
                 <td><input type="text" class="colorSelect" style="background-color: <%= System.Web.HttpUtility.HtmlAttributeEncode(c.Color) %>; width: 23px;"/></td>
-                <td class="amount"><%= c.ArticleCount %></td>
+                <td class="amount"><a href="#" class="articles" title="Articles"><%= c.ArticleCount %></a></td>
                 <td><input type="checkbox" class="useraccess"<%= c.UserAccess ? " checked=\"checked\"" : "" %>/></td>
                 <td><%= c.TeamAccess.Count %></td>
                 <td><a href="#" class="alteritemlanguages" data-type="kbcategory" data-id="<%= c.KBCatergoryID %>"><img alt="lang" src="<%= GARTATRO.General.PathPrefix() %>images/translate.png" /></a></td>
+                <td><a href="#" class="down"><img src="<%= GARTATRO.General.PathPrefix() %>img/ContextMenu/arrow_down.png" width="16" height="16"/></a><a href="#" class="up"><img src="<%= GARTATRO.General.PathPrefix() %>img/ContextMenu/arrow_up.png" width="16" height="16"/></a></td>
                 <td><a href="#" class="renamecat">Rename</a> <a href="#" class="delcat">Delete</a></td>
             </tr>
         <% } %>
         </tbody>
     </table>
+    <div id="kbarticles"></div>
 </asp:Content>

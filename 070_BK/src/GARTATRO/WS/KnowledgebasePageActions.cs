@@ -835,6 +835,7 @@ namespace GARTATRO.WS
                     KBArticleController.UpdateKBArticle(item);
                     GARTATRO.CF.KnowledgebaseActions.getT(item);
                 }
+                KBCategoryController.UpdateAllKBCategories(); // the categories' article counts, as an added article's category is renewed
             }
 
             StringBuilder sb = new StringBuilder();

@@ -147,7 +147,7 @@ namespace GARTATRO.Controllers
             {
                 lock (CacheController.GetFromCache(Enums.CacheItem.KBArticles_lock))
                 {
-                    foreach (var entry in kbArticles.Values)
+                    foreach (var entry in kbArticles.Values.OrderBy(a => a.SortOrder)) // the order artsort sets (the cache keeps the order it was filled in)
                     {
                         articles.Add(entry.KBArticleID, entry.Clone());
                     }

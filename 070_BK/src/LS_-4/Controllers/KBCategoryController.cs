@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Linq;
 using System.Text;
 using GARTATRO.Models;
 
@@ -112,7 +113,7 @@ namespace GARTATRO.Controllers
             {
                 lock (CacheController.GetFromCache(Enums.CacheItem.KBCategories_lock))
                 {
-                    foreach (var entry in kbCategories.Values)
+                    foreach (var entry in kbCategories.Values.OrderBy(c => c.SortOrder)) // the order catsort sets (the cache keeps the order it was filled in)
                     {
                         categories.Add(entry.KBCatergoryID, entry.Clone());
                     }

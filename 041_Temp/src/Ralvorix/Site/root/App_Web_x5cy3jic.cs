@@ -178,6 +178,7 @@ namespace ASP {
             new MenuLink("Helpdesk", "Calendar", "Calendar/Default.aspx", Permission.AccessCalendar, m => User.Current().IsAgent()),
             new MenuLink("Knowledgebase", "Knowledgebase", "Knowledgebase/Default.aspx", Permission.WebsiteAccess, m => m.kbenabled),
             new MenuLink("Knowledgebase", "Knowledgebase options", "Knowledgebase/KnowledgebaseOptions/Default.aspx", Permission.EditConfiguration),
+            new MenuLink("Knowledgebase", "Import articles", "Knowledgebase/KnowledgebaseOptions/ImportKnowledgebase.aspx", Permission.EditConfiguration),
             new MenuLink("Configuration", "News page", "configuration/MainPage/Default.aspx", Permission.EditConfiguration),
             new MenuLink("Configuration", "License", "configuration/Default.aspx", Permission.EditConfiguration),
             new MenuLink("Configuration", "Widgets", "configuration/Widgets/Default.aspx", Permission.EditConfiguration),
