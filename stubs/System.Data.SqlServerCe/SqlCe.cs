@@ -57,6 +57,24 @@ namespace System.Data.SqlServerCe
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => Inner.BeginTransaction();
         protected override DbCommand CreateDbCommand() => new SqlCeCommand(null, this);
 
+        // The columns that the database declares DATETIME or DATE in each table holding them, by name (read once a schema version):
+        // TSql types an item whose value one of them gives (MAX(..), a CASE branch) a date, as SQL Server carries the column's type.
+        static readonly Dictionary<string, HashSet<string>> dateColumns = new Dictionary<string, HashSet<string>>();
+        internal bool DateColumn(string name) => SqlCeCommand.Run(() =>
+        {
+            string key;
+            using (var c = new SqliteCommand("PRAGMA schema_version", Inner)) key = FilePath() + "|" + c.ExecuteScalar();
+            lock (dateColumns)
+            {
+                if (!dateColumns.TryGetValue(key, out HashSet<string> names))
+                    using (var c = new SqliteCommand("SELECT p.name FROM sqlite_master m JOIN pragma_table_info(m.name) p WHERE m.type = 'table' GROUP BY p.name COLLATE NOCASE"
+                        + " HAVING min(upper(p.type) IN ('DATETIME', 'DATE', 'SMALLDATETIME')) = 1", Inner))
+                    using (var r = c.ExecuteReader())
+                        for (dateColumns[key] = names = new HashSet<string>(StringComparer.OrdinalIgnoreCase); r.Read(); ) names.Add(r.GetString(0));
+                return names.Contains(name);
+            }
+        });
+
         // T-SQL's + where TSql can't tell the operands' types: joins two strings, else adds.
         [SqliteFunction(Name = "tsql_add", Arguments = 2, FuncType = FunctionType.Scalar)]
         sealed class Add : SqliteFunction
@@ -108,7 +126,7 @@ namespace System.Data.SqlServerCe
         {
             if (Connection?.Inner == null)
                 throw new InvalidOperationException("The command requires an open and available connection. The connection's current state is closed.");
-            var c = new SqliteCommand(TSql.Translate(CommandText, out columnTypes), Connection.Inner) { CommandTimeout = 0 };
+            var c = new SqliteCommand(TSql.Translate(CommandText, out columnTypes, Connection.DateColumn), Connection.Inner) { CommandTimeout = 0 };
             c.Transaction = DbTransaction as SqliteTransaction;
             foreach (SqlCeParameter p in parameters)
             {
@@ -201,17 +219,18 @@ namespace System.Data.SqlServerCe
         }
     }
 
-    // Reads through SQLite's reader. A column that SQLite gives no declared type (an expression) is typed from its
-    // first value, read ahead, or where that is NULL from the first that is not (the rows between are kept and served
-    // in turn): whole numbers as int (long, as SQL Server's bigint arithmetic, where a value passes int's range: read
-    // ahead until one does), 'yyyy-MM-dd HH:mm:ss' text as DateTime; INTEGER (an identity column) as int, as
-    // SQL Server Compact's int IDENTITY. A column left typed object (all NULL) is converted value by value.
+    // Reads through SQLite's reader. A column that SQLite gives no declared type (an expression) is typed as TSql types it
+    // (bool, long, DateTime: a date expression), else from its first value, read ahead, or where that is NULL from the first
+    // that is not (the rows between are kept and served in turn): whole numbers as int (long, as SQL Server's bigint
+    // arithmetic, where a value passes int's range: read ahead until one does), text as text (as the database reads a text
+    // expression, whatever its values look like); INTEGER (an identity column) as int, as SQL Server Compact's int IDENTITY.
+    // A column left typed object (all NULL) is converted value by value.
     sealed class SqlCeDataReader : DbDataReader
     {
         static readonly Regex DateText = new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d(\.\d+)?$");
         readonly SqliteCommand cmd;
         readonly SqliteDataReader r;
-        readonly Dictionary<int, Type> typed; // result columns that TSql types: bool, long
+        readonly Dictionary<int, Type> typed; // result columns that TSql types: bool, long, DateTime
         readonly Queue<object[]> ahead = new Queue<object[]>(); // rows read ahead for a column whose first value is NULL
         Type[] types;
         object[] row; // the current row where it was read ahead, else null: it is r's
@@ -236,7 +255,6 @@ namespace System.Data.SqlServerCe
                 string decl = r.GetDataTypeName(i) ?? "";
                 if (typed.TryGetValue(i, out Type t)) type = t;
                 else if (type == typeof(long) && (decl == "" || decl.Equals("INTEGER", StringComparison.OrdinalIgnoreCase))) { type = typeof(int); if (decl == "" && hasRow) whole.Add(i); }
-                else if (type == typeof(string) && decl == "" && hasRow && r.GetValue(i) is string s && DateText.IsMatch(s)) type = typeof(DateTime);
                 types[i] = type;
                 if (type == typeof(object) && decl == "" && hasRow && r.IsDBNull(i)) open.Add(i);
             }
@@ -249,7 +267,7 @@ namespace System.Data.SqlServerCe
                 foreach (int i in open.ToArray())
                 {
                     if (v[i] is DBNull) continue;
-                    types[i] = v[i] is long ? typeof(int) : v[i] is string s && DateText.IsMatch(s) ? typeof(DateTime) : v[i].GetType();
+                    types[i] = v[i] is long ? typeof(int) : v[i].GetType();
                     open.Remove(i);
                 }
                 Widen(v, whole);
@@ -293,6 +311,7 @@ namespace System.Data.SqlServerCe
             if (v is long l && (types[i] == typeof(int) || untyped) && l >= int.MinValue && l <= int.MaxValue) return (int)l;
             if (v is long b && types[i] == typeof(bool)) return b != 0;
             if (v is string e && e == "" && types[i] == typeof(int)) return 0; // SQL Server turns '' into 0 where the column is int (a UNION)
+            if (v is string z && z == "" && types[i] == typeof(DateTime)) return new DateTime(1900, 1, 1); // and into the date 0 where it is a date
             if (v is string s && (types[i] == typeof(DateTime) || untyped) && DateText.IsMatch(s)) return DateTime.Parse(s, CultureInfo.InvariantCulture);
             return v;
         }

@@ -24,7 +24,10 @@
 // and adds numbers (a numeric string next to a number counts as a number, as in SQL Server). Other chains stay +.
 // CAST(.. AS BIT) / CONVERT(BIT, ..) in an item of the outer select list marks that result column as bool, and so
 // does a CASE item whose branches mix a 'true'/'false' literal with a column (SQL Server converts to bit by type
-// precedence; the literal is written 1/0). ORDER BY name, where name is the column of one table.name item of the
+// precedence; the literal is written 1/0). An item whose value is a date (GETDATE, DATEADD, a CONVERT/CAST to a date type,
+// date arithmetic, a column that the database declares a date; through a CASE's branches, ISNULL's first argument,
+// COALESCE, MAX, MIN) marks that column as DateTime, as SQL Server types it (a date outranks text); other computed items
+// are read as SQLite gives them. ORDER BY name, where name is the column of one table.name item of the
 // select list, becomes ORDER BY table.name: SQL Server orders by the item, SQLite finds name ambiguous when several
 // joined tables have it. INFORMATION_SCHEMA.TABLES (TABLE_NAME) and INFORMATION_SCHEMA.INDEXES (TABLE_NAME,
 // PRIMARY_KEY, CARDINALITY as bigint: one primary key row per table, the rows counted from its pages) come from
@@ -61,12 +64,13 @@ namespace System.Data.SqlServerCe
         readonly List<Tok> t = new List<Tok>();
         readonly int[] m; // index of the matching parenthesis
         readonly Dictionary<int, Type> types = new Dictionary<int, Type>();
+        Func<string, bool> dateColumn; // a column's name: the database declares it a date
         bool outerSeen;
 
-        /// <summary>The SQLite text of a T-SQL command; columnTypes are the result columns to read as bool or long.</summary>
-        public static string Translate(string sql, out Dictionary<int, Type> columnTypes)
+        /// <summary>The SQLite text of a T-SQL command; columnTypes are the result columns to read as bool, long or DateTime.</summary>
+        public static string Translate(string sql, out Dictionary<int, Type> columnTypes, Func<string, bool> dateColumn = null)
         {
-            var x = new TSql(sql ?? "");
+            var x = new TSql(sql ?? "") { dateColumn = dateColumn };
             x.NestedJoins();
             x.UpdateSet();
             x.DateArithmetic();
@@ -376,13 +380,22 @@ namespace System.Data.SqlServerCe
         }
 
         // Items of the outer select list holding CAST(.. AS BIT) / CONVERT(BIT, ..) or a CASE that BitCase takes: bool;
-        // the CARDINALITY of INFORMATION_SCHEMA.INDEXES: long. Stops at a * item.
+        // the CARDINALITY of INFORMATION_SCHEMA.INDEXES: long; a date (DateValue, its alias left out): DateTime. Stops at a * item.
         void MarkTypes(int k, int end)
         {
             bool indexes = t.Any(y => y.K == 'w' && y.S.Replace("\"", "").Equals("INFORMATION_SCHEMA.INDEXES", StringComparison.OrdinalIgnoreCase));
             for (int x = k, col = 0; x < end && !W(x, "FROM"); x++)
             {
                 bool item = x == k || O(x - 1, ",");
+                if (item)
+                {
+                    int e = x;
+                    while (e < end && !O(e, ",") && !W(e, "FROM")) e = O(e, "(") ? m[e] + 1 : W(e, "CASE") ? OpEnd(e) + 1 : e + 1;
+                    if (W(e - 2, "AS")) e -= 2;
+                    else if (e - x > 1 && t[e - 1].K == 'w' && !Keywords.Contains(t[e - 1].S) && !W(e - 1, "END")
+                        && (O(e - 2, ")") || W(e - 2, "END") || t[e - 2].K == 'w' && !Keywords.Contains(t[e - 2].S))) e--; // a bare alias
+                    if (DateValue(x, e)) types[col] = typeof(DateTime);
+                }
                 if (O(x, "(") && m[x] < end)
                 {
                     for (int y = x + 1; y < m[x]; y++)
@@ -394,6 +407,39 @@ namespace System.Data.SqlServerCe
                 else if (item && W(x, "CASE") && BitCase(x, end)) types[col] = typeof(bool);
                 else if (item && indexes && t[x].K == 'w' && Last(t[x].S) == "CARDINALITY") types[col] = typeof(long);
             }
+        }
+
+        // The value of the tokens [s, e) is a date (SQL Server's type precedence: a date outranks text).
+        bool DateValue(int s, int e)
+        {
+            while (s < e && O(s, "(") && m[s] == e - 1) { s++; e--; }
+            if (s >= e || W(s, "SELECT")) return false;
+            if (W(s, "CASE") && OpEnd(s) == e - 1)
+            {
+                var marks = new List<int>();
+                for (int k = s + 1; k < e; k = O(k, "(") ? m[k] + 1 : W(k, "CASE") ? OpEnd(k) + 1 : k + 1)
+                    if (W(k, "WHEN") || W(k, "THEN") || W(k, "ELSE") || W(k, "END")) marks.Add(k);
+                for (int j = 0; j + 1 < marks.Count; j++)
+                    if ((W(marks[j], "THEN") || W(marks[j], "ELSE")) && DateValue(marks[j] + 1, marks[j + 1])) return true;
+                return false;
+            }
+            if (Call(s) && m[s + 1] == e - 1)
+            {
+                Func<int, bool> date = k => W(k, "DATETIME") || W(k, "SMALLDATETIME") || W(k, "DATETIME2") || W(k, "DATE");
+                var g = Args(s + 1);
+                switch (t[s].S.ToUpperInvariant())
+                {
+                    case "GETDATE": case "DATEADD": return true;
+                    case "CONVERT": return date(s + 2);
+                    case "CAST": int a = CastAs(s + 1); return a > 0 && date(a + 1);
+                    case "ISNULL": return g.Count > 0 && DateValue(g[0][0], g[0][1]);
+                    case "COALESCE": case "MAX": case "MIN": return g.Any(r => DateValue(r[0], r[1]));
+                }
+                return false;
+            }
+            if (e - s == 1) return t[s].K == 'w' && dateColumn != null && dateColumn(Last(t[s].S));
+            for (int k = s; k < e; k = O(k, "(") ? m[k] + 1 : k + 1) if (t[k].K == 'r' && t[k].S != ",") return true; // DateArithmetic's date ± n, a - date
+            return false;
         }
 
         static string Last(string name) => name.Substring(name.LastIndexOf('.') + 1).Trim('"').ToUpperInvariant();

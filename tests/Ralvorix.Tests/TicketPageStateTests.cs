@@ -160,5 +160,24 @@ namespace Ralvorix.Tests
                 Assert.Matches("\\[\"13\",", history);
             });
         }
+
+        [Fact]
+        public void ATicketsHistoryListsItsSlaTimeChangeBesideItsNote()
+        {
+            AsAgent("Slow printer", (browser, tid, script) =>
+            {
+                // an SLA, then Alter SLA with a new time (1 day): the newest history row's action is that time, a date's text
+                const string actions = "/helpdesk/HelpdeskActions.aspx?action=";
+                string row = "{\"" + tid + "\":\"\"}";
+                Func<string, Dictionary<string, string>, string> dialog = (action, fields) => site.PostBack(browser, actions + action, site.Html(browser, actions + action), fields).Content.ReadAsStringAsync().Result;
+                Assert.Contains("\"Error\":false", dialog("customsla&id=" + tid + "&one=1", new Dictionary<string, string> { ["slaname"] = "Rush", ["hours"] = "0",
+                    ["sladay1"] = "0", ["slahour1"] = "4", ["slaminute1"] = "0", ["sladay2"] = "1", ["slahour2"] = "0", ["slaminute2"] = "0", ["Ok"] = row }));
+                Assert.Contains("\"Error\":false", dialog("changesla&id=" + tid, new Dictionary<string, string> { ["sladay"] = "1", ["slahour"] = "0", ["slaminute"] = "0", ["Alter"] = row }));
+                string history = Post(browser, actions + "gettickethistory&tid=" + tid);
+                Assert.Contains("\"Error\":false", history);
+                Assert.Matches("\\[\"27\",", history); // Ticket SLA time increased
+                Assert.Matches("\\[\"13\",", history); // the ticket's first note (its action the note's id)
+            });
+        }
     }
 }
