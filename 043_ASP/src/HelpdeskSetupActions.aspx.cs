@@ -109,11 +109,11 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
         else if (Request["action"] == "addsla" && !IsPostBack)
         {
             // the dialog's lost script (written between its pieces): Add user opens the user picker (HelpdeskActions.aspx?action=selectclient,
-            // listed by the page's pickUsers), whose users get a row (user.png, delslaclient); a company's or department's row added by its link
+            // listed by the helpdesk master script's pickList), whose users get a row (user.png, delslaclient); a company's or department's row added by its link
             // (the save reads slacompanies<n>, sladeps<n>); a row removed by its delete link; on the save, the fields AddSLA reads: days1/days2
             // (the "I want" days), the checked types, priorities and sources (data-id; an "All" box checks its list), the users' ids, the
             // companies' and departments' numbers.
-            writer.Write("\r\n<script type=\"text/javascript\">\r\n    var maxcomp = 0, maxdep = 0;\r\n    $('#SLAAddClient').click(function (e) {\r\n        e.preventDefault();\r\n        $(document).one('ajaxStop', function () { pickUsers(1); });\r\n        StandardDialog('");
+            writer.Write("\r\n<script type=\"text/javascript\">\r\n    var maxcomp = 0, maxdep = 0;\r\n    $('#SLAAddClient').click(function (e) {\r\n        e.preventDefault();\r\n        $(document).one('ajaxStop', function () { pickList($('#selectthclient'), 1); });\r\n        StandardDialog('");
             writer.Write(GARTATRO.General.PathPrefix());
             writer.Write("helpdesk/HelpdeskActions.aspx?action=selectclient', 'Select user', function (data) {\r\n            var ret = $.parseJSON(data);\r\n            for (var i = 0; i < ret.AddedRows.length; i++) $('#addslafrm .slaclientstbl').append('<tr data-id=\"' + ret.AddedRows[i][0] + '\"><td><img alt=\"\" src=\"");
             writer.Write(GARTATRO.General.PathPrefix());

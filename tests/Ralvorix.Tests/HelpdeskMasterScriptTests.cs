@@ -1,6 +1,8 @@
 using System;
+using System.Net;
 using System.Net.Http;
 using System.Text;
+using System.Text.RegularExpressions;
 using Jint;
 using Xunit;
 
@@ -20,7 +22,7 @@ namespace Ralvorix.Tests
             function El(sel) { this.sel = sel; this.d = {}; this.rows = []; this.up = {}; this.down = {}; }
             El.prototype = {
                 is: function (s) { return this.sel == s; }, data: function (k, v) { if (arguments.length == 1) return this.d[k]; this.d[k] = v; return this; },
-                attr: function (k, v) { return arguments.length == 1 ? this.d['@' + k] : this.data('@' + k, v); }, val: function () { return this.d.val; }, empty: function () { this.rows = []; return this; },
+                attr: function (k, v) { return arguments.length == 1 ? this.d['@' + k] : this.data('@' + k, v); }, val: function (v) { if (!arguments.length) return this.d.val; this.d.val = v; return this; }, empty: function () { this.rows = []; return this; },
                 html: function (t) { this.t = t; return this; }, text: function (t) { this.t = t; return this; }, appendTo: function (e) { e.rows.push(this); return this; },
                 closest: function (s) { return this.up[s] || none; }, find: function (s) { return this.down[s] || none; }, each: function () { return this; },
                 remove: function () { this.removed = true; }, on: function (events, sel, fn) { handlers.push({ events: events, sel: sel, fn: fn }); return this; },
@@ -28,6 +30,7 @@ namespace Ralvorix.Tests
             };
             var window = this, handlers = [], posted = [], none = new El('none'), $ = function (s) { return s instanceof El ? s : /^</.test(s) ? new El(s) : $.known[s] || none; };
             $.known = {}; $.each = function (a, fn) { for (var i = 0; i < a.length; i++) fn(i, a[i]); }; $.parseJSON = JSON.parse;
+            $.inArray = function (v, a) { return a.indexOf(v); }; $.grep = function (a, fn) { return a.filter(fn); };
             $.post = function (url, data, fn) {
                 if (typeof data == 'function') { fn = data; data = {}; }
                 var body = Object.keys(data).map(function (k) { return k + '=' + encodeURIComponent(data[k]); }).join('&');
@@ -39,15 +42,15 @@ namespace Ralvorix.Tests
             function handler(events, sel) { return handlers.filter(function (h) { return h.events == events && h.sel.split(', ').indexOf(sel) != -1; })[0].fn; }
             function click(el) { handler('click', el.sel).call(el, { preventDefault: function () {} }); }";
 
-        /// <summary>The script as the browser gets it, with $.post answered by the site in this browser's session.</summary>
-        Engine Script(HttpClient browser)
+        /// <summary>The script as the browser gets it (at path), with $.post answered by the site in this browser's session.</summary>
+        Engine Script(HttpClient browser, string path = "/js/helpdesk.master.js.aspx")
         {
             var js = new Engine();
             js.SetValue("site", new Func<string, string, string>((url, body) => browser.PostAsync(site.Url(url.StartsWith("/") ? url : "/helpdesk/" + url),
                 new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded")).Result.Content.ReadAsStringAsync().Result));
             js.Execute(JQuery);
             js.SetValue("document", js.Evaluate("new El('document')"));
-            js.Execute(site.Html(browser, "/js/helpdesk.master.js.aspx"));
+            js.Execute(site.Html(browser, path));
             return js;
         }
 
@@ -82,15 +85,40 @@ namespace Ralvorix.Tests
                     "dl.up.form = next.up.form = prev.up.form = form; form.down['#selectthclient, dl#selectagent'] = dl; box.d.val = 'Paged Picker'; $.known['#txtsearchclient'] = box;");
                 string Click(string button) => js.Evaluate("posted = []; click(" + button + "); posted.join('|') + ' ' + dl.rows.length").ToString();
                 Assert.Equal(" 0", Click("prev"));
-                Assert.Equal("HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=1&length=15 15", Click("next"));
-                Assert.Equal("HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=2&length=15 1", Click("next"));
+                Assert.Equal("/helpdesk/HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=1&length=15 15", Click("next"));
+                Assert.Equal("/helpdesk/HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=2&length=15 1", Click("next"));
                 Assert.Equal(" 1", Click("next")); // the last page stays listed
-                Assert.Equal("HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=1&length=15 15", Click("prev"));
+                Assert.Equal("/helpdesk/HelpdeskActions.aspx?action=getclients s=Paged%20Picker&page=1&length=15 15", Click("prev"));
                 Assert.Equal(" 15", Click("prev"));
             }
             finally
             {
                 site.Execute("DELETE FROM htblusers WHERE name LIKE 'Paged Picker %'");
+            }
+        }
+
+        [Fact]
+        public void HelpdeskSetupsUserPickerKeepsThePicksOfEachPage()
+        {
+            var browser = site.Admin();
+            for (int i = 1; i <= 16; i++) site.Execute("INSERT INTO htblusers (name, email) VALUES ('Setup Picker " + i.ToString("00") + "', 'setup" + i + "@example.test')");
+            try
+            {
+                // an SLA's Add user (Helpdesk setup, under /configuration/) opens New ticket's picker, which the page's link to this script lists and picks
+                string path = WebUtility.HtmlDecode(Regex.Match(site.Html(browser, "/configuration/HelpdeskSetup/Default.aspx"), "src=\"(/js/helpdesk\\.master\\.js\\.aspx[^\"]*)\"").Groups[1].Value);
+                Assert.NotEqual("", path);
+                var js = Script(browser, path);
+                js.Execute("var form = new El('form'), dl = new El('#selectthclient'), next = new El('#nextpa'), box = new El('#txtsearchclient'), ids = new El('#clientid'), picked = [];" +
+                    "dl.up.form = next.up.form = form; form.down['#selectthclient, dl#selectagent'] = dl; form.down['#clientid, #clients'] = ids; box.d.val = 'Setup Picker'; $.known['#txtsearchclient'] = box;" +
+                    "function pick() { var dd = dl.rows[0]; dd.up.form = form; picked.push(dd.attr('data-id')); handler('click', '#selectthclient dd').call(dd); }" +
+                    "click(next); pick(); click(next); pick();");
+                Assert.StartsWith("/helpdesk/HelpdeskActions.aspx?action=getclients s=Setup%20Picker&page=1", js.Evaluate("posted[0]").ToString());
+                Assert.Equal(js.Evaluate("picked.join(',')").ToString(), js.Evaluate("ids.val()").ToString()); // page 1's pick and page 2's
+                Assert.Equal(2, js.Evaluate("picked.length").AsNumber());
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblusers WHERE name LIKE 'Setup Picker %'");
             }
         }
 

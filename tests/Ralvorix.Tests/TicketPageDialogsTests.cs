@@ -77,7 +77,7 @@ namespace Ralvorix.Tests
                 string picker = site.Html(browser, Actions + "addccclient&tid=" + t);
                 Assert.Contains("id=\"txtsearchclient\"", picker);
                 // the pickers of every page in the helpdesk master (the ticket's, New ticket's, the tickets list's), in its script
-                Assert.Contains("$.post('HelpdeskActions.aspx?action=' + (assets ? 'getassets&tid=' + (window.ticketid || -1) : 'getclients'), { s: s, page: page, length: 15 }", site.Html(browser, "/js/helpdesk.master.js.aspx"));
+                Assert.Contains("$.post('/helpdesk/HelpdeskActions.aspx?action=' + (assets ? 'getassets&tid=' + (window.ticketid || -1) : 'getclients'), { s: s, page: page, length: 15 }", site.Html(browser, "/js/helpdesk.master.js.aspx"));
                 site.Execute("INSERT INTO htblusers (name, email) VALUES ('Cyd Copy', 'cyd@example.test')");
                 string found = site.PostBack(browser, Actions + "getclients", "", new Dictionary<string, string> { ["s"] = "Cyd", ["page"] = "1", ["length"] = "15" }).Content.ReadAsStringAsync().Result;
                 string cc = Regex.Match(found, "\\[\"(\\d+)\",\"\",\"Cyd Copy\"").Groups[1].Value;

@@ -260,7 +260,7 @@ function disableUnassinged() {
 function pickList(dl, page) {
     var assets = dl.is('#selectagent'), search = $('#txtsearchclient'), s = search.val() == search.attr('rel') ? '' : search.val();
     if (dl.data('xhr')) dl.data('xhr').abort(); // the answer to the text typed before is not listed
-    dl.data('page', page).data('xhr', $.post('HelpdeskActions.aspx?action=' + (assets ? 'getassets&tid=' + (window.ticketid || -1) : 'getclients'), { s: s, page: page, length: 15 }, function (data) {
+    dl.data('page', page).data('xhr', $.post('<%=GARTATRO.General.PathPrefix() %>helpdesk/HelpdeskActions.aspx?action=' + (assets ? 'getassets&tid=' + (window.ticketid || -1) : 'getclients'), { s: s, page: page, length: 15 }, function (data) {
         var ret = $.parseJSON(data); // Emsg: the number of rows found
         dl.empty().data('pages', Math.ceil(ret.Emsg / 15));
         $.each(ret.AddedRows, function (i, r) { $('<dd/>').attr('data-id', r[0]).html(assets ? r[4] + ' (' + r[1] + ')' : r[2] + ' ' + r[5]).appendTo(dl); });

@@ -82,27 +82,6 @@
             if (json.Error) popAlertError(json.Emsg);
             return json;
         }
-        // the user picker (HelpdeskActions.aspx?action=selectclient, as New ticket's): the helpdesk's users found by what is typed (getclients,
-        // 15 a page, as the helpdesk master script's pickList lists them; the setup page does not load it); the users clicked go into its clientid
-        function pickUsers(page) {
-            var search = $("#txtsearchclient"), dl = $("#selectthclient").data("page", page);
-            $.post(prefix + "helpdesk/HelpdeskActions.aspx?action=getclients", { s: search.val() == search.attr("rel") ? "" : search.val(), page: page, length: 15 }, function (data) {
-                var ret = $.parseJSON(data); // Emsg: the number of users found
-                dl.empty().data("pages", Math.ceil(ret.Emsg / 15));
-                $.each(ret.AddedRows, function (i, r) { $("<dd/>").attr("data-id", r[0]).html(r[2] + " " + r[5]).appendTo(dl); });
-            });
-        }
-        $(document).on("focus", "#txtsearchclient", function () { if (this.value == $(this).attr("rel")) this.value = ""; });
-        $(document).on("keyup", "#txtsearchclient", function () { pickUsers(1); });
-        $(document).on("click", "#nextpa, #prepa", function (e) {
-            e.preventDefault();
-            var page = $("#selectthclient").data("page") + (this.id == "nextpa" ? 1 : -1); // from the first to the last page found
-            if (page >= 1 && !(page > $("#selectthclient").data("pages"))) pickUsers(page);
-        });
-        $(document).on("click", "#selectthclient dd", function () {
-            $(this).toggleClass("ui-state-highlight");
-            $("#clientid").val($("#selectthclient .ui-state-highlight").map(function () { return $(this).attr("data-id"); }).get().join(","));
-        });
         // an SLA's targets: the form that getslatargets fills, whose types, priorities and sources (no box checked: all) post editslatypes,
         // editslaprios and editslasources, its companies and departments editslacompanies and editsladeps, its users addslaclient and delslaclient
         var targets = { slatype: ["editslatypes", "types"], slaprio: ["editslaprios", "prios"], slasource: ["editslasources", "srcs"] };
@@ -178,7 +157,7 @@
             $("#tblslas").on("click", "#SLAAddClient", function (e) {
                 e.preventDefault();
                 var form = $(this).closest("form");
-                $(document).one("ajaxStop", function () { pickUsers(1); });
+                $(document).one("ajaxStop", function () { pickList($("#selectthclient"), 1); });
                 StandardDialog(prefix + "helpdesk/HelpdeskActions.aspx?action=selectclient", "Select user", function (data) {
                     $.each($.parseJSON(data).AddedRows, function (i, r) {
                         $.post(actions + "?action=addslaclient", { id: form.data("slaid"), uid: r[0] }, saved);
@@ -195,6 +174,8 @@
         });
     </script>
     <script src="<%= GARTATRO.General.PathPrefix() %>js/colorpicker/colorpicker.js" type="text/javascript"></script>
+    <%-- the user picker (HelpdeskActions.aspx?action=selectclient) and its Add user, as New ticket's: the helpdesk master's pickList and handlers --%>
+    <script src="<%= GARTATRO.General.PathPrefix() %>js/helpdesk.master.js.aspx" type="text/javascript"></script>
     <link href="<%= GARTATRO.General.PathPrefix() %>css/colorpicker/colorpicker.css" rel="stylesheet" type="text/css"/>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="MainContent" Runat="Server">
