@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>The helpdesk masters' Go to ticket, ~/helpdesk/Client.master's Alt shortcuts and the calendar of an agent whose role lacks
+    /// <summary>The helpdesk masters' Go to ticket (~/main.master's too), ~/helpdesk/Client.master's Alt shortcuts and the calendar of an agent whose role lacks
     /// Access Asset Management (issue 87, items 1 and 2), on the running site.</summary>
     [Collection("site")]
     public class ClientMasterKeysTests
@@ -57,6 +57,23 @@ namespace Ralvorix.Tests
             }
         }
 
+        /// <summary>A master's keydown handler run as written (Jint), on Alt and htblshortcuts' keys; Go to ticket's dialog answered by answer.</summary>
+        static Jint.Engine Keys(string page)
+        {
+            var js = new Jint.Engine();
+            js.Execute("var document = {}, window = { location: '' }, handler, alerts = [], answer; function setTimeout() {}" +
+                "function $(s) { return { bind: function (ev, f) { handler = f; }, is: function () { return false; }, trigger: function () {}, find: function () { return []; } }; }" +
+                "function StandardDialog(url, title, done) { window.location = ''; done(answer); } function CustomAlert(msg) { alerts.push(msg); }");
+            js.Execute(Regex.Match(page, "var shorcutignore = false;[\\s\\S]*?setTimeout\\(function\\(\\) \\{ shorcutignore = false; \\}, 1000\\);\\s*\\}\\);").Value);
+            return js;
+        }
+
+        string Press(Jint.Engine js, int key) =>
+            js.Evaluate("shorcutignore = false; handler({ altKey: true, which: " + site.Scalar("SELECT code FROM htblshortcuts WHERE keyid = " + key) + ", target: {} }); window.location").ToString();
+
+        string Jump(HttpClient browser, string nr) => browser.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=jumptoticket"),
+            new FormUrlEncodedContent(new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["ticknr"] = nr })).Result.Content.ReadAsStringAsync().Result;
+
         [Fact]
         public void TheStartPagesGoToTicketIsTheMastersDialogOnly()
         {
@@ -76,19 +93,11 @@ namespace Ralvorix.Tests
             {
                 string page = site.Html(ivo, "/helpdesk/Tickets.aspx");
                 Assert.Contains("/css/Client.master.css.aspx", page);
-                // the master's keydown handler run as written, on Alt and htblshortcuts' keys; Go to ticket's dialog answered by jumptoticket
-                var js = new Jint.Engine();
-                js.Execute("var document = {}, window = { location: '' }, handler, alerts = [], answer; function setTimeout() {}" +
-                    "function $(s) { return { bind: function (ev, f) { handler = f; }, is: function () { return false; }, trigger: function () {}, find: function () { return []; } }; }" +
-                    "function StandardDialog(url, title, done) { window.location = ''; done(answer); } function CustomAlert(msg) { alerts.push(msg); }");
-                js.Execute(Regex.Match(page, "var shorcutignore = false;[\\s\\S]*?setTimeout\\(function\\(\\) \\{ shorcutignore = false; \\}, 1000\\);\\s*\\}\\);").Value);
-                Func<int, string> press = key => js.Evaluate("shorcutignore = false; handler({ altKey: true, which: " + site.Scalar("SELECT code FROM htblshortcuts WHERE keyid = " + key) + ", target: {} }); window.location").ToString();
-                Assert.Equal("/Calendar/Default.aspx", press(3));
-                Assert.Equal("/Knowledgebase/Default.aspx", press(4));
-                Func<string, string> jump = nr => ivo.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=jumptoticket"),
-                    new FormUrlEncodedContent(new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["ticknr"] = nr })).Result.Content.ReadAsStringAsync().Result;
-                js.SetValue("answer", jump("999999"));
-                Assert.Equal("", press(11));
+                var js = Keys(page);
+                Assert.Equal("/Calendar/Default.aspx", Press(js, 3));
+                Assert.Equal("/Knowledgebase/Default.aspx", Press(js, 4));
+                js.SetValue("answer", Jump(ivo, "999999"));
+                Assert.Equal("", Press(js, 11));
                 Assert.Equal("This ticket does not exist.", js.Evaluate("alerts.join()").ToString());
                 // both keys' pages open for such an agent in this master
                 Assert.Contains("/css/Client.master.css.aspx", site.Html(ivo, "/Knowledgebase/Default.aspx"));
@@ -112,5 +121,14 @@ namespace Ralvorix.Tests
                 Assert.Contains("if ($('#calendar').data('event')) eventDialog('&id=' + $('#calendar').data('event'));", calendar);
             });
         }
+
+        [Fact]
+        public void TheMainMastersGoToTicketSaysAMissingNumberIsNoTicket() => TicketPageStateTests.AsAgent(site, "Main jump", (admin, tid, script) =>
+        {
+            var js = Keys(site.Html(admin, "/helpdesk/Default.aspx")); // the built-in admin, an agent: ~/main.master's handler
+            js.SetValue("answer", Jump(admin, "999999"));
+            Assert.Equal("", Press(js, 11));
+            Assert.Equal("This ticket does not exist.", js.Evaluate("alerts.join()").ToString());
+        });
     }
 }

@@ -1566,7 +1566,7 @@ public partial class main_master : global::SiteMaster
                                                                 (16185),
                                                                 (1054),
                                                                 (true)}));
-                                __w.Write("helpdesk/Ticket.aspx?tid=' + dat.Emsg;\r\n                                                    }\r\n                                                });");
+                                __w.Write("helpdesk/Ticket.aspx?tid=' + dat.Emsg;\r\n                                                    }\r\n                                                    else CustomAlert(dat.Emsg, '', 'error');\r\n                                                });");
                                 __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                                 __PageInspector_BeginRenderTracing((new object[] {
