@@ -127,5 +127,56 @@ namespace Ralvorix.Tests
                 site.Admin().PostAsync(site.Url("/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx?action=changedefaultaccount&accountid=0"), new StringContent("")).Wait(); // no account left to list
             }
         }
+
+        [Fact]
+        public void OpeningEitherMastersBellListMarksItsNotificationsSeen()
+        {
+            var browser = site.Admin();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                site.PostBack(browser, "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addclient", site.Html(browser, "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=addclient"),
+                    new Dictionary<string, string> { ["name"] = "Noa Bell", ["email"] = "noa@example.test", ["chksm"] = Site.Checksum("Noa Bellnoa@example.test") });
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam, agentid) SELECT 'mh seen bell', 1, 3, 1, " +
+                    "(SELECT userid FROM htblusers WHERE name = 'Noa Bell'), 1, 0, (SELECT agentid FROM htblagents WHERE userid = 1)");
+                // Noa's change a minute ago on the agent's ticket (its history row names the ticket's agent, whose notificationschecked IsNew reads)
+                site.Execute("INSERT INTO htblhistory (ticketid, typeid, userid, agentid, ticketstateid, [date]) SELECT ticketid, 1, fromuserid, agentid, 3, datetime('now', 'localtime', '-1 minute') FROM htblticket WHERE subject = 'mh seen bell'");
+                Func<string> isNew = () => // a new session's cache, filled in the background as it starts
+                {
+                    var fresh = site.Admin();
+                    for (int waited = 0; waited < 70; waited++, Thread.Sleep(1000))
+                    {
+                        var seen = Regex.Match(site.Html(fresh, "/helpdesk/RefreshCache.aspx"), "\"Subject\":\"mh seen bell\",\"UserID\":\\d+,\"IsNew\":(\\w+)");
+                        if (seen.Success) return seen.Groups[1].Value;
+                    }
+                    return "";
+                };
+                Assert.Equal("true", isNew());
+                // each master's bell handler as served, clicked open in Jint: its $.post asks the site in the agent's session
+                var handlers = new[] { "#notifications > a", "a.notifications" };
+                var scripts = new[] { Regex.Match(MainScript(browser, site.Html(browser, "/Assets.aspx")), "// the bell opens the notifications \\(agents\\)[\\s\\S]*?\\n\\}\\);").Value,
+                    Regex.Match(site.Html(browser, "/js/Client.master.js.aspx?customheader=0"), "\\$\\(document\\)\\.on\\('click', 'a\\.notifications[\\s\\S]*?\\n\\}\\);").Value };
+                for (int i = 0; i < 2; i++)
+                {
+                    site.Execute("UPDATE htblagents SET notificationschecked = NULL");
+                    var js = new Engine();
+                    js.SetValue("site", new Action<string>(url => browser.PostAsync(site.Url(url), new StringContent("")).Wait()));
+                    js.Execute("var document = {}, handlers = {}, open = {}; function El(sel) { this.sel = sel; }" +
+                        "El.prototype = { on: function (ev, sel, f) { sel.split(', ').forEach(function (x) { handlers[x] = f; }); }, toggle: function () { open[this.sel] = !open[this.sel]; }, not: function () { return this; }, hide: function () {}," +
+                        " is: function (q) { return !!open[this.sel] && (q == ':visible' || q == this.sel + ':visible'); }, parent: function () { return { attr: function () { return 'notifications'; } }; } };" +
+                        "function $(s) { return s instanceof El ? s : new El(s); } $.post = function (url) { site(url); };");
+                    js.Execute(scripts[i]);
+                    js.Execute("handlers['" + handlers[i] + "'].call(new El('a'), { preventDefault: function () {} });");
+                    Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblagents WHERE userid = 1 AND notificationschecked > (SELECT [date] FROM htblhistory WHERE ticketid = (SELECT ticketid FROM htblticket WHERE subject = 'mh seen bell'))"));
+                }
+                Assert.Equal("false", isNew()); // its bell drawn grey
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblhistory WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject LIKE 'mh %')");
+                site.Execute("DELETE FROM htblticket WHERE subject LIKE 'mh %'; DELETE FROM htblusers WHERE name = 'Noa Bell'");
+                TicketTransferTests.Unmake(site);
+            }
+        }
     }
 }
