@@ -21,7 +21,8 @@ namespace Ralvorix.Tests
 
 
         // a jQuery for a page's script run in Jint: El is an element (its attributes, text, value, its row's axis cells and, through closest, its tr and
-        // table); $(document).on keeps the handlers, a list made sortable its options; posts and questions (answered Ok) go to the site
+        // table); $(document).on keeps the handlers, a list made sortable its options; posts, loads (the list in loaded) and questions (answered Ok) go to
+        // the site; els holds the page's elements that a script looks up by id
         internal const string JQuery = @"
             function El(d) { this.d = d || {}; }
             function Set(a) { this.a = a; this.length = a.length; }
@@ -30,10 +31,11 @@ namespace Ralvorix.Tests
                 text: function (t) { return arguments.length ? (this.d.text = t, this) : this.d.text; }, val: function (v) { return arguments.length ? (this.d.val = v, this) : this.d.val; },
                 find: function (s) { var axis = /axis='(\w+)'/.exec(s)[1]; return this.d.cells.filter(function (c) { return c.d.axis == axis; })[0]; },
                 children: function (s) { return new Set(s == 'td[axis]' ? this.d.cells : []); }, on: function (e, s, fn) { handlers[e + ' ' + (fn ? s : '')] = fn || s; return this; },
-                ready: function (fn) { fn(); }, sortable: function (o) { if (o == 'serialize') return this.d.serialized; sortable = o; } };
+                ready: function (fn) { fn(); }, sortable: function (o) { if (o == 'serialize') return this.d.serialized; sortable = o; },
+                load: function (url, fn) { loaded = site(url, ''); if (fn) fn(); return this; } };
             ['each', 'delegate', 'click', 'change', 'submit', 'empty', 'appendTo', 'focus'].forEach(function (m) { El.prototype[m] = function () { return this; }; });
-            var window = this, document = {}, handlers = {}, sortable = null, box = null, location = { reload: function () {} };
-            function $(x) { return typeof x == 'function' ? x() : x instanceof El ? x : /^</.test(x) ? box = new El() : new El(); }
+            var window = this, document = {}, handlers = {}, els = {}, sortable = null, box = null, loaded = null, location = { reload: function () {} };
+            function $(x) { return typeof x == 'function' ? x() : x instanceof El ? x : /^</.test(x) ? box = new El() : els[x] || new El(); }
             $.param = function (o) { return Object.keys(o).map(function (k) { return encodeURIComponent(k) + '=' + encodeURIComponent(o[k]); }).join('&'); };
             $.post = function (url, data, fn) { var answer = site(url, typeof data == 'string' ? data : $.param(data || {})); if (fn) fn(answer); };
             $.extend = Object.assign; $.trim = function (s) { return String(s).trim(); }; $.parseJSON = JSON.parse;
@@ -61,6 +63,12 @@ namespace Ralvorix.Tests
             second = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = '" + prefix + " B'");
             const string select = Folder + "SelectCredential.aspx?action=select&type=mapping&new=1";
             site.PostBack(browser, select, site.Html(browser, select), new Dictionary<string, string> { ["selected"] = "[\"" + first + "\",\"" + second + "\"]", ["mtype"] = mtype, ["newID"] = mapping });
+            return Page(browser);
+        }
+
+        /// <summary>The credentials page's own script, run as the browser runs it.</summary>
+        Jint.Engine Page(HttpClient browser)
+        {
             string page = site.Html(browser, Folder + "Default.aspx");
             return Script(site, browser, Regex.Match(page, "<script type=\"text/javascript\">((?:(?!</script>)[\\s\\S])*?function urlJQ[\\s\\S]*?)</script>").Groups[1].Value);
         }
@@ -179,7 +187,7 @@ namespace Ralvorix.Tests
             site.Execute("INSERT INTO tsysCredentials (Credname, Username, Credtype, GlobalKey) VALUES ('Sort A', 'zed', 3, 0), ('Sort B', 'amy', 3, 0)");
             long a = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = 'Sort A'"), b = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = 'Sort B'");
             string page = site.Html(browser, Folder + "Default.aspx");
-            Assert.Contains("credentialssort: field == \"user\" ? 4 : 3", page);
+            Assert.Contains("credentialssort: { type: 2, user: 4 }[credentialsField] || 3", page);
             Assert.Contains("mappingssort: field == \"tag\" ? 0 : 1", page);
             Func<string, long, long, bool> before = (html, x, y) => html.IndexOf("<tr id=\"" + x + "\">") < html.IndexOf("<tr id=\"" + y + "\">");
             Assert.True(before(site.Html(browser, Folder + "CurrentCredentials.aspx?page=0&credentialssort=3&credentialsorder=desc"), b, a));
@@ -194,6 +202,62 @@ namespace Ralvorix.Tests
             foreach (string ip in new[] { "10.0.0.1", "9.0.0.1" })
                 site.Get(browser, Folder + "credentialsactions.aspx?action=delMapping&type=IP%20Address&DomainName=" + ip);
             site.Execute("DELETE FROM tsysCredentials WHERE credname LIKE 'Sort %'");
+        }
+
+        [Fact]
+        public void TheCredentialsHeaderCellsSortTheListAndItsFilterRowFiltersIt()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysCredentials (Credname, Username, Credtype, GlobalKey) VALUES ('Filt A', 'zed', 1, 0), ('Filt B', 'amy', 1, 0), ('Filt C', 'amy', 3, 0)");
+            var js = Page(browser);
+            Func<string> list = () => js.GetValue("loaded").ToString();
+            Func<string, string, bool> before = (x, y) => list().IndexOf(">" + x + "<") > 0 && list().IndexOf(">" + x + "<") < list().IndexOf(">" + y + "<");
+            // the filter row: the Windows credentials named filt (the type select's empty choice is no filter)
+            js.Execute("els['#credentialstypefilter'] = new El({ val: '1' }); els['#credentialsnamefilter'] = new El({ val: 'filt' }); els['#credentialsloginfilter'] = new El({ val: '' });" +
+                "click('#CredentialsTable .filtercol', new El())");
+            Assert.True(before("Filt A", "Filt B"));
+            Assert.DoesNotContain(">Filt C<", list());
+            // the Login header cell: by login, the filter kept; again: the other way
+            js.Execute("click('th.credentialssort', new El({ text: 'Login' }))");
+            Assert.True(before("Filt B", "Filt A"));
+            Assert.DoesNotContain(">Filt C<", list());
+            js.Execute("click('th.credentialssort', new El({ text: 'Login' }))");
+            Assert.True(before("Filt A", "Filt B"));
+            // a name that matches nothing: no row, the box keeps it
+            js.Execute("els['#credentialstypefilter'].val(''); els['#credentialsnamefilter'].val('no such name'); click('#CredentialsTable .filtercol', new El())");
+            Assert.DoesNotContain("<tr id=", list());
+            Assert.Contains("id=\"credentialsnamefilter\" value=\"no such name\"", list());
+            site.Execute("DELETE FROM tsysCredentials WHERE credname LIKE 'Filt %'");
+        }
+
+        [Fact]
+        public void TheMappingsHeaderCellsSortTheListAndItsFilterRowFiltersIt()
+        {
+            var browser = site.Admin();
+            var js = MappedTwice(browser, "Mapfilt", "ip", "10.77.0.1", out long a, out long b);
+            const string select = Folder + "SelectCredential.aspx?action=select&type=mapping&new=1";
+            foreach (var map in new[] { Tuple.Create("ip", "9.77.0.1"), Tuple.Create("dom", "FILT77") })
+                site.PostBack(browser, select, site.Html(browser, select), new Dictionary<string, string> { ["selected"] = "[\"" + a + "\"]", ["mtype"] = map.Item1, ["newID"] = map.Item2 });
+            Func<string> list = () => js.GetValue("loaded").ToString();
+            Func<string, string, bool> before = (x, y) => list().IndexOf(">" + x + "<") > 0 && list().IndexOf(">" + x + "<") < list().IndexOf(">" + y + "<");
+            // the filter row: the IP addresses holding 77
+            js.Execute("els['#mappingtypefilter'] = new El({ val: '1' }); els['#mappingtargetfilter'] = new El({ val: '77' }); click('#mapcredentials .filtercol', new El())");
+            Assert.True(before("9.77.0.1", "10.77.0.1"));
+            Assert.DoesNotContain(">FILT77<", list());
+            // the Mapping header cell: the other way, the filter kept
+            js.Execute("click('th.mappingssort', new El({ text: 'Mapping' }))");
+            Assert.True(before("10.77.0.1", "9.77.0.1"));
+            Assert.DoesNotContain(">FILT77<", list());
+            // the Mapping type header cell, any type: by type, then the other way
+            js.Execute("els['#mappingtypefilter'].val('0'); click('th.mappingssort', new El({ text: 'Mapping type' }))");
+            Assert.True(before("10.77.0.1", "FILT77"));
+            js.Execute("click('th.mappingssort', new El({ text: 'Mapping type' }))");
+            Assert.True(before("FILT77", "10.77.0.1"));
+            // a mapping that matches nothing: no row
+            js.Execute("els['#mappingtargetfilter'].val('zz77'); click('#mapcredentials .filtercol', new El())");
+            Assert.DoesNotContain("axis=\"type\"", list());
+            foreach (string m in new[] { "IP%20Address&DomainName=10.77.0.1", "IP%20Address&DomainName=9.77.0.1", "Workgroup%20or%20Domain&DomainName=FILT77" })
+                site.Get(browser, Folder + "credentialsactions.aspx?action=delMapping&type=" + m);
         }
 
         [Fact]

@@ -18,16 +18,20 @@
                 buttons: { "Add": function () { if ($("#DialogLoader form").valid()) $.post(url, window.SelectCredentialData(), saved); } } }).load(url);
         }
 
-        // the lists reloaded sorted by the clicked column, a second click the other way: the credentials (CurrentCredentials.aspx: 3 name, 4 login)
-        // and the mappings (CredentialsMappings.aspx: 0 type, 1 mapping as IP; by their credentials the rows shown are sorted here)
-        var credentialsOrder = { name: "asc" }, mappingsOrder = { mapping: "asc" };
+        // the lists reloaded sorted by the clicked column, a second click the other way (no column: as sorted last), filtered by their filter rows:
+        // the credentials (CurrentCredentials.aspx: 2 type, 3 name, 4 login; type, name, login filters) and the mappings (CredentialsMappings.aspx:
+        // 0 type, 1 mapping as IP; by their credentials the rows shown are sorted here; type and mapping filters)
+        var credentialsOrder = { name: "asc" }, mappingsOrder = { mapping: "asc" }, credentialsField = "name", mappingsField = "mapping";
         function sortCredentialsJQ(field, page) {
-            credentialsOrder[field] = credentialsOrder[field] == "asc" ? "desc" : "asc";
-            $("#credentialsholder").load("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/CurrentCredentials.aspx?" + $.param({ page: page, credentialssort: field == "user" ? 4 : 3, credentialsorder: credentialsOrder[field] }));
+            if (field) credentialsOrder[credentialsField = field] = credentialsOrder[field] == "asc" ? "desc" : "asc";
+            $("#credentialsholder").load("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/CurrentCredentials.aspx?" + $.param({ page: page, credentialssort: { type: 2, user: 4 }[credentialsField] || 3,
+                credentialsorder: credentialsOrder[credentialsField], credentialstypefilter: $("#credentialstypefilter").val() || 0, credentialsnamefilter: $("#credentialsnamefilter").val(), credentialsloginfilter: $("#credentialsloginfilter").val() }));
         }
         function sortMappingsJQ(field, page) {
-            var order = mappingsOrder[field] = mappingsOrder[field] == "asc" ? "desc" : "asc";
-            $("#mappingsholder").load("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/CredentialsMappings.aspx?" + $.param({ page: page, mappingssort: field == "tag" ? 0 : 1, mappingsorder: order }), function () {
+            if (field) mappingsOrder[mappingsField = field] = mappingsOrder[field] == "asc" ? "desc" : "asc";
+            var order = mappingsOrder[field = mappingsField];
+            $("#mappingsholder").load("<%=GARTATRO.General.PathPrefix()%>Scanning/Credentials/CredentialsMappings.aspx?" + $.param({ page: page, mappingssort: field == "tag" ? 0 : 1, mappingsorder: order,
+                mappingtypefilter: $("#mappingtypefilter").val(), mappingtargetfilter: $("#mappingtargetfilter").val() }), function () {
                 sortCredentialLists();
                 if (field != "credential") return;
                 var credentials = function (row) { return $(row).find(".liText").first().text().toLowerCase(); };
@@ -70,6 +74,11 @@
                        return false;
                 }
            });
+           // the lists' own header cells sort them as the links above do, their filter rows filter them in the order shown
+           $(document).on("click", "th.credentialssort", function () { sortCredentialsJQ({ Type: "type", Name: "name", Login: "user" }[$(this).text()], 0); });
+           $(document).on("click", "th.mappingssort", function () { sortMappingsJQ({ "Mapping type": "tag", Mapping: "mapping" }[$(this).text()], 0); });
+           $(document).on("change", "#CredentialsTable .filtercol", function () { sortCredentialsJQ(null, 0); });
+           $(document).on("change", "#mapcredentials .filtercol", function () { sortMappingsJQ(null, 0); });
            $("a#sortMapping,#sortCredential,#sortTags").click(function () {
                 var name=$(this).attr("id");
                if(name.toLowerCase().indexOf("sortmapping") >- 1) {
