@@ -213,6 +213,35 @@ namespace Ralvorix.Tests
             Assert.DoesNotContain("class=\"executeNow\"", site.Html(browser, "/asset.aspx?AssetID=" + printer));
         }
 
+        /// <summary>A basic and an advanced action added on Configuration > Asset pages (its add dialog's form posted back) are listed on an
+        /// asset's page with the icon picked there and the command, its {actionpath} filled with the page's Action path.</summary>
+        [Fact]
+        public void AnActionAddedOnAssetPagesIsListedOnTheAssetsPageWithItsIconAndCommand()
+        {
+            var browser = site.Admin();
+            long id = NewPrinter("PRN-ACTIONS");
+            const string actions = "/configuration/AssetPages/AssetpagesActions.aspx";
+            object path = site.Scalar("SELECT actionpath FROM tsysconfig");
+            void SavePath(string val) => browser.PostAsync(site.Url(actions + "?action=save"), new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = "txtactionpath", ["val"] = val })).Wait();
+            SavePath("C:\\Tools");
+            string form = site.Html(browser, actions + "?action=addassetaction");
+            foreach (var a in new[] { new[] { "Ping it", "{actionpath}ping.exe {computer}", "" }, new[] { "Remote it", "mstsc.exe", "on" } })
+                site.PostBack(browser, actions + "?action=addassetaction", form, new Dictionary<string, string>
+                    { ["description"] = a[0], ["action"] = a[1], ["Icon"] = "ping16.png", ["sortorder"] = "7", ["enabled"] = "on", ["advanced"] = a[2], ["chksm"] = Site.Checksum(a[0] + a[1] + "7") });
+            try
+            {
+                string html = site.Html(browser, "/asset.aspx?AssetID=" + id), icon = "<img src=\"/actions/ping16.png\" width=\"16\" height=\"16\" alt=\"\"/> ";
+                Assert.Contains("<li title=\"C:\\Tools\\ping.exe {computer}\">" + icon + "Ping it</li>", html);
+                Assert.Contains("<li title=\"mstsc.exe\">" + icon + "Remote it</li>", html);
+            }
+            finally
+            {
+                SavePath(path?.ToString() ?? "");
+                foreach (var name in new[] { "Ping it", "Remote it" })
+                    site.Get(browser, actions + "?action=deltsysactions&Description=" + name + "&actionid=" + site.Scalar("SELECT actionid FROM tsysactions WHERE description = '" + name + "'"));
+            }
+        }
+
         [Fact]
         public void TheAssetsNewTicketSavesATicketAboutTheAsset()
         {

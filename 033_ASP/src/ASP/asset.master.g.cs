@@ -2,7 +2,7 @@
 // constructor and the head's placeholder assethead; Books/App_Web_r2hpzrgw.cs: the head; Global.asax.cs: the page's
 // placeholder assetdetail). Written from them: the control tree (the head and the page in ~/main.master's HeadContent
 // and MainContent) and the page's frame (__RenderContent2): the asset's pages (#assetMenuLeft, its Edit), the asset's header
-// (with its Rescan, New ticket, the head script's .executeNow, #addtolocation / #removelocation, and vPro), its relations, then assetdetail.
+// (with its Rescan, New ticket, the head script's .executeNow, #addtolocation / #removelocation, and vPro), its actions, its relations, then assetdetail.
 namespace ASP {
     using System.Web;
     using System.Web.UI;
@@ -66,6 +66,22 @@ namespace ASP {
                 if (kind == "-1" && GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.Deployment)) __w.Write("\r\n        <a class=\"executeNow\" href=\"#\">Deploy Package</a>");
                 if (Vproenabled) __w.Write("\r\n        <a href=\"" + HttpUtility.HtmlAttributeEncode(Vprourl) + "\" target=\"_blank\">vPro AMT " + HttpUtility.HtmlEncode(Vproversion) + "</a>");
                 __w.Write("\r\n    </div>");
+                // the asset actions of Configuration > Asset pages (Init's DsBasic, then DsAdvanced), listed as the user page lists its own: the icon
+                // picked there, the description, the command with its {actionpath} filled in as its title; one rendered as a hyperlink links its URL,
+                // asking first where it asks for confirmation
+                if (DsBasic.Rows.Count + DsAdvanced.Rows.Count > 0) {
+                    __w.Write("\r\n    <div id=\"assetactions\"><h2>Actions</h2>\r\n        <ul>");
+                    foreach (System.Data.DataTable t in new[] { DsBasic, DsAdvanced })
+                        foreach (System.Data.DataRow r in t.Rows) {
+                            string command = r["Action"].ToString().Replace("{actionpath}", Actionpath);
+                            string item = "<img src=\"" + GARTATRO.General.PathPrefix() + "actions/" + HttpUtility.HtmlEncode(r["Icon"]) + "\" width=\"16\" height=\"16\" alt=\"\"/> " + HttpUtility.HtmlEncode(r["Description"]);
+                            if (r["ishyperlink"] is bool link && link)
+                                item = "<a href=\"" + HttpUtility.HtmlAttributeEncode(command) + "\" target=\"_blank\"" + (r["confirmation"] is bool ask && ask
+                                    ? " onclick=\"return confirm('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode("Run " + r["Description"] + "?")) + "')\"" : "") + ">" + item + "</a>";
+                            __w.Write("\r\n            <li title=\"" + HttpUtility.HtmlAttributeEncode(command) + "\">" + item + "</li>");
+                        }
+                    __w.Write("\r\n        </ul>\r\n    </div>");
+                }
                 // the asset's relations (Init's combinedrelations): to another asset or a user, each linked to its page
                 if (combinedrelations.Rows.Count > 0) {
                     __w.Write("\r\n    <table id=\"assetrelations\">\r\n        <tr><th>Relation</th><th>Asset or user</th><th>Start date</th><th>Comments</th></tr>");
