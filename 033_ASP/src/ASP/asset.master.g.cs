@@ -68,7 +68,7 @@ namespace ASP {
                 __w.Write("\r\n    </div>");
                 // the asset actions of Configuration > Asset pages (Init's DsBasic, then DsAdvanced), listed as the user page lists its own: the icon
                 // picked there, the description, the command with its {actionpath} filled in as its title; one rendered as a hyperlink links its URL,
-                // asking first where it asks for confirmation
+                // asking first (CalendarActions' "Are you sure") where it asks for confirmation
                 if (DsBasic.Rows.Count + DsAdvanced.Rows.Count > 0) {
                     __w.Write("\r\n    <div id=\"assetactions\"><h2>Actions</h2>\r\n        <ul>");
                     foreach (System.Data.DataTable t in new[] { DsBasic, DsAdvanced })
@@ -77,7 +77,7 @@ namespace ASP {
                             string item = "<img src=\"" + GARTATRO.General.PathPrefix() + "actions/" + HttpUtility.HtmlEncode(r["Icon"]) + "\" width=\"16\" height=\"16\" alt=\"\"/> " + HttpUtility.HtmlEncode(r["Description"]);
                             if (r["ishyperlink"] is bool link && link)
                                 item = "<a href=\"" + HttpUtility.HtmlAttributeEncode(command) + "\" target=\"_blank\"" + (r["confirmation"] is bool ask && ask
-                                    ? " onclick=\"return confirm('" + HttpUtility.HtmlAttributeEncode(HttpUtility.JavaScriptStringEncode("Run " + r["Description"] + "?")) + "')\"" : "") + ">" + item + "</a>";
+                                    ? " onclick=\"return confirm('" + HttpUtility.HtmlAttributeEncode(GARTATRO.Tr.Do("Are you sure", GARTATRO.Tr.TranslationEncoding.Javascript)) + "')\"" : "") + ">" + item + "</a>";
                             __w.Write("\r\n            <li title=\"" + HttpUtility.HtmlAttributeEncode(command) + "\">" + item + "</li>");
                         }
                     __w.Write("\r\n        </ul>\r\n    </div>");
