@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -192,6 +193,35 @@ namespace Ralvorix.Tests
             string list = site.Html(browser, "/Scanning/ScanningMethods/ScanningTargets.aspx?Server=localhost");
             Assert.Contains(">10.30.0.1-10.30.0.50</td>", list);
             Assert.Contains("<td class=\"lock\" axis=\"description\">Floor two</td>", list);
+        }
+
+        [Fact]
+        public void EachScanningServersLinkShowsThatServersScanningMethods()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASServers(Servername, IPscanThreads, ActiveScanningInterval) VALUES('zz-branch', 50, 1800); INSERT INTO tsysIPScanRanges (servername, ipstart, ipend, enabled, pingtimeout, description) VALUES ('zz-branch', '10.77.0.1', '10.77.0.254', 1, 2, 'Branch LAN')");
+            try
+            {
+                string page = site.Html(browser, Page);
+                Assert.Contains("<a data-toggle-remote=\"ScanningMethods/ScanServer.aspx?a=zz-branch\" rel=\"zz-branch\">", page);
+                Assert.DoesNotContain(">10.77.0.1-10.77.0.254</td>", page);
+                // the link's click, and the block's reload after Delete, as the page's script binds them (run in Jint)
+                var js = new Jint.Engine();
+                js.Execute("var location = {}, on = {}; function $(s) { var o = { css: function () { return o; }, on: function (e, f) { on[s + e] = f; return o; }, click: function (f) { return o.on('click', f); }," +
+                    " triggerHandler: function (e, args) { return on[s + e].apply(null, [{}].concat(args || [])); } }; return o; }");
+                js.Execute(Regex.Match(page, "\\$\\(\"#ScanServerBlock\"\\)\\.on\\(\"reload\".*\n.*").Value);
+                Assert.Equal("false", js.Evaluate("on['#multiplescanservers a[data-toggle-remote]click'].call({ rel: 'zz-branch' })").ToString());
+                string link = js.Evaluate("location.href").ToString();
+                Assert.Equal("Default.aspx?Server=zz-branch", link);
+                js.Execute("$('#ScanServerBlock').triggerHandler('reload')");
+                Assert.Equal("Default.aspx", js.Evaluate("location.href").ToString()); // the first server left
+                // which is that server's page: its targets, its scan interval, its Scan Now
+                string branch = site.Html(browser, "/Scanning/ScanningMethods/" + link);
+                Assert.Contains(">10.77.0.1-10.77.0.254</td>", branch);
+                Assert.Contains("$(\"#maxscaninterval\").val(\"30\");", branch);
+                Assert.Contains("source=\"ScanningServerActions.aspx?action=scaniprange&Servername=zz-branch\";", branch);
+            }
+            finally { site.Execute("DELETE FROM tsysIPScanRanges WHERE servername = 'zz-branch'; DELETE FROM tsysASServers WHERE Servername = 'zz-branch'"); }
         }
     }
 }
