@@ -13,6 +13,7 @@
     factory(jQuery);
   }
 }(function( $ ){
+	if ($.ui.multiDatesPicker) return; // loaded once a page, as the timepicker add-on: a second load wraps _hideDatepicker in itself
 	$.extend($.ui, { multiDatesPicker: { version: "1.6.6" } });
 	
 	$.fn.multiDatesPicker = function(method) {

@@ -37,5 +37,22 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", answer);
             Assert.Matches("<td axis=\"Name\">Picked start</td>[\\s\\S]*?01/05/2027 04:30:00", site.Html(browser, "/deployment/deploymentSchedules.aspx"));
         }
+
+        [Fact]
+        public void TheStartPickerOfASecondDialogOnThePageCloses()
+        {
+            var browser = site.Admin();
+            // each open of the dialog runs the MultiDatesPicker that its markup links, so a page's second dialog runs it again
+            string form = site.Html(browser, Actions + "?action=addSchedule");
+            string script = site.Html(browser, Regex.Match(form, "<script type=\"text/javascript\" src=\"([^\"]*multidatespicker[^\"]*)\"").Groups[1].Value);
+            var js = new Jint.Engine(o => o.Constraints.MaxRecursionDepth = 64);
+            js.Execute(@"var hidden = 0, window = {}, jQuery = { ui: {}, fn: {}, extend: function (a, b) { for (var k in b) a[k] = b[k]; return a; },
+                datepicker: { _curInst: { input: [{}], inline: false }, _hideDatepicker: function () { hidden++; } } };");
+            js.Execute(script);
+            js.Execute(script);
+            // the Start picker is closed (Done, a click beside it, the dialog's Cancel or Save): jQuery UI's own hide runs, once
+            js.Execute("jQuery.datepicker._hideDatepicker();");
+            Assert.Equal("1", js.Evaluate("hidden").ToString());
+        }
     }
 }
