@@ -9,6 +9,6 @@ public partial class report : ReportPage
     }
     private void Page_Load(object sender, EventArgs e)
     {
-        GARTATRO.WS.Reportaspx.JSON_Load(sender, e);
+        GARTATRO.WS.Reportaspx.load(sender, e);
     }
 }

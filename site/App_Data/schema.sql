@@ -3282,3 +3282,106 @@ CREATE VIEW userfilter AS SELECT tsysWebUsers.PageID AS userid, 'AssetType' AS f
 -- queue's actions (GARTATRO.CF.ScanningQueueActions, also on "Clear queue") read both as dates. Dated a day before the database: the
 -- stand-in service polls nothing, so the helpdesk's server check (polled in the last 90 s) sees it not polling, as before
 UPDATE tsysASServers SET servicestarted = datetime('now', 'localtime', '-1 day'), servicelastpolled = datetime('now', 'localtime', '-1 day') WHERE servicestarted IS NULL;
+-- The reports that the first commit's pages link by name (~/Report/report.aspx?det=<name>&@<parameter>=..., rows from
+-- ReportJson.aspx), each over the tables its linking page reads, the asset's id and name first: the assets with a software, a
+-- version of it (the Linux ones: Reportaspx links a [Linux Software] column to them), a publisher's software (software
+-- authorization, an asset's software, licence compliance, publisher overview); the computers of a vendor and model (computer
+-- models widget, an asset group's rows), the assets of a manufacturer or model (manufacturer overview, a report's Manufacturer
+-- and Model columns), a chassis type (chassis overview, 0 not scanned), an OS and service pack (Windows OS widget), an OS (a
+-- report's OSname column), an OS description (OS overview: tsysOS; OS licence compliance: caption and other description); the
+-- events of a source in the last days on servers, workstations or all (event summary widget); the users of a domain (user OU
+-- overview, a report's Userdomain column) and of an OU, the computers of an OU (the user and computer OU overviews' trees); the
+-- assets of an IP location (IP locations widget: '' undefined) and of a static asset group (a scanning target's group); an
+-- asset's features and antivirus (its software page, also their exports) and the assets with a feature; the assets where a custom
+-- scan found a file (@name: the searched path, its folder variables as %) or a registry value (@regkey: root key\path, @vn: the
+-- value's name); the assets with a license key of a product, the SQL Servers of an edition and of an edition under a SQL licence
+-- (as the SQL licence compliance matches servers); a scanning server's deployment logs (the Deployment menu's Logs). A file,
+-- registry value or feature is written where the scanning service finds it.
+CREATE TABLE tblFeatures (
+    AssetID int,
+    featureName nvarchar(250) COLLATE NOCASE,
+    featureCaption nvarchar(250) COLLATE NOCASE,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblFileVersions (
+    AssetID int,
+    FilePathfull nvarchar(500) COLLATE NOCASE,
+    FileVersion nvarchar(250) COLLATE NOCASE,
+    Filesize bigint,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+CREATE TABLE tblRegistry (
+    AssetID int,
+    Regkey nvarchar(500) COLLATE NOCASE,
+    Valuename nvarchar(250) COLLATE NOCASE,
+    [Value] nvarchar(4000) COLLATE NOCASE,
+    Lastchanged datetime DEFAULT (datetime('now','localtime'))
+);
+INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
+('Web50FindsoftwareFull', 'Assets with a software',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblAssets INNER JOIN tblSoftware ON tblSoftware.AssetID = tblAssets.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftwareUni.softwareName = @soft ORDER BY tblAssets.AssetName'),
+('Web50FindsoftwareFullVersion', 'Assets with a version of a software',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblAssets INNER JOIN tblSoftware ON tblSoftware.AssetID = tblAssets.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftwareUni.softwareName = @soft AND COALESCE(tblSoftware.softwareVersion, '''') = @v ORDER BY tblAssets.AssetName'),
+('Web50FindsoftwareFullLinux', 'Linux assets with a software',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS [Linux Software], tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblAssets INNER JOIN tblSoftware ON tblSoftware.AssetID = tblAssets.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblAssets.Assettype = 11 AND tblSoftwareUni.softwareName = @soft ORDER BY tblAssets.AssetName'),
+('Web50FindsoftwareFullLinuxVersion', 'Linux assets with a version of a software',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS [Linux Software], tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblAssets INNER JOIN tblSoftware ON tblSoftware.AssetID = tblAssets.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblAssets.Assettype = 11 AND tblSoftwareUni.softwareName = @soft AND COALESCE(tblSoftware.softwareVersion, '''') = @v ORDER BY tblAssets.AssetName'),
+('Web50FindSoftwareByPublisher', 'Software of a publisher',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblAssets INNER JOIN tblSoftware ON tblSoftware.AssetID = tblAssets.AssetID INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE COALESCE(tblSoftwareUni.SoftwarePublisher, '''') = @publisher ORDER BY tblSoftwareUni.softwareName, tblAssets.AssetName'),
+('Web50findbyvendor', 'Active Windows computers of a vendor',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tblAssetCustom.Manufacturer, '''') = @vendor ORDER BY tblAssets.AssetName'),
+('Web50findbyvendorandmodel', 'Active Windows computers of a vendor and model',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tblAssetCustom.Manufacturer, '''') = @vendor AND COALESCE(tblAssetCustom.Model, '''') = @model ORDER BY tblAssets.AssetName'),
+('Web50findallbyvendor', 'Active assets of a vendor',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypename AS Type, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 AND COALESCE(tblAssetCustom.Manufacturer, '''') = @vendor ORDER BY tblAssets.AssetName'),
+('web50getbymanufacturer', 'Active assets of a manufacturer',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypename AS Type, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 AND COALESCE(tblAssetCustom.Manufacturer, '''') = @manufacturer ORDER BY tblAssets.AssetName'),
+('web50findbymodel', 'Active assets of a model',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypename AS Type, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetCustom.State = 1 AND COALESCE(tblAssetCustom.Model, '''') = @model ORDER BY tblAssets.AssetName'),
+('Web50GetChassis', 'Active Windows computers of a chassis type',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, COALESCE(tsysChassisTypes.ChassisName, ''Not scanned'') AS Chassis, tblAssetCustom.Manufacturer, tblAssetCustom.Model, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tblSystemEnclosure ON tblSystemEnclosure.AssetID = tblAssets.AssetID LEFT OUTER JOIN tsysChassisTypes ON tsysChassisTypes.Chassistype = tblSystemEnclosure.ChassisTypes WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tblSystemEnclosure.ChassisTypes, 0) = CAST(@chassis AS int) ORDER BY tblAssets.AssetName'),
+('Web50GetOSSP', 'Active Windows computers of an operating system and service pack',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysOS.OSname, tblAssets.SP, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND COALESCE(tsysOS.OSname, ''Not scanned'') = @OS AND COALESCE(tblAssets.SP, 0) = CAST(@SP AS int) ORDER BY tblAssets.AssetName'),
+('Web50getdevicebyos', 'Active assets of an operating system',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysOS.OSname, tblAssets.SP, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode WHERE tblAssetCustom.State = 1 AND tsysOS.OSname = @os ORDER BY tblAssets.AssetName'),
+('web50getOSbyDescription', 'Active assets of an operating system description',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysOS.OSname, tblOperatingsystem.Caption, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID LEFT OUTER JOIN tsysOS ON tsysOS.OScode = tblAssets.OScode LEFT OUTER JOIN tblOperatingsystem ON tblOperatingsystem.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND (tsysOS.OSname = @OS OR RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, ''''))) = @OS) ORDER BY tblAssets.AssetName'),
+('Web50geteventsummaryAll', 'Events of a source in the last days',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblNtlog.Eventcode, tblNtlog.Eventtype, tblNtlogSource.Sourcename AS Source, tblNtlog.TimeGenerated, tblNtlogMessage.Message FROM tblNtlog INNER JOIN tblAssets ON tblAssets.AssetID = tblNtlog.AssetID INNER JOIN tblComputersystem ON tblComputersystem.AssetID = tblNtlog.AssetID INNER JOIN tblNtlogSource ON tblNtlogSource.SourcenameID = tblNtlog.SourcenameID LEFT OUTER JOIN tblNtlogMessage ON tblNtlogMessage.MessageID = tblNtlog.MessageID WHERE tblNtlog.SourcenameID = @sourcenameid AND tblNtlog.TimeGenerated >= DATEADD(day, -@lastdays, GETDATE()) ORDER BY tblNtlog.TimeGenerated DESC'),
+('Web50geteventsummaryServ', 'Events of a source on servers in the last days',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblNtlog.Eventcode, tblNtlog.Eventtype, tblNtlogSource.Sourcename AS Source, tblNtlog.TimeGenerated, tblNtlogMessage.Message FROM tblNtlog INNER JOIN tblAssets ON tblAssets.AssetID = tblNtlog.AssetID INNER JOIN tblComputersystem ON tblComputersystem.AssetID = tblNtlog.AssetID INNER JOIN tblNtlogSource ON tblNtlogSource.SourcenameID = tblNtlog.SourcenameID LEFT OUTER JOIN tblNtlogMessage ON tblNtlogMessage.MessageID = tblNtlog.MessageID WHERE tblNtlog.SourcenameID = @sourcenameid AND tblNtlog.TimeGenerated >= DATEADD(day, -@lastdays, GETDATE()) AND tblComputersystem.Domainrole > 1 ORDER BY tblNtlog.TimeGenerated DESC'),
+('Web50geteventsummaryWork', 'Events of a source on workstations in the last days',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblNtlog.Eventcode, tblNtlog.Eventtype, tblNtlogSource.Sourcename AS Source, tblNtlog.TimeGenerated, tblNtlogMessage.Message FROM tblNtlog INNER JOIN tblAssets ON tblAssets.AssetID = tblNtlog.AssetID INNER JOIN tblComputersystem ON tblComputersystem.AssetID = tblNtlog.AssetID INNER JOIN tblNtlogSource ON tblNtlogSource.SourcenameID = tblNtlog.SourcenameID LEFT OUTER JOIN tblNtlogMessage ON tblNtlogMessage.MessageID = tblNtlog.MessageID WHERE tblNtlog.SourcenameID = @sourcenameid AND tblNtlog.TimeGenerated >= DATEADD(day, -@lastdays, GETDATE()) AND tblComputersystem.Domainrole < 2 ORDER BY tblNtlog.TimeGenerated DESC'),
+('web50findusersbydomain', 'Users of a domain',
+'SELECT tblADusers.Userdomain, tblADusers.Username, tblADusers.Displayname, tblADusers.OU, tblADusers.Email FROM tblADusers WHERE COALESCE(tblADusers.Userdomain, '''') = @domain ORDER BY tblADusers.Username'),
+('web50findusersbyou', 'Users of an OU',
+'SELECT tblADusers.Userdomain, tblADusers.Username, tblADusers.Displayname, tblADusers.OU, tblADusers.Email FROM tblADusers WHERE tblADusers.OU = @ou ORDER BY tblADusers.Username'),
+('web50findcompbyou', 'Active Windows computers of an OU',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.Domain, tblADComputers.OU, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tblADComputers ON tblADComputers.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND tblADComputers.OU = @ou ORDER BY tblAssets.AssetName'),
+('web50get1iplocation', 'Active assets of an IP location',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblAssets.IPAddress, tsysIPLocations.IPLocation, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tsysIPLocations ON tsysIPLocations.LocationID = tblAssets.LocationID WHERE tblAssetCustom.State = 1 AND tblAssets.IPAddress <> '''' AND tsysIPLocations.IPLocation = @iplocation ORDER BY tblAssets.AssetName'),
+('web50getassetgroups', 'Assets of an asset group',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysAssetTypes.AssetTypename AS Type, tblAssets.IPAddress, tblAssets.Lastseen FROM tblAssets INNER JOIN tblAssetGroupLink ON tblAssetGroupLink.AssetID = tblAssets.AssetID INNER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype WHERE tblAssetGroupLink.AssetGroupID = @assetgroupid ORDER BY tblAssets.AssetName'),
+('web50hwfeatures', 'Features of a computer',
+'SELECT tblFeatures.featureCaption, tblFeatures.featureName FROM tblFeatures WHERE tblFeatures.AssetID = @assetid ORDER BY tblFeatures.featureCaption'),
+('web50FeaturesRep', 'Assets with a feature',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblFeatures.featureCaption AS Caption, tblFeatures.featureName AS Feature FROM tblAssets INNER JOIN tblFeatures ON tblFeatures.AssetID = tblAssets.AssetID WHERE tblFeatures.featureName = @feat ORDER BY tblAssets.AssetName'),
+('web50FeaturesRepCapt', 'Assets with a feature caption',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblFeatures.featureCaption AS Caption, tblFeatures.featureName AS Feature FROM tblAssets INNER JOIN tblFeatures ON tblFeatures.AssetID = tblAssets.AssetID WHERE tblFeatures.featureCaption = @feat ORDER BY tblAssets.AssetName'),
+('web50hwantivirus', 'Antivirus of a computer',
+'SELECT tblAntivirus.DisplayName AS Antivirus, tblAntivirus.LastChanged FROM tblAntivirus WHERE tblAntivirus.AssetID = @assetid
+ UNION ALL SELECT tblSoftwareUni.softwareName, tblSoftware.Lastchanged FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID INNER JOIN tsysantivirus ON tblSoftwareUni.softwareName LIKE tsysantivirus.Software WHERE tblSoftware.AssetID = @assetid'),
+('web50singlefilereport', 'Assets where a file was found',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblFileVersions.FilePathfull AS [File], tblFileVersions.FileVersion AS [File version], tblFileVersions.Filesize AS [Size], tblFileVersions.Lastchanged FROM tblAssets INNER JOIN tblFileVersions ON tblFileVersions.AssetID = tblAssets.AssetID WHERE tblFileVersions.FilePathfull LIKE @name ORDER BY tblAssets.AssetName'),
+('web50registrysinglekey', 'Assets where a registry value was found',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblRegistry.Regkey, tblRegistry.Valuename, tblRegistry.[Value], tblRegistry.Lastchanged FROM tblAssets INNER JOIN tblRegistry ON tblRegistry.AssetID = tblAssets.AssetID WHERE tblRegistry.Regkey = @regkey AND tblRegistry.Valuename = @vn ORDER BY tblAssets.AssetName'),
+('web50scannedlicensekeysproduct', 'Scanned license keys of a product',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSerialnumber.Product, tblSerialnumber.ProductID, tblSerialnumber.ProductKey, tblSerialnumber.Lastchanged FROM tblAssets INNER JOIN tblSerialnumber ON tblSerialnumber.AssetID = tblAssets.AssetID WHERE tblSerialnumber.Product = @product ORDER BY tblAssets.AssetName'),
+('web50scannedqlserversedition', 'Scanned SQL Servers of an edition',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSqlServers.displayVersion AS Version, tblSqlServers.skuName AS Edition, tblSqlServers.spLevel AS [Service pack], tblSqlServers.serviceName AS Service FROM tblAssets INNER JOIN tblSqlServers ON tblSqlServers.AssetID = tblAssets.AssetID WHERE tblSqlServers.skuName = @edition ORDER BY tblAssets.AssetName'),
+('web50scannedqlserverslicense', 'Scanned SQL Servers of an edition under a licence',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tblSqlServers.displayVersion AS Version, tblSqlServers.skuName AS Edition, tblSqlLicenses.Name AS License FROM tblAssets INNER JOIN tblSqlServers ON tblSqlServers.AssetID = tblAssets.AssetID
+ INNER JOIN tblSqlSubServers ON (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name AND tblAssets.AssetName LIKE tblSqlSubServers.AssetName
+ INNER JOIN tblSqlLicenses ON tblSqlLicenses.LicenseID = tblSqlSubServers.LicenseID WHERE tblSqlServers.skuName = @edition AND tblSqlLicenses.Name = @license ORDER BY tblAssets.AssetName'),
+('web50deploymentLogs', 'Deployment logs of a scanning server',
+'SELECT tblAssets.AssetID, tblAssets.AssetName, tsysPackageLogs.PackageID, tsysPackages.PackageName AS Package, CASE WHEN tsysPackageLogs.Success = 1 THEN ''Success'' ELSE ''Failed'' END AS Result, tsysPackageLogs.Laststep AS [Last step], tsysPackageLogs.Errorcode AS [Error code], tsysPackageLogs.Errormessage AS [Error message], tsysPackageLogs.Executor, tsysPackageLogs.Added FROM tsysPackageLogs INNER JOIN tblAssets ON tblAssets.AssetID = tsysPackageLogs.AssetID LEFT OUTER JOIN tsysPackages ON tsysPackages.PackageID = tsysPackageLogs.PackageID WHERE tsysPackageLogs.Servername = @Servername ORDER BY tsysPackageLogs.Added DESC');

@@ -354,19 +354,6 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
-        public void TheOldReportAddressAnswersTheReportsRows()
-        {
-            var browser = site.Admin();
-            NewAsset("PC-OLDREPORT", -1);
-            site.Execute("INSERT INTO tsysreports (Reportquery, Reporttitle, Total) VALUES ('web50repOldAddress', 'Old address', 0)");
-            site.Execute("INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES ('web50repOldAddress', 'Old address', 'SELECT tblAssets.AssetName, tblAssets.Domain FROM tblAssets WHERE tblAssets.AssetName = ''PC-OLDREPORT''')");
-            string json = site.Html(browser, "/report.aspx?det=web50repOldAddress&top=100&page=1");
-            Assert.Contains("\"Columns\":[\"AssetName\",\"Domain\"]", json);
-            Assert.Contains("\"Emsg\":\"1\"", json);
-            Assert.Contains("PC-OLDREPORT", json);
-        }
-
-        [Fact]
         public void TheScanningReportLoadsItsRowsFromTheReportsJson()
         {
             var browser = site.Admin();

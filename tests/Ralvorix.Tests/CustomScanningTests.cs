@@ -94,5 +94,20 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", answer);
             Assert.Equal("HKEY_LOCAL_MACHINE|1", site.Scalar("SELECT rootkey || '|' || enabled FROM tsysRegistry WHERE regpath = 'SOFTWARE\\Lab' AND regvalue = 'Build'"));
         }
+
+        [Fact]
+        public void AnAddedRegistryScansReportLinkListsTheAssetsWhereItsValueWasFound()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetName, AssetUnique, Assettype) VALUES ('R98-REG', 'R98-REG', -1)");
+            site.Execute("INSERT INTO tblRegistry (AssetID, Regkey, Valuename, [Value]) SELECT AssetID, 'HKEY_LOCAL_MACHINE\\SOFTWARE\\R98Added', 'Channel', 'beta' FROM tblAssets WHERE AssetName = 'R98-REG'");
+            string answer = AddRegistryKey(browser, "HKEY_LOCAL_MACHINE", "SOFTWARE\\R98Added", "Channel", Site.Checksum("SOFTWARE\\R98AddedChannel"));
+            // the answer's row as the page adds it: its Report link names the value as the report reads it (@vn)
+            string link = WebUtility.HtmlDecode(Regex.Match(answer.Replace("\\\"", "\"").Replace("\\\\", "\\"), "class=\"registryreport\" href=\"([^\"]*)\"").Groups[1].Value);
+            Assert.StartsWith("/Report/report.aspx?det=web50registrysinglekey&", link);
+            string rows = ReportTests.LinkRows(site, browser, link);
+            Assert.Contains("\"Error\":false,\"Emsg\":\"1\"", rows);
+            Assert.Contains(">R98-REG</a>\",\"HKEY_LOCAL_MACHINE\\\\SOFTWARE\\\\R98Added\",\"Channel\",\"beta\"", rows);
+        }
     }
 }

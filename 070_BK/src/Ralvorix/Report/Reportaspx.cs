@@ -57,6 +57,13 @@ namespace GARTATRO.WS
             int.TryParse(DB.ExecuteScalar("SELECT COUNT(AssetID) FROM tblAssets WHERE Assettype <> 208").ToString(), out licensedAssets);
         }
 
+        // ~/report.aspx, the old address of a report (the Deployment master's Logs): the first commit's other copy of the page,
+        // 002_ASP/src/report.2.aspx, sends it on to Report/report.aspx with the same query
+        public static void load(object sender, EventArgs e)
+        {
+            HttpContext.Current.Response.Redirect(General.PathPrefix() + "Report/report.aspx" + HttpContext.Current.Request.Url.Query);
+        }
+
         public static void JSON_Load(object sender, EventArgs e)
         {
             var Page = (Page)HttpContext.Current.Handler;

@@ -318,7 +318,7 @@ private static void ignoreevent()
                           rkeys,
                           HttpUtility.HtmlEncode(regpath), 
                           HttpUtility.HtmlEncode(regvalue), 
-                          "<a class=\"registryreport\" href=\"" + General.PathPrefix()+ "Report/report.aspx?det=web50registrysinglekey&amp;@regkey="+HttpUtility.UrlEncode(rootkey)+"\\"+HttpUtility.UrlEncode(regpath) +"&amp;@vm=" + regvalue +"&amp;title=Registry%20key%20scan:%20"+HttpUtility.UrlEncode(regpath)+",%20valuename="+regvalue+"\">Report</a>",
+                          "<a class=\"registryreport\" href=\"" + General.PathPrefix()+ "Report/report.aspx?det=web50registrysinglekey&amp;@regkey="+HttpUtility.UrlEncode(rootkey)+"\\"+HttpUtility.UrlEncode(regpath) +"&amp;@vn=" + regvalue +"&amp;title=Registry%20key%20scan:%20"+HttpUtility.UrlEncode(regpath)+",%20valuename="+regvalue+"\">Report</a>",
                           newid.ToString()};
                     retObj.AddedRows.Add(row);
 
