@@ -2554,7 +2554,7 @@ INSERT INTO htblticketstates (ticketstateid, statename, color, description, sort
 (4, 'Awaiting user', '#8cb43c', 'The ticket waits for a reply of the user.', 3, 0, 0, NULL, 0, 0);
 INSERT INTO htblpriorities (priority, name, color, sortorder) VALUES (1, 'Low', '#8cb43c', 1), (2, 'Medium', '#e69a28', 2), (3, 'High', '#d23c3c', 3);
 INSERT INTO htbltickettypes (tickettypeid, typename, icon, agentid, replacementid, enabled, ignoredefaultstate, timeworked, initialdescription, extraticketoptions, initialpriority, addccusers, notetype)
-VALUES (1, 'General', 'blank.png', NULL, NULL, 1, 0, 0, 0, 1, 0, 0, 1);
+VALUES (1, 'General', 'blank.png', NULL, NULL, 1, 0, 0, 2, 1, 0, 0, 1); -- initial description 2 Optional: shown, not required, as New ticket reads it
 INSERT INTO htbltickettypeteams (tickettypeid, teamid) VALUES (1, 1);
 INSERT INTO htblsource (sourceid, name, description, icon) VALUES (1, 'Portal', 'Tickets made in the web console.', '');
 INSERT INTO htblsource (sourceid, name, description, icon) VALUES (2, 'E-mail', 'Tickets made from e-mails.', ''), (3, 'API', 'Tickets made through the API or imported.', ''), (4, 'Phone', '', ''), (5, 'In person', '', ''); -- GARTATRO.Enums.TicketSource; Import tickets writes 3

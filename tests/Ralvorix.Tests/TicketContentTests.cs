@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -26,6 +27,18 @@ namespace Ralvorix.Tests
             return page.Content.ReadAsStringAsync().Result;
         }
 
+
+        [Fact]
+        public void TheFreshGeneralTypesInitialDescriptionIsAChoiceOfItsRowAsNewTicketReadsIt()
+        {
+            var browser = site.Admin();
+            // Optional (2): the description shown (not 3 Not needed), not required (not 1 Required), as New ticket treats it
+            string row = Regex.Match(Page(browser, "/configuration/TicketContent/Default.aspx"), "<td class=\"dummy lock\" axis=\"tickettypeid\">1</td>[\\s\\S]*?</tr>").Value;
+            Assert.Contains("<select title=\"initialdescription\"><option value=\"1\">Required</option><option value=\"2\" selected=\"selected\">Optional</option>", row);
+            string form = Page(browser, "/helpdesk/NewTicket.aspx");
+            Assert.Contains("typedescriptions[1] = 2;", form);
+            Assert.Contains("<textarea id=\"tdescription\" name=\"tdescription\" style=\"width: 919px; height: 455px;\" ></textarea>", form);
+        }
 
         [Fact]
         public void AdminAddsAndRenamesAStateAndThePageAndCacheShowIt()

@@ -111,7 +111,7 @@ $.post = function (url, data, cb) {
             finally
             {
                 foreach (var original in new Dictionary<string, string> { ["showdifferenttype"] = "0", ["defagent"] = "0", ["icon"] = "blank.png", ["agentteam"] = "1", ["defnotetype"] = "1",
-                    ["initialdescription"] = "0", ["extraticketoptions"] = "1" })
+                    ["initialdescription"] = "2", ["extraticketoptions"] = "1" })
                     Pick(1, "General", original.Key, original.Value);
                 Post(browser, "deltickettype&id=" + spare, new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["newid"] = "1" });
             }
