@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Net;
 using System.Net.Http;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -43,8 +45,9 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htbltickettypes WHERE tickettypeid = " + id));
         }
 
-        // jQuery as far as ConfigTable.js's select handler calls it, on plain objects (a select: title, value, its row: its table's id and axis
-        // cells); $.post hands the fields to post(url, body), which the site answers ("status|text"); a dialog's html is logged
+        // jQuery as far as ConfigTable.js's select handler and popEditForm call it, on plain objects (a select: title, value, its row: its table's
+        // id and axis cells; the dialog's form: window.form, its buttons kept in window.buttons); $.post hands the fields to post(url, body),
+        // which the site answers ("status|text"); a dialog's html is logged
         const string JQuery = @"var log = [], handlers = [], window = this, document = {};
 function W(els) {
     var w = { length: els.length };
@@ -57,13 +60,16 @@ function W(els) {
     w.val = function () { return els[0].value; };
     w.text = function () { return els[0].text; };
     w.html = function (h) { log.push(h); return w; };
-    w.dialog = function () { return w; };
+    w.dialog = function (o) { if (o && o.buttons) window.buttons = o.buttons; return w; };
+    w.load = function () { return w; };
+    w.find = function () { return window.form; };
     return w;
 }
 var $ = function (x) { return W(typeof x == 'object' ? [x] : []); };
 $.trim = function (s) { return String(s).trim(); }; $.parseJSON = JSON.parse;
+$.Event = function () { return { isDefaultPrevented: function () { return false; } }; };
 $.post = function (url, data, cb) {
-    var answer = post(url, Object.keys(data).map(function (k) { return encodeURIComponent(k) + '=' + encodeURIComponent(data[k]); }).join('&')).split('|');
+    var answer = post(url, typeof data == 'string' ? data : Object.keys(data).map(function (k) { return encodeURIComponent(k) + '=' + encodeURIComponent(data[k]); }).join('&')).split('|');
     var text = answer.slice(1).join('|'), failed = +answer[0] >= 400;
     if (!failed && cb) cb(text);
     return { fail: function (f) { if (failed) f({ responseText: text }); } };
@@ -115,6 +121,37 @@ $.post = function (url, data, cb) {
                     Pick(1, "General", original.Key, original.Value);
                 Post(browser, "deltickettype&id=" + spare, new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["newid"] = "1" });
             }
+        }
+
+        [Fact]
+        public void ATypesDeleteDialogShowsTheRefusalWhileNoReplacementIsPickedAndStays()
+        {
+            var browser = site.Admin();
+            Assert.Contains("\"Error\":false", Post(browser, "addtickettype", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["typename"] = "Spare99", ["icon"] = "blank.png",
+                ["defteam"] = "1", ["defagent"] = "0", ["defnotetype"] = "1", ["initialdescription"] = "2", ["extraticketoptions"] = "1", ["chksm"] = Site.Checksum("Spare99") }));
+            long spare = (long)site.Scalar("SELECT tickettypeid FROM htbltickettypes WHERE typename = 'Spare99'");
+            var js = new Jint.Engine();
+            js.SetValue("post", new Func<string, string, string>((url, body) => { // the form's action is relative to the dialog's page
+                var answer = browser.PostAsync(site.Url(url.StartsWith("/") ? url : "/configuration/TicketContent/" + url), new StringContent(body, Encoding.UTF8, "application/x-www-form-urlencoded")).Result;
+                return (int)answer.StatusCode + "|" + answer.Content.ReadAsStringAsync().Result;
+            }));
+            js.Execute(JQuery);
+            js.Execute(site.Html(browser, "/js/ConfigTable.js"));
+            // the row's delete link (a.AddForm) opens its dialog in popEditForm; its form as served, no replacement row clicked (newid empty), Ok
+            string url = Actions + "?action=deltickettype&id=" + spare, form = site.Html(browser, url);
+            string Fields(string newid) => string.Join("&", Regex.Matches(form, "<input type=\"hidden\" name=\"(\\w+)\"[^>]*value=\"([^\"]*)\"").Cast<Match>()
+                .Select(m => m.Groups[1].Value + "=" + Uri.EscapeDataString(m.Groups[2].Value)).Concat(new[] { "newid=" + newid }));
+            js.Execute("var answers = []; window.form = { length: 1, valid: function () { return true; }, triggerHandler: function () {}, serialize: function () { return '" + Fields("") + "'; }," +
+                " attr: function (n) { return n == 'action' ? '" + WebUtility.HtmlDecode(Regex.Match(form, "<form[^>]* action=\"([^\"]*)\"").Groups[1].Value) + "' : undefined; } };" +
+                "popEditForm('" + url + "', 'Delete ticket type', function (data) { answers.push(data); }); log = []; buttons.Ok();");
+            Assert.Contains("<img src='/images/error.png' alt='' /> ", js.Evaluate("log.join()").ToString());
+            Assert.Contains("Input string was not in a correct format.", js.Evaluate("log.join()").ToString()); // the error page's text
+            Assert.Equal("0", js.Evaluate("answers.length").ToString()); // the dialog stays
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htbltickettypes WHERE tickettypeid = " + spare));
+            // General clicked in the same dialog, Ok: deleted
+            js.Execute("window.form.serialize = function () { return '" + Fields("1") + "'; }; buttons.Ok();");
+            Assert.Contains("\"Error\":false", js.Evaluate("answers.join()").ToString());
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htbltickettypes WHERE tickettypeid = " + spare));
         }
 
         [Fact]
