@@ -179,5 +179,34 @@ namespace Ralvorix.Tests
                 Assert.Matches("\\[\"13\",", history); // the ticket's first note (its action the note's id)
             });
         }
+
+        [Fact]
+        public void ATicketsHistoryWritesANoteThatChangedItsStateWithoutTheNotesId()
+        {
+            AsAgent("Cartridge empty", (browser, tid, script) =>
+            {
+                // a public note that sets Awaiting user, its mail not sent (status 2: the row's resend link)
+                var note = new MultipartFormDataContent();
+                foreach (var f in new Dictionary<string, string> { ["tid"] = tid.ToString(), ["notetype"] = "1", ["inlineattachments"] = "0", ["templateattachments"] = "0",
+                    ["txtmail"] = "Please refill", ["notestatechange"] = "4" })
+                    note.Add(new StringContent(f.Value), f.Key);
+                Assert.Contains("\"Error\":false", Post(browser, "/helpdesk/HelpdeskActions2.aspx?action=sendmessage", note));
+                string nid = site.Scalar("SELECT MAX(noteid) FROM htblnotes").ToString();
+                site.Execute("UPDATE htblhistory SET status = 2 WHERE typeid = 30 AND noteid = " + nid);
+                // the History link's rows (updateHistory) in Jint, the main master's type names before it
+                var js = new Jint.Engine();
+                js.SetValue("post", new Func<string, string, string>((url, body) => Post(browser, url, new StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded"))));
+                js.Execute(TicketStateHoverTests.JQuery);
+                js.Execute(Regex.Match(site.Html(browser, System.Net.WebUtility.HtmlDecode(Regex.Match(site.Html(browser, "/helpdesk/ticket.aspx?tid=" + tid),
+                    "src=\"(/js/main\\.master\\.js\\.aspx\\?[^\"]*)\"").Groups[1].Value)), "var historyType = [\\s\\S]*$").Value);
+                js.Execute("window.ticketid = " + tid + ";");
+                js.Execute(script);
+                js.Execute("updateHistory();");
+                string rows = js.Evaluate("log.join('\\n')").ToString();
+                Assert.Contains("<td>Note added and state changed: Awaiting user <br/>by <b>Built-in admin</b></td>", rows, StringComparison.OrdinalIgnoreCase);
+                Assert.Contains("<a href=\"#\" class=\"tryresendingnote\" data-nid=\"" + nid + "\">", rows);
+                Assert.Contains("<td>Ticket created<br/>", rows, StringComparison.OrdinalIgnoreCase); // the first note's row: no id either
+            });
+        }
     }
 }

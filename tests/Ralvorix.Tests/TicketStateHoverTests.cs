@@ -20,7 +20,7 @@ namespace Ralvorix.Tests
 
         // jQuery as far as the scripts call it: each $(...) logs its calls, keeps what attr and data set, and binds its handlers by event
         // and selector; $.post hands the form to post(url, body), which the test answers from the site
-        const string JQuery = @"var log = [], handlers = {}, stores = {}, alerts = [], asked = [], none = { '#edittickfrm': 1 };
+        internal const string JQuery = @"var log = [], handlers = {}, stores = {}, alerts = [], asked = [], none = { '#edittickfrm': 1 };
 function q(sel) {
     var store = stores[sel] = stores[sel] || {};
     var p = new Proxy(function () {}, { get: function (t, k) {
