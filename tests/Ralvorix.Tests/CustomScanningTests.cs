@@ -79,6 +79,79 @@ namespace Ralvorix.Tests
             Assert.Equal("Edition", site.Scalar("SELECT regvalue FROM tsysRegistry WHERE regid = " + key));
         }
 
+        // a jQuery for the page's script and ConfigTable.js run in Jint: $('<div/>').load(url) holds the form served at url (its action, fields and
+        // required boxes as jQuery Validate reads them), dialog(o) keeps its buttons; handlers are kept by event and selector, a link's own click ones apart
+        const string Dialog = @"
+            var window = this, document = {}, handlers = {}, own = [], dialog = null, reloaded = false, location = { reload: function () { reloaded = true; } };
+            function Form(html) {
+                var form = { action: /<form[^>]*action=""([^""]*)""/.exec(html)[1], fields: [] };
+                html.replace(/<(?:input|select)([^>]*)>/g, function (tag, attrs) {
+                    var a = function (k) { return (new RegExp(' ' + k + '=""([^""]*)""').exec(attrs) || [])[1]; };
+                    form.fields.push({ form: form, name: a('name'), id: a('id') || '', type: a('type'), required: a('class') == 'required', checked: / checked=/.test(attrs), value: a('value') || (a('type') == 'checkbox' ? 'on' : '') });
+                });
+                return form;
+            }
+            function Q(a) { this.a = a; this.length = a.length; }
+            function $(x) {
+                if (typeof x == 'function') return x();
+                if (x instanceof Q) return x;
+                if (typeof x == 'object') return new Q([x]);
+                var input = /^<input[^>]* name=""(\w+)""/.exec(x);
+                return new Q(input ? [{ name: input[1], value: '' }] : /^</.test(x) ? [{}] : []);
+            }
+            Q.prototype = {
+                on: function (events, selector, fn) { events.split(' ').forEach(function (e) { handlers[e + ' ' + (fn ? selector : '')] = fn || selector; }); return this; },
+                click: function (fn) { own.push(fn); return this; },
+                each: function (fn) { this.a.forEach(function (e) { fn.call(e); }); return this; },
+                html: function () { return this; },
+                load: function (url) { this.a[0].form = Form(site(url, null)); return this; },
+                dialog: function (o) { dialog = typeof o == 'object' ? { buttons: o.buttons, box: this } : null; return this; },
+                find: function (s) {
+                    if (s == 'form') return new Q([this.a[0].form]);
+                    var m = /\[(id\$|name)=(\w+)\]/.exec(s);
+                    return new Q(this.a[0].fields.filter(function (f) { return m[1] == 'name' ? f.name == m[2] : f.id.slice(-m[2].length) == m[2]; }));
+                },
+                closest: function () { return new Q([this.a[0].form]); },
+                val: function (v) { if (!arguments.length) return this.length ? this.a[0].value : undefined; this.a.forEach(function (e) { e.value = v; }); return this; },
+                remove: function () { this.a.forEach(function (e) { e.form.fields.splice(e.form.fields.indexOf(e), 1); }); return this; },
+                appendTo: function (q) { var form = q.a[0]; this.a.forEach(function (e) { e.form = form; form.fields.push(e); }); return this; },
+                attr: function (k) { return this.a[0][k]; },
+                valid: function () { return this.a[0].fields.every(function (f) { return !f.required || f.value; }); },
+                triggerHandler: function () {},
+                serialize: function () { return this.a[0].fields.filter(function (f) { return f.type != 'checkbox' || f.checked; }).map(function (f) { return encodeURIComponent(f.name) + '=' + encodeURIComponent(f.value); }).join('&'); }
+            };
+            $.Event = function () { return { isDefaultPrevented: function () { return false; } }; };
+            $.post = function (url, data, fn) { var answer = site(url, data); if (fn) fn(answer); return { fail: function () {} }; };
+            $.get = function () {}; $.trim = function (s) { return String(s).trim(); }; $.parseJSON = JSON.parse;
+            // a click on a link: its own handlers, then (none stopping it) the document's
+            function click(link, selector) {
+                if (own.some(function (fn) { return fn.call(link, { preventDefault: function () {} }) === false; })) return;
+                for (var k in handlers) if (k.indexOf('click ') == 0 && k.indexOf(selector) > -1) handlers[k].call(link, { preventDefault: function () {} });
+            }
+            // a box filled in as typed: its value, then its input event
+            function type(name, value) { var f = dialog.box.a[0].form.fields.filter(function (f) { return f.name == name; })[0]; f.value = value; handlers['input .frmConfigPopup :input'].call(f); }";
+
+        [Fact]
+        public void AddRegistryScanOpensItsFormInTheConfigurationDialogWhoseOkSendsIt()
+        {
+            var browser = site.Admin();
+            var js = new Jint.Engine();
+            js.SetValue("site", new System.Func<string, string, string>((url, body) =>
+            {
+                var uri = new System.Uri(new System.Uri(site.Url(Page)), url);
+                return (body == null ? browser.GetAsync(uri) : browser.PostAsync(uri, new StringContent(body, System.Text.Encoding.UTF8, "application/x-www-form-urlencoded"))).Result.Content.ReadAsStringAsync().Result;
+            }));
+            js.Execute(Dialog);
+            js.Execute(site.Html(browser, "/js/ConfigTable.js.aspx"));
+            js.Execute(Regex.Match(site.Html(browser, Page), "<script type=\"text/javascript\">((?:(?!</script>)[\\s\\S])*?function checksum[\\s\\S]*?)</script>").Groups[1].Value);
+            // Add Registry Scan: its form in ConfigTable.js's dialog (popEditForm), filled in as typed; Ok sends it and the page is reloaded
+            js.Execute("click({ href: '" + Actions + "frmaddTsysregistry', title: 'Add registry key to scan', rel: 'editTsysregistry' }, 'a.AddForm');");
+            Assert.Equal("true", js.Evaluate("dialog != null && typeof dialog.buttons.Ok == 'function'").ToString());
+            js.Execute("type('Rrootkey', 'HKEY_CURRENT_USER'); type('txtRegpath', 'SOFTWARE\\\\Dialog'); type('txtRegvalue', 'Build'); dialog.buttons.Ok.call(dialog.box);");
+            Assert.Equal("true", js.Evaluate("reloaded && dialog == null").ToString());
+            Assert.Equal("HKEY_CURRENT_USER|Build|1", site.Scalar("SELECT rootkey || '|' || regvalue || '|' || enabled FROM tsysRegistry WHERE regpath = 'SOFTWARE\\Dialog'"));
+        }
+
         [Fact]
         public void ARegistryScanWithoutPathOrWithAForgedChecksumIsRefused()
         {
