@@ -1,5 +1,7 @@
+using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -129,6 +131,25 @@ namespace Ralvorix.Tests
             Assert.Contains("url(\"/images/loading.gif\")", Fetch(browser, "/css/NewTicket.css.aspx", "text/css"));
             Assert.Contains("url(\"/images/file.gif\")", Fetch(browser, "/css/Knowledgebase.css.aspx", "text/css"));
             Assert.Contains("url('/images/arrow_refresh.png')", Fetch(browser, "/css/ticket.css.aspx", "text/css"));
+        }
+
+        [Fact]
+        public void TheStylesheetThePagesLinkHidesTheTablesTemplateRowsAndIdCells()
+        {
+            var browser = site.Admin();
+            // Custom scanning's tables: each one's template row (tr.dummy, which an added row copies) and id cells (th.dummy, td.dummy)
+            string page = site.Html(browser, "/Scanning/CustomScanning/Default.aspx");
+            Assert.Contains("<tr class=\"dummy\">", page);
+            string css = Fetch(browser, WebUtility.HtmlDecode(Regex.Match(page, "<link rel=\"stylesheet\" type=\"text/css\" href=\"(/css/style\\.aspx[^\"]*)\"").Groups[1].Value), "text/css");
+            // each selector's display, as the stylesheet's rules (comments left out) give it
+            var display = new Dictionary<string, string>();
+            foreach (Match rule in Regex.Matches(Regex.Replace(css, @"/\*[\s\S]*?\*/", ""), @"([^{}]+)\{([^}]*)\}"))
+                foreach (string selector in rule.Groups[1].Value.Split(','))
+                    display[selector.Trim()] = Regex.Match(rule.Groups[2].Value, @"display:\s*([\w-]+)").Groups[1].Value;
+            foreach (string hidden in new[] { "tr.dummy", "td.dummy", "th.dummy", "td.nodisplay" })
+                Assert.Equal("none", display.TryGetValue(hidden, out string value) ? value : null);
+            // the scanning targets page's lists name their columns in a tr.dummy
+            Assert.Equal("table-row", display.TryGetValue("#scanningtargets tr.dummy", out string targets) ? targets : null);
         }
     }
 }

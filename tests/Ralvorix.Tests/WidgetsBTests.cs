@@ -161,6 +161,8 @@ namespace Ralvorix.Tests
                 long id = Row(25);
                 string path = "/Widgets/EventFilter.aspx?TabControlID=" + id;
                 string form = site.Html(browser, path);
+                // Add filter's template row is hidden by the stylesheet alone (tr.dummy), so that its copy, the class taken off, is shown
+                Assert.Contains("<tr class=\"dummy\">", form);
                 // the source filter (selector 5) equal (operator 1) to WB Source
                 var saved = site.PostBack(browser, path + "&savestate=1", form, new Dictionary<string, string> { ["txttitle"] = "WB events", ["txtdays"] = "7",
                     ["txttop"] = "50", ["txtheight"] = "300", ["nrFilters"] = "1", ["selec1"] = "5", ["oper1"] = "1", ["filter1"] = source.ToString() });

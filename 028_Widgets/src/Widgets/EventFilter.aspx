@@ -101,7 +101,7 @@
         
         
           <table cellpadding="2" id="filtertable<%= TabControlID %>">
-        <tr class="dummy" style="display:none;">
+        <tr class="dummy">
                 <td>
                     <select name="selec" class="selector">
                         <option value="1">Computer</option>

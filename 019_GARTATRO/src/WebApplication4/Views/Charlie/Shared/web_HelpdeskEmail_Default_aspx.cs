@@ -60,7 +60,7 @@ namespace ASP {
             }
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 2018, 173, true });
-            @__w.Write("\r\n        \r\n        #tbltemplates tr td span {\r\n            padding-bottom: 1px;\r\n        }\r\n        .configtable tr.dummy { display: none; } /* the tables' empty row that added rows copy */\r\n    </style>\r\n\r\n    <script type=\"text/javascript\">\r\n        var emailprefix = '");
+            @__w.Write("\r\n        \r\n        #tbltemplates tr td span {\r\n            padding-bottom: 1px;\r\n        }\r\n    </style>\r\n\r\n    <script type=\"text/javascript\">\r\n        var emailprefix = '");
             @__PageInspector_EndRenderTracing(new object[] { @__w });
             @__PageInspector_BeginRenderTracing(new object[] { @__w, page, 2191, 76, false });
             @__w.Write(System.Web.HttpUtility.JavaScriptStringEncode(DsSetup["emailprefix"].ToString()));
