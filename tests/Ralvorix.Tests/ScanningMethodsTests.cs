@@ -207,7 +207,7 @@ namespace Ralvorix.Tests
                 Assert.DoesNotContain(">10.77.0.1-10.77.0.254</td>", page);
                 // the link's click, and the block's reload after Delete, as the page's script binds them (run in Jint)
                 var js = new Jint.Engine();
-                js.Execute("var location = {}, on = {}; function $(s) { var o = { css: function () { return o; }, on: function (e, f) { on[s + e] = f; return o; }, click: function (f) { return o.on('click', f); }," +
+                js.Execute("var location = {}, on = {}; function $(s) { var o = { on: function (e, f) { on[s + e] = f; return o; }, click: function (f) { return o.on('click', f); }," +
                     " triggerHandler: function (e, args) { return on[s + e].apply(null, [{}].concat(args || [])); } }; return o; }");
                 js.Execute(Regex.Match(page, "\\$\\(\"#ScanServerBlock\"\\)\\.on\\(\"reload\".*\n.*").Value);
                 Assert.Equal("false", js.Evaluate("on['#multiplescanservers a[data-toggle-remote]click'].call({ rel: 'zz-branch' })").ToString());

@@ -55,7 +55,7 @@
                     // a server's link (data-toggle-remote: ScanServer.aspx, this page's own class, which reads its server as ?Server=) shows that
                     // server's scanning methods: this page for it, whose script is that server's; the block's reload (after Delete) shows the first server left
                     $("#ScanServerBlock").on("reload", function (e, server) { location.href = "Default.aspx" + (server ? "?Server=" + encodeURIComponent(server) : ""); });
-                    $("#multiplescanservers a[data-toggle-remote]").css("cursor", "pointer").click(function () { $("#ScanServerBlock").triggerHandler("reload", [this.rel]); return false; });
+                    $("#multiplescanservers a[data-toggle-remote]").click(function () { $("#ScanServerBlock").triggerHandler("reload", [this.rel]); return false; });
                     
 
             
