@@ -99,6 +99,21 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void WithTwoScanningServersTheAssetsListReadsItsScanserverFilterFromItsHead()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASServers (Servername, IPscanThreads) VALUES ('LIST-SCAN2', 50)");
+            try
+            {
+                // the script reads the Scanserver filter as #reptablehead2 input#s53: a filter it can't find sends "undefined", which no asset matches
+                string html = site.Html(browser, "/Assets.aspx");
+                Assert.Contains("url += \"&s53=\" + encodeURIComponent($(\"#reptablehead2 input#s53\").val());", html);
+                Assert.Matches("(?s)id=\"reptablehead2\">((?!</thead>).)*id=\"s53\"", html);
+            }
+            finally { site.Execute("DELETE FROM tsysASServers WHERE Servername = 'LIST-SCAN2'"); }
+        }
+
+        [Fact]
         public void TheAssetsListLinksARowsLastUserAndDomain()
         {
             var browser = site.Admin();
