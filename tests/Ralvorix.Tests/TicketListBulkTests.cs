@@ -75,7 +75,7 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", SaveTab(browser, "/helpdesk/Tickets.aspx?fid=0", new Dictionary<string, string> { ["sort"] = "2", ["order"] = "DESC" }));
             list = site.Html(browser, "/helpdesk/Tickets.aspx?fid=0");
             Assert.Equal(last.ToString(), Listed(list)[0]);
-            Assert.Contains("data-sortorder=\"desc\"", list);
+            Assert.Contains("\"order\":\"DESC\"", WebUtility.HtmlDecode(list)); // the script shows #sortorder from it
             SaveTab(browser, "/helpdesk/Tickets.aspx?fid=0", new Dictionary<string, string> { ["order"] = "ASC" });
             Assert.Equal(first.ToString(), Listed(site.Html(browser, "/helpdesk/Tickets.aspx?fid=0"))[0]);
             Assert.Equal(first.ToString(), Listed(site.Html(browser, "/helpdesk/Tickets.aspx?fid=0"))[0]);

@@ -22,7 +22,7 @@
         <%=GARTATRO.Tr.Do("Subscribe agent to tickets")%>: <% foreach (string[] a in new[] { new[] { "1", "Secondary agent" }, new[] { "2", "Limited to internal notes" }, new[] { "3", "Can only view tickets" } }) { %><a class="subscribeagents" data-type="<%=a[0]%>" href="#"><%=GARTATRO.Tr.Do(a[1])%></a> <% } %>
         <%=GARTATRO.Tr.Do("Follow up")%>: <% foreach (string[] l in new[] { new[] { "0", "Today" }, new[] { "7", "7 days" }, new[] { "15", "15 days" }, new[] { "30", "30 days" }, new[] { "-1", "No date" }, new[] { "-2", "Custom..." }, new[] { "-3", "None" } }) { %><a class="followupedit" data-length="<%=l[0]%>" href="#"><%=GARTATRO.Tr.Do(l[1])%></a> <% } %></span>
 <% } %>
-        <a id="sortorder" href="#" data-sortorder="<%=desc ? "desc" : "asc"%>"><img alt="" align="absbottom" src="<%=GARTATRO.General.PathPrefix()%>images/<%=desc ? "sort_decrease" : "sort_incr"%>.png" width="16" height="16"/>&nbsp;<%=GARTATRO.Tr.Do(desc ? "Sort Z to A" : "Sort A to Z")%></a>
+        <a id="sortorder" href="#"></a>
         <span id="ticketspages"><% for (int p = 1; pages > 1 && p <= pages; p++) { %><a class="ticketspage" data-page="<%=p%>" href="#"><%=p == page ? "<b>" + p + "</b>" : p.ToString()%></a> <% } %></span></div>
     <div><table id="ticketstable" class="ticketstable" data-amount="<%=tickets.Emsg.Split(',')[0]%>">
 <% foreach (string[] row in tickets.AddedRows) { %>

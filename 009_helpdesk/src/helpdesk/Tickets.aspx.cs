@@ -17,7 +17,6 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
     public int filterid;
     public JsReturnObject tickets = new JsReturnObject();
     public int page = 1, pages = 1; // the tab's page of its list (top tickets a page), as AllTickets reads them
-    public bool desc; // the tab's sort order
     public new ASP.helpdesk_helpdesk_master Master { get { return (ASP.helpdesk_helpdesk_master)base.Master; } }
 
     protected void Page_PreInit(object sender, EventArgs e)
@@ -63,13 +62,12 @@ public partial class helpdesk_Tickets : GARTATRO.NoViewStatePage, System.Web.Ses
     {
         filterid = Master.filterid < 0 ? 0 : Master.filterid;
         tickets = HelpdeskActions.AllTickets(false, true, filterid);
-        // the tab's pages and sort order
+        // the tab's pages
         if (!Master.filtertabs.ContainsKey(filterid) || tickets.Error) return;
         DataRow n = Master.filtertabs[filterid];
         int top, amount;
         int.TryParse(n["page"].ToString(), out page); int.TryParse(n["top"].ToString(), out top); int.TryParse(tickets.Emsg.Split(',')[0], out amount);
         pages = top > 0 ? (amount + top - 1) / top : 1;
-        desc = n["order"].ToString() == "DESC";
     }
 
     // the tab's title; a new tab's is "0" (as the master shows it)

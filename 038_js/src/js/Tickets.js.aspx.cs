@@ -2514,7 +2514,7 @@ namespace ASP
                         78360,
                         381,
                         true});
-            __w.Write("'};\r\nif (0) {if (1) {void ('");
+            __w.Write("'};\r\n// #sortorder shows the tab's order (listShown: at load and with the list fetched anew)\r\nfunction sortOrderShown() {\r\n        if (JSON.parse($('#filterlinks').attr('data-filter')).order != 'DESC') {\r\n            $('#sortorder').attr('data-sortorder', 'asc');\r\n            $('#sortorder').html('<img align=\"absbottom\" alt=\"\" src=\"");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -2586,7 +2586,7 @@ namespace ASP
                         79216,
                         4898,
                         true});
-            __w.Write("'))}};\r\nif (0) {void '");
+            __w.Write("'));\r\n        }\r\n}\r\nif (0) {void '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -3438,7 +3438,7 @@ namespace ASP
                         106488,
                         2236,
                         true});
-            __w.Write("'};\r\n// the list shown: its failure, or where the tab has no tickets, Nothing to display.\r\nfunction listShown() {\r\n    listFailed();\r\n    if ($('#ticketstable').attr('data-amount') == '0') $('#ticketstable').after('<p class=\"nothingtodisplay\">");
+            __w.Write("'};\r\n// the list shown: its failure, or where the tab has no tickets, Nothing to display.\r\nfunction listShown() {\r\n    listFailed();\r\n    sortOrderShown();\r\n    if ($('#ticketstable').attr('data-amount') == '0') $('#ticketstable').after('<p class=\"nothingtodisplay\">");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
