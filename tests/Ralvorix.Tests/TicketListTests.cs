@@ -169,6 +169,34 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ARowsFlagFlagsItsTicketForTodayAndTakesItsFollowUpOff()
+        {
+            long tid = NewTicket("Projector dim", 2, 1);
+            var browser = LoggedIn();
+            TicketTransferTests.MakeAdminAnAgent(site, browser);
+            try
+            {
+                string tab = site.Get(browser, "/helpdesk/Tickets.aspx?ff=" + site.Scalar("SELECT filterid FROM htblcustomticketfilters WHERE userid = 1 AND title = 'Unassigned'")).Headers.Location.ToString();
+                string page = List(browser, tab);
+                Assert.Contains("<img class=\"ticketflag\" data-id=\"" + tid + "\" data-flagged=\"0\" alt=\"\" src=\"/images/greyflag10.png\"", page);
+                string script = Script(browser, page);
+                Assert.Contains("$(document).on('click', '.ticketflag[data-flagged=\"0\"]', function () {\r\n    $(this).attr('data-flagged', '1').attr('src', '/images/redflag10.png');\r\n    $.post('/helpdesk/HelpdeskActions.aspx?action=addfollowup', { id: $(this).attr('data-id'), length: 0 }, ticketsdone);", script);
+                Assert.Contains("$.post('/helpdesk/HelpdeskActions.aspx?action=addfollowup', { id: $(this).attr('data-id'), length: -3 }, ticketsdone);", script);
+                // the grey flag's post: the ticket flagged for today, its row's flag red; the red one's: the follow up off
+                browser.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=addfollowup"), new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = tid.ToString(), ["length"] = "0" })).Wait();
+                Assert.True((bool)site.Scalar("SELECT flagged FROM htblticket WHERE ticketid = " + tid));
+                Assert.Contains("data-flagged=\"1\" alt=\"\" src=\"/images/redflag10.png\"", Row(List(browser, tab), tid));
+                browser.PostAsync(site.Url("/helpdesk/HelpdeskActions.aspx?action=addfollowup"), new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = tid.ToString(), ["length"] = "-3" })).Wait();
+                Assert.False((bool)site.Scalar("SELECT flagged FROM htblticket WHERE ticketid = " + tid));
+            }
+            finally
+            {
+                foreach (string table in new[] { "htblticketteam", "htblnotes", "htblhistory", "htblticket" }) site.Execute("DELETE FROM " + table + " WHERE ticketid = " + tid);
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
         public void AnEmptyListSaysNothingToDisplayAndAFailingOneTheDatabasesError()
         {
             var browser = LoggedIn();

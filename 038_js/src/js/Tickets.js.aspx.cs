@@ -1902,7 +1902,7 @@ namespace ASP
                         46416,
                         373,
                         true});
-            __w.Write("');\r\n});\r\nif (0) {void ('");
+            __w.Write("');\r\n});\r\n// a row's flag (BuildTicketRow's .ticketflag beside its box, for an agent): a red one (flagged) takes the follow up off (addfollowup,\r\n// length -3: None), a grey one flags the ticket for today (0); the list is fetched anew\r\n$(document).on('click', '.ticketflag[data-flagged=\"1\"]', function () {\r\n    $(this).attr('data-flagged', '0').attr('src', '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1938,7 +1938,7 @@ namespace ASP
                         46877,
                         475,
                         true});
-            __w.Write("')};\r\nif (0) {void ('");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=addfollowup', { id: $(this).attr('data-id'), length: -3 }, ticketsdone);\r\n});\r\n$(document).on('click', '.ticketflag[data-flagged=\"0\"]', function () {\r\n    $(this).attr('data-flagged', '1').attr('src', '");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
@@ -1974,7 +1974,7 @@ namespace ASP
                         47439,
                         780,
                         true});
-            __w.Write("')};\r\n// a row's hover: the note that Helpdesk setup's \"Show on ticket hover\" names (HelpdeskActions.aspx?action=getdescription: the\r\n// description, or the last public or internal note that the user may read), asked once and kept in the row's data-descr; it stands\r\n// beside the mouse until the mouse leaves the row\r\n$(document).on('mouseenter', '#ticketstable tr[data-id]', function (e) {\r\n    var row = $(this), hover = $('<div id=\"tickethover\"/>').css({ position: 'absolute', left: e.pageX + 12, top: e.pageY + 12, maxWidth: 500,\r\n        padding: 6, background: '#fff', border: '1px solid #aaa', zIndex: 1000 }).hide();\r\n    $('#tickethover').remove();\r\n    $('body').append(hover);\r\n    if (row.attr('data-descr') != '') hover.html(row.attr('data-descr')).show();\r\n    else if (!row.data('asked')) {\r\n        row.data('asked', 1);\r\n        $.post('");
+            __w.Write("helpdesk/HelpdeskActions.aspx?action=addfollowup', { id: $(this).attr('data-id'), length: 0 }, ticketsdone);\r\n});\r\n// a row's hover: the note that Helpdesk setup's \"Show on ticket hover\" names (HelpdeskActions.aspx?action=getdescription: the\r\n// description, or the last public or internal note that the user may read), asked once and kept in the row's data-descr; it stands\r\n// beside the mouse until the mouse leaves the row\r\n$(document).on('mouseenter', '#ticketstable tr[data-id]', function (e) {\r\n    var row = $(this), hover = $('<div id=\"tickethover\"/>').css({ position: 'absolute', left: e.pageX + 12, top: e.pageY + 12, maxWidth: 500,\r\n        padding: 6, background: '#fff', border: '1px solid #aaa', zIndex: 1000 }).hide();\r\n    $('#tickethover').remove();\r\n    $('body').append(hover);\r\n    if (row.attr('data-descr') != '') hover.html(row.attr('data-descr')).show();\r\n    else if (!row.data('asked')) {\r\n        row.data('asked', 1);\r\n        $.post('");
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {

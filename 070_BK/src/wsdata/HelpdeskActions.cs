@@ -44,7 +44,8 @@ namespace GARTATRO.WS
 
             html.Append("<tr data-descr=\"\" data-id=\"" + row["ticketid"] + "\" data-lastupdate=\"" + HttpUtility.HtmlEncode(row["updated"]) + "\" class=\"" + (row["blue"].ToString() == "1" ? "updatedticket" : "") + "\">");
 
-            html.Append("<td valign=\"center\" class=\"fastticketoptionsx\"><div class=\"fastticketoptions\" align=\"center\"><input align=\"center\" type=\"checkbox\" class=\"checkticket\" data-id=\"" + row["ticketid"] + "\"/></div></td>");
+            html.Append("<td valign=\"center\" class=\"fastticketoptionsx\"><div class=\"fastticketoptions\" align=\"center\"><input align=\"center\" type=\"checkbox\" class=\"checkticket\" data-id=\"" + row["ticketid"] + "\"/>"
+                + (User.Current().IsAgent() ? "<img class=\"ticketflag\" data-id=\"" + row["ticketid"] + "\" data-flagged=\"" + ((bool)row["flagged"] ? "1" : "0") + "\" alt=\"\" src=\"" + General.PathPrefix() + "images/" + ((bool)row["flagged"] ? "red" : "grey") + "flag10.png\" width=\"10\" height=\"10\"/>" : "") + "</div></td>"); // the flag Tickets.js toggles
 
             foreach (string filter in columns)
             {
