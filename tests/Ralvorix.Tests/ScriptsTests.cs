@@ -109,7 +109,7 @@ namespace Ralvorix.Tests
             Assert.Contains("$(document).on('click', '#sendnote'", ticket);
             Assert.Contains("'_blank');\r\n    });\r\n\r\n    $(document).on('click', '.editnote'", ticket);
             Assert.Contains("'Edit note', reloadTicket, 'Save');\r\n    });\r\nif (0)", ticket);
-            Assert.Contains("'Alter ticket priority', reloadTicket, 'Alter', tmprow);\r\n    });\r\nif (0)", ticket);
+            Assert.Contains("'Alter ticket priority', function (data) {", ticket); // the new priority shown at once
             Assert.DoesNotContain("Edit Ticket", Fetch(browser, "/js/ticket.js.aspx?access=0&tid=1", "text/javascript"));
             string client = Fetch(browser, "/js/Client.master.js.aspx", "text/javascript");
             Assert.Contains("unassignedticketsdiv", client);

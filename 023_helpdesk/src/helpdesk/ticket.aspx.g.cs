@@ -149,7 +149,7 @@ namespace ASP {
                     continue;
                 string cls = (int)dr["notetype"] == 2 ? "internalnote" : notes.Columns.Contains("dtype") && dr["dtype"].ToString() == "-2" ? "outsidenote" : "publicnote";
                 @__w.Write("\r\n    <div id=\"notenr" + dr["noteid"] + "\" class=\"noteblock\" data-nid=\"" + dr["noteid"] + "\"><div class=\"" + cls + "\">");
-                @__w.Write("<div class=\"noteheader\"><b>" + HttpUtility.HtmlEncode(dr["Displayname"]) + "</b> <span>" + HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) + "</span>");
+                @__w.Write("<div class=\"noteheader\"><img class=\"ticketispersonal\" alt=\"\" src=\"" + GARTATRO.General.PathPrefix() + "images/imessage-32.png\" width=\"32\" height=\"32\"" + (Convert.ToBoolean(t["ispersonal"]) ? "" : " style=\"display: none;\"") + " title=\"" + GARTATRO.Tr.Do("Ticket is personal", GARTATRO.Tr.TranslationEncoding.Html) + "\"/> <b>" + HttpUtility.HtmlEncode(dr["Displayname"]) + "</b> <span>" + HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) + "</span>");
                 bool isagent = GARTATRO.User.Current().IsAgent();
                 if ((isagent || dr["userid"].ToString() == GARTATRO.User.Current().UserID.ToString()) && notes.Columns.Contains("edited") && Equals(dr["edited"], true) && subtype < 3) // as TicketNotes.aspx: its edit history (ticket.js's .editnotehistory)
                     @__w.Write(" <a href=\"#\" class=\"editnotehistory\" data-id=\"" + dr["noteid"] + "\">" + GARTATRO.Tr.Do("Note editing history", GARTATRO.Tr.TranslationEncoding.Html) + "</a>");

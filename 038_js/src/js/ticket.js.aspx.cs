@@ -508,9 +508,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 51473, 7565, true });
-                    __w.Write("</a>');\r\n        });\r\n        // the notes written since the page's last (Lastnotes, with their Lastfiles), in the order the user reads them\r\n        $.each(data.Lastnotes, function (i, n) {\r\n            window.lastnoteid = Math.max(window.lastnoteid, n[0]);\r\n            if (n[1] == '3' || $('#notenr' + n[0]).length) return; // the description, or a note shown already\r\n            var files = $.map(data.Lastfiles, function (f) {\r\n                return f[4] == n[0] ? '<div class=\"attach\"><a data-fid=\"' + f[3] + '\" href=\"HelpdeskActions.aspx?action=getattachement&amp;fileuid=' + encodeURIComponent(f[0]) + '&amp;nid=' + n[0] + '\">' + f[1] + '</a></div>' : null;\r\n            }).join('');\r\n            var note = $('<div class=\"noteblock\"/>').attr({ id: 'notenr' + n[0], 'data-nid': n[0] }).html('<div class=\"' + (n[1] == '2' ? 'internalnote' : 'publicnote') + '\"><div class=\"noteheader\"><b>' + n[8] + '</b> <span>' + n[3] + '</span>' + (n[11] == '1' ? ' <a href=\"#\" class=\"editnote\" data-id=\"' + n[0] + '\">");
+                    __w.Write("</a>');\r\n        });\r\n        // the notes written since the page's last (Lastnotes, with their Lastfiles), in the order the user reads them\r\n        $.each(data.Lastnotes, function (i, n) {\r\n            window.lastnoteid = Math.max(window.lastnoteid, n[0]);\r\n            if (n[1] == '3' || $('#notenr' + n[0]).length) return; // the description, or a note shown already\r\n            var files = $.map(data.Lastfiles, function (f) {\r\n                return f[4] == n[0] ? '<div class=\"attach\"><a data-fid=\"' + f[3] + '\" href=\"HelpdeskActions.aspx?action=getattachement&amp;fileuid=' + encodeURIComponent(f[0]) + '&amp;nid=' + n[0] + '\">' + f[1] + '</a></div>' : null;\r\n            }).join('');\r\n            var note = $('<div class=\"noteblock\"/>').attr({ id: 'notenr' + n[0], 'data-nid': n[0] }).html('<div class=\"' + (n[1] == '2' ? 'internalnote' : 'publicnote') + '\"><div class=\"noteheader\">' + (n[1] == '2' ? internalNoteWriter(n) + (window.isagent ? timeWorkedLink(n[0], data.TimeWorked == 1) : '') : publicNoteWriter(n, data.TimeWorked == 1)) + ' <span>' + n[3] + '</span>' + (n[11] == '1' ? ' <a href=\"#\" class=\"editnote\" data-id=\"' + n[0] + '\">");
                     __w.Write(GARTATRO.Tr.Do("Edit note", GARTATRO.Tr.TranslationEncoding.Html));
-                    __w.Write("</a>' : '') + (window.isagent ? timeWorkedLink(n[0], data.TimeWorked == 1) : '') + '</div><div class=\"notetext\" data-noteid=\"' + n[0] + '\">' + n[2] + '</div><div class=\"notefiles\">' + files + '</div></div>');\r\n            if (window.sortascending) $('#notes').append(note); else $('#notes').prepend(note);\r\n        });\r\n        // the events linked to the ticket since (Lastschedules)\r\n        $.each(data.Lastschedules, function (i, s) {\r\n            window.lastscheduleid = Math.max(window.lastscheduleid, s[0]);\r\n            if (!$('#ticketevents tr[data-id=\"' + s[0] + '\"]').length) $('#ticketevents').append(eventRow(s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]));\r\n        });\r\n        // the notes of users outside the helpdesk (OutsideNotes), whom an agent may add as CC users\r\n        if (window.isagent && window.alterclient) $.each(data.OutsideNotes, function (i, nid) {\r\n            var header = $('#notenr' + nid + ' .noteheader');\r\n            if (!header.find('.addfromoutside').length) header.append(' <a href=\"#\" class=\"addfromoutside\">' + htmlEncode('Add CC user') + '</a>');\r\n        });\r\n        $('#lastupdate').html(data.UpdateText);\r\n        if (data.ClientData.length) $('#ticketclient').html(clientCard(data.ClientData));\r\n        $('#ccusers').html($.map(data.CCusers, ccUser).join(''));\r\n    });\r\n}\r\n$(function () {\r\n    pollTicket();\r\n    setInterval(pollTicket, 5000);\r\n});\r\n// a note not sent is sent again (HelpdeskActions.aspx?action=tryresending), its links gone\r\n$(document).on('click', '.tryresendingnote', function (e) {\r\n    e.preventDefault();\r\n    var nid = $(this).attr('data-nid');\r\n    $.post('HelpdeskActions.aspx?action=tryresending&nid=' + nid, function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else $('.tryresendingnote[data-nid=\"' + nid + '\"]').remove();\r\n    });\r\n});\r\nif (0) {if (1) {void '");
+                    __w.Write("</a>' : '') + '</div><div class=\"notetext\" data-noteid=\"' + n[0] + '\">' + n[2] + '</div><div class=\"notefiles\">' + files + '</div></div>');\r\n            if (window.sortascending) $('#notes').append(note); else $('#notes').prepend(note);\r\n        });\r\n        // the events linked to the ticket since (Lastschedules)\r\n        $.each(data.Lastschedules, function (i, s) {\r\n            window.lastscheduleid = Math.max(window.lastscheduleid, s[0]);\r\n            if (!$('#ticketevents tr[data-id=\"' + s[0] + '\"]').length) $('#ticketevents').append(eventRow(s[0], s[1], s[2], s[3], s[4], s[5], s[6], s[7]));\r\n        });\r\n        // the notes of users outside the helpdesk (OutsideNotes), whom an agent may add as CC users\r\n        if (window.isagent && window.alterclient) $.each(data.OutsideNotes, function (i, nid) {\r\n            var header = $('#notenr' + nid + ' .noteheader');\r\n            if (!header.find('.addfromoutside').length) header.append(' <a href=\"#\" class=\"addfromoutside\">' + htmlEncode('Add CC user') + '</a>');\r\n        });\r\n        $('#lastupdate').html(data.UpdateText);\r\n        if (data.ClientData.length) $('#ticketclient').html(clientCard(data.ClientData));\r\n        $('#ccusers').html($.map(data.CCusers, ccUser).join(''));\r\n    });\r\n}\r\n$(function () {\r\n    pollTicket();\r\n    setInterval(pollTicket, 5000);\r\n});\r\n// a note not sent is sent again (HelpdeskActions.aspx?action=tryresending), its links gone\r\n$(document).on('click', '.tryresendingnote', function (e) {\r\n    e.preventDefault();\r\n    var nid = $(this).attr('data-nid');\r\n    $.post('HelpdeskActions.aspx?action=tryresending&nid=' + nid, function (data) {\r\n        var ret = $.parseJSON(data);\r\n        if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else $('.tryresendingnote[data-nid=\"' + nid + '\"]').remove();\r\n    });\r\n});\r\nif (0) {if (1) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 59038, 25, false });
@@ -734,7 +734,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69078, 493, true });
-                    __w.Write("'};\r\nif (0) {void \"");
+                    __w.Write("'};\r\n// a note's writer in the live refresh's notes (Lastnotes: [4] userid, [6] userdomain, [7] username, [8] their name), an internal\r\n// note's here and a public one's below: the picture of a ticket made personal (.ticketispersonal, which setPersonal shows), then the\r\n// name linked to their user page where they are a domain user, else to the list of their tickets (as the user's card links them)\r\nfunction internalNoteWriter(n) {\r\n    var userid = n[4], userdomain = n[6], username = n[7], name = n[8];\r\n    var buffer = \"<img class=\\\"ticketispersonal\\\" alt=\\\"\\\" src=\\\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69571, 26, false });
@@ -750,7 +750,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 69772, 425, true });
-                    __w.Write("')};\r\nif (0) {if (1) {void \"");
+                    __w.Write("').html() + \"\\\"/> \";\r\n    if (username != '' && userdomain != '') {\r\n        buffer += \"<a style=\\\"font-weight: bold;\\\" href=\\\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70197, 25, false });
@@ -766,7 +766,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 70483, 638, true });
-                    __w.Write("\"}};\r\n// a note's Set time worked on (.settimeworked), shown where the ticket's type counts the time worked (the live refresh's TimeWorked)\r\nfunction timeWorkedLink(nid, shown) {\r\n    return ' <a href=\"#\" class=\"settimeworked\" data-nid=\"' + nid + '\"' + (shown ? '' : ' style=\"display: none;\"') + ' title=\"' + $('<div/>').text('");
+                    __w.Write("helpdesk/Tickets.aspx?uid=\" + userid + \"\\\" style=\\\"font-weight: bold;\\\">\" + name + \"</a>\";\r\n    }\r\n    return buffer;\r\n}\r\n// a note's Set time worked on (.settimeworked), shown where the ticket's type counts the time worked (the live refresh's TimeWorked)\r\nfunction timeWorkedLink(nid, shown) {\r\n    return ' <a href=\"#\" class=\"settimeworked\" data-nid=\"' + nid + '\"' + (shown ? '' : ' style=\"display: none;\"') + ' title=\"' + $('<div/>').text('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 71121, 68, false });
@@ -800,7 +800,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 73808, 542, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("'};\r\nfunction publicNoteWriter(n, timeworked) {\r\n    var userid = n[4], userdomain = n[6], username = n[7], name = n[8];\r\n    var buffer = \"<img class=\\\"ticketispersonal\\\" alt=\\\"\\\" src=\\\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74350, 26, false });
@@ -816,7 +816,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74531, 403, true });
-                    __w.Write("'};\r\nif (0) {if (1) {void \"");
+                    __w.Write("\\\"/> \";\r\n    if (username != '' && userdomain != '') {\r\n        buffer += \"<a style=\\\"font-weight: bold;\\\" href=\\\"");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 74934, 25, false });
@@ -832,7 +832,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75220, 628, true });
-                    __w.Write("\"}};\r\nif (0) {void ('");
+                    __w.Write("helpdesk/Tickets.aspx?uid=\" + userid + \"\\\" style=\\\"font-weight: bold;\\\">\" + name + \"</a>\";\r\n    }\r\n    // its Set time worked on, as timeWorkedLink writes an internal note's\r\n    if (window.isagent) buffer += ' <a href=\"#\" class=\"settimeworked\" data-nid=\"' + n[0] + '\"' + (timeworked ? '' : ' style=\"display: none;\"') + ' title=\"' + htmlEncode('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75848, 68, false });
@@ -848,7 +848,9 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 75966, 313, true });
-                    __w.Write("'};\r\nif (0) {void '");
+                    __w.Write("images/hammer.png\"/>");
+                    __w.Write(GARTATRO.Tr.Do("Set time worked on", GARTATRO.Tr.TranslationEncoding.Html));
+                    __w.Write("</a>';\r\n    return buffer;\r\n}\r\nif (0) {void '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 76279, 26, false });
@@ -1663,9 +1665,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125281, 274, true });
-                    __w.Write("', reloadTicket, '");
-                    __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Html)));
-                    __w.Write("', tmprow);\r\n    });\r\nif (0) {void '");
+                    __w.Write("', reloadTicket, /* ");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125555, 25, false });
@@ -1673,7 +1673,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 125580, 1073, true });
-                    __w.Write("'};\r\nif (0) void (function () {void ('");
+                    __w.Write(" */ '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 126653, 75, false });
@@ -1697,9 +1697,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127092, 311, true });
-                    __w.Write("', reloadTicket, '");
-                    __w.Write(GARTATRO.Strings.UCaseFirst(GARTATRO.Tr.Do("Alter", GARTATRO.Tr.TranslationEncoding.Html)));
-                    __w.Write("', tmprow);\r\n    });\r\nif (0) void (function () {void (function () {{void ('");
+                    __w.Write("', function (data) {\r\n        data = JSON.parse(data);\r\n        if (data.Error) CustomAlert(data.Emsg, 'Error', 'error');\r\n        else {\r\n            // the priority in its colour at once, the ticket's notification gone and its history anew\r\n            $('#ticketpriority').css('color', data.AddedRows[0][1]).html(data.AddedRows[0][0]).attr('title', '");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 127403, 59, false });
@@ -2036,7 +2034,7 @@ namespace ASP
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 144601, 573, true });
                     __w.Write("helpdesk/HelpdeskActions.aspx?action=deletetickets&ids=' + window.ticketid, function (data) {\r\n                    var ret = $.parseJSON(data);\r\n                    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else window.location = '");
                     __w.Write(GARTATRO.General.PathPrefix());
-                    __w.Write("helpdesk/Tickets.aspx';\r\n                });\r\n            }\r\n        });\r\n    });\r\nif (0) {void '");
+                    __w.Write("helpdesk/Tickets.aspx';\r\n                });\r\n            }\r\n        });\r\n    });\r\n$(document).on('click', '#editdescription', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145174, 25, false });
@@ -2052,10 +2050,6 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 145359, 509, true });
-                    __w.Write("'};\r\n$(document).on('click', '#editdescription', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
-                    __w.Write(GARTATRO.General.PathPrefix());
-                    __w.Write("helpdesk/HelpdeskActions.aspx?action=editdescription&id=' + window.ticketid, '");
-                    __w.Write(GARTATRO.Tr.Do("Edit ticket subject/description", GARTATRO.Tr.TranslationEncoding.Html));
                     __w.Write("', reloadTicket, '");
                     __w.Write(GARTATRO.Tr.Do("Save", GARTATRO.Tr.TranslationEncoding.Html));
                     __w.Write("');\r\n});\r\n$(document).on('click', '#editdescriptionhistory', function (e) {\r\n    e.preventDefault();\r\n    StandardDialog('");
@@ -2166,7 +2160,7 @@ namespace ASP
             __PageInspector_EndRenderTracing(new object[] { __w });
             {
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 149905, 1353, true });
-                __w.Write("?'), function (data) {\r\n        if (data) $.post(url, ticketAnswer);\r\n    });\r\n}\r\n// an action's answer: its error, else the ticket shown anew\r\nfunction ticketAnswer(data) {\r\n    var ret = $.parseJSON(data);\r\n    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n}\r\n");
+                __w.Write("?'), function (data) {\r\n        if (data) $.post(url, ticketAnswer);\r\n    });\r\n}\r\n// an action's answer: its error, else the ticket shown anew\r\nfunction ticketAnswer(data) {\r\n    var ret = $.parseJSON(data);\r\n    if (ret.Error) CustomAlert(ret.Emsg, 'Error', 'error'); else location.reload();\r\n}\r\n// the ticket's row gone from the header's notifications (an action cleared it from the agent's cache), their count anew\r\nfunction removeTicketNotification(tid) {\r\n    $('#notificationsdiv tr[data-tid=\"' + tid + '\"]').remove();\r\n    var count = $('#notificationsdiv .notificationcheck').length;\r\n    $('#notifications span').text(count || '').toggle(count > 0);\r\n}\r\n");
                 __PageInspector_EndRenderTracing(new object[] { __w });
             }
         }
