@@ -144,6 +144,7 @@ def main():
     ap.add_argument('--bin', required=True)
     ap.add_argument('--compile', required=True, help='file listing the Compile items, one a line')
     ap.add_argument('--assembly', required=True)
+    ap.add_argument('--markup', default='', help="the copies laid out where several stand at one path (';'-separated)")
     a = ap.parse_args()
     root, out, bin_src = os.path.abspath(a.root), os.path.abspath(a.out), os.path.abspath(a.bin)
     site_src = os.path.join(root, 'site')
@@ -195,6 +196,7 @@ def main():
             done.append(folders.setdefault('/'.join(parts[:i + 1]).lower(), p))
         return '/' + '/'.join(done + parts[-1:])
 
+    markup = set(os.path.abspath(f) for f in a.markup.split(';') if f)
     chosen = {}
     for vpath, src in markup_files(root):
         vpath = canonical(vpath)
@@ -202,7 +204,7 @@ def main():
         if key in registered:
             continue  # the generated class serves it: markup too would clash with it
         if key in chosen:
-            keep = max(chosen[key][1], src, key=os.path.getsize)  # the fullest copy
+            keep = max(chosen[key][1], src, key=lambda f: (f in markup, os.path.getsize(f)))  # the one named, else the fullest
             warn('%s stands in %s and %s: laying out %s' % (vpath, chosen[key][1], src, keep))
             src = keep
             vpath = chosen[key][0]

@@ -12,7 +12,7 @@ using System.Web.Script.Serialization;
 namespace GARTATRO
 {
     /// <summary>
-    /// The files the site hands out: the QR codes of assets (~/QRCodes.aspx) and ExportFile.aspx's exports.
+    /// The files the site hands out: the QR codes of assets (~/QRCodes.aspx), ExportFile.aspx's and ~/export.aspx's exports.
     /// </summary>
     public static partial class General
     {
@@ -138,7 +138,7 @@ namespace GARTATRO
 
         /// <summary>
         /// ExportFile.aspx?type=trustedSite (linked from the custom actions' setup): the trusted sites file, the website's host
-        /// (or ?host=) as TrustedSites.txt, as ~/export.aspx hands it out.
+        /// (or ?host=) as TrustedSites.txt, as the first commit's 002_ASP/src/export.aspx hands it out.
         /// </summary>
         public static void ExportFile(string type)
         {
@@ -154,6 +154,58 @@ namespace GARTATRO
             context.Response.ContentType = "text/csv";
             context.Response.AddHeader("Content-Disposition", "attachment;filename=TrustedSites.txt");
             context.Response.Write(host);
+            context.Response.End();
+        }
+
+        /// <summary>
+        /// ~/export.aspx?export=xls|csv|xml&amp;det=&lt;named query&gt;&amp;@&lt;parameter&gt;=... (the Export links of an asset's
+        /// software, features, licence keys and antivirus, and of its Linux and Mac software): the rows of the report or named
+        /// query det with the link's @ parameters, read as the report page reads them, as an Excel workbook, a CSV or an XML file.
+        /// </summary>
+        public static void Export()
+        {
+            HttpContext context = HttpContext.Current;
+            string det = context.Server.UrlDecode(context.Request["det"]);
+            string rname = det;
+            DataTable rows = WS.Reportaspx.ReportRows(det, WS.Reportaspx.ReportParameters(context, ref rname));
+            context.Response.Clear();
+            byte[] file;
+            switch (context.Request["export"])
+            {
+                case "csv":
+                    List<object[]> lines = new List<object[]> { new object[rows.Columns.Count] };
+                    for (int c = 0; c < rows.Columns.Count; c++)
+                    {
+                        lines[0][c] = rows.Columns[c].ColumnName;
+                    }
+                    foreach (DataRow row in rows.Rows)
+                    {
+                        lines.Add(row.ItemArray);
+                    }
+                    StringBuilder csv = new StringBuilder();
+                    foreach (object[] values in lines)
+                    {
+                        csv.Append(string.Join(",", Array.ConvertAll(values, v => "\"" + Convert.ToString(v).Replace("\"", "\"\"") + "\""))).Append("\r\n");
+                    }
+                    file = Encoding.UTF8.GetBytes(csv.ToString());
+                    context.Response.ContentType = "text/csv";
+                    break;
+                case "xml":
+                    using (MemoryStream xml = new MemoryStream())
+                    {
+                        rows.TableName = det;
+                        rows.WriteXml(xml);
+                        file = xml.ToArray();
+                    }
+                    context.Response.ContentType = "text/xml";
+                    break;
+                default:
+                    ExcelFile(rows, NPOI.SS.Util.WorkbookUtil.CreateSafeSheetName(det), det + ".xls");
+                    return;
+            }
+            context.Response.Charset = "UTF-8";
+            context.Response.AddHeader("Content-Disposition", "attachment;filename=" + det + "." + context.Request["export"]);
+            context.Response.BinaryWrite(file);
             context.Response.End();
         }
 

@@ -79,9 +79,18 @@ namespace GARTATRO
             HttpContext context = HttpContext.Current;
             bool os = context.Request["type"] == "oslicenses";
             DataTable rows = DB.ExecuteObject(os ? "web50OSlicenses" : "web50licenses", true, new IDbDataParameter[0]);
+            ExcelFile(rows, os ? "OS licenses" : "Licenses", (os ? "OSLicenses" : "Licenses") + ".xls");
+        }
 
+        /// <summary>
+        /// Hands out rows as an Excel workbook (the licence export, ~/export.aspx?export=xls): a sheet of their columns' names
+        /// and their values, numbers as numbers.
+        /// </summary>
+        public static void ExcelFile(DataTable rows, string sheetName, string fileName)
+        {
+            HttpContext context = HttpContext.Current;
             IWorkbook book = new HSSFWorkbook(); // .xls: NPOI's .xlsx zips through SharpZipLib, whose code page lookup fails on Mono once MimeKit registered its encodings
-            ISheet sheet = book.CreateSheet(os ? "OS licenses" : "Licenses");
+            ISheet sheet = book.CreateSheet(sheetName);
             IRow head = sheet.CreateRow(0);
             for (int c = 0; c < rows.Columns.Count; c++)
             {
@@ -109,7 +118,7 @@ namespace GARTATRO
                 book.Write(file);
                 context.Response.Clear();
                 context.Response.ContentType = "application/vnd.ms-excel";
-                context.Response.AddHeader("Content-Disposition", "attachment;filename=" + (os ? "OSLicenses" : "Licenses") + ".xls");
+                context.Response.AddHeader("Content-Disposition", "attachment;filename=" + fileName);
                 context.Response.BinaryWrite(file.ToArray());
                 context.Response.End();
             }

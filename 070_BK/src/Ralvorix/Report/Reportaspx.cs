@@ -88,24 +88,7 @@ namespace GARTATRO.WS
                 var page = int.Parse(context.Request.QueryString["page"]);
                 orderby = "";
                 var rname = actualreportname == "all" ? "dsreports" : actualreportname;
-                var sqlParameters = new List<IDbDataParameter>();
-
-                foreach (string key in context.Request.QueryString.Keys)
-                {
-                    try
-                    {
-                        var dummy = key.Replace("amp;", "");
-
-                        if (dummy.Substring(0, 1) == "@")
-                        {
-                            sqlParameters.Add(DB.NewDBParameter(dummy, context.Request.QueryString[key]));
-                            rname += context.Request.QueryString[key];
-                        }
-                    }
-                    catch
-                    {
-                    }
-                }
+                var sqlParameters = ReportParameters(context, ref rname);
 
 
                if (context.Request["hd"] != null && context.Request["hd"] == "1")
@@ -169,26 +152,9 @@ namespace GARTATRO.WS
                             data = DB.ExecuteDataset("SELECT Reporttitle, Reportquery, Total, created, CreatedBy, LastChanged, ChangedBy FROM tsysreports order by reporttitle asc");
                         }
                     }
-                    else if (General.IsReport(actualreportname))
-                    {
-                        // Check if report is in the list of allowed strings that can be passed on to the database
-                        var query = DB.GetReportQuery(actualreportname);
-                        DB.CheckIfReportIsAllowed(query);
-
-                        data = DB.ExecuteReport(actualreportname, out errorMessage, true, sqlParameters.ToArray());
-                    }
                     else
                     {
-                        // Check if report is in the list of allowed strings that can be passed on to the database
-                        var query = DB.GetObjectQuery(actualreportname);
-                        DB.CheckIfReportIsAllowed(query);
-
-                        data = DB.ExecuteObject(actualreportname, out errorMessage, true, sqlParameters.ToArray());
-                    }
-
-                    if (!String.IsNullOrWhiteSpace(errorMessage))
-                    {
-                        throw new GARTATRO.Exceptions.CustomException(errorMessage, "");
+                        data = ReportRows(actualreportname, sqlParameters);
                     }
 
                     HttpContext.Current.Cache.Insert(rname, data, null, DateTime.Now.AddMinutes(5), System.Web.Caching.Cache.NoSlidingExpiration);
@@ -838,6 +804,59 @@ namespace GARTATRO.WS
             Page.Response.Write(returnObject.GetJson());
         }
 
+
+        // The link's @ parameters (ReportJson.aspx's, ~/export.aspx's), their values added to rname (the rows' cache key)
+        public static List<IDbDataParameter> ReportParameters(HttpContext context, ref string rname)
+        {
+            var sqlParameters = new List<IDbDataParameter>();
+
+            foreach (string key in context.Request.QueryString.Keys)
+            {
+                try
+                {
+                    var dummy = key.Replace("amp;", "");
+
+                    if (dummy.Substring(0, 1) == "@")
+                    {
+                        sqlParameters.Add(DB.NewDBParameter(dummy, context.Request.QueryString[key]));
+                        rname += context.Request.QueryString[key];
+                    }
+                }
+                catch
+                {
+                }
+            }
+            return sqlParameters;
+        }
+
+        // The rows of the report or named query actualreportname with those parameters (ReportJson.aspx, ~/export.aspx)
+        public static DataTable ReportRows(string actualreportname, List<IDbDataParameter> sqlParameters)
+        {
+            DataTable data;
+            string errorMessage;
+            if (General.IsReport(actualreportname))
+            {
+                // Check if report is in the list of allowed strings that can be passed on to the database
+                var query = DB.GetReportQuery(actualreportname);
+                DB.CheckIfReportIsAllowed(query);
+
+                data = DB.ExecuteReport(actualreportname, out errorMessage, true, sqlParameters.ToArray());
+            }
+            else
+            {
+                // Check if report is in the list of allowed strings that can be passed on to the database
+                var query = DB.GetObjectQuery(actualreportname);
+                DB.CheckIfReportIsAllowed(query);
+
+                data = DB.ExecuteObject(actualreportname, out errorMessage, true, sqlParameters.ToArray());
+            }
+
+            if (!String.IsNullOrWhiteSpace(errorMessage))
+            {
+                throw new GARTATRO.Exceptions.CustomException(errorMessage, "");
+            }
+            return data;
+        }
 
         private static string GetDbParams(HttpRequest context)
         {
