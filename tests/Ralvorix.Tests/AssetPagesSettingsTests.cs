@@ -59,5 +59,51 @@ namespace Ralvorix.Tests
             }
             finally { site.Execute("DELETE FROM tsysactions WHERE actionid = " + id); }
         }
+
+        // the list's Render as Hyperlink box of an action's row ticked or unticked, posted as ConfigTable.js posts a row's box (CHK<table id>,
+        // its title and 1 or 0, the row's axis cells); the answer and the row drawn after a reload
+        string TickHyperlink(HttpClient browser, string description, string tick, out string row)
+        {
+            string Row() => Regex.Match(site.Html(browser, Page), "<tr>\\s*<td><img [^>]*></td>\\s*<td axis=\"Description\">" + description + "</td>[\\s\\S]*?</tr>").Value;
+            var fields = new Dictionary<string, string>();
+            foreach (Match cell in Regex.Matches(Row(), "<td[^>]* axis=\"(\\w+)\">([^<]*)</td>")) fields[cell.Groups[1].Value] = System.Net.WebUtility.HtmlDecode(cell.Groups[2].Value);
+            fields[Regex.Match(Row(), "<input type=\"checkbox\" name=\"\\w+\" class=\"hyperlinkCheck\" title=\"(\\w+)\"").Groups[1].Value] = tick;
+            string answer = browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=CHKedittsysactions"), new FormUrlEncodedContent(fields)).Result.Content.ReadAsStringAsync().Result;
+            row = Row();
+            return answer;
+        }
+
+        /// <summary>An action's row draws its Render as Hyperlink box (class hyperlinkCheck, title ishyperlink, as the add answer draws it), whose
+        /// change is saved in tsysactions.ishyperlink and drawn so after a reload.</summary>
+        [Fact]
+        public void AnActionsHyperlinkBoxIsTickedAndUntickedInItsRow()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysactions (Description, Action, Icon, Sortorder, Enabled) VALUES ('Link sweep', 'http://sweep.example.test/', 'ping16.png', 5, 1)");
+            try
+            {
+                Assert.Contains("\"Error\":false", TickHyperlink(browser, "Link sweep", "1", out string row));
+                Assert.Equal(true, site.Scalar("SELECT ishyperlink FROM tsysactions WHERE description = 'Link sweep'"));
+                Assert.Contains("class=\"hyperlinkCheck\" title=\"ishyperlink\" checked='checked'/>", row);
+                TickHyperlink(browser, "Link sweep", "0", out row);
+                Assert.Contains("class=\"hyperlinkCheck\" title=\"ishyperlink\" />", row);
+            }
+            finally { site.Execute("DELETE FROM tsysactions WHERE description = 'Link sweep'"); }
+        }
+
+        /// <summary>A command holding a space is no URL: its box ticked is refused with the actions' message and stays unticked.</summary>
+        [Fact]
+        public void AHyperlinkBoxIsRefusedForACommandHoldingASpace()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysactions (Description, Action, Icon, Sortorder, Enabled) VALUES ('Space sweep', 'ping {ipaddress}', 'ping16.png', 5, 1)");
+            try
+            {
+                Assert.Contains("\"Emsg\":\"Action should be a URL when the 'hyperlink' option is checked.\"", TickHyperlink(browser, "Space sweep", "1", out string row));
+                Assert.Equal(false, site.Scalar("SELECT ishyperlink FROM tsysactions WHERE description = 'Space sweep'"));
+                Assert.Contains("class=\"hyperlinkCheck\" title=\"ishyperlink\" />", row);
+            }
+            finally { site.Execute("DELETE FROM tsysactions WHERE description = 'Space sweep'"); }
+        }
     }
 }

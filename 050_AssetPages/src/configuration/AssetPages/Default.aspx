@@ -40,7 +40,7 @@
     <div class="configbartop">Asset actions</div>
     <a class="btn AddForm" rel="tsysactions" title="Add asset action" href="AssetpagesActions.aspx?action=addassetaction">Add asset action</a>
     <table id="edittsysactions" cellspacing="0" cellpadding="0" class="tablelayout">
-        <thead><tr><th></th><th>Description</th><th>Action</th><th>Icon</th><th>Sortorder</th><th>Enabled</th><th>Confirmation</th><th>Advanced</th><th class="dummy"></th><th width="16px"></th></tr></thead>
+        <thead><tr><th></th><th>Description</th><th>Action</th><th>Icon</th><th>Sortorder</th><th>Enabled</th><th>Confirmation</th><th>Advanced</th><th>Render as Hyperlink</th><th class="dummy"></th><th width="16px"></th></tr></thead>
         <tbody>
         <% foreach (System.Data.DataRow r in Tsysactions.Rows) { %>
             <tr>
@@ -52,6 +52,7 @@
                 <td><input type="checkbox" name="enabled" title="enabled" <%= ConvertChecked(r["Enabled"].ToString()) %>/></td>
                 <td><input type="checkbox" name="confirmation" title="confirmation" <%= ConvertChecked(r["Confirmation"].ToString()) %>/></td>
                 <td><input type="checkbox" name="advanced" title="advanced" <%= ConvertChecked(r["Advanced"].ToString()) %>/></td>
+                <td><input type="checkbox" name="ishyperlink" class="hyperlinkCheck" title="ishyperlink" <%= ConvertChecked(r["ishyperlink"].ToString()) %>/></td>
                 <td class="dummy" axis="actionid"><%: r["ActionID"] %></td>
                 <td><a class="table-action-deletelink" rel="deltsysactions" href="#"><img src="<%=GARTATRO.General.PathPrefix()%>images/delete16.png"/></a></td>
             </tr>
