@@ -1797,9 +1797,9 @@ CREATE TABLE tsysASServers (
 CREATE TABLE tsysassetgroupfilter (
     filterid INTEGER PRIMARY KEY AUTOINCREMENT,
     assetgroupid int,
-    compare nvarchar(250) COLLATE NOCASE,
+    compare int,
     comparevalue nvarchar(250) COLLATE NOCASE,
-    operator nvarchar(250) COLLATE NOCASE,
+    operator int,
     versioncomparevalue nvarchar(250) COLLATE NOCASE
 );
 CREATE TABLE tsysAssetGroupScan (

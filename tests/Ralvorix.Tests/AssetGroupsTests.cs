@@ -65,6 +65,47 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetGroupLink WHERE AssetGroupID = " + group));
         }
 
+        /// <summary>A dialog of the asset groups' actions posted back as the page shows it.</summary>
+        string Dialog(HttpClient browser, string action, Dictionary<string, string> fields)
+        {
+            const string actions = "/configuration/Assetgroups/AssetgroupsActions.aspx?action=";
+            return site.PostBack(browser, actions + action, site.Html(browser, actions + action), fields).Content.ReadAsStringAsync().Result;
+        }
+
+        [Fact]
+        public void ADynamicGroupsReportListsTheAssetsItsFiltersMatch()
+        {
+            var browser = site.Admin();
+            foreach (var pc in new[] { "DG-PC1|Quorvane Systems|QV-10", "DG-PC2|Quorvane Systems|OLD-1", "DG-PC3|Acme|QV-20" })
+            {
+                string[] f = pc.Split('|');
+                site.Execute("UPDATE tblAssetCustom SET Manufacturer = '" + f[1] + "', Model = '" + f[2] + "' WHERE AssetID = " + NewComputer(f[0]));
+            }
+            Assert.Contains("\"Error\":false", Dialog(browser, "addDynamicGroup", new Dictionary<string, string> { ["groupname"] = "Quorvane boxes" }));
+            long group = (long)site.Scalar("SELECT AssetGroupID FROM tblAssetGroups WHERE AssetGroup = 'Quorvane boxes'");
+            // Manufacturer Equal To, Model Like: as the filter dialog posts them
+            Dialog(browser, "addFilter&assetGroupID=" + group, new Dictionary<string, string> { ["filterType"] = "17", ["operator"] = "1", ["filter"] = "Quorvane Systems" });
+            Dialog(browser, "addFilter&assetGroupID=" + group, new Dictionary<string, string> { ["filterType"] = "16", ["operator"] = "3", ["filter"] = "QV" });
+
+            string rows = site.Html(browser, "/ReportJson.aspx?det=dynamicGroup&@assetgroupid=" + group + "&top=100&page=1");
+            Assert.Contains("\"Error\":false", rows);
+            Assert.Contains("'>DG-PC1</a>", rows);
+            Assert.DoesNotContain("DG-PC2", rows);
+            Assert.DoesNotContain("DG-PC3", rows);
+        }
+
+        [Fact]
+        public void AnAssetsPageLinksItsGroupToTheGroupsReport()
+        {
+            var browser = site.Admin();
+            long pc = NewComputer("PC-BENCH"), group = NewGroup("Bench machines");
+            site.Execute("INSERT INTO tblAssetGroupLink (AssetID, AssetGroupID) VALUES (" + pc + ", " + group + ")");
+            string link = "/Report/report.aspx?det=web50getassetgroups&amp;@assetgroupid=" + group + "&amp;title=Assets+in+Bench+machines";
+            Assert.Contains("<a class='groupLink' id='groupLink" + group + "' href='" + link + "'>Bench machines</a>", site.Html(browser, "/asset.aspx?AssetID=" + pc));
+            Assert.Equal(HttpStatusCode.OK, site.Get(browser, WebUtility.HtmlDecode(link)).StatusCode);
+            Assert.Contains("'>PC-BENCH</a>", site.Html(browser, "/ReportJson.aspx?det=web50getassetgroups&@assetgroupid=" + group + "&top=100&page=1"));
+        }
+
         [Fact]
         public void AnUnknownSaveActionIsRefused()
         {

@@ -70,6 +70,19 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnAssetGroupTargetsGroupIsLinkedToItsReportInTheList()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssetGroups (AssetGroup, Dynamic) VALUES ('Scan lab static', 0); INSERT INTO tblAssetGroups (AssetGroup, Dynamic) VALUES ('Scan lab dynamic', 1)");
+            long stat = (long)site.Scalar("SELECT AssetGroupID FROM tblAssetGroups WHERE AssetGroup = 'Scan lab static'"), dyn = stat + 1;
+            site.Execute("INSERT INTO tsysAssetGroupScan (servername, assetgroupid, type, enabled, day1) VALUES ('localhost', " + stat + ", 1, 1, 1), ('localhost', " + dyn + ", 1, 1, 1)");
+            string html = site.Html(browser, Page);
+            // as the actions' edit answers an asset group target: web50getassetgroups for a static group, dynamicGroup for a dynamic one
+            Assert.Contains("<a class='groupLink' id='groupLink" + stat + "' href='/Report/report.aspx?det=web50getassetgroups&amp;@assetgroupid=" + stat + "&amp;title=Assets+in+Scan+lab+static'>Scan lab static</a>", html);
+            Assert.Contains("<a class='groupLink' id='groupLink" + dyn + "' href='/Report/report.aspx?det=dynamicGroup&amp;@assetgroupid=" + dyn + "&amp;title=Scan+lab+dynamic'>Scan lab dynamic</a>", html);
+        }
+
+        [Fact]
         public void ActiveScanningTimesAreSavedWhenABoxChangesAndShownAfterAReload()
         {
             var browser = site.Admin();

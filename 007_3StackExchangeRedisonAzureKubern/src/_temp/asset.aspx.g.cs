@@ -52,7 +52,7 @@ namespace ASP {
             writer.Write("</select> <a href=\"#\" class=\"btn editcustomfield\" data-assetid=\"" + HttpUtility.HtmlEncode(a["AssetID"]) + "\" data-field=\"State\" data-type=\"0\">Save</a></td></tr>");
             writer.Write("\r\n        <tr><td>Groups:</td><td id=\"assetgroups\">");
             foreach (DataRow group in DsGroups.Rows) {
-                writer.Write("<a href=\"" + GARTATRO.General.PathPrefix() + "Report/report.aspx?det=web50assetgroup&ID=" + HttpUtility.HtmlEncode(group["AssetGroupID"]) + "\">" + HttpUtility.HtmlEncode(group["AssetGroup"]) + "</a> ");
+                writer.Write(GARTATRO.General.GroupLink(group) + " ");
             }
             writer.Write("</td></tr>\r\n        <tr><td>Comments:</td><td><a href=\"#\" class=\"addcomment\" data-assetid=\"" + HttpUtility.HtmlEncode(a["AssetID"]) + "\">" + ((global::assetmaster)Master).CommentCount + "</a></td></tr>\r\n    </table>\r\n");
             // a location's map: its picture (or the default), on which the head's script places the pins of the assets on it

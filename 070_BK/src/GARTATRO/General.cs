@@ -313,6 +313,17 @@ namespace GARTATRO
         }
 
         /// <summary>
+        /// An asset group's name linked to its report, as the scanning targets' actions answer an asset group target
+        /// (ScanningServerActions: dynamicGroup for a dynamic group, else web50getassetgroups): a row with AssetGroupID, AssetGroup, Dynamic.
+        /// </summary>
+        public static string GroupLink(DataRow group)
+        {
+            bool dynamic = group["Dynamic"].ToString() == "1" || group["Dynamic"].ToString() == "True";
+            return "<a class='groupLink' id='groupLink" + group["AssetGroupID"] + "' href='" + PathPrefix() + "Report/report.aspx?det=" + (dynamic ? "dynamicGroup" : "web50getassetgroups")
+                + "&amp;@assetgroupid=" + group["AssetGroupID"] + "&amp;title=" + HttpUtility.UrlEncode((dynamic ? "" : "Assets in ") + group["AssetGroup"]) + "'>" + HttpUtility.HtmlEncode(group["AssetGroup"]) + "</a>";
+        }
+
+        /// <summary>
         /// Compacts and repairs the database file in SQL Server Compact mode (after the helpdesk's first run).
         /// </summary>
         public static void RepairDBForSqlCe()

@@ -172,8 +172,8 @@ namespace GARTATRO.CF
             HttpRequest request = HttpContext.Current.Request;
             if (Utils.MakeInt(request["filterType"]) < 1 || Utils.MakeInt(request["operator"]) < 1)
                 throw new Exceptions.CustomException("Please pick a filter and an operator.", "");
-            IDbDataParameter[] values = { DB.NewDBParameter("@group", Utils.MakeInt(groupID)), DB.NewDBParameter("@compare", request["filterType"]),
-                DB.NewDBParameter("@operator", request["operator"]), DB.NewDBParameter("@value", request["filter"] ?? ""),
+            IDbDataParameter[] values = { DB.NewDBParameter("@group", Utils.MakeInt(groupID)), DB.NewDBParameter("@compare", Utils.MakeInt(request["filterType"])),
+                DB.NewDBParameter("@operator", Utils.MakeInt(request["operator"])), DB.NewDBParameter("@value", request["filter"] ?? ""),
                 DB.NewDBParameter("@version", request["version"] ?? ""), DB.NewDBParameter("@id", currentFilter == null ? -2 : currentFilter["FilterID"]) };
             if (currentFilter == null)
                 DB.ExecuteNonQuery("INSERT INTO tsysassetgroupfilter (AssetGroupID, Compare, Operator, Comparevalue, VersionCompareValue) VALUES (@group, @compare, @operator, @value, @version)", values);

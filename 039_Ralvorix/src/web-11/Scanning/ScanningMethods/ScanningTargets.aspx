@@ -81,7 +81,7 @@
     <tr class="targettype<%: row["Targettype"] %>" data-uniqueinfo="<%: UniqueInfo(row) %>">
         <td><input type="checkbox" class="checkenabled" title="Enabled" <%= row["Enabled"].ToString() == "1" || row["Enabled"].ToString() == "True" ? "checked=\"checked\"" : "" %>/></td>
         <td class="lock" axis="type"><%: row["stnm"] %></td>
-        <td class="lock" axis="target" style="color: <%: row["color"] %>" title="<%: row["scantime"] %>"><%: row["Target"] %></td>
+        <td class="lock" axis="target" style="color: <%: row["color"] %>" title="<%: row["scantime"] %>"><%= row["Targettype"].ToString() == "3" ? GARTATRO.General.GroupLink(row) : HttpUtility.HtmlEncode(row["Target"]) %></td>
         <td class="lock" axis="description"><%: row["Description"] %></td>
         <td class="lock"><%= Details(Schedule(stored), "schedule") %></td>
         <td class="lock"><%= Details(Options(row, stored), "options") %></td>

@@ -99,7 +99,7 @@ namespace GARTATRO.WS
 
                 dsGroups =
                     DB.ExecuteDataset(
-                        "SELECT tblAssetGroups.AssetGroup, tblAssetGroups.AssetGroupID FROM tblAssetGroupLink INNER JOIN tblAssetGroups ON tblAssetGroupLink.AssetGroupID = tblAssetGroups.AssetGroupID WHERE (tblAssetGroupLink.AssetID = @assetid) ORDER BY tblAssetGroups.AssetGroupID",
+                        "SELECT tblAssetGroups.AssetGroup, tblAssetGroups.AssetGroupID, tblAssetGroups.Dynamic FROM tblAssetGroupLink INNER JOIN tblAssetGroups ON tblAssetGroupLink.AssetGroupID = tblAssetGroups.AssetGroupID WHERE (tblAssetGroupLink.AssetID = @assetid) ORDER BY tblAssetGroups.AssetGroupID",
                         true, DB.NewDBParameter("@assetid", context.Request["AssetID"]));
 
                 //warranty
