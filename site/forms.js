@@ -1,5 +1,6 @@
 // ~/forms.js, the product's own form helpers, which no file of the first commit holds (lost): written plainly with the members
-// that its pages call, the licence compliance reports (Software/licenses/licensecalc.aspx, licensecalcOS.aspx) and the licence lists.
+// that its pages call, the licence compliance reports (Software/licenses/licensecalc.aspx, licensecalcOS.aspx) and the licence lists,
+// and the binding of those reports' rows.
 
 // the filter box (onkeyup): shows the rows of class rowClass in the box's page whose text (or, given a column, that cell's text)
 // holds the typed text, whatever its case, and hides the others
@@ -10,6 +11,16 @@ function tableFilter(input, rowClass, column) {
         $(this).toggle(text.toLowerCase().indexOf(typed) > -1);
     });
 }
+
+// a compliance row's expand picture opens its licence's versions and publishers (the rows up to the next licence's), its
+// collapse picture closes them, one licence open at a time; the page's own click(obj) takes the picture and marks the row
+// and the pictures open (act, collapse) or closed (ne, expand), so the row is marked as its picture says first
+$(document).on("click", "img.expandrow, img.collapserow", function () {
+    var open = $(this).hasClass("expandrow"), tr = $(this).closest("tr").attr("class", open ? "ne" : "act");
+    $("img.collapserow").attr("class", "expandrow").closest("tr").nextUntil(":has(img.expandrow), :last-child").hide();
+    if (open) tr.nextUntil(":has(img.expandrow), :last-child").show().end().find("img.expandrow").attr("class", "collapserow");
+    click(this);
+});
 
 // expires the cookies the page's script can see (a row's detail then sets its own again)
 function deleteCookies() {

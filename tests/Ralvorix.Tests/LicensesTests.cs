@@ -89,6 +89,25 @@ namespace Ralvorix.Tests
             Assert.Contains("axis=\"softwareName\">Renamed Suite</td>", site.Html(browser, "/Software/licenses/SoftwareLicenses.aspx"));
         }
 
+        /// <summary>A licence's row opens and closes: the compliance page draws each licence's expand picture (img.expandrow) and
+        /// defines click(obj), and the ~/forms.js it links binds the expand and collapse pictures to it, the picture as obj.</summary>
+        [Fact]
+        public void AComplianceRowsPicturesAreBoundToItsClick()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblLicenses (softwareName, Priceperlicense) VALUES ('Expand Suite', 10)");
+            try
+            {
+                string calc = site.Html(browser, "/Software/licenses/licensecalc.aspx");
+                Assert.Matches("<tr class=\"ne\">\\s*<td><img class=\"expandrow\"[^>]*></td>[\\s\\S]*?<strong>Expand Suite</strong>", calc);
+                Assert.Contains("<script language=\"javascript\" src=\"/forms.js\" type=\"text/javascript\"></script>", calc);
+                Assert.Contains("function click(obj) {\r\n            var tr = $(obj).parent().parent('tr');", calc);
+                string forms = site.Html(browser, "/forms.js");
+                Assert.Matches("\\$\\(document\\)\\.on\\(\"click\", \"img\\.expandrow, img\\.collapserow\", function \\(\\) \\{[^}]*\\n    click\\(this\\);\\n\\}\\);", forms);
+            }
+            finally { site.Execute("DELETE FROM tblLicenses WHERE softwareName = 'Expand Suite'"); }
+        }
+
         [Fact]
         public void AnOrderWithoutDateIsRefused()
         {
