@@ -433,7 +433,7 @@ namespace ASP {
                                 16045,
                                 1131,
                                 true});
-                    @__w.Write(") return;\r\n                        var text, row = $('<tr class=\"notification\" data-id=\"' + this.HistoryID + '\"><td><img alt=\"\" src=\"");
+                    @__w.Write(") return;\r\n                        var text, row = $('<tr class=\"notification\" data-id=\"' + this.HistoryID + '\" data-tid=\"' + this.TicketID + '\"><td><img alt=\"\" src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
                     @__PageInspector_BeginRenderTracing(new object[] {

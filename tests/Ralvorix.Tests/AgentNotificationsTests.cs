@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 using System.Collections.Generic;
 using System.Net.Http;
+using System.Text.RegularExpressions;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -66,6 +67,23 @@ namespace Ralvorix.Tests
                 site.Execute("DELETE FROM htblusers WHERE name = 'Noa Bell'");
                 TicketTransferTests.Unmake(site);
             }
+        }
+
+        /// <summary>Alter ticket priority takes the ticket's row out of the bell's list at once: ticket.js's callback calls
+        /// removeTicketNotification, which looks the row up by its ticket (data-tid), and the rows that the master script's refresh
+        /// draws carry their ticket so, as the master's own rows (Main.master's notificationsInit) do.</summary>
+        [Fact]
+        public void ARefreshedNotificationCarriesItsTicketForAlterTicketPriorityToRemove()
+        {
+            var browser = site.Admin();
+            string master = site.Html(browser, "/js/main.master.js.aspx?canconfigure=1&agent=1&uid=1&servers=1&webversion=1.0");
+            string ticket = site.Html(browser, "/js/ticket.js.aspx?access=1&tid=1");
+            Assert.Contains("removeTicketNotification(window.ticketid);", ticket);
+            // the row drawn for a notification (history 9) of ticket 7, and what the callback removes for ticket 7
+            var js = new Jint.Engine().Execute("var notification = { HistoryID: 9, TicketID: 7 }, tid = 7;");
+            string row = js.Evaluate("(function () { return " + Regex.Match(master, "row = \\$\\((.*?)\\);\r\n").Groups[1].Value + "; }).call(notification)").ToString();
+            Assert.StartsWith("<tr class=\"notification\" data-id=\"9\" data-tid=\"7\">", row);
+            Assert.Equal("#notificationsdiv tr[data-tid=\"7\"]", js.Evaluate(Regex.Match(ticket, "\\$\\(('#notificationsdiv tr\\[data-tid=.*?)\\)\\.remove\\(\\)").Groups[1].Value).ToString());
         }
 
         /// <summary>The agent's due event reminders and the changes of its events by others (RefreshCache.aspx's EventReminders:
