@@ -102,6 +102,8 @@ namespace Ralvorix.Tests
                 Assert.Matches("<tr class=\"ne\">\\s*<td><img class=\"expandrow\"[^>]*></td>[\\s\\S]*?<strong>Expand Suite</strong>", calc);
                 Assert.Contains("<script language=\"javascript\" src=\"/forms.js\" type=\"text/javascript\"></script>", calc);
                 Assert.Contains("function click(obj) {\r\n            var tr = $(obj).parent().parent('tr');", calc);
+                foreach (string picture in new[] { "expand", "collapse" }) // drawn with no size, a lost picture could not be clicked
+                    Assert.Equal(HttpStatusCode.OK, site.Get(browser, "/images/" + picture + ".gif").StatusCode);
                 string forms = site.Html(browser, "/forms.js");
                 Assert.Matches("\\$\\(document\\)\\.on\\(\"click\", \"img\\.expandrow, img\\.collapserow\", function \\(\\) \\{[^}]*\\n    click\\(this\\);\\n\\}\\);", forms);
             }

@@ -84,6 +84,16 @@ namespace Ralvorix.Tests
                 string shown = site.Get(browser, path).Content.ReadAsStringAsync().Result;
                 Assert.Contains("Event Summary Workstations w2evdom (7 days)", shown);
                 Assert.Contains("[\"W2Source\", 2]", shown);
+                // its pie chart: the script parses and binds its chart, the plugins it links are served, its title is the general script's text
+                string chart = System.Text.RegularExpressions.Regex.Match(shown, @"(?s)<script type=""text/javascript"">(\s*\$\(function \(\) \{\s*var data.*?)</script>").Groups[1].Value;
+                Jint.Engine.PrepareScript(chart);
+                Assert.Contains("jQuery('#echart" + id + "').bind('jqplotDataClick'", chart);
+                var plugins = System.Text.RegularExpressions.Regex.Matches(shown, @"src=""([^""]*jqplot/plugins/[^""]*)""");
+                Assert.Equal(5, plugins.Count);
+                foreach (System.Text.RegularExpressions.Match plugin in plugins)
+                    Assert.Equal(HttpStatusCode.OK, site.Get(browser, plugin.Groups[1].Value).StatusCode);
+                var js = new Jint.Engine().Execute("var $ = function () {};").Execute(site.Get(browser, "/js/lansweeper.js.aspx").Content.ReadAsStringAsync().Result);
+                Assert.Equal("Events", js.Evaluate("LS_Strings.Events").ToString());
             }
             finally
             {

@@ -411,7 +411,7 @@ __w.Write(@"<script src=""jqplot/plugins/jqplot.donutRenderer.js"" type=""text/j
     $(function () {
         var data = [
                      
-            ");
+            ".Replace("src=\"jqplot/", "src=\"" + GARTATRO.General.PathPrefix() + "Widgets/jqplot/")); // the widget stands in the main page: its plugins asked from the site's root, as the chart widget's
 __PageInspector_EndRenderTracing(new object[] { __w}); 
 __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.aspx", 2321, 152, false});
              int index = 0, count = result.Rows.Count; foreach (System.Data.DataRow row in result.Rows) { 
@@ -442,7 +442,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.as
  } 
 __PageInspector_EndRenderTracing(new object[] { __w}); 
 __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.aspx", 2656, 46, true});
-__w.Write("\r\n            ];\r\n\r\n\r\n\r\n\r\n            var plot");
+__w.Write("\r\n            ];\r\n\r\n\r\n\r\n\r\n            window.plot"); // the resize and legend script below reads it
 __PageInspector_EndRenderTracing(new object[] { __w});
 __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.aspx", 2702, 19, false});
 __w.Write(TabControlID);
@@ -524,7 +524,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.as
 __w.Write(TabControlID);
 __PageInspector_EndRenderTracing(new object[] { __w});
 __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.aspx", 4024, 286, true});
-__w.Write(@""").bind('jqplotDataClick', function (ev, seriesIndex, pointIndex, evData) {
+__w.Write(@"').bind('jqplotDataClick', function (ev, seriesIndex, pointIndex, evData) {
             //var plotid = jQuery.parseJSON($('.plotClass').data('plotid'));
             //return false;
             });
@@ -537,7 +537,7 @@ __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.as
 __w.Write(TabControlID);
 __PageInspector_EndRenderTracing(new object[] { __w});
 __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.aspx", 4329, 78, true});
-__w.Write("\").closest('.drbox').resize(function(event) {\r\n         \r\n                plot");
+__w.Write("').closest('.drbox').resize(function(event) {\r\n         \r\n                plot");
 __PageInspector_EndRenderTracing(new object[] { __w});
 __PageInspector_BeginRenderTracing(new object[] { __w, "/Widgets/eventsummary.aspx", 4407, 19, false});
 __w.Write(TabControlID);

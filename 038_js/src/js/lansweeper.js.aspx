@@ -14,3 +14,6 @@ function htmlDecode(value) {
     box.innerHTML = value == null ? "" : value;
     return box.value;
 }
+
+// the texts that the widgets' scripts show, translated (the event summary's chart title)
+var LS_Strings = { Events: "<%= GARTATRO.Tr.Do("Events", GARTATRO.Tr.TranslationEncoding.Javascript) %>" };
