@@ -1402,6 +1402,12 @@ CREATE TABLE tblOssubLicenses (
     os nvarchar(250) COLLATE NOCASE,
     oslicenseidid int
 );
+-- a deleted OS licence's operating systems go with it (the database's cascade: LicenseActions' deloslicense deletes the tblOsLicenses
+-- row only), so that another licence can take them (ix_tblossublicenses_os)
+CREATE TRIGGER tblOsLicenses_delete AFTER DELETE ON tblOsLicenses
+BEGIN
+    DELETE FROM tblOssubLicenses WHERE oslicenseidid = old.oslicenseidid;
+END;
 CREATE TABLE tblOSSublicensesOrders (
     oslicensesuborderid INTEGER PRIMARY KEY AUTOINCREMENT,
     comments nvarchar(4000) COLLATE NOCASE,
@@ -2903,6 +2909,25 @@ CREATE UNIQUE INDEX ix_tsysuniqueipcredentials ON tsysUniqueIPCredentials (ipadd
 CREATE UNIQUE INDEX ix_tsysiprangecredentials ON tsysIPRangeCredentials (iprangeid, credid);
 CREATE UNIQUE INDEX ix_tsysdomaincredentials ON tsysDomainCredentials (domainname COLLATE NOCASE, credid);
 CREATE UNIQUE INDEX ix_tsysuniquewindowscredentials ON tsysUniqueWindowsCredentials (assetunique COLLATE NOCASE, credid);
+-- The keys that the first commit's refusals rest on (each add or edit answers its message on SQL Server Compact's unique violation
+-- 25016, with no SELECT before the write): an asset action's description and a support link's vendor (AssetpagesActions: "This
+-- Description exists!", "This Vendor already exists!"), an SNMP OID (AssetmappingActions: "This OID already exists!"), a credential's
+-- name (Credentialsactions: "This Credential name already exists!"), a licence's software and operating systems, each in a single
+-- licence (LicenseActions: "... can only be added to a single license.", "This sublicense already exists!"), and a scanning
+-- server's targets and exclusions (ScanningServerActions: "This DNS name / OU Filter / Site Filter / workgroup / IP range / IP
+-- address already exists!"; a site filter belongs to its domain's NetBIOS name).
+CREATE UNIQUE INDEX ix_tsysactions_description ON tsysactions ([description]);
+CREATE UNIQUE INDEX ix_tsysassetlinks_vendor ON tsysassetlinks (vendor);
+CREATE UNIQUE INDEX ix_tsysoidlookup_oid ON tsysOIDlookup (oid);
+CREATE UNIQUE INDEX ix_tsyscredentials_credname ON tsysCredentials (credname);
+CREATE UNIQUE INDEX ix_tblsublicenses_software ON tblSublicenses (softwarename, softwareversion);
+CREATE UNIQUE INDEX ix_tblossublicenses_os ON tblOssubLicenses (os);
+CREATE UNIQUE INDEX ix_tsysasdomains ON tsysASDomains (domainname, servername);
+CREATE UNIQUE INDEX ix_tsysasou ON tsysASOU (ou, servername);
+CREATE UNIQUE INDEX ix_tsysassites ON tsysASSites (sitename, netbiosname, servername);
+CREATE UNIQUE INDEX ix_tsysasworkgroups ON tsysASWorkgroups (workgroup, servername);
+CREATE UNIQUE INDEX ix_tsysipscanranges ON tsysIPScanRanges (ipstart, ipend, servername);
+CREATE UNIQUE INDEX ix_tsysipexclude ON tsysIPExclude (ipaddress, servername);
 -- The non-Windows asset pages (linuxmac): a Linux asset's software (~/softlinux.aspx) and an asset's last scan per scan
 -- method (~/scannedpc.aspx), columns as the pages read them.
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES

@@ -91,6 +91,25 @@ namespace Ralvorix.Tests
             finally { site.Execute("DELETE FROM tsysactions WHERE description = 'Link sweep'"); }
         }
 
+        /// <summary>Add asset action with a description that an action holds is refused with the page's message (the unique key that its
+        /// SqlCeException 25016 branch rests on), and only the first is stored.</summary>
+        [Fact]
+        public void AnAddedActionsTakenDescriptionIsRefused()
+        {
+            var browser = site.Admin();
+            const string actions = "/configuration/AssetPages/AssetpagesActions.aspx?action=addassetaction";
+            string form = site.Html(browser, actions);
+            string Add() => site.PostBack(browser, actions, form, new Dictionary<string, string>
+                { ["description"] = "Open portal", ["action"] = "http://portal.example.test/", ["Icon"] = "ping16.png", ["sortorder"] = "7", ["enabled"] = "on", ["chksm"] = Site.Checksum("Open portalhttp://portal.example.test/7") }).Content.ReadAsStringAsync().Result;
+            try
+            {
+                Assert.Contains("\"Error\":false", Add());
+                Assert.Contains("This Description exists!", Add());
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysactions WHERE description = 'Open portal'"));
+            }
+            finally { site.Execute("DELETE FROM tsysactions WHERE description = 'Open portal'"); }
+        }
+
         /// <summary>A command holding a space is no URL: its box ticked is refused with the actions' message and stays unticked.</summary>
         [Fact]
         public void AHyperlinkBoxIsRefusedForACommandHoldingASpace()
