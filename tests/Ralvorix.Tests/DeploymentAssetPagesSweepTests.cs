@@ -125,6 +125,27 @@ namespace Ralvorix.Tests
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetUserRelations WHERE Username = 'reluser'"));
         }
 
+        /// <summary>A user's page in edit mode, its form posted to saveuser as its Save posts it (the fields and makehd): the helpdesk user's
+        /// info and a telephone typed where the AD has none are kept, and a user with no helpdesk user saves.</summary>
+        [Fact]
+        public void TheUserPagesSaveKeepsTheHelpdeskUsersDetailsAndSavesAUserWithNone()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblADusers (username, userdomain, displayname, email) VALUES ('withhd', 'HDSAVE', 'With Hd', 'withhd@hdsave.test'), ('nohd', 'HDSAVE', 'No Hd', '')");
+            site.Execute("INSERT INTO htblusers (username, userdomain, name, email, telephone, info) VALUES ('withhd', 'HDSAVE', 'With Hd', 'withhd@hdsave.test', '555-0142', 'VIP, call first')");
+            foreach (string user in new[] { "withhd", "nohd" })
+            {
+                string query = "username=" + user + "&userdomain=HDSAVE", page = site.Html(browser, "/user.aspx?" + query + "&edit=1");
+                Assert.Contains("data: form.serialize() + '&makehd=' + ($('#makehd').is(':checked') ? 1 : 0),", page);
+                var fields = Posted(page.Substring(page.IndexOf("id=\"userpage\"")));
+                fields["info"] = Regex.Match(page, "<textarea name=\"info\"[^>]*>([^<]*)</textarea>").Groups[1].Value;
+                fields["makehd"] = "0";
+                var answer = browser.PostAsync(site.Url("/UserActions.aspx?action=saveuser&" + query), new System.Net.Http.FormUrlEncodedContent(fields)).Result;
+                Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
+            }
+            Assert.Equal("555-0142|VIP, call first", site.Scalar("SELECT telephone || '|' || info FROM htblusers WHERE username = 'withhd'"));
+        }
+
         [Fact]
         public void ASoftwareLicenceIsDeletedFromItsRowWithItsSoftware()
         {

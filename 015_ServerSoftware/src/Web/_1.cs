@@ -77,9 +77,12 @@ namespace ASP {
                     __w.Write(@"
     </style>
     <script type=""text/javascript"">
-        // asks, then posts to the user actions and calls done with their answer
+        // asks, then posts back the form that the user actions serve at url (their postback does the work) and calls done with the answer;
+        // a refusal's text is shown
         function confirmAction(url, title, done) {
-            if (confirm(title + '?')) $.post(url, done);
+            if (confirm(title + '?')) $.get(url, function (page) {
+                $.post(url, $('<div/>').html(page).find('form').serialize(), done).fail(function (xhr) { CustomAlert(xhr.responseText, title, 'warning'); });
+            });
         }
         $(function () {
             ");
@@ -108,13 +111,18 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 3420, 948, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"
-            // edit mode: adds a relation row, posted with the user as saveuser reads it: newUserRelations = key;asset;type, its comment
-            // and start date in usercomments<key> and startdate<key>; a deleted row's relation in removeUserRelations
+            // edit mode: Select asset (AssetActions' dialog answers id, name, icon) adds a relation row of the type, start date and comment
+            // chosen, posted with the user as saveuser reads it: newUserRelations = key;asset;type, its start date and comment in startdate<key>
+            // and usercomments<key> (in its cells, as a saved row's); a deleted row's relation in removeUserRelations
             var newRelations = 0;
             $('#addUserRelationButton').click(function (e) {
                 e.preventDefault();
-                var type = $('#addUserRelationTypeSelect option:selected'), key = 'new' + (++newRelations);
-                var tr = '<tr><td><img src=""");
+                StandardDialog('AssetActions.aspx?action=selectasset&type=relation', 'Select asset', function (data) {
+                    var dat = JSON.parse(data);
+                    $('#addUserRelationAssetSelect').val(dat[0]);
+                    $('#addUserRelationHiddenAssetIcon').val(dat[2]);
+                    var type = $('#addUserRelationTypeSelect option:selected'), key = 'new' + (++newRelations);
+                    var tr = '<tr><td><img src=""");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -127,8 +135,8 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 4393, 1457, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"images/' + type.attr('data-icon') + '""/><\/td>';
-                tr += '<td>' + type.text() + '<\/td>';
-                var loading = '");
+                    tr += '<td>' + type.text() + '<\/td>';
+                    var loading = '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -141,7 +149,7 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 5875, 1038, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"images/loading.gif';
-                tr += '<td><img src=""");
+                    tr += '<td><img src=""");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -165,9 +173,9 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 7202, 491, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    __w.Write(@"asset.aspx?AssetID=' + $('#addUserRelationAssetSelect').val() + '"">' + $('#addUserRelationAssetSelect').val() + '<\/a><\/td>';
-                tr += '<td class=""reldate"">' + $('#addUserRelationDate').val() + '<\/td><td class=""changeComment"">' + $('#addUserRelationComment').val() + '<\/td>';
-                tr += '<td><img class=""deleteRelation"" src=""");
+                    __w.Write(@"asset.aspx?AssetID=' + $('#addUserRelationAssetSelect').val() + '"">' + dat[1] + '<\/a><\/td>';
+                    tr += '<td class=""reldate""><\/td><td class=""changeComment""><span><\/span><input type=""text"" style=""display:none""/><\/td>';
+                    tr += '<td><img class=""deleteRelation"" src=""");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
                     
@@ -180,17 +188,18 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 7718, 819, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"images/delete.png""/><\/td><\/tr>';
-                $(tr).appendTo('#assetUserRelations').children('td:last').append(
-                    $('<input type=""hidden"" name=""newUserRelations""/>').val([key, $('#addUserRelationAssetSelect').val(), type.val()].join(';')),
-                    $('<input type=""hidden""/>').attr('name', 'usercomments' + key).val($('#addUserRelationComment').val()),
-                    $('<input type=""hidden""/>').attr('name', 'startdate' + key).val($('#addUserRelationDate').val()));
+                    var row = $(tr).appendTo('#assetUserRelations');
+                    row.children('.reldate').text($('#addUserRelationDate').val()).append($('<input type=""hidden""/>').attr('name', 'startdate' + key).val($('#addUserRelationDate').val()));
+                    row.find('.changeComment span').text($('#addUserRelationComment').val()).next().attr('name', 'usercomments' + key).val($('#addUserRelationComment').val());
+                    row.children('td:last').append($('<input type=""hidden"" name=""newUserRelations""/>').val([key, $('#addUserRelationAssetSelect').val(), type.val()].join(';')));
+                });
             });
             $(document).on('click', '.deleteRelation', function () {
                 var relation = $(this).siblings('input[name=relation]').val();
                 if (relation) $('<input type=""hidden"" name=""removeUserRelations""/>').val(relation).appendTo('#assetUserRelations');
                 $(this).closest('tr').remove();
             });
-            // save: posts the form to the user actions, then shows the user again
+            // save: posts the form (and makehd) to the user actions, then shows the user again; a refusal's Emsg is shown
             $('#saveUser').click(function (e) {
                 e.preventDefault();
                 var form = $(""#");
@@ -242,8 +251,10 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 8869, 271, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"',
-                    data: form.serialize(),
-                    success: function () {
+                    data: form.serialize() + '&makehd=' + ($('#makehd').is(':checked') ? 1 : 0),
+                    success: function (data) {
+                        var json = $.parseJSON(data);
+                        if (json.Error) return CustomAlert(json.Emsg, 'Save', 'warning');
                         window.onbeforeunload = null;
                         window.location = '");
                     __pi_return_parameters = new object[] {__w};
@@ -364,8 +375,14 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 13905, 1618, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"' });
-            // the picture: a new one is shown from its temporary upload; reset shows the saved one again
-            $('#userPictureUpload').change(function () {
+            // the picture, clicked in edit mode: the user actions' upload form (imgupload) in a frame, whose answer calls closeIframe (a refused
+            // file's shows the form again with its error); the temporary picture is shown, which Save keeps; reset shows the saved one again
+            $('#userPicture[data-upload]').click(function () {
+                $('<iframe id=""frfileupload"" frameborder=""0"" style=""width: 100%; height: 100px;""/>').attr('src', $(this).data('upload')).dialog({ modal: true, width: 460, title: 'Picture',
+                    buttons: { Upload: function () { $(this).contents().find('input[type=submit]').click(); } }, close: function () { $(this).remove(); } });
+            });
+            window.closeIframe = function () {
+                $('#frfileupload').dialog('close');
                 $('#userPicture').attr('src', '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
@@ -415,7 +432,7 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 16201, 482, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"');
-            });
+            };
             $('#userPictureReset').click(function () {
                 if (confirm('Show the saved picture again?')) {
                     $('#userPicture').attr('src', '");
@@ -505,10 +522,16 @@ namespace ASP {
                     __pi_parameters = new object[] {__w, "/user.aspx", 17702, 534, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"
-        // edit mode: a relation's start date is picked in place
+        // edit mode: a relation's start date is picked in place, its comment typed in place; the row's inputs that saveuser reads are then
+        // posted (startdate<id>, usercomments<id>: the unchanged one holds the row's own value)
+        $(document).on('click', '.changeComment', function () {
+            $(this).closest('tr').find('input:disabled').prop('disabled', false);
+            $(this).children('span').hide().next().show().focus();
+        });
         $(document).on('click', '.reldate', function () {
+            $(this).closest('tr').find('input:disabled').prop('disabled', false);
             if (!$(this).find('.datepicker').length) {
-                $(this).append('<input type=""text"" class=""datepicker"" name=""reldate"" style=""display:none""/>');
+                $('<input type=""text"" class=""datepicker"" style=""display:none""/>').val($(this).children('input').val()).appendTo(this);
                 $(this).find('.datepicker').datepicker({
                     dateFormat: '");
                     __pi_return_parameters = new object[] {__w};

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Globalization;
 using System.Web;
 using System.Web.UI;
 using GARTATRO;
@@ -10,7 +11,8 @@ namespace ASP
     // What no piece of ASP.user_aspx holds, written: its page inspector hooks, the control tree in ~/main.master and the page's
     // main content, the user (GARTATRO.WS.Useraspx.Load): details, manager and direct reports, the computers he was last
     // seen on, his asset relations (with the add form in edit mode, the elements the head's script looks up), his AD
-    // groups, his helpdesk tickets and the user actions.
+    // groups, his helpdesk tickets and the user actions; in edit mode the picture opens its upload (data-upload) and the
+    // helpdesk user's details that saveuser writes are shown.
     public partial class user_aspx : System.Web.SessionState.IRequiresSessionState
     {
         private static System.Reflection.MethodInfo @__PageInspector_BeginRenderTracingMethod = @__PageInspector_LoadHelper("BeginRenderTracing");
@@ -74,13 +76,13 @@ namespace ASP
             DataRow u = dsuser.Rows[0];
             string username = u["username"].ToString(), userdomain = u["userdomain"].ToString();
             string query = "username=" + HttpUtility.UrlEncode(username) + "&amp;userdomain=" + HttpUtility.UrlEncode(userdomain);
-            w.Write("<div id=\"userpage\">\n<table><tr><td><img id=\"userPicture\" src=\"" + General.PathPrefix() + "Thumbnail.aspx?user=" + HttpUtility.UrlEncode(username) + "&amp;domain=" + HttpUtility.UrlEncode(userdomain) + "&amp;size=100\" width=\"100\" height=\"100\" alt=\"\"" + (customimg ? "" : " class=\"customdefaultimg\"") + "/></td>\n");
+            w.Write("<div id=\"userpage\">\n<table><tr><td><img id=\"userPicture\" src=\"" + General.PathPrefix() + "Thumbnail.aspx?user=" + HttpUtility.UrlEncode(username) + "&amp;domain=" + HttpUtility.UrlEncode(userdomain) + "&amp;size=100\" width=\"100\" height=\"100\" alt=\"\"" + (editing ? " data-upload=\"" + General.PathPrefix() + "UserActions.aspx?action=imgupload&amp;" + query + "\"" : "") + (customimg ? "" : " class=\"customdefaultimg\"") + "/></td>\n");
             w.Write("<td><h1 id=\"username\">" + H(existsInDatabase && u["displayname"].ToString() != "" ? u["displayname"] : username) + "</h1>" + H(userdomain + "\\" + username) + "</td></tr></table>\n");
             if (!existsInDatabase)
                 w.Write("<div class=\"userblock\">This user was not found in the database.</div>\n");
             if (editing)
             {
-                w.Write("<div class=\"userblock\"><input type=\"file\" id=\"userPictureUpload\" name=\"userPictureUpload\"/> <a href=\"#\" id=\"userPictureReset\">Reset picture</a> &middot; <a href=\"#\" id=\"saveUser\">Save</a> &middot; <a href=\"#\" id=\"deleteUser\">Delete user</a> &middot; <a href=\"" + General.PathPrefix() + "user.aspx?" + query + "\">Cancel</a></div>\n");
+                w.Write("<div class=\"userblock\"><a href=\"#\" id=\"userPictureReset\">Reset picture</a> &middot; <a href=\"#\" id=\"saveUser\">Save</a> &middot; <a href=\"#\" id=\"deleteUser\">Delete user</a> &middot; <a href=\"" + General.PathPrefix() + "user.aspx?" + query + "\">Cancel</a></div>\n");
             }
             else if (GARTATRO.User.Current().IsInRole(Permission.EditData))
             {
@@ -109,11 +111,16 @@ namespace ASP
             if (logoncomputers.Rows.Count == 0) w.Write("<tr><td>No data available</td></tr>\n");
             w.Write("</table></div>\n");
 
-            w.Write("<div class=\"userblock\"><h2>Asset relations</h2>\n<table id=\"assetUserRelations\" class=\"sortable\">\n<tr><th></th><th>Type</th><th></th><th>Asset</th><th>Start date</th><th>Comments</th></tr>\n");
+            w.Write("<div class=\"userblock\"><h2>Asset relations</h2>\n<table id=\"assetUserRelations\"" + (editing ? "" : " class=\"sortable\"") + ">\n<tr><th></th><th>Type</th><th></th><th>Asset</th><th>Start date</th><th>Comments</th></tr>\n");
             foreach (DataRow r in DsAssetUserRelations.Rows)
             {
                 w.Write("<tr><td><img src=\"" + General.PathPrefix() + "images/" + H(r["iconType"]) + "\" width=\"16\" height=\"16\" alt=\"\"/></td><td>" + H(r["Type"]) + "</td><td><img src=\"" + General.PathPrefix() + "images/" + H(r["icon"]) + "\" width=\"16\" height=\"16\" alt=\"\"/></td>");
-                w.Write("<td class=\"lef\"><a class=\"popup\" rel=\"" + r["AssetID"] + "\" href=\"" + General.PathPrefix() + "asset.aspx?AssetID=" + r["AssetID"] + "\">" + H(r["AssetName"]) + "</a></td><td" + (editing ? " class=\"reldate\"" : "") + ">" + H(r["StartDate"]) + "</td><td" + (editing ? " class=\"changeComment\"" : "") + ">" + H(r["Comments"]) + "</td>");
+                w.Write("<td class=\"lef\"><a class=\"popup\" rel=\"" + r["AssetID"] + "\" href=\"" + General.PathPrefix() + "asset.aspx?AssetID=" + r["AssetID"] + "\">" + H(r["AssetName"]) + "</a></td>");
+                // edit mode: the start date (in the user's date format) and comment that saveuser reads, posted once the row is edited
+                if (editing)
+                    w.Write("<td class=\"reldate\">" + H(r["StartDate"]) + "<input type=\"hidden\" name=\"startdate" + r["RelationID"] + "\" value=\"" + (r["StartDate"] is DateTime ? ((DateTime)r["StartDate"]).ToString(GARTATRO.User.Current().DateFormat, CultureInfo.InvariantCulture) : "") + "\" disabled=\"disabled\"/></td><td class=\"changeComment\"><span>" + H(r["Comments"]) + "</span><input type=\"text\" name=\"usercomments" + r["RelationID"] + "\" value=\"" + H(r["Comments"]) + "\" disabled=\"disabled\" style=\"display:none\"/></td>");
+                else
+                    w.Write("<td>" + H(r["StartDate"]) + "</td><td>" + H(r["Comments"]) + "</td>");
                 w.Write(editing ? "<td><img class=\"deleteRelation\" src=\"" + General.PathPrefix() + "images/delete.png\" alt=\"\"/><input type=\"hidden\" name=\"relation\" value=\"" + r["RelationID"] + "\"/></td></tr>\n" : "</tr>\n");
             }
             w.Write("</table>\n");
@@ -122,9 +129,20 @@ namespace ASP
                 w.Write("<div>Add a relation: <select id=\"addUserRelationTypeSelect\">");
                 foreach (DataRow r in RelationTypes.Rows)
                     w.Write("<option value=\"" + r["RelationTypeID"] + "\" data-icon=\"" + H(r["iconType"]) + "\">" + H(r["ReverseName"]) + "</option>");
-                w.Write("</select> asset ID <input type=\"text\" id=\"addUserRelationAssetSelect\"/><input type=\"hidden\" id=\"addUserRelationHiddenAssetIcon\" value=\"\"/> start date <input type=\"text\" id=\"addUserRelationDate\"/> comment <input type=\"text\" id=\"addUserRelationComment\"/> <a href=\"#\" id=\"addUserRelationButton\">Add</a></div>\n");
+                w.Write("</select> start date <input type=\"text\" id=\"addUserRelationDate\"/> comment <input type=\"text\" id=\"addUserRelationComment\"/><input type=\"hidden\" id=\"addUserRelationAssetSelect\"/><input type=\"hidden\" id=\"addUserRelationHiddenAssetIcon\"/> <a href=\"#\" id=\"addUserRelationButton\">Select asset</a></div>\n");
             }
             w.Write("</div>\n");
+
+            // edit mode: the helpdesk user's details that saveuser writes, each but info with its lock against scanning (ticked: the typed
+            // value is kept over the AD one); for a user who has none, makehd (posted by the save) makes one
+            if (editing)
+            {
+                DataRow hd = hduserdata.Rows.Count > 0 ? hduserdata.Rows[0] : null;
+                w.Write("<div class=\"userblock\"><h2>Helpdesk user</h2>\n" + (hd == null ? "<label><input type=\"checkbox\" id=\"makehd\"/> Make a helpdesk user</label>\n" : "") + "<table id=\"hduserdetails\">\n<tr><th></th><th></th><th>Lock against scanning</th></tr>\n");
+                foreach (string[] f in new[] { new[] { "Name", "name" }, new[] { "E-mail", "email" }, new[] { "Description", "description" }, new[] { "Address", "address" }, new[] { "Telephone", "telephone" }, new[] { "Mobile", "mobile" }, new[] { "Fax", "fax" }, new[] { "Company", "company" }, new[] { "Department", "department" } })
+                    w.Write("<tr><td>" + f[0] + ":</td><td><input type=\"text\" name=\"" + f[1] + "\" value=\"" + H(hd == null ? null : hd[f[1]]) + "\"/></td><td><input type=\"checkbox\" name=\"" + f[1] + "Lock\"" + (hd != null && hd[f[1] + "Lock"] is bool && (bool)hd[f[1] + "Lock"] ? " checked=\"checked\"" : "") + "/></td></tr>\n");
+                w.Write("<tr><td>Info:</td><td><textarea name=\"info\" rows=\"3\" cols=\"40\">" + H(hd == null ? null : hd["info"]) + "</textarea></td></tr>\n</table></div>\n");
+            }
 
             if (DsADgroups.Rows.Count > 0)
             {

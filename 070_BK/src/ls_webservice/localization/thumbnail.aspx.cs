@@ -88,8 +88,8 @@ namespace GARTATRO.WS
 
                                 try
                                 {
-                                    filename = @"userpictures\" + General.createStringFromFormat(userdomain, context.Request["user"]);
-                                    string picturesdir = Path.GetFullPath(context.Server.MapPath(@"userpictures")).TrimEnd('\\') + "\\";
+                                    filename = General.createStringFromFormat("userpictures", userdomain, context.Request["user"]);
+                                    string picturesdir = Path.GetFullPath(context.Server.MapPath(@"userpictures")).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
                                     if (!Path.GetFullPath(context.Server.MapPath(filename + ".jpg")).StartsWith(picturesdir, StringComparison.OrdinalIgnoreCase))
                                     {
                                         filename = @"userpictures";
