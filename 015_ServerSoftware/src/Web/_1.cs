@@ -85,6 +85,9 @@ namespace ASP {
             });
         }
         $(function () {
+            // sorttable.js sets the date pattern that makeSortable's guess of a column's type reads in its init, run at DOMContentLoaded
+            // after this function: run first, the relations' text columns were taken for dates and their first sort failed
+            sorttable.init();
             ");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
@@ -376,13 +379,15 @@ namespace ASP {
                     __PageInspector_BeginRenderTracing(__pi_parameters);
                     __w.Write(@"' });
             // the picture, clicked in edit mode: the user actions' upload form (imgupload) in a frame, whose answer calls closeIframe (a refused
-            // file's shows the form again with its error); the temporary picture is shown, which Save keeps; reset shows the saved one again
+            // file's shows the form again with its error); the temporary picture is shown, which Save keeps; reset shows the default one (the AD
+            // picture, else the initials) and marks delimg, so that Save deletes the saved picture; a new upload unmarks it
             $('#userPicture[data-upload]').click(function () {
                 $('<iframe id=""frfileupload"" frameborder=""0"" style=""width: 100%; height: 100px;""/>').attr('src', $(this).data('upload')).dialog({ modal: true, width: 460, title: 'Picture',
                     buttons: { Upload: function () { $(this).contents().find('input[type=submit]').click(); } }, close: function () { $(this).remove(); } });
             });
             window.closeIframe = function () {
                 $('#frfileupload').dialog('close');
+                $('#delimg').val(0);
                 $('#userPicture').attr('src', '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);
@@ -434,7 +439,8 @@ namespace ASP {
                     __w.Write(@"');
             };
             $('#userPictureReset').click(function () {
-                if (confirm('Show the saved picture again?')) {
+                if (confirm('Reset picture?')) {
+                    $('#delimg').val(1);
                     $('#userPicture').attr('src', '");
                     __pi_return_parameters = new object[] {__w};
                     __PageInspector_EndRenderTracing(__pi_return_parameters);

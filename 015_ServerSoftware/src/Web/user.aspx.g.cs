@@ -76,13 +76,15 @@ namespace ASP
             DataRow u = dsuser.Rows[0];
             string username = u["username"].ToString(), userdomain = u["userdomain"].ToString();
             string query = "username=" + HttpUtility.UrlEncode(username) + "&amp;userdomain=" + HttpUtility.UrlEncode(userdomain);
-            w.Write("<div id=\"userpage\">\n<table><tr><td><img id=\"userPicture\" src=\"" + General.PathPrefix() + "Thumbnail.aspx?user=" + HttpUtility.UrlEncode(username) + "&amp;domain=" + HttpUtility.UrlEncode(userdomain) + "&amp;size=100\" width=\"100\" height=\"100\" alt=\"\"" + (editing ? " data-upload=\"" + General.PathPrefix() + "UserActions.aspx?action=imgupload&amp;" + query + "\"" : "") + (customimg ? "" : " class=\"customdefaultimg\"") + "/></td>\n");
+            // the version that the upload and saveuser raise (PictureRenderer.ResetUserPictures), as the head's temp=1 and temp=0 addresses write it
+            var versions = Application["UserThumbnailVersions"] as System.Collections.Generic.Dictionary<string, int>;
+            w.Write("<div id=\"userpage\">\n<table><tr><td><img id=\"userPicture\" src=\"" + General.PathPrefix() + "Thumbnail.aspx?user=" + HttpUtility.UrlEncode(username) + "&amp;domain=" + HttpUtility.UrlEncode(userdomain) + "&amp;size=100" + (versions != null && versions.ContainsKey(userdomain + "\\" + username) ? "&amp;imageversion=" + versions[userdomain + "\\" + username] : "") + "\" width=\"100\" height=\"100\" alt=\"\"" + (editing ? " data-upload=\"" + General.PathPrefix() + "UserActions.aspx?action=imgupload&amp;" + query + "\"" : "") + (customimg ? "" : " class=\"customdefaultimg\"") + "/></td>\n");
             w.Write("<td><h1 id=\"username\">" + H(existsInDatabase && u["displayname"].ToString() != "" ? u["displayname"] : username) + "</h1>" + H(userdomain + "\\" + username) + "</td></tr></table>\n");
             if (!existsInDatabase)
                 w.Write("<div class=\"userblock\">This user was not found in the database.</div>\n");
             if (editing)
             {
-                w.Write("<div class=\"userblock\"><a href=\"#\" id=\"userPictureReset\">Reset picture</a> &middot; <a href=\"#\" id=\"saveUser\">Save</a> &middot; <a href=\"#\" id=\"deleteUser\">Delete user</a> &middot; <a href=\"" + General.PathPrefix() + "user.aspx?" + query + "\">Cancel</a></div>\n");
+                w.Write("<div class=\"userblock\"><input type=\"hidden\" name=\"delimg\" id=\"delimg\" value=\"0\"/><a href=\"#\" id=\"userPictureReset\">Reset picture</a> &middot; <a href=\"#\" id=\"saveUser\">Save</a> &middot; <a href=\"#\" id=\"deleteUser\">Delete user</a> &middot; <a href=\"" + General.PathPrefix() + "user.aspx?" + query + "\">Cancel</a></div>\n");
             }
             else if (GARTATRO.User.Current().IsInRole(Permission.EditData))
             {
@@ -111,7 +113,7 @@ namespace ASP
             if (logoncomputers.Rows.Count == 0) w.Write("<tr><td>No data available</td></tr>\n");
             w.Write("</table></div>\n");
 
-            w.Write("<div class=\"userblock\"><h2>Asset relations</h2>\n<table id=\"assetUserRelations\"" + (editing ? "" : " class=\"sortable\"") + ">\n<tr><th></th><th>Type</th><th></th><th>Asset</th><th>Start date</th><th>Comments</th></tr>\n");
+            w.Write("<div class=\"userblock\"><h2>Asset relations</h2>\n<table id=\"assetUserRelations\">\n<tr><th></th><th>Type</th><th></th><th>Asset</th><th>Start date</th><th>Comments</th></tr>\n");
             foreach (DataRow r in DsAssetUserRelations.Rows)
             {
                 w.Write("<tr><td><img src=\"" + General.PathPrefix() + "images/" + H(r["iconType"]) + "\" width=\"16\" height=\"16\" alt=\"\"/></td><td>" + H(r["Type"]) + "</td><td><img src=\"" + General.PathPrefix() + "images/" + H(r["icon"]) + "\" width=\"16\" height=\"16\" alt=\"\"/></td>");
