@@ -933,7 +933,7 @@ CREATE TABLE tblADusers (
     mobile nvarchar(250) COLLATE NOCASE,
     [name] nvarchar(250) COLLATE NOCASE,
     ou nvarchar(250) COLLATE NOCASE,
-    picture nvarchar(250) COLLATE NOCASE,
+    picture image,
     street nvarchar(250) COLLATE NOCASE,
     telephone nvarchar(250) COLLATE NOCASE,
     upn nvarchar(250) COLLATE NOCASE,

@@ -27,6 +27,28 @@ namespace Ralvorix.Tests
             Assert.Equal(0xD8, jpeg[1]);
         }
 
+        [Fact]
+        public void AUserWithAnADPhotoGetsThatPhoto()
+        {
+            byte[] png;
+            using (var photo = new System.Drawing.Bitmap(40, 40))
+            using (var stream = new System.IO.MemoryStream())
+            {
+                System.Drawing.Graphics.FromImage(photo).Clear(System.Drawing.Color.FromArgb(0, 200, 0));
+                photo.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                png = stream.ToArray();
+            }
+            site.Execute("DELETE FROM tblADusers WHERE Username = 'adphoto'");
+            site.Execute("INSERT INTO tblADusers (Username, Userdomain, Picture) VALUES ('adphoto', 'THUMBS', X'" + System.BitConverter.ToString(png).Replace("-", "") + "')");
+            var answer = site.Get(site.Admin(), "/thumbnail.aspx?user=adphoto&domain=THUMBS&size=75");
+            using (var picture = new System.Drawing.Bitmap(answer.Content.ReadAsStreamAsync().Result))
+            {
+                var centre = picture.GetPixel(37, 37);
+                Assert.True(centre.G > 150 && centre.R < 60 && centre.B < 60, centre.ToString());
+            }
+            site.Execute("DELETE FROM tblADusers WHERE Username = 'adphoto'");
+        }
+
         string Save(HttpClient browser, Dictionary<string, string> fields)
         {
             fields["username"] = "thumbsuser";
