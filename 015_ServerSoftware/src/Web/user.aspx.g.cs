@@ -118,11 +118,12 @@ namespace ASP
             {
                 w.Write("<tr><td><img src=\"" + General.PathPrefix() + "images/" + H(r["iconType"]) + "\" width=\"16\" height=\"16\" alt=\"\"/></td><td>" + H(r["Type"]) + "</td><td><img src=\"" + General.PathPrefix() + "images/" + H(r["icon"]) + "\" width=\"16\" height=\"16\" alt=\"\"/></td>");
                 w.Write("<td class=\"lef\"><a class=\"popup\" rel=\"" + r["AssetID"] + "\" href=\"" + General.PathPrefix() + "asset.aspx?AssetID=" + r["AssetID"] + "\">" + H(r["AssetName"]) + "</a></td>");
+                string start = H(r["StartDate"] is DateTime ? ((DateTime)r["StartDate"]).ToString(GARTATRO.User.Current().DateFormat, CultureInfo.InvariantCulture) : "");
                 // edit mode: the start date (in the user's date format) and comment that saveuser reads, posted once the row is edited
                 if (editing)
-                    w.Write("<td class=\"reldate\">" + H(r["StartDate"]) + "<input type=\"hidden\" name=\"startdate" + r["RelationID"] + "\" value=\"" + (r["StartDate"] is DateTime ? ((DateTime)r["StartDate"]).ToString(GARTATRO.User.Current().DateFormat, CultureInfo.InvariantCulture) : "") + "\" disabled=\"disabled\"/></td><td class=\"changeComment\"><span>" + H(r["Comments"]) + "</span><input type=\"text\" name=\"usercomments" + r["RelationID"] + "\" value=\"" + H(r["Comments"]) + "\" disabled=\"disabled\" style=\"display:none\"/></td>");
+                    w.Write("<td class=\"reldate\">" + start + "<input type=\"hidden\" name=\"startdate" + r["RelationID"] + "\" value=\"" + start + "\" disabled=\"disabled\"/></td><td class=\"changeComment\"><span>" + H(r["Comments"]) + "</span><input type=\"text\" name=\"usercomments" + r["RelationID"] + "\" value=\"" + H(r["Comments"]) + "\" disabled=\"disabled\" style=\"display:none\"/></td>");
                 else
-                    w.Write("<td>" + H(r["StartDate"]) + "</td><td>" + H(r["Comments"]) + "</td>");
+                    w.Write("<td>" + start + "</td><td>" + H(r["Comments"]) + "</td>");
                 w.Write(editing ? "<td><img class=\"deleteRelation\" src=\"" + General.PathPrefix() + "images/delete.png\" alt=\"\"/><input type=\"hidden\" name=\"relation\" value=\"" + r["RelationID"] + "\"/></td></tr>\n" : "</tr>\n");
             }
             w.Write("</table>\n");
