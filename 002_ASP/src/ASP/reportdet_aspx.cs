@@ -88,6 +88,8 @@ DataTable SPC = GARTATRO.DB.ExecuteObject("web50hwos",true
 
 DataTable CS = GARTATRO.DB.ExecuteObject("web50hwsystem",true
 , GARTATRO.DB.NewDBParameter("@AssetID", Request["AssetID"]));
+if (SPC.Rows.Count == 0) SPC.Rows.Add(SPC.NewRow());
+if (CS.Rows.Count == 0) CS.Rows.Add(CS.NewRow());
 
 DataTable CHS = GARTATRO.DB.ExecuteObject("web50hwchassis",true
 , GARTATRO.DB.NewDBParameter("@AssetID", Request["AssetID"]));
@@ -174,7 +176,7 @@ __w.Write(System.Web.HttpUtility.HtmlEncode(CS.Rows[0]["SystemType"]));
 __w.Write("</td>\r\n            </tr>\r\n            <tr>\r\n              <td align=\"right\" valign=\"top\"><strong>Serial number:&nbsp;</strong></td>\r\n              <td>");
 __w.Write(System.Web.HttpUtility.HtmlEncode(SPC.Rows[0]["SerialNumber"]));
 __w.Write("</td>\r\n            </tr>\r\n            <tr>\r\n              <td align=\"right\" valign=\"top\"><strong>Install date:&nbsp;</strong></td>\r\n              <td>");
-__w.Write( ((DateTime)SPC.Rows[0]["InstallDate"]).ToString(GARTATRO.User.Current().DateTimeFormat));
+__w.Write( SPC.Rows[0]["InstallDate"] is DateTime ? ((DateTime)SPC.Rows[0]["InstallDate"]).ToString(GARTATRO.User.Current().DateTimeFormat) : "");
 __w.Write("</td>\r\n            </tr>\r\n          </table>          </td>\r\n        </tr>\r\n      </table>\r\n\r\n      <table width=\"100%\" border=\"0\" cellspacing=\"0\" cellpadding=\"2\">\r\n        <tr>\r\n" +
 "          <td class=\"mhead\"><img src=\"");
 __w.Write(GARTATRO.General.PathPrefix());
