@@ -329,7 +329,7 @@ System.Data.DataTable dt = GARTATRO.DB.ExecuteObject("Web50hw" + subdet, true, G
             __PageInspector_EndRenderTracing(new object[] { @__w });
 
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/det.aspx", 3148, 91, false });
-            @__w.Write(((System.DateTime)row[col.Caption]).ToString(GARTATRO.User.Current().DateFormat.ToString()));
+            @__w.Write(row.IsNull(col) ? "" : ((System.DateTime)row[col.Caption]).ToString(GARTATRO.User.Current().DateFormat.ToString()));
             __PageInspector_EndRenderTracing(new object[] { @__w });
 
             __PageInspector_BeginRenderTracing(new object[] { @__w, "/det.aspx", 3239, 13, true });
