@@ -37,7 +37,8 @@ public class EditTab : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOn
             if (ocUser.IsInRole(GARTATRO.Enums.Permission.GlobalTabs) || !(bool)dt1.Rows[0]["GlobalTabs"])
             {
                 UpdateTab(Request.Form["txtTabs"]);
-                makeTabGlobal(!Utils.FixDbNull<bool>(dt1.Rows[0]["Helpdesk"]) ? isGlobal.Checked : false);
+                if (ocUser.IsInRole(GARTATRO.Enums.Permission.GlobalTabs))
+                    makeTabGlobal(!Utils.FixDbNull<bool>(dt1.Rows[0]["Helpdesk"]) ? isGlobal.Checked : false);
             }
         }
         else
