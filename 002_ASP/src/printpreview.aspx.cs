@@ -28,7 +28,7 @@ public partial class PrintPreview : NoViewStatePage
 
         html = html.Replace("<--date-->", DateTime.Now.ToShortDateString());
 
-        writer = new StreamWriter(Server.MapPath("Temp/" + Request["html"]));
+        writer = new StreamWriter(Server.MapPath("Temp/" + Path.GetFileName(Request["html"])));
 
         writer.WriteLine(html);
 
