@@ -31,7 +31,7 @@ namespace ASP {
             };
             __w.Write("\r\n    <table>\r\n        <tr><td><label for=\"stepNameTxt\">Step Name</label></td><td><input type=\"text\" id=\"stepNameTxt\" name=\"stepName\" class=\"stylish required\" value=\"" + v("StepName") + "\"/></td></tr>\r\n        <tr><td><label for=\"typeSelect\">Type</label></td><td><select id=\"typeSelect\" name=\"type\">");
             foreach (System.Data.DataRow type in stepTypes.Rows)
-                __w.Write("<option value=\"" + type["StepType"] + "\">" + System.Web.HttpUtility.HtmlEncode(type["StepTypeName"]) + "</option>");
+                __w.Write("<option value=\"" + type["StepType"] + "\"" + (CurrentStep != null && CurrentStep["StepType"].ToString() == type["StepType"].ToString() ? " selected=\"selected\"" : "") + ">" + System.Web.HttpUtility.HtmlEncode(type["StepTypeName"]) + "</option>");
             __w.Write("</select></td></tr>\r\n        <tr><td><label>On Success</label></td><td>");
             routes("OnSuccess");
             __w.Write("</td></tr>\r\n        <tr><td><label>On Failure</label></td><td>");
