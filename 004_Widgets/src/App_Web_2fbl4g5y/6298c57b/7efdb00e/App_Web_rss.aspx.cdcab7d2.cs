@@ -1336,7 +1336,8 @@ namespace ASP {
                         6037,
                         114,
                         true});
-            @__w.Write(";\r\n                  }\r\n                  var widgettitle = htmlDecode(feeds.title);\r\n" +
+            @__w.Write(";\r\n                  }\r\n                  var esc = function(s) { return String(s == null ? '' : s).replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;').replace(/\"/g, '&quot;').replace(/'/g, '&#39;'); };\r\n" +
+                    "                  var widgettitle = htmlDecode(feeds.title);\r\n" +
                     "                  $('#WTitle");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
@@ -1355,7 +1356,7 @@ namespace ASP {
                         6169,
                         430,
                         true});
-            @__w.Write("').html('<span href=\"' + feeds.link + '\">' + widgettitle + '</span>');\r\n\r\n" +
+            @__w.Write("').html('<span href=\"' + esc(feeds.link) + '\">' + esc(widgettitle) + '</span>');\r\n\r\n" +
                     "                var html = \"\";\r\n");
             this.__PageInspector_EndRenderTracing(new object[] {
                         @__w});
@@ -1401,7 +1402,7 @@ html += ""<td><img src='");
                             333,
                             true});
                 @__w.Write(@"images/show.gif' width='7' height='7' vspace='2' /></td>""
-        html += ""<td><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></td>"";
+        html += ""<td><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></td>"";
         html += ""</tr>"";
 ");
                 this.__PageInspector_EndRenderTracing(new object[] {
@@ -1448,7 +1449,7 @@ html += ""<td><img src='");
                             8014,
                             245,
                             true});
-                @__w.Write("images/show.gif' width='7' height='7' vspace='2' /></td>\";\r\n                            html += \"<td><a target='_blank' href='\"+link+\"' title='\"+text+\"'>\"+title+\"</a></td>\";\r\n                            html += \"</tr>\";\r\n                        ");
+                @__w.Write("images/show.gif' width='7' height='7' vspace='2' /></td>\";\r\n                            html += \"<td><a target='_blank' href='\"+esc(link)+\"' title='\"+esc(text)+\"'>\"+esc(title)+\"</a></td>\";\r\n                            html += \"</tr>\";\r\n                        ");
                 this.__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
@@ -1499,7 +1500,7 @@ var description = feeds.item[i].description;
                             329,
                             true});
                 @__w.Write(@"images/show.gif' width='7' height='7' vspace='2' /></td>""
-html += ""<td><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></td>"";
+html += ""<td><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></td>"";
 html += ""</tr>"";
                         ");
                 this.__PageInspector_EndRenderTracing(new object[] {
@@ -1577,11 +1578,11 @@ var description = feeds.item[i].description;
 
 
                             html += ""<td valign='top' width='1%'>"";
-       if(!addimage) html += ""<a target='_blank' href='""+link+""'><img src='"" + thumburl + ""' width='24' height='24' border='0'></a>"";
+       if(!addimage) html += ""<a target='_blank' href='""+esc(link)+""'><img src='"" + esc(thumburl) + ""' width='24' height='24' border='0'></a>"";
                             html += ""</td>"";
                             html += ""<td valign='top'>"";
-html += ""<b><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></b>"";
-html += ""<br><font color='gray'>""+text+""</font>"";
+html += ""<b><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></b>"";
+html += ""<br><font color='gray'>""+esc(text)+""</font>"";
 html += ""</td>"";
 html += ""</tr>"";
                         ");
@@ -1617,7 +1618,7 @@ var description = feeds.item[i].description;
        var title = htmlDecode(feeds.item[i].title);
        var link = feeds.item[i].link;
 html += ""<td><img src='images/show.gif' width='7' height='7' vspace='2' /></td>""
-html += ""<td><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></td>"";
+html += ""<td><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></td>"";
 html += ""</tr>"";
                         ");
                 this.__PageInspector_EndRenderTracing(new object[] {
