@@ -11,8 +11,17 @@ public partial class Controls_RssReader : WidgetBase
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        TabControlID = Request["TabControlID"];
+        TabControlID = KeepIdChars(Request["TabControlID"]);
 
+    }
+
+    private static string KeepIdChars(string value)
+    {
+        if (value == null) return null;
+        StringBuilder sb = new StringBuilder();
+        foreach (char c in value)
+            if (char.IsLetterOrDigit(c) || c == '_') sb.Append(c);
+        return sb.ToString();
     }
 
     protected string MyUrl;
@@ -160,7 +169,7 @@ public partial class Controls_RssReader : WidgetBase
        
         $.ajaxSetup({ cache: false });
 
-      var gurl = ""https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20xml%20where%20url%3D'" + HttpUtility.HtmlEncode(MyUrl) + @"'%20limit%20" + HttpUtility.HtmlEncode(MyCount) + @"&format=json&env=store%3A%2F%2Fdatatables.org%2Falltableswithkeys"";
+      var gurl = ""https://query.yahooapis.com/v1/public/yql?q=select%20*%20from%20xml%20where%20url%3D'" + Uri.EscapeDataString(MyUrl) + @"'%20limit%20" + Uri.EscapeDataString(MyCount) + @"&format=json&env=store%3A%2F%2Fdatatables.org%2Falltableswithkeys"";
       $.getJSON(gurl, function(data) {
           if (!data.query || !data.query.results) {
               $(""#RSSfeed" + TabControlID + @""").append('<span style=""color:Red;"">" + GARTATRO.Tr.Do("There was an error loading this feed") + @".</span>');
@@ -170,11 +179,12 @@ public partial class Controls_RssReader : WidgetBase
                   $(""#RSSfeed" + TabControlID + @""").text('" + GARTATRO.Tr.Do("There was an error loading this feed", GARTATRO.Tr.TranslationEncoding.JS) + @".');
               } else {
                   var cnt = feeds.item.length;
-                  if (cnt > " + MyCount + @") {
-                      cnt = " + MyCount + @";
+                  if (cnt > " + HttpUtility.JavaScriptStringEncode(MyCount, true) + @") {
+                      cnt = " + HttpUtility.JavaScriptStringEncode(MyCount, true) + @";
                   }
-                  var widgettitle = htmlDecode(feeds.title);
-                  $('#WTitle" + TabControlID + @"').html('<span href=""' + feeds.link + '"">' + widgettitle + '</span> <span class=filewidgetdate>" + String.Format("{0:dd/MM/yyyy}", DateTime.Now) + @"</span> <span class=filewidgetdate>" + String.Format("{0:T}", DateTime.Now) + @"</span>');
+                  var esc = function(s) { return String(s == null ? '' : s).replace(/&/g, '&amp;').replace(/</g, '&lt;').replace(/>/g, '&gt;').replace(/""/g, '&quot;').replace(/'/g, '&#39;'); };
+                  var widgettitle = esc(htmlDecode(feeds.title));
+                  $('#WTitle" + TabControlID + @"').html('<span href=""' + esc(feeds.link) + '"">' + widgettitle + '</span> <span class=filewidgetdate>" + String.Format("{0:dd/MM/yyyy}", DateTime.Now) + @"</span> <span class=filewidgetdate>" + String.Format("{0:T}", DateTime.Now) + @"</span>');
 " +
 
   @"
@@ -195,7 +205,7 @@ output.Append(@"html += ""<table width='100%' border='0' cellspacing='0' cellpad
        var title = htmlDecode(feeds.item[i].title);
        var link = feeds.item[i].link;
 html += ""<td><img src='" + GARTATRO.General.PathPrefix() + @"images/show.gif' width='7' height='7' vspace='2' /></td>"";
-        html += ""<td><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></td>"";
+        html += ""<td><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></td>"";
         html += ""</tr>"";
 ");
         }
@@ -212,7 +222,7 @@ output.Append(@"html += ""<table width='100%' border='0' cellspacing='0' cellpad
        var title = htmlDecode(feeds.item[i].title);
        var link = feeds.item[i].link;
                             html += ""<td><img src='" + GARTATRO.General.PathPrefix() + @"images/show.gif' width='7' height='7' vspace='2' /></td>"";
-                            html += ""<td><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></td>"";
+                            html += ""<td><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></td>"";
                             html += ""</tr>"";
                         ");
         }
@@ -234,7 +244,7 @@ var description = feeds.item[i].description;
        var title = htmlDecode(feeds.item[i].title);
        var link = feeds.item[i].link;
                             html += ""<td><img src='" + GARTATRO.General.PathPrefix() + @"images/show.gif' width='7' height='7' vspace='2' /></td>"";
-html += ""<td><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></td>"";
+html += ""<td><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></td>"";
 html += ""</tr>"";
                         ");
             }
@@ -257,7 +267,7 @@ var description = feeds.item[i].description;
 
 
 
-       var addimage = true;
+       var addimage = false;
        try
        {
 
@@ -269,7 +279,7 @@ var description = feeds.item[i].description;
         if (src != null)
         {
                           thumburl = src[1];
-                          addimage = false;
+                          addimage = true;
         }
 
        }
@@ -281,7 +291,7 @@ var description = feeds.item[i].description;
         if (src != null)
         {
                           thumburl = src[1];
-                          addimage = false;
+                          addimage = true;
         }
 
 
@@ -299,11 +309,11 @@ var description = feeds.item[i].description;
 
 
                             html += ""<td valign='top' width='1%'>"";
-       if(addimage) html += ""<a target='_blank' href='""+link+""'><img src='"" + thumburl + ""' width='24' height='24' border='0'></a>"";
+       if(addimage) html += ""<a target='_blank' href='""+esc(link)+""'><img src='"" + esc(thumburl) + ""' width='24' height='24' border='0'></a>"";
                             html += ""</td>"";
                             html += ""<td valign='top'>"";
-html += ""<b><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></b>"";
-html += ""<br><font color='gray'>""+text+""</font>"";
+html += ""<b><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></b>"";
+html += ""<br><font color='gray'>""+esc(text)+""</font>"";
 html += ""</td>"";
 html += ""</tr>"";
                         ");
@@ -325,7 +335,7 @@ var description = feeds.item[i].description;
        var title = htmlDecode(feeds.item[i].title);
        var link = feeds.item[i].link;
 html += ""<td><img src='" + GARTATRO.General.PathPrefix() + @"images/show.gif' width='7' height='7' vspace='2' /></td>"";
-html += ""<td><a target='_blank' href='""+link+""' title='""+text+""'>""+title+""</a></td>"";
+html += ""<td><a target='_blank' href='""+esc(link)+""' title='""+esc(text)+""'>""+esc(title)+""</a></td>"";
 html += ""</tr>"";
                         ");
         }
