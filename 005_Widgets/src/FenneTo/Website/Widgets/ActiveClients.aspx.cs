@@ -45,7 +45,7 @@ public partial class Widgets_ActiveClients : InventoryWidget
         writer.Write(GARTATRO.Tr.Do("No users active", GARTATRO.Tr.TranslationEncoding.JavaScript, new object[0]));
         writer.Write("') + '.<\\/td><\\/tr>');\r\n            }\r\n\r\n            $(\"#agentsearch");
         writer.Write(TabControlID);
-        writer.Write("\").on(\"keyup\", function () {\r\n                $(\"#agentsearch");
+        writer.Write("\").each(function () {\r\n                $(\"#agentsearch");
         writer.Write(TabControlID);
         writer.Write("\").on(\"keyup\", function () {\r\n                    var search = $('#agentsearch");
         writer.Write(TabControlID);
