@@ -645,7 +645,7 @@ namespace ASP
                     ((int)(355)),
                     true};
             __PageInspector_BeginRenderTracing(__PageInspector_local_History_81);
-            @__w.Write("images/rss.png\" width=\"10\" height=\"10\" /> <a href=\"' + feeds.item[i].link + '\" target=\"_blank\">' + htmlEncode(feeds.item[i].title) + '</a></li>';\r\n                  }\r\n                  html += '</ul>';\r\n                  $(\"#RSSfeed");
+            @__w.Write("images/rss.png\" width=\"10\" height=\"10\" /> <a href=\"' + htmlEncode(feeds.item[i].link).replace(/\"/g, '&quot;') + '\" target=\"_blank\">' + htmlEncode(feeds.item[i].title) + '</a></li>';\r\n                  }\r\n                  html += '</ul>';\r\n                  $(\"#RSSfeed");
             var __PageInspector_local_History_82 = new System.Object[] {
                     @__w};
             __PageInspector_EndRenderTracing(__PageInspector_local_History_82);
