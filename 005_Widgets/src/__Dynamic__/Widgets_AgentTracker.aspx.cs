@@ -15,7 +15,7 @@ namespace ASP
             writer.Write(" {\r\n        float: left;\r\n        width: 48%;\r\n        margin: 0 1%;\r\n    }\r\n</style>\r\n<script type=\"text/javascript\">\r\n    $(document).ready(function () {\r\n        $('#WTitle");
             writer.Write(TabControlID);
             writer.Write("', window.top.document).text('");
-            writer.Write(selectreport.SelectedValue == "0" ? GARTATRO.Tr.Do("Agent tracker", GARTATRO.Tr.TranslationEncoding.Javascript) : selectreport.SelectedItem.Text);
+            writer.Write(selectreport.SelectedValue == "0" ? GARTATRO.Tr.Do("Agent tracker", GARTATRO.Tr.TranslationEncoding.Javascript) : HttpUtility.JavaScriptStringEncode(selectreport.SelectedItem.Text));
             writer.Write(" (' + ($(\"#widget");
             writer.Write(TabControlID);
             writer.Write(" #rangeTypeAT1\").prop('checked') ? $(\"#widget");
@@ -226,17 +226,17 @@ namespace ASP
                         if (GARTATRO.User.Current().IsInRole(GARTATRO.Enums.Permission.AccessAssetManagement))
                         {
                             writer.Write("\r\n                                    <a class=\"popup clientname\" rel=\"u||");
-                            writer.Write(dr["userdomain"]);
+                            writer.Write(HttpUtility.HtmlEncode(dr["userdomain"]));
                             writer.Write("||");
-                            writer.Write(dr["username"]);
+                            writer.Write(HttpUtility.HtmlEncode(dr["username"]));
                             writer.Write("\" style=\"margin-left: 10px; color: #0084B4;\" href=\"");
                             writer.Write(GARTATRO.General.PathPrefix());
                             writer.Write("user.aspx?username=");
-                            writer.Write(dr["username"]);
+                            writer.Write(HttpUtility.UrlEncode(dr["username"].ToString()));
                             writer.Write("&amp;userdomain=");
-                            writer.Write(dr["userdomain"]);
+                            writer.Write(HttpUtility.UrlEncode(dr["userdomain"].ToString()));
                             writer.Write("\">");
-                            writer.Write(dr["name"]);
+                            writer.Write(HttpUtility.HtmlEncode(dr["name"]));
                             writer.Write("</a>\r\n                                ");
                         }
                         else
@@ -389,11 +389,11 @@ namespace ASP
                             writer.Write("\" title=\"#");
                             writer.Write(HttpUtility.HtmlEncode(ticketId.Replace("\"", "&quot;")));
                             writer.Write(": ");
-                            writer.Write(leastworkedon[agentIndex].Item2);
+                            writer.Write(HttpUtility.HtmlEncode(leastworkedon[agentIndex].Item2));
                             writer.Write("\">#");
                             writer.Write(ticketId);
                             writer.Write(": ");
-                            writer.Write(leastworkedon[agentIndex].Item2);
+                            writer.Write(HttpUtility.HtmlEncode(leastworkedon[agentIndex].Item2));
                             writer.Write("</a></td>\r\n                                </tr>\r\n                            ");
                         }
                         if (mostworkedon[agentIndex].Item1 != "0, 0")
@@ -416,11 +416,11 @@ namespace ASP
                             writer.Write("\" title=\"#");
                             writer.Write(HttpUtility.HtmlEncode(ticketId));
                             writer.Write(": ");
-                            writer.Write(mostworkedon[agentIndex].Item2.Replace("\"", "&quot;"));
+                            writer.Write(HttpUtility.HtmlEncode(mostworkedon[agentIndex].Item2));
                             writer.Write("\">#");
                             writer.Write(ticketId);
                             writer.Write(": ");
-                            writer.Write(mostworkedon[agentIndex].Item2);
+                            writer.Write(HttpUtility.HtmlEncode(mostworkedon[agentIndex].Item2));
                             writer.Write("</a></td>\r\n                                </tr>\r\n                            ");
                         }
                         if (avgresponse[agentIndex] != 0)
@@ -457,11 +457,11 @@ namespace ASP
                             writer.Write("\" title=\"#");
                             writer.Write(HttpUtility.HtmlEncode(ticketId.Replace("\"", "&quot;")));
                             writer.Write(": ");
-                            writer.Write(bestresponse[agentIndex].Item2);
+                            writer.Write(HttpUtility.HtmlEncode(bestresponse[agentIndex].Item2));
                             writer.Write("\">#");
                             writer.Write(ticketId);
                             writer.Write(": ");
-                            writer.Write(bestresponse[agentIndex].Item2);
+                            writer.Write(HttpUtility.HtmlEncode(bestresponse[agentIndex].Item2));
                             writer.Write("</a></td>\r\n                                </tr>\r\n                            ");
                         }
                         if (worstresponse[agentIndex].Item1 != "0, 0")
@@ -484,11 +484,11 @@ namespace ASP
                             writer.Write("\" title=\"#");
                             writer.Write(HttpUtility.HtmlEncode(ticketId));
                             writer.Write(": ");
-                            writer.Write(worstresponse[agentIndex].Item2.Replace("\"", "&quot;"));
+                            writer.Write(HttpUtility.HtmlEncode(worstresponse[agentIndex].Item2));
                             writer.Write("\">#");
                             writer.Write(ticketId);
                             writer.Write(": ");
-                            writer.Write(worstresponse[agentIndex].Item2);
+                            writer.Write(HttpUtility.HtmlEncode(worstresponse[agentIndex].Item2));
                             writer.Write("</a></td>\r\n                                </tr>\r\n                            ");
                         }
                         if (avgresolution[agentIndex] != 0)
