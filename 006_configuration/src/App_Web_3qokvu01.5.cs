@@ -158,7 +158,7 @@ grouptitle = __BuildControlgrouptitle();
 
             #line 352 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
             this.__PageInspector_BeginRenderTracing(__w, "/configuration/Assetgroups/GetGroupCurrent.aspx", 665, 22, false);
-            __w.Write(Request["free"]);
+            __w.Write(HttpUtility.HtmlEncode(Request["free"]));
             this.__PageInspector_EndRenderTracing(__w);
 
             #line 374 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
@@ -168,7 +168,7 @@ grouptitle = __BuildControlgrouptitle();
 
             #line 5044 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
             this.__PageInspector_BeginRenderTracing(__w, "/configuration/Assetgroups/GetGroupCurrent.aspx", 5556, 21, false);
-            __w.Write(Request["GID"]);
+            __w.Write(HttpUtility.HtmlEncode(Request["GID"]));
             this.__PageInspector_EndRenderTracing(__w);
 
             #line 5064 "~/configuration/Assetgroups/GetGroupCurrent.aspx"
@@ -428,18 +428,18 @@ foreach(DataColumn dc in result.Columns){
                                 sRet="<span class=\"lred\">Not scanned</span>" ;
                                 break;
                             case "domain":
-                                sRet="<a href=\"" + GARTATRO.General.PathPrefix() + "Report/report.aspx?det=Web50getdomain&amp;title=Computers%20in%20domain%20" + HttpUtility.UrlEncode(dr[dc.ColumnName].ToString()) + "&amp;@domain=" + HttpUtility.UrlEncode(dr[dc.ColumnName].ToString()) + "\"> " + dr[dc.ColumnName] + "</a>";
+                                sRet="<a href=\"" + GARTATRO.General.PathPrefix() + "Report/report.aspx?det=Web50getdomain&amp;title=Computers%20in%20domain%20" + HttpUtility.UrlEncode(dr[dc.ColumnName].ToString()) + "&amp;@domain=" + HttpUtility.UrlEncode(dr[dc.ColumnName].ToString()) + "\"> " + HttpUtility.HtmlEncode(dr[dc.ColumnName].ToString()) + "</a>";
                                 break;
                             case "username":
                             case "userdomain":
                             case "displayname":
-                                sRet="<a href=\"../../user.aspx?username=" + HttpUtility.UrlEncode(dr["username"].ToString()) + "&amp;userdomain=" + HttpUtility.UrlEncode(dr["userdomain"].ToString()) + "\"> " + dr[dc.ColumnName] + "</a>" ;
+                                sRet="<a href=\"../../user.aspx?username=" + HttpUtility.UrlEncode(dr["username"].ToString()) + "&amp;userdomain=" + HttpUtility.UrlEncode(dr["userdomain"].ToString()) + "\"> " + HttpUtility.HtmlEncode(dr[dc.ColumnName].ToString()) + "</a>" ;
                                 break;
                             case "publisher":
-                                sRet="<a href=\"" + GARTATRO.General.PathPrefix() + "Report/report.aspx?det=Web50FindSoftwareByPublisher&amp;@publisher="+ HttpUtility.UrlEncode(dr["publisher"].ToString()) +"&amp;title=Software by publisher " + HttpUtility.UrlEncode(dr["publisher"].ToString() ) + "\"> " + dr[dc.ColumnName] + "</a>" ;
+                                sRet="<a href=\"" + GARTATRO.General.PathPrefix() + "Report/report.aspx?det=Web50FindSoftwareByPublisher&amp;@publisher="+ HttpUtility.UrlEncode(dr["publisher"].ToString()) +"&amp;title=Software by publisher " + HttpUtility.UrlEncode(dr["publisher"].ToString() ) + "\"> " + HttpUtility.HtmlEncode(dr[dc.ColumnName].ToString()) + "</a>" ;
                                 break;
                             case "message":
-                                sRet=GARTATRO.Strings.Replace(GARTATRO.Strings.Replace(dr[dc.ColumnName].ToString(), "\r\n\r\n", "<br>"), "\n", "<br>");
+                                sRet=GARTATRO.Strings.Replace(GARTATRO.Strings.Replace(HttpUtility.HtmlEncode(dr[dc.ColumnName].ToString()), "\r\n\r\n", "<br>"), "\n", "<br>");
                                 break;
                             case "source":
                                 sRet=HttpUtility.HtmlEncode(GARTATRO.Strings.Replace(dr[dc.ColumnName].ToString(), "Microsoft-Windows-", ""));
