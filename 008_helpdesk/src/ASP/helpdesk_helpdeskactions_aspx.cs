@@ -123,7 +123,7 @@ namespace ASP {
                         271324, 
                         21, 
                         false});
-            __w.Write(category.Value.Name);
+            __w.Write(HttpUtility.HtmlEncode(HttpUtility.HtmlEncode(category.Value.Name)));
             __PageInspector_EndRenderTracing(new object[] { 
                         __w});
             __PageInspector_BeginRenderTracing(new object[] { 
@@ -199,7 +199,7 @@ if (category.Value.TemplateCatergoryID.ToString() == ccategory) {
                         271541, 
                         21, 
                         false});
-            __w.Write(category.Value.Name);
+            __w.Write(HttpUtility.HtmlEncode(category.Value.Name));
             __PageInspector_EndRenderTracing(new object[] { 
                         __w});
             __PageInspector_BeginRenderTracing(new object[] { 
