@@ -266,7 +266,7 @@ namespace ASP {
                             328826,
                             16,
                             false});
-                @__w.Write(categoryRow["name"]);
+                @__w.Write(HttpUtility.HtmlEncode(System.Convert.ToString(categoryRow["name"])));
                 this.__PageInspector_EndRenderTracing(new object[] {
                             @__w});
                 this.__PageInspector_BeginRenderTracing(new object[] {
