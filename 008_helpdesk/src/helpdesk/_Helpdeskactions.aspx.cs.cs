@@ -268,7 +268,7 @@ namespace ASP {
                         17, 
                         false});
 #line 363938 "/helpdesk/HelpdeskActions.aspx"
-                         __w.Write(dr["name"]);
+                         __w.Write(HttpUtility.HtmlEncode(dr["name"]));
             __PageInspector_EndRenderTracing(new object[] {
                         __w});
             __PageInspector_BeginRenderTracing(new object[] {
