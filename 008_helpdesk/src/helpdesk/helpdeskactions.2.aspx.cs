@@ -146,7 +146,7 @@ namespace ASP {
                     __w.Write(";'>");
                     __w.Write(System.Web.HttpUtility.HtmlEncode(System.Web.HttpUtility.HtmlEncode(team.GetNameTranslation(new System.Nullable<GARTATRO.Enums.Language>(GARTATRO.User.Current().Lang)))));
                     __w.Write("</span>\"\r\n                                        ");
-                    if (team.TeamID == (int)ticket["teamid"]) {
+                    if (!ticket.IsNull("teamid") && team.TeamID == (int)ticket["teamid"]) {
                         __w.Write(" selected=\"selected\"\r\n                                        ");
                     }
                     __w.Write(" value=\"");
