@@ -85,7 +85,7 @@ namespace ASP
                         writer.Write("\r\n                            <img id=\"userPicture\" src=\"");
                         writer.Write(General.PathPrefix());
                         writer.Write("Thumbnail.aspx?user=");
-                        writer.Write(HttpUtility.UrlEncode(row["dname"].ToString()));
+                        writer.Write(HttpUtility.UrlEncode(row["username"].ToString()) + "&domain=" + HttpUtility.UrlEncode(row["userdomain"].ToString()));
                         writer.Write("&amp;size=25\" alt=\"\" hspace=\"6\" class=\"avatar\" width=\"25\" height=\"25\" />\r\n                        ");
                     }
 
@@ -140,7 +140,7 @@ namespace ASP
                     writer.Write("\r\n                        <img id=\"userPicture\" src=\"");
                     writer.Write(General.PathPrefix());
                     writer.Write("Thumbnail.aspx?user=");
-                    writer.Write(HttpUtility.UrlEncode(row["dname"].ToString()));
+                    writer.Write(HttpUtility.UrlEncode(row["username"].ToString()) + "&domain=" + HttpUtility.UrlEncode(row["userdomain"].ToString()));
                     writer.Write("&amp;size=25\" alt=\"\" hspace=\"6\" class=\"avatar\" width=\"25\" height=\"25\" />\r\n                    ");
                 }
 
