@@ -582,7 +582,7 @@ namespace ASP {
 #line hidden
             
 #line 1775 "QueryBuilderReport.ascx"
-            @__ctrl.Text = "Execute";
+            @__ctrl.Text = "Save As";
             
 #line default
 #line hidden
