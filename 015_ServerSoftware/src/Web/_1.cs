@@ -176,7 +176,7 @@ namespace ASP {
                     
                     __pi_parameters = new object[] {__w, "/user.aspx", 7202, 491, true};
                     __PageInspector_BeginRenderTracing(__pi_parameters);
-                    __w.Write(@"asset.aspx?AssetID=' + $('#addUserRelationAssetSelect').val() + '"">' + dat[1] + '<\/a><\/td>';
+                    __w.Write(@"asset.aspx?AssetID=' + $('#addUserRelationAssetSelect').val() + '"">' + $('<div/>').text(dat[1]).html() + '<\/a><\/td>';
                     tr += '<td class=""reldate""><\/td><td class=""changeComment""><span><\/span><input type=""text"" style=""display:none""/><\/td>';
                     tr += '<td><img class=""deleteRelation"" src=""");
                     __pi_return_parameters = new object[] {__w};
