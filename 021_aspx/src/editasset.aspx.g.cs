@@ -95,13 +95,16 @@ namespace ASP {
             // format, a list or radio buttons of its [Values] (comma separated, as the assets list's Mass Edit offers them; a stored
             // value that is none of them stays offered), a text area
             DataTable customNames = GARTATRO.DB.ExecuteDataset("SELECT Customname, Displayname, Type, [Values] FROM tsysCustomNames");
-            for (int i = 1; i <= 20 && i <= customNames.Rows.Count; i++) {
-                string label = customNames.Rows[i - 1]["Displayname"].ToString(), name = "customfield" + i, value = asset == null ? "" : asset["Custom" + i].ToString(), field = "";
+            for (int i = 1; i <= 20; i++) {
+                DataRow[] found = customNames.Select("Customname = 'Custom" + i.ToString("00") + "'");
+                DataRow custom = found.Length == 0 ? null : found[0];
+                string label = custom == null ? "" : custom["Displayname"].ToString(), name = "customfield" + i, value = asset == null ? "" : asset["Custom" + i].ToString(), field = "";
                 label = label == "" ? "Custom" + i : HttpUtility.HtmlEncode(label);
-                var choices = new System.Collections.Generic.List<string>(customNames.Rows[i - 1]["Values"].ToString().Split(','));
+                if (custom == null) { Input(w, name, label, HttpUtility.HtmlAttributeEncode(value)); continue; }
+                var choices = new System.Collections.Generic.List<string>(custom["Values"].ToString().Split(','));
                 if (!choices.Contains(value)) choices.Insert(0, value);
                 DateTime date;
-                switch ((GARTATRO.Enums.CustomFieldType)Convert.ToInt32(customNames.Rows[i - 1]["Type"])) {
+                switch ((GARTATRO.Enums.CustomFieldType)Convert.ToInt32(custom["Type"])) {
                     case GARTATRO.Enums.CustomFieldType.Date:
                         Input(w, name, label, DateTime.TryParse(value, out date) ? date.ToString(GARTATRO.User.Current().DateFormat) : "", "datepicker");
                         break;
