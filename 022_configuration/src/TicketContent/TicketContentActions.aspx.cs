@@ -109,7 +109,7 @@ public partial class configuration_TicketContent_TicketContentActions : common
 
     private void ChangeColor()
     {
-        string color = Request.Form["colorSelect"];
+        string color = MySqlClient.EscapeValue(Request.Form["colorSelect"]);
         int id = int.Parse(Request.Form["id"]);
         string type = Request.Form["type"];
         if (type.Equals("state"))
@@ -193,7 +193,7 @@ public partial class configuration_TicketContent_TicketContentActions : common
     protected void AddDefaultTypeState()
     {
         int typeid = int.Parse(Request.Form["id"]);
-        string color = Request.Form["color"];
+        string color = MySqlClient.EscapeValue(Request.Form["color"]);
         string description1 = MySqlClient.EscapeValue(Request.Form["description1"]);
         string description2 = MySqlClient.EscapeValue(Request.Form["description2"]);
 
