@@ -33,7 +33,7 @@ namespace ASP
                             writer.Write("\" data-content=\"<img width='16' height='16' align='absbottom' src='");
                             writer.Write(ResolveUrl("~/") + "helpdesk/icons/" + ticketType.Icon);
                             writer.Write("'>  ");
-                            writer.Write(HttpUtility.HtmlEncode(ticketType.GetNameTranslation(GARTATRO.User.Current().Lang)));
+                            writer.Write(HttpUtility.HtmlEncode(HttpUtility.HtmlEncode(ticketType.GetNameTranslation(GARTATRO.User.Current().Lang))));
                             writer.Write("\" ");
                             if (InitialTicketType.TicketTypeID == ticketType.TicketTypeID)
                             {
