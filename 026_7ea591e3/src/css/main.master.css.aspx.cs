@@ -91,7 +91,7 @@ namespace ASP {
         
         private void @__Render__control1(System.Web.UI.HtmlTextWriter @__w, System.Web.UI.Control parameterContainer) {
             __w.Write("\uFEFF");
-            __w.Write("\uFEFF\r\n");
+            __w.Write("\r\n");
             
             #line 4 "~/css/main.master.css.aspx"
             System.Web.HttpContext.Current.Response.AddHeader("Content-Type", "text/css");
