@@ -1433,6 +1433,7 @@ namespace ASP {
                         ind = ind + pos;
                         var indEnd = current.Substring(ind + 9).IndexOf('"') + ind + 9; 
                         string fileNoteId = "";
+                        fileId = "";
                         try
                         {
                             var contentId = current.Substring(ind + 9, indEnd - ind - 9);
