@@ -60,7 +60,7 @@ public partial class Widgets_Unresolved : System.Web.UI.Page
                                     slaname,dateadd(minute,case when createdfrom=1 then sladatetimenew else dateadd(minute,isnull(cti,0),sladatetimenew) end, dt.datenow) AS slatime,dt.datenow 
                                     FROM helpdesk_ticketsnippet A INNER JOIN helpdesk_tickets B ON A.ticketsnippetid=B.ticketid INNER JOIN helpdesk_ticketsla 
                                     C ON A.ticketsnippetid=C.ticketid INNER JOIN helpdesk_sla E ON C.slaid=E.slaid INNER JOIN helpdesk_ticketslaprofilehours F ON 
-                                    A.ticketsnippetid=F.ticketid CROSS JOIN helpdesk_syslogdate AS dt WHERE A.ticketstatusid=1 OR A.ticketstatusid=3 {0} {1} ORDER BY slatime desc";
+                                    A.ticketsnippetid=F.ticketid CROSS JOIN helpdesk_syslogdate AS dt WHERE (A.ticketstatusid=1 OR A.ticketstatusid=3) {0} {1} ORDER BY slatime desc";
 
                 // check what options the user has selected
                 if (initial.Checked && !resolved.Checked) query = string.Format(query, "AND A.rt=0", "");
@@ -93,7 +93,7 @@ public partial class Widgets_Unresolved : System.Web.UI.Page
                     cmd.Parameters.Add("@tabid", SqlDbType.Int).Value = Request.QueryString["tabid"];
                     cmd.Parameters.Add("@userid", SqlDbType.Int).Value = Session[DashboardID + "userid"];
                     cmd.CommandText = (Request.Form.Keys[Request.Form.Keys.Count - 1] == "save" ? 
-                        "UPDATE " : "DELETE ") + cmd.CommandText;
+                        "DELETE " : "DELETE ") + cmd.CommandText;
 
                     if (Request.Form.Keys[Request.Form.Keys.Count-1] == "save") cmd.CommandText += @"; INSERT INTO DashboardWidget
                         (userid,widgettype,initial,resolved,height,title) VALUES (@userid,4,@initial,@resolved,@height,@title)";
@@ -104,7 +104,12 @@ public partial class Widgets_Unresolved : System.Web.UI.Page
                         cmd.Parameters.Add("@initial", SqlDbType.Bit).Value = initial.Checked;
                         cmd.Parameters.Add("@resolved", SqlDbType.Bit).Value = resolved.Checked;
                         cmd.Parameters.Add("@height", SqlDbType.Int).Value = int.Parse(slawidgetheight.Value);
-                        cmd.Parameters.Add("@title", SqlDbType.VarChar).Value = title;
+                        using (var tcmd = new SqlCommand("SELECT title FROM DashboardWidget WHERE dashboardwidgetid=@tabid", conn))
+                        {
+                            tcmd.Parameters.Add("@tabid", SqlDbType.Int).Value = Request.QueryString["tabid"];
+                            title = tcmd.ExecuteScalar() as string;
+                        }
+                        cmd.Parameters.Add("@title", SqlDbType.VarChar).Value = (object)title ?? DBNull.Value;
                     }
 
                     cmd.ExecuteNonQuery();
