@@ -166,7 +166,7 @@ public partial class configuration_SystemErrors_Default : GARTATRO.LsPage
                     }
                     catch (Exception ex)
                     {
-                        Console.WriteLine(ex.Message);
+                        System.Diagnostics.Trace.TraceError(ex.ToString());
                     }
 
 
@@ -181,7 +181,7 @@ public partial class configuration_SystemErrors_Default : GARTATRO.LsPage
 
                 foreach (DataRow row in Result.Rows)
                 {
-                    row[T("Symptoms")] = ((DataTable)row[T("Symptoms")]).Rows.Count;
+                    row[T("Symptoms")] = row[T("Symptoms")] is DataTable ? ((DataTable)row[T("Symptoms")]).Rows.Count : 0;
                 }
 
 
