@@ -430,7 +430,7 @@ namespace ASP {
                         2457,
                         21,
                         false});
-            __w.Write(System.Web.HttpUtility.HtmlEncode(Request["ret"]));
+            __w.Write(System.Web.HttpUtility.HtmlEncode(__LocalReturnUrl(Request["ret"])));
             this.__PageInspector_EndRenderTracing(new object[] {
                         __w});
             this.__PageInspector_BeginRenderTracing(new object[] {
@@ -464,6 +464,15 @@ namespace ASP {
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public override int GetTypeHashCode() {
             return 1369560794;
+        }
+        
+        private static string __LocalReturnUrl(string url) {
+            if (url == null || !url.StartsWith("/")) return "";
+            if (url.Length > 1 && (url[1] == '/' || url[1] == '\\')) return "";
+            foreach (char c in url) {
+                if (char.IsControl(c)) return "";
+            }
+            return url;
         }
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
