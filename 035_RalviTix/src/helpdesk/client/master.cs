@@ -219,7 +219,7 @@ namespace ASP {
                                 __w.Write("\"><div><b class=\"notificationtitle\"\">#");
                                 __w.Write(noti.TicketID);
                                 __w.Write(": ");
-                                __w.Write(System.Web.HttpUtility.HtmlEncode(System.Web.HttpUtility.JavaScriptStringEncode(noti.Subject)));
+                                __w.Write(System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.HtmlEncode(noti.Subject)));
                                 __w.Write("<\\/b><\\/div><div>\';\r\n                        text += makeTicketHistoryItem(noti.TypeID, noti.Action, noti.ActionName, noti.Type, noti.IconColor, \'\', \'\', noti.RuleName);\r\n                        text += \'<\\/div><div class=\"notificationhistoryid\">");
                                 __w.Write(noti.HistoryID);
                                 __w.Write("<\\/div>\';            \r\n                        tr.append(text + \'<div>\' + ((");
@@ -227,7 +227,7 @@ namespace ASP {
                                 __w.Write(" == historyType.DispatcherRuleApplied ? \'\' : \' \' + htmlEncode(\'");
                                 __w.Write(GARTATRO.Tr.Do("by", GARTATRO.Tr.TranslationEncoding.Javascript));
                                 __w.Write("\') + \' <b>");
-                                __w.Write(System.Web.HttpUtility.JavaScriptStringEncode(noti.Name));
+                                __w.Write(System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.HtmlEncode(noti.Name)));
                                 __w.Write("<\\/b>\') + \'<\\/div><div style=\"font-size: 11px;\">@");
                                 __w.Write(gotodatelast == "" ? noti.Date.ToString(GARTATRO.User.Current().DateTimeFormat, System.Globalization.CultureInfo.InvariantCulture) : gotodatelast);
                                 __w.Write("<\\/div><\\/a><\\/td>\') + \'<\\/div>\');\r\n                        $(\'#notificationsdiv table tbody\').append(tr);\r\n                ");
