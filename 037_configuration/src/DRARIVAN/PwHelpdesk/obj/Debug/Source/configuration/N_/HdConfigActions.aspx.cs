@@ -1250,7 +1250,7 @@ namespace ASP {
                                 13521,
                                 45,
                                 false});
-                    __w.Write(System.Web.HttpUtility.HtmlEncode(client2.Name == "" ? "" : client2.Name));
+                    __w.Write(System.Web.HttpUtility.HtmlEncode(client2 == null || client2.Name == "" ? "" : client2.Name));
                     this.__PageInspector_EndRenderTracing(new object[] {
                                 __w});
                     this.__PageInspector_BeginRenderTracing(new object[] {
