@@ -404,7 +404,7 @@ namespace ASP
                 __PageInspector_EndRenderTracing(new object[] { __w });
                 {
                     __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44429, 142, true });
-                    __w.Write("</td><td>(\' + data.NoteUsers + \')</td><td>......</td></tr></table>\');\r\n                        else $(\'#addingnotes\').html(\'<table><tr><td> 1 ");
+                    __w.Write("</td><td>(\' + htmlEncode(data.NoteUsers) + \')</td><td>......</td></tr></table>\');\r\n                        else $(\'#addingnotes\').html(\'<table><tr><td> 1 ");
                     __PageInspector_EndRenderTracing(new object[] { __w });
                 }
                 __PageInspector_BeginRenderTracing(new object[] { __w, ("/js/ticket.js.aspx"), 44571, 79, false });
