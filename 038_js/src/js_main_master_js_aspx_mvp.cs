@@ -491,7 +491,7 @@ namespace ASP {
                                 17616,
                                 553,
                                 true});
-                    @__w.Write("helpdesk/Ticket.aspx?tid=' + this.TicketID + '\"><b>#' + this.TicketID + '<\\/b> ' + this.Subject + '<div>' + makeTicketHistoryItem(this.TypeID, this.Action, this.ActionName, this.Type, this.IconColor, '', '', this.RuleName) +\r\n" +
+                    @__w.Write("helpdesk/Ticket.aspx?tid=' + this.TicketID + '\"><b>#' + this.TicketID + '<\\/b> ' + htmlEncode(this.Subject) + '<div>' + makeTicketHistoryItem(this.TypeID, this.Action, this.ActionName, this.Type, this.IconColor, '', '', this.RuleName) +\r\n" +
                             "                            '<\\/div><div>' + (this.TypeID == historyType.DispatcherRuleApplied ? '' : ' ' + htmlEncode('"); // the change, as the masters' notificationsInit
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
@@ -510,7 +510,7 @@ namespace ASP {
                                 18221,
                                 128,
                                 true});
-                    @__w.Write("\') + \' <b>\' + this.Name + \'<\\/b>\') + \'<\\/div><div style=\"font-size: 11" +
+                    @__w.Write("\') + \' <b>\' + htmlEncode(this.Name) + \'<\\/b>\') + \'<\\/div><div style=\"font-size: 11" +
                             "px;\">@\' + (lastdate == \'\' ? $.format.date(this.Date, \"");
                     @__PageInspector_EndRenderTracing(new object[] {
                                 @__w});
@@ -605,7 +605,7 @@ namespace ASP {
                                 254,
                                 true});
                     @__w.Write("helpdesk/Ticket.aspx?tid=\' + this.TicketID + \'\"><b style=\"width: 100%;\">#\' " +
-                            "+ this.TicketID + \': \' + this.Subject + \'<\\/b>\';\r\n                        tabl" +
+                            "+ this.TicketID + \': \' + htmlEncode(this.Subject) + \'<\\/b>\';\r\n                        tabl" +
                             "e += \'<div style=\"margin-top: 5px; color:\' + this.TypeColor + \';\"><img alig" +
                             "n=\"absbottom\" alt=\"\" src=\"");
                     @__PageInspector_EndRenderTracing(new object[] {
