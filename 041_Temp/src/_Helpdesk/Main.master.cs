@@ -702,7 +702,7 @@ public partial class main_master : global::SiteMaster
                                                                 (9215),
                                                                 (63),
                                                                 (false)}));
-                            __w.Write(HttpUtility.JavaScriptStringEncode(notification.Subject));
+                            __w.Write(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(notification.Subject)));
                             __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                             __PageInspector_BeginRenderTracing((new object[] {
@@ -775,7 +775,7 @@ public partial class main_master : global::SiteMaster
                                                                 (9809),
                                                                 (60),
                                                                 (false)}));
-                            __w.Write(HttpUtility.JavaScriptStringEncode(notification.Name));
+                            __w.Write(HttpUtility.JavaScriptStringEncode(HttpUtility.HtmlEncode(notification.Name)));
                             __PageInspector_EndRenderTracing((new object[] {
                                                                 (__w)}));
                             __PageInspector_BeginRenderTracing((new object[] {
