@@ -357,9 +357,9 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
             writer.Write("\"/></td>\r\n                                    <td><label for=\"slaprio");
             writer.Write(dr["priority"]);
             writer.Write("\" style=\"color: ");
-            writer.Write(dr["color"]);
+            writer.Write(HttpUtility.HtmlEncode(dr["color"]));
             writer.Write("; margin-top: 2px;\">");
-            writer.Write(dr["name"]);
+            writer.Write(HttpUtility.HtmlEncode(dr["name"]));
             writer.Write("</label></td>\r\n                                </tr>   \r\n                            ");
         }
         writer.Write("\r\n                        </table>\r\n                    </dd>\r\n                </dl>\r\n                <dl style=\"width: 100%;\">\r\n                    ");
@@ -379,7 +379,7 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
             writer.Write("helpdesk/icons/");
             writer.Write(dr["icon"]);
             writer.Write("\" width=\"16\" height=\"16\"/>&nbsp;");
-            writer.Write(dr["name"]);
+            writer.Write(HttpUtility.HtmlEncode(dr["name"]));
             writer.Write("</label></td>\r\n                                </tr>   \r\n                            ");
         }
         writer.Write("\r\n                        </table>\r\n                    </dd>\r\n                </dl>\r\n                <dl style=\"*width: 100%;\">\r\n                    <dt style=\"width: 52%;\">\r\n                        <label>Assign To</label>\r\n                        <a href=\"#\" id=\"SLAAddClient\"><img alt=\"\" src=\"");
@@ -599,7 +599,7 @@ public partial class configuration_HelpdeskSetup_HelpdeskSetupActions
         {
             writer.Write("1");
         }
-        writer.Write("px;\"><img alt=\"\" src=\"");
+        writer.Write("px;\"><a href=\"#\" onclick=\"setci(); return false;\"><img alt=\"\" src=\"");
         writer.Write(GARTATRO.General.PathPrefix());
         writer.Write("images/layers-delete.png\" align=\"absbottom\" style=\"float: left;\"><span style=\"margin-left:5px; margin-top: 2px; float: left;\">Delete DEMO data</span></a>\r\n        <br class=\"clear\"/>\r\n    </div>\r\n");
     }
