@@ -49,7 +49,7 @@ public partial class configuration_WebUsers_Default : System.Web.UI.Page
                      filepath = HttpContext.Current.Server.MapPath("~/") + "customdata/" + Request["banner"].ToString() + ".aspx";
                     if (System.IO.File.Exists(filepath) == false)
                     {
-                        Response.Redirect("default.aspx?banner=&error=1");
+                        Response.Redirect("default.aspx?error=1");
                     }
                 }
 
