@@ -722,7 +722,7 @@ namespace ASP {
                 __PageInspector_BeginRenderTracing(new object[] { @__w, "/configuration/Dashboard/Default.aspx", 9560, 16, false });
                 
                 #line 9560 "/configuration/Dashboard/Default.aspx"
-                __w.Write(r["image"]);
+                __w.Write(System.Web.HttpUtility.HtmlEncode(r["image"]));
                 
                 #line default
                 #line hidden
