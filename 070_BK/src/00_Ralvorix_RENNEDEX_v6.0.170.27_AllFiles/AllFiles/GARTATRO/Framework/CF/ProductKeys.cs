@@ -272,9 +272,9 @@ namespace GARTATRO.CF
 
                         string[] row = {
                             "<input type='checkbox' " + checkedAttribute(enabled) + " title='Enabled' class='enable'/>",
-                            product, 
-                            regkey, 
-                            value, 
+                            HttpUtility.HtmlEncode(product), 
+                            HttpUtility.HtmlEncode(regkey), 
+                            HttpUtility.HtmlEncode(value), 
                             serial, 
                             "<input type='checkbox' " + checkedAttribute(variations) + " title='Enabled'/>"
                         };
@@ -346,6 +346,8 @@ namespace GARTATRO.CF
             string sql = "UPDATE TsysSerials SET enabled = @enabled";
 
             DB.ExecuteNonQuery(sql, DB.NewDBParameter("@enabled", enable));
+
+            UpdateController.Update(Enums.UpdateItem.Productkeys);
         }
 
     }
