@@ -178,7 +178,7 @@ namespace GARTATRO.CF
                             DB.NewDBParameter("@p4", icon16),
                             DB.NewDBParameter("@p6", reversename));
 
-                        string[] row = { "<img src='" + General.PathPrefix() + "images/" + icon16 + "'/>", name, reversename, relationType.ToString(), icon10, icon16 };
+                        string[] row = { "<img src='" + General.PathPrefix() + "images/" + HttpUtility.HtmlEncode(icon16) + "'/>", HttpUtility.HtmlEncode(name), HttpUtility.HtmlEncode(reversename), relationType.ToString(), HttpUtility.HtmlEncode(icon10), HttpUtility.HtmlEncode(icon16) };
 
                         jsreturnobject.AddedRows.Add(row);
 
