@@ -314,9 +314,9 @@ namespace GARTATRO.WS
                                                     //Custom field
                                                     if (ftt != CustomFieldType.MultiSelect)// condition for none multi fields
                                                     {
-                                                        groups.Append("htblticket.ticketid IN (SELECT ticketid FROM htblticketcustomfield WHERE fieldid = @pf" + f + "" + (numpr) + " AND data LIKE @pf" + f + "" + (numpr + 1) + ((bool)CacheController.GetFromCache(CacheItem.IsSqlServer) ? "" : @" ESCAPE '\'") + ")");
-                                                        pmtrs.Add(DB.NewDBParameter("@pf" + f + "" + (numpr), cfid));
-                                                        pmtrs.Add(DB.NewDBParameter("@pf" + f + "" + (numpr + 1), "%" + (fieldval.Length > 0 ? ((bool)CacheController.GetFromCache(CacheItem.IsSqlServer) ? _specSymbols.Replace(fieldval, @"[$&]") : _specSymbols.Replace(fieldval, @"\$&")) : "") + "%"));
+                                                        groups.Append("htblticket.ticketid IN (SELECT ticketid FROM htblticketcustomfield WHERE fieldid = @pfv" + f + "" + (numpr) + " AND data LIKE @pfv" + f + "" + (numpr + 1) + ((bool)CacheController.GetFromCache(CacheItem.IsSqlServer) ? "" : @" ESCAPE '\'") + ")");
+                                                        pmtrs.Add(DB.NewDBParameter("@pfv" + f + "" + (numpr), cfid));
+                                                        pmtrs.Add(DB.NewDBParameter("@pfv" + f + "" + (numpr + 1), "%" + (fieldval.Length > 0 ? ((bool)CacheController.GetFromCache(CacheItem.IsSqlServer) ? _specSymbols.Replace(fieldval, @"[$&]") : _specSymbols.Replace(fieldval, @"\$&")) : "") + "%"));
                                                         numpr += 2;
                                                         break;// breakes rest of fields
                                                     }
@@ -348,7 +348,7 @@ namespace GARTATRO.WS
                                                 }
                                                 else
                                                 {
-                                                    groups.Append("htblticket.ticketid IN (SELECT ticketid FROM htblticketcustomfield WHERE fieldid = @pf" + f + "" + numpf + " AND (data NOT LIKE '' AND data NOT IS NULL))");
+                                                    groups.Append("htblticket.ticketid IN (SELECT ticketid FROM htblticketcustomfield WHERE fieldid = @pf" + f + "" + numpf + " AND (data NOT LIKE '' AND data IS NOT NULL))");
                                                     pmtrs.Add(DB.NewDBParameter("@pf" + f + "" + numpf, itms[0]));
                                                 }
                                             }
