@@ -244,18 +244,19 @@ namespace GARTATRO.WS
                     if (startDate.Hour < beginTime.Hour)
                         startDate = new DateTime(startDate.Year, startDate.Month, startDate.Day, beginTime.Hour, beginTime.Minute, 0);
                     else
-                        startDate = new DateTime(startDate.Year, startDate.Month, startDate.Day, startDate.Hour, (startDate.Minute < beginTime.Minute) ? beginTime.Minute : startDate.Minute, 0);
+                        startDate = new DateTime(startDate.Year, startDate.Month, startDate.Day, startDate.Hour, (startDate.Hour == beginTime.Hour && startDate.Minute < beginTime.Minute) ? beginTime.Minute : startDate.Minute, 0);
 
                     if (startDate.Year == endDate.Year && startDate.Month == endDate.Month && startDate.Day == endDate.Day)
                     {
                         if (endDate.Hour < endTime.Hour)
                             endTime = new DateTime(endTime.Year, endTime.Month, endTime.Day, endDate.Hour, endDate.Minute, 0);
                         else
-                            endTime = new DateTime(endTime.Year, endTime.Month, endTime.Day, endTime.Hour, (endDate.Minute < endTime.Minute) ? endDate.Minute : endTime.Minute, 0);
+                            endTime = new DateTime(endTime.Year, endTime.Month, endTime.Day, endTime.Hour, (endDate.Hour == endTime.Hour && endDate.Minute < endTime.Minute) ? endDate.Minute : endTime.Minute, 0);
                     }
 
                     TimeSpan dif = new DateTime(startDate.Year, startDate.Month, startDate.Day, endTime.Hour, endTime.Minute, 0) - startDate;
-                    elapsedMinutes = elapsedMinutes + dif.TotalMinutes;
+                    if (dif.Ticks > 0)
+                        elapsedMinutes = elapsedMinutes + dif.TotalMinutes;
                 }
 
                 startDate = startDate.AddDays(1);
