@@ -192,7 +192,7 @@ namespace GARTATRO.CF {
                 case "Active Directory Domain":
                     string query1 = "UPDATE tsysASDomains SET Enabled=@p1 WHERE Domainname=@p2 AND servername=@p3";
                     DB.ExecuteNonQuery(query1, DB.NewDBParameter("@p1", enabled), DB.NewDBParameter("@p2", uniqueinfo.Split(new string[]{"|||"}, StringSplitOptions.None)[0]), DB.NewDBParameter("@p3", servername));
-                    UpdateController.Update(UpdateItem.EventsIgnore);
+                    UpdateController.Update(UpdateItem.AsDomains);
                     break;
                 case "Workgroup":
                     string query2 = "UPDATE tsysASWorkgroups SET Enabled=@p1 WHERE Workgroup=@p2 AND servername=@p3";
