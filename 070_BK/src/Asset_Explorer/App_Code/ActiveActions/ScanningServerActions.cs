@@ -64,6 +64,11 @@ namespace GARTATRO.CF
                 string UniqueInformation = page.Request["UniqueInformation"].Split('(')[0];
                 string siteInformation = page.Request["UniqueInformation"].Split('(')[1].Split(')')[0];
 
+                if (!General.ValidChecksum(page.Request["chksm"], domDNS + netBIOSDomain))
+                {
+                    return ret;
+                }
+
                 //Save OUs:
                 const string sqlou = "DELETE FROM tsysASOU WHERE OU like @p1 AND Servername = @p2";
                 IDbDataParameter[] paramsou = new IDbDataParameter[2]; paramsou[0] = DB.NewDBParameter("@p1", "%dc=" + UniqueInformation.Split('.')[0] + ",dc=" + UniqueInformation.Split('.')[1] + "%"); paramsou[1] = DB.NewDBParameter("@p2", servername);
