@@ -27,11 +27,12 @@ namespace GARTATRO.WS
             HttpContext cio = HttpContext.Current;
             string e = "";
             object ip = null; bool @in = false;
-            Dictionary<int, string[]> egs;
+            Dictionary<int, string[]> egs; bool hit = false;
             try { Monitor.Enter(ip = cio.Application["lock_ticketSLAfinals"], ref @in);
                 egs = (Dictionary<int, string[]>)cio.Application["ticketSLAfinals"];
+                if (egs.ContainsKey(b) && egs[b][0] == d.ToString(CultureInfo.InvariantCulture)) { e = egs[b][1]; hit = true; }
             } finally { if (@in) { Monitor.Exit(ip); } }
-            if (egs.ContainsKey(b) && egs[b][0] == d.ToString(CultureInfo.InvariantCulture)) { e = egs[b][1]; }
+            if (hit) { }
             else {
 
                 DataTable akk = DB.ExecuteDataset("SELECT TOP 1 htblhistory.date, htblticket.slainitial, htblticket.slaresolved, htblticket.resolvecalc\r\n                        FROM htblticket INNER JOIN htblhistory ON htblticket.ticketid = htblhistory.ticketid INNER JOIN\r\n                        htblnotes ON htblticket.ticketid = htblnotes.ticketid AND htblhistory.noteid = htblnotes.noteid AND htblticket.fromuserid <> htblnotes.userid\r\n                        WHERE (htblhistory.ticketstateid <> 1) AND (htblhistory.typeid = 11 OR htblhistory.typeid = 30) AND (htblhistory.ticketid = @p1) AND\r\n                        (htblnotes.notetype = 1) AND (htblnotes.userid IN (SELECT userid FROM htblagents)) ORDER BY htblticket.date", DB.NewDBParameter("@p1", b));
