@@ -637,13 +637,18 @@ namespace GARTATRO.CF
             try
             {
                 int id = int.Parse(context.Request["deadlineid"]);
-                int newtime = int.Parse((context.Request["time"] ?? context.Request["value"]));
-                string description = context.Request["description"] ?? context.Request["value"];
+                int newtime;
+                bool timeedited = int.TryParse((context.Request["time"] ?? context.Request["value"]), out newtime);
+                string description = context.Request["description"] ?? (timeedited && context.Request["time"] == null ? null : context.Request["value"]);
 
                 int oldtime = int.Parse(DB.ExecuteScalar("SELECT [time] FROM htbldeadlines WHERE deadlineid = @p1",
                     DB.NewDBParameter("@p1", id)).ToString());
 
-                if (oldtime % 1440 == 0)
+                if (!timeedited)
+                {
+                    newtime = oldtime;
+                }
+                else if (oldtime % 1440 == 0)
                 {
                     newtime = newtime * 1440;
                 }
@@ -652,8 +657,8 @@ namespace GARTATRO.CF
                     newtime = newtime * 60;
                 }
 
-                DB.ExecuteNonQuery("UPDATE htbldeadlines SET [time] = @p1, description = @p2 WHERE deadlineid = @p3",
-                    DB.NewDBParameter("@p1", newtime), DB.NewDBParameter("@p2", description), DB.NewDBParameter("@p3", id));
+                DB.ExecuteNonQuery("UPDATE htbldeadlines SET [time] = @p1, description = ISNULL(@p2, description) WHERE deadlineid = @p3",
+                    DB.NewDBParameter("@p1", newtime), DB.NewDBParameter("@p2", (object)description ?? DBNull.Value), DB.NewDBParameter("@p3", id));
                 x.AddedRows.Add(new string[] { context.Request["value"] });
             }
             catch (Exception ex)
