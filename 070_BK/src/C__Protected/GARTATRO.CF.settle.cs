@@ -31,7 +31,7 @@ namespace GARTATRO.CF {
 
         #region ----------- active agent config
 
-        var activeAgentConfig = DB.ExecuteDataset("SELECT htblusers.userid, htblagents.active, htblusers.ticketssort FROM htblagents INNER JOIN htblusers ON htblusers.userid = htblagents.userid WHERE htblagents.agentid = @p1", DB.NewDBParameter("@p1", activeAgent)); // inclusief active status
+        var activeAgentConfig = DB.ExecuteDataset("SELECT htblusers.userid, htblagents.active, htblusers.ticketssort, htblusers.roleid permissionid FROM htblagents INNER JOIN htblusers ON htblusers.userid = htblagents.userid WHERE htblagents.agentid = @p1", DB.NewDBParameter("@p1", activeAgent)); // inclusief active status
 
         #endregion
 
@@ -327,8 +327,8 @@ namespace GARTATRO.CF {
       string email = System.Web.HttpContext.Current.Request["email"];
 
       // ophalen van het systeem
-      var qsql = "SELECT * FROM htblusers WHERE email = @email";
-      var parms = new IDbDataParameter[] { DB.NewDBParameter("@email", email) };
+      var qsql = "SELECT * FROM htblusers WHERE email = @email AND userid <> @userid";
+      var parms = new IDbDataParameter[] { DB.NewDBParameter("@email", email), DB.NewDBParameter("@userid", id) };
       var dsuser = DB.ExecuteDataset(qsql, parms);
 
       if (dsuser.Rows.Count > 0) {
