@@ -259,22 +259,25 @@ namespace GARTATRO.Controllers
             if (dt.Rows.Count > 0)
             {
                 HDCustomField loaded = Field(dt.Rows[0], false);
-                if (fields.ContainsKey(id))
+                lock (CacheController.GetFromCache(CacheItem.HDCustomfields_lock) ?? fields)
                 {
-                    field = fields[id];
-                    field.Name = loaded.Name;
-                    field.Type = loaded.Type;
-                    field.LabelText = loaded.LabelText;
-                    field.Editable = loaded.Editable;
-                    field.ShowInOverview = loaded.ShowInOverview;
-                    field.Values = loaded.Values;
-                    field.NameTranslations = loaded.NameTranslations;
-                    field.LabelTextTranslations = loaded.LabelTextTranslations;
-                }
-                else
-                {
-                    field = loaded;
-                    fields[id] = field;
+                    if (fields.ContainsKey(id))
+                    {
+                        field = fields[id];
+                        field.Name = loaded.Name;
+                        field.Type = loaded.Type;
+                        field.LabelText = loaded.LabelText;
+                        field.Editable = loaded.Editable;
+                        field.ShowInOverview = loaded.ShowInOverview;
+                        field.Values = loaded.Values;
+                        field.NameTranslations = loaded.NameTranslations;
+                        field.LabelTextTranslations = loaded.LabelTextTranslations;
+                    }
+                    else
+                    {
+                        field = loaded;
+                        fields[id] = field;
+                    }
                 }
             }
             return field;
@@ -286,9 +289,12 @@ namespace GARTATRO.Controllers
         public static Dictionary<int, HDCustomField> DeleteCustomField(int id)
         {
             var fields = GetCachedCustomFields();
-            if (fields.ContainsKey(id))
+            lock (CacheController.GetFromCache(CacheItem.HDCustomfields_lock) ?? fields)
             {
-                fields.Remove(id);
+                if (fields.ContainsKey(id))
+                {
+                    fields.Remove(id);
+                }
             }
             return fields;
         }
