@@ -197,9 +197,17 @@ namespace GARTATRO.Controllers
         {
             var reports = (Dictionary<int, HDReport>)CacheController.GetFromCache(CacheItem.HDReport);
 
-            if (reports.ContainsKey(id))
+            if (reports == null)
             {
-                reports.Remove(id);
+                return new Dictionary<int, HDReport>();
+            }
+
+            lock (CacheController.GetFromCache(CacheItem.HDReport_lock))
+            {
+                if (reports.ContainsKey(id))
+                {
+                    reports.Remove(id);
+                }
             }
 
             return reports;
