@@ -203,11 +203,14 @@ namespace GARTATRO.Controllers
         /// <returns></returns>
         public static Dictionary<int, HDShortcut> DeleteHDShortcut(int id)
         {
-            var shortcuts = (Dictionary<int, HDShortcut>)CacheController.GetFromCache(CacheItem.HDShortcut);
+            var shortcuts = GetCachedShortcuts();
 
-            if (shortcuts.ContainsKey(id))
+            lock (CacheController.GetFromCache(CacheItem.HDShortcuts_lock))
             {
-                shortcuts.Remove(id);
+                if (shortcuts.ContainsKey(id))
+                {
+                    shortcuts.Remove(id);
+                }
             }
 
             return shortcuts;
