@@ -230,10 +230,8 @@ static class PictureRenderer
             Image source;
             if (fromData)
             {
-                using (MemoryStream memoryStream = new MemoryStream(pictureData))
-                {
-                    source = Image.FromStream(memoryStream);
-                }
+                MemoryStream memoryStream = new MemoryStream(pictureData);
+                source = Image.FromStream(memoryStream);
             }
             else
             {
