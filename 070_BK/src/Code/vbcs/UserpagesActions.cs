@@ -276,9 +276,9 @@ namespace GARTATRO.CF
                         }
                         ret1 += "</select>";
 
-                        ret.AddedRows.Add( new[] { "<img width='16' height='16' src='" + General.PathPrefix() + "actions/" + icon + "'> ",
-                                                    Description,
-                                                    aAction,
+                        ret.AddedRows.Add( new[] { "<img width='16' height='16' src='" + General.PathPrefix() + "actions/" + HttpUtility.HtmlEncode(icon) + "'> ",
+                                                    HttpUtility.HtmlEncode(Description),
+                                                    HttpUtility.HtmlEncode(aAction),
                                                     ret1,
                                                     Sortorder.ToString(),
                                                     "<input type='checkbox' " + CheckedValue(Enabled) + " title='Enabled'/>",
