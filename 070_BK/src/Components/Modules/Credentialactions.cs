@@ -62,7 +62,7 @@ namespace GARTATRO.CF
                 {
                     jsR.AddedRows.Add(new string[] { " " });
                     jsR.Error = true;
-                    if (ex.ErrorCode == -2146232060) //unique credname
+                    if (ex.Errors[0].Number == 2601 || ex.Errors[0].Number == 2627) //unique credname
                     {
                         jsR.Emsg = "This credential name already exists! \n Please enter a unique credential name.";
                     }
@@ -76,7 +76,7 @@ namespace GARTATRO.CF
                 {
                     jsR.AddedRows.Add(new string[] { " " });
                     jsR.Error = true;
-                    if (ex.ErrorCode == -2147467259) //unique credname
+                    if (ex.Errors[0].NativeError == 25016) //unique credname
                     {
                         jsR.Emsg = "This credential name already exists! \n Please enter a unique credential name.";
                     }
@@ -609,6 +609,10 @@ namespace GARTATRO.CF
             {
                 query += ", Blank=1 ";
             }
+            else if (password != "*****")
+            {
+                query += ", Blank=0 ";
+            }
 
             if (password != "*****")
             {
@@ -1062,7 +1066,7 @@ namespace GARTATRO.CF
                         type1 = "IP address + credential";
                     }
                     jsR.Error = true;
-                    if (ex.ErrorCode == -2146232060) //unique key id'
+                    if (ex.Errors[0].Number == 2601 || ex.Errors[0].Number == 2627) //unique key id'
                     {
                         jsR.Emsg = "This " + type1 + " already exists! \n Please enter a unique " + type1 + ".";
                     }
@@ -1092,7 +1096,7 @@ namespace GARTATRO.CF
                         type2 = "IP address + credential";
                     }
                     jsR.Error = true;
-                    if (ex.ErrorCode == -2147467259) //unique key id'
+                    if (ex.Errors[0].NativeError == 25016) //unique key id'
                     {
                         jsR.Emsg = "This " + type2 + " already exists! \n Please enter a unique " + type2 + ".";
                     }
@@ -1401,6 +1405,11 @@ namespace GARTATRO.CF
                                         {
                                             error.Add("Missing password.");
                                         }
+                                    }
+
+                                    if (error.Count == 0 && arSplit.Length <= 3 && !string.IsNullOrEmpty(strLine))
+                                    {
+                                        error.Add("Missing credential type.");
                                     }
 
                                     if (error.Count == 0 && arSplit.Length > 3)
