@@ -88,14 +88,14 @@ namespace GARTATRO.Widgets
             parameters.Add(DB.NewDBParameter("@aid", User.Current().AgentID));
             parameters.Add(DB.NewDBParameter("@uid", User.Current().UserID));
             parameters.Add(DB.NewDBParameter("@date1", new DateTime(year, 1, 1)));
-            parameters.Add(DB.NewDBParameter("@date2", new DateTime(year, 12, 31)));
+            parameters.Add(DB.NewDBParameter("@date2", new DateTime(year, 12, 31, 23, 59, 59, 997)));
 
             text = "";
 
             if (!User.Current().IsAgent() || !User.Current().IsInRole(Permission.AccessAllTickets))
             {
                 int paramIndex = 0;
-                string teamRestriction = " AND (htblticketteam.teamid = NULL OR htblticketteam.teamid = ''";
+                string teamRestriction = " AND (htblticketteam.teamid IS NULL OR htblticketteam.teamid = ''";
                 Agent agentInDb = AgentController.GetCachedAgent(User.Current().AgentID);
                 foreach (Team team in agentInDb.Teams.Values)
                 {
