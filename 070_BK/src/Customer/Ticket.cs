@@ -242,8 +242,9 @@ namespace GARTATRO.WS
                     var notesdeleted = DB.ExecuteDataset("SELECT DISTINCT noteid, status FROM htblhistory WHERE ticketid = @p1 AND noteid IS NOT NULL AND typeid IN (11, 12, 13, 30,31,50)", true, DB.NewDBParameter("@p1", id));
 
                     Dictionary<int, int> points = notesdeleted.AsEnumerable()
-                        .ToDictionary<DataRow, int, int>(row => row.Field<int>(0),
-                                                 row => row.Field<int>(1));
+                        .Where(row => !row.IsNull(1))
+                        .GroupBy(row => row.Field<int>(0))
+                        .ToDictionary(g => g.Key, g => g.First().Field<int>(1));
 
                     foreach (DataRow dr in notes.Rows)
                     {
@@ -337,12 +338,12 @@ namespace GARTATRO.WS
                                                 var appm = Tr.Do(CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(appdate.Month), Tr.TranslationEncoding.Html);
                                                 var appd = Tr.Do(CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName(appdate.DayOfWeek), Tr.TranslationEncoding.Html);
                                                 iCalendarthing += "<table class=\"icalendartable\"><tbody><tr><td style=\"background-color: #eee;\" valign=\"top\"><table class=\"icalendartabledisplay\" cellpadding=\"3\"><tbody><tr><td><b>" + appm + "</b></td></tr><tr><td style=\"font-size: 20px; border-bottom: solid 1px #eee;\"><b>" + appdate.Day + "</b></td></tr><tr><td><b>" + appd + "</b></td></tr></tbody></table></td>";
-                                                iCalendarthing += "<td><table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\"><tr><td><b style=\"font-size: 16px;\">" + appointment[2] + "</b></td></tr>";
+                                                iCalendarthing += "<td><table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\"><tr><td><b style=\"font-size: 16px;\">" + HttpUtility.HtmlEncode(appointment[2]) + "</b></td></tr>";
                                                 iCalendarthing += "<tr><td><table><tbody><tr><td valign=\"top\"><b>" + Tr.Do("When", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + appointment[0] + "</td></tr>";
                                                 if (appointment[0] != appointment[1])
                                                     iCalendarthing += "<tr><td valign=\"top\"><b>" + Tr.Do("End", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + appointment[1] + "</td></tr>";
-                                                iCalendarthing += "<tr><td valign=\"top\"><b>" + Tr.Do("Where", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + appointment[4] + "</td></tr>";
-                                                iCalendarthing += "<tr><td valign=\"top\"><b>" + Tr.Do("Description", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + appointment[3] + "</td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
+                                                iCalendarthing += "<tr><td valign=\"top\"><b>" + Tr.Do("Where", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + HttpUtility.HtmlEncode(appointment[4]) + "</td></tr>";
+                                                iCalendarthing += "<tr><td valign=\"top\"><b>" + Tr.Do("Description", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + HttpUtility.HtmlEncode(appointment[3]) + "</td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
                                             }
                                         }
                                     }
@@ -362,7 +363,7 @@ namespace GARTATRO.WS
                             if (dtNoteEdits.Rows.Count > 0)
                             {
                                 notes.Rows[i]["edited"] = true;
-                                string name = (string)dtNoteEdits.Rows[0]["name"];
+                                string name = HttpUtility.HtmlEncode((string)dtNoteEdits.Rows[0]["name"]);
                                 DateTime date = (DateTime)dtNoteEdits.Rows[0]["date"];
                                 editablenote = "<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>" + Tr.Do("Last Edit By:", Tr.TranslationEncoding.Html) + " </b>" + name + " " + Tr.Do("on", Tr.TranslationEncoding.Html) + " " + date.ToString(User.Current().DateTimeFormat) + "</div>";
                             }
@@ -437,12 +438,12 @@ namespace GARTATRO.WS
                                 var appm = Tr.Do(CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(appdate.Month), Tr.TranslationEncoding.Html);
                                 var appd = Tr.Do(CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName(appdate.DayOfWeek), Tr.TranslationEncoding.Html);
                                 iCalendarthing2 += "<table class=\"icalendartable\"><tbody><tr><td style=\"background-color: #eee;\" valign=\"top\"><table class=\"icalendartabledisplay\" cellpadding=\"3\"><tbody><tr><td><b>" + appm + "</b></td></tr><tr><td style=\"font-size: 20px; border-bottom: solid 1px #eee;\"><b>" + appdate.Day + "</b></td></tr><tr><td><b>" + appd + "</b></td></tr></tbody></table></td>";
-                                iCalendarthing2 += "<td><table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\"><tr><td><b style=\"font-size: 16px;\">" + appointment[2] + "</b></td></tr>";
+                                iCalendarthing2 += "<td><table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\"><tr><td><b style=\"font-size: 16px;\">" + HttpUtility.HtmlEncode(appointment[2]) + "</b></td></tr>";
                                 iCalendarthing2 += "<tr><td><table><tbody><tr><td valign=\"top\"><b>" + Tr.Do("When", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + appointment[0] + "</td></tr>";
                                 if (appointment[0] != appointment[1])
                                     iCalendarthing2 += "<tr><td valign=\"top\"><b>" + Tr.Do("End", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + appointment[1] + "</td></tr>";
-                                iCalendarthing2 += "<tr><td valign=\"top\"><b>" + Tr.Do("Where", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + appointment[4] + "</td></tr>";
-                                iCalendarthing2 += "<tr><td valign=\"top\"><b>" + Tr.Do("Description", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + appointment[3] + "</td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
+                                iCalendarthing2 += "<tr><td valign=\"top\"><b>" + Tr.Do("Where", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + HttpUtility.HtmlEncode(appointment[4]) + "</td></tr>";
+                                iCalendarthing2 += "<tr><td valign=\"top\"><b>" + Tr.Do("Description", Tr.TranslationEncoding.Html) + ":</b> </td><td valign=\"top\">" + HttpUtility.HtmlEncode(appointment[3]) + "</td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
                             }
                         }
                     }
@@ -565,11 +566,17 @@ namespace GARTATRO.WS
                     }
 
                     //* Add the ticket to the edit and notenew dictionaries
-                    if (!((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)context.Application["addingnotes"]).ContainsKey(id))
-                        ((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)context.Application["addingnotes"])[id] = new Dictionary<int, HelpdeskActions.UserStamp>();
+                    lock (context.Application["addingnotes"])
+                    {
+                        if (!((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)context.Application["addingnotes"]).ContainsKey(id))
+                            ((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)context.Application["addingnotes"])[id] = new Dictionary<int, HelpdeskActions.UserStamp>();
+                    }
 
-                    if (!((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)context.Application["edittickets"]).ContainsKey(id))
-                        ((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)context.Application["edittickets"])[id] = new Dictionary<int, HelpdeskActions.UserStamp>();
+                    lock (context.Application["edittickets"])
+                    {
+                        if (!((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)context.Application["edittickets"]).ContainsKey(id))
+                            ((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)context.Application["edittickets"])[id] = new Dictionary<int, HelpdeskActions.UserStamp>();
+                    }
 
                     interfacelinks = bool.Parse(((DataTable)context.Application["hdsetup"]).Rows[0]["allowkblinks"].ToString());
 
@@ -702,7 +709,7 @@ namespace GARTATRO.WS
 
                     if (descDataTable.Rows.Count > 0)
                     {
-                        string name = (string)descDataTable.Rows[0]["name"];
+                        string name = HttpUtility.HtmlEncode((string)descDataTable.Rows[0]["name"]);
                         DateTime date = (DateTime)descDataTable.Rows[0]["changed"];
                         descriptionedit = "<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>" + Tr.Do("Last Edit By:", Tr.TranslationEncoding.Html) + " </b>" + name + " " + Tr.Do("on", Tr.TranslationEncoding.Html) + " " + date.ToString(User.Current().DateTimeFormat) + "</div>";
                     }
