@@ -139,7 +139,7 @@ namespace GARTATRO.WS
                 if (Directory.Exists(FolderMethods.GetPath(LSFolder.HelpdeskTemplateFiles)))
                 {
                     DirectoryInfo dir = new DirectoryInfo(FolderMethods.GetPath(LSFolder.HelpdeskTemplateFiles));
-                    FileInfo[] filesjo = dir.GetFiles("*" + templateid + "_*");
+                    FileInfo[] filesjo = dir.GetFiles(templateid + "_*");
                     foreach (FileInfo fi in filesjo) //delete all files which contain '[templateid]_'
                     {
                         fi.Delete();
@@ -231,7 +231,7 @@ namespace GARTATRO.WS
                         {
                             try
                             {
-                                System.IO.File.Delete(context.Server.MapPath("~/") + General.CombinePaths("helpdesk", "templatefiles", s));
+                                System.IO.File.Delete(context.Server.MapPath("~/") + General.CombinePaths("helpdesk", "templatefiles", Path.GetFileName(s)));
                             }
                             catch { }
                         }
@@ -262,7 +262,7 @@ namespace GARTATRO.WS
                         {
                             byte[] data = System.Convert.FromBase64String(context.Request["inlineattachment" + i].Substring(index + 7));
 
-                            string addstring = templateid + "_" + context.Request["inlineattachmentname" + i];
+                            string addstring = templateid + "_" + Path.GetFileName(context.Request["inlineattachmentname" + i]);
                             try
                             {
                                 using (FileStream fs = new FileStream(templatesfolder + addstring, FileMode.CreateNew, FileAccess.Write, FileShare.None))
