@@ -113,7 +113,11 @@ namespace GARTATRO.WS
                                 User.Current().TicketsSort = context.Request["ticketssort"];
                             }
                             context.Session["Webuser"] = user;
-                            ((Dictionary<string, WebUser>)CacheController.GetFromCache(CacheItem.WebUsers))[context.Session.SessionID] = user;
+                            var webUsers = (Dictionary<string, WebUser>)CacheController.GetFromCache(CacheItem.WebUsers);
+                            lock (webUsers)
+                            {
+                                webUsers[context.Session.SessionID] = user;
+                            }
                             user.Cache.RefreshReminders();
                             break;
                         }
