@@ -17,7 +17,8 @@ namespace GARTATRO.WS
             int tabID = int.Parse(context.Request.QueryString["tabID"]);
             int pageID = int.Parse(((WebUser)context.Session["Webuser"]).PageID.ToString(CultureInfo.InvariantCulture));
 
-            DB.ExecuteNonQuery("delete from tsyswebtabs where tabid=@tabid",DB.NewDBParameter("@tabid", tabID));
+            DB.ExecuteNonQuery("delete from tsyswebtabs where tabid=@tabid and PageID=@pageid",DB.NewDBParameter("@tabid", tabID),
+                DB.NewDBParameter("@pageid", pageID));
 
             DataTable dt = DB.ExecuteDataset("SELECT * FROM tsysWebTabs where PageID=@pageid OR GlobalTabs = 1 ORDER BY Sortorder",
                 DB.NewDBParameter("@pageid", pageID));
