@@ -356,6 +356,7 @@ namespace GARTATRO.CF
                     msg = rowErrors[row];
                     msg = msg.Replace("\\", "\\\\");
                     msg = System.Text.RegularExpressions.Regex.Replace(msg, "\r\n", "");
+                    msg = msg.Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n");
                     sb.Append("{\"rowNumber\": " + row + ",\"message\": \"" + msg + "\"},");
                 }
                 errCount++;
