@@ -208,7 +208,7 @@ namespace GARTATRO.WS
 
                     List<string> cleanUp = new List<string>();
                     int tmpnumrows = 0;
-                    Dictionary<string, string> failedAssets = new Dictionary<string, string>();
+                    List<KeyValuePair<string, string>> failedAssets = new List<KeyValuePair<string, string>>();
                     foreach (DataRow row in myview.Rows) {
                         if (!cleanUp.Contains(row["assetid"].ToString())) {
 
@@ -239,10 +239,10 @@ namespace GARTATRO.WS
                                 myassetname = DB.ExecuteScalar("SELECT AssetName FROM tblAssets WHERE AssetID = @assetid", myparams).ToString();
 
                                 if (myError.Message.IndexOf("FK_tsysscanqueue_tsysASServers", StringComparison.OrdinalIgnoreCase) != -1) {
-                                    failedAssets.Add(myassetname, "Scanserver '" + HttpUtility.HtmlEncode(scanserver) + "' doesn't exist.");
+                                    failedAssets.Add(new KeyValuePair<string, string>(myassetname, "Scanserver '" + HttpUtility.HtmlEncode(scanserver) + "' doesn't exist."));
                                 }
                                 else {
-                                    failedAssets.Add(myassetname, myError.Message);
+                                    failedAssets.Add(new KeyValuePair<string, string>(myassetname, HttpUtility.HtmlEncode(myError.Message)));
                                 }
                             }
                         }
@@ -250,7 +250,7 @@ namespace GARTATRO.WS
 
                     string emsg = "";
                     foreach (KeyValuePair<string, string> failure in failedAssets) {
-                        emsg = emsg + "<li>" + failure.Key + ": " + failure.Value + "</li>";
+                        emsg = emsg + "<li>" + HttpUtility.HtmlEncode(failure.Key) + ": " + failure.Value + "</li>";
                     }
 
                     ret.AddedRows.Add(new string[] { tmpnumrows.ToString(), "Asset(s) Added", string.IsNullOrEmpty(emsg) ? "" : "<ul>" + emsg + "</ul>" });
