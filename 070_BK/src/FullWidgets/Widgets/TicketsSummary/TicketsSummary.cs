@@ -197,7 +197,7 @@ namespace GARTATRO.Widgets
                         int mod = Convert.ToInt32(today.DayOfWeek) - 1;
                         if (mod < 0) mod = 6;
                         d1 = today.AddDays(-mod);
-                        d2 = today.AddDays(6 - mod);
+                        d2 = today.AddDays(7 - mod).AddTicks(-1);
                         break;
                     case 5: // last 7 days
                         d1 = today.AddDays(-6);
@@ -249,8 +249,8 @@ namespace GARTATRO.Widgets
             }
             else
             {
-                d1 = DateTime.ParseExact(txtstartdate, User.Current().DateFormat, null);
-                d2 = chktoday ? DateTime.Now : DateTime.ParseExact(txtenddate, User.Current().DateFormat, null);
+                if (!DateTime.TryParseExact(txtstartdate, User.Current().DateFormat, null, System.Globalization.DateTimeStyles.None, out d1)) d1 = DateTime.Today.AddDays(-7);
+                if (chktoday || !DateTime.TryParseExact(txtenddate, User.Current().DateFormat, null, System.Globalization.DateTimeStyles.None, out d2)) d2 = DateTime.Now;
                 d1 = new DateTime(d1.Year, d1.Month, d1.Day, 0, 0, 0);
                 d2 = new DateTime(d2.Year, d2.Month, d2.Day, 23, 59, 59);
             }
@@ -288,7 +288,7 @@ namespace GARTATRO.Widgets
                 where += " AND (htblticketteam.teamid IN(SELECT teamid FROM htblagentteam WHERE agentid = @aid) OR htblticket.agentid = @aid OR htblticket.fromuserid = @uid OR htblticket.ticketid IN (SELECT ticketid FROM htblticketsubscribers WHERE agentid = @aid AND ticketid IS NOT NULL)) ";
             }
 
-            if (where != "")
+            if (where != "" || perm)
             {
                 tickets = DB.ExecuteDataset(@"SELECT 
                       htblticket.ticketid, htblticket.subject, htblticket.date, htblticket.ticketstateid, htblticket.slaname, htblticket.slainitial, htblticket.slaresolved, CASE WHEN htblticket.resolvecalc = 1 THEN 1 ELSE 0 END AS res, CASE WHEN (htblhistory.typeid = 1 OR
@@ -325,7 +325,7 @@ namespace GARTATRO.Widgets
             for (int i = 0; i < tickets.Rows.Count; i++)
             {
                 if (hidden.Contains(int.Parse(tickets.Rows[i]["ticketid"].ToString()))) continue;
-                while (i + 1 < tickets.Rows.Count && tickets.Rows[i]["closeddate"].ToString() == "" && tickets.Rows[i]["ticketid"].ToString() == tickets.Rows[i + 1]["ticketid"].ToString())
+                while (i + 1 < tickets.Rows.Count && tickets.Rows[i]["ticketstateid"].ToString() == "1" && tickets.Rows[i]["closeddate"].ToString() == "" && tickets.Rows[i]["ticketid"].ToString() == tickets.Rows[i + 1]["ticketid"].ToString())
                 {
                     i++;
                 }
