@@ -19,7 +19,12 @@ namespace GARTATRO.Widgets
                 current.State = new XElement("state", "");
                 current.State.Add(new XElement("domain", txtdomain.Text));
                 current.State.Add(new XElement("domainrole", System.Web.HttpContext.Current.Request["domainrole"]));
-                current.State.Add(new XElement("days", int.Parse(days.Text).ToString()));
+                int parsedDays;
+                if (!int.TryParse(days.Text, out parsedDays))
+                {
+                    parsedDays = 7; //same default as an unsaved widget
+                }
+                current.State.Add(new XElement("days", parsedDays.ToString()));
                 
                 current.SaveState();
                 BindEvents(ref dayss, ref displaydomainrole, ref domain, ref result, ref thedomainrole, ref txtdomain, ref days, ref domainrole);
