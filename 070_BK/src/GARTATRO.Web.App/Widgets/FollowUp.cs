@@ -52,11 +52,11 @@ namespace GARTATRO.Widgets
                 current.State.Add(new XElement("show", "111"));
             }
 
-            title = current.State.Element("report").Value == "1" ? Tr.Do("Team follow ups" , Tr.TranslationEncoding.Javascript) : Tr.Do("My follow ups", Tr.TranslationEncoding.Javascript);
+            title = (string)current.State.Element("report") == "1" ? Tr.Do("Team follow ups" , Tr.TranslationEncoding.Javascript) : Tr.Do("My follow ups", Tr.TranslationEncoding.Javascript);
 
-            height = Int32.Parse(current.State.Element("height").Value);
+            height = Int32.TryParse((string)current.State.Element("height"), out height) ? height : 150;
             options = current.State.Element("show").Value;
-            report = Int32.Parse(current.State.Element("report").Value);
+            report = Int32.TryParse((string)current.State.Element("report"), out report) ? report : 1;
 
             string showq = "";
 
@@ -68,7 +68,7 @@ namespace GARTATRO.Widgets
 
             if (options[2] == '1') showqa.Add("DATEDIFF(day,GETDATE(),htblticket.flaggeddate) > 0");
 
-            showq = (options[0] == '0' ? " AND htblticket.flaggeddate IS NOT NULL AND (" : " AND (") + String.Join(" OR ", showqa.ToArray()) + ")";         
+            showq = (options[0] == '0' ? " AND htblticket.flaggeddate IS NOT NULL AND (" : " AND (") + (showqa.Count > 0 ? String.Join(" OR ", showqa.ToArray()) : "1 = 0") + ")";         
 
             if (report != 1)
             {
