@@ -351,14 +351,6 @@ namespace GARTATRO.Widgets
                         #region Get text name and generate table
                         if (String.IsNullOrEmpty(error))
                         {
-                            if (topvaluenumber > 0)
-                            {
-                                if (data.Rows.Count > 1)
-                                {
-                                    DataView dv = new DataView(data);
-                                    data = dv.ToTable().AsEnumerable().Take(topvaluenumber).CopyToDataTable();
-                                }
-                            }
                             switch (report_name)
                             #region chart across agents per average response-time
                             {
@@ -376,15 +368,17 @@ namespace GARTATRO.Widgets
                                                  select new System.Tuple<object, object>(a["assigndate"], a["responsedate"])).ToList();
 
                                         double sum = 0;
+                                        int answered = 0;
                                         foreach (var ll in l)
                                         {
                                             if (ll.Item1.ToString() != "" && ll.Item2.ToString() != "")
                                             {
                                                 sum += ((DateTime)ll.Item2 - (DateTime)ll.Item1).TotalMinutes;
+                                                answered++;
                                             }
                                         }
 
-                                        var result = (float)(sum / l.Count);
+                                        var result = (float)(answered > 0 ? sum / answered : 0);
 
                                         DataRow newRow = collData.NewRow();
                                         newRow["Agent"] = targetagent;
@@ -410,15 +404,17 @@ namespace GARTATRO.Widgets
                                                  select new System.Tuple<object, object>(a["assigndate"], a["responsedate"])).ToList();
 
                                         double sum = 0;
+                                        int answered = 0;
                                         foreach (var ll in l)
                                         {
                                             if (ll.Item1.ToString() != "" && ll.Item2.ToString() != "")
                                             {
                                                 sum += ((DateTime)ll.Item2 - (DateTime)ll.Item1).TotalMinutes;
+                                                answered++;
                                             }
                                         }
 
-                                        var result = (float)(sum / l.Count);
+                                        var result = (float)(answered > 0 ? sum / answered : 0);
 
                                         DataRow newRow = collDataT.NewRow();
                                         newRow["Team"] = targetteam;
@@ -429,6 +425,15 @@ namespace GARTATRO.Widgets
                                     data = collDataT;
                                     break;
                                 #endregion
+                            }
+
+                            if (topvaluenumber > 0)
+                            {
+                                if (data.Rows.Count > 1)
+                                {
+                                    DataView dv = new DataView(data);
+                                    data = dv.ToTable().AsEnumerable().Take(topvaluenumber).CopyToDataTable();
+                                }
                             }
 
                             title = datacpy.Select("Reportquery='" + report_name + "'")[0]["Reporttitle"].ToString().Remove(0, 6);
