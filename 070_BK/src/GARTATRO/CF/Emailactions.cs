@@ -214,7 +214,9 @@ namespace GARTATRO.CF
                 string password = form["SMTPPassword"] ?? "";
                 if (password == "*****")
                 {
-                    DataRow stored = DB.ExecuteDataset("SELECT SMTPPassword, SMTPPasswordKeyHash FROM tsysMailConfig WHERE Servername = @p1", DB.NewDBParameter("@p1", form["servername"] ?? "")).Rows[0];
+                    DataRow stored = DB.ExecuteDataset("SELECT SMTPserver, SMTPPassword, SMTPPasswordKeyHash FROM tsysMailConfig WHERE Servername = @p1", DB.NewDBParameter("@p1", form["servername"] ?? "")).Rows[0];
+                    if (!string.Equals(stored["SMTPserver"].ToString().Trim(), (form["SMTPserver"] ?? "").Trim(), StringComparison.OrdinalIgnoreCase))
+                        throw new Exceptions.CustomException("Enter the password to test a different mail server.", "");
                     password = ((CredentialEncryption)HttpContext.Current.Application["CredentialEncryption"]).GetCipher().Decrypt(stored["SMTPPassword"].ToString(), stored["SMTPPasswordKeyHash"] == DBNull.Value ? (int?)null : Convert.ToInt32(stored["SMTPPasswordKeyHash"]));
                 }
                 MailAddress from = new MailAddress(form["SMTPFROM"], form["SMTPFROMDISPLAY"] ?? "");
