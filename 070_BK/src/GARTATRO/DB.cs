@@ -53,11 +53,13 @@ public static class DB
             {
                 SqlCommand cmd = new SqlCommand(strCommandText, (SqlConnection)theConnection);
                 cmd.CommandTimeout = 6000;
+                cmd.CommandType = commandType;
                 return cmd;
             }
 
             SqlCeCommand cmdCe = new SqlCeCommand(strCommandText, (SqlCeConnection)theConnection);
             cmdCe.CommandTimeout = 0;
+            cmdCe.CommandType = commandType;
             return cmdCe;
     }
 
@@ -153,13 +155,13 @@ public static class DB
         if (((bool)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.IsSqlServer)))
         {
             SqlParameter parameter = new SqlParameter(parameterName, parameterValue);
-            ((SqlCommand)(object)command).Parameters.Remove(parameter);
+            ((SqlCommand)(object)command).Parameters.RemoveAt(parameterName);
             return;
         }
 
         {
             SqlCeParameter parameter = new SqlCeParameter(parameterName, parameterValue);
-            ((SqlCeCommand)(object)command).Parameters.Remove(parameter);
+            ((SqlCeCommand)(object)command).Parameters.RemoveAt(parameterName);
 
         }
     }
