@@ -141,7 +141,7 @@ namespace GARTATRO.Controllers
 
             Dictionary<int, Event> cachedEvents = (Dictionary<int, Event>)CacheController.GetFromCache(CacheItem.Event);
 
-            if (cachedEvents.ContainsKey(id))
+            if (cachedEvents != null && cachedEvents.ContainsKey(id))
             {
                 cachedEvents[id].Deleted = true;
             }
@@ -195,13 +195,19 @@ namespace GARTATRO.Controllers
         {
             Dictionary<int, Event> dict = GetCachedEvents();
 
-            if (dict.ContainsKey(id)) { return dict[id]; }
+            lock (CacheController.GetFromCache(CacheItem.Events_lock))
+            {
+                if (dict.ContainsKey(id)) { return dict[id]; }
+            }
 
             RefreshAllEvents();
 
             dict = GetCachedEvents();
 
-            if (dict.ContainsKey(id)) { return dict[id]; }
+            lock (CacheController.GetFromCache(CacheItem.Events_lock))
+            {
+                if (dict.ContainsKey(id)) { return dict[id]; }
+            }
 
             return null;
         }
@@ -820,6 +826,10 @@ namespace GARTATRO.Controllers
         /// <returns>A list with repeated events.</returns>
         internal static List<Event> RepeatWeekly(DateTime intersectStart, DateTime intersectEnd, Event e)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return new List<Event>();
+            }
             DateTime start, end;
             TimeSpan ts;
 
@@ -861,6 +871,10 @@ namespace GARTATRO.Controllers
 
         internal static List<Event> RepeatMonthly(DateTime intersectStart, DateTime intersectEnd, Event e)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return new List<Event>();
+            }
             DateTime start, end;
             TimeSpan ts;
 
@@ -910,6 +924,10 @@ namespace GARTATRO.Controllers
 
         internal static List<Event> RepeatMonthlyExactDay(DateTime intersectStart, DateTime intersectEnd, Event e)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return new List<Event>();
+            }
             DateTime start, end;
             TimeSpan ts;
 
@@ -1087,6 +1105,10 @@ namespace GARTATRO.Controllers
         /// <returns>A <see cref="Nullable"/> <see cref="DateTime"/> representing the next occurrence of this event. Null is returned if there isn't a next occurrence.</returns>
         internal static DateTime? GetNextOccurrenceWeekly(Event e, DateTime? lastOccurrence)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return lastOccurrence;
+            }
             DateTime? result = null;
 
             // Get the start of the week, so all weeks start at their sunday (instead of midweek).
@@ -1134,6 +1156,10 @@ namespace GARTATRO.Controllers
         /// <returns>A <see cref="Nullable"/> <see cref="DateTime"/> representing the next occurrence of this event. Null is returned if there isn't a next occurrence.</returns>
         internal static DateTime? GetNextOccurrenceMonthly(Event e, DateTime? lastOccurrence)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return lastOccurrence;
+            }
             DateTime? result = null;
 
             // Loop from the start until the last occurrence.
@@ -1160,6 +1186,10 @@ namespace GARTATRO.Controllers
         /// <returns>A <see cref="Nullable"/> <see cref="DateTime"/> representing the next occurrence of this event. Null is returned if there isn't a next occurrence.</returns>
         internal static DateTime? GetNextOccurrenceMonthlyExactDay(Event e, DateTime? lastOccurrence)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return lastOccurrence;
+            }
             DateTime? result = null;
 
             DateTime start = GetFirstDateNotInPast(e);
@@ -1286,6 +1316,10 @@ namespace GARTATRO.Controllers
         /// <returns>A <see cref="Nullable"/> <see cref="DateTime"/> representing the last occurrence of this event. Null is returned if there isn't a previous occurrence.</returns>
         internal static DateTime? GetLastOccurrenceWeekly(Event e)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return null;
+            }
             DateTime? result = null;
 
             // Get the start of the week, so all weeks start at their sunday (instead of midweek).
@@ -1323,6 +1357,10 @@ namespace GARTATRO.Controllers
         /// <returns>A <see cref="Nullable"/> <see cref="DateTime"/> representing the last occurrence of this event. Null is returned if there isn't a previous occurrence.</returns>
         internal static DateTime? GetLastOccurrenceMonthly(Event e)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return null;
+            }
             DateTime? result = null;
 
             // Loop from the start until the last occurrence.
@@ -1342,6 +1380,10 @@ namespace GARTATRO.Controllers
         /// <returns>A <see cref="Nullable"/> <see cref="DateTime"/> representing the last occurrence of this event. Null is returned if there isn't a previous occurrence.</returns>
         internal static DateTime? GetLastOccurrenceMonthlyExactDay(Event e)
         {
+            if (e == null || e.Amount == 0)
+            {
+                return null;
+            }
             DateTime? result = null;
 
             DateTime start = GetFirstDateNotInPast(e);
