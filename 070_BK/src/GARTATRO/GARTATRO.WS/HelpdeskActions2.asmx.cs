@@ -243,7 +243,7 @@ namespace GARTATRO.WS
                     DB.ExecuteNonQuery("INSERT htblnotes (ticketid, userid, note, notetype, servicechange, emailmessageid) VALUES (@p1, @p2, @p3, @p4, @p5, @p6)", new IDbDataParameter[] {
                                         DB.NewDBParameter("@p1",tid), 
                                         DB.NewDBParameter("@p2",User.Current().UserID),
-                                        DB.NewDBParameter("@p3","<b>"+Tr.Do(Strings.UCaseFirst("Ticket closed"), Tr.TranslationEncoding.Html)+"</b>"+reason),
+                                        DB.NewDBParameter("@p3","<b>"+Tr.Do(Strings.UCaseFirst("Ticket closed"), Tr.TranslationEncoding.Html)+"</b>"+System.Web.HttpUtility.HtmlEncode(reason)),
                                         DB.NewDBParameter("@p4",2),
                                         DB.NewDBParameter("@p5",1),
                                         DB.NewDBParameter("@p6",((dt.Rows.Count > 0)?dt.Rows[0][0]:"")),
@@ -416,7 +416,7 @@ namespace GARTATRO.WS
                         DB.ExecuteNonQuery("INSERT htblnotes (ticketid, userid, note, notetype, servicechange, emailmessageid) VALUES (@p1, @p2, @p3, @p4, @p5, @p6)", new IDbDataParameter[] {
                                 DB.NewDBParameter("@p1",Id.Key), 
                                 DB.NewDBParameter("@p2",User.Current().UserID),
-                                DB.NewDBParameter("@p3","<b>"+Tr.Do(Strings.UCaseFirst("Ticket closed"), Tr.TranslationEncoding.Html)+"</b>"+context.Request["reason"]),
+                                DB.NewDBParameter("@p3","<b>"+Tr.Do(Strings.UCaseFirst("Ticket closed"), Tr.TranslationEncoding.Html)+"</b>"+System.Web.HttpUtility.HtmlEncode(context.Request["reason"])),
                                 DB.NewDBParameter("@p4",2),
                                 DB.NewDBParameter("@p5",1),
                                 DB.NewDBParameter("@p6",((dt.Rows.Count >0)?dt.Rows[0][0]:"")),
@@ -484,10 +484,10 @@ namespace GARTATRO.WS
                     {
                         lock (context.Session["lock_opentickets"])
                         {
-                            if (((OrderedDictionary)context.Session["opentickets"]).Contains(Id.Key))
+                            if (((OrderedDictionary)context.Session["opentickets"]).Contains(int.Parse(Id.Key)))
                             {
                                 var opentickets = (OrderedDictionary)context.Session["opentickets"];
-                                opentickets.Remove(Id.Key);
+                                opentickets.Remove(int.Parse(Id.Key));
                                 context.Session["opentickets"] = opentickets;
                             }
                         }
