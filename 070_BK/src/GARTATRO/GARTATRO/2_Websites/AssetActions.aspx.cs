@@ -35,6 +35,7 @@ namespace GARTATRO.WS
 
 			if (HttpContext.Request["action"] == "removeDisconnected")
 			{
+				User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditData);
 				int assetid = int.Parse(HttpContext.Request["assetid"]);
 
 				DB.ExecuteNonQuery("DELETE FROM tblSNMPAssetMac WHERE assetid = @assetid AND online = 0", new IDbDataParameter[] { DB.NewDBParameter("@assetid", assetid) });
@@ -174,7 +175,7 @@ namespace GARTATRO.WS
 
 					string[] allowedExtensions = General.AllowedExtensions;
 					string extension = Path.GetExtension(fileup.FileName).ToLower();
-					if (txtdocname.Text != "") { fileName = txtdocname.Text + extension; }
+					if (txtdocname.Text != "") { fileName = Path.GetFileName(txtdocname.Text) + extension; }
 
 					bool allowed = false;
 					foreach (string a in allowedExtensions)
@@ -1300,8 +1301,9 @@ namespace GARTATRO.WS
 					JavaScriptSerializer js = new JavaScriptSerializer();
 					Dictionary<string, string> asset = js.Deserialize<Dictionary<string, string>>((HttpContext.Request["AddRelation(s)"]));
 					int relType = int.Parse(HttpContext.Request["typeSelect"]);
-					DateTime startDate = DateTime.Now;
-					DateTime.TryParseExact(HttpContext.Request["startdate"], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out startDate);
+					DateTime startDate;
+					if (!DateTime.TryParseExact(HttpContext.Request["startdate"], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out startDate))
+						startDate = DateTime.Now;
 
 					if (HttpContext.Request["assetOrUser"] == "-1")
 					{
