@@ -209,6 +209,9 @@ namespace GARTATRO.WS
             {
                 ticketid = Int32.Parse(context.Request["id"]);
 
+                if (!TicketController.HasEditRights(ticketid))
+                    throw new CustomException("You have no edit rights to ticket: " + ticketid);
+
                 DB.ExecuteNonQuery("DELETE FROM htblticketsubscribers WHERE ticketid = @p1 AND agentid = @p2",
                                    DB.NewDBParameter("@p1", ticketid),
                                    DB.NewDBParameter("@p2", User.Current().AgentID));
@@ -339,7 +342,7 @@ namespace GARTATRO.WS
                         }
                     }
 
-                    if (context.Request["adjustteam"] == "on")
+                    if (context.Request["adjustteam"] == "on" && dtTeam.Rows.Count > 0)
                     {
                         DB.ExecuteNonQuery("DELETE FROM htblticketteam WHERE ticketid = @p1", DB.NewDBParameter("@p1", item.Key));
 
@@ -365,7 +368,8 @@ namespace GARTATRO.WS
                         if (dtTicketAfterChange.Rows[0]["slaname"].ToString() != "")
                         {
                             oHistory = new Dictionary<HistoryItem, object>();
-                            oHistory.Add(HistoryItem.TeamID, dtTeam.Rows[0]["teamid"]);
+                            if (dtTeam.Rows.Count > 0)
+                                oHistory.Add(HistoryItem.TeamID, dtTeam.Rows[0]["teamid"]);
                             oHistory.Add(HistoryItem.AgentID, User.Current().AgentID);
                             oHistory.Add(HistoryItem.NewValue, DB.ExecuteScalar("SELECT slaname FROM htblticket WHERE ticketid = @p1", DB.NewDBParameter("@p1", item.Key)).ToString());
                             oHistory.Add(HistoryItem.Status, 1);
@@ -386,8 +390,8 @@ namespace GARTATRO.WS
                 jso.ReturnValues.Add("TypeIcon", dtTicketType.Rows[0]["icon"].ToString());
                 jso.ReturnValues.Add("TypeColor", HttpUtility.HtmlEncode(CacheController.GetItemFromCache(CacheItem.TicketType, TranslationAttribute.Color, typeid.ToString())));
                 jso.ReturnValues.Add("AdjustTeam", context.Request["adjustteam"] == "on" ? "1" :"0");
-                jso.ReturnValues.Add("TeamName", HttpUtility.HtmlEncode(CacheController.GetItemFromCache(CacheItem.Team, TranslationAttribute.Name, dtTeam.Rows[0]["teamid"].ToString())));
-                jso.ReturnValues.Add("TeamColor", HttpUtility.HtmlEncode(dtTeam.Rows[0]["color"].ToString()));
+                jso.ReturnValues.Add("TeamName", dtTeam.Rows.Count > 0 ? HttpUtility.HtmlEncode(CacheController.GetItemFromCache(CacheItem.Team, TranslationAttribute.Name, dtTeam.Rows[0]["teamid"].ToString())) : "");
+                jso.ReturnValues.Add("TeamColor", dtTeam.Rows.Count > 0 ? HttpUtility.HtmlEncode(dtTeam.Rows[0]["color"].ToString()) : "");
                 jso.Emsg = context.Request["recalculatesla"] == "on" || context.Request["adjustteam"] == "on" ? "1" : "0";
             }
             catch (Exception ex)
