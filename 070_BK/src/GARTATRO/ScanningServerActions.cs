@@ -321,7 +321,7 @@ namespace GARTATRO.CF
                         show = (String.Format("/Report/report.aspx?det=web50getassetgroups&@assetgroupid={0}&title=Assets+in+{1}",gr["AssetGroupID"],gr["AssetGroup"].ToString().Replace(' ','+')));
                     }
                 
-					returnObj.AddedRows.Add(new string[] {"<a class='groupLink' id='groupLink" + selid + "' href="+show+">"+ gr["AssetGroup"]+"</a>", description, unique.ToString()});
+					returnObj.AddedRows.Add(new string[] {"<a class='groupLink' id='groupLink" + selid + "' href="+show+">"+ gr["AssetGroup"]+"</a>", HttpUtility.HtmlEncode(description), unique.ToString()});
  				} else if (type == 2) {
                     string sql = "UPDATE tsysAssetGroupScan SET Enabled=@p1, AssetType=@p3, Description=@p4, DNS=@p5, Day1 = @p7, Day2 = @p8, Day3 = @p9, Day4 = @p10, Day5 =@p11, Day6 =@p12, Day7 = @p13, Day1time = @p14, Day2time = @p15, Day3time = @p16, Day4time = @p17, Day5time = @p18, Day6time = @p19, Day7time =@p20, Recurring = @p22, Minutes = @p23, Waittime = @p24 WHERE AssetGroupScanID=@p2";
 					DB.ExecuteNonQuery(sql, 
@@ -352,7 +352,7 @@ namespace GARTATRO.CF
                     string sql2 = "Select * FROM tsysAssetTypes WHERE AssetType=@p1";
                     DataRow gr = DB.ExecuteDataset(sql2, DB.NewDBParameter("@p1", selidType)).Rows[0];
                 
-					returnObj.AddedRows.Add(new string[] {"<a class='typeLink' id='typeLink"+gr["AssetType"]+"' href='/Report/report.aspx?det=Web50getdevicebytype&title=All+"+gr["AssetTypename"].ToString().Replace(' ', '+') +"assets&@devicetype=" + gr["AssetType"] + "'>" + gr["AssetTypename"] + "</a>", description, unique.ToString()});
+					returnObj.AddedRows.Add(new string[] {"<a class='typeLink' id='typeLink"+gr["AssetType"]+"' href='/Report/report.aspx?det=Web50getdevicebytype&title=All+"+gr["AssetTypename"].ToString().Replace(' ', '+') +"assets&@devicetype=" + gr["AssetType"] + "'>" + gr["AssetTypename"] + "</a>", HttpUtility.HtmlEncode(description), unique.ToString()});
 				} else {
 
                     string sql = "UPDATE tsysAssetGroupScan SET Enabled=@p1, Report=@p3, Description=@p4, DNS=@p5, Day1 = @p7, Day2 = @p8, Day3 = @p9, Day4 = @p10, Day5 =@p11, Day6 =@p12, Day7 = @p13, Day1time = @p14, Day2time = @p15, Day3time = @p16, Day4time = @p17, Day5time = @p18, Day6time = @p19, Day7time =@p20, Recurring = @p22, Minutes = @p23, Waittime = @p24 WHERE AssetGroupScanID=@p2";
