@@ -149,7 +149,7 @@ namespace GARTATRO.WS
                     Match link = TemplateFileLink.Match(src.Split('?')[0]);
                     if (link.Success)
                     {
-                        string name = HttpUtility.UrlDecode(link.Groups[2].Value);
+                        string name = Path.GetFileName(HttpUtility.UrlDecode(link.Groups[2].Value).Replace('\\', '/'));
                         int fromid = int.Parse(link.Groups[1].Value);
                         if (fromid != id)
                         {
