@@ -87,6 +87,8 @@ namespace GARTATRO.WS
                     }
                     break;
                 case "importarticles":
+                    User.Current().CheckOrRolesRedirect(new[] { Enums.Permission.AlterKnowledgebaseArticles,
+                        Enums.Permission.EditConfiguration });
                     ImportKnowledgebaseArticles();
                     break;
                 case "kbsearchpreview":
@@ -561,7 +563,7 @@ namespace GARTATRO.WS
 
             try
             {
-                string name = System.Web.HttpUtility.JavaScriptStringEncode(context.Request["title"]);
+                string name = context.Request["title"];
                 string message = Vereyon.Web.HtmlSanitizer.SanitizeHtml(context.Request["text"]);
                 int catId = int.Parse(context.Request["category"]);
                 int tick = int.Parse(context.Request["tick"]);
@@ -719,6 +721,8 @@ namespace GARTATRO.WS
                                 string rowerror = "";
                                 if (!categories.Any(entry => entry.Value.Name == cat))
                                     rowerror += "Category '" + cat + "' does not exist. ";
+                                else if (!((Dictionary<int, bool>)context.Session["kbcategories"]).TryGetValue(categories.First(entry => entry.Value.Name == cat).Value.KBCatergoryID, out bool canEdit) || !canEdit)
+                                    rowerror += "You do not have edit rights for this knowledgebase category. ";
                                 if (string.IsNullOrWhiteSpace(title) || title.Contains("<script>"))
                                     rowerror += "Title is empty or contains illegal characters.";
                                 if (titles.Any(entry => entry.Value.Name == title))
@@ -844,6 +848,7 @@ namespace GARTATRO.WS
                 var error = rowerrors[item];
                 error = error.Replace("\\", "\\\\");
                 error = Regex.Replace(error, @"\r\n", "");
+                error = error.Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n");
                 sb.Append("{\"rowNumber\": " + item + ",\"message\": \"" + error + "\"},");
             }
             var rowerrorsstring = sb.ToString().TrimEnd(',');
