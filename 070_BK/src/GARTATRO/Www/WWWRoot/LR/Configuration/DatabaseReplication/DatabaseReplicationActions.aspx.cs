@@ -97,11 +97,11 @@ namespace GARTATRO.CF
                     enable = "<input title='Enabled' type='checkbox' class='checkenabled' name='chkEnabled'/>";
                 }
                 JsReturnObject.AddedRows.Add(new string[] { 
-                    "<a class='btn scannow scanbtn' href='Config/DatabaseReplication/DatabaseReplicationActions.aspx?action=scannow&id=" + id + "'><img src='" + General.PathPrefix() + "images/scannow.png' width='10' height='10'/>Scan now</a>",
+                    "<a class='btn scannow scanbtn' href='Config/DatabaseReplication/DatabaseReplicationActions.aspx?action=scannow&id=" + HttpUtility.HtmlAttributeEncode(id) + "'><img src='" + General.PathPrefix() + "images/scannow.png' width='10' height='10'/>Scan now</a>",
     enable,
-                IPDNS, 
+                HttpUtility.HtmlEncode(IPDNS), 
                               val_Port.ToString(), 
-                              description 
+                              HttpUtility.HtmlEncode(description) 
                             });
             }
             else
@@ -154,9 +154,9 @@ namespace GARTATRO.CF
                               id.ToString(), 
                               enable, 
     "<img src='" + General.PathPrefix() + "images/dbrep.png' width='16' height='16' />",
-                              IPDNS,
+                              HttpUtility.HtmlEncode(IPDNS),
                               val_Port.ToString(), 
-                              description,
+                              HttpUtility.HtmlEncode(description),
     "<a href='" + General.PathPrefix() + "ShowSchedule.aspx?ID=" + id + "' class='ShowSchedule'><img width='9' height='9' src='" + General.PathPrefix() + "images/expand.gif' style='padding-top:1px'/>&nbsp;Show schedule</a>",
     "",
     "<a href='" + General.PathPrefix() + "Scanning/ScanningMethods/ScanningServerActions.aspx?action=editReplicationOptions&amp;&ID=" + id + "' class='actEditScanTarget'><img src='" + General.PathPrefix() + "images/edit.png' /></a>"
