@@ -470,7 +470,7 @@ namespace GARTATRO.WS.Exclude
                                         TimeSpan timediff = DateTime.Now - currentEvent.Start;
                                         if (timediff.Days < 14)
                                         {
-                                            TimeSpan timediff2 = DateTime.Now - nextReminder;
+                                            TimeSpan timediff2 = DateTime.Now - currentEvent.Start;
                                             if (timediff2.Days < 14)
                                             {
                                                 inThePast = currentEvent.Start;
