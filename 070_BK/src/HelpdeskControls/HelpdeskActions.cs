@@ -265,7 +265,7 @@ namespace GARTATRO.WS
                             if (date3 < ticketendtime)
                             {
                                 TimeSpan converter = (ticketendtime - date3);
-                                if (converter > ts)
+                                if (converter >= ts)
                                 {
                                     date3 += ts;
                                     ts = new TimeSpan();
@@ -277,8 +277,11 @@ namespace GARTATRO.WS
                             }
                         }
 
-                        date3 = date3.AddDays(1);
-                        date3 = new DateTime(date3.Year, date3.Month, date3.Day, 0, 0, 0);
+                        if (ts.Ticks > 0)
+                        {
+                            date3 = date3.AddDays(1);
+                            date3 = new DateTime(date3.Year, date3.Month, date3.Day, 0, 0, 0);
+                        }
 
                     }
 
@@ -577,7 +580,7 @@ namespace GARTATRO.WS
                                     if (date3 < ticketendtime)
                                     {
                                         TimeSpan converter = (ticketendtime - date3);
-                                        if (converter > ts)
+                                        if (converter >= ts)
                                         {
                                             date3 += ts;
                                             ts = new TimeSpan();
