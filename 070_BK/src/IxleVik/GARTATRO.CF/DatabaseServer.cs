@@ -88,8 +88,10 @@ namespace GARTATRO.CF
                 bool proxyChanged = false;
 
                 // Get config
-                string query = "SELECT * FROM tsysASServers ORDER BY Servername";
-                DataTable result = DB.ExecuteDataset(query);
+                string query = "SELECT * FROM tsysASServers WHERE Servername=@p1";
+                IDbDataParameter[] p1 = new IDbDataParameter[1];
+                p1[0] = DB.NewDBParameter("@p1", s2);
+                DataTable result = DB.ExecuteDataset(query, p1);
 
                 DataRow row;
                 if (result.Rows.Count > 0)
