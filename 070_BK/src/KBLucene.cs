@@ -305,6 +305,7 @@ internal static class KBLucene
             }
             reader.Dispose();
             analyzer.Close();
+            searcher.IndexReader.Dispose();
             searcher.Dispose();
             return BuildReturnDataTable(kbsFound);
         }

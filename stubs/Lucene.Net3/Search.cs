@@ -209,6 +209,12 @@ namespace Lucene.Net.Search
             return Document.FromL48(searcher.Doc(i), reader, fieldInfos);
         }
 
+        /// <summary>The reader it searches</summary>
+        public IndexReader IndexReader
+        {
+            get { return new IndexReader((DirectoryReader)reader); }
+        }
+
         public void Dispose()
         {
             if (closeReader) reader.Dispose();
