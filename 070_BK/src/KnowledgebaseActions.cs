@@ -100,7 +100,7 @@ namespace GARTATRO.CF
                     {
                         title,
                         catid.ToString(),
-                        "<input style=\"width: 20px; background-color: " + color + ";\" type=\"text\" data-id=\"" + catid + "\" class=\"kbcolor stylish\"/>",
+                        "<input style=\"width: 20px; background-color: " + HttpUtility.HtmlAttributeEncode(color) + ";\" type=\"text\" data-id=\"" + catid + "\" class=\"kbcolor stylish\"/>",
                         "<input type=\"checkbox\" name=\"useraccess\" title=\"useraccess\" checked=\"checked\"/>",
                         "<a href=\"#\" class=\"down\" style=\"float: left;\"><img src=\""+General.PathPrefix()+"img/ContextMenu/arrow_down.png\" width=\"16\" height=\"16\"/></a>" +
                         "<a href=\"#\" class=\"up\" style=\"float: left;\"><img src=\"" + General.PathPrefix() + "img/ContextMenu/arrow_up.png\" width=\"16\" height=\"16\"/></a>",
