@@ -32,6 +32,10 @@ namespace GARTATRO.WS
                 string str3 = "Select ticketid from htblnotes where noteid = @noteid";
                 parameterArray = new IDbDataParameter[] { DB.NewDBParameter("@noteid", num3) };
                 int num4 = Convert.ToInt32(DB.ExecuteScalar(str3, parameterArray));
+                if (!TicketController.HasTicketAccess(num4))
+                {
+                    page.Response.End();
+                }
                 string str4 = "UPDATE htblattachements SET deleted = 1 WHERE fileid = @fileid and noteid in (SELECT noteid from htblnotes where ticketid = @ticketid)";
                 parameterArray = new IDbDataParameter[] { DB.NewDBParameter("@fileid", num2), DB.NewDBParameter("@ticketid", num4) };
                 DB.ExecuteNonQuery(str4, parameterArray);
@@ -61,6 +65,12 @@ namespace GARTATRO.WS
             try
             {
                 int num = Convert.ToInt32(context.Request["attachmentid"]);
+                IDbDataParameter[] accessParameters = new IDbDataParameter[] { DB.NewDBParameter("@attachmentid", num) };
+                int accessTicketId = Convert.ToInt32(DB.ExecuteScalar("Select ticketid from htblnotes where noteid = (Select noteid from htblattachements where attachmentid= @attachmentid)", accessParameters));
+                if (!TicketController.HasTicketAccess(accessTicketId))
+                {
+                    page.Response.End();
+                }
                 string query = "UPDATE htblattachements SET deleted = 1 WHERE attachmentid = @attachmentid";
                 IDbDataParameter[] parameterArray = new IDbDataParameter[] { DB.NewDBParameter("@attachmentid", num) };
                 DB.ExecuteNonQuery(query, parameterArray);
