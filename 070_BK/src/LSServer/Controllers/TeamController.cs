@@ -283,19 +283,26 @@ namespace GARTATRO.Controllers
                         }
                     }
 
-                    t = teams[id];
-                    t.Name = Utils.FixDbNull<string>(dt.Rows[0]["teamname"]);
-                    t.Color = Utils.FixDbNull<string>(dt.Rows[0]["color"]);
-                    t.Image = Utils.FixDbNull<string>(dt.Rows[0]["img"]);
-                    t.Members = members;
-                    t.Teamleads = teamleads;
-                    t.TicketTypes = TicketType(id);
-                    t.NameTranslations = trans;
+                    Dictionary<int, TicketType> tts = TicketType(id);
+                    lock (CacheController.GetFromCache(CacheItem.Teams_lock))
+                    {
+                        t = teams[id];
+                        t.Name = Utils.FixDbNull<string>(dt.Rows[0]["teamname"]);
+                        t.Color = Utils.FixDbNull<string>(dt.Rows[0]["color"]);
+                        t.Image = Utils.FixDbNull<string>(dt.Rows[0]["img"]);
+                        t.Members = members;
+                        t.Teamleads = teamleads;
+                        t.TicketTypes = tts;
+                        t.NameTranslations = trans;
+                    }
                 }
                 else
                 {
                     t = CreateTeam(dt.Rows[0]);
-                    teams[id] = t;
+                    lock (CacheController.GetFromCache(CacheItem.Teams_lock))
+                    {
+                        teams[id] = t;
+                    }
                 }
             }
 
@@ -322,9 +329,12 @@ namespace GARTATRO.Controllers
         public static Dictionary<int, Team> DeleteTeam(int id)
         {
             Dictionary<int, Team> teams = GetCachedTeams();
-            if (teams.ContainsKey(id))
+            lock (CacheController.GetFromCache(CacheItem.Teams_lock))
             {
-                teams.Remove(id);
+                if (teams.ContainsKey(id))
+                {
+                    teams.Remove(id);
+                }
             }
 
             return teams;
