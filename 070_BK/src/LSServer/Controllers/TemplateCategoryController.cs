@@ -80,7 +80,11 @@ namespace GARTATRO.Controllers
 
             if (row != null)
             {
-                cached_tc[id] = CreateTemplateCategory(row);
+                TemplateCategory updated_tc = CreateTemplateCategory(row);
+                lock (CacheController.GetFromCache(CacheItem.TemplateCategories_lock))
+                {
+                    cached_tc[id] = updated_tc;
+                }
             }
 
             return cached_tc;
@@ -119,9 +123,12 @@ namespace GARTATRO.Controllers
         public static Dictionary<int, TemplateCategory> DeleteTemplateCategory(int id)
         {
             Dictionary<int, TemplateCategory> tc_categories = (Dictionary<int, TemplateCategory>)CacheController.GetFromCache(CacheItem.TemplateCategory);
-            if (tc_categories.ContainsKey(id))
+            lock (CacheController.GetFromCache(CacheItem.TemplateCategories_lock))
             {
-                tc_categories.Remove(id);
+                if (tc_categories.ContainsKey(id))
+                {
+                    tc_categories.Remove(id);
+                }
             }
 
             return tc_categories;
