@@ -83,20 +83,31 @@ namespace GARTATRO.Controllers
                 t = new Dictionary<int, Template>();
             }
 
-            return new Dictionary<int, Template>(t);
+            lock (CacheController.GetFromCache(CacheItem.Templates_lock))
+            {
+                return new Dictionary<int, Template>(t);
+            }
         }
 
         public static Dictionary<int, Template> UpdateTemplate(int id)
         {
             // Get cached templates
             Dictionary<int, Template> cached_templates = (Dictionary<int, Template>)CacheController.GetFromCache(CacheItem.Template);
+            if (cached_templates == null)
+            {
+                cached_templates = new Dictionary<int, Template>();
+            }
 
             // Request this template from the database
             DataTable dt = DB.ExecuteDataset(@"SELECT templateid, name, text, categoryid FROM htbltemplates WHERE templateid = @templateid", true, DB.NewDBParameter("@templateid", id));
             if (dt.Rows.Count > 0)
             {
                 DataTable translations = GetTemplateTranslationsQuery(id);
-                cached_templates[id] = CreateTemplate(dt.Rows[0], translations);
+                Template template = CreateTemplate(dt.Rows[0], translations);
+                lock (CacheController.GetFromCache(CacheItem.Templates_lock))
+                {
+                    cached_templates[id] = template;
+                }
             }
 
             return cached_templates;
