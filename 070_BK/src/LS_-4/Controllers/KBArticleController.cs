@@ -212,6 +212,8 @@ namespace GARTATRO.Controllers
                     }
                     KBCategory cat = KBCategoryController.GetCachedKbCategory(Utils.FixDbNull<int>(kbArticles.Rows[0]["categoryid"]));
 
+                    lock (CacheController.GetFromCache(Enums.CacheItem.KBArticles_lock) ?? articles)
+                    {
                     newKbArticle = articles[id];
                     newKbArticle.Added = Utils.FixDbNull<DateTime>(kbArticles.Rows[0]["added"]);
                     newKbArticle.Altered = Utils.FixDbNull<DateTime>(kbArticles.Rows[0]["altered"]);
@@ -225,11 +227,15 @@ namespace GARTATRO.Controllers
                     newKbArticle.Name = Utils.FixDbNull<String>(kbArticles.Rows[0]["name"]);
                     newKbArticle.NameTranslations = nameTranslations;
                     newKbArticle.SortOrder = Utils.FixDbNull<int>(kbArticles.Rows[0]["sortorder"]);
+                    }
                 }
                 else
                 {
                     newKbArticle = ParseDataRow(kbArticles.Rows[0]);
-                    articles[id] = newKbArticle;
+                    lock (CacheController.GetFromCache(Enums.CacheItem.KBArticles_lock) ?? articles)
+                    {
+                        articles[id] = newKbArticle;
+                    }
                 }
             }
             return newKbArticle;
@@ -246,10 +252,14 @@ namespace GARTATRO.Controllers
 
         public static Dictionary<int, GARTATRO.Models.KBArticle> DeleteKBArticle(int id)
         {
-            Dictionary<int, GARTATRO.Models.KBArticle> articles = (Dictionary<int, GARTATRO.Models.KBArticle>)CacheController.GetFromCache(Enums.CacheItem.KBArticle);
-            if (articles.ContainsKey(id))
+            Dictionary<int, GARTATRO.Models.KBArticle> articles = (Dictionary<int, GARTATRO.Models.KBArticle>)CacheController.GetFromCache(Enums.CacheItem.KBArticle)
+                                                   ?? new Dictionary<int, GARTATRO.Models.KBArticle>();
+            lock (CacheController.GetFromCache(Enums.CacheItem.KBArticles_lock) ?? articles)
             {
-                articles.Remove(id);
+                if (articles.ContainsKey(id))
+                {
+                    articles.Remove(id);
+                }
             }
             return articles;
         }
