@@ -192,7 +192,10 @@ namespace GARTATRO.Controllers
                 else
                 {
                     newKbCategory = ParseDataRow(kbCategoryData.Rows[0]);
-                    kbCategories[id] = newKbCategory;
+                    lock (CacheController.GetFromCache(Enums.CacheItem.KBCategories_lock) ?? kbCategories)
+                    {
+                        kbCategories[id] = newKbCategory;
+                    }
                 }
             }
             return newKbCategory;
@@ -210,9 +213,12 @@ namespace GARTATRO.Controllers
         public static Dictionary<int, GARTATRO.Models.KBCategory> DeleteKBCategory(int id)
         {
             Dictionary<int, KBCategory> categories = GetCachedKbCategories();
-            if (categories.ContainsKey(id))
+            lock (CacheController.GetFromCache(Enums.CacheItem.KBCategories_lock) ?? categories)
             {
-                categories.Remove(id);
+                if (categories.ContainsKey(id))
+                {
+                    categories.Remove(id);
+                }
             }
             return categories;
         }
