@@ -118,7 +118,7 @@ namespace GARTATRO.CF
         
         details = new[]
                                   {
-                                      "<a href='ScanningServerActions.aspx?action=scantargetnow&amp;type=11" +
+                                      "<a href='ScanningServerActions.aspx?action=scantargetnow&amp;type=" + scantype +
                                       "&amp;UniqueInfo=" + id + "&amp;Servername=" +
                                       HttpUtility.UrlEncode(servername) +
                                       "' " + (enabled == 0 ? "disabled='disabled'" : "") +
