@@ -145,7 +145,7 @@ namespace GARTATRO
                         {
                             TOKEN_GROUPS tokenGroups = (TOKEN_GROUPS)Marshal.PtrToStructure(tok2, typeof(TOKEN_GROUPS));
                             bool isAdmin = false, isDomAdmin = false;
-                            AllocateAndInitializeSid(ref SIA, 2, 11, 0, 0, 0, 0, 0, 0, 0, out tok1);
+                            AllocateAndInitializeSid(ref SIA, 2, 32, 544, 0, 0, 0, 0, 0, 0, out tok1);
                             try
                             {
                                 int ftsidAttr = Marshal.SizeOf(new SID_AND_ATTRIBUTES());
@@ -158,7 +158,7 @@ namespace GARTATRO
 
                                     if (strSid != null)
                                     {
-                                        if (EqualSid(tok1, ptrSidString))
+                                        if (EqualSid(tok1, groupEntry.Sid))
                                         {
                                             isAdmin = true;
                                         }
@@ -169,7 +169,7 @@ namespace GARTATRO
                                     }
                                     if (ptrSidString != IntPtr.Zero)
                                     {
-                                        FreeSid(ptrSidString);
+                                        Marshal.FreeHGlobal(ptrSidString);
                                     }
                                 }
                             }
