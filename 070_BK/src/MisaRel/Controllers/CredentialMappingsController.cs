@@ -270,7 +270,7 @@ namespace GARTATRO.Controllers
             if (dt.Rows.Count > 0)
             {
                 Dictionary<int, Credential> credentials = new Dictionary<int, Credential>();
-                var dict = (Dictionary<string, CredentialMapping>)CacheController.GetFromCache(CacheItem.CredentialMappings);
+                var dict = GetCachedCredentialMappings();
                 for (int x = 0; x < dt.Rows.Count; x++)
                 {
                     if (((int)dt.Rows[x]["CredID"]) != 0)
@@ -303,7 +303,7 @@ namespace GARTATRO.Controllers
         /// </summary>
         public static void UpdateMappingWithCredential(int credID)
         {
-            var dict = (Dictionary<string, CredentialMapping>)CacheController.GetFromCache(CacheItem.CredentialMappings);
+            var dict = GetCachedCredentialMappings();
             var credMappings = dict.Where(x => x.Value.Credentials.Any(z => z.Key == credID)).Select(x => x.Value).ToList();
 
             foreach (var credMapping in credMappings)
@@ -330,7 +330,7 @@ namespace GARTATRO.Controllers
         /// </summary>
         public static void RemoveEmptyMappings()
         {
-            var dict = (Dictionary<string, CredentialMapping>)CacheController.GetFromCache(CacheItem.CredentialMappings);
+            var dict = GetCachedCredentialMappings();
             var credMappings = dict.Where(x => x.Value.Credentials.Count == 0 && x.Value.Type != CredentialMappingType.IPRange).Select(x => x.Key).ToList();
 
             foreach (var credMapping in credMappings)
