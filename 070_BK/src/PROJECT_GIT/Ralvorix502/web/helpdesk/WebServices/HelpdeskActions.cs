@@ -24,6 +24,11 @@ namespace GARTATRO.WS
                 int tid = int.Parse(context.Request["tid"]);
                 int tick = int.Parse(context.Request["tick"]);
 
+                if (tick > 0 && !GARTATRO.Controllers.TicketController.HasTicketAccess(tick))
+                {
+                    throw new GARTATRO.Exceptions.CustomException("No Access", "");
+                }
+
                 #region getcustomfields
                 DataTable q = DB.ExecuteDataset("SELECT htbltickettypecustomfield.tickettypecustomfieldid, htbltickettypecustomfield.fieldid, htblcustomfields.name, htblcustomfields.type, htblcustomfields.labeltext, htblcustomfields.editable, htbltickettypecustomfield.requiredoncreation, htbltickettypecustomfield.requiredonclosing, htbltickettypecustomfield.agentonly \r\n                                        FROM htbltickettypecustomfield INNER JOIN htblcustomfields ON \r\n                                        htbltickettypecustomfield.fieldid = htblcustomfields.fieldid WHERE htbltickettypecustomfield.tickettypeid = @tid AND htbltickettypecustomfield.linked = 0 ORDER BY htbltickettypecustomfield.orderindex ASC", DB.NewDBParameter("@tid", tid));
                 DataTable qresult = DB.ExecuteDataset("SELECT htbltickettypecustomfield.tickettypecustomfieldid, htblticketcustomfield.data, htblticketcustomfield.fieldid, htblcustomfields.type, htblcustomfieldvalues.color, htblcustomfieldvalues.color2, 0 AS sortorder FROM htblticketcustomfield \r\n\t\t\t\t\t\tJOIN htbltickettypecustomfield ON htbltickettypecustomfield.tickettypecustomfieldid = htblticketcustomfield.tickettypefieldid \r\n\t\t\t\t\t\tJOIN htblcustomfields ON htblcustomfields.fieldid = htbltickettypecustomfield.fieldid \r\n\t\t\t\t\t\tLEFT OUTER JOIN htblcustomfieldvalues ON htblcustomfields.fieldid = htblcustomfieldvalues.fieldid AND htblticketcustomfield.data = htblcustomfieldvalues.value\r\n                                        WHERE (htblticketcustomfield.ticketid = @tid)", DB.NewDBParameter("@tid", tick));
@@ -380,7 +385,7 @@ namespace GARTATRO.WS
 
                 client = notes.Rows.Count != 0 ? GARTATRO.Controllers.ClientController.GetCachedClient((int)notes.Rows[0]["userid"]) : null;
 
-                string name = client != null ? client.Name : "";
+                string name = client != null ? HttpUtility.HtmlEncode(client.Name) : "";
 
                 #region display agents
                 var agents = GARTATRO.Controllers.AgentController.GetClonedCachedAgents();
