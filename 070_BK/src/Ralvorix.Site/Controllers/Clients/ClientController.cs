@@ -9,6 +9,8 @@ namespace GARTATRO.Controllers
 {
     public class ClientController
     {
+        private static readonly object clientsLock = new object();
+
         internal static DataTable GetDatatableClientData()
         {
             DataTable dt = DB.ExecuteDataset(@"SELECT htblusers.userid, 
@@ -100,7 +102,7 @@ namespace GARTATRO.Controllers
 
         public static Dictionary<int, Client> AddClient(int id)
         {
-            Dictionary<int, Client> clients = (Dictionary<int, Client>)CacheController.GetFromCache(CacheItem.Client);
+            Dictionary<int, Client> clients = ClientController.GetCachedClients();
 
             if (!clients.ContainsKey(id))
             {
@@ -121,7 +123,7 @@ namespace GARTATRO.Controllers
                                                 WHERE userid = @p1", true, DB.NewDBParameter("@p1", id));
                 if (dt.Rows.Count > 0)
                 {
-                    clients.Add(id, ConvertDatarowToClient(dt.Rows[0]));
+                    lock (clientsLock) { clients[id] = ConvertDatarowToClient(dt.Rows[0]); }
                 }
             }
             return clients;
@@ -148,6 +150,7 @@ namespace GARTATRO.Controllers
                                             WHERE userid = @p1", true, DB.NewDBParameter("@p1", id));
             if (dt.Rows.Count > 0)
             {
+                lock (clientsLock)
                 if (clients.ContainsKey(id))
                 {
                     client = clients[id];
@@ -178,7 +181,7 @@ namespace GARTATRO.Controllers
             Dictionary<int, Client> clients = ClientController.GetCachedClients();
             if (clients.ContainsKey(id))
             {
-                clients.Remove(id);
+                lock (clientsLock) { clients.Remove(id); }
                 DataTable dt = DB.ExecuteDataset("SELECT agentid FROM htblagents WHERE userid = @p1", true, DB.NewDBParameter("@p1", id));
                 if (dt.Rows.Count > 0)
                 {
