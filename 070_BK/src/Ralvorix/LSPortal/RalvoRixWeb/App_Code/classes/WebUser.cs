@@ -675,6 +675,8 @@ namespace GARTATRO {
             }
         }
         public void CheckOrRolesRedirect(Permission[] webroles) {
+            CheckUserWebsiteAccess();
+
             bool hasRequiredRole = false;
             var permissions = new List<string>();
 
@@ -685,7 +687,7 @@ namespace GARTATRO {
                 permissions.Add(GetPermissionDescription(r));
             }
             if (!hasRequiredRole) {
-                HttpContext.Current.Response.Redirect(General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + String.Join(", ", permissions), false);
+                HttpContext.Current.Response.Redirect(General.PathPrefix() + "noaccess.aspx?failed=1&permissions=" + String.Join(", ", permissions));
             }
         }
 
