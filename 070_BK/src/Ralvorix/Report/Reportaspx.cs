@@ -525,6 +525,10 @@ namespace GARTATRO.WS
                                                           "&amp;title=Software report for " + HttpUtility.UrlEncode(filteredRows[i]["software"].ToString()) + "'>" +
                                                           context.Server.HtmlEncode(filteredRows[i][col.ColumnName].ToString()) + "</a>";
                                                 }
+                                                else
+                                                {
+                                                    dtr = context.Server.HtmlEncode(filteredRows[i][col.ColumnName].ToString());
+                                                }
                                                 break;
                                             case "linux software":
                                                 dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=Web50FindSoftwareFullLinux&amp;@soft=" +
@@ -708,7 +712,7 @@ namespace GARTATRO.WS
                                                     context.Server.HtmlEncode(General.GetAssetID(filteredRows[i][col.ColumnName].ToString())) + "</a>";
                                                 break;
                                             case "email":
-                                                dtr = "<a style='color: #1D72AA;' href='mailto:" + filteredRows[i][col.ColumnName] + "'>" + context.Server.HtmlEncode(General.GetAssetID(filteredRows[i][col.ColumnName].ToString())) + "</a>";
+                                                dtr = "<a style='color: #1D72AA;' href='mailto:" + HttpUtility.HtmlEncode(filteredRows[i][col.ColumnName].ToString()) + "'>" + context.Server.HtmlEncode(General.GetAssetID(filteredRows[i][col.ColumnName].ToString())) + "</a>";
                                                 break;
                                             case "licensed product":
                                                 if (hce)
