@@ -248,6 +248,10 @@ namespace GARTATRO.WS
             {
                 int customerFollowup = int.Parse(current.Request["length"]);
                 int num = int.Parse(current.Request["id"]);
+                if (!TicketController.HasEditRights(num))
+                {
+                    throw new CustomException("You have no edit rights to ticket: #" + num, "");
+                }
                 string query = "UPDATE htblticket SET flagged = @p1, flaggeddate = @p2 WHERE ticketid = @p3";
                 IDbDataParameter[] parameters = new IDbDataParameter[]
                 {
@@ -281,6 +285,10 @@ namespace GARTATRO.WS
             {
                 int customerFollowup = int.Parse(current.Request["custfol"]);
                 int num = int.Parse(current.Request["id"]);
+                if (!TicketController.HasEditRights(num))
+                {
+                    throw new CustomException("You have no edit rights to ticket: #" + num, "");
+                }
                 string query = "UPDATE htblticket SET flagged = @p1, flaggeddate = @p2 WHERE ticketid = @p3";
                 IDbDataParameter[] parameters = new IDbDataParameter[]
                 {
@@ -372,6 +380,25 @@ namespace GARTATRO.WS
                 int value = int.Parse(current.Request["custfol"]);
                 JavaScriptSerializer javaScriptSerializer = new JavaScriptSerializer();
                 Dictionary<string, string> dictionary = javaScriptSerializer.Deserialize<Dictionary<string, string>>(current.Request[Tr.Do("Ok", Tr.TranslationEncoding.None)]);
+                StringBuilder stringBuilder = new StringBuilder();
+                bool flag = true;
+                foreach (KeyValuePair<string, string> pair in dictionary)
+                {
+                    int parameter = int.Parse(pair.Key);
+                    if (!TicketController.HasEditRights(parameter))
+                    {
+                        stringBuilder.Append("#" + parameter + ", ");
+                        flag = false;
+                    }
+                }
+                if (!flag)
+                {
+                    throw new CustomException("You have no edit rights to ticket: " + stringBuilder.ToString().TrimEnd(new char[]
+                    {
+                    ',',
+                    ' '
+                    }), "");
+                }
                 foreach (KeyValuePair<string, string> keyValuePair in dictionary)
                 {
                     string query = "UPDATE htblticket SET flagged = @p1, flaggeddate = @p2 WHERE ticketid = @p3";
