@@ -56,6 +56,10 @@ namespace GARTATRO.WS
             try
             {
                 int TicketID = int.Parse(context.Request["id"]);
+                if (!TicketController.HasEditRights(TicketID))
+                {
+                    throw new CustomException("You have no edit rights to ticket: #" + TicketID);
+                }
                 string strsql = "SELECT TOP 1 htblticket.agentid FROM htblticket WHERE htblticket.ticketid = @p1";
                 int originalAgentID = (int)DB.ExecuteScalar(strsql, DB.NewDBParameter("@p1", TicketID));
                 Dictionary<HistoryItem, object> items = new Dictionary<HistoryItem, object>
@@ -146,7 +150,7 @@ namespace GARTATRO.WS
                 string strAgentTeamsString = "";
                 if (RestrictTickets)
                 {
-                    strAgentTeamsString = " AND (htblticketteam.teamid = NULL OR htblticketteam.teamid = ''";
+                    strAgentTeamsString = " AND (htblticketteam.teamid IS NULL OR htblticketteam.teamid = ''";
                     Agent ag = AgentController.GetCachedAgent(User.Current().AgentID);
                     foreach (Team team in ag.Teams.Values)
                     {
