@@ -80,7 +80,7 @@ namespace GARTATRO.WS
                 // The template property will always contain the good information
                 template.SelectedValue = templateID.ToString();
             }
-            else if (template.SelectedValue != templateID.ToString())
+            else if (template.SelectedValue != templateID.ToString() && ((int)tabData.Rows[0]["PageID"] == User.Current().PageID || User.Current().IsInRole(Enums.Permission.GlobalTabs)))
             {
                 templateID = Convert.ToInt32(template.SelectedValue);
                 AddWidgets(tabID, templateID);
