@@ -115,7 +115,7 @@ namespace GARTATRO.Widgets
                     String temptable = "";
                     if (at)
                     {
-                        teamstofilterdata = " AND (htblticket.agentid = @p1 OR htblticket.fromuserid = @p2 OR htblticketteam.teamid = NULL OR htblticketteam.teamid = ''";
+                        teamstofilterdata = " AND (htblticket.agentid = @p1 OR htblticket.fromuserid = @p2 OR htblticketteam.teamid IS NULL OR htblticketteam.teamid = ''";
                         GARTATRO.Models.Agent a = AgentController.GetCachedAgent(User.Current().AgentID);
                         foreach (Team team in a.Teams.Values)
                         {
