@@ -264,7 +264,7 @@ namespace GARTATRO.Controllers
             {
                 nextReminder = DateTime.Now.AddMinutes(snoozeDuration);
             }
-            else
+            else if (evnt != null)
             {
                 nextReminder = EventController.GetNextOccurrence(evnt, null).GetValueOrDefault();
                 if (nextReminder != DateTime.MinValue)
@@ -283,7 +283,7 @@ namespace GARTATRO.Controllers
                         DB.NewDBParameter("@agentid", agentid),
                         DB.NewDBParameter("@nextReminder", nextReminder)
                     );
-                    if (evnt.ReminderPerAgent.ContainsKey(agentid) && evnt.ReminderPerAgent[agentid] != null)
+                    if (evnt != null && evnt.ReminderPerAgent.ContainsKey(agentid) && evnt.ReminderPerAgent[agentid] != null)
                     {
                         evnt.ReminderPerAgent[agentid].NextReminder = nextReminder;
                     }
@@ -301,7 +301,10 @@ namespace GARTATRO.Controllers
 
                     GARTATRO.Models.Agent agent = AgentController.GetCachedAgent(agentid);
                     EventReminder eventReminder = new EventReminder(id2, agent, nextReminder, false);
-                    evnt.ReminderPerAgent[agentid] = eventReminder;
+                    if (evnt != null)
+                    {
+                        evnt.ReminderPerAgent[agentid] = eventReminder;
+                    }
                 }
             }
 
