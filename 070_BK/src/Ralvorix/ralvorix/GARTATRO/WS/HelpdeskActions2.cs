@@ -83,6 +83,7 @@ namespace GARTATRO.WS
 				{
 					throw new CustomException("You aren't allowed to create internal notes.", "");
 				}
+				lock (HttpContext.Current.Application["addingnotes"])
 				if (((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)HttpContext.Current.Application["addingnotes"]).ContainsKey(ticketId))
 				{
 					((Dictionary<int, Dictionary<int, HelpdeskActions.UserStamp>>)HttpContext.Current.Application["addingnotes"])[ticketId].Remove(int.Parse(User.Current().UserID.ToString()));
@@ -226,8 +227,11 @@ namespace GARTATRO.WS
 						}
 					}
 
-					string q11 = "INSERT htblnotes (ticketid, userid, note, notetype, servicechange, emailmessageid) VALUES (@p1, @p2, @p3, @p4, @p5, @p6)";
-					DB.ExecuteNonQuery(q11, DB.NewDBParameter("@p1", ticketId), DB.NewDBParameter("@p2", User.Current().UserID), DB.NewDBParameter("@p3", "<b>" + Tr.Do(Strings.UCaseFirst("Ticket closed"), Tr.TranslationEncoding.Html) + "</b>"), DB.NewDBParameter("@p4", 2), DB.NewDBParameter("@p5", 1), DB.NewDBParameter("@p6", dt.Rows.Count > 0 ? dt.Rows[0][0] : ""));
+					if (oldstateid != newstateid)
+					{
+						string q11 = "INSERT htblnotes (ticketid, userid, note, notetype, servicechange, emailmessageid) VALUES (@p1, @p2, @p3, @p4, @p5, @p6)";
+						DB.ExecuteNonQuery(q11, DB.NewDBParameter("@p1", ticketId), DB.NewDBParameter("@p2", User.Current().UserID), DB.NewDBParameter("@p3", "<b>" + Tr.Do(Strings.UCaseFirst("Ticket closed"), Tr.TranslationEncoding.Html) + "</b>"), DB.NewDBParameter("@p4", 2), DB.NewDBParameter("@p5", 1), DB.NewDBParameter("@p6", dt.Rows.Count > 0 ? dt.Rows[0][0] : ""));
+					}
 				}
 				string q12 = "SELECT DISTINCT htblticket.ticketid, CASE WHEN htblticket.slaresolved IS NULL THEN htblticket.slainitial ELSE htblticket.slaresolved END AS slaresolvedX, htblticket.slabusiness, MIN(htblnotes.date) AS notedate\r\n                                        FROM htblticket INNER JOIN\r\n                                            htblnotes ON htblticket.ticketid = htblnotes.ticketid AND htblticket.fromuserid <> htblnotes.userid INNER JOIN\r\n                                            htblagents ON htblnotes.userid = htblagents.userid INNER JOIN\r\n                                            htblhistory ON htblticket.ticketid = htblhistory.ticketid\r\n                                        WHERE htblticket.ticketid = @ticketid AND (htblticket.slaname <> '') AND (htblnotes.notetype = 1) AND (htblticket.resolvecalc <> 1)\r\n                                        GROUP BY htblticket.ticketid, CASE WHEN htblticket.slaresolved IS NULL THEN htblticket.slainitial ELSE htblticket.slaresolved END, htblticket.slabusiness";
 				DataTable dataTable3 = DB.ExecuteDataset(q12, DB.NewDBParameter("@ticketid", ticketId));
