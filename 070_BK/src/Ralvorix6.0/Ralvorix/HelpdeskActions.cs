@@ -120,7 +120,7 @@ namespace GARTATRO.WS
                 DB.ExecuteNonQuery("UPDATE htblusers SET language = @language WHERE userid = @userID", new IDbDataParameter[]
                 {
                             DB.NewDBParameter("@language", value),
-                            DB.NewDBParameter("@userID", User.Current().PageID)
+                            DB.NewDBParameter("@userID", User.Current().UserID)
                 });
                 User.Current().Lang = (Language)value;
                 ClientController.UpdateClient(User.Current().UserID);
@@ -347,7 +347,7 @@ namespace GARTATRO.WS
                     string text6 = "";
                     if (dataTable3.Rows.Count > 0)
                     {
-                        string str = (string)dataTable3.Rows[0]["name"];
+                        string str = HttpUtility.HtmlEncode((string)dataTable3.Rows[0]["name"]);
                         DateTime dateTime = (DateTime)dataTable3.Rows[0]["date"];
                         text6 = "<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>" + Tr.Do("Last Edit By:", Tr.TranslationEncoding.Html, new object[0])+ " </b>" + str + " " + Tr.Do("on", Tr.TranslationEncoding.Html, new object[0])+ " " + dateTime.ToString(User.Current().DateTimeFormat) + "</div>";
                     }
@@ -381,6 +381,10 @@ namespace GARTATRO.WS
             try
             {
                 int ticketid = int.Parse(context.Request["tid"]);
+                if (!TicketController.HasEditRights(ticketid))
+                {
+                    throw new CustomException("You have no edit rights to ticket: #" + ticketid, "");
+                }
                 DB.ExecuteNonQuery("UPDATE htblticket SET spam = 0, ticketstateid = 2 WHERE ticketid = @p1", new IDbDataParameter[]
                 {
                             DB.NewDBParameter("@p1", ticketid)
@@ -596,7 +600,7 @@ namespace GARTATRO.WS
                         try
                         {
                             inputStream.CopyTo(memoryStream);
-                            str = name + "|||data:image/" + fileuid + ";base64," + Convert.ToBase64String(memoryStream.ToArray());
+                            str = HttpUtility.HtmlEncode(name) + "|||data:image/" + fileuid + ";base64," + Convert.ToBase64String(memoryStream.ToArray());
                         }
                         finally
                         {
