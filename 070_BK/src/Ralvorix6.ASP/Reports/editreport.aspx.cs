@@ -24,7 +24,7 @@ namespace GARTATRO.WS
             }
             else
             {
-                DB.GetReportSQL(context.Request["det"], out reporttitle);
+                SQL = DB.GetReportSQL(context.Request["det"], out reporttitle);
             }
 
             DataTable report = DB.ExecuteDataset("select * from tsysreports where reportquery=@reportquery",
