@@ -19,7 +19,7 @@ namespace GARTATRO.WS
         public static string MakeClientLink(int clientid, bool bold = false, string name = "")
         {
             string link = "";
-            Client c = GARTATRO.Controllers.ClientController.GetCachedClient(clientid).Clone();
+            Client c = GARTATRO.Controllers.ClientController.GetCachedClient(clientid)?.Clone();
 
             if (c != null)
             {
