@@ -357,7 +357,7 @@ namespace GARTATRO.CF {
 							                   DB.NewDBParameter("@p1", id),
 							                   DB.NewDBParameter("@p2", (int)language),
 							                   DB.NewDBParameter("@p3", hdConfigActions.Request["lang" + (int)language] ?? ""),
-							                   DB.NewDBParameter("@p4", texts[(int)language - 1]),
+							                   DB.NewDBParameter("@p4", hdConfigActions.Request["type"] == "news" ? Vereyon.Web.HtmlSanitizer.SanitizeHtml(texts[(int)language - 1], new string[0]) : texts[(int)language - 1]),
 							                   DB.NewDBParameter("@p5", hdConfigActions.Request["type"] == "news" ? Vereyon.Web.HtmlSanitizer.SanitizeHtml(bodies[language], new string[0]) : bodies[language]));
 						}
 					}
