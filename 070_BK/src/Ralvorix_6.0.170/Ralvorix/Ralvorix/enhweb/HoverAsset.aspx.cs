@@ -62,7 +62,7 @@ namespace GARTATRO.WS
                         //is helpdesk user USER BY USERID
                         string loggedIn = DB.ExecuteScalar("SELECT username FROM htblusers WHERE userid = @p1", true, DB.NewDBParameter("@p1", User.Current().UserID)).ToString();
                         string[] usersplit = app.Request["comp"].Substring(3, app.Request["comp"].Length - 3).Split(new string[] { "||" }, StringSplitOptions.None);
-                        if (!usersplit[1].Equals(loggedIn) && !String.IsNullOrWhiteSpace(usersplit[1]))
+                        if (!usersplit[1].Equals(loggedIn) && !String.IsNullOrWhiteSpace(usersplit[1]) && (User.Current().IsAgent() || Int32.Parse(DB.ExecuteScalar("SELECT COUNT(agentid) FROM htblagents WHERE userid = @p1", true, DB.NewDBParameter("@p1", app.Request["comp"].Substring(5))).ToString()) > 0))
                         {
                             type = HoverType.HelpdeskUser;
                             itemData = DB.ExecuteDataset(@"SELECT htblusers.userid, htblusers.email, htblusers.img, htblusers.name, htblusers.upn, htblusers.username, 
