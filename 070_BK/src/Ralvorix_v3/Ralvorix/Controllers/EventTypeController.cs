@@ -140,7 +140,7 @@ namespace GARTATRO.Controllers
         public static EventType UpdateEventType(int id)
         {
             EventType retEventType = null;
-            Dictionary<int, EventType> retEventTypes = (Dictionary<int, EventType>)CacheController.GetFromCache(CacheItem.EventType);
+            Dictionary<int, EventType> retEventTypes = GetCachedEventTypes();
 
             String query = "SELECT htblscheduletypes.typeid, htblscheduletypes.color, htblscheduletypes.agentavailable, htblscheduletypes.[default], htblscheduletypes.name\r\n                                            FROM htblscheduletypes WHERE htblscheduletypes.typeid = @p1";
             DataTable dtEventTypes = DB.ExecuteDataset(query, true,
@@ -172,7 +172,10 @@ namespace GARTATRO.Controllers
                 else
                 {
                     retEventType = GetEventTypeFromRow(dtEventTypes.Rows[0]);
-                    retEventTypes[id] = retEventType;
+                    lock (CacheController.GetFromCache(CacheItem.Eventtypes_lock))
+                    {
+                        retEventTypes[id] = retEventType;
+                    }
                 }
             }
 
@@ -186,10 +189,13 @@ namespace GARTATRO.Controllers
         /// <returns>A refreshed EventType Dictionary</returns>
         public static Dictionary<int, EventType> DeleteEventType(int id)
         {
-            Dictionary<int, EventType> retEventTypes = (Dictionary<int, EventType>)CacheController.GetFromCache(CacheItem.EventType);
+            Dictionary<int, EventType> retEventTypes = GetCachedEventTypes();
             if (retEventTypes.ContainsKey(id))
             {
-                retEventTypes.Remove(id);
+                lock (CacheController.GetFromCache(CacheItem.Eventtypes_lock))
+                {
+                    retEventTypes.Remove(id);
+                }
             }
 
             return retEventTypes;
