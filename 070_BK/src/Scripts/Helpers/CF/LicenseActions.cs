@@ -666,7 +666,7 @@ namespace GARTATRO.CF
             var iTotalDisplayRecords = iTotalRecords;
             var iFilteredTotal = iTotalRecords;
 
-            foreach (DataRow row in dt.AsEnumerable().Skip(iDisplayStart - 1).Take(iDisplayLength))
+            foreach (DataRow row in dt.AsEnumerable().Skip(iDisplayStart).Take(iDisplayLength))
             {
 
                 sb.Append('{');
@@ -1897,7 +1897,7 @@ namespace GARTATRO.CF
             var iTotalDisplayRecords = iTotalRecords;
             var iFilteredTotal = iTotalRecords;
 
-            foreach (DataRow row in dt.AsEnumerable().Skip(iDisplayStart - 1).Take(iDisplayLength))
+            foreach (DataRow row in dt.AsEnumerable().Skip(iDisplayStart).Take(iDisplayLength))
             {
                 //	Create the items per row
                 sb.Append('{');
