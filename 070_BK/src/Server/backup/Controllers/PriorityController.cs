@@ -36,7 +36,7 @@ namespace GARTATRO.Controllers
 
        internal static DataTable GetPriorityTable(int priorityID)
        {
-           string strSql = @"SELECT htblpriorities.priority, htblpriorities.color, htblpriorities.sortorder
+           string strSql = @"SELECT htblpriorities.priority, htblpriorities.color, htblpriorities.sortorder, htblpriorities.name
                         FROM htblpriorities 
                         WHERE htblpriorities.priority = @priorityID
                         ORDER BY sortorder";
