@@ -115,6 +115,8 @@ namespace GARTATRO.Controllers
                                                 FROM htblticketstates WHERE ticketstateid = @p1", true, DB.NewDBParameter("@p1", id));
            if (stateToUpdateTable.Rows.Count > 0)
            {
+               lock (CacheController.GetFromCache(CacheItem.TicketStates_lock) ?? new object())
+               {
                if (dicStates.ContainsKey(id))
                {
                    Dictionary<Language, string> translations = new Dictionary<Language, string>();
@@ -139,6 +141,7 @@ namespace GARTATRO.Controllers
                    updatedState = CreateState(stateToUpdateTable.Rows[0]);
                    dicStates[id] = updatedState;
                }
+               }
            }
            return updatedState;
        }
@@ -155,9 +158,12 @@ namespace GARTATRO.Controllers
        public static Dictionary<int, State> DeleteState(int id)
        {
            Dictionary<int, State> dicStates = GetCachedStates();
-           if (dicStates.ContainsKey(id))
+           lock (CacheController.GetFromCache(CacheItem.TicketStates_lock) ?? new object())
            {
-               dicStates.Remove(id);
+               if (dicStates.ContainsKey(id))
+               {
+                   dicStates.Remove(id);
+               }
            }
            return dicStates;
        }
