@@ -226,7 +226,6 @@ namespace GARTATRO.CF
                     {
                         throw new CustomException("This agent is set as a default agent for a tickettype. Alter the default agent first.", "");
                     }
-                    AgentController.DeleteAgent(agentid);
                 }
             }
 
@@ -247,6 +246,11 @@ namespace GARTATRO.CF
             }
             else
             {
+                if (dt.Rows.Count > 0)
+                {
+                    AgentController.DeleteAgent((int)dt.Rows[0][0]);
+                }
+
                 string sql_notes = "UPDATE htblhistory SET userid3 = userid2, luceneadded = 0 WHERE userid3 = @p1";
                 IDbDataParameter[] sp_notes ={
                                             DB.NewDBParameter("@p1", userid)
