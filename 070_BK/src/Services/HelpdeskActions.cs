@@ -209,7 +209,7 @@ namespace GARTATRO.WS
                                     sqlFilter += " like '%' + @f" + ifilter + " + '%'";
                                     break;
                                 case 4:
-                                    sqlFilter += " < CAST(@f" + ifilter + " AS float)";
+                                    sqlFilter += " > CAST(@f" + ifilter + " AS float)";
                                     break;
                                 case 5:
                                     sqlFilter += " < CAST(@f" + ifilter + " AS float)";
@@ -266,7 +266,7 @@ namespace GARTATRO.WS
                                     sqlFilter += " like '%' + @f" + ifilter + " + '%'";
                                     break;
                                 case 4:
-                                    sqlFilter += " < CAST(@f" + ifilter + " AS float)";
+                                    sqlFilter += " > CAST(@f" + ifilter + " AS float)";
                                     break;
                                 case 5:
                                     sqlFilter += " < CAST(@f" + ifilter + " AS float)";
@@ -290,7 +290,7 @@ namespace GARTATRO.WS
                                     sqlFilter += " like '%' + @f" + ifilter + " + '%'";
                                     break;
                                 case 4:
-                                    sqlFilter += " < CAST(@f" + ifilter + " AS float)";
+                                    sqlFilter += " > CAST(@f" + ifilter + " AS float)";
                                     break;
                                 case 5:
                                     sqlFilter += " < CAST(@f" + ifilter + " AS float)";
@@ -313,7 +313,7 @@ namespace GARTATRO.WS
                                     sqlFilter += " like '%' + @f" + ifilter + " + '%'";
                                     break;
                                 case 4:
-                                    sqlFilter += " < CAST(@f" + ifilter + " AS float)";
+                                    sqlFilter += " > CAST(@f" + ifilter + " AS float)";
                                     break;
                                 case 5:
                                     sqlFilter += " < CAST(@f" + ifilter + " AS float)";
@@ -338,7 +338,7 @@ namespace GARTATRO.WS
                                     sqlFilter += " like '%' + @f" + ifilter + " + '%'";
                                     break;
                                 case 4:
-                                    sqlFilter += " < CAST(@f" + ifilter + " AS float)";
+                                    sqlFilter += " > CAST(@f" + ifilter + " AS float)";
                                     break;
                                 case 5:
                                     sqlFilter += " < CAST(@f" + ifilter + " AS float)";
@@ -518,7 +518,7 @@ namespace GARTATRO.WS
                             if (datasheet.Rows[i]["slaresolved"].ToString() != "")
                             {
                                 TimeSpan ts = (DateTime)datasheet.Rows[i]["slaresolved"] - (DateTime)datasheet.Rows[i]["slainitial"];
-                                if (ts.Seconds > 0)
+                                if (ts.TotalSeconds > 0)
                                 {
                                     if (datasheet.Rows[i]["closeddate"].ToString() != "")
                                     {
