@@ -78,7 +78,6 @@ namespace GARTATRO.CF
             }
     
             page.Response.Write(returned.GetJson());
-            page.Response.Redirect(page.Request.Url.ToString(), false);
         }
 
       private static void EditIpExclusion()
