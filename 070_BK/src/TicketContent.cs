@@ -40,7 +40,7 @@ namespace GARTATRO.WS
                     }
 
                     row["fields"] += "<span" + (bool.Parse(customrow["agentonly"].ToString()) ? " style=\"font-weight: bold;\"" : "")
-                                    + ">" + customrow["name"] + "</span>";
+                                    + ">" + HttpUtility.HtmlEncode(customrow["name"].ToString()) + "</span>";
 
                     i++;
                 }
