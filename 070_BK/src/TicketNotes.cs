@@ -146,7 +146,7 @@ namespace GARTATRO.WS
 
                                     end += "<td>" +
                                         "<table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\">" +
-                                        "<tr><td><b style=\"font-size: 16px;\">" + calendarTexts[2] + "</b></td></tr>";
+                                        "<tr><td><b style=\"font-size: 16px;\">" + HttpUtility.HtmlEncode(calendarTexts[2]) + "</b></td></tr>";
 
                                     end += "<tr>" +
                                         "<td>" +
@@ -161,17 +161,17 @@ namespace GARTATRO.WS
                                     {
                                         end += "<tr>" +
                                             "<td valign=\"top\"><b>" + Tr.Do("End", Tr.TranslationEncoding.Html) + ":</b> </td>" +
-                                            "<td valign=\"top\">" + calendarTexts[1] + "</td>" +
+                                            "<td valign=\"top\">" + HttpUtility.HtmlEncode(calendarTexts[1]) + "</td>" +
                                         "</tr>";
                                     }
 
                                     end += "<tr>" +
                                             "<td valign=\"top\"><b>" + Tr.Do("Where", Tr.TranslationEncoding.Html) + ":</b> </td>" +
-                                            "<td valign=\"top\">" + calendarTexts[4] + "</td>" +
+                                            "<td valign=\"top\">" + HttpUtility.HtmlEncode(calendarTexts[4]) + "</td>" +
                                         "</tr>" +
                                         "<tr>" +
                                             "<td valign=\"top\"><b>" + Tr.Do("Description", Tr.TranslationEncoding.Html) + ":</b> </td>" +
-                                            "<td valign=\"top\">" + calendarTexts[3] + "</td>" +
+                                            "<td valign=\"top\">" + HttpUtility.HtmlEncode(calendarTexts[3]) + "</td>" +
                                         "</tr>";
                                     end += "</tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
                                 }
@@ -193,7 +193,7 @@ namespace GARTATRO.WS
                 if (edittbl.Rows.Count > 0)
                 {
                     notes.Rows[i]["edited"] = true;
-                    end = (string)edittbl.Rows[0]["name"];
+                    end = HttpUtility.HtmlEncode((string)edittbl.Rows[0]["name"]);
                     DateTime db_dtf = (DateTime)edittbl.Rows[0]["date"];
                     dateBuf = "<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>" + Tr.Do("Last Edit By:", Tr.TranslationEncoding.Html) + " </b>" + end + " " + Tr.Do("on", Tr.TranslationEncoding.Html) + " " + db_dtf.ToString(User.Current().DateTimeFormat) + "</div>";
                 }
