@@ -415,7 +415,7 @@ namespace GARTATRO.WS
 
                     if (showAll)
                     {
-                        team = " AND (htblticket.agentid = @p1 OR htblticket.fromuserid = @p2 OR htblticketteam.teamid = NULL OR htblticketteam.teamid = ''";
+                        team = " AND (htblticket.agentid = @p1 OR htblticket.fromuserid = @p2 OR htblticketteam.teamid IS NULL OR htblticketteam.teamid = ''";
                         Models.Agent agentModel = Controllers.AgentController.GetCachedAgent(User.Current().AgentID);
                         foreach (Models.Team t in agentModel.Teams.Values)
                         {
