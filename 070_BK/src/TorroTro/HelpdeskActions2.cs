@@ -87,6 +87,11 @@ namespace GARTATRO.WS {
 
 				if (id != 0) { //edit
 					int filterid = id;
+					string ownerQuery = "SELECT filterid FROM htblcustomticketfilters WHERE filterid = @p1 AND userid = @p2";
+					IDbDataParameter[] ownerParameters = {DB.NewDBParameter("@p1",filterid), DB.NewDBParameter("@p2",User.Current().UserID)};
+					if (DB.ExecuteDataset(ownerQuery, ownerParameters).Rows.Count == 0) {
+						throw new CustomException("You can only overwrite your own filters.");
+					}
 					string deleteQuery = "DELETE FROM htblcustomticketfilteritems WHERE filterid = @p1";
 					IDbDataParameter[] deleteParameters = {DB.NewDBParameter("@p1",filterid)};
 					DB.ExecuteNonQuery(deleteQuery, deleteParameters);
@@ -196,8 +201,12 @@ namespace GARTATRO.WS {
 				if (!User.Current().IsInRole(Permission.EditConfiguration)) {
 					string varIsGlobal = "SELECT userid FROM htblcustomticketfilters WHERE filterid = @p1";
 					IDbDataParameter[] parameters = {DB.NewDBParameter("@p1", filterid)};
-					if (DB.ExecuteScalar(varIsGlobal, parameters).ToString() == "") {
+					string owner = DB.ExecuteScalar(varIsGlobal, parameters).ToString();
+					if (owner == "") {
 						throw new CustomException("Only someone with helpdesk configuration access can delete a global filter.");
+					}
+					if (owner != User.Current().UserID.ToString()) {
+						throw new CustomException("You can only delete your own filters.");
 					}
 				}
 
