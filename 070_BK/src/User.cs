@@ -13,7 +13,7 @@ namespace GARTATRO
         {
             if (
                 HttpContext.Current.Session == null ||
-                !(((Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers)).ContainsKey(HttpContext.Current.Session.SessionID)) ||
+                !HasUser((Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers), HttpContext.Current.Session.SessionID) ||
                 HttpContext.Current.Session["Webuser"] == null
                 )
             {
@@ -31,7 +31,19 @@ namespace GARTATRO
                     throw (new Exceptions.MissingTokenException("You have been logged out."));
                 }
             }
-            return (((Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers))[HttpContext.Current.Session.SessionID]);
+            Dictionary<String, WebUser> users = (Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers);
+            lock (users)
+            {
+                return users[HttpContext.Current.Session.SessionID];
+            }
+        }
+
+        private static bool HasUser(Dictionary<String, WebUser> users, String key)
+        {
+            lock (users)
+            {
+                return users.ContainsKey(key);
+            }
         }
         
         public static void Create()
@@ -40,7 +52,11 @@ namespace GARTATRO
             {
                 WebUser wu = new WebUser();
                 HttpContext.Current.Session["Webuser"] = wu;
-                ((Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers))[HttpContext.Current.Session.SessionID] = wu;
+                Dictionary<String, WebUser> users = (Dictionary<String, WebUser>)GARTATRO.Controllers.CacheController.GetFromCache(GARTATRO.Enums.CacheItem.WebUsers);
+                lock (users)
+                {
+                    users[HttpContext.Current.Session.SessionID] = wu;
+                }
             }
         }
     }
