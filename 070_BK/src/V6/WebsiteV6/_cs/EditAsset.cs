@@ -179,7 +179,7 @@ namespace GARTATRO.WS
                             if (relationDetail.Length >= 4)
                             {
                                 DateTime dt = DateTime.Now;
-                                DateTime.TryParseExact(relationDetail[4], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
+                                if (!DateTime.TryParseExact(relationDetail.Length > 4 ? relationDetail[4] : "", User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt)) dt = DateTime.Now;
                                 if (!deleteAssetRelations.Contains(relationDetail[0]))
                                 {
                                     sql = "INSERT INTO tblAssetRelations (ParentAssetID, ChildAssetID, Type, Comments,StartDate) VALUES (@PID, @CID, @type, @comm,@StartDate)";
@@ -202,7 +202,7 @@ namespace GARTATRO.WS
                             if (relationDetail.Length >= 4)
                             {
                                 DateTime dt = DateTime.Now;
-                                DateTime.TryParseExact(relationDetail[4], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
+                                if (!DateTime.TryParseExact(relationDetail.Length > 4 ? relationDetail[4] : "", User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt)) dt = DateTime.Now;
                                 if (!deleteUserRelations.Contains(relationDetail[0]))
                                 {
                                     sql = "INSERT INTO tblAssetUserRelations (Username, Userdomain, AssetID, Type, Comments, StartDate) VALUES (@UN, @domain, @AID, @type, @comm, @StartDate)";
@@ -287,7 +287,7 @@ namespace GARTATRO.WS
                 try
                 {
                     //Get the custom fields
-                    var customNames = DB.ExecuteDataset("SELECT Type FROM tsysCustomNames");
+                    var customNames = DB.ExecuteDataset("SELECT Type FROM tsysCustomNames ORDER BY Customname");
 
                     string[] custom = new string[20];
 
@@ -493,7 +493,7 @@ namespace GARTATRO.WS
                         if (relationDetail.Length >= 4)
                         {
                             DateTime dt = DateTime.Now;
-                            DateTime.TryParseExact(relationDetail[4], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
+                            if (!DateTime.TryParseExact(relationDetail.Length > 4 ? relationDetail[4] : "", User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt)) dt = DateTime.Now;
 
                             if (!deleteAssetRelations.Contains(relationDetail[0]))
                             {
@@ -559,7 +559,7 @@ namespace GARTATRO.WS
                         if (results.Length >= 4)
                         {
                             DateTime dt = DateTime.Now;
-                            DateTime.TryParseExact(results[4], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt);
+                            if (!DateTime.TryParseExact(results.Length > 4 ? results[4] : "", User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None, out dt)) dt = DateTime.Now;
                             if (!deleteUserRelations.Contains(results[0]))
                             {
                                 sql = "SELECT RelationID FROM tblAssetUserRelations WHERE Username=@UN AND Userdomain=@domain AND AssetID=@AID AND Type=@type AND Comments = @comm AND StartDate = @StartDate";
@@ -625,7 +625,7 @@ namespace GARTATRO.WS
             sql += " WHERE [AssetID]=@p1";
 
             //Get the custom fields
-            System.Data.DataTable customNames = DB.ExecuteDataset("SELECT Type FROM tsysCustomNames");
+            System.Data.DataTable customNames = DB.ExecuteDataset("SELECT Type FROM tsysCustomNames ORDER BY Customname");
 
             string[] custom = new string[20];
 
