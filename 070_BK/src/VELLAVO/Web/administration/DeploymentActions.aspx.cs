@@ -388,6 +388,7 @@ namespace GARTATRO.CF
                 }
                 catch (Exception)
                 {
+                    throw;
                 }
 
                 List<String[]> addedRows = returnMessage.AddedRows;
@@ -610,6 +611,7 @@ namespace GARTATRO.CF
                 if (exc.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(exc, "");
                 returnMessage.Error = true;
                 returnMessage.Emsg = exc.Message;
+                throw;
             }
         }
 
@@ -646,6 +648,7 @@ namespace GARTATRO.CF
             catch (Exception)
             {
                 stepID = 0;
+                throw;
             }
             return stepID;
         }
@@ -1103,6 +1106,7 @@ namespace GARTATRO.CF
             catch (Exception)
             {
                 packageID = 0;
+                throw;
             }
             return packageID;
         }
@@ -1990,7 +1994,7 @@ DB.NewDBParameter("@id", ID));
                                   DB.NewDBParameter("@PackageStepID", stepId));
 
             DataColumn[] columnKey = new DataColumn[1];
-            columnKey[0] = stepConditions.Columns["StepConditionID"];
+            columnKey[0] = stepConditions.Columns["ConditionID"];
             stepConditions.PrimaryKey = columnKey;
         }
 
