@@ -131,12 +131,12 @@ namespace GARTATRO.WS
                 //success
 
                 string Displayname = User.Current().Displayname;
-                System.Web.UI.ScriptManager.RegisterStartupScript(page.Page, thetype, "temp", "<script type='text/javascript'>$('#qb-ui-editor-statusbar-message').html('<span style=\"color:black;\">Report saved...</span>').fadeIn().delay(2000).fadeOut('slow'); ;$('#lastsaved').html('" + System.DateTime.Now.ToString(User.Current().DateTimeFormat) + "');$('#lastsavedby').html('" + Displayname + "');</script>", false);
+                System.Web.UI.ScriptManager.RegisterStartupScript(page.Page, thetype, "temp", "<script type='text/javascript'>$('#qb-ui-editor-statusbar-message').html('<span style=\"color:black;\">Report saved...</span>').fadeIn().delay(2000).fadeOut('slow'); ;$('#lastsaved').html('" + System.DateTime.Now.ToString(User.Current().DateTimeFormat) + "');$('#lastsavedby').html('" + System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.HtmlEncode(Displayname)).Replace("&", "\\u0026") + "');</script>", false);
 
             }
             else
             {
-                System.Web.UI.ScriptManager.RegisterStartupScript(page.Page, thetype, "temp", "<script type='text/javascript'>$('#qb-ui-editor-statusbar-message').html('Error while saving: " + JSONHelper.ToJSON(currenterror) + "');</script>", false);
+                System.Web.UI.ScriptManager.RegisterStartupScript(page.Page, thetype, "temp", "<script type='text/javascript'>$('#qb-ui-editor-statusbar-message').html('Error while saving: " + System.Web.HttpUtility.JavaScriptStringEncode(JSONHelper.ToJSON(currenterror)).Replace("&", "\\u0026") + "');</script>", false);
             }
         }
 
@@ -196,8 +196,8 @@ namespace GARTATRO.WS
                         DB.ExecuteNonQuery(updateReportSql, parameters);
 
                         javascript = "$('#lastsaved').html('" + System.DateTime.Now.ToString(User.Current().DateFormat + "-hh:mm") + "');";
-                        javascript += "$('#lastsavedby').html('" + Displayname + "');";
-                        javascript += "$('#reporttitle').attr('value','" + reptitle + "');";
+                        javascript += "$('#lastsavedby').html('" + System.Web.HttpUtility.JavaScriptStringEncode(System.Web.HttpUtility.HtmlEncode(Displayname)) + "');";
+                        javascript += "$('#reporttitle').attr('value','" + System.Web.HttpUtility.JavaScriptStringEncode(reptitle) + "');";
                         if ((bool)System.Web.HttpContext.Current.Application["IsSqlServer"])
                         {
                             string viewName = "[" + repname.Replace("]", "]]").Replace("'", "''") + "]";
@@ -255,7 +255,7 @@ namespace GARTATRO.WS
             catch (Exception Err)
             {
                 currenterror = Err.Message;
-                javascript = "alert('Error while saving report: " + System.Web.HttpUtility.JavaScriptStringEncode(JSONHelper.ToJSON(Err.Message)) + "'); $(document).ready(function () {$(\"#sql-code\").val(\"" + query + "\"); QB.Web.Application.refreshSql();});";
+                javascript = "alert('Error while saving report: " + System.Web.HttpUtility.JavaScriptStringEncode(JSONHelper.ToJSON(Err.Message)) + "'); $(document).ready(function () {$(\"#sql-code\").val(\"" + System.Web.HttpUtility.JavaScriptStringEncode(query) + "\"); QB.Web.Application.refreshSql();});";
                 success = false;
             }
             return success;
