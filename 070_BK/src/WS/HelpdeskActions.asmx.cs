@@ -465,8 +465,10 @@ namespace GARTATRO.WS
                     case CustomFieldType.Hyperlink:
                         string fixedUrlValue = HttpUtility.HtmlAttributeEncode(value);
                         string lowerCaseUrlValue = fixedUrlValue.ToLower();
+                        string urlScheme = Regex.Match(Regex.Replace(lowerCaseUrlValue, @"[\x00-\x20]", ""), @"^[a-z][a-z0-9+.\-]*(?=:)").Value;
+                        bool safeScheme = urlScheme != "javascript" && urlScheme != "vbscript" && urlScheme != "data";
                         temp = "<span class='displayspan'><a href='"
-                                + (lowerCaseUrlValue.Contains("://") || Constants.UrlProtocols.Any(x => lowerCaseUrlValue.Contains(x)) == true ? fixedUrlValue : "http://" + fixedUrlValue) + "'>"
+                                + (safeScheme && (lowerCaseUrlValue.Contains("://") || Constants.UrlProtocols.Any(x => lowerCaseUrlValue.Contains(x)) == true) ? fixedUrlValue : "http://" + fixedUrlValue) + "'>"
                                 + HttpUtility.HtmlEncode(value)
                                 + "</a></span>";
                         break;
@@ -539,7 +541,7 @@ namespace GARTATRO.WS
         public static object[] GetTeamLimitation(ref int teller, WebUser user = null)
         {
             object[] ret = new object[2];
-            string teamsStr = " AND (htblticketteam.teamid = NULL OR htblticketteam.teamid = ''";
+            string teamsStr = " AND (htblticketteam.teamid IS NULL OR htblticketteam.teamid = ''";
             List<IDbDataParameter> listParams = new List<IDbDataParameter>();
 
             int agentId;
