@@ -31,7 +31,7 @@ namespace GARTATRO.CF
 
             if (!objPage.IsPostBack)
             {
-                switch (context.Request["action"].ToLower())
+                switch ((context.Request["action"] ?? "").ToLower())
                 {
                     // Schedules
                     case "loadschedules":     LoadSchedules(ref schedules);
@@ -72,7 +72,7 @@ namespace GARTATRO.CF
                         break;
                 }
 
-                if (context.Request["action"].ToLower().Contains("chkconfigtbl")) 
+                if ((context.Request["action"] ?? "").ToLower().Contains("chkconfigtbl")) 
                     ToogleConfig();
             }
             else
@@ -877,7 +877,7 @@ namespace GARTATRO.CF
             data = string.Empty;
             int filteredCount = totalAssetCount;
             int totalCount = totalAssetCount;
-            foreach (var asset in allAssets.AsEnumerable().Skip(offset - 1).Take(size))
+            foreach (var asset in allAssets.AsEnumerable().Skip(offset).Take(size))
             {
                 jsonBuilder.Append('{');
                 jsonBuilder.Append(string.Format("\"DT_RowId\":{0},", JSONHelper.ToJSON("asset_" + asset["assetID"])));
