@@ -327,14 +327,17 @@ style += " " + String.Format("#{0:X2}{1:X2}{2:X2}", (int)colors[6], (int)colors[
             string[] returnValue = new string[4];
 
             Dictionary<int, string[]> mozaiek;
+            string[] cachedMozaiek = null;
             lock (context.Application["lock_ticketmozaiek"])
             {
                 mozaiek = (Dictionary<int, string[]>)context.Application["ticketmozaiek"];
+                if (!refresh)
+                    mozaiek.TryGetValue(ticketid, out cachedMozaiek);
             }
             //return current image if we have current image cached (minus refresh)
-            if (mozaiek.ContainsKey(ticketid) && !refresh)
+            if (cachedMozaiek != null)
             {
-                Array.Copy(mozaiek[ticketid], returnValue, mozaiek[ticketid].Length);
+                Array.Copy(cachedMozaiek, returnValue, cachedMozaiek.Length);
             }
             else
             {//been here if image refresh is indeed needed
