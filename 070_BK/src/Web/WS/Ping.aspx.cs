@@ -55,6 +55,7 @@ namespace GARTATRO.WS
                     {
                         if (dt.Rows[0]["assettype"].ToString() != "-1")
                         {
+                            hasCheckValue = true;
                             checkValue = dt.Rows[0]["ipaddress"].ToString();
                         }
                         else if (dt.Rows[0]["fqdn"].ToString() != "")
