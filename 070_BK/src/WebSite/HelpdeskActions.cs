@@ -497,6 +497,7 @@ namespace GARTATRO.WS
                 string errormessage = rowErrors[row];
                 errormessage = errormessage.Replace(@"\", @"\\");
                 errormessage = Regex.Replace(errormessage, @"\r\n", "");
+                errormessage = errormessage.Replace("\"", "\\\"").Replace("\r", "\\r").Replace("\n", "\\n");
                 rowErrorBuilder.Append("{\"rowNumber\": " + row + ",\"message\": \"" + errormessage + "\"},");
                 count++;
             }
@@ -624,7 +625,7 @@ namespace GARTATRO.WS
             string _pasteventsdeletion = ((DataTable)HttpContext.Current.Application["hdsetup"]).Rows[0]["pasteventsdeletion"].ToString();
 
             int days = 180;
-            int.TryParse(_pasteventsdeletion,out days);
+            if (!int.TryParse(_pasteventsdeletion, out days)) days = 180;
             if (days > -1)
             {
                 // single date events
