@@ -73,8 +73,8 @@ namespace GARTATRO.Widgets
                 baseControl.State.Add(new XElement("chartreport", context.Request["report"]));
                 baseControl.State.Add(new XElement("charttype", context.Request["charttype"]));
                 baseControl.State.Add(new XElement("txtheight", context.Request["txtheight"]));
-                baseControl.State.Add(new XElement("startdate", startdate.ToString()));
-                baseControl.State.Add(new XElement("enddate", enddate.ToString()));
+                baseControl.State.Add(new XElement("startdate", startdate.ToString(CultureInfo.InvariantCulture)));
+                baseControl.State.Add(new XElement("enddate", enddate.ToString(CultureInfo.InvariantCulture)));
                 baseControl.State.Add(new XElement("timerange", (int)timeRange));
                 baseControl.State.Add(new XElement("showlegend", chkShowlegend.Checked));
                 baseControl.State.Add(new XElement("average", chkAverages.Checked));
@@ -219,8 +219,8 @@ namespace GARTATRO.Widgets
                             }
                             break;
                         case TimeRange.Last24Hours:
-                            startdate = currentday24.AddHours(-23).AddMinutes(currentday24.Minute * -1).AddSeconds(currentday24.Second * -1);
-                            enddate = currentday24.AddMinutes(currentday24.Minute * -1).AddSeconds(currentday24.Second * -1).AddHours(1).AddSeconds(-1);
+                            startdate = currentday24.AddHours(-23).AddMinutes(currentday24.Minute * -1).AddSeconds(currentday24.Second * -1).AddTicks(-(currentday24.Ticks % TimeSpan.TicksPerSecond));
+                            enddate = currentday24.AddMinutes(currentday24.Minute * -1).AddSeconds(currentday24.Second * -1).AddHours(1).AddSeconds(-1).AddTicks(-(currentday24.Ticks % TimeSpan.TicksPerSecond));
                             break;
                         case TimeRange.Today:
                             startdate = currentday;
@@ -233,7 +233,7 @@ namespace GARTATRO.Widgets
                         case TimeRange.ThisWeek:
                             int currentday7 = (Convert.ToInt32(currentday.DayOfWeek) + 6) % 7;
                             startdate = currentday.AddDays(-currentday7);
-                            enddate = currentday.AddDays(6 - currentday7);
+                            enddate = currentday.AddDays(7 - currentday7).AddTicks(-1);
                             break;
                         case TimeRange.Last7Days:
                             startdate = currentday.AddDays(-6);
@@ -253,7 +253,7 @@ namespace GARTATRO.Widgets
                             enddate = new DateTime(currentday.Year, 12, 31).AddDays(1).AddTicks(-1);
                             break;
                         case TimeRange.Last12Months:
-                            startdate = currentday.AddMonths(-11).AddDays(-1 * (currentday.Day - 2));
+                            startdate = new DateTime(currentday.Year, currentday.Month, 1).AddMonths(-11);
                             enddate = currentday.AddDays(DateTime.DaysInMonth(currentday.Year, currentday.Month) - currentday.Day).AddDays(1).AddTicks(-1);
                             break;
                         case TimeRange.PreviousYear:
@@ -310,7 +310,7 @@ namespace GARTATRO.Widgets
                                     {
                                         query = "SELECT dateadd(DAY,0, datediff(day,0, results.Date)) AS resultDate , COUNT(dateadd(DAY,0, datediff(day,0, results.Date))) AS Amount FROM  (" + query2 + ") AS results WHERE results.Date BETWEEN @startdate AND @enddate GROUP BY dateadd(DAY,0, datediff(day,0, results.Date))";
                                     }
-                                    else if (diff.Ticks > 26784000000000 && diff.Ticks <= 315360000000000)
+                                    else if (diff.Ticks > 26784000000000 && enddate < startdate.AddYears(1))
                                     {
                                         query = "SELECT dateadd(month, datediff(month,0, results.Date),0) AS resultDate , COUNT(dateadd(month, datediff(month,0, results.Date),0)) AS Amount FROM  (" + query2 + ") AS results WHERE results.Date BETWEEN @startdate AND @enddate GROUP BY dateadd(month, datediff(month,0, results.Date),0)";
                                     }
@@ -345,7 +345,7 @@ namespace GARTATRO.Widgets
                                     {
                                         query = "SELECT dateadd(DAY,0, datediff(day,0, results.Date)) AS resultDate, results.Name, COUNT(dateadd(DAY,0, datediff(day,0, results.Date))) AS Amount FROM  (" + query2 + ") AS results WHERE results.Date BETWEEN @startdate AND @enddate GROUP BY dateadd(DAY,0, datediff(day,0, results.Date)), results.Name";
                                     }
-                                    else if (diff.Ticks >= 26784000000000 && diff.Ticks < 315360000000000)
+                                    else if (diff.Ticks >= 26784000000000 && enddate < startdate.AddYears(1))
                                     {
                                         query = "SELECT dateadd(month, datediff(month,0, results.Date),0) AS resultDate, results.Name , COUNT(dateadd(month, datediff(month,0, results.Date),0)) AS Amount FROM  (" + query2 + ") AS results WHERE results.Date BETWEEN @startdate AND @enddate GROUP BY dateadd(month, datediff(month,0, results.Date),0) , results.Name";
                                     }
@@ -383,7 +383,7 @@ namespace GARTATRO.Widgets
                                     {
                                         query = "SELECT dateadd(DAY,0, datediff(day,0, results.Date)) AS resultDate, results.Name, AVG(results.Value) As Amount FROM  (" + query2 + ") AS results WHERE results.Date BETWEEN @startdate AND @enddate GROUP BY dateadd(DAY,0, datediff(day,0, results.Date)), results.Name";
                                     }
-                                    else if (diff.Ticks >= 26784000000000 && diff.Ticks < 315360000000000)
+                                    else if (diff.Ticks >= 26784000000000 && enddate < startdate.AddYears(1))
                                     {
                                         query = "SELECT dateadd(month, datediff(month,0, results.Date),0) AS resultDate, results.Name , AVG(results.Value) As Amount FROM  (" + query2 + ") AS results WHERE results.Date BETWEEN @startdate AND @enddate GROUP BY dateadd(month, datediff(month,0, results.Date),0) , results.Name";
                                     }
@@ -415,7 +415,7 @@ namespace GARTATRO.Widgets
                         }
                         else
                         {
-                            reportTable = DB.ExecuteReport((string)query, out error, false, new IDbDataParameter[0]);
+                            reportTable = DB.ExecuteReport((string)query, out error, false, new IDbDataParameter[] { DB.NewDBParameter("@startdate", startdate), DB.NewDBParameter("@enddate", enddate) });
                         }
 
                         // Data for our chart, we'll initialize this here for when the switch wants to add it.
@@ -487,7 +487,7 @@ namespace GARTATRO.Widgets
                                     }
                                 }
                             }
-                            else if (diff.Ticks >= 26784000000000 && diff.Ticks < 315360000000000)
+                            else if (diff.Ticks >= 26784000000000 && enddate < startdate.AddYears(1))
                             {
                                 // Months
                                 for (DateTime date = startdate; date <= enddate; date = date.AddMonths(1))
