@@ -345,7 +345,7 @@ namespace GARTATRO.WS
                 {
                     status = false;
                     extraErrorMessage += "Something went wrong while importing the attachments. -> " + newMessage;
-                    DB.ExecuteNonQuery("DELETE htblticket WHERE ticketid = @ticketid", DB.NewDBParameter("@ticketid", ticketid));
+                    DB.ExecuteNonQuery("DELETE htblnotes WHERE noteid = @noteid", DB.NewDBParameter("@noteid", noteID));
 
                 }
                 else
@@ -417,7 +417,11 @@ namespace GARTATRO.WS
                     string sDirPath = FolderMethods.GetPath(LSFolder.HelpdeskFiles);
                     if (!System.IO.Directory.Exists(sDirPath)) System.IO.Directory.CreateDirectory(sDirPath);
                     if (!System.IO.File.Exists(System.IO.Path.Combine(sDirPath, uid)))
-                        System.IO.File.Copy(postedFile.Name, System.IO.Path.Combine(sDirPath, uid), true);
+                    {
+                        postedFile.Position = 0;
+                        using (FileStream target = System.IO.File.Create(System.IO.Path.Combine(sDirPath, uid)))
+                            postedFile.CopyTo(target);
+                    }
 
                     postedFile.Close();
                 }
