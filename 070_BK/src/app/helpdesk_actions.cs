@@ -283,6 +283,7 @@ namespace GARTATRO.WS
                                         query += " AND (" + tempfilters + ")";
                                     }
                                     tempfilters = "";
+                                    break;
                                 }
 
                                 else
