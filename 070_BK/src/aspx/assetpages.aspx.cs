@@ -833,13 +833,14 @@ namespace GARTATRO.CF
             {
                 var stateName = ctx.Request["value"];
 
-                string sqlCommandText0 = "SELECT State FROM tblState WHERE Statename=@st";
-                var parms0 = new IDbDataParameter[1];
+                string sqlCommandText0 = "SELECT State FROM tblState WHERE Statename=@st AND State<>@st1";
+                var parms0 = new IDbDataParameter[2];
                 parms0[0] = DB.NewDBParameter("@st", stateName);
+                parms0[1] = DB.NewDBParameter("@st1", int.Parse(ctx.Request["State"].ToString()));
                 var ds = DB.ExecuteDataset(sqlCommandText0, parms0);
 
 
-                if (ds.Rows.Count > 1)
+                if (ds.Rows.Count > 0)
                 {
                     throw new CustomException("This State name already exists!", "");
                 }
