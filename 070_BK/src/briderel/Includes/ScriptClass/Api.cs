@@ -899,7 +899,6 @@ namespace GARTATRO.WS
                                     {
                                         if (userAdds.Count > 0)
                                         {
-                                            success = true;
                                             subscribersChanged = true;
                                             subscribeQuery = "INSERT INTO [htblticketsubscribers] (ticketid,agentid,type) VALUES (@ticketid,@agentid,1)";
                                         }
@@ -928,7 +927,6 @@ namespace GARTATRO.WS
                                     {
                                         if (userSubstracts.Count > 0)
                                         {
-                                            success = true;
                                             subscribersRemoved = true;
                                             unsubscribeQuery = "DELETE FROM [htblticketsubscribers] WHERE ticketid = @ticketid AND agentid=(@agentid)";
                                         }
@@ -1348,7 +1346,8 @@ namespace GARTATRO.WS
                                 if (row["agentid"] != DBNull.Value)
                                 {
                                     int agentid = (int)row["agentid"];
-                                    ticketAgentID = (int)row["fromuserid"];
+                                    object agentUserIDObj = DB.ExecuteScalar("SELECT userid FROM htblagents WHERE agentid = @agentID", new[] { DB.NewDBParameter("@agentID", agentid) });
+                                    ticketAgentID = agentUserIDObj != null && agentUserIDObj != DBNull.Value ? (int)agentUserIDObj : 0;
                                     ticketAgentName = "No agent assigned";
                                     string query9 = "SELECT u.name, ad.username FROM htblusers u " +
                                                     "JOIN htblagents a ON a.userid = u.userid " +
@@ -2178,6 +2177,7 @@ namespace GARTATRO.WS
                                 if (context.Request["text"] != null)
                                 {
                                     text = context.Request["text"];
+                                    text = HtmlSanitizer.SanitizeHtml(text);
                                     setClause = "note = @note";
                                 }
 
@@ -3344,6 +3344,7 @@ namespace GARTATRO.WS
                 else if (dt.Rows.Count > 1)
                 {
                     failed.Append("Multiple agents have been found using the given parameters. Try filling in both username and email. | ");
+                    success = false;
                 }
             }
             else
@@ -3751,7 +3752,9 @@ namespace GARTATRO.WS
                 // Check if image was processed as inline, if so change inline cid
                 if (!string.IsNullOrWhiteSpace(noteText) && noteText.ToLower().Contains(fileName.ToLower()))
                 {
-                    string temp = noteText.Substring(noteText.IndexOf(fileName, StringComparison.Ordinal), noteText.IndexOf("\"", noteText.IndexOf(fileName, StringComparison.Ordinal), StringComparison.Ordinal) - noteText.IndexOf(fileName, StringComparison.Ordinal));
+                    int nameIndex = noteText.IndexOf(fileName, StringComparison.OrdinalIgnoreCase);
+                    int quoteIndex = nameIndex >= 0 ? noteText.IndexOf("\"", nameIndex, StringComparison.Ordinal) : -1;
+                    string temp = nameIndex < 0 ? "" : quoteIndex >= 0 ? noteText.Substring(nameIndex, quoteIndex - nameIndex) : noteText.Substring(nameIndex);
                     if (Regex.IsMatch(temp, @".*@\w{8}.\w{8}"))
                     {
                         // Inline image: store its content id
