@@ -16,7 +16,7 @@ namespace GARTATRO
 
         public string TabControlID
         {
-            get { return Request.QueryString["TabControlID"]; }
+            get { return Request.QueryString["TabControlID"] == null ? null : System.Text.RegularExpressions.Regex.Replace(Request.QueryString["TabControlID"], @"\W", ""); }
         }
 
         public string FormAction
