@@ -93,7 +93,7 @@ namespace Ralvorix.Tests
                     js.Execute(Regex.Match(widget, "function Getdata" + id + "\\(\\) \\{[\\s\\S]*?(?=</script>)").Value + "Getdata" + id + "();");
                     string box = js.Evaluate("shown['#RSSfeed" + id + "']").ToString();
                     Assert.DoesNotContain("[object Object]", box);
-                    Assert.Contains(layout == "1" || layout == "2" ? "<p>New lab <img" : "New lab", box);
+                    Assert.Contains(layout == "1" || layout == "2" ? "&lt;p&gt;New lab &lt;img" : "New lab", box);
                     if (layout == "4") Assert.Contains("<img src='http://127.0.0.1/one.png' width='24' height='24' border='0'>", box); // First Image: its image only
                     if (layout == "4") Assert.DoesNotContain("two.png", box);
                 }
