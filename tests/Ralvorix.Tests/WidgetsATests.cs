@@ -336,6 +336,10 @@ namespace Ralvorix.Tests
                 page = Text(agent, path);
                 Assert.Contains("Monthly ticket priority overview - " + DateTime.Now.Year, page);
                 Assert.Matches(@"href=""/helpdesk/Tickets.aspx\?prio=" + prio + "&year=" + DateTime.Now.Year + @""">4</a>", page);
+                // a ticket of the year's last day, in its afternoon, counts too
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam, flagged, [date]) VALUES ('WA last day', " + prio + ", 2, 1, 1, 1, 0, 0, '" + DateTime.Now.Year + "-12-31 15:00:00')");
+                site.Execute("INSERT INTO htblticketteam (teamid, ticketid) SELECT (SELECT MIN(teamid) FROM htblagentteam), ticketid FROM htblticket WHERE subject = 'WA last day'");
+                Assert.Matches(@"href=""/helpdesk/Tickets.aspx\?prio=" + prio + "&year=" + DateTime.Now.Year + @""">5</a>", Text(agent, path));
 
                 string followups = Widget(agent, tab, 33, out path);
                 Assert.Contains(".text(\"Team follow ups (3)\")", followups); // the closed ticket left out
@@ -345,6 +349,9 @@ namespace Ralvorix.Tests
                 string mine = Text(agent, path);
                 Assert.Contains(".text(\"My follow ups (1)\")", mine); // assigned to the agent, in the future
                 Assert.Contains("WA soon", mine);
+                // the height box left empty (its form asks only for a number) and no kind of follow up ticked: the widget shows none
+                site.PostBack(agent, path + "&savestate=1", followups, new Dictionary<string, string> { ["whichfollowups"] = "2", ["followupheight"] = "" });
+                Assert.Contains(".text(\"My follow ups (0)\")", Text(agent, path));
             }
             finally
             {
