@@ -294,6 +294,14 @@ namespace Ralvorix.Tests
                 string timechart = site.Html(agent, chartPath);
                 Assert.Contains("TimeChart: Tickets created", timechart);
                 Assert.Matches(@"\$\.jqplot\('timeChart" + chart + @"', \[\[(\d+,){29}" + today + @"\]\]", timechart);
+                // the last 24 hours per hour and the last 12 months per month: this hour's and this month's tickets in the last bar
+                foreach (var range in new[] { new[] { "1", "23", "%Y-%m-%d %H" }, new[] { "9", "11", "%Y-%m" } })
+                {
+                    site.PostBack(agent, chartPath + "&savestate=1", "<input type=\"hidden\" name=\"__VIEWSTATE\" value=\"\" />", new Dictionary<string, string> {
+                        ["report"] = "web50timechartHDtickets", ["charttype"] = "Column", ["txtheight"] = "auto", ["standardTimeRange"] = range[0], ["chkShowlegend"] = "on", ["drplegendposition"] = "ne" });
+                    long now = (long)site.Scalar("SELECT COUNT(*) FROM htblticket WHERE spam <> 1 AND strftime('" + range[2] + "', [date]) = strftime('" + range[2] + "', 'now', 'localtime')");
+                    Assert.Matches(@"\$\.jqplot\('timeChart" + chart + @"', \[\[(\d+,){" + range[1] + "}" + now + @"\]\]", site.Html(agent, chartPath));
+                }
 
                 // the helpdesk report: a report of the helpdesk's reports kept, its rows from ReportJson.aspx
                 long hdreport = Row(37);
