@@ -199,7 +199,7 @@ namespace GARTATRO.Widgets
                     case 4: //deze week
                         int dayofWeek = Convert.ToInt32(date.DayOfWeek) - 1;
                         start = date.AddDays(-dayofWeek);
-                        end = date.AddDays(6 - dayofWeek);
+                        end = date.AddDays(7 - dayofWeek).AddTicks(-1);
                         break;
 
                     case 5: //laatste 7 dagen
@@ -251,8 +251,8 @@ namespace GARTATRO.Widgets
             }
             else
             {
-                start = DateTime.ParseExact(startdate, User.Current().DateFormat, null);
-                end = chktoday ? DateTime.Now : DateTime.ParseExact(enddate, User.Current().DateFormat, null);
+                if (!DateTime.TryParseExact(startdate, User.Current().DateFormat, null, System.Globalization.DateTimeStyles.None, out start)) start = DateTime.Today.AddDays(-7);
+                if (chktoday || !DateTime.TryParseExact(enddate, User.Current().DateFormat, null, System.Globalization.DateTimeStyles.None, out end)) end = DateTime.Now;
                 start = new DateTime(start.Year, start.Month, start.Day, 0, 0, 0);
                 end = new DateTime(end.Year, end.Month, end.Day, 23, 59, 59);
             }
