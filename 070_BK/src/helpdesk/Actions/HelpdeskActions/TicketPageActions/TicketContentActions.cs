@@ -1926,7 +1926,7 @@ namespace GARTATRO.CF
                 if (Directory.Exists(FolderMethods.GetPath(LSFolder.HelpdeskTemplateFiles)))
                 {
                     DirectoryInfo dirnfo = new DirectoryInfo(FolderMethods.GetPath(LSFolder.HelpdeskTemplateFiles));
-                    FileInfo[] files = dirnfo.GetFiles("*" + id + "_*");
+                    FileInfo[] files = dirnfo.GetFiles(id + "_*");
                     foreach (FileInfo file in files)
                     {
                         file.Delete();
