@@ -141,13 +141,32 @@ namespace Ralvorix.Tests
                 Assert.Contains("\"Error\":false", Save("customsla&id=" + t + "&one=1", new Dictionary<string, string> { ["slaname"] = "Rush", ["hours"] = "0", ["sladay1"] = "0",
                     ["slahour1"] = "4", ["slaminute1"] = "0", ["sladay2"] = "1", ["slahour2"] = "0", ["slaminute2"] = "0", ["nowdate"] = "on", ["Ok"] = ids }));
                 Assert.Equal("Rush", site.Scalar("SELECT slaname FROM htblticket WHERE ticketid = " + t));
+                // in business hours (Monday 8 to 17) from the ticket's date, Monday 9:00: an hour's initial response is due at 10:00 that day
+                site.Execute("UPDATE htblticket SET date = '2024-01-08 09:00:00' WHERE ticketid = " + t);
+                Assert.Contains("\"Error\":false", Save("customsla&id=" + t + "&one=1", new Dictionary<string, string> { ["slaname"] = "Office", ["hours"] = "1", ["sladay1"] = "0",
+                    ["slahour1"] = "1", ["slaminute1"] = "0", ["sladay2"] = "1", ["slahour2"] = "0", ["slaminute2"] = "0", ["Ok"] = ids }));
+                Assert.Equal("2024-01-08 10:00", site.Scalar("SELECT strftime('%Y-%m-%d %H:%M', slainitial) FROM htblticket WHERE ticketid = " + t));
+
+                // the ticket's type altered to one that no team is linked to, with Adjust agent team ticked: altered, its team kept
+                site.Execute("DELETE FROM htbltickettypeteams WHERE tickettypeid = 1");
+                try { Assert.Contains("\"Error\":false", Save("changetypes&tid=" + t, new Dictionary<string, string> { ["typeid"] = "1", ["adjustteam"] = "on", ["Alter"] = ids })); }
+                finally { site.Execute("INSERT INTO htbltickettypeteams (tickettypeid, teamid) VALUES (1, 1)"); }
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblticketteam WHERE ticketid = " + t));
 
                 // a template, then its edit dialog
                 string name = "Reboot " + t;
                 Assert.Contains("\"Error\":false", Save("addnewtemplate", new Dictionary<string, string> { ["name"] = name, ["text"] = "Please reboot.", ["category"] = "1" }));
                 string template = site.Scalar("SELECT templateid FROM htbltemplates WHERE name = '" + name + "'").ToString();
                 Assert.Contains(">Please reboot.</textarea>", site.Html(browser, Actions + "edittemplate&id=" + template));
+                // its deletion takes its files, not those of a template whose id ends in its own (11 for 1)
+                string files = System.IO.Path.Combine(Site.Root, "out", "site", "helpdesk", "templatefiles");
+                System.IO.Directory.CreateDirectory(files);
+                System.IO.File.WriteAllText(System.IO.Path.Combine(files, template + "_a.txt"), "a");
+                System.IO.File.WriteAllText(System.IO.Path.Combine(files, "1" + template + "_b.txt"), "b");
                 browser.PostAsync(site.Url(Actions + "deltemplate&tempid=" + template), new StringContent("")).Wait(); // through the site: the cache lists it no more
+                Assert.False(System.IO.File.Exists(System.IO.Path.Combine(files, template + "_a.txt")));
+                Assert.True(System.IO.File.Exists(System.IO.Path.Combine(files, "1" + template + "_b.txt")));
+                System.IO.File.Delete(System.IO.Path.Combine(files, "1" + template + "_b.txt"));
 
                 // the custom fields of a ticket type, as the new ticket page asks for them (?action=getcustfields)
                 site.Execute("INSERT INTO htblcustomfields (name, type, labeltext, defvalue) VALUES ('Room " + t + "', 1, 'Room number', 'B12')");
