@@ -92,7 +92,7 @@ namespace GARTATRO.Widgets
             if (restrictToTeams)
             {
                 int paramIndex = 0;
-                string teamRestriction = " AND (htblticketteam.teamid = NULL OR htblticketteam.teamid = ''";
+                string teamRestriction = " AND (htblticketteam.teamid IS NULL OR htblticketteam.teamid = ''";
                 Agent agent = AgentController.GetCachedAgent(User.Current().AgentID);
                 foreach (Team team in agent.Teams.Values)
                 {
