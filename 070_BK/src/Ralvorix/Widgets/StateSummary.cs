@@ -103,7 +103,7 @@ namespace GARTATRO.Widgets
             {
                 int pcontr = 0;
 
-                String teamstofilterdata = " AND (htblticketteam.teamid = NULL OR htblticketteam.teamid = ''";
+                String teamstofilterdata = " AND (htblticketteam.teamid IS NULL OR htblticketteam.teamid = ''";
                 GARTATRO.Models.Agent a = AgentController.GetCachedAgent(User.Current().AgentID);
                 foreach (Team team in a.Teams.Values)
                 {
