@@ -40,7 +40,7 @@ namespace GARTATRO.Widgets {
             string permission = "";
             if (!User.Current().IsAgent() || User.Current().IsInRole(Enums.Permission.AccessAllTickets) == false) {
                 var q = 0;
-                permission = " AND (htblticketteam.teamid = NULL OR htblticketteam.teamid = ''";
+                permission = " AND (htblticketteam.teamid IS NULL OR htblticketteam.teamid = ''";
                 var Agent = Controllers.AgentController.GetCachedAgent(User.Current().AgentID);
                 foreach (var item in Agent.Teams.Values) {
                     permission += " OR htblticketteam.teamid = " + item.TeamID;
