@@ -63,6 +63,9 @@ namespace GARTATRO.WS
         if (editSetting == 3) { j.EditRestriction = 2; }
        }
       }
+      bool hasedit = TicketController.HasEditRights(tid);
+      lock (context.Application["addingnotes"])
+      {
       if (addingnote == 1)
       {
        try { ((Dictionary<int, Dictionary<int, UserStamp>>)context.Application["addingnotes"])[tid][int.Parse(User.Current().UserID.ToString())] = new UserStamp(User.Current().Displayname, DateTime.Now, isinternal); } catch {}
@@ -77,7 +80,6 @@ namespace GARTATRO.WS
       }
       j.AddingNotes = 0;
       List<int> remove = new List<int>();
-      bool hasedit = TicketController.HasEditRights(tid);
       try {
       foreach (KeyValuePair<int, UserStamp> item in ((Dictionary<int, Dictionary<int, UserStamp>>)context.Application["addingnotes"])[tid])
       {
@@ -106,6 +108,7 @@ namespace GARTATRO.WS
       foreach (int i in remove)
       {
        ((Dictionary<int, Dictionary<int, UserStamp>>)context.Application["addingnotes"])[tid].Remove(i);
+      }
       }
       p = new IDbDataParameter[1];
       p[0] = DB.NewDBParameter("@p1", tid);
