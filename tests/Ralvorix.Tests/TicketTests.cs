@@ -60,6 +60,17 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ANoteOnAClosedTicketAddsNoSecondTicketClosedNote()
+        {
+            var browser = site.Admin();
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE userdomain = '..' AND username = 'Unauthenticated'");
+            long tid = NewTicket("Mouse replaced", "The old one broke", userid);
+            site.Execute("UPDATE htblticket SET ticketstateid = 1 WHERE ticketid = " + tid); // closed by another agent while this page stood open
+            Assert.Contains("\"Error\":false", AddNote(browser, tid, "Thanks, it works"));
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + tid + " AND note LIKE '%Ticket closed%'"));
+        }
+
+        [Fact]
         public void AUserAddsANoteWithAFileAndClosesTheirTicketWhereClientcloseAllows()
         {
             var noa = site.SignIn("noa", "noa-pass");
