@@ -183,6 +183,27 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void GettingStartedSavesTheLanguageOnTheUsersOwnRow()
+        {
+            // the helpdesk master's Getting Started dialog (?action=submitemail) as a signed-in user posts it: an e-mail and a language
+            var noa = site.SignIn("noa", "noa-pass");
+            string user = site.Scalar("SELECT userid FROM htblusers WHERE username = 'noa'").ToString();
+            object email = site.Scalar("SELECT email FROM htblusers WHERE userid = " + user), locked = site.Scalar("SELECT emailLock FROM htblusers WHERE userid = " + user);
+            site.Execute("UPDATE htblusers SET language = 2 WHERE userid = " + user);
+            try
+            {
+                var answer = site.PostBack(noa, Actions + "submitemail", site.Html(noa, Actions + "submitemail"),
+                    new Dictionary<string, string> { ["email"] = "noa" + user + "@example.test", ["language"] = "1" });
+                Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
+                Assert.Equal("1", site.Scalar("SELECT language FROM htblusers WHERE userid = " + user).ToString());
+            }
+            finally
+            {
+                site.Execute("UPDATE htblusers SET language = 1, email = " + (email is System.DBNull ? "NULL" : "'" + email + "'") + ", emailLock = " + (locked is System.DBNull ? "NULL" : locked) + " WHERE userid = " + user);
+            }
+        }
+
+        [Fact]
         public void EditTicketSavesATypesFieldFromItsForm()
         {
             AsAgent((browser, t, user) =>
