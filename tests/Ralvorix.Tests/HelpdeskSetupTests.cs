@@ -270,6 +270,8 @@ namespace Ralvorix.Tests
                 Assert.Contains("<td axis=\"time\">2</td>", Show(browser)); // in its unit, hours
                 // the time edited in place (in its unit), then its unit
                 Assert.Contains("\"Error\":false", Post(browser, "tbldeadlines", new Dictionary<string, string> { ["deadlineid"] = deadline, ["description"] = "Due soon", ["value"] = "3" }));
+                Assert.Contains("\"Error\":false", Post(browser, "tbldeadlines", new Dictionary<string, string> { ["deadlineid"] = deadline, ["time"] = "3", ["value"] = "Due soon today" })); // the description, with the row's time
+                Assert.Equal("Due soon today|180", site.Scalar("SELECT description || '|' || [time] FROM htbldeadlines"));
                 Assert.Contains("\"Error\":false", Post(browser, "SELECTtbldeadlines", new Dictionary<string, string> { ["deadlineid"] = deadline, ["time"] = "3", ["deadlinetype"] = "1440" }));
                 string html = Show(browser);
                 Assert.Contains("<td axis=\"time\">3</td>", html);
