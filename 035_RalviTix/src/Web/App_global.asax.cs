@@ -938,7 +938,7 @@ namespace ASP
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 30418, 23, false };
                                 __PageInspector_BeginRenderTracing(args);
-                                __w.Write(ticket.Subject);
+                                __w.Write(System.Web.HttpUtility.HtmlEncode(ticket.Subject));
                                 args = new object[] { __w };
                                 __PageInspector_EndRenderTracing(args);
                                 args = new object[] { __w, "/helpdesk/Client.master", 30441, 86, true };
