@@ -40,7 +40,7 @@ public partial class configuration_TicketContent_TicketContentActions : System.W
         Response.Write("</div>");
         foreach (DataRow dbValue in dbValues.Rows)
         {
-            if (!String.IsNullOrEmpty((string)dbValue["value"]))
+            if (!String.IsNullOrEmpty(dbValue["value"] as string))
             {
                 DataTable customFields = GARTATRO.DB.ExecuteDataset(@"SELECT * FROM htbltickettypecustomfield 
                 JOIN htblcustomfieldvaluelinks ON htblcustomfieldvaluelinks.fieldid = htbltickettypecustomfield.tickettypecustomfieldid
