@@ -35,6 +35,7 @@ namespace GARTATRO.WS
       {
        context.Application["edittickets"] = new Dictionary<int, Dictionary<int, UserStamp>>();
       }
+      lock (context.Application["edittickets"])
       if (!((Dictionary<int, Dictionary<int, UserStamp>>)context.Application["edittickets"]).ContainsKey(tid))
       {
        ((Dictionary<int, Dictionary<int, UserStamp>>)context.Application["edittickets"]).Add(tid, new Dictionary<int, UserStamp>());
@@ -181,14 +182,14 @@ namespace GARTATRO.WS
           string startmonth = Tr.Do(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(startdate.Month));
           string startday = Tr.Do(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName(startdate.DayOfWeek));
           icaldesc += "<table class=\"icalendartable\"><tbody><tr><td style=\"background-color: #eee;\" valign=\"top\"><table class=\"icalendartabledisplay\" cellpadding=\"3\"><tbody><tr><td><b>" + startmonth + "</b></td></tr><tr><td style=\"font-size: 20px; border-bottom: solid 1px #eee;\"><b>" + startdate.Day + "</b></td></tr><tr><td><b>" + startday + "</b></td></tr></tbody></table></td>";
-          icaldesc += "<td><table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\"><tr><td><b style=\"font-size: 16px;\">" + s[2] + "</b></td></tr>";
+          icaldesc += "<td><table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\"><tr><td><b style=\"font-size: 16px;\">" + HttpUtility.HtmlEncode(s[2]) + "</b></td></tr>";
           icaldesc += "<tr><td><table><tbody><tr><td valign=\"top\"><b>" + Tr.Do("When") + ":</b> </td><td valign=\"top\">" + s[0] + "</td></tr>";
           if (s[0] != s[1])
           {
            icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("End") + ":</b> </td><td valign=\"top\">" + s[1] + "</td></tr>";
           }
-          icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("Where") + ":</b> </td><td valign=\"top\">" + s[4] + "</td></tr>";
-          icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("Description") + ":</b> </td><td valign=\"top\">" + s[3] + "</td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
+          icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("Where") + ":</b> </td><td valign=\"top\">" + HttpUtility.HtmlEncode(s[4]) + "</td></tr>";
+          icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("Description") + ":</b> </td><td valign=\"top\">" + HttpUtility.HtmlEncode(s[3]) + "</td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
          }
         }
        }
@@ -338,14 +339,14 @@ namespace GARTATRO.WS
           string startmonth = Tr.Do(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedMonthName(startdate.Month));
           string startday = Tr.Do(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.GetAbbreviatedDayName(startdate.DayOfWeek));
           icaldesc += "<table class=\"icalendartable\"><tbody><tr><td style=\"background-color: #eee;\" valign=\"top\"><table class=\"icalendartabledisplay\" cellpadding=\"3\"><tbody><tr><td><b>" + startmonth + "</b></td></tr><tr><td style=\"font-size: 20px; border-bottom: solid 1px #eee;\"><b>" + startdate.Day + "</b></td></tr><tr><td><b>" + startday + "</b></td></tr></tbody></table></td>";
-          icaldesc += "<td><table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\"><tr><td><b style=\"font-size: 16px;\">" + s[2] + "</b></td></tr>";
+          icaldesc += "<td><table style=\"border-left: solid 1px #C1D4FF; padding: 5px;\"><tr><td><b style=\"font-size: 16px;\">" + HttpUtility.HtmlEncode(s[2]) + "</b></td></tr>";
           icaldesc += "<tr><td><table><tbody><tr><td valign=\"top\"><b>" + Tr.Do("When") + ":</b> </td><td valign=\"top\">" + s[0] + "</td></tr>";
           if (s[0] != s[1])
           {
            icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("End") + ":</b> </td><td valign=\"top\">" + s[1] + "</td></tr>";
           }
-          icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("Where") + ":</b> </td><td valign=\"top\">" + s[4] + "</td></tr>";
-          icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("Description") + ":</b> </td><td valign=\"top\">" + s[3] + "</td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
+          icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("Where") + ":</b> </td><td valign=\"top\">" + HttpUtility.HtmlEncode(s[4]) + "</td></tr>";
+          icaldesc += "<tr><td valign=\"top\"><b>" + Tr.Do("Description") + ":</b> </td><td valign=\"top\">" + HttpUtility.HtmlEncode(s[3]) + "</td></tr></tbody></table></td></tr></tbody></table></td></tr></tbody></table><br/>";
          }
         }
        }
@@ -484,7 +485,7 @@ namespace GARTATRO.WS
         string isedited = "";
         if (editrow.Rows.Count > 0)
         {
-         string name = (string)editrow.Rows[0]["name"];
+         string name = HttpUtility.HtmlEncode((string)editrow.Rows[0]["name"]);
          DateTime time = (DateTime)editrow.Rows[0]["date"];
          isedited = "<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>" + Tr.Do("Last Edit By:") + " </b>" + name + " " + Tr.Do("on") + " " + time.ToString(User.Current().DateTimeFormat) + "</div>";
         }
@@ -565,7 +566,7 @@ namespace GARTATRO.WS
                                                                     WHERE htbloldticketdata.ticketid = @p1 ORDER BY htbloldticketdata.changed desc", true, p);
       if (mostrecentdescriptionedit.Rows.Count > 0)
       {
-       string name = (string)mostrecentdescriptionedit.Rows[0]["name"];
+       string name = HttpUtility.HtmlEncode((string)mostrecentdescriptionedit.Rows[0]["name"]);
        DateTime dt = (DateTime)mostrecentdescriptionedit.Rows[0]["changed"];
        j.DescriptionEdit = "<div style=\"margin-top: 10px; margin-bottom: 0px;\"><b>" + Tr.Do("Last Edit By:") + " </b>" + name + " " + Tr.Do("on") + " " + dt.ToString(User.Current().DateTimeFormat) + "</div>";
       }
