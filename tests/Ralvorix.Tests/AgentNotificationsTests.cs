@@ -47,7 +47,7 @@ namespace Ralvorix.Tests
                 Assert.Contains("lastdate == '' ? $.format.date(this.Date, \"MM'/'dd'/'yyyy HH:mm:ss\")", script);
                 Assert.Contains("'<div style=\"font-size: 11px; margin-top: 5px;\">@' + $.format.date(this.Date, \"MM'/'dd'/'yyyy HH:mm:ss\")", script);
                 Assert.Contains("if (this.UserID == 1) return;", script);
-                Assert.Contains("'<\\/b> ' + this.Subject + '<div>' + makeTicketHistoryItem(this.TypeID, this.Action, this.ActionName, this.Type, this.IconColor, '', '', this.RuleName)", script);
+                Assert.Contains("'<\\/b> ' + htmlEncode(this.Subject) + '<div>' + makeTicketHistoryItem(this.TypeID, this.Action, this.ActionName, this.Type, this.IconColor, '', '', this.RuleName)", script);
                 // the change in words: the page's own notificationsInit and the script's rows call what the script defines for both masters
                 Assert.Contains("text += makeTicketHistoryItem(noti.TypeID, noti.Action, noti.ActionName, noti.Type, noti.IconColor, '', '', noti.RuleName);", page);
                 Assert.Contains("var historyType = { StatusChanged: 1,", script);
