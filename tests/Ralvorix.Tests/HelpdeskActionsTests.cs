@@ -99,6 +99,14 @@ namespace Ralvorix.Tests
                     Assert.True(html.Contains("id=\"" + d[1] + "\"") && html.Contains(d[2]), d[0] + ": " + html);
                     Assert.Single(Regex.Matches(html, "<form")); // only the action's form
                 }
+                // a ticket without a team: its edit form offers the teams all the same
+                site.Execute("DELETE FROM htblticketteam WHERE ticketid = " + t);
+                Assert.Contains("<select id=\"team\" name=\"team\"", site.Html(browser, Actions + "savefrmticket&id=" + t));
+                // an agent with a picture of his own: the subscriber picker shows it by his user name and domain
+                site.Execute("UPDATE htblusers SET img = 'admin.jpg' WHERE userid = 1");
+                var subscribers = site.Get(browser, Actions + "selectsubscriber&id=" + t).Content.ReadAsStringAsync().Result;
+                site.Execute("UPDATE htblusers SET img = '' WHERE userid = 1");
+                Assert.Contains("Thumbnail.aspx?user=Unauthenticated&domain=..&amp;size=25", subscribers);
             });
         }
 
