@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Net.Http;
 using Xunit;
 
 namespace Ralvorix.Tests
@@ -36,6 +37,26 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":true", answer);
             Assert.Contains("Please enter a shorter title. (Maximum 100 characters)", answer);
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblticketstatesLang WHERE statename LIKE 'xxx%'"));
+        }
+
+        [Fact]
+        public void AnArticlesTranslationsOpenAfterItsLastEditorIsDeleted()
+        {
+            var browser = site.Admin();
+            const string addcat = "/Knowledgebase/KnowledgebaseOptions/KnowledgebaseActions.aspx?action=";
+            site.PostBack(browser, addcat + "addkbcategory", site.Html(browser, addcat + "addkbcategory"), new Dictionary<string, string> { ["title"] = "Leavers", ["color"] = "#336699", ["chksm"] = Site.Checksum("Leavers") });
+            KnowledgebaseTests.AddArticle(site, browser, site.Scalar("SELECT categoryid FROM htblknowledgebasecategories WHERE name = 'Leavers'").ToString(), "Return a laptop", "<p>Bring it to IT.</p>");
+            object kbid = site.Scalar("SELECT kbid FROM htblknowledgebase WHERE name = 'Return a laptop'");
+            try
+            {
+                // edited the next day by an account that was deleted since; the articles' sort reads them again into the cache
+                site.Execute("UPDATE htblknowledgebase SET altered = datetime(added, '+1 day'), alteredby = (SELECT MAX(userid) + 1000 FROM htblusers) WHERE kbid = " + kbid);
+                Assert.Contains("\"Error\":false", browser.PostAsync(site.Url(addcat + "artsort"), new FormUrlEncodedContent(new Dictionary<string, string> { ["ids"] = kbid.ToString() })).Result.Content.ReadAsStringAsync().Result);
+                string dialog = site.Html(browser, "/configuration/HdConfigActions.aspx?action=altertextlanguages&type=kb&id=" + kbid);
+                Assert.Contains("<label>Last altered:</label>", dialog);
+                Assert.Contains("Return a laptop", dialog);
+            }
+            finally { browser.PostAsync(site.Url("/Knowledgebase/KnowledgebasePageActions.aspx?action=delkbarticle&kbid=" + kbid), new StringContent("")).Wait(); }
         }
     }
 }
