@@ -48,6 +48,21 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void APasswordGivenToABlankCredentialClearsItsBlankFlag()
+        {
+            var browser = site.Admin();
+            const string add = Folder + "credentialsactions.aspx?action=addcred";
+            Assert.Contains("\"Error\":false", site.PostBack(browser, add, site.Html(browser, add),
+                new Dictionary<string, string> { ["type"] = "1", ["name"] = "Echo", ["login"] = "echo_user", ["password"] = "" }).Content.ReadAsStringAsync().Result);
+            long id = (long)site.Scalar("SELECT credid FROM tsysCredentials WHERE credname = 'Echo'");
+            Assert.Equal(true, site.Scalar("SELECT blank FROM tsysCredentials WHERE credid = " + id));
+            string edit = Folder + "credentialsactions.aspx?action=editcred&id=" + id;
+            Assert.Contains("\"Error\":false", site.PostBack(browser, edit, site.Html(browser, edit),
+                new Dictionary<string, string> { ["name"] = "Echo", ["login"] = "echo_user", ["password"] = "Pa55word!", ["credtype"] = "1" }).Content.ReadAsStringAsync().Result);
+            Assert.Equal(false, site.Scalar("SELECT blank FROM tsysCredentials WHERE credid = " + id));
+        }
+
+        [Fact]
         public void DeleteIconDeletesItsRowsCredential()
         {
             var browser = site.Admin();
