@@ -178,6 +178,17 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnAdDomainDisabledFromItsRowIsStampedAsADomainChange()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysASDomains(Domainname, Netbiosname, Enabled, Servername) VALUES('stamp.example.com', 'STAMPDOM', 1, 'localhost'); UPDATE tsysUpdate SET AsDomains = NULL");
+            browser.PostAsync(site.Url("/Scanning/ScanningMethods/ScanningServerActions.aspx?action=CHKactaddscanningtarget"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["TargetName"] = "Active Directory Domain", ["UniqueInfo"] = "stamp.example.com|||STAMPDOM", ["ScanServer"] = "localhost", ["Servername"] = "localhost", ["Enabled"] = "0" })).Wait();
+            Assert.Equal(false, site.Scalar("SELECT Enabled FROM tsysASDomains WHERE Domainname = 'stamp.example.com'"));
+            Assert.NotEqual(System.DBNull.Value, site.Scalar("SELECT AsDomains FROM tsysUpdate WHERE Config = 1")); // what the scanning service reloads its domains by
+        }
+
+        [Fact]
         public void EnableAllEnablesEveryTargetAndShowsTheListAgainOnThePage()
         {
             var browser = site.Admin();
