@@ -162,6 +162,9 @@ namespace GARTATRO.WS
             int column=0;
             int colMax = 1;
 
+            if ((int)DB.ExecuteScalar("SELECT PageID FROM tsysWebTabs WHERE TabID=@tid", DB.NewDBParameter("@tid", tabID)) != User.Current().PageID && !User.Current().IsInRole(Enums.Permission.GlobalTabs))
+                throw new Exception("This user is not allowed to change this tab (" + tabID + ").");
+
             DataTable dt = DB.ExecuteDataset(@"SELECT * FROM tsysWebTabControls WHERE TabID=@tid ORDER BY RowID,ColumnID", 
                 DB.NewDBParameter("@tid", tabID));
 
