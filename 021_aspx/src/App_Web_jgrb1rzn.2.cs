@@ -375,13 +375,13 @@ __w.Write("images/hand-point.png\"/>\') + \'<\\/td>\';\r\n                tr += 
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 23945, 666, true);
-__w.Write("asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('#addAssetRelationParentName').val() + '</a>') : ('<a href=\"");
+__w.Write("asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('<div/>').text($('#addAssetRelationParentName').val()).html() + '</a>') : ('<a href=\"");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 24611, 25, false);
 __w.Write(LS.General.PathPrefix());
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 24636, 1386, true);
-__w.Write("asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('#addAssetRelationParentName').val() + '</a>')) + '<\\/td>';\r\n        addRelationCells(tr, 'newAssetRelations', child ? [$('#addAssetRelationParentSelect').val(), 0] : [0, $('#addAssetRelationParentSelect').val()], 'comments');\r\n    }\r\n    // the row's start date, comment and remove link, and the field the save reads: key;parent;child (0: this asset) or key;user;domain, then type;date\r\n    function addRelationCells(tr, name, relation, comments) {\r\n        var key = 'new' + (++newRelations), date = $.datepicker.formatDate('");
+__w.Write("asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('<div/>').text($('#addAssetRelationParentName').val()).html() + '</a>')) + '<\\/td>';\r\n        addRelationCells(tr, 'newAssetRelations', child ? [$('#addAssetRelationParentSelect').val(), 0] : [0, $('#addAssetRelationParentSelect').val()], 'comments');\r\n    }\r\n    // the row's start date, comment and remove link, and the field the save reads: key;parent;child (0: this asset) or key;user;domain, then type;date\r\n    function addRelationCells(tr, name, relation, comments) {\r\n        var key = 'new' + (++newRelations), date = $.datepicker.formatDate('");
             __PageInspector_EndRenderTracing(__w);
             __PageInspector_BeginRenderTracing(__w, "/editasset.aspx", 26022, 36, false);
 __w.Write(LS.User.Current().JDateFormat);
