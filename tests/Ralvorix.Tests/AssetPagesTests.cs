@@ -315,7 +315,7 @@ namespace Ralvorix.Tests
             Assert.Contains("addRelationCells(tr, 'newAssetRelations', child ? [$('#addAssetRelationParentSelect').val(), 0] : [0, $('#addAssetRelationParentSelect').val()], 'comments');", page);
             Assert.Contains("'newUserRelations', [dat[0], dat[2]], 'usercomments');", page);
             // the new row names and links the picked asset, whether it is the parent or (Add child asset) the child
-            Assert.Contains(": ('<a href=\"/asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('#addAssetRelationParentName').val() + '</a>')) + '<\\/td>';", page);
+            Assert.Contains(": ('<a href=\"/asset.aspx?AssetID=' + $('#addAssetRelationParentSelect').val() + '\">' + $('<div/>').text($('#addAssetRelationParentName').val()).html() + '</a>')) + '<\\/td>';", page);
             // and reads its type as the saved row will: the type's name where this asset is the child, its reverse name (Add child asset) where it is the parent
             Assert.Contains("tr += '<td>' + (child ? $('#addAssetRelationTypeSelect option:selected').text() : $('#addAssetRelationTypeSelect option:selected').attr('data-reverse')) + '<\\/td>';", page);
 
