@@ -34,6 +34,7 @@ public partial class helpdesk_HelpdeskActions : GARTATRO.NoViewStatePage
     {
         start += lastend;
         int end = description.Substring(start + 9).IndexOf('"') + start + 9;
+        uid = "";
         try { uid = DB.ExecuteDataset(@"select uid from htblfiles inner join htblattachements on htblattachements.fileid = htblfiles.fileid where htblattachements.contentid = @p1 AND htblattachements.noteid = @p2",
                                      DB.NewDBParameter("@p1", description.Substring(start+9, end-start-9)),
                                      DB.NewDBParameter("@p2", ticketinfo.Rows[0]["noteid"])).Rows[0][0].ToString(); }
