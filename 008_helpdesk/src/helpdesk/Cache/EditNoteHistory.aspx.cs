@@ -131,6 +131,7 @@ public partial class helpdesk_helpdeskactions_aspx : global::helpdesk_HelpdeskAc
                     {
                         rowStart += rowPos;
                         rowEnd = rowNote.Substring(rowStart + 9).IndexOf('"') + rowStart + 9;
+                        rowFileUid = "";
                         try
                         {
                             rowContentId = rowNote.Substring(rowStart + 9, rowEnd - rowStart - 9);
@@ -175,6 +176,7 @@ public partial class helpdesk_helpdeskactions_aspx : global::helpdesk_HelpdeskAc
                         {
                             nextStart += nextPos;
                             nextEnd = nextNote.Substring(nextStart + 9).IndexOf('"') + nextStart + 9;
+                            nextFileUid = "";
                             try
                             {
                                 nextContentId = nextNote.Substring(nextStart + 9, nextEnd - nextStart - 9);
