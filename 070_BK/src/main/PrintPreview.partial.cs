@@ -111,6 +111,7 @@ namespace GARTATRO.WS
                     {
                         posstart = posstart + k;
                         posend = value.Substring(posstart + 9).IndexOf('"') + posstart + 9;
+                        fileuid = "";
 
                         try
                         {
@@ -187,6 +188,7 @@ namespace GARTATRO.WS
                 {
                     posstart = posstart + k;
                     posend = value.Substring(posstart + 9).IndexOf('"') + posstart + 9;
+                    fileuid = "";
 
                     try
                     {
