@@ -272,9 +272,11 @@ internal static class TicketSearchIndex
                 }
 
             } catch { analyzer.Close();
+            searcher.IndexReader.Dispose();
             searcher.Dispose();
             throw; }
             analyzer.Close();
+            searcher.IndexReader.Dispose();
             searcher.Dispose();
             return ToRows(@add);
         }
