@@ -484,7 +484,7 @@ namespace GARTATRO.WS
                     try
                     {
                         context.Session["Webuser"] = user;
-                        ((Dictionary<string, WebUser>)CacheController.GetFromCache(CacheItem.WebUsers))[context.Session.SessionID] = user;
+                        lock (CacheController.GetFromCache(CacheItem.WebUsers)) ((Dictionary<string, WebUser>)CacheController.GetFromCache(CacheItem.WebUsers))[context.Session.SessionID] = user;
 
                         //Create cookie for user settings
                         HttpCookie languageCookie = new HttpCookie("UserSettings");
@@ -850,7 +850,7 @@ namespace GARTATRO.WS
 
                         //Register web user
                         context.Session["Webuser"] = user;
-                        ((Dictionary<string, WebUser>)CacheController.GetFromCache(CacheItem.WebUsers))[context.Session.SessionID] = user;
+                        lock (CacheController.GetFromCache(CacheItem.WebUsers)) ((Dictionary<string, WebUser>)CacheController.GetFromCache(CacheItem.WebUsers))[context.Session.SessionID] = user;
 
                         //Register as running session
                         lock (context.Application["lock_runningSessions"])
@@ -1207,6 +1207,7 @@ namespace GARTATRO.WS
                                                                         taks.Remove(session.SessionID);
                                                                     }
 
+                                                                    lock (CacheController.GetFromCache(CacheItem.WebUsers))
                                                                     if (((Dictionary<string, WebUser>)CacheController.GetFromCache(CacheItem.WebUsers)).ContainsKey(session.SessionID))
                                                                     {
                                                                         ((Dictionary<string, WebUser>)CacheController.GetFromCache(CacheItem.WebUsers)).Remove(session.SessionID);
