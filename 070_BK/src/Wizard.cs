@@ -252,7 +252,7 @@ namespace GARTATRO.WS
             
             //For good measure, might be a little hack but at least we're sure the session object is up to date
             currcon.Session["Webuser"] = _user_;
-            ((Dictionary<string, WebUser>)Controllers.CacheController.GetFromCache(Enums.CacheItem.WebUsers))[currcon.Session.SessionID] = _user_;
+            lock (Controllers.CacheController.GetFromCache(Enums.CacheItem.WebUsers)) ((Dictionary<string, WebUser>)Controllers.CacheController.GetFromCache(Enums.CacheItem.WebUsers))[currcon.Session.SessionID] = _user_;
              
             DB.ExecuteDataset("UPDATE TsysConfig SET Firstrun=0");
             User.Current().SessionObjects["updatecheck"] = "";
