@@ -127,6 +127,24 @@ namespace Ralvorix.Tests
                 Assert.Contains("KnowledgebasePageActions.aspx?action=addknowledgebytick&tick=" + tid, site.Html(browser, "/Knowledgebase/Default.aspx?tickart=" + tid));
                 string add = "/Knowledgebase/KnowledgebasePageActions.aspx?action=addknowledgebytick&tick=" + tid;
                 Assert.Contains("value=\"Paper jam in tray 3\"", site.Html(browser, add));
+
+                // posted back as the dialog posts it, with a title that holds an apostrophe: the article keeps the title as typed
+                string kb = "/Knowledgebase/KnowledgebaseOptions/KnowledgebaseActions.aspx?action=", cats = kb + "addkbcategory";
+                site.PostBack(browser, cats, site.Html(browser, cats), new Dictionary<string, string> { ["title"] = "Printers97", ["color"] = "#336699", ["chksm"] = Site.Checksum("Printers97") });
+                string catid = site.Scalar("SELECT categoryid FROM htblknowledgebasecategories WHERE name = 'Printers97'").ToString();
+                try
+                {
+                    string answer = site.PostBack(browser, add, site.Html(browser, add), new Dictionary<string, string> { ["category"] = catid, ["title"] = "Tray 3's paper jam", ["text"] = "Open tray 3." })
+                        .Content.ReadAsStringAsync().Result;
+                    Assert.Contains("\"Error\":false", answer);
+                    Assert.Equal("Tray 3's paper jam", site.Scalar("SELECT name FROM htblknowledgebase WHERE categoryid = " + catid));
+                }
+                finally
+                {
+                    object kbid = site.Scalar("SELECT kbid FROM htblknowledgebase WHERE categoryid = " + catid);
+                    if (kbid != null) Post(browser, "/Knowledgebase/KnowledgebasePageActions.aspx?action=delkbarticle&kbid=" + kbid);
+                    Post(browser, kb + "delCat&categoryid=" + catid);
+                }
             });
         }
 
