@@ -124,6 +124,8 @@ namespace Ralvorix.Tests
             var browser = site.Admin();
             Assert.Contains("url(\"/images/Windows16.png\")", Fetch(browser, "/css/style.aspx?0", "text/css"));
             Assert.Contains("url(\"/images/loading.gif\")", Fetch(browser, "/css/main.master.css.aspx?webversion=0", "text/css"));
+            // one byte-order mark only: a second one would stand in the first rule's selector (#topbar) and spoil it
+            Assert.StartsWith("\uFEFF\r\n/*", System.Text.Encoding.UTF8.GetString(site.Get(browser, "/css/main.master.css.aspx?webversion=0").Content.ReadAsByteArrayAsync().Result), System.StringComparison.Ordinal);
             // the helpdesk master's places move down below a custom header
             Assert.DoesNotContain("margin-top: 134px;", Fetch(browser, "/css/helpdesk.master.css.aspx", "text/css"));
             Assert.Contains("margin-top: 134px;", Fetch(browser, "/css/helpdesk.master.css.aspx?customheader=1", "text/css"));
