@@ -77,5 +77,21 @@ namespace Ralvorix.Tests
             Assert.Contains("href=\"reportdet.aspx?AssetID=" + pc + "&amp;print=1\"", html);
             Assert.Contains("<td>Intel Core i5-1240P</td>", html);
         }
+
+        [Fact]
+        public void AnAssetNeverScannedShowsWhatItHas()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tblAssets (AssetUnique, AssetName, Assettype, IPAddress, LocationID, Domain, Description, Memory) VALUES ('PC-UNSCANNED', 'PC-UNSCANNED', -1, '192.0.2.51', -1, 'TESTDOM', 'Not yet scanned', 0)");
+            long pc = System.Convert.ToInt64(site.Scalar("SELECT AssetID FROM tblAssets WHERE AssetUnique = 'PC-UNSCANNED'"));
+            site.Execute("INSERT INTO tblAssetCustom (AssetID, State, Manufacturer) VALUES (" + pc + ", 1, 'Contoso')");
+
+            // no operating system or computer system rows yet: the page shows the asset's own details
+            var page = site.Get(browser, "/reportdet.aspx?AssetID=" + pc);
+            Assert.Equal(HttpStatusCode.OK, page.StatusCode);
+            string html = page.Content.ReadAsStringAsync().Result;
+            Assert.Contains("Install date:&nbsp;</strong></td>\r\n              <td></td>", html);
+            Assert.Contains("<td >Contoso</td>", html);
+        }
     }
 }
