@@ -194,6 +194,12 @@ namespace Ralvorix.Tests
             Assert.Contains("<tr><td>Backed up by</td><td><a href=\"/asset.aspx?AssetID=" + pc + "\">PC-RELATED</a></td><td>12/01/2026</td><td>nightly</td></tr>", html);
             Assert.Contains("<tr><td>Used by</td><td><a href=\"/user.aspx?username=jrelated&amp;userdomain=TESTDOM\">Jane Related</a></td><td>12/01/2026</td>", html);
             Assert.Contains("<tr><td>Backs up</td><td><a href=\"/asset.aspx?AssetID=" + printer + "\">PRN-RELATED</a></td>", site.Html(browser, "/asset.aspx?AssetID=" + pc));
+
+            // the start date left empty: the relation starts today
+            long server = NewPrinter("SRV-RELATED");
+            Assert.Equal("ok", site.PostBack(browser, "/AssetActions.aspx?action=addrelation", form, new Dictionary<string, string>
+                { ["typeSelect"] = "4", ["startdate"] = "", ["comments"] = "", ["assetOrUser"] = "1", ["assetOrUserData"] = server.ToString(), ["AddRelation(s)"] = "{\"" + printer + "\":\"\"}" }).Content.ReadAsStringAsync().Result);
+            Assert.Contains("SRV-RELATED</a></td><td>" + System.DateTime.Now.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "</td>", site.Html(browser, "/asset.aspx?AssetID=" + printer));
         }
 
         [Fact]
