@@ -79,6 +79,11 @@ namespace Ralvorix.Tests
             browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=tblstates"), new FormUrlEncodedContent(new Dictionary<string, string>
                 { ["State"] = state.ToString(), ["value"] = "Sweep loaned out", ["originalvalue"] = "Sweep loaned" })).Wait();
             Assert.Equal("Sweep loaned out", site.Scalar("SELECT Statename FROM tblState WHERE State = " + state));
+            // another state's name is refused
+            string refused = browser.PostAsync(site.Url("/configuration/AssetPages/AssetpagesActions.aspx?action=tblstates"), new FormUrlEncodedContent(new Dictionary<string, string>
+                { ["State"] = state.ToString(), ["value"] = "Non-active", ["originalvalue"] = "Sweep loaned out" })).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("This State name already exists!", refused);
+            Assert.Equal("Sweep loaned out", site.Scalar("SELECT Statename FROM tblState WHERE State = " + state));
         }
 
         [Fact]
