@@ -305,7 +305,7 @@ namespace GARTATRO.CF
                 {
                     throw new CustomException("Ignored folder and inbox folder(s) should have different names.");
                 }
-                if (archivefolder.ToLowerInvariant() == ignoredfolder.ToLowerInvariant())
+                if (archivefolder != "" && archivefolder.ToLowerInvariant() == ignoredfolder.ToLowerInvariant())
                 {
                     throw new CustomException("Archive folder and ingnored folder should have different names.");
                 }
@@ -413,8 +413,10 @@ namespace GARTATRO.CF
                 string username = context.Request["username3"] ?? "";
                 string password = context.Request["password3"] ?? "";
 
-                int SMTPport = int.Parse(context.Request["SMTPport2"]);
-                int serverport = int.Parse(context.Request["serverport2"]);
+                int SMTPport = 0;
+                int.TryParse(context.Request["SMTPport2"], out SMTPport);
+                int serverport = 0;
+                int.TryParse(context.Request["serverport2"], out serverport);
                 int protocol = int.Parse(context.Request["protocol3"]);
                 int protocolOutgoing = int.Parse(context.Request["protocol4"]);
                 string inboxfolders = (context.Request["inboxfolders2"] ?? "").Trim();
@@ -502,14 +504,14 @@ namespace GARTATRO.CF
 
                 if (newEmailAccount.noincomingmail == 0)
                 {
-                    if (mailserver == "" || serverport == 0 || inboxfolders == "" || archivefolder == "" || ignoredfolder == "")
+                    if (mailserver == "" || (protocol != 3 && serverport == 0) || inboxfolders == "" || archivefolder == "" || ignoredfolder == "")
                     {
                         throw new CustomException("Not all <u>incoming</u> mail fields are filled in.");
                     }
                 }
                 if (newEmailAccount.nooutgoingmail == 0)
                 {
-                    if (SMTPserver == "" || SMTPport == 0)
+                    if (SMTPserver == "" || (protocolOutgoing != 2 && SMTPport == 0))
                     {
                         throw new CustomException("Not all <u>outgoing</u> mail fields are filled in.");
                     }
@@ -534,7 +536,7 @@ namespace GARTATRO.CF
                 {
                     throw new CustomException("Ignored folder and inbox folder(s) should have different names.");
                 }
-                if (archivefolder.ToLowerInvariant() == ignoredfolder.ToLowerInvariant())
+                if (archivefolder != "" && archivefolder.ToLowerInvariant() == ignoredfolder.ToLowerInvariant())
                 {
                     throw new CustomException("Archive folder and ignored folder should have different names.");
                 }
@@ -1869,7 +1871,7 @@ namespace GARTATRO.CF
                     }
                 }
 
-                foreach (string folder in (inboxfolders).Split(','))
+                foreach (string folder in (inboxfolders).Split(new[] { ";" }, StringSplitOptions.RemoveEmptyEntries).Select(x => x.Trim()))
                 {
                     if (!client.FolderExists(folder))
                     {
