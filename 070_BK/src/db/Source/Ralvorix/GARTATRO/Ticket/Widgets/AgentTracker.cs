@@ -197,7 +197,7 @@ namespace GARTATRO.Widgets
                         break;
 
                     case 4: //deze week
-                        int dayofWeek = Convert.ToInt32(date.DayOfWeek) - 1;
+                        int dayofWeek = (Convert.ToInt32(date.DayOfWeek) + 6) % 7;
                         start = date.AddDays(-dayofWeek);
                         end = date.AddDays(7 - dayofWeek).AddTicks(-1);
                         break;
@@ -257,8 +257,8 @@ namespace GARTATRO.Widgets
                 end = new DateTime(end.Year, end.Month, end.Day, 23, 59, 59);
             }
             
-            int range1 = int.Parse(txtrange1.Text);
-            int range2 = int.Parse(txtrange2.Text);
+            int range1 = int.TryParse(txtrange1.Text, out range1) ? range1 : -1;
+            int range2 = int.TryParse(txtrange2.Text, out range2) ? range2 : -1;
 
             agentslist = new List<string>();
             
@@ -350,7 +350,7 @@ namespace GARTATRO.Widgets
                 case "2":
                     agentquery = @"SELECT COUNT(htblticket.ticketid) AS Amount, htblticket.tickettypeid AS Type FROM htblticket 
                             INNER JOIN htblagents ON htblagents.agentid = htblticket.agentid INNER JOIN htblticketteam ON htblticketteam.ticketid = htblticket.ticketid 
-                            WHERE htblticket.ticketstateid = 1 AND (htblagents.userid = @p1) AND htblticket.date BETWEEN @d1 AND @d2 " + teamquery +(range1 > -1 ? (range2 > -1 ? "AND Amount BETWEEN @r1 AND @r2" : "AND Amount > @r1") : (range2 > -1 ? "AND Amount < @r2" : "")) + " GROUP BY htblticket.tickettypeid";
+                            WHERE htblticket.ticketstateid = 1 AND (htblagents.userid = @p1) AND htblticket.date BETWEEN @d1 AND @d2 " + teamquery + " GROUP BY htblticket.tickettypeid" + (range1 > -1 ? (range2 > -1 ? " HAVING COUNT(htblticket.ticketid) BETWEEN @r1 AND @r2" : " HAVING COUNT(htblticket.ticketid) > @r1") : (range2 > -1 ? " HAVING COUNT(htblticket.ticketid) < @r2" : ""));
                     break;
                 default:
                     break;
@@ -417,7 +417,7 @@ namespace GARTATRO.Widgets
 
                     // Get DataTable of subscribed tickets, for each type
                     subscriptions.Add(DB.ExecuteDataset("SELECT htblticketsubscribers.type, COUNT(htblticketsubscribers.ticketid) AS cnt FROM htblticketsubscribers " +
-                                                       "INNER JOIN htblticket ON htblticket.ticketid = htblticketsubscribers.ticketid WHERE " + "htblticketsubscribers.agentid = @p1 AND htblticket.ticketstateid <> 1 GROUP BY htblticketsubscribers.type ORDER BY htblticketsubscribers.type", true, DB.NewDBParameter("@p1", n)));
+                                                       "INNER JOIN htblticket ON htblticket.ticketid = htblticketsubscribers.ticketid INNER JOIN htblagents ON htblagents.agentid = htblticketsubscribers.agentid WHERE " + "htblagents.userid = @p1 AND htblticket.ticketstateid <> 1 GROUP BY htblticketsubscribers.type ORDER BY htblticketsubscribers.type", true, DB.NewDBParameter("@p1", n)));
 
                     // Get workedtime for each ticket of tyoe 'Closed'
                     int avgworkedtemp = -1; // Average amount of minutes that are worked on a ticket
