@@ -29,6 +29,8 @@ namespace GARTATRO.WS
                     AddApiKey();
                     break;
                 case "deleteapikey":
+                    if (context.Request.HttpMethod != "POST")
+                        return;
                     DeleteApiKey();
                     break;
                 case "editapikey":
