@@ -154,7 +154,7 @@ namespace GARTATRO.WS
                             }
                         }
 
-                        DataTable userrelations = DB.ExecuteDataset("SELECT RelationID FROM tblAssetUserRelations WHERE Username=@un AND Userdomain=@ud",
+                        DataTable userrelations = DB.ExecuteDataset("SELECT RelationID, StartDate FROM tblAssetUserRelations WHERE Username=@un AND Userdomain=@ud",
                             DB.NewDBParameter("@un", c.Request["username"]), DB.NewDBParameter("@ud", c.Request["userdomain"]));
                         foreach (DataRow row in userrelations.Rows)
                         {
@@ -162,7 +162,7 @@ namespace GARTATRO.WS
                             {
                                 string sql = "UPDATE tblAssetUserRelations SET Comments=@comm, StartDate=@std WHERE RelationID=@rid";
                                 IDbDataParameter[] prs = new IDbDataParameter[] { DB.NewDBParameter("@comm", c.Request["usercomments" + row["RelationID"]]), DB.NewDBParameter("@rid", row["RelationID"]), 
-                                    DB.NewDBParameter("@std", DateTime.ParseExact(c.Request["startdate" + row["RelationID"]], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None)) };
+                                    DB.NewDBParameter("@std", String.IsNullOrWhiteSpace(c.Request["startdate" + row["RelationID"]]) ? row["StartDate"] : (object)DateTime.ParseExact(c.Request["startdate" + row["RelationID"]], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None)) };
                                 DB.ExecuteNonQuery(sql, prs);
                             }
                         }
@@ -175,7 +175,7 @@ namespace GARTATRO.WS
                                 string sql = "INSERT INTO tblAssetUserRelations (Username, Userdomain, AssetID, Type, Comments, StartDate) VALUES (@UN, @domain, @AID, @type, @comm, @std)";
                                 IDbDataParameter[] prms = new IDbDataParameter[] { DB.NewDBParameter("@UN", c.Request["username"]), DB.NewDBParameter("@domain", c.Request["userdomain"]),
                                     DB.NewDBParameter("@AID", split[1]), DB.NewDBParameter("@type", split[2]), DB.NewDBParameter("@comm", c.Request["usercomments" + split[0]]),
-                                    DB.NewDBParameter("@std", DateTime.ParseExact(c.Request["startdate" + split[0]], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None)) };
+                                    DB.NewDBParameter("@std", String.IsNullOrWhiteSpace(c.Request["startdate" + split[0]]) ? DateTime.Now : DateTime.ParseExact(c.Request["startdate" + split[0]], User.Current().DateFormat, CultureInfo.InvariantCulture, DateTimeStyles.None)) };
                                 DB.ExecuteNonQuery(sql, prms);
                             }
                         }
