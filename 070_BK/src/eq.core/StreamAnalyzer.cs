@@ -15,7 +15,7 @@ namespace GARTATRO
                 string thisLine = "\n" + sr.ReadLine();
                 output += thisLine;
             }
-            if (output == "")
+            if (output == "" && sr.EndOfStream)
                 return null;
             else
                 return output;
