@@ -951,7 +951,12 @@ internal static class CsvAssetImport
                 int start = ex.Message.IndexOf("@");
                 if (start != -1)
                 {
-                    sRetValue = "A database error occurred (row " + row + "): <br/><b>" + GARTATRO.Strings.UCaseFirst(ex.Message.Substring(start + 1, ex.Message.Substring(start).IndexOf(" ") + start - 1)) + ": value exceeds maximum length of 255.";
+                    int end = ex.Message.IndexOf(" ", start);
+                    if (end == -1)
+                    {
+                        end = ex.Message.Length;
+                    }
+                    sRetValue = "A database error occurred (row " + row + "): <br/><b>" + GARTATRO.Strings.UCaseFirst(ex.Message.Substring(start + 1, end - start - 1)) + ": value exceeds maximum length of 255.";
                 }
             }
             if (sRetValue == "")
