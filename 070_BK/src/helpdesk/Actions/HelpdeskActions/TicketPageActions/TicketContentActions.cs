@@ -828,7 +828,7 @@ namespace GARTATRO.CF
                 DataTable types = DB.ExecuteDataset(selectQuery, DB.NewDBParameter("@typeid", id));
                 foreach (DataRow type in types.Rows)
                 {
-                    var matchingField = fields.AsEnumerable().Where(kvp => kvp.Value.Keys.Contains("typefieldid") && (bool)kvp.Value["selected"]).SingleOrDefault(kvp => (int)kvp.Value["typefieldid"] == (int)type["tickettypecustomfieldid"]);
+                    var matchingField = fields.AsEnumerable().Where(kvp => kvp.Value.Keys.Contains("typefieldid") && (bool)kvp.Value["selected"]).SingleOrDefault(kvp => Convert.ToInt32(kvp.Value["typefieldid"]) == (int)type["tickettypecustomfieldid"]);
                     bool fieldFound = !EqualityComparer<KeyValuePair<string, Dictionary<string, object>>>.Default.Equals(matchingField, default(KeyValuePair<string, Dictionary<string, object>>));
                     if (!fieldFound)
                     {
@@ -859,7 +859,7 @@ namespace GARTATRO.CF
                         else
                         {
                             DataTable dttypes = types;
-                            bool fieldFound = dttypes.AsEnumerable().SingleOrDefault(dr => (int)dr["tickettypecustomfieldid"] == (int)fields[field]["typefieldid"]) != null;
+                            bool fieldFound = dttypes.AsEnumerable().SingleOrDefault(dr => (int)dr["tickettypecustomfieldid"] == Convert.ToInt32(fields[field]["typefieldid"])) != null;
                             if (fieldFound)
                             {
                                 const string deleteQuery = "DELETE FROM htblcustomfieldvaluelinks WHERE fieldid = @fieldid";
