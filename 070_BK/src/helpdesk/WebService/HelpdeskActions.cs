@@ -179,6 +179,7 @@ namespace GARTATRO.WS
 
                         int newfilterid = 0;
                         // Delete Filters
+                        if (dtold.Rows.Count > 0)
                         DB.ExecuteNonQuery(@"DELETE FROM htblticketssummaryfilter WHERE summaryid = @p1", new IDbDataParameter[] { 
                                             DB.NewDBParameter("@p1", dtold.Rows[0]["summaryid"].ToString()) });
 
@@ -314,9 +315,9 @@ namespace GARTATRO.WS
                         tempRow["page"] = retobj.AddedRows[0][12];
                         tempRow["order"] = retobj.AddedRows[0][13];
                         int newsorting; 
-                        int.TryParse(retobj.AddedRows[0][14], out newsorting);
+                        int.TryParse(retobj.AddedRows[0].Length > 14 ? retobj.AddedRows[0][14] : "", out newsorting);
                         tempRow["sort"] = (newsorting > 11 || newsorting < 1) ? 1 : newsorting;
-                        tempRow["search"] = retobj.AddedRows[0][17];
+                        tempRow["search"] = retobj.AddedRows[0].Length > 17 ? retobj.AddedRows[0][17] : "";
                         tempRow["agentinit"] = retobj.AddedRows[0].Length > 18 ? retobj.AddedRows[0][18] : "false";
                         tempRow["ignorefilters"] = retobj.AddedRows[0].Length > 19 ? retobj.AddedRows[0][19].ToLower() == "true" : false;
                         tempRow["unanswered"] = retobj.AddedRows[0].Length > 20 ? retobj.AddedRows[0][20].ToLower() == "true" : false;
