@@ -291,7 +291,7 @@ ftype[2] = DB.NewDBParameter("@data", field);
                                 DB.ExecuteNonQuery(sql3, ftype);
                                 HistoryController.InsertHistory(HistoryType.CustomfieldAltered, ticketid, new Dictionary<HistoryItem, object>() { { HistoryItem.Action, rs.Rows[0]["data"] }, { HistoryItem.Status, HistoryItemStatus.New }, { HistoryItem.FieldID, cf }, { HistoryItem.NewValue, field } }, 0);
                             }
-                            if (tickettypecustomfieldid != null && (rs.Rows[0]["tickettypefieldid"] == DBNull.Value || (int)rs.Rows[0]["tickettypefieldid"] != (int)tickettypecustomfieldid))
+                            if (tickettypecustomfieldid != DBNull.Value && (rs.Rows[0]["tickettypefieldid"] == DBNull.Value || (int)rs.Rows[0]["tickettypefieldid"] != (int)tickettypecustomfieldid))
                             {
                                 string sql3 = "UPDATE htblticketcustomfield SET tickettypefieldid = @tickettypefieldid WHERE ticketid = @p1 AND fieldid = @p2";
                                 ftype = new IDbDataParameter[3];
