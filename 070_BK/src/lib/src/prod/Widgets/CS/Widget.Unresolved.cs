@@ -14,7 +14,9 @@ namespace GARTATRO.Widgets {
                 widgetpage.State = new XElement("state", "");
                 widgetpage.State.Add(new XElement("initial", initial.Checked));
                 widgetpage.State.Add(new XElement("resolved", resolved.Checked));
-                widgetpage.State.Add(new XElement("height", Int32.Parse(widgetheight.Value)));
+                int heightvalue;
+                Int32.TryParse(widgetheight.Value, out heightvalue);
+                widgetpage.State.Add(new XElement("height", heightvalue));
                 widgetpage.SaveState();
                 setvars(ref initial, ref resolved, ref title, ref tickets, ref widgetheight);
             } else {
@@ -64,8 +66,8 @@ namespace GARTATRO.Widgets {
 
             tickets = DB.ExecuteDataset(
                                         "SELECT DISTINCT htblticket.ticketid, htblticket.subject, htblticket.slaname, CASE WHEN htblticket.resolvecalc = 1 THEN htblticket.slaresolved ELSE htblticket.slainitial END AS slatime, htblticket.resolvecalc, GETDATE() AS datenow\n                                        FROM htblticket INNER JOIN htblticketteam ON htblticketteam.ticketid = htblticket.ticketid INNER JOIN htblagentteam ON htblagentteam.teamid = htblticketteam.teamid WHERE (CASE WHEN resolvecalc = 1 THEN slaresolved ELSE slainitial END < GETDATE())"
-                                        + (checkA.Checked && !checkB.Checked ? " AND resolvecalc = 0" : "")
-                                        + (!checkA.Checked && checkB.Checked ? " AND resolvecalc = 1" : "")
+                                        + (checkedA && !checkedB ? " AND resolvecalc = 0" : "")
+                                        + (!checkedA && checkedB ? " AND resolvecalc = 1" : "")
                                         + " AND (htblticket.ticketstateid <> 1) AND (htblticket.slaname IS NOT NULL) AND (htblticket.slaname <> '') AND (htblticket.spam <> 1) "
                                         + permission
                                         + " ORDER BY slatime ASC"
