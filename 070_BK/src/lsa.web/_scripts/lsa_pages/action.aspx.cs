@@ -121,7 +121,7 @@ namespace GARTATRO.CF
             {
                 string query = "UPDATE tsysASDomains SET ScanNow=1 WHERE servername = @p1 AND Enabled=1";
                 DB.ExecuteNonQuery(query, DB.NewDBParameter("@p1", serverName));
-                UpdateController.Update(UpdateItem.EventsIgnore);
+                UpdateController.Update(UpdateItem.AsDomains);
             }
             catch
             {
