@@ -498,7 +498,7 @@ namespace GARTATRO.CF
                 if (name != "" && General.ValidChecksum(context.Request["chksm"], name + email))
                 {
                     int id;
-                    if (DB.ExecuteDataset(@"SELECT * FROM htblusers LEFT JOIN tblADusers ON htblusers.userdomain = tblADusers.Userdomain AND htblusers.username = tblADusers.Userdomain
+                    if (DB.ExecuteDataset(@"SELECT * FROM htblusers LEFT JOIN tblADusers ON htblusers.userdomain = tblADusers.Userdomain AND htblusers.username = tblADusers.Username
                                                 WHERE htblusers.email = @email OR tblADusers.Email = @email", DB.NewDBParameter("@email", email)).Rows.Count != 0)
                         throw new GARTATRO.Exceptions.CustomException("This email is already in use!", "");
 
