@@ -269,9 +269,9 @@ namespace GARTATRO.WS
                 if ((!String.IsNullOrWhiteSpace(ag) && !String.IsNullOrWhiteSpace(de)) || !String.IsNullOrWhiteSpace(da))
                 {
                     Dictionary<int, Agent> agents = (Dictionary<int, Agent>)ofh[1];
-                    agents_sel = ((IEnumerable<KeyValuePair<int, Agent>>)agents.Where(kvp => de.Equals(kvp.Value.Client.Username,
-                                                                        StringComparison.OrdinalIgnoreCase) || ag.Equals(kvp.Value.Client.Userdomain,
-                                                                        StringComparison.OrdinalIgnoreCase) || da.Equals(((Int32)kvp.Value.AgentID).ToString())))
+                    agents_sel = ((IEnumerable<KeyValuePair<int, Agent>>)agents.Where(kvp => (de.Equals(kvp.Value.Client.Username,
+                                                                        StringComparison.OrdinalIgnoreCase) && ag.Equals(kvp.Value.Client.Userdomain,
+                                                                        StringComparison.OrdinalIgnoreCase)) || da.Equals(((Int32)kvp.Value.AgentID).ToString())))
                                                         .ToDictionary(p => p.Key, p => p.Value);
                     if (agents_sel.Count == 0)
                     {
@@ -300,7 +300,7 @@ namespace GARTATRO.WS
                     {
                         int ccid = 0;
                         Dictionary<int, Client> clients_ccsel =
-                            ((IEnumerable<KeyValuePair<int, Client>>)((Dictionary<int, Client>)ofh[0]).AsEnumerable().Where(kdp => ccuser.Equals(kdp.Value.Email)))
+                            ((IEnumerable<KeyValuePair<int, Client>>)((Dictionary<int, Client>)ofh[0]).AsEnumerable().Where(kdp => ccuser.Equals(kdp.Value.Email, StringComparison.OrdinalIgnoreCase)))
                             .ToDictionary(p => p.Key, p => p.Value);
 
                         if (clients_ccsel.Count > 0)
