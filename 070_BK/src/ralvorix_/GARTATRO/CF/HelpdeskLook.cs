@@ -65,7 +65,7 @@ namespace GARTATRO.CF
 
                         FileLogo.PostedFile.SaveAs(LogoPath);
                         AuditLog.Log(1, "Altered helpdesk logo. (Helpdesk look)", User.Current());
-                        jsReturnObject.AddedRows.Add(new string[1] { guid + "_" + FileName + Path.GetExtension(FileLogo.FileName) });
+                        jsReturnObject.AddedRows.Add(new string[1] { guid + "_" + FileName });
                         context.Response.Clear();
                         context.Response.Write("<script>window.parent.closeIframe(" + jsReturnObject.GetJson() + ");</script>");
                     }
