@@ -66,7 +66,8 @@ namespace GARTATRO.WS
             //keep only the non-helpdesk tabs if user is not an agent
             if (!User.Current().IsAgent())
             {
-                dsTabs = dsTabs.AsEnumerable().Where(row => row.Field<String>("hd") == "0").CopyToDataTable();
+                var nonHdRows = dsTabs.AsEnumerable().Where(row => row.Field<String>("hd") == "0").ToList();
+                dsTabs = nonHdRows.Count > 0 ? nonHdRows.CopyToDataTable() : dsTabs.Clone();
             }
 
             DataView dv = dsTabs.DefaultView;
