@@ -23,8 +23,10 @@ internal static class TicketSearchIndex
     private static FSDirectory indexDirectory;
     private static FSDirectory GetIndexDirectory()
     {
-        if (indexDirectory == null) indexDirectory = FSDirectory.Open(new DirectoryInfo(IndexPath));
-        if (IndexWriter.IsLocked(indexDirectory)) IndexWriter.Unlock(indexDirectory);
+        if (indexDirectory == null) {
+            indexDirectory = FSDirectory.Open(new DirectoryInfo(IndexPath));
+            if (IndexWriter.IsLocked(indexDirectory)) IndexWriter.Unlock(indexDirectory);
+        }
         return indexDirectory;
     }
     private static RAMDirectory GetRamDirectory()
@@ -66,7 +68,8 @@ internal static class TicketSearchIndex
                 writer.AddDocument(document);
                 if ((int)System.Web.HttpContext.Current.Application["HdLuceneRamReady"] == 1) {
                     IndexWriter ramWriter = new IndexWriter(GetRamDirectory(), analyzer, false, IndexWriter.MaxFieldLength.UNLIMITED);
-                    try { ramWriter.AddDocument(document); } finally { ((IDisposable)(ramWriter)).Dispose(); }
+                    try { ramWriter.DeleteDocuments(new TermQuery(new Term("ticketid", tickets.Rows[index]["ticketid"].ToString())));
+                        ramWriter.AddDocument(document); } finally { ((IDisposable)(ramWriter)).Dispose(); }
                 }
             }
         } catch { analyzer.Close();
@@ -155,7 +158,7 @@ internal static class TicketSearchIndex
         if (IndexReader.IndexExists(GetIndexDirectory()))
         {
             WhitespaceLowerCaseAnalyzer analyzer = new WhitespaceLowerCaseAnalyzer();
-            IndexSearcher searcher = (int)System.Web.HttpContext.Current.Application["HdLuceneRamReady"] == 1 ? new IndexSearcher(GetRamDirectory()) : new IndexSearcher(IndexReader.Open(GetIndexDirectory(), true));
+            IndexSearcher searcher = (int)System.Web.HttpContext.Current.Application["HdLuceneRamReady"] == 1 ? new IndexSearcher(GetRamDirectory()) : new IndexSearcher(GetIndexDirectory(), true);
             List<Document> @add = new List<Document>();
             BooleanQuery.MaxClauseCount = 2147483646;
             try {
@@ -272,11 +275,9 @@ internal static class TicketSearchIndex
                 }
 
             } catch { analyzer.Close();
-            searcher.IndexReader.Dispose();
             searcher.Dispose();
             throw; }
             analyzer.Close();
-            searcher.IndexReader.Dispose();
             searcher.Dispose();
             return ToRows(@add);
         }
