@@ -54,6 +54,22 @@ namespace Ralvorix.Tests
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblemailaccounts WHERE accountid = " + id + " AND displayname = 'Service desk 16b' AND serverport = 1993 AND passwordoutgoing <> ''"));
             Assert.Equal(2L, site.Scalar("SELECT COUNT(*) FROM htblemailaccountaliases WHERE accountid = " + id));
             site.Execute("DELETE FROM htblemailaccountaliases WHERE accountid = " + id + "; DELETE FROM htblemailaccounts WHERE accountid = " + id);
+
+            // an account without incoming mail, its folders left empty, sending through Exchange (EWS), which has no port: added and edited
+            Assert.Contains("\"Error\":false", Post(browser, "addemailaccount", site.Html(browser, Actions + "addemailaccount"), new Dictionary<string, string>
+            {
+                ["displayname"] = "Desk 16c", ["address"] = "desk16b@example.test", ["noincomingmail"] = "on", ["protocol"] = "2", ["ssl"] = "0",
+                ["inboxfolders"] = "", ["archivefolder"] = "", ["ignoredfolder"] = "", ["protocol2"] = "2", ["SMTPserver"] = "https://127.0.0.1/EWS/Exchange.asmx", ["SMTPport"] = "0", ["ssl2"] = "0",
+            }));
+            id = site.Scalar("SELECT accountid FROM htblemailaccounts WHERE address = 'desk16b@example.test'");
+            dialog = site.Html(browser, Actions + "editemailaccount&id=" + id);
+            Assert.Contains("\"Error\":false", Post(browser, "editemailaccount&id=" + id, dialog, new Dictionary<string, string>
+            {
+                ["displayname2"] = "Service desk 16c", ["address2"] = "desk16b@example.test", ["noincomingmail"] = "on", ["protocol3"] = "2", ["serverport2"] = "0", ["ssl3"] = "0",
+                ["inboxfolders2"] = "", ["archivefolder2"] = "", ["ignoredfolder2"] = "", ["protocol4"] = "2", ["SMTPserver2"] = "https://127.0.0.1/EWS/Exchange.asmx", ["SMTPport2"] = "0", ["ssl4"] = "0",
+            }));
+            Assert.Equal("Service desk 16c", site.Scalar("SELECT displayname FROM htblemailaccounts WHERE accountid = " + id));
+            site.Execute("DELETE FROM htblemailaccounts WHERE accountid = " + id);
         }
 
         [Fact]
