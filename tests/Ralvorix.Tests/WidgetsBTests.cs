@@ -269,6 +269,15 @@ namespace Ralvorix.Tests
                 string unresolved = Widget(agent, 36);
                 Assert.Contains("wb ticket late", unresolved);
                 Assert.DoesNotContain("wb ticket in time", unresolved);
+                // saved to show the initial responses needed only, its height left empty: a resolution past its SLA is not listed
+                site.Execute("INSERT INTO htblticket (subject, priority, ticketstateid, tickettypeid, fromuserid, sourceid, spam, slaname, resolvecalc, slaresolved) VALUES " +
+                    "('wb ticket resolution late', 2, 2, 1, 1, 1, 0, 'WB SLA', 1, datetime('now', 'localtime', '-1 days'))");
+                site.Execute("INSERT INTO htblticketteam (teamid, ticketid) SELECT " + team + ", MAX(ticketid) FROM htblticket");
+                string unresolvedPath = "/Widgets/Unresolved.aspx?TabControlID=" + Row(36);
+                Assert.Equal(HttpStatusCode.OK, site.PostBack(agent, unresolvedPath + "&savestate=1", site.Html(agent, unresolvedPath), new Dictionary<string, string> { ["initial"] = "on", ["slawidgetheight"] = "" }).StatusCode);
+                unresolved = site.Html(agent, unresolvedPath);
+                Assert.Contains("wb ticket late", unresolved);
+                Assert.DoesNotContain("wb ticket resolution late", unresolved);
                 Assert.Contains("helpdesk/NewTicket.aspx?tid=-5", Widget(agent, 152));
 
                 // the agent tracker: the agent's closed tickets of today per type, with the data table
@@ -276,13 +285,19 @@ namespace Ralvorix.Tests
                 string trackerPath = "/Widgets/AgentTracker.aspx?TabControlID=" + tracker;
                 string trackerForm = site.Html(agent, trackerPath);
                 Assert.Contains("<option selected=\"selected\" value=\"1\">", trackerForm); // the agent's own user
-                site.PostBack(agent, trackerPath + "&savestate=1", trackerForm, new Dictionary<string, string> { ["selectteams"] = "0", ["selectagent"] = "1",
+                var trackerState = new Dictionary<string, string> { ["selectteams"] = "0", ["selectagent"] = "1",
                     ["selectagent2"] = "0", ["selectreport"] = "2", ["txtrange1"] = "-1", ["txtrange2"] = "-1", ["rangeTypeAT"] = "0", ["rangeselect"] = "2",
-                    ["charttype"] = "Pie", ["chkdatatable"] = "on", ["drplegendposition"] = "ne", ["chkagentdata"] = "on" });
+                    ["charttype"] = "Pie", ["chkdatatable"] = "on", ["drplegendposition"] = "ne", ["chkagentdata"] = "on" };
+                site.PostBack(agent, trackerPath + "&savestate=1", trackerForm, trackerState);
                 string tracked = site.Html(agent, trackerPath);
                 Assert.Contains("text('Closed tickets per type (' +", tracked);
                 Assert.Contains("var data = [[[\"General\",1]]];", tracked);
                 Assert.Matches(@"<th>Ticket type</th>[\s\S]*<td>General</td>\s*<td>1</td>", tracked);
+                // the types of more than 0 closed tickets, the range's second box left empty
+                trackerState["txtrange1"] = "0";
+                trackerState["txtrange2"] = "";
+                site.PostBack(agent, trackerPath + "&savestate=1", trackerForm, trackerState);
+                Assert.Contains("var data = [[[\"General\",1]]];", site.Html(agent, trackerPath));
 
                 // the time chart: the tickets created per day of the last 30 days, today's the last
                 long chart = Row(155);
