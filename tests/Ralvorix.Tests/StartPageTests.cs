@@ -32,6 +32,11 @@ namespace Ralvorix.Tests
             Assert.Contains("Tab renamed " + tab + "</a>", html);
             Assert.Contains(first + " - Ralvorix", html); // the first tab is the one shown
             Assert.DoesNotContain("Helpdesk</a>", html); // helpdesk tabs are for agents only
+
+            // each tab removed (here set aside): the main master's pages still show
+            site.Execute("UPDATE tsysWebTabs SET PageID = -1 WHERE PageID = 1");
+            try { Assert.Equal(HttpStatusCode.OK, site.Get(browser, "/configuration/WebUsers/Default.aspx").StatusCode); }
+            finally { site.Execute("UPDATE tsysWebTabs SET PageID = 1 WHERE PageID = -1"); }
         }
     }
 }
