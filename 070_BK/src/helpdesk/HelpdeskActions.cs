@@ -36,6 +36,7 @@ namespace GARTATRO.WS
        context.Application["edittickets"] = new Dictionary<int, Dictionary<int, UserStamp>>();
       }
       lock (context.Application["edittickets"])
+      {
       if (!((Dictionary<int, Dictionary<int, UserStamp>>)context.Application["edittickets"]).ContainsKey(tid))
       {
        ((Dictionary<int, Dictionary<int, UserStamp>>)context.Application["edittickets"]).Add(tid, new Dictionary<int, UserStamp>());
@@ -57,6 +58,7 @@ namespace GARTATRO.WS
        {
         ((Dictionary<int, Dictionary<int, UserStamp>>)context.Application["edittickets"])[tid].Add(int.Parse(User.Current().UserID.ToString()), new UserStamp(User.Current().Displayname, DateTime.Now, null));
        }
+      }
       }
       if (editSetting != 1) {
        if (ticketedited) {
