@@ -222,19 +222,27 @@ namespace Ralvorix.Tests
                 site.Execute("INSERT INTO htblcustomfieldvalues (fieldid, value) VALUES (" + field + ", 'Ground'), (" + field + ", 'First')");
                 site.Execute("INSERT INTO htbltickettypecustomfield (tickettypeid, fieldid, orderindex) VALUES (1, " + field + ", 1)");
                 string Data() => site.Scalar("SELECT data FROM htblticketcustomfield WHERE ticketid = " + t + " AND fieldid = " + field).ToString();
+                string types = "/configuration/TicketContent/TicketContentActions.aspx?action=", type = "Hardware " + t;
+                browser.PostAsync(site.Url(types + "addtickettype"), new FormUrlEncodedContent(new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["typename"] = type, ["icon"] = "",
+                    ["defteam"] = "1", ["defagent"] = "0", ["defnotetype"] = "1", ["initialdescription"] = "0", ["extraticketoptions"] = "0", ["chksm"] = Site.Checksum(type) })).Wait();
+                type = site.Scalar("SELECT tickettypeid FROM htbltickettypes WHERE typename = '" + type + "'").ToString();
                 try
                 {
                     // Edit Ticket's Ok (StandardDialog) posts its form: its hidden fields as served, its selects, the value picked
-                    string Save(string value) => site.PostBack(browser, Actions + "savefrmticket&id=" + t, site.Html(browser, Actions + "savefrmticket&id=" + t), new Dictionary<string, string> {
-                        ["ttype"] = "1", ["state"] = "2", ["priority"] = "3", ["team"] = "1", ["c_" + field] = value }).Content.ReadAsStringAsync().Result;
+                    string Save(string value, string ttype = "1") => site.PostBack(browser, Actions + "savefrmticket&id=" + t, site.Html(browser, Actions + "savefrmticket&id=" + t), new Dictionary<string, string> {
+                        ["ttype"] = ttype, ["state"] = "2", ["priority"] = "3", ["team"] = "1", ["c_" + field] = value }).Content.ReadAsStringAsync().Result;
                     Assert.Contains("\"Error\":false", Save("First"));
                     Assert.Equal("First|3", Data() + "|" + site.Scalar("SELECT priority FROM htblticket WHERE ticketid = " + t));
                     Assert.Contains("<option selected=\"selected\">First</option>", site.Html(browser, Actions + "savefrmticket&id=" + t));
                     Assert.Contains("\"Error\":false", Save("")); // emptied: stored empty
                     Assert.Equal("", Data());
+                    // the form lists the field of the type it was opened with; the type picked in it has none: saved with that type
+                    Assert.Contains("\"Error\":false", Save("Ground", type));
+                    Assert.Equal(type, site.Scalar("SELECT tickettypeid FROM htblticket WHERE ticketid = " + t).ToString());
                 }
                 finally
                 {
+                    browser.PostAsync(site.Url(types + "deltickettype&id=" + type), new FormUrlEncodedContent(new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["newid"] = "1" })).Wait();
                     site.Execute("DELETE FROM htbltickettypecustomfield WHERE fieldid = " + field);
                     site.Execute("DELETE FROM htblcustomfieldvalues WHERE fieldid = " + field);
                     site.Execute("DELETE FROM htblcustomfields WHERE fieldid = " + field);
