@@ -136,16 +136,18 @@ namespace Ralvorix.Tests
         [Fact]
         public void ARowsPickUpShowsWhoIsAssignedMeanwhileAndAssignsTheAgentSignedIn()
         {
-            long tid = NewTicket("Scanner offline", 2, 1);
+            site.Execute("INSERT INTO htblusers (name, email) VALUES ('Robert \"Bob\" Smith', 'bob@example.com')");
+            long tid = NewTicket("Scanner offline", 2, (long)site.Scalar("SELECT MAX(userid) FROM htblusers"));
             var browser = LoggedIn();
             TicketTransferTests.MakeAdminAnAgent(site, browser);
             try
             {
-                // the Unassigned filter with the agent column (6), opened in a tab: the ticket's row has its Pick up, which the script binds
+                // the Unassigned filter with the agent column (6) and the user image (14), opened in a tab: the ticket's row has its Pick up, which the script binds
                 string filter = site.Scalar("SELECT filterid FROM htblcustomticketfilters WHERE userid = 1 AND title = 'Unassigned'").ToString();
-                site.Execute("UPDATE htblcustomticketfilteritems SET itemid = itemid || '|16' WHERE type = 8 AND filterid = " + filter);
+                site.Execute("UPDATE htblcustomticketfilteritems SET itemid = itemid || '|16|114' WHERE type = 8 AND filterid = " + filter);
                 string page = List(browser, site.Get(browser, "/helpdesk/Tickets.aspx?ff=" + filter).Headers.Location.ToString());
                 Assert.Contains("class=\"selfassign btn\" data-id=\"" + tid + "\"", page);
+                Assert.Contains("class=\"tooltip\" title=\"Robert &quot;Bob&quot; Smith\"", page); // the user image titled with the user's whole name
                 string script = Script(browser, page);
                 Assert.Contains("$(document).on('click', 'a.selfassign', function (e) {", script);
                 Assert.Contains("$.post('/helpdesk/HelpdeskActions.aspx?action=checkticketagent&id=' + element.attr('data-id')", script);
@@ -162,7 +164,7 @@ namespace Ralvorix.Tests
             }
             finally
             {
-                site.Execute("DELETE FROM htblusers WHERE username = 'dana'");
+                site.Execute("DELETE FROM htblusers WHERE username = 'dana' OR email = 'bob@example.com'");
                 foreach (string table in new[] { "htblticketteam", "htblnotes", "htblhistory", "htblticket" }) site.Execute("DELETE FROM " + table + " WHERE ticketid = " + tid);
                 TicketTransferTests.Unmake(site);
             }
