@@ -360,7 +360,7 @@ namespace GARTATRO.WS
                             context.Response.Redirect(General.PathPrefix() + "invalidcertificate.aspx?containsthumb", true);
                             return;
                         }
-                        if (!allowedSubjectsList.Contains(certificate.Subject))
+                        if (!allowedSubjectsList.Contains(certificate.Subject.Replace(" ", "")))
                         {
                             context.Response.Redirect(General.PathPrefix() + "invalidcertificate.aspx?containssubject", true);
                             return;
@@ -377,7 +377,7 @@ namespace GARTATRO.WS
                 }
 
                 string url = HttpContext.Current.Request.Url.AbsoluteUri;
-                if (!HttpContext.Current.User.Identity.IsAuthenticated && !url.ToLowerInvariant().Contains("api.aspx"))
+                if (!HttpContext.Current.User.Identity.IsAuthenticated && !context.Request.Url.AbsolutePath.ToLowerInvariant().Contains("api.aspx"))
                 {
                     if (!context.Request.Url.AbsolutePath.Contains("login.aspx"))
                     {
@@ -460,7 +460,7 @@ namespace GARTATRO.WS
             try
             {
                 context = HttpContext.Current;
-                string pageUrl = context.Request.Url.AbsoluteUri;
+                string pageUrl = context.Request.Url.AbsolutePath;
 
                 //Create new webuser. or retrieve it from the webusers dictionary (depending on username being null).
                 sessionid = context.Session.SessionID;
