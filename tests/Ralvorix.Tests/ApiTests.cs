@@ -44,6 +44,12 @@ namespace Ralvorix.Tests
             Assert.Equal(HttpStatusCode.OK, api.StatusCode);
             Assert.Equal("{\"Success\": false, \"Message\": \"Only available in professional version or higher.\"}", api.Content.ReadAsStringAsync().Result);
             Assert.Equal(tickets, (long)site.Scalar("SELECT COUNT(*) FROM htblticket"));
+            // the delete link's post (keyid alone, as the page's script sends it) deletes the key; a plain GET of it does not
+            site.Get(browser, Actions + "?action=deleteapikey&keyid=" + id);
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysApiKeys WHERE keyid = " + id));
+            string deleted = browser.PostAsync(site.Url(Actions + "?action=deleteapikey"), new FormUrlEncodedContent(new Dictionary<string, string> { ["keyid"] = id.ToString() })).Result.Content.ReadAsStringAsync().Result;
+            Assert.Contains("\"Error\":false", deleted);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tsysApiKeys WHERE keyid = " + id));
         }
     }
 }
