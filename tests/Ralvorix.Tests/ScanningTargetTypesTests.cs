@@ -165,6 +165,11 @@ namespace Ralvorix.Tests
             string answer = browser.PostAsync(site.Url("/Scanning/ScanningMethods/ScanningServerActions.aspx?action=scanworkgroup&Servername=localhost"),
                 new FormUrlEncodedContent(new Dictionary<string, string> { ["popup"] = "true" })).Result.Content.ReadAsStringAsync().Result;
             Assert.StartsWith("{\"ErrorType\":\"\",\"Error\":false,\"Emsg\":\"\",", answer);
+            // Active Directory's scan now is stamped as a domain change, which the scanning service reloads its domains by
+            site.Execute("UPDATE tsysUpdate SET AsDomains = NULL");
+            browser.PostAsync(site.Url("/Scanning/ScanningMethods/ScanningServerActions.aspx?action=scanactivescanning&Servername=localhost"),
+                new FormUrlEncodedContent(new Dictionary<string, string> { ["popup"] = "true" })).Wait();
+            Assert.NotEqual(System.DBNull.Value, site.Scalar("SELECT AsDomains FROM tsysUpdate WHERE Config = 1"));
         }
     }
 }
