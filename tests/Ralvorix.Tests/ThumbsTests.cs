@@ -78,6 +78,13 @@ namespace Ralvorix.Tests
 
             Save(browser, new Dictionary<string, string> { ["removeUserRelations"] = relation.ToString() });
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM tblAssetUserRelations WHERE Username = 'thumbsuser'"));
+
+            // one added with no start date (it starts today, as on the asset page), then its comment edited (its start date posted blank, as the page posts it)
+            Assert.Contains("\"Error\":false", Save(browser, new Dictionary<string, string> { ["newUserRelations"] = "new1;1;1", ["usercommentsnew1"] = "his phone", ["startdatenew1"] = "" }));
+            relation = (long)site.Scalar("SELECT RelationID FROM tblAssetUserRelations WHERE Username = 'thumbsuser' AND Comments = 'his phone' AND date(StartDate) = date('now', 'localtime')");
+            Assert.Contains("\"Error\":false", Save(browser, new Dictionary<string, string> { ["usercomments" + relation] = "his old phone", ["startdate" + relation] = "" }));
+            Assert.Equal("his old phone", site.Scalar("SELECT Comments FROM tblAssetUserRelations WHERE RelationID = " + relation));
+            site.Execute("DELETE FROM tblAssetUserRelations WHERE Username = 'thumbsuser'");
             site.Execute("DELETE FROM tblADusers WHERE Username = 'thumbsuser'");
         }
     }
