@@ -70,11 +70,22 @@ namespace Ralvorix.Tests
                 Assert.Equal("Jane Doe", site.Scalar("SELECT u.name FROM htblticket t JOIN htblusers u ON u.userid = t.fromuserid WHERE t.ticketid = " + ticket));
                 Assert.Equal("Scanner on floor 2 stops", site.Scalar("SELECT note FROM htblnotes WHERE ticketid = " + ticket));
                 Assert.Equal("7001", site.Scalar("SELECT data FROM htblticketcustomfield WHERE ticketid = " + ticket));
+
+                // the agent named by its domain and username, its domain holding another agent; a CC the user's address in other letter case
+                site.Execute("INSERT INTO htblusers (name, username, userdomain) VALUES ('Zed Agent', 'zed', '..')");
+                browser.PostAsync(site.Url("/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx?action=delagent&toagent=1&id=" + site.Scalar("SELECT userid FROM htblusers WHERE username = 'zed'")),
+                    new FormUrlEncodedContent(new Dictionary<string, string> { ["teams"] = "1", ["leaders"] = "" })).Wait();
+                answer = Import(browser, Header + "7002,Imported scanner fault,Scanner on floor 3 stops,03/02/2024 10:00,Jane Doe,CORP,jdoe,jdoe@example.test,..,zed,,Low,Open,General,-,JDoe@Example.test\n");
+                Assert.Contains("\"error\":false", answer);
+                Assert.Equal("Zed Agent", site.Scalar("SELECT u.name FROM htblticket t JOIN htblagents a ON a.agentid = t.agentid JOIN htblusers u ON u.userid = a.userid WHERE t.date = '2024-03-02 10:00:00'"));
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblusers WHERE email = 'jdoe@example.test'"));
             }
             finally
             {
+                site.Execute("DELETE FROM htblticketuserrelation WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject = 'Imported scanner fault')");
                 site.Execute("DELETE FROM htblnotes WHERE ticketid IN (SELECT ticketid FROM htblticket WHERE subject = 'Imported scanner fault')");
                 site.Execute("DELETE FROM htblticket WHERE subject = 'Imported scanner fault'");
+                site.Execute("DELETE FROM htblusers WHERE username = 'zed' OR email = 'JDoe@Example.test' COLLATE BINARY");
                 Unmake(site);
             }
         }
