@@ -55,9 +55,10 @@ internal static class KBLucene
     static FSDirectory KBIndex()
     {
         if (kbIndexDir == null)
+        {
             kbIndexDir = FSDirectory.Open(new DirectoryInfo(kbSearchFolder));
-
-        if (IndexWriter.IsLocked(kbIndexDir)) IndexWriter.Unlock(kbIndexDir);
+            if (IndexWriter.IsLocked(kbIndexDir)) IndexWriter.Unlock(kbIndexDir);
+        }
         return kbIndexDir;
     }
 
