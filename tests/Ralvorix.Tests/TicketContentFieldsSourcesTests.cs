@@ -34,6 +34,10 @@ namespace Ralvorix.Tests
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htbltickettypecustomfield WHERE tickettypeid = 1 AND fieldid = " + id));
             Assert.Contains("\\\"typefieldid\\\":", site.Html(browser, Actions + "?action=altertypecustomfields&id=1")); // the dialog reopened: its order read (tinyint)
             Assert.Contains("\\\"Name\\\":\\\"Floor49\\\",\\\"Type\\\":4,", site.Html(browser, "/helpdesk/NewTicket.aspx")); // the types' data New ticket shows them from
+            // saved again with the dialog's typefieldid (a JSON number), Required ticked: the type's field is kept and altered
+            object typefield = site.Scalar("SELECT tickettypecustomfieldid FROM htbltickettypecustomfield WHERE tickettypeid = 1 AND fieldid = " + id);
+            Post(browser, "altertypecustomfields&id=1", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["id"] = "1", ["fieldsJSON"] = fields.Replace("\"required\":false", "\"typefieldid\":" + typefield + ",\"required\":true") });
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htbltickettypecustomfield WHERE requiredoncreation = 1 AND tickettypecustomfieldid = " + typefield));
 
             Post(browser, "altertypecustomfields&id=1", new Dictionary<string, string> { ["__EVENTTARGET"] = "", ["id"] = "1", ["fieldsJSON"] = fields.Replace("\"selected\":true", "\"selected\":false") });
             Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htbltickettypecustomfield WHERE fieldid = " + id));
