@@ -78,6 +78,15 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":false", answer.Content.ReadAsStringAsync().Result);
             Assert.Equal("Acme", site.Scalar("SELECT company FROM htblusers WHERE name = '" + name + "' AND email = '" + email + "' AND telephone = '555 0100'"));
             Assert.Contains("<td axis=\"name\">" + name + "</td>", Page(browser, "/configuration/HelpdeskUsers/Default.aspx"));
+
+            // an e-mail that an AD user's directory entry holds is in use: refused, nobody added
+            string ad = "ad" + name.ToLowerInvariant(), adEmail = ad + "@lab.test";
+            site.Execute("INSERT INTO htblusers (username, userdomain, name) VALUES ('" + ad + "', 'LAB', '" + ad + "')");
+            site.Execute("INSERT INTO tblADusers (username, userdomain, email) VALUES ('" + ad + "', 'LAB', '" + adEmail + "')");
+            answer = site.PostBack(browser, Actions + "?action=addclient", Page(browser, Actions + "?action=addclient"), new Dictionary<string, string> { ["name"] = "Dup " + name,
+                ["email"] = adEmail, ["chksm"] = Site.Checksum("Dup " + name + adEmail) });
+            Assert.Contains("\"Emsg\":\"This email is already in use!\"", answer.Content.ReadAsStringAsync().Result);
+            Assert.Equal(0L, site.Scalar("SELECT COUNT(*) FROM htblusers WHERE name = 'Dup " + name + "'"));
         }
 
         [Fact]
