@@ -103,7 +103,9 @@ public partial class Widgets_Unresolved : System.Web.UI.Page
                     {
                         cmd.Parameters.Add("@initial", SqlDbType.Bit).Value = initial.Checked;
                         cmd.Parameters.Add("@resolved", SqlDbType.Bit).Value = resolved.Checked;
-                        cmd.Parameters.Add("@height", SqlDbType.Int).Value = int.Parse(slawidgetheight.Value);
+                        int heightvalue;
+                        int.TryParse(slawidgetheight.Value, out heightvalue);
+                        cmd.Parameters.Add("@height", SqlDbType.Int).Value = heightvalue;
                         using (var tcmd = new SqlCommand("SELECT title FROM DashboardWidget WHERE dashboardwidgetid=@tabid", conn))
                         {
                             tcmd.Parameters.Add("@tabid", SqlDbType.Int).Value = Request.QueryString["tabid"];
