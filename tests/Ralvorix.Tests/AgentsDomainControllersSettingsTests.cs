@@ -6,7 +6,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>A user made an agent with a team (Helpdesk users), a domain controller edited and deleted (Scanning targets), and
-    /// "Your settings" opened in a dialog of the page, its date format used on the next page (issue 46, items 1-3).</summary>
+    /// "Your settings" opened in a dialog of the page, its date format used on the next page.</summary>
     [Collection("site")]
     public class AgentsDomainControllersSettingsTests
     {

@@ -8,7 +8,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>The helpdesk masters' Go to ticket (~/main.master's too), ~/helpdesk/Client.master's Alt shortcuts and the calendar of an agent whose role lacks
-    /// Access Asset Management (issue 87, items 1 and 2), on the running site.</summary>
+    /// Access Asset Management, on the running site.</summary>
     [Collection("site")]
     public class ClientMasterKeysTests
     {

@@ -5,9 +5,9 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>Issue 52, items 1, 2 and 4: the main master's StandardDialog gives the ids its dialogs' scripts look up (the merge dialog's Ok
+    /// <summary>The main master's StandardDialog gives the ids its dialogs' scripts look up (the merge dialog's Ok
     /// disabled until a ticket is picked), the helpdesk first run's Test e-mail account asks the e-mail actions, and an edited description
-    /// (or note) links its edit history. Issue 72, item 1: the dialog's Ok posts no form that its jQuery Validate classes refuse, and shows the server's refusal of one it posted.</summary>
+    /// (or note) links its edit history. The dialog's Ok posts no form that its jQuery Validate classes refuse, and shows the server's refusal of one it posted.</summary>
     [Collection("site")]
     public class DialogIdsEditHistoryTests
     {

@@ -11,7 +11,7 @@ using Xunit;
 namespace Ralvorix.Tests
 {
     /// <summary>Scanning targets' domain controllers added from the list's last row, the RSS widget's CDATA descriptions (stubs/Yql) and a
-    /// widget dropped on a new dashboard tab (issue 88, items 5, 7 and 8).</summary>
+    /// widget dropped on a new dashboard tab.</summary>
     [Collection("site")]
     public class DomainControllersFeedsTabsTests
     {

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>Issue 53 (1-3): a dynamic asset group's saved filter opened from its row and changed; Helpdesk users' Edit posting every
+    /// <summary>A dynamic asset group's saved filter opened from its row and changed; Helpdesk users' Edit posting every
     /// field it shows; Add User and the e-mail alerts' mail group members checked before they are posted.</summary>
     [Collection("site")]
     public class FilterEditUserFieldsChecksTests

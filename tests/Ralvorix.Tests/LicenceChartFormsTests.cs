@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>Issue 46, items 4-7: a licence's tabs (LicenseActions.aspx's fragments, opened by forms.js's licenseTabs from the
+    /// <summary>A licence's tabs (LicenseActions.aspx's fragments, opened by forms.js's licenseTabs from the
     /// licence lists), the Chart widget's jqplot plugins, the e-mail alerts' dialog Save, a dynamic group's Add filter.</summary>
     [Collection("site")]
     public class LicenceChartFormsTests

@@ -4,7 +4,7 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>A ticket's page, the agent's jobs (issue 43) that the page started nothing for: subscribing oneself (ticket.js's
+    /// <summary>A ticket's page, the agent's jobs that the page started nothing for: subscribing oneself (ticket.js's
     /// .addsubscriber with data-type -1 posts subscribeself).</summary>
     [Collection("site")]
     public class TicketPageAgentJobsTests

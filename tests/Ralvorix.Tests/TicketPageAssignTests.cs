@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>A ticket's page, the agent's jobs (issue 43): the page's controls, the script (~/js/ticket.js.aspx) that binds them,
+    /// <summary>A ticket's page, the agent's jobs: the page's controls, the script (~/js/ticket.js.aspx) that binds them,
     /// and what it posts to HelpdeskActions(2).aspx, as the browser posts it.</summary>
     [Collection("site")]
     public class TicketPageAssignTests

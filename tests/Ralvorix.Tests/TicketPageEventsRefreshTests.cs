@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>A ticket's page, the jobs whose script chunks stood in if (0) (issue 83, item 2): its events (added through
+    /// <summary>A ticket's page, the jobs whose script chunks stood in if (0): its events (added through
     /// HelpdeskActions2's addtask, linked in the calendar, removed), an asset removed, the live refresh (pollticket), a note sent
     /// again, a knowledgebase article made from the ticket, a calendar file's preview, the note's file checks, and a note's writer
     /// from outside the helpdesk added as CC user; each through the page's control, the script's post and the database.</summary>

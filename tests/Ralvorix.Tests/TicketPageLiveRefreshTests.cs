@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>A ticket's page, the jobs of ticket.js's chunks that stood in if (0) after issue 83: what the live refresh (pollticket)
+    /// <summary>A ticket's page, the jobs of ticket.js's chunks that still stood in if (0): what the live refresh (pollticket)
     /// answers besides the notes and events (the agent, type, priority, follow up, subscribers, CC users, a note edited, the ticket
     /// made personal), a CC user's removal, a note added meanwhile with its links, Assign to me, Go to top and a note whose sending
     /// fails; each through the page's control, the script and the action's answer.</summary>

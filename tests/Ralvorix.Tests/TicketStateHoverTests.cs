@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Ralvorix.Tests
 {
-    /// <summary>Issue 88, items 1 and 9: a ticket's live refresh shows the state and team set in another session, Set personal tells of
+    /// <summary>A ticket's live refresh shows the state and team set in another session, Set personal tells of
     /// it only the other sessions, and a row of the tickets list shows on hover the note that Helpdesk setup's "Show on ticket hover"
     /// names (getdescription), asked once. The served scripts (ticket.js with the ticket page's head, Tickets.js) run in Jint against a
     /// small jQuery stand-in that logs what they draw, their posts going to the site through the session's browser.</summary>
