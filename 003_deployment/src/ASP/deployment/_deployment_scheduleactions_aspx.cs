@@ -229,7 +229,7 @@ namespace ASP {
                     } 
                     __w.Write("\r\n    \r\n        function initDatePicker() {\r\n            var format = \"");
                     // the user's DateTimeFormat (its date, then HH:mm:ss), which the save parses, in the pickers' tokens: the date part as
-                    // jQuery UI's (JDateFormat), the time part by the timepicker add-on this dialog links (issue 40: the .NET pattern was handed on);
+                    // jQuery UI's (JDateFormat), the time part by the timepicker add-on this dialog links (the .NET pattern had been handed on);
                     // the default start with a two-digit day (DD, as setStartTime's), which the save's dd needs
                     __w.Write(GARTATRO.User.Current().JDateFormat);
                     __w.Write("\";\r\n            $(\"#datepicker\").datetimepicker({ dateFormat: format, timeFormat: \"HH:mm:ss\", firstDay: '");

@@ -623,7 +623,7 @@ namespace ASP {
     parameterContainer.Controls[1].RenderControl(__w);
     pageInspectorTracingParams = new object[] { __w, "/Software/licenses/LicenseActions.aspx", 26961, 1063, true};
     __PageInspector_BeginRenderTracing(pageInspectorTracingParams);
-    // the list's script, lost with this chunk (issue 40), written plainly: the installed software that the table's title lists for the
+    // the list's script, lost with this chunk, written plainly: the installed software that the table's title lists for the
     // licence #licenseid (getsoftwarelist's rows: check box, software, publisher, version, installations), the checked rows' software
     // and version kept in the form's selected as JSON, as AddSoftware reads it
     __w.Write(@"
