@@ -2854,13 +2854,13 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('web50hwsoftware', 'Report details: software',
 'SELECT tblSoftwareUni.softwareName AS Software, tblSoftware.softwareVersion AS Version, tblSoftwareUni.SoftwarePublisher AS Publisher FROM tblSoftware INNER JOIN tblSoftwareUni ON tblSoftwareUni.SoftID = tblSoftware.softID WHERE tblSoftware.AssetID = @AssetID ORDER BY tblSoftwareUni.softwareName, tblSoftware.softwareVersion');
 
--- tabs: a dashboard tab's widgets go with it (the database's cascade from tsysWebTabs to tsysWebTabControls; RemoveTab.aspx
+-- a dashboard tab's widgets go with it (the database's cascade from tsysWebTabs to tsysWebTabControls; RemoveTab.aspx
 -- and WidgetHandler.ashx?MethodName=DeleteTabs delete only the tab)
 CREATE TRIGGER tsysWebTabs_delete AFTER DELETE ON tsysWebTabs
 BEGIN
     DELETE FROM tsysWebTabControls WHERE TabID = old.TabID;
 END;
--- job serveroptions: the fresh scanning server's cleanup and service options (Configuration/ServerOptions; GARTATRO.CF.DatabaseServer
+-- the fresh scanning server's cleanup and service options (Configuration/ServerOptions; GARTATRO.CF.DatabaseServer
 -- reads them as numbers): the days and threads its Save falls back to where a field is missing (uptime, configuration and login
 -- logs have none there: 60 as the other logs), the proxy timeout at the form's minimum, scan logging off (-1)
 UPDATE tsysASServers SET listenport = 9524, concurrentthreads = 12, maxdeploymentthreads = 12, delhistdays = 60, deleventdays = 60,
@@ -2955,7 +2955,7 @@ LEFT OUTER JOIN (SELECT RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') +
  INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblOperatingsystem.AssetID WHERE tblAssetCustom.State = 1
  GROUP BY RTRIM(LTRIM(COALESCE(tblOperatingsystem.Caption, '''') + '' '' + COALESCE(tblOperatingsystem.OtherTypeDescription, '''')))) AS installed ON installed.OS = tblOssubLicenses.OS
 ORDER BY tblOsLicenses.OS, tblOsLicenses.OSLicenseidID, tblOssubLicenses.OS');
--- assets: the history of all assets (~/history.aspx: web50fullhistory, newest first, grouped by hour: each asset's first scan
+-- the history of all assets (~/history.aspx: web50fullhistory, newest first, grouped by hour: each asset's first scan
 -- and the changes of the history tables that the asset's own history, web50comphistory, reads) and an asset's scan times
 -- (~/AssetScanTime.aspx: web50scantime, the last scan per scan method).
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
@@ -2979,7 +2979,7 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ) h INNER JOIN tblAssets ON tblAssets.AssetID = h.AssetID ORDER BY h.Lastchanged DESC, h.AssetID DESC'),
 ('web50scantime', 'Scan times of an asset',
 'SELECT tsysWaittime.CFGname, tsysWaittime.Waitdays, tsysLastScan.Lasttime, NULL AS Scantime FROM tsysWaittime LEFT OUTER JOIN tsysLastScan ON tsysLastScan.CFGcode = tsysWaittime.CFGcode AND tsysLastScan.AssetID = @assetid ORDER BY tsysWaittime.CFGname');
--- assets: the 20 custom fields of an asset that a fresh install holds, unnamed and of text type (tsysCustomNames, read by the
+-- the 20 custom fields of an asset that a fresh install holds, unnamed and of text type (tsysCustomNames, read by the
 -- asset import, the edit asset page and the assets list), named with two digits: ORDER BY Customname reads them as Custom1-20 and the
 -- mass edit (AssetActions, Substring(6, 2)) turns Custom01 into the column Custom1.
 INSERT INTO tsysCustomNames (customname, displayname, info, [type], [values]) VALUES
@@ -3003,7 +3003,7 @@ INSERT INTO tsysCustomNames (customname, displayname, info, [type], [values]) VA
 ('Custom18', '', '', 0, ''),
 ('Custom19', '', '', 0, ''),
 ('Custom20', '', '', 0, '');
--- assets: a Mac's hardware (~/hardwaremac.aspx?AssetID=<id>[&subdet=<category>]: web50hwmac<category>, the columns shown as
+-- a Mac's hardware (~/hardwaremac.aspx?AssetID=<id>[&subdet=<category>]: web50hwmac<category>, the columns shown as
 -- they come) for each category the page links: the overview, system, display, partitions, FireWire, network, macOS, CD/DVD,
 -- memory, modem and network volumes.
 INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
@@ -3026,7 +3026,7 @@ CREATE TABLE htbloldticketsubjects (
     subject nvarchar(500) COLLATE NOCASE,
     changed datetime DEFAULT (datetime('now','localtime'))
 );
--- widgets-a: the catalogue's rows of the widgets with their own settings (~/Widgets/RSS.aspx: feedurl, feedcount, layout, refresh;
+-- the catalogue's rows of the widgets with their own settings (~/Widgets/RSS.aspx: feedurl, feedcount, layout, refresh;
 -- Iframe.aspx: url, height, title, daily urls; MonthlyTickets.aspx: report, year; an agents' widget, so among the helpdesk's 32-45), and the computers of each domain and OU
 -- (~/Widgets/CompOUOverview.aspx: the active Windows assets, their OU of tblADComputers).
 INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
@@ -3038,7 +3038,7 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblAssets.Domain AS domain, COUNT(tblAssets.AssetID) AS Total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 GROUP BY tblAssets.Domain ORDER BY tblAssets.Domain'),
 ('web50GetOUsbydomain', 'Active Windows assets per OU of a domain',
 'SELECT tblAssets.Domain AS domain, tblADComputers.OU AS ou, COUNT(tblAssets.AssetID) AS total FROM tblAssets INNER JOIN tblAssetCustom ON tblAssetCustom.AssetID = tblAssets.AssetID INNER JOIN tblADComputers ON tblADComputers.AssetID = tblAssets.AssetID WHERE tblAssetCustom.State = 1 AND tblAssets.Assettype = -1 AND tblAssets.Domain = @domain GROUP BY tblAssets.Domain, tblADComputers.OU ORDER BY tblADComputers.OU');
--- widgets-b: the widgets of parts 005 and 028 (build/site.widgetsb.props). Catalogue rows of the widgets that the default
+-- the widgets of parts 005 and 028 (build/site.widgetsb.props). Catalogue rows of the widgets that the default
 -- tabs don't name (their names as the pages title them), and the named queries the widget pages read, columns as they read them:
 -- the publishers of the software installed on active assets, the computer manufacturers of active assets and a
 -- manufacturer's models, the users last seen logged on to an asset; a time chart (TimeChart.aspx: the named queries whose name
@@ -3063,7 +3063,7 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ('Web50LastSeenUsers', 'Users last seen',
 'SELECT TOP 15 tblAssets.Username, tblAssets.Userdomain, MAX(tblAssets.Lastseen) AS Lastseen FROM tblAssets WHERE COALESCE(tblAssets.Username, '''') <> ''''
  GROUP BY tblAssets.Username, tblAssets.Userdomain ORDER BY MAX(tblAssets.Lastseen) DESC');
--- config-b: the settings store and a licence procedure. The settings store of LS.Configuration.Setting (namespace, section, key), read by the database options page
+-- the settings store and a licence procedure. The settings store of LS.Configuration.Setting (namespace, section, key), read by the database options page
 -- ~/configuration/DatabaseOptions/Default.aspx; a fresh install holds the schema version. The page's ShrinkLog option (1: the log files are
 -- shrunk) is tsysconfig.DoNotShrinkLogFiles, which its Options.aspx?action=shrinkLog saves.
 CREATE VIEW tsysSettings ([Namespace], Section, [Key], [Value]) AS SELECT 'SYSTEM', 'DB', 'VERSION', CAST(SchemaVersion AS TEXT) FROM tsysconfig
@@ -3087,7 +3087,7 @@ SELECT tblSqlLicenses.LicenseID, tblSqlLicenses.Name AS License, tsysSqlLicenseT
  LEFT OUTER JOIN tblAssets ON tblAssets.AssetName LIKE tblSqlSubServers.AssetName
  LEFT OUTER JOIN tblSqlServers ON tblSqlServers.AssetID = tblAssets.AssetID AND (tblSqlServers.displayVersion + '' '' + tblSqlServers.skuName) LIKE tblSqlSubServers.Name
  GROUP BY tblSqlLicenses.LicenseID, tblSqlLicenses.Name, tsysSqlLicenseTypes.LicenseTypeName, tblSqlLicenses.Priceperserver ORDER BY tblSqlLicenses.Name');
--- config-a: the filters of an e-mail alert on the event log (~/configuration/Emailalerts/Emailactions.aspx?action=getalertdetails,
+-- the filters of an e-mail alert on the event log (~/configuration/Emailalerts/Emailactions.aspx?action=getalertdetails,
 -- addFilter, delalertdetails; GARTATRO.CF.Emailactions): what an event must (not) equal or be like (compare: 1 computer, 2 event
 -- ID, 3 event type, 4 log file, 5 source, 6 user, 7 domain, 8 message; operator: 1 equal, 2 not equal, 3 like, 4 not like).
 CREATE TABLE tsysEventAlertFilters (
@@ -3097,7 +3097,7 @@ CREATE TABLE tsysEventAlertFilters (
     operator int,
     comparevalue nvarchar(500) COLLATE NOCASE
 );
--- pages: the quick search (~/quicksearch.aspx; ~/goto.aspx opens a result through General.ProcessSearch): the assets (name, IP
+-- the quick search (~/quicksearch.aspx; ~/goto.aspx opens a result through General.ProcessSearch): the assets (name, IP
 -- address, FQDN, description), tickets (subject, number), helpdesk users (name, e-mail) and users (account, display name) that
 -- match; @q is the text followed by %, @qf the text within %. type 1 asset (searchfield AssetID), 2 ticket (ticketid), 3 helpdesk
 -- user (userid), 4 user (domain\username, also its thumbnail). And the dashboard's report pages (~/Pages/AssetInDashboard.aspx).
@@ -3123,7 +3123,7 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 ) AS found ORDER BY type, line1'),
 ('web50GetReportpages', 'Reports of the dashboard''s report pages',
 'SELECT tsysreportpages.homepagequery AS HomepageQuery, tsysreports.Reporttitle AS Homepagetitle FROM tsysreportpages INNER JOIN tsysreports ON tsysreports.Reportquery = tsysreportpages.homepagequery ORDER BY tsysreportpages.pageid, tsysreportpages.sortorder');
--- 21: the markup pages with inline code. An asset's history ~/hist.aspx?AssetID= (web50comphistory: the asset's first scan
+-- the markup pages with inline code. An asset's history ~/hist.aspx?AssetID= (web50comphistory: the asset's first scan
 -- and each change that its history tables hold, newest first, grouped by hour; the page reads the change's details from its
 -- table by trackercode), a Mac asset's software ~/softmac.aspx?AssetID= (web50softwaremac), and the Active Directory users
 -- per company and per department of a company (~/Widgets/UserDepartments.aspx, catalogue row 23); the reports that the Mac
@@ -3291,10 +3291,10 @@ INSERT INTO tsysDBObjects (DBobjName, Displayname, [Query]) VALUES
 'SELECT tblADusers.Userdomain, tblADusers.Username, tblADusers.Displayname, tblADusers.Department, tblADusers.Email FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company ORDER BY tblADusers.Username'),
 ('web50findbycompanyanddepartment', 'Users in a department of a company',
 'SELECT tblADusers.Userdomain, tblADusers.Username, tblADusers.Displayname, tblADusers.Email FROM tblADusers WHERE COALESCE(tblADusers.Company, '''') = @company AND COALESCE(tblADusers.Department, '''') = @department ORDER BY tblADusers.Username');
--- 14b: the catalogue's row of the calendar events widget (~/Widgets/Tasks.aspx: the agent's event reminders; an agents' widget, among the helpdesk's 32-45).
+-- the catalogue's row of the calendar events widget (~/Widgets/Tasks.aspx: the agent's event reminders; an agents' widget, among the helpdesk's 32-45).
 INSERT INTO tsysWebControls (controlid, controlname, [path], icon, canedit, isdefault, nohelpdesk, disablehelpdesk, preload) VALUES
 (38, 'Calendar events', '/Widgets/Tasks.aspx', '/images/widget.png', 0, 1, 0, 0, 0);
--- 24: the tables the last assets widget (~/Widgets/LastAssets.aspx) reads, over the tables that hold the same facts: an asset
+-- the tables the last assets widget (~/Widgets/LastAssets.aspx) reads, over the tables that hold the same facts: an asset
 -- (tblAssets: id, name, last seen, OS), its type and image (a Windows computer's is its OS's, tsysOS, else its type's), the
 -- types' icons (tsysAssetTypes) and a user's asset type filter (no table keeps one: every type for every web user).
 CREATE VIEW assets AS SELECT AssetID AS ID, AssetName, Lastseen AS lasttime, OScode AS OS FROM tblAssets;
@@ -3303,7 +3303,7 @@ COALESCE(tsysOS.[Image], tsysAssetTypes.AssetTypeIcon10) AS compimage FROM tblAs
 LEFT OUTER JOIN tsysAssetTypes ON tsysAssetTypes.AssetType = tblAssets.Assettype;
 CREATE VIEW assettypes AS SELECT AssetType AS AssetTypeID, AssetTypeIcon10 FROM tsysAssetTypes;
 CREATE VIEW userfilter AS SELECT tsysWebUsers.PageID AS userid, 'AssetType' AS filtertype, tsysAssetTypes.AssetType AS [Value] FROM tsysWebUsers, tsysAssetTypes;
--- scanning queue (issue 34): the fresh install's scanning server has started and polled, as the service that registers it writes; the
+-- scanning queue: the fresh install's scanning server has started and polled, as the service that registers it writes; the
 -- queue's actions (GARTATRO.CF.ScanningQueueActions, also on "Clear queue") read both as dates. Dated a day before the database: the
 -- stand-in service polls nothing, so the helpdesk's server check (polled in the last 90 s) sees it not polling, as before
 UPDATE tsysASServers SET servicestarted = datetime('now', 'localtime', '-1 day'), servicelastpolled = datetime('now', 'localtime', '-1 day') WHERE servicestarted IS NULL;
