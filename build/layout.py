@@ -158,7 +158,7 @@ def main():
     for dirpath, _, filenames in os.walk(site_src):
         for name in filenames:
             full = os.path.join(dirpath, name)
-            if not name.endswith('.in'):  # the nginx template stays out of the site
+            if not name.endswith(('.in', '.cs')):  # the nginx template and the pages' code stay out of the site
                 files[os.path.relpath(full, site_src)] = read_bytes(full)
     os.makedirs(os.path.join(out, 'App_Data'), exist_ok=True)
 
