@@ -1,5 +1,5 @@
 /* Stand-in for Windows' logon (advapi32, kernel32, netapi32), a sign-in service that this machine lacks.
- * GARTATRO.CheckNTUser (070_BK/src/LogonToNtServer.cs) and NetUtil call these through [DllImport]; Mono loads this library
+ * GARTATRO.CheckNTUser (GARTATRO/CheckNTUser.cs) and NetUtil call these through [DllImport]; Mono loads this library
  * in their place (the <dllmap>s of Ralvorix.dll.config beside the site's assembly). The accounts of this
  * machine are those of a plain list, one "name password" a line (lines starting with # skipped), in the file
  * that the environment variable RALVORIX_ACCOUNTS names (start.sh: stubs/WindowsLogon/accounts.txt). It is read
