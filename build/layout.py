@@ -8,7 +8,7 @@
   web.config
   App_Data/               from site/App_Data (files that the site wrote there are kept)
   *.aspx *.master ...     the markup of the pages that have no generated class in the build, from
-                          the part folders, at their virtual path; CodeFile/Src are dropped (the class
+                          site/, at their virtual path; CodeFile/Src are dropped (the class
                           is in bin), so Mono compiles only the markup at the first request
   <page>.aspx ...         a marker file at the path of each registered page (see below)
   ../nginx-case.conf      nginx rewrites that map any casing of a markup path to the file (Linux
@@ -23,17 +23,6 @@ import re
 import sys
 
 MARKUP = ('.aspx', '.master', '.ascx', '.ashx', '.asmx')
-# Parts that keep site files below a folder of their own: that folder, and the site folder it stands for.
-PREFIXES = [
-    ('GARTATRO/Source/RalvorixWebsite/', ''),
-    ('temp/code/_ASP/_configuration/_HelpdeskLook/', 'configuration/HelpdeskLook/'),
-    ('AppServices/Server/', 'Configuration/'),  # Config.master links Configuration/ServerOptions/
-    ('SylaDex/', ''),
-    ('web-11/', ''),
-    ('simple-text/', ''),
-    ('_project/', ''),
-    ('Asset_Web/', ''),
-]
 DIRECTIVE = re.compile(r'<%@\s*(Page|Master|Control|WebHandler|WebService)\b.*?%>', re.I | re.S)
 CODE_ATTR = re.compile(r'\s+(CodeFile|CodeBehind|Src)\s*=\s*("[^"]*"|\'[^\']*\')', re.I)
 REF_ATTR = re.compile(r'\b(MasterPageFile|Src|VirtualPath)\s*=\s*"([^"]+)"', re.I)
@@ -77,25 +66,18 @@ def compiled_xml(result_type, vpath, cls, assembly):
 
 
 def markup_files(root):
-    """(virtual path, source file) of each markup file in the part folders NNN_*/src/."""
+    """(virtual path, source file) of each markup file in site/."""
     found = []
-    for part in sorted(os.listdir(root)):
-        src = os.path.join(root, part, 'src')
-        if not re.match(r'\d{3}_', part) or not os.path.isdir(src):
-            continue
-        for dirpath, dirnames, filenames in os.walk(src):
-            dirnames.sort()
-            for name in sorted(filenames):
-                if not name.lower().endswith(MARKUP):
-                    continue
-                full = os.path.join(dirpath, name)
-                rel = os.path.relpath(full, src).replace(os.sep, '/')
-                for old, new in PREFIXES:
-                    if rel.lower().startswith(old.lower()):
-                        rel = new + rel[len(old):]
-                        break
-                rel = re.sub(r'\.\d+(\.\w+)$', r'\1', rel)  # A.2.aspx is a copy of A.aspx
-                found.append(('/' + rel, full))
+    src = os.path.join(root, 'site')
+    for dirpath, dirnames, filenames in os.walk(src):
+        dirnames.sort()
+        for name in sorted(filenames):
+            if not name.lower().endswith(MARKUP):
+                continue
+            full = os.path.join(dirpath, name)
+            rel = os.path.relpath(full, src).replace(os.sep, '/')
+            rel = re.sub(r'\.\d+(\.\w+)$', r'\1', rel)  # A.2.aspx is a copy of A.aspx
+            found.append(('/' + rel, full))
     return found
 
 
@@ -158,7 +140,7 @@ def main():
     for dirpath, _, filenames in os.walk(site_src):
         for name in filenames:
             full = os.path.join(dirpath, name)
-            if not name.endswith(('.in', '.cs')):  # the nginx template and the pages' code stay out of the site
+            if not name.endswith(('.in', '.cs')) and not name.lower().endswith(MARKUP):  # the nginx template, the pages' code and markup (below)
                 files[os.path.relpath(full, site_src)] = read_bytes(full)
     os.makedirs(os.path.join(out, 'App_Data'), exist_ok=True)
 
