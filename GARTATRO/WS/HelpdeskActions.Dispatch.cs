@@ -758,14 +758,14 @@ namespace GARTATRO.WS
                 case "subscribeself":
                     if (User.Current().IsInRole(Enums.Permission.AlterSubscribers) && User.Current().IsAgent())
                     {
-                        cuo();
+                        SubscribeSelfToTickets();
                     }
                     return;
 
                 case "deletetickets":
                     if (User.Current().IsInRole(Enums.Permission.DeleteTickets) && User.Current().IsAgent())
                     {
-                        cup();
+                        DeleteTicketsAndFiles();
                     }
                     return;
 
@@ -783,14 +783,14 @@ namespace GARTATRO.WS
                 case "mergewithaduser":
                     if (page.IsPostBack && User.Current().IsInRole(Enums.Permission.EditConfiguration))
                     {
-                        cum();
+                        MergeWithADUser();
                     }
                     return;
 
                 case "transferfromuser":
                     if (page.IsPostBack && User.Current().IsInRole(Enums.Permission.EditConfiguration))
                     {
-                        cun();
+                        TransferFromUser();
                     }
                     return;
 

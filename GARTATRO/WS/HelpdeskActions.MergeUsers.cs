@@ -22,7 +22,7 @@ namespace GARTATRO.WS
     public partial class HelpdeskActions
     {
 
-        internal static string crj(int b, DateTime d)
+        internal static string GetTicketSLAHtml(int b, DateTime d)
         {
             HttpContext cio = HttpContext.Current;
             string e = "";
@@ -66,7 +66,7 @@ namespace GARTATRO.WS
             return e;
         }
 
-        private static void cum()
+        private static void MergeWithADUser()
         {
             Page dsd = (Page)HttpContext.Current.Handler;
             HttpContext cio = HttpContext.Current;
@@ -103,7 +103,7 @@ namespace GARTATRO.WS
             dsd.Response.Write(jso.GetJson());
         }
 
-        private static void cun()
+        private static void TransferFromUser()
         {
             Page dsd = (Page)HttpContext.Current.Handler;
             HttpContext cio = HttpContext.Current;
@@ -166,7 +166,7 @@ namespace GARTATRO.WS
             return er;
         }
 
-        private static void cuo()
+        private static void SubscribeSelfToTickets()
         {
             Page dsd = (Page)HttpContext.Current.Handler;
             HttpContext cio = HttpContext.Current;
@@ -241,7 +241,7 @@ namespace GARTATRO.WS
             dsd.Response.Write(jso.GetJson());
         }
 
-        private static void cup()
+        private static void DeleteTicketsAndFiles()
         {
             Page dsd = (Page)HttpContext.Current.Handler;
             HttpContext cio = HttpContext.Current;

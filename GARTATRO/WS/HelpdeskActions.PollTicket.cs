@@ -529,7 +529,7 @@ namespace GARTATRO.WS
        }
        else
        {
-        j.SLA = crj(tid, (DateTime)td.Rows[0]["updated"]);
+        j.SLA = GetTicketSLAHtml(tid, (DateTime)td.Rows[0]["updated"]);
        }
       }
 

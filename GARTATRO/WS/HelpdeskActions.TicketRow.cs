@@ -323,7 +323,7 @@ namespace GARTATRO.WS
 
                                 if (row["ticketstateid"].ToString() == "1" && row["slaname"].ToString() != "")
                                 {
-                                    slatd += crj((int)row["ticketid"], (DateTime)row["updated"]);
+                                    slatd += GetTicketSLAHtml((int)row["ticketid"], (DateTime)row["updated"]);
                                 }
 
                                 if (slatd == "" && row["ticketstateid"].ToString() != "1" && haveexpirationdate && row["slaname"].ToString() != "")

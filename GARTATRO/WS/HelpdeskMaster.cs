@@ -577,7 +577,7 @@ namespace GARTATRO.WS
                                 }
                                 else
                                 {
-                                    singleticket[1] = HelpdeskActions.crj(sid,
+                                    singleticket[1] = HelpdeskActions.GetTicketSLAHtml(sid,
                                                                                         (DateTime)
                                                                                         ticketdata.Rows[0]["updated"]);
                                 }
