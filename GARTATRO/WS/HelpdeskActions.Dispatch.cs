@@ -265,26 +265,26 @@ namespace GARTATRO.WS
                 case "addmultiplesubscription":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterSubscribers))
                     {
-                        request_16();
+                        AddSubscribersToTickets();
                     }
                     return;
 
                 case "addmultifollowup":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterFollowUp))
                     {
-                        request_19();
+                        SetFollowUpOnTickets();
                     }
                     return;
 
                 case "addmulticustomfollowup":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterFollowUp))
                     {
-                        request_20();
+                        SetCustomFollowUpOnTickets();
                     }
                     return;
 
                 case "clientslist":
-                    request_24();
+                    SearchUserNames();
                     return;
 
                 case "unassignall":
@@ -421,42 +421,42 @@ namespace GARTATRO.WS
                 case "addsubscription":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterSubscribers))
                     {
-                        request_14();
+                        AddSubscribers();
                     }
                     return;
 
                 case "altersubscription":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterSubscribers))
                     {
-                        request_15();
+                        AlterSubscription();
                     }
                     return;
 
                 case "addfollowup":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterFollowUp))
                     {
-                        request_17();
+                        SetFollowUp();
                     }
                     return;
 
                 case "addcustomfollowup":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterFollowUp))
                     {
-                        request_18();
+                        SetCustomFollowUp();
                     }
                     return;
 
                 case "addnewtemplate":
                     if (User.Current().IsAgent() && page.IsPostBack)
                     {
-                        request_21();
+                        AddTemplate();
                     }
                     return;
 
                 case "addclient":
                     if (page.IsPostBack && User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.AlterClient))
                     {
-                        request_22();
+                        CreateClient();
                     }
                     return;
 
@@ -683,7 +683,7 @@ namespace GARTATRO.WS
                 case "jumptoticket":
                     if (page.IsPostBack)
                     {
-                        request_23();
+                        JumpToTicket();
                     }
                     return;
 

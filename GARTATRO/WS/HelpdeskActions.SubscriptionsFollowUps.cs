@@ -18,7 +18,7 @@ namespace GARTATRO.WS
 {
     public partial class HelpdeskActions
     {
-        private static void request_14()
+        private static void AddSubscribers()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -84,7 +84,7 @@ namespace GARTATRO.WS
             Page page = (Page)HttpContext.Current.Handler;
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_15()
+        private static void AlterSubscription()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -149,7 +149,7 @@ namespace GARTATRO.WS
             Page page = (Page)HttpContext.Current.Handler;
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_16()
+        private static void AddSubscribersToTickets()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -240,7 +240,7 @@ namespace GARTATRO.WS
             Page page = (Page)HttpContext.Current.Handler;
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_17()
+        private static void SetFollowUp()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -277,7 +277,7 @@ namespace GARTATRO.WS
             Page page = (Page)HttpContext.Current.Handler;
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_18()
+        private static void SetCustomFollowUp()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -314,7 +314,7 @@ namespace GARTATRO.WS
             Page page = (Page)HttpContext.Current.Handler;
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_19()
+        private static void SetFollowUpOnTickets()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -371,7 +371,7 @@ namespace GARTATRO.WS
             Page page = (Page)HttpContext.Current.Handler;
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_20()
+        private static void SetCustomFollowUpOnTickets()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -428,7 +428,7 @@ namespace GARTATRO.WS
             Page page = (Page)HttpContext.Current.Handler;
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_21()
+        private static void AddTemplate()
         {
             HttpContext current = HttpContext.Current;
             Page page = (Page)HttpContext.Current.Handler;
@@ -505,7 +505,7 @@ namespace GARTATRO.WS
             }
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_22()
+        private static void CreateClient()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -584,7 +584,7 @@ namespace GARTATRO.WS
             page.Response.Clear();
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_23()
+        private static void JumpToTicket()
         {
             HttpContext current = HttpContext.Current;
             JsReturnObject jsReturnObject = new JsReturnObject();
@@ -622,7 +622,7 @@ namespace GARTATRO.WS
             page.Response.Clear();
             page.Response.Write(jsReturnObject.GetJson());
         }
-        private static void request_24()
+        private static void SearchUserNames()
         {
             HttpContext current = HttpContext.Current;
             Page page = (Page)HttpContext.Current.Handler;
