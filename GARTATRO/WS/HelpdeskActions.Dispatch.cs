@@ -247,7 +247,7 @@ namespace GARTATRO.WS
                 case "spamtickets":
                     if (User.Current().IsAgent() && User.Current().IsInRole(Enums.Permission.SetSpam))
                     {
-                        deletetickets();
+                        spamtickets();
                     }
                     return;
 

@@ -18,7 +18,7 @@ namespace GARTATRO.WS
 {
     public partial class HelpdeskActions
     {
-        private static void deletetickets()
+        private static void spamtickets()
         {
             Page page = (Page)HttpContext.Current.Handler;
             HttpContext context = HttpContext.Current;
