@@ -10,7 +10,7 @@ using System.Web.UI.HtmlControls;
 
 namespace GARTATRO.CF {
   public partial class HelpdeskUsersActions {
-    private static void bko() {
+    private static void CopyFromAgent() {
       var page = (Page)HttpContext.Current.Handler;
       var httpContext = HttpContext.Current;
       var jsResponse = new GARTATRO.WS.Exclude.JsReturnObject();
@@ -199,7 +199,7 @@ namespace GARTATRO.CF {
       page.Response.Clear();
       page.Response.Write(jsResponse.GetJson());
     }
-    internal static void bkp() {
+    internal static void TransferFromAgent() {
       var page = (Page)HttpContext.Current.Handler;
       var jsResponse = new GARTATRO.WS.Exclude.JsReturnObject();
 
@@ -319,7 +319,7 @@ namespace GARTATRO.CF {
       page.Response.Clear();
       page.Response.Write(jsResponse.GetJson());
     }
-    private static void bkq() {
+    private static void ValidateEmailRequest() {
       var id = int.Parse(System.Web.HttpContext.Current.Request["userid"]);
 
       #region ------ Bijwerken
@@ -374,7 +374,7 @@ namespace GARTATRO.CF {
       #endregion
     }
 
-    internal static void bkr() {
+    internal static void DeleteEmailRequest() {
       var id = int.Parse(System.Web.HttpContext.Current.Request["userid"]);
 
       DB.ExecuteNonQuery(@"DELETE htblemailverification WHERE userid = @userid", DB.NewDBParameter("@userid", id));

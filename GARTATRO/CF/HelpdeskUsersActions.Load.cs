@@ -35,10 +35,10 @@ namespace GARTATRO.CF
             switch (context.Request["action"])
             {
                 case "validateemailrequest":
-                    bkq();
+                    ValidateEmailRequest();
                     break;
                 case "deleteemailrequest":
-                    bkr();
+                    DeleteEmailRequest();
                     break;
                 case "tblteams":
                     TblTeamChanged();
@@ -103,11 +103,11 @@ namespace GARTATRO.CF
 #endif
                 case "copyfromagent":
                     if (p.IsPostBack)
-                        bko();
+                        CopyFromAgent();
                     break;
                 case "transferfromagent":
                     if (p.IsPostBack)
-                        bkp();
+                        TransferFromAgent();
                     break;
                 case "changeuserrole":
                     ChangeUserRole();
