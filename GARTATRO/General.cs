@@ -268,7 +268,7 @@ namespace GARTATRO
         /// <summary>
         /// The folder of the asset actions (tsysconfig.Actionpath), ending with '\'; kept in Application["actionpath"].
         /// </summary>
-        public static string bxn()
+        public static string GetActionPath()
         {
             HttpContext context = HttpContext.Current;
             string actionpath = context.Application["actionpath"] as string;
@@ -384,7 +384,7 @@ namespace GARTATRO
         }
 
         /// <summary>Same as CombinePath.</summary>
-        public static string bxn(string root, params string[] parts)
+        public static string JoinPath(string root, params string[] parts)
         {
             return CombinePath(root, parts);
         }
@@ -647,7 +647,7 @@ namespace GARTATRO
         /// <summary>
         /// A date shown short, against the date now: the time today, day and month this year, else the user's date.
         /// </summary>
-        public static string bxn(DateTime date, DateTime now)
+        public static string FormatShortDate(DateTime date, DateTime now)
         {
             if (date.Date == now.Date)
             {

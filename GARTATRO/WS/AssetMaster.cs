@@ -105,7 +105,7 @@ namespace GARTATRO.WS
                     }
                     catch (Exception) { }
 
-                    actionpath = General.bxn();
+                    actionpath = General.GetActionPath();
                     if (Context.Application["DsBasic"] == null)
                     {
                         dsBasic = DB.ExecuteDataset(@"SELECT ActionID, Description, Action, Icon, confirmation,ishyperlink FROM tsysactions WHERE (enabled = 1) AND (Advanced IS NULL OR  Advanced = 0) ORDER BY sortorder", true);

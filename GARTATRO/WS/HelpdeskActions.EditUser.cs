@@ -311,7 +311,7 @@ namespace GARTATRO.WS
 
                     if (delimg == 1) { //Delete img
                         if (userdomain != "" && username != "") {
-                            string filename = context.Server.MapPath("~/" + General.bxn("userpictures", userdomain, username + ".jpg"));
+                            string filename = context.Server.MapPath("~/" + General.JoinPath("userpictures", userdomain, username + ".jpg"));
                             File.Delete(filename);
 
                             lock (HttpContext.Current.Application["lock_userpictures"]) {
@@ -360,12 +360,12 @@ namespace GARTATRO.WS
                     }
                     else if (picture == "1") { //new img
                         if (userdomain != "" && username != "") {
-                            string virtualDir = General.PathPrefix() + General.bxn("userpictures", userdomain);
+                            string virtualDir = General.PathPrefix() + General.JoinPath("userpictures", userdomain);
                             if (!Directory.Exists(context.Server.MapPath(virtualDir))) {
                                 Directory.CreateDirectory(context.Server.MapPath(virtualDir));
                             }
 
-                            string filename = context.Server.MapPath("~/" + General.bxn("userpictures", userdomain, username + ".jpg"));
+                            string filename = context.Server.MapPath("~/" + General.JoinPath("userpictures", userdomain, username + ".jpg"));
 
                             var sourceFile = context.Server.MapPath("~/helpdesk/pictures\\" + User.Current().UserID + "(temp).jpg");
                             File.Copy(sourceFile, filename, true);

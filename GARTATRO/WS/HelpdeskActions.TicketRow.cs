@@ -273,7 +273,7 @@ namespace GARTATRO.WS
                             html.Append("<td valign=\"center\" " + (row["blue"].ToString() == "1" ? "style=\"font-weight: bold;\"" : "") + ">" + HttpUtility.HtmlEncode(lastUpdated.ToString(User.Current().DateTimeFormat)) + "</td>");
                             break;
                         case FilterType.DateCreatedShort:
-                            html.Append("<td valign=\"center\" " + (row["blue"].ToString() == "1" ? "style=\"font-weight: bold;\"" : "") + ">" + General.bxn(dateAdded, (DateTime)row["datetimenow"]) + "</td>");
+                            html.Append("<td valign=\"center\" " + (row["blue"].ToString() == "1" ? "style=\"font-weight: bold;\"" : "") + ">" + General.FormatShortDate(dateAdded, (DateTime)row["datetimenow"]) + "</td>");
                             break;
                         case FilterType.LastchangedDateShort:
                             if (row["updated"].ToString() == "")
@@ -281,7 +281,7 @@ namespace GARTATRO.WS
                                 html.Append("<td align=\"center\">&nbsp;</td>");
                                 break;
                             }
-                            html.Append("<td valign=\"center\" " + (row["blue"].ToString() == "1" ? "style=\"font-weight: bold;\"" : "") + ">" + General.bxn(lastUpdated, (DateTime)row["datetimenow"]) + "</td>");
+                            html.Append("<td valign=\"center\" " + (row["blue"].ToString() == "1" ? "style=\"font-weight: bold;\"" : "") + ">" + General.FormatShortDate(lastUpdated, (DateTime)row["datetimenow"]) + "</td>");
                             break;
                         case FilterType.Personal:
                             if ((bool)row["ispersonal"])

@@ -18,10 +18,10 @@ namespace GARTATRO.WS
 
             if (!string.IsNullOrEmpty(username))
             {
-                customimg = File.Exists(context.Server.MapPath("~/" + General.bxn("userpictures", domain, username)) + ".jpg");
-                if (File.Exists(context.Server.MapPath("~/" + General.bxn("userpictures", domain, username)) + "(temp).jpg"))
+                customimg = File.Exists(context.Server.MapPath("~/" + General.JoinPath("userpictures", domain, username)) + ".jpg");
+                if (File.Exists(context.Server.MapPath("~/" + General.JoinPath("userpictures", domain, username)) + "(temp).jpg"))
                 {
-                    File.Delete(context.Server.MapPath("~/" + General.bxn("userpictures", domain, username)) + "(temp).jpg");
+                    File.Delete(context.Server.MapPath("~/" + General.JoinPath("userpictures", domain, username)) + "(temp).jpg");
                 }
 
 
