@@ -100,19 +100,19 @@ namespace GARTATRO.Widgets
 
                 CurrentPage.SaveState();
 
-                def(ref types, ref teams, ref agents, ref rangeselect, ref rangeTypeAT1, ref rangeTypeAT2, ref txtstartdate, ref txtenddate, ref chktoday, ref tickets, ref height);
+                LoadTickets(ref types, ref teams, ref agents, ref rangeselect, ref rangeTypeAT1, ref rangeTypeAT2, ref txtstartdate, ref txtenddate, ref chktoday, ref tickets, ref height);
 
             }
             else
             {
                 CurrentPage.LoadState();
 
-                def(ref types, ref teams, ref agents, ref rangeselect, ref rangeTypeAT1, ref rangeTypeAT2, ref txtstartdate, ref txtenddate, ref chktoday, ref tickets, ref height);
+                LoadTickets(ref types, ref teams, ref agents, ref rangeselect, ref rangeTypeAT1, ref rangeTypeAT2, ref txtstartdate, ref txtenddate, ref chktoday, ref tickets, ref height);
                 return;
             }
         }
 
-        private static void def(ref List<int> types, ref List<int> teams, ref List<int> agents, ref System.Web.UI.HtmlControls.HtmlSelect rangeselect, ref System.Web.UI.HtmlControls.HtmlInputRadioButton rangeTypeAT1,
+        private static void LoadTickets(ref List<int> types, ref List<int> teams, ref List<int> agents, ref System.Web.UI.HtmlControls.HtmlSelect rangeselect, ref System.Web.UI.HtmlControls.HtmlInputRadioButton rangeTypeAT1,
             ref System.Web.UI.HtmlControls.HtmlInputRadioButton rangeTypeAT2, ref string txtstartdate, ref string txtenddate, ref bool chktoday,
             ref DataTable tickets, ref string height)
         {
