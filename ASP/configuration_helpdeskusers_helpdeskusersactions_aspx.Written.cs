@@ -44,7 +44,7 @@ namespace ASP
                 case "uploadhduserimage": form = "frmUploadImg"; break;
                 case "selectteams": form = "frmchangeteams"; break; // a user made an agent: its teams and role (the users list's link)
                 case "transferfromagent": form = "transferfromagentfrm"; break; // another agent's tickets and history taken over (the users list's link)
-                // the web role dialogs (job webusers): their renders stand in no piece (frmaddpermission's is lost chunks)
+                // the web role dialogs: their renders stand in no piece (frmaddpermission's is lost chunks)
                 case "addpermission": form = "frmaddpermission"; frmaddpermission.SetRenderMethodDelegate(__Renderfrmchangepermission); break;
                 case "changepermission": form = "frmchangepermission"; break;
                 case "changemembers": form = "changemembersfrm"; changemembersfrm.SetRenderMethodDelegate(__RenderRoleMembers); break;
