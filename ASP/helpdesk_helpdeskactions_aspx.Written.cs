@@ -112,10 +112,10 @@ namespace ASP
                 string value = ticketid > 0 ? field["data"].ToString() : field["defvalue"].ToString();
                 __w.Write("\r\n<tr class=\"customfieldrow\" data-fieldid=\"" + field["fieldid"] + "\">\r\n    <td><label for=\"c_" + field["fieldid"] + "\">" + HttpUtility.HtmlEncode(field["name"]) + ":</label></td>");
                 string required = field["requiredoncreation"].ToString() == "True" || (Request["closing"] == "1" && field["requiredonclosing"].ToString() == "True") ? " class=\"required\"" : "";
-                int type = System.Convert.ToInt32(field["type"]);
-                if (type == 4 || type == 5 || type == 10 || type == 12) // the values to choose from (Combobox, Radiobuttons, Color Combobox, Multi Select)
+                GARTATRO.Enums.CustomFieldType type = (GARTATRO.Enums.CustomFieldType)System.Convert.ToInt32(field["type"]);
+                if (type == GARTATRO.Enums.CustomFieldType.Combobox || type == GARTATRO.Enums.CustomFieldType.Radiobuttons || type == GARTATRO.Enums.CustomFieldType.ColorCombobox || type == GARTATRO.Enums.CustomFieldType.MultiSelect) // the values to choose from
                 {
-                    __w.Write("\r\n    <td><select id=\"c_" + field["fieldid"] + "\" name=\"c_" + field["fieldid"] + "\"" + required + (type == 12 ? " multiple=\"multiple\"" : "") + "><option value=\"\"></option>");
+                    __w.Write("\r\n    <td><select id=\"c_" + field["fieldid"] + "\" name=\"c_" + field["fieldid"] + "\"" + required + (type == GARTATRO.Enums.CustomFieldType.MultiSelect ? " multiple=\"multiple\"" : "") + "><option value=\"\"></option>");
                     foreach (DataRow option in GARTATRO.DB.ExecuteDataset("SELECT value FROM htblcustomfieldvalues WHERE fieldid = @p1 AND value <> 'Filled In' ORDER BY fieldvalueid", GARTATRO.DB.NewDBParameter("@p1", field["fieldid"])).Rows)
                         __w.Write("<option" + (option["value"].ToString() == value ? " selected=\"selected\"" : "") + ">" + HttpUtility.HtmlEncode(option["value"]) + "</option>");
                     __w.Write("</select></td>\r\n</tr>");
