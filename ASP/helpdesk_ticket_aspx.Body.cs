@@ -145,9 +145,9 @@ namespace ASP {
             @__w.Write("\r\n    <div id=\"ticketediting\"></div><div id=\"addingnotes\"></div><div id=\"lastupdate\"></div><div id=\"ticketclient\"></div><div id=\"attachmentdisplay\" style=\"position: fixed; display: none; border: solid 1px grey; padding: 1px; background-color: white;\"></div>");
             @__w.Write("\r\n    <div id=\"ticketdescription\" class=\"notetext\">" + t["calendar"] + t["description"] + descriptionedit + "</div>" + NoteFiles(files.Select("noteid = " + t["noteid"]), t["noteid"]) + "\r\n</div>\r\n<div id=\"notes\">");
             foreach (DataRow dr in notes.Rows) {
-                if ((int)dr["notetype"] == 2 && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())
+                if ((int)dr["notetype"] == (int)GARTATRO.Enums.NoteType.Private && !(subtype == 2 && GARTATRO.User.Current().IsAgent()) && !HasEditRights && dr["userid"].ToString() != GARTATRO.User.Current().UserID.ToString())
                     continue;
-                string cls = (int)dr["notetype"] == 2 ? "internalnote" : notes.Columns.Contains("dtype") && dr["dtype"].ToString() == "-2" ? "outsidenote" : "publicnote";
+                string cls = (int)dr["notetype"] == (int)GARTATRO.Enums.NoteType.Private ? "internalnote" : notes.Columns.Contains("dtype") && dr["dtype"].ToString() == "-2" ? "outsidenote" : "publicnote";
                 @__w.Write("\r\n    <div id=\"notenr" + dr["noteid"] + "\" class=\"noteblock\" data-nid=\"" + dr["noteid"] + "\"><div class=\"" + cls + "\">");
                 @__w.Write("<div class=\"noteheader\"><img class=\"ticketispersonal\" alt=\"\" src=\"" + GARTATRO.General.PathPrefix() + "images/imessage-32.png\" width=\"32\" height=\"32\"" + (Convert.ToBoolean(t["ispersonal"]) ? "" : " style=\"display: none;\"") + " title=\"" + GARTATRO.Tr.Do("Ticket is personal", GARTATRO.Tr.TranslationEncoding.Html) + "\"/> <b>" + HttpUtility.HtmlEncode(dr["Displayname"]) + "</b> <span>" + HttpUtility.HtmlEncode(((DateTime)dr["date"]).ToString(GARTATRO.User.Current().DateFormat + " HH:mm")) + "</span>");
                 bool isagent = GARTATRO.User.Current().IsAgent();
