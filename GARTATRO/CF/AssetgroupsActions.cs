@@ -27,7 +27,7 @@ namespace GARTATRO.CF
             customNames = new Dictionary<int, string>();
             foreach (DynamicGroup.Compare c in Enum.GetValues(typeof(DynamicGroup.Compare)))
             {
-                if ((int)c < 19) filterTypes[(int)c] = c.ToString();
+                if (c < DynamicGroup.Compare.Custom1) filterTypes[(int)c] = c.ToString();
                 else customNames[(int)c] = "Custom" + ((int)c - 18).ToString("00"); // the custom field's name in tsysCustomNames (Custom01 ...)
             }
             filters = DB.ExecuteDataset("SELECT FilterID, Compare, Operator, Comparevalue, VersionCompareValue FROM tsysassetgroupfilter WHERE AssetGroupID = @id ORDER BY FilterID",
