@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Web.UI.WebControls;
 
-// gap: the code-behind of ~/configuration/Dashboard/Dashboardactions.aspx, which its generated class
+// The code-behind of ~/configuration/Dashboard/Dashboardactions.aspx, which its generated class
 // ASP.configuration_dashboard_dashboardactions_aspx derives from; written from that class (its text boxes, Results)
 // and the page beside it (configuration_Dashboard_Default), handing on to GARTATRO.CF.Dashboardactions.
 public class configuration_Dashboard_Dashboardactions : GARTATRO.NoViewStatePage
