@@ -1,6 +1,6 @@
 // ASP.helpdesk_ticket_aspx, the generated class of ~/helpdesk/ticket.aspx: what its only piece (0ba8994e/App_Web_k5yyhsua.0.cs:
 // the head, __RenderContent1) does not hold. Written from that piece, the code-behind helpdesk_ticket and the notes' markup
-// (035_RalviTix/src/helpdesk/TicketNotes.aspx): the constructor, the control tree in ~/helpdesk/helpdesk.master (helpdeskhead,
+// (site/helpdesk/TicketNotes.aspx): the constructor, the control tree in ~/helpdesk/helpdesk.master (helpdeskhead,
 // helpdeskcontent), the tracing helpers and the page's body in its plainest form: the ticket's subject, state, type and priority (translated), custom fields, description and
 // notes (each with its .editnote link where TicketNotes.aspx shows it), an agent's #changetype and #changepriority (ticket.js's
 // handlers open their dialogs), and the form that adds a note (HelpdeskActions2.aspx?action=sendmessage reads tid, txtmail, notetype,

@@ -138,7 +138,7 @@ namespace GARTATRO
 
         /// <summary>
         /// ExportFile.aspx?type=trustedSite (linked from the custom actions' setup): the trusted sites file, the website's host
-        /// (or ?host=) as TrustedSites.txt, as the first commit's 002_ASP/src/export.aspx hands it out.
+        /// (or ?host=) as TrustedSites.txt, as site/export.aspx hands it out.
         /// </summary>
         public static void ExportFile(string type)
         {

@@ -150,7 +150,7 @@ namespace GARTATRO.CF
 		}
 
 
-#if false // built from 070_BK/src/ServiceDesk/helpdesk_help/HelpdeskUsersActions.cs (the fuller DeleteUser: users and agents)
+#if false // built from HelpdeskUsersActions.Avatars.cs (the fuller DeleteUser: users and agents)
 		/// <summary>
 		/// Deletes a user & also an agent if the user is an agent
 		/// </summary>

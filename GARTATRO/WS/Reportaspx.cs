@@ -58,7 +58,7 @@ namespace GARTATRO.WS
         }
 
         // ~/report.aspx, the old address of a report (the Deployment master's Logs): the first commit's other copy of the page,
-        // 002_ASP/src/report.2.aspx, sends it on to Report/report.aspx with the same query
+        // site/report.2.aspx, sends it on to Report/report.aspx with the same query
         public static void load(object sender, EventArgs e)
         {
             HttpContext.Current.Response.Redirect(General.PathPrefix() + "Report/report.aspx" + HttpContext.Current.Request.Url.Query);
