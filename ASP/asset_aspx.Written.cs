@@ -1,5 +1,5 @@
-// ASP.asset_aspx, the generated class of ~/asset.aspx: what none of its pieces holds (_temp/App_Web_4e1lhf3h.2.cs: the
-// constructor and the head's builder; Web/_asset.aspx.cs: the head). Written from them and the master's data
+// ASP.asset_aspx, the generated class of ~/asset.aspx: what none of its pieces holds (ASP/asset_aspx.cs: the
+// constructor and the head's builder; ASP/asset_aspx.Head.cs: the head). Written from them and the master's data
 // (assetmaster.DsAsset) and the page's (asset.DsGroups): the control tree (the head in ~/asset.master's assethead,
 // the details in assetdetail), the details (__RenderContent2) and the session state that the user needs.
 namespace ASP {

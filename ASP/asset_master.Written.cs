@@ -1,5 +1,5 @@
 // ASP.asset_master, the generated class of ~/asset.master: what none of its pieces holds (ASP/asset.master.cs: the
-// constructor and the head's placeholder assethead; Books/App_Web_r2hpzrgw.cs: the head; Global.asax.cs: the page's
+// constructor and the head's placeholder assethead; ASP/asset_master.Head.cs: the head; ASP/asset_master.Detail.cs: the page's
 // placeholder assetdetail). Written from them: the control tree (the head and the page in ~/main.master's HeadContent
 // and MainContent) and the page's frame (__RenderContent2): the asset's pages (#assetMenuLeft, its Edit), the asset's header
 // (with its Rescan, New ticket, the head script's .executeNow, #addtolocation / #removelocation, and vPro), its actions, its relations, then assetdetail.

@@ -1,5 +1,5 @@
 // ASP.calendar_calendaractions_aspx, the generated class of ~/Calendar/CalendarActions.aspx: what its only piece
-// (App_Web_fpnlkufc.cs: the event dialog's render, __Render__control1) does not hold. Written from that piece and the logic
+// (ASP/calendar_calendaractions_aspx.DialogRender.cs: the event dialog's render, __Render__control1) does not hold. Written from that piece and the logic
 // GARTATRO.WS.CalendarActions: the constructor, the control tree (the dialog's render, its form as Controls[0]), the tracing
 // helpers and the dialog's form scheduleinfofrm in its plainest form: the fields the piece's script looks up and the save reads
 // (eventid, title, typeid, startdate/starttime, enddate/endtime, allday, public, reminder, description, agents, teams, ticketid,

@@ -1,6 +1,6 @@
 // The part of ASP.configuration_helpdeskemail_default_aspx that neither of its pieces
-// (WebApplication4/Views/Charlie/Shared/web_HelpdeskEmail_Default_aspx.cs: constructor and head content;
-// Default.aspx.render.cs: main content) holds: the page inspector's methods and the control tree in ~/configuration/Config.master.
+// (ASP/configuration_helpdeskemail_default_aspx.cs: constructor and head content;
+// ASP/configuration_helpdeskemail_default_aspx.MainContent.cs: main content) holds: the page inspector's methods and the control tree in ~/configuration/Config.master.
 namespace ASP {
 
     public partial class configuration_helpdeskemail_default_aspx {

@@ -1,7 +1,7 @@
 // ~/configuration/HelpdeskEmail/HelpdeskEmailActions.aspx, the helpdesk e-mail configuration's actions: what none of the eight
 // pieces of its generated class ASP.configuration_helpdeskemail_helpdeskemailactions_aspx holds. Written from them: the tracing
 // helpers' fields, FrameworkInitialize (which builds the control tree of configuration_helpdeskemail_helpdeskemailactions_aspx.cs)
-// and the render of the e-mail account's edit form Form2 (?action=editemailaccount&id=), whose builder F9JFYCMN.2.cs holds: the
+// and the render of the e-mail account's edit form Form2 (?action=editemailaccount&id=), whose builder ASP/configuration_helpdeskemail_helpdeskemailactions_aspx.EditAccount.cs holds: the
 // fields that GARTATRO.CF.HelpdeskEmailActions.EditEmailAccount reads, filled from the account.
 namespace ASP
 {

@@ -1,5 +1,5 @@
 // The part of ASP.configuration_ticketcontent_default_aspx that its only copy
-// (App_Web_ticketcontent_default.aspx.cs.dc24b328.jtvjskok.0.cs) lacks: the page inspector's methods, the control tree
+// (ASP/configuration_ticketcontent_default_aspx.cs) lacks: the page inspector's methods, the control tree
 // in ~/configuration/Config.master and the main content (the ticket states and the priorities, with their add boxes, the ticket types and the templates, the custom fields and the sources),
 // written from the code-behind's tables and the actions of GARTATRO.CF.TicketContentActions.
 namespace ASP {

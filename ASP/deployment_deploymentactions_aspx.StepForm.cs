@@ -1,6 +1,6 @@
 // ASP.deployment_deploymentactions_aspx, the generated class of ~/deployment/DeploymentActions.aspx: what none of its pieces
-// holds (ASP/deployment/deploymentactions.aspx.cs: the constructor and the step form's builder; deploymentactions_aspx.cs: the
-// package form and the control tree; Ralvorix/deployment/deploymentactions.aspx.cs: the page's render). Written from them:
+// holds (ASP/deployment_deploymentactions_aspx.cs: the constructor and the step form's builder; ASP/deployment_deploymentactions_aspx.PackageForm.cs: the
+// package form and the control tree; ASP/deployment_deploymentactions_aspx.PageRender.cs: the page's render). Written from them:
 // the step form's field and render, the page inspector's helpers, FrameworkInitialize and the session state the user needs.
 namespace ASP {
 

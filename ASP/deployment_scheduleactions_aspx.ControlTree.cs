@@ -1,5 +1,5 @@
 // ASP.deployment_scheduleactions_aspx, the generated class of ~/deployment/ScheduleActions.aspx: what none of its two pieces holds
-// (ASP/deployment/_deployment_scheduleactions_aspx.cs: the page's render; public/deployment/deployment_scheduleactions_aspx.cs: the
+// (ASP/deployment_scheduleactions_aspx.PageRender.cs: the page's render; ASP/deployment_scheduleactions_aspx.ConfigForm.cs: the
 // deployment configuration form's render). Written from them: the constructor, the control tree of the three forms the render
 // draws (the schedule dialog, whose fields are those DeploymentSchedules.SaveSchedule reads; the configuration dialog; the asset
 // picker), the page inspector's helpers, FrameworkInitialize and the session state the user needs.

@@ -1,5 +1,5 @@
 // ASP.editasset_aspx, the generated class of ~/editasset.aspx (?new=1 adds an asset, ?AssetID=<id> edits one; logic
-// GARTATRO.WS.EditAsset in the code-behind editasset): what its one piece (App_Web_jgrb1rzn.2.cs: the head, its script
+// GARTATRO.WS.EditAsset in the code-behind editasset): what its one piece (ASP/editasset_aspx.Head.cs: the head, its script
 // mostly lost) does not hold. Written from the fields that GARTATRO.WS.EditAsset reads when the form posts back: the
 // constructor, the control tree (the head in ~/asset.master's assethead, the form in assetdetail), the form itself and the
 // checksum its script sends (General.ValidChecksum of the asset's unique name, as GetUniqueAssetSystemID makes it).

@@ -1,4 +1,4 @@
-// ASP.hardware_aspx, the generated class of ~/hardware.aspx: what its piece (hardware.aspx.cs: the constructor, the head)
+// ASP.hardware_aspx, the generated class of ~/hardware.aspx: what its piece (ASP/hardware_aspx.cs: the constructor, the head)
 // does not hold. Its body was one lost chunk: written plainly from the hardware queries that ~/det.aspx runs for an asset
 // (web50hw<subdet>): one section a category, each the key/value table that det.aspx?long=1 draws.
 namespace ASP {

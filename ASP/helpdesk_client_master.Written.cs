@@ -1,6 +1,6 @@
 // ASP.helpdesk_client_master, the generated class of ~/helpdesk/Client.master (the helpdesk's master for users without website
-// access, in place of ~/main.master): what none of its pieces holds (RalviTix/Pages/helpdesk/master.Designer.cs: the control tree;
-// helpdesk_client_master.aspx.cs: the head; helpdesk/client/master.cs: the head's render; Web/App_global.asax.cs: the body's render).
+// access, in place of ~/main.master): what none of its pieces holds (ASP/helpdesk_client_master.ControlTree.cs: the control tree;
+// ASP/helpdesk_client_master.Head.cs: the head; ASP/helpdesk_client_master.HeadRender.cs: the head's render; ASP/helpdesk_client_master.BodyRender.cs: the body's render).
 // Written from them: the constructor, the controls of the tree (the doctype, the head's meta tags and scripts, the body with its
 // form and the placeholder "maincontent" that the pages fill, beside HeadContent) and the tracing helpers.
 namespace ASP {

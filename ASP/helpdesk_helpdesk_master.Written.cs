@@ -1,7 +1,7 @@
 // ASP.helpdesk_helpdesk_master, the generated class of ~/helpdesk/helpdesk.master: what none of its pieces holds
-// (Calbevo.2015.4.21/helpdesk.helpdesk.master.cs: the control tree and its two content templates of ~/main.master;
-// Server/helpdesk_helpdesk_master.ff8bcf72.cs: the menu bar; LiveSupportPHP/helpdesk/helpdesk.master__PageInspector.cs:
-// the menu bar's tabs and filters; _self_healing_snapshots/.../helpdesk_helpdesk_master.cs: the head). Written from
+// (ASP/helpdesk_helpdesk_master.ControlTree.cs: the control tree and its two content templates of ~/main.master;
+// ASP/helpdesk_helpdesk_master.MenuBar.cs: the menu bar; ASP/helpdesk_helpdesk_master.MenuTabs.cs:
+// the menu bar's tabs and filters; ASP/helpdesk_helpdesk_master.Head.cs: the head). Written from
 // them: the constructor, the head's and the page's placeholders (helpdeskhead, helpdeskcontent, which the helpdesk's
 // pages fill), the content of ~/main.master's MainContent (the menu bar, the filter panel, then the page) and the tracing helpers.
 namespace ASP {

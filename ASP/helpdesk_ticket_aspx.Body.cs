@@ -1,4 +1,4 @@
-// ASP.helpdesk_ticket_aspx, the generated class of ~/helpdesk/ticket.aspx: what its only piece (0ba8994e/App_Web_k5yyhsua.0.cs:
+// ASP.helpdesk_ticket_aspx, the generated class of ~/helpdesk/ticket.aspx: what its only piece (ASP/helpdesk_ticket_aspx.Head.cs:
 // the head, __RenderContent1) does not hold. Written from that piece, the code-behind helpdesk_ticket and the notes' markup
 // (site/helpdesk/TicketNotes.aspx): the constructor, the control tree in ~/helpdesk/helpdesk.master (helpdeskhead,
 // helpdeskcontent), the tracing helpers and the page's body in its plainest form: the ticket's subject, state, type and priority (translated), custom fields, description and

@@ -1,4 +1,4 @@
-// What neither piece of ASP.js_ticket_js_aspx holds (ticket.js.aspx.cs: the render method; tmp/App_Web_udwsymbg/ed48fwjd.0.cs:
+// What neither piece of ASP.js_ticket_js_aspx holds (ASP/js_ticket_js_aspx.Render.cs: the render method; ASP/js_ticket_js_aspx.cs:
 // the constructor and control tree): the page's start and the render tracing its render method calls (no Page Inspector here).
 namespace ASP
 {

@@ -1,5 +1,5 @@
-// ASP.main_master, the generated class of ~/main.master: what none of its pieces holds (App_Web_x5cy3jic.2.cs: the
-// form; App_Web_main.master.eaa9db6f.2.cs: the head's links; _Helpdesk/Main.master.cs: the head's script). Written from
+// ASP.main_master, the generated class of ~/main.master: what none of its pieces holds (ASP/main_master.Form.cs: the
+// form; ASP/main_master.HeadLinks.cs: the head's links; ASP/main_master.HeadScript.cs: the head's script). Written from
 // them: the constructor, the control tree they hang in, the head and its placeholder, and the body, whose markup
 // (the menus) the first commit does not hold: its plainest form here, the elements the head's script looks up.
 namespace ASP {

@@ -1,6 +1,6 @@
 // ASP.software_licenses_licenseactions_aspx, the generated class of ~/Software/licenses/LicenseActions.aspx (the customer's
 // software licences: logic GARTATRO.CF.LicenseActions): what none of its five pieces holds. The page's render
-// (build/aspx/Software_licenses_LicenseActions_aspx_e21f7569.cs) draws, per action, the form at Controls[0..8]: frmlicense
+// (ASP/software_licenses_licenseactions_aspx.PageRender.cs) draws, per action, the form at Controls[0..8]: frmlicense
 // (getinfo), Form1 (addsoftware), Form2 (addorder), Form3 (adddoc), Form4 (addos), frmos (getosinfo), Form5 (addsqllicense),
 // Form6 (getsqlinfo), Form7 (addsqlserver). Written from them: the control tree, the last form (its builder stands in no
 // piece: the hidden field selected that AddSQLServers reads, as Form1 and Form4 hold it), the page inspector's helpers,

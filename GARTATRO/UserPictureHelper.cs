@@ -3,7 +3,7 @@ using System.Drawing;
 namespace GARTATRO
 {
     /// <summary>
-    /// Pictures of users: hands on to PictureRenderer (Code/Classes/aw.cs).
+    /// Pictures of users: hands on to PictureRenderer (App_Code/PictureRenderer.cs).
     /// </summary>
     public static class UserPictureHelper
     {

@@ -10,7 +10,7 @@ using GARTATRO.WS.Exclude;
 namespace GARTATRO.WS
 {
     // Actions that the helpdesk action dispatchers call and that no copy of HelpdeskActions / HelpdeskActions2 holds,
-    // written from their callers (LSServTest/GARTATRO.WS/HelpdeskActions.cs Load, _bin/temp/.../HelpdeskActions2.cs Load).
+    // written from their callers (GARTATRO/WS/HelpdeskActions.Dispatch.cs Load, GARTATRO/WS/HelpdeskActions2.cs Load).
     public partial class HelpdeskActions
     {
         // action=agentavailability: per agent whether he is active and signed in, as the agent image the ticket pages show
