@@ -1,4 +1,4 @@
-// ASP.asset_master, the generated class of ~/asset.master: what none of its pieces holds (ASP/asset.master.cs: the
+// ASP.asset_master, the generated class of ~/asset.master: what none of its pieces holds (ASP/asset_master.cs: the
 // constructor and the head's placeholder assethead; ASP/asset_master.Head.cs: the head; ASP/asset_master.Detail.cs: the page's
 // placeholder assetdetail). Written from them: the control tree (the head and the page in ~/main.master's HeadContent
 // and MainContent) and the page's frame (__RenderContent2): the asset's pages (#assetMenuLeft, its Edit), the asset's header
