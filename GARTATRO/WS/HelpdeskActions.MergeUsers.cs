@@ -22,48 +22,48 @@ namespace GARTATRO.WS
     public partial class HelpdeskActions
     {
 
-        internal static string GetTicketSLAHtml(int b, DateTime d)
+        internal static string GetTicketSLAHtml(int ticketid, DateTime updated)
         {
-            HttpContext cio = HttpContext.Current;
-            string e = "";
-            object ip = null; bool @in = false;
-            Dictionary<int, string[]> egs; bool hit = false;
-            try { Monitor.Enter(ip = cio.Application["lock_ticketSLAfinals"], ref @in);
-                egs = (Dictionary<int, string[]>)cio.Application["ticketSLAfinals"];
-                if (egs.ContainsKey(b) && egs[b][0] == d.ToString(CultureInfo.InvariantCulture)) { e = egs[b][1]; hit = true; }
-            } finally { if (@in) { Monitor.Exit(ip); } }
+            HttpContext ctx = HttpContext.Current;
+            string html = "";
+            object readLock = null; bool readTaken = false;
+            Dictionary<int, string[]> cache; bool hit = false;
+            try { Monitor.Enter(readLock = ctx.Application["lock_ticketSLAfinals"], ref readTaken);
+                cache = (Dictionary<int, string[]>)ctx.Application["ticketSLAfinals"];
+                if (cache.ContainsKey(ticketid) && cache[ticketid][0] == updated.ToString(CultureInfo.InvariantCulture)) { html = cache[ticketid][1]; hit = true; }
+            } finally { if (readTaken) { Monitor.Exit(readLock); } }
             if (hit) { }
             else {
 
-                DataTable akk = DB.ExecuteDataset("SELECT TOP 1 htblhistory.date, htblticket.slainitial, htblticket.slaresolved, htblticket.resolvecalc\r\n                        FROM htblticket INNER JOIN htblhistory ON htblticket.ticketid = htblhistory.ticketid INNER JOIN\r\n                        htblnotes ON htblticket.ticketid = htblnotes.ticketid AND htblhistory.noteid = htblnotes.noteid AND htblticket.fromuserid <> htblnotes.userid\r\n                        WHERE (htblhistory.ticketstateid <> 1) AND (htblhistory.typeid = 11 OR htblhistory.typeid = 30) AND (htblhistory.ticketid = @p1) AND\r\n                        (htblnotes.notetype = 1) AND (htblnotes.userid IN (SELECT userid FROM htblagents)) ORDER BY htblticket.date", DB.NewDBParameter("@p1", b));
-                DataTable dsa = DB.ExecuteDataset("SELECT TOP 1 htblhistory.date, htblticket.slainitial, htblticket.slaresolved, CASE WHEN htblticket.resolvecalc = 1 THEN 1 ELSE 0 END AS reso \r\n                        FROM htblticket INNER JOIN htblhistory ON htblticket.ticketid = htblhistory.ticketid\r\n                        WHERE (htblhistory.ticketstateid = 1) AND (htblhistory.typeid = 1 OR htblhistory.typeid = 30) AND \r\n                        htblhistory.ticketid = @p1 ORDER BY htblticket.date DESC", DB.NewDBParameter("@p1", b));
-                if ((akk.Rows.Count > 0)||(dsa.Rows.Count>0)) {
+                DataTable initial = DB.ExecuteDataset("SELECT TOP 1 htblhistory.date, htblticket.slainitial, htblticket.slaresolved, htblticket.resolvecalc\r\n                        FROM htblticket INNER JOIN htblhistory ON htblticket.ticketid = htblhistory.ticketid INNER JOIN\r\n                        htblnotes ON htblticket.ticketid = htblnotes.ticketid AND htblhistory.noteid = htblnotes.noteid AND htblticket.fromuserid <> htblnotes.userid\r\n                        WHERE (htblhistory.ticketstateid <> 1) AND (htblhistory.typeid = 11 OR htblhistory.typeid = 30) AND (htblhistory.ticketid = @p1) AND\r\n                        (htblnotes.notetype = 1) AND (htblnotes.userid IN (SELECT userid FROM htblagents)) ORDER BY htblticket.date", DB.NewDBParameter("@p1", ticketid));
+                DataTable resolved = DB.ExecuteDataset("SELECT TOP 1 htblhistory.date, htblticket.slainitial, htblticket.slaresolved, CASE WHEN htblticket.resolvecalc = 1 THEN 1 ELSE 0 END AS reso \r\n                        FROM htblticket INNER JOIN htblhistory ON htblticket.ticketid = htblhistory.ticketid\r\n                        WHERE (htblhistory.ticketstateid = 1) AND (htblhistory.typeid = 1 OR htblhistory.typeid = 30) AND \r\n                        htblhistory.ticketid = @p1 ORDER BY htblticket.date DESC", DB.NewDBParameter("@p1", ticketid));
+                if ((initial.Rows.Count > 0)||(resolved.Rows.Count>0)) {
                     try {
-                        e = "<dl style=\"margin: 0px;\"><dd title=\"" + Tr.Do("Initial response") + "\"><img align=\"absbottom\" alt=\"\" src=\"" + General.PathPrefix() + "images/clock-select.png\"/>&nbsp;";
-                        if (akk.Rows.Count > 0) {
-                            TimeSpan da = (DateTime)akk.Rows[0]["slainitial"] - (DateTime)akk.Rows[0]["date"];
-                            e += "<span style=\"color: #" + (da < new TimeSpan(0) ? "ff0000" : "55aa55") + "\">" + (da < new TimeSpan(0) ? "- " : " ");
-                            int z = (int)Math.Floor(da.Duration().TotalDays), jk = (int)Math.Floor(da.Duration().TotalHours) - z * 24, bm = (int)Math.Floor(da.Duration().TotalMinutes) - jk * 60 - z * 24 * 60;
-                            e += (z > 0 ? z + "d " : "") + (jk > 0 ? jk + "h " : "") + (bm > 0 ? bm + "m " : "") + "</span>";
-                        } else { e += "?"; }
-                        e += "</dd><dd title=\"" + Tr.Do("Resolved") + "\"><img align=\"absbottom\" alt=\"\" src=\"" + General.PathPrefix() + "images/clock-select-remain.png\"/>&nbsp;";
-            if (dsa.Rows.Count>0) {
-                TimeSpan df = (dsa.Rows[0]["reso"].ToString() == "1" ? (DateTime)dsa.Rows[0]["slaresolved"] : ((DateTime)dsa.Rows[0]["slainitial"]).Add((DateTime)dsa.Rows[0]["slaresolved"] - new DateTime(1900, 1, 1))) - (DateTime)dsa.Rows[0]["date"];
-                e += "<span style=\"color: #" + (df < new TimeSpan(0) ? "ff0000" : "55aa55") + "\">" + (df < new TimeSpan(0) ? "- " : " ");
-                int z = (int)Math.Floor(df.Duration().TotalDays), jk = (int)Math.Floor(df.Duration().TotalHours) - z * 24, bm = (int)Math.Floor(df.Duration().TotalMinutes) - jk * 60 - z * 24 * 60;
-                e += (z > 0 ? z + "d " : "") + (jk > 0 ? jk + "h " : "") + (bm > 0 ? bm + "m " : "") + "</span>";
-            } else { e += "?"; }
-                        e += "</dd></dl>";
-                    } catch { e = ""; }
+                        html = "<dl style=\"margin: 0px;\"><dd title=\"" + Tr.Do("Initial response") + "\"><img align=\"absbottom\" alt=\"\" src=\"" + General.PathPrefix() + "images/clock-select.png\"/>&nbsp;";
+                        if (initial.Rows.Count > 0) {
+                            TimeSpan diff = (DateTime)initial.Rows[0]["slainitial"] - (DateTime)initial.Rows[0]["date"];
+                            html += "<span style=\"color: #" + (diff < new TimeSpan(0) ? "ff0000" : "55aa55") + "\">" + (diff < new TimeSpan(0) ? "- " : " ");
+                            int days = (int)Math.Floor(diff.Duration().TotalDays), hours = (int)Math.Floor(diff.Duration().TotalHours) - days * 24, mins = (int)Math.Floor(diff.Duration().TotalMinutes) - hours * 60 - days * 24 * 60;
+                            html += (days > 0 ? days + "d " : "") + (hours > 0 ? hours + "h " : "") + (mins > 0 ? mins + "m " : "") + "</span>";
+                        } else { html += "?"; }
+                        html += "</dd><dd title=\"" + Tr.Do("Resolved") + "\"><img align=\"absbottom\" alt=\"\" src=\"" + General.PathPrefix() + "images/clock-select-remain.png\"/>&nbsp;";
+            if (resolved.Rows.Count>0) {
+                TimeSpan diff = (resolved.Rows[0]["reso"].ToString() == "1" ? (DateTime)resolved.Rows[0]["slaresolved"] : ((DateTime)resolved.Rows[0]["slainitial"]).Add((DateTime)resolved.Rows[0]["slaresolved"] - new DateTime(1900, 1, 1))) - (DateTime)resolved.Rows[0]["date"];
+                html += "<span style=\"color: #" + (diff < new TimeSpan(0) ? "ff0000" : "55aa55") + "\">" + (diff < new TimeSpan(0) ? "- " : " ");
+                int days = (int)Math.Floor(diff.Duration().TotalDays), hours = (int)Math.Floor(diff.Duration().TotalHours) - days * 24, mins = (int)Math.Floor(diff.Duration().TotalMinutes) - hours * 60 - days * 24 * 60;
+                html += (days > 0 ? days + "d " : "") + (hours > 0 ? hours + "h " : "") + (mins > 0 ? mins + "m " : "") + "</span>";
+            } else { html += "?"; }
+                        html += "</dd></dl>";
+                    } catch { html = ""; }
                 }
 
-                bool ggs=false; object ou = null;
-                try { Monitor.Enter(ou = cio.Application["lock_ticketSLAfinals"], ref ggs);
-                    if (((Dictionary<int, string[]>)cio.Application["ticketSLAfinals"]).ContainsKey(b)) { ((Dictionary<int, string[]>)cio.Application["ticketSLAfinals"]).Remove(b); }
-                    ((Dictionary<int, string[]>)cio.Application["ticketSLAfinals"]).Add(b, new string[] { d.ToString(CultureInfo.InvariantCulture), e });
-                } finally { if (ggs) { Monitor.Exit(ou); } }
+                bool writeTaken=false; object writeLock = null;
+                try { Monitor.Enter(writeLock = ctx.Application["lock_ticketSLAfinals"], ref writeTaken);
+                    if (((Dictionary<int, string[]>)ctx.Application["ticketSLAfinals"]).ContainsKey(ticketid)) { ((Dictionary<int, string[]>)ctx.Application["ticketSLAfinals"]).Remove(ticketid); }
+                    ((Dictionary<int, string[]>)ctx.Application["ticketSLAfinals"]).Add(ticketid, new string[] { updated.ToString(CultureInfo.InvariantCulture), html });
+                } finally { if (writeTaken) { Monitor.Exit(writeLock); } }
             }
-            return e;
+            return html;
         }
 
         private static void MergeWithADUser()
