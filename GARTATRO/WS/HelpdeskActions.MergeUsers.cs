@@ -68,30 +68,30 @@ namespace GARTATRO.WS
 
         private static void MergeWithADUser()
         {
-            Page dsd = (Page)HttpContext.Current.Handler;
-            HttpContext cio = HttpContext.Current;
+            Page page = (Page)HttpContext.Current.Handler;
+            HttpContext ctx = HttpContext.Current;
             JsReturnObject jso = new JsReturnObject();
             try
             {
-                string[] a = cio.Request["clientid"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
-                int b = int.Parse(cio.Request["id"]);
-                DataTable aes = DB.ExecuteDataset("SELECT htblusers.email uem FROM htblusers WHERE htblusers.userid = @p1", DB.NewDBParameter("@p1", a[0]));
-                string d = "";
-                string e = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", b)));
-                string f = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", a[0])));
-                if (aes.Rows[0][0].ToString() == "") { d = DB.ExecuteScalar("SELECT email FROM htblusers WHERE userid = @p1", DB.NewDBParameter("@p1", b)).ToString(); }
-                DB.ExecuteNonQuery("UPDATE htblhistory SET userid = @p1, luceneadded = 0 WHERE userid = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
-                DB.ExecuteNonQuery("UPDATE htblhistory SET userid2 = @p1, luceneadded = 0 WHERE userid2 = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
-                DB.ExecuteNonQuery("UPDATE htblhistory SET userid3 = @p1, luceneadded = 0 WHERE userid3 = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
-                DB.ExecuteNonQuery("UPDATE htblticket SET fromuserid = @p1 WHERE fromuserid = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
-                DB.ExecuteNonQuery("UPDATE htblnotes SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
-                DB.ExecuteNonQuery("UPDATE htblticket SET userid_lastnote = @p1 WHERE userid_lastnote= @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
-                DB.ExecuteNonQuery("UPDATE htblticketuserrelation SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", a[0]), DB.NewDBParameter("@p2", b));
-                DB.ExecuteNonQuery("DELETE FROM htblusers WHERE userid = @p1", DB.NewDBParameter("@p1", b));
-                DB.ExecuteNonQuery("UPDATE htblhistory SET luceneadded = 0 WHERE htblhistory.ticketid in (SELECT ticketid FROM htblticket WHERE fromuserid = @p1) OR \r\n                                    htblhistory.ticketid IN (SELECT ticketid FROM htblticketuserrelation WHERE userid = @p1) OR \r\n                                    htblhistory.ticketid IN (SELECT ticketid FROM htblnotes WHERE userid = @p1)", DB.NewDBParameter("@p1", a[0]));
-                if (d != "") { DB.ExecuteNonQuery("UPDATE htblusers SET email = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", d), DB.NewDBParameter("@p2", a[0])); }
+                string[] toIds = ctx.Request["clientid"].Split(new string[] { "," }, StringSplitOptions.RemoveEmptyEntries);
+                int fromId = int.Parse(ctx.Request["id"]);
+                DataTable toMail = DB.ExecuteDataset("SELECT htblusers.email uem FROM htblusers WHERE htblusers.userid = @p1", DB.NewDBParameter("@p1", toIds[0]));
+                string mail = "";
+                string fromName = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", fromId)));
+                string toName = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", toIds[0])));
+                if (toMail.Rows[0][0].ToString() == "") { mail = DB.ExecuteScalar("SELECT email FROM htblusers WHERE userid = @p1", DB.NewDBParameter("@p1", fromId)).ToString(); }
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid = @p1, luceneadded = 0 WHERE userid = @p2", DB.NewDBParameter("@p1", toIds[0]), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid2 = @p1, luceneadded = 0 WHERE userid2 = @p2", DB.NewDBParameter("@p1", toIds[0]), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid3 = @p1, luceneadded = 0 WHERE userid3 = @p2", DB.NewDBParameter("@p1", toIds[0]), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblticket SET fromuserid = @p1 WHERE fromuserid = @p2", DB.NewDBParameter("@p1", toIds[0]), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblnotes SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", toIds[0]), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblticket SET userid_lastnote = @p1 WHERE userid_lastnote= @p2", DB.NewDBParameter("@p1", toIds[0]), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblticketuserrelation SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", toIds[0]), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("DELETE FROM htblusers WHERE userid = @p1", DB.NewDBParameter("@p1", fromId));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET luceneadded = 0 WHERE htblhistory.ticketid in (SELECT ticketid FROM htblticket WHERE fromuserid = @p1) OR \r\n                                    htblhistory.ticketid IN (SELECT ticketid FROM htblticketuserrelation WHERE userid = @p1) OR \r\n                                    htblhistory.ticketid IN (SELECT ticketid FROM htblnotes WHERE userid = @p1)", DB.NewDBParameter("@p1", toIds[0]));
+                if (mail != "") { DB.ExecuteNonQuery("UPDATE htblusers SET email = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", mail), DB.NewDBParameter("@p2", toIds[0])); }
 
-                AuditLog.Log(1, "Merged user '" + e + "' with AD user '" + f + "'. (Users)", User.Current());
+                AuditLog.Log(1, "Merged user '" + fromName + "' with AD user '" + toName + "'. (Users)", User.Current());
 
             }
             catch (Exception ex)
@@ -100,37 +100,37 @@ namespace GARTATRO.WS
                 jso.Error = true;
                 jso.Emsg = ex.Message;
             }
-            dsd.Response.Write(jso.GetJson());
+            page.Response.Write(jso.GetJson());
         }
 
         private static void TransferFromUser()
         {
-            Page dsd = (Page)HttpContext.Current.Handler;
-            HttpContext cio = HttpContext.Current;
+            Page page = (Page)HttpContext.Current.Handler;
+            HttpContext ctx = HttpContext.Current;
             JsReturnObject jso = new JsReturnObject();
             try
             {
-                int a = int.Parse(cio.Request["clientid"]);
-                string b = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", a)));
-                int c = int.Parse(cio.Request["id"]);
-                string d = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", c)));
-                DataTable r = DB.ExecuteDataset("SELECT ticketid FROM htblticket WHERE fromuserid = @p1", DB.NewDBParameter("@p1", a));
-                DB.ExecuteNonQuery("UPDATE htblticket SET fromuserid = @p1 WHERE fromuserid = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
-                DB.ExecuteNonQuery("UPDATE htblhistory SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
-                DB.ExecuteNonQuery("UPDATE htblhistory SET userid2 = @p1 WHERE userid2 = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
-                DB.ExecuteNonQuery("UPDATE htblhistory SET userid3 = @p1 WHERE userid3 = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
-                DB.ExecuteNonQuery("UPDATE htblnotes SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
-                DB.ExecuteNonQuery("UPDATE htblticket SET userid_lastnote = @p1 WHERE userid_lastnote = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
-                DB.ExecuteNonQuery("UPDATE htblticketuserrelation SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", c), DB.NewDBParameter("@p2", a));
+                int fromId = int.Parse(ctx.Request["clientid"]);
+                string fromName = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", fromId)));
+                int toId = int.Parse(ctx.Request["id"]);
+                string toName = Utils.FixDbNull<string>(DB.ExecuteScalar("Select name from htblUsers  where userid = @userid", DB.NewDBParameter("@userid", toId)));
+                DataTable tickets = DB.ExecuteDataset("SELECT ticketid FROM htblticket WHERE fromuserid = @p1", DB.NewDBParameter("@p1", fromId));
+                DB.ExecuteNonQuery("UPDATE htblticket SET fromuserid = @p1 WHERE fromuserid = @p2", DB.NewDBParameter("@p1", toId), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", toId), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid2 = @p1 WHERE userid2 = @p2", DB.NewDBParameter("@p1", toId), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblhistory SET userid3 = @p1 WHERE userid3 = @p2", DB.NewDBParameter("@p1", toId), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblnotes SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", toId), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblticket SET userid_lastnote = @p1 WHERE userid_lastnote = @p2", DB.NewDBParameter("@p1", toId), DB.NewDBParameter("@p2", fromId));
+                DB.ExecuteNonQuery("UPDATE htblticketuserrelation SET userid = @p1 WHERE userid = @p2", DB.NewDBParameter("@p1", toId), DB.NewDBParameter("@p2", fromId));
 
-                foreach (DataRow dr in r.Rows)
+                foreach (DataRow dr in tickets.Rows)
                 {
                     Dictionary<HistoryItem, object> hist = new Dictionary<HistoryItem, object>();
-                    hist.Add(HistoryItem.UserID2, c);
-                    hist.Add(HistoryItem.UserID3, a);
+                    hist.Add(HistoryItem.UserID2, toId);
+                    hist.Add(HistoryItem.UserID3, fromId);
                     HistoryController.InsertHistory(HistoryType.UserTransfer, (int)(dr["ticketid"] ?? 0), hist, 0);
                 }
-                AuditLog.Log(1, "Copied user information from user '" + b + "' to user '" + d + "'. (Users)", User.Current());
+                AuditLog.Log(1, "Copied user information from user '" + fromName + "' to user '" + toName + "'. (Users)", User.Current());
 
             }
             catch (Exception ex)
@@ -138,45 +138,45 @@ namespace GARTATRO.WS
                 if (ex.GetType() != typeof(CustomException)) ErrorLogging.LogToFile(ex, "");
                 jso.Error = true;
                 jso.Emsg = ex.Message;
-                jso.AddedRows.Add(new string[] { cio.Request["id"] });
+                jso.AddedRows.Add(new string[] { ctx.Request["id"] });
             }
-            dsd.Response.Clear();
-            dsd.Response.Write(jso.GetJson());
+            page.Response.Clear();
+            page.Response.Write(jso.GetJson());
         }
 
         public static string GetTicketTypeIcon(int id)
         {
-            string er;
+            string icon;
             try
             {
                 if (User.Current().IsAgent())
                 {
-                    er = "helpdesk/icons/" +
+                    icon = "helpdesk/icons/" +
                                     DB.ExecuteDataset("SELECT icon FROM htbltickettypes INNER JOIN htblticket ON htblticket.tickettypeid = htbltickettypes.tickettypeid WHERE htblticket.ticketid = @p1", true, DB.NewDBParameter("@p1", id)).Rows[0][0];
                 }
                 else
                 {
-                    er = "helpdesk/icons/" + DB.ExecuteDataset("SELECT CASE WHEN replacement.tickettypeid IS NOT NULL THEN replacement.icon ELSE htbltickettypes.icon END as typeid \r\n                                                                    FROM htbltickettypes\r\n                                                                    INNER JOIN htblticket ON htblticket.tickettypeid = htbltickettypes.tickettypeid\r\n                                                                    LEFT JOIN htbltickettypes replacement ON replacement.tickettypeid = htbltickettypes.replacementid\r\n                                                                    WHERE htblticket.ticketid = @typeid", true, DB.NewDBParameter("@typeid", id)).Rows[0][0];
+                    icon = "helpdesk/icons/" + DB.ExecuteDataset("SELECT CASE WHEN replacement.tickettypeid IS NOT NULL THEN replacement.icon ELSE htbltickettypes.icon END as typeid \r\n                                                                    FROM htbltickettypes\r\n                                                                    INNER JOIN htblticket ON htblticket.tickettypeid = htbltickettypes.tickettypeid\r\n                                                                    LEFT JOIN htbltickettypes replacement ON replacement.tickettypeid = htbltickettypes.replacementid\r\n                                                                    WHERE htblticket.ticketid = @typeid", true, DB.NewDBParameter("@typeid", id)).Rows[0][0];
                 }
             }
             catch
             {
-                er = "images/layout.png";
+                icon = "images/layout.png";
             }
-            return er;
+            return icon;
         }
 
         private static void SubscribeSelfToTickets()
         {
-            Page dsd = (Page)HttpContext.Current.Handler;
-            HttpContext cio = HttpContext.Current;
+            Page page = (Page)HttpContext.Current.Handler;
+            HttpContext ctx = HttpContext.Current;
 
             JsReturnObject jso = new JsReturnObject();
             try
             {
-                int i = User.Current().AgentID;
-                int a = 1;
-                List<int> tids = cio.Request["ticks"].Split(new char[] { '|' }).Select(int.Parse).ToList();
+                int agentid = User.Current().AgentID;
+                int type = 1;
+                List<int> tids = ctx.Request["ticks"].Split(new char[] { '|' }).Select(int.Parse).ToList();
                 if (!User.Current().IsInRole(Enums.Permission.AlterSubscribers))
                 {
                     throw new CustomException("You have no permission to alter subscribers.", "");
@@ -184,11 +184,11 @@ namespace GARTATRO.WS
 
                 StringBuilder nonedits = new StringBuilder();
                 bool noneditsonly = true;
-                foreach (int j in tids)
+                foreach (int tid in tids)
                 {
-                    if (!TicketController.HasEditRights(j))
+                    if (!TicketController.HasEditRights(tid))
                     {
-                        nonedits.Append("#" + j + ", ");
+                        nonedits.Append("#" + tid + ", ");
                         noneditsonly = false;
                     }
                 }
@@ -200,26 +200,26 @@ namespace GARTATRO.WS
                 foreach (int tid in tids)
                 {
                     bool upd = false;
-                    DataTable dt = DB.ExecuteDataset("SELECT subscriberid, ticketid, [type] FROM htblticketsubscribers WHERE ticketid = @p1 AND agentid = @p2", DB.NewDBParameter("@p1", tid), DB.NewDBParameter("@p2", i));
+                    DataTable dt = DB.ExecuteDataset("SELECT subscriberid, ticketid, [type] FROM htblticketsubscribers WHERE ticketid = @p1 AND agentid = @p2", DB.NewDBParameter("@p1", tid), DB.NewDBParameter("@p2", agentid));
                     if (dt.Rows.Count == 0)
                     {
                         DB.ExecuteNonQuery("INSERT htblticketsubscribers (ticketid, agentid, [type]) VALUES (@p1, @p2, @p3)",
-                            DB.NewDBParameter("@p1", tid), DB.NewDBParameter("@p2", i), DB.NewDBParameter("@p3", a));
+                            DB.NewDBParameter("@p1", tid), DB.NewDBParameter("@p2", agentid), DB.NewDBParameter("@p3", type));
                         Dictionary<HistoryItem, object> hist = new Dictionary<HistoryItem, object>();
-                        hist.Add(HistoryItem.AgentID2, i);
-                        hist.Add(HistoryItem.Type, a);
+                        hist.Add(HistoryItem.AgentID2, agentid);
+                        hist.Add(HistoryItem.Type, type);
                         HistoryController.InsertHistory(HistoryType.SubscriberAdded, tid, hist, 0);
                         upd = true;
                     }
                     else
                     {
-                        if (a != (int.Parse(dt.Rows[0]["type"].ToString())))
+                        if (type != (int.Parse(dt.Rows[0]["type"].ToString())))
                         {
                             DB.ExecuteNonQuery("UPDATE htblticketsubscribers SET [type] = @p1 WHERE subscriberid = @p2",
-                                DB.NewDBParameter("@p1", a), DB.NewDBParameter("@p2", dt.Rows[0]["subscriberid"]));
+                                DB.NewDBParameter("@p1", type), DB.NewDBParameter("@p2", dt.Rows[0]["subscriberid"]));
                             Dictionary<HistoryItem, object> hist = new Dictionary<HistoryItem, object>();
-                            hist.Add(HistoryItem.AgentID2, i);
-                            hist.Add(HistoryItem.Type, a);
+                            hist.Add(HistoryItem.AgentID2, agentid);
+                            hist.Add(HistoryItem.Type, type);
                             HistoryController.InsertHistory(HistoryType.SubscriberAdded, (int)(dt.Rows[0]["ticketid"] ?? 0), hist, 0);
                             upd = true;
                         }
@@ -238,27 +238,27 @@ namespace GARTATRO.WS
                 jso.Error = true;
                 jso.Emsg = ex.Message;
             }
-            dsd.Response.Write(jso.GetJson());
+            page.Response.Write(jso.GetJson());
         }
 
         private static void DeleteTicketsAndFiles()
         {
-            Page dsd = (Page)HttpContext.Current.Handler;
-            HttpContext cio = HttpContext.Current;
+            Page page = (Page)HttpContext.Current.Handler;
+            HttpContext ctx = HttpContext.Current;
 
             JsReturnObject jso = new JsReturnObject();
             try
             {
-                List<int> tids = cio.Request["ids"].Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList();
+                List<int> tids = ctx.Request["ids"].Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList();
                 foreach (int tid in tids)
                 {
-                    string t = DB.ExecuteScalar("SELECT subject FROM htblticket WHERE ticketid = @ticketid", DB.NewDBParameter("@ticketid", tid)).ToString();
+                    string subject = DB.ExecuteScalar("SELECT subject FROM htblticket WHERE ticketid = @ticketid", DB.NewDBParameter("@ticketid", tid)).ToString();
                     DB.ExecuteNonQuery("DELETE FROM htblticket WHERE ticketid = @p1", DB.NewDBParameter("@p1", tid));
-                    AuditLog.Log(3, "Deleted ticket #" + tid + ": " + t + ".", tid, User.Current());
-                    Dictionary<string, WebUser> b = (Dictionary<string, WebUser>)(CacheController.GetFromCache(CacheItem.WebUsers));
+                    AuditLog.Log(3, "Deleted ticket #" + tid + ": " + subject + ".", tid, User.Current());
+                    Dictionary<string, WebUser> users = (Dictionary<string, WebUser>)(CacheController.GetFromCache(CacheItem.WebUsers));
                     JsHelpdeskCache icache = User.Current().Cache;
                     icache.RemoveNotificationByTicketid(tid);
-                    foreach (WebUser wu in b.Values)
+                    foreach (WebUser wu in users.Values)
                     {
                         wu.Cache.RemoveNotificationByTicketid(tid);
                         wu.Cache.RemoveUnassignedNotification(tid);
@@ -272,7 +272,7 @@ namespace GARTATRO.WS
                 jso.Error = true;
                 jso.Emsg = ex.Message;
             }
-            dsd.Response.Write(jso.GetJson());
+            page.Response.Write(jso.GetJson());
         }
     }
 }
