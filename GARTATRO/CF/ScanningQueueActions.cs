@@ -57,20 +57,20 @@ namespace GARTATRO.CF
 
         }
 
-        private static List<string[]> queuebuilder(DataTable qtb)
+        private static List<string[]> queuebuilder(DataTable queue)
         {
             List<string[]> returnl = new List<string[]>();
             int count = 50;
-            if (qtb.Rows.Count < count) { count = qtb.Rows.Count; }
+            if (queue.Rows.Count < count) { count = queue.Rows.Count; }
             for (int i = 0; i < count; i++)
             {
                 returnl.Add(new string[] {
                     
-                    qtb.Rows[i]["ScanID"].ToString(),
-                    qtb.Rows[i]["target"].ToString(),
-                    qtb.Rows[i]["Scanserver"].ToString(),
-                    qtb.Rows[i]["Priority"].ToString(),
-                    qtb.Rows[i]["ScanType"].ToString()
+                    queue.Rows[i]["ScanID"].ToString(),
+                    queue.Rows[i]["target"].ToString(),
+                    queue.Rows[i]["Scanserver"].ToString(),
+                    queue.Rows[i]["Priority"].ToString(),
+                    queue.Rows[i]["ScanType"].ToString()
                 });
             }
             return returnl;

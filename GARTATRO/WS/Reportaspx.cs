@@ -100,7 +100,7 @@ namespace GARTATRO.WS
 
                    if (query.Contains("htblticket.") && User.Current().IsAgent() && !User.Current().IsInRole(Enums.Permission.AccessAllTickets))
                    {
-                       var z = 0; var teamsql = HelpdeskActions.GetTeamLimitation(ref z, null);
+                       var pcount = 0; var teamsql = HelpdeskActions.GetTeamLimitation(ref pcount, null);
                        var match1 = query.ToLower().IndexOf("group by");
                        var match2 = query.ToLower().IndexOf("order by");
 
@@ -411,7 +411,7 @@ namespace GARTATRO.WS
                     amountvisible = rc;
                 }
 
-                var hce = User.Current().IsInRole(Enums.Permission.AccessAssetManagement);
+                var assetAccess = User.Current().IsInRole(Enums.Permission.AccessAssetManagement);
 
                 for (i = (page * top) - top; i <= amountvisible - 1; i = i + 1)
                 {
@@ -475,7 +475,7 @@ namespace GARTATRO.WS
                                                 }
                                                 break;
                                             case "deviceassetname":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "asset.aspx?AssetID=" + HttpUtility.UrlEncode(filteredRows[i]["deviceassetid"].ToString()) +
                                                         "' class='popup' rel='" + HttpUtility.UrlEncode(filteredRows[i]["deviceassetid"].ToString()) + "'>" +
@@ -505,7 +505,7 @@ namespace GARTATRO.WS
                                                 dtr = "<span class='lred'>Not scanned</span>";
                                                 break;
                                             case "domain":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=Web50getdomain" +
                                                           "&title=Computers%20in%20domain%20" + HttpUtility.UrlEncode(filteredRows[i][col.ColumnName].ToString()) +
@@ -518,7 +518,7 @@ namespace GARTATRO.WS
                                                 }
                                                 break;
                                             case "software":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=Web50FindSoftwareFull&amp;@soft=" +
                                                           HttpUtility.UrlEncode(filteredRows[i]["software"].ToString()) + "&amp;@v=" + HttpUtility.UrlEncode(filteredRows[i]["version"].ToString()) +
@@ -542,7 +542,7 @@ namespace GARTATRO.WS
                                                 break;
 
                                             case "version":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=Web50FindSoftwareFull" +
                                                           ((data.Columns.Contains("Linux Software")) ? "Linux" :
@@ -565,7 +565,7 @@ namespace GARTATRO.WS
                                                 dtr = context.Server.HtmlEncode(filteredRows[i][col.ColumnName].ToString());
                                                 break;
                                             case "userdomain":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=web50findusersbydomain&amp;@domain=" +
                                                           HttpUtility.UrlEncode(filteredRows[i]["userdomain"].ToString()) + "&amp;title=Users in domain " +
@@ -578,7 +578,7 @@ namespace GARTATRO.WS
                                                 }
                                                 break;
                                             case "displayname":
-                                                if (hce && data.Columns.Contains("userdomain") && data.Columns.Contains("username"))
+                                                if (assetAccess && data.Columns.Contains("userdomain") && data.Columns.Contains("username"))
                                                 {
                                                     if ((filteredRows[i]["username"].ToString() != "Unauthenticated" || filteredRows[i]["userdomain"].ToString() != ".."))
                                                     {
@@ -596,7 +596,7 @@ namespace GARTATRO.WS
                                                 break;
 
                                             case "publisher":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=Web50FindSoftwareByPublisher&amp;@publisher=" +
                                                           HttpUtility.UrlEncode(filteredRows[i]["publisher"].ToString()) + "&amp;title=Software by publisher "
@@ -622,7 +622,7 @@ namespace GARTATRO.WS
                                                 dtr = HttpUtility.HtmlEncode(Strings.Replace(filteredRows[i][col.ColumnName].ToString(), ",", ", "));
                                                 break;
                                             case "vendor":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=Web50findallbyvendor&amp;@vendor=" +
                                                         HttpUtility.UrlEncode(filteredRows[i]["Manufacturer"].ToString()) +
@@ -636,7 +636,7 @@ namespace GARTATRO.WS
                                                 break;
 
                                             case "iplocation":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=web50get1iplocation&amp;@iplocation=" +
                                                           HttpUtility.UrlEncode(filteredRows[i]["iplocation"].ToString()) + "&amp;title=IP Location " +
@@ -650,7 +650,7 @@ namespace GARTATRO.WS
                                                 break;
 
                                             case "model":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=web50findbymodel&amp;@model=" +
                                                           HttpUtility.UrlEncode(filteredRows[i]["model"].ToString()) + "&amp;title=Computer model " +
@@ -664,7 +664,7 @@ namespace GARTATRO.WS
                                                 break;
 
                                             case "manufacturer":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=Web50findallbyvendor&amp;@vendor=" +
                                                         HttpUtility.UrlEncode(filteredRows[i]["Manufacturer"].ToString()) +
@@ -678,7 +678,7 @@ namespace GARTATRO.WS
                                                 break;
 
                                             case "reporttitle":
-                                                if (hce && (filteredRows[i]["reportquery"].ToString() != ""))
+                                                if (assetAccess && (filteredRows[i]["reportquery"].ToString() != ""))
                                                 {
                                                     dtr = "<a class='replink' href='" + General.PathPrefix() + "Report/report.aspx?det=" +
                                                           HttpUtility.UrlEncode(filteredRows[i]["reportquery"].ToString()) + "&amp;title=" +
@@ -715,7 +715,7 @@ namespace GARTATRO.WS
                                                 dtr = "<a style='color: #1D72AA;' href='mailto:" + HttpUtility.HtmlEncode(filteredRows[i][col.ColumnName].ToString()) + "'>" + context.Server.HtmlEncode(General.GetAssetID(filteredRows[i][col.ColumnName].ToString())) + "</a>";
                                                 break;
                                             case "licensed product":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=web50scannedlicensekeysproduct&amp;@product=" +
                                                           HttpUtility.UrlEncode(filteredRows[i][col.ColumnName].ToString()) + "&amp;title=Scanned License Keys: " +
@@ -728,7 +728,7 @@ namespace GARTATRO.WS
                                                 }
                                                 break;
                                             case "osname":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=Web50getdevicebyos&amp;@os=" +
                                                           HttpUtility.UrlEncode(filteredRows[i][col.ColumnName].ToString()) + "&amp;title=" + HttpUtility.UrlEncode(filteredRows[i][col.ColumnName].ToString()) +
@@ -740,7 +740,7 @@ namespace GARTATRO.WS
                                                 }
                                                 break;
                                             case "sql server edition":
-                                                if (hce)
+                                                if (assetAccess)
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=web50scannedqlserversedition&amp;@edition=" +
                                                           HttpUtility.UrlEncode(filteredRows[i][col.ColumnName].ToString()) + "&amp;title=Scanned SQL Servers, edition: " +
@@ -753,7 +753,7 @@ namespace GARTATRO.WS
                                                 }
                                                 break;
                                             case "sql server license":
-                                                if (hce && data.Columns.Contains("sql server edition"))
+                                                if (assetAccess && data.Columns.Contains("sql server edition"))
                                                 {
                                                     dtr = "<a href='" + General.PathPrefix() + "Report/report.aspx?det=web50scannedqlserverslicense&amp;@edition=" +
                                                           HttpUtility.UrlEncode(filteredRows[i]["sql server edition"].ToString()) + "&amp;@license=" +
