@@ -428,7 +428,7 @@ namespace GARTATRO.WS
 					HttpContext.Response.Clear();
 
 					JavaScriptSerializer js = new JavaScriptSerializer();
-					var oks = js.Deserialize<string[]>(HttpContext.Request["Ok"].ToString(CultureInfo.InvariantCulture));
+					var ids = js.Deserialize<string[]>(HttpContext.Request["Ok"].ToString(CultureInfo.InvariantCulture));
 
 					HttpContext.Session["QRIDS"] = HttpContext.Request["Ok"].ToString(CultureInfo.InvariantCulture);
 					HttpContext.Session["QRhost"] = HttpContext.Request["hostname"].ToString(CultureInfo.InvariantCulture);
@@ -444,7 +444,7 @@ namespace GARTATRO.WS
 
 					if (typeselect == "3")
 					{
-						foreach (string id in oks)
+						foreach (string id in ids)
 						{
 							DataTable dt2 = DB.ExecuteDataset("SELECT tblAssetCustom.Serialnumber FROM tblAssets LEFT OUTER JOIN tblAssetCustom ON tblAssets.AssetID = tblAssetCustom.AssetID WHERE tblAssets.AssetID=@id", new IDbDataParameter[] { DB.NewDBParameter("@id", int.Parse(id)) });
 							if (dt2.Rows[0]["Serialnumber"].ToString() == "" || dt2.Rows[0]["Serialnumber"].ToString() == "None")
@@ -461,7 +461,7 @@ namespace GARTATRO.WS
 					{
 						JsReturnObject jret = new JsReturnObject();
 						jret.Error = true;
-						jret.Emsg = "No serial found" + (oks.Length == 1 ? "." : " for some assets.");
+						jret.Emsg = "No serial found" + (ids.Length == 1 ? "." : " for some assets.");
 
 						HttpContext.Response.Write(jret.GetJson());
 					}
@@ -490,7 +490,7 @@ namespace GARTATRO.WS
 					HttpContext.Response.Clear();
 
 					JavaScriptSerializer js = new JavaScriptSerializer();
-					var oks = js.Deserialize<string[]>(HttpContext.Request["Ok"].ToString(CultureInfo.InvariantCulture));
+					var ids = js.Deserialize<string[]>(HttpContext.Request["Ok"].ToString(CultureInfo.InvariantCulture));
 
 					HttpContext.Session["QRIDS"] = HttpContext.Request["Ok"].ToString(CultureInfo.InvariantCulture);
 					HttpContext.Session["QRhost"] = HttpContext.Request["hostname"].ToString(CultureInfo.InvariantCulture);
@@ -502,7 +502,7 @@ namespace GARTATRO.WS
 
 					if (typeselect == "3")
 					{
-						foreach (string id in oks)
+						foreach (string id in ids)
 						{
 							DataTable dt2 = DB.ExecuteDataset("SELECT tblAssetCustom.Serialnumber FROM tblAssets LEFT OUTER JOIN tblAssetCustom ON tblAssets.AssetID = tblAssetCustom.AssetID WHERE tblAssets.AssetID=@id", new IDbDataParameter[] { DB.NewDBParameter("@id", int.Parse(id)) });
 							if (dt2.Rows[0]["Serialnumber"].ToString() == "" || dt2.Rows[0]["Serialnumber"].ToString() == "None")
@@ -519,7 +519,7 @@ namespace GARTATRO.WS
 					{
 						JsReturnObject jret = new JsReturnObject();
 						jret.Error = true;
-						jret.Emsg = "No serial found" + (oks.Length == 1 ? "." : " for some assets.");
+						jret.Emsg = "No serial found" + (ids.Length == 1 ? "." : " for some assets.");
 
 						HttpContext.Response.Write(jret.GetJson());
 					}
