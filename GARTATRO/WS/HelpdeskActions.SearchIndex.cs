@@ -153,8 +153,8 @@ namespace GARTATRO.WS
                                             DB.NewDBParameter("@p1", histid),
                                             DB.NewDBParameter("@p2", histid + AdditionLimit));
 
-                        int owo = dtMain.Rows.Count;
-                        if (owo > 0)
+                        int rows = dtMain.Rows.Count;
+                        if (rows > 0)
                         {
                             TicketSearchIndex.IndexTickets(LoadTicketsFromHistoryLW(dtMain), false);
                         }
@@ -204,7 +204,7 @@ namespace GARTATRO.WS
                             }
                         }
 
-                        if (owo > 0)
+                        if (rows > 0)
                         {
                             DB.ExecuteDataset("UPDATE htblhistory SET luceneadded = 1 WHERE histid BETWEEN @p1 AND @p2",
                                     DB.NewDBParameter("@p1", histid),
@@ -348,7 +348,7 @@ namespace GARTATRO.WS
                 DataTable dtTemp = new DataTable();
                 DataTable val;
 
-                bool ee = false;
+                bool indexed = false;
 
                 DB.ExecuteNonQuery("UPDATE htblhistory SET luceneadded = 0 WHERE ticketid IS NOT NULL");
                 dtTemp = DB.ExecuteDataset("SELECT MIN(histid) FROM htblhistory WHERE luceneadded = 0 AND ticketid IS NOT NULL");
@@ -412,10 +412,10 @@ namespace GARTATRO.WS
                                             DB.NewDBParameter("@p2", histid + AdditionLimit));
 
 
-                        int owo = dtMain.Rows.Count;
+                        int rows = dtMain.Rows.Count;
                         if (dtMain.Rows.Count > 0)
                         {
-                            TicketSearchIndex.IndexTickets(LoadTicketsFromHistoryLW(dtMain), !ee);
+                            TicketSearchIndex.IndexTickets(LoadTicketsFromHistoryLW(dtMain), !indexed);
                         }
 
                         dtMain = DB.ExecuteDataset(@"SELECT htblhistory.histid, htblticket.ticketid, htblticket.subject, htblusers.name AS clientname, htblusers_1.name AS agentname, 
@@ -453,7 +453,7 @@ namespace GARTATRO.WS
                             }
                         }
 
-                        if (owo > 0)
+                        if (rows > 0)
                         {
                             DB.ExecuteDataset("UPDATE htblhistory SET luceneadded = 1 WHERE histid BETWEEN @p1 AND @p2",
                                     DB.NewDBParameter("@p1", histid),
@@ -467,7 +467,7 @@ namespace GARTATRO.WS
                         dtMain.Dispose();
                         dtHistory.Dispose();
                         dtHistoryLastRes.Dispose();
-                        ee = true;
+                        indexed = true;
                         histid += 1001;
                         pp++;
                         if (pp > 25)
