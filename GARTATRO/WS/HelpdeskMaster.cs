@@ -352,15 +352,15 @@ namespace GARTATRO.WS
                                           DB.NewDBParameter("@p1", User.Current().UserID));
                     if (dta.Rows.Count == 0)
                     {
-                        DataTable dzz =
+                        DataTable current =
                             DB.ExecuteDataset(
                                 "SELECT htblusers.email, htblusers.username, htblusers.userdomain FROM htblusers WHERE htblusers.userid = @p1",
                                 true, DB.NewDBParameter("@p1", User.Current().UserID));
-                        if (dzz.Rows[0]["email"].ToString() == "")
+                        if (current.Rows[0]["email"].ToString() == "")
                         {
                             DataTable user =
-                                DB.ExecuteDataset("SELECT Email FROM tblAdusers WHERE username = @p1 AND userdomain = @p2", DB.NewDBParameter("@p1", dzz.Rows[0]["username"]),
-                                                  DB.NewDBParameter("@p2", dzz.Rows[0]["userdomain"]));
+                                DB.ExecuteDataset("SELECT Email FROM tblAdusers WHERE username = @p1 AND userdomain = @p2", DB.NewDBParameter("@p1", current.Rows[0]["username"]),
+                                                  DB.NewDBParameter("@p2", current.Rows[0]["userdomain"]));
                             if (user.Rows.Count > 0 && user.Rows[0]["Email"].ToString() != "")
                             {
                                 if (
