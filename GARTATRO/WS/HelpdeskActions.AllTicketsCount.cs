@@ -33,7 +33,7 @@ namespace GARTATRO.WS
             string f;
             List<string> itms;
             string tmp;
-            DataTable cvt = new DataTable();
+            DataTable filters = new DataTable();
             int[] i = new int[8];
             string where = "0";
             string teamids;
@@ -221,13 +221,13 @@ namespace GARTATRO.WS
                     filterstmt.Append(" AND (" + groups.ToString() + ")");
                 }
 
-                cvt = ((DataTable)d["filters"]).Clone();
+                filters = ((DataTable)d["filters"]).Clone();
 
                 foreach (DataRow x in ((DataTable)d["filters"]).Rows)
                 {
-                    DataRow ynw = cvt.NewRow();
-                    ynw.ItemArray = x.ItemArray;
-                    cvt.Rows.Add(ynw);
+                    DataRow row = filters.NewRow();
+                    row.ItemArray = x.ItemArray;
+                    filters.Rows.Add(row);
                 }
 
                 groups.Clear();
@@ -237,17 +237,17 @@ namespace GARTATRO.WS
                 {
                     if (o != 5 && o != 6)
                     {
-                        for (int wr = numpf; wr < cvt.Rows.Count; wr++)
-                            if (cvt.Rows[wr]["type"].ToString() != "8")
+                        for (int wr = numpf; wr < filters.Rows.Count; wr++)
+                            if (filters.Rows[wr]["type"].ToString() != "8")
                             {
-                                f = cvt.Rows[wr]["type"].ToString();
+                                f = filters.Rows[wr]["type"].ToString();
 
-                                if (o < int.Parse(cvt.Rows[wr]["type"].ToString()))
+                                if (o < int.Parse(filters.Rows[wr]["type"].ToString()))
                                 {
                                     if (groups.ToString() != "")
                                     {
                                         filterstmt.Append(" AND (" + groups.ToString() + ")");
-                                        i[int.Parse(cvt.Rows[wr]["type"].ToString())] = 1;
+                                        i[int.Parse(filters.Rows[wr]["type"].ToString())] = 1;
                                     }
                                     groups.Clear();
                                 }
@@ -282,7 +282,7 @@ namespace GARTATRO.WS
                                             break;
 
                                         case "7":
-                                            tmp = cvt.Rows[wr]["itemid"].ToString();
+                                            tmp = filters.Rows[wr]["itemid"].ToString();
                                             itms = tmp.Split(new string[] { "|||" }, StringSplitOptions.None).ToList();
 
                                             if (itms.Count > 1 && itms[1] != "No Value")
@@ -361,7 +361,7 @@ namespace GARTATRO.WS
 
                                     }
                                     if (f != "7")
-                                        pmtrs.Add(DB.NewDBParameter("@pf" + f + "" + numpf, cvt.Rows[wr]["itemid"]));
+                                        pmtrs.Add(DB.NewDBParameter("@pf" + f + "" + numpf, filters.Rows[wr]["itemid"]));
                                     numpf++;
                                 }
 
@@ -369,7 +369,7 @@ namespace GARTATRO.WS
                                 {
                                     if (f == "1")
                                     {
-                                        var typesList = TicketTypeController.GetClonedCachedTicketTypes().AsEnumerable().Where(tt => tt.Key.ToString() == cvt.Rows[wr]["itemid"].ToString()).ToList();
+                                        var typesList = TicketTypeController.GetClonedCachedTicketTypes().AsEnumerable().Where(tt => tt.Key.ToString() == filters.Rows[wr]["itemid"].ToString()).ToList();
                                         foreach (var ittp in typesList)
                                         {
                                             if (groups.ToString() != "")
@@ -381,7 +381,7 @@ namespace GARTATRO.WS
                                     }
                                     if (f == "0")
                                     {
-                                        var statesList = StateController.GetClonedCachedStates().AsEnumerable().Where(st => st.Key.ToString() == cvt.Rows[wr]["itemid"].ToString()).ToList();
+                                        var statesList = StateController.GetClonedCachedStates().AsEnumerable().Where(st => st.Key.ToString() == filters.Rows[wr]["itemid"].ToString()).ToList();
                                         foreach (var ittp in statesList)
                                         {
                                             if (groups.ToString() != "")
@@ -420,7 +420,7 @@ namespace GARTATRO.WS
                     (d["unassigned"].ToString() != "1" && !bool.Parse(d["unassigned"].ToString())) &&
                     (d["subscribed"].ToString() != "1" && !bool.Parse(d["subscribed"].ToString())) &&
                     !bool.Parse(d["slaovertime"].ToString()) && bool.Parse(d["spam"].ToString()) && d["flagged"].ToString() == "0" &&
-                     d["agents"].ToString() == "" && d["agents"].ToString() == "" && cvt.Rows.Count == 0)
+                     d["agents"].ToString() == "" && d["agents"].ToString() == "" && filters.Rows.Count == 0)
                 {
                     where = "-1";
                 }

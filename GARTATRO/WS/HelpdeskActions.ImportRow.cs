@@ -34,7 +34,7 @@ namespace GARTATRO.WS
             string da,
             string[] cc,
             ref object[] ofh,
-            ref List<string> ciu)
+            ref List<string> createdcc)
         {
             String msg = "";
             String username = null;
@@ -236,7 +236,7 @@ namespace GARTATRO.WS
                             if (tblduplemail.Rows.Count > 0)
                             {
                                 clientid = (int)tblduplemail.Rows[0]["userid"];
-                                if (ciu.Contains(em) && tblduplemail.Rows[0]["userdomain"].ToString() == "" && tblduplemail.Rows[0]["username"].ToString() == "")
+                                if (createdcc.Contains(em) && tblduplemail.Rows[0]["userdomain"].ToString() == "" && tblduplemail.Rows[0]["username"].ToString() == "")
                                 {
                                     string update_sql = "UPDATE htblusers SET username = @username, userdomain = @userdomain WHERE userid = @userid";
                                     IDbDataParameter[] checker = new IDbDataParameter[] {
@@ -313,7 +313,7 @@ namespace GARTATRO.WS
                             DB.NewDBParameter("@name", ccuser.Split('@')[0]),
                             DB.NewDBParameter("@email", ccuser) });
                             ((Dictionary<int, Client>)ofh[0])[ccid] = ClientController.UpdateClient(ccid);
-                            ciu.Add(ccuser);
+                            createdcc.Add(ccuser);
                         }
                         cc_user.Add(ccid);
                     }
