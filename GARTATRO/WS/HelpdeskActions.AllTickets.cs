@@ -63,8 +63,8 @@ namespace GARTATRO.WS
                 var topb = 0;
                 var skip = 0;
                 var pageb = "0";
-                var due = new List<string>();
-                var duc = new List<string>();
+                var filteragents = new List<string>();
+                var filterclients = new List<string>();
 
                 DataRow temprow;
                 var del = new Dictionary<int, DataRow>();
@@ -464,7 +464,7 @@ namespace GARTATRO.WS
                     {
                         foreach (string a in (n["agents"].ToString()).Split(new string[1]{"//"}, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            due.Add(a);
+                            filteragents.Add(a);
                         }
                     }
 
@@ -472,7 +472,7 @@ namespace GARTATRO.WS
                     {
                         foreach (string a in (n["clients"].ToString()).Split(new string[1] { "//" }, StringSplitOptions.RemoveEmptyEntries))
                         {
-                            duc.Add(a);
+                            filterclients.Add(a);
                         }
                     }
 
