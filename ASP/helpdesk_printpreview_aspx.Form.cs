@@ -2147,7 +2147,7 @@ __w.Write(" margin-bottom: 5px;\">\r\n                                <div id=\"
 #line hidden
             
             #line 457 "/helpdesk/PrintPreview.aspx"
-int dnr = 0; bool bAgentNotes = false; bool.TryParse(hdSettings["showagentnotes"].ToString(), out bAgentNotes); if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().AgentID.ToString() == ticketdetails.Rows[0]["agentid"].ToString()) { bAgentNotes = true; }
+int notenr = 0; bool bAgentNotes = false; bool.TryParse(hdSettings["showagentnotes"].ToString(), out bAgentNotes); if (GARTATRO.User.Current().IsAgent() && GARTATRO.User.Current().AgentID.ToString() == ticketdetails.Rows[0]["agentid"].ToString()) { bAgentNotes = true; }
             // Check if the agent is (an) involved party
             if (!bAgentNotes && GARTATRO.User.Current().IsAgent())
             {
@@ -2160,7 +2160,7 @@ int dnr = 0; bool bAgentNotes = false; bool.TryParse(hdSettings["showagentnotes"
             // Cycle
             foreach (DataRow note in notes.Rows)
             {
-                dnr++;
+                notenr++;
                 
             
             #line default
