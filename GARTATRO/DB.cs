@@ -1054,10 +1054,10 @@ public static class DB
         return dt;
     }
 
-    public static bool CheckIfReportIsAllowed(string commandText)
+    public static bool CheckIfReportIsAllowed(string commandText, bool hdReportWidget = false)
     {
         string errorText = "";
-        if (commandText.ToLowerInvariant().Contains("htbl") && !(User.Current().IsInRole(GARTATRO.Enums.Permission.ViewHelpdeskReports)) && HttpContext.Current.Request["HDReportWidget"] != "true")
+        if (commandText.ToLowerInvariant().Contains("htbl") && !(User.Current().IsInRole(GARTATRO.Enums.Permission.ViewHelpdeskReports)) && !(hdReportWidget && User.Current().IsAgent()))
         {
             errorText = "Report not allowed. You need permission to view reports containing helpdesk tables";
         }

@@ -126,7 +126,7 @@ namespace GARTATRO.WS
                    sqlList.Add(DB.NewDBParameter("@userid", User.Current().UserID));
                    sqlList.Add(DB.NewDBParameter("@agentid", User.Current().AgentID));
 
-                   DB.CheckIfReportIsAllowed(query);
+                   DB.CheckIfReportIsAllowed(query, true);
 
                    if (errorMessage == "")
                    {

@@ -83,6 +83,28 @@ namespace Ralvorix.Tests
             Assert.Contains("\"Error\":true,\"Emsg\":\"Cannot find query : web50nosuchreport\"", Rows(browser, "web50nosuchreport"));
         }
 
+        [Fact]
+        public void TheHelpdeskReportWidgetsRowsAreRefusedToAUserWhoIsNoAgentNorMaySeeHelpdeskReports()
+        {
+            const string roles = "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx";
+            var admin = site.Admin();
+            // a role that may see the assets and their reports, not the helpdesk's, as Add Role posts it; the user's own role (htblusers.Roleid)
+            site.PostBack(admin, roles + "?action=addpermission", site.Html(admin, roles + "?action=addpermission"), new Dictionary<string, string> {
+                ["name"] = "Report readers", ["chksm"] = Site.Checksum("Report readers"), ["permission_0"] = "on", ["permission_1"] = "on" });
+            site.SignIn("noa", "noa-pass");
+            site.Execute("UPDATE htblusers SET Roleid = (SELECT RoleID FROM tsysRoles WHERE Name = 'Report readers') WHERE username = 'noa'");
+            try
+            {
+                // the address that the helpdesk report widget (a widget for agents) loads its rows from
+                string rows = site.Html(site.SignIn("noa", "noa-pass"), "/ReportJson.aspx?hd=1&det=1&top=25&HDReportWidget=true&page=1");
+                Assert.Contains("\"Error\":true,\"Emsg\":\"Report not allowed. You need permission to view reports containing helpdesk tables\"", rows);
+            }
+            finally
+            {
+                site.Execute("UPDATE htblusers SET Roleid = NULL WHERE username = 'noa'");
+            }
+        }
+
         /// <summary>The rows of a report's link as the report page's script loads them: the page's $.getJSON address (ReportJson.aspx
         /// with the link's @ parameters), its first page.</summary>
         internal static string LinkRows(Site site, HttpClient browser, string link)
