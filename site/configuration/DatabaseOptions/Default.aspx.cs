@@ -37,6 +37,9 @@ public partial class Configuration_DatabaseOptions_Default : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.EditConfiguration);
+        GARTATRO.User.Current().CheckRoleRedirect(Permission.ViewDBTables);
+
         if ((bool)(Application["IsSqlServer"]))
         {
             Dsspace = DB.ExecuteDataset("EXEC sp_spaceused @updateusage = 'True'");
