@@ -14,6 +14,8 @@ public partial class configuration_Asset_Groups_Default : System.Web.UI.Page
     DBFunctions dp = new DBFunctions();
     protected void Page_Load(object sender, EventArgs e)
     {
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
+
         Assetgroups = dp.GetAssetGroups();
         DataView sortetView = Assetgroups.DefaultView;
         sortetView.Sort = "AssetGroup";

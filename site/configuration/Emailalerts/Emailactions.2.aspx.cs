@@ -27,7 +27,7 @@ public partial class Configuration_Emailalerts_Emailactions : System.Web.UI.Page
 
     protected void Page_Load(object sender, EventArgs e)
     {
-        
+        GARTATRO.User.Current().CheckRoleRedirect(GARTATRO.Enums.Permission.EditConfiguration);
         
         if (!IsPostBack && Request["action"] == "addmailreport")
         {
