@@ -733,7 +733,7 @@ namespace GARTATRO.WS
                                 var attchmentslist = attachments.Split(new string[] { "|" }, StringSplitOptions.RemoveEmptyEntries).ToList();
                                 foreach (var item in attchmentslist)
                                 {
-                                    if (!File.Exists(item))
+                                    if (!File.Exists(KbImportFilePath(item)))
                                         rowerror += "File '" + item + "' does not exist. ";
                                 }
 
@@ -861,7 +861,7 @@ namespace GARTATRO.WS
         {
             int fileid = 0;
             string contentid;
-            using (FileStream filestreamnewfile = File.OpenRead(path))
+            using (FileStream filestreamnewfile = File.OpenRead(KbImportFilePath(path)))
             {
                 fileid = GlobalActions.ConvertStreamToAttachment(filestreamnewfile);
             }
@@ -895,6 +895,14 @@ namespace GARTATRO.WS
 
                 DB.ExecuteDataset(linkusertickq, linkusertickp);
             }
+        }
+
+        /// <summary>The file an import row names, in the knowledgebase's file folder; null where the name leads out of it.</summary>
+        private static string KbImportFilePath(string file)
+        {
+            string folder = Path.GetFullPath(FolderMethods.GetPath(LSFolder.KbFiles));
+            string path = Path.GetFullPath(Path.Combine(folder, file));
+            return path.StartsWith(folder, StringComparison.OrdinalIgnoreCase) ? path : null;
         }
 
         private static void KbSearchPreview()

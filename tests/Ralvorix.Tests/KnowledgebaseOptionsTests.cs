@@ -167,6 +167,32 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ImportedAttachmentsAreTakenFromTheKnowledgebaseFilesFolderAlone()
+        {
+            var browser = site.Admin();
+            long printers = Category(browser, "Printers96", 1);
+            string folder = System.IO.Path.Combine(Site.Root, "out", "site", "Knowledgebase", "kbfiles"), outside = System.IO.Path.Combine(Site.Root, "out", "toner97.txt");
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "toner96.txt"), "Open the front cover.");
+            System.IO.File.WriteAllText(outside, "Open the side cover.");
+            string Import(string attachment) => browser.PostAsync(site.Url("/Knowledgebase/KnowledgebasePageActions.aspx?action=importarticles"), new MultipartFormDataContent {
+                { new ByteArrayContent(Encoding.UTF8.GetBytes("Category,Title,Text,Attachments\nPrinters96,Toner96,Replace it.," + attachment + "\n")), "importfile", "articles.csv" } }).Result.Content.ReadAsStringAsync().Result;
+            try
+            {
+                Assert.Contains("\"error\":true", Import(outside));
+                Assert.Equal(0L, (long)site.Scalar("SELECT COUNT(*) FROM htblknowledgebase WHERE categoryid = " + printers));
+                Assert.Contains("\"success\":1", Import("toner96.txt"));
+                Assert.Equal("toner96.txt", site.Scalar("SELECT a.filename FROM htblknowledgebaseattachments a INNER JOIN htblknowledgebase k ON k.kbid = a.kbid WHERE k.name = 'Toner96'"));
+            }
+            finally
+            {
+                browser.PostAsync(site.Url("/Knowledgebase/KnowledgebasePageActions.aspx?action=delkbarticle&kbid=" + site.Scalar("SELECT kbid FROM htblknowledgebase WHERE name = 'Toner96'")), new FormUrlEncodedContent(new Dictionary<string, string>())).Wait();
+                Post(browser, "delCat&categoryid=" + printers, new Dictionary<string, string>());
+                System.IO.File.Delete(outside);
+            }
+        }
+
+        [Fact]
         public void TakenNamesAndCategoriesWithArticlesAreRefused()
         {
             var browser = site.Admin();

@@ -21,7 +21,7 @@
 </asp:Content>
 <asp:Content ContentPlaceHolderID="MainContent" runat="server">
   <h2><%=GARTATRO.Tr.Do("Import Articles")%></h2>
-  <p><%=GARTATRO.Tr.Do("A .csv file: Category, Title, Text, Attachments (files on the server, separated by |)")%></p>
+  <p><%=GARTATRO.Tr.Do("A .csv file: Category, Title, Text, Attachments (files in the folder Knowledgebase/kbfiles, separated by |)")%></p>
   <div id="importfrm" data-url="<%=GARTATRO.General.PathPrefix()%>Knowledgebase/KnowledgebasePageActions.aspx?action=importarticles">
     <input type="file" id="importfile" name="importfile" accept=".csv" />
     <a href="#" id="importbutton" class="btn"><%=GARTATRO.Tr.Do("Import")%></a>
