@@ -55,8 +55,10 @@ namespace GARTATRO.WS
         public static void DeleteWidgets(HttpContext context)
         {
             int tabID = int.Parse(context.Request.QueryString["ID"]);
+            WebUser user = (WebUser)context.Session["Webuser"];
 
-            DB.ExecuteNonQuery("delete from tsysWebTabControls where TabControlID=@tabid", DB.NewDBParameter("@tabid", tabID));
+            DB.ExecuteNonQuery("delete from tsysWebTabControls where TabControlID=@tabid and TabID in (select TabID from tsysWebTabs where PageID=@pageid" + (user.IsInRole(Enums.Permission.GlobalTabs) ? " or GlobalTabs = 1)" : ")"),
+                DB.NewDBParameter("@tabid", tabID), DB.NewDBParameter("@pageid", user.PageID));
         }
 
         #endregion
