@@ -33,8 +33,8 @@ public class EditTab : GARTATRO.NoViewStatePage, System.Web.SessionState.IReadOn
         {
             tabid = Convert.ToInt32(Request["tabID"]);
             //Security
-            DataTable dt1 = DB.ExecuteDataset("SELECT GlobalTabs, Helpdesk FROM tsysWebTabs WHERE TabID = @p1", DB.NewDBParameter("@p1", tabid));
-            if (ocUser.IsInRole(GARTATRO.Enums.Permission.GlobalTabs) || !(bool)dt1.Rows[0]["GlobalTabs"])
+            DataTable dt1 = DB.ExecuteDataset("SELECT GlobalTabs, Helpdesk FROM tsysWebTabs WHERE TabID = @p1 AND (PageID = @p2 OR GlobalTabs = 1)", DB.NewDBParameter("@p1", tabid), DB.NewDBParameter("@p2", ocUser.PageID));
+            if (dt1.Rows.Count > 0 && (ocUser.IsInRole(GARTATRO.Enums.Permission.GlobalTabs) || !(bool)dt1.Rows[0]["GlobalTabs"]))
             {
                 UpdateTab(Request.Form["txtTabs"]);
                 if (ocUser.IsInRole(GARTATRO.Enums.Permission.GlobalTabs))

@@ -106,5 +106,21 @@ namespace Ralvorix.Tests
             Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysWebTabs WHERE TabID = " + other));
             site.Execute("DELETE FROM tsysWebTabs WHERE TabID = " + other);
         }
+
+        [Fact]
+        public void AnotherPagesTabIsNotRenamedAndItsWidgetIsNotDeleted()
+        {
+            var browser = site.Admin();
+            site.Execute("INSERT INTO tsysWebTabs (TabName, PageID, TemplateID, Sortorder, GlobalTabs) VALUES ('Their tab', 999, 6, 1, 0)");
+            long other = (long)site.Scalar("SELECT MAX(TabID) FROM tsysWebTabs");
+            site.Execute("INSERT INTO tsysWebTabControls (TabID, ControlID, ColumnID, RowID) VALUES (" + other + ", 22, 1, 1)");
+            long widget = (long)site.Scalar("SELECT MAX(TabControlID) FROM tsysWebTabControls");
+
+            site.PostBack(browser, "/EditTab.aspx?tabID=" + other, Text(browser, "/EditTab.aspx?tabID=" + other), new Dictionary<string, string> { ["txtTabs"] = "My tab" });
+            Text(browser, "/WidgetHandler.ashx?MethodName=DeleteWidgets&ID=" + widget);
+            Assert.Equal("Their tab", site.Scalar("SELECT TabName FROM tsysWebTabs WHERE TabID = " + other));
+            Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM tsysWebTabControls WHERE TabControlID = " + widget));
+            site.Execute("DELETE FROM tsysWebTabs WHERE TabID = " + other);
+        }
     }
 }
