@@ -374,7 +374,7 @@ namespace ASP {
                 privacy = false;
                 for (int j2 = 0; j2 < DsDateList.Count; j2++)
                 {
-                    if (DsDateList[j2].Key == c.ToString(CultureInfo.InvariantCulture) + r.ToString(CultureInfo.InvariantCulture))
+                    if (DsDateList[j2].Key == c.ToString(CultureInfo.InvariantCulture) + "_" + r.ToString(CultureInfo.InvariantCulture))
                     {
                         privacy = true;
                         firsthour = DsDateList[j2].Value.ToString("HH:mm");

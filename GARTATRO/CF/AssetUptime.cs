@@ -98,7 +98,7 @@ namespace GARTATRO.CF
                                 //Add seen hint to last marker date
                                 if (previousStateType != -1 && new DateTime(currentDate.Year, currentDate.Month, currentDate.Day, hour, minute, 0) > lastSeenTime)
                                 {
-                                    dsDateList.Add(new KeyValuePair<string, DateTime>(day.ToString(CultureInfo.InvariantCulture) + ((hour * 60 / minuteInterval) + (minute / minuteInterval)).ToString(CultureInfo.InvariantCulture), lastSeenTime));
+                                    dsDateList.Add(new KeyValuePair<string, DateTime>(day.ToString(CultureInfo.InvariantCulture) + "_" + ((hour * 60 / minuteInterval) + (minute / minuteInterval)).ToString(CultureInfo.InvariantCulture), lastSeenTime));
                                     previousStateType = -1;
                                 }
                             }
@@ -108,7 +108,7 @@ namespace GARTATRO.CF
                                 if (date <= new DateTime(currentDate.Year, currentDate.Month, currentDate.Day, hour, minute, 0))
                                 {
                                     previousStateType = int.Parse(dsEvents.Rows[i]["EventType"].ToString());
-                                    dsDateList.Add(new KeyValuePair<string, DateTime>(day.ToString(CultureInfo.InvariantCulture) + ((hour * 60 / minuteInterval) + (minute / minuteInterval)).ToString(CultureInfo.InvariantCulture), date));
+                                    dsDateList.Add(new KeyValuePair<string, DateTime>(day.ToString(CultureInfo.InvariantCulture) + "_" + ((hour * 60 / minuteInterval) + (minute / minuteInterval)).ToString(CultureInfo.InvariantCulture), date));
                                     i++;
                                 }
                             }

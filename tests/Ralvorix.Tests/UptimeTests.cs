@@ -70,6 +70,21 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnEventOnTheThirteenthIsMarkedOnThatDayOnly()
+        {
+            var browser = site.Admin();
+            long pc = NewComputer("PC-UPMARK");
+            var day = new DateTime(DateTime.Now.Year - 1, 3, 13);
+            Event(pc, day.AddMinutes(6), 1); // day 12, pixel 3 (2 minutes a pixel): the 2nd (day 1) stays whole at pixel 23
+            Event(pc, day.AddHours(10), 2);
+            site.Execute("INSERT INTO tsysLastScan (assetid, cfgcode, lasttime) VALUES (" + pc + ", '71', '" + DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "')");
+
+            string html = Page(browser, "/AssetUptime.aspx?AssetID=" + pc + "&month=3&year=1");
+            Assert.Contains("data-date1=\"00:06\" data-date2=\"10:00\"", html);
+            Assert.Equal(30, System.Text.RegularExpressions.Regex.Matches(html, "class=\"calendarColor\" width=\"720\"").Count);
+        }
+
+        [Fact]
         public void AWeekBackCountsItsEventsAndAnAssetWithoutUptimeHasNoData()
         {
             var browser = site.Admin();
