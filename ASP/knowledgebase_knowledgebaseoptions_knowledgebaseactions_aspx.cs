@@ -243,29 +243,6 @@ namespace ASP
             // Get kb categorie
             if (Request["action"] == "getkbcategory" && Request["id"] != "" && !IsPostBack)
             {
-                writer.Write(General.PathPrefix());
-                writer.Write("img/ContextMenu/arrow_down.png\" width=\"16\" height=\"16\"/></a><a href=\"#\" class=\"up\" style=\"float: left;\"><img src=\"");
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-                writer.Write("images/translate.png\"/></a>';\r\n                            }, \"aTargets\": [9]\r\n                        }\r\n                    ]\r\n            }, undefined, function() {\r\n                setTimeout(function () {\r\n                    $('#kbmenuli').load('");
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-                writer.Write("Knowledgebase/KnowledgebaseOptions/KnowledgebaseActions.aspx?action=kbteampermissions', { id: '");
-                writer.Write(HttpUtility.JavaScriptStringEncode(Request["id"]));
-                writer.Write("', teams: JSON.stringify(permissions) }, function (data) {\r\n                data = JSON.parse(data);\r\n                if (data.Error) CustomAlert(data.Emsg, 'Error', 'error');\r\n                else {\r\n                    $('#kbmenuli').load('");
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-                writer.Write("images/tick.png\" align=\"absbottom\" width=\"16\" height=\"16\">&nbspSelect all');\r\n                $(this).attr('data-selected', '0');\r\n                $('#selectalleditpermissions').html('<img src=\"");
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-                writer.Write("images/red_cross.png\" align=\"absbottom\" width=\"16\" height=\"16\">&nbspUnselect all');\r\n                $(this).attr('data-selected', '1');\r\n                $('#selectallteams').html('<img src=\"");
-                writer.Write(General.PathPrefix());
-                writer.Write(General.PathPrefix());
-
                 // Write html of permissions and articlles
                 Dictionary<int, bool> teamAccess = KBCategoryController.GetClonedCachedKbCategories()[int.Parse(Request["id"])].TeamAccess;
                 Dictionary<int, Team> teams = TeamController.GetClonedCachedTeams();

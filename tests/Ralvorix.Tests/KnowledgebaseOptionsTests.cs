@@ -130,6 +130,19 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void ACategorysListStartsWithItsTeamTable()
+        {
+            var browser = site.Admin();
+            long toner = Category(browser, "Toner95", 1);
+            try
+            {
+                string list = site.Html(browser, Actions + "getkbcategory&id=" + toner);
+                Assert.StartsWith("<table class='tablesorter LocationsTable-1' id='teampermissionstable'>", list.TrimStart());
+            }
+            finally { Post(browser, "delCat&categoryid=" + toner, new Dictionary<string, string>()); }
+        }
+
+        [Fact]
         public void ImportArticlesAddsTheArticlesOfACsvFileAndRefusesAFileWithAnUnknownCategory()
         {
             var browser = site.Admin();
