@@ -72,11 +72,11 @@ namespace GARTATRO.Widgets
             {
                 if (dtrow["agentid"].ToString() == "")
                 {
-                    assigned = assigned + 1;
+                    unassigned = unassigned + 1;
                 }
                 else
                 {
-                    unassigned = unassigned + 1;
+                    assigned = assigned + 1;
                 }
             }
 

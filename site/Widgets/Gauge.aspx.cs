@@ -135,11 +135,11 @@ public class Widgets_Gauge : Widgets_Tasks
         w.Write("</span>\r\n            \r\n            <div>\r\n                <span class=\"info1\">");
         w.Write(GARTATRO.Tr.Do("Assigned", GARTATRO.Tr.TranslationEncoding.Html));
         w.Write(": ");
-        w.Write(HttpUtility.HtmlEncode(unassigned));
+        w.Write(HttpUtility.HtmlEncode(assigned));
         w.Write("</span>\r\n                <span class=\"info2\">");
         w.Write(GARTATRO.Tr.Do("Open", GARTATRO.Tr.TranslationEncoding.Html));
         w.Write(": ");
-        w.Write(HttpUtility.HtmlEncode(assigned));
+        w.Write(HttpUtility.HtmlEncode(unassigned));
         w.Write("</span>\r\n            </div>\r\n        </div>\r\n\r\n        <div class=\"chart\" id=\"sla_violated\">\r\n            <span id=\"firstNumberChartTwo\">0</span>\r\n\r\n            <img id=\"comChartTwo\" src=\"" + prefix);
         w.Write("css/images/gaugeMeter.png\" alt=\"gauge\" />\r\n            <img id=\"coaChartTwo\" class=\"coaChartTwoClass\" src=\"" + prefix);
         w.Write("css/images/gaugeArrow.png\" alt=\"arrow\" />\r\n\r\n            <span id=\"finalNumberChartTwo\">");

@@ -265,6 +265,9 @@ namespace Ralvorix.Tests
                 Assert.Equal(Count(gaugeBefore, "Assigned: (\\d+)") + 1, Count(gauge, "Assigned: (\\d+)"));
                 Assert.Equal(Count(gaugeBefore, "Open: (\\d+)") + 2, Count(gauge, "Open: (\\d+)"));
                 Assert.Equal(Count(gaugeBefore, "SLA violated: (\\d+)") + 1, Count(gauge, "SLA violated: (\\d+)"));
+                // its arrow turned by the share of the open (unassigned) tickets
+                int assigned = Count(gauge, "Assigned: (\\d+)"), unassigned = Count(gauge, "Open: (\\d+)");
+                Assert.Contains("rotate($(\".coaClass\"), '" + 180.0 / (assigned + unassigned) * unassigned + "');", gauge);
                 // the unresolved tickets: only the one past its SLA
                 string unresolved = Widget(agent, 36);
                 Assert.Contains("wb ticket late", unresolved);
