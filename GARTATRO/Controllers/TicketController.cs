@@ -530,9 +530,9 @@ namespace GARTATRO.Controllers
                                             break;
                                         case TicketAccessType.AgentInternalOnly:
                                             if(access == TicketAccessType.None)
-                                                access = TicketAccessType.ClientAndAgentInternalOnly;
-                                            else
                                                 access = TicketAccessType.AgentInternalOnly;
+                                            else
+                                                access = TicketAccessType.ClientAndAgentInternalOnly;
                                             break;
                                         default:
                                             if(access == TicketAccessType.None)

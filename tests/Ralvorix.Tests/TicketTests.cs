@@ -107,6 +107,27 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnAgentSubscribedInternalOnlyRepliesPubliclyOnTheirOwnTicket()
+        {
+            site.SignIn("noa", "noa-pass");
+            long userid = (long)site.Scalar("SELECT userid FROM htblusers WHERE username = 'noa'");
+            long tid = NewTicket("Badge reader dead", "No beep", userid);
+            site.Execute("INSERT INTO htblagents (userid, active) VALUES (" + userid + ", 1)"); // an agent in no team, the ticket's team 1
+            try
+            {
+                site.Execute("INSERT INTO htblticketteam (ticketid, teamid) VALUES (" + tid + ", 1)");
+                site.Execute("INSERT INTO htblticketsubscribers (agentid, ticketid, type) SELECT agentid, " + tid + ", 2 FROM htblagents WHERE userid = " + userid);
+                Assert.Contains("\"Error\":false", AddNote(site.SignIn("noa", "noa-pass"), tid, "Still no beep"));
+                Assert.Equal(1L, site.Scalar("SELECT COUNT(*) FROM htblnotes WHERE ticketid = " + tid + " AND notetype = 1 AND note = 'Still no beep'"));
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblticketsubscribers WHERE ticketid = " + tid);
+                site.Execute("DELETE FROM htblagents WHERE userid = " + userid);
+            }
+        }
+
+        [Fact]
         public void AnAgentGetsTheLinksThatOpenTheNoteTypeAndPriorityDialogs()
         {
             var browser = site.Admin();
