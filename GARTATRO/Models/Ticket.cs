@@ -19,7 +19,7 @@ namespace GARTATRO.Models
 
         public DateTime Date { get; set; }
 
-        public Priority Language { get; set; }
+        public Language Language { get; set; }
 
         public Priority Priority { get; set; }
 
