@@ -122,11 +122,11 @@ namespace GARTATRO.Controllers
         }
 
         /// <summary>
-        /// Set all items in the htblschedule to processed.
+        /// Set an item in the htblschedule to processed.
         /// </summary>
-        internal static void SetAllScheduleEventsAsProcessed()
+        internal static void SetScheduleEventAsProcessed(int scheduleId)
         {
-            DB.ExecuteNonQuery("UPDATE htblschedule SET processed = 1");
+            DB.ExecuteNonQuery("UPDATE htblschedule SET processed = 1 WHERE scheduleid = @scheduleid", DB.NewDBParameter("@scheduleid", scheduleId));
         }
 
         /// <summary>
@@ -1604,6 +1604,7 @@ namespace GARTATRO.Controllers
                     Dictionary<int, EventReminder> reminders = EventReminderController.RefreshReminderPerAgent((int)dr["scheduleid"]);
                     List<EventInfo> members = EventReminderController.GetEventInfos((int)dr["scheduleid"]);
                     evets[(int)dr["scheduleid"]] = CreateEventFromNonRepeatDataRow(dr, reminders, members);
+                    SetScheduleEventAsProcessed((int)dr["scheduleid"]);
                 }
             }
 
@@ -1615,10 +1616,9 @@ namespace GARTATRO.Controllers
                     Dictionary<int, EventReminder> reminders = EventReminderController.RefreshReminderPerAgent((int)dr["scheduleid"]);
                     List<EventInfo> members = EventReminderController.GetEventInfos((int)dr["scheduleid"]);
                     evets[(int)dr["scheduleid"]] = CreateEventFromRepeatDataRow(dr, reminders, members);
+                    SetScheduleEventAsProcessed((int)dr["scheduleid"]);
                 }
             }
-
-            SetAllScheduleEventsAsProcessed();
         }
 
         public static void PrintCachedEvents()
