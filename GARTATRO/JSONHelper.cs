@@ -27,6 +27,7 @@ namespace GARTATRO
     {
         public override object Deserialize(IDictionary<string, object> deserializedJSObjectDictionary, Type targetType, JavaScriptSerializer javaScriptSerializer)
         {
+            if (targetType == typeof(Dictionary<string, object>)) return new Dictionary<string, object>(deserializedJSObjectDictionary);
             //create a new instance of the target type which will hold our deserialized object
             object deserializedObject = Activator.CreateInstance(targetType);
 
