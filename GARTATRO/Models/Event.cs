@@ -288,13 +288,13 @@ namespace GARTATRO.Models {
 
     /// <summary>
     ///   Property for the IsPassed
-    ///   This is true while the end of this event still lies in the future.
+    ///   This is true once the end of this event lies in the past.
     /// </summary>
     public bool IsPassed
     {
       get
       {
-        if (End > DateTime.Now ) {
+        if (End < DateTime.Now ) {
           return true;
         } else {
           return false;
