@@ -27,15 +27,15 @@ namespace GARTATRO.Controllers
             bool myEvents = (data != null && data["MyEventFilter"] != DBNull.Value ? (bool)data["MyEventFilter"] : false);
             List<int> disabled = new List<int>();
             if (!string.IsNullOrWhiteSpace(evenTypeFilter))
-                disabled = evenTypeFilter.Split(',').Select(int.Parse).ToList();
+                disabled = evenTypeFilter.Split(',').Where(id => int.TryParse(id, out _)).Select(int.Parse).ToList();
 
             List<int> agentIDs = new List<int>();
             if (!string.IsNullOrWhiteSpace(agentFilter))
-                agentIDs = agentFilter.Split(',').Select(int.Parse).ToList();
+                agentIDs = agentFilter.Split(',').Where(id => int.TryParse(id, out _)).Select(int.Parse).ToList();
 
             List<int> teamIDs = new List<int>();
             if (!string.IsNullOrWhiteSpace(teamFilter))
-                teamIDs = teamFilter.Split(',').Select(int.Parse).ToList();
+                teamIDs = teamFilter.Split(',').Where(id => int.TryParse(id, out _)).Select(int.Parse).ToList();
 
             return new GARTATRO.Models.CalendarSettings(userID, disabled, agentIDs, teamIDs, myEvents);
         }
@@ -60,7 +60,7 @@ namespace GARTATRO.Controllers
 
             List<int> disabled = new List<int>();
             if (!string.IsNullOrWhiteSpace(disabledIDs))
-                disabled = disabledIDs.Split(',').Select(int.Parse).ToList();
+                disabled = disabledIDs.Split(',').Where(id => int.TryParse(id, out _)).Select(int.Parse).ToList();
             User.Current().CalendarSettings.DisabledEventTypes = disabled;
         }
         public static void ChangeAgentFilter(int userID, string agentIDs)
@@ -78,7 +78,7 @@ namespace GARTATRO.Controllers
 
             List<int> agents = new List<int>();
             if (!string.IsNullOrWhiteSpace(agentIDs))
-                agents = agentIDs.Split(',').Select(int.Parse).ToList();
+                agents = agentIDs.Split(',').Where(id => int.TryParse(id, out _)).Select(int.Parse).ToList();
             User.Current().CalendarSettings.FilteredAgents = agents;
         }
         public static void ChangeTeamFilter(int userID, string teamIDs)
@@ -96,7 +96,7 @@ namespace GARTATRO.Controllers
 
             List<int> teams = new List<int>();
             if (!string.IsNullOrWhiteSpace(teamIDs))
-                teams = teamIDs.Split(',').Select(int.Parse).ToList();
+                teams = teamIDs.Split(',').Where(id => int.TryParse(id, out _)).Select(int.Parse).ToList();
             User.Current().CalendarSettings.FilteredTeams = teams;
         }
         public static void ChangeMyEventsFilter(int userID, bool myEventsOnly)

@@ -156,6 +156,23 @@ namespace Ralvorix.Tests
         }
 
         [Fact]
+        public void AnEventTypeFilterEndingInACommaIsSavedAndHoldsAfterSigningInAgain()
+        {
+            TicketTransferTests.MakeAdminAnAgent(site, site.Admin());
+            try
+            {
+                var filter = new FormUrlEncodedContent(new Dictionary<string, string> { ["disabledIDs"] = "1," });
+                Assert.Equal(HttpStatusCode.OK, site.Admin().PostAsync(site.Url("/Calendar/CalendarActions.aspx?action=changeeventtypefilter"), filter).Result.StatusCode);
+                Assert.Contains("<input type=\"checkbox\" class=\"eventtype\" value=\"1\" />", site.Html(site.Admin(), "/Calendar/Default.aspx")); // signed in again: read from htblcalendarsettings
+            }
+            finally
+            {
+                site.Execute("DELETE FROM htblcalendarsettings");
+                TicketTransferTests.Unmake(site);
+            }
+        }
+
+        [Fact]
         public void ATeamFilterSavedThroughItsActionLeavesOutTheOtherEventsAndHoldsAfterSigningInAgain()
         {
             var browser = site.Admin();
