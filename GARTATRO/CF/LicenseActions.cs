@@ -1464,7 +1464,7 @@ namespace GARTATRO.CF
         }
         //END OF DELETE DOC
 
-        private static bool IsInFolder(string folder, string path)
+        internal static bool IsInFolder(string folder, string path)
         {
             var fullFolder = Path.GetFullPath(string.IsNullOrEmpty(folder) ? "." : folder);
             if (!fullFolder.EndsWith(Path.DirectorySeparatorChar.ToString()))

@@ -900,9 +900,9 @@ namespace GARTATRO.WS
         /// <summary>The file an import row names, in the knowledgebase's file folder; null where the name leads out of it.</summary>
         private static string KbImportFilePath(string file)
         {
-            string folder = Path.GetFullPath(FolderMethods.GetPath(LSFolder.KbFiles));
-            string path = Path.GetFullPath(Path.Combine(folder, file));
-            return path.StartsWith(folder, StringComparison.OrdinalIgnoreCase) ? path : null;
+            string folder = FolderMethods.GetPath(LSFolder.KbFiles);
+            string path = Path.Combine(folder, file);
+            return CF.LicenseActions.IsInFolder(folder, path) ? path : null;
         }
 
         private static void KbSearchPreview()
