@@ -44,6 +44,7 @@ namespace GARTATRO
 
         public override IDictionary<string, object> Serialize(object objectToSerialize, JavaScriptSerializer javaScriptSerializer)
         {
+            if (objectToSerialize is IDictionary<string, object>) return new Dictionary<string, object>((IDictionary<string, object>)objectToSerialize);
             System.Collections.Generic.IDictionary<string, object> serializedObjectDictionary = new Dictionary<string, object>();
 
             System.Reflection.FieldInfo[] fields = objectToSerialize.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public);
