@@ -3084,6 +3084,10 @@ namespace GARTATRO.WS
                                     }
                                 }
                             }
+                            else if (customfieldvalues.ContainsKey("value"))
+                            {
+                                combinedValues.Append(customfieldvalues["value"]);
+                            }
 
                             customFieldName = customfieldvalues["name"].ToString();
                             customFieldValue = combinedValues.ToString();
