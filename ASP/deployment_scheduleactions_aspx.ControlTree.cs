@@ -33,6 +33,8 @@ namespace ASP {
             bool edit = Request["action"] == "editSchedule";
             string mode = edit ? CurrentSchedule["ExecutionMode"].ToString() : "Once";
             List<int> weekDays = edit ? bitIntToNumbers(int.Parse(CurrentSchedule["WeekDays"].ToString())) : new List<int>();
+            // an Interval schedule's stored days, hours and minutes; for the other modes the edit's script checks the multi radio whose ref names the mode's hours
+            TimeSpan every = edit && mode == "Interval" ? new TimeSpan(long.Parse(CurrentSchedule["Interval"].ToString())) : TimeSpan.Zero;
             __w.Write("\r\n    <label style=\"width: 100px;\">Name:</label><input type=\"text\" name=\"name\" class=\"required stylish\" style=\"width: 240px;\" value=\""
                 + HttpUtility.HtmlAttributeEncode(edit ? CurrentSchedule["ScheduleName"].ToString() : "") + "\"/><br class=\"clear\"/>");
             __w.Write("\r\n    <label style=\"width: 100px;\">Start:</label><input type=\"text\" id=\"datepicker\" name=\"startTime\" class=\"required stylish\" style=\"width: 240px;\" value=\""
@@ -42,12 +44,12 @@ namespace ASP {
                 __w.Write("<option value=\"" + m + "\"" + (m == mode ? " selected" : "") + ">" + m + "</option>");
             __w.Write("</select><br class=\"clear\"/>\r\n    <label style=\"width: 100px;\">Week days (1 is Sunday):</label><input type=\"text\" id=\"weekDaysHdn\" name=\"repeatWeekDays\" class=\"stylish\" value=\""
                 + string.Join(",", weekDays.ToArray()) + "\"/>");
-            __w.Write("<br class=\"clear\"/>\r\n    <label style=\"width: 100px;\">Days:</label><input type=\"text\" id=\"daysHdn\" name=\"repeatDays\" class=\"stylish\" value=\""
-                + HttpUtility.HtmlAttributeEncode(edit ? string.Join(",", bitIntToNumbers(int.Parse(CurrentSchedule["MonthDays"].ToString())).ToArray()) : "") + "\"/><br class=\"clear\"/>");
-            __w.Write("\r\n    <label style=\"width: 100px;\">Repeat every:</label><input type=\"text\" name=\"repeatHours\" class=\"numeric\" style=\"width: 40px;\" value=\"0\"/>h "
-                + "<input type=\"text\" name=\"repeatMins\" class=\"numeric\" style=\"width: 40px;\" value=\"0\"/>m<br class=\"clear\"/>");
-            __w.Write("\r\n    <label style=\"width: 100px;\">Runs:</label><label><input type=\"radio\" class=\"onceRbtn\" name=\"DayExecuteTimes\" value=\"once\" checked/>once a day</label> "
-                + "<label><input type=\"radio\" class=\"multiRbtn\" name=\"DayExecuteTimes\" value=\"multi\"/>every</label>");
+            __w.Write("<br class=\"clear\"/>\r\n    <label style=\"width: 100px;\">Days:</label><input type=\"text\" id=\"" + (mode == "Interval" ? "intervalDays" : "daysHdn") + "\" name=\"repeatDays\" class=\"stylish\" value=\""
+                + HttpUtility.HtmlAttributeEncode(mode == "Interval" ? every.Days.ToString() : edit ? string.Join(",", bitIntToNumbers(int.Parse(CurrentSchedule["MonthDays"].ToString())).ToArray()) : "") + "\"/><br class=\"clear\"/>");
+            __w.Write("\r\n    <label style=\"width: 100px;\">Repeat every:</label><input type=\"text\" name=\"repeatHours\" class=\"numeric\" style=\"width: 40px;\" value=\"" + every.Hours + "\"/>h "
+                + "<input type=\"text\" name=\"repeatMins\" class=\"numeric\" style=\"width: 40px;\" value=\"" + every.Minutes + "\"/>m<br class=\"clear\"/>");
+            __w.Write("\r\n    <label style=\"width: 100px;\">Runs:</label><label><input type=\"radio\" class=\"onceRbtn dayInterval weekInterval monthInterval\" name=\"DayExecuteTimes\" value=\"once\" checked/>once a day</label> "
+                + "<label><input type=\"radio\" class=\"multiRbtn\" ref=\"" + (mode == "Weekly" ? "Week" : mode == "Monthly" ? "Month" : "Day") + "Interval\" name=\"DayExecuteTimes\" value=\"multi\"/>every</label>");
             foreach (string interval in new[] { "DayInterval", "WeekInterval", "MonthInterval" })
             {
                 __w.Write(" <select name=\"" + interval + "\">");

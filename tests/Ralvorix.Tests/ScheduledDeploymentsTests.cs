@@ -199,6 +199,24 @@ function CustomAlert(m) { calls.alert = m; }";
         }
 
         [Fact]
+        public void ASchedulesEditDialogCarriesItsStoredRepeat()
+        {
+            var browser = site.Admin();
+            foreach (var f in new[] { new Dictionary<string, string> { ["name"] = "Every 2h30", ["executionMode"] = "Interval", ["repeatDays"] = "0", ["repeatHours"] = "2", ["repeatMins"] = "30" },
+                new Dictionary<string, string> { ["name"] = "Daily 4h", ["executionMode"] = "Daily", ["DayExecuteTimes"] = "multi", ["DayInterval"] = "4" } })
+            {
+                f["startTime"] = "12/15/2026 03:00:00";
+                site.PostBack(browser, Actions + "?action=addSchedule", site.Html(browser, Actions + "?action=addSchedule"), f);
+            }
+            // the Interval schedule's days, hours and minutes; the Daily one's script checks the multi radio of its hours
+            string every = site.Html(browser, Actions + "?action=editSchedule&scheduleID=" + site.Scalar("SELECT ScheduleID FROM tsysSchedule WHERE ScheduleName = 'Every 2h30'"));
+            Assert.Matches("name=\"repeatDays\"[^>]*value=\"0\"[\\s\\S]*name=\"repeatHours\"[^>]*value=\"2\"[\\s\\S]*name=\"repeatMins\"[^>]*value=\"30\"", every);
+            string daily = site.Html(browser, Actions + "?action=editSchedule&scheduleID=" + site.Scalar("SELECT ScheduleID FROM tsysSchedule WHERE ScheduleName = 'Daily 4h'"));
+            Assert.Contains("setLinkedRadioButtons($(\".multiRbtn[ref='DayInterval']", daily);
+            Assert.Matches("class=\"multiRbtn\" ref=\"DayInterval\"[^>]*value=\"multi\"", daily);
+        }
+
+        [Fact]
         public void AWeeklyScheduleNeedsDaysAndAScheduleIsDeleted()
         {
             var browser = site.Admin();
