@@ -80,7 +80,7 @@ namespace GARTATRO.Widgets
                 }
             }
 
-            angle = 180.0 / Convert.ToDouble(allTicketsByAgent.Rows.Count) * unassigned;
+            angle = allTicketsByAgent.Rows.Count == 0 ? 0 : 180.0 / Convert.ToDouble(allTicketsByAgent.Rows.Count) * unassigned;
 
             String OverdueTicketsSql;
             List<IDbDataParameter> parameters = new List<IDbDataParameter>();
@@ -143,7 +143,7 @@ namespace GARTATRO.Widgets
                 }
             }
 
-            angleChartTwo = 180.0 / Convert.ToDouble(dt2.Rows.Count) * overtime;
+            angleChartTwo = dt2.Rows.Count == 0 ? 0 : 180.0 / Convert.ToDouble(dt2.Rows.Count) * overtime;
         }
     }
 }

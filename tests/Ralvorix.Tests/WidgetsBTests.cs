@@ -343,5 +343,33 @@ namespace Ralvorix.Tests
                 TicketTransferTests.Unmake(site);
             }
         }
+
+        [Fact]
+        public void GaugeOfAnAgentWhoSeesNoTicketsTurnsItsArrowsByNothing()
+        {
+            const string actions = "/configuration/HelpdeskUsers/HelpdeskUsersActions.aspx";
+            Admin();
+            site.PostBack(admin, actions + "?action=addteam", "", new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["teamname"] = "WB lone", ["color"] = "#aabbcc", ["chksm"] = Site.Checksum("WB lone") });
+            long team = (long)site.Scalar("SELECT teamid FROM htblteams WHERE teamname = 'WB lone'");
+            site.SignIn("eva", "eva-pass");
+            long uid = (long)site.Scalar("SELECT userid FROM htblusers WHERE username = 'eva'");
+            try
+            {
+                // eva, the agent of the helpdesk's first run, then of a team of her own without tickets and with no role (not all tickets)
+                TicketTransferTests.MakeAdminAnAgent(site, site.SignIn("eva", "eva-pass"), uid.ToString());
+                site.PostBack(admin, actions + "?action=changeteams&id=" + uid, "", new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["teams"] = team.ToString(), ["leaders"] = "" });
+                site.PostBack(admin, actions + "?action=changeuserrole&userid=" + uid + "&permissionselect=0", "", new Dictionary<string, string>());
+                string gauge = site.Html(site.SignIn("eva", "eva-pass"), "/Widgets/Gauge.aspx?TabControlID=" + Row(153));
+                Assert.Contains("Assigned: 0", gauge);
+                Assert.Contains("rotate($(\".coaClass\"), '0');", gauge);
+                Assert.Contains("rotate($(\".coaChartTwoClass\"), '0');", gauge);
+            }
+            finally
+            {
+                RemoveTab();
+                TicketTransferTests.Unmake(site);
+                site.PostBack(site.Admin(), actions + "?action=delteam&teamid=" + team, "", new Dictionary<string, string>());
+            }
+        }
     }
 }
