@@ -351,12 +351,12 @@ namespace Ralvorix.Tests
             Admin();
             site.PostBack(admin, actions + "?action=addteam", "", new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["teamname"] = "WB lone", ["color"] = "#aabbcc", ["chksm"] = Site.Checksum("WB lone") });
             long team = (long)site.Scalar("SELECT teamid FROM htblteams WHERE teamname = 'WB lone'");
-            site.SignIn("eva", "eva-pass");
+            var eva = site.SignIn("eva", "eva-pass");
             long uid = (long)site.Scalar("SELECT userid FROM htblusers WHERE username = 'eva'");
             try
             {
                 // eva, the agent of the helpdesk's first run, then of a team of her own without tickets and with no role (not all tickets)
-                TicketTransferTests.MakeAdminAnAgent(site, site.SignIn("eva", "eva-pass"), uid.ToString());
+                TicketTransferTests.MakeAdminAnAgent(site, eva, uid.ToString());
                 site.PostBack(admin, actions + "?action=changeteams&id=" + uid, "", new Dictionary<string, string> { ["__VIEWSTATE"] = "", ["teams"] = team.ToString(), ["leaders"] = "" });
                 site.PostBack(admin, actions + "?action=changeuserrole&userid=" + uid + "&permissionselect=0", "", new Dictionary<string, string>());
                 string gauge = site.Html(site.SignIn("eva", "eva-pass"), "/Widgets/Gauge.aspx?TabControlID=" + Row(153));
